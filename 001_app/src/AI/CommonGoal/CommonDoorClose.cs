@@ -1,0 +1,26 @@
+using via;
+using app.AI;
+
+namespace app.AI.CommonGoal
+{
+	/**
+	@brief ドアを閉める
+	*/
+	public class CommonDoorClose: CommonDoorControlBase
+	{
+		public CommonDoorClose( float speed = 50 )
+			: base( speed )
+		{ }
+
+		//--------------------------------
+		// peculiar methods
+		//--------------------------------
+		protected override bool doorControl( DoorPush door, DoorEventActionController doorEventActionController, float speed )
+		{
+			// ドアを閉じる
+			var result = doorEventActionController.requestDoorClose( door, speed );
+			// No side is chosen for closing. Only the speed is passed on.
+			return result;
+		}
+	}
+}

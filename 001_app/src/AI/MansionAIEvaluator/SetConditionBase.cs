@@ -1,0 +1,8 @@
+namespace app.AI.MansionAIEvaluator
+{
+	using via;
+
+	public class SetConditionBase : app.AI.CommonEvaluator.ConditionBase<MansionAISetController>
+	{
+	}
+}

@@ -1,0 +1,30 @@
+namespace app {
+  /// <summary>
+  /// Action number plus a variant; Type -1 means the variant is picked at random.
+  /// </summary>
+  public struct ActionCode {
+    /// <summary>
+    /// アクション内部番号
+    /// </summary>
+    public int No;
+    /// <summary>
+    /// 番号内の「型」
+    /// 省略時は-1
+    /// 基本的には、指定する-1（ランダム）を使用する
+    /// </summary>
+    public int Type;
+
+    /// <summary>
+    /// コンストラクタ
+    /// </summary>
+    public ActionCode(int no) {
+      // With only a number given, the variant is left as -1 for random choice.
+      No = no;
+      Type = -1;
+    }
+    public ActionCode(int no, int type) {
+      No = no;
+      Type = type;
+    }
+  }
+}

@@ -1,0 +1,9 @@
+using via;
+
+namespace AppE3 {
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	class E3FrameProfile : Behavior {
+	}
+}

@@ -1,0 +1,8 @@
+namespace app {
+    public enum CameraID {
+        /// <summary>
+        /// The only member, so default(CameraID) is MainCamera.
+        /// </summary>
+        MainCamera,
+    }
+}

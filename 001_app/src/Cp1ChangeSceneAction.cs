@@ -1,0 +1,37 @@
+namespace app
+{
+	using System;
+	using via;
+	using via.fsm;
+
+	/// <summary>
+	/// FSM action that deactivates the movie scene only; it always ends immediately, even with no
+	/// target.
+	/// </summary>
+	public class Cp1ChangeSceneAction : via.fsm.Action
+	{
+		public via.GameObjectRef ControlObject;
+
+		public override void start(ActionArg arg)
+		{
+			if (ControlObject.IsEmpty)
+			{
+				arg.notifyActionEnd();
+				return;
+			}
+
+			if (ControlObject.Target == null)
+			{
+				arg.notifyActionEnd();
+				return;
+			}
+
+			var cp = ControlObject.Target.getComponent<Cp1ChangeSceneExecuter>();
+			if (cp != null)
+			{
+				cp.ChangeInGameScene();
+			}
+			arg.notifyActionEnd();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using app.ropeway;
+
+namespace app
+{
+	/// <summary>
+	/// Runs at update order 0.
+	/// </summary>
+	[via.attribute.UpdateOrder( 0 )]
+	public class DamageSEController : DoomsBehavior
+	{
+
+	}
+}

@@ -1,0 +1,12 @@
+using via;
+
+namespace app {
+
+/// <summary>
+/// Marker component with no members; its presence on an object is what matters.
+/// </summary>
+public class DisablePause : Behavior
+{
+}
+
+}

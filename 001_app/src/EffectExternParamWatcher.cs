@@ -1,0 +1,9 @@
+namespace app
+{
+    /// <summary>
+    /// Has no members of its own.
+    /// </summary>
+    public class EffectExternParamWatcher : via.Behavior
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using via;
+using ViaCore;
+
+namespace app.Em0000.Goal
+{
+    public enum GoalId : int
+    {
+        Discovery = 0,
+        UnDiscovery = 1,
+        Wander = 2,
+    }
+}

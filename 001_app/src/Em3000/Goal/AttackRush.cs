@@ -1,0 +1,94 @@
+using System;
+using SystemEx;
+using app;
+using app.AI;
+using app.AI.Wander;
+using app.Character;
+using app.Collision;
+using app.Data;
+using app.Net;
+using app.Net.EventStruct;
+using app.status;
+using app.solid;
+using app.navigation;
+using app.SoundControl;
+using app.AI.CommonGoal;
+using app.AI.EnemyUtil;
+using app.AI.CommonEvaluator;
+using app.Collision.MeshCollider;
+using ItemID = app.Character.app.item.ItemID;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// 攻撃 連続 強＋強＋強式
+    /// </summary>
+    public class AttackRush : Base
+    {
+        /// <summary>
+        /// 被害者との状態
+        /// </summary>
+        private ActionCode _ActionCode = null;
+
+        /// <summary>
+        /// Only runs while there is a target, since the direction checks below read the target's
+        /// position.
+        /// </summary>
+        public override bool precondition()
+        {
+            return this.hasTarget();
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            // Marks the rush as the start of a combo; terminateOwn turns this into IsCombo once
+            // the rush ends.
+            MyAction.IsPreCombo = true;
+            this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
+
+            // The four quadrant tests run in order, so the first match wins. If none matches,
+            // _ActionCode stays null and the sub-goal gets a null code.
+            if (MathEx.isFrontDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 90))
+            {
+                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AttackRush, (int)ActionCode.CodeAttackRush.Front);
+            }
+            else if (MathEx.isBackDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 90))
+            {
+                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AttackRush, (int)ActionCode.CodeAttackRush.Back);
+            }
+            else if (MathEx.isLeftDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 90))
+            {
+                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AttackRush, (int)ActionCode.CodeAttackRush.Left);
+            }
+            else if (MathEx.isRightDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 90))
+            {
+                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AttackRush, (int)ActionCode.CodeAttackRush.Right);
+            }
+
+            // Full stick and a turn toward the target as the action runs, so the rush keeps
+            // tracking a target that moves.
+            ActionTargetWithStick goal = new ActionTargetWithStick()
+            {
+                ActionCode              = this._ActionCode,
+                Target                  = this.Context.Target,
+                StickValue              = 1f,
+                DoWaitPermitted         = true,
+                RequestTargetDirectionOnExecute = true,
+            };
+            this.SubGoalUpdater.addBasicGoal(goal);
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+            // IsCombo is set only when IsPreCombo is still set at the end, so anything that clears
+            // IsPreCombo mid-rush stops the combo from chaining.
+            if (MyAction.IsPreCombo)
+            {
+                MyAction.IsCombo = true;
+            }
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using app.AI;
+using app.AI.CommonGoal;
+using app.AI.CommonGoal.Scheduler;
+using app.AI.CommonGoal.State;
+using app.AI.CommonGoal.Switch;
+using app.AI.CommonEvaluator;
+using app.Em3000.Evaluator;
+using app.AI.ShapeCast;
+using app.Collision;
+using app.Collision.ShapeCast;
+using Cpp;
+using Cpp.Collections;
+using via;
+using via.drawframework;
+using via.effect;
+using via.gui;
+using via.ik.action;
+using via.@ik.puppet;
+using via.navigation;
+using via.render;
+using via.storage;
+
+namespace app.Em3000.Goal
+{
+    public class Chapter3Battle1CutLegMidBase : Base
+    {
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+            // Mid type 0 is set before the evaluator below, which accepts only 0, so the step-in
+            // qualifies.
+            this.MyAction.ActionMidType = 0;
+            SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
+            SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
+            StepIn stepIn = new StepIn();
+            List<int> list = new List<int>();
+            list.Add(0);
+            stepIn.evaluation.addEvaluator(new IsCheckActionMid(list));
+            SubGoalUpdater.addBasicGoal(stepIn);
+        }
+
+        protected override bool processOwn()
+        {
+            return true;
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System.Runtime.CompilerServices;
+using app.AI;
+using app.AI.CommonGoal;
+using app.AI.CommonGoal.Scheduler;
+using app.AI.CommonGoal.State;
+using app.AI.CommonGoal.Switch;
+using app.Em3000.Evaluator;
+using app.AI.msg;
+using app.AI.Think;
+using app.Collision;
+using app.Collision.ShapeCast;
+using app.mansion;
+using Cpp;
+using Cpp.Collections;
+using via;
+using via.drawframework;
+using via.effect;
+using via.gui;
+using via.ik.action;
+using via.@ik.puppet;
+using via.navigation;
+using via.render;
+using via.storage;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// Starts the wall-breaking interaction on the enemy appear point nearest the player.
+    /// </summary>
+    public class Chapter3Battle1DestroyWall : Base
+    {
+        public override bool precondition()
+        {
+            return this.MyAction.IsDestroyWall;
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+            via.GameObject player = ObjectManager.Instance.getPlayer();
+            if (player == null)
+            {
+                // Each missing piece, or a wall already broken, quietly ends setup with no
+                // interaction started.
+                return;
+            }
+            this._EMAppear = this.MyAction.getNearEMAppear(player);
+            if (this._EMAppear == null)
+            {
+                return;
+            }
+            InteractEventAction component = this._EMAppear.getComponent<InteractEventAction>();
+            if (component == null)
+            {
+                return;
+            }
+            MotionDestruct component2 = this._EMAppear.getComponent<MotionDestruct>();
+            if (component2 == null)
+            {
+                return;
+            }
+            if (component2.isBroken)
+            {
+                return;
+            }
+            // The front or back variant is chosen by whether the appear point lies in front of the
+            // player within 180 degrees.
+            if (MathEx.isFrontDeg(player.Transform, this._EMAppear.Transform.Position, 180f))
+            {
+                component.startInteract("em3000_DestroyWall");
+            }
+            else
+            {
+                component.startInteract("em3000_DestroyWallBack");
+            }
+            if (this.MyThink.BattleMode == Em3000Think.Mode.Chapter3Battle2)
+            {
+                // In the second battle mode the mansion AI for Em3000 is turned off and then on
+                // again right away.
+                app.AI.MansionAI.Instance.setEnableMansionAI(EnemyID.Em3000, false);
+                app.AI.MansionAI.Instance.setEnableMansionAI(EnemyID.Em3000, true);
+            }
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+            via.GameObject player = ObjectManager.Instance.getPlayer();
+            // On exit the target is the player again, and the flag is cleared so the goal does not
+            // repeat.
+            this.MyThink.setTarget(player, EnemyThinkBase.ReasonType.Outer);
+            this.MyAction.IsDestroyWall = false;
+        }
+
+        private via.GameObject _EMAppear;
+    }
+}

@@ -1,0 +1,45 @@
+using app.CommonData;
+using app.AI;
+using app.AI.ArbitrationType;
+using app.AI.CommonGoal;
+using app.Em3000.Evaluator;
+
+namespace app.Em3000.Goal
+{
+	/// <summary>
+	/// 何もしない
+	/// </summary>
+	public class Chapter3Battle1FinalEnd : Base
+	{
+		public override bool precondition()
+		{
+			return true;
+		}
+
+		protected override void activateOwn()
+		{
+			base.activateOwn();
+
+            // Step mode with a single Wait goal leaves the enemy idle.
+            SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
+
+            var act = new Action
+            {
+                ActionCode = ActionCode.Wait
+            };
+            SubGoalUpdater.addBasicGoal(act);
+		}
+
+		protected override bool processOwn()
+		{
+            // The goal stays only while the think mode is still the end mode and fails as soon as
+            // the mode changes.
+            if (MyThink.BattleMode != Em3000Think.Mode.Chapter3Battle1FinalEnd)
+            {
+                sendFailEvent();
+                return true;
+            }
+			return true;
+		}
+    }
+}

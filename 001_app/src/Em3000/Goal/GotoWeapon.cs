@@ -1,0 +1,94 @@
+using SystemEx;
+using app;
+using app.AI;
+using app.AI.Wander;
+using app.Character;
+using app.Collision;
+using app.Data;
+using app.Net;
+using app.Net.EventStruct;
+using app.status;
+using app.solid;
+using app.navigation;
+using app.SoundControl;
+using app.AI.CommonGoal;
+using app.AI.EnemyUtil;
+using app.AI.CommonEvaluator;
+using app.Collision.MeshCollider;
+using ItemID = app.Character.app.item.ItemID;
+using FireAxe = app.item.FireAxe;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// 武器に近づく
+    /// </summary>
+    public class GotoWeapon : Base
+    {
+        /// <summary>
+        /// 武器種類
+        /// </summary>
+        public WeaponID _WeaponID;
+
+        /// <summary>
+        /// The weapon type defaults to the fire axe.
+        /// </summary>
+        public GotoWeapon( WeaponID weaponID = WeaponID.FireAxe )
+        {
+            this._WeaponID = weaponID;
+        }
+
+        public override bool precondition()
+        {
+            return this.hasTarget();
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            MyAction.IsWalkSlow = false;
+            // The status is set before the search, so it reads GotoWeapon even if no weapon is
+            // found and the goal fails.
+            MyAction.GetWeaponStatus = GetWeaponStatus.GotoWeapon;
+            MyAction.GetWeaponObj = MyAction.getNearWeapon(this.gameObject, this._WeaponID);
+            if ( MyAction.GetWeaponObj == null )
+            {
+                this.sendFailEvent();
+                return;
+            }
+
+
+            // 武器に近づく
+            this.Target = MyAction.GetWeaponObj;
+            // Waits for the navigation path before moving, and counts as arrived within 1 unit of
+            // the weapon.
+            var move = new MoveToTarget()
+            {
+                target = this.Target,
+                startupWaitForNav = true,
+                endDistance = 1f,
+            };
+            // Only a successful arrival moves the status on to CanGetWeapon, which GetWeapon
+            // depends on.
+            move.SuccessHandler += () =>
+            {
+                MyAction.GetWeaponStatus = GetWeaponStatus.CanGetWeapon;
+                this.sendSuccessEvent();
+            };
+
+            this.SubGoalUpdater.addBasicGoal(move);
+        }
+
+        protected override bool processOwn()
+        {
+            return true;
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using SystemEx;
+using app;
+using app.AI;
+using app.AI.Important;
+using app.AI.Wander;
+using app.Character;
+using app.Collision;
+using app.Data;
+using app.Net;
+using app.Net.EventStruct;
+using app.status;
+using app.SoundControl;
+using app.AI.CommonGoal;
+using app.AI.EnemyUtil;
+using app.AI.CommonEvaluator;
+using app.Collision.MeshCollider;
+using ItemID = app.Character.app.item.ItemID;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// 組み技
+    /// </summary>
+    public class Grapple : Base
+    {
+        /// <summary>
+        /// The grapple type is passed straight through as the sub-code of the Grapple action.
+        /// </summary>
+        public int _GrappleType;
+
+        public Grapple(int _GrappleType = 0)
+        {
+            this._GrappleType = _GrappleType;
+        }
+
+        /// <summary>
+        /// Refuses to start while a grapple is already running, so grapples never nest.
+        /// </summary>
+        public override bool precondition()
+        {
+            if ( MyStatus.IsGrapple )
+            {
+                return false;
+            }
+
+            return this.hasTarget();
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            ActionTarget goal = new ActionTarget()
+            {
+                ActionCode = new ActionCode((int)Action.ActionTypeEnum.Grapple, this._GrappleType),
+                Target = this.Context.Target,
+                DoWaitPermitted = true,
+            };
+
+            this.SubGoalUpdater.addBasicGoal(goal);
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+        }
+
+
+    }
+}

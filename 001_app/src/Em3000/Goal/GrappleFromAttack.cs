@@ -1,0 +1,131 @@
+using System;
+using SystemEx;
+using System.Collections.Generic;
+using app;
+using app.AI;
+using app.AI.Wander;
+using app.Character;
+using app.Collision;
+using app.Data;
+using app.Net;
+using app.Net.EventStruct;
+using app.status;
+using app.solid;
+using app.navigation;
+using app.SoundControl;
+using app.AI.CommonGoal;
+using app.AI.EnemyUtil;
+using app.AI.CommonEvaluator;
+using app.Collision.MeshCollider;
+using app.Em3000.Evaluator;
+using ItemID = app.Character.app.item.ItemID;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// 組み技に移行 → 組み技
+    /// </summary>
+    public class GrappleFromAttack : Base
+    {
+        /// <summary>
+        /// Runs only with a target, because every candidate grapple acts on it.
+        /// </summary>
+        public override bool precondition()
+        {
+            return this.hasTarget();
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            // Clears the hit flag so that a hit from an earlier transition does not carry into
+            // this choice.
+            MyAction.IsHitAttackToGrapple = false;
+
+            // FirstScore, checked every frame, so the first grapple whose short-action evaluator
+            // passes is taken as soon as it matches.
+            this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
+            this.SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.EveryFrame;
+
+            // 組技  首狩り刺し
+            if ( sku.SkuSettings.R6000_Player_NeckCut )
+            {
+                // Each grapple below matches exactly one previous short action through
+                // IsCheckActionShort. This keeps the grapple in step with the AttackToGrapple
+                // variant that was just played.
+                Grapple basicGoal1 = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.NeckCutSingle);
+                System.Collections.Generic.List<int> list1 = new System.Collections.Generic.List<int>();
+                list1.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.ComboLeft);
+                basicGoal1.evaluation.addEvaluator(new IsCheckActionShort(list1));
+                this.SubGoalUpdater.addInterruptGoal(basicGoal1);
+            }
+            else
+            {
+                // 組技  実況付肩越2
+                Grapple basicGoal2 = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.NeckCut2);
+                System.Collections.Generic.List<int> list1 = new System.Collections.Generic.List<int>();
+                list1.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.ComboLeft);
+                basicGoal2.evaluation.addEvaluator(new IsCheckActionShort(list1));
+                this.SubGoalUpdater.addInterruptGoal(basicGoal2);
+            }
+
+
+            // 組技  首狩り刺し
+            Grapple basicGoalC = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.NeckCutSmash);
+            System.Collections.Generic.List<int> list11 = new System.Collections.Generic.List<int>();
+            list11.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.SmashAttack);
+            basicGoalC.evaluation.addEvaluator(new IsCheckActionShort(list11));
+            this.SubGoalUpdater.addInterruptGoal(basicGoalC);
+
+            // 組技　掴み攻撃
+            Grapple basicGoal0 = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.GrabAttack);
+            System.Collections.Generic.List<int> list0 = new System.Collections.Generic.List<int>();
+            list0.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.ComboBack);
+            basicGoal0.evaluation.addEvaluator(new IsCheckActionShort(list0));
+            this.SubGoalUpdater.addInterruptGoal(basicGoal0);
+
+            // 組技　突っ込み首折
+            Grapple basicGoal3 = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.Kubiori);
+            System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
+            list2.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.LongLongCombo);
+            basicGoal3.evaluation.addEvaluator(new IsCheckActionShort(list2));
+            this.SubGoalUpdater.addInterruptGoal(basicGoal3);
+
+            // 組技　前
+            Grapple basicGoal4 = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.Neckcut);
+            System.Collections.Generic.List<int> list3 = new System.Collections.Generic.List<int>();
+            list3.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.AttackRush);
+            basicGoal4.evaluation.addEvaluator(new IsCheckActionShort(list3));
+            this.SubGoalUpdater.addInterruptGoal(basicGoal4);
+
+            // 組技　引きずり
+            Grapple basicGoal5 = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.Drag);
+            System.Collections.Generic.List<int> list4 = new System.Collections.Generic.List<int>();
+            list4.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.ComboRight);
+            basicGoal5.evaluation.addEvaluator(new IsCheckActionShort(list4));
+            this.SubGoalUpdater.addInterruptGoal(basicGoal5);
+
+            // 組技　振り回し
+            Grapple basicGoal6 = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.Swing);
+            System.Collections.Generic.List<int> list5 = new System.Collections.Generic.List<int>();
+            list5.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.LongCombo);
+            basicGoal6.evaluation.addEvaluator(new IsCheckActionShort(list5));
+            this.SubGoalUpdater.addInterruptGoal(basicGoal6);
+        }
+
+        /// <summary>
+        /// Returns true every frame; the actual work happens in the interrupt goals registered
+        /// above.
+        /// </summary>
+        protected override bool processOwn()
+        {
+            return true;
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using SystemEx;
+using app;
+using app.AI;
+using app.AI.Wander;
+using app.Character;
+using app.Collision;
+using app.Data;
+using app.Net;
+using app.Net.EventStruct;
+using app.status;
+using app.solid;
+using app.navigation;
+using app.SoundControl;
+using app.AI.CommonGoal;
+using app.AI.EnemyUtil;
+using app.AI.CommonEvaluator;
+using app.Collision.MeshCollider;
+using ItemID = app.Character.app.item.ItemID;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// 攻撃 近めの単発
+    /// </summary>
+    public class Knock : Base
+    {
+        /// <summary>
+        /// 被害者との状態
+        /// </summary>
+        private ActionCode _ActionCode = null;
+
+        /// <summary>
+        /// Runs only with a target, because the direction test reads its position.
+        /// </summary>
+        public override bool precondition()
+        {
+            return this.hasTarget();
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
+
+            // A 180 degree front test splits the space into halves. The front half gets a tracking
+            // action, and the back half gets a plain action with no steering.
+            if (MathEx.isFrontDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 180))
+            {
+                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Knock, (int)ActionCode.CodeKnock.Front);
+
+                // Full stick and a turn toward the target when the action runs, so the knock aims
+                // at the target.
+                ActionTargetWithStick goalF = new ActionTargetWithStick()
+                {
+                    ActionCode = this._ActionCode,
+                    Target = this.Context.Target,
+                    StickValue = 1f,
+                    DoWaitPermitted = true,
+                    RequestTargetDirectionOnExecute = true,
+                };
+                this.SubGoalUpdater.addBasicGoal(goalF);
+            }
+            else
+            {
+                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Knock, (int)ActionCode.CodeKnock.Back);
+
+                // The back knock plays in place, with no target or stick input.
+                AI.CommonGoal.Action goalF = new AI.CommonGoal.Action()
+                {
+                    ActionCode = this._ActionCode,
+                };
+                this.SubGoalUpdater.addBasicGoal(goalF);
+            }
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using SystemEx;
+using app;
+using app.AI;
+using app.AI.Wander;
+using app.Character;
+using app.Collision;
+using app.Collision.MeshCollider;
+using app.Data;
+using app.navigation;
+using app.Net;
+using app.Net.EventStruct;
+using app.solid;
+using app.SoundControl;
+using app.status;
+using app.AI.CommonEvaluator;
+using app.AI.CommonGoal;
+using ItemID = app.Character.app.item.ItemID;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// ドアを開ける
+    /// </summary>
+    public class OpenDoor : Base
+    {
+        /// <summary>
+        /// 被害者との状態
+        /// </summary>
+        private ActionCode _ActionCode = null;
+
+        /// <summary>
+        /// Runs only while the status allows OpenDoor as the next action, meaning the enemy is
+        /// waiting at a door.
+        /// </summary>
+        public override bool precondition()
+        {
+            // 常時ドア待機中
+            if ( this.MyStatus.IsActionPermittedToNext((int)AI.CommonGoal.Action.ActionTypeEnum.OpenDoor) )
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            // The door is taken from the route currently in use and must be set before the action
+            // starts. terminateOwn clears it.
+            MyAction.DoorObj = this.Context.navigation.currentUseDoorInfo.currentUseDoor;
+            this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
+
+            this._ActionCode = new ActionCode( (int)Action.ActionShortTypeEnum.OpenDoor, (int)ActionCode.CodeOpenDoor.Normal );
+
+            // The wander variant replaces the normal one whenever the enemy is wandering.
+            if ( MyAction.IsWander )
+            {
+                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.OpenDoor, (int)ActionCode.CodeOpenDoor.Wander);
+            }
+
+            ActionTargetWithStick goal = new ActionTargetWithStick()
+            {
+                ActionCode = this._ActionCode,
+                Target = this.Context.Target,
+                StickValue = 1f,
+                DoWaitPermitted = true,
+                RequestTargetDirectionOnExecute = true,
+            };
+            this.SubGoalUpdater.addBasicGoal(goal);
+        }
+
+        protected override bool processOwn()
+        {
+            return true;
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+            // Clears the door so that a later action does not act on a stale door.
+            MyAction.DoorObj = null;
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using SystemEx;
+using app;
+using app.AI;
+using app.AI.Wander;
+using app.Character;
+using app.Collision;
+using app.Data;
+using app.Net;
+using app.Net.EventStruct;
+using app.status;
+using app.solid;
+using app.navigation;
+using app.SoundControl;
+using app.AI.CommonGoal;
+using app.AI.EnemyUtil;
+using app.AI.CommonEvaluator;
+using app.Collision.MeshCollider;
+using ItemID = app.Character.app.item.ItemID;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// 投げ
+    /// </summary>
+    public class Throw : Base
+    {
+        public override bool precondition()
+        {
+            return this.hasTarget();
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            // FirstScore with the Permitted cycle, so the throw is re-chosen only when the action
+            // system allows it.
+            this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
+            this.SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
+
+            float Length = 3f;
+
+            // The ray starts 0.2 above the feet so that it clears the floor and does not hit the
+            // ground.
+            via.vec3 Pos = this.gameObject.Transform.Position;
+            Pos.y += 0.2f;
+
+            // Terrain within 3 units along +AxisX means a throw over it. Open space means a throw
+            // behind.
+            if (SingletonBehavior<CollisionSystem>.Instance.castRay(Pos, this.gameObject.Transform.AxisX, Length, CollisionSystem.Filter.TerrainCheckDefault) == true)
+            {
+                Grapple basicGoal = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.ThrowOver);
+                this.SubGoalUpdater.addBasicGoal(basicGoal);
+            }
+            else
+            {
+                Grapple basicGoal = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.ThrowBehind);
+                this.SubGoalUpdater.addBasicGoal(basicGoal);
+            }
+        }
+
+        protected override bool processOwn()
+        {
+            return true;
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+        }
+    }
+}

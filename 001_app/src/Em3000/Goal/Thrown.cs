@@ -1,0 +1,67 @@
+using SystemEx;
+using app;
+using app.AI;
+using app.AI.Wander;
+using app.Character;
+using app.Collision;
+using app.Data;
+using app.Net;
+using app.Net.EventStruct;
+using app.status;
+using app.solid;
+using app.navigation;
+using app.SoundControl;
+using app.AI.CommonGoal;
+using app.AI.EnemyUtil;
+using app.AI.CommonEvaluator;
+using app.Collision.MeshCollider;
+using vib;
+using ItemID = app.Character.app.item.ItemID;
+
+namespace app.Em3000.Goal
+{
+    /// <summary>
+    /// 投げ
+    /// </summary>
+    public class Thrown : Base
+    {
+        /// <summary>
+        /// Runs only with a target, because the range check below measures distance to it.
+        /// </summary>
+        public override bool precondition()
+        {
+            return this.hasTarget();
+        }
+
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            AITarget target = new AITarget()
+            {
+                TargetObj = this.Context.Target,
+            };
+
+            this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
+            // Sets anger to 100 for both values before the throw, so the throw always starts at
+            // maximum anger.
+            MyAction.setAngerRate(100f, 100f);
+
+            Throw basicGoal2 = new Throw();
+            // The throw is tried only while the target is within the short distance for chapter 3
+            // battle 2.
+            basicGoal2.evaluation.addEvaluator(new app.AI.CommonEvaluator.InRange(target, MyThink.BattleDirective.chapter3Battle2.DistanceShort));
+            this.SubGoalUpdater.addBasicGoal(basicGoal2);
+        }
+
+        protected override bool processOwn()
+        {
+            return true;
+        }
+
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace app
+{
+    /// <summary>
+    /// Adds nothing to the base dead-body behaviour.
+    /// </summary>
+    public class Em4100DeadbodyController : EnemyDeadbodyController
+    {
+    }
+}

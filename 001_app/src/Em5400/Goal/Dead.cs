@@ -1,0 +1,39 @@
+using app.AI.CommonGoal;
+using app.Command;
+
+namespace app.Em5400.Goal
+{
+    public class Dead : Base
+    {
+        public override bool precondition()
+        {
+            return MyStatus.IsDeadRequest;
+        }
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            Action basic = new Action();
+            ActionCode code = new ActionCode(ActionType.Dead, (int)Em5400.Dead.Type.DeadSelect);
+           
+            // A stored dead type of -1 means none was set, and the generic DeadSelect code is
+            // kept.
+            int deadType = MyAction.DeadType;
+            if(deadType != -1)
+            {
+                code.Type = deadType;
+            }
+
+            basic.ActionCode = code;
+            SubGoalUpdater.addBasicGoal(basic);
+        }
+        protected override bool processOwn()
+        {
+            return false;
+        }
+        protected override void terminateOwn()
+        {
+            base.terminateOwn();
+        }
+    }
+}

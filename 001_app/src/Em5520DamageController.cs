@@ -1,0 +1,17 @@
+using app.Action.HitController;
+using app.HitInfo;
+using via.attribute;
+using via;
+using via.dynamics;
+
+namespace app
+{
+    [via.attribute.MenuCategory("Behavior/Enemy/Em5520/")]
+    public class Em5520DamageController : EnemyDamageController
+    {
+        protected override void doAwake()
+        {
+            base.doAwake();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Em5520Effect {
+    /// <summary>
+    /// エフェクトシーケンスのIDの定数。base.playのパラメータとして与えると
+    /// indexの代わりに対応したIDのエフェクトシーケンスを再生します。
+    /// </summary>
+    /// <seealso cref="EffIDAlias"/>
+    public enum IDAlias : int {
+        /// <summary>火エフェクトシーケンス</summary>
+        Fire = 0,
+    };
+}

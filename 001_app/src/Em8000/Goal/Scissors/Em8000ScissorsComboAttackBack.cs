@@ -1,0 +1,84 @@
+using System.Linq;
+using app;
+using app.AI.CommonEvaluator;
+using via;
+using app.AI;
+using app.AI.CommonGoal;
+
+namespace app.Em8000.Goal.Scissors
+{
+    /// <summary>
+    /// A scissors goal that queues action (28, 15) at the current target and tags it as
+    /// Combo_SwingBack.
+    /// </summary>
+    public class Em8000ScissorsComboAttackBack : Em8000ScissorsAttackBase
+    {
+        /// <summary>
+        /// The default turn rate of 1 gives the full stick value.
+        /// </summary>
+        public Em8000ScissorsComboAttackBack(GameObject target) : this(target, 1) { }
+        public Em8000ScissorsComboAttackBack(GameObject target, float turnRate) : base(target)
+        {
+            this.Target = target;
+            // Clamped to 0..1 because it is used as the stick value.
+            this.MyTurnRate = MathEx.clamp01(turnRate);
+        }
+
+        public override bool precondition()
+        {
+            // A goal with no target is rejected before the base check runs.
+            if (!this.hasTarget())
+                return false;
+
+            return base.precondition();
+        }
+
+        /// <summary>
+        /// Set up meta information and action codes.
+        /// </summary>
+        protected override void doSetup()
+        {
+            base.doSetup();
+            // Set after the base setup so this attack type takes effect.
+            this.AttackActionType = Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Combo_SwingBack;
+        }
+
+        /// <summary>
+        /// Submit the goal to the arbitrator.
+        /// </summary>
+        protected override void activateOwn()
+        {
+            base.activateOwn();
+
+            AITarget target = new AITarget();
+            target.TargetObj = this.Context.Target;
+
+            ///// Basic Goal /////
+
+            // Select only one goal from basic goals.
+            this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
+            // With a single action, FirstScore simply runs it.
+            this.SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
+            
+            // _1500.
+            ActionTargetWithStick _1500 = new ActionTargetWithStick();
+            {
+                _1500.CancelableEnd = false;
+                _1500.DoWaitPermitted = true;
+                _1500.ActionCode = new ActionCode(28, 15);
+                _1500.Target = this.Context.Target;
+                _1500.StickValue = this.MyTurnRate;
+                _1500.RequestTargetDirectionOnExecute = true;
+                _1500.SuccessHandler += () =>
+                {
+                    this.sendSuccessEvent();
+                };
+                _1500.FailHandler += () =>
+                {
+                    this.sendFailEvent();
+                };
+                this.SubGoalUpdater.addBasicGoal(_1500);
+            }
+        }
+    }
+}

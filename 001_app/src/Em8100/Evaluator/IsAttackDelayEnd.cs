@@ -1,0 +1,18 @@
+using app.Collision;
+using app.Effect;
+using viacore;
+using via;
+using via.attribute;
+
+namespace app.Em8100.Evaluator
+{
+    // 攻撃ディレイが終わったか
+    public class IsAttackDelayEnd : ConditionBase
+    {
+        protected override bool condition()
+        {
+            // Passes on the action controller's attack delay end flag.
+            return MyAction.IsActionDelayEnd;
+        }
+    }
+}

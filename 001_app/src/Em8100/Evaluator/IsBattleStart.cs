@@ -1,0 +1,18 @@
+using app.Collision;
+using app.Effect;
+using viacore;
+using via;
+using via.attribute;
+
+namespace app.Em8100.Evaluator
+{
+    // バトル開始か
+    public class IsBattleStart : ConditionBase
+    {
+        protected override bool condition()
+        {
+            // Passes on the action controller's battle start flag.
+            return MyAction.IsBattleStart;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using app.Collision;
+using app.Effect;
+using app.Contact;
+using via;
+
+namespace app.Em8100.Evaluator
+{
+    public class IsSplash : ConditionBase
+    {
+        protected override bool condition()
+        {
+            // Reads the splash flag from the status; IsSplashRay adds the sight test.
+            return MyStatus.IsSplash;
+        }
+    }
+}

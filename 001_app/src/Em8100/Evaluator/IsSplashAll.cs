@@ -1,0 +1,17 @@
+using app.Collision;
+using app.Effect;
+using viacore;
+using via;
+using via.attribute;
+
+namespace app.Em8100.Evaluator
+{
+    public class IsSplashAll : ConditionBase
+    {
+        protected override bool condition()
+        {
+            // Reads the splash-all flag from the status.
+            return MyStatus.IsSplashAll;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using app.Collision;
+using app.Effect;
+using viacore;
+using via;
+using via.attribute;
+
+namespace app.Em8100.Evaluator
+{
+    public class IsTremorsEnd : ConditionBase
+    {
+        protected override bool condition()
+        {
+            // Passes on the action controller's tremors end flag.
+            return MyAction.IsTremorsEnd;
+        }
+    }
+}

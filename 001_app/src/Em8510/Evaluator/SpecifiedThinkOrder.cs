@@ -1,0 +1,15 @@
+using via;
+using System.Runtime.CompilerServices;
+using app.AI;
+
+namespace app.Em8510.Evaluator
+{
+    /// <summary>
+    /// Binds the common think order evaluator to Em8510 orders.
+    /// </summary>
+    public class SpecifiedThinkOrder : CommonEvaluator.SpecifiedThinkOrder<ThinkOrder>
+    {
+        public SpecifiedThinkOrder(ThinkOrder order) : base(order) { }
+        public SpecifiedThinkOrder(ThinkOrder[] orders) : base(orders) { }
+    }
+}

@@ -1,0 +1,12 @@
+using via.attribute;
+
+namespace app
+{
+    /// <summary>
+    /// Status for Em8510 with nothing beyond the base.
+    /// </summary>
+    [MenuCategoryAttribute("Behavior/Enemy/Em8510/")]
+    public class Em8510Status : EnemyStatus, IEm8510Status
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using via.attribute;
+using via.browse;
+using via.gui.mantle;
+using via.gui.theme;
+using via.gui;
+using via.wwise;
+using System.Runtime.CompilerServices;
+
+namespace app
+{
+    [MenuCategoryAttribute("Behavior/Enemy/Em8520/")]
+    public class Em8520DamageController : EnemyDamageController
+    {
+        /// <summary>
+        /// Never dies from damage.
+        /// </summary>
+        public override bool isEnableDie { get { return false; } }
+    }
+}

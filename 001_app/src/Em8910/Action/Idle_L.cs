@@ -1,0 +1,44 @@
+using System;
+
+namespace app.Em8910.Action {
+  //アイドル
+  public class Idle_L : Base {
+    public override int ID {
+      get { return ActionID.Idle_L; } 
+    }
+    /// <summary>
+    /// Idle_L never blocks a transition, so any requested action may replace it.
+    /// </summary>
+    public override bool isPermitToNext(ActionCode next) {
+      return true;
+    }
+
+    /// <summary>
+    /// The requested state name gets both "_L" and the limb suffix, e.g. "Idle_L_RLower".
+    /// </summary>
+    public override bool request(ActionCode actionCode) {
+      IsAutoActionEnd = false;
+      return this.requestMotionFsmState(
+        getExtendedStateName("Idle_L"),
+        Tag.Idle_L,
+        20.0f,
+        true,
+        0.0f
+      );
+    }
+
+    public override void registerProcess(MotionDelegate.AddTagHandlerParam param) {
+      param.Hashes.Add(Tag.Idle_L);
+      param.Enter = delegate (MotionDelegate.HandlerArg arg) {};
+      param.Run = delegate (MotionDelegate.HandlerArg arg) {};
+      param.Exit = delegate (MotionDelegate.HandlerArg arg) {};
+    }
+
+    // =========
+    // モーションタグ定義
+    // =========
+    public class Tag {
+      public static readonly uint Idle_L = MotionDelegate.makeHash("Idle_L");
+    }
+  }
+}

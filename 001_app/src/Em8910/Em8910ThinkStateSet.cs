@@ -1,0 +1,14 @@
+using app.AI;
+using app.Em8910;
+using app.Em8910.Struct;
+
+namespace app.Em8910
+{
+    /// <summary>
+    /// Think state message typed on ThinkState.
+    /// </summary>
+    public class Em8910ThinkStateSet : AIThinkStateSet<ThinkState>
+    {
+        public Em8910ThinkStateSet() { }
+    }
+}

@@ -1,0 +1,13 @@
+using app;
+using via.attribute;
+
+namespace app
+{
+    /// <summary>
+    /// Strike controller that uses the base behaviour unchanged.
+    /// </summary>
+    [via.attribute.MenuCategoryAttribute(@"Behavior/Enemy/Em8910/")]
+    public class Em8910StrikeController : EnemyStrikeController
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using app.AI;
+using app.Em8940;
+using app.Em8940.Struct;
+
+namespace app.Em8940
+{
+    /// <summary>
+    /// Think state message typed on ThinkState.
+    /// </summary>
+    public class Em8940ThinkStateSet : AIThinkStateSet<ThinkState>
+    {
+        public Em8940ThinkStateSet() { }
+    }
+}

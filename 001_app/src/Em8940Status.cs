@@ -1,0 +1,25 @@
+using app;
+using app.AI;
+using app.Em8940;
+using app.Em8940.State;
+using app.Em8940.Struct;
+using via;
+using via.attribute;
+
+namespace app
+{
+    [via.attribute.MenuCategoryAttribute(@"Behavior/Enemy/Em8940/")]
+    public class Em8940Status : EnemyStatus, IEm8940Status
+    {
+        /// <summary>
+        /// Damage reactions are always turned on.
+        /// </summary>
+        public override bool isEnableDamageReaction
+        {
+            get
+            {
+                return true;
+            }
+        }
+    }
+}

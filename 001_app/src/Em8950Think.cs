@@ -1,0 +1,76 @@
+using via;
+using via.attribute;
+using via.timeline;
+using via.navigation;
+using via.render;
+using app;
+using app.ropeway;
+using app.ropeway.weapon;
+using app.ropeway.survivor;
+using app.ropeway.gui;
+using app.ropeway.enemy;
+using app.ropeway.camera;
+using app.ropeway.collision;
+using app.Collision;
+using app.AI;
+using app.AI.GoalArbitrator;
+using app.CharacterThink;
+using app.testenemy;
+using app.Hit;
+using app.Message;
+using app.GeneralAI;
+
+namespace app
+{
+    [MenuCategory("Behavior/Enemy/Em8950/")]
+    public class Em8950Think : EnemyThinkBase
+    {
+        protected override void doAwake()
+        {
+            base.doAwake();
+        }
+
+        protected override void doStart()
+        {
+            base.doStart();
+        }
+
+        protected override void doUpdate()
+        {
+            base.doUpdate();
+        }
+
+        protected override void doLateUpdate()
+        {
+            base.doLateUpdate();
+        }
+
+        /// <summary>
+        /// The base selection runs first and is then overwritten, so the target is always the
+        /// player.
+        /// </summary>
+        protected override void updateTarget()
+        {
+            base.updateTarget();
+            this._Target = GameManager.getPlayer();
+        }
+        
+        protected override void createGoals()
+        {
+            base.createGoals();
+        }
+
+        protected override void setupGoals()
+        {
+            base.setupGoals();
+            this.GoalUpdater.setup(this, null);
+            // Goals are chosen by the first score, and reselection happens only when permitted.
+            this.GoalUpdater.basicGoalSelectSetting = new GoalArbitrator.Setting
+            {
+                selectMode = GoalArbitrator.Mode.FirstScore,
+                selectCycle = GoalArbitrator.Cycle.Permitted
+            };
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+using app.FsmParameter;
+using via;
+using via.attribute;
+
+namespace app
+{
+	/// <summary>
+	/// Behavior with no members of its own.
+	/// </summary>
+	public class ForceFsmSave : via.Behavior
+	{
+
+
+	}
+}

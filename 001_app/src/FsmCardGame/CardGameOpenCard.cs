@@ -1,0 +1,24 @@
+using System;
+using via;
+using via.fsm;
+using via.attribute;
+using via.drawing;
+using via.math;
+using via.motion;
+
+using app;
+
+namespace app.FsmCardGame {
+	[DisplayName("appFsm.CardGameOpenCard")]
+	[Description("CardGame カード開示")]
+	public class CardGameOpenCard : via.fsm.Action {
+		//start呼ばれて１回で終了する
+		public override void start(ActionArg arg) {
+			// Without a CardGameMaster the action returns without ending and stays running.
+			if( SingletonBehavior<CardGameMaster>.Instance == null )
+				return;
+			SingletonBehavior<CardGameMaster>.Instance.openCard();
+			arg.notifyActionEnd();
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using app.FsmParameter;
+using via;
+using via.attribute;
+
+namespace app
+{
+	/// <summary>
+	/// パラメータのセーブ期間を管理するオブジェクト。
+	/// 基本的にFSMトランジションで一瞬だけ実行する命令を実行したことを管理し、
+	/// 次に移動した際に、他のトランジションで保存したパラメータで命令が実行されないように管理する。
+	/// </summary>
+	[MenuCategory("Behavior/Level/")]
+	public class FsmParamSave : via.Behavior
+	{
+		FsmParam SaveParam = null;
+		public override void awake()
+		{
+		}
+		public override void start()
+		{
+		}
+
+		/// <summary>
+		/// Stores the parameter so the same instance can be recognised later.
+		/// </summary>
+		public void setParam(FsmParam param)
+		{
+			SaveParam = param;
+		}
+
+		public bool checkParam(FsmParam param)
+		{
+			// Reference comparison: true only when the same FsmParam instance was set, not an
+			// equal copy.
+			if (SaveParam == param)
+			{
+				return true;
+			}
+			return false;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using via;
+using via.gui;
+using via.http;
+using via.wwise;
+using via.physics;
+using via.motion;
+
+
+namespace app
+{
+    /// <summary>
+    /// Has no behaviour beyond MenuBase.
+    /// </summary>
+    public class GUIProcessingIcon : MenuBase
+    {
+    }
+}

@@ -1,0 +1,34 @@
+using via;
+
+namespace app
+{
+    // 銃本体に付けるスクリプト
+    public class Gun : FirearmBase
+    {
+        // ----------------------.
+        // Shell, Bullet関連
+        //
+
+        // 弾の生成
+        protected override void createShell()
+        {
+            // Nothing is configured when the bullet object cannot be made.
+            var obj = Bullet.instantiate(GameObject.Transform.Position);
+            if (obj == null) return;
+
+            var shell = obj.getComponent<SampleShell>();
+            if (shell != null)
+            {
+                shell.FiringRange = this.FiringRange;
+                shell.Speed = this.Speed;
+                shell.Acceleration = this.Acceleration;
+
+                // ? 回転と銃口が180度かみ合っていない状態..?
+                var rot = via.quaternion.makeRotationAxis(GameObject.Transform.AxisY, 3.1415927f);
+                via.Quaternion q = via.quaternion.mul(GameObject.Transform.Rotation, rot);
+
+                shell.setTarget(q);
+            }
+        }
+    }
+}

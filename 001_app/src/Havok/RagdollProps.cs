@@ -1,0 +1,10 @@
+using via;
+using via.attribute;
+using via.havok;
+
+namespace app.Havok
+{
+    public class RagdollProps : RagdollController
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using via;
+
+namespace app
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class MapManagers
+	{
+	}
+}

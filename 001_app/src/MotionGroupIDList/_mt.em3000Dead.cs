@@ -1,0 +1,17 @@
+using System;
+using Enum = System.Enum;
+using BUS = InGameSpeech.Tuple1<BaseUnitState>;
+
+namespace app.MotionGroupIDList {
+public class em3000Dead {
+	public static readonly MotionGroupID Dead = new MotionGroupID( new Guid( "e64503ed-b606-4a22-abab-c24764c86333" ),  0, 0 );
+
+	/// <summary>
+	/// The regular set has a single death group, so this array has one entry.
+	/// </summary>
+	public static readonly MotionGroupID[] AllIDs = new MotionGroupID[] {
+		Dead,
+	};
+}
+
+} // namespace app.MotionGroupIDList

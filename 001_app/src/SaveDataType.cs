@@ -1,0 +1,14 @@
+using via;
+using ViaCore;
+
+namespace app
+{
+    public enum SaveDataType : int
+    {
+        /// <summary>
+        /// Optional is zero and is therefore the default save type.
+        /// </summary>
+        Optional = 0,
+        Auto = 1,
+    }
+}

@@ -1,0 +1,13 @@
+using via;
+using via.attribute;
+using via.physics;
+using via.wwise;
+
+namespace app
+{
+    // 足音などのSE用にWwiseのマテリアルを持たせるUserData
+    public class WwiseUserDataMaterial : UserData
+    {
+        public via.wwise.Material Material = null;
+    }
+}

@@ -1,0 +1,23 @@
+using app;
+using app.AI;
+using app.Em3000;
+using System.Security.AccessControl;
+using via;
+using via.fsm;
+using via.motion;
+using via.attribute;
+
+namespace app.fsm
+{
+    /// <summary>
+    /// EnemyNPC3000の思考命令のセット
+    /// </summary>
+    [DisplayName("NpcThink.Em3000ThinkOrder")]
+    public class Em3000ThinkOrder : EnemyThinkOrder<Em3000ThinkOrderSet>
+    {
+        /// <summary>
+        /// Binds this order action to its enemy type and that type's order set.
+        /// </summary>
+        protected override EnemyID enemyID { get { return EnemyID.Em3000; } }
+    }
+}

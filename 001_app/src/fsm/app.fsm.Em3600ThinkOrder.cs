@@ -1,0 +1,24 @@
+using app;
+using app.AI;
+using app.Em3000;
+using app.Em3600;
+using System.Security.AccessControl;
+using via;
+using via.fsm;
+using via.motion;
+using via.attribute;
+
+namespace app.fsm
+{
+    /// <summary>
+    /// EnemyNPC3600の思考命令のセット
+    /// </summary>
+    [DisplayName("NpcThink.Em3600ThinkOrder")]
+    public class Em3600ThinkOrder : EnemyThinkOrder<Em3600ThinkOrderSet>
+    {
+        /// <summary>
+        /// Binds this order action to its enemy type and that type's order set.
+        /// </summary>
+        protected override EnemyID enemyID { get { return EnemyID.Em3600; } }
+    }
+}

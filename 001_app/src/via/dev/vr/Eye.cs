@@ -1,0 +1,11 @@
+namespace via.dev.vr
+{
+	/// <summary>
+	/// The member order matches app.vr.Eye.
+	/// </summary>
+	public enum Eye
+	{
+		Left,
+		Right
+	}
+}

@@ -1,0 +1,6 @@
+namespace via.gui
+{
+	public partial class MsgID
+	{
+	}
+}

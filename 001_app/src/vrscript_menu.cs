@@ -1,0 +1,11 @@
+using via;
+using via.attribute;
+using via.gui;
+using via.sound;
+using via.io;
+using via.render;
+
+
+namespace app
+{
+}

@@ -1,0 +1,64 @@
+using System;
+namespace app.wwise {
+	/// <summary>
+	/// Unique door IDs for scene SM0343. The common door IDs stay here only as retired copies, and
+	/// live callers should use TRIGGER_SND_EVENTLIST_SM0343 for those.
+	/// </summary>
+	internal class TRIGGER_SND_EVENTLIST_SM0343_UNIQUE : TRIGGER_BASE {
+
+		// ユニーク
+		public const uint SND_MOT_SM0343_SE_DOOR_CREAK_FAST								= 0x56D567B4;	// 素早くドアを開ける時　（SNDH-94）
+		public const uint SND_MOT_SM0343_SE_DOOR_OPEN_SLOW								= 0x2E177B65;	// ドアをゆっくり開ける時　（SNDH-1075）　★本番検収完了（2023.10.20）
+
+		/// <summary>
+		/// The FF030 variants are retired. Their replacements are the two unique IDs above, which
+		/// have different values.
+		/// </summary>
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_MOT_SM0343_SE_DOOR_CREAK_FAST_FF030						= 0xF3D1E505;	// 素早くドアを開ける時　（SNDH-94）
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_MOT_SM0343_SE_DOOR_OPEN_SLOW_FF030						= 0xD451A021;	// ドアをゆっくり開ける時　（SNDH-1075）　★本番検収完了（2023.10.20）
+
+		//ここから下にコールバックのIDから削除します
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_LOCKED											= 0x73E0ED06;	// 開かないドアをガチャガチャする時	★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_CLOSE_QUICK									= 0xCFCDBE37;	// ドアを素早く閉める時　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_CLOSE_SLOW										= 0x0EB75AB7;	// ドアをゆっくりと閉める時	★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_CREAK_FAST										= 0x44AAFB23;	// ドアを素早く開ける感じで（ギィーッ）★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_CREAK_SLOW										= 0x14F54D6D;	// ドアをゆっくり開ける時（ギィーー）　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_CREAK_STOP										= 0x577F5A01;	// ドアを止めて、次にドアを開ける時(ギーィ)　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_INSERT_KEY										= 0xA21F9F21;	// 鍵を鍵穴に差し込むSE　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_KNOCK_L										= 0x5DF8B3A5;	// ドアを大きめに叩く時　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_KNOCK_M										= 0x2FEB0DCB;	// ドアを大きめに叩く時　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_KNOCK_S										= 0x3116B494;	// ドアを大きめに叩く時　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_OPEN_KNOB										= 0xEA33D48D;	// ドアノブを回してドアを開けはじめる時（ギィ）　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_OPEN_LOCK										= 0xCA77C612;	// ドアを開ける時にロックを解くSE　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_OPEN_QUICK										= 0x8347A307;	// ドアを素早く閉める時　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_OPEN_SLOW										= 0xBCA0C918;	// ドアをゆっくり開ける時（ギィーー）　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_PULL_OUT_KEY									= 0x5C265742;	// 鍵穴から鍵を抜く時　★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_RELEASE_KNOB									= 0xB5EFDF8C;	// ドアノブを離す時（カチャっとした感じ）★
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_CLOSE_LOCK										= 0x36DE42FD;	// Auto-generated for Event:SND_DF_SM_DOOR_CLOSE_LOCK	★共有化　NGランクBから援用　★2023.04.24　確認!!!SNDH-624(0516/1434)イベントIDがSND_DF_SM_DOOR_CLOSE_LOCK
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_SHORT							= 0x05876B30;	// 鍵を使わずドアを開ける時　★共有化　NGランクBから援用　★2023.04.24　確認!!!SNDH-624(0516/1434)
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_LONG							= 0xB992956A;	// Auto-generated for Event:SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_LONG
+		[Obsolete("この Trigger ID は削除予定です")]
+		public const uint SND_DF_SM_DOOR_AUTO_CLOSE										= 0xBEE1EAF5;	// Auto-generated for Event:SND_DF_SM_DOOR_AUTO_CLOSE	★共有化　NGランクBから援用　★2023.04.24　確認!!!SNDH-624(0516/1434)
+	}
+}

@@ -1,0 +1,61 @@
+namespace app.wwise
+{
+    /// <summary>
+    /// Same per-position set as SM2255_BASIC; keep the values in step.
+    /// </summary>
+    internal class TRIGGER_SND_EVENTLIST_SM2328_BASIC : TRIGGER_BASE
+    {
+        public const uint SND_DF_SM_DOOR_LOCKED_POSITION_A = 1521819894U;
+        public const uint SND_DF_SM_DOOR_CREAK_FAST_POSITION_A = 3889821541U;
+        public const uint SND_DF_SM_DOOR_CREAK_SLOW_POSITION_A = 2240940156U;
+        public const uint SND_DF_SM_DOOR_CREAK_STOP_POSITION_A = 2678639665U;
+        public const uint SND_DF_SM_DOOR_OPEN_KNOB_POSITION_A = 1196981469U;
+        public const uint SND_DF_SM_DOOR_OPEN_SLOW_POSITION_A = 3671334172U;
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_SHORT_POSITION_A = 32983411U;
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_LONG_POSITION_A = 3245499690U;
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_POSITION_A = 746160406U;
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_SOFT_POSITION_A = 1430540343U;
+        public const uint SND_DF_SM_DOOR_OPEN_LOCK_POSITION_A = 345409329U;
+        /// <summary>
+        /// Position B mirrors position A in order, each with its own identifier.
+        /// </summary>
+        public const uint SND_DF_SM_DOOR_LOCKED_POSITION_B = 16373081U;
+        public const uint SND_DF_SM_DOOR_CREAK_FAST_POSITION_B = 1522548129U;
+        public const uint SND_DF_SM_DOOR_CREAK_SLOW_POSITION_B = 4137993481U;
+        public const uint SND_DF_SM_DOOR_CREAK_STOP_POSITION_B = 3809452773U;
+        public const uint SND_DF_SM_DOOR_OPEN_KNOB_POSITION_B = 3441709023U;
+        public const uint SND_DF_SM_DOOR_OPEN_SLOW_POSITION_B = 61720731U;
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_SHORT_POSITION_B = 146442958U;
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_LONG_POSITION_B = 2270091926U;
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_POSITION_B = 49093945U;
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_SOFT_POSITION_B = 467229781U;
+        public const uint SND_DF_SM_DOOR_OPEN_LOCK_POSITION_B = 2559150546U;
+
+        #region Wwise自動削除コメントアウト
+        /// <summary>
+        /// Flagged here but live in SM2328 with the same values, so callers can switch classes
+        /// without changing the event.
+        /// </summary>
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_LOCKED = 1944120582U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_CREAK_FAST = 1152056099U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_CREAK_SLOW = 351620461U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_CREAK_STOP = 1467963905U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_OPEN_KNOB = 3929265293U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_OPEN_SLOW = 3164653848U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_SHORT = 92760880U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_CREAK_LONG = 3113391466U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE = 3202476789U;
+        [System.Obsolete("この Trigger ID は削除予定です")]
+        public const uint SND_DF_SM_DOOR_AUTO_CLOSE_SOFT = 882662379U;
+        #endregion Wwise自動削除コメントアウト
+    }
+}

@@ -1,0 +1,7 @@
+using via.attribute;
+
+namespace via {
+	[NativeType]
+	public class UserData {
+	}
+} // via

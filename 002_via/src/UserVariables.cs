@@ -1,0 +1,5 @@
+#pragma warning disable 0109 
+
+namespace via
+{
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace via.attribute
+{
+	[AttributeUsage(AttributeTargets.Field)]
+	public sealed class DataMemberAttribute : Attribute
+	{
+		private int _order;
+	}
+}

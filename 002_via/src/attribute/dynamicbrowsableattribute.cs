@@ -1,0 +1,20 @@
+namespace via.attribute
+{
+	public class DynamicBrowsableAttribute : System.Attribute
+	{
+		public DynamicBrowsableAttribute(string sourcePropertyName, bool compareValue = true)
+		{
+			this._source = sourcePropertyName;
+			this._compare = compareValue;
+		}
+
+		public string Source
+		{
+			get { return this._source; }
+		}
+
+
+		private string _source;
+		private bool _compare;
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace via.attribute
+{
+	[System.AttributeUsage(AttributeTargets.Field)]
+	public sealed class EnumSelectorAttribute : Attribute
+	{
+		public EnumSelectorAttribute(string itemsSourceName)
+		{
+			this._itemsSourceName = itemsSourceName;
+		}
+
+		public string ItemsSourceName {
+			get { return this._itemsSourceName; }
+		}
+
+		private string _itemsSourceName;
+	}
+}

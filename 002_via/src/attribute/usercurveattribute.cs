@@ -1,0 +1,6 @@
+namespace via.attribute
+{
+	public sealed class UserCurveAttribute : System.Attribute
+	{
+	}
+}

@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+
+namespace via.effect
+{
+    /// <summary>
+    /// Requests sent to a player; PlayerState holds what it is currently doing.
+    /// </summary>
+    [via.attribute.NativeType]
+    public enum PlayerAction
+    {
+        Idle = 0,
+        Start,
+        Kill,
+        Finish,
+        Pause,
+        Resume,
+        Step,
+    }
+
+    [via.attribute.NativeType]
+    public enum PlayerState
+    {
+        Idle = 0,
+        Start,
+        Running,
+        ForceStop,
+        Finish,
+        Finished,
+        Restart,
+    }
+}

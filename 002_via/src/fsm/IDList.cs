@@ -1,0 +1,7 @@
+namespace via.fsm
+{
+    [via.attribute.NativeType]
+    public class IDList
+    {
+    }
+}

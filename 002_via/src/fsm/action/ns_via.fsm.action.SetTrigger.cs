@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.CompilerServices;
+using via;
+using via.attribute;
+
+namespace via.fsm.action
+{
+    /// <summary>
+    /// Action on the user variable named by Variable. Its start, update and end are all implemented
+    /// natively.
+    /// </summary>
+    [NativeType()]
+    public class SetTrigger : via.fsm.Action
+    {
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public override extern void end( via.fsm.ActionArg arg );
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public override extern void start( via.fsm.ActionArg arg );
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public override extern void update( via.fsm.ActionArg arg );
+
+        public extern string Variable { get; set; }
+
+        public extern System.Guid Guid { get; set; }
+
+        public extern bool ActionEnd { get; set; }
+    }
+    
+}

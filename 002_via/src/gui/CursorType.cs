@@ -1,0 +1,13 @@
+namespace via.gui;
+
+using via;
+using via.attribute;
+
+/// <summary>
+/// Whether the cursor stays fixed or moves.
+/// </summary>
+[NativeType]
+public enum CursorType : int {
+    Fix = 0,
+    Move = 1,
+}

@@ -1,0 +1,13 @@
+namespace via.gui;
+
+using via;
+using via.attribute;
+
+/// <summary>
+/// Whether an element is drawn in screen space or world space.
+/// </summary>
+[NativeType]
+public enum ViewType : int {
+    Screen = 0,
+    World = 1,
+}

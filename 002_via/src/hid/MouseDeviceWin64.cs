@@ -1,0 +1,10 @@
+namespace via.hid
+{
+    /// <summary>
+    /// Native mouse subtype with no script-side members; all behaviour comes from MouseDevice.
+    /// </summary>
+    [via.attribute.NativeType]
+    public class MouseDeviceWin64 : MouseDevice
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace via.motion
+{
+    [via.attribute.NativeType]
+    public enum ChainType
+    {
+        Chain,
+        Shooter,
+    }
+}

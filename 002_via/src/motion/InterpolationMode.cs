@@ -1,0 +1,14 @@
+namespace via.motion
+{
+    [via.attribute.NativeType]
+    public enum InterpolationMode
+    {
+        /// <summary>
+        /// None is 0 and means no interpolation.
+        /// </summary>
+        None,
+        FrontFade,
+        CrossFade,
+        SyncCrossFade,
+    }
+}

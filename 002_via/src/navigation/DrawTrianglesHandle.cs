@@ -1,0 +1,242 @@
+namespace via.navigation {
+    [ via.attribute.NativeType ]
+    public class DrawTrianglesHandle : AIMapToolHandle
+    {
+        /// <summary>
+        /// Fixed upper value kept beside QueryTriangleCount.
+        /// </summary>
+        public const int QueryMaxCount = 1024;
+        
+        /// <summary>
+        /// Triangle set drawn in one Color; the triangles are edited through the Triangles wrapper.
+        /// </summary>
+        public DrawTrianglesHandle() {}
+        
+        public DrawTrianglesHandle.WrappedArrayContainer_Triangles Triangles
+        {
+            get
+            {
+                return new DrawTrianglesHandle.WrappedArrayContainer_Triangles(this);
+            }
+        }
+        
+        /// <summary>
+        /// List view over the native triangle array; equality uses Triangle.Equals on the boxed
+        /// value.
+        /// </summary>
+        public class WrappedArrayContainer_Triangles : System.Collections.Generic.IList<Triangle>, System.Collections.Generic.ICollection<Triangle>, System.Collections.Generic.IEnumerable<Triangle>, System.Collections.IEnumerable
+        {
+            private DrawTrianglesHandle _object;
+            
+            public WrappedArrayContainer_Triangles(DrawTrianglesHandle v)
+            {
+                this._object = v;
+            }
+            
+            public System.Collections.Generic.IEnumerator<Triangle> GetEnumerator()
+            {
+                // The length is captured once; changing the array during enumeration is not
+                // detected.
+                int length = (int) this._object.getTrianglesCount();
+                for(var i = 0;i < length;++i)
+                    yield return this._object.getTriangles((uint)(i));
+            }
+            
+            System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
+            {
+                return this.GetEnumerator();
+            }
+            
+            public void Add(Triangle item)
+            {
+                int num = (int) this._object.getTrianglesCount();
+                // Grow first, then write the new last slot; an unchanged count after the resize
+                // throws OutOfMemoryException.
+                this._object.setTrianglesCount((uint)(num + 1));
+                if (this._object.getTrianglesCount() == num)
+                {
+                    // failed to resize array
+                    throw new System.OutOfMemoryException();
+                }
+                this._object.setTriangles((uint)(num), item);
+            }
+            
+            public void Clear()
+            {
+                int num = (int) this._object.getTrianglesCount();
+                // Clearing an empty array throws, since zero equals the old count.
+                this._object.setTrianglesCount(0);
+                if (this._object.getTrianglesCount() == num)
+                {
+                    // failed to resize array
+                    throw new System.OutOfMemoryException();
+                }
+            }
+            
+            public bool Contains(Triangle item)
+            {
+                return (this.IndexOf(item) != -1);
+            }
+            
+            /// <summary>
+            /// No capacity check on dst; a short array throws after a partial copy.
+            /// </summary>
+            public void CopyTo(Triangle[] dst, int arrayIndex)
+            {
+                int num1 = 0;
+                int num2 = (int) this._object.getTrianglesCount();
+                for(var i = 0;i < num2;++i)
+                {
+                    dst[arrayIndex + num1] = this._object.getTriangles((uint)(i));
+                    num1++;
+                }
+            }
+            
+            /// <summary>
+            /// Removes the first equal triangle only.
+            /// </summary>
+            public bool Remove(Triangle item)
+            {
+                int num = (int) this._object.getTrianglesCount();
+                for (int i = 0; i < num; i++)
+                {
+                    if (item.Equals((object)this._object.getTriangles((uint)(i))))
+                    {
+                        var tmp = item;
+                        // Shift later triangles down and reset the last slot to a default Triangle
+                        // before shrinking.
+                        for (int j = i; j < num; j++)
+                        {
+                            this._object.setTriangles((uint)(j), (j == num - 1) ? new Triangle() : this._object.getTriangles((uint)(j + 1)));
+                        }
+                        this._object.setTrianglesCount((uint)(num - 1));
+                        // A failed shrink is rolled back: elements are shifted up again and the
+                        // removed triangle is restored at i.
+                        if (this._object.getTrianglesCount() == num)
+                        {
+                            // failed to resize array
+                            for (int j = i; j < num; j++)
+                            {
+                                var tmp2 = this._object.getTriangles((uint)(j));
+                                this._object.setTriangles((uint)(j + 1), tmp2);
+                            }
+                            this._object.setTriangles((uint)(i), tmp);
+                            throw new System.OutOfMemoryException();
+                        }
+                        return true;
+                    }
+                }
+                return false;
+            }
+            
+            public int Count
+            {
+                get
+                {
+                    return (int) this._object.getTrianglesCount();
+                }
+            }
+            
+            public bool IsReadOnly
+            {
+                get
+                {
+                    return false;
+                }
+            }
+            
+            public int IndexOf(Triangle item)
+            {
+                int num = (int) this._object.getTrianglesCount();
+                for (int i = 0; i < num; i++)
+                {
+                    if (item.Equals((object)this._object.getTriangles((uint)(i))))
+                    {
+                        return i;
+                    }
+                }
+                return -1;
+            }
+            
+            /// <summary>
+            /// index is unchecked; values above the old count only extend the array.
+            /// </summary>
+            public void Insert(int index, Triangle item)
+            {
+                int num = (int) this._object.getTrianglesCount();
+                this._object.setTrianglesCount((uint) (num + 1));
+                if (this._object.getTrianglesCount() == num)
+                {
+                    // failed to resize array
+                    throw new System.OutOfMemoryException();
+                }
+                // Copies back to front so each triangle is moved before its slot is overwritten.
+                for (int i = num - 1; i >= index; i--)
+                {
+                    var tmp = this._object.getTriangles((uint)(i));
+                    this._object.setTriangles((uint)(i + 1), tmp);
+                }
+                this._object.setTriangles((uint)(index), item);
+            }
+            
+            /// <summary>
+            /// Removes by value, so an equal triangle earlier in the array goes instead of the one
+            /// at index.
+            /// </summary>
+            public void RemoveAt(int index)
+            {
+                int num = (int) this._object.getTrianglesCount();
+                if (index < 0 || index >= num)
+                {
+                    throw new System.ArgumentOutOfRangeException();
+                }
+                var tmp = this._object.getTriangles((uint)(index));
+                this.Remove(tmp);
+            }
+            
+            public Triangle this[int index]
+            {
+                get
+                {
+                    int num = (int) this._object.getTrianglesCount();
+                    if (index < 0 || index >= num)
+                    {
+                        throw new System.ArgumentOutOfRangeException();
+                    }
+                    return this._object.getTriangles((uint)(index));
+                }
+                set
+                {
+                    int num = (int) this._object.getTrianglesCount();
+                    if (index < 0 || index >= num)
+                    {
+                        throw new System.ArgumentOutOfRangeException();
+                    }
+                    var tmp = value;
+                    this._object.setTriangles((uint)(index), tmp);
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Raw native accessors with no managed bounds check; stay below getTrianglesCount().
+        /// </summary>
+        [ System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall) ]
+        [ System.Obsolete("method via::navigation::DrawTrianglesHandle::getTriangles() is deprecated. use wrapped property via::navigation.DrawTrianglesHandle.Triangles instead.") ]
+        public extern Triangle getTriangles(uint index);
+        
+        [ System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall) ]
+        public extern uint getTrianglesCount();
+        
+        [ System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall) ]
+        [ System.Obsolete("method via::navigation::DrawTrianglesHandle::setTriangles() is deprecated. use wrapped property via::navigation.DrawTrianglesHandle.Triangles instead.") ]
+        public extern void setTriangles(uint index, Triangle t);
+        
+        [ System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall) ]
+        public extern void setTrianglesCount(uint cnt);
+        
+        public extern Color Color {get; set;}
+
+        public extern int QueryTriangleCount {get; set;}
+    }
+}

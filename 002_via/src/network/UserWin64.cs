@@ -1,0 +1,10 @@
+namespace via.network {
+/// <summary>
+/// Engine-backed User subtype. It adds no managed members, so all behaviour comes from User.
+/// </summary>
+[via.attribute.NativeType]
+public class UserWin64 : User {
+
+}
+
+} // namespace via.network

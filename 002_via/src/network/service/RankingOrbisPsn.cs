@@ -1,0 +1,10 @@
+namespace via.network.service {
+/// <summary>
+/// Engine-backed Ranking subtype. It adds no managed members, so all behaviour comes from Ranking.
+/// </summary>
+[via.attribute.NativeType]
+public class RankingOrbisPsn : Ranking {
+
+}
+
+} // namespace via.network.service

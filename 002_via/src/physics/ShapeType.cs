@@ -1,0 +1,21 @@
+namespace via.physics
+{
+    /// <summary>
+    /// Aabb is 0. Invalid is 10 and Max is 11.
+    /// </summary>
+    [via.attribute.NativeType]
+    public enum ShapeType : int {
+        Aabb = 0,
+        Sphere,
+        ContinuousSphere,
+        Capsule,
+        ContinuousCapsule,
+        Box,
+        Mesh,
+        StaticCompound,
+        Area,
+        Triangle,
+        Invalid,
+        Max
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+using via.attribute;
+
+namespace via.render
+{
+[NativeType]
+public enum LodMode
+{
+    /// <summary>
+    /// No explicit values, so numbering starts at zero with Automatic.
+    /// </summary>
+    Automatic,
+    Manual,
+    FollowParent
+}
+
+}

@@ -1,0 +1,8 @@
+namespace via.wwise {
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    [via.attribute.NativeType]
+    public class ContainerParam {
+    }
+}

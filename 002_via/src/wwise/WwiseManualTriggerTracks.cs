@@ -1,0 +1,5 @@
+namespace via.wwise {
+[via.attribute.NativeType]
+public class WwiseManualTriggerTracks : via.wwise.WwiseTriggerTracks {
+}
+}

@@ -1,0 +1,14 @@
+namespace System.Security
+{
+	using System;
+
+	/// <summary>
+	/// A marker with no state, visible only inside this library.
+	/// </summary>
+	internal class UnverifiableCodeAttribute : Attribute
+	{
+		public UnverifiableCodeAttribute()
+		{
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace System.Threading
+{
+	/// <summary>
+	/// Only a parameterless constructor, so no message or inner exception is kept.
+	/// </summary>
+	[Serializable]
+	public sealed class ThreadAbortException : SystemException
+	{
+		public ThreadAbortException ()
+		{
+		}
+	}
+}
