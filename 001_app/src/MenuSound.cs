@@ -1,6 +1,5 @@
 using System;
 using via;
-using LibBhv;
 
 namespace app
 {

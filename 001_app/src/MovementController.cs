@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Collections.Generic;
-using viacore;
 using app;
 using app.Havok;
 

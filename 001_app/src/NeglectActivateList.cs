@@ -1,4 +1,3 @@
-using Utage;
 using via;
 using via.gui;
 

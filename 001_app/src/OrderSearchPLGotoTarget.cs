@@ -1,7 +1,6 @@
 using app.AI;
 using app.AI.CommonGoal;
 using app.Command;
-using app.Em3100.Command;
 using via;
 
 namespace app

@@ -7,7 +7,6 @@ using via.gui;
 using app.AI;
 using app.Collision;
 using app.Enemy;
-using app.UI;
 using app.sku;
 
 using DamageInfo = app.Collision.HitController.DamageInfo;

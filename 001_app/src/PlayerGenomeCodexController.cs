@@ -2,7 +2,6 @@ using via;
 using via.attribute;
 
 using app.Command;
-using app.DoomsVRInput;
 
 namespace app
 {

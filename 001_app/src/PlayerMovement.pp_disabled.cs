@@ -3,7 +3,6 @@ using via;
 using via.attribute;
 using via.motion;
 using app.Collision;
-using app.EquipDefine;
 using app.Command;
 using app.vr;
 using System.Threading;

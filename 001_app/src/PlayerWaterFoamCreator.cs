@@ -3,7 +3,6 @@ using via;
 using via.attribute;
 using via.render;
 using via.navimesh.em;
-using app.ropeway;
 
 namespace app
 {

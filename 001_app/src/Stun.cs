@@ -1,4 +1,3 @@
-using app.BugHole;
 using app.Em3100.Message;
 
 namespace app

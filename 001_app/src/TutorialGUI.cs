@@ -2,7 +2,6 @@ using System;
 using via;
 using via.gui;
 using via.motion;
-using app.menu;
 using app.vr;
 
 namespace app

@@ -5,7 +5,6 @@ using via.motion;
 using via.physics;
 using via.userdata;
 using app;
-using app.ActionArea;
 
 namespace app
 {

@@ -3,7 +3,6 @@ namespace app {
     using System.Collections.Generic;
 
     using app.Collision;
-    using app.SaveData.Entity;
 
     using via;
     using via.attribute;

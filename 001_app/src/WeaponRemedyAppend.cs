@@ -1,10 +1,6 @@
 using via;
 using via.attribute;
-using driver;
-using driverProps;
-using static app.RPGEquation;
 using via.sound;
-using static app.SoundPlayController;
 using via.motion;
 using via.navigation;
 using via.physics;

@@ -1,5 +1,4 @@
 using via;
-using driverProps;
 using via.sound;
 using via.physics;
 

@@ -6,7 +6,6 @@ using via.render;
 
 using app;
 using app.Collision;
-using app.solid;
 
 namespace app
 {

@@ -1,4 +1,3 @@
-using driverProps;
 using via;
 using via.motion;
 using static app.CharacterDefine;

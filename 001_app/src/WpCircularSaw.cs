@@ -1,6 +1,5 @@
 using via;
 using static app.CharacterDefine;
-using static app.CharacterDefine.Motion;
 
 namespace app
 {

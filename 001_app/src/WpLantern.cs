@@ -1,4 +1,3 @@
-using driverProps;
 using via;
 using via.motion;
 
@@ -9,7 +8,7 @@ namespace app
     {
         #region 参照
         private app.Havok.RagdollProps RagdollProps;
-        private Chain Chain;
+        private via.motion.Chain Chain;
         private ObjectEffectManager ObjectEffectManager;
         #endregion
         #region Effect
@@ -30,7 +29,7 @@ namespace app
         {
             base.doAwake();
             RagdollProps = GameObject.getComponent<app.Havok.RagdollProps>();
-            Chain = GameObject.getComponent<Chain>();
+            Chain = GameObject.getComponent<via.motion.Chain>();
             ObjectEffectManager = GameObject.getComponent<ObjectEffectManager>();
             MyTimeLineKickerContainer = Util.getComponentInChildrenRecursively<TimeLineKickerContainer>(GameObject);
         }

@@ -3,7 +3,6 @@ using app;
 using via;
 using via.attribute;
 using via.math;
-using app.Character;
 using app.AI;
 
 namespace app

@@ -1,7 +1,6 @@
 using app.Action;
 using via;
 using app.AI;
-using app.Evaluator;
 using System;
 using app;
 

@@ -1,9 +1,6 @@
 using via;
 
-using app.GUI;
 using app;
-using app.Em55MessageParam;
-using app.solid;
 
 namespace app
 {

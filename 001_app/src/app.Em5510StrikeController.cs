@@ -1,4 +1,3 @@
-using app.HitInfo;
 using app.Enemy;
 
 namespace app

@@ -2,7 +2,6 @@ using app.Action;
 using via;
 
 using app.AI;
-using app.Effect;
 using app;
 
 namespace app

@@ -1,4 +1,3 @@
-using app.DataTable;
 using via;
 namespace app
 {

@@ -1,12 +1,6 @@
 using app;
-using app.ActionArea;
-using app.Camera;
-using app.chapter03;
 using app.chapter03.Consumption;
 using app.Collision;
-using app.eui;
-using app.Save;
-using app.session;
 using via;
 using via.attribute;
 using via.motion;
