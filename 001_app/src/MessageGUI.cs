@@ -1,5 +1,4 @@
 using via;
-using via.Scene;
 using via.render;
 using via.attribute;
 using via.gui;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using via;
-using via.Scene;
 using via.attribute;
 
 namespace app

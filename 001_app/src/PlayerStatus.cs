@@ -61,7 +61,7 @@ namespace app
             /// with the source object.
             /// </summary>
             public PlayerSaveDataClass Clone() { return (PlayerSaveDataClass)MemberwiseClone(); }
-            Object ICloneable.Clone() { return Clone(); }
+            object ICloneable.Clone() { return Clone(); }
         }
 
         [Serializable]
@@ -81,7 +81,7 @@ namespace app
             /// clearTempData on either object clears both.
             /// </summary>
             public PlayerStampSaveDataClass Clone() { return (PlayerStampSaveDataClass)MemberwiseClone(); }
-            Object ICloneable.Clone() { return Clone(); }
+            object ICloneable.Clone() { return Clone(); }
         }
 
         public CharacterDefine.Type charType { get { return CharacterDefine.Type.Player; } }

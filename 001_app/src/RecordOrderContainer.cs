@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using via;
 using via.attribute;
-using static app.RecordSystem;
+using app.RecordSystem;
 
 namespace app
 {

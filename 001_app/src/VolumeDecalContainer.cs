@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using via;
 using via.attribute;
 using via.render;
-using Settings.Script.System;
 using app.RecordSystem;
 using via.timeline;
 
