@@ -867,7 +867,7 @@ namespace app {
             {
                 // Choice0 resets every item to defaults for the current mode. Both answers return
                 // to Main with the left list enabled.
-                if (_cutinHandle.Result == cutin.CutinProc2Choice.ResultType.Choice0)
+                if (_cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1)
                 {
                     _saveData.setDefaultAllItem(Mode, true);
                     _LeftScrollList.Element.Interactive = true;
@@ -968,7 +968,7 @@ namespace app {
                 return;
             }
             if (_cutinHandle.MenuHandle.isClosed()) {
-                if ( _cutinHandle.Result == cutin.CutinProc2Choice.ResultType.Choice0) {
+                if ( _cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1) {
                     // All three VR results are subscribed. Whichever fires first saves, clears
                     // _changeVrMode and unsubscribes all three.
                     vr.VrServiceBase<vr.VrSystemService>.Instance.onVrModeStartSuccess += onVrModeStartSuccess;
@@ -1007,7 +1007,7 @@ namespace app {
                 return;
             }
             if (_cutinHandle.MenuHandle.isClosed()) {
-                if ( _cutinHandle.Result == cutin.CutinProc2Choice.ResultType.Choice0) {
+                if ( _cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1) {
                     vr.VrServiceBase<vr.VrSystemService>.Instance.onVrModeStartSuccess += onVrModeStartSuccess;
                     vr.VrServiceBase<vr.VrSystemService>.Instance.onVrModeStartFailed += onVrModeStartFailed;
                     vr.VrServiceBase<vr.VrSystemService>.Instance.onVrModeStopSuccess += onVrModeStopSuccess;
@@ -1080,7 +1080,7 @@ namespace app {
         {
             if (_cutinHandle.MenuHandle.isClosed())
             {
-                if (_cutinHandle.Result == cutin.CutinProc2Choice.ResultType.Choice0)
+                if (_cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1)
                 {
                     // Choice0 opens the store. Both answers return to Main with the left list
                     // enabled.
@@ -1230,7 +1230,7 @@ namespace app {
                 if ((_cutinHandle != null && _cutinHandle.MenuHandle.isClosed()) || (_cutin1ButtonHandle != null && _cutin1ButtonHandle.MenuHandle.isClosed())) {
                     // The web step always opens a yes/no cutin, so the browser opens only on
                     // Choice0.
-                    if (_cutinHandle.Result == cutin.CutinProc2Choice.ResultType.Choice0) {
+                    if (_cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1) {
                         SingletonBehavior<GameManager>.Instance.requestBrowserOpenReNet();
                     }
                     _ReNetList.Element.Interactive = true;
@@ -1268,7 +1268,7 @@ namespace app {
         protected void updateStepCeroZ()
         {
             if (_cutinHandle.MenuHandle.isClosed()) {
-                if (_cutinHandle.Result == cutin.CutinProc2Choice.ResultType.Choice0) {
+                if (_cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1) {
                     SingletonBehavior<GameManager>.Instance.requestStoreOpen(true);
                     _LeftScrollList.Element.Interactive = true;
                     _Step.changeStep((int)Step.Main);

@@ -344,7 +344,7 @@ public class PauseMenu : MenuBase
 			// _cutinHandle is cleared once the confirmation has been handled, so this update must
 			// not run again before changeStepGoOutFF opens a new confirmation.
 			if (_cutinHandle.MenuHandle.isClosed()) {
-				if (_cutinHandle.Result == CutinMenu.CommonBalloonYesNo.Yes) {
+				if (_cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1) {
 					// ガイド入力表示終了
 					endGuideIcon("");
 
@@ -374,7 +374,7 @@ public class PauseMenu : MenuBase
 		{
 			if (!_LoadStartFlag) {	// ロード未開始
 				if (_cutinHandle.MenuHandle.isClosed()) {
-					if (_cutinHandle.Result == CutinMenu.CommonBalloonYesNo.Yes) {
+					if (_cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1) {
 						// -1 is passed through as the slot argument of the automatic new-game
 						// load.
 						SingletonBehavior<SaveDataManager>.Instance.loadFileAutoRequest (-1, true);	// ファイルを読むのじゃー（新規でオート）
@@ -528,7 +528,7 @@ public class PauseMenu : MenuBase
 		protected void updateStepQuit()
 		{
 			if (_cutinHandle.MenuHandle.isClosed()) {
-				if (_cutinHandle.Result == CutinMenu.CommonBalloonYesNo.Yes) {
+				if (_cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1) {
 
 					// ガイド入力表示終了
 					endGuideIcon("");
@@ -575,7 +575,7 @@ public class PauseMenu : MenuBase
 		{
 			if (_cutinHandle.MenuHandle.isClosed())
 			{
-				if ( _cutinHandle.Result == CutinMenu.CommonBalloonYesNo.Yes )
+				if ( _cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1 )
 				{
 					// Without a transition service the game is still unpaused, but RequestClose is
 					// not set.

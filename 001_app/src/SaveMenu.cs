@@ -648,7 +648,7 @@ public class SaveMenu : MenuBase
 	{
 		if( _cutinHandle.MenuHandle.isClosed() )
 		{
-			if( _cutinHandle.Result == CutinProc2Choice.Answer.Yes )
+			if( _cutinHandle.Result == CutinHandle2Choice.ResultDef.Select1 )
 			{
 				// はい
 				// ロード
@@ -696,7 +696,7 @@ public class SaveMenu : MenuBase
 		{
 			if( _cutinHandle.MenuHandle.isClosed() )
 			{
-				if( _cutinHandle.Result == CutinProc2Choice.Answer.Yes )
+				if( _cutinHandle.Result == CutinHandle2Choice.ResultDef.Select1 )
 				{
 					// はい
 		            // スロット位置
@@ -1004,7 +1004,7 @@ public class SaveMenu : MenuBase
 	{
 		if( _cutinHandle.MenuHandle.isClosed() )
 		{
-			if( _cutinHandle.Result == CutinProc2Choice.Answer.Yes )
+			if( _cutinHandle.Result == CutinHandle2Choice.ResultDef.Select1 )
 			{
 				// はい
 				// ステップをセーブにステップ移動
@@ -1089,7 +1089,7 @@ public class SaveMenu : MenuBase
 		{
 			// Yes gives up saving and goes on without system data; No goes back to the create-data
 			// prompt, which can lead to another save attempt.
-			if( _cutinHandle.Result == CutinProc2Choice.Answer.Yes )
+			if( _cutinHandle.Result == CutinHandle2Choice.ResultDef.Select1 )
 			{
 				// はい
 				_Step.changeStep( (int)Step.SyatemDataMessNoSave );

@@ -676,7 +676,7 @@ DOFController.ViewPointControlData newViewPoint = new DOFController.ViewPointCon
 				// branch runs once per cut-in.
 				if (_cutinHandle.MenuHandle.isClosed())
 				{
-					if (_cutinHandle.Result == CutinProc2Choice.ResultDef.Yes)
+					if (_cutinHandle.Result == CutinHandle2Choice.ResultDef.Select1)
 					{
 						SingletonBehavior<SaveDataManager>.Instance.loadFileAutoRequest();
 

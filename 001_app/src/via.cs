@@ -424,7 +424,7 @@ namespace app
                 // leave the waiting state and unlock the list.
                 if (_cutinHandle.MenuHandle.isClosed())
                 {
-                    if (_cutinHandle.Result == CutinResult.Yes)
+                    if (_cutinHandle.Result == app.cutin.CutinHandle2Choice.ResultDef.Select1)
                     {
                         var idx = _MenuElem.SelectedIndex;
                         var d = _SystemData.KeyBindDefaultList[idx];
