@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using DataMember = System.Runtime.Serialization.DataMemberAttribute;
 
 using via;
 using via.attribute;

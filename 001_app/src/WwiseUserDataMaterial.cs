@@ -6,7 +6,7 @@ using via.wwise;
 namespace app
 {
     // 足音などのSE用にWwiseのマテリアルを持たせるUserData
-    public class WwiseUserDataMaterial : UserData
+    public class WwiseUserDataMaterial : via.UserData
     {
         public via.wwise.Material Material = null;
     }

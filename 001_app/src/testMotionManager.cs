@@ -1,6 +1,7 @@
 using via;
 using via.motion;
 using app;
+using MotionManager = app.MotionManager;
 
 /// <summary>
 /// Test component that switches a target MotionManager between external tasks and traces the
