@@ -18,7 +18,6 @@ using System.Collections.Generic;
 **/
 namespace app 
 {
-    using app.@interface;
 
     [UpdateOrder(   0)] //Motion更新のあとに動かしたいなら、Motion_POST以降の範囲
     public partial class MotionManager : DoomsBehavior 

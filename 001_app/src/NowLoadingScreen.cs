@@ -3,7 +3,6 @@ using via;
 using via.gui;
 using via.render;
 using via.attribute;
-using via.dof;
 using app.vr;
 
 namespace app

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using via;
 using via.attribute;
-using via.ik;
 using via.motion;
 
 namespace app

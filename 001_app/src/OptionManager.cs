@@ -1,6 +1,5 @@
 using via;
 using System.Collections.Generic;
-using via.sound;
 using via.gui;
 using via.render;
 using via.attribute;

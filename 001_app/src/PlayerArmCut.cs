@@ -1,6 +1,5 @@
 using via;
 using via.attribute;
-using via.effect.script;
 using via.motion;
 using via.render;
 

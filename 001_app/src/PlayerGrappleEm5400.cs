@@ -1,7 +1,7 @@
 using via;
 using via.behaviortree;
 
-using app.Collision.HitController;
+using static app.Collision.HitController;
 
 namespace app {
 	/// <summary>

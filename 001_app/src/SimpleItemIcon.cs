@@ -1,7 +1,6 @@
 using via;
 using via.gui;
 using app.ItemIconUtil;
-using via.userdata.collections;
 
 namespace app
 {

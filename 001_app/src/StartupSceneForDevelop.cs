@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using via;
 using via.attribute;
 using via.hid;
-using via.prefab;
-using via.io;
 
 namespace app
 {

@@ -1,8 +1,6 @@
 using via;
 using via.attribute;
 using via.hid;
-using via.prefab;
-using via.io;
 namespace app
 {
     /// <summary>

@@ -2,8 +2,6 @@ using System;
 using via;
 using via.attribute;
 using via.hid;
-using via.prefab;
-using via.io;
 using via.fsm;
 
 namespace app

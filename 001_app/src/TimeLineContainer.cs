@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using via;
 using via.timeline;
-using via.prefab;
 using via.hid;
 
 namespace app

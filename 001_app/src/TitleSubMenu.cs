@@ -5,7 +5,6 @@ using via.fsm;
 using via.gui;
 using via.motion;
 using via.render;
-using via.sound;
 using via.storage.saveService;
 using app.cutin;
 using app.vr;

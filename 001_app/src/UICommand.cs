@@ -4,8 +4,6 @@ using app.Command;
 using via;
 using via.attribute;
 using via.gui;
-using via.sound;
-using via.io;
 using via.render;
 
 

@@ -1,7 +1,6 @@
 using via.attribute;
 using via;
 using via.movie;
-using via.sound;
 
 namespace app{
     [UpdateOrder(0)]

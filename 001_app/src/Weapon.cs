@@ -1,6 +1,6 @@
 using System;
 using via;
-using via.math;
+using static via.math;
 using via.render;
 using via.motion;
 using via.physics;

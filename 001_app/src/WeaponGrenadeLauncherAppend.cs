@@ -1,5 +1,4 @@
 using System;
-using ItemID = app.CollectionDefine.ItemID;
 
 namespace app
 {

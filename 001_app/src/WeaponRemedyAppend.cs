@@ -1,6 +1,5 @@
 using via;
 using via.attribute;
-using via.sound;
 using via.motion;
 using via.navigation;
 using via.physics;

@@ -1,5 +1,4 @@
 using via;
-using via.sound;
 using via.physics;
 
 namespace app

@@ -65,7 +65,7 @@ namespace app
 
 		private Boolean MyIsCloseOld;
 
-		private Object LockObj = new Object();
+		private object LockObj = new object();
 
 		/// <summary>
 		/// Set only by process_Enter from motion tags; stays INVALID until the first tagged state

@@ -33,7 +33,7 @@ namespace app
 
 		private List<Joint> SensorJointList;
 
-		private Object LockObj = new Object();
+		private object LockObj = new object();
 
 		private List<Em3000.Em8000Corpsebag> CorpsebagList = new List<Em3000.Em8000Corpsebag>();
 

@@ -2,7 +2,6 @@ using via;
 using via.attribute;
 using via.behavior;
 using via.hid;
-using via.sound;
 using via.wwise;
 using via.hid.hmd;
 using app.vr;

@@ -2,7 +2,7 @@ using System;
 using app;
 using via;
 using via.attribute;
-using via.math;
+using static via.math;
 using app.AI;
 
 namespace app

@@ -5,7 +5,6 @@ using via.attribute;
 using via.behavior;
 using via.motion;
 using via.havok;
-using via.havok.motion;
 using via.wwise;
 
 namespace app

@@ -104,8 +104,8 @@ namespace app
 		/// <summary>
 		/// Authored amplitude range with negative bounds clamped to zero in OnInitialize.
 		/// </summary>
-		private Range RealIntensityAmplitude;
-		private Range RealIntensityAmplitudeChangeFrame;
+		private via.Range RealIntensityAmplitude;
+		private via.Range RealIntensityAmplitudeChangeFrame;
 		/// <summary>
 		/// False when both amplitude bounds are zero, so calcAmplitudeRate returns 0 and no flicker
 		/// is added.

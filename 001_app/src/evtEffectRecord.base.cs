@@ -22,7 +22,7 @@ namespace app
 		/// xyそれぞれのランダムスケーリング幅
 		/// </summary>
 		[DataMember, Description( "XY方向のランダムスケーリング幅(テクスチャがスケーリングする)" )]
-		private Range ScaleXY = new Range( 1.0f, 0.0f );
+		private via.Range ScaleXY = new via.Range( 1.0f, 0.0f );
 		/// <summary>
 		/// 履歴の種類
 		/// </summary>

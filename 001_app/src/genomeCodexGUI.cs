@@ -1,6 +1,5 @@
 using via;
 using via.gui;
-using via.io;
 
 namespace app
 {

@@ -1,5 +1,4 @@
 using app;
-using app.chapter03.Consumption;
 using app.Collision;
 using via;
 using via.attribute;
