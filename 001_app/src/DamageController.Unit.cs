@@ -14,7 +14,6 @@ namespace app
 	/// <summary>
 	/// ダメージ量管理
 	/// </summary>
-	[UpdateOrder( -50 )]
 	public partial class DamageController : DoomsUpdater
 	{
 		//--------

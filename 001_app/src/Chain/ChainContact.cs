@@ -1,5 +1,5 @@
 using via;
-using via.collision;
+using static via.collision;
 using via.physics;
 using via.wwise;
 

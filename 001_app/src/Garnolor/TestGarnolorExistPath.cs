@@ -157,7 +157,7 @@ namespace app.Garnolor
 			Navigation.existPath(startPos, endPos, handlerSuccess, handlerFail, MyPathQueryInfo);
 		}
 
-		private void handlerSuccess(PathInfo pathInfo)
+		private void handlerSuccess(via.navigation.map.PathInfo pathInfo)
 		{
 			debug.infoLine($"[{this.GetType().ToString()}]handlerSuccess");
 		}

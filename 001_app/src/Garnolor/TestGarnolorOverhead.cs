@@ -3,7 +3,6 @@ using via;
 using via.attribute;
 using via.render;
 using app;
-using app.Inventory;
 
 namespace app.Garnolor
 {

@@ -14,7 +14,7 @@ using app.Save;
 using Cpp;
 using Cpp.Collections;
 using via;
-using via.collision;
+using static via.collision;
 using via.drawframework;
 using via.effect;
 using via.gui;
