@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using via.attribute;
-using via.diagnostics;
-using via.math;
 
 namespace via
 {

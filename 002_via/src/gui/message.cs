@@ -3,6 +3,7 @@ namespace via.gui;
 using System;
 using System.Runtime.CompilerServices;
 using via;
+using Range = via.Range;
 
 /// <summary>
 /// Lookup of localized messages by Guid.

@@ -22,12 +22,12 @@ namespace via.wwise {
 		/// <summary>
 		/// Callbacks invoked through invokePostEventCallback and invokeEndOfEventCallback below.
 		/// </summary>
-		public extern via.wwise.void__via_wwise_RequestInfo___ PostEventCallback {
+		public extern global::void__via_wwise_RequestInfo___ PostEventCallback {
 			get;
 			set;
 		}
 
-		public extern via.wwise.void__via_wwise_RequestInfo___ EndOfEventCallback {
+		public extern global::void__via_wwise_RequestInfo___ EndOfEventCallback {
 			get;
 			set;
 		}
