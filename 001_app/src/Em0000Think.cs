@@ -1,9 +1,8 @@
 using via;
 using via.attribute;
 using via.behaviortree;
-using via.Wwise;
 
-using app.AI.Goal;
+using static app.AI.Goal;
 
 
 namespace app

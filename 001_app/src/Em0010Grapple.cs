@@ -3,16 +3,9 @@ using via;
 using via.attribute;
 using via.wwise;
 using app;
-using app.Data;
 using app.fsm;
-using app.ui3d.event_handler;
-using app.ui3d;
-using app.ui3d.attachment;
-using app.ui3d.progress;
-using app.acs;
 using app.AI;
 using app.Collision;
-using app.action;
 using categorty = app.AttackPRTag.PRAttackAttribute.categorty;
 
 using _Hash = app.Em0010Grapple.Hash;

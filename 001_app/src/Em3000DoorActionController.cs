@@ -3,7 +3,6 @@ using via.timeline;
 
 using via.motion;
 using via.navigation;
-using via.motion.condition;
 
 namespace app {
 	public class Em3000DoorActionController : DoorEventActionController {

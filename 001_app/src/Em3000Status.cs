@@ -1,10 +1,8 @@
 using via;
 using via.attribute;
 using app.Collision;
-using app.ContextTable.Enemy;
 using app.Em3000;
 using app.Em3000.IK;
-using app.Tag;
 
 namespace app
 {

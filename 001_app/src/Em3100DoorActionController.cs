@@ -2,7 +2,6 @@ using via;
 
 using via.motion;
 using via.navigation;
-using via.motion.condition;
 
 namespace app {
 	public class Em3100DoorActionController : DoorEventActionController {

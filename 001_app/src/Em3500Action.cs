@@ -1,5 +1,4 @@
 using via;
-using via.math;
 using via.physics;
 
 namespace app {

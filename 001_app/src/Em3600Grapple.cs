@@ -5,9 +5,6 @@ using via.hid;
 using via.attribute;
 using Mathf = via.math;
 
-using app.Human;
-using app.Effect;
-using app.Bhvt;
 
 namespace app
 {

@@ -6,7 +6,6 @@ using app;
 using app.AI;
 using app.Command;
 using app.Em3600;
-using app.Em3600.Command;
 
 namespace app
 {

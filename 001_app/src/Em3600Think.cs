@@ -8,9 +8,8 @@ using app.Em3600;
 using app.AI.CommonGoal;
 using app.Em3600.Action;
 using app.Em3600.Goal;
-using app.Em3600.Action.Attack;
-using app.Em3600.Action.Appear;
-using app.Em3600.Action.MoveAction;
+using static app.Em3600.Action.Attack;
+using static app.Em3600.Action.Appear;
 
 namespace app
 {

@@ -1,4 +1,4 @@
-using app.AI.GoalArbitrator;
+using static app.AI.GoalArbitrator;
 using via.attribute;
 
 namespace app

@@ -1,6 +1,6 @@
 using via;
 using via.attribute;
-using app.AI.GoalArbitrator;
+using static app.AI.GoalArbitrator;
 
 namespace app
 {

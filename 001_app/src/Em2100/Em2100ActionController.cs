@@ -4,7 +4,6 @@ using via.attribute;
 using via.navigation;
 using app;
 using app.AI;
-using app.Character;
 
 namespace app.Em2100
 {

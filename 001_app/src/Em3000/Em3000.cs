@@ -1,5 +1,4 @@
 using via;
-using via.otomo;
 using via.attribute;
 using via.motion;
 

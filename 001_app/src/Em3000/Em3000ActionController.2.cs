@@ -10,8 +10,7 @@ namespace app.Em3000
 	/// <summary>
 	/// Em3000ActionController操作クラス
 	/// </summary>
-	[via.attribute.MenuCategoryAttribute("Behavior/Enemy/Em3000/")]
-	public class Em3000ActionController : app.EnemyActionController
+	public partial class Em3000ActionController : app.EnemyActionController
 	{
 
 

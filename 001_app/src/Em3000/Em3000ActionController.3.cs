@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using via;
 using via.attribute;
 
-using app.Action;
 using app.SequenceTrackObject;
-using app.ShotHelper;
 
 using app.Collision;
 

@@ -4,11 +4,8 @@ namespace app.Em3000
 
     using app;
     using app.Collision;
-    using app.eAnimal;
-    using app.HIDInput;
-    using app.battle;
-    using app.MathEx;
-    using app.Collision.HitController;
+    using static app.MathEx;
+    using static app.Collision.HitController;
 
     //=========================================================================================
     /// <summary>

@@ -5,7 +5,6 @@ using via.attribute;
 using via.timeline;
 using via.navigation;
 using app.Collision;
-using app.MathExtend;
 
 namespace app.Em3000
 {

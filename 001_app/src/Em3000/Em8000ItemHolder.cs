@@ -1,4 +1,3 @@
-using app.Em8000.Item;
 using via;
 using via.attribute;
 using via.behaviortree;

@@ -4,7 +4,6 @@ using via.attribute;
 using app;
 using app.AI;
 using app.Em3600.Action;
-using app.Em3600.Command;
 
 namespace app.Em3600
 {

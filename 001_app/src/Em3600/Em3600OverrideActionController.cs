@@ -1,7 +1,6 @@
 using System;
 using app;
 using via;
-using via.ai;
 using via.motion;
 
 namespace app.Em3600

@@ -1,7 +1,7 @@
 using System;
 using via;
 using via.motion;
-using app.Weapon;
+using static app.Weapon;
 using app.Command;
 
 namespace app.Em0030.Action {

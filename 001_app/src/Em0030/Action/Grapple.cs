@@ -1,8 +1,7 @@
 using System;
 using via;
 using via.motion;
-using app.Weapon;
-using app.attack;
+using static app.Weapon;
 
 namespace app.Em0030.Action {
 

@@ -2,10 +2,7 @@ using System;
 using via;
 using via.motion;
 using via.hid;
-using app.HumanCustomParameter;
-using app.Action;
 using app.Command;
-using app.attack;
 
 namespace app.Em2000.Action {
 

@@ -1,7 +1,7 @@
 using via;
 using via.motion;
 using app.Command;
-using app.Weapon;
+using static app.Weapon;
 
 namespace app.Em2000.Action {
 

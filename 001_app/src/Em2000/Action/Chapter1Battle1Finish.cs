@@ -2,7 +2,6 @@ using System;
 using via;
 using via.motion;
 using app.Command;
-using app.attack;
 
 namespace app.Em2000.Action {
 

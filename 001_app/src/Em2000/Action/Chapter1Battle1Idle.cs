@@ -3,8 +3,7 @@ using via;
 using via.motion;
 using via.hid;
 using app.Command;
-using app.Weapon;
-using app.attack;
+using static app.Weapon;
 
 namespace app.Em2000.Action {
 

@@ -1,9 +1,8 @@
 using System;
 using via;
 using via.motion;
-using app.Action;
 using app.Command;
-using app.Weapon;
+using static app.Weapon;
 
 namespace app.Em2000.Action {
 

@@ -1,9 +1,7 @@
 using System;
 using via;
 using via.motion;
-using app.Action;
 using app.Command;
-using app.attack;
 
 namespace app.Em2000.Action {
 

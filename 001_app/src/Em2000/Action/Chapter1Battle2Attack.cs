@@ -1,5 +1,4 @@
 using System;
-using viacore;
 using via;
 using via.render;
 using app;

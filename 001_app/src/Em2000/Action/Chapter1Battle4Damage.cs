@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using app.Command;
-using via.lmt;
 
 namespace app.Em2000.Action
 {

@@ -1,6 +1,5 @@
 using System;
 using app.Command;
-using via.lmt;
 
 namespace app.Em2000.Action
 {

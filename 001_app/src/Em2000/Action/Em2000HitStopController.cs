@@ -6,7 +6,6 @@ using via.motion;
 using app.Collision;
 using app.AI;
 using app.Havok;
-using app.AppSound;
 
 namespace app.Em2000.Action
 {

@@ -2,9 +2,8 @@ using System;
 using via;
 using via.motion;
 using via.wwise;
-using app.Weapon;
+using static app.Weapon;
 using app.Command;
-using app.attack;
 
 
 namespace app.Em2000.Action {

@@ -1,13 +1,7 @@
 using app.Collision;
 using app.AI;
-using app.AI.Goals;
-using app.AI.Evaluation;
-using app.AI.Evaluation.Evaluators;
-using app.AI.Evaluation.CommonEvaluators;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
-using app.Visibility;
-using app.Visibility.Sensor;
 
 namespace app.Em2000.Goal {
 	public class Chapter1Battle2 : Base {

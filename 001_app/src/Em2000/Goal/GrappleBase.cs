@@ -1,9 +1,5 @@
 using System;
 using app.AI;
-using app.AI.Evaluation;
-using app.AI.Goals;
-using app.AI.Evaluation.Evaluators;
-using app.AI.Evaluation.CommonEvaluators;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
 using app.Em2000;

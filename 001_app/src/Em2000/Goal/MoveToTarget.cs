@@ -1,14 +1,6 @@
 using app.AI;
-using app.AI.Goals;
-using app.AI.Evaluation;
-using app.AI.Evaluation.Evaluators;
-using app.AI.Evaluation.CommonEvaluators;
 using app.AI.CommonEvaluator;
-using app.AI.Sensor;
 using app.AI.CommonGoal;
-using app.AI.NodeSystem;
-using app.AI.NodeSystem.Actions;
-using app.AI.Em2000;
 using app.Command;
 
 namespace app.Em2000.Goal {

@@ -1,5 +1,4 @@
 using app;
-using app.AI.Goals;
 
 namespace app.Em2000.Goal {
 	// ---------------------------------------------

@@ -1,10 +1,8 @@
 using System;
 using app.Collision;
 using app.Command;
-using app.Hit;
 using via;
 using HitController = app.Collision.HitController;
-using app.Em3000.State;
 
 namespace app.Em3000.Action
 {

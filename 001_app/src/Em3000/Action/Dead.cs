@@ -3,7 +3,6 @@ using via;
 using app.AI;
 using app.Collision;
 using app.Command;
-using app.Math;
 
 namespace app.Em3000.Action
 {

@@ -3,16 +3,10 @@ using via;
 using via.behaviortree;
 using via.motion;
 
-using offline;
 
 using app;
-using app.Action;
 using app.Command;
-using app.Appearance;
 using app.Collision;
-using app.ContactNode;
-using app.Navigation;
-using app.Navigation.FormationNavigation.Generator;
 using app.Em3000.Goal;
 
 namespace app.Em3000.Action

@@ -1,8 +1,6 @@
 using app.Collision;
 using app.Command;
-using app.Hit;
 using System;
-using app.Em3000.State;
 using via;
 
 namespace app.Em3000.Action

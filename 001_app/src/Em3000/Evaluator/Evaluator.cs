@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using via;
 using ThinkEvaluator = app.AI.ThinkNode.ThinkEvaluator;
 using app.Em3000.Action;
-using app.Scenario;
 
 namespace app.Em3000.Evaluator
 {

@@ -1,8 +1,6 @@
 using app;
 using app.AI;
 using app.AI.CommonGoal;
-using app.Motion;
-using app.Lib;
 
 namespace app.Em3000.Goal
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using app;
 using app.AI;
 using app.AI.CommonGoal;
-using app.Motion;
-using app.Lib;
 
 namespace app.Em3000.Goal
 {

@@ -1,15 +1,9 @@
 using System;
 using app;
 using app.AI;
-using app.Character;
 using app.Collision;
-using app.Net;
-using app.navigation;
-using app.status;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
-using app.SoundControl;
-using app.Collision.MeshCollider;
 
 namespace app.Em3000.Goal
 {

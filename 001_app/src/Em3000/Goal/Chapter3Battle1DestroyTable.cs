@@ -2,9 +2,7 @@ using via;
 using app.Em3000.Goal;
 using app.Em3000.Evaluator;
 using app.AI;
-using app.AI.CommonParam;
 using app.AI.CommonGoal;
-using app.AI.CommonGoal.Composite;
 using app.AI.CommonEvaluator;
 
 namespace app.Em3000.Goal

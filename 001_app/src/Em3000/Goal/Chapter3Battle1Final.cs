@@ -1,9 +1,6 @@
 using app.AI;
-using app.AI.CommonParam;
 using app.AI.CommonGoal;
-using app.AI.CommonGoal.Composite;
 using app.AI.CommonEvaluator;
-using app.AI.CommonEvent;
 using app.Em3000.Goal;
 using app.Em3000.Evaluator;
 

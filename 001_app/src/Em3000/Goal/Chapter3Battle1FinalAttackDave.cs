@@ -3,11 +3,8 @@ using app.Em3000;
 using app.Em3000.Goal;
 using app.Em3000.Evaluator;
 using app.AI;
-using app.AI.CommonParam;
 using app.AI.CommonGoal;
-using app.AI.CommonGoal.Composite;
 using app.AI.CommonEvaluator;
-using app.AI.CommonEvent;
 
 namespace app.Em3000.Goal
 {

@@ -1,7 +1,5 @@
-using app.CommonData;
 using app.Em3000.Evaluator;
 using app.AI;
-using app.AI.ArbitrationType;
 using app.AI.CommonGoal;
 
 namespace app.Em3000.Goal

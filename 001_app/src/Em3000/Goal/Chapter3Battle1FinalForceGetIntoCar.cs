@@ -1,8 +1,6 @@
 using via;
 using app.AI;
-using app.AI.CommonParam;
 using app.AI.CommonGoal;
-using app.AI.CommonGoal.Composite;
 using app.AI.CommonEvaluator;
 using app.Em3000.Goal;
 using app.Em3000.Evaluator;

@@ -1,6 +1,4 @@
-using app.CommonData;
 using app.AI;
-using app.AI.ArbitrationType;
 using app.AI.CommonGoal;
 using app.Em3000.Evaluator;
 

@@ -1,7 +1,5 @@
 using via;
-using app.CommonData;
 using app.AI;
-using app.AI.ArbitrationType;
 using app.AI.CommonGoal;
 using app.Em3000.Evaluator;
 

@@ -1,17 +1,8 @@
 using app;
 using app.AI;
-using app.Character;
 using app.Collision;
-using app.Net;
-using app.navigation;
-using app.status;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
-using app.SoundControl;
-using app.Collision.MeshCollider;
-using app.Data;
-using app.Net.EventStruct;
-using app.solid;
 
 namespace app.Em3000.Goal
 {

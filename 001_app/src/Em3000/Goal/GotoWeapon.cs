@@ -1,20 +1,8 @@
-using SystemEx;
 using app;
 using app.AI;
-using app.AI.Wander;
-using app.Character;
 using app.Collision;
-using app.Data;
-using app.Net;
-using app.Net.EventStruct;
-using app.status;
-using app.solid;
-using app.navigation;
-using app.SoundControl;
 using app.AI.CommonGoal;
-using app.AI.EnemyUtil;
 using app.AI.CommonEvaluator;
-using app.Collision.MeshCollider;
 using ItemID = app.Character.app.item.ItemID;
 using FireAxe = app.item.FireAxe;
 

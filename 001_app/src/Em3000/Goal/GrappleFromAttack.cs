@@ -1,22 +1,10 @@
 using System;
-using SystemEx;
 using System.Collections.Generic;
 using app;
 using app.AI;
-using app.AI.Wander;
-using app.Character;
 using app.Collision;
-using app.Data;
-using app.Net;
-using app.Net.EventStruct;
-using app.status;
-using app.solid;
-using app.navigation;
-using app.SoundControl;
 using app.AI.CommonGoal;
-using app.AI.EnemyUtil;
 using app.AI.CommonEvaluator;
-using app.Collision.MeshCollider;
 using app.Em3000.Evaluator;
 using ItemID = app.Character.app.item.ItemID;
 

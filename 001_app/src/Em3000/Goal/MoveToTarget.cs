@@ -1,7 +1,6 @@
 using via;
 using app.AI.CommonGoal;
 using app.Command;
-using app.Command.user;
 
 namespace app.Em3000.Goal
 {

@@ -1,18 +1,7 @@
 using System;
-using SystemEx;
 using app;
 using app.AI;
-using app.AI.Wander;
-using app.Character;
 using app.Collision;
-using app.Collision.MeshCollider;
-using app.Data;
-using app.navigation;
-using app.Net;
-using app.Net.EventStruct;
-using app.solid;
-using app.SoundControl;
-using app.status;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
 using ItemID = app.Character.app.item.ItemID;

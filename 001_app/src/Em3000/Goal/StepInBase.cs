@@ -1,10 +1,8 @@
 using app;
 using app.AI;
 using app.AI.CommonGoal;
-using app.AI.CommonGoal.MoveToTarget;
+using static app.AI.CommonGoal.MoveToTarget;
 using app.Command;
-using app.Motion;
-using app.Lib;
 
 namespace app.Em3000.Goal
 {    

@@ -2,7 +2,6 @@ using via;
 using app.Em3000.Evaluator;
 using app.Command;
 using via.motion;
-using app.Action;
 
 namespace app.Em3000.Goal
 {

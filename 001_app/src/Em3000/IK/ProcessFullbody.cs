@@ -1,9 +1,6 @@
 using via;
 using via.motion;
-using app.BehaviorTree.DistanceClamps;
-using app.Em3000.BehaviorTreeNodes;
 using app.Em8000;
-using app.Em8000.BehaviorTreeNodes;
 using System.Collections.Generic;
 
 namespace app.Em3000.IK

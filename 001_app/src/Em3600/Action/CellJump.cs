@@ -1,6 +1,4 @@
 using app.Command;
-using app.Motion;
-using app.Action;
 using app.Collision;
 using via;
 using via.motion;

@@ -3,11 +3,8 @@ namespace app.Em3600.Action
     using System;
     using app.Command;
     using System.Xml.Serialization;
-    using app.Scheduler;
     using app.Collision;
     using app.AI;
-    using app.AI.MotherHolePoint;
-    using app.Wwise;
     using via;
     using via.render;
     /// <summary>

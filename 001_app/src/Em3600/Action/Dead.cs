@@ -3,12 +3,9 @@ namespace app.Em3600.Action
     using System;
     using System.Collections.Generic;
     using app.AI;
-    using app.AI.MotherHolePoint;
     using app.Collision;
     using app.Command;
-    using app.EnemyGenerator;
-    using app.Scheduler;
-    using app.Wwise;
+    using static app.EnemyGenerator;
     using via;
     using via.render;
     /// <summary>

@@ -1,6 +1,4 @@
-using app.Action;
 using app.Command;
-using app.Motion;
 using via;
 
 namespace app.Em3600.Action

@@ -1,6 +1,4 @@
-using app.Action;
 using app.Command;
-using app.Motion;
 using via;
 using via.motion;
 using via.navigation;

@@ -1,7 +1,6 @@
 using app.Command;
 using via.motion;
 using via;
-using app.Action;
 
 namespace app.Em3600.Action
 {

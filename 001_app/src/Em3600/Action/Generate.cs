@@ -1,4 +1,4 @@
-using app.Collision.CollisionSystem;
+using static app.Collision.CollisionSystem;
 namespace app.Em3600.Action
 {
     //Generate action

@@ -1,6 +1,6 @@
 using via;
 using app.Collision;
-using app.Collision.CollisionSystem;
+using static app.Collision.CollisionSystem;
 
 namespace app.Em3600.Action
 {

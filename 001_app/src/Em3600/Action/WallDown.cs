@@ -3,7 +3,6 @@ namespace app.Em3600.Action
     using System;
     using app.Command;
     using app.Collision;
-    using app.Wwise;
     using app.AI;
     using via;
     using via.navigation.map;

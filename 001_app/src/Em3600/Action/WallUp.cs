@@ -3,8 +3,6 @@ namespace app.Em3600.Action
     using System;
     using app.Command;
     using app.Collision;
-    using app.Wwise;
-    using app.AI.node_data;
     using app.AI;
     using via;
 

@@ -2,10 +2,8 @@
 #pragma warning disable 0162
 
 using via;
-using via.dynamics;
 using via.timeline;
 using via.physics;
-using via.sound;
 using via.motion;
 using via.navigation;
 using via.render;
@@ -13,25 +11,16 @@ using System;
 using System.Security;
 using System.Timers;
 using System.Collections.Generic;
-using ace;
-using ace.cpp.chainsaw;
 using app.Command;
-using app.Effect;
 using app.Collision;
-using app.AnimationEvent;
-using app.Message;
 using app.AI;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
-using app.AI.CommonGoal.MoveToPosition;
-using app.AI.CommonGoal.MoveToTarget;
-using app.AI.CommonGoal.Signals;
+using static app.AI.CommonGoal.MoveToTarget;
 using app.Em3600;
 using app.Em3600.Action;
-using app.Em3600.Camera;
 using app.Em3600.Goal;
 using app.Em3600.Evaluator;
-using app.Em3600.Sound;
 
 namespace app.Em3600.Goal{
     // <summary>

@@ -1,8 +1,8 @@
 using app.AI;
 using app.Collision;
 using app.Command;
-using app.Em3600.Action.GrappleAttack;
-using app.Em3600.Action.Jump;
+using static app.Em3600.Action.GrappleAttack;
+using static app.Em3600.Action.Jump;
 using app.Em3600.Evaluator;
 using System;
 using via;

@@ -4,7 +4,6 @@ using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
 using app.Em3600.Evaluator;
 using app.Em3600.Action;
-using app.Em3600.Tables;
 
 namespace app.Em3600.Goal
 {

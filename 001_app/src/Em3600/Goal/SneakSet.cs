@@ -5,7 +5,6 @@ using app.Em3600.Action;
 using app.Em3600.Evaluator;
 using app.Collision;
 using app.Command;
-using app.Em3600.Tables;
 
 namespace app.Em3600.Goal
 {

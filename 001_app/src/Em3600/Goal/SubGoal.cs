@@ -1,9 +1,8 @@
 using app.AI;
 using app.AI.CommonGoal;
-using app.Em3600.Action.Attack;
-using app.Em3600.Action.Jump;
-using app.Em3600.Action.Step;
-using app.Em3600.Ai.Message;
+using static app.Em3600.Action.Attack;
+using static app.Em3600.Action.Jump;
+using static app.Em3600.Action.Step;
 using System;
 
 namespace app.Em3600.Goal
