@@ -51,7 +51,7 @@ namespace app
 		//----------------------------------------------------------------
 
 		//! @brief ThrowStart
-		public void processThrowStart(AddTagHandlerParam param)
+		public void processThrowStart(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(_Hash.Tag.ThrowStart);
 
@@ -69,7 +69,7 @@ namespace app
 		}
 
 		//! @brief ThrowLoop
-		public void processThrowLoop(AddTagHandlerParam param)
+		public void processThrowLoop(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(_Hash.Tag.ThrowLoop);
 
@@ -84,7 +84,7 @@ namespace app
 		}
 
 		//! @brief ThrowEnd
-		public void processThrowEnd(AddTagHandlerParam param)
+		public void processThrowEnd(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(_Hash.Tag.ThrowEnd);
 

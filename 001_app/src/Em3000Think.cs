@@ -161,7 +161,7 @@ namespace app
 				this._Mode = value;
 			}
 		}
-		protected app.Em3000.IEm3000Status MyStatus
+		protected app.IEm3000Status MyStatus
 		{
 			get
 			{
@@ -175,14 +175,14 @@ namespace app
 				return _Em3000Action;
 			}
 		}
-		protected app.Em3000.IEm3000Status _Status;
+		protected app.IEm3000Status _Status;
 		protected app.Em3000.Em3000ActionController _Em3000Action;
 
 		protected override void doAwake()
 		{
 			base.doAwake();
 
-			this._Status = Util.getCharacterStatus<app.Em3000.IEm3000Status>(this.GameObject);
+			this._Status = Util.getCharacterStatus<app.IEm3000Status>(this.GameObject);
 
 			this._Em3000Action = this.GameObject.getComponent<app.Em3000.Em3000ActionController>();
 

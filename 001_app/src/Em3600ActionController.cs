@@ -51,7 +51,7 @@ public class Em3600ActionController : EnemyActionController {
     }
 
     // ロックオブジェクト群
-    private Object LockObject = new Object();
+    private object LockObject = new object();
 
     [DataMember]
     private GameObjectRef DropItem;

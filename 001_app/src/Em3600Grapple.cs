@@ -951,7 +951,7 @@ namespace app
             return typeof(PlayerGrappleEm3600);
         }
 
-        public void createCellGrappleDeadBody(via.GameObject target, via.motion.MotionManager targetMotionManager)
+        public void createCellGrappleDeadBody(via.GameObject target, app.MotionManager targetMotionManager)
         {
             // Both prefabs must be assigned. If only one is, no body is made.
             if (GrappleCellPlayerDeadBody_Left != null && GrappleCellPlayerDeadBody_Right != null)

@@ -96,6 +96,11 @@ namespace app.Em3000.Action
         Em8000_Appear = 38,
         Em8000_EngineStop = 39,
         Em8000_CuttingCorpsebag = 40,
+        Em3000_SuddenWalk = 41,
+        Em3000_SuddenAttack = 42,
+        Em3000_TurnBackAttack = 43,
+        Em8000_SuddenAttack = 44,
+        Em8000_TurnBackAttack = 45,
     }
     public enum ActionShort : int
     {

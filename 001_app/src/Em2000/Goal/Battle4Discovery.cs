@@ -10,7 +10,7 @@ namespace app.Em2000.Goal
   /// チャプター４　ゲーム会社の襲撃感知
   /// ターゲットに主導権
   /// </summary>
-  public class Battle4Discovery : Goal.Base
+  public class Battle4Discovery : Base
   {
 
     public override bool precondition()

@@ -9,7 +9,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// 戦闘フロー改　開始時
   /// </summary>
-  public class Battle4FirstFlow : Goal.Base
+  public class Battle4FirstFlow : Base
   {
     protected override void activateOwn()
     {

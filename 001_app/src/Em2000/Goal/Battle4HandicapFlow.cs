@@ -9,7 +9,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// プレイヤーとの戦闘力を調整する
   /// </summary>
-  public class Battle4HandicapFlow : Goal.Base
+  public class Battle4HandicapFlow : Base
   {
     /// <summary>
     /// ターゲットのステータス。ターゲットがdamageの間は、このゴールを終了させない

@@ -9,7 +9,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// プレイヤーを掴んで殺すフロー
   /// </summary>
-  public class Battle4KillGrappleFlow : Goal.Base
+  public class Battle4KillGrappleFlow : Base
   {
     protected override void activateOwn()
     {

@@ -9,7 +9,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// プレイヤーの攻撃で仰け反ったか、一定時間たった場合に行動する
   /// </summary>
-  public class Battle4RunSlashAttackFlow : Goal.Base
+  public class Battle4RunSlashAttackFlow : Base
   {
     /// <summary>
     /// ゴールが始められるかチェック

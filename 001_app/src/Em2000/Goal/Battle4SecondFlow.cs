@@ -9,7 +9,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// 戦闘フロー　２段目
   /// </summary>
-  public class Battle4SecondFlow : Goal.Base
+  public class Battle4SecondFlow : Base
   {
     protected override void activateOwn()
     {

@@ -7,7 +7,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// プレイヤーを突く
   /// </summary>
-  public class Battle4StabAttackGrapple : Goal.Base
+  public class Battle4StabAttackGrapple : Base
   {
     /// <summary>
     /// ゴールが始められるかチェック

@@ -9,7 +9,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// 戦闘開始時の走り攻撃
   /// </summary>
-  public class Battle4StartAttackFlow : Goal.Base
+  public class Battle4StartAttackFlow : Base
   {
     public override bool precondition()
     {

@@ -9,7 +9,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// 戦闘フロー　３段目
   /// </summary>
-  public class Battle4ThirdFlow : Goal.Base
+  public class Battle4ThirdFlow : Base
   {
     /// <summary>
     /// There is no processOwn override and no timer or HP exit here, so the third phase is the last

@@ -9,7 +9,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// 戦闘フロー　３段目　歩き時
   /// </summary>
-  public class Battle4ThirdWalkFlow : Goal.Base
+  public class Battle4ThirdWalkFlow : Base
   {
     /// <summary>
     /// Same interrupt set as the second phase, plus the long step attack, using walk type 2.

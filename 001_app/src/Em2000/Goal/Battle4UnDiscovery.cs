@@ -7,7 +7,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// 攻撃を受けて接敵状態
   /// </summary>
-  public class Battle4UnDiscovery : Goal.Base
+  public class Battle4UnDiscovery : Base
   {
     public override bool precondition()
     {

@@ -8,7 +8,7 @@ namespace app.Em2000.Goal
   /// <summary>
   /// チャプター4大統領室の戦闘フロー
   /// </summary>
-  public class Chapter43BattleFlow : Goal.Base
+  public class Chapter43BattleFlow : Base
   {
     /// <summary>
     /// This fight has no close grapple, no mount and no pillar breaking, only ranged chainsaw

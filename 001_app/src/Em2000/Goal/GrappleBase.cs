@@ -6,7 +6,7 @@ using app.Em2000;
 
 namespace app.Em2000.Goal {
 	// つかみのベース
-	public abstract class GrappleBase : Goal.Base {
+	public abstract class GrappleBase : Base {
 
 		// つかみ攻撃する際に使用するアクションID.
 		protected abstract Em2000.Action.ActionNo ActionID{get;}

@@ -6,7 +6,7 @@ using app.AI.CommonGoal;
 namespace app.Em2000.Goal {
 	// 行動切り替え用のベースクラス
 	// 共通処理
-	public abstract class ActionBase : Goal.Base {
+	public abstract class ActionBase : Base {
 
 		// アクションコード
 		public ActionCode ActionCode{ get; set; }

@@ -8,7 +8,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// デバッグ用.
 	// ---------------------------------------------
-	public class DebugGoalTest : Goal.Base {
+	public class DebugGoalTest : Base {
 
 		// 初フレームのみ実行の処理.
 		protected override void activateOwn() {
@@ -87,7 +87,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// デバッグ用.
 	// ---------------------------------------------
-	public class DebugIdle : Goal.Base {
+	public class DebugIdle : Base {
 		protected override void activateOwn() {
 			base.activateOwn();
 
@@ -110,7 +110,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// 待機.
 	// ---------------------------------------------
-	public class Idle : Goal.Base {
+	public class Idle : Base {
 		public override bool precondition() {
 			// Always runnable, even without a target, so it can serve as the fallback.
 			return true;
@@ -128,7 +128,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// チャプター1戦闘.
 	// ---------------------------------------------
-	public class Chapter1Battle1 : Goal.Base {
+	public class Chapter1Battle1 : Base {
 		// 初フレームのみ実行の処理.
 		protected override void activateOwn() {
 			base.activateOwn();
@@ -328,7 +328,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// チャプター1戦闘. : 死亡.
 	// ---------------------------------------------
-	public class Battle1Dead : Goal.Base {
+	public class Battle1Dead : Base {
 
 		// 初フレームのみ実行の処理.
 		protected override void activateOwn() {

@@ -9,7 +9,7 @@ namespace app.Em2100.Action
     /// Strafe walk at normal speed; sets the same Tag.NormalStrafe on request and on registration
     /// so the handlers below receive this motion.
     /// </summary>
-    public class Walk : Base.Move
+    public class Walk : Move
     {
         public override int ID
         {
@@ -86,7 +86,7 @@ namespace app.Em2100.Action
     /// <summary>
     /// Slower variant of Walk driven by its own command ID and slow speed parameter.
     /// </summary>
-    public class WalkSlow : Base.Move
+    public class WalkSlow : Move
     {
         public override int ID
         {
@@ -139,7 +139,7 @@ namespace app.Em2100.Action
     /// <summary>
     /// Faster variant of Walk; it differs from WalkSlow only in command, clips and speed parameter.
     /// </summary>
-    public class WalkFast : Base.Move
+    public class WalkFast : Move
     {
         public override int ID
         {
@@ -188,7 +188,7 @@ namespace app.Em2100.Action
         }
     }
 
-    public class Jog : Base.Move
+    public class Jog : Move
     {
         public override int ID
         {
@@ -240,7 +240,7 @@ namespace app.Em2100.Action
         }
     }
 
-    public class Turn : Base.Base
+    public class Turn : Base
     {
         public override int ID
         {
@@ -294,7 +294,7 @@ namespace app.Em2100.Action
         }
     }
 
-    public class Damage : Base.Base
+    public class Damage : Base
     {
         public override int ID
         {
@@ -343,7 +343,7 @@ namespace app.Em2100.Action
         }
     }
 
-    public class DamageLight : Base.Base
+    public class DamageLight : Base
     {
         public override int ID
         {

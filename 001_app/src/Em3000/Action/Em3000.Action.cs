@@ -39,7 +39,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="next"></param>
         /// <returns></returns>
-        public override bool isPermitToNext(Base.ActionCode next)
+        public override bool isPermitToNext(ActionCode next)
         {
             // Appear only permits sudden walk, sudden attack and turn-back attack beyond what the
             // base allows. Walking is not among them.
@@ -55,7 +55,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="actionCode"></param>
         /// <returns></returns>
-        public override bool request(Base.ActionCode actionCode)
+        public override bool request(ActionCode actionCode)
         {
             // An unknown Type requests nothing and returns false. The same holds for the other
             // request methods below.
@@ -84,7 +84,7 @@ namespace app.Em3000.Action
         /// 開始
         /// </summary>
         /// <param name="actionCode"></param>
-        public override void start(Base.ActionCode actionCode)
+        public override void start(ActionCode actionCode)
         {
             base.start(actionCode);
 
@@ -264,7 +264,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="next"></param>
         /// <returns></returns>
-        public override bool isPermitToNext(Base.ActionCode next)
+        public override bool isPermitToNext(ActionCode next)
         {
             // Walk permits any next action, with no call to the base check.
             return true;
@@ -275,7 +275,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="actionCode"></param>
         /// <returns></returns>
-        public override bool request(Base.ActionCode actionCode)
+        public override bool request(ActionCode actionCode)
         {
             Em3000Think.Mode mode = MyThink.BattleMode;
             // Only Chapter3Battle2 clears the vertical alignment. In other modes, the alignment
@@ -478,7 +478,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="next"></param>
         /// <returns></returns>
-        public override bool isPermitToNext(Base.ActionCode next)
+        public override bool isPermitToNext(ActionCode next)
         {
             // 移動可能
             if (next.No == (int)ActionNo.Em3000_WalkNormal) return true;
@@ -504,7 +504,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="actionCode"></param>
         /// <returns></returns>
-        public override bool request(Base.ActionCode actionCode)
+        public override bool request(ActionCode actionCode)
         {
             if (actionCode.Type == (int)Type.Pivot)
             {
@@ -586,7 +586,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="next"></param>
         /// <returns></returns>
-        public override bool isPermitToNext(Base.ActionCode next)
+        public override bool isPermitToNext(ActionCode next)
         {
             // 移動可能
             if (next.No == (int)ActionNo.Em3000_WalkNormal) return true;
@@ -606,7 +606,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="actionCode"></param>
         /// <returns></returns>
-        public override bool request(Base.ActionCode actionCode)
+        public override bool request(ActionCode actionCode)
         {
             if (actionCode.Type == (int)Type.Forward)
             {
@@ -718,7 +718,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="next"></param>
         /// <returns></returns>
-        public override bool isPermitToNext(Base.ActionCode next)
+        public override bool isPermitToNext(ActionCode next)
         {
             // 移動可能
             if (next.No == (int)ActionNo.Em3000_WalkNormal) return true;
@@ -748,7 +748,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="actionCode"></param>
         /// <returns></returns>
-        public override bool request(Base.ActionCode actionCode)
+        public override bool request(ActionCode actionCode)
         {
             // The grapple flag is cleared before every request, so only the Grab variants leave it
             // true. end clears it again.
@@ -954,7 +954,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="next"></param>
         /// <returns></returns>
-        public override bool isPermitToNext(Base.ActionCode next)
+        public override bool isPermitToNext(ActionCode next)
         {
             // 移動可能
             if (next.No == (int)ActionNo.Em3000_WalkNormal) return true;
@@ -981,7 +981,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="actionCode"></param>
         /// <returns></returns>
-        public override bool request(Base.ActionCode actionCode)
+        public override bool request(ActionCode actionCode)
         {
             MyAction.IsWalkEnd = false;
             if (actionCode.Type == (int)Type.Normal)
@@ -1086,7 +1086,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="next"></param>
         /// <returns></returns>
-        public override bool isPermitToNext(Base.ActionCode next)
+        public override bool isPermitToNext(ActionCode next)
         {
             if (next.No == (int)ActionNo.Em3000_WalkNormal) return true;
             if (next.No == (int)ActionNo.Em3000_QuickTurn) return true;
@@ -1099,7 +1099,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="actionCode"></param>
         /// <returns></returns>
-        public override bool request(Base.ActionCode actionCode)
+        public override bool request(ActionCode actionCode)
         {
             RequestParam.TagHash = Em3000ActionTag.Branch;
             return requestAction();
@@ -1182,7 +1182,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="next"></param>
         /// <returns></returns>
-        public override bool isPermitToNext(Base.ActionCode next)
+        public override bool isPermitToNext(ActionCode next)
         {
             if (next.No == (int)ActionNo.Em3000_WalkNormal) return true;
             if (next.No == (int)ActionNo.Em3000_QuickTurn) return true;
@@ -1195,7 +1195,7 @@ namespace app.Em3000.Action
         /// </summary>
         /// <param name="actionCode"></param>
         /// <returns></returns>
-        public override bool request(Base.ActionCode actionCode)
+        public override bool request(ActionCode actionCode)
         {
             // Automatic ending is turned off, so this action ends only when the TurnEnd sequence
             // finishes.

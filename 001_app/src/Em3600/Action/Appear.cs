@@ -3,7 +3,6 @@ namespace app.Em3600.Action
     using System;
     using app.Command;
     using via;
-    using via.io.fsm;
 
     /// <summary>
     /// Appear action. The creature enters from a fixed spot, and the ceiling-type spots drop it to

@@ -48,7 +48,7 @@ namespace app.Em3600.Action
             MotionMgr.setBoolToMotionFsmVariable(Em3600Hash.Variables.bWall, false);
         }
 
-        public override void registerProcess(Action.MotionDelegate.AddTagHandlerParam param)
+        public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
         {
             param.Hashes.Add(Em3600ActionTag.BackJump);
             param.Hashes.Add(Em3600Hash.MotionStateTag.BackJumpStart);

@@ -48,7 +48,7 @@ namespace app.Em3600.Action
 			IsAutoActionEnd = false;
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.FourLegMoveLeft);
 			param.Run = (arg) =>
@@ -116,7 +116,7 @@ namespace app.Em3600.Action
 			IsAutoActionEnd = false;
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.FourLegMoveRight);
 			param.Run = (arg) =>
@@ -171,7 +171,7 @@ namespace app.Em3600.Action
 			base.end();
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.FourLegMoveBack);
 			param.Run = (arg) =>

@@ -58,7 +58,7 @@ namespace app.Em3600.Action
 			MotionMgr.resetMotionPlaySpeed();
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.FourLegMove);
 			param.Run = (arg) =>

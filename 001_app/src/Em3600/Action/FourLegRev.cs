@@ -38,7 +38,7 @@ namespace app.Em3600.Action
 			base.end();
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.FourLegRevMove);
 			param.Run = (arg) =>
@@ -93,7 +93,7 @@ namespace app.Em3600.Action
 			MyAction.movementController.setRootAxisY(Owner.Transform.AxisY);
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.FourLegRevStart);
 			param.Run = (arg) =>
@@ -149,7 +149,7 @@ namespace app.Em3600.Action
 			MyAction.movementController.setRootAxisY(Owner.Transform.AxisY);
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.FourLegRevEnd);
 			param.Run = (arg) =>

@@ -76,7 +76,7 @@ namespace app.Em3600.Action
             MyThink.currentLegState = Em3600Think.LegState.FourLeg;
         }
 
-        public override void registerProcess(Action.MotionDelegate.AddTagHandlerParam param)
+        public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
         {
             param.Hashes.Add(Em3600ActionTag.Generate);
             param.Hashes.Add(Em3600Hash.MotionStateTag.GenerateStart);

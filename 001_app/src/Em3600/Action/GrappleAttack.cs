@@ -171,7 +171,7 @@ namespace app.Em3600.Action
 			MyAction.endStrikeMarker();
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.ThrowAttackF);
 			param.Hashes.Add(Em3600ActionTag.MountAttack);

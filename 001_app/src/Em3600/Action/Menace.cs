@@ -32,7 +32,7 @@ namespace app.Em3600.Action
 			base.start(actionCode);
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.Menace);
 		}

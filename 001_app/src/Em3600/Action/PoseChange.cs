@@ -78,7 +78,7 @@ namespace app.Em3600.Action
 			}
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.FourLegStart);
 			param.Hashes.Add(Em3600ActionTag.FourLegEnd);

@@ -129,7 +129,7 @@ namespace app.Em3600.Action
             return requestAction();
         }
 
-        public override void registerProcess(Action.MotionDelegate.AddTagHandlerParam param)
+        public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
         {
             param.Hashes.Add(Em3600ActionTag.StepL);
             param.Hashes.Add(Em3600ActionTag.StepR);

@@ -45,7 +45,7 @@ namespace app.Em3600.Action
 			return false;
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.TwoLegTurn);
 			param.Hashes.Add(Em3600ActionTag.FourLegTurn);

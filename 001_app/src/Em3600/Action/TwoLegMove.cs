@@ -36,7 +36,7 @@ namespace app.Em3600.Action
 			return requestAction();
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.TwoLegMove);
 			param.Run = (arg) =>

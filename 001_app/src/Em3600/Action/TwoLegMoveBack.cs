@@ -33,7 +33,7 @@ namespace app.Em3600.Action
 			IsAutoActionEnd = false;
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.TwoLegMoveBack);
 			param.Run = (arg) =>

@@ -49,7 +49,7 @@ namespace app.Em3600.Action
 			MotionMgr.setFloatToMotionVariable(Em3600Hash.Variables.fWalkSpeed, 0.0f);
 		}
 
-		public override void registerProcess(AddTagHandlerParam param)
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Em3600ActionTag.TwoLegMoveStrafe);
 			param.Run = (arg) =>

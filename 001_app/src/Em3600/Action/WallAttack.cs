@@ -222,7 +222,7 @@ namespace app.Em3600.Action
             MyAction.endStrikeMarker();
         }
 
-        public override void registerProcess(Action.MotionDelegate.AddTagHandlerParam param)
+        public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
         {
             param.Hashes.Add(Em3600ActionTag.JumpAttackWall);
             param.Hashes.Add(Em3600Hash.MotionStateTag.JumpAttackWallStart);

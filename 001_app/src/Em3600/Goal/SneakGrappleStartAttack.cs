@@ -12,7 +12,7 @@ namespace app.Em3600.Goal
     /// </summary>
     public class SneakGrappleStartAttack : Base
     {
-        public GrappleAttack.Type GrappleType;
+        public app.Em3600.Action.GrappleAttack.Type GrappleType;
 
         public SneakGrappleStartAttack()
         {
@@ -54,9 +54,9 @@ namespace app.Em3600.Goal
         /// <summary>
         /// Only SneakList[0] is read; an unlisted type returns Cell with no evaluators added.
         /// </summary>
-        public static GrappleAttack.Type GrappleAttackSet(AITarget aiTarget, MotherHolePoint hole, app.AI.Goal goal,Em3600Directive directive)
+        public static app.Em3600.Action.GrappleAttack.Type GrappleAttackSet(AITarget aiTarget, MotherHolePoint hole, app.AI.Goal goal,Em3600Directive directive)
         {
-            var type = GrappleAttack.Type.Cell;
+            var type = app.Em3600.Action.GrappleAttack.Type.Cell;
 
             switch (hole.SneakList[0])
             {
@@ -65,7 +65,7 @@ namespace app.Em3600.Goal
                         //天井からの攻撃
                         var OriginData = directive.SneakModeParam.CellAttack;
 
-                        type = GrappleAttack.Type.Cell;
+                        type = app.Em3600.Action.GrappleAttack.Type.Cell;
                         if (OriginData.FrontAngle.IsUse)
                         {
                             goal.evaluation.addEvaluator(new app.AI.CommonEvaluator.Front(aiTarget, OriginData.FrontAngle.Paramater));
@@ -85,11 +85,11 @@ namespace app.Em3600.Goal
                     {
                         var OriginData = directive.SneakModeParam.FloorAttack;
                         
-                        type = GrappleAttack.Type.Floor;
+                        type = app.Em3600.Action.GrappleAttack.Type.Floor;
                         // floor_v1 uses the floor parameters but a different grapple type.
                         if(hole.SneakList[0] == Action.Sneak.Type.floor_v1)
                         {
-                            type = GrappleAttack.Type.Floor_v1;
+                            type = app.Em3600.Action.GrappleAttack.Type.Floor_v1;
                         }
 
                         if (OriginData.FrontAngle.IsUse)
@@ -108,7 +108,7 @@ namespace app.Em3600.Goal
                     {
                         var OriginData = directive.SneakModeParam.WindowAttack;
                         
-                        type = GrappleAttack.Type.Window;
+                        type = app.Em3600.Action.GrappleAttack.Type.Window;
                         if (OriginData.FrontAngle.IsUse)
                         {
                             goal.evaluation.addEvaluator(new app.AI.CommonEvaluator.Front(aiTarget, OriginData.FrontAngle.Paramater));

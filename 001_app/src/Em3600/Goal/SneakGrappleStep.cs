@@ -12,7 +12,7 @@ namespace app.Em3600.Goal
     /// </summary>
     public class SneakGrappleStep : Base
     {
-        public GrappleAttack.Type GrappleType;
+        public app.Em3600.Action.GrappleAttack.Type GrappleType;
 
         public MotherHolePoint UseHole;
 
