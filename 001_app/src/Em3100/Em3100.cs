@@ -52,6 +52,10 @@ namespace app.Em3100.Action
 {
     public enum ActionNo : int
     {
+        /// <summary>
+        /// No action, as CommandAction.InvalidActionType.
+        /// </summary>
+        None = -1,
         Idle = 0,
         Walk = 1,
         Run = 2,
