@@ -2,7 +2,7 @@ using app.AI;
 
 namespace app.Em8500.Goal
 {
-    public abstract class Base : AIGoal<Em8500Think, Em8500Memory>
+    public abstract partial class Base : AIGoal<Em8500Think, Em8500Memory>
     {
         protected Em8500Status MyStatus;
         protected Em8500Order MyOrder;
@@ -23,6 +23,9 @@ namespace app.Em8500.Goal
         protected override void activateOwn()
         {
             base.activateOwn();
+            // The target is captured at activation, so isChangeTarget reports when the think has
+            // switched target since then.
+            Target = Context.Target;
         }
     }
 }

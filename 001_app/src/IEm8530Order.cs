@@ -1,0 +1,9 @@
+namespace app;
+
+/// <summary>
+/// Em8530 adds no commands of its own to the shared enemy commands; its order class handles its
+/// think order sets through requestThinkOrder.
+/// </summary>
+public interface IEm8530Order : IEnemyOrder, ICharacterOrder
+{
+}
