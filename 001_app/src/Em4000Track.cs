@@ -1,4 +1,4 @@
-using app.EnemyActionController;
+using static app.EnemyActionController;
 using app.EnemyModuleParamDefines;
 using app.Tables;
 using via;

@@ -1,4 +1,4 @@
-using app.EnemyActionController;
+using static app.EnemyActionController;
 using via;
 using via.attribute;
 

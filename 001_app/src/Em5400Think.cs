@@ -9,7 +9,7 @@ using app.AI;
 using app.AI.CommonGoal.MoveToTarget;
 using app.Demo;
 using app.Sound;
-using app.Collision.HitController;
+using static app.Collision.HitController;
 using app.Mission;
 
 namespace app {

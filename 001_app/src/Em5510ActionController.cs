@@ -7,7 +7,7 @@ using via.behaviortree;
 
 using System.Runtime.CompilerServices;
 
-using app.Collision.HitController;
+using static app.Collision.HitController;
 
 namespace app {
 	/// <summary>

@@ -1,8 +1,7 @@
 using app;
 using app.Collision;
-using app.Enemy.Em8950;
-using app.Enemy.Em8950.Action;
-using app.Enemy.Em8950.FSM.Com;
+using app.Em8950;
+using app.Em8950.Action;
 using via.attribute;
 
 namespace app

@@ -1,7 +1,6 @@
 using app.BehaviorModel;
-using app.Enemy.Em8950;
-using app.Enemy.Em8950.Action;
-using app.Enemy.Em8950.FSM.Com;
+using app.Em8950;
+using app.Em8950.Action;
 using via;
 using via.attribute;
 

@@ -14,7 +14,7 @@ using app.ropeway.camera;
 using app.ropeway.collision;
 using app.Collision;
 using app.AI;
-using app.AI.GoalArbitrator;
+using static app.AI.GoalArbitrator;
 using app.CharacterThink;
 using app.testenemy;
 using app.Hit;

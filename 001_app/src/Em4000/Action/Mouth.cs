@@ -1,8 +1,7 @@
 using app;
 using app.Em4000Define;
 using app.Em4000Define.Action;
-using app.MoldedActionController;
-using app.MoldedActionController.PathFollowing;
+using static app.MoldedActionController;
 
 namespace app.Em4000.Action
 {

@@ -1,7 +1,6 @@
 using app.Em4000Define;
 using app.Em4000Define.Action;
-using app.MoldedActionController;
-using app.MoldedActionController.PathFollowing;
+using static app.MoldedActionController;
 
 namespace app.Em4000.Action
 {

@@ -2,7 +2,7 @@ using app;
 using app.AI;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
-using app.AI.GoalArbitrator;
+using static app.AI.GoalArbitrator;
 using app.Enemy.Evaluator;
 using app.Em4000.Evaluator;
 

@@ -5,7 +5,7 @@ using app.AI;
 using app.Solid;
 using app.Action;
 using app.Character;
-using app.GrappleBase;
+using static app.GrappleBase;
 using app.DropParts;
 
 namespace app.Em4200.Action

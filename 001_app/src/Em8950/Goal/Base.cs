@@ -1,5 +1,5 @@
 using app.AI;
-using app.AI.GoalArbitrator;
+using static app.AI.GoalArbitrator;
 using app.CharacterThink;
 using app.DevelopTool;
 using app.Dialog;
