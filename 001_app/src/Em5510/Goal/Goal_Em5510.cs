@@ -163,7 +163,7 @@ namespace app.Em5510.Goal
         }
         public override bool precondition()
         {
-            Em5510UserData.ThinkDirective directive = this.Context.currentBattleDirective;
+            Em5510UserData directive = this.Context.currentBattleDirective;
             float currnetHealth = this.MyAction.enemyDamageController.health;
             // Example: base 100, health 70, GenerateDamage 25 and SpawnNum 3 fire while at most 2
             // Em5520 spawn infos are in use.
