@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ace.game;
 using via.attribute;
 using via.havok;
 using via;
@@ -9,7 +8,6 @@ using app.Collision;
 using app.AI;
 using app.Havok;
 using app.SequenceTrackObject;
-using app.Utility;
 
 namespace app
 {

@@ -1,5 +1,5 @@
 using System;
-using app.Weapon;
+using static app.Weapon;
 using via;
 using via.attribute;
 using via.motion;

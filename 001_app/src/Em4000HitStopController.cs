@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using via;
 using via.attribute;
-using app.Dooms;
 using app;
 using System;
 using System.Runtime.CompilerServices;

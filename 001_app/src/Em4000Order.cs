@@ -1,6 +1,5 @@
 using System;
 using app.AI;
-using app.Character;
 using app.Collision;
 using app.Em4000;
 using via;

@@ -1,4 +1,4 @@
-using app.Weapon;
+using static app.Weapon;
 using via;
 using via.attribute;
 using via.physics;

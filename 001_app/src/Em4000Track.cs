@@ -1,6 +1,4 @@
 using static app.EnemyActionController;
-using app.EnemyModuleParamDefines;
-using app.Tables;
 using via;
 using via.attribute;
 

@@ -1,7 +1,6 @@
 namespace app {
 	using app.AI;
 	using app.Collision;
-	using app.ExcelDB;
 	using via;
 	using via.attribute;
 

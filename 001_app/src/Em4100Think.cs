@@ -1,6 +1,5 @@
 namespace app {
 	using app.AI;
-	using app.ExcelDB;
 	using app.Em4100;
 	using via;
 	using via.attribute;

@@ -1,4 +1,3 @@
-using app.Tables;
 using via;
 using via.attribute;
 

@@ -2,9 +2,6 @@ namespace app
 {
 	using app.AI;
 	using app.Collision;
-	using app.Effect;
-	using app.GUIExtension;
-	using app.Input;
 	using app.SequenceTrackObject;
 	using System;
 	using System.Collections.Generic;

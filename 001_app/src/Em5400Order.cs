@@ -1,10 +1,6 @@
 using app.AI;
-using app.Evaluator;
 using app.Em5400;
 using System;
-using app.Action;
-using app.Action.AreaJump;
-using app.Action.Grapple;
 using app.Em5400.Action;
 namespace app {
 [via.attribute.MenuCategoryAttribute("Behavior/Enemy/Em5400/")]

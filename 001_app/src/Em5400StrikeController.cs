@@ -1,5 +1,4 @@
 using app;
-using app.HitCode;
 namespace app
 {
 	[via.attribute.MenuCategoryAttribute("Behavior/Enemy/Em5400/")]

@@ -6,11 +6,8 @@ using via.sound;
 using System.Runtime.CompilerServices;
 
 using app.AI;
-using app.AI.CommonGoal.MoveToTarget;
-using app.Demo;
-using app.Sound;
+using static app.AI.CommonGoal.MoveToTarget;
 using static app.Collision.HitController;
-using app.Mission;
 
 namespace app {
 	/// <summary>

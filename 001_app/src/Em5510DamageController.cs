@@ -1,4 +1,3 @@
-using app.table;
 
 namespace app
 {

@@ -1,9 +1,5 @@
-using app.Action;
-using app.Effect;
 using System;
 using via;
-using app.Action.HitController;
-using app.ContextUtil;
 using app.AI;
 using app;
 

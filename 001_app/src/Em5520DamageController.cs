@@ -1,5 +1,3 @@
-using app.Action.HitController;
-using app.HitInfo;
 using via.attribute;
 using via;
 using via.dynamics;

@@ -1,5 +1,5 @@
 using app.AI;
-using app.AI.CommonGoal.MoveToTarget;
+using static app.AI.CommonGoal.MoveToTarget;
 using app.Collision;
 using System.Collections.Generic;
 using via;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using app.AI.CommonGoal.MoveToTarget;
+using static app.AI.CommonGoal.MoveToTarget;
 using app.Em5570.Goal;
 using via;
 using via.attribute;

@@ -2,18 +2,10 @@ using System;
 
 using via;
 
-using app.env_camera;
 using app.AI;
-using app.AI.Architecture;
 using app.AI.CommonEvaluator;
-using app.AI.GoalEvaluator;
 using app.Em8100;
 
-using app.GoalDesigns.Em8100;
-using app.GoalDesigns.Em8100.GoalConfig.GoalRatio;
-using app.GoalDesigns.Em8100.GoalTree;
-using app.LookAtDesigns.Em8100;
-using app.LookAtDesigns.Em8100.LookAtTree;
 
 namespace app
 {

@@ -5,11 +5,6 @@ using via.motion;
 using via.attribute;
 using app;
 using app.AI;
-using app.AI.Condition;
-using app.AI.Keeper;
-using app.Enemy.Behavior;
-using app.Goal;
-using app.FSM;
 using app.Em8530;
 namespace app
 {

@@ -2,7 +2,7 @@ using via;
 using via.attribute;
 using app;
 using app.AI;
-using app.AI.Evaluator;
+using static app.AI.Evaluator;
 using app.Em8540.Goal;
 using app.Em8540;
 

@@ -2,9 +2,6 @@ using System;
 using via;
 using via.motion;
 using via.physics;
-using app.Collision.Define;
-using app.Collision.Info;
-using app.Collision.Result;
 using app.Collision;
 
 namespace app {

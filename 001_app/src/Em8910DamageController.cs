@@ -1,5 +1,4 @@
 using via;
-using app.Collision.Define;
 using app.Collision;
 
 namespace app {

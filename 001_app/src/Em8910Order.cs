@@ -1,8 +1,6 @@
 using app;
 using app.AI;
 using app.Em8910;
-using app.Em8910.State;
-using app.Em8910.Struct;
 using System;
 using via;
 using via.attribute;

@@ -1,7 +1,6 @@
 using app;
 using app.AI;
 using app.Em8910;
-using app.Em8910.Struct;
 using via;
 using via.attribute;
 

@@ -1,10 +1,7 @@
 using app;
 using app.AI;
-using app.Bhv.PlayerBehavior;
 using app.Em8910;
 using app.Em8910.Goal;
-using app.Em8910.State;
-using app.Em8910.Struct;
 using System;
 using via;
 using via.attribute;

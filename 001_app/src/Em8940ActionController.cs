@@ -1,6 +1,5 @@
 using app;
 using app.Collision;
-using app.Enemy.Em8940;
 using app.Em8940;
 using System.Collections.Generic;
 using via;

@@ -1,8 +1,6 @@
 using app;
 using app.AI;
 using app.Em8940;
-using app.Em8940.State;
-using app.Em8940.Struct;
 using via;
 using via.attribute;
 

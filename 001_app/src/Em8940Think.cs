@@ -2,8 +2,6 @@ using app;
 using app.AI;
 using app.Em8940;
 using app.Em8940.Goal;
-using app.Em8940.State;
-using app.Em8940.Struct;
 using via;
 using via.attribute;
 

@@ -1,4 +1,3 @@
-using app.BehaviorModel;
 using app.Em8950;
 using app.Em8950.Action;
 using via;

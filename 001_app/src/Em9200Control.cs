@@ -1,4 +1,3 @@
-using app.DevelopTool;
 using System;
 using via;
 using via.attribute;

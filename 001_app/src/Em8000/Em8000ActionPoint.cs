@@ -6,7 +6,6 @@ using via.attribute;
 using System.Runtime.CompilerServices;
 using app;
 using app.AI;
-using app.ActionBehavior;
 
 namespace app.Em8000
 {

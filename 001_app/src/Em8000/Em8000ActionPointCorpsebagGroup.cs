@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 
 using app.AI;
 using app.Em3000;
-using app.ActionBehavior;
 
 using AINavigationHelper = app.AI.AINavigationHelper;
 

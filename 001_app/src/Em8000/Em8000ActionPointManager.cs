@@ -8,7 +8,6 @@ using via.attribute;
 using System.Runtime.CompilerServices;
 using app;
 using app.AI;
-using app.ActionBehavior;
 
 using Em8000BattleDirective = app.Em8000.Em8000BattleDirective;
 

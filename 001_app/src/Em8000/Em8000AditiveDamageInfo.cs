@@ -2,19 +2,11 @@ using System;
 using System.Collections.Generic;
 using app;
 using app.Command;
-using app.Weapon;
-using app.Ghost;
-using app.Effect.Command;
-using app.GUI3000;
+using static app.Weapon;
 using via;
 using via.attribute;
 using via.behaviortree;
 using via.timeline;
-using app.Action;
-using app.Weapon.Command;
-using app.Effect;
-using app.Scenario.Prefab;
-using app.Dead;
 
 using app.Em8000.Action;
 

@@ -1,6 +1,6 @@
 using app.Chain;
 using via;
-using via.collision;
+using static via.collision;
 using via.physics;
 
 namespace app.Em8000

@@ -3,7 +3,6 @@ using via;
 using via.attribute;
 using via.navigation;
 using app.AI;
-using app.AI.Navigation;
 
 namespace app.Em8000
 {

@@ -1,6 +1,5 @@
 using app.Em3000;
 using app.Em3000.IK;
-using app.Em5000.A;
 using app.Em8000.Action;
 using app.Em8000.Effect;
 using app.Em8000.Message;

@@ -1,11 +1,7 @@
-using app.GoalDesigns.Em8100.GoalTree;
-using app.LookAtDesigns.Em8100.LookAtTree;
 
 using via;
 
 using app.AI;
-using app.activity.target;
-using app.activity.controller;
 
 namespace app.Em8100
 {

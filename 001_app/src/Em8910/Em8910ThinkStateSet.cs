@@ -1,6 +1,5 @@
 using app.AI;
 using app.Em8910;
-using app.Em8910.Struct;
 
 namespace app.Em8910
 {

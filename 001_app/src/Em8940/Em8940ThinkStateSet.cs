@@ -1,6 +1,5 @@
 using app.AI;
 using app.Em8940;
-using app.Em8940.Struct;
 
 namespace app.Em8940
 {

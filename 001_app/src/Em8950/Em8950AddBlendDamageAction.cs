@@ -1,6 +1,5 @@
 using via;
 using via.attribute;
-using app.ropeway;
 using app.Collision;
 using via.motion;
 

@@ -4,16 +4,9 @@ using via.attribute;
 using via.timeline;
 using via.render;
 using via.navigation;
-using app.GUI2D;
-using app.GUI2D.Input;
 using app.AI;
 using static app.AI.Goal;
 using static app.AI.GoalArbitrator;
-using app.CharacterThink;
-using app.ropeway.camera;
-using app.ropeway.fsm;
-using app.ropeway.gui;
-using app.testenemy;
 
 namespace app.Em8950
 {

@@ -1,12 +1,7 @@
 using System;
 using via;
 using via.attribute;
-using app.ropeway.message;
-using app.ropeway.quest;
-using app.ropeway.interfaction;
-using app.ropeway.trophy;
 using via.render;
-using app.ropeway.rideable;
 
 namespace app.Em9500
 {

@@ -1,5 +1,4 @@
 using app.Command;
-using app.FSM;
 using app.Havok;
 
 namespace app.Em4000.Action

@@ -2,9 +2,6 @@ using System;
 using via;
 using via.motion;
 using app.Collision;
-using app.battle;
-using app.battle.character.enemy;
-using app.battle.enemy.attack;
 
 
 namespace app.Em4100.Action

@@ -2,8 +2,6 @@ using System;
 using via;
 using via.motion;
 using app.Collision;
-using app.battle.enemy.attack;
-using app.battle.character.enemy;
 using EnemySlipParameter = app.battle.enemy.Em4100ActionController.EnemySlipParameter;
 
 

@@ -2,11 +2,7 @@ using via;
 using via.motion;
 using app.Command;
 using app.AI;
-using app.Solid;
-using app.Action;
-using app.Character;
 using static app.GrappleBase;
-using app.DropParts;
 
 namespace app.Em4200.Action
 {

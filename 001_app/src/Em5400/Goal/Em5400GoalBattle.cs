@@ -1,14 +1,10 @@
 using System;
 using app.AI;
 using app.AI.CommonGoal;
-using app.AI.CommonGoal.MoveToTarget;
+using static app.AI.CommonGoal.MoveToTarget;
 using app.AI.CommonEvaluator;
-using app.Evaluator;
-using app.Action.Grapple;
 using app.Em5400.Evaluator;
 using app.Em5400.Action;
-using app.Em5400.Action.BugHole;
-using app.Em5400.Action.Battle;
 namespace app.Em5400.Goal
 {
 	public class Battle : Base

@@ -1,5 +1,5 @@
 using app.AI.CommonGoal;
-using app.AI.CommonGoal.MoveToTarget;
+using static app.AI.CommonGoal.MoveToTarget;
 namespace app.Em5400.Goal
 {
 	/// <summary>

@@ -3,7 +3,7 @@ using via.motion;
 using via.render;
 using viasync;
 using app.AI;
-using app.AI.Evaluator;
+using static app.AI.Evaluator;
 
 namespace app.Em5520.Evaluator
 {

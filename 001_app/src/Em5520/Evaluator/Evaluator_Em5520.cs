@@ -1,10 +1,6 @@
-using app.Action;
-using app.Evaluator;
 using app.AI;
-using app.solid;
 using app.Enemy.Evaluator;
 using app;
-using app.Action.Em5520;
 
 namespace app.Em5520.Evaluator
 {

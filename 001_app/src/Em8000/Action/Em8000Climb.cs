@@ -3,23 +3,11 @@ using System.Collections.Generic;
 
 using app;
 using app.Command;
-using app.Floor;
-using app.Ghost;
-using app.PlayerCondition.Command;
-using app.Weapon;
-using app.Weapon.Command;
+using static app.Weapon;
 using via;
 using via.attribute;
 using via.behaviortree;
 using via.timeline;
-using app.Camera.Command;
-using app.Screen.Command;
-using app.GUI3000.Command;
-using app.Scenario.Command;
-using app.Audio.Command;
-using app.Demo.Command;
-using app.DemoTexts.Command;
-using app.Effect.Command;
 using app.Em3000.Action;
 using app.Em3000.IK;
 

@@ -5,7 +5,6 @@ using via.timeline;
 using via.motion;
 using app;
 using app.Em3000;
-using app.Em3000.BM;
 using app.Em3000.Action;
 using app.Em3000.IK;
 

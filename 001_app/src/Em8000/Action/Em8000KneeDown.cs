@@ -1,8 +1,6 @@
 using app.Em3000.IK;
-using app.Em3000.Setting;
 using app.Em8010;
 using via;
-using app.Em8000.Interpolation;
 
 namespace app.Em8000.Action
 {

@@ -5,7 +5,6 @@ using via.motion;
 using app;
 using app.Em3000;
 using app.Em3000.Action;
-using app.Em3000.BM;
 
 namespace app.Em8000.Action
 {

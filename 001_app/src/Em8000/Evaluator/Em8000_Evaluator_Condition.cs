@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using via;
 using via.physics;
-using app.Evaluator;
 using app.Em3000;
 
 namespace app.Em8000.Evaluator

@@ -6,7 +6,6 @@ using via.movement;
 using via.render;
 using app;
 using app.AI;
-using app.ActEvent;
 using app.Em8000;
 using app.Em8000.Evaluator;
 using app.Em8000.Goal;

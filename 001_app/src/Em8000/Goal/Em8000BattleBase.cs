@@ -9,7 +9,6 @@ using app.Em8000.Goal;
 using app.Em3000.Goal;
 using app.Em8000.Evaluator;
 using app.Em3000.Evaluator;
-using app.Em8000.Evaluator.Hand;
 
 namespace app.Em8000.Goal
 {

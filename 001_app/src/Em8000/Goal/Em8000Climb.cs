@@ -1,7 +1,6 @@
 namespace app.Em8000.Goal
 {
     using app.AI;
-    using app.AI.CommonGoal.SelectBranch;
 
     /// <summary>
     /// 上り用ゴール

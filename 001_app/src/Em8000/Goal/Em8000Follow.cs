@@ -1,10 +1,8 @@
 namespace app.Em8000.Goal
 {
     using app.AI;
-    using app.AI.CommonGoal.MoveToTarget.StartupWait;
     using app.Em8000.Evaluator;
     using app.Em3000.Goal;
-    using app.AI.evaluator;
     using via;
 
     /// <summary>

@@ -1,12 +1,10 @@
 namespace app.Em8000.Goal
 {
-    using app.AI.evaluator;
     using app.Em8000.Goal.Scissors;
     using app.Em8000.Goal.Hand;
     using app.Em8000.Goal.Axe;
     using app.Em8000.Evaluator;
     using app.AI;
-    using app.AI.CommonGoal.SelectBranch;
 
     // Brach Goal
     public class Em8000KneeDownBase : Em3000.Goal.Base

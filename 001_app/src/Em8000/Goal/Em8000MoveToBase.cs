@@ -6,7 +6,6 @@ namespace app.Em8000.Goal
     using app.Em3000.Goal;
     using app.AI;
     using app.AI.CommonGoal;
-    using app.AI.CommonGoal.QuadMove;
     using via;
 
     /// <summary>
@@ -70,7 +69,7 @@ namespace app.Em8000.Goal
 		/// 移動している時の処理
 		/// </summary>
 		/// <param name="info"></param>
-        protected override void moveProcess(MoveToTarget.MoveInfo info)
+        protected override void moveProcess(MoveInfo info)
         {
             base.moveProcess(info);
 
@@ -195,7 +194,7 @@ namespace app.Em8000.Goal
         /// Same as the base moveProcess except that base.moveProcess is not called first. Changes
         /// to one copy need to be made in the other as well.
         /// </summary>
-        protected override void moveProcess(MoveToTarget.MoveInfo info)
+        protected override void moveProcess(MoveInfo info)
         {
             vec3 essentialDirection = info.direction;
             essentialDirection.y = 0;

@@ -1,12 +1,10 @@
 namespace app.Em8000.Goal
 {
     using app.AI;
-    using app.AI.CommonGoal.SelectBranch;
-    using app.AI.CommonGoal.QuadMove;
     using Command;
     using app.Em3000.Goal;
     using app.AI.CommonGoal;
-    using app.AI.CommonGoal.ActionWithStick;
+    using static app.AI.CommonGoal.ActionWithStick;
     using via;
 
     /// <summary>

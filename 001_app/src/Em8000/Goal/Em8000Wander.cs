@@ -2,7 +2,6 @@ namespace app.Em8000.Goal
 {
     using app.AI;
     using app.AI.CommonGoal;
-    using app.AI.evaluator;
     using app.Em3000.Goal;
     using app.Em8000.Evaluator;
     using System;
@@ -18,7 +17,7 @@ namespace app.Em8000.Goal
         /// </summary>
         private via.navigation.map.NodeInfo MyCurrentNode;
 
-        private MoveToTarget MyMoveToGoal;
+        private app.AI.CommonGoal.MoveToTarget MyMoveToGoal;
 
         private AITarget AITarget = new AITarget();
 

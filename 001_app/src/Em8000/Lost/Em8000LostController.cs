@@ -6,8 +6,8 @@ using via;
 using via.attribute;
 using via.dd_gml;
 using via.hid;
-using via.io;
-using via.os;
+using static via.io;
+using static via.os;
 using via.render;
 using via.wwise;
 

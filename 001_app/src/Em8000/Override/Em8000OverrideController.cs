@@ -4,7 +4,6 @@ using via;
 using via.attribute;
 using via.motion;
 using app.Em3000;
-using TIPS;
 
 namespace app.Em8000.Override {
 

@@ -5,7 +5,6 @@ using via.motion;
 using app;
 using app.Command;
 using app.Collision;
-using app.CollisionUtil;
 
 namespace app.Em8100.Action
 {

@@ -1,5 +1,4 @@
 using app.Collision;
-using app.Effect;
 using viacore;
 using via;
 using via.attribute;

@@ -1,6 +1,4 @@
 using app.Collision;
-using app.Effect;
-using app.Contact;
 using via;
 
 namespace app.Em8100.Evaluator

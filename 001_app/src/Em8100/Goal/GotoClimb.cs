@@ -4,8 +4,6 @@ using app.AI;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
 using app.Em8100.Evaluator;
-using app.Em8100.GameObjectEvent;
-using app.Em8100.VisualEvent;
 
 namespace app.Em8100.Goal
 {

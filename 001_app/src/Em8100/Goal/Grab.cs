@@ -3,9 +3,7 @@ using via;
 using via.behaviortree;
 using app.AI;
 using app.AI.CommonEvaluator;
-using app.Em8100.GameObjectEvent;
 using app.Em8100.Evaluator;
-using app.Em8100.VisualEvent;
 
 namespace app.Em8100.Goal
 {

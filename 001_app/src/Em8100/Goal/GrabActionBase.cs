@@ -1,8 +1,7 @@
 using via;
-using via.io;
+using static via.io;
 using via.behaviortree;
 
-using app.Em8100.GameObjectEvent;
 using app.Em8100.Evaluator;
 
 namespace app.Em8100.Goal

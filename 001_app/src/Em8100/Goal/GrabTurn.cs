@@ -1,7 +1,6 @@
 using System;
 using via;
 using via.behaviortree;
-using app.Em8100.GameObjectEvent;
 using app.Em8100.Evaluator;
 
 namespace app.Em8100.Goal

@@ -2,9 +2,7 @@ using System;
 using via;
 using via.navigation;
 using via.behaviortree;
-using app.Em8100.GameController;
 using app.Em8100.Evaluator;
-using app.Em8100.VisualEvent;
 
 namespace app.Em8100.Goal
 {

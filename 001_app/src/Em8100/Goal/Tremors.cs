@@ -4,10 +4,8 @@ using via.gui;
 using app.AI;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
-using app.Em8100.GameController;
 using app.Em8100.Evaluator;
 using via.behaviortree;
-using app.Em8100.VisualEvent;
 
 namespace app.Em8100.Goal
 {

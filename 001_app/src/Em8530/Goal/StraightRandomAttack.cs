@@ -2,7 +2,6 @@ using via;
 using via.motion;
 using app;
 using app.AI;
-using app.Enemy.Condition;
 using app.Enemy.Evaluator;
 namespace app.Em8530.Goal
 {

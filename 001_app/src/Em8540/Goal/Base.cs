@@ -1,6 +1,6 @@
 using via;
 using app.AI;
-using app.AI.Evaluator;
+using static app.AI.Evaluator;
 using app;
 using app.Em8540;
 using app.Em8540.Action;

@@ -1,7 +1,7 @@
 using System;
 using via;
 using app.AI;
-using app.AI.Evaluator;
+using static app.AI.Evaluator;
 using app.Em8900.Action;
 using app.Em8910.Action;
 

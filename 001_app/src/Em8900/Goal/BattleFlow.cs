@@ -1,6 +1,6 @@
 using via;
 using app.AI;
-using app.AI.Evaluator;
+using static app.AI.Evaluator;
 using app.Em8900.Evaluator;
 using app.Em8900.Action;
 

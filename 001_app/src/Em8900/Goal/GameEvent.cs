@@ -1,6 +1,6 @@
 using via;
 using app.AI;
-using app.AI.Evaluator;
+using static app.AI.Evaluator;
 
 namespace app.Em8900.Goal
 {

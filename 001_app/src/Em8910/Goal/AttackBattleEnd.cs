@@ -2,8 +2,6 @@ using app.AI;
 using app.AI.CommonGoal;
 using app.Em8910;
 using app.Em8910.Goal;
-using app.Em8910.State;
-using app.Em8910.Struct;
 using System;
 using via;
 using via.attribute;

@@ -1,13 +1,5 @@
 using app.AI;
 using static app.AI.GoalArbitrator;
-using app.CharacterThink;
-using app.DevelopTool;
-using app.Dialog;
-using app.DropItem;
-using app.ropeway;
-using app.ropeway.fsm;
-using app.ropeway.gui;
-using app.testenemy;
 using static app.Dialog.DialogEvent;
 
 namespace app.Em8950.Goal

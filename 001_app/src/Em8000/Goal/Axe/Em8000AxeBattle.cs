@@ -4,7 +4,6 @@ using via.movement;
 using via.render;
 using app;
 using app.AI;
-using app.appEvent;
 using app.Em3000;
 using app.Em8000;
 using app.Em8000.Evaluator;

@@ -4,7 +4,6 @@ namespace app.Em8000.Goal.Hand
     using app.AI;
     using app.AI.CommonGoal;
     using app.Em8000.Evaluator;
-    using app.AI.evaluator;
 
     /// <summary>
     /// Base for bare-hand battle goals, valid only in Em8000Hand mode.

@@ -1,8 +1,6 @@
 namespace app.Em8000.Goal.Scissors
 {
     using app.AI;
-    using app.AI.CommonGoal.Grapple;
-    using app.AI.CommonGoal.Grapple.Evaluator;
     using app.Em8000.Evaluator;
 
 

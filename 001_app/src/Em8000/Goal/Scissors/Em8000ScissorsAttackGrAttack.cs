@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using via;
-using via.collision;
+using static via.collision;
 using via.device;
 using via.hid;
 using via.navigation;
@@ -9,10 +9,8 @@ using via.render;
 
 
 using app.AI;
-using app.AI.CommonAction;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
-using app.Em8000.Detection.Component;
 using app.Em3000.Goal;
 using app.Em8000.Evaluator;
 

@@ -1,6 +1,6 @@
 using System;
 using via;
-using via.collision;
+using static via.collision;
 using via.device;
 using via.hid;
 using via.navigation;
@@ -9,7 +9,6 @@ using via.render;
 
 
 using app.AI;
-using app.AI.CommonAction;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
 using app.Em8000.Evaluator;

@@ -1,10 +1,7 @@
 using via;
 using via.behaviortree;
 
-using app.Ch000000_00;
-using app.Ch000000_00.GUI.E20;
 using app.Em8000.Action;
-using app.Em7000.Scissors;
 
 namespace app.Em8000.Goal.Scissors
 {
