@@ -1,5 +1,4 @@
 using via;
-using app.psn;
 using via.navigation;
 
 namespace AppE3 {

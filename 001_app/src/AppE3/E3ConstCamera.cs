@@ -3,7 +3,6 @@ using via.hid;
 using via.hid.hmd;
 using app;
 using app.vr;
-using AppE3.morpheus.Managers;
 
 namespace AppE3 {
 	/// <summary>

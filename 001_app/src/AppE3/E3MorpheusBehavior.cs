@@ -1,7 +1,6 @@
 using via;
 using via.render;
 using app;
-using app.psn;
 using via.hid.hmd;
 
 namespace AppE3 {

@@ -1,6 +1,5 @@
 using app;
 using app.vr;
-using app.vr.service;
 using via;
 using via.attribute;
 using via.hid;

@@ -1,7 +1,6 @@
 using via.hid;
 using app;
 using app.vr;
-using app.psn;
 
 namespace AppE3 {
 	class E3MorpheusExternalComponentRemover : E3MorpheusBehavior {

@@ -1,7 +1,6 @@
 using via;
 using via.hid.hmd;
 using app.vr;
-using app.vr.service;
 
 namespace AppE3
 {

@@ -1,6 +1,5 @@
 using via;
 using via.motion;
-using via.io;
 
 using System;
 

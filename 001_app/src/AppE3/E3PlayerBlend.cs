@@ -1,7 +1,6 @@
 using System;
 using app;
 using app.vr;
-using app.vr.service;
 using via;
 using via.attribute;
 using via.hid;

@@ -2,7 +2,6 @@ using System;
 
 using via;
 using via.attribute;
-using via.io;
 using app;
 
 namespace AppE3

@@ -1,7 +1,6 @@
 using via;
 using via.attribute;
 using via.motion;
-using via.io;
 
 namespace AppE3
 {

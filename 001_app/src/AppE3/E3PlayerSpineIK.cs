@@ -1,5 +1,4 @@
 using via;
-using via.io;
 using via.motion;
 
 

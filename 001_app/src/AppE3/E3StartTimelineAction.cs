@@ -4,7 +4,6 @@ using via.fsm;
 using via.render.layer;
 
 using app;
-using gm11;
 using gm11.battle;
 using gm11.character;
 using gm11.gui;

@@ -1,4 +1,3 @@
-using app.Editor;
 using app.fsm;
 using app;
 using via;
@@ -6,7 +5,6 @@ using via.attribute;
 using via.hid;
 using app.vr;
 using via.hid.hmd.Morpheus;
-using app.demo;
 
 namespace AppE3
 {

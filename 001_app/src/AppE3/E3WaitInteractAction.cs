@@ -6,7 +6,6 @@ using via.gui;
 using via.hid;
 
 using app;
-using gm11;
 using gm11.word;
 using gm11.gui;
 using gm11.gui.message;

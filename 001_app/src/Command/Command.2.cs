@@ -1,6 +1,5 @@
 using System;
 using via;
-using ViaCore;
 
 namespace app.Command
 {

@@ -1,4 +1,3 @@
-using app.FSM;
 
 namespace app.Command
 {

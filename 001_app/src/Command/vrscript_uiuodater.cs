@@ -6,7 +6,6 @@ using via;
 using via.attribute;
 using via.gui;
 using via.sound;
-using via.io;
 using via.render;
 
 

@@ -1,4 +1,3 @@
-using Item;
 using via.gui;
 
 namespace app.ItemIconUtil

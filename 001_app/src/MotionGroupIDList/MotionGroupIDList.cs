@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using VIA.Core.SceneManagement;
 
 namespace app.MotionGroupIDList
 {

@@ -1,6 +1,5 @@
 using System;
 using Enum = System.Enum;
-using BUS = InGameSpeech.Tuple1<BaseUnitState>;
 
 namespace app.MotionGroupIDList {
 /// <summary>

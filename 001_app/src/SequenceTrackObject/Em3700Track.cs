@@ -1,9 +1,6 @@
-using SequenceController;
-using SequenceInfo;
-using Elapsed;
+using static app.SequenceController;
 using via;
 using via.attribute;
-using app.AI.ActionController;
 
 namespace app.SequenceTrackObject
 {

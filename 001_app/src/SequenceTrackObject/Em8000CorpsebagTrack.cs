@@ -1,6 +1,5 @@
 using via;
 using via.timeline;
-using app.Ghost;
 
 namespace app.SequenceTrackObject
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Utage;
 using via;
 using via.attribute;
 using via.gui;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Serialization;
 using via;
 using via.fsm;
 using via.attribute;

@@ -1,5 +1,4 @@
 using app;
-using app.menu;
 using System;
 using via;
 using via.attribute;

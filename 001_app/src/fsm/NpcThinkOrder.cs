@@ -4,7 +4,6 @@ using via.fsm;
 using via.userdata;
 using app.AI;
 using app.fsm;
-using app.Property;
 using System;
 
 namespace app.fsm

@@ -4,8 +4,6 @@ using via.attribute;
 using via.fsm;
 using via.userdata;
 using app;
-using app.Data;
-using app.ChrState;
 using app.fsm;
 
 namespace app.fsm

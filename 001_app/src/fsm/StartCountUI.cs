@@ -1,7 +1,6 @@
 using via;
 using via.attribute;
 using via.fsm;
-using app.utility;
 
 namespace app.fsm;
 

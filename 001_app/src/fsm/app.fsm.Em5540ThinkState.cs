@@ -1,6 +1,5 @@
 using app;
 using app.AI;
-using app.Em5500;
 using app.Em5540;
 using app.fsm;
 using System.Security.AccessControl;

@@ -3,7 +3,6 @@ using via;
 using via.fsm;
 using via.motion;
 using via.attribute;
-using via.io;
 using app;
 using app.AI;
 

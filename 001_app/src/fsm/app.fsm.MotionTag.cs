@@ -2,7 +2,6 @@ using System;
 using via;
 using via.attribute;
 using via.fsm;
-using via.io;
 using via.motion;
 
 namespace app.fsm

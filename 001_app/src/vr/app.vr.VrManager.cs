@@ -2,9 +2,7 @@ using System;
 using via;
 using via.attribute;
 using via.render;
-using app.page;
 using app.cutin;
-using app.posteffect;
 using app.vr;
 
 namespace app.vr

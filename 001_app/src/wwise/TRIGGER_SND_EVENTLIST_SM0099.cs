@@ -1,5 +1,4 @@
 using System;
-using viacore;
 
 namespace app.wwise{
 	internal class TRIGGER_SND_EVENTLIST_SM0099 : TRIGGER_BASE {

@@ -1,5 +1,4 @@
 using System;
-using viacore;
 
 namespace app.wwise{
 	/// <summary>

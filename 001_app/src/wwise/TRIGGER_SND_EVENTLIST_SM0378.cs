@@ -1,4 +1,3 @@
-using app.snd;
 using app.wwise;
 
 namespace app.wwise {

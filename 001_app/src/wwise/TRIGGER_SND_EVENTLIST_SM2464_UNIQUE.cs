@@ -1,4 +1,3 @@
-using app.wwise.map;
 
 namespace app.wwise
 {

@@ -1,4 +1,3 @@
-using Util;
 
 namespace app.wwise
 {

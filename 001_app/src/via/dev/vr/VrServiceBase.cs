@@ -3,14 +3,6 @@ using via.attribute;
 namespace via.dev.vr
 {
 	/// <summary>
-	/// VR共通サービスインターフェース
-	/// </summary>
-	public interface IVrService : IVrObject
-	{
-		bool Enabled { get; }
-	}
-
-	/// <summary>
 	/// VR共通サービス基底
 	/// </summary>
 	public abstract class VrServiceBase< T > : IVrService where T : class, IVrService, new()
@@ -84,8 +76,8 @@ namespace via.dev.vr
 		/// 自動作成可能かどうか
 		/// </summary>
 		private static bool AutoCreationable {
-			// Tests class inheritance, not applied attributes, so T must derive from this type.
-			get { return typeof( T ).IsSubclassOf( typeof( IVrSingletonServiceAutoCreationAttribute ) ); }
+			// T implements the marker interface.
+			get { return typeof( IVrSingletonServiceAutoCreationAttribute ).IsAssignableFrom( typeof( T ) ); }
 		}
 
 		// ============================================================
