@@ -4,7 +4,6 @@ using via;
 using via.attribute;
 using via.hid;
 using app.vr;
-using via.hid.hmd.Morpheus;
 
 namespace AppE3
 {

@@ -6,13 +6,6 @@ using via.gui;
 using via.hid;
 
 using app;
-using gm11.word;
-using gm11.gui;
-using gm11.gui.message;
-using gm11.battle;
-using gm11.character;
-using gm11.item;
-using gm11.mission;
 
 using AppE3.morpheus;
 

@@ -3,7 +3,6 @@ using System;
 using via;
 using via.attribute;
 using via.gui;
-using via.sound;
 using via.render;
 
 

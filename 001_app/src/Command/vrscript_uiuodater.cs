@@ -5,7 +5,6 @@ using System.Linq;
 using via;
 using via.attribute;
 using via.gui;
-using via.sound;
 using via.render;
 
 

@@ -2,8 +2,6 @@ using System;
 using via;
 using via.fsm;
 using via.attribute;
-using via.drawing;
-using via.math;
 using via.motion;
 
 using app;

@@ -1,5 +1,5 @@
 using via.attribute;
-using via.render.Stamp;
+using static via.render.Stamp;
 using via;
 
 namespace app.RecordSystem

@@ -2,7 +2,7 @@ using System;
 
 using via;
 using via.attribute;
-using via.render.Stamp;
+using static via.render.Stamp;
 
 namespace app.RecordSystem
 {

@@ -1,7 +1,6 @@
 using System;
 using via;
 using via.attribute;
-using via.sound;
 using via.fsm;
 
 namespace app.fsm

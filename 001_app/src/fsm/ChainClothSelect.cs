@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 using via;
 using via.fsm;
 using via.attribute;
-using via.drawing;
-using via.math;
 using via.motion;
 
 namespace app.fsm {

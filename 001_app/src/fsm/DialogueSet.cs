@@ -6,7 +6,6 @@ namespace app.fsm
     using via;
     using via.attribute;
     using via.fsm;
-    using via.math;
     using via.navigation;
     using via.physics;
     

@@ -1,7 +1,6 @@
 using System;
 using via.attribute;
 using via.behaviortree;
-using via.behaviortree.attributes;
 using via.fsm;
 using via.userdata;
 using via;

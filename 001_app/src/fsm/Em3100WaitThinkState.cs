@@ -1,6 +1,5 @@
 using via.attribute;
 using via.behaviortree;
-using via.behaviortree.attributes;
 using via.fsm;
 using via.userdata;
 using via;

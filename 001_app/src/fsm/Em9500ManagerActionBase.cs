@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using via;
 using via.attribute;
 using via.fsm;
-using app.ropeway.definition;
 
 namespace app.fsm
 {

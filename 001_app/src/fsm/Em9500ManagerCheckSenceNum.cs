@@ -3,7 +3,6 @@ using via;
 using via.fsm;
 using via.attribute;
 using System.Runtime.CompilerServices;
-using app.ropeway.definition;
 
 namespace app.fsm
 {

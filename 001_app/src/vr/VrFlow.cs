@@ -1,18 +1,11 @@
 using via;
-using via.pack;
 using via.hid;
 using via.navigation;
 using via.render;
-using via.sound;
 using via.storage.saveService;
 using via.wwise;
 using app;
 using app.cutin;
-using app.equipment.utility;
-using app.navigation.map;
-using app.sound.action;
-using app.ui.chapter;
-using app.character;
 using via.storage;
 
 namespace app.vr

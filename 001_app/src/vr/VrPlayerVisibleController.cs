@@ -48,8 +48,8 @@ namespace app.vr
             }
         }
 
-        private app.character.PlayerMeshController _PlayerMeshController = null;
-        private app.character.PlayerMeshController PlayerMeshController
+        private app.PlayerMeshController _PlayerMeshController = null;
+        private app.PlayerMeshController PlayerMeshController
         {
             get
             {
@@ -57,20 +57,20 @@ namespace app.vr
                 // keep pointing at the old player's components.
                 if(_PlayerMeshController == null && PlayerObject != null)
                 {
-                    _PlayerMeshController = PlayerObject.getComponent<app.character.PlayerMeshController>();
+                    _PlayerMeshController = PlayerObject.getComponent<app.PlayerMeshController>();
                 }
                 return _PlayerMeshController;
             }
         }
 
-        private app.character.PlayerHandTouch _PlayerHandTouch = null;
-        private app.character.PlayerHandTouch PlayerHandTouch
+        private app.PlayerHandTouch _PlayerHandTouch = null;
+        private app.PlayerHandTouch PlayerHandTouch
         {
             get
             {
                 if (_PlayerHandTouch == null && PlayerObject != null)
                 {
-                    _PlayerHandTouch = PlayerObject.getComponent<app.character.PlayerHandTouch>();
+                    _PlayerHandTouch = PlayerObject.getComponent<app.PlayerHandTouch>();
                 }
                 return _PlayerHandTouch;
             }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using via;
 using app.Collision;
 using app.Havok;
-using vrlib.cameras;
 using via.havok;
 
 namespace app.vr

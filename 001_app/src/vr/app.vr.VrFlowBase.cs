@@ -2,7 +2,6 @@ using System;
 using via;
 using via.attribute;
 using via.physics;
-using app.gui.mediator;
 using app.vr;
 
 namespace app.vr

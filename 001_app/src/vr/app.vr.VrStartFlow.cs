@@ -1,9 +1,7 @@
 using System;
-using via.os;
 using via.attribute;
 using via.gui;
 using app.cutin;
-using app.gui.mediator;
 using app.vr;
 
 namespace app.vr

@@ -1,5 +1,4 @@
 using System;
-using viacore.wwise;
 
 namespace app.wwise
 {
