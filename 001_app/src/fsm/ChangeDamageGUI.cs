@@ -1,10 +1,7 @@
 using System;
-using System.Runtime.Serialization;
 using via;
 using via.fsm;
 using via.attribute;
-using via.drawing;
-using via.math;
 using via.motion;
 
 namespace app.fsm {
