@@ -21,6 +21,9 @@ namespace StandIn
 		{
 			Clock.Register();
 			Strings.Register();
+			World.Register();
+			Input.Register();
+			Maths.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
@@ -35,6 +38,7 @@ namespace StandIn
 
 		static object Answer(string name, object self, object[] args, Type ret)
 		{
+			Trace.Watch(name, self, args);
 			if (members.TryGetValue(name, out var member))
 				return member(self, args);
 			int sep = name.IndexOf("::") + 2;

@@ -1,0 +1,88 @@
+// Engine stand-in for via.hid's pad and keyboard: one pad and one keyboard, whose held buttons and
+// keys come from a text script. Each line is "FRAME NAME NAME ...": from that frame on, until the
+// next line, those are held (a via.hid.GamePadButton name is a pad button, any other name a
+// via.hid.KeyboardKey); a line with a frame alone releases all; '#' starts a comment.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using via.hid;
+
+namespace StandIn
+{
+	public static class Input
+	{
+		const float RepeatStart = 0.5f, RepeatEvery = 0.1f;
+		static readonly SortedList<uint, string[]> script = new SortedList<uint, string[]>();
+		static readonly GamePadDevice pad = new GamePadDevice();
+		static readonly object keyboard = Type.GetType("via.hid.KeyboardDevice, via") is Type t ? Activator.CreateInstance(t) : null;
+		static readonly Dictionary<string, int> keysHeld = new Dictionary<string, int>();
+		static readonly HashSet<string> keysReleased = new HashSet<string>();
+
+		public static void Load(string path) { Use(File.ReadAllLines(path)); }
+
+		public static void Use(IEnumerable<string> lines)
+		{
+			script.Clear();
+			foreach (string line in lines)
+			{
+				var words = line.Split('#')[0].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length > 0)
+					script[uint.Parse(words[0])] = words.Skip(1).ToArray();
+			}
+		}
+
+		internal static void Frame(uint frame)
+		{
+			string[] held = script.LastOrDefault(s => s.Key <= frame).Value ?? Array.Empty<string>();
+			GamePadButton now = GamePadButton.None, before = pad.Button;
+			var keys = new HashSet<string>();
+			foreach (string name in held)
+				if (Enum.TryParse(name, out GamePadButton b))
+					now |= b;
+				else
+					keys.Add(name);
+			pad.Button = now;
+			pad.ButtonDown = now & ~before;
+			pad.ButtonUp = before & ~now;
+			keysReleased.Clear();
+			foreach (string k in keysHeld.Keys.ToList())
+				if (!keys.Contains(k))
+				{
+					keysHeld.Remove(k);
+					keysReleased.Add(k);
+				}
+			foreach (string k in keys)
+				keysHeld[k] = keysHeld.TryGetValue(k, out int n) ? n + 1 : 1;
+		}
+
+		static int Held(object[] a) { return keysHeld.TryGetValue(a[0].ToString(), out int n) ? n : 0; }
+
+		static bool Repeat(int n)
+		{
+			float over = (n - 1) * Clock.Step - RepeatStart;
+			return n == 1 || over >= 0 && over % RepeatEvery < Clock.Step;
+		}
+
+		internal static void Register()
+		{
+			const string gp = "via.hid.GamePad::";
+			foreach (string name in new[] { "getDevice", "getMergedDevice", "getConnectingDevices", "get_Device", "get_MergedDevice", "get_LastInputDevice" })
+				Dispatcher.On(gp + name, (self, a) => pad);
+			Dispatcher.On(gp + "getConnectingDevicesCount", (self, a) => 1u);
+			Dispatcher.On(gp + "getConnectingUserDevices", (self, a) => new[] { pad });
+			Dispatcher.On(gp + "hasInstance", (self, a) => true);
+			const string kb = "via.hid.Keyboard::";
+			foreach (string name in new[] { "getDevice", "getDevDevice", "get_Device", "get_MergedDevice", "get_DevDevice", "get_AllDevice" })
+				Dispatcher.On(kb + name, (self, a) => keyboard);
+			Dispatcher.On(kb + "hasInstance", (self, a) => true);
+			const string kd = "via.hid.KeyboardDevice::";
+			Dispatcher.On(kd + "isDown", (self, a) => Held(a) > 0);
+			Dispatcher.On(kd + "isTrigger", (self, a) => Held(a) == 1);
+			Dispatcher.On(kd + "isRelease", (self, a) => keysReleased.Contains(a[0].ToString()));
+			Dispatcher.On(kd + "isChange", (self, a) => Held(a) == 1 || keysReleased.Contains(a[0].ToString()));
+			Dispatcher.On(kd + "isRepeat", (self, a) => Held(a) > 0 && Repeat(Held(a)));
+			Dispatcher.On("via.hid.NativeDeviceBase::get_Connecting", (self, a) => self == pad || self == keyboard);
+		}
+	}
+}

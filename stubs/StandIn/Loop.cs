@@ -1,0 +1,108 @@
+// Engine stand-in for the engine's frame loop: each frame reads the input script, then calls
+// awake, onEnable, start, update and lateUpdate of every enabled Behavior on a running GameObject,
+// in the order of via.attribute.UpdateOrderAttribute (lowest first, 0 when absent), and onDisable
+// or onDestroy when a behaviour stops running or is destroyed. An exception thrown by a behaviour
+// is written to stderr and kept in Faults, and the frame goes on, as an engine does.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using via;
+
+namespace StandIn
+{
+	public static class Loop
+	{
+		static readonly HashSet<Behavior> enabled = new HashSet<Behavior>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<Type, int> orders = new Dictionary<Type, int>();
+
+		/// <summary>What behaviours threw, "Type::callback: message", in the order it happened.</summary>
+		public static readonly List<string> Faults = new List<string>();
+
+		/// <summary>Runs frames (fewer when the game asks to exit), with the input script at inputPath if given.</summary>
+		public static void Run(int frames, string inputPath = null)
+		{
+			if (inputPath != null)
+				Input.Load(inputPath);
+			for (int i = 0; i < frames && !Clock.ExitAsked; i++)
+				Frame();
+		}
+
+		public static void Frame()
+		{
+			Input.Frame(Clock.Frame);
+			var running = Running();
+			foreach (var b in running)
+				Call(b, p => !p.Awoken, p => p.Awoken = true, b.awake, "awake");
+			foreach (var b in enabled.Except(Running()).ToList())
+				Leave(b, false);
+			foreach (var b in Running())
+				if (enabled.Add(b))
+					Call(b, p => true, p => p.OnEnabled = true, b.onEnable, "onEnable");
+			foreach (var b in Running())
+				Call(b, p => !p.Started, p => p.Started = true, b.start, "start");
+			foreach (var b in Running())
+				Call(b, p => p.Started, p => { }, b.update, "update");
+			foreach (var b in Running())
+				Call(b, p => p.Started, p => { }, b.lateUpdate, "lateUpdate");
+			Clock.Frame++;
+		}
+
+		/// <summary>The enabled behaviours of the running GameObjects, in UpdateOrder.</summary>
+		static List<Behavior> Running()
+		{
+			return World.Objects.SelectMany(World.Running).OfType<Behavior>()
+				.Where(b => World.Of(b)?.Enabled == true)
+				.OrderBy(b => Order(b.GetType())).ToList();
+		}
+
+		static int Order(Type type)
+		{
+			lock (orders)
+			{
+				if (orders.TryGetValue(type, out int order))
+					return order;
+				for (var t = type; t != null && order == 0; t = t.BaseType)
+				{
+					var found = t.GetCustomAttributesData().FirstOrDefault(d => d.AttributeType.FullName == "via.attribute.UpdateOrderAttribute");
+					if (found != null && found.ConstructorArguments.Count > 0)
+					{
+						order = Convert.ToInt32(found.ConstructorArguments[0].Value);
+						break;
+					}
+				}
+				return orders[type] = order;
+			}
+		}
+
+		/// <summary>A behaviour that stops running gets onDisable; one destroyed also gets onDestroy.</summary>
+		internal static void Leave(Behavior b, bool destroyed = true)
+		{
+			if (enabled.Remove(b))
+				Call(b, p => p.OnEnabled, p => p.OnEnabled = false, b.onDisable, "onDisable");
+			if (destroyed)
+				Call(b, p => p.Awoken, p => p.Awoken = false, b.onDestroy, "onDestroy");
+		}
+
+		static void Call(Behavior b, Func<World.Part, bool> due, Action<World.Part> mark, Action callback, string name)
+		{
+			var p = World.Of(b);
+			if (p == null || !due(p))
+				return;
+			mark(p);
+			try
+			{
+				callback();
+			}
+			catch (Exception e)
+			{
+				while (e is TargetInvocationException && e.InnerException != null)
+					e = e.InnerException;
+				string fault = $"{b.GetType().FullName}::{name}: {e.GetType().Name}: {e.Message}";
+				lock (Faults)
+					Faults.Add(fault);
+				Console.Error.WriteLine($"[{Clock.Frame}] {fault}\n{e.StackTrace}");
+			}
+		}
+	}
+}
