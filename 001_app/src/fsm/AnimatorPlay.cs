@@ -1,11 +1,7 @@
 using System;
-using System.Runtime.Serialization;
 using via;
 using via.fsm;
 using via.attribute;
-using via.drawing;
-using via.math;
-using via.collision;
 using via.motion;
 using via.physics;
 

@@ -1,9 +1,7 @@
 using System;
-using System.Runtime.Serialization;
 using via;
 using via.fsm;
 using via.attribute;
-using via.drawing;
 
 namespace app.fsm {
 	/// <summary>
