@@ -2,7 +2,6 @@ using System;
 using via;
 using via.attribute;
 using via.render;
-using via.navimesh.em;
 
 namespace app
 {
