@@ -6,7 +6,7 @@ using via.physics;
 
 namespace AI
 {
-	using System.Collections.Generic;
+	using global::System.Collections.Generic;
 
 
 /**

@@ -16,9 +16,9 @@ namespace app
 	{
 		public enum Mode
 		{
-			[via.Description( "ゲームコードで使われるもの" )]
+			[via.attribute.Description( "ゲームコードで使われるもの" )]
 			Internal,
-			[via.Description( "ゲームコードでは使わない。モーダルのリセットなど" )]
+			[via.attribute.Description( "ゲームコードでは使わない。モーダルのリセットなど" )]
 			External,
 		}
 

@@ -8,7 +8,7 @@ namespace app
     /// <summary>
     /// マルチサブメニュー。アルバム、マップ、薬学辞典を統括するルートメニュー
     /// </summary>
-    [UpdateOrderAttribute(-3)]
+    [via.attribute.UpdateOrderAttribute(-3)]
     public class MultiSubMenu : MenuBase
     {
         /// <summary>

@@ -1,6 +1,6 @@
 using via;
 using via.attribute;
-using via.collision;
+using static via.collision;
 using via.motion;
 using System;
 

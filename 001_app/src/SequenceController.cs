@@ -5,7 +5,7 @@ using via.render;
 using app.SequenceTrackObject;
 
 namespace app {
-[UpdateOrder( 0 - 120 )]
+[via.attribute.UpdateOrder( 0 - 120 )]
 public class SequenceController : DoomsBehavior {
 	/// <summary>
 	/// Reset to false at the start of every lateUpdate and set to true only by a cue with positive

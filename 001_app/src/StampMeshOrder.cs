@@ -1,7 +1,6 @@
 using via;
 using via.attribute;
 using via.render;
-using via.render.Stamp;
 
 namespace app
 {

@@ -1,4 +1,5 @@
 using via;
+using via.attribute;
 using via.userdata;
 using via.network;
 using via.network.utility;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using via;
 using via.attribute;
-using via.collision;
+using static via.collision;
 using via.gui;
 using via.hid;
 using via.motion;

@@ -1,4 +1,5 @@
 using via;
+using via.attribute;
 using app;
 
 

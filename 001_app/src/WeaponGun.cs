@@ -901,7 +901,7 @@ namespace app {
             return this.BulletInfoList.Find((p) => p.bulletItemID == bulletItemID);
         }
 
-        [System.Serializable]
+        [global::System.Serializable]
         public class WeaponGunSaveData {
             public bool IsValid;
             public ItemID BulletItemID;
