@@ -1,6 +1,5 @@
 using System;
 using via.attribute;
-using via.diagnostics;
 
 namespace via
 {

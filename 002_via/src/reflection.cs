@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using via.attribute;
-using via.diagnostics;
 
 namespace via
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using via.mod;
 using via.attribute;
 namespace via {
 namespace render {
@@ -907,7 +906,6 @@ public class ImagePlane : Component
 
 namespace via {
 namespace render {
-using ImageEffect;
 ///<summary>
 ///Native class LDRPath wrapper.
 ///</summary>
@@ -925,7 +923,6 @@ public class LDRPath
 
 namespace via {
 namespace render {
-using ImageEffect;
 ///<summary>
 ///Native class LDRLensDistortion wrapper.
 ///</summary>
@@ -943,7 +940,6 @@ public class LDRLensDistortion : LDRPath
 
 namespace via {
 namespace render {
-using ImageEffect;
 ///<summary>
 ///Native class LDRFilmGrain wrapper.
 ///</summary>

@@ -43,7 +43,7 @@ namespace via.havok {
         /// Exposes the native PropertyData array as a writable IList. Size changes are confirmed by
         /// reading the count back after each resize.
         /// </summary>
-        public class WrappedArrayContainer_Data : IList<PropertyData>, System.Collections.IEnumerable {
+        public class WrappedArrayContainer_Data : IList<PropertyData>, global::System.Collections.IEnumerable {
             private HavokBodyMotionPropertiesController _object;
             public WrappedArrayContainer_Data(HavokBodyMotionPropertiesController v) {
                 _object = v;
@@ -62,7 +62,7 @@ namespace via.havok {
 #pragma warning restore 612, 618
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {
                 return GetEnumerator();
             }
 

@@ -18,7 +18,7 @@ public class HavokColliderEvent
     /// The component behind the body at index i.
     /// </summary>
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    public extern via.PhysicsBase getComponent(uint i);
+    public extern PhysicsBase getComponent(uint i);
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     public extern int getShapeKey(uint i);

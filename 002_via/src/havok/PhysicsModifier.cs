@@ -26,14 +26,14 @@ public abstract class PhysicsModifier
     /// Virtual; an override replaces the native setup for the component type it handles.
     /// </summary>
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    public virtual extern bool setupBase(via.PhysicsBase comp);
+    public virtual extern bool setupBase(PhysicsBase comp);
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    public virtual extern bool setupCloth(via.Cloth comp);
+    public virtual extern bool setupCloth(Cloth comp);
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    public virtual extern bool setupRagdoll(via.Ragdoll comp);
+    public virtual extern bool setupRagdoll(Ragdoll comp);
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-    public virtual extern bool setupRigidBody(via.RigidBody comp);
+    public virtual extern bool setupRigidBody(RigidBody comp);
 }

@@ -74,7 +74,7 @@ namespace via.havok {
         /// Exposes the native layer-name array as an IList of strings. Size changes go through
         /// setLayerNameCount, and the result is checked by reading the count back.
         /// </summary>
-        public class WrappedArrayContainer_LayerName : IList<string>, System.Collections.IEnumerable {
+        public class WrappedArrayContainer_LayerName : IList<string>, global::System.Collections.IEnumerable {
             private physicsSystemTest _object;
             public WrappedArrayContainer_LayerName(physicsSystemTest v) {
                 _object = v;
@@ -94,7 +94,7 @@ namespace via.havok {
 #pragma warning restore 612, 618
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {
                 return GetEnumerator();
             }
 
@@ -284,7 +284,7 @@ namespace via.havok {
         /// Same pattern as the layer-name list, with uint values. Remove clears the vacated last
         /// slot to 0 instead of null.
         /// </summary>
-        public class WrappedArrayContainer_LayerFlag : IList<uint>, System.Collections.IEnumerable {
+        public class WrappedArrayContainer_LayerFlag : IList<uint>, global::System.Collections.IEnumerable {
             private physicsSystemTest _object;
             public WrappedArrayContainer_LayerFlag(physicsSystemTest v) {
                 _object = v;
@@ -299,7 +299,7 @@ namespace via.havok {
 #pragma warning restore 612, 618
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {
                 return GetEnumerator();
             }
 
@@ -475,7 +475,7 @@ namespace via.havok {
         /// RemoveAt and the indexer setter all throw NotSupportedException. The returned Layer
         /// objects still have settable properties.
         /// </summary>
-        public class WrappedArrayContainer_CollideLayer : IList<Layer>, System.Collections.IEnumerable {
+        public class WrappedArrayContainer_CollideLayer : IList<Layer>, global::System.Collections.IEnumerable {
             private physicsSystemTest _object;
             public WrappedArrayContainer_CollideLayer(physicsSystemTest v) {
                 _object = v;
@@ -490,7 +490,7 @@ namespace via.havok {
 #pragma warning restore 612, 618
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {
                 return GetEnumerator();
             }
 
@@ -628,7 +628,7 @@ namespace via.havok {
             /// A read-only view. All mutators throw NotSupportedException, and reads go straight to
             /// the native layer.
             /// </summary>
-            public class WrappedArrayContainer_LayerName : IList<string>, System.Collections.IEnumerable {
+            public class WrappedArrayContainer_LayerName : IList<string>, global::System.Collections.IEnumerable {
                 private physicsSystemTest.Layer _object;
                 public WrappedArrayContainer_LayerName(physicsSystemTest.Layer v) {
                     _object = v;
@@ -643,7 +643,7 @@ namespace via.havok {
 #pragma warning restore 612, 618
                 }
 
-                System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+                global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {
                     return GetEnumerator();
                 }
 

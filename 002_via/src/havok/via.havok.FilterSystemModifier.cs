@@ -9,28 +9,28 @@ namespace via.havok {
     [NativeType]
     public class FilterSystemModifier : PhysicsBodyModifier {
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::FilterSystemModifier::getNotCollideWith() is deprecated. use wrapped property via::havok.FilterSystemModifier.NotCollideWith instead.")]
+        [global::System.Obsolete("method via::havok::FilterSystemModifier::getNotCollideWith() is deprecated. use wrapped property via::havok.FilterSystemModifier.NotCollideWith instead.")]
         extern public int getNotCollideWith(uint idx);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern public uint getNotCollideWithCount();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::FilterSystemModifier::getSubSystemId() is deprecated. use wrapped property via::havok.FilterSystemModifier.SubSystemId instead.")]
+        [global::System.Obsolete("method via::havok::FilterSystemModifier::getSubSystemId() is deprecated. use wrapped property via::havok.FilterSystemModifier.SubSystemId instead.")]
         extern public int getSubSystemId(uint idx);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern public uint getSubSystemIdCount();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::FilterSystemModifier::setNotCollideWith() is deprecated. use wrapped property via::havok.FilterSystemModifier.NotCollideWith instead.")]
+        [global::System.Obsolete("method via::havok::FilterSystemModifier::setNotCollideWith() is deprecated. use wrapped property via::havok.FilterSystemModifier.NotCollideWith instead.")]
         extern public void setNotCollideWith(uint idx, int id);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern public void setNotCollideWithCount(uint size);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::FilterSystemModifier::setSubSystemId() is deprecated. use wrapped property via::havok.FilterSystemModifier.SubSystemId instead.")]
+        [global::System.Obsolete("method via::havok::FilterSystemModifier::setSubSystemId() is deprecated. use wrapped property via::havok.FilterSystemModifier.SubSystemId instead.")]
         extern public void setSubSystemId(uint idx, int id);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -47,20 +47,20 @@ namespace via.havok {
         /// List view over the sub-system ids. It grows, shrinks and shifts entries through the
         /// native count and element calls, and checks each resize by reading the count back.
         /// </summary>
-        public class WrappedArrayContainer_SubSystemId : System.Collections.Generic.IList<int> {
+        public class WrappedArrayContainer_SubSystemId : global::System.Collections.Generic.IList<int> {
             FilterSystemModifier _object;
 
             public WrappedArrayContainer_SubSystemId(FilterSystemModifier v) {
                 _object = v;
             }
 
-            public System.Collections.Generic.IEnumerator<int> GetEnumerator() {
+            public global::System.Collections.Generic.IEnumerator<int> GetEnumerator() {
                 int length = (int)_object.getSubSystemIdCount();
                 for (int i = 0; i < length; ++i)
                     yield return _object.getSubSystemId((uint)i);
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
             public void Add(int item) {
                 var count = (int)_object.getSubSystemIdCount();
@@ -68,7 +68,7 @@ namespace via.havok {
                 // An unchanged count after the resize is taken as an allocation failure, and the
                 // new slot is not written.
                 if ((int)_object.getSubSystemIdCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
                 _object.setSubSystemId((uint)count, item);
             }
 
@@ -77,7 +77,7 @@ namespace via.havok {
                 _object.setSubSystemIdCount(0);
                 // Clearing a list that is already empty throws, because the count stays at zero.
                 if ((int)_object.getSubSystemIdCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
             }
 
             public bool Contains(int item) {
@@ -114,7 +114,7 @@ namespace via.havok {
                                 _object.setSubSystemId((uint)j + 1, _object.getSubSystemId((uint)j));
                         }
                         _object.setSubSystemId((uint)i, saved);
-                        throw new System.OutOfMemoryException();
+                        throw new global::System.OutOfMemoryException();
                     }
                 }
                 return true;
@@ -139,7 +139,7 @@ namespace via.havok {
                 var count = (int)_object.getSubSystemIdCount();
                 _object.setSubSystemIdCount((uint)(count + 1));
                 if ((int)_object.getSubSystemIdCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
                 for (var i = index; i < count; i++)
                     _object.setSubSystemId((uint)i + 1, _object.getSubSystemId((uint)i));
                 _object.setSubSystemId((uint)index, item);
@@ -148,7 +148,7 @@ namespace via.havok {
             public void RemoveAt(int index) {
                 var count = (int)_object.getSubSystemIdCount();
                 if (index < 0 || index >= count)
-                    throw new System.ArgumentOutOfRangeException();
+                    throw new global::System.ArgumentOutOfRangeException();
                 // Removes by value, so with duplicate ids the first equal entry goes rather than
                 // necessarily the one at index.
                 this.Remove(_object.getSubSystemId((uint)index));
@@ -158,13 +158,13 @@ namespace via.havok {
                 get {
                     var count = (int)_object.getSubSystemIdCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     return _object.getSubSystemId((uint)index);
                 }
                 set {
                     var count = (int)_object.getSubSystemIdCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     _object.setSubSystemId((uint)index, value);
                 }
             }
@@ -179,26 +179,26 @@ namespace via.havok {
         /// List view over the not-collide-with ids, with the same resize-and-verify rules as
         /// SubSystemId.
         /// </summary>
-        public class WrappedArrayContainer_NotCollideWith : System.Collections.Generic.IList<int> {
+        public class WrappedArrayContainer_NotCollideWith : global::System.Collections.Generic.IList<int> {
             FilterSystemModifier _object;
 
             public WrappedArrayContainer_NotCollideWith(FilterSystemModifier v) {
                 _object = v;
             }
 
-            public System.Collections.Generic.IEnumerator<int> GetEnumerator() {
+            public global::System.Collections.Generic.IEnumerator<int> GetEnumerator() {
                 int length = (int)_object.getNotCollideWithCount();
                 for (int i = 0; i < length; ++i)
                     yield return _object.getNotCollideWith((uint)i);
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
             public void Add(int item) {
                 var count = (int)_object.getNotCollideWithCount();
                 _object.setNotCollideWithCount((uint)(count + 1));
                 if ((int)_object.getNotCollideWithCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
                 _object.setNotCollideWith((uint)count, item);
             }
 
@@ -207,7 +207,7 @@ namespace via.havok {
                 _object.setNotCollideWithCount(0);
                 // Clearing an empty list throws, because the count cannot change.
                 if ((int)_object.getNotCollideWithCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
             }
 
             public bool Contains(int item) {
@@ -242,7 +242,7 @@ namespace via.havok {
                                 _object.setNotCollideWith((uint)j + 1, _object.getNotCollideWith((uint)j));
                         }
                         _object.setNotCollideWith((uint)i, saved);
-                        throw new System.OutOfMemoryException();
+                        throw new global::System.OutOfMemoryException();
                     }
                 }
                 return true;
@@ -268,7 +268,7 @@ namespace via.havok {
                 var count = (int)_object.getNotCollideWithCount();
                 _object.setNotCollideWithCount((uint)(count + 1));
                 if ((int)_object.getNotCollideWithCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
                 for (var i = index; i < count; i++)
                     _object.setNotCollideWith((uint)i + 1, _object.getNotCollideWith((uint)i));
                 _object.setNotCollideWith((uint)index, item);
@@ -280,7 +280,7 @@ namespace via.havok {
             public void RemoveAt(int index) {
                 var count = (int)_object.getNotCollideWithCount();
                 if (index < 0 || index >= count)
-                    throw new System.ArgumentOutOfRangeException();
+                    throw new global::System.ArgumentOutOfRangeException();
                 this.Remove(_object.getNotCollideWith((uint)index));
             }
 
@@ -288,13 +288,13 @@ namespace via.havok {
                 get {
                     var count = (int)_object.getNotCollideWithCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     return _object.getNotCollideWith((uint)index);
                 }
                 set {
                     var count = (int)_object.getNotCollideWithCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     _object.setNotCollideWith((uint)index, value);
                 }
             }

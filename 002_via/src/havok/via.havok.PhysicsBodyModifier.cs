@@ -9,28 +9,28 @@ namespace via.havok {
     [NativeType]
     public abstract class PhysicsBodyModifier : PhysicsModifier {
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::PhysicsBodyModifier::getBodyName() is deprecated. use wrapped property via::havok.PhysicsBodyModifier.BodyName instead.")]
+        [global::System.Obsolete("method via::havok::PhysicsBodyModifier::getBodyName() is deprecated. use wrapped property via::havok.PhysicsBodyModifier.BodyName instead.")]
         extern public string getBodyName(uint idx);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern public uint getBodyNameCount();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::PhysicsBodyModifier::getTargetId() is deprecated. use wrapped property via::havok.PhysicsBodyModifier.TargetId instead.")]
+        [global::System.Obsolete("method via::havok::PhysicsBodyModifier::getTargetId() is deprecated. use wrapped property via::havok.PhysicsBodyModifier.TargetId instead.")]
         extern public int getTargetId(uint idx);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern public uint getTargetIdCount();
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::PhysicsBodyModifier::setBodyName() is deprecated. use wrapped property via::havok.PhysicsBodyModifier.BodyName instead.")]
+        [global::System.Obsolete("method via::havok::PhysicsBodyModifier::setBodyName() is deprecated. use wrapped property via::havok.PhysicsBodyModifier.BodyName instead.")]
         extern public void setBodyName(uint idx, string bodyName);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern public void setBodyNameCount(uint size);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::PhysicsBodyModifier::setTargetId() is deprecated. use wrapped property via::havok.PhysicsBodyModifier.TargetId instead.")]
+        [global::System.Obsolete("method via::havok::PhysicsBodyModifier::setTargetId() is deprecated. use wrapped property via::havok.PhysicsBodyModifier.TargetId instead.")]
         extern public void setTargetId(uint idx, int id);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -54,14 +54,14 @@ namespace via.havok {
         /// List view over the native body-name array; every member re-reads the count, so it has no
         /// state beyond the owning modifier.
         /// </summary>
-        public class WrappedArrayContainer_BodyName : System.Collections.Generic.IList<string> {
+        public class WrappedArrayContainer_BodyName : global::System.Collections.Generic.IList<string> {
             PhysicsBodyModifier _object;
 
             public WrappedArrayContainer_BodyName(PhysicsBodyModifier v) {
                 _object = v;
             }
 
-            public System.Collections.Generic.IEnumerator<string> GetEnumerator() {
+            public global::System.Collections.Generic.IEnumerator<string> GetEnumerator() {
                 // The count is read once, so elements added or removed during enumeration are
                 // neither seen nor caught.
                 int length = (int)_object.getBodyNameCount();
@@ -69,7 +69,7 @@ namespace via.havok {
                     yield return _object.getBodyName((uint)i);
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
             public void Add(string item) {
                 var count = (int)_object.getBodyNameCount();
@@ -77,7 +77,7 @@ namespace via.havok {
                 // count did not change, the resize is taken as failed and nothing is written.
                 _object.setBodyNameCount((uint)(count + 1));
                 if ((int)_object.getBodyNameCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
                 _object.setBodyName((uint)count, item);
             }
 
@@ -87,7 +87,7 @@ namespace via.havok {
                 // A list that was already empty keeps its count at zero, so clearing it throws
                 // here as well.
                 if ((int)_object.getBodyNameCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
             }
 
             public bool Contains(string item) {
@@ -130,7 +130,7 @@ namespace via.havok {
                                 _object.setBodyName((uint)j + 1, _object.getBodyName((uint)j));
                         }
                         _object.setBodyName((uint)i, saved);
-                        throw new System.OutOfMemoryException();
+                        throw new global::System.OutOfMemoryException();
                     }
                 }
                 return true;
@@ -156,7 +156,7 @@ namespace via.havok {
                 var count = (int)_object.getBodyNameCount();
                 _object.setBodyNameCount((uint)(count + 1));
                 if ((int)_object.getBodyNameCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
                 // Copies from index upward into the slot above; the source slot is read before the
                 // next step overwrites it.
                 for (var i = index; i < count; i++)
@@ -167,7 +167,7 @@ namespace via.havok {
             public void RemoveAt(int index) {
                 var count = (int)_object.getBodyNameCount();
                 if (index < 0 || index >= count)
-                    throw new System.ArgumentOutOfRangeException();
+                    throw new global::System.ArgumentOutOfRangeException();
                 // Removes by value, so with duplicates the first equal entry goes, which may not
                 // be the one at index.
                 this.Remove(_object.getBodyName((uint)index));
@@ -177,13 +177,13 @@ namespace via.havok {
                 get {
                     var count = (int)_object.getBodyNameCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     return _object.getBodyName((uint)index);
                 }
                 set {
                     var count = (int)_object.getBodyNameCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     _object.setBodyName((uint)index, value);
                 }
             }
@@ -198,26 +198,26 @@ namespace via.havok {
         /// Same rules as the body-name view. Removing a value that is not present still returns
         /// true.
         /// </summary>
-        public class WrappedArrayContainer_TargetId : System.Collections.Generic.IList<int> {
+        public class WrappedArrayContainer_TargetId : global::System.Collections.Generic.IList<int> {
             PhysicsBodyModifier _object;
 
             public WrappedArrayContainer_TargetId(PhysicsBodyModifier v) {
                 _object = v;
             }
 
-            public System.Collections.Generic.IEnumerator<int> GetEnumerator() {
+            public global::System.Collections.Generic.IEnumerator<int> GetEnumerator() {
                 int length = (int)_object.getTargetIdCount();
                 for (int i = 0; i < length; ++i)
                     yield return _object.getTargetId((uint)i);
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
             public void Add(int item) {
                 var count = (int)_object.getTargetIdCount();
                 _object.setTargetIdCount((uint)(count + 1));
                 if ((int)_object.getTargetIdCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
                 _object.setTargetId((uint)count, item);
             }
 
@@ -225,7 +225,7 @@ namespace via.havok {
                 var count = (int)_object.getTargetIdCount();
                 _object.setTargetIdCount(0);
                 if ((int)_object.getTargetIdCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
             }
 
             public bool Contains(int item) {
@@ -260,7 +260,7 @@ namespace via.havok {
                                 _object.setTargetId((uint)j + 1, _object.getTargetId((uint)j));
                         }
                         _object.setTargetId((uint)i, saved);
-                        throw new System.OutOfMemoryException();
+                        throw new global::System.OutOfMemoryException();
                     }
                 }
                 return true;
@@ -285,7 +285,7 @@ namespace via.havok {
                 var count = (int)_object.getTargetIdCount();
                 _object.setTargetIdCount((uint)(count + 1));
                 if ((int)_object.getTargetIdCount() == count)
-                    throw new System.OutOfMemoryException();
+                    throw new global::System.OutOfMemoryException();
                 for (var i = index; i < count; i++)
                     _object.setTargetId((uint)i + 1, _object.getTargetId((uint)i));
                 _object.setTargetId((uint)index, item);
@@ -294,7 +294,7 @@ namespace via.havok {
             public void RemoveAt(int index) {
                 var count = (int)_object.getTargetIdCount();
                 if (index < 0 || index >= count)
-                    throw new System.ArgumentOutOfRangeException();
+                    throw new global::System.ArgumentOutOfRangeException();
                 this.Remove(_object.getTargetId((uint)index));
             }
 
@@ -302,13 +302,13 @@ namespace via.havok {
                 get {
                     var count = (int)_object.getTargetIdCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     return _object.getTargetId((uint)index);
                 }
                 set {
                     var count = (int)_object.getTargetIdCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     _object.setTargetId((uint)index, value);
                 }
             }

@@ -17,7 +17,7 @@ namespace via.havok {
             MotorController = 2,
         };
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [System.Obsolete("method via::havok::RagdollControllerModifier::getControllerStrength() is deprecated. use wrapped property via::havok.RagdollControllerModifier.ControllerStrength instead.")]
+        [global::System.Obsolete("method via::havok::RagdollControllerModifier::getControllerStrength() is deprecated. use wrapped property via::havok.RagdollControllerModifier.ControllerStrength instead.")]
         extern public float getControllerStrength(uint idx);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -51,27 +51,27 @@ namespace via.havok {
         /// Read-only view: every mutating member throws NotSupportedException, and values can be
         /// changed only through setControllerStrength.
         /// </summary>
-        public class WrappedArrayContainer_ControllerStrength : System.Collections.Generic.IList<float> {
+        public class WrappedArrayContainer_ControllerStrength : global::System.Collections.Generic.IList<float> {
             RagdollControllerModifier _object;
 
             public WrappedArrayContainer_ControllerStrength(RagdollControllerModifier v) {
                 _object = v;
             }
 
-            public System.Collections.Generic.IEnumerator<float> GetEnumerator() {
+            public global::System.Collections.Generic.IEnumerator<float> GetEnumerator() {
                 int length = (int)_object.getControllerStrengthCount();
                 for (int i = 0; i < length; ++i)
                     yield return _object.getControllerStrength((uint)i);
             }
 
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
             public void Add(float item) {
-                throw new System.NotSupportedException();
+                throw new global::System.NotSupportedException();
             }
 
             public void Clear() {
-                throw new System.NotSupportedException();
+                throw new global::System.NotSupportedException();
             }
 
             public bool Contains(float item) {
@@ -91,7 +91,7 @@ namespace via.havok {
             }
 
             public bool Remove(float item) {
-                throw new System.NotSupportedException();
+                throw new global::System.NotSupportedException();
             }
 
             public int Count { get { return (int)_object.getControllerStrengthCount(); } }
@@ -107,22 +107,22 @@ namespace via.havok {
             }
 
             public void Insert(int index, float item) {
-                throw new System.NotSupportedException();
+                throw new global::System.NotSupportedException();
             }
 
             public void RemoveAt(int index) {
-                throw new System.NotSupportedException();
+                throw new global::System.NotSupportedException();
             }
 
             public float this[int index] {
                 get {
                     var count = (int)_object.getControllerStrengthCount();
                     if (index < 0 || index >= count)
-                        throw new System.ArgumentOutOfRangeException();
+                        throw new global::System.ArgumentOutOfRangeException();
                     return _object.getControllerStrength((uint)index);
                 }
                 set {
-                    throw new System.NotSupportedException();
+                    throw new global::System.NotSupportedException();
                 }
             }
         }

@@ -24,6 +24,6 @@ namespace via.motion {
         public extern Single TrimStartFrame { get; }
         public extern UInt32 ChildMotionCount { get; }
         public extern Boolean LocalTree { get; }
-        public extern via.WrapMode WrapMode { get; }
+        public extern via.motion.WrapMode WrapMode { get; }
     }
 }

@@ -4,10 +4,8 @@ using System.Diagnostics.Contracts;
 using System.Collections.Generic;
 using via;
 using via.attribute;
-using via.io;
 using via.navigation;
 using via.render;
-using via.str;
 using via.timeline;
 
 namespace via.navigation {

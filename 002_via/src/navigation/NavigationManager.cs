@@ -10,12 +10,12 @@ namespace via.navigation
         /// Looks up a map handle by name.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern public static via.navigation.map.MapHandle findMapHandle(string name);
+        extern public static via.navigation.MapHandle findMapHandle(string name);
         /// <summary>
         /// map_flag is a uint flag value. hasLoadingMap takes the same kind of value.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern public static via.navigation.map.MapHandle findMapHandleByFlag(uint map_flag);
+        extern public static via.navigation.MapHandle findMapHandleByFlag(uint map_flag);
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         extern public static bool hasInstance();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -25,9 +25,9 @@ namespace via.navigation
         /// also takes the scene.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern public static void releaseMap(via.navigation.map.MapHandle map_handle);
+        extern public static void releaseMap(via.navigation.MapHandle map_handle);
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        extern public static void releaseMapOnScene(via.Scene scenePtr, via.navigation.map.MapHandle map_handle);
+        extern public static void releaseMapOnScene(via.Scene scenePtr, via.navigation.MapHandle map_handle);
         extern public static System.Type TypeInfo { get; }
 
         extern public static bool MultiThread { get; set; }

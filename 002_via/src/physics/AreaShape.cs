@@ -9,12 +9,12 @@ namespace via.physics {
 		/// <summary>
 		/// Replaces the whole area in one call rather than setting it one field at a time.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void  @set(via.Area source);
 		
 		/// <summary>via::physics::AreaShape::get_Height()</summary>
 		/// <returns>system::Single&#xA;</returns>
-		extern public System.Single Height {
+		extern public global::System.Single Height {
 			/* Native method */
 			get;
 			/* Native method */
@@ -23,7 +23,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::AreaShape::get_Bottom()</summary>
 		/// <returns>system::Single&#xA;</returns>
-		extern public System.Single Bottom {
+		extern public global::System.Single Bottom {
 			/* Native method */
 			get;
 			/* Native method */

@@ -9,7 +9,7 @@ namespace via.physics {
 		/// <summary>
 		/// Replaces the whole oriented box in one call, the same as assigning Box.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void  @set(via.OBB source);
 		
 		/// <summary>via::physics::BoxShape::get_Box()</summary>

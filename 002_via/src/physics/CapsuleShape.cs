@@ -35,7 +35,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::CapsuleShape::get_Radius()</summary>
 		/// <returns>system::Single&#xA;</returns>
-		extern public System.Single Radius {
+		extern public global::System.Single Radius {
 			/* Native method */
 			get;
 			/* Native method */

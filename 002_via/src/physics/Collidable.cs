@@ -8,15 +8,15 @@ namespace via.physics {
 		/// <summary>
 		/// Method forms of switching Enabled off and on.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void disable();
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void enable();
 		
 		/// <summary>via::physics::Collidable::get_Enabled()</summary>
 		/// <returns>system::Boolean&#xA;</returns>
-		extern public System.Boolean Enabled {
+		extern public global::System.Boolean Enabled {
 			/* Native method */
 			get;
 			/* Native method */
@@ -34,7 +34,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::Collidable::get_DevelopDraw()</summary>
 		/// <returns>system::Boolean&#xA;</returns>
-		extern public System.Boolean DevelopDraw {
+		extern public global::System.Boolean DevelopDraw {
 			/* Native method */
 			get;
 			/* Native method */

@@ -8,12 +8,12 @@ namespace via.physics {
 		/// <summary>
 		/// Flags the component as changed, to be picked up on the native side.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void onDirty();
 		
 		/// <summary>via::physics::CollidableBase::get_Enabled()</summary>
 		/// <returns>system::Boolean&#xA;</returns>
-		extern public System.Boolean Enabled {
+		extern public global::System.Boolean Enabled {
 			/* Native method */
 			get;
 			/* Native method */
@@ -22,7 +22,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::CollidableBase::get_DevelopDraw()</summary>
 		/// <returns>system::Boolean&#xA;</returns>
-		extern public System.Boolean DevelopDraw {
+		extern public global::System.Boolean DevelopDraw {
 			/* Native method */
 			get;
 			/* Native method */

@@ -8,10 +8,10 @@ namespace via.physics {
 		/// <summary>
 		/// Joint names are limited to this many characters, going by the name.
 		/// </summary>
-		public const System.UInt32 MaxJointNameLength = 64;
+		public const global::System.UInt32 MaxJointNameLength = 64;
 		/// <summary>via::physics::Collider::get_UpdateShape()</summary>
 		/// <returns>system::Boolean&#xA;</returns>
-		extern public System.Boolean UpdateShape {
+		extern public global::System.Boolean UpdateShape {
 			/* Native method */
 			get;
 			/* Native method */
@@ -20,7 +20,7 @@ namespace via.physics {
 
 		/// <summary>via::physics::Collider::get_JointNameA()</summary>
 		/// <returns>Ch char16_t* / system::String&#xA;</returns>
-		extern public System.String JointNameA {
+		extern public global::System.String JointNameA {
 			/* Native method */
 			get;
 			/* Native method */
@@ -29,7 +29,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::Collider::get_JointNameB()</summary>
 		/// <returns>Ch char16_t* / system::String&#xA;</returns>
-		extern public System.String JointNameB {
+		extern public global::System.String JointNameB {
 			/* Native method */
 			get;
 			/* Native method */

@@ -36,26 +36,26 @@ namespace via.physics {
         /// IList view over the native group array. The count is re-read on every operation, so it
         /// always reflects the current native size.
         /// </summary>
-        public class WrappedArrayContainer_Groups : System.Collections.Generic.IList<ColliderGroupSet.Group> {
+        public class WrappedArrayContainer_Groups : global::System.Collections.Generic.IList<ColliderGroupSet.Group> {
             private ColliderGroupSet _object;
             public WrappedArrayContainer_Groups(ColliderGroupSet v) {this._object = v;}
             /// <summary>
             /// The length is read once at the start, so resizing the set during enumeration is not
             /// seen by this loop.
             /// </summary>
-            public System.Collections.Generic.IEnumerator<ColliderGroupSet.Group> GetEnumerator() {for(int length = (int)this._object.getGroupsCount(), i = 0; i < length; i++) yield return this._object.getGroups((UInt32)i);}
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {return this.GetEnumerator();}
+            public global::System.Collections.Generic.IEnumerator<ColliderGroupSet.Group> GetEnumerator() {for(int length = (int)this._object.getGroupsCount(), i = 0; i < length; i++) yield return this._object.getGroups((UInt32)i);}
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {return this.GetEnumerator();}
             /// <summary>
             /// Grows the native array by one and then stores the item. If the count has not changed
             /// after the resize, the native side could not grow, and this surfaces as
             /// OutOfMemoryException.
             /// </summary>
-            public void Add(ColliderGroupSet.Group item) {int count = (int)this._object.getGroupsCount(); this._object.setGroupsCount((UInt32)(count + 1)); if ((int)this._object.getGroupsCount() == count) throw new System.OutOfMemoryException(); this._object.setGroups((UInt32)count, item);}
+            public void Add(ColliderGroupSet.Group item) {int count = (int)this._object.getGroupsCount(); this._object.setGroupsCount((UInt32)(count + 1)); if ((int)this._object.getGroupsCount() == count) throw new global::System.OutOfMemoryException(); this._object.setGroups((UInt32)count, item);}
             /// <summary>
             /// An empty set is cleared without a check. A non-empty set that still reports its old
             /// count after the resize is treated as a failed resize.
             /// </summary>
-            public void Clear() {int count = (int)this._object.getGroupsCount(); this._object.setGroupsCount(0); if (count != 0 && (int)this._object.getGroupsCount() == count) throw new System.OutOfMemoryException();}
+            public void Clear() {int count = (int)this._object.getGroupsCount(); this._object.setGroupsCount(0); if (count != 0 && (int)this._object.getGroupsCount() == count) throw new global::System.OutOfMemoryException();}
             public Boolean Contains(ColliderGroupSet.Group item) {return this.IndexOf(item) != -1;}
             /// <summary>
             /// Copies in native order starting at arrayIndex. No bounds check is made here, so a
@@ -68,7 +68,7 @@ namespace via.physics {
             /// entries are shifted back, the item is restored, and OutOfMemoryException is thrown.
             /// The method returns true even when no match was found.
             /// </summary>
-            public Boolean Remove(ColliderGroupSet.Group item) {int length = (int)this._object.getGroupsCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGroups((UInt32)i)) {ColliderGroupSet.Group hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGroups((UInt32)i2, (i2 == length - 1) ? null : this._object.getGroups((UInt32)(i2 + 1)));} this._object.setGroupsCount((UInt32)(length - 1)); if((int)this._object.getGroupsCount() == length) { for(int k = i; k < length; k++) {this._object.setGroups((UInt32)(k + 1), this._object.getGroups((UInt32)k));} this._object.setGroups((UInt32)i, hold); throw new System.OutOfMemoryException(); } break;}} return true;}
+            public Boolean Remove(ColliderGroupSet.Group item) {int length = (int)this._object.getGroupsCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGroups((UInt32)i)) {ColliderGroupSet.Group hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGroups((UInt32)i2, (i2 == length - 1) ? null : this._object.getGroups((UInt32)(i2 + 1)));} this._object.setGroupsCount((UInt32)(length - 1)); if((int)this._object.getGroupsCount() == length) { for(int k = i; k < length; k++) {this._object.setGroups((UInt32)(k + 1), this._object.getGroups((UInt32)k));} this._object.setGroups((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } break;}} return true;}
             public int Count {get {return (int)this._object.getGroupsCount();}}
             public Boolean IsReadOnly {get {return false;}}
             /// <summary>
@@ -79,17 +79,17 @@ namespace via.physics {
             /// Grows first, so the slot at the old count exists before entries shift up. Shifting
             /// runs from the end down to avoid overwriting. The index is not range-checked here.
             /// </summary>
-            public void Insert(int index, ColliderGroupSet.Group item) {int count = (int)this._object.getGroupsCount(); this._object.setGroupsCount((UInt32)(count + 1)); if ((int)this._object.getGroupsCount() == count) throw new System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setGroups((UInt32)(i + 1), this._object.getGroups((UInt32)i));} this._object.setGroups((UInt32)index, item);}
+            public void Insert(int index, ColliderGroupSet.Group item) {int count = (int)this._object.getGroupsCount(); this._object.setGroupsCount((UInt32)(count + 1)); if ((int)this._object.getGroupsCount() == count) throw new global::System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setGroups((UInt32)(i + 1), this._object.getGroups((UInt32)i));} this._object.setGroups((UInt32)index, item);}
             /// <summary>
             /// Removes by looking up the group at index and removing its first reference match, so
             /// a duplicate earlier in the list is the one removed.
             /// </summary>
-            public void RemoveAt(int index) {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); this.Remove((this._object.getGroups((UInt32)index)));}
+            public void RemoveAt(int index) {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this.Remove((this._object.getGroups((UInt32)index)));}
             /// <summary>
             /// Both get and set require 0 &lt;= index &lt; count, because the native accessors take
             /// an unsigned index.
             /// </summary>
-            public ColliderGroupSet.Group this[int index] { get {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); return this._object.getGroups((UInt32)index);} set {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); this._object.setGroups((UInt32)index, value);} }
+            public ColliderGroupSet.Group this[int index] { get {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); return this._object.getGroups((UInt32)index);} set {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this._object.setGroups((UInt32)index, value);} }
         }
         /// <summary>
         /// コライダーグループにコライダーを登録する時使用する情報
@@ -153,25 +153,25 @@ namespace via.physics {
             /// Same list semantics as the group wrapper above, applied to this group's collider
             /// infos.
             /// </summary>
-            public class WrappedArrayContainer_ColliderInfos : System.Collections.Generic.IList<ColliderGroupSet.ColliderInfo> {
+            public class WrappedArrayContainer_ColliderInfos : global::System.Collections.Generic.IList<ColliderGroupSet.ColliderInfo> {
                 private ColliderGroupSet.Group _object;
                 public WrappedArrayContainer_ColliderInfos(ColliderGroupSet.Group v) {this._object = v;}
                 /// <summary>
                 /// The length is captured once, so resizing during enumeration is not seen by this
                 /// loop.
                 /// </summary>
-                public System.Collections.Generic.IEnumerator<ColliderGroupSet.ColliderInfo> GetEnumerator() {for(int length = (int)this._object.getColliderInfosCount(), i = 0; i < length; i++) yield return this._object.getColliderInfos((UInt32)i);}
-                System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {return this.GetEnumerator();}
+                public global::System.Collections.Generic.IEnumerator<ColliderGroupSet.ColliderInfo> GetEnumerator() {for(int length = (int)this._object.getColliderInfosCount(), i = 0; i < length; i++) yield return this._object.getColliderInfos((UInt32)i);}
+                global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {return this.GetEnumerator();}
                 /// <summary>
                 /// An unchanged count after growing is reported as OutOfMemoryException, and no
                 /// item is stored in that case.
                 /// </summary>
-                public void Add(ColliderGroupSet.ColliderInfo item) {int count = (int)this._object.getColliderInfosCount(); this._object.setColliderInfosCount((UInt32)(count + 1)); if ((int)this._object.getColliderInfosCount() == count) throw new System.OutOfMemoryException(); this._object.setColliderInfos((UInt32)count, item);}
+                public void Add(ColliderGroupSet.ColliderInfo item) {int count = (int)this._object.getColliderInfosCount(); this._object.setColliderInfosCount((UInt32)(count + 1)); if ((int)this._object.getColliderInfosCount() == count) throw new global::System.OutOfMemoryException(); this._object.setColliderInfos((UInt32)count, item);}
                 /// <summary>
                 /// A non-empty list whose count stays the same after clearing is treated as an
                 /// allocation failure.
                 /// </summary>
-                public void Clear() {int count = (int)this._object.getColliderInfosCount(); this._object.setColliderInfosCount(0); if (count != 0 && (int)this._object.getColliderInfosCount() == count) throw new System.OutOfMemoryException();}
+                public void Clear() {int count = (int)this._object.getColliderInfosCount(); this._object.setColliderInfosCount(0); if (count != 0 && (int)this._object.getColliderInfosCount() == count) throw new global::System.OutOfMemoryException();}
                 public Boolean Contains(ColliderGroupSet.ColliderInfo item) {return this.IndexOf(item) != -1;}
                 /// <summary>
                 /// No bounds check on dst; an overflow throws from the array indexer.
@@ -182,7 +182,7 @@ namespace via.physics {
                 /// tail slot. On a failed shrink the entries are shifted back and the item is
                 /// restored before OutOfMemoryException is thrown. The method always returns true.
                 /// </summary>
-                public Boolean Remove(ColliderGroupSet.ColliderInfo item) {int length = (int)this._object.getColliderInfosCount(); for(int i = 0; i < length; i++) {if(item == this._object.getColliderInfos((UInt32)i)) {ColliderGroupSet.ColliderInfo hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setColliderInfos((UInt32)i2, (i2 == length - 1) ? null : this._object.getColliderInfos((UInt32)(i2 + 1)));} this._object.setColliderInfosCount((UInt32)(length - 1)); if((int)this._object.getColliderInfosCount() == length) { for(int k = i; k < length; k++) {this._object.setColliderInfos((UInt32)(k + 1), this._object.getColliderInfos((UInt32)k));} this._object.setColliderInfos((UInt32)i, hold); throw new System.OutOfMemoryException(); } break;}} return true;}
+                public Boolean Remove(ColliderGroupSet.ColliderInfo item) {int length = (int)this._object.getColliderInfosCount(); for(int i = 0; i < length; i++) {if(item == this._object.getColliderInfos((UInt32)i)) {ColliderGroupSet.ColliderInfo hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setColliderInfos((UInt32)i2, (i2 == length - 1) ? null : this._object.getColliderInfos((UInt32)(i2 + 1)));} this._object.setColliderInfosCount((UInt32)(length - 1)); if((int)this._object.getColliderInfosCount() == length) { for(int k = i; k < length; k++) {this._object.setColliderInfos((UInt32)(k + 1), this._object.getColliderInfos((UInt32)k));} this._object.setColliderInfos((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } break;}} return true;}
                 public int Count {get {return (int)this._object.getColliderInfosCount();}}
                 public Boolean IsReadOnly {get {return false;}}
                 /// <summary>
@@ -193,16 +193,16 @@ namespace via.physics {
                 /// The array is grown before shifting so that the slot at the old count is valid.
                 /// The index itself is not checked.
                 /// </summary>
-                public void Insert(int index, ColliderGroupSet.ColliderInfo item) {int count = (int)this._object.getColliderInfosCount(); this._object.setColliderInfosCount((UInt32)(count + 1)); if ((int)this._object.getColliderInfosCount() == count) throw new System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setColliderInfos((UInt32)(i + 1), this._object.getColliderInfos((UInt32)i));} this._object.setColliderInfos((UInt32)index, item);}
+                public void Insert(int index, ColliderGroupSet.ColliderInfo item) {int count = (int)this._object.getColliderInfosCount(); this._object.setColliderInfosCount((UInt32)(count + 1)); if ((int)this._object.getColliderInfosCount() == count) throw new global::System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setColliderInfos((UInt32)(i + 1), this._object.getColliderInfos((UInt32)i));} this._object.setColliderInfos((UInt32)index, item);}
                 /// <summary>
                 /// Deletes the first reference match of the element at index, not necessarily that
                 /// exact slot.
                 /// </summary>
-                public void RemoveAt(int index) {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); this.Remove((this._object.getColliderInfos((UInt32)index)));}
+                public void RemoveAt(int index) {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this.Remove((this._object.getColliderInfos((UInt32)index)));}
                 /// <summary>
                 /// Index must lie in [0, count) before it is cast to UInt32 for the native call.
                 /// </summary>
-                public ColliderGroupSet.ColliderInfo this[int index] { get {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); return this._object.getColliderInfos((UInt32)index);} set {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); this._object.setColliderInfos((UInt32)index, value);} }
+                public ColliderGroupSet.ColliderInfo this[int index] { get {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); return this._object.getColliderInfos((UInt32)index);} set {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this._object.setColliderInfos((UInt32)index, value);} }
             }
         }
     }

@@ -10,40 +10,40 @@ namespace via.physics {
 		/// <summary>
 		/// Obsolete because a change in Enabled since the last frame is now applied automatically.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.ObsoleteAttribute("前回フレームからEnabledの値が変わっている場合は自動で更新処理が入るようになりましたので不要になりました")]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.ObsoleteAttribute("前回フレームからEnabledの値が変わっている場合は自動で更新処理が入るようになりましたので不要になりました")]
 		extern public void disable();
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public via.physics.Collider getCollider(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public via.physics.Collider getCollider(global::System.UInt32 index);
 		
 		/// <summary>
 		/// Array accessor that goes with getCollidersCount and setColliders.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public via.physics.Collider getColliders(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public via.physics.Collider getColliders(global::System.UInt32 index);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public System.UInt32 getCollidersCount();
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public global::System.UInt32 getCollidersCount();
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public void setColliders(System.UInt32 index, via.physics.Collider value);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public void setColliders(global::System.UInt32 index, via.physics.Collider value);
 		
 		/// <summary>
 		/// Resizing comes first; setColliders indexes must stay below this count.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public void setCollidersCount(System.UInt32 value);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public void setCollidersCount(global::System.UInt32 value);
 		
 		/// <summary>
 		/// Pushes poses to the colliders, which matters most when Static is off.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void updatePose();
 		
 		/// <summary>via::physics::Colliders::get_Static()</summary>
 		/// <returns>system::Boolean&#xA;</returns>
-		extern public System.Boolean Static {
+		extern public global::System.Boolean Static {
 			/* Native method */
 			get;
 			/* Native method */
@@ -52,7 +52,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::Colliders::get_NumColliders()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		extern public System.UInt32 NumColliders {
+		extern public global::System.UInt32 NumColliders {
 			/* Native method */
 			get;
 		}

@@ -4,7 +4,7 @@ namespace via.physics
     /// Sequential layout with Pack = 16, so field order and size must match the native struct.
     /// </summary>
     [via.attribute.NativeType]
-    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 16)]
+    [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 16)]
     public struct CollisionInfo {
         public via.physics.Collidable CollidableA;
         public via.physics.Collidable CollidableB;

@@ -99,23 +99,23 @@ namespace via.physics {
         /// <summary>
         /// IList over the native gates, with the same semantics as the collider group wrapper.
         /// </summary>
-        public class WrappedArrayContainer_GateList : System.Collections.Generic.IList<Gate> {
+        public class WrappedArrayContainer_GateList : global::System.Collections.Generic.IList<Gate> {
             private GateSet _object;
             public WrappedArrayContainer_GateList(GateSet v) {this._object = v;}
             /// <summary>
             /// Length is captured once at the start of enumeration.
             /// </summary>
-            public System.Collections.Generic.IEnumerator<Gate> GetEnumerator() {for(int length = (int)this._object.getGateListCount(), i = 0; i < length; i++) yield return this._object.getGateList((UInt32)i);}
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {return this.GetEnumerator();}
+            public global::System.Collections.Generic.IEnumerator<Gate> GetEnumerator() {for(int length = (int)this._object.getGateListCount(), i = 0; i < length; i++) yield return this._object.getGateList((UInt32)i);}
+            global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {return this.GetEnumerator();}
             /// <summary>
             /// If the count is unchanged after growing, the method throws OutOfMemoryException
             /// before storing the item.
             /// </summary>
-            public void Add(Gate item) {int count = (int)this._object.getGateListCount(); this._object.setGateListCount((UInt32)(count + 1)); if ((int)this._object.getGateListCount() == count) throw new System.OutOfMemoryException(); this._object.setGateList((UInt32)count, item);}
+            public void Add(Gate item) {int count = (int)this._object.getGateListCount(); this._object.setGateListCount((UInt32)(count + 1)); if ((int)this._object.getGateListCount() == count) throw new global::System.OutOfMemoryException(); this._object.setGateList((UInt32)count, item);}
             /// <summary>
             /// A non-empty list whose count is unchanged after clearing counts as a failed resize.
             /// </summary>
-            public void Clear() {int count = (int)this._object.getGateListCount(); this._object.setGateListCount(0); if (count != 0 && (int)this._object.getGateListCount() == count) throw new System.OutOfMemoryException();}
+            public void Clear() {int count = (int)this._object.getGateListCount(); this._object.setGateListCount(0); if (count != 0 && (int)this._object.getGateListCount() == count) throw new global::System.OutOfMemoryException();}
             public Boolean Contains(Gate item) {return this.IndexOf(item) != -1;}
             /// <summary>
             /// No bounds check on dst.
@@ -125,7 +125,7 @@ namespace via.physics {
             /// Removes the first reference match and shifts later entries down. A failed shrink
             /// rolls the shift back and throws. The method always returns true.
             /// </summary>
-            public Boolean Remove(Gate item) {int length = (int)this._object.getGateListCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGateList((UInt32)i)) {Gate hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGateList((UInt32)i2, (i2 == length - 1) ? null : this._object.getGateList((UInt32)(i2 + 1)));} this._object.setGateListCount((UInt32)(length - 1)); if((int)this._object.getGateListCount() == length) { for(int k = i; k < length; k++) {this._object.setGateList((UInt32)(k + 1), this._object.getGateList((UInt32)k));} this._object.setGateList((UInt32)i, hold); throw new System.OutOfMemoryException(); } break;}} return true;}
+            public Boolean Remove(Gate item) {int length = (int)this._object.getGateListCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGateList((UInt32)i)) {Gate hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGateList((UInt32)i2, (i2 == length - 1) ? null : this._object.getGateList((UInt32)(i2 + 1)));} this._object.setGateListCount((UInt32)(length - 1)); if((int)this._object.getGateListCount() == length) { for(int k = i; k < length; k++) {this._object.setGateList((UInt32)(k + 1), this._object.getGateList((UInt32)k));} this._object.setGateList((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } break;}} return true;}
             public int Count {get {return (int)this._object.getGateListCount();}}
             public Boolean IsReadOnly {get {return false;}}
             /// <summary>
@@ -135,15 +135,15 @@ namespace via.physics {
             /// <summary>
             /// The array grows before entries shift up from the end; the index is not checked.
             /// </summary>
-            public void Insert(int index, Gate item) {int count = (int)this._object.getGateListCount(); this._object.setGateListCount((UInt32)(count + 1)); if ((int)this._object.getGateListCount() == count) throw new System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setGateList((UInt32)(i + 1), this._object.getGateList((UInt32)i));} this._object.setGateList((UInt32)index, item);}
+            public void Insert(int index, Gate item) {int count = (int)this._object.getGateListCount(); this._object.setGateListCount((UInt32)(count + 1)); if ((int)this._object.getGateListCount() == count) throw new global::System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setGateList((UInt32)(i + 1), this._object.getGateList((UInt32)i));} this._object.setGateList((UInt32)index, item);}
             /// <summary>
             /// Removes the first reference match of the gate at index.
             /// </summary>
-            public void RemoveAt(int index) {int count = (int)this._object.getGateListCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); this.Remove((this._object.getGateList((UInt32)index)));}
+            public void RemoveAt(int index) {int count = (int)this._object.getGateListCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this.Remove((this._object.getGateList((UInt32)index)));}
             /// <summary>
             /// Index must lie in [0, count) for both get and set.
             /// </summary>
-            public Gate this[int index] { get {int count = (int)this._object.getGateListCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); return this._object.getGateList((UInt32)index);} set {int count = (int)this._object.getGateListCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); this._object.setGateList((UInt32)index, value);} }
+            public Gate this[int index] { get {int count = (int)this._object.getGateListCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); return this._object.getGateList((UInt32)index);} set {int count = (int)this._object.getGateListCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this._object.setGateList((UInt32)index, value);} }
         }
     }
 }

@@ -10,56 +10,56 @@ namespace via.physics {
 		/// <summary>
 		/// Overrides the base lookup so materials resolve per mesh part by index.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern override public MaterialInfo getMaterialInfo(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern override public MaterialInfo getMaterialInfo(global::System.UInt32 index);
 		
 		/// <summary>
 		/// Takes a shape key, which is separate from the plain array index taken by
 		/// getTriangleArray.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public via.physics.Triangle getTriangle(System.UInt32 shape_key);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public via.physics.Triangle getTriangle(global::System.UInt32 shape_key);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.ObsoleteAttribute("method via::physics::MeshShape::getTriangleArray() is deprecated. use wrapped property via::physics.MeshShape.TriangleArray instead.")]
-		extern public via.physics.Triangle getTriangleArray(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.ObsoleteAttribute("method via::physics::MeshShape::getTriangleArray() is deprecated. use wrapped property via::physics.MeshShape.TriangleArray instead.")]
+		extern public via.physics.Triangle getTriangleArray(global::System.UInt32 index);
 		
 		/// <summary>
 		/// Upper bound for getTriangleArray; the list wrapper asks for it again on every pass.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public System.UInt32 getTriangleArrayCount();
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public global::System.UInt32 getTriangleArrayCount();
 		
 		/// <summary>
 		/// Takes a shape key, like getTriangle, not an array index.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public System.UInt32 getTriangleMaskBits(System.UInt32 shape_key);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public global::System.UInt32 getTriangleMaskBits(global::System.UInt32 shape_key);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.ObsoleteAttribute("method via::physics::MeshShape::getTriangleMaskBitsArray() is deprecated. use wrapped property via::physics.MeshShape.TriangleMaskBitsArray instead.")]
-		extern public System.UInt32 getTriangleMaskBitsArray(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.ObsoleteAttribute("method via::physics::MeshShape::getTriangleMaskBitsArray() is deprecated. use wrapped property via::physics.MeshShape.TriangleMaskBitsArray instead.")]
+		extern public global::System.UInt32 getTriangleMaskBitsArray(global::System.UInt32 index);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public System.UInt32 getTriangleMaskBitsArrayCount();
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public global::System.UInt32 getTriangleMaskBitsArrayCount();
 		
 		/// <summary>via::physics::MeshShape::get_NumVertices()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		extern public System.UInt32 NumVertices {
+		extern public global::System.UInt32 NumVertices {
 			/* Native method */
 			get;
 		}
 		
 		/// <summary>via::physics::MeshShape::get_NumTriangles()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		extern public System.UInt32 NumTriangles {
+		extern public global::System.UInt32 NumTriangles {
 			/* Native method */
 			get;
 		}
 		
 		/// <summary>via::physics::MeshShape::get_ResourcePath()</summary>
 		/// <returns>Ch char16_t* / system::String&#xA;</returns>
-		extern public System.String ResourcePath {
+		extern public global::System.String ResourcePath {
 			/* Native method */
 			get;
 		}
@@ -91,7 +91,7 @@ namespace via.physics {
 		}
 		
 		/// <summary>via::physics::MeshShape::WrappedArrayContainer_TriangleArray</summary>
-		public class WrappedArrayContainer_TriangleArray : System.Collections.Generic.IList<via.physics.Triangle>
+		public class WrappedArrayContainer_TriangleArray : global::System.Collections.Generic.IList<via.physics.Triangle>
 		{
 			/// <summary>
 			/// Every list operation goes through this shape, so the view reflects the current
@@ -106,7 +106,7 @@ namespace via.physics {
 			/// Reads the count once at the start, so triangles added or removed during enumeration
 			/// are not seen.
 			/// </summary>
-			public System.Collections.Generic.IEnumerator<via.physics.Triangle> GetEnumerator()
+			public global::System.Collections.Generic.IEnumerator<via.physics.Triangle> GetEnumerator()
 			{
 				var count = this._object.getTriangleArrayCount();
 				for (var i = 0; i < count; ++i)
@@ -114,7 +114,7 @@ namespace via.physics {
 					yield return this._object.getTriangleArray((UInt32)i);
 				}
 			}
-			System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+			global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
 			{
 				return this.GetEnumerator();
 			}
@@ -123,11 +123,11 @@ namespace via.physics {
 			/// </summary>
 			public void Add(via.physics.Triangle item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public void Clear()
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			/// <summary>
 			/// Linear search using the Triangle equality operator; costs one native call per
@@ -153,7 +153,7 @@ namespace via.physics {
 			}
 			public bool Remove(via.physics.Triangle item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public int Count
 			{
@@ -189,11 +189,11 @@ namespace via.physics {
 			}
 			public void Insert(int index, via.physics.Triangle item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public void RemoveAt(int index)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			/// <summary>
 			/// Checks the range here before the native call; a negative index would otherwise wrap
@@ -206,20 +206,20 @@ namespace via.physics {
 					var count = this._object.getTriangleArrayCount();
 					if (index < 0 || index >= count)
 					{
-						throw new System.ArgumentOutOfRangeException();
+						throw new global::System.ArgumentOutOfRangeException();
 					}
 					return this._object.getTriangleArray((UInt32)index);
 				}
 				set
 				{
-					throw new System.NotSupportedException();
+					throw new global::System.NotSupportedException();
 				}
 			}
 			
 		}
 		
 		/// <summary>via::physics::MeshShape::WrappedArrayContainer_TriangleMaskBitsArray</summary>
-		public class WrappedArrayContainer_TriangleMaskBitsArray : System.Collections.Generic.IList<System.UInt32>
+		public class WrappedArrayContainer_TriangleMaskBitsArray : global::System.Collections.Generic.IList<global::System.UInt32>
 		{
 			/// <summary>
 			/// This view has the same read-only, live-view rules as the triangle view, over the
@@ -230,7 +230,7 @@ namespace via.physics {
 			{
 				this._object = v;
 			}
-			public System.Collections.Generic.IEnumerator<System.UInt32> GetEnumerator()
+			public global::System.Collections.Generic.IEnumerator<global::System.UInt32> GetEnumerator()
 			{
 				var count = this._object.getTriangleMaskBitsArrayCount();
 				for (var i = 0; i < count; ++i)
@@ -238,19 +238,19 @@ namespace via.physics {
 					yield return this._object.getTriangleMaskBitsArray((UInt32)i);
 				}
 			}
-			System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+			global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
 			{
 				return this.GetEnumerator();
 			}
-			public void Add(System.UInt32 item)
+			public void Add(global::System.UInt32 item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public void Clear()
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
-			public bool Contains(System.UInt32 item)
+			public bool Contains(global::System.UInt32 item)
 			{
 				return this.IndexOf(item) != -1;
 			}
@@ -258,7 +258,7 @@ namespace via.physics {
 			/// dst must have room for Count items starting at arrayIndex, because nothing checks
 			/// this.
 			/// </summary>
-			public void CopyTo(System.UInt32[] dst, int arrayIndex)
+			public void CopyTo(global::System.UInt32[] dst, int arrayIndex)
 			{
 				var j = (int)0;
 				var count = this._object.getTriangleMaskBitsArrayCount();
@@ -268,9 +268,9 @@ namespace via.physics {
 					++j;
 				}
 			}
-			public bool Remove(System.UInt32 item)
+			public bool Remove(global::System.UInt32 item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public int Count
 			{
@@ -289,7 +289,7 @@ namespace via.physics {
 			/// <summary>
 			/// Compares values, so with duplicate mask values the first index is returned.
 			/// </summary>
-			public int IndexOf(System.UInt32 item)
+			public int IndexOf(global::System.UInt32 item)
 			{
 				var count = this._object.getTriangleMaskBitsArrayCount();
 				for (var i = (int)0; i < count; ++i)
@@ -301,32 +301,32 @@ namespace via.physics {
 				}
 				return -1;
 			}
-			public void Insert(int index, System.UInt32 item)
+			public void Insert(int index, global::System.UInt32 item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public void RemoveAt(int index)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			/// <summary>
 			/// The range check comes before the cast, so a negative index throws instead of
 			/// wrapping.
 			/// </summary>
-			public System.UInt32 this[int index]
+			public global::System.UInt32 this[int index]
 			{
 				get
 				{
 					var count = this._object.getTriangleMaskBitsArrayCount();
 					if (index < 0 || index >= count)
 					{
-						throw new System.ArgumentOutOfRangeException();
+						throw new global::System.ArgumentOutOfRangeException();
 					}
 					return this._object.getTriangleMaskBitsArray((UInt32)index);
 				}
 				set
 				{
-					throw new System.NotSupportedException();
+					throw new global::System.NotSupportedException();
 				}
 			}
 			

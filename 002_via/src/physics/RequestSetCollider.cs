@@ -10,67 +10,67 @@ namespace via.physics {
 		/// <summary>
 		/// Both ids are needed; collidableIndex must be below getNumCollidables for that set.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public via.physics.Collidable getCollidable(System.UInt32 requestSetId, System.UInt32 collidableIndex);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public via.physics.Collidable getCollidable(global::System.UInt32 requestSetId, global::System.UInt32 collidableIndex);
 		
 		/// <summary>
 		/// Groups are looked up by name hash, not by name string.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public via.physics.RequestSetCollider.Group getGroup(System.UInt32 nameHash);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public via.physics.RequestSetCollider.Group getGroup(global::System.UInt32 nameHash);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public System.UInt32 getNumCollidables(System.UInt32 requestSetId);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public global::System.UInt32 getNumCollidables(global::System.UInt32 requestSetId);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.ObsoleteAttribute("NumRequestSetsとisRegisteredRequestSetで対応してください。")]
-		extern public System.UInt32 getRegisteredRequestSetId(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.ObsoleteAttribute("NumRequestSetsとisRegisteredRequestSetで対応してください。")]
+		extern public global::System.UInt32 getRegisteredRequestSetId(global::System.UInt32 index);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public via.physics.RequestSetColliderUserData getRequestSetUserData(System.UInt32 requestSetId);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public via.physics.RequestSetColliderUserData getRequestSetUserData(global::System.UInt32 requestSetId);
 
 		/// <summary>
 		/// Use this together with NumRequestSets instead of the obsolete id list.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public System.Boolean isRegisteredRequestSet(System.UInt32 requestSetId);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public global::System.Boolean isRegisteredRequestSet(global::System.UInt32 requestSetId);
 		
 		/// <summary>
 		/// Register and unregister work by id, and unregister must use the same id given here.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public void registerRequestSet(System.UInt32 id);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public void registerRequestSet(global::System.UInt32 id);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public void unregisterRequestSet(System.UInt32 id);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public void unregisterRequestSet(global::System.UInt32 id);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void updatePose();
 		
 		/// <summary>
 		/// Updates only the one set, unlike the overload with no argument.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public void updatePose(System.UInt32 requestSetId);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public void updatePose(global::System.UInt32 requestSetId);
 		
 		/// <summary>via::physics::RequestSetCollider::get_NumRequestSets()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		extern public System.UInt32 NumRequestSets {
+		extern public global::System.UInt32 NumRequestSets {
 			/* Native method */
 			get;
 		}
 		
 		/// <summary>via::physics::RequestSetCollider::get_NumRegisteredRequestSetIds()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		[System.ObsoleteAttribute("NumRequestSetsとisRegisteredRequestSetで対応してください。")]
-		extern public System.UInt32 NumRegisteredRequestSetIds {
+		[global::System.ObsoleteAttribute("NumRequestSetsとisRegisteredRequestSetで対応してください。")]
+		extern public global::System.UInt32 NumRegisteredRequestSetIds {
 			/* Native method */
 			get;
 		}
 		
 		/// <summary>via::physics::RequestSetCollider::get_SkipIdsMask()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		extern public System.UInt32 SkipIdsMask {
+		extern public global::System.UInt32 SkipIdsMask {
 			/* Native method */
 			get;
 			/* Native method */
@@ -79,7 +79,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::RequestSetCollider::get_DisableLayerBits()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		extern public System.UInt32 DisableLayerBits {
+		extern public global::System.UInt32 DisableLayerBits {
 			/* Native method */
 			get;
 			/* Native method */
@@ -117,15 +117,15 @@ namespace via.physics {
 		[via.attribute.NativeType]
 		public class Group
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-			extern public via.physics.RequestSetCollider.Shape getShape(System.UInt32 nameHash);
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			extern public via.physics.RequestSetCollider.Shape getShape(global::System.UInt32 nameHash);
 			
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-			extern public via.physics.RequestSetCollider.Shape getShapeFromIndex(System.UInt32 index);
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			extern public via.physics.RequestSetCollider.Shape getShapeFromIndex(global::System.UInt32 index);
 			
 			/// <summary>via::physics::RequestSetCollider::Group::get_NumShapes()</summary>
 			/// <returns>system::UInt32&#xA;</returns>
-			extern public System.UInt32 NumShapes {
+			extern public global::System.UInt32 NumShapes {
 				/* Native method */
 				get;
 			}

@@ -7,7 +7,7 @@ namespace via.physics {
 	{
 		/// <summary>via::physics::RequestSetColliderUserData::get_Name()</summary>
 		/// <returns>Ch char16_t* / system::String&#xA;</returns>
-		extern public System.String Name {
+		extern public global::System.String Name {
 			/* Native method */
 			get;
 			/* Native method */
@@ -16,7 +16,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::RequestSetColliderUserData::get_NameHash()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		extern public System.UInt32 NameHash {
+		extern public global::System.UInt32 NameHash {
 			/* Native method */
 			get;
 		}

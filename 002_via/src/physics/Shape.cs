@@ -10,8 +10,8 @@ namespace via.physics {
 		/// Virtual so mesh and compound shapes can override it with their own per-part material
 		/// lookup by index.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern virtual public MaterialInfo getMaterialInfo(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern virtual public MaterialInfo getMaterialInfo(global::System.UInt32 index);
 
 		/// <summary>via::physics::Shape::get_ShapeType()</summary>
 		/// <returns>via::physics::ShapeType&#xA;</returns>

@@ -9,7 +9,7 @@ namespace via.physics {
 		/// <summary>
 		/// Replaces the whole sphere in one call, the same as assigning Sphere.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void  @set(via.Sphere source);
 		
 		/// <summary>via::physics::SphereShape::get_Sphere()</summary>
@@ -32,7 +32,7 @@ namespace via.physics {
 		
 		/// <summary>via::physics::SphereShape::get_Radius()</summary>
 		/// <returns>system::Single&#xA;</returns>
-		extern public System.Single Radius {
+		extern public global::System.Single Radius {
 			/* Native method */
 			get;
 			/* Native method */

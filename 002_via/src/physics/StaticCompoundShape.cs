@@ -11,44 +11,44 @@ namespace via.physics {
 		/// Instance count at which a bounding volume hierarchy comes into use, going by the name;
 		/// it is not used in this file.
 		/// </summary>
-		public const System.UInt32 UsedBvhThreshold = 10;
+		public const global::System.UInt32 UsedBvhThreshold = 10;
 		/// <summary>
 		/// Returns a UInt32 for the new instance, and mask_bits is stored with it as MaskBits.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public System.UInt32 addInstance(via.physics.Shape shapePtr, System.UInt32 mask_bits);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public global::System.UInt32 addInstance(via.physics.Shape shapePtr, global::System.UInt32 mask_bits);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.ObsoleteAttribute("Instancesを使用してください")]
-		extern public via.physics.StaticCompoundShape.Instance getInstance(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.ObsoleteAttribute("Instancesを使用してください")]
+		extern public via.physics.StaticCompoundShape.Instance getInstance(global::System.UInt32 index);
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.ObsoleteAttribute("Instancesを使用してください")]
-		extern public System.UInt32 getInstanceCount();
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.ObsoleteAttribute("Instancesを使用してください")]
+		extern public global::System.UInt32 getInstanceCount();
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.ObsoleteAttribute("method via::physics::StaticCompoundShape::getInstances() is deprecated. use wrapped property via::physics.StaticCompoundShape.Instances instead.")]
-		extern public via.physics.StaticCompoundShape.Instance getInstances(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.ObsoleteAttribute("method via::physics::StaticCompoundShape::getInstances() is deprecated. use wrapped property via::physics.StaticCompoundShape.Instances instead.")]
+		extern public via.physics.StaticCompoundShape.Instance getInstances(global::System.UInt32 index);
 		
 		/// <summary>
 		/// This is the count the Instances view uses; getInstanceCount is obsolete.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern public System.UInt32 getInstancesCount();
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern public global::System.UInt32 getInstancesCount();
 		
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		extern override public MaterialInfo getMaterialInfo(System.UInt32 index);
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		extern override public MaterialInfo getMaterialInfo(global::System.UInt32 index);
 		
 		/// <summary>
 		/// Removes by shape reference, not by index, so the caller must hold the same Shape it
 		/// added.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		extern public void removeInstance(via.physics.Shape shapePtr);
 		
 		/// <summary>via::physics::StaticCompoundShape::get_NumInstances()</summary>
 		/// <returns>system::UInt32&#xA;</returns>
-		extern public System.UInt32 NumInstances {
+		extern public global::System.UInt32 NumInstances {
 			/* Native method */
 			get;
 		}
@@ -68,7 +68,7 @@ namespace via.physics {
 		}
 		
 		/// <summary>via::physics::StaticCompoundShape::WrappedArrayContainer_Instances</summary>
-		public class WrappedArrayContainer_Instances : System.Collections.Generic.IList<via.physics.StaticCompoundShape.Instance>
+		public class WrappedArrayContainer_Instances : global::System.Collections.Generic.IList<via.physics.StaticCompoundShape.Instance>
 		{
 			/// <summary>
 			/// Reads the native instance list on every call.
@@ -81,7 +81,7 @@ namespace via.physics {
 			/// <summary>
 			/// Reads the count once when enumeration starts.
 			/// </summary>
-			public System.Collections.Generic.IEnumerator<via.physics.StaticCompoundShape.Instance> GetEnumerator()
+			public global::System.Collections.Generic.IEnumerator<via.physics.StaticCompoundShape.Instance> GetEnumerator()
 			{
 				var count = this._object.getInstancesCount();
 				for (var i = 0; i < count; ++i)
@@ -89,17 +89,17 @@ namespace via.physics {
 					yield return this._object.getInstances((UInt32)i);
 				}
 			}
-			System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+			global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
 			{
 				return this.GetEnumerator();
 			}
 			public void Add(via.physics.StaticCompoundShape.Instance item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public void Clear()
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public bool Contains(via.physics.StaticCompoundShape.Instance item)
 			{
@@ -120,7 +120,7 @@ namespace via.physics {
 			}
 			public bool Remove(via.physics.StaticCompoundShape.Instance item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public int Count
 			{
@@ -154,11 +154,11 @@ namespace via.physics {
 			}
 			public void Insert(int index, via.physics.StaticCompoundShape.Instance item)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			public void RemoveAt(int index)
 			{
-				throw new System.NotSupportedException();
+				throw new global::System.NotSupportedException();
 			}
 			/// <summary>
 			/// A negative index is rejected before the cast to UInt32 could wrap it.
@@ -170,13 +170,13 @@ namespace via.physics {
 					var count = this._object.getInstancesCount();
 					if (index < 0 || index >= count)
 					{
-						throw new System.ArgumentOutOfRangeException();
+						throw new global::System.ArgumentOutOfRangeException();
 					}
 					return this._object.getInstances((UInt32)index);
 				}
 				set
 				{
-					throw new System.NotSupportedException();
+					throw new global::System.NotSupportedException();
 				}
 			}
 			
@@ -187,10 +187,10 @@ namespace via.physics {
 		[via.attribute.NativeType]
 		public class Instance
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 			extern public via.physics.StaticCompoundShape.Instance.Type getType();
 			
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 			extern public void setType(via.physics.StaticCompoundShape.Instance.Type value);
 			
 			/// <summary>via::physics::StaticCompoundShape::Instance::get_Shape()</summary>
@@ -204,7 +204,7 @@ namespace via.physics {
 			
 			/// <summary>via::physics::StaticCompoundShape::Instance::get_MaskBits()</summary>
 			/// <returns>system::UInt32&#xA;</returns>
-			extern public System.UInt32 MaskBits {
+			extern public global::System.UInt32 MaskBits {
 				/* Native method */
 				get;
 				/* Native method */

@@ -159,7 +159,7 @@ namespace via.render
 public static class fluid
 {
 	[MethodImplAttribute(MethodImplOptions.InternalCall)]
-	public extern static void updateShallowWaterFloater(via.render.Scene scene);
+	public extern static void updateShallowWaterFloater(via.Scene scene);
 	
 	
 }

@@ -6,7 +6,7 @@ namespace via.render
 	/// emitter for GridFluid2D
 	/// </summary>
 	[via.attribute.NativeType]
-	public class GridFluid2DEmitter : via.render.Component
+	public class GridFluid2DEmitter : via.Component
 	{
 		
 		/// <summary> Radius</summary>

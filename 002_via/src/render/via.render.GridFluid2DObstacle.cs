@@ -6,7 +6,7 @@ namespace via.render
 	/// obstacle for GridFluid2D
 	/// </summary>
 	[via.attribute.NativeType]
-	public class GridFluid2DObstacle : via.render.Component
+	public class GridFluid2DObstacle : via.Component
 	{
 		
 		/// <summary> postUpdate</summary>

@@ -6,7 +6,7 @@ namespace via.render
 	/// pressure source for GridFluid2D
 	/// </summary>
 	[via.attribute.NativeType]
-	public class GridFluid2DPressure : via.render.Component
+	public class GridFluid2DPressure : via.Component
 	{
 		
 		/// <summary> postUpdate</summary>

@@ -6,7 +6,7 @@ namespace via.render
 	/// IBL component.
 	/// </summary>
 	[via.attribute.NativeType]
-	public class IBL : via.render.Component
+	public class IBL : via.Component
 	{
 		
 		/// <summary> draw IBL</summary>

@@ -7,7 +7,7 @@ namespace via.render
 	/// mesh component.
 	/// </summary>
 	[via.attribute.NativeType]
-	public class Mesh : via.render.Component
+	public class Mesh : via.Component
 	{
 		
 		/// <summary> applyStreamingPriority </summary>

@@ -89,7 +89,7 @@ namespace via.render
 		/// <summary> requestDraw</summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public extern bool requestDraw(
-			via.render.OBB obb,
+			via.OBB obb,
 			via.render.Stamp.StampBlendMethod blend,
 			uint mask,
 			int texNum,
@@ -133,7 +133,7 @@ namespace via.render
 			[MethodImpl(MethodImplOptions.InternalCall)]get;			[MethodImpl(MethodImplOptions.InternalCall)]set;		}
 		
 		/// <summary> TestObb</summary>
-		public extern via.render.OBB TestObb{
+		public extern via.OBB TestObb{
 			[MethodImpl(MethodImplOptions.InternalCall)]get;			[MethodImpl(MethodImplOptions.InternalCall)]set;		}
 		
 		/// <summary> TestTextureNumber</summary>

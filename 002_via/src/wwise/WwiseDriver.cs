@@ -96,7 +96,7 @@ namespace via.wwise
         /// Projects a world position into the driver's 2D Point space.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public static extern via.wwise.Point from3Dto2D(via.vec3 pos);
+        public static extern via.Point from3Dto2D(via.vec3 pos);
 
         /// <summary>
         /// Return value is an engine AppString converted to System.String.
@@ -340,7 +340,7 @@ namespace via.wwise
             get;
         }
 
-        public static extern via.wwise.Language Language
+        public static extern via.Language Language
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             get;

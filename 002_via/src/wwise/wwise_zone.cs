@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using via.attribute;
 using via.motion;
 using via.physics;
-using via.sound;
 using via.behaviortree;
 
 

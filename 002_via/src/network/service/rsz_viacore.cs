@@ -162,7 +162,7 @@ namespace via.network.service
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public extern void stopVoice(int member_index);
 
-        public extern via.network.service.ServiceType ServiceType
+        public extern via.network.ServiceType ServiceType
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
             get;

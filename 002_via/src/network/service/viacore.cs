@@ -11,7 +11,7 @@ namespace via.network.service {
     using via.network.utility;
 
     [NativeType]
-    public abstract class Ranking : via.NodeObject {
+    public abstract class Ranking : via.network.NodeObject {
         /// <summary>
         /// Upper bounds for register batches, score lists per fetch, option values per entry and
         /// name length.
@@ -545,7 +545,7 @@ namespace via.network.service {
     }
 
     [NativeType]
-    public abstract class Storage : via.NodeObject {
+    public abstract class Storage : via.network.NodeObject {
         /// <summary>
         /// Limits on slot info entries and on bytes delivered per read notification.
         /// </summary>
@@ -633,10 +633,9 @@ namespace via.network.utility {
     using via.attribute;
     using via.network;
     using via.network.utility;
-    using via.os;
 
     [NativeType]
-    public class HttpClient : via.NodeObject {
+    public class HttpClient : via.network.NodeObject {
         [NativeType]
         public class ResponseHeader {
             public extern int StatusCode { get; }

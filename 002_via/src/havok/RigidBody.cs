@@ -1,0 +1,9 @@
+namespace via.havok;
+
+/// <summary>
+/// Native rigid-body physics component.
+/// </summary>
+[via.attribute.NativeType]
+public class RigidBody : PhysicsBase
+{
+}
