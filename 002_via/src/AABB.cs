@@ -18,6 +18,10 @@ namespace via {
             this.maxpos = maxpos;
         }
 
+        public vec3 getCenter() {
+            return ( minpos + maxpos ) * 0.5f;
+        }
+
         /// <summary>
         /// Grows the box to hold pos.
         /// </summary>

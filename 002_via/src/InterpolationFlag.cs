@@ -18,5 +18,6 @@ namespace via {
         OffsetSec = 512,
         PassEvent = 1024,
         Bezier3D = 2048,
+        None = Unknown,
     }
 }

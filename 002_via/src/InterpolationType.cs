@@ -20,5 +20,6 @@ namespace via {
         OffsetSec = 10,
         PassEvent = 11,
         Bezier3D = 12,
+        Stepped = Discrete,
     }
 }

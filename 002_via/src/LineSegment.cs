@@ -15,5 +15,22 @@ namespace via {
             this.p0 = p0;
             this.p1 = p1;
         }
+
+        public vec3 start {
+            get { return p0; }
+            set { p0 = value; }
+        }
+
+        public vec3 end {
+            get { return p1; }
+            set { p1 = value; }
+        }
+
+        /// <summary>
+        /// p1 - p0, its length the segment's.
+        /// </summary>
+        public vec3 getDirNoNormalize() {
+            return p1 - p0;
+        }
     }
 }

@@ -26,6 +26,14 @@ namespace via
 			this.w = w;
 		}
 
+		/// <summary>
+		/// The rotation as angles about the axes, read in the given order (engine call quaternion.eulerAngle).
+		/// </summary>
+		public vec3 eulerAngle(math.RotationOrder order = math.RotationOrder.XYZ)
+		{
+			return quaternion.eulerAngle(this, order);
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(

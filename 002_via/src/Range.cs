@@ -4,27 +4,38 @@ using via.attribute;
 namespace via
 {
 	/// <summary>
-	/// A base value s and a random spread r: calcRange(t) gives s + r * t, so new Range(1f, 0f)
-	/// always gives 1 and new Range(6, 12) spreads over 6 to 18 for t in 0 to 1.
+	/// A span of values from min to max: new Range(6, 12) is 6 to 12. calcRange(t) walks from min
+	/// (t = 0) to max (t = 1), so calcRange(0.5f) is the midpoint and new Range(1f, 0f) gives 1 at
+	/// t = 0.
 	/// </summary>
 	[System.Serializable]
 	[NativeType]
 	public struct Range
 	{
-		public float s;
-		public float r;
+		public float min;
+		public float max;
 
 		public static readonly Range Zero = new Range(0, 0);
 
-		public Range(float s, float r)
+		public Range(float min, float max)
 		{
-			this.s = s;
-			this.r = r;
+			this.min = min;
+			this.max = max;
+		}
+
+		public float getMin() { return min; }
+
+		public float getMax() { return max; }
+
+		public void setMinMax(float min, float max)
+		{
+			this.min = min;
+			this.max = max;
 		}
 
 		public float calcRange(float t)
 		{
-			return s + r * t;
+			return min + (max - min) * t;
 		}
 	}
 
@@ -35,13 +46,13 @@ namespace via
 	[NativeType]
 	public struct RangeI
 	{
-		public int s;
-		public int r;
+		public int min;
+		public int max;
 
-		public RangeI(int s, int r)
+		public RangeI(int min, int max)
 		{
-			this.s = s;
-			this.r = r;
+			this.min = min;
+			this.max = max;
 		}
 	}
 }

@@ -15,5 +15,12 @@ namespace via {
             this.from = from;
             this.dir = dir;
         }
+
+        /// <summary>
+        /// The point t along dir from from.
+        /// </summary>
+        public vec3 getPos( float t ) {
+            return from + dir * t;
+        }
     }
 }

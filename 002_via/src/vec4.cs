@@ -29,6 +29,12 @@ namespace via
 
 		public vec4(vec3 v, float w) : this(v.x, v.y, v.z, w) { }
 
+		public vec3 xyz
+		{
+			get { return new vec3(x, y, z); }
+			set { x = value.x; y = value.y; z = value.z; }
+		}
+
 		public float this[int i]
 		{
 			get

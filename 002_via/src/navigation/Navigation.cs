@@ -9,7 +9,10 @@ public class Navigation : via.Component
     [via.attribute.NativeType]
     public enum TraceLineOptimizeTiming
     {
+        Off,
         Asap,
+        LineOptimized,
+        None = Off,
     }
 
     public extern TraceLineOptimizeTiming LineOptimizeTiming
