@@ -1,8 +1,9 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, then calls
-// awake, onEnable, start, update and lateUpdate of every enabled Behavior on a running GameObject,
-// in the order of via.attribute.UpdateOrderAttribute (lowest first, 0 when absent), and onDisable
-// or onDestroy when a behaviour stops running or is destroyed. An exception thrown by a behaviour
-// is written to stderr and kept in Faults, and the frame goes on, as an engine does.
+// onLoad, awake, onEnable, start, update and lateUpdate of every enabled Behavior on a running
+// GameObject, in the order of via.attribute.UpdateOrderAttribute (lowest first, 0 when absent);
+// onDisable when a behaviour stops running, and onDisable, onDestroy and onUnload when it is
+// destroyed. An exception thrown by a behaviour is written to stderr and kept in Faults, and the
+// frame goes on, as an engine does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,6 +33,8 @@ namespace StandIn
 		{
 			Input.Frame(Clock.Frame);
 			var running = Running();
+			foreach (var b in running)
+				Call(b, p => !p.Loaded, p => p.Loaded = true, b.onLoad, "onLoad");
 			foreach (var b in running)
 				Call(b, p => !p.Awoken, p => p.Awoken = true, b.awake, "awake");
 			foreach (var b in enabled.Except(Running()).ToList())
@@ -82,6 +85,8 @@ namespace StandIn
 				Call(b, p => p.OnEnabled, p => p.OnEnabled = false, b.onDisable, "onDisable");
 			if (destroyed)
 				Call(b, p => p.Awoken, p => p.Awoken = false, b.onDestroy, "onDestroy");
+			if (destroyed)
+				Call(b, p => p.Loaded, p => p.Loaded = false, b.onUnload, "onUnload");
 		}
 
 		static void Call(Behavior b, Func<World.Part, bool> due, Action<World.Part> mark, Action callback, string name)

@@ -158,6 +158,39 @@ namespace StandIn
 			return new Quaternion((z.x + x.z) / t, (y.z + z.y) / t, t / 4, (x.y - y.x) / t);
 		}
 
+		/// <summary>
+		/// The rotation by angle.x, angle.y and angle.z about X, Y and Z, applied in the order the
+		/// letters of a via.math.RotationOrder name give (ZXY: Z first, then X, then Y).
+		/// </summary>
+		public static Quaternion Euler(vec3 angle, string order)
+		{
+			var q = Quaternion.Identity;
+			foreach (char c in order)
+			{
+				int i = c - 'X';
+				q = Axis(new vec3(i == 0 ? 1 : 0, i == 1 ? 1 : 0, i == 2 ? 1 : 0), i == 0 ? angle.x : i == 1 ? angle.y : angle.z) * q;
+			}
+			return q;
+		}
+
+		/// <summary>The angles that Euler turns back into q.</summary>
+		public static vec3 Angles(Quaternion q, string order)
+		{
+			var m = new float[3, 3]
+			{
+				{ 1 - 2 * (q.y * q.y + q.z * q.z), 2 * (q.x * q.y - q.z * q.w), 2 * (q.x * q.z + q.y * q.w) },
+				{ 2 * (q.x * q.y + q.z * q.w), 1 - 2 * (q.x * q.x + q.z * q.z), 2 * (q.y * q.z - q.x * q.w) },
+				{ 2 * (q.x * q.z - q.y * q.w), 2 * (q.y * q.z + q.x * q.w), 1 - 2 * (q.x * q.x + q.y * q.y) },
+			};
+			int i = order[0] - 'X', j = order[1] - 'X', k = order[2] - 'X';
+			float s = (j - i + 3) % 3 == 1 ? 1 : -1;
+			var a = new float[3];
+			a[j] = MathF.Asin(Math.Clamp(-s * m[k, i], -1, 1));
+			a[i] = MathF.Atan2(s * m[k, j], m[k, k]);
+			a[k] = MathF.Atan2(s * m[j, i], m[i, i]);
+			return new vec3(a[0], a[1], a[2]);
+		}
+
 		/// <summary>Rows: the scaled X, Y and Z axes, then the position.</summary>
 		public static mat4 Matrix(vec3 pos, Quaternion q, vec3 scale)
 		{

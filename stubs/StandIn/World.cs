@@ -15,6 +15,7 @@ namespace StandIn
 		{
 			public Transform Transform;
 			public Folder Folder;
+			public readonly Guid Id = Guid.NewGuid();
 			public readonly List<Component> Components = new List<Component>();
 			public bool Alive = true;
 		}
@@ -24,7 +25,7 @@ namespace StandIn
 			public GameObject Owner;
 			public bool Valid = true;
 			public bool Enabled = true;
-			public bool Awoken, Started, OnEnabled;
+			public bool Loaded, Awoken, Started, OnEnabled;
 		}
 
 		sealed class Place
@@ -44,6 +45,7 @@ namespace StandIn
 			public bool Active = true, Valid = true;
 		}
 
+		const string EulerOrder = "ZXY";
 		static readonly object gate = new object();
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly Dictionary<object, Node> nodes = new Dictionary<object, Node>(ReferenceEqualityComparer.Instance);
@@ -80,6 +82,13 @@ namespace StandIn
 				}
 				return folder;
 			}
+		}
+
+		/// <summary>The id that scene data (a via.GameObjectRef) names a GameObject by.</summary>
+		public static Guid IdOf(GameObject go)
+		{
+			lock (gate)
+				return nodes.TryGetValue(go, out var n) ? n.Id : Guid.Empty;
 		}
 
 		/// <summary>Every GameObject alive, in creation order.</summary>
@@ -304,6 +313,10 @@ namespace StandIn
 			Dispatcher.On(tr + "set_Position", (self, a) => { SetPosition((Transform)self, (vec3)a[0]); return null; });
 			Dispatcher.On(tr + "get_Rotation", (self, a) => Rotation((Transform)self));
 			Dispatcher.On(tr + "set_Rotation", (self, a) => { SetRotation((Transform)self, (Quaternion)a[0]); return null; });
+			Dispatcher.On(tr + "get_EulerAngle", (self, a) => Geometry.Angles(Rotation((Transform)self), EulerOrder));
+			Dispatcher.On(tr + "set_EulerAngle", (self, a) => { SetRotation((Transform)self, Geometry.Euler((vec3)a[0], EulerOrder)); return null; });
+			Dispatcher.On(tr + "get_LocalEulerAngle", (self, a) => Geometry.Angles(At(self).LocalRotation, EulerOrder));
+			Dispatcher.On(tr + "set_LocalEulerAngle", (self, a) => { At(self).LocalRotation = Geometry.Euler((vec3)a[0], EulerOrder); return null; });
 			Dispatcher.On(tr + "get_LocalPosition", (self, a) => At(self).LocalPosition);
 			Dispatcher.On(tr + "set_LocalPosition", (self, a) => { At(self).LocalPosition = (vec3)a[0]; return null; });
 			Dispatcher.On(tr + "get_LocalRotation", (self, a) => At(self).LocalRotation);
@@ -372,6 +385,8 @@ namespace StandIn
 			Dispatcher.On(sc + "findFoldersWithTag", (self, a) => shelves.Keys.Cast<Folder>().Where(f => shelves[f].Valid && f.Tag == (string)a[0]).ToArray());
 			Dispatcher.On(sc + "findGameObject", (self, a) =>
 			{
+				if (a[0] is Guid id)
+					return Alive(g => IdOf(g) == id).FirstOrDefault();
 				if (!(a[0] is string path))
 					return null;
 				int cut = path.LastIndexOf('/');
