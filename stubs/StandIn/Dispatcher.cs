@@ -24,6 +24,7 @@ namespace StandIn
 			World.Register();
 			Input.Register();
 			Maths.Register();
+			Vectors.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

@@ -123,9 +123,9 @@ namespace StandIn
 			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, MathF.Cos(rad / 2));
 		}
 
-		static vec3 Cross(vec3 a, vec3 b) { return new vec3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
+		public static vec3 Cross(vec3 a, vec3 b) { return new vec3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 
-		static vec3 Normal(vec3 v)
+		public static vec3 Normal(vec3 v)
 		{
 			float len = MathF.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
 			return len == 0 ? v : v / len;
@@ -137,7 +137,12 @@ namespace StandIn
 			vec3 z = Normal(dir), x = Normal(Cross(up, z));
 			if (z == vec3.Zero || x == vec3.Zero)
 				return Quaternion.Identity;
-			vec3 y = Cross(z, x);
+			return FromAxes(x, Cross(z, x), z);
+		}
+
+		/// <summary>The rotation that turns X, Y and Z into the given (unit, orthogonal) axes.</summary>
+		public static Quaternion FromAxes(vec3 x, vec3 y, vec3 z)
+		{
 			float trace = x.x + y.y + z.z;
 			if (trace > 0)
 			{
