@@ -3,10 +3,8 @@ using System;
 using System.Collections.Generic;
 
 using via;
-using via.Threading;
 
 using app.AI;
-using app.AI.Action;
 
 using Tags = AIBeaconManager.TagName;
 

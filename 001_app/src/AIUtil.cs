@@ -1,4 +1,3 @@
-using app.Behavior;
 using via;
 using via.navigation;
 

@@ -1,4 +1,3 @@
-using app.EnemyModuleParamDefines;
 
 namespace app
 {

@@ -1,5 +1,3 @@
-using app.EnemyModuleParamDefines;
-using app.RuntimeId;
 using via;
 using via.attribute;
 

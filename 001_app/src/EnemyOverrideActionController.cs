@@ -1,6 +1,5 @@
 using System;
 using via;
-using via.ai;
 using app;
 
 namespace app

@@ -1,12 +1,10 @@
 using via;
 using via.attribute;
-using via.sequence;
 using via.motion;
 using via.physics;
 using via.wwise;
 using app.Collision;
 using app.Havok;
-using app.AppSound;
 using app.Em2000.Action;
 using System.Runtime.CompilerServices;
 using app.SequenceTrackObject;

@@ -1,6 +1,4 @@
 using app.AI;
-using app.ropeway;
-using Via.Generics;
 
 namespace app.AI
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using app.Collision;
-using app.Collision.Settings;
 using via;
 using via.attribute;
 using via.navigation;

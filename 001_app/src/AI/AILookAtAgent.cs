@@ -1,8 +1,6 @@
-using app.ropeway;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Via.Generics;
 
 namespace app.AI
 {

@@ -1,4 +1,3 @@
-using app.ropeway;
 
 namespace app.AI
 {

@@ -1,6 +1,4 @@
 using via;
-using via.Threading;
-using app.AI.Action;
 using System.Collections.Generic;
 
 namespace app.AI

@@ -1,5 +1,4 @@
 using app.AI;
-using app.ropeway;
 using System.Collections.Generic;
 
 namespace app.AI

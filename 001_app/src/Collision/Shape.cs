@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using via;
-using via.collision;
+using static via.collision;
 using via.physics;
 
 namespace app.Collision

@@ -2,7 +2,6 @@ using via;
 using via.attribute;
 using app;
 using app.Em3000;
-using app.Em8000.SeqMot;
 using via.render;
 using via.motion;
 

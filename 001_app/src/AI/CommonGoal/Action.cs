@@ -1,4 +1,3 @@
-using ace;
 using via;
 
 namespace app.AI.CommonGoal

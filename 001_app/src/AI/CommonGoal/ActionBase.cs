@@ -1,16 +1,7 @@
 using System;
 using app.Command;
 using app.AI;
-using app.AI.Goals;
-using app.AI.Evaluation;
-using app.AI.Evaluation.Evaluators;
-using app.AI.Evaluation.CommonEvaluators;
 using app.AI.CommonEvaluator;
-using app.AI.Sensor;
-using app.AI.NodeSystem;
-using app.AI.NodeSystem.Actions;
-using app.Visibility;
-using app.Visibility.Sensor;
 
 namespace app.AI.CommonGoal {
 	// 行動切り替え用のベースクラス

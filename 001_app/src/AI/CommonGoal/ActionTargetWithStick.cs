@@ -1,13 +1,6 @@
 using app.Command;
 using app.AI;
-using app.AI.Goals;
-using app.AI.Evaluation;
-using app.AI.Evaluation.Evaluators;
-using app.AI.Evaluation.CommonEvaluators;
 using app.AI.CommonEvaluator;
-using app.AI.Sensor;
-using app.AI.NodeSystem;
-using app.AI.NodeSystem.Actions;
 
 namespace app.AI.CommonGoal {
 	public class ActionTargetWithStick : ActionBase {

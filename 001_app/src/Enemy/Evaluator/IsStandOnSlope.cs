@@ -1,7 +1,6 @@
 using app.AI;
 using via;
 using app.AI.CommonEvaluator;
-using app.Ch7;
 
 namespace app.Enemy.Evaluator
 {

@@ -1,6 +1,5 @@
 using app.AI;
 using via;
-using app.Ch7;
 using app.AI.CommonEvaluator;
 
 namespace app.Enemy.Evaluator
