@@ -6,7 +6,6 @@ using app;
 using app.fsm;
 using app.AI;
 using app.Collision;
-using categorty = app.AttackPRTag.PRAttackAttribute.categorty;
 
 using _Hash = app.Em0010Grapple.Hash;
 

@@ -521,7 +521,7 @@ namespace app
 		/// <summary>
 		/// Type 0 and any unknown type give the Em3000 mover; only type 1 gives the Em8000 mover.
 		/// </summary>
-		public override CommonGoal.MoveToTarget getMoveToGoal(uint type = 0)
+		public override AI.CommonGoal.MoveToTarget getMoveToGoal(uint type = 0)
 		{
 			switch (type)
 			{

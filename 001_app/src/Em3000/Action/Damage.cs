@@ -709,7 +709,7 @@ namespace app.Em3000.Action
                     // the enemy cannot get up while InteractManager reports one in progress.
                     if (InteractManager.IsNowInteract == false)
                     {
-                        float dist = Math.MathEx.distanceXZ(Owner, player);
+                        float dist = MathEx.distanceXZ(Owner, player);
                         if (dist <= MyThink.BattleDirective.chapter3Battle2.DownTimeForwardDistance)
                         {
                             // Near the player the timer runs faster. The extra step is

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using via;
-using ThinkEvaluator = app.AI.ThinkNode.ThinkEvaluator;
 using app.Em3000.Action;
 
 namespace app.Em3000.Evaluator

@@ -6,7 +6,7 @@ using app.Collision;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
 using app.Em3000.Evaluator;
-using ItemID = app.Character.app.item.ItemID;
+using ItemID = app.ItemID;
 
 namespace app.Em3000.Goal
 {

@@ -4,7 +4,7 @@ using app.AI;
 using app.Collision;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
-using ItemID = app.Character.app.item.ItemID;
+using ItemID = app.ItemID;
 
 namespace app.Em3000.Goal
 {

@@ -4,9 +4,8 @@ using app.AI;
 using app.Collision;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
-using ItemID = app.Character.app.item.ItemID;
+using ItemID = app.ItemID;
 using app.Em3000.Evaluator;
-using IsLockOnUnlock = app.Em3000.Evaluator.IsLockOnUnlock;
 
 namespace app.Em3000.Goal
 {

@@ -1,0 +1,29 @@
+using via;
+
+namespace app
+{
+	/// <summary>
+	/// The full-body IK attack values a motion carries as append data; read from the motion
+	/// node of highest weight and copied into an FBIKAttackController, whose fields these mirror.
+	/// </summary>
+	public class FBIKAttackData
+	{
+		public FBIKAttackController.HandModeType HandMode = FBIKAttackController.HandModeType.R;
+		public bool IsBothHand = false;
+		public FBIKAttackController.AttackModeType AttackMode = FBIKAttackController.AttackModeType.Rotate;
+		public vec3 RotatePos = vec3.AxisY;
+		public vec3 RotateAxis = vec3.AxisZ;
+		public float RotateDeg = 0f;
+		public FBIKAttackController.GuideModeType GuideMode = FBIKAttackController.GuideModeType.Plane;
+		public vec3 GuidePlanePos = new vec3(0, 1, 0);
+		public vec3 GuidePlaneNrm = new vec3(0, 1, 0);
+		public vec3 GuideLinePos0 = new vec3(0, 1, 0);
+		public vec3 GuideLinePos1 = new vec3(0, 1, 3);
+		public float LimitPlaneDegMin = -45f;
+		public float LimitPlaneDegMax = 45f;
+		public float LimitLineDegXMin = -45f;
+		public float LimitLineDegXMax = 45f;
+		public float LimitLineDegYMin = -45f;
+		public float LimitLineDegYMax = 45f;
+	}
+}
