@@ -398,7 +398,7 @@ namespace app.Em3000
         /// <summary>
         /// バレットのプレハブ
         /// </summary>
-        [via.DataMember]
+        [via.attribute.DataMember]
         via.Prefab _ThrowAttackPrefab = new via.Prefab();
 
         /// <summary>

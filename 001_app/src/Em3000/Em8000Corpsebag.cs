@@ -13,7 +13,7 @@ namespace app.Em3000
 	/// どっかからリクエストを出して死んだ状態へ。
 	/// もしくはこちらからリクエストを出して生き返る。
 	/// </summary>
-	[UpdateOrder(0)]
+	[via.attribute.UpdateOrder(0)]
 	public class Em8000Corpsebag : DoomsBehavior
 	{
 		#region MotionDelegateParameter

@@ -18,7 +18,7 @@ namespace app.Em0030.Action {
 		public override int ID { get { return 3; } }
 
 
-		public override void setup(GameObject owner, app.Action.CommandActionController actionController) {
+		public override void setup(GameObject owner, app.CommandActionController actionController) {
 
 			base.setup(owner, actionController);
 		}

@@ -4,7 +4,6 @@ using app.Collision;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
 using ItemID = app.ItemID;
-using FireAxe = app.item.FireAxe;
 
 namespace app.Em3000.Goal
 {
