@@ -4,6 +4,7 @@ using app.Em2000.Action;
 using via;
 using via.motion;
 using via.navigation;
+using static app.MotionDelegate;
 
 namespace app
 {

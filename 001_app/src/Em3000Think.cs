@@ -268,32 +268,32 @@ namespace app
 		{
 			// Every goal is created into the pool here, keyed by its BasicGoalId; setupGoals can
 			// fetch only the ids pulled in this method.
-			GoalPool.pull((byte)Goal.BasicGoalId.Idle, createIdleGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Idle, createIdleGoal());
 
-			GoalPool.pull((byte)Goal.BasicGoalId.Discovery, createDiscoveryGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.UnDiscovery, createUnDiscoveryGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Discovery, createDiscoveryGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.UnDiscovery, createUnDiscoveryGoal());
 
-			GoalPool.pull((byte)Goal.BasicGoalId.DestroyWall, createDestroyWallGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.AppearLookWindow, createAppearLookWindowGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.AppearF, createAppearFGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.AppearR, createAppearRGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.AppearL, createAppearLGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.AppearEm8000, createAppearEm8000());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.DestroyWall, createDestroyWallGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.AppearLookWindow, createAppearLookWindowGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.AppearF, createAppearFGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.AppearR, createAppearRGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.AppearL, createAppearLGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId._DO_NOT_USE_AppearEm8000, createAppearEm8000());
 
-			GoalPool.pull((byte)Goal.BasicGoalId.CutLeg, createCutLegGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.AttackDave, createAttackDaveGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.Climax, createClimaxGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.DrivePL, createDrivePLGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.Rest, createRestGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.DestroyTable, createDestroyTableGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.Chapter3Battle1, createChapter3Battle1Goal());
-			GoalPool.pull((byte)Goal.BasicGoalId.Chapter3Battle1Final, createChapter3Battle1FinalGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.Chapter3Battle1FinalEnd, createChapter3Battle1FinalEndGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.Chapter3Battle2, createChapter3Battle2Goal());
-			GoalPool.pull((byte)Goal.BasicGoalId.Em8000, createEm8000Goal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.CutLeg, createCutLegGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.AttackDave, createAttackDaveGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Climax, createClimaxGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.DrivePL, createDrivePLGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Rest, createRestGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.DestroyTable, createDestroyTableGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Chapter3Battle1, createChapter3Battle1Goal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Chapter3Battle1Final, createChapter3Battle1FinalGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Chapter3Battle1FinalEnd, createChapter3Battle1FinalEndGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Chapter3Battle2, createChapter3Battle2Goal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Em8000, createEm8000Goal());
 
-			GoalPool.pull((byte)Goal.BasicGoalId.Wander, createWanderGoal());
-			GoalPool.pull((byte)Goal.BasicGoalId.DebugWalk, createDebugWalkGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.Wander, createWanderGoal());
+			GoalPool.pull((byte)Em3000.Goal.GoalId.DebugWalk, createDebugWalkGoal());
 		}
 
 		protected override void setupGoals()
@@ -312,29 +312,29 @@ namespace app
 			};
 
 			// ゴールの追加
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.AppearEm8000));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId._DO_NOT_USE_AppearEm8000));
 			// Basic goals are chosen by first score, so the order in which they are added decides
 			// which goal wins when several qualify.
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.Wander));
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.DebugWalk));
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.AppearLookWindow));
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.AppearF));
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.AppearR));
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.AppearL));
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.AttackDave));
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.Discovery));
-			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Goal.BasicGoalId.UnDiscovery));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.Wander));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.DebugWalk));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.AppearLookWindow));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.AppearF));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.AppearR));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.AppearL));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.AttackDave));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.Discovery));
+			GoalUpdater.addBasicGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.UnDiscovery));
 
 			// Interrupt goals use the highest score instead, so their add order does not set
 			// priority.
 			GoalUpdater.interruptGoalSelectMode = GoalArbitrator.Mode.HighScore;
 
-			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Goal.BasicGoalId.CutLeg));
-			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Goal.BasicGoalId.Climax));
-			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Goal.BasicGoalId.DrivePL));
-			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Goal.BasicGoalId.Rest));
-			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Goal.BasicGoalId.DestroyWall));
-			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Goal.BasicGoalId.DestroyTable));
+			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.CutLeg));
+			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.Climax));
+			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.DrivePL));
+			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.Rest));
+			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.DestroyWall));
+			GoalUpdater.addInterruptGoal(GoalPool.fetch((byte)Em3000.Goal.GoalId.DestroyTable));
 		}
 
 

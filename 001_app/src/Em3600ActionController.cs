@@ -10,6 +10,26 @@ namespace app {
 [MenuCategory("Behavior/Enemy/Em3600/")]
 public class Em3600ActionController : EnemyActionController {
 
+    /// <summary>
+    /// Action numbers by the names some actions use for their ID; those of Em3600.Action.ActionNo.
+    /// </summary>
+    public enum Type
+    {
+        CellJump = app.Em3600.Action.ActionNo.CellJump,
+        DoorOpen = app.Em3600.Action.ActionNo.DoorOpen,
+        Fall = app.Em3600.Action.ActionNo.Fall,
+        ExMove = app.Em3600.Action.ActionNo.ExMove,
+        FourLegMoveTurn = app.Em3600.Action.ActionNo.FourLegMoveTurn,
+    }
+
+    /// <summary>
+    /// Action numbers the goals request by name; Die is the dead action.
+    /// </summary>
+    public enum Action
+    {
+        Die = app.Em3600.Action.ActionNo.Dead,
+    }
+
     private static readonly UInt32 DamageMotListBankID = 40;
 
     private static readonly UInt32 EscapeResistHash = via.str.makeHash("EscapeResist");

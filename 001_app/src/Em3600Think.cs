@@ -429,11 +429,11 @@ public class Em3600Think : EnemyThinkBase
         // FourLeg and FourLegRev both use four-leg movement.
         if ((currentLegState == LegState.TwoLeg))
         {
-            move = new TwoLegMove();
+            move = new Em3600.Goal.TwoLegMove();
         }
         else
         {
-            move = new FourLegMove();
+            move = new Em3600.Goal.FourLegMove();
         }
         move.evaluation.addEvaluator(new Em3600.Evaluator.IsNavUpdate());
         return new Em3600.Goal.MoveToTarget() { moveGoal = move };
@@ -1412,6 +1412,60 @@ public class Em3600Think : EnemyThinkBase
     #endregion
 
     #region 定義
+
+    /// <summary>
+    /// Action numbers by the names the actions use: those of Em3600.Action.ActionNo, with
+    /// GrappleCommon for the hold (Grapple) and Pose for the pose change. Stop, FourLegTurn,
+    /// FourLegAttack, MenaceStart and MenaceEnd name no action of their own; they follow the last
+    /// action, so no action's number equals them.
+    /// </summary>
+    public enum Action
+    {
+        Idle = ActionNo.Idle,
+        TwoLegMove = ActionNo.TwoLegMove,
+        TwoLegStrafeMove = ActionNo.TwoLegStrafeMove,
+        FourLegMove = ActionNo.FourLegMove,
+        TwoLegMoveBack = ActionNo.TwoLegMoveBack,
+        FourLegMoveBack = ActionNo.FourLegMoveBack,
+        FourLegMoveLeft = ActionNo.FourLegMoveLeft,
+        FourLegMoveRight = ActionNo.FourLegMoveRight,
+        FourLegRevMove = ActionNo.FourLegRevMove,
+        FourLegRevStart = ActionNo.FourLegRevStart,
+        FourLegRevEnd = ActionNo.FourLegRevEnd,
+        Menace = ActionNo.Menace,
+        Turn = ActionNo.Turn,
+        Attack = ActionNo.Attack,
+        ComboAttack = ActionNo.ComboAttack,
+        Damage = ActionNo.Damage,
+        Dead = ActionNo.Dead,
+        GrappleAttack = ActionNo.GrappleAttack,
+        Climb = ActionNo.Climb,
+        Descend = ActionNo.Descend,
+        Hide = ActionNo.Hide,
+        Appear = ActionNo.Appear,
+        Sneak = ActionNo.Sneak,
+        SneakDamage = ActionNo.SneakDamage,
+        SneakEnd = ActionNo.SneakEnd,
+        WallUp = ActionNo.WallUp,
+        WallDown = ActionNo.WallDown,
+        Jump = ActionNo.Jump,
+        Generate = ActionNo.Generate,
+        WallAttack = ActionNo.WallAttack,
+        Step = ActionNo.Step,
+        BackJump = ActionNo.BackJump,
+        CellJump = ActionNo.CellJump,
+        DoorOpen = ActionNo.DoorOpen,
+        Fall = ActionNo.Fall,
+        ExMove = ActionNo.ExMove,
+        FourLegMoveTurn = ActionNo.FourLegMoveTurn,
+        GrappleCommon = ActionNo.Grapple,
+        Pose = ActionNo.PoseChange,
+        Stop = ActionNo.FourLegMoveTurn + 1,
+        FourLegTurn = ActionNo.FourLegMoveTurn + 2,
+        FourLegAttack = ActionNo.FourLegMoveTurn + 3,
+        MenaceStart = ActionNo.FourLegMoveTurn + 4,
+        MenaceEnd = ActionNo.FourLegMoveTurn + 5,
+    }
 
     /// <summary>
     /// 足の状態

@@ -42,8 +42,8 @@ namespace app.Em3000
                     // With 180-degree halves the front and back tests normally cover every
                     // position. If both fail, for example when the car is exactly level with the
                     // enemy, the type stays 0.
-                    if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 180f)) _damageType = 7;
-                    else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 180f)) _damageType = 8;
+                    if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 180f)) _damageType = 7;
+                    else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 180f)) _damageType = 8;
                 }
                 else if (damageInfo.AttackUserData.isAttribute(app.Collision.AttackUserData.Attribute.FxStrike) && _car.isEnableEnemyRunOverReaction)
                 {
@@ -58,12 +58,12 @@ namespace app.Em3000
                     // MathEx.angle is given in radians and converted so it can be compared with
                     // _attackRange in degrees. Taking abs makes the test symmetric, so 8 and -8
                     // degrees both count as head-on.
-                    var _angle = via.math.rad2deg(MathEx.MathEx.angle(_forward, _direction));
+                    var _angle = via.math.rad2deg(MathEx.angle(_forward, _direction));
                     var _angleABS = via.math.abs(_angle);
                     // The side is tested relative to the car's transform, so "right" means the
                     // enemy is on the car's right. Even types (2, 4) are right, odd types (1, 3)
                     // are the other side.
-                    if (MathEx.MathEx.isRightDeg(damageInfo.attackOwner.Transform, base.GameObject.Transform.Position, 180f))
+                    if (MathEx.isRightDeg(damageInfo.attackOwner.Transform, base.GameObject.Transform.Position, 180f))
                     {
                         // Example: the enemy is 6 degrees off the nose on the car's right, so the
                         // type is 2. At 25 degrees on the same side it is 4.
@@ -120,71 +120,71 @@ namespace app.Em3000
 
             if (damageParts == EnemyResistParameter.EnemyResistParts.Head)
             {
-                if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 0;
-                else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 1;
-                else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 2;
-                else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 3;
+                if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 0;
+                else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 1;
+                else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 2;
+                else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 3;
             }
             else if (damageParts == EnemyResistParameter.EnemyResistParts.Body)
             {
                 // Frontal and rear body hits are split again by the side of the actual hit point
                 // (damageInfo.Position) rather than the attacker's position. This tells a strike
                 // on the left of the chest from one on the right.
-                if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f))
+                if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f))
                 {
-                    if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.Position, 180f)) _damageType = 4;
+                    if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.Position, 180f)) _damageType = 4;
                     else _damageType = 5;
                 }
-                else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f))
+                else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f))
                 {
                     // Rear body hits use 86/87 instead of continuing the 4 to 27 sequence. These
                     // values must match whatever consumes the reaction type.
-                    if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.Position, 180f)) _damageType = 86;
+                    if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.Position, 180f)) _damageType = 86;
                     else _damageType = 87;
                 }
-                else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 6;
-                else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 7;
+                else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 6;
+                else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 7;
             }
             else if (damageParts == EnemyResistParameter.EnemyResistParts.Stomach)
             {
-                if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 8;
-                else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 9;
-                else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 10;
-                else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 11;
+                if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 8;
+                else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 9;
+                else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 10;
+                else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 11;
             }
             else if (damageParts == EnemyResistParameter.EnemyResistParts.LeftLowerArm
                 || damageParts == EnemyResistParameter.EnemyResistParts.LeftUpperArm)
             {
                 // Lower and upper parts of the same limb share one set of four types. Each limb
                 // block is four consecutive values in front, back, left, right order.
-                if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 12;
-                else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 13;
-                else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 14;
-                else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 15;
+                if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 12;
+                else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 13;
+                else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 14;
+                else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 15;
             }
             else if (damageParts == EnemyResistParameter.EnemyResistParts.RightLowerArm
                 || damageParts == EnemyResistParameter.EnemyResistParts.RightUpperArm)
             {
-                if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 16;
-                else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 17;
-                else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 18;
-                else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 19;
+                if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 16;
+                else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 17;
+                else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 18;
+                else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 19;
             }
             else if (damageParts == EnemyResistParameter.EnemyResistParts.LeftLowerLeg
                 || damageParts == EnemyResistParameter.EnemyResistParts.LeftUpperLeg)
             {
-                if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 20;
-                else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 21;
-                else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 22;
-                else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 23;
+                if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 20;
+                else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 21;
+                else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 22;
+                else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 23;
             }
             else if (damageParts == EnemyResistParameter.EnemyResistParts.RightLowerLeg
                 || damageParts == EnemyResistParameter.EnemyResistParts.RightUpperLeg)
             {
-                if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 24;
-                else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 25;
-                else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 26;
-                else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 27;
+                if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 24;
+                else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 25;
+                else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 26;
+                else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 27;
             }
 
             return _damageType;
@@ -205,7 +205,7 @@ namespace app.Em3000
                 {
                     // Within this method the side order is right before left, the reverse of
                     // setSmallDamage. Where the two arcs overlap, right therefore wins here.
-                    if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f))
+                    if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f))
                     {
                         // The switch maps only the results 0, 1 and 2. Any other value from
                         // getRandI leaves the type at 0.
@@ -219,9 +219,9 @@ namespace app.Em3000
                             case 2: _damageType = 3; break;
                         }
                     }
-                    else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 14;
-                    else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 15;
-                    else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 16;
+                    else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 14;
+                    else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 15;
+                    else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 16;
                 }
                 else if (damageParts == EnemyResistParameter.EnemyResistParts.Body
                     || damageParts == EnemyResistParameter.EnemyResistParts.Stomach
@@ -231,10 +231,10 @@ namespace app.Em3000
                     || damageParts == EnemyResistParameter.EnemyResistParts.RightUpperArm)
                 {
                     // The torso and all arm parts share one directional set in this table.
-                    if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 17;
-                    else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 18;
-                    else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 19;
-                    else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 20;
+                    if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 17;
+                    else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 18;
+                    else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 19;
+                    else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 20;
                 }
                 else if (damageParts == EnemyResistParameter.EnemyResistParts.LeftLowerLeg || damageParts == EnemyResistParameter.EnemyResistParts.LeftUpperLeg) _damageType = 22;
                 else if (damageParts == EnemyResistParameter.EnemyResistParts.RightLowerLeg || damageParts == EnemyResistParameter.EnemyResistParts.RightUpperLeg) _damageType = 21;
@@ -244,7 +244,7 @@ namespace app.Em3000
                 // Other parts, and a head or torso hit that matches no arc, leave the type at 0.
                 if (damageParts == EnemyResistParameter.EnemyResistParts.Head)
                 {
-                    if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f))
+                    if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f))
                     {
                         var _random = Util.getRandI(0, 2);
                         switch (_random)
@@ -254,9 +254,9 @@ namespace app.Em3000
                             case 2: _damageType = 3; break;
                         }
                     }
-                    else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 4;
-                    else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 5;
-                    else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 6;
+                    else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 4;
+                    else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 5;
+                    else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 6;
                 }
                 else if (damageParts == EnemyResistParameter.EnemyResistParts.Body
                     || damageParts == EnemyResistParameter.EnemyResistParts.Stomach
@@ -265,10 +265,10 @@ namespace app.Em3000
                     || damageParts == EnemyResistParameter.EnemyResistParts.RightLowerArm
                     || damageParts == EnemyResistParameter.EnemyResistParts.RightUpperArm)
                 {
-                    if (MathEx.MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 7;
-                    else if (MathEx.MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 8;
-                    else if (MathEx.MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 9;
-                    else if (MathEx.MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 10;
+                    if (MathEx.isFrontDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 7;
+                    else if (MathEx.isBackDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 8;
+                    else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 9;
+                    else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 10;
                 }
                 else if (damageParts == EnemyResistParameter.EnemyResistParts.LeftLowerLeg || damageParts == EnemyResistParameter.EnemyResistParts.LeftUpperLeg) _damageType = 12;
                 else if (damageParts == EnemyResistParameter.EnemyResistParts.RightLowerLeg || damageParts == EnemyResistParameter.EnemyResistParts.RightUpperLeg) _damageType = 11;
