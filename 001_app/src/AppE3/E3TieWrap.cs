@@ -1,12 +1,9 @@
-using app.Editor;
 using app.fsm;
 using app;
 using via;
 using via.attribute;
 using via.hid;
 using app.vr;
-using via.hid.hmd.Morpheus;
-using app.demo;
 
 namespace AppE3
 {
