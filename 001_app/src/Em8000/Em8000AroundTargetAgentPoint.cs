@@ -307,7 +307,7 @@ namespace app.Em8000
         }
 
         // パス探索成功時処理(呼び出し時点でLockされているはず)
-        private void handlerSuccess( PathInfo pathInfo )
+        private void handlerSuccess( via.navigation.map.PathInfo pathInfo )
         {
             // The whole result is published under one lock so a reader sees either the old state
             // or the complete new one. The nested locks in the setters re-enter the same monitor.

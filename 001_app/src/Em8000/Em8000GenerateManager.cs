@@ -87,7 +87,7 @@ namespace app.Em8000
 
 		private List<Tag> MyMessageTagList = new List<Tag>();
 		private int MyMessageTaskID = -1;
-		private Object MyLockObjMessage = new object();
+		private object MyLockObjMessage = new object();
 
 		/// <summary>
 		/// Setup stops at the first missing component or object, so IsSuccesSetup is true only when

@@ -105,7 +105,7 @@ namespace app.Em8100
             /// weaponIDs is a bit set, one bit per weapon name in the order listed. For example,
             /// Hand and Knife together are bits 0 and 3, which gives 9.
             /// </summary>
-            [Description("武器ID指定"), BitsValue(
+            [Description("武器ID指定"), BitsValue(new string[] {
                 "Hand",
                 "HandAxe",
                 "CircularSaw",
@@ -126,7 +126,7 @@ namespace app.Em8100
                 "Magnum",
                 "GrenadeLauncher",
                 "Burner"
-                )]
+                })]
             public uint weaponIDs = 0;
 
             [Description("ダメージレート (1.0f=100%, 0.0f=0%)")]

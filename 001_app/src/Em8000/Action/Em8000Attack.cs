@@ -133,8 +133,8 @@ namespace app.Em8000.Action
 
         public class Hash
         {
-            public static readonly uint AnglePivotTurn = Em8000ActionBase.MotionDelegate.makeHash("BAC_AnglePivotTurn");
-            public static readonly uint ForwardToMoveAngle = Em8000ActionBase.MotionDelegate.makeHash("BAC_ForwardToMoveAngle");
+            public static readonly uint AnglePivotTurn = MotionDelegate.makeHash("BAC_AnglePivotTurn");
+            public static readonly uint ForwardToMoveAngle = MotionDelegate.makeHash("BAC_ForwardToMoveAngle");
         }
 
         public override int ID { get { return 28; } }

@@ -41,7 +41,7 @@ namespace app.Em8000.Override {
 		Em3000Think MyThink;
 		Em3000ActionController MyAction;
 		/// <summary>wpn0001の参照です。</summary>
-		Motion MyWeaponMotion;
+		via.motion.Motion MyWeaponMotion;
 		/// <summary>上半身の参照です。上半身をTargetしてるかを調べるのに使います。</summary>
 		List<Joint> MyUpperJointList;
 		/// <summary>下半身の参照です。下半身をTargetしてるかを調べるのに使います。</summary>
@@ -182,7 +182,7 @@ namespace app.Em8000.Override {
 				IsTargetedLower = checkTargeted(MyLowerJointList);
 			}
 		}
-		public void setWeaponMotion(Motion weaponMotion = null)
+		public void setWeaponMotion(via.motion.Motion weaponMotion = null)
 		{
 			MyWeaponMotion = weaponMotion;
 		}
