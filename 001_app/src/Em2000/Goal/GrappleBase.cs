@@ -1,16 +1,12 @@
 using System;
 using app.AI;
-using app.AI.Evaluation;
-using app.AI.Goals;
-using app.AI.Evaluation.Evaluators;
-using app.AI.Evaluation.CommonEvaluators;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
 using app.Em2000;
 
 namespace app.Em2000.Goal {
 	// つかみのベース
-	public abstract class GrappleBase : Goal.Base {
+	public abstract class GrappleBase : Base {
 
 		// つかみ攻撃する際に使用するアクションID.
 		protected abstract Em2000.Action.ActionNo ActionID{get;}

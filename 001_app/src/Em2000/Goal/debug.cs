@@ -1,24 +1,14 @@
 using System;
 using app.AI;
-using app.AI.Goals;
-using app.AI.Evaluation;
-using app.AI.Evaluation.Evaluators;
-using app.AI.Evaluation.CommonEvaluators;
 using app.AI.CommonEvaluator;
-using app.AI.Sensor;
 using app.AI.CommonGoal;
-using app.AI.NodeSystem;
-using app.AI.NodeSystem.Actions;
-using app.Visibility;
-using app.Visibility.Sensor;
 using via.hid;
-using app.RangeEditor;
 
 namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// デバッグ用.
 	// ---------------------------------------------
-	public class DebugGoalTest : Goal.Base {
+	public class DebugGoalTest : Base {
 
 		// 初フレームのみ実行の処理.
 		protected override void activateOwn() {
@@ -97,7 +87,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// デバッグ用.
 	// ---------------------------------------------
-	public class DebugIdle : Goal.Base {
+	public class DebugIdle : Base {
 		protected override void activateOwn() {
 			base.activateOwn();
 
@@ -120,7 +110,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// 待機.
 	// ---------------------------------------------
-	public class Idle : Goal.Base {
+	public class Idle : Base {
 		public override bool precondition() {
 			// Always runnable, even without a target, so it can serve as the fallback.
 			return true;
@@ -138,7 +128,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// チャプター1戦闘.
 	// ---------------------------------------------
-	public class Chapter1Battle1 : Goal.Base {
+	public class Chapter1Battle1 : Base {
 		// 初フレームのみ実行の処理.
 		protected override void activateOwn() {
 			base.activateOwn();
@@ -338,7 +328,7 @@ namespace app.Em2000.Goal {
 	// ---------------------------------------------
 	// チャプター1戦闘. : 死亡.
 	// ---------------------------------------------
-	public class Battle1Dead : Goal.Base {
+	public class Battle1Dead : Base {
 
 		// 初フレームのみ実行の処理.
 		protected override void activateOwn() {
