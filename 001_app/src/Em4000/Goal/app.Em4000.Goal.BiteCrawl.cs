@@ -12,7 +12,7 @@ namespace app.Em4000.Goal {
 	/// Crawling bite, used only when LostLeg(false) holds (no IsInverse). Its low weight of 5 means
 	/// healthier attacks usually win.
 	/// </summary>
-	public class BiteCrawl : app.AI.GoalArbitrator.Base {
+	public class BiteCrawl : Base {
 
 		public BiteCrawl(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());

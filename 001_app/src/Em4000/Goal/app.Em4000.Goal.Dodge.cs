@@ -13,7 +13,7 @@ namespace app.Em4000.Goal {
 	/// Dodge (action 24), chosen when the target is aiming at this enemy inside the front cone and
 	/// range. It is skipped while the slip fire state is active.
 	/// </summary>
-	public class Dodge : app.AI.GoalArbitrator.Base {
+	public class Dodge : Base {
 
 		public Dodge(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());

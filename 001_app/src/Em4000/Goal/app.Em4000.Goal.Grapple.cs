@@ -12,7 +12,7 @@ namespace app.Em4000.Goal {
 	/// <summary>
 	/// Follow-up grapple, selected only after an attack has succeeded into a grapple.
 	/// </summary>
-	public class Grapple : app.AI.GoalArbitrator.Base {
+	public class Grapple : Base {
 
 		public Grapple(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());

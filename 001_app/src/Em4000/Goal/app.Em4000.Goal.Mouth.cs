@@ -11,7 +11,7 @@ namespace app.Em4000.Goal {
 	/// <summary>
 	/// Mouth attack (action 15), open only when LostArm(true) holds.
 	/// </summary>
-	public class Mouth : app.AI.GoalArbitrator.Base {
+	public class Mouth : Base {
 
 		public Mouth(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());

@@ -12,7 +12,7 @@ namespace app.Em4000.Goal {
 	/// Close bite. It has no front-angle or attack-right check, and it is blocked while the target
 	/// is taking damage.
 	/// </summary>
-	public class NearBiteTry : app.AI.GoalArbitrator.Base {
+	public class NearBiteTry : Base {
 
 		public NearBiteTry(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());
@@ -54,7 +54,7 @@ namespace app.Em4000.Goal {
 	/// Mid-range bite. It needs grapple right and no blade, and the action it picks depends on the
 	/// recent average distance.
 	/// </summary>
-	public class MiddleBiteTry : app.AI.GoalArbitrator.Base {
+	public class MiddleBiteTry : Base {
 
 		public MiddleBiteTry(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());
@@ -125,7 +125,7 @@ namespace app.Em4000.Goal {
 	/// Bite used in the extra state. It aims at the player instead of Context.Target and checks
 	/// only the inner range bound.
 	/// </summary>
-	public class ExtraBiteTry : app.AI.GoalArbitrator.Base {
+	public class ExtraBiteTry : Base {
 
 		public ExtraBiteTry(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());

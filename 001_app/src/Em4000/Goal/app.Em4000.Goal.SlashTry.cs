@@ -12,7 +12,7 @@ namespace app.Em4000.Goal {
 	/// Attack goal that queues action 10 against the current target. It is only scored when every
 	/// evaluator below holds.
 	/// </summary>
-	public class SlashTry : app.AI.GoalArbitrator.Base {
+	public class SlashTry : Base {
 
 		public SlashTry(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());

@@ -12,7 +12,7 @@ namespace app.Em4000.Goal {
 	/// Threat display (action 28), used only when the enemy lacks attack right. It fills the gap
 	/// while another enemy holds the right.
 	/// </summary>
-	public class Threat : app.AI.GoalArbitrator.Base {
+	public class Threat : Base {
 
 		public Threat(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());
