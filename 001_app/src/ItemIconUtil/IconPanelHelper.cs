@@ -1,3 +1,4 @@
+using static app.Item;
 using via.gui;
 
 namespace app.ItemIconUtil
