@@ -3,16 +3,9 @@ using via;
 using via.attribute;
 using via.wwise;
 using app;
-using app.Data;
 using app.fsm;
-using app.ui3d.event_handler;
-using app.ui3d;
-using app.ui3d.attachment;
-using app.ui3d.progress;
-using app.acs;
 using app.AI;
 using app.Collision;
-using app.action;
 using categorty = app.AttackPRTag.PRAttackAttribute.categorty;
 
 using _Hash = app.Em0010Grapple.Hash;
@@ -58,7 +51,7 @@ namespace app
 		//----------------------------------------------------------------
 
 		//! @brief ThrowStart
-		public void processThrowStart(AddTagHandlerParam param)
+		public void processThrowStart(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(_Hash.Tag.ThrowStart);
 
@@ -76,7 +69,7 @@ namespace app
 		}
 
 		//! @brief ThrowLoop
-		public void processThrowLoop(AddTagHandlerParam param)
+		public void processThrowLoop(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(_Hash.Tag.ThrowLoop);
 
@@ -91,7 +84,7 @@ namespace app
 		}
 
 		//! @brief ThrowEnd
-		public void processThrowEnd(AddTagHandlerParam param)
+		public void processThrowEnd(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(_Hash.Tag.ThrowEnd);
 
