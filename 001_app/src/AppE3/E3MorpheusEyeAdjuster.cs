@@ -17,7 +17,7 @@ namespace AppE3
         protected override void morpheusUpdate()
         {
             base.morpheusUpdate();
-            MorpheusDevice morpheus = this.Morpheus;
+            via.hid.hmd.MorpheusDevice morpheus = this.Morpheus;
             if(morpheus == null)
             {
                 return;
@@ -29,7 +29,7 @@ namespace AppE3
         /// Each eye camera is handled on its own, so a missing left or right camera skips only that
         /// eye.
         /// </summary>
-        private void adjustEyePosition(MorpheusDevice morpheus)
+        private void adjustEyePosition(via.hid.hmd.MorpheusDevice morpheus)
         {
             if(LeftCamera != null)
             {

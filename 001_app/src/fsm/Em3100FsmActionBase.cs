@@ -10,7 +10,7 @@ namespace app.fsm {
     /// Base for the boss's FSM actions: start resolves the boss object once and caches its think
     /// and status components for derived actions.
     /// </summary>
-    public abstract class Em3100FsmActionBase : Action
+    public abstract class Em3100FsmActionBase : via.fsm.Action
     {
         #region field
 
@@ -24,7 +24,7 @@ namespace app.fsm {
         #endregion
 
         #region public method
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
             // The serialized reference wins; the object manager lookup by enemy ID is only a

@@ -28,7 +28,7 @@ namespace app.fsm
         /// Sets b_Start and b_Skip as opposites: a patrol dash that already happened means skip,
         /// otherwise start.
         /// </summary>
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
             var ownerFsm = ((ContentArg)arg).OwnerComponent as Fsm;

@@ -26,7 +26,7 @@ namespace app.fsm
 
         #region public method
 
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
 
@@ -40,7 +40,7 @@ namespace app.fsm
             v.Bool = false;
         }
 
-        public override void update(ActionArg arg)
+        public override void update(via.fsm.ActionArg arg)
         {
             base.update(arg);
 

@@ -45,7 +45,7 @@ namespace app.fsm
 
 
         #region public method
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
             // With no points configured there is nothing to raise, so the action ends with every

@@ -28,7 +28,7 @@ namespace app.fsm {
         /// Hands the route FSM to the status so other behaviours read it from there; every failure
         /// path reports failed rather than end.
         /// </summary>
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
             if (Status == null)

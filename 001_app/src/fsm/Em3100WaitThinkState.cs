@@ -29,13 +29,13 @@ namespace app.fsm
         #endregion
 
         #region method
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
             this.Time = 0.0f;
         }
 
-        public override void update(ActionArg arg)
+        public override void update(via.fsm.ActionArg arg)
         {
             base.update(arg);
             // Ends as soon as the boss's think state matches, before any timeout is counted.

@@ -9,7 +9,7 @@ namespace app.fsm
     /// ゲームイベントを任意の場所から任意の場所へセットする
     /// </summary>
     [DisplayName("appFsm.GameEventSet")]
-    public class GameEventSet : Action
+    public class GameEventSet : via.fsm.Action
     {
         /// <summary>
         /// Sentinel meaning no flow hash was captured; eventEnd sends nothing to the flow manager

@@ -9,7 +9,7 @@ namespace app.fsm
     /// ハンドライトの点滅スクリプト
     /// </summary>
     [DisplayName("appFsm.HandLightBlink")]
-    public class HandLightBlink : Action
+    public class HandLightBlink : via.fsm.Action
     {
         enum ActionType
         {

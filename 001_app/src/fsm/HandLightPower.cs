@@ -9,7 +9,7 @@ namespace app.fsm
     /// ハンドライトのパワーを任意の状態に強制する
     /// </summary>
     [DisplayName("appFsm.HandLightPower")]
-    public class HandLightPower : Action
+    public class HandLightPower : via.fsm.Action
     {
         enum ActionType
         {

@@ -9,7 +9,7 @@ namespace app.fsm
     /// ゲームオブジェクトに体力値をセットする
     /// </summary>
     [DisplayName("appFsm.HealthSet")]
-    public class HealthSet : Action
+    public class HealthSet : via.fsm.Action
     {
         [DataMember, Description("対象オブジェクト")]
         private ObjectSet GameObjSet = new ObjectSet();

@@ -12,7 +12,7 @@ namespace app.fsm
     /// </summary>
     [DisplayName("appFsm.IntAdd")]
     [FsmDisplayName("IntAdd AddNum={AddNum}")]
-    public class IntAdd : Action
+    public class IntAdd : via.fsm.Action
     {
         [GlobalUserDataId, Description("計算されるIntフラグ(u32,Uint32)")]
         public Guid IntFlag;

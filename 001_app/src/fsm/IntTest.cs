@@ -11,7 +11,7 @@ namespace app.fsm
     /// </summary>
     [FsmDisplayName("IntTest Type={NumCompareType} Num={CompareNum}")]
     [DisplayName("appFsm.IntTest")]
-    public class IntTest : Action
+    public class IntTest : via.fsm.Action
     {
         [Description("比較されるIntフラグ(U32,UInt32)")]
         [GlobalUserDataId]

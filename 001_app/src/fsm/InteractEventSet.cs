@@ -11,7 +11,7 @@ namespace app.fsm
     /// </summary>
     [FsmDisplayName("InteractEventSet Name={InteractEventName}")]
     [DisplayName("appFsm.InteractEventSet")]
-    public class InteractEventSet : Action
+    public class InteractEventSet : via.fsm.Action
     {
         public GameObjectRef GameObj;
         protected GameObject GameObjObj;
@@ -175,7 +175,7 @@ namespace app.fsm
     /// </summary>
     [Description("指定したインタラクトにパラメーターセット")]
     [DisplayName("appFsm.InteractParamSet")]
-    public class InteractParamSet : Action
+    public class InteractParamSet : via.fsm.Action
     {
         public GameObjectRef InteractObj;
         protected GameObject InteractObjObj;
@@ -240,7 +240,7 @@ namespace app.fsm
     }
     [Description("指定したインタラクトのポーズ")]
     [DisplayName("appFsm.InteractPause")]
-    public class InteractPause : Action
+    public class InteractPause : via.fsm.Action
     {
         public GameObjectRef InteractObj;
         protected GameObject InteractObjObj;
@@ -296,7 +296,7 @@ namespace app.fsm
     }
     [DisplayName("appFsm.InteractStart")]
     [Description("インタラクトを実行する")]
-    public class InteractStart : Action
+    public class InteractStart : via.fsm.Action
     {
         public GameObjectRef InteractObj;
         protected GameObject InteractObjObj;
@@ -412,7 +412,7 @@ namespace app.fsm
     /// インタラクトの状態により次にいくかテストする
     /// </summary>
     [DisplayName("appFsm.InteractTest")]
-    public class InteractTest : Action
+    public class InteractTest : via.fsm.Action
     {
         public GameObjectRef InteractObj;
         protected GameObject InteractObjObj;
@@ -637,7 +637,7 @@ namespace app.fsm
     /// </summary>
     [DisplayName("appFsm.IntSet")]
     [FsmDisplayName("IntSet SetNum={SetNum}")]
-    public class IntSet : Action
+    public class IntSet : via.fsm.Action
     {
         [GlobalUserDataId, Description("セットされるIntフラグ(u32,Uint32)")]
         public Guid IntFlag;

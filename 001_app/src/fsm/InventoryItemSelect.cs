@@ -9,7 +9,7 @@ namespace app.fsm
     /// アイテム選択動作を発生させる
     /// </summary>
     [DisplayName("appFsm.InventoryItemSelect")]
-    public class InventoryItemSelect : Action
+    public class InventoryItemSelect : via.fsm.Action
     {
         /// <summary>
         /// The reduction applies only on Success, and only when an active player inventory is

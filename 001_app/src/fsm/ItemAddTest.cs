@@ -10,7 +10,7 @@ namespace app.fsm
     /// 満杯だったらfailed
     /// </summary>
     [DisplayName("appFsm.ItemAddTest")]
-    public class ItemAddTest : Action
+    public class ItemAddTest : via.fsm.Action
     {
         [DataMember]
         [Description("インベントリーに入るかチェックするアイテムID")]

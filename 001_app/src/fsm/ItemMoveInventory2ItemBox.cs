@@ -9,7 +9,7 @@ namespace app.fsm
     /// インベントリ内のアイテムをすべて指定されたアイテムボックスに移動させる。
     /// </summary>
     [DisplayName("appFsm.ItemMoveInventory2ItemBox")]
-    public class ItemMoveInventory2ItemBox : Action
+    public class ItemMoveInventory2ItemBox : via.fsm.Action
     {
         /// <summary>
         /// Chooses the destination box: the active player's own box, or the saved inventory of

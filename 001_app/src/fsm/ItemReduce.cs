@@ -7,7 +7,7 @@ namespace app.fsm
 {
     [Description("アイテムを減らす")]
     [DisplayName("appFsm.ItemReduce")]
-    public class ItemReduce : Action
+    public class ItemReduce : via.fsm.Action
     {
         [Description("減らすアイテムID（文字列）")]
         public string ItemID;

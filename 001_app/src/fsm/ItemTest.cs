@@ -9,7 +9,7 @@ namespace app.fsm
     /// アイテムが指定した個数がインベントリに入っているかテスト
     /// </summary>
     [DisplayName("appFsm.ItemTest")]
-    public class ItemTest : Action
+    public class ItemTest : via.fsm.Action
     {
         [Description("チェックするアイテムID（文字列）")]
         public string ItemID;

@@ -5,7 +5,7 @@ using via.attribute;
 
 namespace app.fsm
 {
-    public class LightEnableControl : Action
+    public class LightEnableControl : via.fsm.Action
     {
         public GameObjectRef Target;
         public bool Enable;

@@ -7,7 +7,7 @@ using via.motion;
 namespace app.fsm
 {
     [DisplayName("appFsm.MapDestination")]
-    public class MapDestination : Action
+    public class MapDestination : via.fsm.Action
     {
         public enum ControlTypes
         {

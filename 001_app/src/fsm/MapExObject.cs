@@ -7,7 +7,7 @@ using via.motion;
 namespace app.fsm
 {
     [DisplayName("appFsm.MapExObject")]
-    public class MapExObject : Action
+    public class MapExObject : via.fsm.Action
     {
         public enum ControlTypes
         {

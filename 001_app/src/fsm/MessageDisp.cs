@@ -9,7 +9,7 @@ namespace app.fsm
     /// メッセージの表示リクエスト。
     /// </summary>
     [DisplayName("appFsm.MessageDisp")]
-    public class MessageDisp : Action
+    public class MessageDisp : via.fsm.Action
     {
         [MessageId]
         public Guid MessageID;

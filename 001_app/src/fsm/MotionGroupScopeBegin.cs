@@ -12,7 +12,7 @@ namespace app.fsm
     /// このスコープの間は、シーケンスチェンジ禁止や、再生優先度の上書き等を行うようにします。
     /// </summary>
     [DisplayName("appFsm.MotionGroupScopeBegin")]
-    internal class MotionGroupScopeBegin : Action
+    internal class MotionGroupScopeBegin : via.fsm.Action
     {
         private SmoothAnimator SmoothAnim;
 

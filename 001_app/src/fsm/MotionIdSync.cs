@@ -9,7 +9,7 @@ namespace app.fsm
     // 親さんからidをもらうよ
     [FsmDisplayName("ParentMotionIdSync")]
     [DisplayName("appFsm.ParentMotionIdSync")]
-    public class MotionIdSync : Action
+    public class MotionIdSync : via.fsm.Action
     {
         private Motion ParentMotion;
         private Motion OwnerMotion;

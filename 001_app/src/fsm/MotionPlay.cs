@@ -9,7 +9,7 @@ namespace app.fsm
     [DisplayName("appFsm.MotionPlay")]
     [FsmDisplayName("MotionPlay StateName={StateName}")]
     [Description("MotionFSMのステートを指定してアニメーションを再生")]
-    public class MotionPlay : Action
+    public class MotionPlay : via.fsm.Action
     {
         public enum AdjustStartFrameTypeEnum
         {

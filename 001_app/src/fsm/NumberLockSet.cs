@@ -11,7 +11,7 @@ namespace app.fsm
     /// it reports back, so the state machine can branch on success.
     /// </summary>
     [Description("ナンバーロックパズルを実行する")]
-    public class NumberLockSet : Action
+    public class NumberLockSet : via.fsm.Action
     {
         [Description("ナンバーロックのゲームオブジェクトを指定")]
         public GameObjectRef InteractObj;

@@ -8,7 +8,7 @@ namespace app.fsm
 {
 	// アイテムボックスのメニュー
 	[DisplayName("appFsm.OpenMenuItemBox")]
-	public class OpenMenuItemBox : Action
+	public class OpenMenuItemBox : via.fsm.Action
 	{
 		[DataMember]
 		[Description("メニューが閉じられるまでActionEndを待つ？チェック無しの場合はメニュー開くと同時にActionEndが来る。")]

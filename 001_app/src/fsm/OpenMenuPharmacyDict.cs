@@ -8,7 +8,7 @@ namespace app.fsm
 {
     // 薬の辞典のメニュー
     [DisplayName("appFsm.OpenMenuPharmacyDict")]
-    public class OpenMenuPharmacyDict : Action
+    public class OpenMenuPharmacyDict : via.fsm.Action
     {
         [DataMember]
         [Description("メニューが閉じられるまでActionEndを待つ？チェック無しの場合はメニュー開くと同時にActionEndが来る。")]

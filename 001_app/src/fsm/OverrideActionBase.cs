@@ -15,7 +15,7 @@ namespace app.fsm
     ///
     /// 外部から参照するのは良くない
     /// </remarks>
-    public abstract class OverrideActionBase : Action
+    public abstract class OverrideActionBase : via.fsm.Action
     {
         #region メンバ変数
         /// <summary>

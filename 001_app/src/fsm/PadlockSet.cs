@@ -10,7 +10,7 @@ namespace app.fsm
     /// Same flow as NumberLockSet, but no mode or cancel options are passed to the lock.
     /// </summary>
     [Description("南京錠パズルを実行する")]
-    public class PadlockSet : Action
+    public class PadlockSet : via.fsm.Action
     {
         public GameObjectRef InteractObj;
         protected GameObject InteractObjObj = null;

@@ -6,7 +6,7 @@ using via.attribute;
 
 namespace app.fsm{
 	[DisplayName("appFsm.ParentSet")]
-	public class ParentSet : Action {
+	public class ParentSet : via.fsm.Action {
 		[DataMember]
 		[Description("親オブジェクト(無指定なら親子付け解除)")]
 		private ObjectSet ParentObjSet = new ObjectSet();

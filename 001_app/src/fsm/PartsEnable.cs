@@ -10,7 +10,7 @@ using via.render;
 namespace app.fsm{
 	[DisplayName("appFsm.PartsEnable")]
 	[FsmDisplayName("PartsEnable {SetType}")]
-	public class PartsEnable : Action {
+	public class PartsEnable : via.fsm.Action {
 
 		private enum PartsSetType{
 			EnableSet = 0,

@@ -7,7 +7,7 @@ using via.attribute;
 namespace app.fsm
 {
     [DisplayName("appFsm.PlayerAction")]
-	public class PlayerAction : Action
+	public class PlayerAction : via.fsm.Action
 	{
 		#region 列挙型
 		public enum PlayerActionType

@@ -6,7 +6,7 @@ using via.attribute;
 
 namespace app.fsm{
 	[DisplayName("appFsm.PlayerChange")]
-	public class PlayerChange : Action {
+	public class PlayerChange : via.fsm.Action {
 		public GameManager.PlayerChangeType ChangeType;
 
 		public override void start( ActionArg arg ) {

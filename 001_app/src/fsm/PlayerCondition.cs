@@ -6,7 +6,7 @@ using via.attribute;
 
 namespace app.fsm{
 	[DisplayName("appFsm.PlayerCondition")]
-	public class PlayerCondition : Action {
+	public class PlayerCondition : via.fsm.Action {
 		[Description("左腕を切られた状態にする（ガードできない等）")]
 		public bool LeftArmCut = false;
 

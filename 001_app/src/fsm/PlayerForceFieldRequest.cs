@@ -6,7 +6,7 @@ using via.attribute;
 
 namespace app.fsm{
 	[DisplayName("appFsm.PlayerForceFieldRequest")]
-	public class PlayerForceFieldRequest : Action{
+	public class PlayerForceFieldRequest : via.fsm.Action{
 		private IPlayerOrder PlayerOrder;
 
 		[DataMember]
@@ -17,7 +17,7 @@ namespace app.fsm{
 
 		[DataMember]
 		[DisplayName("速度（メートル/秒）")]
-		private Range Velocity = Range.Zero;
+		private via.Range Velocity = Range.Zero;
 
 		[DataMember]
 		[DisplayName("減衰開始距離（メートル）")]

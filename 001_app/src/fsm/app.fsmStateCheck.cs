@@ -120,14 +120,14 @@ namespace app.fsm
         /// The type must be parsed before the first check, otherwise the first pass would see None
         /// for every kind.
         /// </summary>
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             checkType(arg);
             processCore(arg);
         }
 
 
-        public override void update(ActionArg arg)
+        public override void update(via.fsm.ActionArg arg)
         {
             // Stops further checks and flag writes once the action has reported its end.
             if (arg.DoneAction)
@@ -142,7 +142,7 @@ namespace app.fsm
         /// Runs once per newly found target, because the status must belong to the current
         /// TargetObj.
         /// </summary>
-        protected virtual void setup(ActionArg arg)
+        protected virtual void setup(via.fsm.ActionArg arg)
         {
             this.CharStatus = Util.getCharacterStatus<ICharacterStatus>(this.TargetObj);
         }
@@ -152,7 +152,7 @@ namespace app.fsm
         /// Order per pass: resolve target, set up on first sight, check, then maybe end. The end is
         /// only reported when a target was present.
         /// </summary>
-        private void processCore(ActionArg arg)
+        private void processCore(via.fsm.ActionArg arg)
         {
             TargetObj = getTargetObj();
             if (TargetObj == null)
@@ -229,7 +229,7 @@ namespace app.fsm
         /// Returns true once a kind is parsed; derived classes try their own enums only after this
         /// one fails. The string "None" always counts as no kind.
         /// </summary>
-        protected virtual bool checkType(ActionArg arg)
+        protected virtual bool checkType(via.fsm.ActionArg arg)
         {
             if(BoolState != "None")
             {
@@ -258,7 +258,7 @@ namespace app.fsm
         /// switch. Each bool case writes the flag every pass, so false results reach the global
         /// too.
         /// </summary>
-        protected virtual bool check(ActionArg arg)
+        protected virtual bool check(via.fsm.ActionArg arg)
         {
 
             switch (Bool)
@@ -351,7 +351,7 @@ namespace app.fsm
         /// <summary>
         /// Base setup runs first so the shared character status is bound before the enemy status.
         /// </summary>
-        protected override void setup(ActionArg arg)
+        protected override void setup(via.fsm.ActionArg arg)
         {
             base.setup(arg);
             this.EnemyStatus = Util.getCharacterStatus<IEnemyStatus>(this.TargetObj);
@@ -376,7 +376,7 @@ namespace app.fsm
         /// <summary>
         /// A name that is in both enums resolves to the base kind, because the base is tried first.
         /// </summary>
-        protected override bool checkType(ActionArg arg)
+        protected override bool checkType(via.fsm.ActionArg arg)
         {
             if (base.checkType(arg))
             {
@@ -408,7 +408,7 @@ namespace app.fsm
         /// <summary>
         /// Reached only when the base handled nothing. The bool kind wins over the int kind.
         /// </summary>
-        protected override bool check(ActionArg arg)
+        protected override bool check(via.fsm.ActionArg arg)
         {
             if (base.check(arg))
             {
@@ -483,7 +483,7 @@ namespace app.fsm
         /// <summary>
         /// The player status lookup uses the TargetObj that base setup also used.
         /// </summary>
-        protected override void setup(ActionArg arg)
+        protected override void setup(via.fsm.ActionArg arg)
         {
             base.setup(arg);
             this.PlayerStatus = Util.getCharacterStatus<IPlayerStatus>(this.TargetObj);
@@ -501,7 +501,7 @@ namespace app.fsm
         }
 
 
-        protected override bool checkType(ActionArg arg)
+        protected override bool checkType(via.fsm.ActionArg arg)
         {
             if (base.checkType(arg))
             {
@@ -529,7 +529,7 @@ namespace app.fsm
         }
 
 
-        protected override bool check(ActionArg arg)
+        protected override bool check(via.fsm.ActionArg arg)
         {
             if (base.check(arg))
             {
@@ -787,13 +787,13 @@ namespace app.fsm
 
         private MenuHandle StaffRollMenuHandle;
 
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             this.StaffRollMenuHandle = MenuManager.Instance.openStaffRollGUI();
         }
 
 
-        public override void update(ActionArg arg)
+        public override void update(via.fsm.ActionArg arg)
         {
             if (MenuManager.Instance.isStaffRollFinished())
             {
@@ -802,7 +802,7 @@ namespace app.fsm
             }
         }
 
-        public override void end(ActionArg arg)
+        public override void end(via.fsm.ActionArg arg)
         {
             base.end(arg);
             MenuManager.Instance.closeStaffRollGUI();
@@ -989,7 +989,7 @@ namespace app.fsm
         /// Without loop checking, the check runs once here and the timer is ignored. With loop
         /// checking, everything happens in update.
         /// </summary>
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             CheckTimer = CheckTime;
             if (!IsLoopCheck)
@@ -999,7 +999,7 @@ namespace app.fsm
         }
 
 
-        public override void update(ActionArg arg)
+        public override void update(via.fsm.ActionArg arg)
         {
             if (IsLoopCheck)
             {
@@ -1008,7 +1008,7 @@ namespace app.fsm
         }
 
 
-        private void PositionCheckSub(ActionArg arg)
+        private void PositionCheckSub(via.fsm.ActionArg arg)
         {
             // The resolved objects are kept, and lookups only retry while the result is still
             // null. A target that changes is not seen again.
