@@ -1,7 +1,6 @@
 using app.AI;
 using app.AI.CommonGoal;
 using app.Command;
-using app.Em3100.Command;
 using System.Collections.Generic;
 using System.Linq;
 using via;

@@ -1,5 +1,4 @@
 using System;
-using app.PadSystem;
 using System.Collections.Generic;
 using via;
 using via.attribute;

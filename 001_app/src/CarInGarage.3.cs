@@ -2,7 +2,6 @@ using via;
 using via.attribute;
 using via.behaviortree;
 using via.cameras;
-using via.collision;
 using via.effect.script;
 using via.effect.script.curve;
 using via.effect.script.table;

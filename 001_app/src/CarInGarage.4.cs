@@ -10,6 +10,7 @@ using via.physics;
 using via.render;
 using via.timeline;
 using via.wwise;
+using Range = via.Range;
 
 namespace app
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using app.Command;
-using app.ContentsEvent;
-using app.EnvironmentUtility;
 using via.attribute;
 using via.gui;
 using via;

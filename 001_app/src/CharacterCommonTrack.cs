@@ -1,6 +1,3 @@
-using app.Tables;
-using app.EnemyActionController;
-using app.EnemyModuleParamDefines;
 using via;
 
 namespace app

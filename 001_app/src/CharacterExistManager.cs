@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using app.AI;
-using app.AI.ThinkTable;
-using app.AI.GOAP;
-using app.Message;
 using via;
 using via.attribute;
 

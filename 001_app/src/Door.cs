@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using via;
 using via.motion;
-using via.collision;
 
 namespace app
 {

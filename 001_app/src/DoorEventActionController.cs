@@ -1,5 +1,4 @@
 using via;
-using via.curve;
 using via.timeline;
 
 namespace app {

@@ -7,6 +7,7 @@ using via.motion;
 using via.physics;
 using app.Collision;
 using via.render;
+using Range = via.Range;
 
 namespace app
 {

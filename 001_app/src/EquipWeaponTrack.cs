@@ -1,5 +1,4 @@
 using app;
-using app.EnemyModuleParamDefines;
 using via.attribute;
 
 namespace app

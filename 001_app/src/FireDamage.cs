@@ -1,4 +1,3 @@
-using app.BugHole;
 
 namespace app
 {

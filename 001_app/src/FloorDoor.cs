@@ -4,8 +4,6 @@ using via;
 using via.attribute;
 using via.motion;
 using System.CodeDom;
-using SmartReference;
-using SmartReferencePath;
 using Console = System.Console;
 using app;
 using app.Collision;

@@ -1,4 +1,3 @@
-using app.FsmParameter;
 using via;
 using via.attribute;
 

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using via;
 using via.attribute;
-using app.FsmParameter;
 using via.fsm;
 using app;
+using Action = System.Action;
 
 namespace app
 {

@@ -1,6 +1,7 @@
 using via;
 using via.attribute;
 using via.gui;
+using Rect = via.gui.Rect;
 
 namespace app
 {

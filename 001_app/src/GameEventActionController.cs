@@ -1,4 +1,3 @@
-using app.Behavior.Script;
 using app.Collision;
 using app.Command;
 using app.Havok;
@@ -12,6 +11,7 @@ using via.fsm;
 using via.gui;
 using via.motion;
 using via.physics;
+using Action = System.Action;
 
 namespace app
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using via.fsm;
 using via.attribute;
 using via.userdata;
+using Action = via.fsm.Action;
 
 namespace app
 {

@@ -3,6 +3,7 @@ using via;
 using via.attribute;
 using via.fsm;
 using via.motion;
+using Range = via.Range;
 
 namespace app
 {

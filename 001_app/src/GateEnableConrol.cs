@@ -3,6 +3,7 @@ using via;
 using via.physics;
 using via.fsm;
 using via.attribute;
+using Action = via.fsm.Action;
 
 namespace app
 {

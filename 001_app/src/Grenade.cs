@@ -1,7 +1,6 @@
 using via;
 using app.Havok;
 using app.Collision;
-using app.Animation;
 
 namespace app
 {

@@ -3,7 +3,6 @@ using via.attribute;
 using via.render;
 using app.Collision;
 using app;
-using app.progress;
 
 namespace app
 {

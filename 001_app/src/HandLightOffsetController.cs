@@ -1,7 +1,6 @@
 using via;
 using app;
 using via.attribute;
-using app.progress;
 
 namespace app
 {

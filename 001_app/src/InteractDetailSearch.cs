@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using via.attribute;
 using via;
-using app.Wwise.Event;
-using app.Wwise.ResourceData;
-using app.Wwise;
 using via.movie;
 using via.render;
 using app.vr;
-using app.Notify;
 
 namespace app
 {

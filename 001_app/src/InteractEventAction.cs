@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using via;
 using via.fsm;
 using via.motion;
+using Action = System.Action;
 
 namespace app
 {

@@ -1,4 +1,3 @@
-using Message;
 using via;
 using via.gui;
 using via.action;

@@ -1,4 +1,3 @@
-using Message;
 using via.gui;
 
 namespace app

@@ -1,4 +1,3 @@
-using app.GimmickInfo;
 using System.Collections.Generic;
 using via.attribute;
 

@@ -1,4 +1,3 @@
-using app.solid;
 using System;
 using via;
 using via.fsm;

@@ -1,7 +1,6 @@
 using System;
 using via;
 using via.gui;
-using ace;
 
 namespace app
 {

@@ -1,4 +1,3 @@
-using ace;
 using via;
 using via.gui;
 

@@ -1,5 +1,4 @@
 using via;
-using ViaCore;
 
 namespace app
 {

@@ -1,4 +1,3 @@
-using app.GimmickInfo;
 using via.attribute;
 
 namespace app

@@ -10,7 +10,6 @@ using via.behaviortree;
 using via.hid;
 
 using app;
-using app.ExtensionMethod;
 
 namespace app
 {
@@ -411,7 +410,7 @@ namespace app
         public int getMoveItemIndex(ItemParam selectItemParam, int cursorSlotIndex)
         { 
             //１スロット専用
-            if(selectItemParam.ItemData.SlotSize == ItemCommonData.ItemSlotSize.OnlyOne)
+            if(selectItemParam.ItemData.SlotSize == Item.ItemSlotSize.Slot1)
             {
                 //カーソル位置がそのまま移動位置なので引数を返す
                 return cursorSlotIndex;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using via;
 using via.render;
 
-using app.drawing;
 
 
 namespace app

@@ -1,7 +1,6 @@
 using System;
 using via;
 using via.attribute;
-using app.Message;
 using app.AI.CommonEvaluator;
 
 namespace app
