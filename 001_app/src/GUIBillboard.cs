@@ -54,7 +54,7 @@ namespace app
             // copied, so position and scale stay untouched.
             mat4 m1 = Camera.ViewMatrix;
             mat4 inv = MathEx.inverse(m1);
-            quat r = MathEx.getRotation(inv);
+            Quaternion r = MathEx.getRotation(inv);
             GameObject.Transform.Rotation = r;
         }
     }
