@@ -4,7 +4,7 @@ namespace app
 {
     /// <summary>
     /// 全デバイスをまとめた入力
-    /// Reads the engine's merged gamepad device (every connected pad as one) through Pad.
+    /// Reads the engine's merged gamepad device (every connected pad as one) through Pad, and the merged keyboard.
     /// </summary>
     public static class MergeDevice
     {
@@ -16,6 +16,34 @@ namespace app
         public static bool getButtonDown(GamePadButton button)
         {
             return Pad.getButtonDown(GamePad.MergedDevice, button);
+        }
+
+        public static via.vec2 getAxisRaw_L()
+        {
+            return Pad.getAxisRaw_L(GamePad.MergedDevice);
+        }
+
+        public static bool getButton(GamePadButton button)
+        {
+            return Pad.getButton(GamePad.MergedDevice, button);
+        }
+
+        public static bool getButtonUp(GamePadButton button)
+        {
+            return Pad.getButtonUp(GamePad.MergedDevice, button);
+        }
+
+        public static bool getAnyButtonDown()
+        {
+            return Pad.getAnyButtonDown(GamePad.MergedDevice);
+        }
+
+        /// <summary>
+        /// True on the frame the key goes down on the merged keyboard (every keyboard as one).
+        /// </summary>
+        public static bool getKeyDown(KeyboardKey key)
+        {
+            return Keyboard.MergedDevice.isTrigger(key);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Em0010.Action {
     public class Dead : EnemyDeadAction
     {
         //--------------------------------------------------------------------------
-        public override void registerProcess( via.motion.MotionDelegate.AddTagHandlerParam param )
+        public override void registerProcess( MotionDelegate.AddTagHandlerParam param )
         {
 			// Dead is registered as an attack-type action so that it plays the em0010 Dead motion
 			// group.

@@ -1,4 +1,3 @@
-using app.Action;
 using via;
 
 using app.AI;
