@@ -5,6 +5,9 @@ using StandIn;
 using via;
 using Xunit;
 
+// the engine stand-in is one world per process, as the engine is: tests that run its frame loop take turns
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// A first-commit behaviour run by the engine stand-in as the game runs it: AppE3.E3ConstPosition
 /// on a GameObject follows the normal camera named in its scene data, after finding the camera
@@ -67,5 +70,7 @@ public class StandInTests
 		Assert.Equal(new vec3(1, 2, 3), follower.Transform.Position);
 		Assert.Equal(1f, follower.Transform.AxisZ.x, 3);
 		Assert.DoesNotContain(Loop.Faults, f => f.StartsWith("AppE3") || f.StartsWith("StandInTests"));
+		foreach (var name in new[] { "CameraRoot", "NormalCamera", "MorpheusCamera", "Follower" })
+			GameObject.destroy(scene.findGameObject(name));
 	}
 }
