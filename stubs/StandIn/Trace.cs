@@ -15,6 +15,8 @@ namespace StandIn
 		/// <summary>Sees every call the dispatcher gets and writes those a player would notice.</summary>
 		internal static void Watch(string name, object self, object[] args)
 		{
+			if (!name.StartsWith("via.gui.") && !name.StartsWith("via.wwise."))
+				return;
 			int sep = name.IndexOf("::");
 			string member = name.Substring(sep + 2);
 			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId"))
