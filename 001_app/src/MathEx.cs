@@ -10,6 +10,10 @@ namespace app
 /// </summary>
 public static class MathEx
 {
+	/// <summary>π, π/2 and 1/π, named as in C's math.h.</summary>
+	public const float M_PI = 3.14159265359f;
+	public const float M_HPI = M_PI * 0.5f;
+	public const float M_1_PI = 1.0f / M_PI;
 
 	/// <summary>
 	/// 回転順

@@ -8,6 +8,7 @@ using via.hid;
 using via.motion;
 using via.render;
 using System;
+using debug = via.debug;
 
 namespace app
 {

@@ -3,6 +3,7 @@ using via;
 using via.timeline;
 using via.attribute;
 using via.motion;
+using PlayState = via.timeline.PlayState;
 
 
 namespace app

@@ -253,7 +253,7 @@ namespace app
             }
         }
 
-        public bool checkUpdate(bool isOverReset)
+        public bool checkUpdate(bool isOverReset = false)
         {
             this.update();
             if (isOver)

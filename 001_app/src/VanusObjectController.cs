@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using via;
 using via.attribute;
+using hid = via.hid;
 
 namespace app
 {
