@@ -5,7 +5,6 @@ using via.fsm;
 using via.gui;
 using via.motion;
 using via.render;
-using via.sound;
 using via.storage.saveService;
 using app.cutin;
 using app.vr;
@@ -676,7 +675,7 @@ DOFController.ViewPointControlData newViewPoint = new DOFController.ViewPointCon
 				// branch runs once per cut-in.
 				if (_cutinHandle.MenuHandle.isClosed())
 				{
-					if (_cutinHandle.Result == CutinProc2Choice.ResultDef.Yes)
+					if (_cutinHandle.Result == CutinHandle2Choice.ResultDef.Select1)
 					{
 						SingletonBehavior<SaveDataManager>.Instance.loadFileAutoRequest();
 

@@ -1,6 +1,4 @@
 using via;
-using driverProps;
-using via.sound;
 using via.physics;
 
 namespace app

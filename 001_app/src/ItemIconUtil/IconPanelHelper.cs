@@ -1,4 +1,4 @@
-using Item;
+using static app.Item;
 using via.gui;
 
 namespace app.ItemIconUtil

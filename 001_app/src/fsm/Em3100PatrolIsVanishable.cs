@@ -1,6 +1,5 @@
 using via.attribute;
 using via.behaviortree;
-using via.behaviortree.attributes;
 using via.fsm;
 using via.userdata;
 using via;
@@ -27,7 +26,7 @@ namespace app.fsm
 
         #region public method
 
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
 
@@ -41,7 +40,7 @@ namespace app.fsm
             v.Bool = false;
         }
 
-        public override void update(ActionArg arg)
+        public override void update(via.fsm.ActionArg arg)
         {
             base.update(arg);
 

@@ -1,6 +1,5 @@
 using via.attribute;
 using via.behaviortree;
-using via.behaviortree.attributes;
 using via.fsm;
 using via.userdata;
 using via;
@@ -29,7 +28,7 @@ namespace app.fsm {
         /// Hands the route FSM to the status so other behaviours read it from there; every failure
         /// path reports failed rather than end.
         /// </summary>
-        public override void start(ActionArg arg)
+        public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
             if (Status == null)

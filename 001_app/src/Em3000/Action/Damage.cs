@@ -3,7 +3,6 @@ using via;
 using app.AI;
 using app.Collision;
 using app.Command;
-using app.Math;
 
 namespace app.Em3000.Action
 {
@@ -710,7 +709,7 @@ namespace app.Em3000.Action
                     // the enemy cannot get up while InteractManager reports one in progress.
                     if (InteractManager.IsNowInteract == false)
                     {
-                        float dist = Math.MathEx.distanceXZ(Owner, player);
+                        float dist = MathEx.distanceXZ(Owner, player);
                         if (dist <= MyThink.BattleDirective.chapter3Battle2.DownTimeForwardDistance)
                         {
                             // Near the player the timer runs faster. The extra step is

@@ -2,7 +2,7 @@ using app;
 using app.AI;
 using app.AI.CommonEvaluator;
 using app.AI.CommonGoal;
-using app.AI.GoalArbitrator;
+using static app.AI.GoalArbitrator;
 using app.Enemy.Evaluator;
 using app.Em4000.Evaluator;
 using System;
@@ -12,7 +12,7 @@ namespace app.Em4000.Goal {
 	/// <summary>
 	/// Follow-up grapple, selected only after an attack has succeeded into a grapple.
 	/// </summary>
-	public class Grapple : app.AI.GoalArbitrator.Base {
+	public class Grapple : Base {
 
 		public Grapple(Em4000Think think) {
 			evaluation.addEvaluator(new HasTarget());

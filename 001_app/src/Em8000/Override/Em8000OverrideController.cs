@@ -4,7 +4,6 @@ using via;
 using via.attribute;
 using via.motion;
 using app.Em3000;
-using TIPS;
 
 namespace app.Em8000.Override {
 
@@ -42,7 +41,7 @@ namespace app.Em8000.Override {
 		Em3000Think MyThink;
 		Em3000ActionController MyAction;
 		/// <summary>wpn0001の参照です。</summary>
-		Motion MyWeaponMotion;
+		via.motion.Motion MyWeaponMotion;
 		/// <summary>上半身の参照です。上半身をTargetしてるかを調べるのに使います。</summary>
 		List<Joint> MyUpperJointList;
 		/// <summary>下半身の参照です。下半身をTargetしてるかを調べるのに使います。</summary>
@@ -183,7 +182,7 @@ namespace app.Em8000.Override {
 				IsTargetedLower = checkTargeted(MyLowerJointList);
 			}
 		}
-		public void setWeaponMotion(Motion weaponMotion = null)
+		public void setWeaponMotion(via.motion.Motion weaponMotion = null)
 		{
 			MyWeaponMotion = weaponMotion;
 		}
