@@ -1,9 +1,22 @@
 namespace via.havok;
 
 /// <summary>
-/// Native ragdoll physics component.
+/// Native ragdoll physics component: its bodies follow the motion through keyframe and motor
+/// controllers of per-body strength.
 /// </summary>
 [via.attribute.NativeType]
 public class Ragdoll : PhysicsBase
 {
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    public extern vec3 getCenterOfMass(uint index);
+
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    public extern void setKeyframeControllerStrength(uint index, float strength);
+
+    [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+    public extern void setMotorControllerStrength(uint index, float strength);
+
+    public extern bool KeyframeControllerEnable { get; set; }
+
+    public extern bool MotorControllerEnable { get; set; }
 }
