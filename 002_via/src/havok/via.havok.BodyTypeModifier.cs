@@ -19,6 +19,9 @@ namespace via.havok {
             Type_Dynamic,
             Type_Dynamic_Fixed,
             Type_Dynamic_DisableJointWrite,
+            Static = Type_Static,
+            Keyframed = Type_Keyframed,
+            Dynamic = Type_Dynamic,
         };
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern public BodyType getBodyType();

@@ -9,5 +9,6 @@ namespace via.motion
         Overwrite,
         AddBlend,
         Private,
+        Additive = AddBlend,
     }
 }

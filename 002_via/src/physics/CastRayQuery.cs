@@ -19,6 +19,17 @@ public class CastRayQuery {
   /// <summary>
   /// Both overloads set the ray itself; Ray and RayDistance read it back.
   /// </summary>
+  /// <summary>
+  /// Bits of Options.
+  /// </summary>
+  [NativeType]
+  [global::System.Flags]
+  public enum Option : uint {
+    IsHit = 0x1,
+    AllHits = 0x2,
+    IgnoreBackfaces = 0x4,
+    IgnoreDuplicateHits = 0x8,
+  }
   [MethodImpl( MethodImplOptions.InternalCall )]
   public extern void setRay( vec3 start , vec3 end );
   [MethodImpl( MethodImplOptions.InternalCall )]
