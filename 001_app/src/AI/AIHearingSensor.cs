@@ -782,7 +782,7 @@ namespace app.AI
             // 普通に経路探索を行うとtargetPositionが適切ではなく探索できないケースが発生するので、
             // 上にあげて移動可能高さを考慮して探索する
             // 地下が負につぶれて探せないのである程度上にしています 数値は70-85ぐらいなら大体大丈夫
-            Action<PathQueryReport> pathQueryReportAction = (report) =>
+            QueryFinished pathQueryReportAction = (report) =>
             {
                 // 見つからなかった
                 if (report.Exist == false)

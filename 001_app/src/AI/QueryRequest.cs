@@ -11,7 +11,7 @@ namespace app.AI
 		public via.vec3 endPos { get; set; }
 		public float interruptDist { get; set; }
 		public via.navigation.PathQueryInfo pathQueryInfo { get; set; }
-		public QueryFinished queryReport { get; set; }
+		public via.navigation.QueryFinished queryReport { get; set; }
 
 		/// <summary>
 		/// Only the offsets between start and end are compared, within 0.001 per axis. Two requests
