@@ -27,7 +27,7 @@ namespace app
         /// <summary>
         /// MapHandleを探す
         /// </summary>
-        public static MapHandle findMapHandle(string mapName = "", map.MapType mapType = default(map.MapType))
+        public static MapHandle findMapHandle(string mapName = "", via.navigation.map.MapType mapType = default(via.navigation.map.MapType))
         {
             var mapAry = SceneManager.CurrentScene.findComponents<AIMap>();
             if (mapAry == null)

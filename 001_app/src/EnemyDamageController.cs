@@ -6,7 +6,7 @@ using app.Collision;
 using app;
 
 using DamageInfo = app.Collision.HitController.DamageInfo;
-using AttackUserData = app.HitTestDesigner.AttackUserData;
+using AttackUserData = app.Collision.AttackUserData;
 
 namespace app
 {
