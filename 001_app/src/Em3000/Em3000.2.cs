@@ -101,6 +101,11 @@ namespace app.Em3000.Action
         Em3000_TurnBackAttack = 43,
         Em8000_SuddenAttack = 44,
         Em8000_TurnBackAttack = 45,
+        EscapeEntranceWarp1 = 46,
+        EscapeEntranceWarp2 = 47,
+        EscapeTooFarWarp1 = 48,
+        EscapeTooFarWarp2 = 49,
+        EscapeSafeRoomWarp = 50,
     }
     public enum ActionShort : int
     {

@@ -4,6 +4,37 @@ namespace app.Em3000
     public partial class Em3000ActionController : EnemyActionController
     {
         /// <summary>
+        /// Action numbers by the names the controller's queries use: those of Action.ActionNo, with
+        /// Die for Dead, DamageFront for Damage and TurnForGetIntoCar for the chapter 3 turn.
+        /// TurnWait, RestTornado, DieDown, DieSmall and DamageFrontDown name no action of their own;
+        /// they follow the last action, so no action's number equals them.
+        /// </summary>
+        public enum ActFuncIndex
+        {
+            Walk = app.Em3000.Action.ActionNo.Walk,
+            Zigzag = app.Em3000.Action.ActionNo.Zigzag,
+            StepIn = app.Em3000.Action.ActionNo.StepIn,
+            Turn = app.Em3000.Action.ActionNo.Turn,
+            Rest = app.Em3000.Action.ActionNo.Rest,
+            Attack = app.Em3000.Action.ActionNo.Attack,
+            AttackBack = app.Em3000.Action.ActionNo.AttackBack,
+            AttackKnock = app.Em3000.Action.ActionNo.AttackKnock,
+            AttackRush = app.Em3000.Action.ActionNo.AttackRush,
+            AttackToGrapple = app.Em3000.Action.ActionNo.AttackToGrapple,
+            OpenDoor = app.Em3000.Action.ActionNo.OpenDoor,
+            GetDown = app.Em3000.Action.ActionNo.GetDown,
+            Provoke = app.Em3000.Action.ActionNo.Provoke,
+            TurnForGetIntoCar = app.Em3000.Action.ActionNo.Chapter3Battle1_TurnForGetIntoCar,
+            Die = app.Em3000.Action.ActionNo.Dead,
+            DamageFront = app.Em3000.Action.ActionNo.Damage,
+            TurnWait = app.Em3000.Action.ActionNo.EscapeSafeRoomWarp + 1,
+            RestTornado = app.Em3000.Action.ActionNo.EscapeSafeRoomWarp + 2,
+            DieDown = app.Em3000.Action.ActionNo.EscapeSafeRoomWarp + 3,
+            DieSmall = app.Em3000.Action.ActionNo.EscapeSafeRoomWarp + 4,
+            DamageFrontDown = app.Em3000.Action.ActionNo.EscapeSafeRoomWarp + 5,
+        }
+
+        /// <summary>
         /// Base rate, per second, by which motion speed control raises the speed.
         /// </summary>
         private const float MotionSpeedControlBaseIncreasePerSec = 2;

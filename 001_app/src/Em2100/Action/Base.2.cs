@@ -13,7 +13,7 @@ namespace app.Em2100.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.Walk; }
+            get { return (int)ActionNo.Walk; }
         }
 
         public override uint commandID
@@ -90,7 +90,7 @@ namespace app.Em2100.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.WalkSlow; }
+            get { return (int)ActionNo.WalkSlow; }
         }
 
         public override uint commandID
@@ -143,7 +143,7 @@ namespace app.Em2100.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.WalkFast; }
+            get { return (int)ActionNo.WalkFast; }
         }
 
         public override uint commandID
@@ -192,7 +192,7 @@ namespace app.Em2100.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.Jog; }
+            get { return (int)ActionNo.Jog; }
         }
 
         public override uint commandID
@@ -244,7 +244,7 @@ namespace app.Em2100.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.Turn; }
+            get { return (int)ActionNo.Turn; }
         }
 
         public override uint commandID
@@ -298,7 +298,7 @@ namespace app.Em2100.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.Damage; }
+            get { return (int)ActionNo.Damage; }
         }
 
         public enum Type
@@ -347,7 +347,7 @@ namespace app.Em2100.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.DamageLight; }
+            get { return (int)ActionNo.DamageLight; }
         }
 
         public override uint commandID

@@ -367,7 +367,7 @@ namespace app.Em3000.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.Idle; }
+            get { return (int)ActionNo.Idle; }
         }
 
         public override uint commandID
@@ -409,7 +409,7 @@ namespace app.Em3000.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.IdleBattle; }
+            get { return (int)ActionNo.IdleBattle; }
         }
 
         public override uint commandID
@@ -443,7 +443,7 @@ namespace app.Em3000.Action
     {
         public override int ID
         {
-            get { return (int)Config.ActionType.Rest; }
+            get { return (int)ActionNo.Rest; }
         }
 
         public override uint commandID
@@ -466,23 +466,23 @@ namespace app.Em3000.Action
         /// </summary>
         public override bool isPermitToNext(ActionCode next)
         {
-            if (next.No == (int)Config.ActionType.EscapeEntranceWarp1)
+            if (next.No == (int)ActionNo.EscapeEntranceWarp1)
             {
                 return true;
             }
-            if (next.No == (int)Config.ActionType.EscapeEntranceWarp2)
+            if (next.No == (int)ActionNo.EscapeEntranceWarp2)
             {
                 return true;
             }
-            if (next.No == (int)Config.ActionType.EscapeTooFarWarp1)
+            if (next.No == (int)ActionNo.EscapeTooFarWarp1)
             {
                 return true;
             }
-            if (next.No == (int)Config.ActionType.EscapeTooFarWarp2)
+            if (next.No == (int)ActionNo.EscapeTooFarWarp2)
             {
                 return true;
             }
-            if (next.No == (int)Config.ActionType.EscapeSafeRoomWarp)
+            if (next.No == (int)ActionNo.EscapeSafeRoomWarp)
             {
                 return true;
             }

@@ -25,7 +25,7 @@ namespace app.Em3600.Goal {
         protected override void activateOwn() {
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
-            Action action = new Action() { DoWaitPermitted = true};
+            AI.CommonGoal.Action action = new AI.CommonGoal.Action() { DoWaitPermitted = true};
             action.ActionCode = new ActionCode(23, (int)this.useHole.AppearList[0]);
             action.SuccessHandler += () => {
                 this.sendSuccessEvent();

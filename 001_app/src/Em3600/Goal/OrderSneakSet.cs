@@ -188,7 +188,7 @@ namespace app.Em3600.Goal {
 
             // Gated on BattleDefault, so it can run only after one of the two attacks has
             // succeeded.
-            Action action = new Action();
+            AI.CommonGoal.Action action = new AI.CommonGoal.Action();
             action.ActionCode = new ActionCode(26, (int)sneakHole.SneakList[0]);
             action.evaluation.addEvaluator(new ThinkTypeCheck(ThinkState.BattleDefault));
 

@@ -34,7 +34,7 @@ namespace app.Em3600.Goal {
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 
             //リング移動
-            Action action = new Action();
+            AI.CommonGoal.Action action = new AI.CommonGoal.Action();
             // Reads the first SneakList entry of the current sneak hole, so that hole must be set
             // and its list non-empty.
             action.ActionCode = new ActionCode(25, (int)nowHole.SneakList[0]);

@@ -24,7 +24,7 @@ namespace app.Em3600.Goal {
 
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
-            Action action = new Action();
+            AI.CommonGoal.Action action = new AI.CommonGoal.Action();
             // Step mode with a single action; success is passed straight through.
             action.ActionCode = new ActionCode(28);
 

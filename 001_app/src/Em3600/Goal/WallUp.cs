@@ -21,7 +21,7 @@ namespace app.Em3600.Goal {
 
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
-            Action action = new Action();
+            AI.CommonGoal.Action action = new AI.CommonGoal.Action();
             // Step mode with a single action, so the goal succeeds when that action succeeds.
             action.ActionCode = new ActionCode(27);
             action.RequestHandler += (code) => {
