@@ -38,6 +38,20 @@ namespace app.Em2000.Action {
 	/// </summary>
 	public abstract class Base : EnemyCommandActionBase {
 
+		/// <summary>
+		/// Category numbers as EnemyCommandActionBase.isPermitToNext reads them: 0 other, 1 move,
+		/// 2 attack, 3 damage, 4 grab.
+		/// </summary>
+		public enum Category_t
+		{
+			Normal = 0,
+			Walk = 1,
+			Attack = 2,
+			Damage = 3,
+			Grapple = 4,
+		}
+
+
         /// <summary>
         /// This is the last speed written by updateMotionSpeed or updateFadeoutMotionSpeed. start
         /// reseeds it from layer 0 so easing begins at the current speed.

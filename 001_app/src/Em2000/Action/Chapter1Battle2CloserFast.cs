@@ -40,7 +40,7 @@ namespace app.Em2000.Action
 		/// <summary>
 		/// カテゴリ
 		/// </summary>
-		public override int Category { get { return (int)CommandCategory.Normal; } }
+		public override int Category { get { return (int)Category_t.Normal; } }
 		/// <summary>
 		/// １つ前の行動に対して遷移可能であるか
 		/// </summary>

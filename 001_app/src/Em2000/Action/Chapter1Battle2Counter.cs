@@ -40,7 +40,7 @@ namespace app.Em2000.Action
 		/// <summary>
 		/// カテゴリ
 		/// </summary>
-		public override int Category { get { return (int)CommandCategory.Attack; } }
+		public override int Category { get { return (int)Category_t.Attack; } }
 		/// <summary>
 		/// リクエスト
 		/// </summary>

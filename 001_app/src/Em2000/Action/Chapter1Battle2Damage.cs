@@ -38,7 +38,7 @@ namespace app.Em2000.Action
 		/// <summary>
 		/// カテゴリ
 		/// </summary>
-		public override int Category { get { return (int)CommandCategory.Damage; } }
+		public override int Category { get { return (int)Category_t.Damage; } }
 		/// <summary>
 		/// リクエスト
 		/// </summary>

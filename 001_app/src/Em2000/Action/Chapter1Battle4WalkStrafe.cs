@@ -64,7 +64,7 @@ namespace app.Em2000.Action
 		/// <summary>
 		/// カテゴリ
 		/// </summary>
-		public override int Category { get { return (int)CommandCategory.Normal; } }
+		public override int Category { get { return (int)Category_t.Normal; } }
 		/// <summary>
 		/// １つ前の行動に対して遷移可能であるか
 		/// </summary>
@@ -74,7 +74,7 @@ namespace app.Em2000.Action
 			EnemyCommandActionBase enemyCommandActionBase = commandAction as EnemyCommandActionBase;
 			// Any attack category may interrupt the strafe. A next action that is not an
 			// EnemyCommandActionBase would make this cast null.
-			if (enemyCommandActionBase.Category == (int)CommandCategory.Attack)
+			if (enemyCommandActionBase.Category == (int)Category_t.Attack)
 			{
 				// 攻撃
 				return true;

@@ -2,7 +2,6 @@ using via;
 
 using app.AI;
 using app.Em2100.Evaluator;
-using CommonEvaluator = app.AI.CommonEvaluator;
 
 namespace app.Em2100.Goal
 {

@@ -1,7 +1,6 @@
 using via;
 using app.AI;
 using app.AI.CommonGoal;
-using CommonEvaluator = app.AI.CommonEvaluator;
 
 namespace app.Em2100.Goal
 {

@@ -6,7 +6,6 @@ using app.AI;
 using app.AI.CommonGoal;
 using app.Em2100.Action;
 using app.Em2100.Evaluator;
-using CommonEvaluator = app.AI.CommonEvaluator;
 
 namespace app.Em2100.Goal
 {
