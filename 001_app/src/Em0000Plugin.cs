@@ -82,12 +82,12 @@ namespace app
 				// or this throws.
 				if ( MathEx.isFrontDeg( GameObject.Transform, damageInfo.attackOwner.Transform.Position, 180.0f ) )
 				{
-                    actionCode = new ActionCode((int)app.Em0000.Action.ActionNo.Damage, (int)app.Em0000.Action.DamageNo.Front);
+                    actionCode = new ActionCode((int)app.Em0000.Action.ActionNo.Damage, (int)app.Em0000.Action.Damage.Type.Mid);
 					this.ActionController.requestCommandAction(actionCode);
                 }
 				else
 				{
-					actionCode = new ActionCode((int)app.Em0000.Action.ActionNo.Damage, (int)app.Em0000.Action.DamageNo.Back);
+					actionCode = new ActionCode((int)app.Em0000.Action.ActionNo.Damage, (int)app.Em0000.Action.Damage.Type.Rear);
 					this.ActionController.requestCommandAction(actionCode);
 				}
 			}

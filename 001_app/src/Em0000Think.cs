@@ -29,9 +29,9 @@ namespace app
             base.createGoals();
             // Goals are registered in the pool by kind so that setupGoals can fetch them; fetching
             // a kind that was never pulled here would fail.
-            GoalPool.pull((int)GoalResult.GoalKind.EM0000_DISCOVERY, new app.Em0000.Goal.Discovery());
-            GoalPool.pull((int)GoalResult.GoalKind.EM0000_UNDISCOVERY, new app.Em0000.Goal.UnDiscovery());
-            GoalPool.pull((int)GoalResult.GoalKind.EM0000_WANDER, new app.Em0000.Goal.Wander());
+            GoalPool.pull((int)app.Em0000.Goal.GoalId.Discovery, new app.Em0000.Goal.Discovery());
+            GoalPool.pull((int)app.Em0000.Goal.GoalId.UnDiscovery, new app.Em0000.Goal.UnDiscovery());
+            GoalPool.pull((int)app.Em0000.Goal.GoalId.Wander, new app.Em0000.Goal.Wander());
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace app
                 isSelectOnFinish = true,
             };
             // Wander is the only basic goal; the discovery goals are only pooled here.
-            GoalUpdater.addBasicGoal(GoalPool.fetch((int)GoalResult.GoalKind.EM0000_WANDER));
+            GoalUpdater.addBasicGoal(GoalPool.fetch((int)app.Em0000.Goal.GoalId.Wander));
             GoalUpdater.interruptGoalSelectMode = app.AI.GoalArbitrator.Mode.HighScore;
         }
     }

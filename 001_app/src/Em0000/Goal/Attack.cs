@@ -14,7 +14,7 @@ namespace app.Em0000.Goal
             // The action turns toward the target as it runs, and its end can be cancelled.
             SubGoalPool.pull((int)GoalId.AttackKnife, new AI.CommonGoal.ActionTargetWithStick
             {
-                ActionCode = new ActionCode((int)ActNoUnit.AttackOnly, 0),
+                ActionCode = new ActionCode((int)app.Em0000.Action.ActionNo.Attack, 0),
                 StickValue = 1.0f,
                 CancelableEnd = true,
                 DoWaitPermitted = true,
@@ -28,7 +28,7 @@ namespace app.Em0000.Goal
         public override bool precondition()
         {
             //--アクションチェック
-            if (!this.Status.IsActionPermittedToNext((int)ActNoUnit.AttackOnly))
+            if (!this.Status.IsActionPermittedToNext((int)app.Em0000.Action.ActionNo.Attack))
             {
                 return false;
             }

@@ -14,7 +14,7 @@ namespace app.Em0000.Goal
             // This action waits until the next action is permitted before it starts.
             SubGoalPool.pull((int)GoalId.Throw, new AI.CommonGoal.ActionTarget
             {
-                ActionCode = new ActionCode((int)ActNoUnit.DoubleAction, 0),
+                ActionCode = new ActionCode((int)app.Em0000.Action.ActionNo.Grapple, 0),
                 DoWaitPermitted = true
             });
         }
@@ -25,7 +25,7 @@ namespace app.Em0000.Goal
         public override bool precondition()
         {
             //--アクションチェック
-            if (!this.Status.IsActionPermittedToNext((int)ActNoUnit.DoubleAction))
+            if (!this.Status.IsActionPermittedToNext((int)app.Em0000.Action.ActionNo.Grapple))
             {
                 return false;
             }

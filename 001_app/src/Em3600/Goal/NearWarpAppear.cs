@@ -1,4 +1,5 @@
 using System;
+using app.Command;
 using app.AI;
 using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;

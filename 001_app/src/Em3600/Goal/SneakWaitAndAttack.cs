@@ -69,18 +69,18 @@ namespace app.Em3600.Goal
             grappleAttackStep.GrappleType = type;
             switch (type)
             {
-                case GrappleAttack.Type.Floor:
-                case GrappleAttack.Type.Floor_v1:
+                case app.Em3600.Action.GrappleAttack.Type.Floor:
+                case app.Em3600.Action.GrappleAttack.Type.Floor_v1:
                     grappleAttackStep.IsAppear = true;
                     break;
-                case GrappleAttack.Type.Window:
+                case app.Em3600.Action.GrappleAttack.Type.Window:
                     grappleAttackStep.IsAppear = true;
                     break;
-                case GrappleAttack.Type.Cell:
+                case app.Em3600.Action.GrappleAttack.Type.Cell:
                     break;
-                case GrappleAttack.Type.Choke:
+                case app.Em3600.Action.GrappleAttack.Type.Choke:
                     break;
-                case GrappleAttack.Type.Drop:
+                case app.Em3600.Action.GrappleAttack.Type.Drop:
                     break;
             }
 
