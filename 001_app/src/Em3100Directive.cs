@@ -18,6 +18,8 @@ namespace app
 			/// <summary>Length of one loop of the instructing motion.</summary>
 			public float InstructLoopTimerSec;
 			public float StunTimeSec;
+			/// <summary>Em5520 called out of the bug hole by one instruction.</summary>
+			public int NumInstructEm5520 = 1;
 		}
 
 		[Serializable]
@@ -34,6 +36,9 @@ namespace app
 		{
 			/// <summary>At this health or below the patrol may dash.</summary>
 			public float ThreashouldHPDash;
+			/// <summary>Em5400 and Em5520 called by one patrol instruction.</summary>
+			public int NumInstructEm5400 = 1;
+			public int NumInstructEm5520 = 1;
 			/// <summary>Name of the vision sensor parameter set used in this situation.</summary>
 			public string UseVisionParamName = "";
 		}

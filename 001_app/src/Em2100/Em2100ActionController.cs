@@ -224,7 +224,7 @@ namespace app.Em2100
 					{
                         // 5.0f is passed to setLookAtTarget; its meaning is defined by
                         // LookAtController.
-                        LookAtController.setLookAtTarget(player, Character.HumanJoint.Hash.Head, 5.0f);
+                        LookAtController.setLookAtTarget(player, HumanJoint.Hash.Head, 5.0f);
 					}
 				}
 			}

@@ -181,7 +181,7 @@ namespace app.Em2100.Goal
             public override void moveProcess(MoveInfo info)
             {
                 var action = selectWalkAction(info);
-                var orderset = Context.thinkOrder.getOrderSet() as Goal.Em2100ThinkOrderSet;
+                var orderset = Context.thinkOrder.getOrderSet() as Em2100ThinkOrderSet;
                 // 移動命令だったら歩き以上の移動を行わない
                 if (orderset != null && orderset.isWalkOnly == true)
                 {
@@ -324,7 +324,7 @@ namespace app.Em2100.Goal
             public Jog(WorkingMemory mem) : base(mem) { }
             public override void moveProcess(MoveInfo info)
             {
-                var orderset = Context.thinkOrder.getOrderSet() as Goal.Em2100ThinkOrderSet;
+                var orderset = Context.thinkOrder.getOrderSet() as Em2100ThinkOrderSet;
                 // Under a walk-only order, jogging is turned into a walk toward the same
                 // direction.
                 if (orderset != null && orderset.isWalkOnly == true)

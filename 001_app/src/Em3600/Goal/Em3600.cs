@@ -187,9 +187,9 @@ namespace app.Em3600.Goal{
                 // The appear motion stays paused until ActiveWaitTime (0.5 s) has passed since
                 // activation. Only then does playback resume and the creature become active again.
                 if(!ActiveWaitTimer.checkUpdate(false)){
-                    MyAction.myMotion.PlayState = PlayState.Pause;
+                    MyAction.myMotion.PlayState = via.motion.PlayState.Pause;
                 }else{
-                    MyAction.myMotion.PlayState = PlayState.Play;
+                    MyAction.myMotion.PlayState = via.motion.PlayState.Play;
                     activeMother();
                 }
             };

@@ -168,11 +168,11 @@ namespace app.Em3600.Goal
 			base.activateOwn();
 
 			// 壁の角度を見て通常の攻撃セルアクタか角度が付いている攻撃か
-			var actionType = Em3600Action.WallAttack.Type.FallAttackRev;
+			var actionType = app.Em3600.Action.WallAttack.Type.FallAttackRev;
 			// The dot of the body up with world up. Below CellCheckRate the body counts as tilted,
 			// and the tilted attack variant is used.
 			float rate = MathEx.clampedDot(Context.GameObject.Transform.AxisY, vec3.AxisY);
-			if (rate < Em3600ActionController.CellCheckRate) { actionType = Em3600Action.WallAttack.Type.CellFallAttackRev; }
+			if (rate < Em3600ActionController.CellCheckRate) { actionType = app.Em3600.Action.WallAttack.Type.CellFallAttackRev; }
 
 			// 個別パラメタ取得
 			Em3600Directive.WallAttackConditionParam attackParam = Context.currentDirective.WallMoveModeParam.FallAttackRev;
