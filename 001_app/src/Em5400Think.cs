@@ -1,7 +1,6 @@
 using via;
 using via.attribute;
 using via.behaviortree;
-using via.sound;
 
 using System.Runtime.CompilerServices;
 

@@ -1,6 +1,5 @@
 using via.attribute;
 using via;
-using via.dynamics;
 
 namespace app
 {

@@ -1,7 +1,6 @@
 using System;
 using app.AI;
 using via;
-using via.ai.BT;
 using via.attribute;
 using via.render;
 

@@ -1,6 +1,3 @@
-using via.browse;
-using via.gui.mantle;
-using via.gui.theme;
 using via.gui;
 using via.wwise;
 using System.Runtime.CompilerServices;

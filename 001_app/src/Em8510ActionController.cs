@@ -1,9 +1,6 @@
 using System;
 using via;
 using via.attribute;
-using via.browse;
-using via.gui.mantle;
-using via.gui.theme;
 using via.gui;
 using via.wwise;
 using System.Runtime.CompilerServices;

@@ -1,7 +1,4 @@
 using via.attribute;
-using via.browse;
-using via.gui.mantle;
-using via.gui.theme;
 using via.gui;
 using via.wwise;
 using System.Runtime.CompilerServices;

@@ -1,8 +1,5 @@
 using System;
 using via.attribute;
-using via.browse;
-using via.gui.mantle;
-using via.gui.theme;
 using via.gui;
 using via.wwise;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,4 @@
 using via;
-using via.action;
 using via.attribute;
 namespace app
 {

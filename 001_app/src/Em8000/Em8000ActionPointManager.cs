@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 using app;
 using app.AI;
 
-using Em8000BattleDirective = app.Em8000.Em8000BattleDirective;
+using Em8000BattleDirective = app.Em8000BattleDirective;
 
 namespace app.Em8000
 {

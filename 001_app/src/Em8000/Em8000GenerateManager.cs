@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using via;
-using via.action;
-using via.movement;
 using via.render;
 using app;
 using app.AI;

@@ -2,7 +2,6 @@ using app.Em3000;
 using app.Em4000;
 using System;
 using via;
-using via.dd_gml;
 
 namespace app.Em8000
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using via;
-using via.animation;
-using via.ik;
 using via.motion;
 using via.render;
 using via.timeline;

@@ -1,7 +1,6 @@
 using System;
 using via;
 using via.attribute;
-using via.fsm.attribute;
 using System.Runtime.CompilerServices;
 using app.Em8950.Action;
 

@@ -51,7 +51,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// 次の行動への移行の是非を判定を行います
 		/// </summary>
-		public override System.Boolean isPermitToNext(app.Action.ActionCode next)
+		public override System.Boolean isPermitToNext(app.ActionCode next)
 		{
 			// Appear may interrupt itself, which lets a new appearance type restart it.
 			if (next.No == (int)ActionManager.ActionAlias.Appear)
@@ -63,7 +63,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// アクションの要請
 		/// </summary>
-		public override System.Boolean request(app.Action.ActionCode actionCode)
+		public override System.Boolean request(app.ActionCode actionCode)
 		{
 			this.IsAutoActionEnd = false;
 			this.myActionController.setAdjustPress(false);

@@ -36,7 +36,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// 次の行動への移行の是非を判定を行います
 		/// </summary>
-		public override System.Boolean isPermitToNext(app.Action.ActionCode next)
+		public override System.Boolean isPermitToNext(app.ActionCode next)
 		{
 			// A bite may hand over directly to Grapple.
 			if (next.No == (int)app.Em4000.ActionManager.ActionAlias.Grapple)
@@ -48,7 +48,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// アクションの要請
 		/// </summary>
-		public override System.Boolean request(app.Action.ActionCode actionCode)
+		public override System.Boolean request(app.ActionCode actionCode)
 		{
 			this.IsAutoActionEnd = false;
 			// Damage and guard overlays are eased out so the bite plays unlayered. Strike marks

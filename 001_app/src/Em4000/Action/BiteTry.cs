@@ -36,7 +36,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// 次の行動への移行の是非を判定を行います
 		/// </summary>
-		public override System.Boolean isPermitToNext(app.Action.ActionCode next)
+		public override System.Boolean isPermitToNext(app.ActionCode next)
 		{
 			if (next.No == (int)app.Em4000.ActionManager.ActionAlias.Grapple)
 				return true;
@@ -47,7 +47,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// アクションの要請
 		/// </summary>
-		public override System.Boolean request(app.Action.ActionCode actionCode)
+		public override System.Boolean request(app.ActionCode actionCode)
 		{
 			// Unlike the other bites, this one ends automatically with its motion as well as
 			// through completed().

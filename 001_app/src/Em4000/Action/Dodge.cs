@@ -36,7 +36,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// アクションの要請
 		/// </summary>
-		public override System.Boolean request(app.Action.ActionCode actionCode)
+		public override System.Boolean request(app.ActionCode actionCode)
 		{
 			this.IsAutoActionEnd = false;
 			

@@ -30,7 +30,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// アクションの要請
 		/// </summary>
-		public override System.Boolean request(app.Action.ActionCode actionCode)
+		public override System.Boolean request(app.ActionCode actionCode)
 		{
 			// With both arms and both legs lost, hit id 0 is queued to be skipped for the rest of
 			// the fall.

@@ -102,7 +102,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// 次の行動への移行の是非を判定を行います
 		/// </summary>
-		public override System.Boolean isPermitToNext(app.Action.ActionCode next)
+		public override System.Boolean isPermitToNext(app.ActionCode next)
 		{
 			// Moving can always be suspended while the status allows it. Another Move is refused,
 			// and Patrol is accepted only with the Destination type.
@@ -121,7 +121,7 @@ namespace app.Em4000.Action
 		/// <summary>
 		/// アクションの要請
 		/// </summary>
-		public override System.Boolean request(app.Action.ActionCode actionCode)
+		public override System.Boolean request(app.ActionCode actionCode)
 		{
 			this.IsAutoActionEnd = false;
 			this.updatePivotAngleFromNavi();

@@ -2,7 +2,7 @@ using System;
 using via;
 using via.motion;
 using app.Collision;
-using EnemySlipParameter = app.battle.enemy.Em4100ActionController.EnemySlipParameter;
+using EnemySlipParameter = app.EnemySlipParameter;
 
 
 namespace app.Em4100.Action

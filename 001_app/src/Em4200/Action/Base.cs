@@ -22,5 +22,23 @@ namespace app.Em4200.Action
             myThink = owner.getComponent<Em4200Think>();
             myStatus = owner.getComponent<Em4200Status>();
         }
+
+        /// <summary>
+        /// Whether the sequence's force-cancel flag may cut this action short.
+        /// </summary>
+        protected virtual bool isForceCancelable()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// A forced cancel from the sequence lets any next action interrupt, unless the action
+        /// refuses it.
+        /// </summary>
+        public override bool isPermitToNext(ActionCode next)
+        {
+            if (isForceCancelable() && myActionController != null && myActionController.battleCondition.isForceCancel) return true;
+            return base.isPermitToNext(next);
+        }
     }
 }

@@ -1,7 +1,6 @@
 using via;
 using via.motion;
 using via.render;
-using viasync;
 using app.AI;
 using static app.AI.Evaluator;
 

@@ -1,6 +1,4 @@
 using via;
-using via.action;
-using via.movement;
 using via.render;
 using app;
 using app.AI;

@@ -1,10 +1,7 @@
 using via;
-using via.action;
 using via.effect;
-using via.movement;
 using via.navigation;
 using via.render;
-using via.sound;
 using app;
 using app.AI;
 using app.Em8000;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using via;
 using via.attribute;
-using via.dd_gml;
 using via.hid;
 using static via.io;
 using static via.os;

@@ -1,6 +1,5 @@
 using via;
 using via.attribute;
-using via.gui.chart;
 using static app.Em8000ScarController;
 
 namespace app.Em8000.Lost

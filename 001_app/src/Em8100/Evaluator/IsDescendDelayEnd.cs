@@ -1,5 +1,4 @@
 using app.Collision;
-using viacore;
 using via;
 using via.attribute;
 

@@ -1,5 +1,4 @@
 using app.AI;
-using viacore;
 using via;
 using via.attribute;
 

@@ -2,7 +2,6 @@ using app.AI;
 using app.AI.CommonGoal;
 using via;
 using via.attribute;
-using viacore;
 using app.Command;
 
 namespace app.Em8100.Goal

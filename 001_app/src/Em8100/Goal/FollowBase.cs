@@ -1,7 +1,6 @@
 using app.AI;
 using app.AI.CommonEvaluator;
 using app.Em8100.Evaluator;
-using viacore;
 using via;
 using via.attribute;
 

@@ -3,7 +3,6 @@ using app.AI.CommonGoal;
 using app.AI.CommonEvaluator;
 using via;
 using via.attribute;
-using viacore;
 
 namespace app.Em8100.Goal
 {

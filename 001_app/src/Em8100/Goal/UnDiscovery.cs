@@ -1,4 +1,3 @@
-using viacore;
 using via.attribute;
 
 namespace app.Em8100.Goal

@@ -82,7 +82,7 @@ namespace app.Em8520.Goal
     /// Straight attack fires only while the target is within 2.5 units on the XZ plane, so height
     /// differences are ignored.
     /// </summary>
-    public class StraightAttackFlow : Goal.Base
+    public class StraightAttackFlow : Base
     {
         private float AttackRange = 2.5f;
 
@@ -119,7 +119,7 @@ namespace app.Em8520.Goal
     /// Bite needs the target within 1.5 units on XZ and an obstacle check between this object and
     /// the target, so it is a shorter reach than the 2.5 straight attack.
     /// </summary>
-    public class BiteAttackFlow : Goal.Base
+    public class BiteAttackFlow : Base
     {
         private float AttackRange = 1.5f;
 
@@ -154,7 +154,7 @@ namespace app.Em8520.Goal
     /// <summary>
     /// Scores only while the creature has not appeared, since IsAppeared is inverted.
     /// </summary>
-    public class Appear : Goal.Base
+    public class Appear : Base
     {
         public Appear()
         {
@@ -182,7 +182,7 @@ namespace app.Em8520.Goal
         }
     }
 
-    public class Idle : Goal.Base
+    public class Idle : Base
     {
         protected override void activateOwn()
         {
@@ -201,7 +201,7 @@ namespace app.Em8520.Goal
     /// <summary>
     /// Shared gate and cooldown for every attack of the small biter.
     /// </summary>
-    public class AttackBase : Goal.Base
+    public class AttackBase : Base
     {
         private TinyTimer WaitAttackRightTimer = new TinyTimer();
         private float WaitAttackRightTime = 2.5f;
@@ -258,7 +258,7 @@ namespace app.Em8520.Goal
     /// Each attack class only picks the action code; the action runs only while HasAttackRight
     /// holds.
     /// </summary>
-    public class KnockAttack : Goal.AttackBase
+    public class KnockAttack : AttackBase
     {
         protected override void activateOwn()
         {
@@ -271,7 +271,7 @@ namespace app.Em8520.Goal
         }
     }
 
-    public class BiteAttack : Goal.AttackBase
+    public class BiteAttack : AttackBase
     {
         protected override void activateOwn()
         {
@@ -284,7 +284,7 @@ namespace app.Em8520.Goal
         }
     }
 
-    public class StraightAttack : Goal.AttackBase
+    public class StraightAttack : AttackBase
     {
         protected override void activateOwn()
         {
@@ -300,7 +300,7 @@ namespace app.Em8520.Goal
     /// <summary>
     /// Uses the same action code 7 as StraightAttack; only the think state that selects it differs.
     /// </summary>
-    public class StraightRandomAttack : Goal.AttackBase
+    public class StraightRandomAttack : AttackBase
     {
         protected override void activateOwn()
         {

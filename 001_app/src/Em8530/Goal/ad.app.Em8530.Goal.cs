@@ -49,7 +49,7 @@ namespace app.Em8530.Goal
     /// Passive wall: idles, runs Appear and Stun as the highest-scoring interrupts, and keeps the
     /// attack tentacle off.
     /// </summary>
-    public class BustlingWallFlow : Goal.Base
+    public class BustlingWallFlow : Base
     {
         protected override void activateOwn()
         {
@@ -76,7 +76,7 @@ namespace app.Em8530.Goal
         }
     }
 
-    public class MeatWallFlow : Goal.Base
+    public class MeatWallFlow : Base
     {
         protected override void activateOwn()
         {
@@ -106,7 +106,7 @@ namespace app.Em8530.Goal
     /// Press has no interrupts at all, so it cannot be stunned or re-appear while this flow is
     /// active.
     /// </summary>
-    public class PressWallFlow : Goal.Base
+    public class PressWallFlow : Base
     {
         protected override void activateOwn()
         {
@@ -131,7 +131,7 @@ namespace app.Em8530.Goal
     /// Active tentacle phase. Interrupts are re-arbitrated every frame in FirstScore order, so
     /// Appear, then Stun, outrank the attacks.
     /// </summary>
-    public class TentacleAttackFlow : Goal.Base
+    public class TentacleAttackFlow : Base
     {
         private TinyTimer BustlingAttackTimer = new TinyTimer();
 
@@ -197,7 +197,7 @@ namespace app.Em8530.Goal
     /// Large wall's entry: tentacles are held stunned for 1 s, then the goal ends and releases
     /// them.
     /// </summary>
-    public class Appear : Goal.Base
+    public class Appear : Base
     {
         private TinyTimer AppearTimer = new TinyTimer();
 
@@ -237,7 +237,7 @@ namespace app.Em8530.Goal
         }
     }
 
-    public class Idle : Goal.Base
+    public class Idle : Base
     {
         protected override void activateOwn()
         {
@@ -255,7 +255,7 @@ namespace app.Em8530.Goal
         }
     }
 
-    public class IdleHoming : Goal.Base
+    public class IdleHoming : Base
     {
         protected override void activateOwn()
         {
@@ -274,7 +274,7 @@ namespace app.Em8530.Goal
         }
     }
 
-    public class Press : Goal.Base
+    public class Press : Base
     {
         protected override void activateOwn()
         {
@@ -301,7 +301,7 @@ namespace app.Em8530.Goal
     /// Runs only while the think component reports a stun. The length comes from battleDirective
     /// StunTime.
     /// </summary>
-    public class Stun : Goal.Base
+    public class Stun : Base
     {
         private TinyTimer StunTimer = new TinyTimer();
 
@@ -340,7 +340,7 @@ namespace app.Em8530.Goal
         }
     }
 
-    public class AttackBase : Goal.Base
+    public class AttackBase : Base
     {
         /// <summary>
         /// Marks that the permit request was sent in activateOwn, so the first update waits one

@@ -1,6 +1,5 @@
 using app.AI;
 using static app.AI.GoalArbitrator;
-using static app.Dialog.DialogEvent;
 
 namespace app.Em8950.Goal
 {

@@ -1,7 +1,6 @@
 using System;
 using via;
 using static via.collision;
-using via.device;
 using via.hid;
 using via.navigation;
 using via.network;

@@ -2,12 +2,10 @@ using System;
 using via;
 using via.render;
 using via.physics;
-using via.bounding;
 using via.motion;
 using via.navigation;
 using via.hid;
 using via.effect;
-using via.sound;
 
 namespace app.Em8000.Goal.Scissors
 {

@@ -1,0 +1,54 @@
+using via;
+using via.physics;
+
+namespace app.Em8100.Action
+{
+    /// <summary>
+    /// Base of the Em8100 actions: the components of the enemy that the actions drive, looked up
+    /// once at setup.
+    /// </summary>
+    public abstract class Base : EnemyCommandActionBase
+    {
+        protected Em8100ActionController MyAction { get; private set; }
+
+        protected Em8100Think MyThink { get; private set; }
+
+        protected IEm8100Status MyStatus { get; private set; }
+
+        protected Em8100OverrideActionController MyOverrideActionController { get; private set; }
+
+        protected Em8100WeakController MyWeakController { get; private set; }
+
+        protected MovementController MyMovementController { get; private set; }
+
+        protected app.MotionManager MyMotionManager { get; private set; }
+
+        protected SmoothAnimator MySmoothAnimator { get; private set; }
+
+        protected ObjectEffectManager MyObjectEffectManager { get; private set; }
+
+        protected Collision.HitController MyHitController { get; private set; }
+
+        protected WwiseContainerApp MyWwiseContainerApp { get; private set; }
+
+        protected RequestSetCollider MyRequestSetCollider { get; private set; }
+
+        public override void setup(GameObject owner, CommandActionController actionController)
+        {
+            base.setup(owner, actionController);
+
+            MyAction = owner.getComponent<Em8100ActionController>();
+            MyThink = owner.getComponent<Em8100Think>();
+            MyStatus = Util.getCharacterStatus<IEm8100Status>(owner);
+            MyOverrideActionController = owner.getComponent<Em8100OverrideActionController>();
+            MyWeakController = owner.getComponent<Em8100WeakController>();
+            MyMovementController = owner.getComponent<MovementController>();
+            MyMotionManager = owner.getComponent<app.MotionManager>();
+            MySmoothAnimator = owner.getComponent<SmoothAnimator>();
+            MyObjectEffectManager = owner.getComponent<ObjectEffectManager>();
+            MyHitController = owner.getComponent<Collision.HitController>();
+            MyWwiseContainerApp = owner.getComponent<WwiseContainerApp>();
+            MyRequestSetCollider = owner.getComponent<RequestSetCollider>();
+        }
+    }
+}
