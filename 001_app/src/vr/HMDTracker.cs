@@ -13,24 +13,24 @@ namespace app.vr
         {
             base.start();
             var result = via.hid.VrTracker.startHMD();
-            // True only when the engine reports OK; other start statuses are shown as failure.
-            return result == via.hid.VrTracker.StartStatus.OK;
+            // True only when the engine reports Success; other start statuses are shown as failure.
+            return result == via.hid.VrTracker.StartStatus.Success;
         }
 
         public override bool stop()
         {
             base.stop();
             var result = via.hid.VrTracker.stopHMD();
-            return result == via.hid.VrTracker.StopStatus.OK;
+            return result == via.hid.VrTracker.StopStatus.Success;
         }
 
         /// <summary>
-        /// Recalibrates the headset with the zero calibration type after the base bookkeeping.
+        /// Recalibrates the headset with the position calibration type after the base bookkeeping.
         /// </summary>
         public override void doCalibration()
         {
             base.doCalibration();
-            via.hid.VrTracker.recalibrateHMD(via.hid.VrTracker.CalibrationType.Zero);
+            via.hid.VrTracker.recalibrateHMD(via.hid.VrTracker.CalibrationType.Position);
         }
     }
 }

@@ -30,11 +30,11 @@ namespace app.vr
             get
             {
                 // This checks for null before reading Connecting.
-                if (GamePad.getDualshock4Device(UserIndex.First) == null)
+                if (GamePad.getDualshock4Device(UserIndex.User0) == null)
                 {
                     return false;
                 }
-                return GamePad.getDualshock4Device(UserIndex.First).Connecting;
+                return GamePad.getDualshock4Device(UserIndex.User0).Connecting;
             }
         }
 

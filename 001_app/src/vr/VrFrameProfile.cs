@@ -24,10 +24,10 @@ namespace app.vr
         public via.Size FontSize = new via.Size(96, 96);
 
         [via.attribute.Description("表示切り替えボタン1")]
-        public GamePadButton Button1 = GamePadButton.Down;
+        public GamePadButton Button1 = GamePadButton.LDown;
 
         [via.attribute.Description("表示切り替えボタン2")]
-        public GamePadButton Button2 = GamePadButton.Up;
+        public GamePadButton Button2 = GamePadButton.LUp;
 
         private float OutputFPS = 0.0f;
         private float OutputRFPS = 0.0f;

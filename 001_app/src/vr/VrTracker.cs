@@ -28,7 +28,7 @@ namespace app.vr
             {
                 // Subclasses must override ResultData; the base version throws, so Tracking would
                 // throw too.
-                return ResultData.TrackerStatus == VrTrackerResultData.Status.Active;
+                return ResultData.TrackerStatus == VrTrackerResultData.Status.Tracking;
             }
         }
 
@@ -101,7 +101,7 @@ namespace app.vr
         {
             get
             {
-                return UserIndex.First;
+                return UserIndex.User0;
             }
         }
 
@@ -139,7 +139,7 @@ namespace app.vr
             base.start();
             VrTracker.StartStatus status = VrTracker.startDualshock4(UserIndex);
 
-            return status == VrTracker.StartStatus.NoError;
+            return status == VrTracker.StartStatus.Success;
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace app.vr
             base.stop();
             VrTracker.StopStatus status = VrTracker.stopDualshock4(UserIndex);
 
-            return status == VrTracker.StopStatus.NoError;
+            return status == VrTracker.StopStatus.Success;
         }
 
         /// <summary>
@@ -161,8 +161,8 @@ namespace app.vr
         public override void doCalibration()
         {
             base.doCalibration();
-            // Only roll and pitch are recalibrated.
-            VrTracker.recalibrateDualshock4(VrTracker.CalibrationType.RollPitch);
+            // Roll and pitch are recalibrated together with the position.
+            VrTracker.recalibrateDualshock4(VrTracker.CalibrationType.All);
         }
     }
 }

@@ -34,13 +34,13 @@ namespace via.dev.vr
             float up = 0.0f;
 
             // decrease position.y
-            if ((device.Button & GamePadButton.ArrowDown) != 0)
+            if ((device.Button & GamePadButton.LDown) != 0)
             {
                 up -= _PositionSpeed;
             }
 
             // increase position.y
-            if ((device.Button & GamePadButton.ArrowUp) != 0)
+            if ((device.Button & GamePadButton.LUp) != 0)
             {
                 up += _PositionSpeed;
             }
