@@ -2,8 +2,6 @@ using via;
 using via.motion;
 using System.Runtime.CompilerServices;
 using via.physics;
-using static app.RPGEquation;
-using static app.AttackDamageUtil;
 using app.Collision;
 
 namespace app.SequenceTrackObject
