@@ -256,13 +256,13 @@ namespace AppE3 {
                 // tracking is applied.
                 if (CalibratorManager.Calibrating)
                 {
-                    if ((state.TrackerStatus != VrTrackerResultData.Status.TRACK) &&
-                        (state.TrackerStatus != VrTrackerResultData.Status.POSE_LOST))
+                    if ((state.TrackerStatus != VrTrackerResultData.Status.Tracking) &&
+                        (state.TrackerStatus != VrTrackerResultData.Status.NotTracking))
                     {
                         return;
                     }
                 }
-                else if (state.TrackerStatus != VrTrackerResultData.Status.TRACK)
+                else if (state.TrackerStatus != VrTrackerResultData.Status.Tracking)
                 {
                     return;
                 }
@@ -289,7 +289,7 @@ namespace AppE3 {
 		private void applyPosition(VrTrackerResultData state)
         {
             // Position is skipped on POSE_LOST, so during calibration only rotation can update.
-            if (state.TrackerStatus != VrTrackerResultData.Status.TRACK)
+            if (state.TrackerStatus != VrTrackerResultData.Status.Tracking)
             {
                 return;
             }

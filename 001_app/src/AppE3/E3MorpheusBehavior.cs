@@ -134,10 +134,10 @@ namespace AppE3 {
 				// Outputs of other distortion types are ignored. If several outputs share an eye,
 				// the last one wins.
 				switch(output.DistortionType) {
-					case DistortionType.LEFT_EYE:
+					case DistortionType.Left:
 						LeftCamera = cameraComponent;
 					break;
-					case DistortionType.RIGHT_EYE:
+					case DistortionType.Right:
 						RightCamera = cameraComponent;
 					break;
 				}

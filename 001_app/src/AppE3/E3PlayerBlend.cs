@@ -453,7 +453,7 @@ namespace AppE3
             // Position counts as tracked only with a connected headset and a pad position
             // validation of Good.
             return this.isMorpheusEnable() &&
-                   VrServiceBase<VrTrackerService>.Instance.GamePad.ResultData.PositionValidattion == VrTrackerResultData.Validation.Good;
+                   VrServiceBase<VrTrackerService>.Instance.GamePad.ResultData.PositionValidattion == VrTrackerResultData.Validation.Active;
         }
         private bool isTrackingOrientation()
         {
@@ -462,7 +462,7 @@ namespace AppE3
                 return false;
             }
             return this.isMorpheusEnable() &&
-                   VrServiceBase<VrTrackerService>.Instance.GamePad.ResultData.OrientationValidation == VrTrackerResultData.Validation.Good;
+                   VrServiceBase<VrTrackerService>.Instance.GamePad.ResultData.OrientationValidation == VrTrackerResultData.Validation.Active;
         }
         /// <summary>
         /// オブジェクトの目標座標を更新する
@@ -521,7 +521,7 @@ namespace AppE3
 
             if (null != VrServiceBase<VrTrackerService>.Instance.GamePad.ResultData &&
                 true == VrServiceBase<VrTrackerService>.Instance.GamePad.Tracking &&
-                VrTrackerResultData.Validation.Good == VrServiceBase<VrTrackerService>.Instance.GamePad.ResultData.PositionValidattion)
+                VrTrackerResultData.Validation.Active == VrServiceBase<VrTrackerService>.Instance.GamePad.ResultData.PositionValidattion)
             {
                 // The hand's Y angle plus 180 degrees turns the pad orientation toward the
                 // player's hand facing.

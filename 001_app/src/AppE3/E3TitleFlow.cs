@@ -32,7 +32,7 @@ namespace AppE3
 			Stop
 		}
 
-		const GamePadButton PauseButton = GamePadButton.RIGHT_STICK;
+		const GamePadButton PauseButton = GamePadButton.RStickPush;
 		const float PauseTime = 2f;
 		public State CurrentState { get { return state; } }
 		public Boolean IsNoReboot = false;

@@ -54,7 +54,7 @@ namespace AppE3
         {
             timer -= Application.DeltaTime;
             var PadDecice = SingletonBehavior<PadManager>.Instance.getPad(PadManager.PadNo.Pad1).getDevice();
-            if ((PadDecice.ButtonDown & GamePadButton.ANY) != 0 || timer < 0)
+            if ((PadDecice.ButtonDown & GamePadButton.All) != 0 || timer < 0)
             {
                 window.Open = false;
             }

@@ -6,7 +6,7 @@ namespace app.fsm
     /// <summary>
     /// 武器を装備セットするFsm
     /// </summary>
-    [FsmCategory(FsmCategoryAttribute.Category.Character)]
+    [FsmCategory(FsmCategoryAttribute.Category.Fsm)]
     [DisplayName("appFsm.EquipWeaponSet")]
     public class EquipWeaponSet : via.fsm.Action
     {

@@ -6,7 +6,7 @@ namespace app.fsm
     /// <summary>
     /// MotFSM専用武器を装備セットするFsm
     /// </summary>
-    [FsmCategory(FsmCategoryAttribute.Category.Motion)]
+    [FsmCategory(FsmCategoryAttribute.Category.Mot)]
     [DisplayName("MotFsm.EquipWeaponSet")]
     public class EquipWeaponSetForMotFsm : MotFsmActionBase
     {

@@ -10,7 +10,7 @@ namespace app.fsm
     /// </summary>
     [DisplayName("MotFsm.MotionSpeedSet")]
     [FsmDisplayName("MotionSpeedSet Speed={Speed}")]
-    [FsmCategory(FsmCategoryAttribute.Category.Motion)]
+    [FsmCategory(FsmCategoryAttribute.Category.Mot)]
     public class MotionSpeedSet : MotFsmActionBase
     {
         /// <summary>

@@ -16,6 +16,6 @@ namespace app.test
 			via.wwise.WwiseDriver.Language = CurrentLanguage;
 		}
 
-		public Language CurrentLanguage = Language.JAPANESE;
+		public Language CurrentLanguage = Language.Japanese;
 	}
 }

@@ -18,7 +18,7 @@ namespace AppE3.morpheus
         /// canceled. While it is set, new requests are ignored.
         /// </summary>
         private bool _IsCalibrating = false;
-        private via.hid.VrTracker.CalibrationType _CalibrationType = via.hid.VrTracker.CalibrationType.POSE;
+        private via.hid.VrTracker.CalibrationType _CalibrationType = via.hid.VrTracker.CalibrationType.All;
         /// <summary>
         /// A pending request is retried every update and again when the device switches, so it
         /// survives a tracker that has not started yet.
@@ -143,15 +143,15 @@ namespace AppE3.morpheus
         private bool checkCalibrationFinished()
         {
             // トラッカー自体もステータスもトラッキング中でなければならない
-            var result = VrTracker.ResultData.TrackerStatus == VrTrackerResultData.Status.TRACKING;
+            var result = VrTracker.ResultData.TrackerStatus == VrTrackerResultData.Status.Tracking;
             
             // POSE calibration also needs both position and orientation validation enabled. Other
             // types only need tracking status.
-            if (_CalibrationType == via.hid.VrTracker.CalibrationType.POSE)
+            if (_CalibrationType == via.hid.VrTracker.CalibrationType.All)
             {
                 // 位置・回転の検証ステータスが有効でなければならない
-                result &= VrTracker.ResultData.PositionValidattion == VrTrackerResultData.Validation.VALIDATION_ENABLE;
-                result &= VrTracker.ResultData.OrientationValidation == VrTrackerResultData.Validation.VALIDATION_ENABLE;
+                result &= VrTracker.ResultData.PositionValidattion == VrTrackerResultData.Validation.Active;
+                result &= VrTracker.ResultData.OrientationValidation == VrTrackerResultData.Validation.Active;
             }
 
             return result;
@@ -363,8 +363,8 @@ namespace AppE3.morpheus
             {
                 switch (index)
                 {
-                    case (int)Dualshock4Target.ANY:   return _Devices[(int)Dualshock4Target.ANY];
-                    case (int)Dualshock4Target.USER1: return _Devices[(int)Dualshock4Target.USER1];
+                    case (int)Dualshock4Target.Index0:   return _Devices[(int)Dualshock4Target.Index0];
+                    case (int)Dualshock4Target.Index1: return _Devices[(int)Dualshock4Target.Index1];
                     // Reading any other index throws, but writing to one below is silently
                     // ignored.
                     default:                          throw new IndexOutOfRangeException();
@@ -374,8 +374,8 @@ namespace AppE3.morpheus
             {
                 switch (index)
                 {
-                    case (int)Dualshock4Target.ANY:   _Devices[(int)Dualshock4Target.ANY] = value;   break;
-                    case (int)Dualshock4Target.USER1: _Devices[(int)Dualshock4Target.USER1] = value; break;
+                    case (int)Dualshock4Target.Index0:   _Devices[(int)Dualshock4Target.Index0] = value;   break;
+                    case (int)Dualshock4Target.Index1: _Devices[(int)Dualshock4Target.Index1] = value; break;
                     default:                          return;
                 }
             }
@@ -395,11 +395,11 @@ namespace AppE3.morpheus
         public virtual bool Usable { get { return false; } }
 
         public DeviceKind DeviceKind
-        { get { return _CachedDevice == null ? DeviceKind.UNKNOWN : _CachedDevice.DeviceKind; } }
+        { get { return _CachedDevice == null ? DeviceKind.Unknown : _CachedDevice.DeviceKind; } }
         public UserIndex UserIndex
-        { get { return _CachedDevice == null ? UserIndex.NONE : _CachedDevice.UserIndex; } }
+        { get { return _CachedDevice == null ? UserIndex.Invalid : _CachedDevice.UserIndex; } }
         public DeviceIndex DeviceIndex
-        { get { return _CachedDevice == null ? DeviceIndex.NONE : _CachedDevice.DeviceIndex; } }
+        { get { return _CachedDevice == null ? DeviceIndex.Invalid : _CachedDevice.DeviceIndex; } }
 
         /// <summary>
         /// Starts with a no-op handler so that raising the event never finds it empty.
@@ -477,7 +477,7 @@ namespace AppE3.morpheus
         /// <summary>
         /// A controller counts as usable only when it is connected and has a user index assigned.
         /// </summary>
-        public override bool Usable { get { return CachedDevice == null ? false : CachedDevice.UserIndex == UserIndex.NONE ? false : true; } }
+        public override bool Usable { get { return CachedDevice == null ? false : CachedDevice.UserIndex == UserIndex.Invalid ? false : true; } }
         public GamePadDevice CachedDevice { get { return base.CachedDevice as GamePadDevice; } }
 
         private void setupDeviceAccessor()
@@ -486,8 +486,8 @@ namespace AppE3.morpheus
             {
                 // ANY reads the first user's controller. Every other target reads the second
                 // user's controller.
-                if (Target == Dualshock4Target.ANY) { return GamePad.getDualshock4Device(UserIndex.FIRST);  }
-                else                                { return GamePad.getDualshock4Device(UserIndex.SECOND); }
+                if (Target == Dualshock4Target.Index0) { return GamePad.getDualshock4Device(UserIndex.User0);  }
+                else                                { return GamePad.getDualshock4Device(UserIndex.User1); }
             });
         }
     }
@@ -512,7 +512,7 @@ namespace AppE3.morpheus
                 createObject(out device);
                 // Slot 0 follows the first user and slot 1 the second, matching the accessor in
                 // DS4Device.
-                device.Target = (i == 0 ? Dualshock4Target.ANY : Dualshock4Target.USER1);
+                device.Target = (i == 0 ? Dualshock4Target.Index0 : Dualshock4Target.Index1);
                 _DS4List[i] = device;
             }
         }
@@ -587,8 +587,8 @@ namespace AppE3.morpheus
                 {
                     switch (renderOutput.DistortionType)
                     {
-                        case via.render.DistortionType.SB_LEFT: LeftCamera = cameraObj.getComponent<Camera>(); break;
-                        case via.render.DistortionType.SB_RIGHT: RightCamera = cameraObj.getComponent<Camera>(); break;
+                        case via.render.DistortionType.Left: LeftCamera = cameraObj.getComponent<Camera>(); break;
+                        case via.render.DistortionType.Right: RightCamera = cameraObj.getComponent<Camera>(); break;
                         default: via.debug.warningLine("LeftでもRightでもないDistortionTypeのカメラが存在している"); break;
                     }
                 }
@@ -606,8 +606,8 @@ namespace AppE3.morpheus
             }
 
             // Sets local positions, so the eye offsets are relative to the camera root.
-            LeftCamera.GameObject.Transform.LocalPosition = DeviceManager.HMD.CachedDevice.getEyePosition(MorpheusDevice.StereoEye.LEFT);
-            RightCamera.GameObject.Transform.LocalPosition = DeviceManager.HMD.CachedDevice.getEyePosition(MorpheusDevice.StereoEye.RIGHT);
+            LeftCamera.GameObject.Transform.LocalPosition = DeviceManager.HMD.CachedDevice.getEyePosition(MorpheusDevice.StereoEye.Left);
+            RightCamera.GameObject.Transform.LocalPosition = DeviceManager.HMD.CachedDevice.getEyePosition(MorpheusDevice.StereoEye.Right);
         }
     }
     public class Initiator : ManagerBase
@@ -747,13 +747,13 @@ namespace AppE3.morpheus
         protected override bool isStarted()
         { return via.hid.VrTracker.checkStartedHMD(); }
         protected override bool isTracking()
-        { return ResultData.TrackerStatus == VrTrackerResultData.Status.TRACKING; }
+        { return ResultData.TrackerStatus == VrTrackerResultData.Status.Tracking; }
         protected override VrTrackerResultData getResultData()
         { return via.hid.VrTracker.ResultDataHMD; }
         protected override bool startTracking()
-        { return via.hid.VrTracker.startHMD() == via.hid.VrTracker.StartStatus.SUCCESS; }
+        { return via.hid.VrTracker.startHMD() == via.hid.VrTracker.StartStatus.Success; }
         protected override bool stopTracking()
-        { return via.hid.VrTracker.stopHMD() == via.hid.VrTracker.StopStatus.SUCCESS; }
+        { return via.hid.VrTracker.stopHMD() == via.hid.VrTracker.StopStatus.Success; }
     }
     public class DS4VrTracker : VrTracker
     {
@@ -769,13 +769,13 @@ namespace AppE3.morpheus
         protected override bool isStarted()
         { return via.hid.VrTracker.checkStartedDualshock4(Device.UserIndex); }
         protected override bool isTracking()
-        { return ResultData.TrackerStatus == VrTrackerResultData.Status.TRACKING; }
+        { return ResultData.TrackerStatus == VrTrackerResultData.Status.Tracking; }
         protected override VrTrackerResultData getResultData()
         { return via.hid.VrTracker.getResultDataDualshock4(Device.UserIndex); }
         protected override bool startTracking()
-        { return via.hid.VrTracker.startDualshock4(Device.UserIndex) == via.hid.VrTracker.StartStatus.SUCCESS; }
+        { return via.hid.VrTracker.startDualshock4(Device.UserIndex) == via.hid.VrTracker.StartStatus.Success; }
         protected override bool stopTracking()
-        { return via.hid.VrTracker.stopDualshock4(Device.UserIndex) == via.hid.VrTracker.StopStatus.SUCCESS; }
+        { return via.hid.VrTracker.stopDualshock4(Device.UserIndex) == via.hid.VrTracker.StopStatus.Success; }
     }
     public class VrTrackerManager : ManagerBase
     {

@@ -198,14 +198,14 @@ namespace app.Test.Morpheus
 						foreach (RenderOutput output in outputs)
 						{
 							// 左目
-							if (output.DistortionType == DistortionType.DistortionStereoLeft)
+							if (output.DistortionType == DistortionType.Left)
 							{
                                 // The camera may be null if the output object has no Camera
                                 // component.
                                 LeftCamera = output.GameObject.getComponent<Camera>();
                             }
 							// 右目
-							if (output.DistortionType == DistortionType.DistortionStereoRight)
+							if (output.DistortionType == DistortionType.Right)
 							{
                                 RightCamera = output.GameObject.getComponent<Camera>();
                             }
