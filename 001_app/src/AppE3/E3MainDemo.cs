@@ -82,7 +82,7 @@ namespace AppE3 {
 		public override void update()
 		{
 			//タイムラインの演出が終わっていたら TimelinePlayComplete に触れたタイミング
-			if( this.timeline != null && this.timeline.PlayState == via.timeline.PlayState.TIMELINE_PLAYCOMPLETE )
+			if( this.timeline != null && this.timeline.PlayState == via.timeline.PlayState.End )
 			{
 				this.isFinishDemo = true;
 			}
@@ -111,7 +111,7 @@ namespace AppE3 {
                 // exists.
                 app.SingletonBehavior<E3SoundManager>.Instance.triggerBreathStop();
                 //Playするよう設定
-                this.timeline.PlayState = via.timeline.PlayState.PLAYSTATE_NONE;
+                this.timeline.PlayState = via.timeline.PlayState.Play;
 				//SceneStart再生するよう設定
 				this.timeline.PlaySceneStart = true;
 			}

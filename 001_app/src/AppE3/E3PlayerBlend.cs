@@ -134,7 +134,7 @@ namespace AppE3
                 return;
             }
 
-            MorpheusDevice morpheus = via.hid.hmd.Morpheus.Device;
+            via.hid.hmd.MorpheusDevice morpheus = via.hid.hmd.Morpheus.Device;
             if (null == this._ObjTrackingTarget)
             {
                 this._ObjTrackingTarget = Util.findChild(this.GameObject, this._NameTrackingObject);
@@ -428,7 +428,7 @@ namespace AppE3
 
         private bool isMorpheusEnable()
         {
-            MorpheusDevice morpheus = via.hid.hmd.Morpheus.Device;
+            via.hid.hmd.MorpheusDevice morpheus = via.hid.hmd.Morpheus.Device;
             if (morpheus == null)
             {
                 return false;

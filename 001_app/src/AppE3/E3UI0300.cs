@@ -56,16 +56,16 @@ namespace AppE3
 
 			//入力によるメニュー選択
 			var PadDecice = SingletonBehavior<PadManager>.Instance.getPad(PadManager.PadNo.Pad1).getDevice();
-			if ((PadDecice.ButtonDown & GamePadButton.DECIDE) != 0)
+			if ((PadDecice.ButtonDown & GamePadButton.Decide) != 0)
 			{
 				window.Open = false;
 				decided = true;
 			}
-			else if ((PadDecice.ButtonDown & GamePadButton.CANCEL) != 0 || PadDecice.AxisL.y > PadAxisMargin)
+			else if ((PadDecice.ButtonDown & GamePadButton.Cancel) != 0 || PadDecice.AxisL.y > PadAxisMargin)
 			{
 				Select(Selection.Resume);
 			}
-			else if ((PadDecice.ButtonDown & GamePadButton.TURN) != 0 || PadDecice.AxisL.y < -PadAxisMargin)
+			else if ((PadDecice.ButtonDown & GamePadButton.LDown) != 0 || PadDecice.AxisL.y < -PadAxisMargin)
 			{
 				Select(Selection.Quit);
 			}

@@ -25,8 +25,8 @@ namespace AppE3
 
 		protected override void doAwake()
 		{
-			LowMotor.Motor = GamePadMotor.LeftExp;
-			HighMotor.Motor = GamePadMotor.RightExp;
+			LowMotor.Motor = GamePadMotor.LowFrequencyMotor;
+			HighMotor.Motor = GamePadMotor.HighFrequencyMotor;
 		}
 
 		protected override void doUpdate()

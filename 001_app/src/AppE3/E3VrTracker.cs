@@ -125,7 +125,7 @@ namespace AppE3
             }
         }
 
-        private void recalibrate(VrTracker.CalibrationType type)
+        private void recalibrate(via.hid.VrTracker.CalibrationType type)
         {
             Managers.CalibratorManager.recalibrate(type);
         }

@@ -17,7 +17,7 @@ namespace app.test
 			{
 				// Loop is set before Playing so the timeline keeps repeating.
 				timeline.Loop = true;
-				timeline.PlayState = PlayState.Playing;
+				timeline.PlayState = PlayState.Play;
 			}
 
 		}

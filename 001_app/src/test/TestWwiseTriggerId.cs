@@ -24,7 +24,7 @@ namespace app.test
 				{
 					TriggerIdNames = new System.Collections.Generic.List<string>();
 	
-					uint count = via.wwise.WwiseManager.getTriggerIdNamesCount();
+					uint count = (uint)via.wwise.WwiseManager.getTriggerIdNamesCount();
 					for(int i = 0; i < count; i++)
 					{
 						TriggerIdNames.Add(via.wwise.WwiseManager.TriggerIdNames[i]);

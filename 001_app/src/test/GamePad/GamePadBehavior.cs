@@ -17,7 +17,7 @@ namespace app.Test.GamePad
             get
             {
                 // Always reads pad 0 of user 0. The getter is re-evaluated on every access.
-                return via.hid.GamePad.getDevice( via.UserIndex.User0, DeviceIndex.Pad0 );
+                return via.hid.GamePad.getDevice( via.UserIndex.User0, DeviceIndex.Index0 );
             }
         }
 
