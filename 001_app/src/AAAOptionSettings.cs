@@ -2,7 +2,6 @@ using via;
 using via.attribute;
 using via.motion;
 using via.fsm;
-using via.solid;
 using app;
 
 namespace app

@@ -1,7 +1,6 @@
 using via;
 using via.attribute;
 using via.fsm;
-using via.solid;
 using app;
 
 using app.vr;

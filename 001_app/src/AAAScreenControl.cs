@@ -3,7 +3,6 @@ using via.attribute;
 using via.motion;
 using via.fsm;
 using via.movie;
-using via.solid;
 using app;
 
 namespace app

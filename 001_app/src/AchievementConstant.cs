@@ -1,6 +1,5 @@
 using via;
 using via.attribute;
-using via.vr;
 
 namespace app
 {

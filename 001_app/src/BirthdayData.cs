@@ -1,5 +1,4 @@
 using via;
-using via.db;
 using System;
 
 namespace app

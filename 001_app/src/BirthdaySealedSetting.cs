@@ -5,7 +5,6 @@ using via;
 using via.attribute;
 using via.behaviortree;
 using via.render;
-using via.ui;
 
 namespace app
 {

@@ -1,6 +1,5 @@
 using System;
 using via;
-using via.ai;
 using via.attribute;
 using via.behaviortree;
 using via.gui;

@@ -5,7 +5,6 @@ using via;
 using via.attribute;
 using via.behavior;
 using via.navigation;
-using via.navigation.surface;
 using via.physics;
 using via.render;
 using via.timeline;

@@ -5,7 +5,6 @@ using app.Command;
 using via.attribute;
 using via.gui;
 using via;
-using via.sound;
 using via.wwise;
 using Debug = System.Diagnostics.Debug;
 

@@ -2,7 +2,6 @@ using System;
 using via;
 using via.fsm;
 using via.attribute;
-using via.drawing;
 
 namespace app {
 	//時間

@@ -2,7 +2,6 @@ using via.attribute;
 
 using via;
 using via.render;
-using via.sound;
 using via.gui;
 
 using System.Runtime.CompilerServices;

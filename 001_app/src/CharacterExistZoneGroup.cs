@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using via;
 using via.attribute;
-using via.dot;
 using via.physics;
 
 namespace app

@@ -1,8 +1,6 @@
 using via;
-using via.ui;
 using via.render;
 using via.attribute;
-using via.render.dynamics;
 
 namespace app
 {

@@ -6,7 +6,6 @@ using app;
 using via.effect;
 using via.wwise;
 using via.render;
-using via.GUI;
 
 
 

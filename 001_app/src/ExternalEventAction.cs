@@ -39,7 +39,7 @@ namespace app {
     /// <summary>
     /// 初期処理
     /// </summary>
-    public override void setup(GameObject owner, CommandActionController actionController) {
+    public override void setup(via.GameObject owner, CommandActionController actionController) {
       base.setup(owner, actionController);
       // May be null; isSatisfy and lateProcess then treat the action as unavailable or ended.
       EventActionController = owner.getComponent<EventActionController>();

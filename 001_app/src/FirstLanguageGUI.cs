@@ -2,7 +2,6 @@ using System;
 using via;
 using via.gui;
 using via.storage.saveService;
-using Font = via.gui.Font;
 
 namespace app
 {

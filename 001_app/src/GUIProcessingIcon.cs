@@ -1,6 +1,5 @@
 using via;
 using via.gui;
-using via.http;
 using via.wwise;
 using via.physics;
 using via.motion;

@@ -45,9 +45,9 @@ namespace app {
 		}
 
 
-		[System.Serializable]
+		[global::System.Serializable]
 		public class SaveData : ICloneable {
-			public System.Guid SaveGUID;
+			public global::System.Guid SaveGUID;
 			public bool IsUpdate;
 			public bool IsDraw;
 			public string FolderName = "";

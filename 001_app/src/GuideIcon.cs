@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using via;
 using via.gui;
 using via.hid;
-using via.http;
 using via.wwise;
 using via.physics;
 using via.attribute;

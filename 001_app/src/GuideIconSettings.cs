@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using via;
 using via.gui;
-using via.http;
 using via.attribute;
 
 namespace app

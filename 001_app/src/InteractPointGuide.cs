@@ -1,6 +1,5 @@
 using via;
 using via.gui;
-using via.action;
 using System;
 using via.attribute;
 

@@ -1,7 +1,6 @@
 using via;
 using via.attribute;
 using via.gui;
-using via.geometry;
 using System.Collections.Generic;
 using app.cutin;
 using app.ItemIconUtil;

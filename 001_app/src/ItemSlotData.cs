@@ -4,7 +4,6 @@ using System.Linq;
 
 using via;
 using via.render;
-using via.sound;
 using via.motion;
 using via.behaviortree;
 using via.hid;
