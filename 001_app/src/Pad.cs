@@ -571,7 +571,7 @@ namespace app {
         private bool checkRejectInput() {
             // On PS4 the operator pad only accepts input from the main logged-in user.
             if (OptionManager.isPlatformPS4()) {
-                if (_PadNo == PadManager.PadNo.PLAYEROPE && UserServiceManager.mainLoginUserIndex != userIndex) {
+                if (_PadNo == PadManager.PadNo.Pad1 && UserServiceManager.mainLoginUserIndex != userIndex) {
                     return true;
                 }
             }
