@@ -7,7 +7,7 @@ using StandIn;
 
 namespace start
 {
-	static class Program
+	public static class Program
 	{
 		// the folders of GameManager's chapter table; chapter scenes sit under "Chapter/" in the boot scene
 		static readonly string[] ChapterFolders =
@@ -26,7 +26,7 @@ namespace start
 			"Chapter/Chapter4/Player_c04/Player_c04_Pl0000", "Chapter/Chapter4/Player_c04/Player_c04_Pl2000",
 		};
 
-		static int Main(string[] args)
+		public static int Main(string[] args)
 		{
 			if (args.Length < 1 || !int.TryParse(args[0], out int frames) || frames < 0)
 			{
@@ -34,6 +34,7 @@ namespace start
 				return 2;
 			}
 			BootScene();
+			Managers();
 			Loop.Run(frames, args.Length > 1 ? args[1] : null);
 			return Loop.Faults.Count == 0 ? 0 : 1;
 		}
@@ -46,6 +47,18 @@ namespace start
 				World.AddFolder(path).deactivate();
 			foreach (string path in OtherFolders)
 				World.AddFolder(path).deactivate();
+		}
+
+		/// <summary>The managers that the game's code reaches through SingletonBehavior&lt;T&gt;.Instance, each on its GameObject.</summary>
+		static void Managers()
+		{
+			Manager<app.ObjectiveManager>();
+			Manager<app.LightConditionManager>();
+		}
+
+		static T Manager<T>() where T : via.Component
+		{
+			return via.GameObject.create(typeof(T).Name).createComponent<T>();
 		}
 	}
 }
