@@ -115,27 +115,27 @@ namespace app {
             // Setting Goal
             GoalUpdater.basicGoalSelectMode = AI.GoalArbitrator.Mode.FirstScore;
             //// 通常
-            GoalUpdater.addBasicGoal(new Goal.PatrolChase());
-            GoalUpdater.addBasicGoal(new Goal.Discovery());
-            GoalUpdater.addBasicGoal(new Goal.UnDiscovery());
+            GoalUpdater.addBasicGoal(new Em3100.Goal.PatrolChase());
+            GoalUpdater.addBasicGoal(new Em3100.Goal.Discovery());
+            GoalUpdater.addBasicGoal(new Em3100.Goal.UnDiscovery());
             //// 割り込み
             GoalUpdater.interruptGoalSelectMode = AI.GoalArbitrator.Mode.HighScore;
-            GoalUpdater.addInterruptGoal(new Goal.OverLook());
-            GoalUpdater.addInterruptGoal(new Goal.WalkOverLook_L());
-            GoalUpdater.addInterruptGoal(new Goal.WalkOverLook_R());
-            GoalUpdater.addInterruptGoal(new Goal.WalkLookBack_L());
-            GoalUpdater.addInterruptGoal(new Goal.WalkLookBack_R());
-            GoalUpdater.addInterruptGoal(new Goal.WalkLookBackTurn());
-            GoalUpdater.addInterruptGoal(new Goal.DoorOpenLookBack());
-            GoalUpdater.addInterruptGoal(new Goal.Cough());
-            GoalUpdater.addInterruptGoal(new Goal.SetHair());
-            GoalUpdater.addInterruptGoal(new Goal.Fret());
-            GoalUpdater.addInterruptGoal(new Goal.WalkFret());
-            GoalUpdater.addInterruptGoal(new Goal.OrderTurn());
-            GoalUpdater.addInterruptGoal(new Goal.OrderDLCTestAction());
-            GoalUpdater.addInterruptGoal(new Goal.OrderSearchPLGotoTarget());
-            GoalUpdater.addInterruptGoal(new Goal.BattleInsectBath());
-            GoalUpdater.addInterruptGoal(new Goal.BugHoleDeadAction());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.OverLook());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.WalkOverLook_L());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.WalkOverLook_R());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.WalkLookBack_L());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.WalkLookBack_R());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.WalkLookBackTurn());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.DoorOpenLookBack());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.Cough());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.SetHair());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.Fret());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.WalkFret());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.OrderTurn());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.OrderDLCTestAction());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.OrderSearchPLGotoTarget());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.BattleInsectBath());
+            GoalUpdater.addInterruptGoal(new Em3100.Goal.BugHoleDeadAction());
         }
 
         #region Goal用関数
@@ -143,7 +143,7 @@ namespace app {
         /// The type becomes the Move action's sub-index; 0 gives ActionCode(Move, 0).
         /// </summary>
         public override app.AI.CommonGoal.MoveToTarget getMoveToGoal(uint type = 0) {
-            Goal.MoveToTarget moveToTarget = new Goal.MoveToTarget();
+            Em3100.Goal.MoveToTarget moveToTarget = new Em3100.Goal.MoveToTarget();
             moveToTarget.moveActionCode = new ActionCode(ActionType.Move, (int)type);
             return moveToTarget;
         }

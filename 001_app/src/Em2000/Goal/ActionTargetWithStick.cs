@@ -13,7 +13,7 @@ namespace app.Em2000.Goal {
 			base.activateOwn();
 
 			// Fetched on activation, so checkActionEnd relies on activation having run first.
-			this.MyStatus = Util.getCharacterStatus<Em2000.IEm2000Status>( this.Context.GameObject );
+			this.MyStatus = Util.getCharacterStatus<IEm2000Status>( this.Context.GameObject );
 		}
 
 		protected override bool checkActionEnd() {

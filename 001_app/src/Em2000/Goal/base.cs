@@ -50,7 +50,7 @@ namespace app.Em2000.Goal {
 		protected override void doSetup() {
 			base.doSetup() ;
 
-			this._Status = Util.getCharacterStatus<Em2000.IEm2000Status>(this.Context.GameObject) ;
+			this._Status = Util.getCharacterStatus<IEm2000Status>(this.Context.GameObject) ;
 			this._Em2000Action = this.Context.GameObject.getComponent<Em2000ActionController>() ;
 			this._Em2000DamageController = this.Context.GameObject.getComponent<Em2000DamageController>() ;
 			this._EquipManager = this.Context.GameObject.getComponent<EquipManager>() ;
