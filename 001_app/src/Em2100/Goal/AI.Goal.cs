@@ -332,7 +332,7 @@ namespace app.Em2100.Goal
                     CommandAction.requestCommandActionStickTargetDir(new ActionCode((int)Em2100.Action.ActionNo.Walk), 1.0f, info.direction);
                     return;
                 }
-                CommandAction.requestCommandActionStickTargetDir(new ActionCode((int)Em2100.Action.ActionNo.Run), 1.0f, info.direction);
+                CommandAction.requestCommandActionStickTargetDir(new ActionCode((int)Em2100.Action.ActionNo.Jog), 1.0f, info.direction);
             }
         }
 

@@ -33,7 +33,7 @@ namespace app.Em2100.Goal
 
     public override bool precondition()
     {
-      if (Status.IsActionPermittedToNext(ActionHash.Turn))
+      if (Status.IsActionPermittedToNext(new ActionCode((int)Em2100.Action.ActionNo.Turn)))
       {
         return true;
       }
@@ -48,7 +48,7 @@ namespace app.Em2100.Goal
 
       var goalTurn = new ActionWithStick
       {
-        ActionCode = ActionHash.Turn,
+        ActionCode = new ActionCode((int)Em2100.Action.ActionNo.Turn),
         StickValue = 1f,
         StickDirection = getTargetDirectionEx(),
       };
