@@ -18,6 +18,8 @@ namespace app
 			/// <summary>Length of one loop of the instructing motion.</summary>
 			public float InstructLoopTimerSec;
 			public float StunTimeSec;
+			/// <summary>Interval between the Em5400 spawns while the bug hole is tense.</summary>
+			public float Em5400SpawnInterval = 4.0f;
 			/// <summary>Em5520 called out of the bug hole by one instruction.</summary>
 			public int NumInstructEm5520 = 1;
 		}

@@ -536,7 +536,7 @@ namespace app.Em3000
             actionNo = ActionNo.Damage;
           }
           else if(objectLabel.objectID.objectName == "Em8000") {
-            _DamageType = MyEm8000DamageDecider.getDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Damage.Mode.Scissors);
+            _DamageType = MyEm8000DamageDecider.getDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Em8000.Damage.Mode.Scissors);
             actionNo = ActionNo.Em8000_Damage;
           }
           break;
@@ -583,7 +583,7 @@ namespace app.Em3000
             actionNo = ActionNo.Damage;
           }
           else if(objectLabel2.objectID.objectName == "Em8000") {
-            _DamageType = MyEm8000DamageDecider.getDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Damage.Mode.Scissors);
+            _DamageType = MyEm8000DamageDecider.getDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Em8000.Damage.Mode.Scissors);
             actionNo = ActionNo.Em8000_Damage;
           }
           break;
@@ -619,16 +619,16 @@ namespace app.Em3000
 
       var weaponGroup = MyEm8000DamageDecider.getWeaponGroup(_DamageInfo);
 
-      Damage.Mode mode = Damage.Mode.Common;
+      Em8000.Damage.Mode mode = Em8000.Damage.Mode.Common;
       switch(MyThink.BattleMode) {
         case Em3000Think.Mode.Em8000Axe:
-          mode = Damage.Mode.Axe;
+          mode = Em8000.Damage.Mode.Axe;
           break;
         case Em3000Think.Mode.Em8000Hand:
-          mode = Damage.Mode.Hand;
+          mode = Em8000.Damage.Mode.Hand;
           break;
         case Em3000Think.Mode.Em8000Scissors:
-          mode = Damage.Mode.Scissors;
+          mode = Em8000.Damage.Mode.Scissors;
           break;
       }
 
@@ -740,7 +740,7 @@ namespace app.Em3000
               damageType = setSmallDamage(_DamageInfo, resultSet.resistParts);
             }
             else if(objectLabel.objectID.objectName == "Em8000") {
-              damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Damage.Mode.Scissors);
+              damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Em8000.Damage.Mode.Scissors);
             }
             break;
           case Em3000Think.Mode.Chapter3Battle1:
@@ -759,17 +759,17 @@ namespace app.Em3000
               damageType = setSmallDamage(_DamageInfo, resultSet.resistParts);
             }
             else if(objectLabel2.objectID.objectName == "Em8000") {
-              damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Damage.Mode.Scissors);
+              damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Em8000.Damage.Mode.Scissors);
             }
             break;
           case Em3000Think.Mode.Em8000Hand:
-            damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Damage.Mode.Hand);
+            damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Em8000.Damage.Mode.Hand);
             break;
           case Em3000Think.Mode.Em8000Axe:
-            damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Damage.Mode.Axe);
+            damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Em8000.Damage.Mode.Axe);
             break;
           case Em3000Think.Mode.Em8000Scissors:
-            damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Damage.Mode.Scissors);
+            damageType = MyEm8000DamageDecider.getSmallDamagetypeWithMode(GameObject, _DamageInfo, resultSet.resistParts, Em8000.Damage.Mode.Scissors);
             break;
           default:
             via.debug.errorLine("[" + nameof(Em3000ActionController) + "][requestDamageAction]wrong case input in switch( MyThink._Mode) !!");

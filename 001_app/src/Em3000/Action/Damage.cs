@@ -24,17 +24,6 @@ namespace app.Em3000.Action
 
 
 
-        /// <summary>
-        /// Weapon the Em8000 fights with when hit, which picks its damage motions; Common when none.
-        /// </summary>
-        public enum Mode
-        {
-            Common,
-            Axe,
-            Hand,
-            Scissors,
-        }
-
         /// <summary>被弾の種類</summary>
         public enum Type
         {
