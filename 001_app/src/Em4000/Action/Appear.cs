@@ -32,7 +32,7 @@ namespace app.Em4000.Action
 		/// </summary>
 		private void completedAppear(System.UInt32 currentHash)
 		{
-			if (currentHash == app.Em4000ActionAlias.Em4000ActionTag.AppearFirstStay)
+			if (currentHash == app.Em4000ActionTag.AppearFirstStay)
 				return;
 			
 			this.isActionEnd = true;
@@ -44,7 +44,7 @@ namespace app.Em4000.Action
 			
 			// A mimicry appearance resets appearType to Default so a later Appear request does not
 			// mimic again.
-			if (currentHash == app.Em4000ActionAlias.Em4000ActionTag.AppearMimicry)
+			if (currentHash == app.Em4000ActionTag.AppearMimicry)
 				this.myActionController.battleCondition.appearType = app.ThinkAppearSet.Type.Default;
 		}
 		
@@ -73,81 +73,81 @@ namespace app.Em4000.Action
 			{
 				case ThinkAppearSet.Type.FromLow2_Speedy:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearLow2);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearLow2);
 				}
 				
 				case ThinkAppearSet.Type.FromMiddle2_Micheal:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearMiddle2);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearMiddle2);
 				}
 				
 				case ThinkAppearSet.Type.FromMiddle4_Speedy:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearMiddle4);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearMiddle4);
 				}
 				
 				case ThinkAppearSet.Type.FromCeil2_Speedy:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearCeiling2);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearCeiling2);
 				}
 				
 				case ThinkAppearSet.Type.FromCrawlLow2_Speedy:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearCrawlLow2);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearCrawlLow2);
 				}
 				
 				case ThinkAppearSet.Type.FromCrawlMiddle2_Speedy:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearCrawlMiddle2);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearCrawlMiddle2);
 				}
 				
 				case ThinkAppearSet.Type.FromMimicry:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearMimicry);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearMimicry);
 				}
 				
 				case ThinkAppearSet.Type.FromFirst:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearFirst);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearFirst);
 				}
 				
 				case ThinkAppearSet.Type.FromFirstStay:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearFirstStay);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearFirstStay);
 				}
 				
 				case ThinkAppearSet.Type.FromCorpse:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseStart);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearCorpseStart);
 				}
 				
 				case ThinkAppearSet.Type.FromMorgue:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearMorgue1);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearMorgue1);
 				}
 				
 				case ThinkAppearSet.Type.Shout:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearShout);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearShout);
 				}
 				
 				case ThinkAppearSet.Type.ShoutWait:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearShoutWait);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearShoutWait);
 				}
 				
 				case ThinkAppearSet.Type.FromGround:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearFromGround);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearFromGround);
 				}
 				
 				case ThinkAppearSet.Type.Summon:
 				{
-					return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearSummon);
+					return this.requestEasyAction(app.Em4000ActionTag.AppearSummon);
 				}
 			}
 			
-			return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearStand);
+			return this.requestEasyAction(app.Em4000ActionTag.AppearStand);
 		}
 		
 		/// <summary>
@@ -155,37 +155,37 @@ namespace app.Em4000.Action
 		/// </summary>
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearStand);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearLow2);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearMiddle2);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearMiddle4);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearCeiling2);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearCrawlLow2);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearCrawlMiddle2);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearMimicry);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearFirst);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearFirstStay);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseStart);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseLanding);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearMorgue1);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearShout);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearShoutWait);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearFromGround);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.AppearSummon);
+			param.Hashes.Add(app.Em4000ActionTag.AppearStand);
+			param.Hashes.Add(app.Em4000ActionTag.AppearLow2);
+			param.Hashes.Add(app.Em4000ActionTag.AppearMiddle2);
+			param.Hashes.Add(app.Em4000ActionTag.AppearMiddle4);
+			param.Hashes.Add(app.Em4000ActionTag.AppearCeiling2);
+			param.Hashes.Add(app.Em4000ActionTag.AppearCrawlLow2);
+			param.Hashes.Add(app.Em4000ActionTag.AppearCrawlMiddle2);
+			param.Hashes.Add(app.Em4000ActionTag.AppearMimicry);
+			param.Hashes.Add(app.Em4000ActionTag.AppearFirst);
+			param.Hashes.Add(app.Em4000ActionTag.AppearFirstStay);
+			param.Hashes.Add(app.Em4000ActionTag.AppearCorpseStart);
+			param.Hashes.Add(app.Em4000ActionTag.AppearCorpseLanding);
+			param.Hashes.Add(app.Em4000ActionTag.AppearMorgue1);
+			param.Hashes.Add(app.Em4000ActionTag.AppearShout);
+			param.Hashes.Add(app.Em4000ActionTag.AppearShoutWait);
+			param.Hashes.Add(app.Em4000ActionTag.AppearFromGround);
+			param.Hashes.Add(app.Em4000ActionTag.AppearSummon);
 			
 			param.Enter = (arg) =>
 			{
-				if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearFirst)
+				if (arg.TagHash == app.Em4000ActionTag.AppearFirst)
 					this.myActionController.startFirstAppear();
 				
 				// Corpse starts and ceiling appearances drop from above, so fall movement is
 				// turned on.
-				if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseStart || arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearCeiling2)
+				if (arg.TagHash == app.Em4000ActionTag.AppearCorpseStart || arg.TagHash == app.Em4000ActionTag.AppearCeiling2)
 					this.myActionController.setFallMovement(true);
 				
 				// A corpse start falls with press collision disabled but pressure adjustment
 				// enabled. Every other tag enters with adjustment off.
-				if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseStart)
+				if (arg.TagHash == app.Em4000ActionTag.AppearCorpseStart)
 				{
 					this.myActionController.hitController.disableLayer(app.Collision.CollisionSystem.Layer.Press);
 					this.myActionController.setAdjustPress(true);
@@ -193,7 +193,7 @@ namespace app.Em4000.Action
 				else
 					this.myActionController.setAdjustPress(false);
 				
-				if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseLanding)
+				if (arg.TagHash == app.Em4000ActionTag.AppearCorpseLanding)
 					this.myActionController.setAdjustPress(true);
 				
 				this.enemyActionController.setPushBackNormal(false);
@@ -203,30 +203,30 @@ namespace app.Em4000.Action
 			{
 				// Outside the corpse tags, pressure adjustment follows whether terrain is ignored,
 				// and is rechecked every frame.
-				if (arg.TagHash != app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseStart && arg.TagHash != app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseLanding)
+				if (arg.TagHash != app.Em4000ActionTag.AppearCorpseStart && arg.TagHash != app.Em4000ActionTag.AppearCorpseLanding)
 					this.myActionController.setAdjustPress(!this.myActionController.isIgnoreTerrain);
 				
-				if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseLanding)
+				if (arg.TagHash == app.Em4000ActionTag.AppearCorpseLanding)
 				{
 					// A corpse landing ends early when the creature is free to track and missing a
 					// leg. Otherwise it ends when its motion ends.
 					if ((this.myStatus.isFreeTrack && this.myStatus.isLostLeg) || MotionMgr.isMotionEnd(arg.LayerIndex))
 						this.completedAppear(arg.TagHash);
 				}
-				else if (MotionMgr.isMotionEnd(arg.LayerIndex) && arg.TagHash != app.Em4000ActionAlias.Em4000ActionTag.AppearFirstStay)
+				else if (MotionMgr.isMotionEnd(arg.LayerIndex) && arg.TagHash != app.Em4000ActionTag.AppearFirstStay)
 				{
-					if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseStart)
+					if (arg.TagHash == app.Em4000ActionTag.AppearCorpseStart)
 					{
 						this.myActionController.setAdjustPress(true);
-						this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseLanding);
+						this.requestEasyAction(app.Em4000ActionTag.AppearCorpseLanding);
 					}
-					else if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearShoutWait)
+					else if (arg.TagHash == app.Em4000ActionTag.AppearShoutWait)
 					{
 						// The shout follows the wait once sight checking has completed without
 						// seeing the player, or once the creature is not occluded.
 						if (this.myActionController.battleCondition.isFoundSightToPlayerCompleted && !this.myActionController.battleCondition.isFoundSightToPlayer || !this.myStatus.isOccluded)
 						{
-							this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearShout);
+							this.requestEasyAction(app.Em4000ActionTag.AppearShout);
 							
 							via.vec3 toTargetDir = GameManager.getPlayer().Transform.Position - this.myActionController.GameObject.Transform.Position;
 							
@@ -238,7 +238,7 @@ namespace app.Em4000.Action
 					else
 						this.completedAppear(arg.TagHash);
 				}
-				else if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseStart && this.myActionController.movementController.IsFoundGround)
+				else if (arg.TagHash == app.Em4000ActionTag.AppearCorpseStart && this.myActionController.movementController.IsFoundGround)
 				{
 					// With all four limbs lost, the creature dies from the fall when the motion
 					// ends instead of landing.
@@ -250,7 +250,7 @@ namespace app.Em4000.Action
 					else
 					{
 						this.myActionController.setAdjustPress(true);
-						this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.AppearCorpseLanding);
+						this.requestEasyAction(app.Em4000ActionTag.AppearCorpseLanding);
 					}
 				}
 				

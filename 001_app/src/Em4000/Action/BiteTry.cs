@@ -55,7 +55,7 @@ namespace app.Em4000.Action
 			MotionExtension.changeMotionAppToEmpty(this.motion, Em4000ActionController.damageLayerNo, Em4000ActionController.damageEaseoutFrame);
 			MotionExtension.changeMotionAppToEmpty(this.motion, app.Em4000ActionController.guardLayerNo, 0.0f);
 			this.enemyActionController.clearStrikeMarked();
-			return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.BiteTry);
+			return this.requestEasyAction(app.Em4000ActionTag.BiteTry);
 		}
 		
 		/// <summary>
@@ -63,7 +63,7 @@ namespace app.Em4000.Action
 		/// </summary>
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
-			param.Hashes.Add(Em4000ActionAlias.Em4000ActionTag.BiteTry);
+			param.Hashes.Add(Em4000ActionTag.BiteTry);
 
 			param.Enter = (arg) =>
 			{

@@ -48,7 +48,7 @@ namespace app.Em4000.Action
 			else
 				this.myActionController.setupDodgeVariables((MoldedActionController.DodgeVariation)((this.myActionController.battleCondition.isFoundLeftWall) ? 2 : 0));
 			
-			return this.requestEasyAction(Em4000ActionAlias.Em4000ActionTag.Dodge);
+			return this.requestEasyAction(Em4000ActionTag.Dodge);
 		}
 		
 		/// <summary>
@@ -56,9 +56,9 @@ namespace app.Em4000.Action
 		/// </summary>
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
-			param.Hashes.Add(Em4000ActionAlias.Em4000ActionTag.Dodge);
-			param.Hashes.Add(Em4000ActionAlias.Em4000ActionTag.DodgeCancelMove);
-			param.Hashes.Add(Em4000ActionAlias.Em4000ActionTag.DodgeCancelStrike);
+			param.Hashes.Add(Em4000ActionTag.Dodge);
+			param.Hashes.Add(Em4000ActionTag.DodgeCancelMove);
+			param.Hashes.Add(Em4000ActionTag.DodgeCancelStrike);
 
 			param.Enter = (arg) =>
 			{
@@ -75,7 +75,7 @@ namespace app.Em4000.Action
 
 				if (this.myThink.battleDirective.dodge.isUseCancelSequence)
 				{
-					if (arg.TagHash == Em4000ActionAlias.Em4000ActionTag.Dodge)
+					if (arg.TagHash == Em4000ActionTag.Dodge)
 					{
 						// With isCancelWithEnd set, a near or far cancel ends the dodge outright.
 						// Otherwise the dodge chains into a strike when the player is near, or
@@ -92,9 +92,9 @@ namespace app.Em4000.Action
 						else
 						{
 							if (this.myStatus.isCancelTiming(MoldedActionController.CancelTimingType.NearPlayer, this.myThink.battleDirective.dodge.nearPlayerRange))
-								this.requestEasyAction(Em4000ActionAlias.Em4000ActionTag.DodgeCancelStrike);
+								this.requestEasyAction(Em4000ActionTag.DodgeCancelStrike);
 							else if (this.myStatus.isCancelTiming(MoldedActionController.CancelTimingType.FarPlayer, this.myThink.battleDirective.dodge.farPlayerRange))
-								this.requestEasyAction(Em4000ActionAlias.Em4000ActionTag.DodgeCancelMove);
+								this.requestEasyAction(Em4000ActionTag.DodgeCancelMove);
 						}
 					}
 				}

@@ -44,9 +44,9 @@ namespace app.Em4000.Action
 			
 			// A creature missing a leg falls and lands in the crawl variant.
 			if (this.myStatus.isLostLeg)
-				return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.FallingCrawl);
+				return this.requestEasyAction(app.Em4000ActionTag.FallingCrawl);
 			
-			return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.Falling);
+			return this.requestEasyAction(app.Em4000ActionTag.Falling);
 		}
 		
 		/// <summary>
@@ -54,7 +54,7 @@ namespace app.Em4000.Action
 		/// </summary>
 		private System.Boolean isLanding(MotionDelegate.HandlerArg arg)
 		{
-			return arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.Landing || arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.LandingCrawl;
+			return arg.TagHash == app.Em4000ActionTag.Landing || arg.TagHash == app.Em4000ActionTag.LandingCrawl;
 		}
 		
 		/// <summary>
@@ -62,7 +62,7 @@ namespace app.Em4000.Action
 		/// </summary>
 		private System.Boolean isFalling(MotionDelegate.HandlerArg arg)
 		{
-			return arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.Falling || arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.FallingCrawl;
+			return arg.TagHash == app.Em4000ActionTag.Falling || arg.TagHash == app.Em4000ActionTag.FallingCrawl;
 		}
 		
 		/// <summary>
@@ -70,10 +70,10 @@ namespace app.Em4000.Action
 		/// </summary>
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.Falling);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.Landing);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.FallingCrawl);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.LandingCrawl);
+			param.Hashes.Add(app.Em4000ActionTag.Falling);
+			param.Hashes.Add(app.Em4000ActionTag.Landing);
+			param.Hashes.Add(app.Em4000ActionTag.FallingCrawl);
+			param.Hashes.Add(app.Em4000ActionTag.LandingCrawl);
 			
 			param.Enter = (arg) =>
 			{
@@ -99,7 +99,7 @@ namespace app.Em4000.Action
 					if (this.myStatus.isLostBothArm && this.myStatus.isLostBothLeg)
 						this.myActionController.selfDie(app.EnemyActionController.SelfDieReasonType.Falling);
 					else
-						this.requestEasyAction((this.myStatus.isLostLeg) ? app.Em4000ActionAlias.Em4000ActionTag.LandingCrawl : app.Em4000ActionAlias.Em4000ActionTag.Landing);
+						this.requestEasyAction((this.myStatus.isLostLeg) ? app.Em4000ActionTag.LandingCrawl : app.Em4000ActionTag.Landing);
 				}
 				
 				if (MotionMgr.isMotionEnd(arg.LayerIndex) && this.isLanding(arg))

@@ -128,10 +128,10 @@ namespace app.Em4000.Action
 			
 			//目的地が決まっている場合は歩行
 			if (actionCode.Type == (int)Type.Destination)
-				return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.Walk);
+				return this.requestEasyAction(app.Em4000ActionTag.Walk);
 			
 			if (this.canJog())
-				return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.Jog);
+				return this.requestEasyAction(app.Em4000ActionTag.Jog);
 			
 			// A standing creature with a damaged head blends a guard motion on the guard layer.
 			// Bank 20 uses motion 4100 with a blade and 4000 without.
@@ -145,7 +145,7 @@ namespace app.Em4000.Action
 			
 			this.updatePivotAngleFromNavi();
 			
-			return this.requestEasyAction((this.myStatus.isLostLeg) ? app.Em4000ActionAlias.Em4000ActionTag.CrawlWalk : app.Em4000ActionAlias.Em4000ActionTag.Walk);
+			return this.requestEasyAction((this.myStatus.isLostLeg) ? app.Em4000ActionTag.CrawlWalk : app.Em4000ActionTag.Walk);
 		}
 		
 		/// <summary>
@@ -153,12 +153,12 @@ namespace app.Em4000.Action
 		/// </summary>
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.Walk);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.Jog);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.CrawlWalk);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.WalkEnd);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.JogEnd);
-			param.Hashes.Add(app.Em4000ActionAlias.Em4000ActionTag.CrawlWalkInterval);
+			param.Hashes.Add(app.Em4000ActionTag.Walk);
+			param.Hashes.Add(app.Em4000ActionTag.Jog);
+			param.Hashes.Add(app.Em4000ActionTag.CrawlWalk);
+			param.Hashes.Add(app.Em4000ActionTag.WalkEnd);
+			param.Hashes.Add(app.Em4000ActionTag.JogEnd);
+			param.Hashes.Add(app.Em4000ActionTag.CrawlWalkInterval);
 			
 			param.Enter = (arg) =>
 			{
@@ -176,10 +176,10 @@ namespace app.Em4000.Action
 					
 					// In Destination mode, reaching the threshold or finishing navigation moves on
 					// to the next destination. When none is left, the walk ends.
-					if ((MathEx.sq(this.myThink.battleDirective.movement.destinationThreshold) >= distSq || this.myThink.navigation.result == app.AI.AINavigationHelper.ResultType.Complete) && arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.Walk)
+					if ((MathEx.sq(this.myThink.battleDirective.movement.destinationThreshold) >= distSq || this.myThink.navigation.result == app.AI.AINavigationHelper.ResultType.Complete) && arg.TagHash == app.Em4000ActionTag.Walk)
 					{
 						if (this.myActionController.advanceDestinationTarget() == null)
-							this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.WalkEnd);
+							this.requestEasyAction(app.Em4000ActionTag.WalkEnd);
 					}
 				}
 				else if (this.currentCode.Type != (int)app.Em4000.Action.Move.Type.Wanderer)
@@ -190,7 +190,7 @@ namespace app.Em4000.Action
 					// Within walkToIdle.x of the target, the creature has to stay that close for
 					// idleIntervalTime before it stops. idleInterval is shared with the restart
 					// timer.
-					if (MathEx.sq(this.myThink.battleDirective.movement.walkToIdle.x) >= dist && arg.TagHash != app.Em4000ActionAlias.Em4000ActionTag.WalkEnd && arg.TagHash != app.Em4000ActionAlias.Em4000ActionTag.JogEnd)
+					if (MathEx.sq(this.myThink.battleDirective.movement.walkToIdle.x) >= dist && arg.TagHash != app.Em4000ActionTag.WalkEnd && arg.TagHash != app.Em4000ActionTag.JogEnd)
 					{
 						//静止する
 						this.idleInterval = this.idleInterval + via.Application.ElapsedSecond;
@@ -198,10 +198,10 @@ namespace app.Em4000.Action
 						if (this.idleInterval >= this.myThink.battleDirective.movement.idleIntervalTime)
 						{
 							this.idleInterval = 0.0f;
-							this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.WalkEnd);
+							this.requestEasyAction(app.Em4000ActionTag.WalkEnd);
 						}
 					}
-					else if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.WalkEnd || arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.JogEnd)
+					else if (arg.TagHash == app.Em4000ActionTag.WalkEnd || arg.TagHash == app.Em4000ActionTag.JogEnd)
 					{
 						//再び移動する
 						this.idleInterval = this.idleInterval + via.Application.ElapsedSecond;
@@ -212,11 +212,11 @@ namespace app.Em4000.Action
 						{
 							this.idleInterval = 0.0f;
 							this.updatePivotAngleFromNavi();
-							this.requestEasyAction((this.myStatus.isLostLeg) ? app.Em4000ActionAlias.Em4000ActionTag.CrawlWalk : app.Em4000ActionAlias.Em4000ActionTag.Walk);
+							this.requestEasyAction((this.myStatus.isLostLeg) ? app.Em4000ActionTag.CrawlWalk : app.Em4000ActionTag.Walk);
 						}
 					}
 					
-					if (arg.TagHash != app.Em4000ActionAlias.Em4000ActionTag.WalkEnd && arg.TagHash != app.Em4000ActionAlias.Em4000ActionTag.JogEnd)
+					if (arg.TagHash != app.Em4000ActionTag.WalkEnd && arg.TagHash != app.Em4000ActionTag.JogEnd)
 					{
 						if (!this.myStatus.isLostLeg)
 						{
@@ -224,15 +224,15 @@ namespace app.Em4000.Action
 							// guard layer is cleared when it does.
 							if (this.canJog() && this.interval >= this.myThink.battleDirective.movement.switchIntervalTime)
 							{
-								if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.Walk)
+								if (arg.TagHash == app.Em4000ActionTag.Walk)
 								{
-									this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.Jog);
+									this.requestEasyAction(app.Em4000ActionTag.Jog);
 									MotionExtension.changeMotionAppToEmpty(this.motion, app.Em4000ActionController.guardLayerNo, 0.0f);
 									this.interval = 0.0f;
 								}
 							}
 							
-							if (arg.TagHash == app.Em4000ActionAlias.Em4000ActionTag.Walk)
+							if (arg.TagHash == app.Em4000ActionTag.Walk)
 							{
 								if (this.myActionController.battleCondition.damagedHead)
 									MotionExtension.changeMotionApp(this.motion, app.Em4000ActionController.guardLayerNo, 20u, (this.myActionController.battleCondition.isUseBlade) ? 4100u : 4000u, 0.0f, 20.0f, 1.0f);
@@ -258,7 +258,7 @@ namespace app.Em4000.Action
 										// for that phase.
 										this.crawlInterval = Util.getRandF(this.myThink.battleDirective.basic.crawlMoveTime.x, this.myThink.battleDirective.basic.crawlMoveTime.y);
 										this.crawlMode = CrawlMode.Walk;
-										this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.CrawlWalk);
+										this.requestEasyAction(app.Em4000ActionTag.CrawlWalk);
 									}
 									
 									break;
@@ -270,7 +270,7 @@ namespace app.Em4000.Action
 									{
 										this.crawlInterval = Util.getRandF(this.myThink.battleDirective.basic.crawlIntervalTime.x, this.myThink.battleDirective.basic.crawlIntervalTime.y);
 										this.crawlMode = CrawlMode.Wait;
-										this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.CrawlWalkInterval);
+										this.requestEasyAction(app.Em4000ActionTag.CrawlWalkInterval);
 									}
 									
 									break;

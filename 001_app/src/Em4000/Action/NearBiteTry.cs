@@ -53,7 +53,7 @@ namespace app.Em4000.Action
 			MotionExtension.changeMotionAppToEmpty(this.motion, Em4000ActionController.damageLayerNo, Em4000ActionController.damageEaseoutFrame);
 			MotionExtension.changeMotionAppToEmpty(this.motion, app.Em4000ActionController.guardLayerNo, Em4000ActionController.guardEaseoutFrame);
 			this.enemyActionController.clearStrikeMarked();
-			return this.requestEasyAction(app.Em4000ActionAlias.Em4000ActionTag.NearBiteTry);
+			return this.requestEasyAction(app.Em4000ActionTag.NearBiteTry);
 		}
 		
 		/// <summary>
@@ -61,7 +61,7 @@ namespace app.Em4000.Action
 		/// </summary>
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
-			param.Hashes.Add(Em4000ActionAlias.Em4000ActionTag.NearBiteTry);
+			param.Hashes.Add(Em4000ActionTag.NearBiteTry);
 
 			param.Enter = (arg) =>
 			{

@@ -111,24 +111,24 @@ namespace app.Em8000.Action
         /// </summary>
         public class Tag
         {
-            public static readonly uint TurnAttackScissorsStart = Em8000Attack.MotionDelegate.makeHash("TurnAttackScissorsStart");
-            public static readonly uint TurnAttackScissorsEnd = Em8000Attack.MotionDelegate.makeHash("TurnAttackScissorsEnd");
-            public static readonly uint DashAttackScissorsStart = Em8000Attack.MotionDelegate.makeHash("DashAttackScissorsStart");
-            public static readonly uint DashAttackScissorsEnd = Em8000Attack.MotionDelegate.makeHash("DashAttackScissorsEnd");
-            public static readonly uint DashBlowScissorsStart = Em8000Attack.MotionDelegate.makeHash("DashBlowScissorsStart");
-            public static readonly uint DashBlowScissorsEnd = Em8000Attack.MotionDelegate.makeHash("DashBlowScissorsEnd");
-            public static readonly uint BreakPlatformStart = Em8000Attack.MotionDelegate.makeHash("BreakPlatformStart");
-            public static readonly uint BreakPlatformEnd = Em8000Attack.MotionDelegate.makeHash("BreakPlatformEnd");
-            public static readonly uint ZeroFrontBlowStart = Em8000Attack.MotionDelegate.makeHash("ZeroFrontBlowStart");
-            public static readonly uint ZeroFrontBlowEnd = Em8000Attack.MotionDelegate.makeHash("ZeroFrontBlowEnd");
-            public static readonly uint DamageCancelBlowStart = Em8000Attack.MotionDelegate.makeHash("DamageCancelBlowStart");
-            public static readonly uint DamageCancelBlowEnd = Em8000Attack.MotionDelegate.makeHash("DamageCancelBlowEnd");
-            public static readonly uint PropsBreakBlowStart = Em8000Attack.MotionDelegate.makeHash("PropsBreakBlowStart");
-            public static readonly uint PropsBreakBlowEnd = Em8000Attack.MotionDelegate.makeHash("PropsBreakBlowEnd");
-            public static readonly uint ShortPainStreamStart = Em8000Attack.MotionDelegate.makeHash("ShortPainStreamStart");
-            public static readonly uint ShortPainStreamEnd = Em8000Attack.MotionDelegate.makeHash("ShortPainStreamEnd");
-            public static readonly uint ShortBlowStart = Em8000Attack.MotionDelegate.makeHash("ShortBlowStart");
-            public static readonly uint ShortBlowEnd = Em8000Attack.MotionDelegate.makeHash("ShortBlowEnd");
+            public static readonly uint TurnAttackScissorsStart = MotionDelegate.makeHash("TurnAttackScissorsStart");
+            public static readonly uint TurnAttackScissorsEnd = MotionDelegate.makeHash("TurnAttackScissorsEnd");
+            public static readonly uint DashAttackScissorsStart = MotionDelegate.makeHash("DashAttackScissorsStart");
+            public static readonly uint DashAttackScissorsEnd = MotionDelegate.makeHash("DashAttackScissorsEnd");
+            public static readonly uint DashBlowScissorsStart = MotionDelegate.makeHash("DashBlowScissorsStart");
+            public static readonly uint DashBlowScissorsEnd = MotionDelegate.makeHash("DashBlowScissorsEnd");
+            public static readonly uint BreakPlatformStart = MotionDelegate.makeHash("BreakPlatformStart");
+            public static readonly uint BreakPlatformEnd = MotionDelegate.makeHash("BreakPlatformEnd");
+            public static readonly uint ZeroFrontBlowStart = MotionDelegate.makeHash("ZeroFrontBlowStart");
+            public static readonly uint ZeroFrontBlowEnd = MotionDelegate.makeHash("ZeroFrontBlowEnd");
+            public static readonly uint DamageCancelBlowStart = MotionDelegate.makeHash("DamageCancelBlowStart");
+            public static readonly uint DamageCancelBlowEnd = MotionDelegate.makeHash("DamageCancelBlowEnd");
+            public static readonly uint PropsBreakBlowStart = MotionDelegate.makeHash("PropsBreakBlowStart");
+            public static readonly uint PropsBreakBlowEnd = MotionDelegate.makeHash("PropsBreakBlowEnd");
+            public static readonly uint ShortPainStreamStart = MotionDelegate.makeHash("ShortPainStreamStart");
+            public static readonly uint ShortPainStreamEnd = MotionDelegate.makeHash("ShortPainStreamEnd");
+            public static readonly uint ShortBlowStart = MotionDelegate.makeHash("ShortBlowStart");
+            public static readonly uint ShortBlowEnd = MotionDelegate.makeHash("ShortBlowEnd");
         }
 
         public class Hash
@@ -292,7 +292,7 @@ namespace app.Em8000.Action
                     // tag handling in process_Run.
                     IsAutoActionEnd = false;
                     MyType = Type.Dash;
-                    RequestParam.TagHash = Action.Em3000ActionTag.AttackScissorsDash;
+                    RequestParam.TagHash = Em3000ActionTag.AttackScissorsDash;
                     RequestParam.CommandID = commandID;
                     // RotateSpeed also serves as the homing speed for this attack. Spinning
                     // attacks use larger values, for example 180 for PainStream and 360 for
@@ -305,7 +305,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = false;
                     MyType = Type.TurnAttack;
-                    RequestParam.TagHash = Action.Em3000ActionTag.TurnAttackScissors;
+                    RequestParam.TagHash = Em3000ActionTag.TurnAttackScissors;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 10;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -315,7 +315,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.DownAttackF;
-                    RequestParam.TagHash = Action.Em3000ActionTag.DownAttackScissorsF;
+                    RequestParam.TagHash = Em3000ActionTag.DownAttackScissorsF;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -325,7 +325,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.DownAttackB;
-                    RequestParam.TagHash = Action.Em3000ActionTag.DownAttackScissorsB;
+                    RequestParam.TagHash = Em3000ActionTag.DownAttackScissorsB;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -335,7 +335,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.RearAttackL;
-                    RequestParam.TagHash = Action.Em3000ActionTag.RearAttackScissorsL;
+                    RequestParam.TagHash = Em3000ActionTag.RearAttackScissorsL;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 10;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -345,7 +345,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.RearAttackR;
-                    RequestParam.TagHash = Action.Em3000ActionTag.RearAttackScissorsR;
+                    RequestParam.TagHash = Em3000ActionTag.RearAttackScissorsR;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 10;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -355,7 +355,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.ZeroAttack;
-                    RequestParam.TagHash = Action.Em3000ActionTag.ZeroAttackScissors;
+                    RequestParam.TagHash = Em3000ActionTag.ZeroAttackScissors;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 10;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -365,7 +365,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = false;
                     MyType = Type.DashBlowAttack;
-                    RequestParam.TagHash = Action.Em3000ActionTag.DashBlowScissors;
+                    RequestParam.TagHash = Em3000ActionTag.DashBlowScissors;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -375,7 +375,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.ComboAttack;
-                    RequestParam.TagHash = Action.Em3000ActionTag.ComboScissors;
+                    RequestParam.TagHash = Em3000ActionTag.ComboScissors;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -385,7 +385,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = false;
                     MyType = Type.BreakPlatform;
-                    RequestParam.TagHash = Action.Em3000ActionTag.BreakPlatform;
+                    RequestParam.TagHash = Em3000ActionTag.BreakPlatform;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -395,7 +395,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = false;
                     MyType = Type.ZeroFrontBlow;
-                    RequestParam.TagHash = Action.Em3000ActionTag.ZeroFrontBlow;
+                    RequestParam.TagHash = Em3000ActionTag.ZeroFrontBlow;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -405,7 +405,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = false;
                     MyType = Type.DamageCancelBlow;
-                    RequestParam.TagHash = Action.Em3000ActionTag.DamageCancelBlow;
+                    RequestParam.TagHash = Em3000ActionTag.DamageCancelBlow;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -415,7 +415,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.PainStream;
-                    RequestParam.TagHash = Action.Em3000ActionTag.PainStream;
+                    RequestParam.TagHash = Em3000ActionTag.PainStream;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 180;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -425,7 +425,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.CrazySwing;
-                    RequestParam.TagHash = Action.Em3000ActionTag.CrazySwing;
+                    RequestParam.TagHash = Em3000ActionTag.CrazySwing;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 360;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -435,7 +435,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.ComboAttackBack;
-                    RequestParam.TagHash = Action.Em3000ActionTag.ComboScissorsBack;
+                    RequestParam.TagHash = Em3000ActionTag.ComboScissorsBack;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -445,7 +445,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.LegCut;
-                    RequestParam.TagHash = Action.Em3000ActionTag.Em8000LegCut;
+                    RequestParam.TagHash = Em3000ActionTag.Em8000LegCut;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 60;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -455,7 +455,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = false;
                     MyType = Type.PropsBreakBlow;
-                    RequestParam.TagHash = Action.Em3000ActionTag.Em8000PropsBreakBlow;
+                    RequestParam.TagHash = Em3000ActionTag.Em8000PropsBreakBlow;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -465,7 +465,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.PropsBreakSwing;
-                    RequestParam.TagHash = Action.Em3000ActionTag.Em8000PropsBreakSwing;
+                    RequestParam.TagHash = Em3000ActionTag.Em8000PropsBreakSwing;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -475,7 +475,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.ShortPainStream;
-                    RequestParam.TagHash = Action.Em3000ActionTag.ShortPainStream;
+                    RequestParam.TagHash = Em3000ActionTag.ShortPainStream;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 90;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -485,7 +485,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = true;
                     MyType = Type.ZeroFrontBack;
-                    RequestParam.TagHash = Action.Em3000ActionTag.Em8000ZeroFrontBack;
+                    RequestParam.TagHash = Em3000ActionTag.Em8000ZeroFrontBack;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -495,7 +495,7 @@ namespace app.Em8000.Action
                     MyIsLimbConstraint = true;
                     IsAutoActionEnd = false;
                     MyType = Type.ShortBlow;
-                    RequestParam.TagHash = Action.Em3000ActionTag.ShortBlow;
+                    RequestParam.TagHash = Em3000ActionTag.ShortBlow;
                     RequestParam.CommandID = commandID;
                     RequestParam.RotateSpeed = 30;
                     MyHomingSpeed = RequestParam.RotateSpeed;
@@ -600,20 +600,20 @@ namespace app.Em8000.Action
 
         public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
         {
-            param.Hashes.Add(Action.Em3000ActionTag.AttackScissorsDash);
-            param.Hashes.Add(Action.Em3000ActionTag.DownAttackScissorsF);
-            param.Hashes.Add(Action.Em3000ActionTag.DownAttackScissorsB);
-            param.Hashes.Add(Action.Em3000ActionTag.RearAttackScissorsL);
-            param.Hashes.Add(Action.Em3000ActionTag.RearAttackScissorsR);
-            param.Hashes.Add(Action.Em3000ActionTag.ZeroAttackScissors);
-            param.Hashes.Add(Action.Em3000ActionTag.ComboScissors);
-            param.Hashes.Add(Action.Em3000ActionTag.PainStream);
-            param.Hashes.Add(Action.Em3000ActionTag.CrazySwing);
-            param.Hashes.Add(Action.Em3000ActionTag.ComboScissorsBack);
-            param.Hashes.Add(Action.Em3000ActionTag.Em8000LegCut);
-            param.Hashes.Add(Action.Em3000ActionTag.Em8000PropsBreakBlow);
-            param.Hashes.Add(Action.Em3000ActionTag.Em8000PropsBreakSwing);
-            param.Hashes.Add(Action.Em3000ActionTag.Em8000ZeroFrontBack);
+            param.Hashes.Add(Em3000ActionTag.AttackScissorsDash);
+            param.Hashes.Add(Em3000ActionTag.DownAttackScissorsF);
+            param.Hashes.Add(Em3000ActionTag.DownAttackScissorsB);
+            param.Hashes.Add(Em3000ActionTag.RearAttackScissorsL);
+            param.Hashes.Add(Em3000ActionTag.RearAttackScissorsR);
+            param.Hashes.Add(Em3000ActionTag.ZeroAttackScissors);
+            param.Hashes.Add(Em3000ActionTag.ComboScissors);
+            param.Hashes.Add(Em3000ActionTag.PainStream);
+            param.Hashes.Add(Em3000ActionTag.CrazySwing);
+            param.Hashes.Add(Em3000ActionTag.ComboScissorsBack);
+            param.Hashes.Add(Em3000ActionTag.Em8000LegCut);
+            param.Hashes.Add(Em3000ActionTag.Em8000PropsBreakBlow);
+            param.Hashes.Add(Em3000ActionTag.Em8000PropsBreakSwing);
+            param.Hashes.Add(Em3000ActionTag.Em8000ZeroFrontBack);
             
             param.Hashes.Add(Action.Em8000Attack.Tag.TurnAttackScissorsStart);
             param.Hashes.Add(Action.Em8000Attack.Tag.TurnAttackScissorsEnd);
@@ -636,19 +636,19 @@ namespace app.Em8000.Action
 
             // Only tags registered here are handled in process_Run. PropsBreakBlow has no
             // ActionEnd entry because its own Start and End tags decide when it ends.
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.AttackScissorsDash, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.DownAttackScissorsF, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.DownAttackScissorsB, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.RearAttackScissorsL, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.RearAttackScissorsR, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.ZeroAttackScissors, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.ComboScissors, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.PainStream, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.CrazySwing, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.ComboScissorsBack, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.Em8000LegCut, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.Em8000PropsBreakSwing, SequenceEndType.ActionEnd);
-            DictTagSequenceEndType.Add(Action.Em3000ActionTag.Em8000ZeroFrontBack, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.AttackScissorsDash, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.DownAttackScissorsF, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.DownAttackScissorsB, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.RearAttackScissorsL, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.RearAttackScissorsR, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.ZeroAttackScissors, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.ComboScissors, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.PainStream, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.CrazySwing, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.ComboScissorsBack, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.Em8000LegCut, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.Em8000PropsBreakSwing, SequenceEndType.ActionEnd);
+            DictTagSequenceEndType.Add(Em3000ActionTag.Em8000ZeroFrontBack, SequenceEndType.ActionEnd);
             
 
             // Each Start tag moves the FSM on, and the matching End tag ends the action.
@@ -1327,6 +1327,25 @@ namespace app.Em8000.Action
 
         private void process_Exit(MotionDelegate.HandlerArg arg)
         {
+        }
+
+        /// <summary>
+        /// Counts the squat-avoid achievement: the player is crouching within the achievement's
+        /// avoid distance of this enemy when the track asks for the check.
+        /// </summary>
+        private void checkAchievementAvoidBySquat()
+        {
+            var achievement = SingletonBehavior<Achievement>.Instance;
+            if (achievement == null || MyPlayerStatus == null || MyPlayerStatus.isCrouch == false) return;
+
+            var player = GameManager.getPlayer();
+            if (player == null || MathEx.distance(player, MyGameObject) > achievement.avoidInTheSquatDistance) return;
+
+            achievement.addCount(Achievement.VariablesTagID.CountOfAvoidBySquat);
+            if (SingletonBehavior<Telemetry>.Instance != null)
+            {
+                SingletonBehavior<Telemetry>.Instance.addCountOthers(Telemetry.OtherCountType.CountOfAvoidInTheSquat);
+            }
         }
     }
 }
