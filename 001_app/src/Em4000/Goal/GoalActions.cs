@@ -7,6 +7,7 @@ using app.Enemy.Evaluator;
 
 namespace app.Em4000.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// 非発見
     /// </summary>

@@ -7,6 +7,7 @@ using app.AI.CommonEvaluator;
 
 namespace app.Em4000.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// 振り上げ攻撃(前脚で潰すような攻撃)
     /// </summary>

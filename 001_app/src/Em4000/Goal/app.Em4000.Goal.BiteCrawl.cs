@@ -7,6 +7,7 @@ using app.Enemy.Evaluator;
 using app.Em4000.Evaluator;
 
 namespace app.Em4000.Goal {
+    using Action = app.AI.CommonGoal.Action;
 
 	/// <summary>
 	/// Crawling bite, used only when LostLeg(false) holds (no IsInverse). Its low weight of 5 means

@@ -7,6 +7,7 @@ using app.Enemy.Evaluator;
 using app.Em4000.Evaluator;
 
 namespace app.Em4000.Goal {
+    using Action = app.AI.CommonGoal.Action;
 
 	/// <summary>
 	/// Mouth attack (action 15), open only when LostArm(true) holds.

@@ -7,6 +7,7 @@ using app.Enemy.Evaluator;
 using app.Em4000.Evaluator;
 
 namespace app.Em4000.Goal {
+    using Action = app.AI.CommonGoal.Action;
 
 	/// <summary>
 	/// Close bite. It has no front-angle or attack-right check, and it is blocked while the target

@@ -7,6 +7,7 @@ using app.Enemy.Evaluator;
 using app.Em4000.Evaluator;
 
 namespace app.Em4000.Goal {
+    using Action = app.AI.CommonGoal.Action;
 
 	/// <summary>
 	/// Attack goal that queues action 10 against the current target. It is only scored when every

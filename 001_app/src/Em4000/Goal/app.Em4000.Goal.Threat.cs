@@ -7,6 +7,7 @@ using app.Enemy.Evaluator;
 using app.Em4000.Evaluator;
 
 namespace app.Em4000.Goal {
+    using Action = app.AI.CommonGoal.Action;
 
 	/// <summary>
 	/// Threat display (action 28), used only when the enemy lacks attack right. It fills the gap

@@ -8,6 +8,7 @@ using app.Em4100.Evaluator;
 
 namespace app.Em4100.Goal
 {
+	using Action = app.AI.CommonGoal.Action;
 	/// <summary>
 	/// Shared base for this enemy's goals. doSetup caches the controller and status, and aiTarget
 	/// is pointed at the current think target every frame.

@@ -3,6 +3,7 @@ using app.Command;
 
 namespace app.Em5400.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     public class Dead : Base
     {
         public override bool precondition()

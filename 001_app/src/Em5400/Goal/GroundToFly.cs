@@ -3,6 +3,7 @@ using app.Command;
 
 namespace app.Em5400.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// Starts the ground-to-fly takeoff action; it is valid only while on the ground.
     /// </summary>

@@ -5,6 +5,7 @@ using app.Command;
 
 namespace app.Em5400.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// Idles on the ground outside battle, picking at random between wait, walk and left/right
     /// turns.

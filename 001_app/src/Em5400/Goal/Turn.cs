@@ -5,6 +5,7 @@ using app.Command;
 
 namespace app.Em5400.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// Turns toward a fixed world direction given at construction, and succeeds when the turn
     /// action does.

@@ -5,6 +5,7 @@ using app.Command;
 
 namespace app.Em5400.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// Walks forward on the ground, but is interrupted by taking off when IsNotFindGround holds.
     /// </summary>

@@ -5,6 +5,7 @@ using app.Command;
 
 namespace app.Em5570.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// Shared base for the Em5570 goals; status and command requester are looked up once in
     /// doSetup.

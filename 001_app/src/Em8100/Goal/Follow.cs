@@ -6,6 +6,7 @@ using app.Command;
 
 namespace app.Em8100.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// Walks to the target until it is within _EndDistance, which defaults to 4.
     /// </summary>

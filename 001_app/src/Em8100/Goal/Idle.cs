@@ -4,6 +4,7 @@ using via;
 
 namespace app.Em8100.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// Plays the idle action that matches the facing, using the post-tremors variant when tremors
     /// have ended.

@@ -6,6 +6,7 @@ using via.attribute;
 
 namespace app.Em8100.Goal
 {
+    using Action = app.AI.CommonGoal.Action;
     /// <summary>
     /// Chooses a right, left or back turn from where _TargetObj lies, each within a 90 degree cone.
     /// </summary>
