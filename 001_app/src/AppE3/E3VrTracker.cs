@@ -18,7 +18,7 @@ namespace AppE3
         }
 
         [DescriptionAttribute("キャリブレーションに使うボタン")]
-        public GamePadButton CalibrationButton = GamePadButton.BottonR3;
+        public GamePadButton CalibrationButton = GamePadButton.RStickPush;
         /// <summary>
         /// The button must be held for more than 90 frames. The check is a post-increment against
         /// 90, so the 92nd held frame fires.
@@ -57,20 +57,20 @@ namespace AppE3
                     // after the first one has finished.
                     if (!_IsFirstCalibrationFinished)
                     {
-                        recalibrate(VrTracker.CalibrationType.All);
+                        recalibrate(via.hid.VrTracker.CalibrationType.All);
                     }
                     else
                     {
-                        recalibrate(VrTracker.CalibrationType.Position);
+                        recalibrate(via.hid.VrTracker.CalibrationType.Position);
                     }
                     break;
 
                 case CalibrationType.All:
-                    recalibrate(VrTracker.CalibrationType.All);
+                    recalibrate(via.hid.VrTracker.CalibrationType.All);
                     break;
 
                 case CalibrationType.Position:
-                    recalibrate(VrTracker.CalibrationType.Position);
+                    recalibrate(via.hid.VrTracker.CalibrationType.Position);
                     break;
             }
         }

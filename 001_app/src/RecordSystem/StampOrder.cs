@@ -14,7 +14,7 @@ namespace app.RecordSystem
         private vec3 Extent = new vec3(0.1f, 1f, 0.1f);
 
 		[DataMember]
-        private StampBlendMethod BlendMode = StampBlendMethod.Blend;
+        private StampBlendMethod BlendMode = StampBlendMethod.AlphaBlend;
 		
 		[DataMember]
         private float BlendStart = 70f;
@@ -27,7 +27,7 @@ namespace app.RecordSystem
         private Range ScaleXY = new Range(1f, 0f);
 		
 		[DataMember]
-        private StampChannelMask ChannelMask = StampChannelMask.Albedo;
+        private StampChannelMask ChannelMask = StampChannelMask.RGB;
 		
 		[DataMember]
         private int TextureIndex;

@@ -7,7 +7,7 @@ namespace app.SequenceTrackObject {
 /// </summary>
 public class CartridgeRequestTrack : SequenceController.TrackObject {
 	#region メンバ変数
-	[DataMember][DescriptionAttribute("リクエストされたか")][Keyable( InterpolationFlag.Keyable, InterpolationType.Switch )]
+	[DataMember][DescriptionAttribute("リクエストされたか")][Keyable( InterpolationFlag.Discrete, InterpolationType.Discrete )]
 	private bool IsRequested;
 	#endregion	メンバ変数
 	public bool isRequested { get{ return IsRequested; } }

@@ -11,7 +11,7 @@ namespace app.SequenceTrackObject
 	{
 		[Description("パーツ変更するか")]
 		[DataMember]
-		[Keyable(InterpolationFlag.Linear, InterpolationType.IntKey)]
+		[Keyable(InterpolationFlag.Linear, InterpolationType.Discrete)]
 		private bool ChangeParts;
 		public bool changeParts { get { return ChangeParts; } }
 
