@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using via;
-using via.action;
-using via.movement;
 using via.render;
 using app;
 using app.AI;
@@ -87,7 +85,7 @@ namespace app.Em8000
 
 		private List<Tag> MyMessageTagList = new List<Tag>();
 		private int MyMessageTaskID = -1;
-		private Object MyLockObjMessage = new object();
+		private object MyLockObjMessage = new object();
 
 		/// <summary>
 		/// Setup stops at the first missing component or object, so IsSuccesSetup is true only when
