@@ -10,7 +10,6 @@ namespace app
     /// Holds the item definitions (ItemData) and the item tables, finds definitions by ID and
     /// creates item instances from the resources that ItemResourceManager has loaded.
     /// </summary>
-    [UpdateOrder(-110)]
     [MenuCategory("Behavior/System/")]
     public class ItemManager : SingletonBehavior<ItemManager>
     {
@@ -79,6 +78,22 @@ namespace app
             if (_SupplyBoxData == null) _SupplyBoxData = new SupplyBoxData();
             if (_FileSettings == null) _FileSettings = new FileSettings();
             FileData = new FileDataManager(_FileSettings);
+
+            // Without scene data every known ID gets a plain definition: weapons by WeaponID,
+            // everything else as one-slot, unstackable other items.
+            if (_ItemDataList.Count == 0)
+            {
+                foreach (var name in Enum.GetNames(typeof(ItemID)))
+                {
+                    if (name != ItemID.NoName.ToString())
+                        _ItemDataList.Add(new ItemData { ItemDataID = name });
+                }
+                foreach (var name in Enum.GetNames(typeof(WeaponID)))
+                {
+                    if (name != WeaponID.Hand.ToString())
+                        _ItemDataList.Add(new ItemData { ItemDataID = name, Category = Item.ItemCategoryType.Weapon });
+                }
+            }
         }
 
         /// <summary>
