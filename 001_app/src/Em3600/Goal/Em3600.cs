@@ -251,7 +251,7 @@ namespace app.Em3600.Goal{
         /// </summary>
         public override bool precondition(){
             //待機か出現からきたら
-            if(MyAction.myCommandActionController.currentActionNo == ActionNo.Hide){
+            if(MyAction.myCommandActionController.currentActionNo == (int)ActionNo.Hide){
                 HideActionFlag = true;
             }
 
