@@ -37,7 +37,7 @@ namespace app
             motion.getLayerApp(layerIndex).Speed = speed;
         }
 
-        public static MotionNodeCtrl getHighestWeightMotionNode(this Motion motion, int layerIndex)
+        public static MotionNodeCtrl getHighestWeightMotionNode(this Motion motion, int layerIndex = 0)
         {
             return motion.getLayerApp(layerIndex).HighestWeightMotionNode;
         }
