@@ -4,22 +4,14 @@ using via.motion;
 namespace app
 {
     /// <summary>
-    /// Helpers on a Motion that the game code uses in place of the engine's own calls: a layer by index, the
-    /// motion changes of TreeLayerExtension addressed by layer, a speed for every layer, and adding or removing a
-    /// transition handler under one lock, since handlers are added from more than one thread.
+    /// The application's motion changes addressed by layer number: each picks the Motion's layer
+    /// and hands on to TreeLayerExtension with the Motion's own game object as the layer owner.
     /// </summary>
     public static class MotionExtension
     {
-        private static readonly object TransitionEventLock = new object();
-
         public static TreeLayer getLayerApp(this Motion motion, int layerIndex)
         {
-            return motion.getLayer((uint)layerIndex);
-        }
-
-        public static TreeLayer getLayerApp(this Motion motion, uint layerIndex)
-        {
-            return motion.getLayer(layerIndex);
+            return motion.Layer[layerIndex];
         }
 
         public static void changeMotionApp(this Motion motion, int layerIndex, uint bankId, uint motionId, float startFrame = 0.0f, float interpFrame = 20.0f, float speed = 1.0f)
@@ -32,36 +24,54 @@ namespace app
             motion.getLayerApp(layerIndex).changeMotionApp(motion.GameObject, param);
         }
 
-        public static void changeMotionAppToEmpty(this Motion motion, int layerIndex, float interpFrame = 20.0f)
+        public static void changeMotionAppToEmpty(this Motion motion, int layerIndex = 0, float interpFrame = 20.0f)
         {
             motion.getLayerApp(layerIndex).changeMotionAppToEmpty(motion.GameObject, interpFrame);
         }
 
         /// <summary>
-        /// Sets the play speed of every layer (0 holds the motion, 1 plays it at its own speed).
+        /// Sets the playing speed of one layer, layer 0 unless another is given.
         /// </summary>
-        public static void setMotionSpeed(this Motion motion, float speed)
+        public static void setMotionSpeed(this Motion motion, float speed, int layerIndex = 0)
         {
-            uint count = motion.getLayerCount();
-            for (uint i = 0; i < count; i++)
-            {
-                motion.getLayer(i).Speed = speed;
-            }
+            motion.getLayerApp(layerIndex).Speed = speed;
         }
 
+        public static MotionNodeCtrl getHighestWeightMotionNode(this Motion motion, int layerIndex = 0)
+        {
+            return motion.getLayerApp(layerIndex).HighestWeightMotionNode;
+        }
+
+        /// <summary>
+        /// Fills data with the append data of the given id from the layer's highest-weight motion
+        /// node; false when the layer plays no node or the node has no such data.
+        /// </summary>
+        public static bool getHighestWeightMotionNodeAppendDataByID(this Motion motion, int layerIndex, uint id, AppendData data)
+        {
+            MotionNodeCtrl node = motion.getHighestWeightMotionNode(layerIndex);
+            return node != null && node.getAppendDataByID(id, data);
+        }
+
+        /// <summary>
+        /// Adds a handler to the Motion's transition event; the lock keeps handlers that several
+        /// threads add at once from being lost.
+        /// </summary>
         public static void synchronizedAddTransitionEvent(this Motion motion, void__u32__via_motion_TransitionState_ handler)
         {
-            lock (TransitionEventLock)
+            lock (motion)
             {
-                motion.TransitionEvent += handler;
+                motion.TransitionEvent = (void__u32__via_motion_TransitionState_)System.Delegate.Combine(motion.TransitionEvent, handler);
             }
         }
 
+        /// <summary>
+        /// Takes a handler off the Motion's transition event, under the same lock as the add.
+        /// </summary>
         public static void synchronizedRemoveTransitionEvent(this Motion motion, void__u32__via_motion_TransitionState_ handler)
         {
-            lock (TransitionEventLock)
+            lock (motion)
             {
-                motion.TransitionEvent -= handler;
+                motion.TransitionEvent = (void__u32__via_motion_TransitionState_)System.Delegate.Remove(motion.TransitionEvent, handler);
             }
         }
     }
