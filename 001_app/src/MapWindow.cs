@@ -139,7 +139,7 @@ namespace app
         {
             GuideIcon.SettingData data;
             {
-                String chapter = Bhv.Util.Dranodex.DranodexUtil.getCurrentChapterName();
+                String chapter = DranodexUtil.getCurrentChapterName();
                 // Chapter3 uses a different guide icon set from the other chapters.
                 if (chapter == "Chapter3")
                 {

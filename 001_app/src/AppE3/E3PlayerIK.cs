@@ -1,6 +1,7 @@
 using via;
 using via.attribute;
 using via.motion;
+using app;
 
 namespace AppE3
 {
