@@ -124,7 +124,7 @@ namespace AppE3
             // Player updates are stopped with the pause and restarted with the unpause, in the
             // same step as the state machines and player timelines.
             PlayerManager.EnableUpdate = !this.IsPause;
-            TimelineManager.setPause(this.IsPause, PauseGroup.Player);
+            TimelineManager.setPause(this.IsPause, PauseGroup.SCENE_PLAYER);
             debug.infoLine("[KITCHEN]ポーズが" + this.IsPause + "にされました");
             // A different sound event is triggered for pausing and for unpausing.
             if (this.IsPause)

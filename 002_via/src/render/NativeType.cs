@@ -623,6 +623,10 @@ public enum PauseGroup : System.Int32
 	PauseGroup_07 = 7,
 	PauseGroup_08 = 8,
 	PauseGroup_09 = 9,
+	/// <summary>
+	/// The player's scene timelines, paused together with the game.
+	/// </summary>
+	SCENE_PLAYER = 10,
 	
 }
 
