@@ -99,7 +99,7 @@ namespace app
 			{
 				// WanderZone is set only in doAwake when a parent exists; without an AIWanderZone
 				// parent this line throws.
-				MapHandle mapHandle = AIUtil.findMapHandle(WanderZone.mapName, MapType.PATH);
+				MapHandle mapHandle = AIUtil.findMapHandle(WanderZone.mapName, MapType.WayPoint);
 
 				return queryNodeInfoListInZone(mapHandle);
 			}
@@ -173,7 +173,7 @@ namespace app
 						continue;
 					}
 
-					if (collider.Shape.ShapeType == ShapeType.STATIC_COMPOUND)
+					if (collider.Shape.ShapeType == ShapeType.StaticCompound)
 					{
 						StaticCompoundShape compound = (StaticCompoundShape)collider.Shape;
 

@@ -98,7 +98,7 @@ namespace app
                             Mesh mesh = Util.getComponentInChildren<Mesh>(doorObject);
                             if (mesh != null)
                             {
-                                mesh.DecalReciveMode = DecalReciveMode.WithoutDecal;
+                                mesh.DecalReciveMode = DecalReciveMode.Disable;
                             }
                             EfcObj.DrawSelf = false;
                             this.IsAnimation = false;
@@ -127,11 +127,11 @@ namespace app
                     {
                         if (unLock)
                         {
-                            DoorMesh.DecalReciveMode = DecalReciveMode.WithoutDecal;
+                            DoorMesh.DecalReciveMode = DecalReciveMode.Disable;
                         }
                         else
                         {
-                            DoorMesh.DecalReciveMode = DecalReciveMode.WithDecal;
+                            DoorMesh.DecalReciveMode = DecalReciveMode.Enable;
                         }
                     }
 

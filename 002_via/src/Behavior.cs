@@ -15,6 +15,11 @@ namespace via
 
 		#region method
 		/// <summary>
+		/// Draws a debug line from p0 to p1 in world space for this frame.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		public extern void drawLine3DPrim(vec3 p0, vec3 p1, Color color);
+		/// <summary>
 		/// Each callback is virtual, so an override takes the place of the native body. Whether the
 		/// base needs calling cannot be seen here.
 		/// </summary>

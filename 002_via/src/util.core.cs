@@ -28,6 +28,12 @@ namespace via
         [MethodImpl(MethodImplOptions.InternalCall)]
         public static extern bool equals(vec3 v0, vec3 v1, float epsilon);
 
+        /// <summary>
+        /// Uses the engine's default tolerance.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public static extern bool equals(vec3 v0, vec3 v1);
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         public static extern bool equals(vec3 v0, vec3 v1, vec3 epsilon);
 

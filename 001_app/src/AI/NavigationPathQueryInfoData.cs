@@ -13,7 +13,7 @@ namespace app.AI
 		private float MyInterruptDistance = 80f;
 		[DisplayName( "FilterTarget" )]
 		[DataMember]
-		private via.navigation.FilterTarget MyFilterTarget = via.navigation.FilterTarget.FILTER_TARGET_MAP;
+		private via.navigation.FilterTarget MyFilterTarget = via.navigation.FilterTarget.Default;
 		[DataMember]
 		private via.navigation.FilterSetHandle MyFilterSetHandle;
 

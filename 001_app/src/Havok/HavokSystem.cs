@@ -82,7 +82,7 @@ namespace app.Havok
 		public bool castRay(via.vec3 start, via.vec3 end, ref via.havok.CastRayResult hit, uint filterBit)
 		{
 			var info						= new via.havok.CastRayQuery();
-			info.set(start, end, filterBit, via.havok.CastRayQuery.Options.Closest);
+			info.set(start, end, filterBit, via.havok.CastRayQuery.Options.ClosestHit);
 			via.havok.CastRayResult	chit	= via.havok.System.castRay(info);
 			if (chit.NumContactPoint > 0)
 			{
@@ -109,7 +109,7 @@ namespace app.Havok
 		{
 			var query1						= new via.havok.CastShapeQuery();
 			query1.setSphere(new via.Sphere(via.vec3.Zero, radius));
-			query1.set(start, end, filterBit, via.havok.CastShapeQuery.Options.Closest);
+			query1.set(start, end, filterBit, via.havok.CastShapeQuery.Options.ClosestHit);
 			via.havok.CastShapeResult	chit	= via.havok.System.castShape(query1);
 			if (chit.NumContactPoint > 0)
 			{
@@ -254,7 +254,7 @@ namespace app.Havok
 						l.p1				= result.Position;
 					}
 					// All contacts are wanted, so one ray can push every body along its path.
-					query1.set(l.p0, l.p1, filter, via.havok.CastRayQuery.Options.All);
+					query1.set(l.p0, l.p1, filter, via.havok.CastRayQuery.Options.AllHits);
 					var hit					= via.havok.System.castRay(query1);
 					for (uint j = 0; j < hit.NumContactPoint; j++)
 					{
@@ -326,7 +326,7 @@ namespace app.Havok
 						l.p1				= result.Position;
 					}
 					query1.setSphere(new via.Sphere(via.vec3.Zero, l.Radius));			// 球の形
-					query1.set(l.p0, l.p1, filter, via.havok.CastShapeQuery.Options.All);	// 球を飛ばす関数を呼ぶ時のパラメータの設定
+					query1.set(l.p0, l.p1, filter, via.havok.CastShapeQuery.Options.AllHits);	// 球を飛ばす関数を呼ぶ時のパラメータの設定
 					// Midpoint of the shortened sweep, used as the origin of the first
 					// line-of-sight ray.
 					via.vec3	cen	= (l.p0 + l.p1) * 0.5f;

@@ -122,7 +122,7 @@ namespace app.Havok
                 // Controller
                 ModKeyframeControllerParts[i] = new RagdollControllerModifier();
                 ModKeyframeControllerParts[i].setupRagdoll(Ragdoll);
-                ModKeyframeControllerParts[i].setMode(RagdollControllerModifier.Mode.Keyframe);
+                ModKeyframeControllerParts[i].setMode(RagdollControllerModifier.Mode.KeyFrameController);
 
                 ModKeyframeControllerParts[i].setControlelrStrengthCount(t);
                 ModKeyframeControllerParts[i].setTargetIdCount(t);

@@ -54,7 +54,7 @@ namespace via.attribute
 		/// <summary>
 		/// 各フラグ値に対する名前を指定して初期化します。
 		/// </summary>
-		public BitsValueAttribute(String[] itemNames) {
+		public BitsValueAttribute(params String[] itemNames) {
 			ItemsSourceName = null;
 			DisplayMemberPath = null;
 			ItemNames = itemNames;

@@ -19,9 +19,11 @@ namespace via.havok {
             Type_Dynamic,
             Type_Dynamic_Fixed,
             Type_Dynamic_DisableJointWrite,
+            Type_Inertia,
             Static = Type_Static,
             Keyframed = Type_Keyframed,
             Dynamic = Type_Dynamic,
+            Inertia = Type_Inertia,
         };
         [MethodImpl(MethodImplOptions.InternalCall)]
         extern public BodyType getBodyType();

@@ -11,7 +11,11 @@ public enum DecalReciveMode
     /// </summary>
     Automatic = 0,
     Enable,
-    Disable
+    Disable,
+    /// <summary>
+    /// Receives the decals of Havok-driven objects.
+    /// </summary>
+    DecalForHavok
 }
 
 }
