@@ -49,11 +49,15 @@ namespace start
 				World.AddFolder(path).deactivate();
 		}
 
-		/// <summary>The managers that the game's code reaches through SingletonBehavior&lt;T&gt;.Instance, each on its GameObject.</summary>
+		/// <summary>The managers that the game's code reaches through SingletonBehavior&lt;T&gt;.Instance, each on its
+		/// GameObject, and the object tagged "snd_system" whose WwiseContainerApp plays the system sounds.</summary>
 		static void Managers()
 		{
 			Manager<app.ObjectiveManager>();
 			Manager<app.LightConditionManager>();
+			var sound = via.GameObject.create(app.TagName.snd_system);
+			sound.Tag = app.TagName.snd_system;
+			sound.createComponent<app.WwiseContainerApp>();
 		}
 
 		static T Manager<T>() where T : via.Component
