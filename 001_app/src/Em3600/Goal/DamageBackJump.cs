@@ -50,7 +50,7 @@ namespace app.Em3600.Goal
 					// ……ステート兼用 なんか雑コード
 					if (Context.currentLegState != Em3600Think.LegState.FourLegRev)
 					{
-						MyAction.myCommandRequester.addRequestWithStickTargetDir((int)CommonID.MoveDirection, 1.0f, TargetDir);
+						MyAction.myCommandRequester.addRequestWithStickTargetDir(CommonID.MoveDirection, 1.0f, TargetDir);
 					}
 				};
 				// Success only ends the goal outside FourLegRev. While upside down, completion
@@ -174,10 +174,10 @@ namespace app.Em3600.Goal
 				goal.evaluation.addEvaluator(new IsFourLegRevMode());
 				goal.ExecuteHandler += (ActionCode code) =>
 				{
-					MyAction.myCommandRequester.addRequest((int)Em3600CommandID.FourLegRevMove);
+					MyAction.myCommandRequester.addRequest(Em3600CommandID.FourLegRevMove);
 					// The stick points down the world Y axis. Upside down, that drives the climb
 					// upward.
-					MyAction.myCommandRequester.addRequestWithStickTargetDir((int)CommonID.MoveDirection, 1.0f, -vec3.AxisY);
+					MyAction.myCommandRequester.addRequestWithStickTargetDir(CommonID.MoveDirection, 1.0f, -vec3.AxisY);
 
 					float addHeight = Context.GameObject.Transform.Position.y - StartPos.y;
 					// Once the gain passes moveHeight, the running action is ended before success

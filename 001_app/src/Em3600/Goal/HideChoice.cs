@@ -163,11 +163,11 @@ namespace app.Em3600.Goal
 				{
 					// The same request is sent while waiting and while running, so the hide
 					// command stays held.
-					MyAction.myCommandRequester.addRequestWithStickTargetDir((int)Em3600CommandID.Hide, 1.0f, -HideTargetHole.GameObject.Transform.AxisZ);
+					MyAction.myCommandRequester.addRequestWithStickTargetDir(Em3600CommandID.Hide, 1.0f, -HideTargetHole.GameObject.Transform.AxisZ);
 				};
 				goal.ExecuteHandler += (ActionCode code) =>
 				{
-					MyAction.myCommandRequester.addRequestWithStickTargetDir((int)Em3600CommandID.Hide, 1.0f, -HideTargetHole.GameObject.Transform.AxisZ);
+					MyAction.myCommandRequester.addRequestWithStickTargetDir(Em3600CommandID.Hide, 1.0f, -HideTargetHole.GameObject.Transform.AxisZ);
 
 					// この処理中は中心座標を外部から弄れないようにする
 					if (MyStatus.IsCommonLerp)
