@@ -165,7 +165,7 @@ namespace app
 
 						case ThinkOrder.Chapter3Battle1_DrivePL:
 							this.MyAction.IsDrivePL = true;
-							this.MyAction.PLDriveStatus = Goal.Chapter3Battle1FinalDrivePL.PLDriveStatus.Non;
+							this.MyAction.PLDriveStatus = Em3000.Goal.Chapter3Battle1FinalDrivePL.PLDriveStatus.Non;
 							break;
 
 						case ThinkOrder.Chapter3Battle1_DestroyTable:
@@ -598,7 +598,7 @@ namespace app
 		{
 			MyAction.IsGetIntoCar = false;
 			// Boarding ends: the boarding flag is cleared and the drive status is set to End.
-			MyAction.DriveStatus = Goal.Chapter3Battle1Final.DriveCarStatus.End;
+			MyAction.DriveStatus = Em3000.Goal.Chapter3Battle1Final.DriveCarStatus.End;
 		}
 
 		public void notifyFirstExplosionEnd()

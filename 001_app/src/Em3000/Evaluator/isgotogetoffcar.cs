@@ -9,7 +9,7 @@ namespace app.Em3000.Evaluator
 	{
 		protected override bool condition()
 		{
-			if(MyAction.GetOffCarStatus == Chapter3Battle1Final.GetOffCarStatus.GotoGetOffCar)
+			if(MyAction.GetOffCarStatus == Goal.Chapter3Battle1Final.GetOffCarStatus.GotoGetOffCar)
 			{
 				return true;
 			}
@@ -25,7 +25,7 @@ namespace app.Em3000.Evaluator
 	{
 		protected override bool condition()
 		{
-			if(MyAction.GetOffCarStatus == Chapter3Battle1Final.GetOffCarStatus.CanGetOffCar)
+			if(MyAction.GetOffCarStatus == Goal.Chapter3Battle1Final.GetOffCarStatus.CanGetOffCar)
 			{
 				return true;
 			}

@@ -9,7 +9,7 @@ namespace app.Em3000.Evaluator
 	{
 		protected override bool condition()
 		{
-			if(MyAction.RideCarStatus == Chapter3Battle1Final.RideCarStatus.GotoRideCar)
+			if(MyAction.RideCarStatus == Goal.Chapter3Battle1Final.RideCarStatus.GotoRideCar)
 			{
 				return true;
 			}
@@ -25,7 +25,7 @@ namespace app.Em3000.Evaluator
 	{
 		protected override bool condition()
 		{
-			if(MyAction.RideCarStatus == Chapter3Battle1Final.RideCarStatus.CanRideCar)
+			if(MyAction.RideCarStatus == Goal.Chapter3Battle1Final.RideCarStatus.CanRideCar)
 			{
 				return true;
 			}

@@ -8,7 +8,7 @@ namespace app.Em3000.Evaluator
 		{
 			// True only while the car trip has not yet reached the get-in stage (Non or Goto) and
 			// IsGetIntoCar is set.
-			return (MyAction.DriveStatus == Chapter3Battle1Final.DriveCarStatus.Non || MyAction.DriveStatus == Chapter3Battle1Final.DriveCarStatus.Goto)&&MyAction.IsGetIntoCar;
+			return (MyAction.DriveStatus == Goal.Chapter3Battle1Final.DriveCarStatus.Non || MyAction.DriveStatus == Goal.Chapter3Battle1Final.DriveCarStatus.Goto)&&MyAction.IsGetIntoCar;
 		}
 	}
 	public class IsCanGetIntoCar : ConditionBase
@@ -19,7 +19,7 @@ namespace app.Em3000.Evaluator
 		/// </summary>
 		protected override bool condition()
 		{
-			return MyAction.DriveStatus == Chapter3Battle1Final.DriveCarStatus.CanGetInto&&MyAction.IsGetIntoCar;
+			return MyAction.DriveStatus == Goal.Chapter3Battle1Final.DriveCarStatus.CanGetInto&&MyAction.IsGetIntoCar;
 		}
 	}
 }
