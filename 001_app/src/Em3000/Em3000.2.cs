@@ -106,6 +106,17 @@ namespace app.Em3000.Action
         EscapeTooFarWarp1 = 48,
         EscapeTooFarWarp2 = 49,
         EscapeSafeRoomWarp = 50,
+        Em3000_WalkNormal = 51,
+        Em3000_WalkStrafe = 52,
+        Em3000_WalkFire = 53,
+        Em3000_QuickTurn = 54,
+        Em3000_Zigzag = 55,
+        Em3000_TZigzag = 56,
+        Em3000_FrontStepAttack = 57,
+        Em8000_Turn = 58,
+        Em8000_StepIn = 59,
+        Em8000_Zigzag = 60,
+        Em8000_TZigzag = 61,
     }
     public enum ActionShort : int
     {
