@@ -135,7 +135,7 @@ namespace app.Em3000
             Em8000AroundTargetAgent = (EM8000AroundTargetAgent_GameObject != null) ? EM8000AroundTargetAgent_GameObject.getComponent<app.Em8000.Em8000AroundTargetAgent>() : null;
 
 			// 攻撃を受けた判定のリセットタイマーを設定します
-			Em8000ActionStatus.AttackAbleTimer.set(MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.IntervalAttack, false, via.TinyTimer.Mode.Up); // 攻撃を受けた判定のリセットタイマー
+			Em8000ActionStatus.AttackAbleTimer.set(MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.IntervalAttack, false, TinyTimer.Mode.Up); // 攻撃を受けた判定のリセットタイマー
 			Em8000ActionStatus.AttackAbleTimer.forceOver(); // タイマーを有効へ設定
 
 			// 移動可能領域を設定
@@ -253,7 +253,7 @@ namespace app.Em3000
 						if (this._IsMessageDelayTimerSetEnd == false)
 						{
 							// メッセージの表示終了時間を設定
-							this.MessageDelayTimer.set(this.MessageDelay, false, via.TinyTimer.Mode.Up);
+							this.MessageDelayTimer.set(this.MessageDelay, false, TinyTimer.Mode.Up);
 							// メッセージ表示終了時間の設定が終了しました
 							this._IsMessageDelayTimerSetEnd = true;
 						}
@@ -276,7 +276,7 @@ namespace app.Em3000
 						if (this._IsMessageDelayTimerSetEnd == false)
 						{
 							// メッセージの表示終了時間を設定
-							this.MessageDelayTimer.set(this.MessageDelay, false, via.TinyTimer.Mode.Up);
+							this.MessageDelayTimer.set(this.MessageDelay, false, TinyTimer.Mode.Up);
 							// メッセージ表示終了時間の設定が終了しました
 							this._IsMessageDelayTimerSetEnd = true;
 						}
@@ -299,7 +299,7 @@ namespace app.Em3000
 						if (this._IsMessageDelayTimerSetEnd == false)
 						{
 							// メッセージの表示終了時間を設定
-							this.MessageDelayTimer.set(this.MessageDelay, false, via.TinyTimer.Mode.Up);
+							this.MessageDelayTimer.set(this.MessageDelay, false, TinyTimer.Mode.Up);
 							// メッセージ表示終了時間の設定が終了しました
 							this._IsMessageDelayTimerSetEnd = true;
 						}
@@ -351,7 +351,7 @@ namespace app.Em3000
 
 				if (this._IsMansionAISetEnd == false)
 				{
-					MansionAIForceDiscoveryTimer.set(MansionAIForceDiscoveryTime, false, via.TinyTimer.Mode.Up);
+					MansionAIForceDiscoveryTimer.set(MansionAIForceDiscoveryTime, false, TinyTimer.Mode.Up);
 					this._IsMansionAISetEnd = true;
 				}
 
@@ -1257,7 +1257,7 @@ namespace app.Em3000
 
 				if (delayTime > 0.0f)
 				{
-					ActionDelayTimer.set(delayTime, false, via.TinyTimer.Mode.Up);
+					ActionDelayTimer.set(delayTime, false, TinyTimer.Mode.Up);
 				}
 
 				IsAttackEnd = true;
@@ -1291,7 +1291,7 @@ namespace app.Em3000
 			// 攻撃とかしてる間はディレイを設定しない
 			if (ActionDelayTimer.isMove == false)
 			{
-				ActionDelayTimer.set(delayTime, false, via.TinyTimer.Mode.Up);
+				ActionDelayTimer.set(delayTime, false, TinyTimer.Mode.Up);
 				IsAttackEnd = true;
 				IsActionDelayEnd = false;
 			}
