@@ -67,7 +67,7 @@ namespace app.Em3600.Goal
             }
             Context.currentMotherHoleInfo.currentSneakHole = hole;
 
-            app.AI.CommonGoal.Action wait = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)CommonID.Idle) };
+            app.AI.CommonGoal.Action wait = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)ActionNo.Idle) };
             // Ends a running SneakWait so that the wait is restarted at the new hole.
             wait.RequestHandler += (code) =>
             {

@@ -54,7 +54,7 @@ namespace app.Em3600.Goal
 
             //出現->見つかるの順にする
             app.AI.CommonGoal.Action Appear = new app.AI.CommonGoal.Action();
-            Appear.ActionCode = new ActionCode((int)CommonID.Appear, (int)targetNearHole.AppearList[0]);
+            Appear.ActionCode = new ActionCode((int)ActionNo.Appear, (int)targetNearHole.AppearList[0]);
 
             //ワープ
             Appear.ActivateHandler += () =>

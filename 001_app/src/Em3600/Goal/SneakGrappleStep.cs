@@ -94,7 +94,7 @@ namespace app.Em3600.Goal
             {
                 //出現
                 app.AI.CommonGoal.Action appear = new app.AI.CommonGoal.Action() { DoWaitPermitted = true };
-                appear.ActionCode = new ActionCode((int)CommonID.Appear, (int)UseHole.AppearList[0]);
+                appear.ActionCode = new ActionCode((int)ActionNo.Appear, (int)UseHole.AppearList[0]);
                 appear.evaluation.addEvaluator(new ModeCheck(Em3600Think.Mode.Sneak));
                 appear.SuccessHandler += () =>
                 {
