@@ -86,7 +86,7 @@ namespace app
         {
             float damageRate = base.calcDamageRate(damageInfo);
             // Logs the damage after the rate is applied.
-            debug.infoLine("Damage: " + (damageInfo.Damage * damageRate));
+            via.debug.infoLine("Damage: " + (damageInfo.Damage * damageRate));
             return damageRate;
         }
 

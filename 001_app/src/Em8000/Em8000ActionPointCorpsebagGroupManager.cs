@@ -54,7 +54,7 @@ namespace app.Em8000
 		/// Guards the group array, the index and the nearest table, because the path-query callback
 		/// may run outside the update call.
 		/// </summary>
-		private object LockObj = new Object ();
+		private object LockObj = new object ();
 
 		private Em8000ActionPointCorpsebagGroup[] ActionPointCorpsebagGroupArray = null;
 

@@ -4,6 +4,8 @@ using app.Command;
 using app.Em4000.Evaluator;
 using app.Enemy.Evaluator;
 using app.AI.CommonEvaluator;
+using InRange = app.Enemy.Evaluator.InRange;
+using OutRange = app.Enemy.Evaluator.OutRange;
 
 namespace app.Em4000.Goal
 {

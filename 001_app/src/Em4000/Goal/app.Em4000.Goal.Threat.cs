@@ -5,6 +5,8 @@ using app.AI.CommonGoal;
 using static app.AI.GoalArbitrator;
 using app.Enemy.Evaluator;
 using app.Em4000.Evaluator;
+using InRange = app.Enemy.Evaluator.InRange;
+using OutRange = app.Enemy.Evaluator.OutRange;
 
 namespace app.Em4000.Goal {
     using Action = app.AI.CommonGoal.Action;

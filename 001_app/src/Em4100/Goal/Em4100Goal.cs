@@ -5,6 +5,8 @@ using app.AI.CommonGoal;
 using app.Command;
 using app.Enemy.Evaluator;
 using app.Em4100.Evaluator;
+using InRange = app.Enemy.Evaluator.InRange;
+using OutRange = app.Enemy.Evaluator.OutRange;
 
 namespace app.Em4100.Goal
 {

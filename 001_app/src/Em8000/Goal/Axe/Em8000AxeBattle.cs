@@ -10,6 +10,8 @@ using app.Em8000.Goal.Axe;
 using app.Em3000.Evaluator;
 using app.Em3000.Goal;
 using app.Em8000.Goal.Hand;
+using IsWalk = app.Em8000.Evaluator.IsWalk;
+using IsAttack = app.Em8000.Evaluator.IsAttack;
 
 namespace app.Em8000.Goal.Axe
 {
