@@ -2,12 +2,13 @@ using System.Collections.Generic;
 using System.Linq;
 using via;
 using via.attribute;
-using via.collision;
+using static via.collision;
 using via.gui;
 using via.hid;
 using via.motion;
 using via.render;
 using System;
+using debug = via.debug;
 
 namespace app
 {
