@@ -5,298 +5,31 @@ using via;
 namespace app
 {
     /// <summary>
-    /// Helpers shared by the behaviours: hierarchy searches over Transform's children, parenting,
-    /// activation, status/order lookup, random numbers and colour conversion.
-    /// The "InChildren" searches cover the object itself and every descendant, depth first.
+    /// General helpers of the game code: components and interfaces on a GameObject and its hierarchy, parenting,
+    /// activation, random numbers, folder names and colour conversion.
+    /// "InChildren" and "Children" look at the direct children, "Recursively" at every descendant, "InParent" at
+    /// the direct parent and "InParents" at every ancestor. A null GameObject gives null, an empty array or false.
     /// </summary>
     public static class Util
     {
-        #region random
-        /// <summary>A float from min up to max, max excluded.</summary>
-        public static float getRandF(float min, float max)
-        {
-            return min + (max - min) * via.random.genF32();
-        }
-
-        /// <summary>An int from min to max, both included; min when max is not above it.</summary>
-        public static int getRandI(int min, int max)
-        {
-            if (max <= min) return min;
-            return min + (int)(via.random.genU32() % (uint)(max - min + 1));
-        }
-
+        #region コンポーネント・インターフェース
         /// <summary>
-        /// An index drawn with a chance in proportion to its weight; weights of 0 or less are never
-        /// drawn. -1 when no weight is positive.
+        /// The first component of go that is a T (a component class or an interface such as IPlayerStatus).
         /// </summary>
-        public static int getRandomIndex(float[] weights)
-        {
-            float total = 0f;
-            int last = -1;
-            for (int i = 0; i < weights.Length; i++)
-            {
-                if (weights[i] > 0f) { total += weights[i]; last = i; }
-            }
-            if (last < 0) return -1;
-            float r = getRandF(0f, total);
-            for (int i = 0; i < weights.Length; i++)
-            {
-                if (weights[i] <= 0f) continue;
-                if (r < weights[i]) return i;
-                r -= weights[i];
-            }
-            return last;
-        }
-        #endregion
-
-        #region values
-        public static void swap<T>(ref T a, ref T b)
-        {
-            T t = a;
-            a = b;
-            b = t;
-        }
-
-        public static bool isDefinedInEnum<T>(string name) where T : struct
-        {
-            return Enum.IsDefined(typeof(T), name);
-        }
-
-        public static bool isPackage()
-        {
-            return via.Application.Packaged;
-        }
-
-        /// <summary>h in degrees (0..360), s and v in percent (0..100); the answer is rgba in 0..1.</summary>
-        public static vec4 hsv2rgb(float h, float s, float v)
-        {
-            Float3 rgb = HSV2RGB(new Float3(h / 360f, s / 100f, v / 100f));
-            return new vec4(rgb.x, rgb.y, rgb.z, 1f);
-        }
-
-        /// <summary>rgb in 0..1 to hue (0..1 of a turn), saturation and value (0..1).</summary>
-        public static Float3 RGB2HSV(Float3 rgb)
-        {
-            float max = Math.Max(rgb.x, Math.Max(rgb.y, rgb.z));
-            float min = Math.Min(rgb.x, Math.Min(rgb.y, rgb.z));
-            float d = max - min;
-            float h = 0f;
-            if (d > 0f)
-            {
-                if (max == rgb.x) h = (rgb.y - rgb.z) / d;
-                else if (max == rgb.y) h = 2f + (rgb.z - rgb.x) / d;
-                else h = 4f + (rgb.x - rgb.y) / d;
-                h /= 6f;
-                if (h < 0f) h += 1f;
-            }
-            return new Float3(h, max > 0f ? d / max : 0f, max);
-        }
-
-        /// <summary>The inverse of RGB2HSV.</summary>
-        public static Float3 HSV2RGB(Float3 hsv)
-        {
-            float h = (hsv.x - (float)Math.Floor(hsv.x)) * 6f;
-            float s = hsv.y, v = hsv.z;
-            int i = (int)h % 6;
-            float f = h - (float)Math.Floor(h);
-            float p = v * (1f - s), q = v * (1f - s * f), t = v * (1f - s * (1f - f));
-            switch (i)
-            {
-                case 0: return new Float3(v, t, p);
-                case 1: return new Float3(q, v, p);
-                case 2: return new Float3(p, v, t);
-                case 3: return new Float3(p, q, v);
-                case 4: return new Float3(t, p, v);
-                default: return new Float3(v, p, q);
-            }
-        }
-        #endregion
-
-        #region folder
-        /// <summary>True when the folder path name is path itself or a folder under it.</summary>
-        public static bool isFolderNameIn(string name, string path)
-        {
-            return name == path || name.StartsWith(path + "/");
-        }
-
-        public static bool isFolderNameContains(string path, string part)
-        {
-            return path.Contains(part);
-        }
-        #endregion
-
-        #region game object
-        /// <summary>Both the update and the draw flag.</summary>
-        public static void setActive(GameObject go, bool active)
-        {
-            setActive(go, active, active);
-        }
-
-        public static void setActive(GameObject go, bool update, bool draw)
-        {
-            go.UpdateSelf = update;
-            go.DrawSelf = draw;
-        }
-
-        /// <summary>keepWorld keeps the child's world pose; otherwise its local pose is kept.</summary>
-        public static void connectParent(GameObject parent, GameObject child, bool keepWorld = false)
-        {
-            vec3 pos = child.Transform.Position;
-            Quaternion rot = child.Transform.Rotation;
-            child.Transform.Parent = parent.Transform;
-            if (keepWorld)
-            {
-                child.Transform.Position = pos;
-                child.Transform.Rotation = rot;
-            }
-        }
-
-        /// <summary>The object keeps its world pose.</summary>
-        public static void disconnectParent(GameObject go)
-        {
-            vec3 pos = go.Transform.Position;
-            Quaternion rot = go.Transform.Rotation;
-            go.Transform.Parent = null;
-            go.Transform.Position = pos;
-            go.Transform.Rotation = rot;
-        }
-
-        public static GameObject getParentObject(this GameObject go)
-        {
-            Transform parent = go.Transform.Parent;
-            return parent != null ? parent.GameObject : null;
-        }
-
-        private static IEnumerable<GameObject> children(GameObject go)
-        {
-            foreach (Transform child in go.Transform.Children)
-            {
-                yield return child.GameObject;
-            }
-        }
-
-        private static IEnumerable<GameObject> descendants(GameObject go)
-        {
-            foreach (GameObject child in children(go))
-            {
-                yield return child;
-                foreach (GameObject d in descendants(child)) yield return d;
-            }
-        }
-
-        private static IEnumerable<GameObject> selfAndDescendants(GameObject go)
-        {
-            yield return go;
-            foreach (GameObject d in descendants(go)) yield return d;
-        }
-
-        private static IEnumerable<GameObject> ancestors(GameObject go)
-        {
-            for (GameObject p = getParentObject(go); p != null; p = getParentObject(p))
-            {
-                yield return p;
-            }
-        }
-
-        private static Func<GameObject, bool> named(string name)
-        {
-            return go => go.Name == name;
-        }
-
-        private static GameObject first(IEnumerable<GameObject> objects, Func<GameObject, bool> match)
-        {
-            foreach (GameObject go in objects)
-            {
-                if (match(go)) return go;
-            }
-            return null;
-        }
-
-        private static GameObject[] all(IEnumerable<GameObject> objects, Func<GameObject, bool> match)
-        {
-            var list = new List<GameObject>();
-            foreach (GameObject go in objects)
-            {
-                if (match(go)) list.Add(go);
-            }
-            return list.ToArray();
-        }
-
-        /// <summary>A direct child by name, or null.</summary>
-        public static GameObject findChild(GameObject go, string name)
-        {
-            return first(children(go), named(name));
-        }
-
-        public static GameObject findChildRecursively(GameObject go, string name)
-        {
-            return first(descendants(go), named(name));
-        }
-
-        public static GameObject findChildRecursively(GameObject go, Func<GameObject, bool> match)
-        {
-            return first(descendants(go), match);
-        }
-
-        public static GameObject[] findChildren(GameObject go, string name)
-        {
-            return all(children(go), named(name));
-        }
-
-        public static GameObject[] findChildren(GameObject go, Func<GameObject, bool> match)
-        {
-            return all(children(go), match);
-        }
-
-        public static GameObject[] findChildrenRecursively(GameObject go, string name)
-        {
-            return all(descendants(go), named(name));
-        }
-
-        public static GameObject[] findChildrenRecursively(GameObject go, Func<GameObject, bool> match)
-        {
-            return all(descendants(go), match);
-        }
-
-        /// <summary>The nearest ancestor that matches, or null.</summary>
-        public static GameObject findParent(GameObject go, Func<GameObject, bool> match)
-        {
-            return first(ancestors(go), match);
-        }
-        #endregion
-
-        #region component
-        private static T componentOf<T>(GameObject go) where T : class
-        {
-            Component[] found = go.findComponents(typeof(T));
-            return found.Length > 0 ? found[0] as T : null;
-        }
-
-        private static T componentIn<T>(IEnumerable<GameObject> objects) where T : class
-        {
-            foreach (GameObject go in objects)
-            {
-                T comp = componentOf<T>(go);
-                if (comp != null) return comp;
-            }
-            return null;
-        }
-
-        private static void componentsIn<T>(IEnumerable<GameObject> objects, List<T> list) where T : class
-        {
-            foreach (GameObject go in objects)
-            {
-                foreach (Component comp in go.findComponents(typeof(T)))
-                {
-                    list.Add(comp as T);
-                }
-            }
-        }
-
-        /// <summary>The first component of the object that is a T (a class or an interface), or null.</summary>
         public static T getInterface<T>(GameObject go) where T : class
         {
-            return go == null ? null : componentOf<T>(go);
+            if (go == null)
+            {
+                return null;
+            }
+            foreach (var component in go.Components)
+            {
+                if (component is T found)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
 
         public static T getCharacterStatus<T>(GameObject go) where T : class
@@ -309,63 +42,452 @@ namespace app
             return getInterface<T>(go);
         }
 
-        public static T getComponentInChildren<T>(GameObject go) where T : class
+        private static IEnumerable<GameObject> children(GameObject go)
         {
-            return componentIn<T>(selfAndDescendants(go));
+            if (go == null)
+            {
+                yield break;
+            }
+            foreach (var child in go.Transform.Children)
+            {
+                yield return child.GameObject;
+            }
         }
 
-        /// <summary>The T on the object named name, searched from go down.</summary>
+        private static IEnumerable<GameObject> descendants(GameObject go)
+        {
+            foreach (var child in children(go))
+            {
+                yield return child;
+                foreach (var grandChild in descendants(child))
+                {
+                    yield return grandChild;
+                }
+            }
+        }
+
+        private static IEnumerable<GameObject> selfAndChildren(GameObject go)
+        {
+            if (go == null)
+            {
+                yield break;
+            }
+            yield return go;
+            foreach (var child in children(go))
+            {
+                yield return child;
+            }
+        }
+
+        private static T findComponent<T>(IEnumerable<GameObject> objects) where T : class
+        {
+            foreach (var go in objects)
+            {
+                var found = getInterface<T>(go);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        private static void collectComponents<T>(IEnumerable<GameObject> objects, List<T> list) where T : class
+        {
+            foreach (var go in objects)
+            {
+                foreach (var component in go.Components)
+                {
+                    if (component is T found)
+                    {
+                        list.Add(found);
+                    }
+                }
+            }
+        }
+
+        private static T[] collectComponents<T>(IEnumerable<GameObject> objects) where T : class
+        {
+            var list = new List<T>();
+            collectComponents(objects, list);
+            return list.ToArray();
+        }
+
+        public static T getComponentInChildren<T>(GameObject go) where T : class
+        {
+            return findComponent<T>(children(go));
+        }
+
+        /// <summary>
+        /// The first T on the descendant named name.
+        /// </summary>
         public static T getComponentInChildren<T>(GameObject go, string name) where T : class
         {
-            GameObject target = first(selfAndDescendants(go), named(name));
-            return target == null ? null : componentOf<T>(target);
+            return getInterface<T>(findChildRecursively(go, name));
         }
 
         public static T getComponentInChildrenRecursively<T>(GameObject go) where T : class
         {
-            return componentIn<T>(selfAndDescendants(go));
+            return findComponent<T>(descendants(go));
         }
 
         public static T getComponentInGameObjectOrChildren<T>(GameObject go) where T : class
         {
-            return componentIn<T>(selfAndDescendants(go));
+            return findComponent<T>(selfAndChildren(go));
         }
 
         public static T[] getComponentsInChildren<T>(GameObject go) where T : class
         {
-            var list = new List<T>();
-            componentsIn(selfAndDescendants(go), list);
-            return list.ToArray();
+            return collectComponents<T>(children(go));
         }
 
-        /// <summary>Adds to list; what it held stays.</summary>
+        /// <summary>
+        /// Adds the components found to list, after what it already holds.
+        /// </summary>
         public static void getComponentsInChildren<T>(GameObject go, List<T> list) where T : class
         {
-            componentsIn(selfAndDescendants(go), list);
+            collectComponents(children(go), list);
         }
 
         public static T[] getComponentsInGameObjectOrChildren<T>(GameObject go) where T : class
         {
-            return getComponentsInChildren<T>(go);
+            return collectComponents<T>(selfAndChildren(go));
         }
 
         public static void getComponentsInGameObjectOrChildren<T>(GameObject go, List<T> list) where T : class
         {
-            componentsIn(selfAndDescendants(go), list);
+            collectComponents(selfAndChildren(go), list);
         }
 
-        /// <summary>The T on the direct parent only, or null.</summary>
         public static T getComponentInParent<T>(GameObject go) where T : class
         {
-            GameObject parent = getParentObject(go);
-            return parent == null ? null : componentOf<T>(parent);
+            return getInterface<T>(getParentObject(go));
         }
 
-        /// <summary>The nearest T on the object itself or any ancestor, or null.</summary>
         public static T getComponentInParents<T>(GameObject go) where T : class
         {
-            T comp = componentOf<T>(go);
-            return comp != null ? comp : componentIn<T>(ancestors(go));
+            for (var parent = getParentObject(go); parent != null; parent = getParentObject(parent))
+            {
+                var found = getInterface<T>(parent);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+        #endregion
+
+        #region 階層
+        public static GameObject getParentObject(this GameObject go)
+        {
+            if (go == null)
+            {
+                return null;
+            }
+            var parent = go.Transform.Parent;
+            return parent != null ? parent.GameObject : null;
+        }
+
+        /// <summary>
+        /// The nearest ancestor that matches.
+        /// </summary>
+        public static GameObject findParent(GameObject go, Predicate<GameObject> match)
+        {
+            for (var parent = getParentObject(go); parent != null; parent = getParentObject(parent))
+            {
+                if (match(parent))
+                {
+                    return parent;
+                }
+            }
+            return null;
+        }
+
+        private static GameObject first(IEnumerable<GameObject> objects, Predicate<GameObject> match)
+        {
+            foreach (var go in objects)
+            {
+                if (match(go))
+                {
+                    return go;
+                }
+            }
+            return null;
+        }
+
+        private static GameObject[] all(IEnumerable<GameObject> objects, Predicate<GameObject> match)
+        {
+            var list = new List<GameObject>();
+            foreach (var go in objects)
+            {
+                if (match(go))
+                {
+                    list.Add(go);
+                }
+            }
+            return list.ToArray();
+        }
+
+        public static GameObject findChild(GameObject go, string name)
+        {
+            return first(children(go), child => child.Name == name);
+        }
+
+        public static GameObject findChildRecursively(GameObject go, string name)
+        {
+            return first(descendants(go), child => child.Name == name);
+        }
+
+        public static GameObject findChildRecursively(GameObject go, Predicate<GameObject> match)
+        {
+            return first(descendants(go), match);
+        }
+
+        public static GameObject[] findChildren(GameObject go, string name)
+        {
+            return all(children(go), child => child.Name == name);
+        }
+
+        public static GameObject[] findChildren(GameObject go, Predicate<GameObject> match)
+        {
+            return all(children(go), match);
+        }
+
+        public static GameObject[] findChildrenRecursively(GameObject go, string name)
+        {
+            return all(descendants(go), child => child.Name == name);
+        }
+
+        public static GameObject[] findChildrenRecursively(GameObject go, Predicate<GameObject> match)
+        {
+            return all(descendants(go), match);
+        }
+
+        /// <summary>
+        /// Makes child a child of parent. With keepWorldTransform the child stays where it is in the world;
+        /// without it, its local position and rotation are kept, now relative to the parent.
+        /// </summary>
+        public static void connectParent(GameObject parent, GameObject child, bool keepWorldTransform)
+        {
+            if (parent == null || child == null)
+            {
+                return;
+            }
+            var transform = child.Transform;
+            vec3 position = transform.Position;
+            Quaternion rotation = transform.Rotation;
+            transform.Parent = parent.Transform;
+            if (keepWorldTransform)
+            {
+                transform.Position = position;
+                transform.Rotation = rotation;
+            }
+        }
+
+        /// <summary>
+        /// Takes go out of its parent, leaving it where it is in the world.
+        /// </summary>
+        public static void disconnectParent(GameObject go)
+        {
+            if (go == null)
+            {
+                return;
+            }
+            var transform = go.Transform;
+            vec3 position = transform.Position;
+            Quaternion rotation = transform.Rotation;
+            transform.Parent = null;
+            transform.Position = position;
+            transform.Rotation = rotation;
+        }
+
+        /// <summary>
+        /// Turns go's update and drawing on or off; with one flag both follow it.
+        /// </summary>
+        public static void setActive(GameObject go, bool isActive)
+        {
+            setActive(go, isActive, isActive);
+        }
+
+        public static void setActive(GameObject go, bool isUpdate, bool isDraw)
+        {
+            if (go == null)
+            {
+                return;
+            }
+            go.UpdateSelf = isUpdate;
+            go.DrawSelf = isDraw;
+        }
+        #endregion
+
+        #region フォルダ
+        /// <summary>
+        /// Whether the folder name (of a saved entry) lies in folder: the folder itself or one below it. An empty
+        /// folder takes in every name.
+        /// </summary>
+        public static bool isFolderNameIn(string folderName, string folder)
+        {
+            if (string.IsNullOrEmpty(folder))
+            {
+                return true;
+            }
+            if (folderName == null)
+            {
+                return false;
+            }
+            return folderName == folder || folderName.StartsWith(folder + "/", StringComparison.Ordinal);
+        }
+
+        public static bool isFolderNameContains(string folderName, string part)
+        {
+            return folderName != null && folderName.Contains(part);
+        }
+
+        /// <summary>
+        /// Whether the program runs as a package (a release build), not from the development tools.
+        /// </summary>
+        public static bool isPackage()
+        {
+            return via.Application.Packaged;
+        }
+        #endregion
+
+        #region 乱数
+        /// <summary>
+        /// A random float in [min, max).
+        /// </summary>
+        public static float getRandF(float min, float max)
+        {
+            return min + (max - min) * random.genF32();
+        }
+
+        /// <summary>
+        /// A random int in [min, max], both ends included.
+        /// </summary>
+        public static int getRandI(int min, int max)
+        {
+            if (max <= min)
+            {
+                return min;
+            }
+            return min + (int)(random.genU32() % (uint)(max - min + 1));
+        }
+
+        /// <summary>
+        /// An index drawn with the given weights (a weight of 0 is never drawn); -1 when no weight is above 0.
+        /// </summary>
+        public static int getRandomIndex(float[] weights)
+        {
+            float total = 0.0f;
+            foreach (var weight in weights)
+            {
+                if (weight > 0.0f)
+                {
+                    total += weight;
+                }
+            }
+            if (total <= 0.0f)
+            {
+                return -1;
+            }
+            float pick = getRandF(0.0f, total);
+            int last = -1;
+            for (int i = 0; i < weights.Length; i++)
+            {
+                if (weights[i] <= 0.0f)
+                {
+                    continue;
+                }
+                last = i;
+                pick -= weights[i];
+                if (pick < 0.0f)
+                {
+                    return i;
+                }
+            }
+            return last;
+        }
+        #endregion
+
+        #region その他
+        public static void swap<T>(ref T a, ref T b)
+        {
+            T tmp = a;
+            a = b;
+            b = tmp;
+        }
+
+        public static bool isDefinedInEnum<T>(string name) where T : struct
+        {
+            return Enum.IsDefined(typeof(T), name);
+        }
+
+        /// <summary>
+        /// Colour from hue in degrees and saturation and value in percent (as an editor shows them), alpha 1.
+        /// </summary>
+        public static vec4 hsv2rgb(float hueDeg, float saturationPercent, float valuePercent)
+        {
+            Float3 rgb = HSV2RGB(new Float3(hueDeg, saturationPercent / 100.0f, valuePercent / 100.0f));
+            return new vec4(rgb.x, rgb.y, rgb.z, 1.0f);
+        }
+
+        /// <summary>
+        /// RGB in 0..1 to HSV: hue in degrees [0, 360), saturation and value in 0..1.
+        /// </summary>
+        public static Float3 RGB2HSV(Float3 rgb)
+        {
+            float max = Math.Max(rgb.x, Math.Max(rgb.y, rgb.z));
+            float min = Math.Min(rgb.x, Math.Min(rgb.y, rgb.z));
+            float delta = max - min;
+            float hue = 0.0f;
+            if (delta > 0.0f)
+            {
+                if (max == rgb.x)
+                {
+                    hue = 60.0f * ((rgb.y - rgb.z) / delta);
+                }
+                else if (max == rgb.y)
+                {
+                    hue = 60.0f * ((rgb.z - rgb.x) / delta + 2.0f);
+                }
+                else
+                {
+                    hue = 60.0f * ((rgb.x - rgb.y) / delta + 4.0f);
+                }
+                if (hue < 0.0f)
+                {
+                    hue += 360.0f;
+                }
+            }
+            float saturation = max > 0.0f ? delta / max : 0.0f;
+            return new Float3(hue, saturation, max);
+        }
+
+        /// <summary>
+        /// HSV (hue in degrees, saturation and value in 0..1) to RGB in 0..1.
+        /// </summary>
+        public static Float3 HSV2RGB(Float3 hsv)
+        {
+            float hue = hsv.x % 360.0f;
+            if (hue < 0.0f)
+            {
+                hue += 360.0f;
+            }
+            float chroma = hsv.z * hsv.y;
+            float x = chroma * (1.0f - Math.Abs((hue / 60.0f) % 2.0f - 1.0f));
+            float m = hsv.z - chroma;
+            float r, g, b;
+            switch ((int)(hue / 60.0f))
+            {
+                case 0: r = chroma; g = x; b = 0.0f; break;
+                case 1: r = x; g = chroma; b = 0.0f; break;
+                case 2: r = 0.0f; g = chroma; b = x; break;
+                case 3: r = 0.0f; g = x; b = chroma; break;
+                case 4: r = x; g = 0.0f; b = chroma; break;
+                default: r = chroma; g = 0.0f; b = x; break;
+            }
+            return new Float3(r + m, g + m, b + m);
         }
         #endregion
     }
