@@ -118,6 +118,14 @@ namespace app
             return findComponent<T>(children(go));
         }
 
+        /// <summary>
+        /// The first T on the descendant named name.
+        /// </summary>
+        public static T getComponentInChildren<T>(GameObject go, string name) where T : class
+        {
+            return getInterface<T>(findChildRecursively(go, name));
+        }
+
         public static T getComponentInChildrenRecursively<T>(GameObject go) where T : class
         {
             return findComponent<T>(descendants(go));
@@ -171,7 +179,7 @@ namespace app
         #endregion
 
         #region 階層
-        public static GameObject getParentObject(GameObject go)
+        public static GameObject getParentObject(this GameObject go)
         {
             if (go == null)
             {
