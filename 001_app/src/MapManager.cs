@@ -6,6 +6,7 @@ using via.gui;
 using app.Command;
 using app.fsm;
 using Object = via.Object;
+using debug = via.debug;
 
 namespace app
 {

@@ -177,7 +177,7 @@ namespace app {
 
 		private void setMaskSize() {
 			var guiCtrl = new GUIController(GameObject);
-			var mask = guiCtrl.getObject<Rect>("/main/map_container/rect_mask");
+			var mask = guiCtrl.getObject<via.gui.Rect>("/main/map_container/rect_mask");
 			_MaskSize.x = mask.Size.w;
 			_MaskSize.y = mask.Size.h;
 			_MaskPosition = mask.GlobalPosition;

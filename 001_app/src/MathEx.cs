@@ -10,10 +10,12 @@ namespace app
 /// </summary>
 public static class MathEx
 {
-	/// <summary>π, π/2 and 1/π, named as in C's math.h.</summary>
+	/// <summary>π, π/2 and 1/π, named as in C's math.h; PI is π too, and DEG_TO_RAD turns degrees into radians.</summary>
 	public const float M_PI = 3.14159265359f;
 	public const float M_HPI = M_PI * 0.5f;
 	public const float M_1_PI = 1.0f / M_PI;
+	public const float PI = M_PI;
+	public const float DEG_TO_RAD = M_PI / 180.0f;
 
 	/// <summary>
 	/// 回転順

@@ -37,6 +37,22 @@ namespace app
             motion.getLayerApp(layerIndex).Speed = speed;
         }
 
+        /// <summary>
+        /// Whether any layer of the Motion has had its motion reloaded.
+        /// </summary>
+        public static bool isAnyLayerReloaded(this Motion motion)
+        {
+            uint count = motion.getLayerCount();
+            for (uint i = 0; i < count; i++)
+            {
+                if (motion.getLayer(i).Reloaded)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public static MotionNodeCtrl getHighestWeightMotionNode(this Motion motion, int layerIndex = 0)
         {
             return motion.getLayerApp(layerIndex).HighestWeightMotionNode;

@@ -28,7 +28,7 @@ namespace app
             }
         }
 
-        public SelectListMenu(List<T> referenceList, int initSelectIndex)
+        public SelectListMenu(List<T> referenceList, int initSelectIndex = 0)
         {
             // The caller's list is held by reference, so later changes to it show up in this menu.
             _List = referenceList;
