@@ -472,7 +472,7 @@ namespace app.Em3000
                 case Em3000Think.Mode.Chapter3Battle1Final:
                     {
                         if (IsBattleStart == false) { return false; }
-                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.Appear)
+                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.AppearEnd)
                         {
                             MessageDelay = MyThink.BattleDirectiveAxe.MessageDelay;
                             _messageGuid = getAttackMessage(attackMessageStatus);
@@ -542,7 +542,7 @@ namespace app.Em3000
                 case Em3000Think.Mode.Chapter3Battle1Final:
                     {
                         if (IsBattleStart == false) { return false; }
-                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.Appear)
+                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.AppearEnd)
                         {
                             MessageDelay = MyThink.BattleDirectiveAxe.MessageDelay;
                             _messageGuid = getDamageMessage(MyThink.Target);
@@ -594,7 +594,7 @@ namespace app.Em3000
                 case Em3000Think.Mode.Chapter3Battle1Final:
                     {
                         if (IsBattleStart == false) { return false; }
-                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.Appear)
+                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.AppearEnd)
                         {
                             _messageGuid = getMessageID(15);
                         }
@@ -641,7 +641,7 @@ namespace app.Em3000
                 case Em3000Think.Mode.Chapter3Battle1Final:
                     {
                         if (IsBattleStart == false) { return false; }
-                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.Appear)
+                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.AppearEnd)
                         {
                             MessageDelay = MyThink.BattleDirectiveAxe.MessageDelay;
                             _messageGuid = getMessageID(16);
@@ -678,7 +678,7 @@ namespace app.Em3000
                 case Em3000Think.Mode.Chapter3Battle1Final:
                     {
                         if (IsBattleStart == false) { return false; }
-                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.Appear)
+                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.AppearEnd)
                         {
                             MessageDelay = MyThink.BattleDirectiveAxe.MessageDelay;
                             _messageGuid = getMessageID(17);
@@ -759,7 +759,7 @@ namespace app.Em3000
                         if (IsClimax) { return false; }
                         // No lines while IsDrivePL is set in the battle 1 final.
                         if (IsDrivePL) { return false; }
-                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.Appear)
+                        if (MessageStatus1Final >= Goal.Chapter3Battle1Final.Message.AppearEnd)
                         {
                             MessageDelay = MyThink.BattleDirectiveAxe.MessageDelay;
                             // IsMessageEnd is set once the out-of-ammo line (ID 14) is chosen, and
