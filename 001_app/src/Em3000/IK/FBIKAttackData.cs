@@ -3,10 +3,10 @@ using via;
 namespace app
 {
 	/// <summary>
-	/// The full-body IK attack values a motion carries as append data; read from the motion
-	/// node of highest weight and copied into an FBIKAttackController, whose fields these mirror.
+	/// The full-body IK attack values a motion carries as append data; read from the motion node
+	/// of highest weight and copied into an FBIKAttackController, whose fields these mirror.
 	/// </summary>
-	public class FBIKAttackData
+	public class FBIKAttackData : via.motion.AppendData
 	{
 		public FBIKAttackController.HandModeType HandMode = FBIKAttackController.HandModeType.R;
 		public bool IsBothHand = false;
