@@ -63,5 +63,16 @@ namespace app
                 motion.TransitionEvent = (void__u32__via_motion_TransitionState_)System.Delegate.Combine(motion.TransitionEvent, handler);
             }
         }
+
+        /// <summary>
+        /// Takes a handler off the Motion's transition event, under the same lock as the add.
+        /// </summary>
+        public static void synchronizedRemoveTransitionEvent(this Motion motion, void__u32__via_motion_TransitionState_ handler)
+        {
+            lock (motion)
+            {
+                motion.TransitionEvent = (void__u32__via_motion_TransitionState_)System.Delegate.Remove(motion.TransitionEvent, handler);
+            }
+        }
     }
 }
