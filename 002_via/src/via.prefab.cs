@@ -1,6 +1,9 @@
 namespace via {
 	[via.attribute.NativeType]
 	public class Prefab {
+		/// <summary>At the origin.</summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		public extern GameObject instantiate();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public extern GameObject instantiate( vec3 position );
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
