@@ -138,10 +138,10 @@ namespace app
                 base.GameObject.UpdateSelf &&
                 !myStatus.IsGrapple &&
                 battleCondition.attackIntervalTimer <= 0.0f &&
-                (myCommandActionController.currentActionNo != Em4000.Action.Grapple.GetActionNo())       &&
-                (myCommandActionController.currentActionNo != Em4000.Action.Mimicry.GetActionNo()) &&
-                (myCommandActionController.currentActionNo != Em4000.Action.BlownAway.GetActionNo())        &&
-                (myCommandActionController.currentActionNo != Em4000.Action.LostParts.GetActionNo()))
+                (myCommandActionController.currentActionNo != (int)Em4000.Action.ActionNo.Grapple)       &&
+                (myCommandActionController.currentActionNo != (int)Em4000.Action.ActionNo.Mimicry) &&
+                (myCommandActionController.currentActionNo != (int)Em4000.Action.ActionNo.BlownAway)        &&
+                (myCommandActionController.currentActionNo != (int)Em4000.Action.ActionNo.LostParts))
             {
                 return true;
             }
@@ -201,7 +201,7 @@ namespace app
             // The work slot is indexed by the lost-part type's integer value. An empty slot means
             // this part has no detachable object, so nothing is spawned, no flags are set and no
             // sound plays.
-            var work = this.LostPartsWorks[(int)data.lostPartsType];
+            var work = this.LostPartsWorks[data.lostPartsType];
             if (work == null)
             {
                 return;
@@ -582,7 +582,7 @@ namespace app
             {
                 //停止処理
                 // 条件1、中止.
-                this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.Suspend.ActionNo), null, 1.0f);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Suspend), null, 1.0f);
             }
 
             // dharmaTimer is only compared here. Once it reaches dharmaLimitTime, a HoldMaruko
@@ -591,21 +591,21 @@ namespace app
             {
                 //停止処理
                 // 条件2、達磨ギミック.
-                this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.Suspend.ActionNo, (int)ActionCode.Variations.HoldMaruko), null, 1.0f);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Suspend, (int)ActionCode.Variations.HoldMaruko), null, 1.0f);
             }
 
             if (this.canSelfSuspend())
             {
                 //停止処理
                 // 条件3、セーフティゾーンによる再配置判定。
-                this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.Suspend.ActionNo, (int)ActionCode.Variations.HoldPreSafetyZone), null, 1.0f);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Suspend, (int)ActionCode.Variations.HoldPreSafetyZone), null, 1.0f);
             }
 
             if (this.battleCondition.isSafeZoneSituation)
             {
                 //停止処理
                 // 条件4、セーフティゾーンによる再配置判定。
-                this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.Suspend.ActionNo), null, 1.0f);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Suspend), null, 1.0f);
             }
 
             if (this.myThink.Target != null && !this.myThink.targetStatus.IsGrapple)
@@ -646,7 +646,7 @@ namespace app
                 {
                     this.battleCondition.warpToTarget = work.warpToPoint;
                     this.battleCondition.warpOrderWork = work;
-                    this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.Warp.ActionNo), null, 1.0f);
+                    this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Warp), null, 1.0f);
                 }
             }
 
@@ -707,8 +707,8 @@ namespace app
             }
 
             //落下処理
-            if (enemyStatus.isFalling && GameObject.DrawSelf && !enemyStatus.IsCurrentAction(Em4000.Action.Grapple.ActionNo))
-            { myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.Falling.ActionNo), null, 1.0f); }
+            if (enemyStatus.isFalling && GameObject.DrawSelf && !enemyStatus.IsCurrentAction((int)Em4000.Action.ActionNo.Grapple))
+            { myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Falling), null, 1.0f); }
         }
 
         public override void recoveryAll()
@@ -803,7 +803,7 @@ namespace app
                 // is waiting on a non-default appear type.
                 if(this.myStatus.isAppeared || this.battleCondition.appearType == Em4000.ThinkAppearSet.Type.Default)
                 {
-                    this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.ExtraWait.ActionNo), null, 1.0f);
+                    this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.ExtraWait), null, 1.0f);
                 }
             }
 
@@ -1133,7 +1133,7 @@ namespace app
                     // Damage is forgotten before the counter is requested, so the same hit does
                     // not also start a damage reaction.
                     this.forgetDamage();
-                    this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.ChanceCounter.ActionNo), 1.0f, MathEx.xzAngleDeg(damageInfo.Direction));
+                    this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.ChanceCounter), 1.0f, MathEx.xzAngleDeg(damageInfo.Direction));
                 }
             }
         }
@@ -1275,7 +1275,7 @@ namespace app
         protected override void onSlipAcidStart(HitController.DamageInfo damageInfo)
         {
             base.onSlipAcidStart(damageInfo);
-            this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.SlipAcid.ActionNo), null, 1.0f);
+            this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.SlipAcid), null, 1.0f);
         }
 
         protected override void onSlipFireEnd()
@@ -1300,7 +1300,7 @@ namespace app
             var type = Em4000.Action.Damage.Type.Normal;
             // A hit during BlownAway uses the Down damage type so the reaction continues from the
             // ground.
-            if (this.myCommandActionController.currentActionNo == Em4000.Action.BlownAway.GetActionNo())
+            if (this.myCommandActionController.currentActionNo == (int)Em4000.Action.ActionNo.BlownAway)
             {
                 type = Em4000.Action.Damage.Type.Down;
             }
@@ -1385,7 +1385,7 @@ namespace app
         protected override void requestDeadAction(int type)
         {
             // 死亡中には死なない
-            if (this.myCommandActionController.currentActionNo == Em4000.Action.Dead.GetActionNo())
+            if (this.myCommandActionController.currentAction is Em4000.Action.Dead)
             {
                 return;
             }
@@ -1400,7 +1400,7 @@ namespace app
             {
                 variation = seed % deadVariationMaxForCrawl;
             }
-            else if (this.myCommandActionController.currentActionNo == Em4000.Action.BlownAway.GetActionNo())
+            else if (this.myCommandActionController.currentActionNo == (int)Em4000.Action.ActionNo.BlownAway)
             {
                 variation = seed % deadVariationMaxForDown;
                 variationType = Em4000.Action.Dead.Type.Down;
@@ -1423,11 +1423,11 @@ namespace app
 
             var type = Em4000.Action.BlownAway.Type.Normal;
             // A second blow-away during one already running switches to the Down variant.
-            if (this.myCommandActionController.currentActionNo == Em4000.Action.BlownAway.GetActionNo())
+            if (this.myCommandActionController.currentActionNo == (int)Em4000.Action.ActionNo.BlownAway)
             {
                 type = Em4000.Action.BlownAway.Type.Down;
             }
-            this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.BlownAway.ActionNo, (int)type), null, 1.0f);
+            this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.BlownAway, (int)type), null, 1.0f);
 
             this.forgetDamage();
         }
@@ -1450,15 +1450,15 @@ namespace app
             else if (resultSet.hasBlownaway)
             {
                 var type = Em4000.Action.BlownAway.Type.Normal;
-                if (this.myCommandActionController.currentActionNo == Em4000.Action.BlownAway.GetActionNo())
+                if (this.myCommandActionController.currentActionNo == (int)Em4000.Action.ActionNo.BlownAway)
                 {
                     type = Em4000.Action.BlownAway.Type.Down;
                 }
-                this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.BlownAway.ActionNo, (int)type), null, 1.0f);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.BlownAway, (int)type), null, 1.0f);
             }
             else
             {
-                this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.LostParts.ActionNo, (int)resultSet.resistParts), null, 1.0f);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.LostParts, (int)resultSet.resistParts), null, 1.0f);
             }
 
             this.forgetDamage();
@@ -1479,7 +1479,7 @@ namespace app
                 // on the damage layer, which ends in onSlipFireEnd.
                 if(this.myStatus.isLostLeg==true)
                 {
-                    this.myCommandActionController.requestCommandAction(new ActionCode(Em4000.Action.SlipFire.ActionNo), null, 1.0f);
+                    this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.SlipFire), null, 1.0f);
                 }
                 else
                 {

@@ -33,6 +33,10 @@ namespace app.Em8100.Action
 
         protected RequestSetCollider MyRequestSetCollider { get; private set; }
 
+        protected SequenceController MySequenceController { get; private set; }
+
+        private SequenceTrackObject.EnemyCommonTrack EnemyCommonTrack = new SequenceTrackObject.EnemyCommonTrack();
+
         public override void setup(GameObject owner, CommandActionController actionController)
         {
             base.setup(owner, actionController);
@@ -49,6 +53,26 @@ namespace app.Em8100.Action
             MyHitController = owner.getComponent<Collision.HitController>();
             MyWwiseContainerApp = owner.getComponent<WwiseContainerApp>();
             MyRequestSetCollider = owner.getComponent<RequestSetCollider>();
+            MySequenceController = owner.getComponent<SequenceController>();
+        }
+
+        /// <summary>
+        /// Whether the sequence on the layer has reached its end, as its common enemy track reports;
+        /// false without a sequence controller.
+        /// </summary>
+        protected bool isSeqEnd(int layerIndex)
+        {
+            if (MySequenceController == null)
+            {
+                return false;
+            }
+
+            bool isSeqEnd = false;
+            MySequenceController.foreachTrackObj<SequenceTrackObject.EnemyCommonTrack>(layerIndex, EnemyCommonTrack, track =>
+            {
+                isSeqEnd = track.IsSeqEnd;
+            });
+            return isSeqEnd;
         }
     }
 }
