@@ -37,6 +37,22 @@ namespace app
             motion.getLayerApp(layerIndex).Speed = speed;
         }
 
+        /// <summary>
+        /// Whether any layer of the Motion has had its motion reloaded.
+        /// </summary>
+        public static bool isAnyLayerReloaded(this Motion motion)
+        {
+            uint count = motion.getLayerCount();
+            for (uint i = 0; i < count; i++)
+            {
+                if (motion.getLayer(i).Reloaded)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public static MotionNodeCtrl getHighestWeightMotionNode(this Motion motion, int layerIndex = 0)
         {
             return motion.getLayerApp(layerIndex).HighestWeightMotionNode;
@@ -61,6 +77,17 @@ namespace app
             lock (motion)
             {
                 motion.TransitionEvent = (void__u32__via_motion_TransitionState_)System.Delegate.Combine(motion.TransitionEvent, handler);
+            }
+        }
+
+        /// <summary>
+        /// Takes a handler off the Motion's transition event, under the same lock as the add.
+        /// </summary>
+        public static void synchronizedRemoveTransitionEvent(this Motion motion, void__u32__via_motion_TransitionState_ handler)
+        {
+            lock (motion)
+            {
+                motion.TransitionEvent = (void__u32__via_motion_TransitionState_)System.Delegate.Remove(motion.TransitionEvent, handler);
             }
         }
     }
