@@ -266,9 +266,9 @@ namespace app
 
         /// <summary>
         /// Makes child a child of parent. With keepWorldTransform the child stays where it is in the world;
-        /// without it, its local position and rotation are kept, now relative to the parent.
+        /// without it (the default), its local position and rotation are kept, now relative to the parent.
         /// </summary>
-        public static void connectParent(GameObject parent, GameObject child, bool keepWorldTransform)
+        public static void connectParent(GameObject parent, GameObject child, bool keepWorldTransform = false)
         {
             if (parent == null || child == null)
             {
