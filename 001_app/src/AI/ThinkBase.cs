@@ -131,6 +131,14 @@ namespace app.AI
             }
         }
 
+        public via.GameObject MyGameObject
+        {
+            get
+            {
+                return GameObject;
+            }
+        }
+
         public bool isThinkOff
         {
             get

@@ -281,6 +281,19 @@ public class AIGoal<T> : Goal, IHasContext where T : via.Behavior
     }
 
     /// <summary>
+    /// The GameObject of the context, the object that thinks.
+    /// </summary>
+    protected via.GameObject GameObject
+    {
+        get { return Context.GameObject; }
+    }
+
+    protected via.GameObject MyGameObject
+    {
+        get { return Context.GameObject; }
+    }
+
+    /// <summary>
     /// 文脈を受け渡し
     /// </summary>
     /// <param name="context">受け渡すデータ</param>

@@ -7,5 +7,10 @@ namespace app.Collision
 	{
 		public const int LayerTerrain = 0;	// 地形
 		public const int LayerEffect = 1;	// エフェクト
+
+		/// <summary>
+		/// The physics layer each group stands for, by its number (as CollidersSwitcher names them).
+		/// </summary>
+		public static readonly string[] LayerNames = { "Terrain", "Effect" };
 	}
 }
