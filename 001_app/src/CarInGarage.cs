@@ -1426,7 +1426,7 @@ namespace app
             // Steering is normalised by DefaultMaxSteeringAngle and limited to ±1, then scaled to
             // MaxAngleSteeringHandle. The sign is flipped so the wheel turns the same way the car
             // steers.
-            float angle = this.SteeringAngle / this.DefaultMaxSteeringAngle;
+            float angle = this.SteeringAngle / DefaultMaxSteeringAngle;
             angle = math.clamp(angle, -1f, 1f);
             float angleHandle = angle * this.MaxAngleSteeringHandle;
             vec3 r = this.Handle.LocalEulerAngle;

@@ -19,9 +19,9 @@ namespace app
             StampTimelineController[] StampTimelines;
 
             /// <summary>
-            /// Common is the starting routine.
+            /// Wait is the starting routine.
             /// </summary>
-            Routine CurrentRoutine = Routine.Common;
+            Routine CurrentRoutine = Routine.Wait;
             bool IsGetOutEvent = false;
 
             protected override void onStart()

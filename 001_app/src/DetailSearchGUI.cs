@@ -138,7 +138,7 @@ public class DetailSearchGUI : MenuBase {
 	public void setHighlightText( string itemDataID ){
 		ItemData data = SingletonBehavior<ItemManager>.Instance.findItemData( itemDataID );
 		if( data == null ){
-			debug.errorLine( this.GameObject, "DetailSearchGUI:強調表示に表示するアイテムのデータが見つかりませんでした。["+itemDataID+"]" );
+			via.debug.errorLine( this.GameObject, "DetailSearchGUI:強調表示に表示するアイテムのデータが見つかりませんでした。["+itemDataID+"]" );
 			return;
 		}
 

@@ -116,7 +116,7 @@ public class DifficultySelectGUI  : MenuBase {
 		// An index past the end falls back to entry 0 and logs an error. getDifficult falls back
 		// the same way without logging.
 		if (GuideMsgIDs.Length <= index) {
-			debug.errorLine(this.GameObject, "難易度設定画面:操作ガイドのメッセージ取得に失敗！正しいメッセージが表示されません。");
+			via.debug.errorLine(this.GameObject, "難易度設定画面:操作ガイドのメッセージ取得に失敗！正しいメッセージが表示されません。");
 			return GuideMsgIDs[0];
 		}
 		return GuideMsgIDs[index];

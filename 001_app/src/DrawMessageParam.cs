@@ -225,7 +225,7 @@ public class DrawMessageParam
 	public DrawMessageParam() { }
 
 	//■コンストラクタ
-	public DrawMessageParam(GameObject speaker, Behavior speakerComponent)
+	public DrawMessageParam(GameObject speaker, Behavior speakerComponent = null)
 	{
 		SpeakerGameObject = speaker;
 		SpeakerComponent = speakerComponent;

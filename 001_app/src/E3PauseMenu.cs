@@ -437,7 +437,7 @@ namespace app
             // not be read again after the step leaves.
             if (this._cutinHandle.MenuHandle.isClosed())
             {
-                if (this._cutinHandle.Result == app.cutin.CutinProc2Choice.ResultType.Yes)
+                if (this._cutinHandle.Result == app.cutin.CutinHandle2Choice.ResultDef.Select1)
                 {
                     this.endGuideIcon("");
                     this.RequestClose = true;
@@ -481,7 +481,7 @@ namespace app
                 {
                     if (this._cutinHandle.MenuHandle.isClosed())
                     {
-                        if (this._cutinHandle.Result == app.cutin.CutinProc2Choice.ResultType.Yes)
+                        if (this._cutinHandle.Result == app.cutin.CutinHandle2Choice.ResultDef.Select1)
                         {
                             this.endGuideIcon("");
                             this.RequestClose = true;
@@ -658,7 +658,7 @@ namespace app
         {
             if (this._cutinHandle.MenuHandle.isClose())
             {
-                if (this._cutinHandle.Result == app.cutin.CutinProc2Choice.ResultType.Yes)
+                if (this._cutinHandle.Result == app.cutin.CutinHandle2Choice.ResultDef.Select1)
                 {
                     SingletonBehavior<AppE3.E3SceneManager>.Instance.requestFadeOut();
 
@@ -726,7 +726,7 @@ namespace app
         {
             if (this._cutinHandle.MenuHandle.isClosed())
             {
-                if (this._cutinHandle.Result == app.cutin.CutinProc2Choice.ResultType.Yes)
+                if (this._cutinHandle.Result == app.cutin.CutinHandle2Choice.ResultDef.Select1)
                 {
                     this.endGuideIcon("");
                     this.RequestClose = true;

@@ -10,6 +10,7 @@ using app.Collision;
 using app.RecordSystem;
 using Vec3 = via.vec3;
 using Mat4 = via.mat4;
+using Shape = via.physics.Shape;
 
 namespace app
 {
@@ -1393,7 +1394,7 @@ namespace app
                     return;
                 }
 
-                RecordOrder record = null;
+                RecordSystem.RecordOrder record = null;
                 if (track.PlayData.recordBloodID >= 0)
                 {
                     record = RecordOrderContainer.getOrder((uint)track.PlayData.recordBloodID, RecordOrderContainer.Type.Blood);
@@ -1576,7 +1577,7 @@ namespace app
                     return;
                 }
 
-                RecordOrder record = null;
+                RecordSystem.RecordOrder record = null;
                 if (track.PlayData.recordScarID >= 0)
                 {
                     record = RecordOrderContainer.getOrder((uint)track.PlayData.recordScarID, RecordOrderContainer.Type.Scar);

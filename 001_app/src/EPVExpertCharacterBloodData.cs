@@ -118,7 +118,7 @@ namespace app
 			/// default.
 			/// </summary>
 			[DataMember][Description("繰り返しだす時のエフェクトの発生間隔"), DynamicBrowsable(nameof(IsRepeat), true)]
-			via.Range						RepeatIntervalFrame = new Range(6,12);
+			via.Range						RepeatIntervalFrame = new via.Range(6,12);
 			[DataMember][Description("血のRecordOrderListの中のID。指定されたIDのStamp＆Decalを貼り付ける")]
 			int								RecordBloodID = 0;
 			[DataMember][Description("チェックを入れると当たりが当たっている間繰り返し血のStamp&Decalを貼る")]
@@ -127,7 +127,7 @@ namespace app
 			/// Frame range between repeated blood decals, used when IsRepeatRecordBlood is set.
 			/// </summary>
 			[DataMember][Description("チェックを入れると当たりが当たっている間繰り返し血のStamp&Decalを貼る")]
-			via.Range						RepeatRecordBloodIntervalFrame = new Range(6,12);
+			via.Range						RepeatRecordBloodIntervalFrame = new via.Range(6,12);
 			[DataMember]
 			int								RecordScarID = 0;
 			[DataMember][Description("エフェクト方向に対して、エフェクト当たりがこの距離以内にあればデカール貼る")]

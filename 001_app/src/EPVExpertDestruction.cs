@@ -61,7 +61,7 @@ namespace app
                 {
                     parentMatrix = joint.WorldMatrix;
                     parentRotation = joint.Rotation;
-                    if (elem.baseRotation == EPVDataBase.RotateBase.Joint)
+                    if (elem.baseRotation == EPVDataBase.RotateBase.ParentJoint)
                     {
                         Rotation = parentRotation;
                     }

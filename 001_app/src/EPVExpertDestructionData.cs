@@ -61,7 +61,7 @@ namespace app
             /// value, the owner's rotation stays the base even when a joint is found.
             /// </summary>
             [DataMember]
-            private RotateBase BaseRotation = RotateBase.Joint;
+            private RotateBase BaseRotation = RotateBase.ParentJoint;
 
             /// <summary>
             /// Only these two relation types make the effect a child of the owner, so it must be
@@ -100,7 +100,7 @@ namespace app
 
             // RelationTypeの候補を選択させるためのプロパティ
             [Browsable(false), IgnoreDataMember]
-            private EffectRelationType[] RelationCandidates { get { return new EffectRelationType[] { EffectRelationType.WorldPos, EffectRelationType.WorldAng }; } }
+            private EffectRelationType[] RelationCandidates { get { return new EffectRelationType[] { EffectRelationType.World, EffectRelationType.WorldAng }; } }
 
             /// <summary>
             /// Extra effect parameters, handed to the effect system through

@@ -1045,7 +1045,7 @@ namespace app
                     return;
                 }
 
-                RecordOrder order = null;
+                RecordSystem.RecordOrder order = null;
                 // A negative recordScarID means the element leaves no scar.
                 if (track.PlayData.recordScarID >= 0)
                 {

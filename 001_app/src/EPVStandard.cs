@@ -240,7 +240,7 @@ namespace app
                 //--------------------------------------------
                 // VR で非表示にする処理
                 //--------------------------------------------
-                if (elem.hasRelationToCamera && elem.hideModeForVR != EPVStandardData.VRHideMode.Off)
+                if (elem.hasRelationToCamera && elem.hideModeForVR != EPVStandardData.Element.HideModeForVREnum.None)
                 {
                     container.doSomethingRelevantToDataForEffectSystem(elem
                                                                        , delegate (via.effect.EffectPlayer player)
@@ -413,7 +413,7 @@ namespace app
                 Timer += via.Application.DeltaTime;
                 if (Timer >= Element.lifeFrame)
                 {
-                    if (Element.endType == EPVStandardData.EmitFinishType.Kill)
+                    if (Element.endType == EffectCommonDefine.EffectEndType.Kill)
                     {
                         kill();
                         return;

@@ -64,7 +64,7 @@ namespace app
                 var go = MeshPrefab.instantiate( via.vec3.Zero, GameObject.Folder );
                 go.Transform.Parent = GameObject.Transform;
                 var mesh = go.getComponent<Mesh>();
-                var chain = go.getComponent<Chain>();
+                var chain = go.getComponent<via.motion.Chain>();
                 // A prefab missing Mesh or Chain disables the whole event; animators already made
                 // stay in the list.
                 if (mesh == null || chain == null)

@@ -51,7 +51,7 @@ public class FileArtContainer : Behavior {
 		});
 
 		if (source == null) {
-			debug.warningLine(name + "のファイル背景を見つかりませんでした。");
+			via.debug.warningLine(name + "のファイル背景を見つかりませんでした。");
 			return false;
 		}
 

@@ -126,7 +126,7 @@ namespace app
 			});
 			if (param != null) return param.Step;
 
-			debug.errorLine(GameObject, "FirstReNetMenu:選択項目から次のステートの取得ができませんでした。");
+			via.debug.errorLine(GameObject, "FirstReNetMenu:選択項目から次のステートの取得ができませんでした。");
 			return Step.Main;
 		}
 

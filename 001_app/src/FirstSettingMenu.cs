@@ -129,7 +129,7 @@ namespace app
 			});
 			if (param != null) return param.Step;
 
-			debug.errorLine(GameObject, "FirstSettingMenu:選択項目から次のステートの取得ができませんでした。");
+			via.debug.errorLine(GameObject, "FirstSettingMenu:選択項目から次のステートの取得ができませんでした。");
 			return Step.Main;
 		}
 

@@ -53,7 +53,7 @@ namespace app
         private via.motion.MotionFsm MotionFsm;
         private MotionManager MotionManager;
 
-        private CollidersAccessor CollidersAccessor = new app.Collision.CollidersAccessor();
+        private Collision.CollidersAccessor CollidersAccessor = new app.Collision.CollidersAccessor();
 
         private InteractObjectBase Interact;
         private OtherObjectSave OtherObjectSave;

@@ -3036,7 +3036,7 @@ namespace app
 				if (MegusuriIconDic.ContainsKey(item))
 				{
 					bool isRemove = false;
-					if (itemComp != null && itemState != Item.ITEMSTATE.SET && itemState != Item.ITEMSTATE.DROP_SET)
+					if (itemComp != null && itemState != Item.ITEMSTATE.SCENE_SET && itemState != Item.ITEMSTATE.DROP_SET)
 					{
 						isRemove = true;
 					}
@@ -3066,7 +3066,7 @@ namespace app
 				//置いてあるアイテム
 				if (itemComp != null)
 				{
-					if (itemState == Item.ITEMSTATE.SET || itemState == Item.ITEMSTATE.DROP_SET)
+					if (itemState == Item.ITEMSTATE.SCENE_SET || itemState == Item.ITEMSTATE.DROP_SET)
 					{
 						switch (itemComp.ItemData.Category)
 						{
@@ -3452,7 +3452,7 @@ namespace app
 						if (this.GameOverScreen != null)
 						{
 							var result = this.GameOverScreen.result;
-							if (result != app.GameOverScreen.Result.None)
+							if (result != app.GameOverScreen.Result.Unknown)
 							{
 								if (CurrentGameOverPostRno == GameOverPostRno.End)
 								{

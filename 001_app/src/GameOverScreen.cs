@@ -123,7 +123,7 @@ namespace app
 			});
 			if (param != null) return param.Step;
 
-			debug.errorLine(GameObject, "GameOverScreen:選択項目から次のステートの取得ができませんでした。");
+			via.debug.errorLine(GameObject, "GameOverScreen:選択項目から次のステートの取得ができませんでした。");
 			return Step.Main;
 		}
 
@@ -180,11 +180,11 @@ namespace app
 		protected void updateStepQuit()
 		{
 			// The popup result is read only after the popup has closed and the panel is idle.
-			// Choice0 confirms quitting; any other result unlocks the list and goes back to Main.
+			// Select1 confirms quitting; any other result unlocks the list and goes back to Main.
 			if (isWaitPlayState(StagePanel.PlayState) == false) return;
 			if (_cutinHandle.MenuHandle.isClosed())
 			{
-				if (_cutinHandle.Result == CutinProc2Choice.eResult.Choice0)
+				if (_cutinHandle.Result == CutinHandle2Choice.ResultDef.Select1)
 				{
 					RequestClose = true;
 					endGuideIcon("");

@@ -18,6 +18,9 @@ namespace app
         [Serializable]
         public class SettingData
         {
+            public SettingData() { }
+            public SettingData(string guideID) { GuideID = guideID; }
+
             /// <summary>
             /// 操作ガイドのID
             /// </summary>
@@ -248,13 +251,13 @@ namespace app
             var w = 15;
             var h = 15;
             float disp_y = y;
-            debug.drawString("(L1押しながら×ボタンで操作ガイド強制非表示)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
+            via.gui.debug.drawString("(L1押しながら×ボタンで操作ガイド強制非表示)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
             disp_y += h;
-            debug.drawString("表示リクエストリスト(下の方が優先高)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
+            via.gui.debug.drawString("表示リクエストリスト(下の方が優先高)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
             disp_y += h;
             foreach (SettingStackData s in _SettingStack)
             {
-                debug.drawString(s.Key, new Point(x + 10, disp_y), new Size(w, w), Color.LightBlue);
+                via.gui.debug.drawString(s.Key, new Point(x + 10, disp_y), new Size(w, w), Color.LightBlue);
                 disp_y += h;
             }
         }

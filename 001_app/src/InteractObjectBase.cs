@@ -666,7 +666,7 @@ public class InteractObjectBase : DoomsBehavior
 		}
 		GameObject outItemObject;
 		Inventory.AddItemResult addItemResult = component.addItem(item, out outItemObject);
-		if (SingletonBehavior<Achievement>.Instance != null && item != null && item.ItemDataID == "Coin" && addItemResult == Inventory.AddItemResult.Success)
+		if (SingletonBehavior<Achievement>.Instance != null && item != null && item.ItemDataID == "Coin" && Inventory.isSuccessAddItemResult(addItemResult))
 		{
 			SingletonBehavior<Achievement>.Instance.addCount(Achievement.VariablesTagID.CountOfCoins);
 		}

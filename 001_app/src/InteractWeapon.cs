@@ -137,7 +137,7 @@ namespace app
             if (equipManager == null) return;
 
             // インベントリに空きがある
-            if (inventry.isAddItem(this.findItemBehavior()) == Inventory.AddCheckResult.Success)
+            if (inventry.isCanAddItem(this.findItemBehavior()))
             {
                 // The weapon object is inserted before it is equipped, and onPickUp runs after
                 // equipping.

@@ -122,7 +122,7 @@ namespace app
 
 		public vec2 getSelectedItemContextPos()
 		{
-			var layout	= _GUICtrl.getObject<Element>(_ListElem.Element.SelectedItem, "layout_submenu") as Rect;
+			var layout	= _GUICtrl.getObject<Element>(_ListElem.Element.SelectedItem, "layout_submenu") as via.gui.Rect;
 			// The sum walks up the hierarchy (root, list, row, anchor) to get the menu position in
 			// the root's space.
 			vec3 pos	= _ListElem.RootControl.Position + _ListElem.Element.Position + _ListElem.Element.SelectedItem.Position + layout.Position;

@@ -271,7 +271,7 @@ namespace app
 				case InventoryManager.QuickEquipSlotNo.Right: return "RIGHT";
 			}
 			// Unknown slots log an error and fall back to a fixed state name.
-			debug.errorLine( "InventoryItemIcon:ショートカットスロットの定義でのステート名の取得に失敗しました。" );
+			via.debug.errorLine( "InventoryItemIcon:ショートカットスロットの定義でのステート名の取得に失敗しました。" );
 			return "UP";
 		}
 

@@ -2077,7 +2077,7 @@ namespace app
       {
         isEnableOneMove = itemData.isEnableOneMove();
       }
-      InventoryContextMenu.Mode a_Mode = isEnableOneMove ? InventoryContextMenu.Mode.ItemBoxOneFuncItem : InventoryContextMenu.Mode.ItemBoxFuncItem;
+      InventoryContextMenu.Mode a_Mode = isEnableOneMove ? InventoryContextMenu.Mode.Inventory2ItemBoxOne : InventoryContextMenu.Mode.Inventory2ItemBox;
       // The full-stack and single-unit moves are checked against the box separately, using the
       // current stack count and 1.
       InventoryContextMenu.ContentEnable move2BoxEnable = InventoryContextMenu.getContentEnable(this.isCanMove2ItemBox(this._SelectedMoveItem.ItemBehavior.ItemData.ItemDataID, this._SelectedMoveItem.ItemBehavior.getStackNum()));
@@ -2354,7 +2354,7 @@ namespace app
       {
         isEnableOneMove = itemData.isEnableOneMove();
       }
-      InventoryContextMenu.Mode a_Mode = isEnableOneMove ? InventoryContextMenu.Mode.ItemBoxOneItemBox : InventoryContextMenu.Mode.ItemBoxItemBox;
+      InventoryContextMenu.Mode a_Mode = isEnableOneMove ? InventoryContextMenu.Mode.ItemBox2InventoryOne : InventoryContextMenu.Mode.ItemBox2Inventory;
       InventoryContextMenu.ContentEnable move2InventoryEnable = InventoryContextMenu.getContentEnable(this.isCanMove2Inventory());
       InventoryContextMenu.ContentEnable move2InventoryEnableOne = InventoryContextMenu.getContentEnable(this.isCanMove2InventoryOne());
       via.vec3 a_Pos = new via.vec3(this._ItemBox.getSelectedItemContextPos(), 0f);

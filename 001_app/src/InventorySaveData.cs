@@ -20,7 +20,7 @@ namespace app
         public string EquipItemID = "";
         /// <summary> キャラクターの拡張情報 </summary>
         [via.attribute.IgnoreDataMemberAttribute()]
-        public Inventory.ExtendLvDef InventoryExtendLv = null;
+        public Inventory.ExtendLvDef InventoryExtendLv;
         /// <summary>
         /// 保存されているアイテムボックスのアイテム
         /// </summary>

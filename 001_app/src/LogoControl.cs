@@ -118,7 +118,7 @@ namespace app
                 }
                 else if (!this._SystemImageSlideGameObjOtherJP.IsEmpty && this._SystemImageSlideGameObjOtherJP.Target != null)
                 {
-                    debug.warningLine("[LogoControl.cs] ターゲットリージョンのSlideObjectを取得できませんでした" +
+                    via.debug.warningLine("[LogoControl.cs] ターゲットリージョンのSlideObjectを取得できませんでした" +
                                       " _SystemImageSlideGameObjOtherJPのObjectがあったのでそちらを借用して実行しています");
                     target = this._SystemImageSlideGameObjOtherJP.Target;
                 }
@@ -132,7 +132,7 @@ namespace app
                 }
                 else if (!this._SystemImageSlideGameObjJP.IsEmpty && this._SystemImageSlideGameObjJP.Target != null)
                 {
-                    debug.warningLine("[LogoControl.cs] ターゲットリージョンのSlideObjectを取得できませんでした" +
+                    via.debug.warningLine("[LogoControl.cs] ターゲットリージョンのSlideObjectを取得できませんでした" +
                                       " _SystemImageSlideGameObjOtherJPのObjectがあったのでそちらを借用して実行しています");
                     target = this._SystemImageSlideGameObjJP.Target;
                 }
@@ -140,7 +140,7 @@ namespace app
             
 			if (target == null)
 			{
-				debug.errorLine("[LogoControl.cs] SlideObjectが取得できませんでした"+
+				via.debug.errorLine("[LogoControl.cs] SlideObjectが取得できませんでした"+
 				                " LogoControlコンポーネントの設定を確認してください");
 				return null;
 			}
@@ -151,7 +151,7 @@ namespace app
 				
 				if (component == null)
 				{
-					debug.errorLine(base.GameObject, "SystemImageSlideコンポーネントが見つかりませんでした。正常にロゴ表示の制御がされません。");
+					via.debug.errorLine(base.GameObject, "SystemImageSlideコンポーネントが見つかりませんでした。正常にロゴ表示の制御がされません。");
 				}
 				return component;
         }
