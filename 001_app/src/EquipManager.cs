@@ -57,7 +57,7 @@ public class EquipManager : DoomsBehavior {
 	}
 	public string getEquipWeaponIdName( CharacterDefine.Hand hand ) {
 		WeaponID weaponID = getEquipWeaponId( hand );
-		if ( weaponID < WeaponID.Max ) {
+		if ( weaponID < WeaponID.Num ) {
 			return Enum.GetName(typeof(WeaponID), weaponID);
 		}
 		return "";

@@ -27,8 +27,8 @@ namespace SequenceTrackObject
 			get
 			{
 				// A track counts as set when it names either a weapon ID or an object name; an
-				// empty name with NONE does nothing.
-				return (WeaponID != WeaponID.NONE) || (!string.IsNullOrEmpty(WeaponName) );
+				// empty name with Hand does nothing.
+				return (WeaponID != WeaponID.Hand) || (!string.IsNullOrEmpty(WeaponName) );
 			}
 		}
 

@@ -18,9 +18,6 @@ namespace app
         [Serializable]
         public class SettingData
         {
-            public SettingData() { }
-            public SettingData(string guideID) { GuideID = guideID; }
-
             /// <summary>
             /// 操作ガイドのID
             /// </summary>
@@ -56,6 +53,7 @@ namespace app
             /// The parameterless constructor is kept for serialization and for fresh stack entries.
             /// </summary>
             public SettingData() { }
+            public SettingData(string guideID) { GuideID = guideID; }
             public SettingData(string guideID, Guid descMessageID) {  GuideID = guideID; Desc_MessageID = descMessageID; }
             public SettingData(string guideID, Guid descMessageID, int vrTrackParamIndex, int callIconVrTrackParamIndex)
             {

@@ -210,7 +210,7 @@ namespace app
 					FootIK[i].Transition = 1.0f;
 					FootIK[i].Target.Position = posArray[i];
 					FootIK[i].Target.Rotation = rotArray[i];
-					FootIK[i].EffectorRotationType = EffectorRotation.UseTargetRotation;
+					FootIK[i].EffectorRotationType = IKBase.EffectorRotation.UseTargetRotation;
 					FootIK[i].calc();
 				}
 			}

@@ -296,7 +296,7 @@ namespace app
 							foreach(var action in setting.eventActions)
 							{
 								/// プレイヤーを対象に行われるイベントか
-								if(action.TargetID.group == CharacterTargetID.Group.Player)
+								if(action.TargetID.group == Group.Player)
 								{
 									var playerID = action.TargetID.getPlayerID();
 
