@@ -631,11 +631,11 @@ namespace app
 
 				lock (LockObjPostedEventInfoList)
 				{
-					DetectionLevel detectionLevel = WwiseContainerApp.getDetectionLevel(postedEventInfo);
+					WwiseContainerApp.Level detectionLevel = WwiseContainerApp.getDetectionLevel(postedEventInfo);
 
 					// Events without a detection level are not tracked; the rest stay until
 					// endofSE sees their request ID.
-					if (detectionLevel == DetectionLevel.NONE)
+					if (detectionLevel == WwiseContainerApp.Level.Lv0)
 					{
 						return;
 					}

@@ -491,6 +491,9 @@ namespace app
             Grapple,
             ChanceCounter,
             None,
+            // The results of a chance counter: the enemy took the hit, or resisted it.
+            ChanceCounterDamaged,
+            ChanceCounterResisted,
         };
 
         [Serializable]

@@ -464,7 +464,7 @@ namespace app
                 return;
 
             //greater than pass-through
-            if (navigation.result == AINavigationHelper.ResultType.Fail || navigation.result == AINavigationHelper.ResultType.Pass)
+            if (navigation.result == AINavigationHelper.ResultType.Fail || navigation.result == AINavigationHelper.ResultType.Complete)
                 return;
 
             //Link information cannot acquire.

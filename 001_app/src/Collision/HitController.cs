@@ -94,8 +94,8 @@ namespace app.Collision
             PressList.Clear();
 
             // 関数ポインタ設定(レイ用コリジョンチェック作成関数）
-            physics.System.AfterLateUpdatePhaseFinished += checkHitWall;
-            physics.System.AfterLateUpdatePhaseFinished += createHavokCast;
+            via.physics.System.AfterLateUpdatePhaseFinished += checkHitWall;
+            via.physics.System.AfterLateUpdatePhaseFinished += createHavokCast;
 
             AttackOwner = GameObject;
 
@@ -346,8 +346,8 @@ namespace app.Collision
             }
 
             // 関数ポインタ削除
-            physics.System.AfterLateUpdatePhaseFinished -= checkHitWall;
-            physics.System.AfterLateUpdatePhaseFinished -= createHavokCast;
+            via.physics.System.AfterLateUpdatePhaseFinished -= checkHitWall;
+            via.physics.System.AfterLateUpdatePhaseFinished -= createHavokCast;
         }
 
         private void clear()
@@ -590,8 +590,8 @@ namespace app.Collision
 
         public void onOverlapping(CollisionInfo collisionInfo)
         {
-            UserData userDataA = collisionInfo.CollidableA.UserData;
-            UserData userDataB = collisionInfo.CollidableB.UserData;
+            via.physics.UserData userDataA = collisionInfo.CollidableA.UserData;
+            via.physics.UserData userDataB = collisionInfo.CollidableB.UserData;
 
             RequestSetColliderUserData requestA = userDataA as RequestSetColliderUserData;
             // The parent user data is used only when it is itself request-set data; otherwise the
@@ -1349,7 +1349,7 @@ namespace app.Collision
 
                                         foreach (var line in list)
                                         {
-                                            CollisionSystem.Filter filter = CollisionSystem.Filter.EffectCheckDefault;
+                                            via.physics.FilterInfo filter = CollisionSystem.Filter.EffectCheckDefault;
                                             if (attackData.isAttribute(AttackUserData.Attribute.TypeShoot))
                                             {
                                                 filter = CollisionSystem.Filter.EffectCheckBullet;
