@@ -442,7 +442,7 @@ namespace app.AI
                     if (newestNode == null || node.isNewerThan(newestNode))
                     {
                         // 検知レベルが指定したもおりも高いレベルの物のみ対象
-                        if (level < WwiseContainerApp.getDetectionLevel(node.PostedEventInfo))
+                        if (level < (DetectionParam.Level)WwiseContainerApp.getDetectionLevel(node.PostedEventInfo))
                         {
                             newestNode = node;
                         }
@@ -483,7 +483,7 @@ namespace app.AI
                     if (newestNode == null || node.isNewerThan(newestNode))
                     {
                         // 検知レベルが指定たものと同じか高いレベルの物のみ対象
-                        if (level <= WwiseContainerApp.getDetectionLevel(node.PostedEventInfo))
+                        if (level <= (DetectionParam.Level)WwiseContainerApp.getDetectionLevel(node.PostedEventInfo))
                         {
                             newestNode = node;
                         }
@@ -524,7 +524,7 @@ namespace app.AI
                     if (newestNode == null || node.isNewerThan(newestNode))
                     {
                         // 検知レベルが指定たものと同じレベルの物のみ対象
-                        if (level == WwiseContainerApp.getDetectionLevel(node.PostedEventInfo))
+                        if (level == (DetectionParam.Level)WwiseContainerApp.getDetectionLevel(node.PostedEventInfo))
                         {
                             newestNode = node;
                         }
@@ -631,8 +631,8 @@ namespace app.AI
         /// <param name="isUseOnlyDistance"></param>
         public void setIsUseOnlyDistanceUnder(DetectionParam.Level level, bool isUseOnlyDistance)
         {
-            // None has nothing below it, so it is rejected.
-            if (level <= DetectionParam.Level.None)
+            // Lv0, no detection, has nothing below it, so it is rejected.
+            if (level <= DetectionParam.Level.Lv0)
             {
                 via.debug.errorLine("[" + this + "]" +
                     "setIsUseOnlyDistanceUnder" + "(" + " DetectionParam.Level" + level + ", " + "bool " + isUseOnlyDistance + ")");
@@ -731,7 +731,7 @@ namespace app.AI
             // 検知レベルと距離
             int detectionLevel = (int)WwiseContainerApp.getDetectionLevel(node.PostedEventInfo);
             //万が一境界値外の検知レベルにも対応できるようにだけはしておく
-            detectionLevel = via.math.clamp(detectionLevel, (int)DetectionParam.Level.None, (int)DetectionParam.Level.Max - 1);
+            detectionLevel = via.math.clamp(detectionLevel, (int)DetectionParam.Level.Lv0, (int)DetectionParam.Level.Max - 1);
             // For example, if level 3 maps to 10 m, the sound is in range when DistanceSq is at
             // most 100.
             float sensibleDistance = MyCurrentParam.SensibleDistances[detectionLevel];

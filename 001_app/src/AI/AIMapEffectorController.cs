@@ -8,7 +8,7 @@ public class AIMapEffectorController : DoomsBehavior
     private  bool IsFixed;
     private  object LockQueryProcess = new object();
 
-    public  void setEnabled(bool enabled, bool isFixed) {
+    public  void setEnabled(bool enabled, bool isFixed = false) {
         if (this.AIMapEffector != null) {
             this.AIMapEffector.Enabled = enabled;
             // Fixed is cleared right away so the change can apply. When isFixed is true,

@@ -18,4 +18,13 @@ namespace app.Havok
 		public uint						MaterialId;
 		public uint						BreakType;
 	}
+
+	/// <summary>
+	/// The values of Hit.Mode.
+	/// </summary>
+	public enum ModeType
+	{
+		Impulse = 0,
+		Velocity = 1,
+	}
 }
