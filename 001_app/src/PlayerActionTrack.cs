@@ -50,13 +50,13 @@ namespace app
 			private bool IsAttackAccepted = false;
 
 			// リロード完了か
-			[KeyableAttribute(InterpolationFlag.CHECKBOX, InterpolationType.SWITCH)]
+			[KeyableAttribute(InterpolationFlag.Discrete, InterpolationType.Discrete)]
 			[DescriptionAttribute("リロード完了か")]
 			[DataMember]
 			private bool IsReloadCompleted = false;
 
 			// アイテム使用完了か
-			[KeyableAttribute(InterpolationFlag.CHECKBOX, InterpolationType.SWITCH)]
+			[KeyableAttribute(InterpolationFlag.Discrete, InterpolationType.Discrete)]
 			[DescriptionAttribute("アイテム使用完了か")]
 			[DataMember]
 			private bool IsUseItemCompleted = false;

@@ -462,7 +462,7 @@ namespace app
 										float									startFrame,
 										float									interpolationFrame,
 										via.motion.InterpolationMode			interpolationMode		= via.motion.InterpolationMode.MBH_EASE,
-										via.motion.InterpolationCurve			interpolationCurve		= via.motion.InterpolationCurve.INTERPOLATION_LINEAR )
+										via.motion.InterpolationCurve			interpolationCurve		= via.motion.InterpolationCurve.Linear )
         {
             // Requests are dropped without notice when no PlayerMotionController was found.
             if (PlayerMotionController != null)

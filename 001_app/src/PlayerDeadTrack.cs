@@ -20,19 +20,19 @@ namespace app
 			//==============================================================================
 
 			// 死亡演出開始か
-			[KeyableAttribute(InterpolationFlag.CHECKBOX, InterpolationType.SWITCH)]
+			[KeyableAttribute(InterpolationFlag.Discrete, InterpolationType.Discrete)]
 			[DescriptionAttribute("死亡演出開始か")]
 			[DataMember]
 			private bool IsGameOverStart = false;
 
 			// 死亡演出終了か
-			[KeyableAttribute(InterpolationFlag.CHECKBOX, InterpolationType.SWITCH)]
+			[KeyableAttribute(InterpolationFlag.Discrete, InterpolationType.Discrete)]
 			[DescriptionAttribute("死亡演出終了か")]
 			[DataMember]
 			private bool IsGameOverEnd = false;
 
 			// VR用の死亡演出開始タイミング
-			[KeyableAttribute(InterpolationFlag.CHECKBOX, InterpolationType.SWITCH)]
+			[KeyableAttribute(InterpolationFlag.Discrete, InterpolationType.Discrete)]
 			[DescriptionAttribute("VR用の死亡演出開始タイミング")]
 			[DataMember]
 			private bool IsGameOverStartVR = false;

@@ -30,7 +30,7 @@ namespace app
 			private bool IsMoveCancelAccepted = false;
 
 			// 着地可能か
-			[KeyableAttribute(InterpolationFlag.CHECKBOX, InterpolationType.SWITCH)]
+			[KeyableAttribute(InterpolationFlag.Discrete, InterpolationType.Discrete)]
 			[DescriptionAttribute("着地可能か")]
 			[DataMember]
 			private bool IsLandAccepted = false;

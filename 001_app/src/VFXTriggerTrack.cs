@@ -10,13 +10,13 @@ namespace app
         /// Step interpolation means the value jumps at each key and holds until the next one, with
         /// no blending between strings.
         /// </summary>
-        [Keyable(InterpolationFlag.CurveType, InterpolationType.Step)]
+        [Keyable(InterpolationFlag.Discrete, InterpolationType.Stepped)]
         public string ID = "0-0";
 
-        [Keyable(InterpolationFlag.CurveType, InterpolationType.Step)]
+        [Keyable(InterpolationFlag.Discrete, InterpolationType.Stepped)]
         public string EndID = "0-0";
 
-        [Keyable(InterpolationFlag.ValueType, InterpolationType.LinearKeyFrame, false, true)]
+        [Keyable(InterpolationFlag.Discrete, InterpolationType.Linear, false, true)]
         public string GameObjectName = "";
 
         public void initialize()

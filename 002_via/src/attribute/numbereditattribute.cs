@@ -28,8 +28,11 @@ namespace via.attribute
 			this.UpdateStepValue(this._stringFormat);
 		}
 
+		/// <summary>
+		/// Without a stepValue the step follows the format, as with NumberEditAttribute(string).
+		/// </summary>
 		public NumberEditAttribute(string format,
-			double stepValue,
+			double stepValue = double.NaN,
 			double minValue = double.MinValue,
 			double maxValue = double.MaxValue)
 		{
@@ -37,6 +40,12 @@ namespace via.attribute
 			this._stepValue = stepValue;
 			this._minValue = minValue;
 			this._maxValue = maxValue;
+			if (double.IsNaN(stepValue)) this.UpdateStepValue(format);
+		}
+
+		public NumberEditAttribute(double stepValue) : this()
+		{
+			this._stepValue = stepValue;
 		}
 
 		public double MinValue
