@@ -21,5 +21,9 @@ namespace via {
         PassEvent = 11,
         Bezier3D = 12,
         Stepped = Discrete,
+        Step = Discrete,
+        SWITCH = Discrete,
+        Switch = Discrete,
+        LinearKeyFrame = Linear,
     }
 }

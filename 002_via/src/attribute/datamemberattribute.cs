@@ -6,5 +6,7 @@ namespace via.attribute
 	public sealed class DataMemberAttribute : Attribute
 	{
 		private int _order;
+
+		public string aliasName { get; set; }
 	}
 }

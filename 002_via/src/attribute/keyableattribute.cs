@@ -15,6 +15,7 @@ namespace via.attribute
 		private bool _IsRangeBool;
 		private bool _IsSetAfterEndFrame;
 		private uint _ArraySize;
+		private bool _DefaultValue;
 
 		public uint InterpolationFlag
 		{
@@ -45,6 +46,12 @@ namespace via.attribute
 			private set { this._IsSetAfterEndFrame = value; }
 		}
 
+		public bool DefaultValue
+		{
+			get { return this._DefaultValue; }
+			private set { this._DefaultValue = value; }
+		}
+
 		public KeyableAttribute() : this(via.InterpolationFlag.Unknown, InterpolationType.Unknown) { }
 
 		public KeyableAttribute(InterpolationFlag selectableFlag, InterpolationType defaultType, uint arraySize, bool isRangeBool, bool isSetAfterEndFrame)
@@ -66,6 +73,12 @@ namespace via.attribute
 		public KeyableAttribute(InterpolationFlag selectableFlag, InterpolationType defaultType, bool isRangeBool, bool isSetAfterEndFrame)
 			: this(selectableFlag, defaultType, 0, isRangeBool, isSetAfterEndFrame)
 		{
+		}
+
+		public KeyableAttribute(InterpolationFlag selectableFlag, InterpolationType defaultType, bool default_value)
+			: this(selectableFlag, defaultType)
+		{
+			this._DefaultValue = default_value;
 		}
 	}
 

@@ -28,6 +28,19 @@ namespace via.attribute
 			this.UpdateStepValue(this._stringFormat);
 		}
 
+		public NumberEditAttribute(double stepValue)
+		{
+			this._stepValue = stepValue;
+		}
+
+		public NumberEditAttribute(string format, double minValue, double maxValue)
+		{
+			this._stringFormat = format;
+			this._minValue = minValue;
+			this._maxValue = maxValue;
+			this.UpdateStepValue(format);
+		}
+
 		public NumberEditAttribute(string format,
 			double stepValue,
 			double minValue = double.MinValue,

@@ -10,5 +10,8 @@ namespace via.motion
         Smooth,
         EaseIn,
         EaseOut,
+        INTERPOLATION_LINEAR = Linear,
+        INTERPOLATION_EASE_OUT = EaseOut,
+        EaseInOut = Smooth,
     }
 }

@@ -10,5 +10,9 @@ namespace via.motion
         FrontFade,
         CrossFade,
         SyncCrossFade,
+        Linear,
+        Interpolate,
+        MBH_EASE,
+        BothBlend,
     }
 }

@@ -181,6 +181,7 @@ namespace via.render
 			AlphaBlend = 3,
 			SubBlend = 4,
 			Maximum = 5,
+			Priority = 6,
 		}
 		/// <summary>
 		/// Bit flags: R is 1, G 2, B 4, A 8, and each combined name is their OR, for example RGA =
