@@ -64,6 +64,11 @@ namespace via {
         UserUnchanged = 2,
         DeviceDisconnected = 3,
         Failed = 4,
+        Cancelled = 5,
+        Closed = 6,
+        InProgress = 7,
+        Succeeded = 8,
+        Success = 9,
     }
 
     /// <summary>
@@ -76,6 +81,7 @@ namespace via {
         ErrorAlreadyShown = 2,
         ErrorNoDevices = 3,
         ErrorInvalidParam = 4,
+        Succeeded = 5,
     }
 
     /// <summary>

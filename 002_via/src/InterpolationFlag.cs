@@ -19,9 +19,6 @@ namespace via {
         PassEvent = 1024,
         Bezier3D = 2048,
         None = Unknown,
-        CHECKBOX = 4096,
-        CurveType = 8192,
-        ValueType = 16384,
-        TargetValue = 32768,
+        TargetValue = 4096,
     }
 }

@@ -21,9 +21,5 @@ namespace via {
         PassEvent = 11,
         Bezier3D = 12,
         Stepped = Discrete,
-        Step = Discrete,
-        SWITCH = Discrete,
-        Switch = Discrete,
-        LinearKeyFrame = Linear,
     }
 }

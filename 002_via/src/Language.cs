@@ -34,5 +34,23 @@ namespace via {
         /// </summary>
         Max = 22,
         Unknown = 22,
+        Arabia = Arabic,
+        CHINESE_TRADITIONAL = TransitionalChinese,
+        Chinese_Cn = SimplelifiedChinese,
+        Chinese_Tw = TransitionalChinese,
+        ENGLISH = English,
+        FRENCH = French,
+        GERMAN = German,
+        ITALIAN = Italian,
+        JAPANESE = Japanese,
+        JPN = Japanese,
+        KOREAN = Korean,
+        MISC = 23,
+        MTR = 24,
+        POLISH = Polish,
+        PORTUGUESE = Portuguese,
+        Poland = Polish,
+        RUSSIAN = Russian,
+        SPANISH = Spanish,
     }
 }

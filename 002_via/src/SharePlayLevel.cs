@@ -8,6 +8,7 @@ namespace via {
         /// </summary>
         Full,
         ScreenOnly,
-        None
+        None,
+        Simultaneity = 3,
     }
 }

@@ -15,5 +15,6 @@ namespace via
         Unknown = 0,
         NoOverlaid = 1,
         Overlaid = 2,
+        ENABLED = 3,
     }
 } // namespace via

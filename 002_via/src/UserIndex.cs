@@ -36,5 +36,9 @@ namespace via
         System = 18,
         Invalid = 19,
         Merged = 20,
+        DefaultUser = 21,
+        FIRST = User0,
+        First = User0,
+        Index0 = User0,
     }
 } // namespace via

@@ -865,6 +865,8 @@ namespace via {
             /// ones, matching these one to one.
             /// </summary>
             InOutBounce = 30,
+            InOutSin = 31,
+            SineInOut = 32,
         }
 
     } // -- end static class curve

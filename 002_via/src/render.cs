@@ -154,6 +154,9 @@ public class SSRControl : Component
 		Disable	= 1,
 		Spherical	= 2,
 		HighQuality	= 3,
+		Additive = 4,
+		High = 5,
+		ShadowMax = 6,
 	}
 	///<summary>
 	///Native enum SSRControl::SSRResolvePointNum wrapper.
@@ -210,6 +213,8 @@ public class ShadowQualityControl : Component
 	{
 		Default	= 0,
 		Fast	= 1,
+		High = 2,
+		ShadowMax = 3,
 	}
 	public extern bool Enabled{[MethodImpl(MethodImplOptions.InternalCall)]get;[MethodImpl(MethodImplOptions.InternalCall)]set;}
 	public extern ShadowQualityControl.ShadowQualityType Type{[MethodImpl(MethodImplOptions.InternalCall)]get;[MethodImpl(MethodImplOptions.InternalCall)]set;}
@@ -294,6 +299,9 @@ public class ToneMapping : Component
 		/// </summary>
 		Enable	= 0,
 		Disable	= 1,
+		EVLocal = 2,
+		Local = 3,
+		USE_ADAPTATION = 4,
 	}
 	///<summary>
 	///Native enum ToneMapping::TemporalAA wrapper.
@@ -306,6 +314,8 @@ public class ToneMapping : Component
 		Weak	= 2,
 		Mild	= 3,
 		Strong	= 4,
+		AA = 5,
+		MSAA4x = 6,
 	}
 	///<summary>
 	///Native enum ToneMapping::Vignetting wrapper.

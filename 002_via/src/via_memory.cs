@@ -28,6 +28,8 @@ Develop = 4,
 Temp = 5,
 VRAM = 6,
 Max = 7,
+Framework = 8,
+Mono = 9,
 }
 
 [via.attribute.NativeType]

@@ -182,7 +182,16 @@ namespace via.behavior
             Keep,
             KeepHold,
             Vanish,
-            Terminate
+            Terminate,
+            Despawned = 8,
+            Spawned = 9,
+            State_Born = 10,
+            State_ChangeWait = 11,
+            State_None = 12,
+            State_Wait = 13,
+            Terminated = 14,
+            Unspawned = 15,
+            Updated = 16,
         }
 
         protected LifeState ParticleLifeState

@@ -27,5 +27,8 @@ namespace via.effect
         Finish,
         Finished,
         Restart,
+        Error = 7,
+        Malformed = 8,
+        Save = 9,
     }
 }

@@ -22,4 +22,7 @@ public enum CommonState : int {
     PlusInput = 11,
     MinusInput = 12,
     Max = 13,
+    MouseOver = 14,
+    Normal = 15,
+    Pushed = 16,
 }

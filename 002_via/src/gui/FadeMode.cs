@@ -13,4 +13,6 @@ public enum FadeMode : int {
     Out = 2,
     Invisible = 3,
     End = 4,
+    FadeInBlackEnd = 5,
+    FadeOutBlackEnd = 6,
 }

@@ -17,4 +17,6 @@ public enum FontSlot : int {
     Slot6 = 6,
     Slot7 = 7,
     Max = 8,
+    Number = 9,
+    PanelNumber = 10,
 }

@@ -21,4 +21,7 @@ public enum LetterAlignment : int {
     RightCenter = 6,
     RightBottom = 10,
     RightBaseline = 14,
+    CenterLeft = 15,
+    CenterRight = 16,
+    Justification = 17,
 }

@@ -11,4 +11,5 @@ public enum SoftParticleDistType : int {
     System = 0,
     Component = 1,
     Disable = 2,
+    SCALING_ONLY = 3,
 }

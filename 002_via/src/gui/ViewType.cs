@@ -10,4 +10,6 @@ using via.attribute;
 public enum ViewType : int {
     Screen = 0,
     World = 1,
+    OVERLAY = 2,
+    UI3D = 3,
 }

@@ -23,4 +23,7 @@ public enum DeviceKindDetails : int {
     PlayStationCamera = 13,
     Kinect = 14,
     Morpheus = 15,
+    DUALSHOCK4 = Dualshock4,
+    PSVITA_REMOTEPLAY = PSVitaRemotePlay,
+    REMOTEPLAY = DualShock4RemotePlay,
 }

@@ -18,4 +18,6 @@ public enum GamePadMotor : int {
     HighFrequencyMotor = 129,
     LAnalogTriggerMotor = 130,
     RAnalogTriggerMotor = 131,
+    ASYMMETRIC_LEFT_1 = 132,
+    ASYMMETRIC_RIGHT_1 = 133,
 }

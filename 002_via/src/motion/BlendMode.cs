@@ -10,5 +10,6 @@ namespace via.motion
         AddBlend,
         Private,
         Additive = AddBlend,
+        Override = 3,
     }
 }

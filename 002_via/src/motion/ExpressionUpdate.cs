@@ -12,5 +12,6 @@ namespace via.motion
         ConstraintsEnd,
         Last,
         ByBehavior,
+        AfterUpdate = 6,
     }
 }

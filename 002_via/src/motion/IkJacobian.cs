@@ -224,6 +224,7 @@ namespace via.motion
             Animation = 1,
 
             TargetPos = 2,
+            BackwardDifference = 3,
         }
     }
 }

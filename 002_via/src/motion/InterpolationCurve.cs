@@ -10,8 +10,11 @@ namespace via.motion
         Smooth,
         EaseIn,
         EaseOut,
-        INTERPOLATION_LINEAR = Linear,
         INTERPOLATION_EASE_OUT = EaseOut,
         EaseInOut = Smooth,
+        Hermite = 4,
+        InterpolationCurve_Linear = 5,
+        SLERP = 6,
+        SMOOTH_STEP = 7,
     }
 }

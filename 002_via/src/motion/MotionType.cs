@@ -8,6 +8,7 @@ namespace via.motion
     {
         None = 0,
         Motion,
-        Tree
+        Tree,
+        NORMAL = 3,
     }
 }

@@ -8,5 +8,8 @@ namespace via.motion
     {
         TypeA = 0,
         TypeB,
+        Active = 2,
+        CurrentMotion = 3,
+        CurrentTime = 4,
     }
 }

@@ -11,5 +11,7 @@ namespace via.motion
         Loop,
         TurnBack,
         LoopTurnBack,
+        Repeat = 5,
+        StopAtLast = 6,
     }
 }

@@ -20,7 +20,16 @@ namespace via.movie
 			Ready,
 			Playing,
 			Paused,
-			Finished
+			Finished,
+			End = 5,
+			FIN = 6,
+			FINISHED = Finished,
+			INVALID = 7,
+			PAUSE = 8,
+			PLAYING = Playing,
+			Pause = 9,
+			Prepare = 10,
+			STOP = 11,
 		}
 
 		/// <summary>

@@ -17,7 +17,9 @@ namespace via.navigation
         public enum FailLevel
         {
             Upper,
-            Lower
+            Lower,
+            LowerLayer = 2,
+            UpperLayer = 3,
         }
 
         [NativeType]
@@ -32,6 +34,11 @@ namespace via.navigation
             /// A count of the attributes, not a real failure reason.
             /// </summary>
             FailAttributeNum,
+            DistanceLimit = 6,
+            NoDestNode = 7,
+            NoDestination = 8,
+            NoStartNode = 9,
+            NoWay = 10,
         }
 
         [MethodImpl(MethodImplOptions.InternalCall)]

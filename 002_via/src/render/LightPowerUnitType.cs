@@ -10,7 +10,8 @@ public enum LightPowerUnitType
     /// Values cross into native code, so order must stay fixed.
     /// </summary>
     Lumen = 0,
-    Candela
+    Candela,
+    CYCLE = 2,
 }
 
 }

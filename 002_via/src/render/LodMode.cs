@@ -11,7 +11,10 @@ public enum LodMode
     /// </summary>
     Automatic,
     Manual,
-    FollowParent
+    FollowParent,
+    Common = 3,
+    Forced = 4,
+    InVisible = 5,
 }
 
 }

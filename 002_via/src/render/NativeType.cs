@@ -511,6 +511,13 @@ public enum SaveResult : System.Int32
 	Failed_SaveDataVersion_Old = 201,
 	Failed_ToDo = 202,
 	Failed_SaveServiceNull = 203,
+	Detect = 204,
+	DeviceInvalid = 205,
+	FileIsCorrupt = 206,
+	Good = 207,
+	LoadFileVersionError = 208,
+	OK = 209,
+	Version = 210,
 	
 }
 
@@ -572,6 +579,10 @@ public enum SaveState : System.Int32
 	RemoveRun = 14,
 	ErrorDialog = 15,
 	Max = 16,
+	Finish = 17,
+	Idle = IDLE,
+	Ready = 18,
+	SaveSucceeded = 19,
 	
 }
 }
@@ -1003,6 +1014,7 @@ public enum FadeType
 	None = 0,
 	In = 1,
 	Out = 2,
+	Linear = 3,
 	
 }
 
@@ -1041,6 +1053,7 @@ public enum PriorityMode
 {
 	Newest = 0,
 	Oldest = 1,
+	Aware = 2,
 	
 }
 

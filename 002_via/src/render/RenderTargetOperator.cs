@@ -15,6 +15,7 @@ public enum CompareFunc : int {
     AlwaysIgnore= 1,
     GreaterEqual= 2,
     Less        = 3,
+    Never = 4,
 }
 [via.attribute.NativeType()]
 public enum Compress : int {
@@ -27,6 +28,7 @@ public enum Op : int {
     Multiply= 2,
     Maximum = 1 << 4,
     Minimum = 17,
+    Assign = 18,
 }
 
 #endregion

@@ -11,7 +11,8 @@ public enum ShadowFilter
     /// </summary>
     Custom = 0,
     Fast,
-    Default
+    Default,
+    Nearest = 3,
 }
 
 }

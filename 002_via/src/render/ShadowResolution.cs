@@ -14,7 +14,8 @@ public enum ShadowResolution
     Normal = 512,
     High = 1024,
     Highest = 2048,
-    Ultra = 4096
+    Ultra = 4096,
+    Resolution256 = 4097,
 }
 
 }

@@ -182,6 +182,7 @@ namespace via.render
 			SubBlend = 4,
 			Maximum = 5,
 			Priority = 6,
+			Normal = 7,
 		}
 		/// <summary>
 		/// Bit flags: R is 1, G 2, B 4, A 8, and each combined name is their OR, for example RGA =

@@ -48,6 +48,9 @@ namespace via.hid.hmd
       Initializing,
       Running,
       Finished,
+      Started = 5,
+      Stopped = 6,
+      Valid = 7,
     }
 
     /// <summary>
