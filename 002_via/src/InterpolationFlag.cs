@@ -19,5 +19,6 @@ namespace via {
         PassEvent = 1024,
         Bezier3D = 2048,
         None = Unknown,
+        TargetValue = 4096,
     }
 }
