@@ -263,7 +263,7 @@ namespace app
 				{
 					// Turning is offered only when the action controller permits a Turn as the
 					// next action.
-					if(MyStatus.IsActionPermittedToNext((uint)Em3100CommandID.Turn) == true) {
+					if(MyStatus.IsActionPermittedToNext((int)Action.ActionNo.Turn) == true) {
 						return true;
 					}
 					return false;
@@ -276,7 +276,7 @@ namespace app
 					SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 					//targetがnullの場合はTargetDirを参照する
 					var action = new ActionWithStick();
-					action.ActionCode = new ActionCode((uint)Command.Em3100CommandID.Turn);
+					action.ActionCode = new ActionCode((int)Action.ActionNo.Turn);
 					action.StickValue = 1f;
 					action.StickDirection = getTargetDirectionEx();
 
@@ -533,7 +533,7 @@ namespace app
 
 						SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 						var goal = new AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)Em3100CommandID.DoorOpen, actionType);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.DoorOpen, actionType);
 						// useDoor is set only while the action runs and is cleared on success.
 						goal.ActivateHandler += () => { Context.useDoor = door; };
 						goal.SuccessHandler += () => {
@@ -578,7 +578,7 @@ namespace app
 					var goal = new ActionTarget();
 					// TypeNo is the enum value passed to the constructor and selects the grapple
 					// variant.
-					goal.ActionCode = new ActionCode((uint)Em3100CommandID.Grapple, TypeNo);
+					goal.ActionCode = new ActionCode((int)Action.ActionNo.Grapple, TypeNo);
 					goal.Target = Context.Target;
 					// The grapple waits until the action is permitted, rather than failing when
 					// the action is not yet allowed.
