@@ -80,7 +80,7 @@ namespace app
                 // Only the FRAME mode looks up the legend, loading, name and floor panels; BG and
                 // MAPIMAGE leave them null, and the methods below check for that.
                 case MapManager.SheetMode.FRAME:
-                    setSegment(GUI.GUISegmentOrder.TitleMenu);
+                    setSegment(GUISegmentOrder.TitleMenu);
                     _LegendPanel = getGUIElement<Panel>("/c_map/legend");
                     setEnableLegendPanel(false);
                     // Lookups are cached, but the legend panel is fetched again on every open.
@@ -96,7 +96,7 @@ namespace app
                     break;
 
                 case MapManager.SheetMode.BG:
-                    setSegment(GUI.GUISegmentOrder.MapBg);
+                    setSegment(GUISegmentOrder.MapBg);
                     break;
 
                 case MapManager.SheetMode.MAPIMAGE:

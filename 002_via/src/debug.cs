@@ -75,6 +75,9 @@ namespace via {
     public static void warningLine(string message) {
     }
 
+    [MethodImpl(MethodImplOptions.InternalCall)]
+    public extern static void message(string message);
+
     //
     // infoLine
     //

@@ -19,6 +19,8 @@ public static class math {
     public const float PIDIV2 = 1.5707964f;
     public const float PIDIV4 = 0.7853982f;
     public const float DIVPI = 0.31830987f;
+    public const float Pi = PI;
+    public const float halfPI = PIDIV2;
 
     /// <summary>
     /// 1.1920929E-07 is 2^-23, the gap between 1.0f and the next larger float. It is an absolute

@@ -284,6 +284,7 @@ Get = 0,
 Post = 1,
 Put = 2,
 Delete = 3,
+POST = Post,
 }
 
 [via.attribute.NativeType]

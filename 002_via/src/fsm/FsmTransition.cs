@@ -7,6 +7,11 @@ namespace via.fsm
         ExecuteOff,
         UseResource,
         Ignore,
+        Default = 4,
+        Node = 5,
+        Auto = 6,
+        Restart = 7,
+        Reset = 8,
     }
 
     [via.attribute.NativeType]

@@ -9,5 +9,10 @@ namespace via.motion
         Play = 0,
         Pause,
         Stop,
+        PLAY = Play,
+        PAUSE = Pause,
+        STOP = Stop,
+        PAUSED = Pause,
+        PLAYING = Play,
     }
 }

@@ -11,5 +11,14 @@ namespace via.motion
         Setuped,
         Update,
         End,
+        TRANS_STATE_END = End,
+        BEGIN_TRANSITION = Begin,
+        END_TRANSITION = End,
+        EventTimingOfMotionSetuped = Setuped,
+        construct = 5,
+        PLAY = Update,
+        InterpBehind = 6,
+        InterpFront = 7,
+        Before = 8,
     }
 }

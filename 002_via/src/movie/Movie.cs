@@ -50,7 +50,8 @@ namespace via.movie
 			Paused,
 			StopStart,
 			Stopped,
-			Finalize
+			Finalize,
+			Ready = 13,
 		}
 
 		[MethodImpl(MethodImplOptions.InternalCall)]

@@ -11,5 +11,8 @@ namespace via.network
         Psn,
         Live,
         Max,
+        Ps4 = Psn,
+        Xbo = Live,
+        Pc = Steam,
     }
 }

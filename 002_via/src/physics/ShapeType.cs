@@ -16,6 +16,12 @@ namespace via.physics
         Area,
         Triangle,
         Invalid,
-        Max
+        Max,
+        SPHERE = Sphere,
+        CAPSULE = Capsule,
+        SphereContinuous = ContinuousSphere,
+        CapsuleContinuous = ContinuousCapsule,
+        BOX = Box,
+        AREA = Area,
     }
 }

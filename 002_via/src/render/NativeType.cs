@@ -650,6 +650,24 @@ public enum PlayState
 	Pause = 3,
 	End = 4,
 	HalfwayPlay = 5,
+	PLAY = Play,
+	STOP = Stop,
+	PLAYING = Play,
+	Playing = Play,
+	STOP_END = End,
+	BACK = 6,
+	Reversing = BACK,
+	Stopped = Stop,
+	KickPlay = PlayStart,
+	START = PlayStart,
+	PAUSE = Pause,
+	END = End,
+	Finished = End,
+	PlayReverse = BACK,
+	KickStop = 7,
+	KickPause = 8,
+	LAST_FRAME = 9,
+	Discarded = 10,
 	
 }
 
@@ -876,6 +894,10 @@ public enum TypeKind
 	Matrix = 20,
 	GUID = 21,
 	Num = 22,
+	Bool = Boolean,
+	S32 = Int32,
+	F32 = Single,
+	UvarTypeKind_Trigger = Trigger,
 	
 }
 }

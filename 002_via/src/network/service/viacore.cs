@@ -584,7 +584,8 @@ namespace via.network.service {
         public enum Target {
             None,
             Local,
-            Native
+            Native,
+            System_Directory = 3,
         }
         [NativeType]
         public enum Type {
