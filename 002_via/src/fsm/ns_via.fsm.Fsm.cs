@@ -28,6 +28,9 @@ namespace via.fsm
         public extern string getCurrentState( uint core_id );
 
         [MethodImpl(MethodImplOptions.InternalCall)]
+        public extern string getCurrentState(  );
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
         public extern uint getCurrentStateID( uint core_id );
 
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -10,6 +10,7 @@ namespace via.motion
         AddBlend,
         Private,
         Additive = AddBlend,
-        Override = 3,
+        Override = Overwrite,
+        OverrideAdditive = 3,
     }
 }

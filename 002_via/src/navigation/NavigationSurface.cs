@@ -58,6 +58,9 @@ public class NavigationSurface : Navigation
     public extern NavigationDelegateHandle DelegateHandle { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     public extern AroundVerticalEdgeNotifyDelegate AroundVerticalEdgeNotifyDelegate { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     public extern via.GameObject TargetGameObject { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+    public extern string MapName { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+    public extern float CornerCloseRad { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+    public extern bool GroundBase { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     public extern vec3 TargetPos { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     public extern float AgentDetectRad { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     public extern float AgentHeight { [MethodImpl(MethodImplOptions.InternalCall)] get; }

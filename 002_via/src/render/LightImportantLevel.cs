@@ -13,7 +13,8 @@ public enum LightImportantLevel
     High,
     Normal,
     Low,
-    Lowest
+    Lowest,
+    Level5 = 5,
 }
 
 }

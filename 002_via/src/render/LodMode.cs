@@ -15,6 +15,7 @@ public enum LodMode
     Common = 3,
     Forced = 4,
     InVisible = 5,
+    LOD1 = 6,
 }
 
 }
