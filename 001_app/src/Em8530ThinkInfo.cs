@@ -311,7 +311,7 @@ namespace app
                     {
                         if (!WaitTimer.isSet)
                         {
-                            WaitTimer.set(WaitTime, timerMode: TinyTimer.Mode.Up);
+                            WaitTimer.set(WaitTime, mode: TinyTimer.Mode.Up);
 
                             // 待機状態に入ったとき触手の回転情報を保存
                             HomingTargetRot = rotation;
@@ -320,7 +320,7 @@ namespace app
                         // 追従が終わったら回転補間で元の回転に戻る
                         if (WaitTimer.isMove && WaitTimer.checkUpdate())
                         {
-                            BackToOriginalRotTimer.set(BackToOriginalRotTime, timerMode: TinyTimer.Mode.Up);
+                            BackToOriginalRotTimer.set(BackToOriginalRotTime, mode: TinyTimer.Mode.Up);
                         }
                         if (BackToOriginalRotTimer.isSet)
                         {
@@ -435,7 +435,7 @@ namespace app
                     if (MotionFsm.getMotionInfo(0, stateName, stateInfo))
                     {
                         requestMotion(stateName, 0.0f);
-                        DamageTimer.set(DamageTime, timerMode: TinyTimer.Mode.Up);
+                        DamageTimer.set(DamageTime, mode: TinyTimer.Mode.Up);
                         return true;
                     }
 
@@ -527,7 +527,7 @@ namespace app
                     if (MotionFsm.getMotionInfo(0, stateName, stateInfo))
                     {
                         requestMotion(stateName, 0.0f);
-                        LoopTimer.set(5.0f, timerMode: TinyTimer.Mode.Up);
+                        LoopTimer.set(5.0f, mode: TinyTimer.Mode.Up);
                         setupHoming(new vec3(0.0f, 0.0f, 1.0f));
                         return true;
                     }

@@ -1,7 +1,8 @@
 namespace app
 {
     /// <summary>
-    /// Hashed event action states and motion variables of Em8940; each value is makeHash of its own name.
+    /// Hashed event action states and motion variables of Em8940; each value is makeHash of its own name,
+    /// but the global FSM variables, which GameManager finds by name, hold the name itself.
     /// </summary>
     public static class Em8940Hash
     {
@@ -15,10 +16,10 @@ namespace app
         }
         public static class GlobalVar
         {
-            public static readonly uint bFootWorkEnd = MotionDelegate.makeHash("bFootWorkEnd");
-            public static readonly uint bLastBossPlayerDead = MotionDelegate.makeHash("bLastBossPlayerDead");
-            public static readonly uint bToApproach3 = MotionDelegate.makeHash("bToApproach3");
-            public static readonly uint uFaceDamageCount = MotionDelegate.makeHash("uFaceDamageCount");
+            public const string bFootWorkEnd = "bFootWorkEnd";
+            public const string bLastBossPlayerDead = "bLastBossPlayerDead";
+            public const string bToApproach3 = "bToApproach3";
+            public const string uFaceDamageCount = "uFaceDamageCount";
         }
         public static class UserVar
         {

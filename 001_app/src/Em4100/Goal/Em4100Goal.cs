@@ -363,7 +363,7 @@ namespace app.Em4100.Goal
 			{
 				// Starts toward the held follow point if one exists, otherwise toward the target
 				// itself.
-				Context.navigation.start(myActionController.battleCondition.aiFollowPoint.gameObject.Transform.Position);
+				Context.navigation.start(myActionController.battleCondition.aiFollowPoint.GameObject.Transform.Position);
 			}
 			else
 			{
@@ -403,11 +403,11 @@ namespace app.Em4100.Goal
 					{
 						// Both the navigation target and its aiTarget are moved, so the path and
 						// the steering aim at the same point.
-						Context.navigation.targetPos = myActionController.battleCondition.aiFollowPoint.gameObject.Transform.Position;
+						Context.navigation.targetPos = myActionController.battleCondition.aiFollowPoint.GameObject.Transform.Position;
 
 						if (Context.navigation.aiTarget != null)
 						{
-							Context.navigation.aiTarget.TargetPos = myActionController.battleCondition.aiFollowPoint.gameObject.Transform.Position;
+							Context.navigation.aiTarget.TargetPos = myActionController.battleCondition.aiFollowPoint.GameObject.Transform.Position;
 						}
 					}
 				} 

@@ -64,14 +64,14 @@ public class Attack : Base
             // Move only when the point lies in the allowed range and is more than MoveDist (0.2)
             // away; inside that radius no move is requested, which stops jitter on arrival.
             if (isCheckPosInMoveRange(movePos) &&
-                MathEx.distanceSq(Context.gameObject.Transform.Position, movePos) > MathEx.sq(MoveDist))
+                MathEx.distanceSq(Context.GameObject.Transform.Position, movePos) > MathEx.sq(MoveDist))
             {
                 if (MyAction.myCommandRequester)
                 {
                     MyAction.myCommandRequester.addRequestWithStickTargetPos(
                         EnemyCommonID.Move, 1.0f, movePos);
 
-                    vec3 moveVec = movePos - Context.gameObject.Transform.Position;
+                    vec3 moveVec = movePos - Context.GameObject.Transform.Position;
 
                     // Vertical motion goes as a separate analog button scaled by the height gap; a
                     // gap of exactly zero sends neither up nor down.
@@ -181,8 +181,8 @@ public abstract class VolumeSpaceMoveToBase : Base
     {
         base.doSetup();
 
-        CommandAction = Context.gameObject.getComponent<CommandActionController>();
-        CommandRequester = Context.gameObject.getComponent<CommandRequester>();
+        CommandAction = Context.GameObject.getComponent<CommandActionController>();
+        CommandRequester = Context.GameObject.getComponent<CommandRequester>();
     }
 
     public override bool precondition()
@@ -264,7 +264,7 @@ public abstract class VolumeSpaceMoveToBase : Base
     // infoのFinalTargetPosがtarget。
     protected virtual bool checkMoveEnd(NaviInfo info)
     {
-        var length2 = MathEx.distanceSq(Context.gameObject.Transform.Position, info.FinalTargetPos);
+        var length2 = MathEx.distanceSq(Context.GameObject.Transform.Position, info.FinalTargetPos);
         // Squared distances avoid a square root; with the default endDistance of 1.0 arrival means
         // being closer than 1 unit to the final target.
         return length2 < MathEx.sq(endDistance);
@@ -288,7 +288,7 @@ public abstract class VolumeSpaceMoveToBase : Base
             Info.CurrentTargetPos = aiTarget.getPosition();
             // If the enemy already sits on the target the vector is zero, so what normalize
             // returns there decides the direction.
-            Info.DirVec = MathEx.normalize(Info.CurrentTargetPos - Context.gameObject.Transform.Position);
+            Info.DirVec = MathEx.normalize(Info.CurrentTargetPos - Context.GameObject.Transform.Position);
             Info.FinalTargetPos = Info.CurrentTargetPos; // navigation使わないのでこれが最終的な目的地
             Info.NaviVec = Info.DirVec;
         }
@@ -334,8 +334,8 @@ public abstract class MoveToBase : AI.CommonGoal.MoveToTarget
     {
         base.doSetup();
 
-        MyStatus = Util.getCharacterStatus<IEm5520Status>(Context.gameObject);
-        CommandRequester = Context.gameObject.getComponent<CommandRequester>();
+        MyStatus = Util.getCharacterStatus<IEm5520Status>(Context.GameObject);
+        CommandRequester = Context.GameObject.getComponent<CommandRequester>();
         MyThink = Context as Em5520Think;
     }
 
@@ -592,7 +592,7 @@ public class DamageWait : Base
         vec3
             chestPos = Context.Target.Transform.getJointByHash(HumanJoint.Hash.Chest).Position;
         float
-            dist = MathEx.distanceSq(chestPos, Context.gameObject.Transform.Position);
+            dist = MathEx.distanceSq(chestPos, Context.GameObject.Transform.Position);
 
         // A range of zero or less turns the back-off off; the goal then clears the flag and
         // succeeds at once.
@@ -600,7 +600,7 @@ public class DamageWait : Base
             dist < MathEx.sq(param.MyDamageWaitParam.DamageDistRange))
         {
             vec3
-                vecTargetToMe = Context.Target.Transform.Position - Context.gameObject.Transform.Position;
+                vecTargetToMe = Context.Target.Transform.Position - Context.GameObject.Transform.Position;
             // The backing direction is flattened to the ground plane, so the retreat point keeps
             // the chest height.
             vecTargetToMe.y = 0.0f;
@@ -622,14 +622,14 @@ public class DamageWait : Base
                 // beyond DamageDistRange from the chest.
                 moveTo.EndHandler = (info) =>
                 {
-                    float length2 = MathEx.distanceSq(Context.gameObject.Transform.Position, info.FinalTargetPos);
+                    float length2 = MathEx.distanceSq(Context.GameObject.Transform.Position, info.FinalTargetPos);
                     if (length2 < MathEx.sq(moveTo.endDistance))
                     {
                         return true;
                     }
 
                     float dist2 = MathEx.distanceSq(
-                            Context.gameObject.Transform.Position,
+                            Context.GameObject.Transform.Position,
                             Context.Target.Transform.getJointByHash(HumanJoint.Hash.Chest).Position);
 
                     if (dist2 > MathEx.sq(param.MyDamageWaitParam.DamageDistRange))

@@ -245,11 +245,11 @@ namespace app.Em8520.Goal
             // otherwise it sleeps only 3 to 5 s.
             if (this.MyAction.isStrikeMarked())
             {
-                base.toSleep(this.Util.getRandF(5f, 10f));
+                base.toSleep(Util.getRandF(5f, 10f));
             }
             else
             {
-                base.toSleep(this.Util.getRandF(3f, 5f));
+                base.toSleep(Util.getRandF(3f, 5f));
             }
         }
     }

@@ -88,7 +88,7 @@ namespace app.Em8530.Evaluator
             base.setup();
             if ((this.AITarget != null) && (this.AITarget.TargetObj != null))
             {
-                this.TargetStatus = this.Util.getCharacterStatus<ICharacterStatus>(this.AITarget.TargetObj);
+                this.TargetStatus = Util.getCharacterStatus<ICharacterStatus>(this.AITarget.TargetObj);
             }
         }
     }
@@ -121,7 +121,7 @@ namespace app.Em8530.Evaluator
             base.setup();
             if ((this.AITarget != null) && (this.AITarget.TargetObj != null))
             {
-                this.PlayerStatus = this.Util.getCharacterStatus<app.IPlayerStatus>(this.AITarget.TargetObj);
+                this.PlayerStatus = Util.getCharacterStatus<app.IPlayerStatus>(this.AITarget.TargetObj);
             }
         }
     }

@@ -32,8 +32,8 @@ namespace app.Em8530.Goal
             base.activateOwn();
 
             Context.requestAttackTentacleAction(ReadyActionCode);
-            ReadyTimer.set(ReadyTime, timerMode: TinyTimer.Mode.Up);
-            OutOfCameraTimer.set(OutOfCameraTime, timerMode: TinyTimer.Mode.Up);
+            ReadyTimer.set(ReadyTime, mode: TinyTimer.Mode.Up);
+            OutOfCameraTimer.set(OutOfCameraTime, mode: TinyTimer.Mode.Up);
             // The first process call is skipped so the ready action request has a frame to become
             // current before it is checked.
             IsWaitForRequest = true;

@@ -17,7 +17,7 @@ namespace app.Em8530.Goal
         {
             base.doSetup();
             this.MyAction = this.Context.GameObject.getComponent<Em8530ActionController>();
-            this.MyStatus = this.Util.getCharacterStatus<Em8530Status>(this.Context.GameObject);
+            this.MyStatus = Util.getCharacterStatus<Em8530Status>(this.Context.GameObject);
         }
 
         protected override void activateOwn()
@@ -393,11 +393,11 @@ namespace app.Em8530.Goal
             base.terminateOwn();
             if (this.MyAction.isStrikeMarked())
             {
-                base.toSleep(this.Util.getRandF(5f, 10f));
+                base.toSleep(Util.getRandF(5f, 10f));
             }
             else
             {
-                base.toSleep(this.Util.getRandF(3f, 5f));
+                base.toSleep(Util.getRandF(3f, 5f));
             }
         }
     }

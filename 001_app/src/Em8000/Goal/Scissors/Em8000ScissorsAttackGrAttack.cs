@@ -59,7 +59,7 @@ namespace app.Em8000.Goal.Scissors
                                                                                                                                                    marginScreenEx: 3.0f) : false;
             {
                 Em8000ScissorsGrappleLegCut sub_goal = new Em8000ScissorsGrappleLegCut();
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             {
                 // The saw and shotgun-guard grapples are added only when the boss is in camera
@@ -69,13 +69,13 @@ namespace app.Em8000.Goal.Scissors
                     Em8000ScissorsGrappleBattleOfSaw sub_goal = new Em8000ScissorsGrappleBattleOfSaw();
                     // Chosen only when the player is holding one of the saw weapons listed in
                     // SawIDList.
-                    sub_goal.evaluation.addEvaluator(item: new IsPlayerEquip(targetIDs: SawIDList));
-                    SubGoalUpdater.addBasicGoal(item: sub_goal);
+                    sub_goal.evaluation.addEvaluator(new IsPlayerEquip(targetIDs: SawIDList));
+                    SubGoalUpdater.addBasicGoal(sub_goal);
                     Em8000ScissorsGrappleShogGunGuard guard = new Em8000ScissorsGrappleShogGunGuard();
                     // Needs both a guarded attack and a shotgun from ShotgunIDList.
-                    guard.evaluation.addEvaluator(item: new IsAttackGuarded());
-                    guard.evaluation.addEvaluator(item: new IsPlayerEquip(targetIDs: ShotgunIDList));
-                    SubGoalUpdater.addBasicGoal(item: guard);
+                    guard.evaluation.addEvaluator(new IsAttackGuarded());
+                    guard.evaluation.addEvaluator(new IsPlayerEquip(targetIDs: ShotgunIDList));
+                    SubGoalUpdater.addBasicGoal(guard);
                 }
             }
             {
@@ -83,8 +83,8 @@ namespace app.Em8000.Goal.Scissors
                 Em8000ScissorsGrappleFinish sub_goal = new Em8000ScissorsGrappleFinish();
                 // The finish is offered only if the last attack was one of
                 // FinalTriggerAttackTypeList.
-                sub_goal.evaluation.addEvaluator(item: new IsLastAttackExistIn(attackTypeList: FinalTriggerAttackTypeList));
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                sub_goal.evaluation.addEvaluator(new IsLastAttackExistIn(attackTypeList: FinalTriggerAttackTypeList));
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -153,12 +153,12 @@ namespace app.Em8000.Goal.Scissors
             {
                 // The in-view and out-of-view cases use different grapple choices, 13 and 14.
                 Grapple sub_goal = new Grapple(choiceIndex: 13);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             else
             {
                 Grapple sub_goal = new Grapple(choiceIndex: 14);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -200,7 +200,7 @@ namespace app.Em8000.Goal.Scissors
             // incertion of sub goals
             {
                 Grapple sub_goal = new Grapple(choiceIndex: 15);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -240,7 +240,7 @@ namespace app.Em8000.Goal.Scissors
             // incertion of sub goals
             {
                 Grapple sub_goal = new Grapple(choiceIndex: 16);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -302,7 +302,7 @@ namespace app.Em8000.Goal.Scissors
             {
                 // Uses the same grapple choice as the camera-gated saw grapple.
                 Grapple sub_goal = new Grapple(choiceIndex: 16);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -343,7 +343,7 @@ namespace app.Em8000.Goal.Scissors
             // incertion of sub goals
             {
                 Grapple sub_goal = new Grapple(choiceIndex: 17);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -384,7 +384,7 @@ namespace app.Em8000.Goal.Scissors
             // incertion of sub goals
             {
                 Grapple sub_goal = new Grapple(choiceIndex: 18);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -424,7 +424,7 @@ namespace app.Em8000.Goal.Scissors
             // incertion of sub goals
             {
                 Grapple sub_goal = new Grapple(choiceIndex: 19);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }

@@ -121,10 +121,10 @@ namespace app.Em8000.Goal.Scissors
                                     };
                                 // The range check measures to the prop, not the battle target,
                                 // because ai_target wraps the knockable object.
-                                sub_goal.evaluation.addEvaluator(item: new InRange(ai_target,
+                                sub_goal.evaluation.addEvaluator(new InRange(ai_target,
                                                                                    MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort,
                                                                                    false));
-                                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                                SubGoalUpdater.addBasicGoal(sub_goal);
                             }
                             break;
                         case Em8000PropsBreakTarget.TargetType.IronShelf:
@@ -147,10 +147,10 @@ namespace app.Em8000.Goal.Scissors
                                         sendFailEvent();
                                         return;
                                     };
-                                sub_goal.evaluation.addEvaluator(item: new InRange(ai_target,
+                                sub_goal.evaluation.addEvaluator(new InRange(ai_target,
                                                                                    MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort,
                                                                                    false));
-                                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                                SubGoalUpdater.addBasicGoal(sub_goal);
                             }
                             break;
             }
@@ -234,7 +234,7 @@ namespace app.Em8000.Goal.Scissors
                 };
                 sub_goal.SuccessHandler += () => sendSuccessEvent();
                 sub_goal.FailHandler    += () => sendFailEvent();
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -312,7 +312,7 @@ namespace app.Em8000.Goal.Scissors
                 // The sub goal's outcome becomes this goal's outcome.
                 sub_goal.SuccessHandler += () => sendSuccessEvent();
                 sub_goal.FailHandler    += () => sendFailEvent();
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }

@@ -41,7 +41,7 @@ namespace app.Em8000.Goal.Scissors
             {
                 app.AI.CommonGoal.Action sub_goal = new app.AI.CommonGoal.Action();
                 sub_goal.ActionCode = new ActionCode(35);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -62,7 +62,7 @@ namespace app.Em8000.Goal.Scissors
             {
                 app.AI.CommonGoal.Action sub_goal = new app.AI.CommonGoal.Action();
                 sub_goal.ActionCode = new ActionCode(37);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -100,7 +100,7 @@ namespace app.Em8000.Goal.Scissors
             {
                 app.AI.CommonGoal.Action sub_goal = new app.AI.CommonGoal.Action();
                 sub_goal.ActionCode = new ActionCode(39);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -146,7 +146,7 @@ namespace app.Em8000.Goal.Scissors
             {
                 app.AI.CommonGoal.Action sub_goal = new app.AI.CommonGoal.Action();
                 sub_goal.ActionCode = new ActionCode(40);
-                SubGoalUpdater.addBasicGoal(item: sub_goal);
+                SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
         }
@@ -188,45 +188,45 @@ namespace app.Em8000.Goal.Scissors
                 Em8000ScissorsKneeDownEndAttack sub_goal = new Em8000ScissorsKneeDownEndAttack();
                 // Each knee-down attack needs the target beyond the zero distance, within the
                 // short distance, at a matching height, and with that attack type allowed.
-                sub_goal.evaluation.addEvaluator(item: new OutRange(AITarget,
+                sub_goal.evaluation.addEvaluator(new OutRange(AITarget,
                                                                     MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceZero,
                                                                     false));
-                sub_goal.evaluation.addEvaluator(item: new InRange(AITarget,
+                sub_goal.evaluation.addEvaluator(new InRange(AITarget,
                                                                    MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort,
                                                                    false));
-                sub_goal.evaluation.addEvaluator(item: new IsSameHeight(obj: Context.Target,
+                sub_goal.evaluation.addEvaluator(new IsSameHeight(obj: Context.Target,
                                                                         heightRange: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
-                sub_goal.evaluation.addEvaluator(item: new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Scissors));
-                SubGoalUpdater.addInterruptGoal(item: sub_goal);
+                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Scissors));
+                SubGoalUpdater.addInterruptGoal(sub_goal);
             }
             {
                 Em8000ScissorsKneeDownCrazyAttack sub_goal = new Em8000ScissorsKneeDownCrazyAttack();
-                sub_goal.evaluation.addEvaluator(item: new OutRange(AITarget,
+                sub_goal.evaluation.addEvaluator(new OutRange(AITarget,
                                                                     MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceZero,
                                                                     false));
-                sub_goal.evaluation.addEvaluator(item: new InRange(AITarget,
+                sub_goal.evaluation.addEvaluator(new InRange(AITarget,
                                                                    MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort,
                                                                    false));
-                sub_goal.evaluation.addEvaluator(item: new IsSameHeight(obj: Context.Target,
+                sub_goal.evaluation.addEvaluator(new IsSameHeight(obj: Context.Target,
                                                                         heightRange: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
                 // The crazy swing also needs an active core; the plain swing's precondition needs
                 // an inactive one.
-                sub_goal.evaluation.addEvaluator(item: new IsCoreActive());
-                sub_goal.evaluation.addEvaluator(item: new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Crazy_KneeBreak_Swing));
-                SubGoalUpdater.addInterruptGoal(item: sub_goal);
+                sub_goal.evaluation.addEvaluator(new IsCoreActive());
+                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Crazy_KneeBreak_Swing));
+                SubGoalUpdater.addInterruptGoal(sub_goal);
             }
             {
                 Em8000ScissorsKneeDownAttack sub_goal = new Em8000ScissorsKneeDownAttack();
-                sub_goal.evaluation.addEvaluator(item: new OutRange(AITarget,
+                sub_goal.evaluation.addEvaluator(new OutRange(AITarget,
                                                                     MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceZero,
                                                                     false));
-                sub_goal.evaluation.addEvaluator(item: new InRange(AITarget,
+                sub_goal.evaluation.addEvaluator(new InRange(AITarget,
                                                                    MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort,
                                                                    false));
-                sub_goal.evaluation.addEvaluator(item: new IsSameHeight(obj: Context.Target,
+                sub_goal.evaluation.addEvaluator(new IsSameHeight(obj: Context.Target,
                                                                         heightRange: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
-                sub_goal.evaluation.addEvaluator(item: new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Swing));
-                SubGoalUpdater.addInterruptGoal(item: sub_goal);
+                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Swing));
+                SubGoalUpdater.addInterruptGoal(sub_goal);
             }
             return;
         }
