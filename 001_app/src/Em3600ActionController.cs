@@ -348,7 +348,7 @@ public class Em3600ActionController : EnemyActionController {
 
         // Only normal-attribute damage can push a small flinch. Fire and other attributes return
         // here.
-        if (this.damageAttribute != DamageAttribute.Normal) {
+        if (this.damageAttribute != DamageAttribute.None) {
             return;
         }
 

@@ -142,7 +142,7 @@ namespace app.Em2000.Action {
                 return true;
             }
 
-            if(next.No == (int)Action.ActionNo.Chapter1Battle4Stab && !MyStatus.IsGrapple) {
+            if(next.No == (int)Action.ActionNo.Chapter1Battle4StabAttack && !MyStatus.IsGrapple) {
                 return true;
             }
 

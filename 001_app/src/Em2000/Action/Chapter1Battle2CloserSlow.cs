@@ -24,11 +24,11 @@ namespace app.Em2000.Action {
 
 
         public override bool isPermitToNext(ActionCode next) {
-            if (next.No == (int)Action.ActionNo.Chapter1Battle2CloserRun) {
+            if (next.No == (int)Action.ActionNo.Chapter1Battle2CloserFast) {
                 return true;
             }
             
-            if(next.No == (int)Action.ActionNo.Chapter1Battle2Stab) {
+            if(next.No == (int)Action.ActionNo.Chapter1Battle2KnifeStab) {
                 return true;
             }
             return base.isPermitToNext(next);

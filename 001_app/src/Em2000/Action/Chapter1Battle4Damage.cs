@@ -16,7 +16,7 @@ namespace app.Em2000.Action
             public static readonly uint Damage = MotionDelegate.makeHash( "Battle4Damage" );
         }
 
-        public override int ID { get { return (int)ActionCode.ActionCodeID.DAMAGE; } }
+        public override int ID { get { return (int)ActionNo.Chapter1Battle4Damage; } }
         public override uint commandID { get { return Em2000CommandID.Chapter1Battle4Damage; } }
         public override int Category { get { return (int)Category_t.Damage; } }
 

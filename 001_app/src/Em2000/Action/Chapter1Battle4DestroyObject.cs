@@ -23,7 +23,7 @@ namespace app.Em2000.Action
                 DestroyObjectR = MotionDelegate.makeHash( "Battle4DestroyObjectR" );
         }
 
-        public override int ID { get { return (int)ActionCode.ActionCodeID.ATTACK3; } }
+        public override int ID { get { return (int)ActionNo.Chapter1Battle4DestroyObject; } }
         public override uint commandID { get { return Em2000CommandID.Chapter1Battle4DestroyObject; } }
         public override int Category { get { return (int)Category_t.Attack; } }
 

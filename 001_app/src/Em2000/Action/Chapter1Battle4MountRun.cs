@@ -13,7 +13,7 @@ namespace app.Em2000.Action
             public static readonly uint MountRun = MotionDelegate.makeHash( "Battle4MountRun" );
         }
 
-        public override int ID { get { return (int)ActionCode.ActionCodeID.MOUNT_RUN; } }
+        public override int ID { get { return (int)ActionNo.Chapter1Battle4MountRun; } }
         public override uint commandID { get { return Em2000CommandID.Chapter1Battle4MountRun; } }
         public override int Category { get { return (int)Category_t.Walk; } }
 

@@ -18,7 +18,7 @@ namespace app.Em2000.Action
             public static readonly uint RunEnd = MotionDelegate.makeHash( "Battle4RunEnd" );
         }
 
-        public override int ID { get { return (int)ActionCode.ActionCodeID.RUN; } }
+        public override int ID { get { return (int)ActionNo.Chapter1Battle4Run; } }
         public override uint commandID { get { return Em2000CommandID.Chapter1Battle4RunStrafe; } }
         public override int Category { get { return (int)Category_t.Walk; } }
 
@@ -33,7 +33,7 @@ namespace app.Em2000.Action
         {
             // ATTACK4 is decided here alone and never reaches the base rule; it is refused only
             // while forbidAttack is set.
-            if ( next.No == (int)ActionCode.ActionCodeID.ATTACK4 )
+            if ( next.No == (int)ActionNo.Chapter1Battle4RunAttack )
             {
                 if ( forbidAttack )
                 {

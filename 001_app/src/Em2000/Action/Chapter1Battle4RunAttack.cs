@@ -13,7 +13,7 @@ namespace app.Em2000.Action
             public static readonly uint RunSlash = MotionDelegate.makeHash( "Battle4RunSlash" );
         }
 
-        public override int ID { get { return (int)ActionCode.ActionCodeID.ATTACK4; } }
+        public override int ID { get { return (int)ActionNo.Chapter1Battle4RunAttack; } }
         public override uint commandID { get { return Em2000CommandID.Chapter1Battle4RunAttack; } }
         public override int Category { get { return (int)Category_t.Attack; } }
 

@@ -42,7 +42,7 @@ namespace app.Em2000.Action
         }
 
 
-        public override int ID { get { return (int)ActionCode.ActionCodeID.ATTACK1; } }
+        public override int ID { get { return (int)ActionNo.Chapter1Battle4SlashAttack; } }
         public override uint commandID { get { return Em2000CommandID.Chapter1Battle4SlashAttack; } }
         public override int Category { get { return (int)Category_t.Attack; } }
 

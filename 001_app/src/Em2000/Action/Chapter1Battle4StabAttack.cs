@@ -20,7 +20,7 @@ namespace app.Em2000.Action
             public static readonly uint StabLong = MotionDelegate.makeHash( "Battle4StabLong" );
         }
 
-        public override int ID { get { return (int)ActionCode.ActionCodeID.ATTACK2; } }
+        public override int ID { get { return (int)ActionNo.Chapter1Battle4StabAttack; } }
         public override uint commandID { get { return Em2000CommandID.Chapter1Battle4StabAttack; } }
         public override int Category { get { return (int)Category_t.Attack; } }
 

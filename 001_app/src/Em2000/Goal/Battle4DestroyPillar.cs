@@ -36,7 +36,7 @@ namespace app.Em2000.Goal
             base.doSetup();
             // No variant number is given, so this uses whatever the ActionCode constructor
             // defaults to for a single argument.
-            ActionCode = new ActionCode((int)ActionNo.Chapter1Battle4DestroyPillar);
+            ActionCode = new ActionCode((int)ActionNo.Chapter1Battle4DestroyObject);
         }
 	} // class
 } // namespace

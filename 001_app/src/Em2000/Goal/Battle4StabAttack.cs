@@ -18,7 +18,7 @@ namespace app.Em2000.Goal
     {
       base.doSetup();
       // This is a default only. activateOwn replaces it with a distance-based variant.
-      this.ActionCode = new ActionCode(ActionNo.Chapter1Battle4Attack, 0);
+      this.ActionCode = new ActionCode((int)ActionNo.Chapter1Battle4StabAttack, 0);
     }
 
     /// <summary>
@@ -41,7 +41,7 @@ namespace app.Em2000.Goal
       }
 
       // アクションコードをセット
-      this.ActionCode = new ActionCode(ActionNo.Chapter1Battle4Attack, StabType);
+      this.ActionCode = new ActionCode((int)ActionNo.Chapter1Battle4StabAttack, StabType);
       // 親クラスの実行
       base.activateOwn();
 

@@ -30,7 +30,7 @@ namespace app.Em2000.Goal
     protected override void doSetup()
     {
       base.doSetup();
-      this.ActionCode = new ActionCode(ActionNo.Chapter1Battle4StepAttack, 4);
+      this.ActionCode = new ActionCode((int)ActionNo.Chapter1Battle4SlashAttack, 4);
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ namespace app.Em2000.Goal
       }
 
       // アクションコードをセット
-      this.ActionCode = new ActionCode(ActionNo.Chapter1Battle4StepAttack, StepType);
+      this.ActionCode = new ActionCode((int)ActionNo.Chapter1Battle4SlashAttack, StepType);
       // 親クラスの実行
       base.activateOwn();
     }

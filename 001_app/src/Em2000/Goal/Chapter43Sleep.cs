@@ -17,7 +17,7 @@ namespace app.Em2000.Goal
       base.doSetup();
       // The action code is fixed as Sleep. Whether the sleep plays is decided entirely by the
       // think order.
-      this.ActionCode = new ActionCode(ActionNo.Sleep);
+      this.ActionCode = new ActionCode((int)ActionNo.Chapter43Sleep);
     }
 
     protected override void activateOwn()

@@ -16,7 +16,7 @@ namespace app.Em3000.Action
         // アクションの登録用のID
         public override int ID
         {
-            get { return (int)ActionID.GetDown; }
+            get { return (int)ActionNo.GetDown; }
         }
 
         // コマンド識別ID

@@ -59,7 +59,7 @@ namespace app.Em3000.Action
         // アクションの登録用のID
         public override int ID
         {
-            get { return (int)ActionID.Grapple; }
+            get { return (int)ActionNo.Grapple; }
         }
 
         public override void setup(via.GameObject owner, CommandActionController actionController)

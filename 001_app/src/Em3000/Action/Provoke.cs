@@ -8,7 +8,7 @@ namespace app.Em3000.Action
         // アクションの登録用のID
         public override int ID
         {
-            get { return (int)ActionID.Provoke; }
+            get { return (int)ActionNo.Provoke; }
         }
 
         // コマンド識別ID
@@ -41,7 +41,7 @@ namespace app.Em3000.Action
             {
                 return true;
             }
-            else if (next.No == (int)ActionID.Die)
+            else if (next.No == (int)ActionNo.Dead)
             {
                 return true;
             }

@@ -14,7 +14,7 @@ namespace app.Em3000.Evaluator
 				return false;
 			}
 
-			if(MathEx.isBackDeg(GameObject.Transform, MyAction.CarObj.Transform.Position, 180.0f))
+			if(MathEx.isBackDeg(Context.GameObject.Transform, MyAction.CarObj.Transform.Position, 180.0f))
 			{
 				return true;
 			}

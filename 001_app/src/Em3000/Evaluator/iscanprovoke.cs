@@ -12,7 +12,7 @@ namespace app.Em3000.Evaluator
 		{
 			if(MyAction.isSpaceProvoke())
 			{
-				if(MyAction.PLDriveStatus == Chapter3Battle1FinalDrivePL.PLDriveStatus.ArriveCarFront)
+				if(MyAction.PLDriveStatus == Goal.Chapter3Battle1FinalDrivePL.PLDriveStatus.ArriveCarFront)
 				{
 					return true;
 				}

@@ -9,7 +9,7 @@ namespace app.Em3000.Evaluator
 	{
 		protected override bool condition()
 		{
-			if(MyAction.PLDriveStatus == Chapter3Battle1FinalDrivePL.PLDriveStatus.GotoCarFront)
+			if(MyAction.PLDriveStatus == Goal.Chapter3Battle1FinalDrivePL.PLDriveStatus.GotoCarFront)
 			{
 				return true;
 			}

@@ -8,7 +8,7 @@ namespace app.Em3000.Evaluator
 		{
 			// True only while the car trip has not yet reached the get-in stage (Non or Goto) and
 			// IsGetIntoCar is set.
-			return (MyAction.DriveStatus == Goal.Chapter3Battle1Final.DriveCarStatus.Non || MyAction.DriveStatus == Goal.Chapter3Battle1Final.DriveCarStatus.Goto)&&MyAction.IsGetIntoCar;
+			return (MyAction.DriveStatus == Goal.Chapter3Battle1Final.DriveCarStatus.None || MyAction.DriveStatus == Goal.Chapter3Battle1Final.DriveCarStatus.Goto)&&MyAction.IsGetIntoCar;
 		}
 	}
 	public class IsCanGetIntoCar : ConditionBase

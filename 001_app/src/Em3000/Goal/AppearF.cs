@@ -27,7 +27,7 @@ namespace app.Em3000.Goal
 
             AI.CommonGoal.Action goal = new AI.CommonGoal.Action()
             {
-                ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AppearF, (int)ActionCode.CodeAppearF.Front),
+                ActionCode = new ActionCode((int)Action.ActionNo.Appear, (int)Action.Appear.Type.Front),
             };
 
             this.SubGoalUpdater.addBasicGoal(goal);

@@ -15,7 +15,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         public override bool precondition()
         {
@@ -31,18 +31,18 @@ namespace app.Em3000.Goal
             float Length = 2f;
 
             // The ray is cast 0.2 above the feet to clear the floor.
-            via.vec3 Pos = this.gameObject.Transform.Position;
+            via.vec3 Pos = this.GameObject.Transform.Position;
             Pos.y += 0.2f;
 
             // Casts 2 units along -AxisX. A wall there blocks the side appear, so the forward
             // appear is used instead.
-            if (SingletonBehavior<CollisionSystem>.Instance.castRay(Pos, -this.gameObject.Transform.AxisX, Length, CollisionSystem.Filter.TerrainCheckDefault) == true)
+            if (SingletonBehavior<CollisionSystem>.Instance.castRay(Pos, -this.GameObject.Transform.AxisX, Length, CollisionSystem.Filter.TerrainCheckDefault) == true)
             {
-                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AppearF, (int)ActionCode.CodeAppearF.Front);
+                this._ActionCode = new ActionCode((int)Action.ActionNo.Appear, (int)Action.Appear.Type.Front);
             }
             else
             {
-                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AppearR, (int)ActionCode.CodeAppearR.Right);
+                this._ActionCode = new ActionCode((int)Action.ActionNo.Appear, (int)Action.Appear.Type.Right);
             }
 			
 			AI.CommonGoal.Action goal = new AI.CommonGoal.Action()

@@ -16,7 +16,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         /// <summary>
         /// Only runs while there is a target, since the direction checks below read the target's
@@ -37,22 +37,22 @@ namespace app.Em3000.Goal
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
             // The four quadrant tests run in order, so the first match wins. If none matches,
-            // _ActionCode stays null and the sub-goal gets a null code.
-            if (MathEx.isFrontDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 90))
+            // _ActionCode stays the default code (No 0, Type 0).
+            if (MathEx.isFrontDeg(this.GameObject.Transform, this.Context.Target.Transform.Position, 90))
             {
-                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AttackRush, (int)ActionCode.CodeAttackRush.Front);
+                this._ActionCode = new ActionCode((int)Action.ActionNo.AttackRush, (int)Action.AttackRush.Type.Forward);
             }
-            else if (MathEx.isBackDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 90))
+            else if (MathEx.isBackDeg(this.GameObject.Transform, this.Context.Target.Transform.Position, 90))
             {
-                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AttackRush, (int)ActionCode.CodeAttackRush.Back);
+                this._ActionCode = new ActionCode((int)Action.ActionNo.AttackRush, (int)Action.AttackRush.Type.Back);
             }
-            else if (MathEx.isLeftDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 90))
+            else if (MathEx.isLeftDeg(this.GameObject.Transform, this.Context.Target.Transform.Position, 90))
             {
-                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AttackRush, (int)ActionCode.CodeAttackRush.Left);
+                this._ActionCode = new ActionCode((int)Action.ActionNo.AttackRush, (int)Action.AttackRush.Type.Left);
             }
-            else if (MathEx.isRightDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 90))
+            else if (MathEx.isRightDeg(this.GameObject.Transform, this.Context.Target.Transform.Position, 90))
             {
-                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.AttackRush, (int)ActionCode.CodeAttackRush.Right);
+                this._ActionCode = new ActionCode((int)Action.ActionNo.AttackRush, (int)Action.AttackRush.Type.Right);
             }
 
             // Full stick and a turn toward the target as the action runs, so the rush keeps

@@ -16,7 +16,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         /// <summary>
         /// Runs only with a target, because the sub-goal aims the grapple at it.
@@ -34,7 +34,7 @@ namespace app.Em3000.Goal
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
             // The transition variant comes from the last short action, so it must be read before
-            // anything updates ActionShortType. Any other action type leaves _ActionCode null.
+            // anything updates ActionShortType. Any other action type leaves _ActionCode at its default.
             switch ( MyAction.ActionShortType )
             {
                 // Rush and both long combos all share the front transition.

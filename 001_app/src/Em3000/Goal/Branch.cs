@@ -15,7 +15,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         /// <summary>
         /// Disabled for the Em8000 modes, and only allowed while there is no target.
@@ -47,26 +47,26 @@ namespace app.Em3000.Goal
             }
 
             // Picks 0 or 1 here, giving stretch or a point. Widening the range without adding a
-            // case would leave _ActionCode null.
+            // case would leave _ActionCode at its default.
             int random = Util.getRandI(0, 1);
             switch (random)
             {
                 // ストレッチ
                 case 0:
-                    this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Stretch);
+                    this._ActionCode = new ActionCode((int)Action.ActionNo.Branch);
                     break;
 
                 // 指差し
                 case 1:
 
                     // The point gesture faces whichever half, right or left, the player is in.
-                    if ( MathEx.isRightDeg(this.gameObject.Transform, player.Transform.Position, 180) )
+                    if ( MathEx.isRightDeg(this.GameObject.Transform, player.Transform.Position, 180) )
                     {
-                        this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Branch, (int)Action.CodeBranch.YellRight);
+                        this._ActionCode = new ActionCode((int)Action.ActionNo.TurnForWander, (int)Action.TurnForWander.Type.BranchR);
                     }
                     else
                     {
-                        this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Branch, (int)Action.CodeBranch.YellLeft);
+                        this._ActionCode = new ActionCode((int)Action.ActionNo.TurnForWander, (int)Action.TurnForWander.Type.BranchL);
                     }
 
                     break;

@@ -156,7 +156,7 @@ namespace app.Em3000.Goal
             // on later frames.
             if (!MyAction.IsMoveDaveEnd && MyAction.IsFirstExplosionEnd)
             {
-                GameObject event1 = SingletonBehavior<ObjectManager>.Instance.findObject(new ObjectID(Group.Prop,"AttackDaveEvent"));
+                via.GameObject event1 = SingletonBehavior<ObjectManager>.Instance.findObject(new ObjectID(Group.Prop,"AttackDaveEvent"));
                 if (event1 != null)
                 {
                     InteractEventAction act = event1.getComponent<InteractEventAction>();

@@ -34,7 +34,7 @@ namespace app.Em3000.Goal
 
 
             // 組技刺殺へ移行
-            Grapple basicGoal1 = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.TenAss);
+            Grapple basicGoal1 = new Grapple((int)Action.Grapple.Type.CommonFinishMove);
             this.SubGoalUpdater.addBasicGoal(basicGoal1);
 
 

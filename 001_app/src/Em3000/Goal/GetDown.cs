@@ -15,7 +15,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         /// <summary>
         /// There is no condition of its own; the evaluators set up in Wander decide when this goal
@@ -33,7 +33,7 @@ namespace app.Em3000.Goal
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
             // The action code carries only the short type, with no sub-code.
-            this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.GetDown);
+            this._ActionCode = new ActionCode((int)Action.ActionNo.GetDown);
 
             AI.CommonGoal.Action goal = new AI.CommonGoal.Action()
             {

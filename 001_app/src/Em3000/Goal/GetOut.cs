@@ -33,7 +33,7 @@ namespace app.Em3000.Goal
             // Sets anger to 100 for both values before the GetOut grapple.
             MyAction.setAngerRate(100f, 100f);
 
-            Grapple basicGoal = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.GetOut);
+            Grapple basicGoal = new Grapple((int)Action.Grapple.Type.CommonGetOut);
             // Uses the short distance for chapter 3 battle 1. Thrown uses the one for battle 2.
             basicGoal.evaluation.addEvaluator(new app.AI.CommonEvaluator.InRange(target, MyThink.BattleDirective.chapter3Battle1.DistanceShort));
             this.SubGoalUpdater.addBasicGoal(basicGoal);

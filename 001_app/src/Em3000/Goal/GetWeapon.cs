@@ -16,7 +16,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         /// <summary>
         /// 武器種類
@@ -43,11 +43,11 @@ namespace app.Em3000.Goal
             MyAction.GetWeaponStatus = GetWeaponStatus.GetWeapon;
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
-            // Only the fire axe has a pickup action. Any other weapon leaves _ActionCode null.
+            // Only the fire axe has a pickup action. Any other weapon leaves _ActionCode at its default.
             switch (_WeaponID)
             {
                 case WeaponID.FireAxe:
-                    this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.GetWeapon, (int)ActionCode.CodeGetWeapon.FireAxe);
+                    this._ActionCode = new ActionCode((int)Action.ActionNo.GetWeapon, (int)Action.GetWeapon.Type.FirAxe);
                     break;
             }
 

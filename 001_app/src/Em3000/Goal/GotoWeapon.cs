@@ -38,7 +38,7 @@ namespace app.Em3000.Goal
             // The status is set before the search, so it reads GotoWeapon even if no weapon is
             // found and the goal fails.
             MyAction.GetWeaponStatus = GetWeaponStatus.GotoWeapon;
-            MyAction.GetWeaponObj = MyAction.getNearWeapon(this.gameObject, this._WeaponID);
+            MyAction.GetWeaponObj = MyAction.getNearWeapon(this.GameObject, this._WeaponID);
             if ( MyAction.GetWeaponObj == null )
             {
                 this.sendFailEvent();

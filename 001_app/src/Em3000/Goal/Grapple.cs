@@ -42,7 +42,7 @@ namespace app.Em3000.Goal
 
             ActionTarget goal = new ActionTarget()
             {
-                ActionCode = new ActionCode((int)Action.ActionTypeEnum.Grapple, this._GrappleType),
+                ActionCode = new ActionCode((int)Action.ActionNo.Grapple, this._GrappleType),
                 Target = this.Context.Target,
                 DoWaitPermitted = true,
             };

@@ -16,7 +16,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         /// <summary>
         /// Runs only with a target, because the direction test reads its position.
@@ -34,9 +34,9 @@ namespace app.Em3000.Goal
 
             // A 180 degree front test splits the space into halves. The front half gets a tracking
             // action, and the back half gets a plain action with no steering.
-            if (MathEx.isFrontDeg(this.gameObject.Transform, this.Context.Target.Transform.Position, 180))
+            if (MathEx.isFrontDeg(this.GameObject.Transform, this.Context.Target.Transform.Position, 180))
             {
-                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Knock, (int)ActionCode.CodeKnock.Front);
+                this._ActionCode = new ActionCode((int)Action.ActionNo.AttackKnock, (int)Action.AttackKnock.Type.Forward);
 
                 // Full stick and a turn toward the target when the action runs, so the knock aims
                 // at the target.
@@ -52,7 +52,7 @@ namespace app.Em3000.Goal
             }
             else
             {
-                this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Knock, (int)ActionCode.CodeKnock.Back);
+                this._ActionCode = new ActionCode((int)Action.ActionNo.AttackKnock, (int)Action.AttackKnock.Type.Back);
 
                 // The back knock plays in place, with no target or stick input.
                 AI.CommonGoal.Action goalF = new AI.CommonGoal.Action()

@@ -31,7 +31,7 @@ namespace app.Em3000.Goal
 
             // The rest order is sent only if the object exposes IEm3000Order. Without it nothing
             // happens, and the goal still reports done.
-            IEm3000Order origin = Util.getCharacterOrder<IEm3000Order>(this.gameObject);
+            IEm3000Order origin = Util.getCharacterOrder<IEm3000Order>(this.GameObject);
             if (origin != null)
             {
                 Em3000ThinkOrderSet orderSet = new Em3000ThinkOrderSet(ThinkOrder.Chapter3Battle1_Rest);

@@ -16,7 +16,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         /// <summary>
         /// Runs only while the status allows OpenDoor as the next action, meaning the enemy is
@@ -25,7 +25,7 @@ namespace app.Em3000.Goal
         public override bool precondition()
         {
             // 常時ドア待機中
-            if ( this.MyStatus.IsActionPermittedToNext((int)AI.CommonGoal.Action.ActionTypeEnum.OpenDoor) )
+            if ( this.MyStatus.IsActionPermittedToNext((int)Action.ActionNo.OpenDoor) )
             {
                 return true;
             }
@@ -42,7 +42,7 @@ namespace app.Em3000.Goal
             MyAction.DoorObj = this.Context.navigation.currentUseDoorInfo.currentUseDoor;
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
-            this._ActionCode = new ActionCode( (int)Action.ActionShortTypeEnum.OpenDoor, (int)ActionCode.CodeOpenDoor.Normal );
+            this._ActionCode = new ActionCode( (int)Action.ActionNo.OpenDoor, (int)Action.OpenDoor.Type.Normal );
 
             // The wander variant replaces the normal one whenever the enemy is wandering.
             if ( MyAction.IsWander )

@@ -30,12 +30,12 @@ namespace app.Em3000.Goal
 
             // The ray starts 0.2 above the feet so that it clears the floor and does not hit the
             // ground.
-            via.vec3 Pos = this.gameObject.Transform.Position;
+            via.vec3 Pos = this.GameObject.Transform.Position;
             Pos.y += 0.2f;
 
             // Terrain within 3 units along +AxisX means a throw over it. Open space means a throw
             // behind.
-            if (SingletonBehavior<CollisionSystem>.Instance.castRay(Pos, this.gameObject.Transform.AxisX, Length, CollisionSystem.Filter.TerrainCheckDefault) == true)
+            if (SingletonBehavior<CollisionSystem>.Instance.castRay(Pos, this.GameObject.Transform.AxisX, Length, CollisionSystem.Filter.TerrainCheckDefault) == true)
             {
                 Grapple basicGoal = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.ThrowOver);
                 this.SubGoalUpdater.addBasicGoal(basicGoal);

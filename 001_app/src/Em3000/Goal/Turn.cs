@@ -45,7 +45,7 @@ namespace app.Em3000.Goal
 		public override bool precondition()
 		{
 			// Uses TurnL permission for both turn directions.
-			if(MyStatus.IsActionPermittedToNext(Types.Action.TurnL))
+			if(MyStatus.IsActionPermittedToNext((int)Action.ActionNo.Turn))
 			{
 				return true;
 			}

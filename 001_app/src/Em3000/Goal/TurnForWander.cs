@@ -15,7 +15,7 @@ namespace app.Em3000.Goal
         /// <summary>
         /// 被害者との状態
         /// </summary>
-        private ActionCode _ActionCode = null;
+        private ActionCode _ActionCode;
 
         /// <summary>
         /// Disabled for the Em8000 modes, and only allowed while there is no target.
@@ -47,13 +47,13 @@ namespace app.Em3000.Goal
 
 			// Turns toward whichever side the player is on, using the same Branch action type as
 			// the gestures.
-			if (MathEx.isRightDeg(this.gameObject.Transform, player.Transform.Position, 180))
+			if (MathEx.isRightDeg(this.GameObject.Transform, player.Transform.Position, 180))
 			{
-				this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Branch, (int)Action.CodeBranch.RotRight);
+				this._ActionCode = new ActionCode((int)Action.ActionNo.TurnForWander, (int)Action.TurnForWander.Type.Right);
 			}
 			else
 			{
-				this._ActionCode = new ActionCode((int)Action.ActionShortTypeEnum.Branch, (int)Action.CodeBranch.RotLeft);
+				this._ActionCode = new ActionCode((int)Action.ActionNo.TurnForWander, (int)Action.TurnForWander.Type.Left);
 			}
 			
 			AI.CommonGoal.Action goal = new AI.CommonGoal.Action()

@@ -55,7 +55,7 @@ namespace app.Em3600.Action
             MyAction.movementController.IsAdjust = false;
             // The creature appears on two legs, and end() restores four legs.
             MyThink.currentLegState = Em3600Think.LegState.TwoLeg;
-            MyAction.hitController.setExtraPressPriority(ContactBaseUserData.PriorityLevel.Press6_High);
+            MyAction.hitController.setExtraPressPriority(app.Collision.ContactBaseUserData.PriorityLevel.Press6_High);
         }
         public override void end()
         {

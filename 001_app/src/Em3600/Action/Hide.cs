@@ -52,7 +52,7 @@ namespace app.Em3600.Action
             base.start(actionCode);
             MyAction.movementController.IsUseGravity = false;
             MyAction.movementController.IsAdjust = false;
-            MyAction.hitController.setExtraPressPriority(ContactBaseUserData.PriorityLevel.Press6_High);
+            MyAction.hitController.setExtraPressPriority(app.Collision.ContactBaseUserData.PriorityLevel.Press6_High);
         }
         public override void end()
         {

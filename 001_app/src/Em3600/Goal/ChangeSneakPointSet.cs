@@ -71,7 +71,7 @@ namespace app.Em3600.Goal
             // Ends a running SneakWait so that the wait is restarted at the new hole.
             wait.RequestHandler += (code) =>
             {
-                if (MyAction.myCommandActionController.currentActionNo == (int)Em3600CommandID.SneakWait)
+                if (MyAction.myCommandActionController.currentActionNo == (int)app.Em3600.Action.ActionNo.Sneak)
                 {
                     MyAction.myCommandActionController.currentAction.end();
                 }

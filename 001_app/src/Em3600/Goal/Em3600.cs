@@ -503,7 +503,7 @@ namespace app.Em3600.Goal{
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
             // DoWaitPermitted is set on the spawn action.
             var generate = new app.AI.CommonGoal.Action(){DoWaitPermitted = true};
-            generate.ActionCode = new ActionCode(ActionNo.Spawning);
+            generate.ActionCode = new ActionCode((int)ActionNo.Generate);
             generate.SuccessHandler += () => {
                 sendSuccessEvent();
             };
@@ -537,7 +537,7 @@ namespace app.Em3600.Goal{
                     targetInsight = visionNode.IsInsight;
                 }
                 //まだスポーン中に見つかったら・・
-                if(targetInsight && MyAction.myCommandActionController.currentActionNo != (int)ActionNo.Spawning){
+                if(targetInsight && MyAction.myCommandActionController.currentActionNo != (int)ActionNo.Generate){
                     return true;
                 }
 

@@ -39,9 +39,9 @@ namespace app.Em3600.Goal
 			// 音出しに行くか隠れるか
 			float scoreHide = 1.0f;
 			float scoreSneak = 1.0f;
-			// The weights drive the Random select mode. Start always hides (100:0), Sneak always
+			// The weights drive the Random select mode. Generate, the first phase, always hides (100:0), Sneak always
 			// makes noise (0:100), and any other phase is an even 50:50 split.
-			if( Context.currentPhase == Em3600Think.Phase.Start )
+			if( Context.currentPhase == Em3600Think.Phase.Generate )
 			{
 				// 一回目の場合
 				scoreHide = 100.0f;

@@ -37,7 +37,7 @@ namespace app.Em3600.Goal
 			// distance of that hole.
 			if (Context.GameObject.DrawSelf 
                 && UseHole!=null
-                && MyAction.myCommandActionController.currentActionNo == (int)Em3600CommandID.SneakWait)
+                && MyAction.myCommandActionController.currentActionNo == (int)app.Em3600.Action.ActionNo.Sneak)
 			{
 				float dist = MathEx.distanceSq(UseHole.GameObject, Context.GameObject);
 
@@ -57,7 +57,7 @@ namespace app.Em3600.Goal
             var messageList = MyAction.messageListPack.SneakDiscoveryMessage;
             // The "up" discovery line is dropped unless the wait is the upward type. The list is a
             // reference taken from the pack, so removal may change the stored list.
-            if (!MyAction.myCommandActionController.isCurrentAction((int)Em3600CommandID.SneakWait, (int)MotherHolePoint.SneakActionType.SneakActionUp))
+            if (!MyAction.myCommandActionController.isCurrentAction((int)app.Em3600.Action.ActionNo.Sneak, (int)MotherHolePoint.SneakActionType.SneakActionUp))
             {
                 messageList.Remove(Em3600Message.MessageTag.SneakDiscoveryUp);
             }

@@ -38,7 +38,7 @@ namespace app.Em3600.Goal
             var sneakHole = Context.currentMotherHoleInfo.currentSneakHole;
 
             app.AI.CommonGoal.Action wait = new app.AI.CommonGoal.Action() { DoWaitPermitted = true };
-            wait.ActionCode = new ActionCode((int)Em3600CommandID.SneakWait, (int)sneakHole.SneakList[0]);
+            wait.ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.Sneak, (int)sneakHole.SneakList[0]);
             wait.evaluation.addEvaluator(new ModeCheck(Em3600Think.Mode.Sneak));
 
             // Warps to the hole and restarts the hint effect there; the old effect is cleared

@@ -25,7 +25,7 @@ namespace app.Em3600.Goal
 
             ActionTarget command = new ActionTarget
             {
-                ActionCode = new ActionCode((int)Common.Command.Id.Grapple, grappleType),
+                ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.Grapple, grappleType),
                 Target = Context.Target,
                 DoWaitPermitted = true,
             };
@@ -75,7 +75,7 @@ namespace app.Em3600.Goal
             if (Context.navigation.currentUseDoorInfo.doorStatus == UseDoorInfo.useDoorStatus.Close)
             {
                 var video = new AI.CommonGoal.Action();
-                video.ActionCode = new ActionCode((int)Common.Command.Id.CommonDoorOpen);
+                video.ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.DoorOpen);
                 video.SuccessHandler += () => this.sendSuccessEvent();
                 this.SubGoalUpdater.addBasicGoal(video);
             }
@@ -130,7 +130,7 @@ namespace app.Em3600.Goal
            
                 var video = new AI.CommonGoal.Action()
                 {
-                    ActionCode = new ActionCode((int)Id.Jump, JumpType),
+                    ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.Jump, JumpType),
                     DoWaitPermitted = true
                 };
             video.SuccessHandler += () => this.sendSuccessEvent();
@@ -165,7 +165,7 @@ namespace app.Em3600.Goal
                 this.Context.GameObject.Draw &&
                 !this.MyStatus.IsForbidFall &&
                 !this.MyStatus.IsGrapple &&
-                !this.MyAction.myCommandActionController.isCurrentAction((int)Id.Fall);
+                !this.MyAction.myCommandActionController.isCurrentAction((int)app.Em3600.Action.ActionNo.Fall);
         }
 
         protected override void activateOwn()
@@ -182,7 +182,7 @@ namespace app.Em3600.Goal
 
             this.SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
             var video = new AI.CommonGoal.Action();
-            video.ActionCode = new ActionCode((int)Common.Command.Id.Fall);
+            video.ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.Fall);
             video.SuccessHandler += () => this.sendSuccessEvent();
             this.SubGoalUpdater.addBasicGoal(video);
         }
@@ -278,7 +278,7 @@ namespace app.Em3600.Goal
             var video = new AI.CommonGoal.Action();
             // The first entry in the hole's appear list picks which appear variation the action
             // plays.
-            video.ActionCode = new ActionCode((int)Id.NearAppear, (int)nearHole.AppearList[0]);
+            video.ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.Appear, (int)nearHole.AppearList[0]);
             // When the action activates, the enemy is moved to the hole, the fall flag is cleared,
             // and the mode returns to Normal, so this goal does not fire again on the next pass.
             video.ActivateHandler += () =>

@@ -57,7 +57,7 @@ namespace app.Em3600.Goal
 				};
 				SubGoalUpdater.addBasicGoal(act);
 				var moveAct = new AI.CommonGoal.Action();
-				moveAct.ActionCode = new ActionCode((int) Command.Em3600CommonActionSelector.Tag.WallExMove, (int)linkInfo.ExMoveType);
+				moveAct.ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.ExMove, (int)linkInfo.ExMoveType);
 				moveAct.SuccessHandler += () => {
 					sendSuccessEvent();
 				};

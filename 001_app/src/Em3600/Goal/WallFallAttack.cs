@@ -26,7 +26,7 @@ namespace app.Em3600.Goal
 			var preWait = new Basic.Wait(condition.BeforeInterval);
 			SubGoalUpdater.addBasicGoal(preWait);
 
-			var code = new ActionCode((int) Command.Em3600CommonActionSelector.Tag.WallFallAttack, 0);
+			var code = new ActionCode((int)app.Em3600.Action.ActionNo.WallAttack, 0);
 
 			var act = new AI.CommonGoal.Action
 				{
@@ -93,7 +93,7 @@ namespace app.Em3600.Goal
 			SubGoalUpdater.addBasicGoal(preWait);
 			var attack = new AI.CommonGoal.Action
 			{
-				ActionCode = new ActionCode((int)Command.Em3600CommonActionSelector.Tag.WallFallAttack, 2),
+				ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.WallAttack, 2),
 				DoWaitPermitted = true,
 				CancelableEnd = true,
 			};
@@ -135,7 +135,7 @@ namespace app.Em3600.Goal
 			var preWait = new Basic.Wait(condition.BeforeInterval);
 			SubGoalUpdater.addBasicGoal(preWait);
 
-			var code = new ActionCode((int) Command.Em3600CommonActionSelector.Tag.WallFallAttack, 1);
+			var code = new ActionCode((int)app.Em3600.Action.ActionNo.WallAttack, 1);
 
 			var act = new AI.CommonGoal.Action
 				{

@@ -30,8 +30,8 @@ namespace app.Em3600.Goal
 				if (!MyMovement.IsFoundGround || MyAction.IsFowardWall)
 				{
 					//同じ遷移行動でない
-					if (MyAction.myCommandActionController.currentActionNo != (int)Command.Em3600CommonActionSelector.Tag.WallJump && 
-						MyAction.myCommandActionController.currentActionNo != (int)Command.Em3600CommonActionSelector.Tag.WallFallAttack)
+					if (MyAction.myCommandActionController.currentActionNo != (int)app.Em3600.Action.ActionNo.Jump && 
+						MyAction.myCommandActionController.currentActionNo != (int)app.Em3600.Action.ActionNo.WallAttack)
 					{
 						// The timer is not reset while the conditions hold, so the 5 seconds must
 						// be continuous.
