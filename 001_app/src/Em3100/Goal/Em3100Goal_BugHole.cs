@@ -116,7 +116,7 @@ namespace app.Em3100.Goal
 				// Timed messages are held back during the ladder fall attack and damage actions;
 				// the timer keeps waiting until neither is playing.
 				if ( MyAction.myCommandActionController.currentActionNo != (int)Em3100ActionID.LadderFallAttack
-					&& MyAction.myCommandActionController.currentActionNo != (int)Em3100ActionID.Damage
+					&& MyAction.myCommandActionController.currentActionNo != (int)ActionNo.Damage
 					&& CommonMessageTimer.checkUpdate( false ) )
 				{
 					setMessageIntervalTime();
@@ -271,7 +271,7 @@ namespace app.Em3100.Goal
 			SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
 
 			var deadAction = new app.AI.CommonGoal.Action();
-			deadAction.ActionCode = new ActionCode( Em3100ActionID.Dead, 1 );
+			deadAction.ActionCode = new ActionCode( (int)ActionNo.Dead, 1 );
 			SubGoalUpdater.addBasicGoal( deadAction );
 		}
 

@@ -153,7 +153,7 @@ namespace app.Em3100.Goal
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 
 			// パラメーターに従った判定テスト
-			var judgeActionGoal = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode( Em3100ActionID.DLC_Test_Judge, (int)testActionParam.useType ) };
+			var judgeActionGoal = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode( (int)ActionNo.DLC_TestAction, (int)testActionParam.useType ) };
 			judgeActionGoal.SuccessHandler += () => { this.sendSuccessEvent(); };
             SubGoalUpdater.addBasicGoal( judgeActionGoal );
 		}

@@ -301,7 +301,7 @@ namespace app.Em3100.Goal
 		{
 			// The turn can only be chosen when the current action allows DiscoveryTurn to come
 			// next.
-			if( MyStatus.IsActionPermittedToNext( Em3100ActionID.DiscoveryTurn ) )
+			if( MyStatus.IsActionPermittedToNext( (int)ActionNo.DiscoveryTurn ) )
 				return true;
 
 			return false;
@@ -316,7 +316,7 @@ namespace app.Em3100.Goal
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
 			var turn = new app.AI.CommonGoal.ActionWithStick();
-			turn.ActionCode = new ActionCode( Em3100ActionID.DiscoveryTurn, (int)MyType );
+			turn.ActionCode = new ActionCode( (int)ActionNo.DiscoveryTurn, (int)MyType );
 			turn.StickValue = 1.0f;
 			turn.StickDirection = getTargetDirectionEx();
 			// Each time the action runs the stick is aimed again, at the target's live position
@@ -396,7 +396,7 @@ namespace app.Em3100.Goal
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
 			var suspicionAction = new app.AI.CommonGoal.Action();
-			suspicionAction.ActionCode = new ActionCode( Em3100ActionID.Suspicion );
+			suspicionAction.ActionCode = new ActionCode( (int)ActionNo.Suspicion );
 			suspicionAction.ExecuteHandler += ( code ) => { MyAction.myCommandRequester.addRequestWithStickLocal( Command.Em3100CommandID.Suspicion, 1.0f, LookAngle ); };
 			suspicionAction.SuccessHandler += () => { this.sendSuccessEvent(); };
 			SubGoalUpdater.addBasicGoal( suspicionAction );
