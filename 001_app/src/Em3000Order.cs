@@ -144,12 +144,12 @@ namespace app
 
 						case ThinkOrder.Chapter3Battle1_Rest:
 							this.MyAction.IsRestOrder = true;
-							this.MyAction.LeaveStatus = Goal.Chapter3Battle1Rest.LeaveStatus.Non;
+							this.MyAction.LeaveStatus = app.Em3000.Goal.Chapter3Battle1Rest.LeaveStatus.Non;
 							break;
 
 						case ThinkOrder.Chapter3Battle1_Rest_End:
 							this.MyAction.IsRestOrder = false;
-							this.MyAction.LeaveStatus = Goal.Chapter3Battle1Rest.LeaveStatus.Non;
+							this.MyAction.LeaveStatus = app.Em3000.Goal.Chapter3Battle1Rest.LeaveStatus.Non;
 							break;
 
 						case ThinkOrder.Chapter3Battle1_GetIntoCar:
@@ -170,7 +170,7 @@ namespace app
 
 						case ThinkOrder.Chapter3Battle1_DestroyTable:
 							this.MyAction.IsDestroyTable = true;
-							this.MyAction.DestroyTableStatus = Goal.Chapter3Battle1DestroyTable.DestroyTableStatus.Non;
+							this.MyAction.DestroyTableStatus = app.Em3000.Goal.Chapter3Battle1DestroyTable.DestroyTableStatus.Non;
 							break;
 
 						case ThinkOrder.Chapter3Battle1_DestroyWall:

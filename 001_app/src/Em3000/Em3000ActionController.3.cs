@@ -793,7 +793,7 @@ namespace app.Em3000
     {
       switch(MyThink.BattleMode) {
         case Em3000Think.Mode.Chapter3Battle1Final:
-          myCommandActionController.requestCommandAction(new ActionCode((int)ActionNo.Em8500_Dead));
+          myCommandActionController.requestCommandAction(new ActionCode((int)ActionNo.Chapter3Battle1_Dead));
           break;
         case Em3000Think.Mode._DO_NOT_USE_Chapter3Battle2Final:
           via.debug.errorLine("[" + this.ToString() + "]Old ThinkMode Seted !!");
@@ -810,7 +810,7 @@ namespace app.Em3000
           myCommandActionController.requestCommandAction(new ActionCode((int)ActionNo.Em8000_Dead, (int)type));
           break;
         default:
-          myCommandActionController.requestCommandAction(new ActionCode((int)ActionNo.Em3000_Dead));
+          myCommandActionController.requestCommandAction(new ActionCode((int)ActionNo.Dead));
           break;
       }
       MyThink.navigation.stop();
