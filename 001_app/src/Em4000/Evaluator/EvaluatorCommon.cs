@@ -223,8 +223,8 @@ namespace app.Em4000.Evaluator
         protected override bool condition()
         {
             PlayerID? id = ObjectManager.getPlayerID(GameManager.getPlayer());
-            // Any player other than ID0, or no resolvable ID, denies the right.
-            if (id != PlayerID.ID0 || id == null)
+            // Any player other than Pl0000, or no resolvable ID, denies the right.
+            if (id != PlayerID.Pl0000 || id == null)
             {
                 return false;
             }

@@ -27,7 +27,7 @@ namespace app.Em4000.Goal {
 			// which picks the grapple variant.
 			SubGoalUpdater.addBasicGoal(new ActionTargetWithStick() {
 				ActionCode = new ActionCode(
-					16U,
+					16,
 					myActionController.battleCondition.transitionGrappleType
 				),
 				Target = Context.Target,

@@ -49,7 +49,7 @@ namespace app.Em4200.Action
                 {
                     // For Down, the start clip follows the current face direction; anything other
                     // than UP counts as face down.
-                    return requestEasyAction(myActionController.battleCondition.faceDirection == ThinkEm4xxx.BattlerCondition.FaceDirection.UP ? Em4200ActionTag.BlownAwayFaceUpStartForDown : Em4200ActionTag.BlownAwayFaceDownStartForDown);
+                    return requestEasyAction(myActionController.battleCondition.faceDirection == EnemyActionController.FaceDirectionType.Upward ? Em4200ActionTag.BlownAwayFaceUpStartForDown : Em4200ActionTag.BlownAwayFaceDownStartForDown);
                 }
                 else
                 {

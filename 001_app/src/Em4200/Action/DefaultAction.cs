@@ -748,7 +748,7 @@ namespace app.Em4200.Action
 					if (myStatus.isLostBothLeg) {
 						return Em4200ActionTag.LostLeftLegAtCrawl;
 					} else {
-						if (direction == EnemyActionController.FaceDirectionType.FaceUp)
+						if (direction == EnemyActionController.FaceDirectionType.Upward)
 							return Em4200ActionTag.LostLeftLegAtFaceUpStart;
 						else
 							return Em4200ActionTag.LostLeftLegAtFaceDown;
@@ -757,7 +757,7 @@ namespace app.Em4200.Action
 					if (myStatus.isLostBothLeg) {
 						return Em4200ActionTag.LostRightLegAtCrawl;
 					} else {
-						if (direction == EnemyActionController.FaceDirectionType.FaceUp)
+						if (direction == EnemyActionController.FaceDirectionType.Upward)
 							return Em4200ActionTag.LostRightLegAtFaceUpStart;
 						else
 							return Em4200ActionTag.LostRightLegAtFaceDown;

@@ -47,7 +47,7 @@ namespace app.Em8000.Action
 		//--------------------------------------------------
 		// override Methods
 		//--------------------------------------------------
-		public override int ID{get{return (int)ActionID.Em8000_CuttingCorpsebag;}}
+		public override int ID{get{return (int)app.Em3000.Action.ActionNo.Em8000_CuttingCorpsebag;}}
 		
 		public override bool isPermitToNext(ActionCode next){
 			switch((ActionNo)next.No){

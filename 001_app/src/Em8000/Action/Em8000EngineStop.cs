@@ -50,7 +50,7 @@ namespace app.Em8000.Action
 		//--------------------------------------------------
 		// override Methods
 		//--------------------------------------------------
-		public override int ID{get{return (int)ActionID.Em8000_EngineStop;}}
+		public override int ID{get{return (int)app.Em3000.Action.ActionNo.Em8000_EngineStop;}}
 		
 		public override bool isPermitToNext(ActionCode next){
 			switch((ActionNo)next.No){

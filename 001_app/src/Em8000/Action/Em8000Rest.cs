@@ -17,7 +17,7 @@ namespace app.Em8000.Action
 		//--------------------------------------------------
 		// override Methods
 		//--------------------------------------------------
-		public override int ID{get{return (int)ActionID.Em8000_Rest;}}
+		public override int ID{get{return (int)app.Em3000.Action.ActionNo.Em8000_Rest;}}
 		
 		/// <summary>
 		/// Damage, death and knee-down may cut in at any time; anything else waits for the war cry

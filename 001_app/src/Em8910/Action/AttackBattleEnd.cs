@@ -6,7 +6,7 @@ namespace app.Em8910.Action {
     public override int ID {
       get { return ActionID.AttackBattleEnd;}
     }
-    public override int Category {get {return CategoryID.Attack;}}
+    public override int Category {get {return app.Enemy.Action.Category.Attack;}}
     public override bool request(ActionCode actionCode) {
       IsAutoActionEnd = false;
       // These state names are fixed and do not go through getExtendedStateName.

@@ -9,7 +9,7 @@ namespace app.Em8910.Action {
     public override int ID {
       get { return ActionID.AttackPierce;}
     }
-    public override int Category {get {return CategoryID.Attack;}}
+    public override int Category {get {return app.Enemy.Action.Category.Attack;}}
     public override bool isPermitToNext(ActionCode next) {
       return base.isPermitToNext(next);
     }
