@@ -620,12 +620,12 @@ namespace app
 
             if (this.canSelfSuspend())
             {
-                this.myCommandActionController.requestCommandAction(new app.ActionCode(app.Em4100.Action.Kind.Suspend, (int)app.Em4100.Action.Suspend.Type.Self), null);
+                this.myCommandActionController.requestCommandAction(new app.ActionCode(app.Em4100.Action.Kind.Suspend, (int)app.Em4100.Action.Suspend.Option.WithSelfDie), null);
             }
 
             if (this.battleCondition.isSafeZoneSituation)
             {
-                this.myCommandActionController.requestCommandAction(new app.ActionCode(app.Em4100.Action.Kind.Suspend, (int)app.Em4100.Action.Suspend.Type.Self), null);
+                this.myCommandActionController.requestCommandAction(new app.ActionCode(app.Em4100.Action.Kind.Suspend, (int)app.Em4100.Action.Suspend.Option.WithSelfDie), null);
             }
         }
 

@@ -12,6 +12,7 @@ namespace app
         public enum Type
         {
             DropPoint,  // 落下ポイント
+            Suspend,    // the point an enemy goes to to suspend itself
         }
 
         // 使い終わったものを再利用するようになるまでの時間

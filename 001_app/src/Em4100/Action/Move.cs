@@ -59,7 +59,7 @@ namespace app.Em4100.Action
 
             // 通常時は主観
             // 緊張時 かつ 状態変化要求が ない場合
-            if (!myActionController.battleCondition.isNeedRequestAnger && myActionController.battleCondition.tensionLevel != Em4100ActionController.BattleTensionLevel.Relax)
+            if (!myActionController.battleCondition.isNeedRequestAnger && myActionController.battleCondition.tensionLevel != app.MoldedActionController.Tension.Normal)
             {
                 // 非攻撃
                 if (actionCode.Type == (int)Type.Soro)
@@ -132,7 +132,7 @@ namespace app.Em4100.Action
                 if (arg.TagHash != Em4100ActionTag.WalkAround
                     && arg.TagHash != Em4100ActionTag.WalkAroundEnd
                     && arg.TagHash != Em4100ActionTag.WalkAroundLoop
-                    && myActionController.battleCondition.tensionLevel != Em4100ActionController.BattleTensionLevel.Relax 
+                    && myActionController.battleCondition.tensionLevel != app.MoldedActionController.Tension.Normal 
                     && !myActionController.battleCondition.isNeedRequestAnger 
                     && arg.TagHash != Em4100ActionTag.Jog)
                 {
