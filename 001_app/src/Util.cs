@@ -32,12 +32,12 @@ namespace app
             return null;
         }
 
-        public static T getCharacterStatus<T>(GameObject go) where T : class
+        public static T getCharacterStatus<T>(this GameObject go) where T : class
         {
             return getInterface<T>(go);
         }
 
-        public static T getCharacterOrder<T>(GameObject go) where T : class
+        public static T getCharacterOrder<T>(this GameObject go) where T : class
         {
             return getInterface<T>(go);
         }
