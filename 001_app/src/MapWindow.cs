@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using via;
 using via.gui;
+using debug = via.debug;
 
 namespace app
 {

@@ -30,6 +30,17 @@ namespace app
         }
 
         /// <summary>
+        /// Whether the motion of one layer (layer 0 unless another is given) is at most the given
+        /// number of frames from its end, or has ended.
+        /// </summary>
+        public static bool isMotionEndWithin(this Motion motion, float frames, int layerIndex = 0)
+        {
+            var layer = motion.getLayerApp(layerIndex);
+            if (layer == null) return true;
+            return layer.StateEndOfMotion || layer.EndFrame - layer.Frame <= frames;
+        }
+
+        /// <summary>
         /// Sets the playing speed of one layer, layer 0 unless another is given.
         /// </summary>
         public static void setMotionSpeed(this Motion motion, float speed, int layerIndex = 0)

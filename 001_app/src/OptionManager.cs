@@ -5,6 +5,7 @@ using via.render;
 using via.attribute;
 using app;
 using System;
+using debug = via.debug;
 
 namespace app {
 public class OptionManager : SingletonBehavior<OptionManager>

@@ -961,21 +961,21 @@ namespace app
                     // 0.5° also turns.
                     if (TurnStartThreshold < angleDiff)
                     {
-                        this.requestMotion(PlayerDefine.Motion.TurnL);
+                        this.requestMotion(PlayerDefine.StateName.TurnL);
                     }
                     else if (angleDiff < -TurnStartThreshold)
                     {
-                        this.requestMotion(PlayerDefine.Motion.TurnR);
+                        this.requestMotion(PlayerDefine.StateName.TurnR);
                     }
                     else if (autoTurnTimer.isOver)
                     {
                         if (AutoTurnStartThreshold < angleDiff)
                         {
-                            this.requestMotion(PlayerDefine.Motion.TurnL);
+                            this.requestMotion(PlayerDefine.StateName.TurnL);
                         }
                         else if (angleDiff < -AutoTurnStartThreshold)
                         {
-                            this.requestMotion(PlayerDefine.Motion.TurnR);
+                            this.requestMotion(PlayerDefine.StateName.TurnR);
                         }
                     }
                 }
@@ -1049,7 +1049,7 @@ namespace app
                 // Walking into an obstacle returns to Idle instead of pushing against it.
                 if (hitTerrain)
                 {
-                    this.requestMotion(PlayerDefine.Motion.Idle);
+                    this.requestMotion(PlayerDefine.StateName.Idle);
                     return;
                 }
                 else
@@ -1062,16 +1062,16 @@ namespace app
                         {
                             if (this.PlayerSequenceManager.isJogEndL)
                             {
-                                this.requestMotion(PlayerDefine.Motion.JogEndL);
+                                this.requestMotion(PlayerDefine.StateName.JogEndL);
                             }
                             else
                             {
-                                this.requestMotion(PlayerDefine.Motion.JogEndR);
+                                this.requestMotion(PlayerDefine.StateName.JogEndR);
                             }
                         }
                         else
                         {
-                            this.requestMotion(PlayerDefine.Motion.Idle);
+                            this.requestMotion(PlayerDefine.StateName.Idle);
                         }
                         return;
                     }
@@ -1138,11 +1138,11 @@ namespace app
                 {
                     if (this.commandUpdater.isRequested(CommonID.Walk))
                     {
-                        this.requestMotion(PlayerDefine.Motion.Move);
+                        this.requestMotion(PlayerDefine.StateName.Move);
                     }
                     else
                     {
-                        this.requestMotion(PlayerDefine.Motion.Idle);
+                        this.requestMotion(PlayerDefine.StateName.Idle);
                     }
                 }
             };
@@ -1221,7 +1221,7 @@ namespace app
                 // wrong way.
                 if (MathEx.approximate(angleDiff, 0f, 0.0001f) || (isTurnL ? 0f > angleDiff : 0f < angleDiff) || this.IsForbidMovement)
                 {
-                    this.requestMotion(PlayerDefine.Motion.Idle);
+                    this.requestMotion(PlayerDefine.StateName.Idle);
                 }
                 else
                 {
@@ -1275,11 +1275,11 @@ namespace app
 
                     if (ProneTurnStartThreshold < angleDiff)
                     {
-                        this.requestMotion(PlayerDefine.Motion.ProneTurnL);
+                        this.requestMotion(PlayerDefine.StateName.ProneTurnL);
                     }
                     else if (angleDiff < -ProneTurnStartThreshold)
                     {
-                        this.requestMotion(PlayerDefine.Motion.ProneTurnR);
+                        this.requestMotion(PlayerDefine.StateName.ProneTurnR);
                     }
                 }
             };
@@ -1311,7 +1311,7 @@ namespace app
 
                 if (!this.commandUpdater.isRequested(CommonID.Walk))
                 {
-                    this.requestMotion(PlayerDefine.Motion.ProneTurnEnd, 0u, 0f, ProneTurnEndInterpolationFrame, InterpolationMode.FrameZero, InterpolationCurve.Smooth);
+                    this.requestMotion(PlayerDefine.StateName.ProneTurnEnd, 0u, 0f, ProneTurnEndInterpolationFrame, InterpolationMode.FrameZero, InterpolationCurve.Smooth);
                 }
             };
             param.LateExit = arg =>
@@ -1357,11 +1357,11 @@ namespace app
                 {
                     if (this.PlayerSequenceManager.isTurnEnd)
                     {
-                        this.requestMotion(PlayerDefine.Motion.ProneTurnEnd, 0u, 0f, ProneTurnEndInterpolationFrame, InterpolationMode.FrameZero, InterpolationCurve.Smooth);
+                        this.requestMotion(PlayerDefine.StateName.ProneTurnEnd, 0u, 0f, ProneTurnEndInterpolationFrame, InterpolationMode.FrameZero, InterpolationCurve.Smooth);
                     }
                     else
                     {
-                        this.requestMotion(PlayerDefine.Motion.ProneIdle);
+                        this.requestMotion(PlayerDefine.StateName.ProneIdle);
                     }
                 }
                 else
@@ -1400,7 +1400,7 @@ namespace app
                 }
                 if (this.isMotionEnd(arg.LayerIndex))
                 {
-                    this.requestMotion(PlayerDefine.Motion.ProneIdle);
+                    this.requestMotion(PlayerDefine.StateName.ProneIdle);
                 }
             };
             param.LateExit = arg =>
@@ -1429,7 +1429,7 @@ namespace app
                 {
                     // -1 is the direction value used when standing up without stick input.
                     this.MotionManager.setFloatToMotionVariable(PlayerDefine.AnimHash.Param.fSupineToStandDir, -1);
-                    this.requestMotion(PlayerDefine.Motion.SupineToStand
+                    this.requestMotion(PlayerDefine.StateName.SupineToStand
                     , 0u
                     , 0f
                     , 20f
@@ -1441,7 +1441,7 @@ namespace app
                     if (autoStandTimer.isOver)
                     {
                         this.MotionManager.setFloatToMotionVariable(PlayerDefine.AnimHash.Param.fSupineToStandDir, -1);
-                        this.requestMotion(PlayerDefine.Motion.SupineToStand
+                        this.requestMotion(PlayerDefine.StateName.SupineToStand
                         , 0u
                         , 0f
                         , 20f
@@ -1487,11 +1487,11 @@ namespace app
                 {
                     if (this.commandUpdater.isRequested(CommonID.Walk))
                     {
-                        this.requestMotion(PlayerDefine.Motion.Move);
+                        this.requestMotion(PlayerDefine.StateName.Move);
                     }
                     else
                     {
-                        this.requestMotion(PlayerDefine.Motion.Idle);
+                        this.requestMotion(PlayerDefine.StateName.Idle);
                     }
                 }
             };
@@ -1531,11 +1531,11 @@ namespace app
                 {
                     if (this.commandUpdater.isRequested(CommonID.Walk))
                     {
-                        this.requestMotion(PlayerDefine.Motion.Move);
+                        this.requestMotion(PlayerDefine.StateName.Move);
                     }
                     else
                     {
-                        this.requestMotion(PlayerDefine.Motion.Idle);
+                        this.requestMotion(PlayerDefine.StateName.Idle);
                     }
                 }
             };
@@ -1567,11 +1567,11 @@ namespace app
                 {
                     if (this.commandUpdater.isRequested(CommonID.Walk))
                     {
-                        this.requestMotion(PlayerDefine.Motion.ProneMove);
+                        this.requestMotion(PlayerDefine.StateName.ProneMove);
                     }
                     else
                     {
-                        this.requestMotion(PlayerDefine.Motion.ProneIdle);
+                        this.requestMotion(PlayerDefine.StateName.ProneIdle);
                     }
                 }
             };
@@ -1640,7 +1640,7 @@ namespace app
                     {
                         return;
                     }
-                    this.requestMotion(PlayerDefine.Motion.Idle);
+                    this.requestMotion(PlayerDefine.StateName.Idle);
                 }
             };
             param.LateExit = arg =>
@@ -1696,7 +1696,7 @@ namespace app
                 }
                 if (this.isMotionEnd(arg.LayerIndex))
                 {
-                    this.requestMotion(PlayerDefine.Motion.Idle);
+                    this.requestMotion(PlayerDefine.StateName.Idle);
                 }
             };
             param.LateExit = arg =>
@@ -1787,7 +1787,7 @@ namespace app
                     {
                         // If the descend motion ends in the air, the character continues into the
                         // looping Fall.
-                        this.requestMotion(PlayerDefine.Motion.Fall, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                        this.requestMotion(PlayerDefine.StateName.Fall, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                     }
                 }
             };
@@ -1858,7 +1858,7 @@ namespace app
                     // Only FallStart advances into the loop. The loop itself waits for landing.
                     if (isStart && this.isMotionEnd(arg.LayerIndex))
                     {
-                        this.requestMotion(PlayerDefine.Motion.Fall, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                        this.requestMotion(PlayerDefine.StateName.Fall, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                     }
                 }
             };
@@ -1915,7 +1915,7 @@ namespace app
                 }
                 if (this.isMotionEnd(arg.LayerIndex))
                 {
-                    this.requestMotion(PlayerDefine.Motion.Idle);
+                    this.requestMotion(PlayerDefine.StateName.Idle);
                 }
             };
             param.LateExit = arg =>
@@ -1992,7 +1992,7 @@ namespace app
                 }
                 if (this.isMotionEnd(arg.LayerIndex))
                 {
-                    this.requestMotion(PlayerDefine.Motion.Idle);
+                    this.requestMotion(PlayerDefine.StateName.Idle);
                 }
             };
             param.LateExit = arg =>
@@ -2037,7 +2037,7 @@ namespace app
             {
                 if (this.isMotionEnd(arg.LayerIndex))
                 {
-                    this.requestMotion(PlayerDefine.Motion.ProneIdle);
+                    this.requestMotion(PlayerDefine.StateName.ProneIdle);
                 }
             };
             param.LateExit = arg =>
@@ -2076,7 +2076,7 @@ namespace app
             {
                 if (this.isMotionEnd(arg.LayerIndex))
                 {
-                    this.requestMotion(PlayerDefine.Motion.SupineIdle);
+                    this.requestMotion(PlayerDefine.StateName.SupineIdle);
                 }
             };
             param.LateExit = arg =>
@@ -2219,28 +2219,28 @@ namespace app
                         {
                             case PlayerDefine.BaseActionID.BlowDamageF:
                             case PlayerDefine.BaseActionID.BlowDamageLadder:
-                                this.requestMotion(PlayerDefine.Motion.BlowFall_F, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                                this.requestMotion(PlayerDefine.StateName.BlowFall_F, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                                 break;
                             case PlayerDefine.BaseActionID.BlowDamageL:
-                                this.requestMotion(PlayerDefine.Motion.BlowFall_L, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                                this.requestMotion(PlayerDefine.StateName.BlowFall_L, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                                 break;
                             case PlayerDefine.BaseActionID.BlowDamageR:
-                                this.requestMotion(PlayerDefine.Motion.BlowFall_R, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                                this.requestMotion(PlayerDefine.StateName.BlowFall_R, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                                 break;
                             case PlayerDefine.BaseActionID.BlowDamageB:
-                                this.requestMotion(PlayerDefine.Motion.BlowFall_B, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                                this.requestMotion(PlayerDefine.StateName.BlowFall_B, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                                 break;
                             case PlayerDefine.BaseActionID.BlowDeadStartF:
-                                this.requestMotion(PlayerDefine.Motion.BlowDead_F, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                                this.requestMotion(PlayerDefine.StateName.BlowDead_F, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                                 break;
                             case PlayerDefine.BaseActionID.BlowDeadStartL:
-                                this.requestMotion(PlayerDefine.Motion.BlowDead_L, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                                this.requestMotion(PlayerDefine.StateName.BlowDead_L, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                                 break;
                             case PlayerDefine.BaseActionID.BlowDeadStartR:
-                                this.requestMotion(PlayerDefine.Motion.BlowDead_R, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                                this.requestMotion(PlayerDefine.StateName.BlowDead_R, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                                 break;
                             case PlayerDefine.BaseActionID.BlowDeadStartB:
-                                this.requestMotion(PlayerDefine.Motion.BlowDead_B, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+                                this.requestMotion(PlayerDefine.StateName.BlowDead_B, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                                 break;
                         }
                     }
@@ -2406,7 +2406,7 @@ namespace app
                 }
                 if (this.isMotionEnd(arg.LayerIndex))
                 {
-                    this.requestMotion(PlayerDefine.Motion.SupineIdle);
+                    this.requestMotion(PlayerDefine.StateName.SupineIdle);
                 }
             };
             param.LateExit = arg =>
@@ -2491,11 +2491,11 @@ namespace app
                 {
                     if (this.commandUpdater.isRequested(CommonID.Walk))
                     {
-                        this.requestMotion(PlayerDefine.Motion.Move);
+                        this.requestMotion(PlayerDefine.StateName.Move);
                     }
                     else
                     {
-                        this.requestMotion(PlayerDefine.Motion.Idle);
+                        this.requestMotion(PlayerDefine.StateName.Idle);
                     }
                 }
             };
@@ -3316,50 +3316,50 @@ namespace app
                 case PlayerDefine.ReturnState.StandIdle:
                     {
                         this.isCrouch = false;
-                        this.requestMotion(PlayerDefine.Motion.Idle, 0u, 0f, 20f, 
+                        this.requestMotion(PlayerDefine.StateName.Idle, 0u, 0f, 20f, 
                             InterpolationMode.FrameZero, InterpolationCurve.Smooth);
                     }
                     break;
                 case PlayerDefine.ReturnState.CrouchIdle:
                     {
                         this.isCrouch = true;
-                        this.requestMotion(PlayerDefine.Motion.Idle, 0u, 0f, 20f, 
+                        this.requestMotion(PlayerDefine.StateName.Idle, 0u, 0f, 20f, 
                             InterpolationMode.FrameZero, InterpolationCurve.Smooth);
                     }
                     break;
                 case PlayerDefine.ReturnState.ProneIdle:
                     {
-                        this.requestMotion(PlayerDefine.Motion.ProneIdle, 0u, 0f, 20f, 
+                        this.requestMotion(PlayerDefine.StateName.ProneIdle, 0u, 0f, 20f, 
                             InterpolationMode.FrameZero, InterpolationCurve.Smooth);
                     }
                     break;
                 case PlayerDefine.ReturnState.SupineIdle:
                     {
-                        this.requestMotion(PlayerDefine.Motion.SupineIdle, 0u, 0f, 20f, 
+                        this.requestMotion(PlayerDefine.StateName.SupineIdle, 0u, 0f, 20f, 
                             InterpolationMode.FrameZero, InterpolationCurve.Smooth);
                     }
                     break;
                 case PlayerDefine.ReturnState.BlowDamage_LadderL:
                     {
-                        this.requestMotion(PlayerDefine.Motion.BlowDamage_LadderL, 0u, 0f, 10f
+                        this.requestMotion(PlayerDefine.StateName.BlowDamage_LadderL, 0u, 0f, 10f
                             , InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                     }
                     break;
                 case PlayerDefine.ReturnState.BlowDamage_LadderR:
                     {
-                        this.requestMotion(PlayerDefine.Motion.BlowDamage_LadderR, 0u, 0f, 10f
+                        this.requestMotion(PlayerDefine.StateName.BlowDamage_LadderR, 0u, 0f, 10f
                         , InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                     }
                     break;
                 case PlayerDefine.ReturnState.BlowDamage_SlantingLadderL:
                     {
-                        this.requestMotion(PlayerDefine.Motion.BlowDamage_SlantingLadderL, 0u, 0f, 10f  
+                        this.requestMotion(PlayerDefine.StateName.BlowDamage_SlantingLadderL, 0u, 0f, 10f  
                         , InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                     }
                     break;
                 case PlayerDefine.ReturnState.BlowDamage_SlantingLadderR:
                     {
-                        this.requestMotion(PlayerDefine.Motion.BlowDamage_SlantingLadderR, 0u, 0f, 10f
+                        this.requestMotion(PlayerDefine.StateName.BlowDamage_SlantingLadderR, 0u, 0f, 10f
                         , InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
                     }
                     break;

@@ -261,7 +261,7 @@ namespace app
             {
                 // Invalid is mapped to Unknown, and so is a missing PlayerMovement, so callers
                 // only ever see Unknown for a missing action.
-                if(PlayerMovement != null && PlayerMovement.actionID != PlayerDefine.BaseActionID.Invalid) { return PlayerMovement.actionID; }
+                if(PlayerMovement != null && PlayerMovement.actionID != PlayerDefine.BaseActionID.Unknown) { return PlayerMovement.actionID; }
                 return PlayerDefine.BaseActionID.Unknown;
             }
         }
@@ -276,12 +276,12 @@ namespace app
                 // Layers are checked in a fixed priority: hands, melee, gun, item, left-arm
                 // damage, weapon change. The first layer with a valid action wins, so reordering
                 // these lines changes which action is reported.
-                if (PlayerHands != null && PlayerHands.actionID != PlayerDefine.UpperActionID.Invalid) { return PlayerHands.actionID; }
-                if (PlayerMelee != null && PlayerMelee.actionID != PlayerDefine.UpperActionID.Invalid) { return PlayerMelee.actionID; }
-                if (PlayerGun != null && PlayerGun.actionID != PlayerDefine.UpperActionID.Invalid) { return PlayerGun.actionID; }
-                if (PlayerItem != null && PlayerItem.actionID != PlayerDefine.UpperActionID.Invalid) { return PlayerItem.actionID; }
-                if (PlayerLArmDamage != null && PlayerLArmDamage.actionID != PlayerDefine.UpperActionID.Invalid) { return PlayerLArmDamage.actionID; }
-                if (PlayerWeaponChange != null && PlayerWeaponChange.actionID != PlayerDefine.UpperActionID.Invalid) { return PlayerWeaponChange.actionID; }
+                if (PlayerHands != null && PlayerHands.actionID != PlayerDefine.UpperActionID.Unknown) { return PlayerHands.actionID; }
+                if (PlayerMelee != null && PlayerMelee.actionID != PlayerDefine.UpperActionID.Unknown) { return PlayerMelee.actionID; }
+                if (PlayerGun != null && PlayerGun.actionID != PlayerDefine.UpperActionID.Unknown) { return PlayerGun.actionID; }
+                if (PlayerItem != null && PlayerItem.actionID != PlayerDefine.UpperActionID.Unknown) { return PlayerItem.actionID; }
+                if (PlayerLArmDamage != null && PlayerLArmDamage.actionID != PlayerDefine.UpperActionID.Unknown) { return PlayerLArmDamage.actionID; }
+                if (PlayerWeaponChange != null && PlayerWeaponChange.actionID != PlayerDefine.UpperActionID.Unknown) { return PlayerWeaponChange.actionID; }
 
                 return PlayerDefine.UpperActionID.Unknown;
             }

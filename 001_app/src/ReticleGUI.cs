@@ -5,6 +5,7 @@ using via.attribute;
 using via.gui;
 using app;
 using app.vr;
+using debug = via.debug;
 
 namespace app
 {

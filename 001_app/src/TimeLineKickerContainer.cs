@@ -3,6 +3,7 @@ using via;
 using via.attribute;
 using via.timeline;
 using via.motion;
+using debug = via.debug;
 
 namespace app
 { 

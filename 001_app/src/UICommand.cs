@@ -5,6 +5,7 @@ using via;
 using via.attribute;
 using via.gui;
 using via.render;
+using debug = via.debug;
 
 
 namespace app

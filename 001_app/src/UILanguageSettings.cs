@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using via;
 using via.attribute;
 using via.gui;
+using debug = via.debug;
 
 namespace app {
 	public class UILanguageSettings : via.UserData

@@ -6,6 +6,7 @@ using via.gui;
 using via.render;
 using via.effect;
 using via.timeline;
+using debug = via.debug;
 
 namespace app
 {

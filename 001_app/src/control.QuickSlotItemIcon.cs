@@ -1,5 +1,6 @@
 using via;
 using via.gui;
+using debug = via.debug;
 
 namespace app
 {
