@@ -53,6 +53,7 @@ namespace app
             /// The parameterless constructor is kept for serialization and for fresh stack entries.
             /// </summary>
             public SettingData() { }
+            public SettingData(string guideID) { GuideID = guideID; }
             public SettingData(string guideID, Guid descMessageID) {  GuideID = guideID; Desc_MessageID = descMessageID; }
             public SettingData(string guideID, Guid descMessageID, int vrTrackParamIndex, int callIconVrTrackParamIndex)
             {
@@ -248,13 +249,13 @@ namespace app
             var w = 15;
             var h = 15;
             float disp_y = y;
-            debug.drawString("(L1押しながら×ボタンで操作ガイド強制非表示)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
+            via.gui.debug.drawString("(L1押しながら×ボタンで操作ガイド強制非表示)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
             disp_y += h;
-            debug.drawString("表示リクエストリスト(下の方が優先高)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
+            via.gui.debug.drawString("表示リクエストリスト(下の方が優先高)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
             disp_y += h;
             foreach (SettingStackData s in _SettingStack)
             {
-                debug.drawString(s.Key, new Point(x + 10, disp_y), new Size(w, w), Color.LightBlue);
+                via.gui.debug.drawString(s.Key, new Point(x + 10, disp_y), new Size(w, w), Color.LightBlue);
                 disp_y += h;
             }
         }

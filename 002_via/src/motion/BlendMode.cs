@@ -10,5 +10,7 @@ namespace via.motion
         AddBlend,
         Private,
         Additive = AddBlend,
+        Override = Overwrite,
+        OverrideAdditive = 3,
     }
 }

@@ -11,7 +11,11 @@ public enum LodMode
     /// </summary>
     Automatic,
     Manual,
-    FollowParent
+    FollowParent,
+    Common = 3,
+    Forced = 4,
+    InVisible = 5,
+    LOD1 = 6,
 }
 
 }

@@ -511,6 +511,13 @@ public enum SaveResult : System.Int32
 	Failed_SaveDataVersion_Old = 201,
 	Failed_ToDo = 202,
 	Failed_SaveServiceNull = 203,
+	Detect = 204,
+	DeviceInvalid = 205,
+	FileIsCorrupt = 206,
+	Good = 207,
+	LoadFileVersionError = 208,
+	OK = 209,
+	Version = 210,
 	
 }
 
@@ -572,6 +579,10 @@ public enum SaveState : System.Int32
 	RemoveRun = 14,
 	ErrorDialog = 15,
 	Max = 16,
+	Finish = 17,
+	Idle = IDLE,
+	Ready = 18,
+	SaveSucceeded = 19,
 	
 }
 }
@@ -639,6 +650,24 @@ public enum PlayState
 	Pause = 3,
 	End = 4,
 	HalfwayPlay = 5,
+	PLAY = Play,
+	STOP = Stop,
+	PLAYING = Play,
+	Playing = Play,
+	STOP_END = End,
+	BACK = 6,
+	Reversing = BACK,
+	Stopped = Stop,
+	KickPlay = PlayStart,
+	START = PlayStart,
+	PAUSE = Pause,
+	END = End,
+	Finished = End,
+	PlayReverse = BACK,
+	KickStop = 7,
+	KickPause = 8,
+	LAST_FRAME = 9,
+	Discarded = 10,
 	
 }
 
@@ -865,6 +894,10 @@ public enum TypeKind
 	Matrix = 20,
 	GUID = 21,
 	Num = 22,
+	Bool = Boolean,
+	S32 = Int32,
+	F32 = Single,
+	UvarTypeKind_Trigger = Trigger,
 	
 }
 }
@@ -1003,6 +1036,7 @@ public enum FadeType
 	None = 0,
 	In = 1,
 	Out = 2,
+	Linear = 3,
 	
 }
 
@@ -1041,6 +1075,7 @@ public enum PriorityMode
 {
 	Newest = 0,
 	Oldest = 1,
+	Aware = 2,
 	
 }
 
