@@ -247,7 +247,7 @@ namespace app {
                     // This is a lock-free update. If another thread replaced the delegate between
                     // the read and the exchange, the loop retries with the newer value, so no
                     // subscription is lost.
-                    comparand = System.Threading.Interlocked.CompareExchange(ref ShootStartHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootStartHandlerEntity, value2, tmp);
                 } while (comparand != tmp);
             }
             remove {
@@ -256,7 +256,7 @@ namespace app {
                 do {
                     tmp = comparand;
                     Action value2 = (Action)Delegate.Remove(tmp, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref ShootStartHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootStartHandlerEntity, value2, tmp);
                 } while (comparand != tmp);
             }
         }
@@ -269,7 +269,7 @@ namespace app {
                 do {
                     tmp = comparand;
                     Action value2 = (Action)Delegate.Combine(tmp, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref ShootHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootHandlerEntity, value2, tmp);
                 } while (comparand != tmp);
             }
             remove {
@@ -278,7 +278,7 @@ namespace app {
                 do {
                     tmp = comparand;
                     Action value2 = (Action)Delegate.Remove(tmp, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref ShootHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootHandlerEntity, value2, tmp);
                 } while (comparand != tmp);
             }
         }
@@ -291,7 +291,7 @@ namespace app {
                 do {
                     tmp = comparand;
                     Action value2 = (Action)Delegate.Combine(tmp, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref ShootEndHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootEndHandlerEntity, value2, tmp);
                 } while (comparand != tmp);
             }
             remove {
@@ -300,7 +300,7 @@ namespace app {
                 do {
                     tmp = comparand;
                     Action value2 = (Action)Delegate.Remove(tmp, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref ShootEndHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootEndHandlerEntity, value2, tmp);
                 } while (comparand != tmp);
             }
         }
@@ -313,7 +313,7 @@ namespace app {
                 do {
                     tmp = comparand;
                     Action value2 = (Action)Delegate.Combine(tmp, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref ReloadHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ReloadHandlerEntity, value2, tmp);
                 } while (comparand != tmp);
             }
             remove {
@@ -322,7 +322,7 @@ namespace app {
                 do {
                     tmp = comparand;
                     Action value2 = (Action)Delegate.Remove(tmp, value);
-                    comparand = System.Threading.Interlocked.CompareExchange(ref ReloadHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ReloadHandlerEntity, value2, tmp);
                 } while (comparand != tmp);
             }
         }
