@@ -39,10 +39,9 @@ namespace app
     }
 
     /// <summary>
-    /// A value of another object (read with TargetGetter, written with TargetSetter) that a hijacker can take
-    /// over: while hijacked the target gets Interpolator(base, hijack value, rate), where base is the
-    /// RegressionGetter's value (the value the target returns to), else the value the target had when the
-    /// hijack began. When released, the target goes back to the regression value.
+    /// A value of another object (read with TargetGetter, written with TargetSetter). The integrator writes the
+    /// value the target returns to (RegressionGetter's) to it each frame; Interpolator is the blend a hijacker
+    /// would use between that value and its own.
     /// </summary>
     public class Property<T> : PropertyBase
     {
@@ -51,52 +50,11 @@ namespace app
         public System.Func<T> RegressionGetter;
         public System.Func<T, T, float, T> Interpolator;
 
-        private bool IsHijacked;
-        private bool IsRegressing;
-        private T HijackValue;
-        private float HijackRate;
-        private T ValueBeforeHijack;
-
-        /// <summary>
-        /// Takes the property over with value at the blend rate (0 = base value, 1 = value).
-        /// </summary>
-        public void hijack(T value, float rate)
-        {
-            if (!IsHijacked && TargetGetter != null)
-            {
-                ValueBeforeHijack = TargetGetter();
-            }
-            IsHijacked = true;
-            HijackValue = value;
-            HijackRate = rate;
-        }
-
-        public void release()
-        {
-            IsRegressing = IsHijacked;
-            IsHijacked = false;
-        }
-
-        private T getBaseValue()
-        {
-            return RegressionGetter != null ? RegressionGetter() : ValueBeforeHijack;
-        }
-
         public override void integrate()
         {
-            if (TargetSetter == null)
+            if (TargetSetter != null && RegressionGetter != null)
             {
-                return;
-            }
-            if (IsHijacked)
-            {
-                T baseValue = getBaseValue();
-                TargetSetter(Interpolator != null ? Interpolator(baseValue, HijackValue, HijackRate) : HijackValue);
-            }
-            else if (IsRegressing)
-            {
-                TargetSetter(getBaseValue());
-                IsRegressing = false;
+                TargetSetter(RegressionGetter());
             }
         }
     }
