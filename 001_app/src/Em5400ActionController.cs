@@ -9,6 +9,7 @@ using via.physics;
 using via.timeline;
 using app.Collision;
 using MaterialName = app.Em5400ActionController.MaterialName;
+using Em5400Action = app.Em5400.Action;
 
 namespace app {
     [MenuCategory("Behavior/Enemy/Em5400/")]
@@ -105,10 +106,10 @@ namespace app {
             else {
                 this.movementController.IsVerticalToGround = true;
                 this.movementController.IsUseGravity = true;
-                if (this.myCommandActionController.isCurrentAction((int)ActionID.Main.GroundToFly)) {
+                if (this.myCommandActionController.isCurrentAction((int)Em5400.Action.ActionNo.GroundToFly)) {
                     this.movementController.IsUseGravity = false;
                 }
-                else if (this.myCommandActionController.isCurrentAction((int)ActionID.Main.FlyToGround)) {
+                else if (this.myCommandActionController.isCurrentAction((int)Em5400.Action.ActionNo.FlyToGround)) {
                     this.movementController.IsVerticalToGround = false;
                 }
             }
@@ -306,7 +307,7 @@ namespace app {
             }else if (damageDirection == DamageDirection.Right) {
                 type = app.Em5400.Action.Damage.Type.DamageFlyS_R;
             }
-            ActionCode code = new ActionCode((int)ActionID.Category.Damage, (int)type);
+            ActionCode code = new ActionCode((int)Em5400.Action.ActionNo.Damage, (int)type);
             this.myCommandActionController.requestCommandAction(code);
 
             //自然ダメージだったら灼ける
@@ -536,17 +537,17 @@ namespace app {
 
         public bool IsIdle {
             get {
-                return myCommandActionContainer.isActive((int)app.ActionID.Main.Idle);
+                return MyCommandActionContainer.isActive((int)Em5400.Action.ActionNo.Idle);
             }
         }
         public bool IsMove {
             get {
-                return myCommandActionContainer.isActive((int)app.ActionID.Main.FlyMove);
+                return MyCommandActionContainer.isActive((int)Em5400.Action.ActionNo.FlyMove);
             }
         }
         public bool IsAttack {
             get {
-                return myCommandActionContainer.isActive((int)app.ActionID.Main.Attack);
+                return MyCommandActionContainer.isActive((int)Em5400.Action.ActionNo.Attack);
             }
         }
         public bool IsLookTarget { get; set; }

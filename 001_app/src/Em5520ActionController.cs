@@ -18,21 +18,21 @@ namespace app
         {
             get
             {
-                return this.MyCommandActionContainer.isActive((int)Em5520.Action.Command.Idle);
+                return this.MyCommandActionContainer.isActive((int)Em5520.Action.ActionNo.Idle);
             }
         }
         public bool IsMove
         {
             get
             {
-                return this.MyCommandActionContainer.isActive((int)Em5520.Action.Command.Move);
+                return this.MyCommandActionContainer.isActive((int)Em5520.Action.ActionNo.Move);
             }
         }
         public bool IsAttack
         {
             get
             {
-                return this.myCommandActionController.currentActionNo == (int)Em5520.Action.Command.Attack;
+                return this.myCommandActionController.currentActionNo == (int)Em5520.Action.ActionNo.Attack;
             }
         }
         public override bool isForbidDamageReaction
@@ -273,9 +273,9 @@ namespace app
 
 
             // Any damage received outside the Damage action makes the enemy Leave.
-            if (this.myCommandActionController.currentActionNo != (int)Em5520.Action.Command.Damage)
+            if (this.myCommandActionController.currentActionNo != (int)Em5520.Action.ActionNo.Damage)
             {
-                ActionCode actionCode = new ActionCode((int)Em5520.Action.Command.Leave);
+                ActionCode actionCode = new ActionCode((int)Em5520.Action.ActionNo.Leave);
                 this.myCommandActionController.requestCommandAction(actionCode);
             }
 

@@ -53,16 +53,16 @@ namespace app.Em5400.Goal
                 // enemy's own height.
                 if (targetPos.y < Context.GameObject.Transform.Position.y)
                 {
-                    resultMotion = (int)Em5400.Attack.Type.StabDownR;
+                    resultMotion = (int)Em5400.Action.Attack.Type.StabDownR;
                 }
                 else
                 {
-                    resultMotion = (int)Em5400.Attack.Type.StabUpR;
+                    resultMotion = (int)Em5400.Action.Attack.Type.StabUpR;
                 }
             }
             else
             {
-                resultMotion = (int)Em5400.Attack.Type.Strike;
+                resultMotion = (int)Em5400.Action.Attack.Type.Strike;
             }
 
             action.ActionCode = new ActionCode(ActionType.Attack, resultMotion);

@@ -15,7 +15,7 @@ namespace app.Em5400.Goal
             base.activateOwn();
 
             Action basic = new Action();
-            ActionCode code = new ActionCode(ActionType.Dead, (int)Em5400.Dead.Type.DeadSelect);
+            ActionCode code = new ActionCode(ActionType.Dead, (int)Em5400.Action.Dead.Type.DeadSelect);
            
             // A stored dead type of -1 means none was set, and the generic DeadSelect code is
             // kept.

@@ -247,7 +247,7 @@ namespace app.Em5400.Goal
 			base.activateOwn();
 			SubGoalUpdater.basicGoalSelectMode = AI.GoalArbitrator.Mode.FirstScore;
 			Attack motion = new Attack();
-			motion.attackType = Em5400.Action.Battle.Attack.Type.Strike;
+			motion.attackType = Attack.Type.Strike;
 			SubGoalUpdater.addBasicGoal(motion);
 		}
 	}

@@ -70,7 +70,7 @@ namespace app.Em5400.Goal
                     {
                         if (MyStatus.isOccluded)
                         {
-                            MyAction.finishDeadForSuspend(false);
+                            MyAction.finishDeadForSuspend(false, false);
                         }
                     }
                     return false;
@@ -87,7 +87,7 @@ namespace app.Em5400.Goal
             // The landing stick direction is fixed from the position at activation, not from where
             // navigation ends.
             action.StickDirection = MathEx.xzAngleDeg(stickPos - Context.GameObject.Transform.Position);
-            action.ActionCode = new ActionCode(Em5400.Movement.Type.FlyMove);
+            action.ActionCode = new ActionCode(Em5400.Movement.Type.FlyToGround);
             this.SubGoalUpdater.addBasicGoal(action);
             action.SuccessHandler += () =>
             {

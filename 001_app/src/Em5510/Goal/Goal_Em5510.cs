@@ -53,7 +53,7 @@ namespace app.Em5510.Goal
 
             // This action is built but never added to a goal updater, so it never runs.
             app.AI.CommonGoal.Action idleAction = new app.AI.CommonGoal.Action();
-            idleAction.ActionCode = new ActionCode((int)Em5510.Action.Command.Idle);
+            idleAction.ActionCode = new ActionCode((int)Em5510.Action.ActionNo.Idle);
         }
         protected override bool processOwn()
         {
@@ -191,7 +191,7 @@ namespace app.Em5510.Goal
 
             this.SubGoalUpdater.basicGoalSelectMode = app.AI.GoalArbitrator.Mode.FirstScore;
             app.AI.CommonGoal.Action em5520Generate = new app.AI.CommonGoal.Action();
-            em5520Generate.ActionCode = new ActionCode((int)Em5510.Action.Command.Generate, (int)Em5510.Action.Generate.Type.Em5520);
+            em5520Generate.ActionCode = new ActionCode((int)Em5510.Action.ActionNo.Generate, (int)Em5510.Action.Generate.Type.Em5520);
             // Success is reported only when the generate action itself succeeds.
             em5520Generate.SuccessHandler += () =>
             {
@@ -225,7 +225,7 @@ namespace app.Em5510.Goal
             /// ActionCode.Move.Dead のスコアが一度取得されると変わらなくなる
             app.AI.CommonGoal.ActionWithStick actionDeadGoal = new app.AI.CommonGoal.ActionWithStick
             {
-                ActionCode = new ActionCode((int)Em5510.Action.Command.Dead)
+                ActionCode = new ActionCode((int)Em5510.Action.ActionNo.Dead)
             };
             this.SubGoalUpdater.addBasicGoal(actionDeadGoal);
         }
@@ -315,12 +315,12 @@ namespace app.Em5510.Goal
             // give about 75% and 25%.
             this.SubGoalUpdater.basicGoalSelectMode = app.AI.GoalArbitrator.Mode.Random;
             app.AI.CommonGoal.Action em5400Generate = new app.AI.CommonGoal.Action();
-            em5400Generate.ActionCode = new ActionCode((int)Em5510.Action.Command.Generate, (int)Em5510.Action.Generate.Type.Kemono);
+            em5400Generate.ActionCode = new ActionCode((int)Em5510.Action.ActionNo.Generate, (int)Em5510.Action.Generate.Type.Em5400);
             em5400Generate.scoreWeight = this.Em5400GenerateRate;
             this.SubGoalUpdater.addBasicGoal(em5400Generate);
 
             app.AI.CommonGoal.Action em5520Generate = new app.AI.CommonGoal.Action();
-            em5520Generate.ActionCode = new ActionCode((int)Em5510.Action.Command.Generate, (int)Em5510.Action.Generate.Type.Em5520);
+            em5520Generate.ActionCode = new ActionCode((int)Em5510.Action.ActionNo.Generate, (int)Em5510.Action.Generate.Type.Em5520);
             em5520Generate.scoreWeight = this.Em5520GenerateRate;
             this.SubGoalUpdater.addBasicGoal(em5520Generate);
         }

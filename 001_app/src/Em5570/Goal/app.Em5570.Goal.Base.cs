@@ -6,6 +6,7 @@ using app.Command;
 namespace app.Em5570.Goal
 {
     using Action = app.AI.CommonGoal.Action;
+    using Act = app.Em5570.Action.ActionNo;
     /// <summary>
     /// Shared base for the Em5570 goals; status and command requester are looked up once in
     /// doSetup.
@@ -72,7 +73,7 @@ namespace app.Em5570.Goal
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 
             var action = new Action();
-            action.ActionCode = new ActionCode((uint)Act.Attack);
+            action.ActionCode = new ActionCode((int)Act.Attack);
             action.SuccessHandler += () => { sendSuccessEvent(); };
             SubGoalUpdater.addBasicGoal(action);
         }
@@ -97,7 +98,7 @@ namespace app.Em5570.Goal
             base.activateOwn();
             var swfAction = new ActionWithStick()
             {
-                ActionCode = new ActionCode((uint)Act.Dead),
+                ActionCode = new ActionCode((int)Act.Dead),
             };
             SubGoalUpdater.addBasicGoal(swfAction);
         }
@@ -136,7 +137,7 @@ namespace app.Em5570.Goal
             int type = getAppearType();
             var action = new Action()
             {
-                ActionCode = new ActionCode((uint)Act.Appear, type),
+                ActionCode = new ActionCode((int)Act.Appear, type),
             };
 
             Context.currentAppearType = Em5570Order.Appear.Type.None;
@@ -160,12 +161,12 @@ namespace app.Em5570.Goal
             switch (Context.currentAppearType)
             {
                 case Em5570Order.Appear.Type.Born:
-                    return (int)Em5570ActionController.AppearSubNumber.Born;
+                    return (int)Em5570.Action.Appear.Type.Born;
                 case Em5570Order.Appear.Type.Gather:
-                    return (int)Em5570ActionController.AppearSubNumber.Gather;
+                    return (int)Em5570.Action.Appear.Type.Gather;
                 // Any other value falls back to the Born animation.
                 default:
-                    return (int)Em5570ActionController.AppearSubNumber.Born;
+                    return (int)Em5570.Action.Appear.Type.Born;
             }
 
         }

@@ -1,0 +1,35 @@
+namespace app.Em5400.Action
+{
+	/// <summary>
+	/// Walking on the ground along the GroundMove request; ends when nothing requests it any more.
+	/// </summary>
+	public class GroundMove : Base
+	{
+		public override int ID { get { return (int)ActionNo.GroundMove; } }
+		public override int Category { get { return 1; } }
+		public override uint commandID { get { return Command.Em5400CommandID.GroundMove; } }
+
+		public override bool isPermitToNext(ActionCode next)
+		{
+			return true;
+		}
+
+		public override bool request(ActionCode actionCode)
+		{
+			IsAutoActionEnd = false;
+			return requestEasyAction(Em5400ActionTag.MoveGround);
+		}
+
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		{
+			param.Hashes.Add(Em5400ActionTag.MoveGround);
+			param.Run = (arg) =>
+			{
+				if (!updateMoveDirection(Command.Em5400CommandID.GroundMove, 200.0f))
+				{
+					isActionEnd = true;
+				}
+			};
+		}
+	}
+}
