@@ -526,7 +526,7 @@ namespace app
             {
                 if (this.myThink.Target != null && !this.myStatus.isLostLeg)
                 {
-                    this.lookAtController.setLookAtTarget(this.myThink.Target, HumanJoint.Hash.Head);
+                    this.lookAtController.setLookAtTarget(this.myThink.Target, HumanJoint.Hash.Head, -1.0f);
                 }
                 else
                 {
@@ -591,14 +591,14 @@ namespace app
             {
                 //停止処理
                 // 条件2、達磨ギミック.
-                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Suspend, (int)ActionCode.Variations.HoldMaruko), null, 1.0f);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Suspend, (int)Em4000.Action.Suspend.Option.WithSelfDie), null, 1.0f);
             }
 
             if (this.canSelfSuspend())
             {
                 //停止処理
                 // 条件3、セーフティゾーンによる再配置判定。
-                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Suspend, (int)ActionCode.Variations.HoldPreSafetyZone), null, 1.0f);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em4000.Action.ActionNo.Suspend, (int)Em4000.Action.Suspend.Option.Hide), null, 1.0f);
             }
 
             if (this.battleCondition.isSafeZoneSituation)
@@ -954,13 +954,13 @@ namespace app
                 }
 
                 // Ray endpoints start at zero. doUpdate fills in the real ranges each frame.
-                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.SightToTarget, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero);
-                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.SightFromPlayer, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero);
+                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.SightToTarget, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero, CollisionSystem.Filter.EffectCheckVision, CollisionSystem.AsyncCastRayMode.NearHitDetail);
+                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.SightFromPlayer, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero, CollisionSystem.Filter.EffectCheckVision, CollisionSystem.AsyncCastRayMode.NearHitDetail);
 
-                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.SightToPlayer, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero);
+                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.SightToPlayer, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero, CollisionSystem.Filter.EffectCheckVision, CollisionSystem.AsyncCastRayMode.NearHitDetail);
 
-                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.LeftForwardWall, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero);
-                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.RightForwardWall, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero);
+                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.LeftForwardWall, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero, CollisionSystem.Filter.TerrainCheckEnemy, CollisionSystem.AsyncCastRayMode.IsHit);
+                SingletonBehavior<EnemyRayCastHolder>.Instance.request(Em4000RayCast.Keywords.RightForwardWall, base.GameObject, this.spawnerGUID, vec3.Zero, vec3.Zero, CollisionSystem.Filter.TerrainCheckEnemy, CollisionSystem.AsyncCastRayMode.IsHit);
             }
         }
 
@@ -1250,7 +1250,8 @@ namespace app
             // the upper one.
             switch (this.damageParts)
             {
-                case EnemyActionController.DamageParts.Leg:
+                case EnemyActionController.DamageParts.LeftLeg:
+                case EnemyActionController.DamageParts.RightLeg:
                     break;
 
                 case EnemyActionController.DamageParts.Body:

@@ -192,7 +192,7 @@ namespace app
 				PlayerStatus plStatus = TargetObj.getComponent<PlayerStatus>();
 
 				// プレイヤーが攻撃した場合はカウンターへ
-				if (checkPlayerResistGuard() || checkPlayerResistAttack())
+				if (checkPlayerResistGuard(arg.LayerIndex) || checkPlayerResistAttack(arg.LayerIndex))
 				{
 					// Player resistance is checked before death and timeout, so a resisting player
 					// always gets the counter.

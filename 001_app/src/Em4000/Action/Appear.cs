@@ -45,7 +45,7 @@ namespace app.Em4000.Action
 			// A mimicry appearance resets appearType to Default so a later Appear request does not
 			// mimic again.
 			if (currentHash == app.Em4000ActionTag.AppearMimicry)
-				this.myActionController.battleCondition.appearType = app.ThinkAppearSet.Type.Default;
+				this.myActionController.battleCondition.appearType = app.Em4000.ThinkAppearSet.Type.Default;
 		}
 		
 		/// <summary>
