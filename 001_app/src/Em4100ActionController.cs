@@ -306,7 +306,7 @@ namespace app
             {
                 // Effects are looked up by alias, and nothing is spawned when there is no effect
                 // manager.
-                data.vfxs.ForEach(v => { this.objectEffectManager.requestEffect(app.Em4100Effect.IDHolder.getID(v.alias)); });
+                data.vfxs.ForEach(v => { this.objectEffectManager.requestEffect(Em4100Effect.IDHolder.getID(v.alias)); });
                 app.EPVExpertCharacterBlood blood = this.objectEffectManager.GameObject.getComponent<app.EPVExpertCharacterBlood>();
                 if (blood != null)
                 {

@@ -33,10 +33,10 @@ namespace app {
 			// order of the basic goals below matters.
 			GoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 			GoalUpdater.interruptGoalSelectMode = GoalArbitrator.Mode.HighScore;
-			GoalUpdater.addBasicGoal(new Goal.Appear());
-			GoalUpdater.addBasicGoal(new Goal.Wander());
-			GoalUpdater.addBasicGoal(new Goal.Discovery());
-			GoalUpdater.addBasicGoal(new Goal.UnDiscovery());
+			GoalUpdater.addBasicGoal(new Em4100.Goal.Appear());
+			GoalUpdater.addBasicGoal(new Em4100.Goal.Wander());
+			GoalUpdater.addBasicGoal(new Em4100.Goal.Discovery());
+			GoalUpdater.addBasicGoal(new Em4100.Goal.UnDiscovery());
 		}
 
 		protected override void doAwake()

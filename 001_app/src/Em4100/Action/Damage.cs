@@ -192,7 +192,7 @@ namespace app.Em4100.Action
                 // なんかこっちを向かなくなったので、更新
                 if (arg.TagHash == Em4100ActionTag.DamageCancelMove)
                 {
-                    updateHoming(myThink.navigation.navigationVector.xzAngleDeg(), myThink.battleDirective.movement.homingSpeed);
+                    updateHoming(MathEx.xzAngleDeg(myThink.navigation.navigationVector), myThink.battleDirective.movement.homingSpeed);
                 }
             };
 
