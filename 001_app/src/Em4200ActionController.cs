@@ -1,5 +1,6 @@
 using via;
 using System.Collections.Generic;
+using Em4200MotionHash = app.Em4000MotionHash;
 
 #if REMASTER
 namespace app

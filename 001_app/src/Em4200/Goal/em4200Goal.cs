@@ -149,7 +149,7 @@ namespace app.Em4200.Goal
 
 			app.AI.CommonGoal.Action eWait = new app.AI.CommonGoal.Action()
 			{
-				ActionCode = new ActionCode( ActionCode.Wait ),
+				ActionCode = new ActionCode( (int)Em4200.Action.ActionNo.Wait ),
 				DoWaitPermitted = true
 			};
 
@@ -172,7 +172,7 @@ namespace app.Em4200.Goal
 			base.activateOwn();
 
 			SubGoalUpdater.addBasicGoal( new app.AI.CommonGoal.Action{
-				ActionCode = new ActionCode( ActionCode.Install ),
+				ActionCode = new ActionCode( (int)Em4200.Action.ActionNo.Wait, (int)Em4200.Action.Wait.Type.Elevator ),
 				DoWaitPermitted = true
 			} );
 		}
