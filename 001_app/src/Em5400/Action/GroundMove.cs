@@ -1,7 +1,7 @@
 namespace app.Em5400.Action
 {
 	/// <summary>
-	/// Walking on the ground along the GroundMove request; ends when nothing requests it any more.
+	/// One walk cycle on the ground, steering along the GroundMove request while there is one.
 	/// </summary>
 	public class GroundMove : Base
 	{
@@ -16,7 +16,6 @@ namespace app.Em5400.Action
 
 		public override bool request(ActionCode actionCode)
 		{
-			IsAutoActionEnd = false;
 			return requestEasyAction(Em5400ActionTag.MoveGround);
 		}
 
@@ -25,10 +24,7 @@ namespace app.Em5400.Action
 			param.Hashes.Add(Em5400ActionTag.MoveGround);
 			param.Run = (arg) =>
 			{
-				if (!updateMoveDirection(Command.Em5400CommandID.GroundMove, 200.0f))
-				{
-					isActionEnd = true;
-				}
+				updateMoveDirection(Command.Em5400CommandID.GroundMove, 200.0f);
 			};
 		}
 	}
