@@ -1059,8 +1059,8 @@ namespace app
 			}
 			if (myMotionManager != null)
 			{
-				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingFire, value: false);
-				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingAcid, value: false);
+				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingFire, false);
+				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingAcid, false);
 			}
 			if (hitController != null)
 			{
@@ -2004,7 +2004,7 @@ namespace app
 		{
 			if ((bool)myMotionManager)
 			{
-				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingFire, value: true);
+				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingFire, true);
 			}
 			SlipWork slipWork = slipWorks[EnemySlipParameter.Type.Fire];
             EnemySlipParameter.BaseUnit baseUnit = slipParameter.findUnit(EnemySlipParameter.Type.Fire);
@@ -2023,7 +2023,7 @@ namespace app
 		{
 			if ((bool)myMotionManager)
 			{
-				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingAcid, value: true);
+				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingAcid, true);
 			}
 			SlipWork slipWork = slipWorks[EnemySlipParameter.Type.Acid];
 			EnemySlipParameter.BaseUnit baseUnit = slipParameter.findUnit(EnemySlipParameter.Type.Acid);
@@ -2042,7 +2042,7 @@ namespace app
 		{
 			if ((bool)myMotionManager)
 			{
-				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingFire, value: false);
+				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingFire, false);
 			}
 			SlipWork slipWork = slipWorks[EnemySlipParameter.Type.Fire];
 			slipWork.slipTimer = 0f;
@@ -2057,7 +2057,7 @@ namespace app
 		{
 			if ((bool)myMotionManager)
 			{
-				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingAcid, value: false);
+				myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsSlippingAcid, false);
 			}
 			SlipWork slipWork = slipWorks[EnemySlipParameter.Type.Acid];
 			slipWork.slipTimer = 0f;

@@ -700,7 +700,7 @@ namespace app
             }
             else if(isGrappleMotion)
             {
-                MotionNode motionNode = MyMotion.getHighestWeightMotionNode(0);
+                MotionNodeCtrl motionNode = MyMotion.getHighestWeightMotionNode(0);
                 UInt32 bankID = motionNode.MotionBankID;
                 UInt32 motionID = motionNode.MotionID;
                 float frame = motionNode.Frame;

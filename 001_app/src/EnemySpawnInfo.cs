@@ -400,7 +400,7 @@ namespace app
         public void suspendInstance()
         {
             GameObject target = this.EnemyInstance;
-            if (this.suspendParameter.SuspendPoint != null && this.suspendParameter.SuspendPoint.IsEmpty == false && this.suspendParameter.SuspendPoint.Target != null) {
+            if (this.suspendParameter.SuspendPoint.IsEmpty == false && this.suspendParameter.SuspendPoint.Target != null) {
                 target = this.suspendParameter.SuspendPoint.Target;
             }
             EnemyActionController action = this.EnemyInstance.getComponent<EnemyActionController>();
@@ -534,7 +534,7 @@ namespace app
         {
             if (this.externalLocation >= 0 && this.externalLocation < this.ExternalLocations.Count) {
                 GameObjectRef location = this.ExternalLocations[this.externalLocation];
-                if (location != null && location.IsEmpty == false && location.Target != null) {
+                if (location.IsEmpty == false && location.Target != null) {
                     return location.Target;
                 }
             }

@@ -258,7 +258,7 @@ public extern static bool isNanOrInfinite(via.mat4 m);
 public extern static via.mat4 makeEuler(via.vec3 angle, via.math.RotationOrder order);
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-public extern static via.mat4 makeEulerPos(via.vec3 angle, via.vec3 pos, via.math.RotationOrder order);
+public extern static via.mat4 makeEulerPos(via.vec3 angle, via.vec3 pos, via.math.RotationOrder order = via.math.RotationOrder.XYZ);
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 public extern static via.vec3 eulerAngle(via.mat4 mat, via.math.RotationOrder order);

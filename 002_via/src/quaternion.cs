@@ -33,10 +33,10 @@ namespace via
         /// its counterpart.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public static extern Quaternion makeEuler(vec3 angle, math.RotationOrder order);
+        public static extern Quaternion makeEuler(vec3 angle, math.RotationOrder order = math.RotationOrder.XYZ);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public static extern vec3 eulerAngle(Quaternion quat, math.RotationOrder order);
+        public static extern vec3 eulerAngle(Quaternion quat, math.RotationOrder order = math.RotationOrder.XYZ);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         public static extern Quaternion makeRotationAxis(vec3 axis, System.Single phi);

@@ -38,7 +38,7 @@ namespace app.AI
             if (this.OwnerMovementController != null)
             {
                 via.vec3 posDelta = this.OwnerMovementController.DesireDeltaLocalPosition;
-                via.vec3 rotationDelta = this.OwnerMovementController.DesireDeltaLocalRotation;
+                via.Quaternion rotationDelta = this.OwnerMovementController.DesireDeltaLocalRotation;
                 // Moves the owner's desired world delta into owner-local space so the sideways (x)
                 // part can be removed on the next line.
                 via.vec3 localDirectionDelta = MathEx.multiplyNormal(MathEx.inverse(this.OwnerMovementController.GameObject.Transform.WorldMatrix), posDelta);

@@ -837,7 +837,7 @@ namespace app.AI
                 targetPosition, CollisionSystem.Filter.TerrainCheckDefault, false) == true)
             {
                 // RayCastが通っていた場合は経路探索を行う
-                Action<PathQueryReport> pathQueryReportAction = ((PathQueryReport report) =>
+                QueryFinished pathQueryReportAction = ((PathQueryReport report) =>
                 {
                     // 見つからなかった
                     if (report.Exist == false)
@@ -895,7 +895,7 @@ namespace app.AI
         /// <param name="path"></param>
         /// <param name="sensibleDistance"></param>
         /// <returns></returns>
-        private bool checkPathAddList(PathInfo path, float sensibleDistance)
+        private bool checkPathAddList(via.navigation.map.PathInfo path, float sensibleDistance)
         {
             // The result is compared against a squared limit, so no square root is taken.
             float sqr = path.calcDistanceSq();

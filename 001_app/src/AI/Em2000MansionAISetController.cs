@@ -228,7 +228,7 @@ namespace app.AI
                     if (doorPush != null)
                     {
                         // 開いていたり、施錠されているときはやらない
-                        if (doorPush.doorState != DoorPush.State.Close &&
+                        if (doorPush.doorState != DoorPush.State.Closed &&
                             doorPush.doorState != DoorPush.State.Locked)
                         {
                             return;
@@ -248,10 +248,10 @@ namespace app.AI
                         effector.setEnabled(false, true);
                     }
 
-                    if (this.SetInfo.eventSettingType != Em2000WallBreakMansionAISetInfo.EventSettingTypeEnum.Undefined)
+                    if (this.SetInfo.eventSettingType != Em2000WallBreakMansionAISetInfo.InteractEventType.None)
                     {
                         // A named event setting selects the interaction by its enum name;
-                        // Undefined uses the default interaction.
+                        // None uses the default interaction.
                         this.InteractEventAction.startInteract(this.SetInfo.eventSettingType.ToString());
                     }
                     else

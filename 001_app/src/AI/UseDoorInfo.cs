@@ -54,10 +54,10 @@ namespace app.AI
 				}
 
 				// Only closed or pushed doors count. In any other state the door is not recorded.
-				if( ( doorPush.doorState == DoorPush.State.Close ) || ( doorPush.doorState == DoorPush.State.Push ) )
+				if( ( doorPush.doorState == DoorPush.State.Closed ) || ( doorPush.doorState == DoorPush.State.Push ) )
 				{
 					CurrentUseDoor = doorPush;
-					if( doorPush.doorState == DoorPush.State.Close )
+					if( doorPush.doorState == DoorPush.State.Closed )
 					{
 						doorStatus = useDoorStatus.Close;
 					}

@@ -254,7 +254,7 @@ namespace AppE3 {
 
                 // While calibrating, a lost pose still updates rotation. Otherwise only full
                 // tracking is applied.
-                if (CalibratorManager.Calibrating)
+                if (morpheus.Managers.CalibratorManager.Calibrating)
                 {
                     if ((state.TrackerStatus != VrTrackerResultData.Status.Tracking) &&
                         (state.TrackerStatus != VrTrackerResultData.Status.NotTracking))

@@ -439,8 +439,8 @@ namespace AppE3
             foreach (var switchTag in CheckShowList)
             {
 				var gameObj = switchTag.GameObject; // 切り替えるオブジェクト(普段非表示)
-				// Type0 objects show in TGS mode, all other types in chop head mode.
-				var result = switchTag.E3ShowSwitch == E3ShowSwitchTGS.E3ShowSwitchTag.Type0 ? cond0() : cond1(); // 条件式で切り替えるかを判断(普段表示)
+				// Show_Knife objects show in TGS mode, Show_ChopHead ones in chop head mode.
+				var result = switchTag.E3ShowSwitch == E3ShowSwitchTGS.ShowSwitch.Show_Knife ? cond0() : cond1(); // 条件式で切り替えるかを判断(普段表示)
 				Debug.infoLine("Show Switching is " + gameObj.Name + " to " + result);
 				switchFunc(gameObj, result, gameObj.Name);
 			}
@@ -451,7 +451,7 @@ namespace AppE3
 		{
             //引数にカメラをロックさせるか
             var key = "/Script/AppE3.E3ConstCamera/NoConst:";
-			NoConst = E3Config.CheckArgument<Boolean>(key, null);
+			NoConst = E3Config.CheckArgument(key, null);
 
 
 			var isCameraConst = true;

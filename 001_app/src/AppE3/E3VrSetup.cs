@@ -3,6 +3,7 @@ using via.attribute;
 using via.render;
 using app;
 using app.vr;
+using hid = via.hid;
 
 namespace AppE3
 {
@@ -57,7 +58,7 @@ namespace AppE3
 
             debug.infoLine("[KITCHEN]E3VrSetup start");
             //splashscreenを閉じる
-            SystemService.hideSplashScreen();
+            via.SystemService.hideSplashScreen();
 
             //シングルトンの登録
             if (CurrentInstance != null)
@@ -67,7 +68,7 @@ namespace AppE3
             CurrentInstance = this;
 
             //HMDのトラッキングタイプを有効化する
-            hid.VrTracker.setTrackerDevicePermitType(hid.VrTracker.TrackerDevicePermitType.HMD);
+            hid.VrTracker.setTrackerDevicePermitType(hid.VrTracker.TrackerDevicePermitType.HmdOnly);
 
             // Pad input stays blocked until headset mode starts successfully. Every failure or
             // disconnect path blocks it again.
@@ -186,7 +187,7 @@ namespace AppE3
 
             if (RestartRequest)
             {
-                if (!SystemService.BackgroundExecution)
+                if (!via.SystemService.BackgroundExecution)
                 {
                     SystemService.requestVrModeStart();
                     // Cleared only after the request is sent, so a request made while in the

@@ -259,7 +259,7 @@ namespace app.Command
 		public override bool isSatisfy( Pad pad ){
 
 			float value = 0;
-			if( _Button == AnalogButtonType.Left )
+			if( _Button == AnalogButtonType.LT )
 			{
 				value = pad.getTriggerLeftValue();
 			}

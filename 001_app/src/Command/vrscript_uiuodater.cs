@@ -6,6 +6,7 @@ using via;
 using via.attribute;
 using via.gui;
 using via.render;
+using debug = via.debug;
 
 
 namespace app.Command

@@ -74,7 +74,7 @@ namespace app.Havok
             var mode = obj.mode;
             cloth.SkeletonBufferToCurrentBlend = obj.blend;
 
-            if (mode == HavokClothSkeletonBlendTrack.Mode.Off)
+            if (mode == HavokClothSkeletonBlendTrack.Mode.None)
             {
                 cloth.setSkeletonBlendStatus(Cloth.SkeletonBlendStatus.Off);
             }
@@ -100,7 +100,7 @@ namespace app.Havok
                 // The ToAnimationEvent transition is sent only when coming straight from Off.
                 // _AnimationModeOld carries the previous frame's mode, so the order of the update
                 // below matters.
-                if (_AnimationModeOld == HavokClothAnimationTrack.Mode.Off)
+                if (_AnimationModeOld == HavokClothAnimationTrack.Mode.Simulation)
                 {
                     cloth.setAnimationStatus(Cloth.AnimationStatus.ToAnimationEvent);
                 }
@@ -112,7 +112,7 @@ namespace app.Havok
                 _reset.setMode(ClothTransitionConstraintModifier.Mode.AnimationEvent);
                 cloth.addTaskModifier(_reset);
             }
-            else if (mode == HavokClothAnimationTrack.Mode.Off)
+            else if (mode == HavokClothAnimationTrack.Mode.Simulation)
             {
                 // FromAnimationEvent is sent only on the frame that leaves AnimationEvent. A plain
                 // Animation mode going to Off does not send it.

@@ -17,7 +17,7 @@ namespace app.Havok {
 					_mod = new via.havok.WorldCollidableBodyModifier();
 					_mod.setupRigidBody(rigidbody);
 					_layer = new via.havok.LayerModifier();
-					_layer.LayerId = app.HavokSystem.Layer.ClothBackground;
+					_layer.LayerId = app.Havok.HavokSystem.Layer.ClothBackground;
 					_layer.setupRigidBody(rigidbody);
 					rigidbody.addTaskModifier(_layer);
 				}

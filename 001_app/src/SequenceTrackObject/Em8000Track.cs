@@ -11,6 +11,10 @@ public class Em8000Track : SequenceController.TrackObject {
 	public float AttackSignSpeedRatio;
 	public float AttackDashSpeedRatio;
 	public float AttackSpeedRatio;
+	/// <summary>True when the ratio is not 0, i.e. the track changes that motion speed.</summary>
+	public bool isChangeAttackSignSpeed { get { return AttackSignSpeedRatio != 0.0f; } }
+	public bool isChangeAttackDashSpeed { get { return AttackDashSpeedRatio != 0.0f; } }
+	public bool isChangeAttackSpeed { get { return AttackSpeedRatio != 0.0f; } }
 	/// <summary>Normalized motion time after which the hit (or miss) message plays; 0 or less plays none.</summary>
 	public float AttackHitMessageRatio;
 	public float AttackMissMessageRatio;

@@ -83,13 +83,13 @@ namespace app.fsm {
         /// <param name="arg"></param>
         private void setInit(ActionArg arg) {
             //プレイヤーを基本で取ってくる
-            GameManager.getGameObject(TargetObj, out TargetObjObj);
+            GameManager.getGameObject(TargetObj, ref TargetObjObj);
 
             //対象がNULLならばターゲットを指定して検索
             if (TargetObjObj == null) {
                 // This is the fallback when no direct reference is set. The character is looked up
                 // through the container instead.
-                GameManager.getCharacter(null, TargetObjContainer, out TargetObjObj);
+                GameManager.getCharacter(null, TargetObjContainer, ref TargetObjObj);
             }
 
             //それでも取得できてねぇのか？

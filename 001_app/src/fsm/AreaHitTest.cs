@@ -96,12 +96,12 @@ namespace app.fsm {
         /// <param name="arg"></param>
         private void setInit(ActionArg arg) {
             //プレイヤーを基本で取ってくる
-            GameManager.getGameObject(this.AreaHitObj, out AreaHitObjObj);
+            GameManager.getGameObject(this.AreaHitObj, ref AreaHitObjObj);
 
             //対象がNULLならばターゲットを指定して検索
             if (AreaHitObjObj == null) {
                 // This is the fallback when the direct reference is empty or does not resolve.
-                GameManager.getCharacter(null, AreaHitObjContainer, out AreaHitObjObj);
+                GameManager.getCharacter(null, AreaHitObjContainer, ref AreaHitObjObj);
             }
 
             //それでも取得できてねぇのか？

@@ -57,7 +57,7 @@ namespace app.fsm {
         public override void start(ActionArg arg) {
 
             //紐を指定している場合は切り替える
-            if (SelectType != ChainClothSelector.Type.None)
+            if (SelectType != ChainClothSelector.Type.Unknown)
             {
                 //対象を取得
                 GameObject targetObj = targetObject;

@@ -55,7 +55,7 @@ namespace app.fsm
         /// 特殊：発声してロックする、ロック解除して発声する
         /// </summary>
         [Description("特殊：発声してロックする、ロック解除して発声する")]
-        public DialogueManager.SpeakLockType SpeakLockUnlock = DialogueManager.SpeakLockType.None;
+        public DialogueManager.SpeakLockType SpeakLockUnlock = DialogueManager.SpeakLockType.NoEffect;
 
         /// <summary>
         /// Cached from the speaker in start; stays null if the speaker has no NpcBreathController,

@@ -1,6 +1,7 @@
 using via.attribute;
 using via.behaviortree;
 using via.fsm;
+using ContentArg = via.fsm.ContentArg;
 using via.userdata;
 using via;
 using System.Collections.Generic;

@@ -104,11 +104,11 @@ namespace app.fsm
         private void setInit(ActionArg arg)
         {
             // A direct reference takes priority; the ID and container lookup is only the fallback.
-            GameManager.getGameObject(GameObj, out GameObjObj);
+            GameManager.getGameObject(GameObj, ref GameObjObj);
 
             if (GameObjObj == null)
             {
-                GameManager.getCharacter(GameObjID, GameObjContainer, out GameObjObj);
+                GameManager.getCharacter(GameObjID, GameObjContainer, ref GameObjObj);
             }
 
             if (GameObjObj != null)
@@ -206,7 +206,7 @@ namespace app.fsm
 
         private void coreAction(ActionArg arg)
         {
-            GameManager.getGameObject(InteractObj, out InteractObjObj);
+            GameManager.getGameObject(InteractObj, ref InteractObjObj);
 
             if (InteractObjObj == null)
             {
@@ -266,12 +266,12 @@ namespace app.fsm
 
         private void coreAction(ActionArg arg)
         {
-            GameManager.getGameObject(InteractObj, out InteractObjObj);
+            GameManager.getGameObject(InteractObj, ref InteractObjObj);
 
             if (InteractObjObj == null)
             {
                 // A null ID looks up by container alone.
-                GameManager.getCharacter(null, InteractObjContainer, out InteractObjObj);
+                GameManager.getCharacter(null, InteractObjContainer, ref InteractObjObj);
             }
 
             if (InteractObjObj == null)
@@ -354,11 +354,11 @@ namespace app.fsm
         /// <param name="arg"></param>
         private void setInit(ActionArg arg)
         {
-            GameManager.getGameObject(InteractObj, out InteractObjObj);
+            GameManager.getGameObject(InteractObj, ref InteractObjObj);
 
             if (InteractObjObj == null)
             {
-                GameManager.getCharacter(null, InteractObjContainer, out InteractObjObj);
+                GameManager.getCharacter(null, InteractObjContainer, ref InteractObjObj);
             }
 
             if (InteractObjObj == null)
@@ -600,11 +600,11 @@ namespace app.fsm
         /// <param name="arg"></param>
         private void setInit(ActionArg arg)
         {
-            GameManager.getGameObject(InteractObj, out InteractObjObj);
+            GameManager.getGameObject(InteractObj, ref InteractObjObj);
 
             if (InteractObjObj == null)
             {
-                GameManager.getCharacter(null, InteractObjContainer, out InteractObjObj);
+                GameManager.getCharacter(null, InteractObjContainer, ref InteractObjObj);
             }
 
             if (InteractObjObj == null)

@@ -17,7 +17,7 @@ namespace app.fsm{
 
 		[DataMember]
 		[DisplayName("速度（メートル/秒）")]
-		private via.Range Velocity = Range.Zero;
+		private via.Range Velocity = via.Range.Zero;
 
 		[DataMember]
 		[DisplayName("減衰開始距離（メートル）")]

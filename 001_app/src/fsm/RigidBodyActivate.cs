@@ -44,10 +44,10 @@ namespace app.fsm
         }
         private void setInit(via.fsm.ActionArg arg)
         {
-            GameManager.getGameObject(GameObj, out GameObjObj);
+            GameManager.getGameObject(GameObj, ref GameObjObj);
             if (GameObjObj == null)
             {
-                GameManager.getCharacter(GameObjID, GameObjContainer, out GameObjObj);
+                GameManager.getCharacter(GameObjID, GameObjContainer, ref GameObjObj);
             }
             // A found object without the component logs an error but never ends, and is not
             // retried because GameObjObj is set.

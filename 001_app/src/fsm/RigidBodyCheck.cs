@@ -95,12 +95,12 @@ namespace app.fsm
         private void setInit(via.fsm.ActionArg arg)
         {
             // 配置オブジェクトを指定する
-            GameManager.getGameObject(GameObj, out GameObjObj);
+            GameManager.getGameObject(GameObj, ref GameObjObj);
 
             if (GameObjObj == null)
             {
                 // 指定しない場合、配置キャラを指定したID/Containerのキャラとして検索する
-                GameManager.getCharacter(GameObjID, GameObjContainer, out GameObjObj);
+                GameManager.getCharacter(GameObjID, GameObjContainer, ref GameObjObj);
             }
         }
     }

@@ -52,10 +52,10 @@ namespace app.fsm
         }
         private void setInit(via.fsm.ActionArg arg)
         {
-            GameManager.getGameObject(GameObj, out GameObjObj);
+            GameManager.getGameObject(GameObj, ref GameObjObj);
             if (GameObjObj == null)
             {
-                GameManager.getCharacter(GameObjID, GameObjContainer, out GameObjObj);
+                GameManager.getCharacter(GameObjID, GameObjContainer, ref GameObjObj);
             }
             if (GameObjObj != null)
             {

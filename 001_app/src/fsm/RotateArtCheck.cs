@@ -74,19 +74,19 @@ namespace app.fsm
         /// </summary>
         private void setInit(via.fsm.ActionArg arg)
         {
-            GameManager.getGameObject(InteractRotateArtObj1, out InteractRotateArtObj1Obj);
+            GameManager.getGameObject(InteractRotateArtObj1, ref InteractRotateArtObj1Obj);
             if (InteractRotateArtObj1Obj == null)
             {
                 return;
             }
-            GameManager.getGameObject(InteractRotateArtObj2, out InteractRotateArtObj2Obj);
+            GameManager.getGameObject(InteractRotateArtObj2, ref InteractRotateArtObj2Obj);
             if (InteractRotateArtObj2Obj == null)
             {
                 return;
             }
             // A missing piece 3 is allowed; its component stays null and the two-piece check
             // applies.
-            GameManager.getGameObject(InteractRotateArtObj3, out InteractRotateArtObj3Obj);
+            GameManager.getGameObject(InteractRotateArtObj3, ref InteractRotateArtObj3Obj);
             if (InteractRotateArtObj3Obj != null)
             {
                 this._InteractRotateArt3 = InteractRotateArtObj3Obj.getComponent<InteractRotateArt>();

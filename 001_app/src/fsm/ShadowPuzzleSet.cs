@@ -65,7 +65,7 @@ public class ShadowPuzzleSet : Action {
         if (InteractObjObj == null) {
             NowState = LoadState.LoadInit;
             LastSelectItemID = SingletonBehavior<GameManager>.Instance.LastSelectItemID;
-            if (SingletonBehavior<GameManager>.Instance.LastSelectItemResult == GameManager.LastSelectItemResultEnum.Completed) {
+            if (SingletonBehavior<GameManager>.Instance.LastSelectItemResult == ItemSelectReaction.Result.Success) {
                 IsCorrectItem = true;
             } else {
                 IsCorrectItem = false;

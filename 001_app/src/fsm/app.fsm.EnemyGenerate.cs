@@ -74,7 +74,7 @@ namespace app.fsm
 
             // A request that left no pending operation is treated as rejected and retried from
             // update.
-            if( mySpawnInfo.requestedOperation == EnemyGenerator.RequestedOperation.None)
+            if( mySpawnInfo.requestedOperation == EnemyGenerator.Operation.None)
             {
                 isFailedRequest = true;
             }
@@ -117,7 +117,7 @@ namespace app.fsm
                     EnemyGeneratorManager.Instance.requestResume(mySpawnInfo, IsReset, false, 0);
                 }
 
-                if (mySpawnInfo.requestedOperation == EnemyGenerator.RequestedOperation.None)
+                if (mySpawnInfo.requestedOperation == EnemyGenerator.Operation.None)
                 {
                     isFailedRequest = true;
                 }

@@ -75,7 +75,7 @@ namespace app.vr
 
             // The loop bound comes from the left eye's count, so the source must expose at least
             // that many cube elements.
-            for (int i = 0; i < left.ColorCorrect.getColorCubeElementCount(); i++)
+            for (int i = 0; i < (int)left.ColorCorrect.getColorCubeElementCount(); i++)
             {
                 if(left.ColorCorrect.ColorCubeElement[i] !=source.ColorCorrect.ColorCubeElement[i])
                 {

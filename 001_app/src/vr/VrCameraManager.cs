@@ -62,7 +62,7 @@ namespace app.vr
                     }
                 }
             }
-            else if (SystemService.VrMode == VrMode.Flat && IsMakeCamera)
+            else if (SystemService.VrMode == VrMode.Screen && IsMakeCamera)
             {
                 destroyBinocularCamera();
                 IsMakeCamera = false;

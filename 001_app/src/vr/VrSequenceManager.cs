@@ -43,7 +43,7 @@ namespace app.vr {
 		/// </summary>
 		public override void update() {
 			base.update();
-			if (VrSystemService.Instance.VrMode == VrSystemService.VrModeEnum.Disable) return;
+			if (VrSystemService.Instance.VrMode == VrMode.None) return;
 			updateVrTrack();
 		}
 

@@ -40,7 +40,7 @@ namespace app.vr {
 			VrSystemService.Instance.update();
 			// The camera, tracker and device services are not updated while the system service
 			// reports VR disabled.
-			if(VrSystemService.Instance.VrMode == VrSystemService.VrModeEnum.Disable)return;
+			if(VrSystemService.Instance.VrMode == VrMode.None)return;
 
 			//Camera
 			VrCameraService.Instance.update();

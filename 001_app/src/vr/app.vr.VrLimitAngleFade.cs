@@ -134,17 +134,17 @@ namespace app.vr
         {
             if(PlayerCamera.IsControlledByHalfAnimation)
             {
-                CurrentLimitAngles.Left = (-PlayerCamera.currentControlledAngleLRLimit).deg2rad();
-                CurrentLimitAngles.Right = (PlayerCamera.currentControlledAngleLRLimit).deg2rad();
-                CurrentLimitAngles.Lower = (PlayerCamera.currentXRotateLowerLimit).deg2rad();
-                CurrentLimitAngles.Upper = (PlayerCamera.currentXRotateUpperLimit).deg2rad();
+                CurrentLimitAngles.Left = math.deg2rad(-PlayerCamera.currentControlledAngleLRLimit);
+                CurrentLimitAngles.Right = math.deg2rad(PlayerCamera.currentControlledAngleLRLimit);
+                CurrentLimitAngles.Lower = math.deg2rad(PlayerCamera.currentXRotateLowerLimit);
+                CurrentLimitAngles.Upper = math.deg2rad(PlayerCamera.currentXRotateUpperLimit);
             }
             else
             {
-                CurrentLimitAngles.Left = (-PlayerCamera.defaultControlledAngleLRLimit).deg2rad();
-                CurrentLimitAngles.Right = (PlayerCamera.defaultControlledAngleLRLimit).deg2rad();
-                CurrentLimitAngles.Lower = (PlayerCamera.currentXRotateLowerLimit).deg2rad();
-                CurrentLimitAngles.Upper = (PlayerCamera.currentXRotateUpperLimit).deg2rad();
+                CurrentLimitAngles.Left = math.deg2rad(-PlayerCamera.defaultControlledAngleLRLimit);
+                CurrentLimitAngles.Right = math.deg2rad(PlayerCamera.defaultControlledAngleLRLimit);
+                CurrentLimitAngles.Lower = math.deg2rad(PlayerCamera.currentXRotateLowerLimit);
+                CurrentLimitAngles.Upper = math.deg2rad(PlayerCamera.currentXRotateUpperLimit);
             }
         }
         /// <summary>

@@ -169,6 +169,11 @@ namespace via.havok
             Force_Animate,
             Transition_To_Simulate,
             Transition_To_Animate,
+            Constraint,
+            ResetPosition,
+            AnimationEvent,
+            FromAnimationRig,
+            Offline,
         }
     }
 }

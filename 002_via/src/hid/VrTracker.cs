@@ -65,6 +65,7 @@ namespace via.hid
     {
       Position = 0,
       All = 1,
+      HostSide = 2,
     }
 
     [via.attribute.NativeType]

@@ -87,7 +87,8 @@ namespace via.hid
             Tracking,
             NotTracking,
             Calibrating,
-            ErrorGetResultDataFailed = -1
+            ErrorGetResultDataFailed = -1,
+            Active = Tracking
         }
 
         [via.attribute.NativeType]
@@ -95,7 +96,8 @@ namespace via.hid
         {
             Active,
             Inactive,
-            Unknown
+            Unknown,
+            Valid = Active
         }
     }
 }

@@ -38,7 +38,7 @@ namespace app.AI.MansionAIEvaluator
 				return false;
 			}
 
-			List<MansionAIZoneGroup> playerZoneGroup = Zone.playerInZones;
+			IEnumerable<MansionAIZoneGroup> playerZoneGroup = Zone.playerInZones;
 			List<MansionAIZoneGroup> enemyZoneGroup = Zone.findAllInZone(TargetEnemy);
 
 			// True if any zone group holding the player has the same name as a group holding the

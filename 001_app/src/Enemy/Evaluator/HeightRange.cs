@@ -20,7 +20,7 @@ namespace app.Enemy.Evaluator{
 		protected override bool condition()
 		{
 			// A zero-length range turns the check off and always passes.
-			if(range.length()==0) return true;
+			if(vector.length(range)==0) return true;
 			if(AItarget.TargetObj == null) return false;
 			vec3 vec = AItarget.TargetObj.Transform.Position - enemyThink.GameObject.Transform.Position;
 			// Only the vertical offset counts. For example, a range of (-1, 2) accepts a target
