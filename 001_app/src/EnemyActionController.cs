@@ -2090,7 +2090,8 @@ namespace app
 			None,
 			Fire,
 			Acid,
-			Explode
+			Explode,
+			Natural = None
 		}
 
 		public enum DamageDirection
@@ -2108,7 +2109,8 @@ namespace app
 			LeftArm,
 			RightArm,
 			LeftLeg,
-			RightLeg
+			RightLeg,
+			Leg = LeftLeg
 		}
 
 		public enum DamageScale
@@ -2130,7 +2132,8 @@ namespace app
 		public enum FaceDirectionType
 		{
 			Upward,
-			Downward
+			Downward,
+			Up = Upward
 		}
 
 		public enum ForbidDamageReactionType

@@ -635,6 +635,7 @@ namespace app
             User17,
             User18,
             User19,
+            Body = Chest,
         };
 
         /// <summary>

@@ -141,6 +141,12 @@ namespace app
         [Description("生成後、コマンドアクションの要求を待ってから表示する")]
         public bool IsWaitRequestCommandAction = false;
 
+        /// <summary>
+        /// Set in the scene data: the spawned enemy takes the player as its target from the start.
+        /// </summary>
+        [DataMember]
+        public bool isPlayerTargetingAtStart = false;
+
         [DataMember]
         public AttackPermitGroup AttackPermitGroupID;
 

@@ -112,6 +112,12 @@ public class GoalArbitrator : IDrawDebugText
     /// </summary>
     public class Setting
     {
+        /// <summary>
+        /// The arbitrator this setting was last registered with; a value set afterwards on the
+        /// setting reaches it too.
+        /// </summary>
+        internal GoalArbitrator Owner;
+
         private GoalArbitrator.Mode SelectMode = GoalArbitrator.Mode.FirstScore;
         public GoalArbitrator.Mode selectMode
         {
@@ -122,6 +128,7 @@ public class GoalArbitrator : IDrawDebugText
             set
             {
                 SelectMode = value;
+                if (Owner != null) Owner.selectMode = value;
             }
         }
         
@@ -135,6 +142,7 @@ public class GoalArbitrator : IDrawDebugText
             set
             {
                 SelectCycle = value;
+                if (Owner != null) Owner.selectCycle = value;
             }
         }
         
@@ -148,6 +156,7 @@ public class GoalArbitrator : IDrawDebugText
             set
             {
                 SelectCycleTime = value;
+                if (Owner != null) Owner.selectCycleTime = value;
             }
         }
         
@@ -161,6 +170,7 @@ public class GoalArbitrator : IDrawDebugText
             set
             {
                 IsSelectOnFinish = value;
+                if (Owner != null) Owner.isSelectOnFinish = value;
             }
         }
     }
@@ -176,6 +186,7 @@ public class GoalArbitrator : IDrawDebugText
         selectCycle = setting.selectCycle;
         selectCycleTime = setting.selectCycleTime;
         isSelectOnFinish = setting.isSelectOnFinish;
+        setting.Owner = this;
     }
 
     /// <summary>
@@ -959,22 +970,34 @@ public class GoalUpdater : IDrawDebugText
     /// </summary>
     public GoalArbitrator.Setting basicGoalSelectSetting
     {
+        get
+        {
+            return this.BasicSetting;
+        }
         set
         {
+            this.BasicSetting = value;
             this.Basic.registSetting(value);
         }
     }
+    private GoalArbitrator.Setting BasicSetting;
 
     /// <summary>
     /// 割り込みゴールに関する設定を指定する
     /// </summary>
     public GoalArbitrator.Setting interruptGoalSelectSetting
     {
+        get
+        {
+            return this.InterruptSetting;
+        }
         set
         {
+            this.InterruptSetting = value;
             this.Interrupt.registSetting(value);
         }
     }
+    private GoalArbitrator.Setting InterruptSetting;
 
     /// <summary>
     /// ゴールの文脈を指定する
