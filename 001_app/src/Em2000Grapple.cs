@@ -391,7 +391,7 @@ namespace app
                         }
                         else
                         {
-                            this.PosLerp.set(this.GameObject.Transform, quat, this.PosLerpInitTime);
+                            this.PosLerp.set(this.GameObject.Transform, quat, PosLerpInitTime);
                         }
                     }
                 }
@@ -543,7 +543,7 @@ namespace app
                 float keyHorizontal = this.getPlayerLStickHorizontal();
                 float changeRate = keyHorizontal * catchLRSpeed * Application.ElapsedSecond;
                 catchLR += changeRate;
-                catchLR = catchLR.clamp(-catchLRLimit, catchLRLimit);
+                catchLR = via.math.clamp(catchLR, -catchLRLimit, catchLRLimit);
                 // catchLR is clamped to ±0.4, so the blend rate stays within 0.3 to 0.7, with 0.5
                 // at centre. For example, holding the stick fully right for 0.25 s adds 1 × 0.8 ×
                 // 0.25 = 0.2, which gives a rate of 0.6. About 0.5 s of full input reaches the
@@ -1634,7 +1634,7 @@ namespace app
                             if (app.Collision.CollisionSystem.Instance.castRay(castBasePos, castTargetPos, ref hitResult, app.Collision.CollisionSystem.Filter.TerrainCheckDefault, false))
                             {
                                 weapon.GameObject.Transform.Parent = null;
-                                weapon.GameObject.Transform.Position = hitResult.Position + hitResult.Normal * this.PosLerpInitTime;
+                                weapon.GameObject.Transform.Position = hitResult.Position + hitResult.Normal * PosLerpInitTime;
                                 weapon.GameObject.Transform.Rotation = quaternion.makeRotationRollPitchYaw(euler);
                             }
                         }

@@ -201,7 +201,7 @@ namespace app
 			var navDelegateHandle = this.navigation.delegateHandle;
 			// Adds aroundAttribute to the navigation notify chain rather than replacing it, so
 			// other listeners keep receiving callbacks.
-			navDelegateHandle.NavigationAttributesNotifyDelegate = (Delegate.Combine(navDelegateHandle.NavigationAttributesNotifyDelegate, new System.Func<NavigationInfo, via.navigation.map.NodeInfo, bool>(this.aroundAttribute)) as System.Func<NavigationInfo, via.navigation.map.NodeInfo, bool>);
+			navDelegateHandle.NavigationAttributesNotifyDelegate = (Delegate.Combine(navDelegateHandle.NavigationAttributesNotifyDelegate, new bool__via_navigation_NavigationInfo____via_navigation_map_NodeInfo___(this.aroundAttribute)) as bool__via_navigation_NavigationInfo____via_navigation_map_NodeInfo___);
 		}
 		protected override void doOnDestroy()
 		{
@@ -211,7 +211,7 @@ namespace app
 			if (navigation.delegateHandle != null && navigation.delegateHandle.NavigationAttributesNotifyDelegate != null)
 			{
 				var navDelegateHandle = this.navigation.delegateHandle;
-				navDelegateHandle.NavigationAttributesNotifyDelegate = (Delegate.Remove(navDelegateHandle.NavigationAttributesNotifyDelegate, new System.Func<NavigationInfo, via.navigation.map.NodeInfo, bool>(this.aroundAttribute)) as System.Func<NavigationInfo, via.navigation.map.NodeInfo, bool>);
+				navDelegateHandle.NavigationAttributesNotifyDelegate = (Delegate.Remove(navDelegateHandle.NavigationAttributesNotifyDelegate, new bool__via_navigation_NavigationInfo____via_navigation_map_NodeInfo___(this.aroundAttribute)) as bool__via_navigation_NavigationInfo____via_navigation_map_NodeInfo___);
 			}
 		}
 
@@ -563,7 +563,7 @@ namespace app
 
 			if (CameraManager.Instance != null)
 			{
-				MyAction.IsInCamera = CameraManager.Instance.isInCameraView(pos, 1f, 1f);
+				MyAction.IsInCamera = CameraManager.Instance.isInCameraView(pos, 1f, 1f, false);
 			}
 
 			switch (BattleMode)
@@ -850,9 +850,9 @@ namespace app
 						// 戦闘開始前はスルー
 						if (!this.IsNoCheckBattleStart)
 						{
-							// Before the car damage message stage the target is not released,
+							// Before the opening lines are done (Battle3) the target is not released,
 							// unless IsNoCheckBattleStart skips this check.
-							if (MyAction.MessageStatus2 < Em3000.Em3000ActionController.MessageStatus_2.CarDamageHaveEM)
+							if (MyAction.MessageStatus2 < Em3000.Goal.Chapter3Battle2.Message.Battle3)
 							{
 								return false;
 							}

@@ -144,7 +144,7 @@ namespace app {
         /// </summary>
         public override app.AI.CommonGoal.MoveToTarget getMoveToGoal(uint type = 0) {
             Em3100.Goal.MoveToTarget moveToTarget = new Em3100.Goal.MoveToTarget();
-            moveToTarget.moveActionCode = new ActionCode(ActionType.Move, (int)type);
+            moveToTarget.moveActionCode = new ActionCode((int)Em3100.Action.ActionNo.Walk, (int)type);
             return moveToTarget;
         }
         #endregion

@@ -30,6 +30,15 @@ public class Em3600ActionController : EnemyActionController {
         Die = app.Em3600.Action.ActionNo.Dead,
     }
 
+    /// <summary>
+    /// Action categories past those of Em3600.Action.Base.Category_ (0 to 4). NoGround (the fall)
+    /// has no cancel flag of its own, so only the base rule lets another action switch to it.
+    /// </summary>
+    public enum Category
+    {
+        NoGround = 5,
+    }
+
     private static readonly UInt32 DamageMotListBankID = 40;
 
     private static readonly UInt32 EscapeResistHash = via.str.makeHash("EscapeResist");

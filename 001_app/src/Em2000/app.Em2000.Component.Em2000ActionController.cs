@@ -198,7 +198,7 @@ namespace app.Em2000
 
                     if (IsEnableLookAtPlayer)
                     {
-                        LookAtController.setLookAtTarget(GameManager.getPlayer(), HumanJoint.Hash.Head);
+                        LookAtController.setLookAtTarget(GameManager.getPlayer(), HumanJoint.Hash.Head, -1f);
                     }
                     else
                     {
@@ -554,7 +554,7 @@ namespace app.Em2000
                     return false;
                 }
 
-                if (currentAction.isActive == true && currentAction.Category == (int)app.Em2000.Action.Base.ActionCategoryType.Attack)
+                if (currentAction.isActive == true && currentAction.Category == (int)app.Em2000.Action.Base.Category_t.Attack)
                 {
                     return true;
                 }
@@ -2042,7 +2042,7 @@ namespace app.Em2000
                 else if (math.abs(xAxisL + yAxisL) <= 0.01f)
                 {
                     myCommandActionController.restart();
-                    myCommandActionController.requestCommandAction(new ActionCode((int)ActionNo.Chapter1Battle4Idle));
+                    myCommandActionController.requestCommandAction(new ActionCode((int)ActionNo.Idle));
                 }
                 else if (MergeDevice.getButton(GamePadButton.LStickPush))
                 {

@@ -233,7 +233,7 @@ namespace app.Em3000
 						else // 首の回転を有効にする場合
 						{
 							// プレイヤーを注視させます
-							MyLookAtController.setLookAtTarget(app.GameManager.getPlayer(), HumanJoint.Hash.Head);
+							MyLookAtController.setLookAtTarget(app.GameManager.getPlayer(), HumanJoint.Hash.Head, -1f);
 						}
 					}
 				}

@@ -125,7 +125,7 @@ namespace app.Em3000
                 else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 2;
                 else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 3;
             }
-            else if (damageParts == EnemyResistParameter.EnemyResistParts.Body)
+            else if (damageParts == EnemyResistParameter.EnemyResistParts.Chest)
             {
                 // Frontal and rear body hits are split again by the side of the actual hit point
                 // (damageInfo.Position) rather than the attacker's position. This tells a strike
@@ -223,7 +223,7 @@ namespace app.Em3000
                     else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 15;
                     else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 16;
                 }
-                else if (damageParts == EnemyResistParameter.EnemyResistParts.Body
+                else if (damageParts == EnemyResistParameter.EnemyResistParts.Chest
                     || damageParts == EnemyResistParameter.EnemyResistParts.Stomach
                     || damageParts == EnemyResistParameter.EnemyResistParts.LeftLowerArm
                     || damageParts == EnemyResistParameter.EnemyResistParts.LeftUpperArm
@@ -258,7 +258,7 @@ namespace app.Em3000
                     else if (MathEx.isRightDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 5;
                     else if (MathEx.isLeftDeg(GameObject.Transform, damageInfo.attackOwner.Transform.Position, 90f)) _damageType = 6;
                 }
-                else if (damageParts == EnemyResistParameter.EnemyResistParts.Body
+                else if (damageParts == EnemyResistParameter.EnemyResistParts.Chest
                     || damageParts == EnemyResistParameter.EnemyResistParts.Stomach
                     || damageParts == EnemyResistParameter.EnemyResistParts.LeftLowerArm
                     || damageParts == EnemyResistParameter.EnemyResistParts.LeftUpperArm
@@ -293,7 +293,7 @@ namespace app.Em3000
                     if (checkDamageDirection(damageInfo)) _damageType = 15;
                     else _damageType = 16;
                 }
-                else if (damageParts == EnemyResistParameter.EnemyResistParts.Body
+                else if (damageParts == EnemyResistParameter.EnemyResistParts.Chest
                     || damageParts == EnemyResistParameter.EnemyResistParts.Stomach
                     || damageParts == EnemyResistParameter.EnemyResistParts.LeftLowerArm
                     || damageParts == EnemyResistParameter.EnemyResistParts.LeftUpperArm
@@ -321,7 +321,7 @@ namespace app.Em3000
                     if (checkDamageDirection(damageInfo)) _damageType = 5;
                     else _damageType = 6;
                 }
-                else if (damageParts == EnemyResistParameter.EnemyResistParts.Body
+                else if (damageParts == EnemyResistParameter.EnemyResistParts.Chest
                     || damageParts == EnemyResistParameter.EnemyResistParts.Stomach
                     || damageParts == EnemyResistParameter.EnemyResistParts.LeftLowerArm
                     || damageParts == EnemyResistParameter.EnemyResistParts.LeftUpperArm
@@ -783,9 +783,9 @@ namespace app.Em3000
 				{
 					if (IsBattleStart == false) { return false; }
 					// Scripted opening of battle 2. Each call moves MessageStatus2 one stage
-					// (Appear → Battle1 → Battle2 → Battle3) and plays that stage's line. The <=
+					// (AppearEnd → Battle1 → Battle2 → Battle3) and plays that stage's line. The <=
 					// tests also catch values below each stage, so they depend on the enum order.
-					if (MessageStatus2 <= Goal.Chapter3Battle2.Message.Appear)
+					if (MessageStatus2 <= Goal.Chapter3Battle2.Message.AppearEnd)
 					{
 						// The first two opening lines use MessageAppearDelay. From the third line
 						// on, the regular MessageDelay applies.
@@ -834,9 +834,9 @@ namespace app.Em3000
                 case Em3000Think.Mode.Em8000Axe:
                 case Em3000Think.Mode.Em8000Scissors:
                     {
-                        // Routchin_A_0 acts as the resting tag. While it is current, no Em8000
+                        // None acts as the resting tag. While it is current, no Em8000
                         // line is started.
-                        if (MessageStatusEm8000 != Em8000.Message.Tag.Routchin_A_0)
+                        if (MessageStatusEm8000 != Em8000.Message.Tag.None)
                         {
                             // A tag with no message info leaves both the GUID and the tag
                             // unchanged, so the same tag is looked up again on the next call.

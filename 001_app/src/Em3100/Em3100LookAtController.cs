@@ -83,8 +83,8 @@ namespace app.Em3100
 			protected override bool processOwn()
 			{
 				// Fails as soon as the think has its own target, the attention is gone or points
-				// elsewhere, or BugPress is the current action.
-				if (MyThink.Target != null || Memory.Attension == null || Target != Memory.Attension.target || MyThink.commandAction.isCurrentAction((int)UsualAction.BugPress))
+				// elsewhere, or the patrol bug instruction is the current action.
+				if (MyThink.Target != null || Memory.Attension == null || Target != Memory.Attension.target || MyThink.commandAction.isCurrentAction((int)Action.ActionNo.PatrolBugInstruct))
 				{
 					sendFailEvent();
 					return true;

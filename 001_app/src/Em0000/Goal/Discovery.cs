@@ -61,16 +61,16 @@ namespace app.Em0000.Goal
                 // wins. So when both fit, the closer and wider check (1.5 within 120 degrees)
                 // takes priority over the strike (2.5 within 90 degrees).
                 var goal = this.SubGoalPool.clearFetch((int)GoalId.GrappleThrow);
-                goal.evaluation.addEvaluator(new CommonEvaluator.Front(aiTarget, angleDeg: 120.0f));
-                goal.evaluation.addEvaluator(new CommonEvaluator.InRange(aiTarget, rangeMax: 1.5f));
+                goal.evaluation.addEvaluator(new CommonEvaluator.Front(aiTarget, rangeY: 120.0f));
+                goal.evaluation.addEvaluator(new CommonEvaluator.InRange(aiTarget, distance: 1.5f));
                 this.SubGoalUpdater.addInterruptGoal(goal);
             }
 
             //--攻撃
             {
                 var goal = this.SubGoalPool.clearFetch((int)GoalId.Attack);
-                goal.evaluation.addEvaluator(new CommonEvaluator.Front(aiTarget, angleDeg: 90));
-                goal.evaluation.addEvaluator(new CommonEvaluator.InRange(aiTarget, rangeMax: 2.5f));
+                goal.evaluation.addEvaluator(new CommonEvaluator.Front(aiTarget, rangeY: 90));
+                goal.evaluation.addEvaluator(new CommonEvaluator.InRange(aiTarget, distance: 2.5f));
                 this.SubGoalUpdater.addInterruptGoal(goal);
             }
         }

@@ -23,11 +23,11 @@ namespace app.Em2000.Action
         /// </summary>
         public override bool isPermitToNext( ActionCode next )
         {
-            if ( next.No == (int)ActionCode.ActionCodeID.MOUNT_SEARCH )
+            if ( next.No == (int)ActionNo.Chapter1Battle4Mount )
             {
                 return true;
             }
-            if ( next.No == (int)ActionCode.ActionCodeID.MOUNT_CHECK )
+            if ( next.No == (int)ActionNo.Chapter1Battle4Finish )
             {
                 return true;
             }

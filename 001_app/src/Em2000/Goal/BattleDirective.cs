@@ -46,7 +46,7 @@ namespace app.Em2000.Goal
 			if (this.MyAction.isFinishedDead && this.MyAction.deadTimelineKicker.isEndTimeline()) {
 				Context.thinkState.clearState();
 				this.sendSuccessEvent();
-				this.Context.GameObject.setActive(false);
+				app.Util.setActive(this.Context.GameObject, false);
 				return true;
 			}
 
@@ -191,7 +191,7 @@ namespace app.Em2000.Goal
 			app.AI.Goal counter = Pool.clearFetch(3);
 			if (counter != null) {
 				counter.evaluation.addEvaluator(new Evaluator.ConditionEvaluator(() => { return this.MyStatus.IsDamage; }));
-				counter.evaluation.addEvaluator(new CommonEvaluator.InRange(aiTarget, Context.battleDirective.chapter1Battle2.CounterAttackRange, inverse: false));
+				counter.evaluation.addEvaluator(new CommonEvaluator.InRange(aiTarget, Context.battleDirective.chapter1Battle2.CounterAttackRange, useNav: false));
 				this.SubGoalUpdater.addInterruptGoal(counter);
 			}
 		}

@@ -106,7 +106,7 @@ namespace app.Em2000.Goal {
 			GrappleGoal.evaluation.addEvaluator( 0, GrappleInRangeEvaluator );
 		} else {
 			// The default range is GrappleInRangeDistance, 1.0 unless a subclass sets it.
-			GrappleGoal.evaluation.addEvaluator( 0, new InRange( target, GrappleInRangeDistance, createInside : false) ); // つかみ範囲に入っているか.
+			GrappleGoal.evaluation.addEvaluator( 0, new InRange( target, GrappleInRangeDistance, useNav : false) ); // つかみ範囲に入っているか.
 		}
 
 		// 移動中のみつかみを行う.
@@ -142,7 +142,7 @@ namespace app.Em2000.Goal {
 			} ) );
 
 			// カウンター攻撃の距離内の場合.
-			CounterGoal.evaluation.addEvaluator( new InRange( target, Context.battleDirective.chapter1Battle2.CounterAttackRange, createInside : false) );
+			CounterGoal.evaluation.addEvaluator( new InRange( target, Context.battleDirective.chapter1Battle2.CounterAttackRange, useNav : false) );
 			SubGoalUpdater.addInterruptGoal(CounterGoal);
 		}
 

@@ -26,4 +26,34 @@ namespace app
 		public float LimitLineDegYMin = -45f;
 		public float LimitLineDegYMax = 45f;
 	}
+
+	/// <summary>
+	/// Hands FBIKAttackData to its controller.
+	/// </summary>
+	public static class FBIKAttackDataStore
+	{
+		/// <summary>
+		/// Copies every value of data into the controller's fields of the same name.
+		/// </summary>
+		public static void store(this FBIKAttackController controller, FBIKAttackData data)
+		{
+			controller.HandMode = data.HandMode;
+			controller.IsBothHand = data.IsBothHand;
+			controller.AttackMode = data.AttackMode;
+			controller.RotatePos = data.RotatePos;
+			controller.RotateAxis = data.RotateAxis;
+			controller.RotateDeg = data.RotateDeg;
+			controller.GuideMode = data.GuideMode;
+			controller.GuidePlanePos = data.GuidePlanePos;
+			controller.GuidePlaneNrm = data.GuidePlaneNrm;
+			controller.GuideLinePos0 = data.GuideLinePos0;
+			controller.GuideLinePos1 = data.GuideLinePos1;
+			controller.LimitPlaneDegMin = data.LimitPlaneDegMin;
+			controller.LimitPlaneDegMax = data.LimitPlaneDegMax;
+			controller.LimitLineDegXMin = data.LimitLineDegXMin;
+			controller.LimitLineDegXMax = data.LimitLineDegXMax;
+			controller.LimitLineDegYMin = data.LimitLineDegYMin;
+			controller.LimitLineDegYMax = data.LimitLineDegYMax;
+		}
+	}
 }

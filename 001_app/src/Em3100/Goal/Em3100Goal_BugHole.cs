@@ -115,7 +115,7 @@ namespace app.Em3100.Goal
 
 				// Timed messages are held back during the ladder fall attack and damage actions;
 				// the timer keeps waiting until neither is playing.
-				if ( MyAction.myCommandActionController.currentActionNo != (int)Em3100ActionID.LadderFallAttack
+				if ( MyAction.myCommandActionController.currentActionNo != (int)ActionNo.Attack
 					&& MyAction.myCommandActionController.currentActionNo != (int)ActionNo.Damage
 					&& CommonMessageTimer.checkUpdate( false ) )
 				{
@@ -164,7 +164,7 @@ namespace app.Em3100.Goal
 			// 行動評価の設定
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 
-			var attack = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode( Em3100ActionID.BugHoleAttack ), DoWaitPermitted = true };
+			var attack = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode( (int)ActionNo.BugHoleInstruct ), DoWaitPermitted = true };
 			SubGoalUpdater.addBasicGoal( attack );
 		}
 

@@ -167,7 +167,7 @@ namespace app.Em3100.Goal
 
 			// プレイヤー反応モーション
 			var detectAction = new app.AI.CommonGoal.Action();
-			detectAction.ActionCode = new ActionCode( Em3100ActionID.DiscoveryPLReaction, (int)MyType);
+			detectAction.ActionCode = new ActionCode( (int)ActionNo.DiscoveryLoop, (int)MyType);
 			detectAction.ActivateHandler += () => { IsDetectStart = true; };
 			SubGoalUpdater.addBasicGoal( detectAction );
 		}
@@ -229,7 +229,7 @@ namespace app.Em3100.Goal
 
 			// 追跡する
 			var moveToTarget = new MoveToTarget( targetObject );
-			moveToTarget.moveActionCode = new ActionCode( Em3100ActionID.Chase ); // 検知中は歩かない
+			moveToTarget.moveActionCode = new ActionCode( (int)ActionNo.Run ); // 検知中は歩かない
 			// 0.1 makes the move run until it reaches the target's position.
 			moveToTarget.endDistance = 0.1f; // ターゲットの位置まで追跡する
 			SubGoalUpdater.addBasicGoal( moveToTarget );

@@ -328,8 +328,8 @@ namespace app.Em3100.Goal
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 
 			{
-				var move = new app.AI.CommonGoal.MoveToPosition( target.Transform.Position );
-				move.moveActionCode = new ActionCode( Em3100ActionID.Move, (int)Em3100MoveType.Dash );
+				var move = new app.Em3100.Goal.MoveToPosition( target.Transform.Position );
+				move.moveActionCode = new ActionCode( (int)ActionNo.Run );
 				// The move stops 2 units short and leaves navigation running when it ends.
 				move.endDistance = 2f;
 				// ターゲットが見えているかどうか

@@ -56,7 +56,7 @@ namespace app.Em3100.Goal
 			setMessage();
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 			MoveToTarget runToTarget = new MoveToTarget(Context.Target);
-			runToTarget.moveActionCode = new ActionCode((int)Walk.Type.Start_Run, 1);
+			runToTarget.moveActionCode = new ActionCode((int)ActionNo.Run, 1);
 			// The run ends within 0.1 units of the target.
 			runToTarget.endDistance = 0.1f;
 			SubGoalUpdater.addBasicGoal(runToTarget);

@@ -223,8 +223,8 @@ namespace app.Em3600.Evaluator
         protected override bool condition()
         {
             // The action is treated as throwing only when both the action number and the action
-            // type match ThrowReady.
-            if( MyAction.myCommandActionController.currentActionNo == (int)Em3600ActionController.Action.ThrowReady && MyAction.myCommandActionController.currentActionType == (int)Em3600ActionController.ActionType.ThrowReady )
+            // type match the forward throw (GrappleAttack ThrowF).
+            if( MyAction.myCommandActionController.currentActionNo == (int)app.Em3600.Action.ActionNo.GrappleAttack && MyAction.myCommandActionController.currentActionType == (int)app.Em3600.Action.GrappleAttack.Type.ThrowF )
             {
                 return false;
             }

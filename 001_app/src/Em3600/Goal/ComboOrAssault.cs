@@ -78,7 +78,7 @@ namespace app.Em3600.Goal
                 action2 = Em3600.Action.Step.Type.StepRFourLeg;
             }
             // 二足時かつ攻撃フェイズなら
-            else if (Context.currentLegState == Em3600Think.LegState.TwoLeg && Context.currentPhase != Em3600Think.Phase.WaitToAttack)
+            else if (Context.currentLegState == Em3600Think.LegState.TwoLeg && Context.currentPhase != Em3600Think.Phase.Sneak)
             {
                 // 左横ステップ(速い)コマンドID
                 action1 = Em3600.Action.Step.Type.StepLFast;
@@ -90,10 +90,10 @@ namespace app.Em3600.Goal
             var stepLeft = new app.Em3600.Goal.Step
             {
                 // ランダムでスコアを補正
-                scoreWeight = AI.Util.getRandF(1.00f, 100.0f)
+                scoreWeight = app.Util.getRandF(1.00f, 100.0f)
             };
             // Four leg mode uses its own steps; on two legs, the fast steps are used in every
-            // phase except WaitToAttack.
+            // phase except Sneak.
             stepLeft.StepType = action1;
             // 壁に近くない
             stepLeft.evaluation.addEvaluator(new Em3600.Evaluator.IsNearWallLeft { IsInverse = true });
@@ -108,7 +108,7 @@ namespace app.Em3600.Goal
             var stepRight = new app.Em3600.Goal.Step
             {
                 // ランダムでスコアを補正
-                scoreWeight = AI.Util.getRandF(1.00f, 100.0f)
+                scoreWeight = app.Util.getRandF(1.00f, 100.0f)
             };
             stepRight.StepType = action2;
             // 壁に近くない

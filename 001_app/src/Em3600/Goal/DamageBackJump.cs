@@ -170,7 +170,7 @@ namespace app.Em3600.Goal
 			
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 			{
-				Action goal = new Action() { ActionCode = new ActionCode((int)Em3600.Action.ModeMove.MoveType.FourLegRevMove) };
+				Action goal = new Action() { ActionCode = new ActionCode((int)Em3600.Action.ActionNo.FourLegRevMove) };
 				goal.evaluation.addEvaluator(new IsFourLegRevMode());
 				goal.ExecuteHandler += (ActionCode code) =>
 				{

@@ -246,7 +246,7 @@ namespace app.Em3600.Goal{
 
         /// <summary>
         /// Jumps up only when the creature is airborne, gravity is applied, and it is not in the
-        /// special ground stand. Once Hide has been seen as the current action, HideActionFlag
+        /// fall action. Once Hide has been seen as the current action, HideActionFlag
         /// stays true for this instance.
         /// </summary>
         public override bool precondition(){
@@ -258,7 +258,7 @@ namespace app.Em3600.Goal{
             if(MyStatus.IsGroundStay == false
                && MyAction.movementController.IsApplyGravity
                && !HideActionFlag
-               && !MyAction.myCommandActionController.isCurrentAction(ActionNo.GroundSpecialStand)){
+               && !MyAction.myCommandActionController.isCurrentAction((int)ActionNo.Fall)){
                 return true;
             }
             

@@ -109,7 +109,7 @@ namespace app.Em3600.Goal
 			// over.
 			SubGoalUpdater.interruptGoalSelectCycle = GoalArbitrator.Cycle.EveryFrame;
 			{
-				Action goal = new Em3600.Goal.JumpGround();
+				Goal.JumpGround goal = new Em3600.Goal.JumpGround();
 				goal.FailHandler += () =>
 				{
 					// 地面が見つかんなかった

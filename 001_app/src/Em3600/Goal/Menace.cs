@@ -41,7 +41,7 @@ namespace app.Em3600.Goal
 
             if(Context.currentLegState != Em3600Think.LegState.TwoLeg)
             {
-                app.AI.CommonGoal.Action action = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)CommonCommand.Idle) };
+                app.AI.CommonGoal.Action action = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)Em3600.Action.ActionNo.Idle) };
 
                 SubGoalUpdater.addBasicGoal(action);
             }
@@ -56,7 +56,7 @@ namespace app.Em3600.Goal
                 float dist = MathEx.distanceSq(Context.Target, this.Context.GameObject);
                 if(dist < MathEx.sq(CheckDist))
                 {
-                    app.AI.CommonGoal.Action move = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)CommonCommand.Move, 1), CancelableEnd = true };
+                    app.AI.CommonGoal.Action move = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)Em3600.Action.ActionNo.TwoLegMove, 1), CancelableEnd = true };
 
                     move.ActivateHandler += () =>
                     {
@@ -83,7 +83,7 @@ namespace app.Em3600.Goal
                 }
             }
 
-            app.AI.CommonGoal.Action threat = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)CommonCommand.Threat), CancelableEnd = true };
+            app.AI.CommonGoal.Action threat = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)Em3600.Action.ActionNo.Menace), CancelableEnd = true };
 
             threat.ActivateHandler += () =>
             {

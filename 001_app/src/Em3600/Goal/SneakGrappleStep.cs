@@ -55,9 +55,9 @@ namespace app.Em3600.Goal
             base.activateOwn();
 
             var messageList = MyAction.messageListPack.SneakDiscoveryMessage;
-            // The "up" discovery line is dropped unless the wait is the upward type. The list is a
+            // The "up" discovery line is dropped unless the sneak is the roof type. The list is a
             // reference taken from the pack, so removal may change the stored list.
-            if (!MyAction.myCommandActionController.isCurrentAction((int)app.Em3600.Action.ActionNo.Sneak, (int)MotherHolePoint.SneakActionType.SneakActionUp))
+            if (!MyAction.myCommandActionController.isCurrentAction((int)app.Em3600.Action.ActionNo.Sneak, (int)app.Em3600.Action.Sneak.Type.roof))
             {
                 messageList.Remove(Em3600Message.MessageTag.SneakDiscoveryUp);
             }

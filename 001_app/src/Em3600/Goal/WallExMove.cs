@@ -34,7 +34,7 @@ namespace app.Em3600.Goal
 				var targetPos = oldTargetPoint.GameObject.Transform.Position;
 				var targetRot = oldTargetPoint.GameObject.Transform.Rotation;
 				var Rate = 0.0f;
-				var tcode= new ActionCode((int) CommonActionSelector.Tag.MoveStop);
+				var tcode= new ActionCode((int) Em3600.Action.ActionNo.Idle);
 				var act = new AI.CommonGoal.Action{ ActionCode = tcode };
 				act.ActivateHandler += () => {
 					// Root motion translation is zeroed so that only the lerp moves the creature;
@@ -53,7 +53,7 @@ namespace app.Em3600.Goal
 					else{
 						MyAction.myCommandRequester.addRequest(app.Command.Em3600CommandID.FourLegMove);
 					}
-					Rate = (Rate + via.Application.ElapsedSecond*HomingSpeed).clamp01();
+					Rate = MathEx.clamp01(Rate + via.Application.ElapsedSecond*HomingSpeed);
 				};
 				SubGoalUpdater.addBasicGoal(act);
 				var moveAct = new AI.CommonGoal.Action();

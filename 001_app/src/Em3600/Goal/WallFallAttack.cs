@@ -23,7 +23,7 @@ namespace app.Em3600.Goal
 
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
-			var preWait = new Basic.Wait(condition.BeforeInterval);
+			var preWait = new Wait(condition.BeforeInterval);
 			SubGoalUpdater.addBasicGoal(preWait);
 
 			var code = new ActionCode((int)app.Em3600.Action.ActionNo.WallAttack, 0);
@@ -66,7 +66,7 @@ namespace app.Em3600.Goal
 			var condition = Context.currentDirective.WallMoveModeParam.CellAttack;
 			if (IsConditionCheck(condition))
 			{
-				var dot = Context.GameObject.Transform.AxisY.clampedDot(vec3.AxisY);
+				var dot = MathEx.clampedDot(Context.GameObject.Transform.AxisY, vec3.AxisY);
 				if (dot < CellDotRate)
 				{
 					//セルに刺さっているなら
@@ -87,9 +87,9 @@ namespace app.Em3600.Goal
 			// leaves a zero vector.
 			turnTarget.y=0;
 			turnTarget.normalizeFast();
-			var preTurn = new Basic.Turn(turnTarget);
+			var preTurn = new Turn(turnTarget);
 			SubGoalUpdater.addBasicGoal(preTurn);
-			var preWait = new Basic.Wait(condition.BeforeInterval);
+			var preWait = new Wait(condition.BeforeInterval);
 			SubGoalUpdater.addBasicGoal(preWait);
 			var attack = new AI.CommonGoal.Action
 			{
@@ -132,7 +132,7 @@ namespace app.Em3600.Goal
 
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
-			var preWait = new Basic.Wait(condition.BeforeInterval);
+			var preWait = new Wait(condition.BeforeInterval);
 			SubGoalUpdater.addBasicGoal(preWait);
 
 			var code = new ActionCode((int)app.Em3600.Action.ActionNo.WallAttack, 1);

@@ -42,7 +42,7 @@ namespace app.Em3600.Goal
 			//リンクモーション対策
 			var targetAxisY = linkPoint.GameObject.Transform.AxisY;
 			var targetAxisZ = Context.GameObject.Transform.AxisZ;
-			var dotVal = targetAxisY.clampedDot(targetAxisZ);
+			var dotVal = MathEx.clampedDot(targetAxisY, targetAxisZ);
 			// When the link point's up axis faces away from the current forward, the own up axis
 			// becomes the landing forward so the landing frame stays well formed.
 			if (dotVal <= 0){
@@ -51,7 +51,7 @@ namespace app.Em3600.Goal
 			var jumpTarget = new Em3600.Action.Jump.JumpTarget(linkPoint.GameObject.Transform.Position, targetAxisY, targetAxisZ);
 			// Step mode runs the turn first, then the jump.
 			SubGoalUpdater.basicGoalSelectMode = app.AI.GoalArbitrator.Mode.Step;
-			var turnBase = new Basic.Turn( turnDir);
+			var turnBase = new Turn( turnDir);
 			SubGoalUpdater.addBasicGoal(turnBase);
 			var jumpBase = new Jump(jumpTarget, Em3600.Action.Jump.Type.JumpM);
 			jumpBase.SuccessHandler += () => {

@@ -41,7 +41,7 @@ namespace app.Em3600.Goal
 					Context.navigation.currentNodeLinkInfo.existNodeInfo)
 				{
 					var nodeInfo = Context.navigation.currentNodeLinkInfo.nodeInfo;
-					var nodeInfoDir = Context.GameObject.Transform.AxisY.clampedDot(nodeInfo.Normal);
+					var nodeInfoDir = MathEx.clampedDot(Context.GameObject.Transform.AxisY, nodeInfo.Normal);
 					// The surface normal differs too far from the own up axis, so the creature
 					// cannot follow this node.
 					if (nodeInfoDir < Em3600ActionController.WallMoveCancelRate)

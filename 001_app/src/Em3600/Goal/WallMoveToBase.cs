@@ -73,7 +73,7 @@ namespace app.Em3600.Goal
                 // A back turn when the destination lies within a 120 degree rear cone and more
                 // than 1.0 away.
                 fourLegBackTurnResult.evaluation.addEvaluator(new IsBack(this.TurnTarget, 120));
-                fourLegBackTurnResult.evaluation.addEvaluator(new OutRange(this.TurnTarget, 1.0f, false));
+                fourLegBackTurnResult.evaluation.addEvaluator(new AI.CommonEvaluator.OutRange(this.TurnTarget, 1.0f, false));
                 this.SubGoalUpdater.addInterruptGoal(fourLegBackTurnResult);
 
                 //回頭:横
@@ -84,7 +84,7 @@ namespace app.Em3600.Goal
                 // A side turn when the destination lies outside the 90 degree front cone (inverted
                 // IsFront) and more than 1.0 away.
                 fourLegSideTurnResult.evaluation.addEvaluator(new IsFront(this.TurnTarget, 90.0f) { IsInverse = true});
-                fourLegSideTurnResult.evaluation.addEvaluator(new OutRange(this.TurnTarget, 1.0f, false));
+                fourLegSideTurnResult.evaluation.addEvaluator(new AI.CommonEvaluator.OutRange(this.TurnTarget, 1.0f, false));
                 this.SubGoalUpdater.addInterruptGoal(fourLegSideTurnResult);
 
 
@@ -115,7 +115,7 @@ namespace app.Em3600.Goal
             }
 
             //移動制御できるか判断
-            if (this.Context.navigation.result != AINavigationHelper.ResultType.Success)
+            if (this.Context.navigation.result != AINavigationHelper.ResultType.Complete)
             {
                 //最終的に向かうのは目的地
                 via.vec3 targetPos = this.Context.navigation.currentDestination;

@@ -1,0 +1,18 @@
+using System;
+using app.Command;
+
+namespace app.Em2000.Action
+{
+	/// <summary>
+	/// Battle 4 grapple from behind, with the GrappleBase defaults.
+	/// </summary>
+	public class Chapter1Battle4BackStabGrapple : GrappleBase
+	{
+		public override int ID { get { return (int)ActionNo.Chapter1Battle4BackStabGrapple; } }
+
+		public override string GrappleParamName
+		{
+			get { return GrappleName.Chapter1Battle4_BackAttack; }
+		}
+	}
+}

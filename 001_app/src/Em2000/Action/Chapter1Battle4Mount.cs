@@ -1,0 +1,18 @@
+using System;
+using app.Command;
+
+namespace app.Em2000.Action
+{
+	/// <summary>
+	/// Battle 4 mount grapple, with the GrappleBase defaults.
+	/// </summary>
+	public class Chapter1Battle4Mount : GrappleBase
+	{
+		public override int ID { get { return (int)ActionNo.Chapter1Battle4Mount; } }
+
+		public override string GrappleParamName
+		{
+			get { return GrappleName.Chapter1Battle4_Mount; }
+		}
+	}
+}
