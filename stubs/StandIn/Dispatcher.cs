@@ -25,6 +25,8 @@ namespace StandIn
 			Input.Register();
 			Maths.Register();
 			Vectors.Register();
+			SceneData.Register();
+			Gui.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

@@ -1,6 +1,8 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, then calls
 // onLoad, awake, onEnable, start, update and lateUpdate of every enabled Behavior on a running
 // GameObject, in the order of via.attribute.UpdateOrderAttribute (lowest first, 0 when absent);
+// a behaviour created during a frame is awoken the next frame, before its start; what the engine
+// finishes a frame later (Later) runs after lateUpdate;
 // onDisable when a behaviour stops running, and onDisable, onDestroy and onUnload when it is
 // destroyed. An exception thrown by a behaviour is written to stderr and kept in Faults, and the
 // frame goes on, as an engine does.
@@ -16,6 +18,7 @@ namespace StandIn
 	{
 		static readonly HashSet<Behavior> enabled = new HashSet<Behavior>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<Type, int> orders = new Dictionary<Type, int>();
+		static List<Action> later = new List<Action>(), next = new List<Action>();
 
 		/// <summary>What behaviours threw, "Type::callback: message", in the order it happened.</summary>
 		public static readonly List<string> Faults = new List<string>();
@@ -40,16 +43,23 @@ namespace StandIn
 			foreach (var b in enabled.Except(Running()).ToList())
 				Leave(b, false);
 			foreach (var b in Running())
-				if (enabled.Add(b))
+				if (World.Of(b)?.Awoken == true && enabled.Add(b))
 					Call(b, p => true, p => p.OnEnabled = true, b.onEnable, "onEnable");
 			foreach (var b in Running())
-				Call(b, p => !p.Started, p => p.Started = true, b.start, "start");
+				Call(b, p => p.Awoken && !p.Started, p => p.Started = true, b.start, "start");
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.update, "update");
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.lateUpdate, "lateUpdate");
+			var due = later;
+			(later, next) = (next, new List<Action>());
+			foreach (var action in due)
+				action();
 			Clock.Frame++;
 		}
+
+		/// <summary>Runs an action at the end of the next frame, as the engine finishes a state a frame later.</summary>
+		public static void Later(Action action) { next.Add(action); }
 
 		/// <summary>The enabled behaviours of the running GameObjects, in UpdateOrder.</summary>
 		static List<Behavior> Running()

@@ -1,7 +1,8 @@
 // Engine stand-in for the scene graph: via.GameObject (create, destroy, Name, Tag, Transform,
 // Folder, Valid, components), via.Component (GameObject, Valid), via.Transform (position,
 // rotation, scale, parent and children, lookAt; there are no joints), via.Folder, via.Scene and
-// via.SceneManager (one main scene; find by name, path or tag; activate).
+// via.SceneManager (one main scene; find by name, path or tag; activate). A GameObject updates
+// while it (UpdateSelf), its parents and its folders are active.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,8 +61,8 @@ namespace StandIn
 			get { lock (gate) return main ??= new Scene(); }
 		}
 
-		/// <summary>The folders of the scene data the engine would load: each part of the path is made when missing.</summary>
-		public static Folder AddFolder(string path)
+		/// <summary>The folders of the scene data the engine would load: each part of the path is made when missing (active), the last as given.</summary>
+		public static Folder AddFolder(string path, bool active = true)
 		{
 			lock (gate)
 			{
@@ -80,6 +81,7 @@ namespace StandIn
 					}
 					parent = folder;
 				}
+				shelves[folder].Active = active;
 				return folder;
 			}
 		}
@@ -113,6 +115,9 @@ namespace StandIn
 		static bool Updates(GameObject go, Node n)
 		{
 			if (!n.Alive || !Dispatcher.Get(go, "via.GameObject::UpdateSelf", true))
+				return false;
+			var parent = At(n.Transform).Parent;
+			if (parent != null && nodes.TryGetValue(parent.GameObject, out var up) && !Updates(parent.GameObject, up))
 				return false;
 			for (var f = n.Folder; f != null; f = shelves[f].Parent)
 				if (!shelves[f].Active)

@@ -1,0 +1,187 @@
+// Engine stand-in for via.gui's GUI assets and views: a via.gui.GUI component holds the elements
+// its asset names in the scene data (SceneData.cs), made when first asked for; its View opens
+// ("gui open" on the trace) and closes, and a closed view plays its "DISABLE" state and reports
+// StateFinished the next frame. A Panel's play state set is traced. via.gui.ImageSlide plays its
+// slide list (fade in, display, fade out, invisible time each) on the clock, raising FadeEvent
+// and tracing each slide shown, until the last one ends or it is skipped.
+using System;
+using System.Collections.Generic;
+using via;
+using via.gui;
+
+namespace StandIn
+{
+	public static class Gui
+	{
+		sealed class Asset
+		{
+			public string Path;
+			public Dictionary<string, string> Types;
+			public readonly Dictionary<string, PlayObject> Made = new Dictionary<string, PlayObject>();
+			public View View;
+		}
+
+		sealed class Slides
+		{
+			public readonly List<ImageSlideObject> List = new List<ImageSlideObject>();
+			public int Index = -1;
+			public float Time;
+			public bool Playing, Paused, Out;
+		}
+
+		static readonly Dictionary<object, Asset> assets = new Dictionary<object, Asset>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, GUI> views = new Dictionary<object, GUI>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, (GUI Gui, string Path)> elements = new Dictionary<object, (GUI, string)>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, Slides> slides = new Dictionary<object, Slides>(ReferenceEqualityComparer.Instance);
+
+		/// <summary>The asset of a GUI component: its path and its elements' types by element path.</summary>
+		internal static void Define(GUI gui, string path, Dictionary<string, string> types)
+		{
+			assets[gui] = new Asset { Path = path, Types = types ?? new Dictionary<string, string>() };
+		}
+
+		static Asset Of(object gui)
+		{
+			if (!assets.TryGetValue(gui, out var a))
+				assets[gui] = a = new Asset { Path = "", Types = new Dictionary<string, string>() };
+			return a;
+		}
+
+		static PlayObject Element(GUI gui, string path)
+		{
+			var a = Of(gui);
+			if (a.Made.TryGetValue(path, out var made))
+				return made;
+			if (!a.Types.TryGetValue(path, out string name))
+				return null;
+			var type = Type.GetType("via.gui." + name + ", via") ?? Type.GetType(name + ", via");
+			var e = (PlayObject)Activator.CreateInstance(type, true);
+			elements[e] = (gui, path);
+			return a.Made[path] = e;
+		}
+
+		static string Owner(object view)
+		{
+			return views.TryGetValue(view, out var gui) ? gui.GameObject?.Name : "?";
+		}
+
+		static Slides Of(ImageSlide s)
+		{
+			if (!slides.TryGetValue(s, out var l))
+				slides[s] = l = new Slides();
+			return l;
+		}
+
+		static void Show(ImageSlide s, Slides l, int index)
+		{
+			l.Index = index;
+			l.Time = 0;
+			l.Out = false;
+			l.Playing = index < l.List.Count;
+			if (!l.Playing)
+			{
+				Trace.Write("gui slides end", s.GameObject.Name);
+				return;
+			}
+			Trace.Write("gui slide", $"{index + 1} of {l.List.Count} on {s.GameObject.Name}");
+			s.FadeEvent?.Invoke(FadeMode.In, (uint)index);
+		}
+
+		/// <summary>A frame of a playing slide list: fade in, display, fade out, then the invisible time before the next.</summary>
+		static void Step(ImageSlide s)
+		{
+			var l = Of(s);
+			if (!l.Playing || l.Paused)
+				return;
+			var slide = l.List[l.Index];
+			l.Time += Clock.Step;
+			if (!l.Out && l.Time >= slide.FadeTime + slide.DisplayTime)
+				FadeOut(s, l);
+			if (l.Out && l.Time >= slide.FadeTime * 2 + slide.DisplayTime + slide.InvisibleTime)
+				Show(s, l, l.Index + 1);
+		}
+
+		static void FadeOut(ImageSlide s, Slides l)
+		{
+			var slide = l.List[l.Index];
+			l.Out = true;
+			l.Time = Math.Max(l.Time, slide.FadeTime + slide.DisplayTime);
+			s.FadeEvent?.Invoke(FadeMode.Out, (uint)l.Index);
+		}
+
+		internal static void Register()
+		{
+			const string g = "via.gui.GUI::";
+			Dispatcher.On(g + "getObject", (self, a) => Element((GUI)self, (string)a[0]));
+			Dispatcher.On(g + "get_AssetPath", (self, a) => Of(self).Path);
+			Dispatcher.On(g + "get_Ready", (self, a) => true);
+			Dispatcher.On(g + "get_View", (self, a) =>
+			{
+				var asset = Of(self);
+				if (asset.View == null)
+					views[asset.View = new View()] = (GUI)self;
+				return asset.View;
+			});
+			Dispatcher.On("via.gui.Control::getObject", (self, a) =>
+				elements.TryGetValue(self, out var e) ? Element(e.Gui, e.Path + "/" + a[0]) : views.TryGetValue(self, out var gui) ? Element(gui, (string)a[0]) : null);
+			Dispatcher.On("via.gui.PlayObject::get_Name", (self, a) => elements.TryGetValue(self, out var e) ? e.Path.Substring(e.Path.LastIndexOf('/') + 1) : "");
+
+			const string w = "via.gui.Window::";
+			Dispatcher.On(w + "open", (self, a) =>
+			{
+				var view = (Window)self;
+				view.Open = true;
+				view.PlayState = "DEFAULT";
+				Trace.Write("gui open", Owner(self));
+				return null;
+			});
+			Dispatcher.On(w + "close", (self, a) =>
+			{
+				var view = (Window)self;
+				view.Open = false;
+				view.PlayState = "DISABLE";
+				Trace.Write("gui close", Owner(self));
+				Loop.Later(() =>
+				{
+					if (view.PlayState == "DISABLE")
+						view.StateFinished?.Invoke(view);
+				});
+				return null;
+			});
+			Dispatcher.On("via.gui.Panel::set_PlayState", (self, a) =>
+			{
+				Dispatcher.Keep(self, "via.gui.Panel::PlayState", a[0]);
+				if (elements.TryGetValue(self, out var e))
+					Trace.Write("gui " + e.Gui.GameObject?.Name, e.Path + " " + a[0]);
+				return null;
+			});
+
+			const string s = "via.gui.ImageSlide::";
+			Dispatcher.On(s + "getFadeTextureListCount", (self, a) => (ulong)Of((ImageSlide)self).List.Count);
+			Dispatcher.On(s + "setFadeTextureListCount", (self, a) =>
+			{
+				var list = Of((ImageSlide)self).List;
+				int count = (int)(ulong)a[0];
+				while (list.Count > count)
+					list.RemoveAt(list.Count - 1);
+				while (list.Count < count)
+					list.Add(null);
+				return null;
+			});
+			Dispatcher.On(s + "getFadeTextureList", (self, a) => Of((ImageSlide)self).List[(int)(ulong)a[0]]);
+			Dispatcher.On(s + "setFadeTextureList", (self, a) => { Of((ImageSlide)self).List[(int)(ulong)a[0]] = (ImageSlideObject)a[1]; return null; });
+			Dispatcher.On(s + "fadeIn", (self, a) => { Show((ImageSlide)self, Of((ImageSlide)self), (int)(uint)a[0]); return null; });
+			Dispatcher.On(s + "get_Playing", (self, a) => Of((ImageSlide)self).Playing);
+			Dispatcher.On(s + "pause", (self, a) => { Of((ImageSlide)self).Paused = true; return null; });
+			Dispatcher.On(s + "resume", (self, a) => { Of((ImageSlide)self).Paused = false; return null; });
+			Dispatcher.On(s + "update", (self, a) => { Step((ImageSlide)self); return null; });
+			Dispatcher.On(s + "skip", (self, a) =>
+			{
+				var l = Of((ImageSlide)self);
+				if (l.Playing && !l.Out && (a.Length == 0 || (uint)a[0] == l.Index))
+					FadeOut((ImageSlide)self, l);
+				return null;
+			});
+		}
+	}
+}

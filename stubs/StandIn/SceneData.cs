@@ -1,0 +1,216 @@
+// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid).
+// Scenes and prefabs are engine data and are not written; the start ships the plain text form of
+// what its code needs, which this reads. One line each ('#' starts a comment):
+//   folder PATH [active=false]          a scene folder (and its parents), active unless said
+//   object NAME [folder=PATH] [tag=TAG] [parent=NAME] [update=false]   a GameObject
+//     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
+//       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
+//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
+//   prefab PATH                         the objects that follow, up to the next prefab line, are
+//                                       that prefab's; the first is its root, the rest its children
+// Objects before the first prefab line are the boot scene's. A value is converted to the field's
+// type: text, number, bool, enum name, a via.Prefab's path, or a GameObjectRef's object name (in
+// the same scene or prefab). A class that is not in the build is left out, and stderr says so.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using via;
+
+namespace StandIn
+{
+	public static class SceneData
+	{
+		sealed class Item { public string Field; public Dictionary<string, string> Values; }
+		sealed class Comp { public string Type; public Dictionary<string, string> Values; public readonly List<Item> Items = new List<Item>(); }
+		sealed class Obj
+		{
+			public string Name;
+			public Dictionary<string, string> Options;
+			public readonly List<Comp> Comps = new List<Comp>();
+			public Dictionary<string, string> Gui;
+		}
+
+		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		static readonly Dictionary<string, List<Obj>> prefabs = new Dictionary<string, List<Obj>>();
+		static readonly HashSet<string> missing = new HashSet<string>();
+
+		/// <summary>Reads a data file: creates its boot scene's objects and keeps its prefabs for Prefab.instantiate.</summary>
+		public static GameObject[] Load(string path)
+		{
+			var scene = new List<Obj>();
+			List<Obj> objs = scene;
+			foreach (string raw in File.ReadAllLines(path))
+			{
+				string line = raw.Split('#')[0].TrimEnd();
+				var words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 0)
+					continue;
+				var values = Pairs(words.Skip(words[0] == "+" ? 2 : 1));
+				if (words[0] == "folder")
+					World.AddFolder(words[1], !values.TryGetValue("active", out string active) || bool.Parse(active));
+				else if (words[0] == "prefab")
+					prefabs[words[1]] = objs = new List<Obj>();
+				else if (words[0] == "object")
+					objs.Add(new Obj { Name = words[1], Options = Pairs(words.Skip(2)) });
+				else if (words[0] == "gui")
+					objs.Last().Gui = values;
+				else if (words[0] == "+")
+					objs.Last().Comps.Last().Items.Add(new Item { Field = words[1], Values = values });
+				else
+					objs.Last().Comps.Add(new Comp { Type = words[0], Values = values });
+			}
+			return Create(scene, null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null);
+		}
+
+		static Dictionary<string, string> Pairs(IEnumerable<string> words)
+		{
+			var pairs = new Dictionary<string, string>();
+			foreach (string w in words)
+			{
+				int eq = w.IndexOf('=');
+				pairs[eq < 0 ? w : w.Substring(0, eq)] = eq < 0 ? "" : w.Substring(eq + 1);
+			}
+			return pairs;
+		}
+
+		/// <summary>Creates objects, then their components, then sets the fields (a GameObjectRef may name any of them).</summary>
+		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder)
+		{
+			var made = new Dictionary<string, GameObject>();
+			var list = new List<GameObject>();
+			foreach (var o in objs)
+			{
+				var f = o.Options.TryGetValue("folder", out string fp) ? World.MainScene.findFolder(fp) ?? World.AddFolder(fp) : folder;
+				var go = f == null ? GameObject.create(o.Name) : GameObject.create(o.Name, f);
+				if (o.Options.TryGetValue("tag", out string tag))
+					go.Tag = tag;
+				if (o.Options.TryGetValue("update", out string update))
+					go.UpdateSelf = bool.Parse(update);
+				made[o.Name] = go;
+				list.Add(go);
+			}
+			for (int i = 0; i < objs.Count; i++)
+			{
+				var o = objs[i];
+				var go = list[i];
+				if (o.Options.TryGetValue("parent", out string parent))
+					go.Transform.Parent = made[parent].Transform;
+				else if (prefab != null && i > 0)
+					go.Transform.Parent = list[0].Transform;
+			}
+			if (list.Count > 0 && prefab != null)
+			{
+				list[0].Transform.Position = position;
+				list[0].Transform.Rotation = rotation;
+			}
+			var set = new List<Action>();
+			for (int i = 0; i < objs.Count; i++)
+				foreach (var c in objs[i].Comps)
+				{
+					var type = TypeOf(c.Type);
+					var comp = type == null ? null : list[i].createComponent(type);
+					if (comp == null)
+						continue;
+					if (comp is via.gui.GUI gui)
+						Gui.Define(gui, prefab ?? objs[i].Name, objs[i].Gui);
+					set.Add(() => Fill(comp, c.Values, made));
+					foreach (var item in c.Items)
+						set.Add(() => Add(comp, item, made));
+				}
+			foreach (var s in set)
+				s();
+			return list.ToArray();
+		}
+
+		static Type TypeOf(string name)
+		{
+			var type = Type.GetType(name + ", app") ?? Type.GetType(name + ", via") ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
+			if (type == null && missing.Add(name))
+				Console.Error.WriteLine($"scene data: no class {name} in the build; left out");
+			return type;
+		}
+
+		static void Fill(object target, Dictionary<string, string> values, Dictionary<string, GameObject> made)
+		{
+			foreach (var pair in values)
+			{
+				var (type, set) = Member(target.GetType(), pair.Key);
+				set(target, Value(type, pair.Value, made));
+			}
+		}
+
+		/// <summary>Adds an item to a list field or property (a List&lt;T&gt; or an engine list wrapper).</summary>
+		static void Add(object target, Item item, Dictionary<string, GameObject> made)
+		{
+			object list = Get(target, item.Field);
+			var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
+			var value = Activator.CreateInstance(add.GetParameters()[0].ParameterType, true);
+			Fill(value, item.Values, made);
+			add.Invoke(list, new[] { value });
+		}
+
+		static object Get(object target, string name)
+		{
+			for (var t = target.GetType(); t != null; t = t.BaseType)
+			{
+				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
+					return f.GetValue(target);
+				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p)
+					return p.GetValue(target);
+			}
+			throw new MissingMemberException(target.GetType().FullName, name);
+		}
+
+		static (Type, Action<object, object>) Member(Type type, string name)
+		{
+			for (var t = type; t != null; t = t.BaseType)
+			{
+				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
+					return (f.FieldType, f.SetValue);
+				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p && p.GetSetMethod(true) != null)
+					return (p.PropertyType, p.SetValue);
+			}
+			throw new MissingMemberException(type.FullName, name);
+		}
+
+		static object Value(Type type, string text, Dictionary<string, GameObject> made)
+		{
+			if (type == typeof(string))
+				return text;
+			if (type.IsEnum)
+				return Enum.Parse(type, text);
+			if (type == typeof(Prefab))
+			{
+				var prefab = new Prefab();
+				Dispatcher.Keep(prefab, "via.Prefab::Path", text);
+				return prefab;
+			}
+			if (type == typeof(GameObjectRef))
+			{
+				object r = new GameObjectRef();
+				typeof(GameObjectRef).GetField("mID", Members).SetValue(r, World.IdOf(made[text]));
+				return r;
+			}
+			return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		static GameObject Instantiate(object prefab, object[] a)
+		{
+			string path = Dispatcher.Get<string>(prefab, "via.Prefab::Path", null);
+			if (path == null || !prefabs.TryGetValue(path, out var objs))
+				return null;
+			var position = a.Length > 0 ? (vec3)a[0] : new vec3(0, 0, 0);
+			var rotation = a.OfType<Quaternion>().DefaultIfEmpty(new Quaternion(0, 0, 0, 1)).First();
+			return Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault()).FirstOrDefault();
+		}
+
+		internal static void Register()
+		{
+			Dispatcher.On("via.Prefab::instantiate", Instantiate);
+			Dispatcher.On("via.Prefab::get_Valid", (self, a) => Dispatcher.Get<string>(self, "via.Prefab::Path", null) is string p && prefabs.ContainsKey(p));
+			Dispatcher.On("via.Prefab::get_Ready", (self, a) => Dispatcher.Get<string>(self, "via.Prefab::Path", null) is string p && prefabs.ContainsKey(p));
+		}
+	}
+}
