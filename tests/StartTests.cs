@@ -27,7 +27,7 @@ public class StartTests
 		}
 
 		Assert.Equal(faults, Loop.Faults.Count);
-		Assert.Contains("gui slide: 1 of 2 on LogoSlideJP", trace.ToString());
+		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", trace.ToString());
 		Assert.NotNull(app.SingletonBehavior<app.ObjectiveManager>.Instance);
 		Assert.False(via.SceneManager.MainScene.findFolder("Chapter/Chapter0").Active);
 		Assert.True(via.SceneManager.MainScene.findFolder("BootFlow").Active);

@@ -2,8 +2,10 @@
 // its asset names in the scene data (SceneData.cs), made when first asked for; its View opens
 // ("gui open" on the trace) and closes, and a closed view plays its "DISABLE" state and reports
 // StateFinished the next frame. A Panel's play state set is traced. via.gui.ImageSlide plays its
-// slide list (fade in, display, fade out, invisible time each) on the clock, raising FadeEvent
-// and tracing each slide shown, until the last one ends or it is skipped.
+// slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
+// out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
+// last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
+// trace shows each fade in and out.
 using System;
 using System.Collections.Generic;
 using via;
@@ -26,7 +28,8 @@ namespace StandIn
 			public readonly List<ImageSlideObject> List = new List<ImageSlideObject>();
 			public int Index = -1;
 			public float Time;
-			public bool Playing, Paused, Out;
+			public FadeMode Phase;
+			public bool Running, Paused;
 		}
 
 		static readonly Dictionary<object, Asset> assets = new Dictionary<object, Asset>(ReferenceEqualityComparer.Instance);
@@ -72,41 +75,48 @@ namespace StandIn
 			return l;
 		}
 
-		static void Show(ImageSlide s, Slides l, int index)
+		static void Show(ImageSlide s, Slides l, int index, FadeMode phase)
 		{
 			l.Index = index;
 			l.Time = 0;
-			l.Out = false;
-			l.Playing = index < l.List.Count;
-			if (!l.Playing)
+			l.Phase = phase;
+			l.Running = index < l.List.Count;
+			if (!l.Running)
 			{
 				Trace.Write("gui slides end", s.GameObject.Name);
+				s.FadeEvent?.Invoke(FadeMode.End, (uint)index);
 				return;
 			}
-			Trace.Write("gui slide", $"{index + 1} of {l.List.Count} on {s.GameObject.Name}");
-			s.FadeEvent?.Invoke(FadeMode.In, (uint)index);
+			if (phase == FadeMode.In || phase == FadeMode.Out)
+				Trace.Write("gui slide " + (phase == FadeMode.In ? "in" : "out"), $"{index + 1}/{l.List.Count} on {s.GameObject.Name}");
+			s.FadeEvent?.Invoke(phase, (uint)index);
 		}
 
-		/// <summary>A frame of a playing slide list: fade in, display, fade out, then the invisible time before the next.</summary>
+		/// <summary>A frame of a playing slide list: fade in, display (Wait), fade out, invisible time, then the next slide.</summary>
 		static void Step(ImageSlide s)
 		{
 			var l = Of(s);
-			if (!l.Playing || l.Paused)
+			if (!l.Running || l.Paused)
 				return;
 			var slide = l.List[l.Index];
 			l.Time += Clock.Step;
-			if (!l.Out && l.Time >= slide.FadeTime + slide.DisplayTime)
-				FadeOut(s, l);
-			if (l.Out && l.Time >= slide.FadeTime * 2 + slide.DisplayTime + slide.InvisibleTime)
-				Show(s, l, l.Index + 1);
-		}
-
-		static void FadeOut(ImageSlide s, Slides l)
-		{
-			var slide = l.List[l.Index];
-			l.Out = true;
-			l.Time = Math.Max(l.Time, slide.FadeTime + slide.DisplayTime);
-			s.FadeEvent?.Invoke(FadeMode.Out, (uint)l.Index);
+			switch (l.Phase)
+			{
+				case FadeMode.In when l.Time >= slide.FadeTime:
+					Show(s, l, l.Index, FadeMode.Wait);
+					s.FadeEvent?.Invoke(FadeMode.FadeInBlackEnd, (uint)l.Index);
+					break;
+				case FadeMode.Wait when l.Time >= slide.DisplayTime:
+					Show(s, l, l.Index, FadeMode.Out);
+					break;
+				case FadeMode.Out when l.Time >= slide.FadeTime:
+					Show(s, l, l.Index, FadeMode.Invisible);
+					s.FadeEvent?.Invoke(FadeMode.FadeOutBlackEnd, (uint)l.Index);
+					break;
+				case FadeMode.Invisible when l.Time >= slide.InvisibleTime:
+					Show(s, l, l.Index + 1, FadeMode.In);
+					break;
+			}
 		}
 
 		internal static void Register()
@@ -170,16 +180,17 @@ namespace StandIn
 			});
 			Dispatcher.On(s + "getFadeTextureList", (self, a) => Of((ImageSlide)self).List[(int)(ulong)a[0]]);
 			Dispatcher.On(s + "setFadeTextureList", (self, a) => { Of((ImageSlide)self).List[(int)(ulong)a[0]] = (ImageSlideObject)a[1]; return null; });
-			Dispatcher.On(s + "fadeIn", (self, a) => { Show((ImageSlide)self, Of((ImageSlide)self), (int)(uint)a[0]); return null; });
-			Dispatcher.On(s + "get_Playing", (self, a) => Of((ImageSlide)self).Playing);
+			Dispatcher.On(s + "fadeIn", (self, a) => { Show((ImageSlide)self, Of((ImageSlide)self), (int)(uint)a[0], FadeMode.In); return null; });
+			Dispatcher.On(s + "fadeOut", (self, a) => { Show((ImageSlide)self, Of((ImageSlide)self), (int)(uint)a[0], FadeMode.Out); return null; });
+			Dispatcher.On(s + "get_Playing", (self, a) => Of((ImageSlide)self) is Slides l && l.Running && !l.Paused);
 			Dispatcher.On(s + "pause", (self, a) => { Of((ImageSlide)self).Paused = true; return null; });
 			Dispatcher.On(s + "resume", (self, a) => { Of((ImageSlide)self).Paused = false; return null; });
 			Dispatcher.On(s + "update", (self, a) => { Step((ImageSlide)self); return null; });
 			Dispatcher.On(s + "skip", (self, a) =>
 			{
 				var l = Of((ImageSlide)self);
-				if (l.Playing && !l.Out && (a.Length == 0 || (uint)a[0] == l.Index))
-					FadeOut((ImageSlide)self, l);
+				if (l.Running && (l.Phase == FadeMode.In || l.Phase == FadeMode.Wait) && (a.Length == 0 || (uint)a[0] == l.Index))
+					Show((ImageSlide)self, l, l.Index, FadeMode.Out);
 				return null;
 			});
 		}

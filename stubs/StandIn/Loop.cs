@@ -45,8 +45,10 @@ namespace StandIn
 			foreach (var b in Running())
 				if (World.Of(b)?.Awoken == true && enabled.Add(b))
 					Call(b, p => true, p => p.OnEnabled = true, b.onEnable, "onEnable");
-			foreach (var b in Running())
-				Call(b, p => p.Awoken && !p.Started, p => p.Started = true, b.start, "start");
+			// a start may set going objects whose behaviours then start in this frame too
+			for (var waiting = Unstarted(); waiting.Count > 0; waiting = Unstarted())
+				foreach (var b in waiting)
+					Call(b, p => p.Awoken && !p.Started, p => p.Started = true, b.start, "start");
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.update, "update");
 			foreach (var b in Running())
@@ -60,6 +62,11 @@ namespace StandIn
 
 		/// <summary>Runs an action at the end of the next frame, as the engine finishes a state a frame later.</summary>
 		public static void Later(Action action) { next.Add(action); }
+
+		static List<Behavior> Unstarted()
+		{
+			return Running().Where(b => World.Of(b) is World.Part p && p.Awoken && !p.Started).ToList();
+		}
 
 		/// <summary>The enabled behaviours of the running GameObjects, in UpdateOrder.</summary>
 		static List<Behavior> Running()

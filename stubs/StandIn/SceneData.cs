@@ -5,12 +5,13 @@
 //   object NAME [folder=PATH] [tag=TAG] [parent=NAME] [update=false]   a GameObject
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
+//         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
-// type: text, number, bool, enum name, a via.Prefab's path, or a GameObjectRef's object name (in
-// the same scene or prefab). A class that is not in the build is left out, and stderr says so.
+// type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
+// the same scene or prefab), or a list of those, comma-separated. A class that is not in the build is left out, and stderr says so.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,8 +23,8 @@ namespace StandIn
 {
 	public static class SceneData
 	{
-		sealed class Item { public string Field; public Dictionary<string, string> Values; }
-		sealed class Comp { public string Type; public Dictionary<string, string> Values; public readonly List<Item> Items = new List<Item>(); }
+		class Item { public string Field; public Dictionary<string, string> Values; public readonly List<Item> Items = new List<Item>(); }
+		sealed class Comp : Item { public string Type; }
 		sealed class Obj
 		{
 			public string Name;
@@ -47,7 +48,8 @@ namespace StandIn
 				var words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 				if (words.Length == 0)
 					continue;
-				var values = Pairs(words.Skip(words[0] == "+" ? 2 : 1));
+				int depth = words[0].Trim('+').Length == 0 ? words[0].Length : 0;
+				var values = Pairs(words.Skip(depth > 0 ? 2 : 1));
 				if (words[0] == "folder")
 					World.AddFolder(words[1], !values.TryGetValue("active", out string active) || bool.Parse(active));
 				else if (words[0] == "prefab")
@@ -56,8 +58,13 @@ namespace StandIn
 					objs.Add(new Obj { Name = words[1], Options = Pairs(words.Skip(2)) });
 				else if (words[0] == "gui")
 					objs.Last().Gui = values;
-				else if (words[0] == "+")
-					objs.Last().Comps.Last().Items.Add(new Item { Field = words[1], Values = values });
+				else if (depth > 0)
+				{
+					Item under = objs.Last().Comps.Last();
+					for (int d = 1; d < depth; d++)
+						under = under.Items.Last();
+					under.Items.Add(new Item { Field = words[1], Values = values });
+				}
 				else
 					objs.Last().Comps.Add(new Comp { Type = words[0], Values = values });
 			}
@@ -115,9 +122,7 @@ namespace StandIn
 						continue;
 					if (comp is via.gui.GUI gui)
 						Gui.Define(gui, prefab ?? objs[i].Name, objs[i].Gui);
-					set.Add(() => Fill(comp, c.Values, made));
-					foreach (var item in c.Items)
-						set.Add(() => Add(comp, item, made));
+					set.Add(() => Fill(comp, c, made));
 				}
 			foreach (var s in set)
 				s();
@@ -132,23 +137,22 @@ namespace StandIn
 			return type;
 		}
 
-		static void Fill(object target, Dictionary<string, string> values, Dictionary<string, GameObject> made)
+		/// <summary>Sets the fields an entry names and adds its items to the lists they name.</summary>
+		static void Fill(object target, Item entry, Dictionary<string, GameObject> made)
 		{
-			foreach (var pair in values)
+			foreach (var pair in entry.Values)
 			{
 				var (type, set) = Member(target.GetType(), pair.Key);
 				set(target, Value(type, pair.Value, made));
 			}
-		}
-
-		/// <summary>Adds an item to a list field or property (a List&lt;T&gt; or an engine list wrapper).</summary>
-		static void Add(object target, Item item, Dictionary<string, GameObject> made)
-		{
-			object list = Get(target, item.Field);
-			var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
-			var value = Activator.CreateInstance(add.GetParameters()[0].ParameterType, true);
-			Fill(value, item.Values, made);
-			add.Invoke(list, new[] { value });
+			foreach (var item in entry.Items)
+			{
+				object list = Get(target, item.Field);
+				var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
+				var value = Activator.CreateInstance(add.GetParameters()[0].ParameterType, true);
+				Fill(value, item, made);
+				add.Invoke(list, new[] { value });
+			}
 		}
 
 		static object Get(object target, string name)
@@ -192,6 +196,13 @@ namespace StandIn
 				object r = new GameObjectRef();
 				typeof(GameObjectRef).GetField("mID", Members).SetValue(r, World.IdOf(made[text]));
 				return r;
+			}
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				var list = (System.Collections.IList)Activator.CreateInstance(type);
+				foreach (string part in text.Split(','))
+					list.Add(Value(type.GetGenericArguments()[0], part, made));
+				return list;
 			}
 			return Convert.ChangeType(text, type, System.Globalization.CultureInfo.InvariantCulture);
 		}
