@@ -5,9 +5,13 @@
 // slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
-// trace shows each fade in and out.
+// trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
+// typed by "LIST/item/CHILD" in the asset) and, in the GUI system's frame, moves its selection on
+// its input check.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using via;
 using via.gui;
 
@@ -55,12 +59,18 @@ namespace StandIn
 			var a = Of(gui);
 			if (a.Made.TryGetValue(path, out var made))
 				return made;
-			if (!a.Types.TryGetValue(path, out string name))
+			if (!a.Types.TryGetValue(path, out string name) && !a.Types.TryGetValue(Regex.Replace(path, @"/item\d+", "/item"), out name))
 				return null;
 			var type = Type.GetType("via.gui." + name + ", via") ?? Type.GetType(name + ", via");
 			var e = (PlayObject)Activator.CreateInstance(type, true);
 			elements[e] = (gui, path);
 			return a.Made[path] = e;
+		}
+
+		/// <summary>" on NAME" for an element of a GUI asset: the name of the GameObject that shows it.</summary>
+		internal static string On(object element)
+		{
+			return elements.TryGetValue(element, out var e) ? $" ({e.Path} on {e.Gui.GameObject?.Name})" : "";
 		}
 
 		static string Owner(object view)
@@ -119,6 +129,45 @@ namespace StandIn
 			}
 		}
 
+		/// <summary>The items of a scroll list, ItemMax of them ("LIST/itemN" in its asset), made when first asked for.</summary>
+		static SelectItem[] Items(ScrollList list)
+		{
+			var (gui, path) = elements[list];
+			var items = new SelectItem[list.ItemMax];
+			for (int i = 0; i < items.Length; i++)
+			{
+				items[i] = (SelectItem)Element(gui, path + "/item" + i);
+				items[i].ListIndex = i;
+			}
+			return items;
+		}
+
+		/// <summary>The GUI system's frame: an interactive scroll list of an enabled GUI on a running object moves its selection
+		/// when its input check (or the GUI system's default) asks for the next or previous item.</summary>
+		internal static void Frame()
+		{
+			foreach (var (list, (gui, path)) in elements.Select(e => (e.Key as ScrollList, e.Value)).Where(e => e.Item1 != null).ToList())
+			{
+				if (!list.Interactive || !gui.Enabled || gui.GameObject?.Update != true || list.ItemMax == 0)
+					continue;
+				Func<ListInputDirection, bool> asked = d => list.InputCheckEvent?.Invoke(list, d) ?? GUISystem.DefaultListInputCheckEvent?.Invoke(d) ?? false;
+				int step = asked(ListInputDirection.Down) ? 1 : asked(ListInputDirection.Up) ? -1 : 0;
+				int to = list.SelectedIndex + step;
+				if (step == 0 || !list.Loop && (to < 0 || to >= list.ItemMax))
+					continue;
+				list.SelectedIndex = (to + (int)list.ItemMax) % (int)list.ItemMax;
+				Trace.Write("gui select", $"{path} item {list.SelectedIndex} on {gui.GameObject.Name}");
+				try
+				{
+					list.SelectionChanged?.Invoke(list);
+				}
+				catch (Exception e)
+				{
+					Loop.Fault("via.gui.ScrollList::SelectionChanged", e);
+				}
+			}
+		}
+
 		internal static void Register()
 		{
 			const string g = "via.gui.GUI::";
@@ -165,6 +214,11 @@ namespace StandIn
 					Trace.Write("gui " + e.Gui.GameObject?.Name, e.Path + " " + a[0]);
 				return null;
 			});
+
+			const string l = "via.gui.ScrollList::";
+			Dispatcher.On(l + "get_Items", (self, a) => Items((ScrollList)self));
+			Dispatcher.On(l + "get_SelectedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault(((ScrollList)self).SelectedIndex));
+			Dispatcher.On(l + "getSpecifiedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault((int)a[0]));
 
 			const string s = "via.gui.ImageSlide::";
 			Dispatcher.On(s + "getFadeTextureListCount", (self, a) => (ulong)Of((ImageSlide)self).List.Count);

@@ -1,8 +1,8 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, then calls
 // onLoad, awake, onEnable, start, update and lateUpdate of every enabled Behavior on a running
 // GameObject, in the order of via.attribute.UpdateOrderAttribute (lowest first, 0 when absent);
-// a behaviour created during a frame is awoken the next frame, before its start; what the engine
-// finishes a frame later (Later) runs after lateUpdate;
+// a behaviour created during a frame is awoken the next frame, before its start; then the GUI
+// system's frame (Gui.cs); what the engine finishes a frame later (Later) runs after it;
 // onDisable when a behaviour stops running, and onDisable, onDestroy and onUnload when it is
 // destroyed. An exception thrown by a behaviour is written to stderr and kept in Faults, and the
 // frame goes on, as an engine does.
@@ -53,10 +53,18 @@ namespace StandIn
 				Call(b, p => p.Started, p => { }, b.update, "update");
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.lateUpdate, "lateUpdate");
+			Gui.Frame();
 			var due = later;
 			(later, next) = (next, new List<Action>());
 			foreach (var action in due)
-				action();
+				try
+				{
+					action();
+				}
+				catch (Exception e)
+				{
+					Fault("a state finished", e);
+				}
 			Clock.Frame++;
 		}
 
@@ -118,13 +126,19 @@ namespace StandIn
 			}
 			catch (Exception e)
 			{
-				while (e is TargetInvocationException && e.InnerException != null)
-					e = e.InnerException;
-				string fault = $"{b.GetType().FullName}::{name}: {e.GetType().Name}: {e.Message}";
-				lock (Faults)
-					Faults.Add(fault);
-				Console.Error.WriteLine($"[{Clock.Frame}] {fault}\n{e.StackTrace}");
+				Fault($"{b.GetType().FullName}::{name}", e);
 			}
+		}
+
+		/// <summary>Keeps and reports what the game's code threw when the engine called it.</summary>
+		internal static void Fault(string callee, Exception e)
+		{
+			while (e is TargetInvocationException && e.InnerException != null)
+				e = e.InnerException;
+			string fault = $"{callee}: {e.GetType().Name}: {e.Message}";
+			lock (Faults)
+				Faults.Add(fault);
+			Console.Error.WriteLine($"[{Clock.Frame}] {fault}\n{e.StackTrace}");
 		}
 	}
 }

@@ -1,7 +1,10 @@
 // Engine stand-in for what a player would see or hear: the GUI text and messages set, the sound
-// triggers posted and the scene or folder changes, one line each on stdout, "[frame] what: detail".
+// triggers posted and the scene or folder changes, one line each on stdout, "[frame] what: detail";
+// a message id shows as the name the game's code gives it.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace StandIn
 {
@@ -12,6 +15,16 @@ namespace StandIn
 			Console.WriteLine($"[{Clock.Frame}] {what}: {detail}");
 		}
 
+		static Dictionary<Guid, string> messages;
+
+		/// <summary>A message id by the name the game's code gives it (via.gui.MsgID); the stand-in has no message text.</summary>
+		static string MessageName(Guid id)
+		{
+			messages ??= (Type.GetType("via.gui.MsgID, app")?.GetFields(BindingFlags.Public | BindingFlags.Static) ?? Array.Empty<FieldInfo>())
+				.Where(f => f.FieldType == typeof(Guid)).GroupBy(f => (Guid)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
+			return messages.TryGetValue(id, out string n) ? n : id.ToString();
+		}
+
 		/// <summary>Sees every call the dispatcher gets and writes those a player would notice.</summary>
 		internal static void Watch(string name, object self, object[] args)
 		{
@@ -20,7 +33,7 @@ namespace StandIn
 			int sep = name.IndexOf("::");
 			string member = name.Substring(sep + 2);
 			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId"))
-				Write("gui " + name.Substring(8, sep - 8), args[0]);
+				Write("gui " + name.Substring(8, sep - 8), (args[0] is Guid id ? MessageName(id) : args[0]) + Gui.On(self));
 			else if (name.StartsWith("via.wwise.") && (member.StartsWith("trigger") || member.StartsWith("postEvent")))
 			{
 				var id = args.FirstOrDefault(a => a is uint || a is string);
