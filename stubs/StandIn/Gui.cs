@@ -6,8 +6,8 @@
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
-// typed by "LIST/item/CHILD" in the asset) and, in the GUI system's frame, moves its selection on
-// its input check.
+// typed by "LIST/item/CHILD" in the asset), a SimpleList the "LIST/itemN" its asset names; in the
+// GUI system's frame an interactive list moves its selection on its input check.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -142,30 +142,52 @@ namespace StandIn
 			return items;
 		}
 
-		/// <summary>The GUI system's frame: an interactive scroll list of an enabled GUI on a running object moves its selection
-		/// when its input check (or the GUI system's default) asks for the next or previous item.</summary>
+		/// <summary>The GUI system's frame: an interactive list (ScrollList, SimpleList) of an enabled GUI on a running object
+		/// moves its selection when its input check (or the GUI system's default) asks for the next or previous item.</summary>
 		internal static void Frame()
 		{
-			foreach (var (list, (gui, path)) in elements.Select(e => (e.Key as ScrollList, e.Value)).Where(e => e.Item1 != null).ToList())
+			foreach (var (element, (gui, path)) in elements.Select(e => (e.Key, e.Value)).ToList())
 			{
-				if (!list.Interactive || !gui.Enabled || gui.GameObject?.Update != true || list.ItemMax == 0)
-					continue;
-				Func<ListInputDirection, bool> asked = d => list.InputCheckEvent?.Invoke(list, d) ?? GUISystem.DefaultListInputCheckEvent?.Invoke(d) ?? false;
-				int step = asked(ListInputDirection.Down) ? 1 : asked(ListInputDirection.Up) ? -1 : 0;
-				int to = list.SelectedIndex + step;
-				if (step == 0 || !list.Loop && (to < 0 || to >= list.ItemMax))
-					continue;
-				list.SelectedIndex = (to + (int)list.ItemMax) % (int)list.ItemMax;
-				Trace.Write("gui select", $"{path} item {list.SelectedIndex} on {gui.GameObject.Name}");
-				try
-				{
-					list.SelectionChanged?.Invoke(list);
-				}
-				catch (Exception e)
-				{
-					Loop.Fault("via.gui.ScrollList::SelectionChanged", e);
-				}
+				if (element is ScrollList scroll)
+					Move(scroll, gui, path, (int)scroll.ItemMax, scroll.Loop, scroll.SelectedIndex, i => scroll.SelectedIndex = i,
+						d => scroll.InputCheckEvent?.Invoke(scroll, d), () => scroll.SelectionChanged?.Invoke(scroll));
+				else if (element is SimpleList simple)
+					Move(simple, gui, path, Items(simple).Length, simple.Loop, (int)simple.SelectedIndex, i => simple.SelectedIndex = (uint)i,
+						d => simple.InputCheckEvent?.Invoke(simple, d), () => simple.SelectionChanged?.Invoke(simple));
 			}
+		}
+
+		static void Move(Control list, GUI gui, string path, int count, bool loop, int at, Action<int> select, Func<ListInputDirection, bool?> check, Action changed)
+		{
+			if (!list.Interactive || !gui.Enabled || gui.GameObject?.Update != true || count == 0)
+				return;
+			Func<ListInputDirection, bool> asked = d => check(d) ?? GUISystem.DefaultListInputCheckEvent?.Invoke(d) ?? false;
+			int step = asked(ListInputDirection.Down) ? 1 : asked(ListInputDirection.Up) ? -1 : 0;
+			if (step == 0 || !loop && (at + step < 0 || at + step >= count))
+				return;
+			select((at + step + count) % count);
+			Trace.Write("gui select", $"{path} item {(at + step + count) % count} on {gui.GameObject.Name}");
+			try
+			{
+				changed();
+			}
+			catch (Exception e)
+			{
+				Loop.Fault("via.gui list SelectionChanged", e);
+			}
+		}
+
+		/// <summary>The items of a simple list: its asset's "LIST/itemN" elements.</summary>
+		static SelectItem[] Items(SimpleList list)
+		{
+			var (gui, path) = elements[list];
+			var items = new List<SelectItem>();
+			for (int i = 0; Of(gui).Types.ContainsKey(path + "/item" + i); i++)
+			{
+				items.Add((SelectItem)Element(gui, path + "/item" + i));
+				items[i].ListIndex = i;
+			}
+			return items.ToArray();
 		}
 
 		internal static void Register()
@@ -219,6 +241,7 @@ namespace StandIn
 			Dispatcher.On(l + "get_Items", (self, a) => Items((ScrollList)self));
 			Dispatcher.On(l + "get_SelectedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault(((ScrollList)self).SelectedIndex));
 			Dispatcher.On(l + "getSpecifiedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault((int)a[0]));
+			Dispatcher.On("via.gui.SimpleList::get_Items", (self, a) => Items((SimpleList)self));
 
 			const string s = "via.gui.ImageSlide::";
 			Dispatcher.On(s + "getFadeTextureListCount", (self, a) => (ulong)Of((ImageSlide)self).List.Count);

@@ -57,7 +57,8 @@ namespace StandIn
 				else if (words[0] == "object")
 					objs.Add(new Obj { Name = words[1], Options = Pairs(words.Skip(2)) });
 				else if (words[0] == "gui")
-					objs.Last().Gui = values;
+					foreach (var pair in values)
+						(objs.Last().Gui ??= new Dictionary<string, string>())[pair.Key] = pair.Value;
 				else if (depth > 0)
 				{
 					Item under = objs.Last().Comps.Last();
