@@ -96,6 +96,24 @@ namespace app
 
             [DataMember]
             public InCameraCondition inCameraCondition = new InCameraCondition();
+
+            /// <summary>
+            /// Self-suspend (Molded enemies): with isUseSelfSuspend the enemy suspends itself when
+            /// it has seen its target for no longer than selfSuspendTime. It waits the reserve time
+            /// first: selfSuspendReserveTimeEvenOnce until it has once suspended itself,
+            /// selfSuspendReserveTime after that.
+            /// </summary>
+            [DataMember]
+            public bool isUseSelfSuspend = false;
+
+            [DataMember]
+            public float selfSuspendTime = 0f;
+
+            [DataMember]
+            public float selfSuspendReserveTime = 0f;
+
+            [DataMember]
+            public float selfSuspendReserveTimeEvenOnce = 0f;
         }
 
         [Serializable]
