@@ -63,7 +63,7 @@ namespace app
         {
             // Every damage becomes the Damage action. The pending damage is then dropped so it is
             // not handled again.
-            myCommandActionController.requestCommandAction(new ActionCode((int)Em8510.Action.Type.Damage));
+            myCommandActionController.requestCommandAction(new ActionCode((int)Em8510.Action.ActionNo.Damage));
             forgetDamage();
         }
 

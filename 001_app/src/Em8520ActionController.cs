@@ -98,7 +98,7 @@ namespace app
 
         protected override void requestDamageAction(ResistResultSet resultSet)
         {
-            myCommandActionController.requestCommandAction(new ActionCode((int)Em8520.Action.Type.Damage));
+            myCommandActionController.requestCommandAction(new ActionCode((int)Em8520.Action.ActionNo.Damage));
             forgetDamage();
             // Resistance is reset after each damage reaction.
             enemyResistController.resetAll(true, true);
@@ -106,7 +106,7 @@ namespace app
 
         protected override void requestDeadAction()
         {
-            myCommandActionController.requestCommandAction(new ActionCode((int)Em8520.Action.Type.Dead));
+            myCommandActionController.requestCommandAction(new ActionCode((int)Em8520.Action.ActionNo.Dead));
         }
 
         void updateAdjustScale()

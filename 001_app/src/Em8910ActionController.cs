@@ -175,10 +175,10 @@ namespace app {
 				return;
 			}
 
-			// On death only the lower-left move tentacle and the attack tentacles request an
-			// action here; the other types request nothing.
-			if(this.MyStatus.tentacleType == Em8910Think.TentacleType.MoveLowerLeft) {
-				this.myCommandActionController.requestCommandAction(new ActionCode((Int32)app.Em8910.Action.ActionNo.MoveDeadRight));
+			// On death a move tentacle plays its Dead action (Recover brings it back) and an attack
+			// tentacle ends its attack ready.
+			if(this.MyStatus.tentacleType == Em8910Think.TentacleType.MoveTentacle) {
+				this.myCommandActionController.requestCommandAction(new ActionCode((Int32)app.Em8910.Action.ActionNo.Dead));
 				return;
 			}
 			if (this.MyStatus.tentacleType == Em8910Think.TentacleType.AttackTentacle) {

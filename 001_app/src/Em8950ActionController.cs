@@ -87,7 +87,7 @@ namespace app
         {
             // Small hits play an additive damage blend with 40 as the first argument, and the
             // enemy does not change action.
-            MyOverrideActionController.setAddBlendAction(40, (uint)Em8950.Param.ActionID.DAMAGE_SMALL);
+            MyOverrideActionController.setAddBlendAction(40, (int)Em8950.Param.ActionID.DAMAGE_SMALL);
             checkRequestWeakPointEffect(resultSet);
             this.forgetDamage();
         }
@@ -100,7 +100,7 @@ namespace app
             // it can build up again.
             if (resultSet.resistType == EnemyResistParameter.EnemyResistType.Large)
             {
-                this.myCommandActionController.requestCommandAction((uint)Action.Type.Damage);
+                this.myCommandActionController.requestCommandAction(new ActionCode((int)Em8950.Action.ActionNo.Damage));
                 this.enemyResistController.reset(EnemyResistParameter.EnemyResistType.Large, false);
             }
             else

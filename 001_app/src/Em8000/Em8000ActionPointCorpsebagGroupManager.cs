@@ -116,7 +116,7 @@ namespace app.Em8000
 			// The callback moves to the next group, wrapping to 0, then rebuilds the nearest table
 			// from every group's latest result; it clears the pending flag even when the array is
 			// empty.
-			Action<PathQueryReport> handlerQueryPath = delegate(PathQueryReport report)
+			QueryReport handlerQueryPath = delegate(PathQueryReport report)
 			{
 				lock (LockObj)
 				{

@@ -315,7 +315,7 @@ namespace app.Em8000
             {
                 this.hasPath = true;
                 // 引き寄せ先ノード
-                NodeInfo nodeInfo = pathInfo.Node[ pathInfo.getNodeCount() - 1 ];
+                NodeInfo nodeInfo = pathInfo.Node[ (int)pathInfo.getNodeCount() - 1 ];
 
                 this.nodePos = nodeInfo.Pos;
                 this.pointPos = this.GameObject.Transform.Position;

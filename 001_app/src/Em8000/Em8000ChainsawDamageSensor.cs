@@ -104,9 +104,9 @@ namespace app.Em8000
             }
 
             EquipManager equipManager = record.DamageInfo.attackOwner != null ? record.DamageInfo.attackOwner.getComponent<EquipManager>() : null;
-            // Only the right-hand weapon is checked. A missing EquipManager gives Unknown, which
+            // Only the right-hand weapon is checked. A missing EquipManager gives Etc, which
             // fails the check below.
-            WeaponID weaponId = equipManager != null ? equipManager.getEquipWeaponId( CharacterDefine.Hand.Right ) : WeaponID.Unknown;
+            WeaponID weaponId = equipManager != null ? equipManager.getEquipWeaponId( CharacterDefine.Hand.Right ) : WeaponID.Etc;
 
             if ( weaponId != WeaponID.ChainSaw )
             {

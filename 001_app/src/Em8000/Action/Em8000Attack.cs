@@ -778,7 +778,7 @@ namespace app.Em8000.Action
                     // Blow and two-part attacks keep the FBIK delay-frame queue. end() clears the
                     // flag and force-resets the queue.
                     MyAction.Em8000ActionStatus.IsKeepDelayFrame = true;
-                    MyAction.Em8000Routine.call(Action.Em8000RoutineClass.Routine.SyncScissorsMotion, 0f);
+                    MyAction.Em8000Routine.call(Em8000RoutineClass.Routine.SyncScissorsMotion, 0f);
                     break;
 
                 case Action.Em8000Attack.Type.DownAttackF:
@@ -1329,23 +1329,5 @@ namespace app.Em8000.Action
         {
         }
 
-        /// <summary>
-        /// Counts the squat-avoid achievement: the player is crouching within the achievement's
-        /// avoid distance of this enemy when the track asks for the check.
-        /// </summary>
-        private void checkAchievementAvoidBySquat()
-        {
-            var achievement = SingletonBehavior<Achievement>.Instance;
-            if (achievement == null || MyPlayerStatus == null || MyPlayerStatus.isCrouch == false) return;
-
-            var player = GameManager.getPlayer();
-            if (player == null || MathEx.distance(player, MyGameObject) > achievement.avoidInTheSquatDistance) return;
-
-            achievement.addCount(Achievement.VariablesTagID.CountOfAvoidBySquat);
-            if (SingletonBehavior<Telemetry>.Instance != null)
-            {
-                SingletonBehavior<Telemetry>.Instance.addCountOthers(Telemetry.OtherCountType.CountOfAvoidInTheSquat);
-            }
-        }
     }
 }

@@ -376,7 +376,7 @@ namespace app.Em8000.Action
             MyAction.Em8000Routine.call(Em8000RoutineClass.Routine.ResetMotionFsmVariables);
 
             // motion速度リセット
-            MyAction.resetMotionSpeed(Em3000ActionController.MotionSpeedControlGroup.Attack);
+            MyAction.resetMotionSpeed(app.Em3000.Em3000ActionController.MotionSpeedControlGroup.Attack);
 
             MyAction.Em8000ActionStatus.IsCountDamage = false;
             MyAction.Em8000ActionStatus.DamageCount = 0;
@@ -809,13 +809,13 @@ namespace app.Em8000.Action
                     MyAction.Em8000ActionStatus.IsKneeDownAttackAble = false;
                     MyAction.setVerticalToGround(false);
                     MyAction.Em8000ActionStatus.IsKneeDownAttack = false;
-                    MyAction.resetMotionSpeed(Em3000ActionController.MotionSpeedControlGroup.Attack);
+                    MyAction.resetMotionSpeed(app.Em3000.Em3000ActionController.MotionSpeedControlGroup.Attack);
                     break;
                 case State.Attack:
                     MyAction.Em8000ActionStatus.IsKneeDownAttackAble = false;
                     MyAction.setVerticalToGround(false);
                     MyAction.Em8000ActionStatus.IsKneeDownAttack = false;
-                    MyAction.resetMotionSpeed(Em3000ActionController.MotionSpeedControlGroup.Attack);
+                    MyAction.resetMotionSpeed(app.Em3000.Em3000ActionController.MotionSpeedControlGroup.Attack);
                     break;
                 case State.Damage:
                     // Leaving Damage reopens the counterattack window and clears the damage

@@ -74,5 +74,36 @@ namespace app.Em8100.Action
             });
             return isSeqEnd;
         }
+            private SequenceTrackObject.Em8100Track Em8100Track = new SequenceTrackObject.Em8100Track();
+
+        /// <summary>
+        /// Reads one flag of the Em8100 track on the layer: true while a set track has it on; false
+        /// without a sequence controller.
+        /// </summary>
+        private bool isSeq(int layerIndex, System.Func<SequenceTrackObject.Em8100Track, bool> flag)
+        {
+            if (MySequenceController == null)
+            {
+                return false;
+            }
+
+            bool isSeq = false;
+            MySequenceController.foreachTrackObj<SequenceTrackObject.Em8100Track>(layerIndex, Em8100Track, track =>
+            {
+                if (track.IsSet && flag(track))
+                {
+                    isSeq = true;
+                }
+            });
+            return isSeq;
+        }
+
+        protected bool isSeqNearlyEnd(int layerIndex) { return isSeq(layerIndex, t => t.IsSeqNearlyEnd); }
+        protected bool isSeqCombo(int layerIndex) { return isSeq(layerIndex, t => t.IsSeqCombo); }
+        protected bool isSeqPosition(int layerIndex) { return isSeq(layerIndex, t => t.IsSeqPosition); }
+        protected bool isSeqAngle(int layerIndex) { return isSeq(layerIndex, t => t.IsSeqAngle); }
+        protected bool isSeqCollision(int layerIndex) { return isSeq(layerIndex, t => t.IsSeqCollision); }
+        protected bool isSeqDamage(int layerIndex) { return isSeq(layerIndex, t => t.IsSeqDamage); }
+        protected bool isSeqSplash(int layerIndex) { return isSeq(layerIndex, t => t.IsSeqSplash); }
     }
 }

@@ -76,7 +76,7 @@ namespace app.Em8510.Goal
             base.activateOwn();
 
             AI.CommonGoal.Action appear = new AI.CommonGoal.Action();
-            appear.ActionCode = new ActionCode((int)Em8510.Action.Type.Appear);
+            appear.ActionCode = new ActionCode((int)Em8510.Action.ActionNo.Appear);
             SubGoalUpdater.addBasicGoal(appear);
         }
 
@@ -97,7 +97,7 @@ namespace app.Em8510.Goal
             base.activateOwn();
 
             AI.CommonGoal.Action idle = new AI.CommonGoal.Action();
-            idle.ActionCode = new ActionCode((int)Em8510.Action.Type.Idle);
+            idle.ActionCode = new ActionCode((int)Em8510.Action.ActionNo.Idle);
             SubGoalUpdater.addBasicGoal(idle);
         }
 
@@ -124,7 +124,7 @@ namespace app.Em8510.Goal
             base.activateOwn();
 
             AI.CommonGoal.Action action = new AI.CommonGoal.Action();
-            action.ActionCode = new ActionCode((int)Em8510.Action.Type.Attack);
+            action.ActionCode = new ActionCode((int)Em8510.Action.ActionNo.Attack);
 
             SubGoalUpdater.addBasicGoal(action);
         }

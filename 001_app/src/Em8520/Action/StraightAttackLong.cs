@@ -1,0 +1,33 @@
+namespace app.Em8520.Action
+{
+	/// <summary>
+	/// 攻撃: plays once and ends with its motion.
+	/// </summary>
+	public class StraightAttackLong : Base
+	{
+		public override int ID
+		{
+			get { return (int)ActionNo.StraightAttackLong; }
+		}
+
+		public override int Category
+		{
+			get { return 2; }
+		}
+
+		public override bool request(ActionCode actionCode)
+		{
+			return this.requestMotionFsmState("StraightAttackLong", Tag.StraightAttackLong, 20.0f, false, 0.0f);
+		}
+
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		{
+			param.Hashes.Add(Tag.StraightAttackLong);
+		}
+
+		public class Tag
+		{
+			public static readonly uint StraightAttackLong = MotionDelegate.makeHash("StraightAttackLong");
+		}
+	}
+}

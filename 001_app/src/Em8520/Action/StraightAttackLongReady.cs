@@ -1,0 +1,33 @@
+namespace app.Em8520.Action
+{
+	/// <summary>
+	/// 攻撃: plays once and ends with its motion.
+	/// </summary>
+	public class StraightAttackLongReady : Base
+	{
+		public override int ID
+		{
+			get { return (int)ActionNo.StraightAttackLongReady; }
+		}
+
+		public override int Category
+		{
+			get { return 2; }
+		}
+
+		public override bool request(ActionCode actionCode)
+		{
+			return this.requestMotionFsmState("StraightAttackLongReady", Tag.StraightAttackLongReady, 20.0f, false, 0.0f);
+		}
+
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		{
+			param.Hashes.Add(Tag.StraightAttackLongReady);
+		}
+
+		public class Tag
+		{
+			public static readonly uint StraightAttackLongReady = MotionDelegate.makeHash("StraightAttackLongReady");
+		}
+	}
+}
