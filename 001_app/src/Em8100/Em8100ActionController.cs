@@ -530,7 +530,7 @@ namespace app.Em8100
         /// <summary>
         /// メッセージ状態.
         /// </summary>
-        private Goal.Battle.Message _MessageStatus = Goal.Battle.Message.Idle;
+        private Goal.Battle.Message _MessageStatus = Goal.Battle.Message.Non;
 
         /// <summary>
         /// メッセージディレイ終了フラグ.
@@ -2620,19 +2620,19 @@ namespace app.Em8100
             // and beam variants.
             if(IsTremorsEnd)
             {
-                code = new ActionCode(Em8100ActionTag.Code.Dead, Em8100.Action.Dead.ActionStatus.ReinforcementBeamDie);
+                code = new ActionCode(Em8100ActionTag.Code.Dead, (int)Em8100.Action.Dead.Type.Stand);
             }
-            else if(MyThink.BattleStatus == app.Em8100.Em8100Think.Status.Grab)
+            else if(MyThink.BattleStatus == Em8100Think.Status.Grab)
             {
-                code = new ActionCode(Em8100ActionTag.Code.Dead, Em8100.Action.Dead.ActionStatus.GrabDie);
+                code = new ActionCode(Em8100ActionTag.Code.Dead, (int)Em8100.Action.Dead.Type.Grab);
             }
             else if(IsBeam)
             {
-                code = new ActionCode(Em8100ActionTag.Code.Dead, Em8100.Action.Dead.ActionStatus.BeamDie);
+                code = new ActionCode(Em8100ActionTag.Code.Dead, (int)Em8100.Action.Dead.Type.Beam);
             }
             else
             {
-                code = new ActionCode(Em8100ActionTag.Code.Dead, Em8100.Action.Dead.ActionStatus.Die);
+                code = new ActionCode(Em8100ActionTag.Code.Dead, (int)Em8100.Action.Dead.Type.Ground);
             }
             
             myCommandActionController.requestCommandAction(code);
@@ -3088,7 +3088,7 @@ namespace app.Em8100
                 damageType = 18;
             }
 
-            if(MyThink.BattleStatus == app.Em8100.Em8100Think.Status.Grab)
+            if(MyThink.BattleStatus == Em8100Think.Status.Grab)
             {
                 damageType = 13;
             }

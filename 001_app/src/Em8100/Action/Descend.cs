@@ -19,7 +19,7 @@ namespace app.Em8100.Action
         {
             get
             {
-                return (int)Em8100._ActionID.Descend;
+                return (int)ActionNo.Descend;
             }
         }
 

@@ -29,7 +29,7 @@ namespace app.Em8100.Action
         {
             get
             {
-                return (int)Em8100._ActionID.Grab;
+                return (int)ActionNo.Grab;
             }
         }
 

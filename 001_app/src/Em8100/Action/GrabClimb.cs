@@ -19,7 +19,7 @@ namespace app.Em8100.Action
         {
             get
             {
-                return (int)Em8100._ActionID.GrabClimb;
+                return (int)ActionNo.GrabClimb;
             }
         }
 

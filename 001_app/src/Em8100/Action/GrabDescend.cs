@@ -16,7 +16,7 @@ namespace app.Em8100.Action
         {
             get
             {
-                return (int)Em8100._ActionID.GrabDescend;
+                return (int)ActionNo.GrabDescend;
             }
         }
 

@@ -20,7 +20,7 @@ namespace app.Em8100.Action
         {
             get
             {
-                return (int)Em8100._ActionID.GrabTurn;
+                return (int)ActionNo.GrabTurn;
             }
         }
 

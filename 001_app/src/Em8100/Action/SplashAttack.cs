@@ -41,7 +41,7 @@ namespace app.Em8100.Action
         {
             get
             {
-                return (int)Em8100._ActionID.SplashAttack;
+                return (int)ActionNo.SplashAttack;
             }
         }
 
@@ -57,7 +57,7 @@ namespace app.Em8100.Action
         //---------------------------------------------------//
         public override bool isPermitToNext(ActionCode next)
         {
-            if (next.No == (int)Em8100._ActionID.Home)
+            if (next.No == (int)ActionNo.Idle)
                 return true;
 
             if (next.No == 12)

@@ -69,12 +69,12 @@ namespace app.Em8000.Goal.Scissors
                     Em8000ScissorsGrappleBattleOfSaw sub_goal = new Em8000ScissorsGrappleBattleOfSaw();
                     // Chosen only when the player is holding one of the saw weapons listed in
                     // SawIDList.
-                    sub_goal.evaluation.addEvaluator(new IsPlayerEquip(targetIDs: SawIDList));
+                    sub_goal.evaluation.addEvaluator(new IsPlayerEquip(weaponIDList: SawIDList));
                     SubGoalUpdater.addBasicGoal(sub_goal);
                     Em8000ScissorsGrappleShogGunGuard guard = new Em8000ScissorsGrappleShogGunGuard();
                     // Needs both a guarded attack and a shotgun from ShotgunIDList.
                     guard.evaluation.addEvaluator(new IsAttackGuarded());
-                    guard.evaluation.addEvaluator(new IsPlayerEquip(targetIDs: ShotgunIDList));
+                    guard.evaluation.addEvaluator(new IsPlayerEquip(weaponIDList: ShotgunIDList));
                     SubGoalUpdater.addBasicGoal(guard);
                 }
             }
@@ -83,7 +83,7 @@ namespace app.Em8000.Goal.Scissors
                 Em8000ScissorsGrappleFinish sub_goal = new Em8000ScissorsGrappleFinish();
                 // The finish is offered only if the last attack was one of
                 // FinalTriggerAttackTypeList.
-                sub_goal.evaluation.addEvaluator(new IsLastAttackExistIn(attackTypeList: FinalTriggerAttackTypeList));
+                sub_goal.evaluation.addEvaluator(new IsLastAttackExistIn(typeList: FinalTriggerAttackTypeList));
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
@@ -127,20 +127,20 @@ namespace app.Em8000.Goal.Scissors
             {
                 if (SingletonBehavior<ObjectManager>.Instance != null)
                 {
-                    MyThink.setTarget(enemy: SingletonBehavior<ObjectManager>.Instance.getPlayer(),
-                                      reason_: EnemyThinkBase.ReasonType.Outer);
+                    MyThink.setTarget(target: SingletonBehavior<ObjectManager>.Instance.getPlayer(),
+                                      reason: EnemyThinkBase.ReasonType.Outer);
                 }
                 // This reads Context.Target after setTarget, so it depends on setTarget having
                 // filled it; with no ObjectManager the target stays null here.
-                MyAction.movementController.warp(pos: Context.Target.Transform.Position - Context.Target.Transform.AxisZ,
-                                                 newRot: Context.Target.Transform.Rotation);
+                MyAction.movementController.warp(position: Context.Target.Transform.Position - Context.Target.Transform.AxisZ,
+                                                 rotation: Context.Target.Transform.Rotation);
             }
             // switch camera operatable for final attack 
             IPlayerOrder order = Util.getCharacterOrder<IPlayerOrder>(go: Context.Target);
             // Turns off player camera control on the base layer for the finish; nothing shown here
             // turns it back on.
             order.switchCameraOperatable(isOperatable: false,
-                                         operationLayer: PlayerDefine.OperationLayer.Base);
+                                         layer: PlayerDefine.OperationLayer.Base);
             bool is_situation_camera = SingletonBehavior<CameraManager>.Instance != null ? SingletonBehavior<CameraManager>.Instance.isInCameraView(pos: Context.GameObject.Transform.Position,
                                                                                                                                                    marginScreenEx: 3.0f) : false;
             // set uses sequences to subgoals
@@ -152,12 +152,12 @@ namespace app.Em8000.Goal.Scissors
             if (is_situation_camera)
             {
                 // The in-view and out-of-view cases use different grapple choices, 13 and 14.
-                Grapple sub_goal = new Grapple(choiceIndex: 13);
+                Grapple sub_goal = new Grapple(_GrappleType: 13);
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             else
             {
-                Grapple sub_goal = new Grapple(choiceIndex: 14);
+                Grapple sub_goal = new Grapple(_GrappleType: 14);
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
@@ -199,7 +199,7 @@ namespace app.Em8000.Goal.Scissors
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
             // incertion of sub goals
             {
-                Grapple sub_goal = new Grapple(choiceIndex: 15);
+                Grapple sub_goal = new Grapple(_GrappleType: 15);
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
@@ -239,7 +239,7 @@ namespace app.Em8000.Goal.Scissors
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
             // incertion of sub goals
             {
-                Grapple sub_goal = new Grapple(choiceIndex: 16);
+                Grapple sub_goal = new Grapple(_GrappleType: 16);
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
@@ -277,9 +277,9 @@ namespace app.Em8000.Goal.Scissors
             is_desired_situation = false;
             // is_desired_situation becomes true if any set track in the highest-weight group
             // enables the chainsaw-sensed saw grapple.
-            MyAction.mySequenceController.doSomethingFromHighestWeightTrackObj<SequenceTrackObject.Em8000Track>(id: 0,
-                                                                                                               obj: track,
-                                                                                                               f: (obj) =>
+            MyAction.mySequenceController.doSomethingFromHighestWeightTrackObj<SequenceTrackObject.Em8000Track>(layer: 0,
+                                                                                                               tempObj: track,
+                                                                                                               handler: (obj) =>
                                                                                                                   {
                                                                                                                       if (obj.IsSet)
                                                                                                                       {
@@ -301,7 +301,7 @@ namespace app.Em8000.Goal.Scissors
             // incertion of sub goals
             {
                 // Uses the same grapple choice as the camera-gated saw grapple.
-                Grapple sub_goal = new Grapple(choiceIndex: 16);
+                Grapple sub_goal = new Grapple(_GrappleType: 16);
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
@@ -342,7 +342,7 @@ namespace app.Em8000.Goal.Scissors
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
             // incertion of sub goals
             {
-                Grapple sub_goal = new Grapple(choiceIndex: 17);
+                Grapple sub_goal = new Grapple(_GrappleType: 17);
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
@@ -383,7 +383,7 @@ namespace app.Em8000.Goal.Scissors
             SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
             // incertion of sub goals
             {
-                Grapple sub_goal = new Grapple(choiceIndex: 18);
+                Grapple sub_goal = new Grapple(_GrappleType: 18);
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;
@@ -423,7 +423,7 @@ namespace app.Em8000.Goal.Scissors
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
             // incertion of sub goals
             {
-                Grapple sub_goal = new Grapple(choiceIndex: 19);
+                Grapple sub_goal = new Grapple(_GrappleType: 19);
                 SubGoalUpdater.addBasicGoal(sub_goal);
             }
             return;

@@ -39,7 +39,7 @@ namespace app.Em8000.Goal.Scissors
                 // set target object
                 Target = target;
                 // set arm action rate with stick
-                MyTurnRate = MathEx.clamp01(value: turnRate);
+                MyTurnRate = MathEx.clamp01(val: turnRate);
             }
             return;
         }
@@ -178,7 +178,7 @@ namespace app.Em8000.Goal.Scissors
                 // set target object
                 Target = target;
                 // set arm action rate with stick
-                MyTurnRate = MathEx.clamp01(value: turnRate);
+                MyTurnRate = MathEx.clamp01(val: turnRate);
             }
             return;
         }
@@ -260,7 +260,7 @@ namespace app.Em8000.Goal.Scissors
                 // set target object
                 Target = target;
                 // set arm action rate with stick
-                MyTurnRate = MathEx.clamp01(value: turnRate);
+                MyTurnRate = MathEx.clamp01(val: turnRate);
             }
             return;
         }

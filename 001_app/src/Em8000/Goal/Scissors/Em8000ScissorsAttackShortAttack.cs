@@ -194,9 +194,9 @@ namespace app.Em8000.Goal.Scissors
                 sub_goal.evaluation.addEvaluator(new InRange(AITarget,
                                                                    MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort,
                                                                    false));
-                sub_goal.evaluation.addEvaluator(new IsSameHeight(obj: Context.Target,
-                                                                        heightRange: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
-                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Scissors));
+                sub_goal.evaluation.addEvaluator(new IsSameHeight(target: Context.Target,
+                                                                        threashould: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
+                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(type: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Scissors));
                 SubGoalUpdater.addInterruptGoal(sub_goal);
             }
             {
@@ -207,12 +207,12 @@ namespace app.Em8000.Goal.Scissors
                 sub_goal.evaluation.addEvaluator(new InRange(AITarget,
                                                                    MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort,
                                                                    false));
-                sub_goal.evaluation.addEvaluator(new IsSameHeight(obj: Context.Target,
-                                                                        heightRange: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
+                sub_goal.evaluation.addEvaluator(new IsSameHeight(target: Context.Target,
+                                                                        threashould: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
                 // The crazy swing also needs an active core; the plain swing's precondition needs
                 // an inactive one.
                 sub_goal.evaluation.addEvaluator(new IsCoreActive());
-                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Crazy_KneeBreak_Swing));
+                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(type: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Crazy_KneeBreak_Swing));
                 SubGoalUpdater.addInterruptGoal(sub_goal);
             }
             {
@@ -223,9 +223,9 @@ namespace app.Em8000.Goal.Scissors
                 sub_goal.evaluation.addEvaluator(new InRange(AITarget,
                                                                    MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort,
                                                                    false));
-                sub_goal.evaluation.addEvaluator(new IsSameHeight(obj: Context.Target,
-                                                                        heightRange: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
-                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Swing));
+                sub_goal.evaluation.addEvaluator(new IsSameHeight(target: Context.Target,
+                                                                        threashould: MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttackHeightRange));
+                sub_goal.evaluation.addEvaluator(new IsCheckAttackActionParameter(type: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Swing));
                 SubGoalUpdater.addInterruptGoal(sub_goal);
             }
             return;
@@ -274,7 +274,7 @@ namespace app.Em8000.Goal.Scissors
             MyAction.Em8000ActionStatus.KneeDownAttackDirection = getTargetDirection();
             if (MyThink.Em8000BattleDirective != null)
             {
-                MyAction.Em8000ActionStatus.AttackParameterUnit = MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttacAction.getActionParameterUnit(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Swing);
+                MyAction.Em8000ActionStatus.AttackParameterUnit = MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttacAction.getActionParameterUnit(type: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Short_KneeBreak_Swing);
             }
             return;
         }
@@ -301,21 +301,21 @@ namespace app.Em8000.Goal.Scissors
         {
             // Front within 90 degrees wins; otherwise the left or right test over 180 degrees is
             // used; None only when neither matches.
-            if (MathEx.isFrontDeg(pTrans: Context.GameObject.Transform,
-                                  pos: Context.Target.Transform.Position,
-                                  checkdeg: 90.0f))
+            if (MathEx.isFrontDeg(basis: Context.GameObject.Transform,
+                                  target: Context.Target.Transform.Position,
+                                  rangeY: 90.0f))
             {
                 return Action.Em8000ActionStatus.Direction.Front;
             }
-            if (MathEx.isLeftDeg(pTrans: Context.GameObject.Transform,
-                                 pos: Context.Target.Transform.Position,
-                                 checkdeg: 180.0f))
+            if (MathEx.isLeftDeg(basis: Context.GameObject.Transform,
+                                 target: Context.Target.Transform.Position,
+                                 rangeY: 180.0f))
             {
                 return Action.Em8000ActionStatus.Direction.Left;
             }
-            if (MathEx.isRightDeg(pTrans: Context.GameObject.Transform,
-                                  pos: Context.Target.Transform.Position,
-                                  checkdeg: 180.0f))
+            if (MathEx.isRightDeg(basis: Context.GameObject.Transform,
+                                  target: Context.Target.Transform.Position,
+                                  rangeY: 180.0f))
             {
                 return Action.Em8000ActionStatus.Direction.Right;
             }
@@ -354,7 +354,7 @@ namespace app.Em8000.Goal.Scissors
             MyAction.Em8000ActionStatus.KneeDownAttackType = Action.Em8000KneeDown.KneeDownAttackType.CrazyAttack;
             if (MyThink.Em8000BattleDirective != null)
             {
-                MyAction.Em8000ActionStatus.AttackParameterUnit = MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttacAction.getActionParameterUnit(target: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Crazy_KneeBreak_Swing);
+                MyAction.Em8000ActionStatus.AttackParameterUnit = MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttacAction.getActionParameterUnit(type: Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Crazy_KneeBreak_Swing);
             }
             return;
         }
