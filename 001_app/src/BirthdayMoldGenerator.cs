@@ -86,7 +86,7 @@ namespace app
             // value.
             if (SingletonBehavior<EnemyGeneratorManager>.Instance == null || this.mySpawnInfo == null) return;
 
-            SingletonBehavior<EnemyGeneratorManager>.Instance.requestResume(this.mySpawnInfo);
+            SingletonBehavior<EnemyGeneratorManager>.Instance.requestResume(this.mySpawnInfo, false);
 
             this.isGenerate = true;
         }

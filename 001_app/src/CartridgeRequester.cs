@@ -60,8 +60,8 @@ public class CartridgeRequester : DoomsBehavior {
 		if ( CartridgeData == null ) {
 			return;
 		}
-		// Falls back to the Default bullet type when no WeaponGun sits on the same object.
-		ShellManager.BulletType type = (WeaponGun != null ? (ShellManager.BulletType)WeaponGun.getBulletType() : ShellManager.BulletType.Default);
+		// Falls back to the Unknown bullet type when no WeaponGun sits on the same object.
+		ShellManager.BulletType type = (WeaponGun != null ? (ShellManager.BulletType)WeaponGun.getBulletType() : ShellManager.BulletType.Unknown);
 		vec3 position	= vec3.Zero;
 		Quaternion rotation	= Quaternion.Identity;
 		vec3 linear	= vec3.AxisZ;

@@ -81,7 +81,7 @@ namespace app {
 		public bool requestDoorClose(DoorPush door, float Speed) {
 
 			if(door != null) {
-				door.requestAutoClose(Speed, EaseType.InSine);
+				door.requestAutoClose(Speed, via.curve.EaseType.InSine, false, false);
 				return true;
 			}
 			return false;

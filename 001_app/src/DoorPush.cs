@@ -967,7 +967,7 @@ namespace app
 				setEnableTerrainCollider(flag: true);
 				if (AIMapEffectorForDoor != null)
 				{
-					AIMapEffectorForDoor.setAttribute("DoorClosed", @value: true, save: true);
+					AIMapEffectorForDoor.setAttribute("DoorClosed", true, true);
 				}
 			};
 			handler.Run = delegate
@@ -985,7 +985,7 @@ namespace app
 				setEnableTerrainCollider(flag: false);
 				if (AIMapEffectorForDoor != null)
 				{
-					AIMapEffectorForDoor.setAttribute("DoorClosed", @value: false, save: true);
+					AIMapEffectorForDoor.setAttribute("DoorClosed", false, true);
 				}
 			};
 		}
@@ -1006,7 +1006,7 @@ namespace app
 				shakeSpeed = ((0f < LockedDoorPeriod) ? ((float)Math.PI * 2f / LockedDoorPeriod) : 0f);
 				// The shake lasts Frequency × Period seconds. With the defaults, 2 × 0.14 = 0.28
 				// s, which is two full sine cycles.
-				elapsedTimer.set((float)LockedDoorFrequency * LockedDoorPeriod, isInverse: false);
+				elapsedTimer.set((float)LockedDoorFrequency * LockedDoorPeriod, false);
 				routineNo = 0;
 			};
 			handler.Run = delegate
@@ -1029,7 +1029,7 @@ namespace app
 						if (elapsedTimer.isOver)
 						{
 							// After shaking, the door holds for 0.5 s before returning to Closed.
-							elapsedTimer.set(0.5f, isInverse: false);
+							elapsedTimer.set(0.5f, false);
 							routineNo++;
 						}
 						break;
@@ -1308,11 +1308,11 @@ namespace app
 				DoorTransformController.localRotation = makeRotationAxisYDeg(deg);
 				if (AIMapEffectorForDoor != null)
 				{
-					AIMapEffectorForDoor.setAttribute("DoorOpened", @value: true, save: true);
+					AIMapEffectorForDoor.setAttribute("DoorOpened", true, true);
 				}
 				if (AIMapEffectorForDoorBody != null)
 				{
-					AIMapEffectorForDoorBody.setEnabled(isEnabled: true, isLocal: true);
+					AIMapEffectorForDoorBody.setEnabled(true, true);
 				}
 			};
 			handler.Run = delegate
@@ -1336,11 +1336,11 @@ namespace app
 				setActiveInteract(active: false);
 				if (AIMapEffectorForDoor != null)
 				{
-					AIMapEffectorForDoor.setAttribute("DoorOpened", @value: false, save: true);
+					AIMapEffectorForDoor.setAttribute("DoorOpened", false, true);
 				}
 				if (AIMapEffectorForDoorBody != null)
 				{
-					AIMapEffectorForDoorBody.setEnabled(isEnabled: false, isLocal: true);
+					AIMapEffectorForDoorBody.setEnabled(false, true);
 				}
 			};
 		}
@@ -1639,14 +1639,14 @@ namespace app
 			if (AIMapEffectorForDoor != null)
 			{
 				// These flags are reset first so the initial state sets only the ones that apply.
-				AIMapEffectorForDoor.setAttribute("Door", @value: true, save: true);
-				AIMapEffectorForDoor.setAttribute("DoorLocked", @value: false, save: true);
-				AIMapEffectorForDoor.setAttribute("DoorOpened", @value: false, save: true);
-				AIMapEffectorForDoor.setAttribute("DoorClosed", @value: false, save: true);
+				AIMapEffectorForDoor.setAttribute("Door", true, true);
+				AIMapEffectorForDoor.setAttribute("DoorLocked", false, true);
+				AIMapEffectorForDoor.setAttribute("DoorOpened", false, true);
+				AIMapEffectorForDoor.setAttribute("DoorClosed", false, true);
 			}
 			if (AIMapEffectorForDoorBody != null)
 			{
-				AIMapEffectorForDoorBody.setEnabled(isEnabled: false, isLocal: false);
+				AIMapEffectorForDoorBody.setEnabled(false, false);
 			}
 			switchInitialState();
 		}
@@ -1810,7 +1810,7 @@ namespace app
 			externalChangeStateCore();
 			if (AIMapEffectorForDoor != null)
 			{
-				AIMapEffectorForDoor.setAttribute("DoorLocked", @value: true, save: true);
+				AIMapEffectorForDoor.setAttribute("DoorLocked", true, true);
 			}
 			base.lockDoor();
 		}
@@ -1820,7 +1820,7 @@ namespace app
 			externalChangeStateCore();
 			if (AIMapEffectorForDoor != null)
 			{
-				AIMapEffectorForDoor.setAttribute("DoorLocked", @value: false, save: true);
+				AIMapEffectorForDoor.setAttribute("DoorLocked", false, true);
 			}
 			// The unlock cue plays only when the door was actually locked beforehand.
 			if (isLocked && UseUnlockSE)

@@ -178,7 +178,7 @@ namespace app {
 
                 // Only value-type items get a value text and arrows; other kinds keep the template
                 // contents.
-                if( item._ItemMode != OptionListItem.ItemMode.Value ){
+                if( item._ItemMode != OptionListItem.Mode.Normal ){
                     continue;
                 }
                 

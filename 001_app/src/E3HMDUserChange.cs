@@ -56,7 +56,7 @@ namespace app {
 
             // ButtonDown is tested as a bit mask, so START closes the menu even when other buttons
             // go down in the same frame.
-            if((GamePad.MergedDevice.ButtonDown & GamePad.Button.START) > 0) {
+            if((GamePad.MergedDevice.ButtonDown & GamePadButton.START) > 0) {
                 startClose();
             }
         }

@@ -16,7 +16,8 @@ namespace app
 		public enum DamageHitTypeEnum
 		{
 			None,
-			WeakPoint
+			WeakPoint,
+			NumPoint
 		}
 
 		public enum ZDirectionType

@@ -378,7 +378,7 @@ namespace app
                     // The next repeat is scheduled after a random interval, in frames, within the
                     // element's min to max range.
                     float f = Util.getRandF(track.PlayData.repeatIntervalFrame.getMin(), track.PlayData.repeatIntervalFrame.getMax());
-                    track.RepeatTimer.setFromFrame(f, repeatOn: false);
+                    track.RepeatTimer.setFromFrame(f, false);
                 }
             }
 

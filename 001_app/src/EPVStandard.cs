@@ -81,8 +81,8 @@ namespace app
                         tgtMat = joint.WorldMatrix;
                         tgtRot = joint.Rotation;
                         // relaxedRot takes the joint rotation only for camera-following or
-                        // world-based rotation; otherwise it stays the object's own rotation.
-                        if (elem.relationType == EPVDataBase.EffectRelationType.FollowCamera || elem.baseRotation == EPVStandardData.BaseRotationType.World)
+                        // joint-based rotation (ParentJoint, as in EPVExpertDestruction); otherwise it stays the object's own rotation.
+                        if (elem.relationType == EPVDataBase.EffectRelationType.FollowCamera || elem.baseRotation == EPVDataBase.RotateBase.ParentJoint)
                             relaxedRot = tgtRot;
                     }
                 }

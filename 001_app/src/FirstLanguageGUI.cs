@@ -168,7 +168,7 @@ namespace app
                 if (it.ListIndex < _OptionList.Items.Count)
                 {
                     OptionListItem btnData = _OptionList.Items[it.ListIndex];
-                    if (btnData._ItemMode == OptionMenu.ModeDef.MultiTex)
+                    if (btnData._ItemMode == OptionListItem.Mode.Normal)
                     {
                         Guid dispId = btnData._Items[btnData.SelectIndex].DispMessageID;
                         // An empty message id means the choice uses plain text instead of a

@@ -11,7 +11,7 @@ namespace app
 	[MenuCategory("Behavior/Level/")]
 	public class FsmParamSave : via.Behavior
 	{
-		FsmParam SaveParam = null;
+		FsmParam SaveParam = FsmParam.None;
 		public override void awake()
 		{
 		}
@@ -20,7 +20,7 @@ namespace app
 		}
 
 		/// <summary>
-		/// Stores the parameter so the same instance can be recognised later.
+		/// Stores the parameter so it can be recognised later.
 		/// </summary>
 		public void setParam(FsmParam param)
 		{
@@ -29,8 +29,7 @@ namespace app
 
 		public bool checkParam(FsmParam param)
 		{
-			// Reference comparison: true only when the same FsmParam instance was set, not an
-			// equal copy.
+			// True only when the saved parameter equals param; None means nothing is pending.
 			if (SaveParam == param)
 			{
 				return true;

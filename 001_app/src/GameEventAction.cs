@@ -138,6 +138,8 @@ namespace app
 			NoRegistContainer,
 			///<summary>オブジェクトコンテナが指定されていないが、コンテナ内に登録されている</summary>
 			RegistContainer,
+			///<summary>ターゲットの名前は設定されているが見つからない</summary>
+			NoStringExistName,
 		}
 
 		///<summary>開始からの応答制御用ハンドル</summary>

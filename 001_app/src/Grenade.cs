@@ -146,8 +146,8 @@ namespace app
                     start: (GameObject.Transform.Position - (ResidualCheckDirection * ResidualCheckMargin)),
                     dir: ResidualCheckDirection,
                     distance: (ResidualCheckDistance + (ResidualCheckMargin * 2.0f)),
-                    hitResult: ref ResidualHitResult,
-                    filterInfo: CollisionSystem.Filter.TerrainCheckDefault)) {
+                    hit: ref ResidualHitResult,
+                    filter: CollisionSystem.Filter.TerrainCheckDefault)) {
                     bool flag;
                     // Only ground and slope count as flat enough for a patch; walls, ceilings and
                     // no hit end in Sleep.

@@ -10,7 +10,7 @@ namespace app {
 		/// <summary>インタラクトイベントアクションコンポーネントを持つゲームオブジェクト</summary>
 		[via.attribute.DataMember]
 		[via.attribute.DisplayName("インタラクトイベントアクションを持つゲームオブジェクト")]
-		private GameObjectRef InteractEventActionGameObject = null;
+		private GameObjectRef InteractEventActionGameObject;
 
 		/// <summary>実行するイベント名</summary>
 		[via.attribute.DataMember]

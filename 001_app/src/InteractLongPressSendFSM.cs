@@ -27,7 +27,7 @@ namespace app
 		[DataMember]
 		private bool _IsDeactivateAtInteractEnd = false;
 		[DataMember]
-		private GameObjectRef _ItemCheckFailedFSMObj = null;
+		private GameObjectRef _ItemCheckFailedFSMObj;
 
 
 

@@ -864,7 +864,7 @@ namespace app {
 				return false;
 			}
 
-			var viewPos = checkPos.worldPos2ScreenPos(_MainCamera.ViewMatrix, _MainCamera.ProjectionMatrix, SceneManager.MainView.Size);
+			var viewPos = via.math.worldPos2ScreenPos(checkPos, _MainCamera.ViewMatrix, _MainCamera.ProjectionMatrix, SceneManager.MainView.Size);
 
 			vec2 viewRate;
 			// Ratio 0..1 across the view; with a range of 0.4 the accepted band is 0.3 to 0.7.

@@ -17,6 +17,14 @@ public class InteractObjectBase : DoomsBehavior
 		Level5 = 5,
 	}
 
+	/// <summary>
+	/// Thresholds on Lv: from InteractAuto (the top level) up an interact is auto-recommended.
+	/// </summary>
+	public static class Level
+	{
+		public const Lv InteractAuto = Lv.Level5;
+	}
+
 	public enum Type
 	{
 		None = 0,

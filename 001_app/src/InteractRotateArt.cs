@@ -205,11 +205,11 @@ namespace app
         public override void lateUpdate()
         {
             bool IsAllEnd = true;
-            int _ScreenWidth = via.SceneManager.MainView.Size.w;
-            int _ScreenHeight = via.SceneManager.MainView.Size.h;
+            int _ScreenWidth = (int)via.SceneManager.MainView.Size.w;
+            int _ScreenHeight = (int)via.SceneManager.MainView.Size.h;
             // Screen width, height and distance are read each frame but none of them feed the
             // rotation.
-            int _ScreenDist = via.SceneManager.MainView.Size.h;
+            int _ScreenDist = (int)via.SceneManager.MainView.Size.h;
             for (int num = 0; num < this.AllNum; num++)
             {
                 if (this.ArtParamList[num].IsMove)

@@ -326,7 +326,7 @@ namespace app
 		private float getRotationTargetFrame( bool isVertical, Item.ItemSlotSize slotSize )
 		{
 			// 1x1 slots never rotate.
-			if( slotSize == Item.ItemSlotSize.S1x1 ){ return 0; }
+			if( slotSize == Item.ItemSlotSize.Slot1 ){ return 0; }
 			if( isVertical == false ){ return 0; }
 			return RotationMaxFrame; 
 		}

@@ -485,7 +485,7 @@ namespace app
 		{
 			C00_Main, C01_Main, C03_1_Main, C03_2_Main, C03_3_Main, C03_4_Main, C03_5_Main,
 			C04_1_Main, C04_2_Main, C04_3_Main, FF000_Main, FF030_Main, FF040_Main, FF050_Main,
-			C07_1_Main, C07_2_Main, C07_3_Main, C07_4_Main, C08_Main, None
+			C07_1_Main, C07_2_Main, C07_3_Main, C07_4_Main, C08_Main, None, BonusGame
 		}
 	}
 }

@@ -25,6 +25,8 @@ namespace via
 
 		public vec2(Float2 v) : this(v.x, v.y) { }
 
+		public vec2(vec3 v) : this(v.x, v.y) { }
+
 		public float this[int i]
 		{
 			get

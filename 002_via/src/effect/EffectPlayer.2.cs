@@ -15,6 +15,9 @@ namespace via.effect
         Pause,
         Resume,
         Step,
+        Play,
+        Stop,
+        Fade_Stop,
     }
 
     [via.attribute.NativeType]

@@ -57,7 +57,7 @@ public abstract class ImageSlide : Behavior {
   /// <summary>
   /// Raised with the fade mode and the slide id.
   /// </summary>
-  public extern Action<FadeMode , uint> FadeEvent { get; set; }
+  public extern void__via_gui_FadeMode__u32_ FadeEvent { get; set; }
 
   /// <summary>
   ///   <para>method via::gui::ImageSlide::getFadeTextureList() is deprecated. use wrapped property via::gui.ImageSlide.FadeTextureList instead.</para>

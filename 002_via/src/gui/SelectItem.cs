@@ -11,6 +11,7 @@ namespace via.gui {
 /// </summary>
 [NativeType]
 public class SelectItem : Control {
+  public delegate void SelectionChangedHandler();
   [MethodImpl( MethodImplOptions.InternalCall )]
   public extern override void copyProperties( PlayObject obj );
   [MethodImpl( MethodImplOptions.InternalCall )]

@@ -14,5 +14,8 @@ namespace via.motion
         Group4,
         Group5,
         Group6,
+        JointGroup_Self,
+        JointGroup_Root,
+        JointGroup_Offset,
     }
 }

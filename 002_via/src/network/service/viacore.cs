@@ -591,7 +591,8 @@ namespace via.network.service {
         public enum Type {
             None,
             Title,
-            User
+            User,
+            Data,
         }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
