@@ -90,7 +90,7 @@ namespace app
 						// alone.
 						if (selectedMotionPreview.getMotionFrame() < mp.getMotionEndFrame() ||
 							selectedMotionPreview.isMotionLoop() ||
-							selectedMotionPreview.getPlayState() == PlayState.Play)
+							selectedMotionPreview.getPlayState() == via.motion.PlayState.Play)
 						{
 							mp.setMotionFrame(selectedMotionPreview.getMotionFrame());
 						}

@@ -111,7 +111,7 @@ namespace app
 					//左を見始める
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.OverLook, 0);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.OverLook, 0);
 						// Only the variant whose evaluator matches the ordered side can score.
 						// Under FirstScore exactly one look direction runs.
 						goal.evaluation.addEvaluator(new app.Em3100.Evaluator.IsOverLook_L_Order());
@@ -124,7 +124,7 @@ namespace app
 					//右を見始める
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.OverLook, 1);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.OverLook, 1);
 						goal.evaluation.addEvaluator(new app.Em3100.Evaluator.IsOverLook_R_Order());
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
@@ -161,7 +161,7 @@ namespace app
 					//左を見始める
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.WalkOverLook, 0);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.WalkOverLook, 0);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};
@@ -197,7 +197,7 @@ namespace app
 					//右を見始める
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.WalkOverLook, 1);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.WalkOverLook, 1);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};
@@ -233,7 +233,7 @@ namespace app
 					//左を見始める
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.WalkLookBack, 0);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.WalkLookBack, 0);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};
@@ -269,7 +269,7 @@ namespace app
 					//右を見始める
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.WalkLookBack, 1);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.WalkLookBack, 1);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};
@@ -298,7 +298,7 @@ namespace app
 					//咳き込む
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.Cough);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.Cough);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};
@@ -327,7 +327,7 @@ namespace app
 					//髪をセットし直
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.SetHair);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.SetHair);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};
@@ -357,7 +357,7 @@ namespace app
 					//肘まわす
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.Fret);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.Fret);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};
@@ -388,7 +388,7 @@ namespace app
 					//歩きながら肘回す
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.WalkFret);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.WalkFret);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};
@@ -455,7 +455,7 @@ namespace app
 					//右を見始める
 					{
 						var goal = new app.AI.CommonGoal.Action();
-						goal.ActionCode = new ActionCode((uint)emCommon.WalkLookBackTurn);
+						goal.ActionCode = new ActionCode((int)Action.ActionNo.WalkLookBackTurn);
 						goal.SuccessHandler += () => {
 							sendSuccessEvent();
 						};

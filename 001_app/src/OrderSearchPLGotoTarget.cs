@@ -77,9 +77,9 @@ namespace app
 					//移動モード
 					ActionCode code;
 					if(param.isRun) {
-						code = new ActionCode((uint)Command.emCommon.Run, 0);
+						code = new ActionCode((int)Action.ActionNo.Run, 0);
 					} else {
-						code = new ActionCode((uint)Command.emCommon.Move, (int)param.walkType);
+						code = new ActionCode((int)Action.ActionNo.Walk, (int)param.walkType);
 					}
 					SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 					var goal = new MoveToTarget();

@@ -183,7 +183,7 @@ public class PharmacyDictionary : MenuBase, ITabMenu
 		{
 			via.debug.traceLine("UITutorialManager.Instance.addGetRecipeCount();");
 			SingletonBehavior<UITutorialManager>.Instance.addGetRecipeCount(1);
-            SingletonBehavior<UITutorialManager>.Instance.dispTutorialCombineItem();
+            SingletonBehavior<UITutorialManager>.Instance.dispTutorialCombineItem(null);
 		}
 	}
 	

@@ -303,7 +303,7 @@ namespace app
             {
                 // With no right-hand weapon no motion is requested, but the method still returns
                 // true, so a put-away request with empty hands is consumed silently.
-                if (EquipManager.equipWeaponIdRight != Weapon.WeaponID.NONE)
+                if (EquipManager.equipWeaponIdRight != WeaponID.Hand)
                 {
                     switch (PlayerStatus.upperActionID)
                     {

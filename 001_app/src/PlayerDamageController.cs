@@ -300,9 +300,9 @@ public class PlayerDamageController : DamageController
         add
         {
             var __oldvalue = this.DamageEvent;
-            System.Action<DamageInfo> __newvalue;
+            System.Action<DamageInfo> __newvalue, __curvalue;
             do {
-                var __curvalue = __oldvalue;
+                __curvalue = __oldvalue;
                 __newvalue = (System.Action<DamageInfo>)System.Delegate.Combine(__curvalue, value);
                 __oldvalue = System.Threading.Interlocked.CompareExchange<System.Action<DamageInfo>>(ref this.DamageEvent, __newvalue, __curvalue);
             } while ((object)__oldvalue != (object)__curvalue);
@@ -310,9 +310,9 @@ public class PlayerDamageController : DamageController
         remove
         {
             var __oldvalue = this.DamageEvent;
-            System.Action<DamageInfo> __newvalue;
+            System.Action<DamageInfo> __newvalue, __curvalue;
             do {
-                var __curvalue = __oldvalue;
+                __curvalue = __oldvalue;
                 __newvalue = (System.Action<DamageInfo>)System.Delegate.Remove(__curvalue, value);
                 __oldvalue = System.Threading.Interlocked.CompareExchange<System.Action<DamageInfo>>(ref this.DamageEvent, __newvalue, __curvalue);
             } while ((object)__oldvalue != (object)__curvalue);
@@ -324,9 +324,9 @@ public class PlayerDamageController : DamageController
         add
         {
             var __oldvalue = this.DieEvent;
-            System.Action<DamageInfo> __newvalue;
+            System.Action<DamageInfo> __newvalue, __curvalue;
             do {
-                var __curvalue = __oldvalue;
+                __curvalue = __oldvalue;
                 __newvalue = (System.Action<DamageInfo>)System.Delegate.Combine(__curvalue, value);
                 __oldvalue = System.Threading.Interlocked.CompareExchange<System.Action<DamageInfo>>(ref this.DieEvent, __newvalue, __curvalue);
             } while ((object)__oldvalue != (object)__curvalue);
@@ -334,9 +334,9 @@ public class PlayerDamageController : DamageController
         remove
         {
             var __oldvalue = this.DieEvent;
-            System.Action<DamageInfo> __newvalue;
+            System.Action<DamageInfo> __newvalue, __curvalue;
             do {
-                var __curvalue = __oldvalue;
+                __curvalue = __oldvalue;
                 __newvalue = (System.Action<DamageInfo>)System.Delegate.Remove(__curvalue, value);
                 __oldvalue = System.Threading.Interlocked.CompareExchange<System.Action<DamageInfo>>(ref this.DieEvent, __newvalue, __curvalue);
             } while ((object)__oldvalue != (object)__curvalue);

@@ -118,7 +118,7 @@ namespace app
             {
                 // The null-offset interpolation for layer 0 is set to 0 when the task starts, so
                 // the jack motion's root offset applies without blending.
-                MotionManager.InterpolationJointGroup.setInterpolation(InterpolationJointGroup.Preset.Layer0_NullOffset, 0);
+                MotionManager.InterpolationJointGroup.setInterpolation(InterpolationJointGroup.Preset.Layer0_NullOffset, 0, 0);
             };
         }
 

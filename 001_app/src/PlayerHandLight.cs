@@ -279,7 +279,7 @@ namespace app
 				{
 					// When the motion ends, the upper layer returns to ReadyStart with a 10-frame
 					// blend.
-					this.requestMotion("ReadyStart", ActionLayer.Upper, 0.0f, 10.0f, InterpolationMode.FrameMatch, InterpolationCurve.Smooth);
+					this.requestMotion("ReadyStart", (uint)Settings.FsmLayer.Action, 0.0f, 10.0f, InterpolationMode.FrameMatch, InterpolationCurve.Smooth);
 				}
 			};
 
@@ -381,7 +381,7 @@ namespace app
 					{
 						// The turn-on path only runs when HandLight is present. Without a
 						// HandLight, power follows nextPower at once and no motion plays.
-						this.requestMotion("HandLightOn", ActionLayer.Upper, 0.0f, 20.0f, InterpolationMode.FrameMatch, InterpolationCurve.Smooth);
+						this.requestMotion("HandLightOn", (uint)Settings.FsmLayer.Action, 0.0f, 20.0f, InterpolationMode.FrameMatch, InterpolationCurve.Smooth);
 					}
 					// The light stays off until the motion reaches its on frame. Until then
 					// nextPower is false, so the sound and the controller change come later, on

@@ -1703,7 +1703,7 @@ namespace app {
         /// </summary>
         private void updateAddBlendMotion() {
 
-            if (MotionManager.isSetExternalTask && !MotionManager.isOwnerDelegateAlwaysMovable((uint)Settings.FsmLayer.AddBlend)) {
+            if (MotionManager.isSetExternalTask && !MotionManager.isOwnerDelegateAlwaysMovable((int)Settings.FsmLayer.AddBlend)) {
                 MotionWorks[(int)Settings.FsmLayer.AddBlend].IsSet = false;
                 return;
             }
@@ -1733,7 +1733,7 @@ namespace app {
         /// </summary>
         private void updateWeaponUpperMotion() {
 
-            if (MotionManager.isSetExternalTask && !MotionManager.isOwnerDelegateAlwaysMovable((uint)Settings.FsmLayer.WeaponUpper)) {
+            if (MotionManager.isSetExternalTask && !MotionManager.isOwnerDelegateAlwaysMovable((int)Settings.FsmLayer.WeaponUpper)) {
                 MotionWorks[(int)Settings.FsmLayer.WeaponUpper].IsSet = false;
                 return;
             }

@@ -387,6 +387,15 @@ namespace app
         private Vector3 DescendStartPosition = Vector3.Zero;
         private Quaternion DescendStartRotation = Quaternion.Identity;
 
+        /// <summary>
+        /// Short form of a body (layer 0) request: frame 0 with the 20-frame FrameFrame/Smooth
+        /// blend that this class's full requests use.
+        /// </summary>
+        private void requestMotion(string name)
+        {
+            this.requestMotion(name, 0u, 0f, 20f, InterpolationMode.FrameFrame, InterpolationCurve.Smooth);
+        }
+
         protected override void doAwake()
         {
             base.doAwake();
@@ -475,7 +484,7 @@ namespace app
 
                 this.MotionManager.setFloatToMotionVariable(PlayerDefine.MotionVariable.fProneMoveSpeed, this.ProneMoveSpeed);
                 this.isMoveInput = this.commandUpdater.isRequested(CommonID.Walk);
-                this.MotionManager.setBoolToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.bWalk, this.isMoveInput, layerIndex: 0U, isNextState: false);
+                this.MotionManager.setBoolToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.bWalk, this.isMoveInput, layerIndex: 0U);
                 if (this.isMoveInput)
                 {
                     float direction = this.commandUpdater.getStickDirectionLocal(CommonID.Walk);
@@ -538,7 +547,7 @@ namespace app
                     float absDiff = via.math.abs(diff);
                     if (absDiff < 0.1f)
                     {
-                        this.MotionManager.setBoolToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.bTurn, false, layerIndex: 0U, isNextState: false);
+                        this.MotionManager.setBoolToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.bTurn, false, layerIndex: 0U);
                     }
                     // Lying down uses a 5° trigger here, against 45° standing.
                     if (this.PlayerStatus.isProne || this.PlayerStatus.isSupine)
@@ -572,7 +581,7 @@ namespace app
                 }
                 else
                 {
-                    this.MotionManager.setBoolToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.bTurn, false, layerIndex: 0U, isNextState: false);
+                    this.MotionManager.setBoolToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.bTurn, false, layerIndex: 0U);
                 }
 
                 // Zeroing the follow rate makes updateAngle ease in again from the current facing
@@ -590,13 +599,13 @@ namespace app
                 // Angle correction restarts from zero when a turn begins outside the Turn state.
                 if (turnNo != 0) // 回転移動中は補正を行わない。入力方向と補正方向が逆向きの場合、ぐるぐる回ったりするため。
                 {
-                    this.MotionManager.setBoolToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.bTurn, true, layerIndex: 0U, isNextState: false);
+                    this.MotionManager.setBoolToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.bTurn, true, layerIndex: 0U);
                     if (!this.PlayerStatus.IsTurn)
                     {
                         this._AngleFollowRate = 0f;
                     }
                 }
-                this.MotionManager.setIntegerToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.iTurnNo, turnNo, layerIndex: 0U, isNextState: false);
+                this.MotionManager.setIntegerToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.iTurnNo, turnNo, layerIndex: 0U);
 
                 if (this.IsForbidMovement)
                 {
@@ -3197,7 +3206,7 @@ namespace app
             if (!this.PlayerStatus.IsMove)
             {
                 // Outside movement, the turn direction is refreshed from the sign of the gap.
-                this.MotionManager.setIntegerToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.iTurnNo, (diff > 0f) ? -1 : 1, layerIndex: 0U, isNextState: false);
+                this.MotionManager.setIntegerToMotionFsmVariable(PlayerDefine.AnimHash.Fsm.iTurnNo, (diff > 0f) ? -1 : 1, layerIndex: 0U);
             }
         }
 

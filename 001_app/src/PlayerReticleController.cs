@@ -162,7 +162,7 @@ namespace app
 		private void onOwnerDelegateStartedDuringExternalTask(int layerIndex)
 		{
 			// RightArm開始の場合
-			if (layerIndex == (int)MotionManager.Layer.RightArm)
+			if (layerIndex == (int)Settings.FsmLayer.RightHand)
 			{
 				// 装備武器のチェック
 				processOnOwnerDelegateStarted();
@@ -179,7 +179,7 @@ namespace app
 		private void onOwnerDelegateFinishedDuringExternalTask(int layerIndex)
 		{
 			// RightArm終了の場合
-			if (layerIndex == (int)MotionManager.Layer.RightArm)
+			if (layerIndex == (int)Settings.FsmLayer.RightHand)
 			{
 				// 装備武器の強制Update
 				processOnOwnerDelegateFinished();
@@ -230,7 +230,7 @@ namespace app
 		private void updateReticle(Weapon weapon)
 		{
 			// A null weapon maps to None and falls to default, which closes the reticle.
-			WeaponID weaponID = (weapon != null) ? weapon.weaponID : WeaponID.None;
+			WeaponID weaponID = (weapon != null) ? weapon.weaponID : WeaponID.Hand;
 
 			// 武器IDで分岐
 			switch (weaponID)

@@ -18,6 +18,16 @@ namespace app
 
             }
 
+            /// <summary>
+            /// The long form the inventory menu writes. Its last two handlers have no hook in this
+            /// helper and every caller passes null for them, so they are not kept.
+            /// </summary>
+            public Element(T step, ChangeStepHandler changeStepHandler, UpdateStepHandler updateStepHandler, ExitStepHandler exitStepHandler, Delegate unusedHandler1, Delegate unusedHandler2)
+                : this(step, changeStepHandler, updateStepHandler, exitStepHandler)
+            {
+
+            }
+
             public Element(T step, ChangeStepHandler changeStepHandler, UpdateStepHandler updateStepHandler, ExitStepHandler exitStepHandler)
             {
                 Step = step;

@@ -76,6 +76,10 @@ namespace app
         {
             _Elements.Add(elem);
         }
+        public void addElement(int step, Element.ChangeStepHandler changeStepHandler, Element.UpdateStepHandler updateStepHandler)
+        {
+            addElement(new Element(step, changeStepHandler, updateStepHandler));
+        }
         public void clearElement()
         {
             _Elements.Clear();

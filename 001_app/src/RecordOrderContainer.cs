@@ -60,19 +60,19 @@ namespace app
 
 
         //----------------- 以下は従来のシステム ------------------//
-        public static RecordOrder getBlood(uint id) { return get(id, Type.Blood); }
-        public static RecordOrder getScar(uint id) { return get(id, Type.Scar); }
+        public static RecordSystem.RecordOrder getBlood(uint id) { return get(id, Type.Blood); }
+        public static RecordSystem.RecordOrder getScar(uint id) { return get(id, Type.Scar); }
         
         /// <summary>
         /// Older lookup, only for Blood and Scar. Water and Foam always return null here.
         /// </summary>
-        public static RecordOrder get(uint id, Type type)
+        public static RecordSystem.RecordOrder get(uint id, Type type)
         {
             if(RecordOrderContainer._Instance == null) { return null; }
 
             if (!isEnebleContainer(type)) { return null; }
 
-            RecordOrder ret = null;
+            RecordSystem.RecordOrder ret = null;
             int index = getIndex(id, type);
             switch (type)
             {

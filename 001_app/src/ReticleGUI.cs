@@ -193,10 +193,10 @@ public class ReticleGUI : MenuBase
             return;
         }
 
-        // The neutral state becomes "DISABLE" even when Target display shows "CASUAL". This keeps
+        // The neutral state becomes "DISABLE" even when AlwaysDisplay shows "CASUAL". This keeps
         // updateVr idle and lets applyIdleReticle switch between the two later.
         _NeutralStateName = "DISABLE";
-        targetPanel.PlayState = (ReticleDisplay == OptionMenu.ReticleDisplay.Target) ? "CASUAL" : _NeutralStateName;
+        targetPanel.PlayState = (ReticleDisplay == OptionMenu.ReticleDisplay.AlwaysDisplay) ? "CASUAL" : _NeutralStateName;
 
         updateVr();
     }
@@ -311,7 +311,7 @@ public class ReticleGUI : MenuBase
             // they are.
             if (_NeutralStateName == "DISABLE")
             {
-                targetPanel.PlayState = (ReticleDisplay == OptionMenu.ReticleDisplay.Target) ? "CASUAL" : _NeutralStateName;
+                targetPanel.PlayState = (ReticleDisplay == OptionMenu.ReticleDisplay.AlwaysDisplay) ? "CASUAL" : _NeutralStateName;
             }
             break;
         }

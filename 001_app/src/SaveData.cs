@@ -1468,7 +1468,7 @@ namespace app
 				EquipManager component = player.getComponent<EquipManager>();
 				// A player holding any weapon in the right hand is switched to the bare hand after
 				// the player data is loaded.
-				if (component != null && component.equipWeaponIdRight != WeaponID.None)
+				if (component != null && component.equipWeaponIdRight != WeaponID.Hand)
 				{
 					component.equipWeapon(WeaponID.Hand, CharacterDefine.Hand.Right);
 					PlayerWeaponChange component2 = player.getComponent<PlayerWeaponChange>();

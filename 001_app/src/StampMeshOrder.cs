@@ -1,6 +1,7 @@
 using via;
 using via.attribute;
 using via.render;
+using static via.render.Stamp;
 
 namespace app
 {

@@ -330,7 +330,7 @@ namespace app
             IsTimelinePlaying = false;
             foreach (Timeline tl in TimelineList)
             {
-                if (tl != null && tl.PlayState == PlayState.PLAY)
+                if (tl != null && tl.PlayState == via.timeline.PlayState.PLAY)
                 {
                     IsTimelinePlaying = true;
                     break;

@@ -371,9 +371,9 @@ namespace app
 		private MenuHandle TipsMenuHandler;
 		private int CurrentGameFlowNo = 0;
 		private int LoadEndGameFlowNo = 0;
-		private GameFlowFsmManager.GameFlowKindEnum LoadEndGameFlow = GameFlowFsmManager.GameFlowKindEnum.NONE;
+		private GameFlowFsmManager.GameFlowKindEnum LoadEndGameFlow = GameFlowFsmManager.GameFlowKindEnum.None;
 		private int OpenTipsGameFlowNo = 0;
-		private GameManager.ChapterNo OpenTipsChapter = GameManager.ChapterNo.None;
-		private GameFlowFsmManager.GameFlowKindEnum OpenTipsGameFlow = GameFlowFsmManager.GameFlowKindEnum.NONE;
+		private GameManager.ChapterNo OpenTipsChapter = GameManager.ChapterNo.NoChapter;
+		private GameFlowFsmManager.GameFlowKindEnum OpenTipsGameFlow = GameFlowFsmManager.GameFlowKindEnum.None;
 	}
 }

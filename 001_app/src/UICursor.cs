@@ -35,6 +35,9 @@ namespace app
 		{
 			Type1,
 			Type2,
+			// The interact-operation cursor (MenuManager) names its two images by direction.
+			Down = Type1,
+			Right = Type2,
 		}
 		
 		private GUIElementCache<Panel> _TypeElement;

@@ -164,9 +164,9 @@ namespace app
 
 			FlameMaterial = new FlameMaterialController(FlameObject, FlameMaterialParam);
 
-			// Repeating up-timer; while it is still running after an empty shot, update keeps
-			// sending hit requests.
-			EmptyRadiationTimer.set(EmptyRadiationSec, isRepeat: true, TinyTimer.Mode.Up);
+			// Up-timer set as over, so it stays still until an empty shot resets it; while it
+			// runs, update keeps sending hit requests.
+			EmptyRadiationTimer.set(EmptyRadiationSec, true, TinyTimer.Mode.Up);
 
 			if (WeaponGun != null)
 			{

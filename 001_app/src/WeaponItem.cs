@@ -96,7 +96,7 @@ namespace app
                 // an empty Guid means none.
                 if(ret && (UseSuccessFlagID != Guid.Empty))
                 {
-                    GameManager.setFsmGlobalBoolValueId(UseSuccessFlagID);
+                    GameManager.setFsmGlobalBoolValueId(UseSuccessFlagID, true);
                 }
             }
 

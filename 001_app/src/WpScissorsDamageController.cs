@@ -23,7 +23,7 @@ namespace app
 			EquipManager equipManager = (record.DamageInfo.attackOwner != null) ? record.DamageInfo.attackOwner.getComponent<EquipManager>() : null;
 			// The right-hand weapon is the one reported; with no EquipManager, NULL is passed on
 			// to the damage table.
-			WeaponID weaponID = (equipManager != null) ? equipManager.getEquipWeaponId(CharacterDefine.Hand.Right) : WeaponID.NULL;
+			WeaponID weaponID = (equipManager != null) ? equipManager.getEquipWeaponId(CharacterDefine.Hand.Right) : WeaponID.Hand;
 			MyWpScissors.notifyDamageFromPlayer(weaponID);
 		}
 	}

@@ -56,7 +56,7 @@ namespace app
 				requestInfo.PriorityInfo.Limit = 1;
 				requestInfo.PriorityInfo.Mode = PriorityMode.Aware;
 
-				eventManager.postEvent(this.GameObject, requestInfo);
+				eventManager.postEvent(this.GameObject, requestInfo, null);
 			}
 
 			// Sent after the resident events are posted, so the order decides which sounds the

@@ -18,13 +18,13 @@ namespace Em0010.Action {
 			BasicAnimController.registerAttackAction(Tag, MotionGroupIDList.em0010.Dead);
 			param.Hashes.Add( Tag );		// 先に登録したHashに追加する場合
 	
-            param.Enter = ( via.motion.MotionDelegate.HandlerArg arg ) => {
+            param.Enter = ( MotionDelegate.HandlerArg arg ) => {
             };
 
-            param.Run = ( via.motion.MotionDelegate.HandlerArg arg ) => {
+            param.Run = ( MotionDelegate.HandlerArg arg ) => {
             };
 
-            param.Exit = ( via.motion.MotionDelegate.HandlerArg arg ) => {
+            param.Exit = ( MotionDelegate.HandlerArg arg ) => {
             };
         }
 

@@ -27,7 +27,7 @@ namespace app
             base.MyCommandActionContainer.add<Em8530.Action.Dead>();
             base.MyCommandActionContainer.add<Em8530.Action.Appear>();
             this.MyThink = base.GameObject.getComponent<Em8530Think>();
-            this.MyStatus = this.Util.getCharacterStatus<Em8530Status>(base.GameObject);
+            this.MyStatus = Util.getCharacterStatus<Em8530Status>(base.GameObject);
             // Captured early so scale math works before spawn; spawn recaptures it from the spawn
             // info.
             this.originalScale = base.GameObject.Transform.LocalScale;

@@ -175,9 +175,9 @@ namespace app
 		{
 			base.startProcess();
 
-			// An empty right hand (WeaponID.Unknown) is passed on as bIsBareHand, so the jack FSM
+			// An empty right hand (WeaponID.Hand) is passed on as bIsBareHand, so the jack FSM
 			// can choose bare-hand clips. endProcess clears it again.
-			if (EquipManager.equipWeaponIdRight == WeaponID.Unknown) {
+			if (EquipManager.equipWeaponIdRight == WeaponID.Hand) {
 				setBoolToJackFsmVariable(Hash.Param.bIsBareHand, true, 1);
 			} else {
 				setBoolToJackFsmVariable(Hash.Param.bIsBareHand, false, 1);

@@ -29,7 +29,7 @@ internal class QuickSlotItemIcon
     Inventory _OwnerInventory = null;
 
     InventoryManager.QuickEquipSlotNo _SlotType;
-    QuickEquipMenu.ModeType _Mode = QuickEquipMenu.ModeType.Display;
+    QuickEquipMenu.ModeType _Mode = QuickEquipMenu.ModeType.Normal;
 
     string _NowItemDataId = "";
     bool _IsActiveItemIcon = false;
@@ -118,9 +118,9 @@ internal class QuickSlotItemIcon
         setItemIconFrameNo( newItemData.UISetting.IconFrameNo );
         setSize( newItemData.SlotSize );
 
-        // In Display mode the icon is disabled when the item cannot be picked from the quick slot.
+        // In Normal mode (the quick slot menu opened in play) the icon is disabled when the item cannot be picked from the quick slot.
         // In every other mode it is always active.
-        if (_Mode == QuickEquipMenu.ModeType.Display )
+        if (_Mode == QuickEquipMenu.ModeType.Normal )
         {
             _IsActiveItemIcon = item.isCanUSelectQuickSlot();
         }

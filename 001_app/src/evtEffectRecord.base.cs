@@ -256,7 +256,7 @@ namespace app
 					this.DecalSearchTerrainDistance, 
 					ref this.TempHitResult,
 			        CollisionSystem.Filter.EffectCheckBullet, 
-					isHitMaybe: false ) )
+					isBackface: false ) )
 			{
 				return ;
 			}

@@ -12,6 +12,7 @@ namespace via.fsm
         Auto = 6,
         Restart = 7,
         Reset = 8,
+        Layer = 9,
     }
 
     [via.attribute.NativeType]

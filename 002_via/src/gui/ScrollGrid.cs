@@ -39,9 +39,9 @@ public class ScrollGrid : Control {
   /// <summary>
   /// Called when the selection changes; ScrollEvent reports the grid direction of each scroll.
   /// </summary>
-  public extern Action<ScrollGrid> SelectionChanged { get; set; }
-  public extern Action<ScrollGrid , GridScrollDirection> ScrollEvent { get; set; }
-  public extern Func<ScrollGrid , GridInputDirection , bool> InputCheckEvent { get; set; }
+  public extern void___ SelectionChanged { get; set; }
+  public extern Action<GridScrollDirection> ScrollEvent { get; set; }
+  public extern Func<GridInputDirection , bool> InputCheckEvent { get; set; }
   public extern bool UseFocus { get; set; }
 }
 

@@ -45,14 +45,14 @@ public class ScrollList : Control {
   public extern SelectItem[] Items { get; }
   public extern int SelectedIndex { get; set; }
   public extern SelectItem SelectedItem { get; }
-  public extern Action<ScrollList> SelectionChanged { get; set; }
-  public extern Action<ScrollList> SearchSelectEvent { get; set; }
+  public extern void___ SelectionChanged { get; set; }
+  public extern void___ SearchSelectEvent { get; set; }
   /// <summary>
   /// Event handlers are stored by the engine and called on selection, search, scroll, input checks
   /// and loop-around.
   /// </summary>
-  public extern Action<ScrollList , ListScrollDirection> ScrollEvent { get; set; }
-  public extern Func<ScrollList , ListInputDirection , bool> InputCheckEvent { get; set; }
+  public extern Action<ListScrollDirection> ScrollEvent { get; set; }
+  public extern Func<ListInputDirection , bool> InputCheckEvent { get; set; }
   public extern Action<ScrollList> LoopEvent { get; set; }
   public extern bool UseFocus { get; set; }
 }

@@ -24,11 +24,11 @@ public class SimpleList : Control {
   public extern uint SelectedIndex { get; set; }
   public extern bool Loop { get; set; }
   public extern SelectItem[] Items { get; }
-  public extern Action<SimpleList> SelectionChanged { get; set; }
+  public extern SelectItem.SelectionChangedHandler SelectionChanged { get; set; }
   /// <summary>
   /// Called with a direction; its bool result is passed back to the engine.
   /// </summary>
-  public extern Func<SimpleList , ListInputDirection , bool> InputCheckEvent { get; set; }
+  public extern Func<ListInputDirection , bool> InputCheckEvent { get; set; }
   public extern bool UseFocus { get; set; }
 }
 

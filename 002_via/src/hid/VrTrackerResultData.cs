@@ -95,7 +95,8 @@ namespace via.hid
         {
             Active,
             Inactive,
-            Unknown
+            Unknown,
+            Valid = Active
         }
     }
 }

@@ -16,8 +16,8 @@ namespace via.hid
         /// <summary>
         /// Single delegates rather than events. Assigning one replaces any handler set earlier.
         /// </summary>
-        public extern Action<UserIndex> OnUserIndexChanged { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
-        public extern Action<DeviceKindDetails> OnDeviceKindDetailsChanged { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        public extern Action<UserIndex, UserIndex> OnUserIndexChanged { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        public extern Action<DeviceKindDetails, DeviceKindDetails> OnDeviceKindDetailsChanged { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
         public extern Boolean Connecting { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         public extern String Name { [MethodImpl(MethodImplOptions.InternalCall)] get; }
         public extern UserIndex UserIndex { [MethodImpl(MethodImplOptions.InternalCall)] get; }

@@ -40,6 +40,8 @@ public extern void setCurrentState(String name_ptr, UInt32 layer_no, Single star
 		[MethodImpl(MethodImplOptions.InternalCall)]
 public extern void setCurrentState(via.fsm.SetStateInfo info_ptr, Single start_frame, Single interpolation_frame, via.motion.InterpolationMode mode, via.motion.InterpolationCurve curve);
 		[MethodImpl(MethodImplOptions.InternalCall)]
+public extern void setCurrentStateFullName(String name_ptr, UInt32 layer_no, Single start_frame);
+		[MethodImpl(MethodImplOptions.InternalCall)]
 public extern void setCurrentStateFullName(String name_ptr, UInt32 layer_no, Single start_frame, Single interpolation_frame, via.motion.InterpolationMode mode, via.motion.InterpolationCurve curve);
 		[MethodImpl(MethodImplOptions.InternalCall)]
 public extern void setCurrentStateFullName(String name_ptr, UInt32 layer_no, Single start_frame, Single interpolation_frame, via.motion.InterpolationMode mode, via.motion.InterpolationCurve curve, Boolean is_immediate);

@@ -360,6 +360,9 @@ namespace via.wwise {
         extern static public void stopEvent(via.GameObject game_object, uint event_id, float duration);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
+        extern static public void stopEvent(via.GameObject game_object, uint event_id);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
         extern static public void stopEvent(uint[] request_id_list, float duration);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
