@@ -547,7 +547,7 @@ namespace app
 		/// <summary>
 		/// フェードを終了
 		/// </summary>
-		public void dispEndVrFade(bool isImmidiateFade, string key="Default")
+		public void dispEndVrFade(bool isImmidiateFade = false, string key="Default")
 		{
 			var menu = getMenuComponentFromMenuHolder<VrFadeGui>("VrCommon", "VrFadeGui");
 			if (menu == null)

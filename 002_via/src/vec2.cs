@@ -25,6 +25,11 @@ namespace via
 
 		public vec2(Float2 v) : this(v.x, v.y) { }
 
+		/// <summary>
+		/// Takes x and y of a vec3 (a GUI position, say) and drops z.
+		/// </summary>
+		public vec2(vec3 v) : this(v.x, v.y) { }
+
 		public float this[int i]
 		{
 			get
