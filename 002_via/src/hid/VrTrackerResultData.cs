@@ -87,7 +87,8 @@ namespace via.hid
             Tracking,
             NotTracking,
             Calibrating,
-            ErrorGetResultDataFailed = -1
+            ErrorGetResultDataFailed = -1,
+            Active = Tracking
         }
 
         [via.attribute.NativeType]
