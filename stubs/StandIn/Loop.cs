@@ -1,11 +1,11 @@
-// Engine stand-in for the engine's frame loop: each frame reads the input script, then calls
-// onLoad, awake, onEnable, start, update and lateUpdate of every enabled Behavior on a running
-// GameObject, in the order of via.attribute.UpdateOrderAttribute (lowest first, 0 when absent);
-// a behaviour created during a frame is awoken the next frame, before its start; then the GUI
-// system's frame (Gui.cs); what the engine finishes a frame later (Later) runs after it;
-// onDisable when a behaviour stops running, and onDisable, onDestroy and onUnload when it is
-// destroyed. An exception thrown by a behaviour is written to stderr and kept in Faults, and the
-// frame goes on, as an engine does.
+// Engine stand-in for the engine's frame loop: each frame reads the input script, calls the main
+// scene's OnUpdate, then calls onLoad, awake, onEnable, start, update and lateUpdate of every
+// enabled Behavior on a running GameObject, in the order of via.attribute.UpdateOrderAttribute
+// (lowest first, 0 when absent); a behaviour created during a frame is awoken the next frame,
+// before its start. Then the GUI system's frame (Gui.cs) runs, and after it what the engine
+// finishes a frame later (Later). onDisable when a behaviour stops running, and onDisable,
+// onDestroy and onUnload when it is destroyed. An exception thrown by a behaviour is written to
+// stderr and kept in Faults, and the frame goes on, as an engine does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,6 +35,14 @@ namespace StandIn
 		public static void Frame()
 		{
 			Input.Frame(Clock.Frame);
+			try
+			{
+				World.MainScene.OnUpdate?.Invoke();
+			}
+			catch (Exception e)
+			{
+				Fault("via.Scene::OnUpdate", e);
+			}
 			var running = Running();
 			foreach (var b in running)
 				Call(b, p => !p.Loaded, p => p.Loaded = true, b.onLoad, "onLoad");
