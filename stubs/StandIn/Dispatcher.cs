@@ -27,6 +27,7 @@ namespace StandIn
 			Vectors.Register();
 			SceneData.Register();
 			Gui.Register();
+			Storage.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
