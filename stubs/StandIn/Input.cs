@@ -1,7 +1,8 @@
 // Engine stand-in for via.hid's pad and keyboard: one pad and one keyboard, whose held buttons and
 // keys come from a text script. Each line is "FRAME NAME NAME ...": from that frame on, until the
 // next line, those are held (a via.hid.GamePadButton name is a pad button, any other name a
-// via.hid.KeyboardKey); a line with a frame alone releases all; '#' starts a comment.
+// via.hid.KeyboardKey); a line with a frame alone releases all; '#' starts a comment. Decide and
+// Cancel are held with the pad's enter and cancel buttons (GamePad.EnterButton, RDown unless set).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,6 +43,13 @@ namespace StandIn
 					now |= b;
 				else
 					keys.Add(name);
+			// the confirm and cancel buttons stand for the pad's enter and cancel buttons, and those for them
+			var enter = Enter();
+			var cancel = enter == GamePadButton.RDown ? GamePadButton.RRight : GamePadButton.RDown;
+			if ((now & (GamePadButton.Decide | enter)) != 0)
+				now |= GamePadButton.Decide | enter;
+			if ((now & (GamePadButton.Cancel | cancel)) != 0)
+				now |= GamePadButton.Cancel | cancel;
 			pad.Button = now;
 			pad.ButtonDown = now & ~before;
 			pad.ButtonUp = before & ~now;
@@ -55,6 +63,8 @@ namespace StandIn
 			foreach (string k in keys)
 				keysHeld[k] = keysHeld.TryGetValue(k, out int n) ? n + 1 : 1;
 		}
+
+		static GamePadButton Enter() { return Dispatcher.Get(null, "via.hid.GamePad::EnterButton", GamePadButton.RDown); }
 
 		static int Held(object[] a) { return keysHeld.TryGetValue(a[0].ToString(), out int n) ? n : 0; }
 
@@ -72,6 +82,8 @@ namespace StandIn
 			Dispatcher.On(gp + "getConnectingDevicesCount", (self, a) => 1u);
 			Dispatcher.On(gp + "getConnectingUserDevices", (self, a) => new[] { pad });
 			Dispatcher.On(gp + "hasInstance", (self, a) => true);
+			Dispatcher.On(gp + "get_EnterButton", (self, a) => Enter());
+			Dispatcher.On(gp + "get_CancelButton", (self, a) => Enter() == GamePadButton.RDown ? GamePadButton.RRight : GamePadButton.RDown);
 			const string kb = "via.hid.Keyboard::";
 			foreach (string name in new[] { "getDevice", "getDevDevice", "get_Device", "get_MergedDevice", "get_DevDevice", "get_AllDevice" })
 				Dispatcher.On(kb + name, (self, a) => keyboard);

@@ -1,7 +1,8 @@
 // Engine stand-in for the scene graph: via.GameObject (create, destroy, Name, Tag, Transform,
 // Folder, Valid, components), via.Component (GameObject, Valid), via.Transform (position,
 // rotation, scale, parent and children, lookAt; there are no joints), via.Folder, via.Scene and
-// via.SceneManager (one main scene; find by name, path or tag; activate). A GameObject updates
+// via.SceneManager (one main scene; find by name, path or tag; activate), via.SceneView (its
+// primary camera: the first camera on a running object). A GameObject updates
 // while it (UpdateSelf), its parents and its folders are active.
 using System;
 using System.Collections.Generic;
@@ -416,6 +417,7 @@ namespace StandIn
 			Dispatcher.On(sm + "get_MainScene", (self, a) => MainScene);
 			Dispatcher.On(sm + "get_CurrentScene", (self, a) => MainScene);
 			Dispatcher.On(sm + "get_Scenes", (self, a) => new[] { MainScene });
+			Dispatcher.On("via.SceneView::get_PrimaryCamera", (self, a) => Objects.Where(g => Running(g).Length > 0).Select(g => g.getComponent<Camera>()).FirstOrDefault(c => c != null));
 			Dispatcher.On(sm + "loadScene", (self, a) => { Trace.Write("scene", "load " + a[0]); return null; });
 		}
 	}
