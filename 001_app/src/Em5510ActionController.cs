@@ -74,8 +74,7 @@ namespace app {
 		/// </summary>
 		public bool IsIdle {
 			get {
-				// Index 0 is the first action added in doAwake (Dead), not Idle; this only holds
-				// if the container indexes actions by the order they were added.
+				// The container is keyed by action ID: 0 is Em5510.Action.ActionNo.Idle.
 				return MyCommandActionContainer.isActive( 0 );
 			}
 		}

@@ -18,7 +18,7 @@ namespace app
         private CreatedEffectContainer FireEffect;
 
         /// <summary>
-        /// Slot indices follow the add order in doAwake: 0 Dead, 1 Damage, 2 Attack, 3 Idle.
+        /// The container is keyed by action ID (Em5540.Action.ActionNo): 0 Idle, 1 Attack, 2 Damage, 3 Dead.
         /// </summary>
         public bool IsIdle
         {
