@@ -68,7 +68,7 @@ public class CameraManager : SingletonBehavior<CameraManager>
 		}
 	}
 
-	public bool isInCameraView( via.vec3 checkPos, float checkRangeX, float checkRangeY, bool checkIntersect )
+	public bool isInCameraView( via.vec3 checkPos, float checkRangeX = 1.0f, float checkRangeY = 1.0f, bool checkIntersect = false )
 	{
 		via.vec2 viewPos = via.vec2.Zero;
 
