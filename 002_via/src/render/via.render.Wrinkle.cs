@@ -183,6 +183,7 @@ namespace via.render
 			Maximum = 5,
 			Priority = 6,
 			Normal = 7,
+			Blend = AlphaBlend,
 		}
 		/// <summary>
 		/// Bit flags: R is 1, G 2, B 4, A 8, and each combined name is their OR, for example RGA =
@@ -210,6 +211,7 @@ namespace via.render
 			RGA = 11,
 			GBA = 14,
 			None = 0,
+			Albedo = RGB,
 		}
 		/// <summary>
 		/// Selects which UV set the stamp writes to; setTargetUV and getTargetUV use these values.
