@@ -91,7 +91,7 @@ namespace app.Em3000.Action
             // The root interpolation preset is set after base.start, so whatever base.start
             // configures is overridden for this appearance.
             MotionMgr.InterpolationJointGroup.setInterpolation
-            (InterpolationJointGroup.Preset.Layer0_Root);
+            (InterpolationJointGroup.Preset.Layer0_Root, 0f, 0f);
         }
 
         /// <summary>

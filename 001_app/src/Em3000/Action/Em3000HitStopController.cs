@@ -304,7 +304,7 @@ namespace app.Em3000.Action
             if (_WepHit == null) return false;
             if (HandJoint == null) return false;
 
-            AttackUserData userData = _WepHit.getQueryData();
+            Collision.AttackUserData userData = _WepHit.getQueryData();
             if (userData == null) return false;
 
             bool hit = false;

@@ -69,15 +69,15 @@ namespace app.Em3000.Action
 
         public override bool isPermitToNext(ActionCode next)
         {
-            if (next.No == (int)Hash.Action.DamageSmallBlow)
+            if (next.No == (int)Command.Em3000CommandID.Damage)
             {
                 return true;
             }
-            else if (next.No == (int)Hash.Action.DamageSmallLargeBlowGetHit)
+            else if (next.No == (int)Command.Em3000CommandID.Damage)
             {
                 return true;
             }
-            else if (next.No == (int)ActionID.DamageSwayByBlow)
+            else if (next.No == (int)Command.Em3000CommandID.Damage)
             {
                 return true;
             }

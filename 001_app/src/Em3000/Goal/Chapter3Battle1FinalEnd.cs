@@ -21,9 +21,9 @@ namespace app.Em3000.Goal
             // Step mode with a single Wait goal leaves the enemy idle.
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
-            var act = new Action
+            var act = new AI.CommonGoal.Action
             {
-                ActionCode = ActionCode.Wait
+                ActionCode = new ActionCode((int)app.Em3000.Action.ActionNo.Idle)
             };
             SubGoalUpdater.addBasicGoal(act);
 		}
