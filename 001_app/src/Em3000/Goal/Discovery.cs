@@ -73,15 +73,15 @@ namespace app.Em3000.Goal
 			switch (MyThink.BattleMode)
 			{
 				case Em3000Think.Mode.Chapter3Battle1:
-					SubGoalUpdater.addBasicGoal(Goal.Pool.fetch(ThinkGoal_Em3000Priretia.Mansion.Chapter3Battle1.Battle));
+					SubGoalUpdater.addBasicGoal(Pool.fetch((int)GoalId.Chapter3Battle1));
 					// Marks arrival at the table as done when battle starts in this mode.
 					MyAction.IsArriveTableEnd = true;
 					break;
 				case Em3000Think.Mode.Chapter3Battle1Final:
-					SubGoalUpdater.addBasicGoal(Goal.Pool.fetch(ThinkGoal_Em3000Priretia.Mansion.Chapter3Battle1Final.Battle));
+					SubGoalUpdater.addBasicGoal(Pool.fetch((int)GoalId.Chapter3Battle1Final));
 					break;
 				case Em3000Think.Mode.Chapter3Battle2:
-					SubGoalUpdater.addBasicGoal(Goal.Pool.fetch(ThinkGoal_Em3000Priretia.Mansion.Chapter3Battle2.Battle));
+					SubGoalUpdater.addBasicGoal(Pool.fetch((int)GoalId.Chapter3Battle2));
 					break;
 				case Em3000Think.Mode._DO_NOT_USE_Chapter3Battle2Final:
 					// ChapterBattle2Finalは廃止
@@ -92,7 +92,7 @@ namespace app.Em3000.Goal
 				case Em3000Think.Mode.Em8000Hand:
 				case Em3000Think.Mode.Em8000Axe:
 				case Em3000Think.Mode.Em8000Scissors:
-					SubGoalUpdater.addBasicGoal(Goal.Pool.fetch(ThinkGoal_Em3000Priretia.Mansion.Boss.Battle));
+					SubGoalUpdater.addBasicGoal(Pool.fetch((int)GoalId.Em8000));
 					break;
 				default:
 					break;

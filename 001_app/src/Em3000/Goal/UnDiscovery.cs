@@ -16,7 +16,7 @@ namespace app.Em3000.Goal
 			switch(MyThink._Mode)
 			{
 				case Em3000Think.Mode.Idle:
-					SubGoalUpdater.addBasicGoal(Goal.Pool.fetch(ThinkGoal_Em3000Priretia.Mansion.Idle));
+					SubGoalUpdater.addBasicGoal(Pool.fetch((int)GoalId.Idle));
 					break;
 				case Em3000Think.Mode.Chapter3Battle1:
 				case Em3000Think.Mode.Chapter3Battle2:
@@ -41,7 +41,7 @@ namespace app.Em3000.Goal
 					via.debug.errorLine("[" + (this.ToString() + "]Old ThinkMode Seted !!"));
 					break;
 				case Em3000Think.Mode.Chapter3Battle1FinalEnd:
-					SubGoalUpdater.addBasicGoal(Goal.Pool.fetch(ThinkGoal_Em3000Priretia.Mansion.Chapter3Battle1Final.BattleIdleAfter));
+					SubGoalUpdater.addBasicGoal(Pool.fetch((int)GoalId.Chapter3Battle1FinalEnd));
 					break;
 				case Em3000Think.Mode.Em8000Hand:
 				case Em3000Think.Mode.Em8000Axe:
