@@ -1,7 +1,9 @@
 // Engine stand-in for the scene graph: via.GameObject (create, destroy, Name, Tag, Transform,
 // Folder, Valid, components), via.Component (GameObject, Valid), via.Transform (position,
 // rotation, scale, parent and children, lookAt; there are no joints), via.Folder, via.Scene and
-// via.SceneManager (one main scene; find by name, path or tag; activate).
+// via.SceneManager (one main scene; find by name, path or tag; activate), via.SceneView (its
+// primary camera: the first camera on a running object). A GameObject updates
+// while it (UpdateSelf), its parents and its folders are active.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,8 +62,8 @@ namespace StandIn
 			get { lock (gate) return main ??= new Scene(); }
 		}
 
-		/// <summary>The folders of the scene data the engine would load: each part of the path is made when missing.</summary>
-		public static Folder AddFolder(string path)
+		/// <summary>The folders of the scene data the engine would load: each part of the path is made when missing (active), the last as given.</summary>
+		public static Folder AddFolder(string path, bool active = true)
 		{
 			lock (gate)
 			{
@@ -80,6 +82,7 @@ namespace StandIn
 					}
 					parent = folder;
 				}
+				shelves[folder].Active = active;
 				return folder;
 			}
 		}
@@ -113,6 +116,9 @@ namespace StandIn
 		static bool Updates(GameObject go, Node n)
 		{
 			if (!n.Alive || !Dispatcher.Get(go, "via.GameObject::UpdateSelf", true))
+				return false;
+			var parent = At(n.Transform).Parent;
+			if (parent != null && nodes.TryGetValue(parent.GameObject, out var up) && !Updates(parent.GameObject, up))
 				return false;
 			for (var f = n.Folder; f != null; f = shelves[f].Parent)
 				if (!shelves[f].Active)
@@ -411,6 +417,7 @@ namespace StandIn
 			Dispatcher.On(sm + "get_MainScene", (self, a) => MainScene);
 			Dispatcher.On(sm + "get_CurrentScene", (self, a) => MainScene);
 			Dispatcher.On(sm + "get_Scenes", (self, a) => new[] { MainScene });
+			Dispatcher.On("via.SceneView::get_PrimaryCamera", (self, a) => Objects.Where(g => Running(g).Length > 0).Select(g => g.getComponent<Camera>()).FirstOrDefault(c => c != null));
 			Dispatcher.On(sm + "loadScene", (self, a) => { Trace.Write("scene", "load " + a[0]); return null; });
 		}
 	}

@@ -1,0 +1,275 @@
+// Engine stand-in for via.gui's GUI assets and views: a via.gui.GUI component holds the elements
+// its asset names in the scene data (SceneData.cs), made when first asked for; its View opens
+// ("gui open" on the trace) and closes, and a closed view plays its "DISABLE" state and reports
+// StateFinished the next frame. A Panel's play state set is traced. via.gui.ImageSlide plays its
+// slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
+// out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
+// last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
+// trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
+// typed by "LIST/item/CHILD" in the asset), a SimpleList the "LIST/itemN" its asset names; in the
+// GUI system's frame an interactive list moves its selection on its input check.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using via;
+using via.gui;
+
+namespace StandIn
+{
+	public static class Gui
+	{
+		sealed class Asset
+		{
+			public string Path;
+			public Dictionary<string, string> Types;
+			public readonly Dictionary<string, PlayObject> Made = new Dictionary<string, PlayObject>();
+			public View View;
+		}
+
+		sealed class Slides
+		{
+			public readonly List<ImageSlideObject> List = new List<ImageSlideObject>();
+			public int Index = -1;
+			public float Time;
+			public FadeMode Phase;
+			public bool Running, Paused;
+		}
+
+		static readonly Dictionary<object, Asset> assets = new Dictionary<object, Asset>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, GUI> views = new Dictionary<object, GUI>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, (GUI Gui, string Path)> elements = new Dictionary<object, (GUI, string)>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, Slides> slides = new Dictionary<object, Slides>(ReferenceEqualityComparer.Instance);
+
+		/// <summary>The asset of a GUI component: its path and its elements' types by element path.</summary>
+		internal static void Define(GUI gui, string path, Dictionary<string, string> types)
+		{
+			assets[gui] = new Asset { Path = path, Types = types ?? new Dictionary<string, string>() };
+		}
+
+		static Asset Of(object gui)
+		{
+			if (!assets.TryGetValue(gui, out var a))
+				assets[gui] = a = new Asset { Path = "", Types = new Dictionary<string, string>() };
+			return a;
+		}
+
+		static PlayObject Element(GUI gui, string path)
+		{
+			var a = Of(gui);
+			if (a.Made.TryGetValue(path, out var made))
+				return made;
+			if (!a.Types.TryGetValue(path, out string name) && !a.Types.TryGetValue(Regex.Replace(path, @"/item\d+", "/item"), out name))
+				return null;
+			var type = Type.GetType("via.gui." + name + ", via") ?? Type.GetType(name + ", via");
+			var e = (PlayObject)Activator.CreateInstance(type, true);
+			elements[e] = (gui, path);
+			return a.Made[path] = e;
+		}
+
+		/// <summary>" on NAME" for an element of a GUI asset: the name of the GameObject that shows it.</summary>
+		internal static string On(object element)
+		{
+			return elements.TryGetValue(element, out var e) ? $" ({e.Path} on {e.Gui.GameObject?.Name})" : "";
+		}
+
+		static string Owner(object view)
+		{
+			return views.TryGetValue(view, out var gui) ? gui.GameObject?.Name : "?";
+		}
+
+		static Slides Of(ImageSlide s)
+		{
+			if (!slides.TryGetValue(s, out var l))
+				slides[s] = l = new Slides();
+			return l;
+		}
+
+		static void Show(ImageSlide s, Slides l, int index, FadeMode phase)
+		{
+			l.Index = index;
+			l.Time = 0;
+			l.Phase = phase;
+			l.Running = index < l.List.Count;
+			if (!l.Running)
+			{
+				Trace.Write("gui slides end", s.GameObject.Name);
+				s.FadeEvent?.Invoke(FadeMode.End, (uint)index);
+				return;
+			}
+			if (phase == FadeMode.In || phase == FadeMode.Out)
+				Trace.Write("gui slide " + (phase == FadeMode.In ? "in" : "out"), $"{index + 1}/{l.List.Count} on {s.GameObject.Name}");
+			s.FadeEvent?.Invoke(phase, (uint)index);
+		}
+
+		/// <summary>A frame of a playing slide list: fade in, display (Wait), fade out, invisible time, then the next slide.</summary>
+		static void Step(ImageSlide s)
+		{
+			var l = Of(s);
+			if (!l.Running || l.Paused)
+				return;
+			var slide = l.List[l.Index];
+			l.Time += Clock.Step;
+			switch (l.Phase)
+			{
+				case FadeMode.In when l.Time >= slide.FadeTime:
+					Show(s, l, l.Index, FadeMode.Wait);
+					s.FadeEvent?.Invoke(FadeMode.FadeInBlackEnd, (uint)l.Index);
+					break;
+				case FadeMode.Wait when l.Time >= slide.DisplayTime:
+					Show(s, l, l.Index, FadeMode.Out);
+					break;
+				case FadeMode.Out when l.Time >= slide.FadeTime:
+					Show(s, l, l.Index, FadeMode.Invisible);
+					s.FadeEvent?.Invoke(FadeMode.FadeOutBlackEnd, (uint)l.Index);
+					break;
+				case FadeMode.Invisible when l.Time >= slide.InvisibleTime:
+					Show(s, l, l.Index + 1, FadeMode.In);
+					break;
+			}
+		}
+
+		/// <summary>The items of a scroll list, ItemMax of them ("LIST/itemN" in its asset), made when first asked for.</summary>
+		static SelectItem[] Items(ScrollList list)
+		{
+			var (gui, path) = elements[list];
+			var items = new SelectItem[list.ItemMax];
+			for (int i = 0; i < items.Length; i++)
+			{
+				items[i] = (SelectItem)Element(gui, path + "/item" + i);
+				items[i].ListIndex = i;
+			}
+			return items;
+		}
+
+		/// <summary>The GUI system's frame: an interactive list (ScrollList, SimpleList) of an enabled GUI on a running object
+		/// moves its selection when its input check (or the GUI system's default) asks for the next or previous item.</summary>
+		internal static void Frame()
+		{
+			foreach (var (element, (gui, path)) in elements.Select(e => (e.Key, e.Value)).ToList())
+			{
+				if (element is ScrollList scroll)
+					Move(scroll, gui, path, (int)scroll.ItemMax, scroll.Loop, scroll.SelectedIndex, i => scroll.SelectedIndex = i,
+						d => scroll.InputCheckEvent?.Invoke(d), () => scroll.SelectionChanged?.Invoke());
+				else if (element is SimpleList simple)
+					Move(simple, gui, path, Items(simple).Length, simple.Loop, (int)simple.SelectedIndex, i => simple.SelectedIndex = (uint)i,
+						d => simple.InputCheckEvent?.Invoke(d), () => simple.SelectionChanged?.Invoke());
+			}
+		}
+
+		static void Move(Control list, GUI gui, string path, int count, bool loop, int at, Action<int> select, Func<ListInputDirection, bool?> check, Action changed)
+		{
+			if (!list.Interactive || !gui.Enabled || gui.GameObject?.Update != true || count == 0)
+				return;
+			Func<ListInputDirection, bool> asked = d => check(d) ?? GUISystem.DefaultListInputCheckEvent?.Invoke(d) ?? false;
+			int step = asked(ListInputDirection.Down) ? 1 : asked(ListInputDirection.Up) ? -1 : 0;
+			if (step == 0 || !loop && (at + step < 0 || at + step >= count))
+				return;
+			select((at + step + count) % count);
+			Trace.Write("gui select", $"{path} item {(at + step + count) % count} on {gui.GameObject.Name}");
+			try
+			{
+				changed();
+			}
+			catch (Exception e)
+			{
+				Loop.Fault("via.gui list SelectionChanged", e);
+			}
+		}
+
+		/// <summary>The items of a simple list: its asset's "LIST/itemN" elements.</summary>
+		static SelectItem[] Items(SimpleList list)
+		{
+			var (gui, path) = elements[list];
+			var items = new List<SelectItem>();
+			for (int i = 0; Of(gui).Types.ContainsKey(path + "/item" + i); i++)
+			{
+				items.Add((SelectItem)Element(gui, path + "/item" + i));
+				items[i].ListIndex = i;
+			}
+			return items.ToArray();
+		}
+
+		internal static void Register()
+		{
+			const string g = "via.gui.GUI::";
+			Dispatcher.On(g + "getObject", (self, a) => Element((GUI)self, (string)a[0]));
+			Dispatcher.On(g + "get_AssetPath", (self, a) => Of(self).Path);
+			Dispatcher.On(g + "get_Ready", (self, a) => true);
+			Dispatcher.On(g + "get_View", (self, a) =>
+			{
+				var asset = Of(self);
+				if (asset.View == null)
+					views[asset.View = new View()] = (GUI)self;
+				return asset.View;
+			});
+			Dispatcher.On("via.gui.Control::getObject", (self, a) =>
+				elements.TryGetValue(self, out var e) ? Element(e.Gui, e.Path + "/" + a[0]) : views.TryGetValue(self, out var gui) ? Element(gui, (string)a[0]) : null);
+			Dispatcher.On("via.gui.PlayObject::get_Name", (self, a) => elements.TryGetValue(self, out var e) ? e.Path.Substring(e.Path.LastIndexOf('/') + 1) : "");
+
+			const string w = "via.gui.Window::";
+			Dispatcher.On(w + "open", (self, a) =>
+			{
+				var view = (Window)self;
+				view.Open = true;
+				view.PlayState = "DEFAULT";
+				Trace.Write("gui open", Owner(self));
+				return null;
+			});
+			Dispatcher.On(w + "close", (self, a) =>
+			{
+				var view = (Window)self;
+				view.Open = false;
+				view.PlayState = "DISABLE";
+				Trace.Write("gui close", Owner(self));
+				Loop.Later(() =>
+				{
+					if (view.PlayState == "DISABLE")
+						view.StateFinished?.Invoke(view);
+				});
+				return null;
+			});
+			Dispatcher.On("via.gui.Panel::set_PlayState", (self, a) =>
+			{
+				Dispatcher.Keep(self, "via.gui.Panel::PlayState", a[0]);
+				if (elements.TryGetValue(self, out var e))
+					Trace.Write("gui " + e.Gui.GameObject?.Name, e.Path + " " + a[0]);
+				return null;
+			});
+
+			const string l = "via.gui.ScrollList::";
+			Dispatcher.On(l + "get_Items", (self, a) => Items((ScrollList)self));
+			Dispatcher.On(l + "get_SelectedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault(((ScrollList)self).SelectedIndex));
+			Dispatcher.On(l + "getSpecifiedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault((int)a[0]));
+			Dispatcher.On("via.gui.SimpleList::get_Items", (self, a) => Items((SimpleList)self));
+
+			const string s = "via.gui.ImageSlide::";
+			Dispatcher.On(s + "getFadeTextureListCount", (self, a) => (ulong)Of((ImageSlide)self).List.Count);
+			Dispatcher.On(s + "setFadeTextureListCount", (self, a) =>
+			{
+				var list = Of((ImageSlide)self).List;
+				int count = (int)(ulong)a[0];
+				while (list.Count > count)
+					list.RemoveAt(list.Count - 1);
+				while (list.Count < count)
+					list.Add(null);
+				return null;
+			});
+			Dispatcher.On(s + "getFadeTextureList", (self, a) => Of((ImageSlide)self).List[(int)(ulong)a[0]]);
+			Dispatcher.On(s + "setFadeTextureList", (self, a) => { Of((ImageSlide)self).List[(int)(ulong)a[0]] = (ImageSlideObject)a[1]; return null; });
+			Dispatcher.On(s + "fadeIn", (self, a) => { Show((ImageSlide)self, Of((ImageSlide)self), (int)(uint)a[0], FadeMode.In); return null; });
+			Dispatcher.On(s + "fadeOut", (self, a) => { Show((ImageSlide)self, Of((ImageSlide)self), (int)(uint)a[0], FadeMode.Out); return null; });
+			Dispatcher.On(s + "get_Playing", (self, a) => Of((ImageSlide)self) is Slides l && l.Running && !l.Paused);
+			Dispatcher.On(s + "pause", (self, a) => { Of((ImageSlide)self).Paused = true; return null; });
+			Dispatcher.On(s + "resume", (self, a) => { Of((ImageSlide)self).Paused = false; return null; });
+			Dispatcher.On(s + "update", (self, a) => { Step((ImageSlide)self); return null; });
+			Dispatcher.On(s + "skip", (self, a) =>
+			{
+				var l = Of((ImageSlide)self);
+				if (l.Running && (l.Phase == FadeMode.In || l.Phase == FadeMode.Wait) && (a.Length == 0 || (uint)a[0] == l.Index))
+					Show((ImageSlide)self, l, l.Index, FadeMode.Out);
+				return null;
+			});
+		}
+	}
+}
