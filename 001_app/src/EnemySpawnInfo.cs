@@ -96,6 +96,24 @@ namespace app
 
             [DataMember]
             public InCameraCondition inCameraCondition = new InCameraCondition();
+
+            /// <summary>
+            /// Self-suspend (Molded enemies): with isUseSelfSuspend the enemy suspends itself when
+            /// it has seen its target for no longer than selfSuspendTime. It waits the reserve time
+            /// first: selfSuspendReserveTimeEvenOnce until it has once suspended itself,
+            /// selfSuspendReserveTime after that.
+            /// </summary>
+            [DataMember]
+            public bool isUseSelfSuspend = false;
+
+            [DataMember]
+            public float selfSuspendTime = 0f;
+
+            [DataMember]
+            public float selfSuspendReserveTime = 0f;
+
+            [DataMember]
+            public float selfSuspendReserveTimeEvenOnce = 0f;
         }
 
         [Serializable]
@@ -140,6 +158,12 @@ namespace app
         [DataMember]
         [Description("生成後、コマンドアクションの要求を待ってから表示する")]
         public bool IsWaitRequestCommandAction = false;
+
+        /// <summary>
+        /// Set in the scene data: the spawned enemy takes the player as its target from the start.
+        /// </summary>
+        [DataMember]
+        public bool isPlayerTargetingAtStart = false;
 
         [DataMember]
         public AttackPermitGroup AttackPermitGroupID;

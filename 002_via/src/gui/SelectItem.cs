@@ -11,6 +11,7 @@ namespace via.gui {
 /// </summary>
 [NativeType]
 public class SelectItem : Control {
+  public delegate void SelectionChangedHandler();
   [MethodImpl( MethodImplOptions.InternalCall )]
   public extern override void copyProperties( PlayObject obj );
   [MethodImpl( MethodImplOptions.InternalCall )]
@@ -29,6 +30,7 @@ public class SelectItem : Control {
   public extern bool CanSelect { get; set; }
   public extern bool Enabled { get; set; }
   public extern int ListIndex { get; set; }
+  public delegate void SelectionChangedHandler();
 
   /// <summary>
   ///   <para>method via::gui::SelectItem::getDefaultStateName() is deprecated. use wrapped property via::gui.SelectItem.DefaultStateName instead.</para>

@@ -1,18 +1,18 @@
+using app.AI;
+using via;
+using app.AI.CommonEvaluator;
+
 namespace app.Enemy.Evaluator
 {
-	// 出現済みか: the status' isAppeared flag, which an enemy's Appear action or goal sets once it
-	// has come out; inverted, it lets the Appear goal run only before that.
-	public class IsAppeared : EnemyConditionBase
+	/// <summary>
+	/// True once the enemy has made its appearance (EnemyStatus.isAppeared, set when an appear or
+	/// release goal ends). Used inverted to let an appear goal run only once.
+	/// </summary>
+	public class IsAppeared:EnemyConditionBase
 	{
-		/// <summary>
-		/// A missing status counts as not appeared.
-		/// </summary>
 		protected override bool condition()
 		{
-			var status = enemyStatus;
-			if (status == null) return false;
-
-			return status.isAppeared;
+			return enemyStatus != null && enemyStatus.isAppeared;
 		}
 	}
 }
