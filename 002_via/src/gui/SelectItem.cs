@@ -30,7 +30,6 @@ public class SelectItem : Control {
   public extern bool CanSelect { get; set; }
   public extern bool Enabled { get; set; }
   public extern int ListIndex { get; set; }
-  public delegate void SelectionChangedHandler();
 
   /// <summary>
   ///   <para>method via::gui::SelectItem::getDefaultStateName() is deprecated. use wrapped property via::gui.SelectItem.DefaultStateName instead.</para>
