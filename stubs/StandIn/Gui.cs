@@ -150,10 +150,10 @@ namespace StandIn
 			{
 				if (element is ScrollList scroll)
 					Move(scroll, gui, path, (int)scroll.ItemMax, scroll.Loop, scroll.SelectedIndex, i => scroll.SelectedIndex = i,
-						d => scroll.InputCheckEvent?.Invoke(scroll, d), () => scroll.SelectionChanged?.Invoke(scroll));
+						d => scroll.InputCheckEvent?.Invoke(d), () => scroll.SelectionChanged?.Invoke());
 				else if (element is SimpleList simple)
 					Move(simple, gui, path, Items(simple).Length, simple.Loop, (int)simple.SelectedIndex, i => simple.SelectedIndex = (uint)i,
-						d => simple.InputCheckEvent?.Invoke(simple, d), () => simple.SelectionChanged?.Invoke(simple));
+						d => simple.InputCheckEvent?.Invoke(d), () => simple.SelectionChanged?.Invoke());
 			}
 		}
 
