@@ -11,7 +11,8 @@
 //                                       that prefab's; the first is its root, the rest its children
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
 // type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
-// the same scene or prefab), or a list of those, comma-separated. A class that is not in the build is left out, and stderr says so.
+// the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
+// field's class with its defaults (a user data asset in its plainest form). A class that is not in the build is left out, and stderr says so.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -198,6 +199,8 @@ namespace StandIn
 				typeof(GameObjectRef).GetField("mID", Members).SetValue(r, World.IdOf(made[text]));
 				return r;
 			}
+			if (text == "new" && !type.IsValueType)
+				return Activator.CreateInstance(type, true);
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 			{
 				var list = (System.Collections.IList)Activator.CreateInstance(type);
