@@ -586,7 +586,7 @@ namespace app.Em3000
 			{
 				// Leaving the safe zone sends the Chapter3Battle1 rest-end order no matter which
 				// mode is active.
-				order_.requestThinkOrder(new app.Em3000ThinkOrderSet(ThinkOrder.Chapter3Battle1_Rest_End));
+				order_.requestThinkOrder(new app.Em3000.Em3000ThinkOrderSet(ThinkOrder.Chapter3Battle1_Rest_End));
 			}
 
 			// SafeZoneにいない

@@ -333,7 +333,7 @@ namespace app.Em3000
         bool permitLookAt = false;
         // The permit from the highest-weight enemy track overrides every state check below.
         this.mySequenceController.doSomethingFromHighestWeightTrackObjAtAllLayers<EnemyCommonTrack>(this.myEnemyTrack, delegate (EnemyCommonTrack _chosen) {
-          permitLookAt = _chosen.PermitLookAt;
+          permitLookAt = _chosen.IsLookAt;
         });
 
         if(permitLookAt) return false;
@@ -821,10 +821,10 @@ namespace app.Em3000
     {
       base.onGivePullAhead(damageInfo, resultSet);
 
-      // biw is optional; when it is null the pull-ahead still clears the damage and pull-ahead
-      // state.
-      if (biw != null) {
-        biw(resultSet);
+      // The handler is optional; when it is null the pull-ahead still clears the damage and
+      // pull-ahead state.
+      if (OnGrapplePullAheadHandler != null) {
+        OnGrapplePullAheadHandler(resultSet);
       }
 
       forgetDamage();

@@ -558,7 +558,7 @@ namespace app.Em3000
                 Em8000ActionStatus.IsCheckAbleBreakPlarform = executeCheckAble;
                 if (Em8000ActionStatus.IsCheckAbleBreakPlarform)
                 {
-                    SingletonBehavior<EnemyRayCastHolder>.Instance.request("Em8000BreakPlatform", GameObject, spawnerGUID, startPos, endPos, CollisionSystem.Filter.TerrainCheckDefault);
+                    SingletonBehavior<EnemyRayCastHolder>.Instance.request("Em8000BreakPlatform", GameObject, spawnerGUID, startPos, endPos, CollisionSystem.Filter.TerrainCheckDefault, CollisionSystem.AsyncCastRayMode.NearHitDetail);
                 }
                 else
                 {
