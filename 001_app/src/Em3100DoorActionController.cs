@@ -48,10 +48,9 @@ namespace app {
 				MotionManager.setBoolToMotionFsmVariable(Em3100Hash.Variables.bEnd, false);
 				MotionManager.setBoolToMotionFsmVariable(Em3100Hash.Variables.bLeft, false);
 				MotionManager.setBoolToMotionFsmVariable(Em3100Hash.Variables.bRight, false);
-				// All flags are reset on exit; the setOld false calls also reset the stored
-				// previous value.
-				MotionManager.setBoolToMotionFsmVariable(Em3100Hash.Variables.bLeft, false, setOld: false);
-				MotionManager.setBoolToMotionFsmVariable(Em3100Hash.Variables.bRight, false, setOld: false);
+				// All flags are reset on exit (MotionManager keeps no previous value to reset).
+				MotionManager.setBoolToMotionFsmVariable(Em3100Hash.Variables.bLeft, false);
+				MotionManager.setBoolToMotionFsmVariable(Em3100Hash.Variables.bRight, false);
 			};
 		}
 
