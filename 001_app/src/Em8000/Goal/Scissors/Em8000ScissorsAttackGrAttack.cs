@@ -55,8 +55,8 @@ namespace app.Em8000.Goal.Scissors
             // set uses sequences to subgoals
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
             // incertion of sub goals
-            bool is_situation_camera = SingletonBehavior<CameraManager>.Instance != null ? SingletonBehavior<CameraManager>.Instance.isInCameraView(pos: Context.GameObject.Transform.Position,
-                                                                                                                                                   marginScreenEx: 3.0f) : false;
+            bool is_situation_camera = SingletonBehavior<CameraManager>.Instance != null ? SingletonBehavior<CameraManager>.Instance.isInCameraView(checkPos: Context.GameObject.Transform.Position,
+                                                                                                                                                   checkRangeX: 3.0f, checkRangeY: 3.0f) : false;
             {
                 Em8000ScissorsGrappleLegCut sub_goal = new Em8000ScissorsGrappleLegCut();
                 SubGoalUpdater.addBasicGoal(sub_goal);
@@ -141,8 +141,8 @@ namespace app.Em8000.Goal.Scissors
             // turns it back on.
             order.switchCameraOperatable(isOperatable: false,
                                          layer: PlayerDefine.OperationLayer.Base);
-            bool is_situation_camera = SingletonBehavior<CameraManager>.Instance != null ? SingletonBehavior<CameraManager>.Instance.isInCameraView(pos: Context.GameObject.Transform.Position,
-                                                                                                                                                   marginScreenEx: 3.0f) : false;
+            bool is_situation_camera = SingletonBehavior<CameraManager>.Instance != null ? SingletonBehavior<CameraManager>.Instance.isInCameraView(checkPos: Context.GameObject.Transform.Position,
+                                                                                                                                                   checkRangeX: 3.0f, checkRangeY: 3.0f) : false;
             // set uses sequences to subgoals
             SubGoalUpdater.basicGoalSelectMode  = GoalArbitrator.Mode.FirstScore;
             // EveryFrame lets the arbitrator re-pick the grapple each frame, unlike the other
