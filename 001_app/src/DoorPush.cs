@@ -1193,7 +1193,9 @@ namespace app
 						targetAngle += (IsPushedFront ? speed : (0f - speed)) * Application.ElapsedSecond;
 					}
 					// The FollowingValue smooths the door toward the target rather than jumping.
-					nextAngle.update(targetAngle);
+					// Tension 1 and inertia 0 are the defaults of the game's following parameters
+					// (PlayerUpperVerticalRotateParameter).
+					nextAngle.update(targetAngle, 1f, 0f);
 					// Reaching the max angle on either side hands over to AutoOpen toward that
 					// side, and returning to 0° hands over to AutoClose.
 					if (MathEx.isSameDirDeg(nextAngle.value, (0f < nextAngle.value) ? MaxOpenAngle : (0f - MaxOpenAngle)))
