@@ -162,9 +162,11 @@ namespace app {
         DeltaTime = 0.0f;
       }
       /// <summary>
-      /// maxDiff below zero turns off the distance clamp.
+      /// maxDiff below zero turns off the distance clamp. Without tension and inertia the spring is
+      /// the neutral one (tension 1, inertia 0, as PlayerUpperVerticalRotateParameter's defaults):
+      /// the value follows the stepped target (DoorPush's push angle).
       /// </summary>
-      public void update(float target, float tension, float inertia, float maxDiff=-1.0f) {
+      public void update(float target, float tension=1.0f, float inertia=0.0f, float maxDiff=-1.0f) {
         DeltaTime += Application.DeltaTime;
         // Steps once per whole unit of accumulated time; a fraction carries over, so a 0.4 step
         // runs nothing and a 2.5 step runs twice.
