@@ -1,13 +1,14 @@
 // Engine stand-in for via.gui's GUI assets and views: a via.gui.GUI component holds the elements
 // its asset names in the scene data (SceneData.cs), made when first asked for; its View opens
 // ("gui open" on the trace) and closes, and a closed view plays its "DISABLE" state and reports
-// StateFinished the next frame. A Panel's play state set is traced. via.gui.ImageSlide plays its
+// StateFinished the next frame. A Panel's play state change is traced. via.gui.ImageSlide plays its
 // slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
 // typed by "LIST/item/CHILD" in the asset), a SimpleList the "LIST/itemN" its asset names; in the
-// GUI system's frame an interactive list moves its selection on its input check.
+// GUI system's frame an interactive list moves its selection on its input check. A font the game
+// asks the GUI system to load is loaded at once (there is no font data).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -204,7 +205,7 @@ namespace StandIn
 				return asset.View;
 			});
 			Dispatcher.On("via.gui.Control::getObject", (self, a) =>
-				elements.TryGetValue(self, out var e) ? Element(e.Gui, e.Path + "/" + a[0]) : views.TryGetValue(self, out var gui) ? Element(gui, (string)a[0]) : null);
+				elements.TryGetValue(self, out var e) ? Element(e.Gui, e.Path + "/" + ((string)a[0]).TrimStart('/')) : views.TryGetValue(self, out var gui) ? Element(gui, (string)a[0]) : null);
 			Dispatcher.On("via.gui.PlayObject::get_Name", (self, a) => elements.TryGetValue(self, out var e) ? e.Path.Substring(e.Path.LastIndexOf('/') + 1) : "");
 
 			const string w = "via.gui.Window::";
@@ -231,11 +232,18 @@ namespace StandIn
 			});
 			Dispatcher.On("via.gui.Panel::set_PlayState", (self, a) =>
 			{
+				bool same = Dispatcher.Kept(self, "via.gui.Panel::PlayState", out object was) && Equals(was, a[0]);
 				Dispatcher.Keep(self, "via.gui.Panel::PlayState", a[0]);
-				if (elements.TryGetValue(self, out var e))
+				if (!same && elements.TryGetValue(self, out var e))
 					Trace.Write("gui " + e.Gui.GameObject?.Name, e.Path + " " + a[0]);
 				return null;
 			});
+
+			// the stand-in has no font data: a font asked for is loaded at once
+			var fonts = new HashSet<object>();
+			Dispatcher.On("via.gui.GUISystem::loadFont", (self, a) => { fonts.Add(a[0]); return null; });
+			Dispatcher.On("via.gui.GUISystem::unloadFont", (self, a) => { fonts.Remove(a[0]); return null; });
+			Dispatcher.On("via.gui.GUISystem::isLoadedFont", (self, a) => fonts.Contains(a[0]));
 
 			const string l = "via.gui.ScrollList::";
 			Dispatcher.On(l + "get_Items", (self, a) => Items((ScrollList)self));

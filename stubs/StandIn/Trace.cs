@@ -1,6 +1,7 @@
 // Engine stand-in for what a player would see or hear: the GUI text and messages set, the sound
 // triggers posted and the scene or folder changes, one line each on stdout, "[frame] what: detail";
-// a message id shows as the name the game's code gives it.
+// a message id shows as the name the game's code gives it; a text set again to what it shows is not
+// written again.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +34,8 @@ namespace StandIn
 			int sep = name.IndexOf("::");
 			string member = name.Substring(sep + 2);
 			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId"))
-				Write("gui " + name.Substring(8, sep - 8), (args[0] is Guid id ? MessageName(id) : args[0]) + Gui.On(self));
+				if (!Dispatcher.Kept(self, name.Remove(sep + 2, 4), out object shown) || !Equals(shown, args[0]))
+					Write("gui " + name.Substring(8, sep - 8), (args[0] is Guid id ? MessageName(id) : args[0]) + Gui.On(self));
 			else if (name.StartsWith("via.wwise.") && (member.StartsWith("trigger") || member.StartsWith("postEvent")))
 			{
 				var id = args.FirstOrDefault(a => a is uint || a is string);
