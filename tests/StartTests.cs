@@ -4,14 +4,14 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// The start as the program runs it: it sets up the boot scene of start/boot.txt on the engine
-/// stand-in and runs frames; the boot logo's first slide shows, the chapters wait, and the managers
-/// it puts in the scene answer SingletonBehavior&lt;T&gt;.Instance.
+/// The start as the program runs it, with the pad script start/newgame.txt: from the boot logo,
+/// through the first-boot menus (creating the system save data on the way), into the first chapter
+/// of a new game, with nothing on that path throwing.
 /// </summary>
 public class StartTests
 {
 	[Fact]
-	public void StartShowsTheBootLogo()
+	public void StartBootsIntoTheFirstChapter()
 	{
 		int faults = Loop.Faults.Count;
 		var trace = new StringWriter();
@@ -19,7 +19,7 @@ public class StartTests
 		Console.SetOut(trace);
 		try
 		{
-			start.Program.Main(new[] { "30" });
+			start.Program.Main(new[] { "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt") });
 		}
 		finally
 		{
@@ -27,9 +27,10 @@ public class StartTests
 		}
 
 		Assert.Equal(faults, Loop.Faults.Count);
-		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", trace.ToString());
-		Assert.NotNull(app.SingletonBehavior<app.ObjectiveManager>.Instance);
-		Assert.False(via.SceneManager.MainScene.findFolder("Chapter/Chapter0").Active);
-		Assert.True(via.SceneManager.MainScene.findFolder("BootFlow").Active);
+		string seen = trace.ToString();
+		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", seen);
+		Assert.Contains("save: slot -1", seen);
+		Assert.Contains("folder: activate Chapter/Chapter0", seen);
+		Assert.False(via.SceneManager.MainScene.findFolder("BootFlow").Active);
 	}
 }

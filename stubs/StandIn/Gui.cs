@@ -6,7 +6,7 @@
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
-// typed by "LIST/item/CHILD" in the asset), a SimpleList the "LIST/itemN" its asset names; in the
+// typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; in the
 // GUI system's frame an interactive list moves its selection on its input check. A font the game
 // asks the GUI system to load is loaded at once (there is no font data).
 using System;
@@ -178,17 +178,15 @@ namespace StandIn
 			}
 		}
 
-		/// <summary>The items of a simple list: its asset's "LIST/itemN" elements.</summary>
+		/// <summary>The items of a simple list: the SelectItem elements its asset names right under it, in the asset's order.</summary>
 		static SelectItem[] Items(SimpleList list)
 		{
 			var (gui, path) = elements[list];
-			var items = new List<SelectItem>();
-			for (int i = 0; Of(gui).Types.ContainsKey(path + "/item" + i); i++)
-			{
-				items.Add((SelectItem)Element(gui, path + "/item" + i));
+			var names = Of(gui).Types.Where(t => t.Value == "SelectItem" && t.Key.StartsWith(path + "/") && t.Key.IndexOf('/', path.Length + 1) < 0).Select(t => t.Key).ToList();
+			var items = names.Select(n => (SelectItem)Element(gui, n)).ToArray();
+			for (int i = 0; i < items.Length; i++)
 				items[i].ListIndex = i;
-			}
-			return items.ToArray();
+			return items;
 		}
 
 		internal static void Register()
