@@ -162,9 +162,8 @@ namespace app {
         DeltaTime = 0.0f;
       }
       /// <summary>
-      /// maxDiff below zero turns off the distance clamp. Without tension and inertia the spring is
-      /// the neutral one (tension 1, inertia 0, as PlayerUpperVerticalRotateParameter's defaults):
-      /// the value follows the stepped target (DoorPush's push angle).
+      /// maxDiff below zero turns off the distance clamp. tension and inertia default to 1 and 0 (as
+      /// PlayerUpperVerticalRotateParameter's do): the value then reaches the target at each step.
       /// </summary>
       public void update(float target, float tension=1.0f, float inertia=0.0f, float maxDiff=-1.0f) {
         DeltaTime += Application.DeltaTime;
