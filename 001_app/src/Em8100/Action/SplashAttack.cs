@@ -212,7 +212,7 @@ namespace app.Em8100.Action
                     {
                         if (!_IsSeqSplashEnd)
                         {
-                            MyWwiseContainerApp.trigger(WwiseContainerApp.EventName.EM8100_SPLASH_ATTACK_SHOT);
+                            MyWwiseContainerApp.trigger("EM8100_SPLASH_ATTACK_SHOT");
 
                             //Container:SeqStart
                             //エフェクトはここで追加していく
@@ -271,7 +271,7 @@ namespace app.Em8100.Action
                         {
                             // This branch runs on every frame before the splash sequence, but the
                             // flag limits the sound and effects to the first of those frames.
-                            MyWwiseContainerApp.trigger(WwiseContainerApp.EventName.EM8100_SPLASH_ATTACK_OMEN);
+                            MyWwiseContainerApp.trigger("EM8100_SPLASH_ATTACK_OMEN");
 
                             //Container:All
                             //予兆エフェクトは口の数だけ追加していく
