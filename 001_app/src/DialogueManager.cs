@@ -64,6 +64,14 @@ public class DialogueManager : SingletonBehavior<DialogueManager> {
 		LockAutoUnlock,
 	}
 
+	/// <summary>
+	/// Which of a dialogue's two line sets speaks: the one for a matching state or the other (DialogueSet's speak index).
+	/// </summary>
+	public enum DialogueActionType {
+		Match,
+		Missmatch,
+	}
+
 	#endregion
 
 	#region PlayerTimer
