@@ -317,3 +317,43 @@ public class CommandDependencyTests
 		Assert.Equal("--I", Run());
 	}
 }
+
+/// <summary>
+/// The save record (SaveData): play time shows as hours:minutes:seconds, pinned at 9999:59:59, and
+/// each saved object is filed under a key of its save GUID and folder, so the same object in
+/// another folder is another entry.
+/// </summary>
+public class SaveDataTests
+{
+	[Fact]
+	public void PlayTimeShowsPaddedAndPinnedAndKeysTellFoldersApart()
+	{
+		var save = new SaveData();
+		string Shown(int seconds) { save.PlayTime = seconds; return save.getPlayTime(); }
+		Assert.Equal("01:02:05", Shown(3725));
+		Assert.Equal("00:00:59", Shown(59));
+		Assert.Equal("9999:59:59", Shown(10000 * 3600 + 61));
+
+		var door = Guid.NewGuid();
+		var here = save.getDictionaryHashKey(door, "Chapter/Chapter1");
+		Assert.Equal(here, save.getDictionaryHashKey(door, "Chapter/Chapter1"));
+		Assert.Equal(save.getDictionaryHashKey(door, ""), save.getDictionaryHashKey(door, (string)null));
+	}
+
+	// SaveData.getDictionaryHashKey joins the two hashes with AND: a GUID differing only in bits the
+	// folder's hash lacks lands on the same key, and the second object's state overwrites the first's
+	[Fact(Skip = "fault in first-commit 001_app/src/SaveData.cs:165 (key = guidHash & folderHash), reported to the lead")]
+	public void TwoObjectsInOneFolderKeepTwoEntries()
+	{
+		var save = new SaveData();
+		const string folder = "Chapter/Chapter1";
+		uint missing = ~(uint)folder.GetHashCode();
+		var first = Guid.NewGuid();
+		var bytes = first.ToByteArray();
+		BitConverter.GetBytes(BitConverter.ToUInt32(bytes, 0) ^ missing).CopyTo(bytes, 0);
+		var second = new Guid(bytes);
+
+		Assert.NotEqual(first, second);
+		Assert.NotEqual(save.getDictionaryHashKey(first, folder), save.getDictionaryHashKey(second, folder));
+	}
+}
