@@ -338,14 +338,10 @@ public class SaveDataTests
 		var here = save.getDictionaryHashKey(door, "Chapter/Chapter1");
 		Assert.Equal(here, save.getDictionaryHashKey(door, "Chapter/Chapter1"));
 		Assert.Equal(save.getDictionaryHashKey(door, ""), save.getDictionaryHashKey(door, (string)null));
-	}
+		Assert.NotEqual(here, save.getDictionaryHashKey(door, "Chapter/Chapter3"));
 
-	// SaveData.getDictionaryHashKey joins the two hashes with AND: a GUID differing only in bits the
-	// folder's hash lacks lands on the same key, and the second object's state overwrites the first's
-	[Fact(Skip = "fault in first-commit 001_app/src/SaveData.cs:165 (key = guidHash & folderHash), reported to the lead")]
-	public void TwoObjectsInOneFolderKeepTwoEntries()
-	{
-		var save = new SaveData();
+		// two objects in one folder keep two entries, also where the GUID hashes differ only in the
+		// bits the folder's hash lacks (an AND of the two hashes once put them on one key)
 		const string folder = "Chapter/Chapter1";
 		uint missing = ~(uint)folder.GetHashCode();
 		var first = Guid.NewGuid();

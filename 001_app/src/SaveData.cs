@@ -159,10 +159,9 @@ namespace app
 				folderName = "";
 			}
 			uint folderHash = (uint)folderName.GetHashCode();
-			// The key is the bitwise AND of the two 32-bit hashes, so it never exceeds 32 bits and
-			// two different objects can share a key; every dictionary here is keyed by this value,
-			// and load methods re-check FolderName because of it.
-			ulong key = guidHash & folderHash;
+			// The key holds both 32-bit hashes, the GUID's in the upper half; every dictionary here
+			// is keyed by this value, and load methods re-check FolderName.
+			ulong key = ((ulong)guidHash << 32) | folderHash;
 			return key;
 		}
 
