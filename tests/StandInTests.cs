@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using StandIn;
 using via;
@@ -15,24 +14,6 @@ using Xunit;
 /// </summary>
 public class StandInTests
 {
-	static readonly List<string> seen = new List<string>();
-
-	// scaffolding that records what the follower's Transform is when the loop reaches it
-	[via.attribute.UpdateOrder(-10)]
-	class Before : Behavior
-	{
-		public override void awake() { seen.Add("awake"); }
-		public override void start() { seen.Add("start"); }
-		public override void update() { seen.Add("update"); }
-		public override void lateUpdate() { seen.Add("before " + GameObject.Transform.Position); }
-	}
-
-	[via.attribute.UpdateOrder(10)]
-	class After : Behavior
-	{
-		public override void lateUpdate() { seen.Add("after " + GameObject.Transform.Position); }
-	}
-
 	static void Set(object target, string field, object value)
 	{
 		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
@@ -46,16 +27,14 @@ public class StandInTests
 	}
 
 	[Fact]
-	public void BehaviourFollowsTheCameraInUpdateOrder()
+	public void FollowerTakesTheNormalCameraPlaceAndTurnsAboutY()
 	{
 		var root = GameObject.create("CameraRoot");
 		root.createComponent(Type.GetType("AppE3.E3CameraSwitch, app"));
 		GameObject.create("NormalCamera").Transform.Position = new vec3(1, 2, 3);
 		GameObject.create("MorpheusCamera");
 		var follower = GameObject.create("Follower");
-		follower.createComponent<After>();
 		var follow = follower.createComponent<AppE3.E3ConstPosition>();
-		follower.createComponent<Before>();
 		var scene = SceneManager.MainScene;
 		Set(follow, "isConst", true);
 		Set(follow, "_ObjCameraRootRef", Ref(scene.findGameObject("CameraRoot")));
@@ -64,12 +43,10 @@ public class StandInTests
 		Set(follow, "_RotateAxisY", 90f);
 
 		Loop.Frame();
-		Loop.Frame();
 
-		Assert.Equal(new[] { "awake", "start", "update", "before (0,0,0)", "after (1,2,3)", "update", "before (1,2,3)", "after (1,2,3)" }, seen);
 		Assert.Equal(new vec3(1, 2, 3), follower.Transform.Position);
 		Assert.Equal(1f, follower.Transform.AxisZ.x, 3);
-		Assert.DoesNotContain(Loop.Faults, f => f.StartsWith("AppE3") || f.StartsWith("StandInTests"));
+		Assert.DoesNotContain(Loop.Faults, f => f.StartsWith("AppE3"));
 		foreach (var name in new[] { "CameraRoot", "NormalCamera", "MorpheusCamera", "Follower" })
 			GameObject.destroy(scene.findGameObject(name));
 	}

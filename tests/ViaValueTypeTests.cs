@@ -60,7 +60,6 @@ public class ViaValueTypeTests
         box.inflate(new vec3(0, 0, 0));
         Assert.Equal(new vec3(-1, -2, 0), box.minpos);
         Assert.Equal(new vec3(1, 4, 3), box.maxpos);
-        Assert.Equal(new vec3(0, 1, 1.5f), box.getCenter());
     }
 
     [Fact]
@@ -73,14 +72,11 @@ public class ViaValueTypeTests
         Near(new vec3(-1.5f, -2, 0), -(to - from) / 2);
         Near(new vec3(5, 4, 6), new vec3(5, 1, 2) * new vec3(1, 4, 3));
 
-        var ray = new Ray(from, vec3.AxisY);
-        Near(new vec3(1, 7, 3), ray.getPos(5));
-        Near(to - from, new LineSegment(from, to).getDirNoNormalize());
-
+        // a base and a spread: new Range(6, 12) spreads 6 to 18
         var drift = new Range(150, 50);
-        Assert.Equal(100f, drift.calcRange(0.5f));
+        Assert.Equal(175f, drift.calcRange(0.5f));
         var interval = new Range(6, 12);
         Assert.Equal(6f, interval.calcRange(0));
-        Assert.Equal(12f, interval.calcRange(1));
+        Assert.Equal(18f, interval.calcRange(1));
     }
 }

@@ -4,38 +4,37 @@ using via.attribute;
 namespace via
 {
 	/// <summary>
-	/// A span of values from min to max: new Range(6, 12) is 6 to 12. calcRange(t) walks from min
-	/// (t = 0) to max (t = 1), so calcRange(0.5f) is the midpoint and new Range(1f, 0f) gives 1 at
-	/// t = 0.
+	/// A base value s and a random spread r: calcRange(t) gives s + r * t, so new Range(1f, 0f)
+	/// always gives 1 and new Range(6, 12) spreads over 6 to 18 for t in 0 to 1.
 	/// </summary>
 	[System.Serializable]
 	[NativeType]
 	public struct Range
 	{
-		public float min;
-		public float max;
+		public float s;
+		public float r;
 
 		public static readonly Range Zero = new Range(0, 0);
 
-		public Range(float min, float max)
+		public Range(float s, float r)
 		{
-			this.min = min;
-			this.max = max;
+			this.s = s;
+			this.r = r;
 		}
 
-		public float getMin() { return min; }
+		public float getMin() { return s; }
 
-		public float getMax() { return max; }
+		public float getMax() { return s + r; }
 
 		public void setMinMax(float min, float max)
 		{
-			this.min = min;
-			this.max = max;
+			this.s = min;
+			this.r = max - min;
 		}
 
 		public float calcRange(float t)
 		{
-			return min + (max - min) * t;
+			return s + r * t;
 		}
 	}
 
@@ -46,13 +45,13 @@ namespace via
 	[NativeType]
 	public struct RangeI
 	{
-		public int min;
-		public int max;
+		public int s;
+		public int r;
 
-		public RangeI(int min, int max)
+		public RangeI(int s, int r)
 		{
-			this.min = min;
-			this.max = max;
+			this.s = s;
+			this.r = r;
 		}
 	}
 }

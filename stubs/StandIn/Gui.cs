@@ -246,7 +246,6 @@ namespace StandIn
 			const string l = "via.gui.ScrollList::";
 			Dispatcher.On(l + "get_Items", (self, a) => Items((ScrollList)self));
 			Dispatcher.On(l + "get_SelectedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault(((ScrollList)self).SelectedIndex));
-			Dispatcher.On(l + "getSpecifiedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault((int)a[0]));
 			Dispatcher.On("via.gui.SimpleList::get_Items", (self, a) => Items((SimpleList)self));
 
 			const string s = "via.gui.ImageSlide::";

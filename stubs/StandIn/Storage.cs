@@ -80,9 +80,7 @@ namespace StandIn
 		internal static void Register()
 		{
 			const string s = "via.storage.saveService.SaveService::";
-			Dispatcher.On(s + "hasInstance", (self, a) => true);
 			Dispatcher.On(s + "addDataClass", (self, a) => { registered[(string)a[0]] = a[1]; return true; });
-			Dispatcher.On(s + "deleteData", (self, a) => registered.Remove((string)a[0]));
 			Dispatcher.On(s + "cleanData", (self, a) => { registered.Clear(); return null; });
 			Dispatcher.On(s + "isUseSlot", (self, a) => slots.ContainsKey((int)a[0]));
 			Dispatcher.On(s + "saveSingle", (self, a) => Save(a.Length > 0 ? (int)a[0] : 0));

@@ -157,8 +157,6 @@ namespace StandIn
 			Dispatcher.On(q + "inverse", (self, a) => Geometry.Inverse((Quaternion)a[0]));
 			Dispatcher.On(q + "conjugate", (self, a) => { var r = (Quaternion)a[0]; return new Quaternion(-r.x, -r.y, -r.z, r.w); });
 			Dispatcher.On(q + "normalize", (self, a) => Normalized((Quaternion)a[0]));
-			Dispatcher.On(q + "dot", (self, a) => Dot((Quaternion)a[0], (Quaternion)a[1]));
-			Dispatcher.On(q + "length", (self, a) => MathF.Sqrt(Dot((Quaternion)a[0], (Quaternion)a[0])));
 			Dispatcher.On(q + "lengthSq", (self, a) => Dot((Quaternion)a[0], (Quaternion)a[0]));
 			Dispatcher.On(q + "slerp", (self, a) => Slerp((Quaternion)a[0], (Quaternion)a[1], (float)a[2]));
 			Dispatcher.On(q + "lerp", (self, a) =>
@@ -184,7 +182,6 @@ namespace StandIn
 			Dispatcher.On(m + "makeRotateAxis", (self, a) => Rotation(Geometry.Axis((vec3)a[0], (float)a[1])));
 			Dispatcher.On(m + "makeRotateX", (self, a) => Rotation(Geometry.Axis(vec3.AxisX, (float)a[0])));
 			Dispatcher.On(m + "makeRotateY", (self, a) => Rotation(Geometry.Axis(vec3.AxisY, (float)a[0])));
-			Dispatcher.On(m + "makeRotateZ", (self, a) => Rotation(Geometry.Axis(vec3.AxisZ, (float)a[0])));
 			Dispatcher.On(m + "makeRotateZXY", (self, a) => Rotation(Geometry.Euler((vec3)a[0], "ZXY")));
 			Dispatcher.On(m + "makeRotateZYX", (self, a) => Rotation(Geometry.Euler((vec3)a[0], "ZYX")));
 			Dispatcher.On(m + "makeEuler", (self, a) => Rotation(Geometry.Euler((vec3)a[0], a[1].ToString())));

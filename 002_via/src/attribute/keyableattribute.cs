@@ -46,12 +46,6 @@ namespace via.attribute
 			private set { this._IsSetAfterEndFrame = value; }
 		}
 
-		public bool DefaultValue
-		{
-			get { return this._DefaultValue; }
-			private set { this._DefaultValue = value; }
-		}
-
 		public KeyableAttribute() : this(via.InterpolationFlag.Unknown, InterpolationType.Unknown) { }
 
 		public KeyableAttribute(InterpolationFlag selectableFlag, InterpolationType defaultType, uint arraySize, bool isRangeBool, bool isSetAfterEndFrame)
