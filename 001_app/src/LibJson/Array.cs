@@ -12,20 +12,13 @@ namespace LibJson
 
 		public Array() : base(ValueType.Array) { }
 
-		public int Count { get { return _Values.Count; } }
-
-		public Value this[int index] { get { return _Values[index]; } }
-
 		public Value addValue(Value value)
 		{
 			_Values.Add(value);
 			return value;
 		}
 
-		public Value addValue(bool b) { return addValue(new Value(b)); }
 		public Value addValue(int num) { return addValue(new Value(num)); }
-		public Value addValue(double num) { return addValue(new Value(num)); }
-		public Value addValue(string str) { return addValue(new Value(str)); }
 
 		internal override void write(System.Text.Json.Utf8JsonWriter writer)
 		{

@@ -32,10 +32,8 @@ namespace LibJson
 
 		public Value addValue(string name, bool b) { return addValue(name, new Value(b)); }
 		public Value addValue(string name, int num) { return addValue(name, new Value(num)); }
-		public Value addValue(string name, double num) { return addValue(name, new Value(num)); }
 		public Value addValue(string name, string str) { return addValue(name, new Value(str)); }
 
-		public Object addObject(string name) { return (Object)addValue(name, new Object()); }
 		public Array addArray(string name) { return (Array)addValue(name, new Array()); }
 
 		internal override void write(System.Text.Json.Utf8JsonWriter writer)

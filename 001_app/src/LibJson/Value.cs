@@ -21,7 +21,6 @@ namespace LibJson
 		public Value(string str) : this(ValueType.String, str) { }
 		public Value(bool b) : this(b ? ValueType.True : ValueType.False) { }
 		public Value(int num) : this(ValueType.Number, num.ToString(CultureInfo.InvariantCulture)) { }
-		public Value(double num) : this(ValueType.Number, num.ToString("R", CultureInfo.InvariantCulture)) { }
 
 		public virtual string asString()
 		{
