@@ -280,14 +280,6 @@ public class AIGoal<T> : Goal, IHasContext where T : via.Behavior
         protected set;
     }
 
-    /// <summary>
-    /// The GameObject of the context, the object that thinks.
-    /// </summary>
-    protected via.GameObject GameObject
-    {
-        get { return Context.GameObject; }
-    }
-
     protected via.GameObject MyGameObject
     {
         get { return Context.GameObject; }
