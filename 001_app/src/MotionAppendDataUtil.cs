@@ -22,12 +22,13 @@ namespace app
 			if (motion == null || layerIndex < 0 || layerIndex >= motion.Layer.Count) return null;
 			via.motion.TreeLayer layer = motion.Layer[layerIndex];
 			via.motion.MotionNodeCtrl node = layer == null ? null : layer.HighestWeightMotionNode;
-			if (node == null || !node.getMotionInfo(tempMotionInfo)) return null;
+			float? frame = node.getMotionFrameBeforeTrimming(tempMotionInfo);
+			if (frame == null) return null;
 
 			tempArrayInfo.Clear();
 			if (!node.getAppendDataArrayByID(MotionExtraDataID, PropNameFootStatusList, tempArrayInfo)) return null;
 
-			int absFrame = (int)(node.Frame + tempMotionInfo.TrimStartFrame);
+			int absFrame = (int)frame.Value;
 			if (absFrame < 0 || absFrame >= tempArrayInfo.Count) return null;
 			return (MotionExtraData.ContactStatus)tempArrayInfo.getU32((uint)absFrame);
 		}
