@@ -1,11 +1,52 @@
 namespace app
 {
 	/// <summary>
-	/// 待機 of the families whose actions play the motion FSM state of their name (Em8500 … Em8900):
-	/// a looping state that stays until another action takes over. Each family's Idle gives its ID.
+	/// An action of the families whose actions play the motion FSM state of their name (Em8500 …
+	/// Em8950): it plays State under the tag TagName (State's name unless the family's motion names
+	/// it apart), once, ending with its motion, or, when Loop, until another action takes over.
+	/// Each family's action gives its ID, Category and state.
+	/// </summary>
+	public abstract class EnemyMotionStateAction : EnemyCommandActionBase
+	{
+		protected abstract string State { get; }
+
+		protected virtual string TagName
+		{
+			get { return State; }
+		}
+
+		protected virtual bool Loop
+		{
+			get { return false; }
+		}
+
+		public override bool isPermitToNext(ActionCode next)
+		{
+			return Loop || base.isPermitToNext(next);
+		}
+
+		public override bool request(ActionCode actionCode)
+		{
+			return this.requestMotionFsmState(State, MotionDelegate.makeHash(TagName), 20.0f, Loop, 0.0f);
+		}
+
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		{
+			param.Hashes.Add(MotionDelegate.makeHash(TagName));
+		}
+	}
+
+	/// <summary>
+	/// 待機 of the same families: a looping state (Idle, or the family's other idle State) that
+	/// stays until another action takes over. Each family's idle gives its ID.
 	/// </summary>
 	public abstract class EnemyMotionStateIdle : EnemyCommandActionBase
 	{
+		protected virtual string State
+		{
+			get { return "Idle"; }
+		}
+
 		public override bool isPermitToNext(ActionCode next)
 		{
 			return true;
@@ -14,17 +55,12 @@ namespace app
 		public override bool request(ActionCode actionCode)
 		{
 			IsAutoActionEnd = false;
-			return this.requestMotionFsmState("Idle", Tag.Idle, 20.0f, true, 0.0f);
+			return this.requestMotionFsmState(State, MotionDelegate.makeHash(State), 20.0f, true, 0.0f);
 		}
 
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
-			param.Hashes.Add(Tag.Idle);
-		}
-
-		public class Tag
-		{
-			public static readonly uint Idle = MotionDelegate.makeHash("Idle");
+			param.Hashes.Add(MotionDelegate.makeHash(State));
 		}
 	}
 

@@ -15,19 +15,9 @@ namespace app.Em8500.Action
 			get { return 2; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string State
 		{
-			return this.requestMotionFsmState("Battle1BiteAttack", Tag.Battle1BiteAttack, 20.0f, false, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.Battle1BiteAttack);
-		}
-
-		public class Tag
-		{
-			public static readonly uint Battle1BiteAttack = MotionDelegate.makeHash("Battle1BiteAttack");
+			get { return "Battle1BiteAttack"; }
 		}
 	}
 }

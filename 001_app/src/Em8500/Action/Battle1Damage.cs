@@ -15,19 +15,9 @@ namespace app.Em8500.Action
 			get { return 3; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string State
 		{
-			return this.requestMotionFsmState("Battle1Damage", Tag.Battle1Damage, 20.0f, false, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.Battle1Damage);
-		}
-
-		public class Tag
-		{
-			public static readonly uint Battle1Damage = MotionDelegate.makeHash("Battle1Damage");
+			get { return "Battle1Damage"; }
 		}
 	}
 }

@@ -15,24 +15,14 @@ namespace app.Em8500.Action
 			get { return 1; }
 		}
 
-		public override bool isPermitToNext(ActionCode next)
+		protected override string State
 		{
-			return true;
+			get { return "Battle1Move"; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override bool Loop
 		{
-			return this.requestMotionFsmState("Battle1Move", Tag.Battle1Move, 20.0f, true, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.Battle1Move);
-		}
-
-		public class Tag
-		{
-			public static readonly uint Battle1Move = MotionDelegate.makeHash("Battle1Move");
+			get { return true; }
 		}
 	}
 }

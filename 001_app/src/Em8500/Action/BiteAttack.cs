@@ -15,19 +15,9 @@ namespace app.Em8500.Action
 			get { return 2; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string State
 		{
-			return this.requestMotionFsmState("BiteAttack", Tag.BiteAttack, 20.0f, false, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.BiteAttack);
-		}
-
-		public class Tag
-		{
-			public static readonly uint BiteAttack = MotionDelegate.makeHash("BiteAttack");
+			get { return "BiteAttack"; }
 		}
 	}
 }

@@ -15,19 +15,9 @@ namespace app.Em8500.Action
 			get { return 3; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string State
 		{
-			return this.requestMotionFsmState("Damage", Tag.Damage, 20.0f, false, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.Damage);
-		}
-
-		public class Tag
-		{
-			public static readonly uint Damage = MotionDelegate.makeHash("Damage");
+			get { return "Damage"; }
 		}
 	}
 }

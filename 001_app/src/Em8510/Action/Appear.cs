@@ -10,19 +10,9 @@ namespace app.Em8510.Action
 			get { return (int)ActionNo.Appear; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string State
 		{
-			return this.requestMotionFsmState("Appear", Tag.Appear, 20.0f, false, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.Appear);
-		}
-
-		public class Tag
-		{
-			public static readonly uint Appear = MotionDelegate.makeHash("Appear");
+			get { return "Appear"; }
 		}
 	}
 }

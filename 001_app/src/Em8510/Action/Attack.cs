@@ -15,19 +15,9 @@ namespace app.Em8510.Action
 			get { return 2; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string State
 		{
-			return this.requestMotionFsmState("Attack", Tag.Attack, 20.0f, false, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.Attack);
-		}
-
-		public class Tag
-		{
-			public static readonly uint Attack = MotionDelegate.makeHash("Attack");
+			get { return "Attack"; }
 		}
 	}
 }

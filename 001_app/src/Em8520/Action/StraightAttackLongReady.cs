@@ -15,19 +15,9 @@ namespace app.Em8520.Action
 			get { return 2; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string State
 		{
-			return this.requestMotionFsmState("StraightAttackLongReady", Tag.StraightAttackLongReady, 20.0f, false, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.StraightAttackLongReady);
-		}
-
-		public class Tag
-		{
-			public static readonly uint StraightAttackLongReady = MotionDelegate.makeHash("StraightAttackLongReady");
+			get { return "StraightAttackLongReady"; }
 		}
 	}
 }

@@ -3,7 +3,7 @@ namespace app.Em8900.Action
 	/// <summary>
 	/// 死亡: plays once and holds; the owner that drives the death decides what follows.
 	/// </summary>
-	public class Dead : Base
+	public class Dead : EnemyCommandActionBase
 	{
 		public override int ID
 		{

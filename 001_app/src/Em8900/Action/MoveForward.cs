@@ -15,24 +15,19 @@ namespace app.Em8900.Action
 			get { return 1; }
 		}
 
-		public override bool isPermitToNext(ActionCode next)
+		protected override string State
 		{
-			return true;
+			get { return "Move-F"; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string TagName
 		{
-			return this.requestMotionFsmState("Move-F", Tag.MoveForward, 20.0f, true, 0.0f);
+			get { return "MoveForward"; }
 		}
 
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		protected override bool Loop
 		{
-			param.Hashes.Add(Tag.MoveForward);
-		}
-
-		public class Tag
-		{
-			public static readonly uint MoveForward = MotionDelegate.makeHash("MoveForward");
+			get { return true; }
 		}
 	}
 }

@@ -15,24 +15,19 @@ namespace app.Em8900.Action
 			get { return 1; }
 		}
 
-		public override bool isPermitToNext(ActionCode next)
+		protected override string State
 		{
-			return true;
+			get { return "Move-F_L"; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string TagName
 		{
-			return this.requestMotionFsmState("Move-F_L", Tag.MoveForward_L, 20.0f, true, 0.0f);
+			get { return "MoveForward_L"; }
 		}
 
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		protected override bool Loop
 		{
-			param.Hashes.Add(Tag.MoveForward_L);
-		}
-
-		public class Tag
-		{
-			public static readonly uint MoveForward_L = MotionDelegate.makeHash("MoveForward_L");
+			get { return true; }
 		}
 	}
 }

@@ -3,7 +3,7 @@ namespace app.Em8900.Action
 	/// <summary>
 	/// 復帰: cannot be interrupted until the motion nearly ends.
 	/// </summary>
-	public class Recover : Base
+	public class Recover : EnemyCommandActionBase
 	{
 		public override int ID
 		{

@@ -1,5 +1,3 @@
-using via;
-
 namespace app.Em8950.Action
 {
 	/// <summary>
@@ -15,26 +13,11 @@ namespace app.Em8950.Action
 	}
 
 	/// <summary>
-	/// Base of every Em8950 action: caches the think, action controller and status at setup. Each
-	/// action plays the motion FSM state of its name and handles the tag it registers.
+	/// Base of the Em8950 actions that play a motion FSM state (EnemyMotionStateAction): Dead may
+	/// interrupt each of them.
 	/// </summary>
-	public abstract class Base : EnemyCommandActionBase
+	public abstract class Base : EnemyMotionStateAction
 	{
-		protected Em8950Think MyThink;
-		protected Em8950ActionController MyAction;
-		protected Em8950Status MyStatus;
-
-		public override void setup(GameObject owner, CommandActionController actionController)
-		{
-			base.setup(owner, actionController);
-			MyThink = owner.getComponent<Em8950Think>();
-			MyAction = owner.getComponent<Em8950ActionController>();
-			MyStatus = owner.getComponent<Em8950Status>();
-		}
-
-		/// <summary>
-		/// Dead may interrupt every action; anything else follows the base rule.
-		/// </summary>
 		public override bool isPermitToNext(ActionCode next)
 		{
 			if (next.No == (int)ActionNo.Dead) return true;

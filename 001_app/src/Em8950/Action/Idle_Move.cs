@@ -3,27 +3,16 @@ namespace app.Em8950.Action
 	/// <summary>
 	/// 待機: a looping state that stays until another action takes over.
 	/// </summary>
-	public class Idle_Move : Base
+	public class Idle_Move : EnemyMotionStateIdle
 	{
 		public override int ID
 		{
 			get { return (int)ActionNo.Idle_Move; }
 		}
 
-		public override bool isPermitToNext(ActionCode next)
+		protected override string State
 		{
-			return true;
-		}
-
-		public override bool request(ActionCode actionCode)
-		{
-			IsAutoActionEnd = false;
-			return this.requestMotionFsmState("Idle_Move", Tag.Idle_Move, 20.0f, true, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.Idle_Move);
+			get { return "Idle_Move"; }
 		}
 
 		public class Tag

@@ -15,19 +15,19 @@ namespace app.Em8950.Action
 			get { return (int)app.Em8950.Action.Category.MOVE; }
 		}
 
-		public override bool isPermitToNext(ActionCode next)
+		protected override string State
 		{
-			return true;
+			get { return "Move-F"; }
 		}
 
-		public override bool request(ActionCode actionCode)
+		protected override string TagName
 		{
-			return this.requestMotionFsmState("Move-F", Tag.MoveForward, 20.0f, true, 0.0f);
+			get { return "MoveForward"; }
 		}
 
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		protected override bool Loop
 		{
-			param.Hashes.Add(Tag.MoveForward);
+			get { return true; }
 		}
 
 		public class Tag
