@@ -11,26 +11,6 @@ namespace app {
 public class Em3600ActionController : EnemyActionController {
 
     /// <summary>
-    /// Action numbers by the names some actions use for their ID; those of Em3600.Action.ActionNo.
-    /// </summary>
-    public enum Type
-    {
-        CellJump = app.Em3600.Action.ActionNo.CellJump,
-        DoorOpen = app.Em3600.Action.ActionNo.DoorOpen,
-        Fall = app.Em3600.Action.ActionNo.Fall,
-        ExMove = app.Em3600.Action.ActionNo.ExMove,
-        FourLegMoveTurn = app.Em3600.Action.ActionNo.FourLegMoveTurn,
-    }
-
-    /// <summary>
-    /// Action numbers the goals request by name; Die is the dead action.
-    /// </summary>
-    public enum Action
-    {
-        Die = app.Em3600.Action.ActionNo.Dead,
-    }
-
-    /// <summary>
     /// Action categories past those of Em3600.Action.Base.Category_ (0 to 4). NoGround (the fall)
     /// has no cancel flag of its own, so only the base rule lets another action switch to it.
     /// </summary>

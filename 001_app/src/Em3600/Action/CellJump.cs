@@ -25,7 +25,7 @@ namespace app.Em3600.Action
     /// </summary>
     private static readonly float ChangeRadius = 0.05f;
 
-    public override int ID { get { return (int)Em3600ActionController.Type.CellJump; } }
+    public override int ID { get { return (int)ActionNo.CellJump; } }
 
     public override bool request(ActionCode actionCode)
     {

@@ -5,7 +5,7 @@ namespace app.Em3600.Action
 {
   public class DoorOpen : Base
   {
-    public override int ID { get { return (int)Em3600ActionController.Type.DoorOpen; } }
+    public override int ID { get { return (int)ActionNo.DoorOpen; } }
 
     public override uint commandID { get { return Em3600CommandID.DoorOpen; } }
 

@@ -15,7 +15,7 @@ namespace app.Em3600.Action
       GetOver,	// のりこえ
     }
 
-    public override int ID { get { return (int)Em3600ActionController.Type.ExMove; } }
+    public override int ID { get { return (int)ActionNo.ExMove; } }
 
     public override uint commandID { get { return Em3600CommandID.ExMove; } }
 

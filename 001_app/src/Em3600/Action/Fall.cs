@@ -32,7 +32,7 @@ namespace app.Em3600.Action
     //
     private float CurrentFallSpeed;
     public  override int  Category { get { return (int)Em3600ActionController.Category.NoGround; } }
-    public override int  ID { get { return (int)Em3600ActionController.Type.Fall; } }
+    public override int  ID { get { return (int)ActionNo.Fall; } }
     public override uint commandID { get { return Em3600CommandID.Fall; } }
     // 落下速度の加算量(毎秒)
     private float AddFallSpeed = 0.5f;

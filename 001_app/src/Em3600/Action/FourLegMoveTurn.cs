@@ -14,7 +14,7 @@ namespace app.Em3600.Action
       Right,		// 右
     }
 
-    public override int ID { get { return (int)Em3600ActionController.Type.FourLegMoveTurn; } }
+    public override int ID { get { return (int)ActionNo.FourLegMoveTurn; } }
 
     // 次の類の発動を許可するかどうか
     public override bool isPermitToNext(ActionCode next)

@@ -38,7 +38,7 @@ namespace app.Em3600.Goal
 			{
 				// CancelableEnd lets the damage reaction be cut short once it may end. The filter
 				// swaps around it so terrain checks use the character filter during the reaction.
-				Action goal = new Action() { ActionCode = new ActionCode((int)Em3600ActionCode.Damage) ,CancelableEnd = true};
+				Action goal = new Action() { ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.Damage) ,CancelableEnd = true};
 				goal.ActivateHandler += () =>
 				{
 					MyAction.setFilterInfo(CollisionSystem.Filter.TerrainCheckCharacter);

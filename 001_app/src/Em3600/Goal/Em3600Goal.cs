@@ -111,7 +111,7 @@ namespace app.Em3600.Goal
             //死亡
             app.AI.CommonGoal.Action goalAction = new app.AI.CommonGoal.Action()
             {
-                ActionCode = new ActionCode((int)Em3600ActionController.Action.Die)
+                ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.Dead)
             };
             // Queue the Die action, then stop the angry effect and report the end of battle.
             SubGoalUpdater.addBasicGoal(goalAction);

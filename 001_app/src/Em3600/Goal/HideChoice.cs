@@ -158,7 +158,7 @@ namespace app.Em3600.Goal
 			{
 				Action goal = new Action() { DoWaitPermitted = true };
 				// Uses the first entry of HideList, so the list must not be empty.
-				goal.ActionCode = new ActionCode((int)Em3600ActionCode.Hide, (int)HideTargetHole.HideList[0]); // 穴は音出しなので！
+				goal.ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.Hide, (int)HideTargetHole.HideList[0]); // 穴は音出しなので！
 				goal.RequestHandler += (ActionCode code) =>
 				{
 					// The same request is sent while waiting and while running, so the hide

@@ -186,7 +186,7 @@ namespace app.Em3600.Goal
 			}
 
 			{
-				Action goal = new Action() { ActionCode = new ActionCode((int)Em3600ActionCode.WallAttack, (int)actionType) , CancelableEnd = true};
+				Action goal = new Action() { ActionCode = new ActionCode((int)app.Em3600.Action.ActionNo.WallAttack, (int)actionType) , CancelableEnd = true};
 				// The mode is set to Wall as soon as the attack starts, not when it ends.
 				goal.ActivateHandler += () =>
 				{

@@ -78,7 +78,7 @@ namespace app.Em3600.Goal
 
 			SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 			{
-				ActionCode code = new ActionCode( (int)Em3600ActionCode.EndFourLegRev );
+				ActionCode code = new ActionCode( (int)app.Em3600.Action.ActionNo.FourLegRevEnd );
 				Em3600.Action.FourLegRevEnd.Type t = Em3600.Action.FourLegRevEnd.Type.Front;
 
 				// Picks the first side without a wall, checking back, then left, then right. If
