@@ -40,7 +40,7 @@ namespace app.Em2000.Action {
 
 		/// <summary>
 		/// Category numbers as EnemyCommandActionBase.isPermitToNext reads them: 0 other, 1 move,
-		/// 2 attack, 3 damage, 4 grab.
+		/// 2 attack, 3 damage.
 		/// </summary>
 		public enum Category_t
 		{
@@ -48,7 +48,6 @@ namespace app.Em2000.Action {
 			Walk = 1,
 			Attack = 2,
 			Damage = 3,
-			Grapple = 4,
 		}
 
 
