@@ -167,7 +167,7 @@ namespace app.Em3000.Action
         {
             get
             {
-                return (int)Command.Em3000CommandID.Damage;
+                return (int)ActionNo.Damage;
             }
         }
 
@@ -204,7 +204,7 @@ namespace app.Em3000.Action
                 return true;
             }
 
-            if (next.No == Em3000CommandID.Damage)
+            if (next.No == (int)ActionNo.Damage)
             {
                 return true;
             }

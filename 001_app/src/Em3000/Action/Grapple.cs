@@ -69,15 +69,15 @@ namespace app.Em3000.Action
 
         public override bool isPermitToNext(ActionCode next)
         {
-            if (next.No == (int)Command.Em3000CommandID.Damage)
+            if (next.No == (int)ActionNo.Damage)
             {
                 return true;
             }
-            else if (next.No == (int)Command.Em3000CommandID.Damage)
+            else if (next.No == (int)ActionNo.Damage)
             {
                 return true;
             }
-            else if (next.No == (int)Command.Em3000CommandID.Damage)
+            else if (next.No == (int)ActionNo.Damage)
             {
                 return true;
             }

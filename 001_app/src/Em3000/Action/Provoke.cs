@@ -25,19 +25,19 @@ namespace app.Em3000.Action
         {
             // Blow, sway and death reactions may interrupt the taunt; everything else goes to the
             // base rule.
-            if (next.No == (int)Command.Em3000CommandID.Damage)
+            if (next.No == (int)ActionNo.Damage)
             {
                 return true;
             }
-            else if (next.No == (int)Command.Em3000CommandID.Damage)
+            else if (next.No == (int)ActionNo.Damage)
             {
                 return true;
             }
-            else if (next.No == (int)Command.Em3000CommandID.Damage)
+            else if (next.No == (int)ActionNo.Damage)
             {
                 return true;
             }
-            else if (next.No == (int)Command.Em3000CommandID.Damage)
+            else if (next.No == (int)ActionNo.Damage)
             {
                 return true;
             }
