@@ -1,57 +1,10 @@
 namespace app.Em4200.Action
 {
 	/// <summary>
-	/// Standing wait (action 0). With a target it turns on the spot toward it
-	/// once it lies more than 45 degrees off the facing; Type 1 is the wait after losing the target.
-	/// Any action may follow.
+	/// Standing wait (action 0); the turn toward the target is EnemyTurnIdle's.
 	/// </summary>
-	public class Idle : Base
+	public class Idle : EnemyTurnIdle
 	{
-		private const float TurnStartAngle = 45.0f;
-
 		public override int ID { get { return 0; } }
-		public override bool isIdleAction { get { return true; } }
-
-		public override bool isPermitToNext(ActionCode next)
-		{
-			return true;
-		}
-
-		public override bool request(ActionCode actionCode)
-		{
-			IsAutoActionEnd = false;
-			return requestEasyAction(isTargetAside() ? Em4200ActionTag.IdleTurn : Em4200ActionTag.Idle);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Em4200ActionTag.Idle);
-			param.Hashes.Add(Em4200ActionTag.IdleTurn);
-			param.Run = (arg) =>
-			{
-				if (arg.TagHash == Em4200ActionTag.IdleTurn)
-				{
-					updateHoming();
-					if (MotionMgr.isMotionEnd(arg.LayerIndex))
-					{
-						requestEasyAction(Em4200ActionTag.Idle);
-					}
-				}
-				else if (isTargetAside())
-				{
-					requestEasyAction(Em4200ActionTag.IdleTurn);
-				}
-			};
-		}
-
-		private bool isTargetAside()
-		{
-			if (myThink.Target == null)
-			{
-				return false;
-			}
-			float angle = MathEx.xzAngleDeg(myThink.Target.Transform.Position - Owner.Transform.Position) - MathEx.xzAngleDeg(Owner.Transform.AxisZ);
-			return via.math.abs(MathEx.normalizeDeg(angle)) > TurnStartAngle;
-		}
 	}
 }
