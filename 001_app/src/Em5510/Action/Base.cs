@@ -3,19 +3,17 @@ using via;
 namespace app.Em5510.Action
 {
 	/// <summary>
-	/// Base of the Em5510 actions: the nest's action controller and think, looked up once at
+	/// Base of the Em5510 actions: the nest's action controller, looked up once at
 	/// setup.
 	/// </summary>
 	public abstract class Base : EnemyCommandActionBase
 	{
 		protected Em5510ActionController MyAction { get; private set; }
-		protected Em5510Think MyThink { get; private set; }
 
 		public override void setup(GameObject owner, CommandActionController actionController)
 		{
 			base.setup(owner, actionController);
 			MyAction = owner.getComponent<Em5510ActionController>();
-			MyThink = owner.getComponent<Em5510Think>();
 		}
 	}
 }
