@@ -2,7 +2,7 @@ namespace app
 {
 	/// <summary>
 	/// 待機 that plays the "Idle" tag by requestEasyAction and lets any action follow
-	/// (Em5510, Em5520, Em5552, Em5570). Each family's Idle gives its ID.
+	/// (Em5510, Em5520, Em5540, Em5552, Em5570). Each family's Idle gives its ID.
 	/// </summary>
 	public abstract class EnemyEasyIdle : EnemyCommandActionBase
 	{
@@ -57,6 +57,27 @@ namespace app
 					enemyActionController.finishDead(true, true);
 				}
 			};
+		}
+	}
+
+	/// <summary>
+	/// 被ダメージ that plays the "Damage" tag once (Em5510, Em5540, Em5552). Each family's Damage
+	/// gives its ID.
+	/// </summary>
+	public abstract class EnemyEasyDamage : EnemyCommandActionBase
+	{
+		public static readonly uint Tag = MotionDelegate.makeHash("Damage");
+
+		public override int Category { get { return 3; } }
+
+		public override bool request(ActionCode actionCode)
+		{
+			return requestEasyAction(Tag);
+		}
+
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		{
+			param.Hashes.Add(Tag);
 		}
 	}
 

@@ -3,22 +3,9 @@ namespace app.Em5540.Action
 	/// <summary>
 	/// The insect door at rest; any action may follow.
 	/// </summary>
-	public class Idle : EnemyCommandActionBase
+	public class Idle : EnemyEasyIdle
 	{
-		public static readonly uint Tag = MotionDelegate.makeHash("Idle");
-
 		public override int ID { get { return (int)ActionNo.Idle; } }
-		public override bool isIdleAction { get { return true; } }
-
-		public override bool isPermitToNext(ActionCode next)
-		{
-			return true;
-		}
-
-		public override bool request(ActionCode actionCode)
-		{
-			return requestEasyAction(Tag);
-		}
 
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{

@@ -3,21 +3,8 @@ namespace app.Em5552.Action
 	/// <summary>
 	/// The insect wall writhes from a hit.
 	/// </summary>
-	public class Damage : EnemyCommandActionBase
+	public class Damage : EnemyEasyDamage
 	{
-		public static readonly uint Tag = MotionDelegate.makeHash("Damage");
-
 		public override int ID { get { return (int)ActionNo.Damage; } }
-		public override int Category { get { return 3; } }
-
-		public override bool request(ActionCode actionCode)
-		{
-			return requestEasyAction(Tag);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag);
-		}
 	}
 }
