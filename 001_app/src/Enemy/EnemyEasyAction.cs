@@ -82,6 +82,26 @@ namespace app
 	}
 
 	/// <summary>
+	/// 攻撃 that plays the "Attack" tag once (Em5540, Em5552). Each family's Attack gives its ID.
+	/// </summary>
+	public abstract class EnemyEasyAttack : EnemyCommandActionBase
+	{
+		public static readonly uint Tag = MotionDelegate.makeHash("Attack");
+
+		public override int Category { get { return 2; } }
+
+		public override bool request(ActionCode actionCode)
+		{
+			return requestEasyAction(Tag);
+		}
+
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		{
+			param.Hashes.Add(Tag);
+		}
+	}
+
+	/// <summary>
 	/// Standing wait that, with a target, turns on the spot toward it once it lies more than
 	/// 45 degrees off the facing ("IdleTurn", then back to "Idle"); any action may follow
 	/// (Em4000, Em4100, Em4200). Each family's Idle gives its ID.
