@@ -33,8 +33,8 @@ namespace app
             GoalUpdater.setup(this, null);
 
             GoalUpdater.basicGoalSelectSetting = new GoalArbitrator.Setting();
-            GoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
-            GoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
+            GoalUpdater.basicGoalSelectSetting.selectMode = GoalArbitrator.Mode.FirstScore;
+            GoalUpdater.basicGoalSelectSetting.selectCycle = GoalArbitrator.Cycle.Permitted;
 
             // Battle3 is the only top-level goal.
             var battle3 = new app.Em8540.Goal.Battle3();

@@ -31,8 +31,8 @@ namespace app
             // The updater is set up before the select settings are applied to it.
             GoalUpdater.setup(this, null);
             GoalUpdater.basicGoalSelectSetting = new GoalArbitrator.Setting();
-            GoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
-            GoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
+            GoalUpdater.basicGoalSelectSetting.selectMode = GoalArbitrator.Mode.FirstScore;
+            GoalUpdater.basicGoalSelectSetting.selectCycle = GoalArbitrator.Cycle.Permitted;
         }
     }
 }

@@ -17,8 +17,8 @@ namespace app.Em8550.Goal
             target.TargetObj = this.target;
 
             SubGoalUpdater.basicGoalSelectSetting = new GoalArbitrator.Setting();
-            SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
-            SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
+            SubGoalUpdater.basicGoalSelectSetting.selectMode = GoalArbitrator.Mode.FirstScore;
+            SubGoalUpdater.basicGoalSelectSetting.selectCycle = GoalArbitrator.Cycle.Permitted;
 
             var idle = new app.Em8550.Goal.Idle();
             SubGoalUpdater.addBasicGoal(idle);

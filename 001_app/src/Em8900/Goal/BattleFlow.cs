@@ -16,18 +16,18 @@ namespace app.Em8900.Goal
             base.activateOwn();
 
             SubGoalUpdater.basicGoalSelectSetting = new GoalArbitrator.Setting();
-            SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
-            SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
+            SubGoalUpdater.basicGoalSelectSetting.selectMode = GoalArbitrator.Mode.FirstScore;
+            SubGoalUpdater.basicGoalSelectSetting.selectCycle = GoalArbitrator.Cycle.Permitted;
 
             // MoveFlow is the only basic goal. The goals added below interrupt it.
             var data1 = new MoveFlow();
             SubGoalUpdater.addBasicGoal(data1);    
 
             SubGoalUpdater.interruptGoalSelectSetting = new GoalArbitrator.Setting();
-            SubGoalUpdater.interruptGoalSelectMode = GoalArbitrator.Mode.FirstScore;
+            SubGoalUpdater.interruptGoalSelectSetting.selectMode = GoalArbitrator.Mode.FirstScore;
             // Interrupts are checked every frame. With FirstScore, they take precedence in the
             // order added: target dead, then battle end, then attack.
-            SubGoalUpdater.interruptGoalSelectCycle = GoalArbitrator.Cycle.EveryFrame;
+            SubGoalUpdater.interruptGoalSelectSetting.selectCycle = GoalArbitrator.Cycle.EveryFrame;
 
             var data0 = new app.Em8900.Goal.TargetDead();
             data0.evaluation.addEvaluator(new IsTargetDeadEvaluator());

@@ -22,8 +22,8 @@ namespace app.Em8900.Goal
 
             SubGoalUpdater.basicGoalSelectSetting = new GoalArbitrator.Setting();
             // Step mode is used for the forward-move sub-goal.
-            SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
-            SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
+            SubGoalUpdater.basicGoalSelectSetting.selectMode = GoalArbitrator.Mode.Step;
+            SubGoalUpdater.basicGoalSelectSetting.selectCycle = GoalArbitrator.Cycle.Permitted;
 
             var data = new app.Em8900.Goal.MoveForward();
             SubGoalUpdater.addBasicGoal(data);
