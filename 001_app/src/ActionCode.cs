@@ -26,5 +26,10 @@ namespace app {
       No = no;
       Type = type;
     }
+    /// <summary>
+    /// The forms its callers write: a family's action number enum, or the number as uint.
+    /// </summary>
+    public ActionCode(System.Enum no, int type = -1) : this(System.Convert.ToInt32(no), type) { }
+    public ActionCode(uint no, int type = -1) : this((int)no, type) { }
   }
 }

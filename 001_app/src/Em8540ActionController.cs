@@ -43,7 +43,7 @@ namespace app
             }
             else
             {
-                myCommandActionController.requestCommandAction(new ActionCode((int)Em8540.Action.ActionNo.Dead));
+                myCommandActionController.requestCommandAction(new ActionCode(Em8540.Action.ActionNo.Dead));
             }
             // Done on both paths so that no damage stays queued after death.
             forgetDamage();

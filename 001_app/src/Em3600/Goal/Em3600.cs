@@ -147,7 +147,7 @@ namespace app.Em3600.Goal{
             }
 
             var hideAction = new app.AI.CommonGoal.Action();
-            hideAction.ActionCode = new ActionCode((int)ActionNo.Hide, (int)HideTargetHole.HideList[0]);
+            hideAction.ActionCode = new ActionCode(ActionNo.Hide, (int)HideTargetHole.HideList[0]);
             hideAction.RequestHandler += (ActionCode code) => {
                 MyAction.myCommandRequester.addRequestWithStickTargetDir(Em3600CommandID.Hide, 1.0f, -HideTargetHole.GameObject.Transform.AxisZ);
             };
@@ -182,7 +182,7 @@ namespace app.Em3600.Goal{
             SubGoalUpdater.addBasicGoal(hideAction);
 
             var generateAction = new app.AI.CommonGoal.Action();
-            generateAction.ActionCode = new ActionCode((int)ActionNo.Appear, (int)appearHole.AppearList[0]);
+            generateAction.ActionCode = new ActionCode(ActionNo.Appear, (int)appearHole.AppearList[0]);
             generateAction.ExecuteHandler += (ActionCode code) => {
                 // The appear motion stays paused until ActiveWaitTime (0.5 s) has passed since
                 // activation. Only then does playback resume and the creature become active again.
@@ -411,7 +411,7 @@ namespace app.Em3600.Goal{
             }
 
             var cancelAction = new app.AI.CommonGoal.Action();
-            cancelAction.ActionCode = new ActionCode((int)ActionNo.Fall, (int)fallType);
+            cancelAction.ActionCode = new ActionCode(ActionNo.Fall, (int)fallType);
             cancelAction.SuccessHandler += () => {
                 sendSuccessEvent();
                 Context.currentMode = Em3600Think.Mode.Normal;
@@ -571,7 +571,7 @@ namespace app.Em3600.Goal{
             }
 
             var cancelAction = new app.AI.CommonGoal.Action();
-            cancelAction.ActionCode = new ActionCode((int)ActionNo.Fall, (int)fallType);
+            cancelAction.ActionCode = new ActionCode(ActionNo.Fall, (int)fallType);
             // With the evaluator inverted, the fall interrupt only scores while the creature's Y
             // axis is not pointing up.
             cancelAction.evaluation.addEvaluator(new IsAxisYUp{IsInverse = true});

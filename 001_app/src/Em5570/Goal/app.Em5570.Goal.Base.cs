@@ -73,7 +73,7 @@ namespace app.Em5570.Goal
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.FirstScore;
 
             var action = new Action();
-            action.ActionCode = new ActionCode((int)Act.Attack);
+            action.ActionCode = new ActionCode((uint)Act.Attack);
             action.SuccessHandler += () => { sendSuccessEvent(); };
             SubGoalUpdater.addBasicGoal(action);
         }
@@ -98,7 +98,7 @@ namespace app.Em5570.Goal
             base.activateOwn();
             var swfAction = new ActionWithStick()
             {
-                ActionCode = new ActionCode((int)Act.Dead),
+                ActionCode = new ActionCode((uint)Act.Dead),
             };
             SubGoalUpdater.addBasicGoal(swfAction);
         }
@@ -137,7 +137,7 @@ namespace app.Em5570.Goal
             int type = getAppearType();
             var action = new Action()
             {
-                ActionCode = new ActionCode((int)Act.Appear, type),
+                ActionCode = new ActionCode((uint)Act.Appear, type),
             };
 
             Context.currentAppearType = Em5570Order.Appear.Type.None;

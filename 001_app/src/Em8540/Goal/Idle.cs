@@ -15,7 +15,7 @@ namespace app.Em8540.Goal
             base.activateOwn();
 
             var goal = new app.AI.CommonGoal.Action();
-            goal.ActionCode = new ActionCode((int)Action.ActionNo.Idle);
+            goal.ActionCode = new ActionCode(Action.ActionNo.Idle);
             SubGoalUpdater.addBasicGoal(goal);
         }
         protected override bool processOwn()

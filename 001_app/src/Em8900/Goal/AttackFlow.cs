@@ -66,7 +66,7 @@ namespace app.Em8900.Goal
                 AttackRType = app.Em8910.ThinkOrder.PoundingAttack;
             }
             var data = new app.AI.CommonGoal.Action();
-            data.ActionCode = new ActionCode((int)Action.ActionNo.Idle_Offense);
+            data.ActionCode = new ActionCode(Action.ActionNo.Idle_Offense);
             SubGoalUpdater.addBasicGoal(data);
         }
 

@@ -14,7 +14,7 @@ namespace app.Em8900.Goal
         {
             base.activateOwn();
             var goal = new app.AI.CommonGoal.Action();
-            goal.ActionCode = new ActionCode((int)Action.ActionNo.Dead);
+            goal.ActionCode = new ActionCode(Action.ActionNo.Dead);
             SubGoalUpdater.addBasicGoal(goal);
         }
 

@@ -17,7 +17,7 @@ namespace app.Em8900.Goal
         {
             base.activateOwn();
             var data = new app.AI.CommonGoal.Action();
-            data.ActionCode = new ActionCode((int)Action.ActionNo.Idle);
+            data.ActionCode = new ActionCode(Action.ActionNo.Idle);
             SubGoalUpdater.addBasicGoal(data);
 
             Context.requestMoveTentacleAction(app.Em8910.Action.ActionNo.Idle);

@@ -18,7 +18,7 @@ namespace app.Em8900.Goal
         {
             base.activateOwn();
             var data = new app.AI.CommonGoal.Action();
-            data.ActionCode = new ActionCode((int)Action.ActionNo.MoveForward);
+            data.ActionCode = new ActionCode(Action.ActionNo.MoveForward);
             SubGoalUpdater.addBasicGoal(data);
 
             Context.requestMoveTentacleAction(MoveAction.MoveForward);
