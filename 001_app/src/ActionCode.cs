@@ -31,5 +31,28 @@ namespace app {
     /// </summary>
     public ActionCode(System.Enum no, int type = -1) : this(System.Convert.ToInt32(no), type) { }
     public ActionCode(uint no, int type = -1) : this((int)no, type) { }
+
+    /// <summary>
+    /// Variants of Em3000's AttackToGrapple request, as its goal names them: the five moves, then
+    /// the same five as the step-in (_EX) form, in the order of the action's Type numbers.
+    /// </summary>
+    public enum CodeAttackToGrapple {
+      AttackToGrappel_Front,
+      AttackToGrappel_Back,
+      AttackToGrappel_Left,
+      AttackToGrappel_Right,
+      AttackToGrappel_Front2,
+      AttackToGrappel_Front_EX,
+      AttackToGrappel_Back_EX,
+      AttackToGrappel_Left_EX,
+      AttackToGrappel_Right_EX,
+      AttackToGrappel_Front2_EX,
+    }
+    /// <summary>
+    /// Variant of Em3000's OpenDoor request while wandering: the action's first type, the plain open.
+    /// </summary>
+    public enum CodeOpenDoor {
+      Wander,
+    }
   }
 }

@@ -496,6 +496,16 @@ namespace app
             this.setupSafeSpaceParam(type, timer, radius, CollisionSystem.Filter.TerrainCheckDefault, offset0, offset1, spreadAngle, baseObject);
         }
 
+        /// <summary>
+        /// The timer form under the names the Em2000 finishes give its values, in the same order:
+        /// the blend time, the search radius, the two offsets and the spread.
+        /// </summary>
+        public void setupSafeSpaceParam(SafeSpaceParam.FindType type, float rayCenterOffsetDistance, float castCircleRadius, via.vec3 safePosOffset,
+        via.vec3 safePosOffsetAdjust, float rayDirectionDegOffset)
+        {
+            this.setupSafeSpaceParam(type, timer: rayCenterOffsetDistance, radius: castCircleRadius, offset0: safePosOffset, offset1: safePosOffsetAdjust, spreadAngle: rayDirectionDegOffset);
+        }
+
         public void setupSafeSpaceParam(SafeSpaceParam.FindType type, float timer, float radius, via.physics.FilterInfo filterInfo, via.vec3 offset0,
         via.vec3 offset1 = default, float spreadAngle = (float)(System.Math.PI * 2.0), SafeSpaceParam.BaseObjectType baseObject = SafeSpaceParam.BaseObjectType.Default)
         {

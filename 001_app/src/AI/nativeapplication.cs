@@ -285,6 +285,11 @@ public class AIGoal<T> : Goal, IHasContext where T : via.Behavior
         get { return Context.GameObject; }
     }
 
+    protected via.GameObject GameObject
+    {
+        get { return Context.GameObject; }
+    }
+
     /// <summary>
     /// 文脈を受け渡し
     /// </summary>

@@ -118,6 +118,35 @@ namespace app.Em3000.Action
         Em8000_Zigzag = 60,
         Em8000_TZigzag = 61,
     }
+    /// <summary>
+    /// Short action types by the names the goals use. AttackRush is ActionShort's; AttackToGrapple
+    /// and OpenDoor are ActionNo's, since the goals request them as actions. The others name no
+    /// short type that setActionType makes; they follow ActionShort.Num, so no short action equals
+    /// them.
+    /// </summary>
+    public enum ActionShortTypeEnum : int
+    {
+        AttackRush = (int)ActionShort.AttackRush,
+        AttackToGrapple = (int)ActionNo.AttackToGrapple,
+        OpenDoor = (int)ActionNo.OpenDoor,
+        Common = (int)ActionShort.Num,
+        DamageCut,
+        CommonPlayerDamageCut,
+        Combo,
+        LongCombo,
+        LongLongCombo,
+        ComboBack,
+        ComboLeft,
+        ComboRight,
+        SmashAttack,
+    }
+    /// <summary>
+    /// Command names no action of ActionNo; it follows the last one, so no action's number equals it.
+    /// </summary>
+    public enum Em3000Action : int
+    {
+        Command = (int)ActionNo.Em8000_TZigzag + 1,
+    }
     public enum ActionShort : int
     {
         Straight = 0,

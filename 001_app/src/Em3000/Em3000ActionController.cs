@@ -35,6 +35,14 @@ namespace app.Em3000
         }
 
         /// <summary>
+        /// Variants of the Em3000Action.Command request.
+        /// </summary>
+        public enum Command
+        {
+            StabGuard,
+        }
+
+        /// <summary>
         /// Base rate, per second, by which motion speed control raises the speed.
         /// </summary>
         private const float MotionSpeedControlBaseIncreasePerSec = 2;

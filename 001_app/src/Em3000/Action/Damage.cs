@@ -24,6 +24,19 @@ namespace app.Em3000.Action
 
 
 
+        /// <summary>
+        /// The reactions a resist tier forces: a large one goes down, a middle one takes the body
+        /// hit from the front.
+        /// </summary>
+        public class Common
+        {
+            public enum Type
+            {
+                Large = Damage.Type.Down,
+                Middle = Damage.Type.MidBodyF,
+            }
+        }
+
         /// <summary>被弾の種類</summary>
         public enum Type
         {

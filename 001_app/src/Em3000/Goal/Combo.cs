@@ -29,7 +29,7 @@ namespace app.Em3000.Goal
 
             // Records the current short action with CommonPlayerDamageCut as its next step.
             // terminateOwn checks for that pairing to decide whether the combo ends.
-            MyAction.updateShortActionType(MyAction.ActionShortType, (int)AI.CommonGoal.Action.ActionShortTypeEnum.CommonPlayerDamageCut, true);
+            MyAction.updateShortActionType(MyAction.ActionShortType, (int)Action.ActionShortTypeEnum.CommonPlayerDamageCut, true);
 
             // FirstScore, checked every frame, so a short slash or a rush is picked as soon as the
             // short-action state allows it.
@@ -40,8 +40,8 @@ namespace app.Em3000.Goal
             AttackShort basicGoal1 = new AttackShort();
             // The short slash opens the chain from a neutral state or from a damage cut.
             System.Collections.Generic.List<int> list1 = new System.Collections.Generic.List<int>();
-            list1.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.Common);
-            list1.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.DamageCut);
+            list1.Add((int)Action.ActionShortTypeEnum.Common);
+            list1.Add((int)Action.ActionShortTypeEnum.DamageCut);
             basicGoal1.evaluation.addEvaluator(new IsCheckActionShort(list1));
             this.SubGoalUpdater.addBasicGoal(basicGoal1);
 
@@ -50,7 +50,7 @@ namespace app.Em3000.Goal
             // Once the chain is in Combo state, close the distance with a rush. The rush sets the
             // combo flags itself.
             System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
-            list2.Add((int)AI.CommonGoal.Action.ActionShortTypeEnum.Combo);
+            list2.Add((int)Action.ActionShortTypeEnum.Combo);
             basicGoal2.evaluation.addEvaluator(new IsCheckActionShort(list2));
             this.SubGoalUpdater.addBasicGoal(basicGoal2);
         }
@@ -70,7 +70,7 @@ namespace app.Em3000.Goal
             for ( int i = 0;i < MyAction.ActionShortList.Count;i++ )
             {
                 if ( MyAction.ActionShortList[i].ID == MyAction.ActionShortType 
-                    && MyAction.ActionShortList[i].Next == (int)AI.CommonGoal.Action.ActionShortTypeEnum.CommonPlayerDamageCut )
+                    && MyAction.ActionShortList[i].Next == (int)Action.ActionShortTypeEnum.CommonPlayerDamageCut )
                 {
                     MyAction.IsCombo = false;
                 }

@@ -17,6 +17,23 @@ namespace app.Em3000.Goal
         /// The grapple type is passed straight through as the sub-code of the Grapple action.
         /// </summary>
         public int _GrappleType;
+        /// <summary>
+        /// Grapples by the names the attack and throw goals give. None of them is a Type of the
+        /// Grapple action; they follow its last, so the action refuses them.
+        /// </summary>
+        public enum GrappleType
+        {
+            NeckCutSingle = app.Em3000.Action.Grapple.Type.CommonFinishMove + 1,
+            NeckCut2,
+            NeckCutSmash,
+            GrabAttack,
+            Kubiori,
+            Neckcut,
+            Drag,
+            Swing,
+            ThrowOver,
+            ThrowBehind,
+        }
 
         public Grapple(int _GrappleType = 0)
         {

@@ -37,12 +37,12 @@ namespace app.Em3000.Goal
             // behind.
             if (SingletonBehavior<CollisionSystem>.Instance.castRay(Pos, this.GameObject.Transform.AxisX, Length, CollisionSystem.Filter.TerrainCheckDefault) == true)
             {
-                Grapple basicGoal = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.ThrowOver);
+                Grapple basicGoal = new Grapple((int)Grapple.GrappleType.ThrowOver);
                 this.SubGoalUpdater.addBasicGoal(basicGoal);
             }
             else
             {
-                Grapple basicGoal = new Grapple((int)AI.CommonGoal.Grapple.GrappleType.ThrowBehind);
+                Grapple basicGoal = new Grapple((int)Grapple.GrappleType.ThrowBehind);
                 this.SubGoalUpdater.addBasicGoal(basicGoal);
             }
         }
