@@ -11,7 +11,7 @@ namespace app
 		public string[] GameFlowName = {
 			"c00_Main", "c01_Main", "c03_1_Main", "c03_2_Main", "c03_3_Main", "c03_4_Main", "c03_5_Main",
 			"c04_1_Main", "c04_2_Main", "c04_3_Main", "ff000_Main", "ff030_Main", "ff040_Main", "ff050_Main",
-			"c07_1_Main", "c07_2_Main", "c07_3_Main", "c07_4_Main", "c08_Main", ""
+			"c07_1_Main", "c07_2_Main", "c07_3_Main", "c07_4_Main", "c08_Main", "", ""
 		};
 		private Dictionary<uint, GameFlowActiveControl> Flows = new Dictionary<uint, GameFlowActiveControl>();
 		private Dictionary<uint, List<GimmickActiveControl>> Gimmicks = new Dictionary<uint, List<GimmickActiveControl>>();
