@@ -1,18 +1,21 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using StandIn;
 using Xunit;
 
 /// <summary>
-/// The start as the program runs it, with the pad script start/newgame.txt: from the boot logo,
-/// through the first-boot menus (creating the system save data on the way), into the first chapter
-/// of a new game, with nothing on that path throwing.
+/// The start as the program runs it. With no save data and the pad script start/newgame.txt: from
+/// the boot logo, through the first-boot menus (creating the system save data on the way), into the
+/// first chapter of a new game. At the next boot, which finds that save data: through the title
+/// screen (start/title.txt) into the first chapter. Nothing on those paths may throw.
 /// </summary>
 public class StartTests
 {
 	[Fact]
 	public void StartBootsIntoTheFirstChapter()
 	{
+		Environment.SetEnvironmentVariable("STANDIN_SAVES", Directory.CreateTempSubdirectory("saves").FullName);
 		int faults = Loop.Faults.Count;
 		var trace = new StringWriter();
 		var stdout = Console.Out;
@@ -32,5 +35,42 @@ public class StartTests
 		Assert.Contains("save: slot -1", seen);
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
 		Assert.False(via.SceneManager.MainScene.findFolder("BootFlow").Active);
+	}
+
+	[Fact]
+	public void NextBootGoesThroughTheTitleIntoANewGame()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		Assert.Contains("save: slot -1", Run(saves, "700", "newgame.txt"));
+		string seen = Run(saves, "1100", "title.txt");
+		Directory.Delete(saves, true);
+
+		Assert.Contains("load: slot -1", seen);
+		Assert.DoesNotContain("Saveload_W_02", seen);
+		Assert.Contains("gui open: TitleScreen", seen);
+		Assert.Contains("gui open: DifficultySelectGUI", seen);
+		Assert.Contains("folder: deactivate MainMenu", seen);
+		Assert.Contains("folder: activate Chapter/Chapter0", seen);
+	}
+
+	/// <summary>A run of the start in a process of its own (a run's scene is the stand-in's static state), its
+	/// saves in the given folder: its trace, once it has exited 0 with nothing on stderr.</summary>
+	static string Run(string saves, params string[] args)
+	{
+		var info = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
+		{
+			WorkingDirectory = AppContext.BaseDirectory, RedirectStandardOutput = true, RedirectStandardError = true,
+		};
+		info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "start.dll"));
+		foreach (string arg in args)
+			info.ArgumentList.Add(arg);
+		info.Environment["STANDIN_SAVES"] = saves;
+		using var run = Process.Start(info);
+		var errors = run.StandardError.ReadToEndAsync();
+		string trace = run.StandardOutput.ReadToEnd();
+		run.WaitForExit();
+		Assert.Equal("", errors.Result);
+		Assert.Equal(0, run.ExitCode);
+		return trace;
 	}
 }

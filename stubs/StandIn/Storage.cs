@@ -1,11 +1,20 @@
-// Engine stand-in for via.storage.saveService.SaveService, the platform's save data: the slots of
-// this run, kept in memory (each run starts as a machine with no save data). addDataClass registers
-// the objects the next save or load works on, under a key; saveSingle keeps a copy of their
-// fields' values in the slot, loadSingle writes a slot's copy back into the objects registered
-// under the same keys, removeSingle drops a slot. Each call completes at once, so SaveState is
-// Idle between calls; LastSaveResult is the last call's result. Saves and loads are traced.
+// Engine stand-in for via.storage.saveService.SaveService, the platform's save data. As a console's
+// save storage outlasts a run, each slot is a file, slot<N>.sav, in the folder that the environment
+// variable STANDIN_SAVES names (else saves/ under the current directory); with no files there a run
+// starts as a machine with no save data. addDataClass registers the objects the next save or load
+// works on, under a key; saveSingle writes their fields' values to the slot's file, loadSingle reads
+// them back into the objects registered under the same keys, isUseSlot tells whether the file is
+// there, removeSingle deletes it. The file holds the object graph, walked by reflection: each
+// object's fields by name (those marked IgnoreDataMember or NonSerialized left out), an array's
+// elements, a dictionary's or hash set's entries (rebuilt on load: string hashes differ between
+// runs); delegates, pointers and types are not written, so a loaded object keeps its own. Each
+// call completes at once, so SaveState is Idle between calls; LastSaveResult is the last call's
+// result. Saves and loads are traced.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -17,44 +26,127 @@ namespace StandIn
 	{
 		const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		static readonly Dictionary<string, object> registered = new Dictionary<string, object>();
-		static readonly Dictionary<int, Dictionary<string, object>> slots = new Dictionary<int, Dictionary<string, object>>();
 		static SaveResult last = SaveResult.Null;
 
+		static string SlotFile(int slot)
+		{
+			string folder = Environment.GetEnvironmentVariable("STANDIN_SAVES");
+			return Path.Combine(string.IsNullOrEmpty(folder) ? Path.GetFullPath("saves") : folder, $"slot{slot}.sav");
+		}
+
+		/// <summary>The fields a save holds, by "DeclaringType.name".</summary>
 		static IEnumerable<FieldInfo> FieldsOf(Type type)
 		{
 			for (var t = type; t != null && t != typeof(object); t = t.BaseType)
 				foreach (var f in t.GetFields(Fields))
-					yield return f;
+					if (!f.IsNotSerialized && !f.IsDefined(typeof(via.attribute.IgnoreDataMemberAttribute), false) && !Skipped(f.FieldType))
+						yield return f;
 		}
 
-		/// <summary>A copy of a value: its own objects, lists and arrays copied, strings, value types and delegates kept.</summary>
-		static object Copy(object value, Dictionary<object, object> made)
+		static string Key(FieldInfo f) => f.DeclaringType.Name + "." + f.Name;
+
+		static bool Skipped(Type t) => typeof(Delegate).IsAssignableFrom(t) || typeof(Type).IsAssignableFrom(t) || t.IsPointer || t == typeof(IntPtr) || t == typeof(UIntPtr);
+
+		static bool IsSet(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(HashSet<>);
+
+		/// <summary>Writes a value: 0 null, 1 an object written before (its number), 2 its type and contents.</summary>
+		static void Put(BinaryWriter w, object value, Dictionary<object, int> seen)
 		{
-			if (value == null || value is string || value is Delegate || value.GetType().IsPrimitive || value.GetType().IsEnum)
-				return value;
-			if (made.TryGetValue(value, out var copy))
-				return copy;
-			var type = value.GetType();
-			if (value is Array array)
+			var type = value?.GetType();
+			if (value == null || Skipped(type))
 			{
-				var to = (Array)array.Clone();
-				made[value] = to;
-				for (int i = 0; i < array.Length; i++)
-					to.SetValue(Copy(array.GetValue(i), made), i);
-				return to;
+				w.Write((byte)0);
+				return;
 			}
-			copy = type.IsValueType ? value : RuntimeHelpers.GetUninitializedObject(type);
+			if (!type.IsValueType && seen.TryGetValue(value, out int number))
+			{
+				w.Write((byte)1);
+				w.Write(number);
+				return;
+			}
+			w.Write((byte)2);
+			w.Write(type.AssemblyQualifiedName);
 			if (!type.IsValueType)
-				made[value] = copy;
-			foreach (var f in FieldsOf(type))
-				f.SetValue(copy, Copy(f.GetValue(value), made));
-			return copy;
+				seen[value] = seen.Count;
+			if (value is string || type.IsPrimitive || type.IsEnum || value is decimal)
+				w.Write(Convert.ToString(type.IsEnum ? Convert.ChangeType(value, Enum.GetUnderlyingType(type)) : value, CultureInfo.InvariantCulture));
+			else if (value is Array || value is IDictionary || IsSet(type))
+			{
+				var items = value is IDictionary d ? d.Keys.Cast<object>().SelectMany(k => new[] { k, d[k] }).ToList() : ((IEnumerable)value).Cast<object>().ToList();
+				w.Write(items.Count);
+				foreach (var item in items)
+					Put(w, item, seen);
+			}
+			else
+			{
+				foreach (var f in FieldsOf(type))
+				{
+					w.Write(Key(f));
+					Put(w, f.GetValue(value), seen);
+				}
+				w.Write("");
+			}
+		}
+
+		/// <summary>Reads a value that Put wrote; an object of into's class is read into that object.</summary>
+		static object Get(BinaryReader r, List<object> seen, object into = null)
+		{
+			byte tag = r.ReadByte();
+			if (tag == 0)
+				return null;
+			if (tag == 1)
+				return seen[r.ReadInt32()];
+			var type = Type.GetType(r.ReadString(), true);
+			if (type == typeof(string) || type.IsPrimitive || type.IsEnum || type == typeof(decimal))
+			{
+				string text = r.ReadString();
+				object value = type.IsEnum ? Enum.ToObject(type, Convert.ChangeType(text, Enum.GetUnderlyingType(type), CultureInfo.InvariantCulture))
+					: Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+				if (type == typeof(string))
+					seen.Add(value);
+				return value;
+			}
+			if (type.IsArray || typeof(IDictionary).IsAssignableFrom(type) || IsSet(type))
+			{
+				int count = r.ReadInt32();
+				object made = type.IsArray ? Array.CreateInstance(type.GetElementType(), count) : Activator.CreateInstance(type);
+				seen.Add(made);
+				for (int i = 0; i < count; i++)
+					if (made is Array array)
+						array.SetValue(Get(r, seen), i);
+					else if (made is IDictionary d)
+						d[Get(r, seen)] = Get(r, seen);
+					else
+						type.GetMethod("Add").Invoke(made, new[] { Get(r, seen) });
+				return made;
+			}
+			object obj = into != null && into.GetType() == type ? into : RuntimeHelpers.GetUninitializedObject(type);
+			if (!type.IsValueType)
+				seen.Add(obj);
+			var fields = FieldsOf(type).ToDictionary(Key);
+			for (string key = r.ReadString(); key != ""; key = r.ReadString())
+			{
+				object value = Get(r, seen);
+				if (fields.TryGetValue(key, out var f))
+					f.SetValue(obj, value);
+			}
+			return obj;
 		}
 
 		static bool Save(int slot)
 		{
-			var made = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			slots[slot] = registered.ToDictionary(p => p.Key, p => Copy(p.Value, made));
+			string file = SlotFile(slot);
+			Directory.CreateDirectory(Path.GetDirectoryName(file));
+			using (var w = new BinaryWriter(File.Create(file)))
+			{
+				var seen = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
+				w.Write(registered.Count);
+				foreach (var (key, value) in registered)
+				{
+					w.Write(key);
+					Put(w, value, seen);
+				}
+			}
 			Trace.Write("save", $"slot {slot}");
 			last = SaveResult.Success;
 			return true;
@@ -62,16 +154,21 @@ namespace StandIn
 
 		static bool Load(int slot)
 		{
-			if (!slots.TryGetValue(slot, out var saved))
+			string file = SlotFile(slot);
+			if (!File.Exists(file))
 			{
 				last = SaveResult.Failed_NullSaveDataError;
 				return false;
 			}
-			var made = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			foreach (var (key, target) in registered)
-				if (saved.TryGetValue(key, out var data) && data != null && target.GetType() == data.GetType())
-					foreach (var f in FieldsOf(target.GetType()))
-						f.SetValue(target, Copy(f.GetValue(data), made));
+			using (var r = new BinaryReader(File.OpenRead(file)))
+			{
+				var seen = new List<object>();
+				for (int n = r.ReadInt32(); n > 0; n--)
+				{
+					string key = r.ReadString();
+					Get(r, seen, registered.TryGetValue(key, out var target) ? target : null);
+				}
+			}
 			Trace.Write("load", $"slot {slot}");
 			last = SaveResult.Success;
 			return true;
@@ -82,12 +179,14 @@ namespace StandIn
 			const string s = "via.storage.saveService.SaveService::";
 			Dispatcher.On(s + "addDataClass", (self, a) => { registered[(string)a[0]] = a[1]; return true; });
 			Dispatcher.On(s + "cleanData", (self, a) => { registered.Clear(); return null; });
-			Dispatcher.On(s + "isUseSlot", (self, a) => slots.ContainsKey((int)a[0]));
+			Dispatcher.On(s + "isUseSlot", (self, a) => File.Exists(SlotFile((int)a[0])));
 			Dispatcher.On(s + "saveSingle", (self, a) => Save(a.Length > 0 ? (int)a[0] : 0));
 			Dispatcher.On(s + "loadSingle", (self, a) => Load(a.Length > 0 ? (int)a[0] : 0));
 			Dispatcher.On(s + "removeSingle", (self, a) =>
 			{
-				last = slots.Remove(a.Length > 0 ? (int)a[0] : 0) ? SaveResult.Success : SaveResult.Failed_NullSaveDataError;
+				string file = SlotFile(a.Length > 0 ? (int)a[0] : 0);
+				last = File.Exists(file) ? SaveResult.Success : SaveResult.Failed_NullSaveDataError;
+				File.Delete(file);
 				return last == SaveResult.Success;
 			});
 			Dispatcher.On(s + "get_SaveState", (self, a) => SaveState.Idle);
