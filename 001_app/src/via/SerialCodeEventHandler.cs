@@ -58,7 +58,7 @@ namespace via
             // Draws nothing while the encoded value is null or empty.
             if (string.IsNullOrEmpty(encodeStr)) { return; }
 
-            debug.drawString(Decryptor.Decrypt(encodeStr), PageAlignment, Pos, Size, Color);
+            gui.debug.drawString(Decryptor.Decrypt(encodeStr), PageAlignment, Pos, Size, Color);
         }
 
         static class Decryptor
