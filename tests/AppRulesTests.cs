@@ -353,3 +353,32 @@ public class SaveDataTests
 		Assert.NotEqual(save.getDictionaryHashKey(first, folder), save.getDictionaryHashKey(second, folder));
 	}
 }
+
+/// <summary>
+/// How Em3000 picks its next short-range action (Em3000ActionController.updateShortActionType): a
+/// listed follow-up is taken as it stands, a pick among several of a kind never repeats the last
+/// action, and a kind with one action allows the repeat.
+/// </summary>
+public class Em3000ShortActionTests
+{
+	[Fact]
+	public void FollowUpsComeFirstAndAKindOfSeveralNeverRepeats()
+	{
+		var controller = new app.Em3000.Em3000ActionController();
+		controller.ActionShortList = new List<app.Em3000.Action.ActionType>();
+		foreach (var (id, type, next) in new[] { (1, 0, 17), (2, 0, 99), (5, 1, 99), (6, 1, 99), (9, 2, 99), (17, 99, 99) })
+			controller.ActionShortList.Add(new app.Em3000.Action.ActionType(id, type) { Next = next });
+
+		controller.updateShortActionType(1, 99, true);
+		Assert.Equal(17, controller.ActionShortType);
+		for (int i = 0; i < 20; i++)
+		{
+			controller.updateShortActionType(5, 1);
+			Assert.Equal(6, controller.ActionShortType);
+			controller.updateShortActionType(2, 99, true);
+			Assert.NotEqual(2, controller.ActionShortType);
+		}
+		controller.updateShortActionType(9, 2);
+		Assert.Equal(9, controller.ActionShortType);
+	}
+}
