@@ -55,6 +55,15 @@ namespace app
 			public Action<GameObject> CompletedWarpHandler;
 
 			public Func<GameObject, GameObject> DecideWarpPointHandler;
+
+			/// <summary>
+			/// Order types (Type) by the names the callers use: Warp is OrderType.WarpTo, the type
+			/// for which Em4000ActionController starts a warp.
+			/// </summary>
+			public static class EnType
+			{
+				public const int Warp = (int)OrderType.WarpTo;
+			}
 		}
 	}
 }

@@ -143,6 +143,13 @@ namespace Em8000.Action
                     // Any other attack type is refused while damaged.
                     return false;
 
+                case app.Em3000.Action.ActionNo.Em8000_Wait:
+                    return true;
+
+                case app.Em3000.Action.ActionNo.Em8000_MoveAvoid:
+                    return true;
+
+                case app.Em3000.Action.ActionNo.Em8000_Hegure:
                 case app.Em3000.Action.ActionNo.Em8000_Walk:
                     return base.isPermitToNext(next);
             }

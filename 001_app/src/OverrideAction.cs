@@ -38,6 +38,15 @@ namespace app
             HighAction,
         }
 
+        /// <summary>
+        /// Joint masks (JointMaskID) an override action plays on: UPPER is the upper-body mask, 2, as
+        /// the Em2100 and Em3000 test override actions set it.
+        /// </summary>
+        public enum MaskType : uint
+        {
+            UPPER = 2,
+        }
+
 
         //==================================================================
         // 定数

@@ -117,6 +117,9 @@ namespace app.Em3000.Action
         Em8000_StepIn = 59,
         Em8000_Zigzag = 60,
         Em8000_TZigzag = 61,
+        Em8000_Wait = 62,
+        Em8000_MoveAvoid = 63,
+        Em8000_Hegure = 64,
     }
     /// <summary>
     /// Short action types by the names the goals use. AttackRush is ActionShort's; AttackToGrapple

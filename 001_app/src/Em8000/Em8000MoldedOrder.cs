@@ -62,7 +62,7 @@ namespace app.Em8000
 
             var order = new Em4000Order.OrderWork()
             {
-                Type = 0, // the warp order: Em4000ActionController starts a warp for type 0
+                Type = Em4000Order.OrderWork.EnType.Warp,
                 warpToPoint = MyWarpPoint,
                 CompletedWarpHandler = handler_CompletedWarpHandler,
                 DecideWarpPointHandler = handler_DecideWarpPointHandler,

@@ -11,7 +11,7 @@ namespace app.Em8100
             // Plays motion 0 of bank 5 on the upper-body joint mask.
             MotionBankID = 5;
             MotionID = 0;
-            JointMaskID = 2; // the upper-body mask, as the Em2100 and Em3000 test override actions set it
+            JointMaskID = (System.UInt32)app.OverrideAction.MaskType.UPPER;
         }        
     }
 }

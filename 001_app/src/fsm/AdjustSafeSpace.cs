@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 namespace app.fsm {
     [via.attribute.DisplayName("appFsm.AdjustSafeSpace")]
     [via.attribute.Description("キャラクターの周囲から空いている空間を捜索し、座標や角度を補正する")]

@@ -1,4 +1,6 @@
 using System;
+using System.Runtime.Serialization;
+using DataMember = via.attribute.DataMemberAttribute;
 using via;
 using via.fsm;
 using via.attribute;
