@@ -148,7 +148,7 @@ namespace app.Em3000.Action
     /// </summary>
     public enum Em3000Action : int
     {
-        Command = (int)ActionNo.Em8000_TZigzag + 1,
+        Command = (int)ActionNo.Em8000_Hegure + 1,
     }
     public enum ActionShort : int
     {

@@ -27,11 +27,11 @@ namespace app.Em3000
             TurnForGetIntoCar = app.Em3000.Action.ActionNo.Chapter3Battle1_TurnForGetIntoCar,
             Die = app.Em3000.Action.ActionNo.Dead,
             DamageFront = app.Em3000.Action.ActionNo.Damage,
-            TurnWait = app.Em3000.Action.ActionNo.Em8000_TZigzag + 1,
-            RestTornado = app.Em3000.Action.ActionNo.Em8000_TZigzag + 2,
-            DieDown = app.Em3000.Action.ActionNo.Em8000_TZigzag + 3,
-            DieSmall = app.Em3000.Action.ActionNo.Em8000_TZigzag + 4,
-            DamageFrontDown = app.Em3000.Action.ActionNo.Em8000_TZigzag + 5,
+            TurnWait = app.Em3000.Action.ActionNo.Em8000_Hegure + 1,
+            RestTornado = app.Em3000.Action.ActionNo.Em8000_Hegure + 2,
+            DieDown = app.Em3000.Action.ActionNo.Em8000_Hegure + 3,
+            DieSmall = app.Em3000.Action.ActionNo.Em8000_Hegure + 4,
+            DamageFrontDown = app.Em3000.Action.ActionNo.Em8000_Hegure + 5,
         }
 
         /// <summary>
