@@ -33,14 +33,29 @@ namespace app.Em3100.Message
 			return list;
 		}
 
+		private static readonly Dictionary<TagMessage, MessageInfo> Infos = new Dictionary<TagMessage, MessageInfo>();
+
 		/// <summary>
-		/// Message of a tag. The Em3100 lines' message IDs (MsgID) belong to the engine's message
-		/// data, which this project does not hold, so no tag has a message and the result is null;
-		/// the controller then says nothing.
+		/// Message of a tag; None has none. The Em3100 lines' message table is engine data and is not
+		/// here: as MsgID does for the ids it names, each tag's message id is derived from the tag's
+		/// name (MD5 of the name read as a Guid), so each line is distinct and stable.
 		/// </summary>
 		public static MessageInfo getMessageInfo(TagMessage tag)
 		{
-			return null;
+			if (tag == TagMessage.None)
+			{
+				return null;
+			}
+			MessageInfo info;
+			if (!Infos.TryGetValue(tag, out info))
+			{
+				using (var md5 = System.Security.Cryptography.MD5.Create())
+				{
+					info = new MessageInfo(new Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(tag.ToString()))));
+				}
+				Infos[tag] = info;
+			}
+			return info;
 		}
 	}
 }
