@@ -38,7 +38,7 @@ namespace app.Em3100.Message
 		/// <summary>
 		/// Message of a tag; None has none. The Em3100 lines' message table is engine data and is not
 		/// here: as MsgID does for the ids it names, each tag's message id is derived from the tag's
-		/// name (MD5 of the name read as a Guid), so each line is distinct and stable.
+		/// name by MsgID's rule, so each line is distinct and stable.
 		/// </summary>
 		public static MessageInfo getMessageInfo(TagMessage tag)
 		{
@@ -49,10 +49,7 @@ namespace app.Em3100.Message
 			MessageInfo info;
 			if (!Infos.TryGetValue(tag, out info))
 			{
-				using (var md5 = System.Security.Cryptography.MD5.Create())
-				{
-					info = new MessageInfo(new Guid(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(tag.ToString()))));
-				}
+				info = new MessageInfo(via.gui.MsgID.id(tag.ToString()));
 				Infos[tag] = info;
 			}
 			return info;

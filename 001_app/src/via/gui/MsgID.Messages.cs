@@ -689,7 +689,7 @@ namespace via.gui
 		public static readonly Guid f30_em3150_5190 = id(nameof(f30_em3150_5190));
 		public static readonly Guid titleflow_ambassador_010 = id(nameof(titleflow_ambassador_010));
 
-		private static Guid id(string name)
+		internal static Guid id(string name)
 		{
 			using (var md5 = MD5.Create())
 			{
