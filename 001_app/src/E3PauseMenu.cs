@@ -223,7 +223,7 @@ namespace app
             GameManager.systemWwiseTrigger(3415457250u);
             // Order: fade, then mark close, lock the list, then unpause. The list stays locked so
             // no further input is read while closing.
-            SingletonBehavior<MenuManager>.Instance.dispEndVrFade(false);
+            SingletonBehavior<MenuManager>.Instance.dispEndVrFade();
 
             this.RequestClose = true;
             this._List.Element.Interactive = false;
@@ -274,7 +274,7 @@ namespace app
 
             // The player references are cleared here, so setPlayerControll does nothing after
             // close until they are set again.
-            SingletonBehavior<MenuManager>.Instance.dispEndVrFade(false);
+            SingletonBehavior<MenuManager>.Instance.dispEndVrFade();
 
             // フェードインを確実に行うために追加
             SingletonBehavior<AppE3.E3SceneManager>.Instance.requestFadeIn();

@@ -361,7 +361,7 @@ namespace app
 								//郢ｧ・ｹ郢晢ｽｭ郢昴・縺・ｹ晢ｽｻ繧・・・ｽ髦ｮ螢ｹﾂ繝ｻIndex髯ｦ・ｵ邵ｺ竏壹・雎・ｽｻ蜥ｲ笳・ｳ蟷｢豁・ｽｸ・ｻvalue陷茨｣ｰ隲帷握・
 								Quaternion qua = MyMotion.Layer[CursorNum].getLocalRotation(index);
 								//陷ｷ髢・ｽｺ・ｰ邵ｺ・ｨ邵ｺ蜉ｱ笳・ｸｺ・ｨ隹ｺ譎滂ｼ樣ｫｮ・ｾ隲｢譁絶・邵ｺ繝ｻ・ｸ・ｭ邵ｺ蠕娯・邵ｺ・ｿ謖√・
-								var vec = via.quaternion.eulerAngle(qua, via.math.RotationOrder.XYZ);
+								var vec = via.quaternion.eulerAngle(qua);
 								rotAngle += vec.x;
 							}
 						}
