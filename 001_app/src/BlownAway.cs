@@ -46,7 +46,7 @@ namespace app
 				}
 				else if (actionCode.Type == (int)Type.Down)
 				{
-					return requestEasyAction(myActionController.battleCondition.faceDirection == Em4000ActionController.FaceDirectionType.Upward ?
+					return requestEasyAction(myActionController.battleCondition.faceDirection == Em4000ActionController.FaceDirectionType.Up ?
 						Em4000ActionTag.BlownAwayFaceUpStartForDown : Em4000ActionTag.BlownAwayFaceDownStartForDown);
 				}
 				else

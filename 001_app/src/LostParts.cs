@@ -31,13 +31,13 @@ namespace app
                         if (parts == 7 || parts == 8)
                         {
                             if (myStatus.isLostBothLeg) return Em4000ActionTag.LostLeftLegAtCrawl;
-                            else if (faceType != Em4000ActionController.FaceDirectionType.Upward) return Em4000ActionTag.LostLeftLegAtFaceDown;
+                            else if (faceType != Em4000ActionController.FaceDirectionType.Up) return Em4000ActionTag.LostLeftLegAtFaceDown;
                             else return Em4000ActionTag.LostLeftLegAtFaceUpStart;
                         }
                         else if (parts == 9 || parts == 10)
                         {
                             if (myStatus.isLostBothLeg) return Em4000ActionTag.LostRightLegAtCrawl;
-                            else if (faceType != Em4000ActionController.FaceDirectionType.Upward) return Em4000ActionTag.LostRightLegAtFaceDown;
+                            else if (faceType != Em4000ActionController.FaceDirectionType.Up) return Em4000ActionTag.LostRightLegAtFaceDown;
                             else return Em4000ActionTag.LostRightLegAtFaceUpStart;
                         }
                     }
