@@ -563,7 +563,7 @@ namespace app
 
 			if (CameraManager.Instance != null)
 			{
-				MyAction.IsInCamera = CameraManager.Instance.isInCameraView(pos, 1f, 1f, false);
+				MyAction.IsInCamera = CameraManager.Instance.isInCameraView(pos, 1f, 1f);
 			}
 
 			switch (BattleMode)

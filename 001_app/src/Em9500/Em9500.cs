@@ -66,7 +66,7 @@ namespace app.Em9500
             }
 
             // The second argument is passed through as is to the camera view check.
-            bool isIn = SingletonBehavior<CameraManager>.Instance.isInCameraView(GameObject.Transform.Position, 2, 2, false);
+            bool isIn = SingletonBehavior<CameraManager>.Instance.isInCameraView(GameObject.Transform.Position, 2);
 
             // 出現時
             if (!MyIsAppeared)

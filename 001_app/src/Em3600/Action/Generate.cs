@@ -145,7 +145,7 @@ namespace app.Em3600.Action
                             if (SingletonBehavior<EnemyRayCastHolder>.Instance != null
                                 && !SingletonBehavior<EnemyRayCastHolder>.Instance.isHit(Em3600RayCast.Hash.Target, MyAction.spawnerGUID, ref result)
                                 && SingletonBehavior<CameraManager>.Instance != null
-                                && SingletonBehavior<CameraManager>.Instance.isInCameraView(Owner.Transform.Position, 0.5f, 0.5f, false))
+                                && SingletonBehavior<CameraManager>.Instance.isInCameraView(Owner.Transform.Position, 0.5f, 0.5f))
                             {
                                 MotionMgr.setBoolToMotionFsmVariable(Em3600Hash.Variables.bAttack, true);
                             }
