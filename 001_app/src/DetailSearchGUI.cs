@@ -2,6 +2,7 @@ using System;
 
 using via;
 using via.gui;
+using debug = via.debug;
 using via.attribute;
 
 namespace app {
@@ -138,7 +139,7 @@ public class DetailSearchGUI : MenuBase {
 	public void setHighlightText( string itemDataID ){
 		ItemData data = SingletonBehavior<ItemManager>.Instance.findItemData( itemDataID );
 		if( data == null ){
-			via.debug.errorLine( this.GameObject, "DetailSearchGUI:強調表示に表示するアイテムのデータが見つかりませんでした。["+itemDataID+"]" );
+			debug.errorLine( this.GameObject, "DetailSearchGUI:強調表示に表示するアイテムのデータが見つかりませんでした。["+itemDataID+"]" );
 			return;
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using via;
 using via.gui;
+using debug = via.debug;
 
 namespace app {
 
@@ -116,7 +117,7 @@ public class DifficultySelectGUI  : MenuBase {
 		// An index past the end falls back to entry 0 and logs an error. getDifficult falls back
 		// the same way without logging.
 		if (GuideMsgIDs.Length <= index) {
-			via.debug.errorLine(this.GameObject, "難易度設定画面:操作ガイドのメッセージ取得に失敗！正しいメッセージが表示されません。");
+			debug.errorLine(this.GameObject, "難易度設定画面:操作ガイドのメッセージ取得に失敗！正しいメッセージが表示されません。");
 			return GuideMsgIDs[0];
 		}
 		return GuideMsgIDs[index];

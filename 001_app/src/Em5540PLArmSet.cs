@@ -20,7 +20,7 @@ namespace app
         {
             base.doStart();
             List<Motion> motionList = new List<Motion>();
-            Util.getComponentsInChildren(GameObject, motionList);
+            GameObject.getComponentsInChildren(motionList);
 
             const float AddMotionFrame = 25.0f;
             float startFrame = 0.0f;

@@ -274,7 +274,7 @@ namespace app
                 MyEffectManager = GameObject.getComponent<ObjectEffectManager>();
                 MyDamageController = GameObject.getComponent<DamageController>();
                 MyAction = GameObject.getComponent<Em5540ActionController>();
-                MyStatus = Util.getInterface<IEm5540Status>(GameObject);
+                MyStatus = GameObject.getInterface<IEm5540Status>();
                 UseEffectIdList = null;
                 IsSetup = false;
                 IsLoaded = true;

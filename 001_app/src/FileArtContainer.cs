@@ -1,5 +1,6 @@
 using via;
 using via.gui;
+using debug = via.debug;
 using via.attribute;
 
 namespace app {
@@ -51,7 +52,7 @@ public class FileArtContainer : Behavior {
 		});
 
 		if (source == null) {
-			via.debug.warningLine(name + "のファイル背景を見つかりませんでした。");
+			debug.warningLine(name + "のファイル背景を見つかりませんでした。");
 			return false;
 		}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using via;
 using via.gui;
+using debug = via.debug;
 
 using app.cutin;
 using app.vr;
@@ -126,7 +127,7 @@ namespace app
 			});
 			if (param != null) return param.Step;
 
-			via.debug.errorLine(GameObject, "FirstReNetMenu:選択項目から次のステートの取得ができませんでした。");
+			debug.errorLine(GameObject, "FirstReNetMenu:選択項目から次のステートの取得ができませんでした。");
 			return Step.Main;
 		}
 

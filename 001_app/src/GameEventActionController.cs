@@ -9,6 +9,7 @@ using via;
 using via.attribute;
 using via.fsm;
 using via.gui;
+using debug = via.debug;
 using via.motion;
 using via.physics;
 using Action = System.Action;
@@ -367,7 +368,7 @@ namespace app
                 }
                 else
                 {
-                    via.debug.traceLine(GameObject, $"{nameof(GameEventActionController)}.{nameof(updateCoordAsChildOfRootObject)}(): モーションの情報を取得できませんでした");
+                    debug.traceLine(GameObject, $"{nameof(GameEventActionController)}.{nameof(updateCoordAsChildOfRootObject)}(): モーションの情報を取得できませんでした");
                 }
             }
         }
@@ -699,7 +700,7 @@ namespace app
                 if (EventAction.IsEnableDamage)
                 {
                     EventAction.notifyDamageCancel();
-                    via.debug.infoLine($"{nameof(GameEventActionController)}({Process})イベントアクション中のダメージを許可しました。");
+                    debug.infoLine($"{nameof(GameEventActionController)}({Process})イベントアクション中のダメージを許可しました。");
                     return true;
                 }
             }
@@ -769,7 +770,7 @@ namespace app
 
             setup(currentTask.eventParam as GameEventAction.Param);
 
-            via.debug.infoLine($"{GameObject.Name} GameEventActionController:イベントアクション開始 {EventAction.GameObject.Name}");
+            debug.infoLine($"{GameObject.Name} GameEventActionController:イベントアクション開始 {EventAction.GameObject.Name}");
 
 
             // 思考のOFF
@@ -1110,7 +1111,7 @@ namespace app
                     // and only reported.
                     if (EventAction.isInterpDelay)
                     {
-                        via.debug.errorLine(GameObject, "イベント用モーションのないイベント対象に対するInterpStartSec設定は無効です");
+                        debug.errorLine(GameObject, "イベント用モーションのないイベント対象に対するInterpStartSec設定は無効です");
                     }
                 }
                 else
@@ -1291,7 +1292,7 @@ namespace app
             // processing continues.
             if (EventAction.isStartPosTypeLine)
             {
-                via.debug.errorLine("IsRootConst の場合、StartPosType = Line は無効です。Pointにして下さい");
+                debug.errorLine("IsRootConst の場合、StartPosType = Line は無効です。Pointにして下さい");
             }
 
             // While a root-constraint blend is running, it owns the transform. Only after the
@@ -1801,7 +1802,7 @@ namespace app
                 Quaternion motionDeltaRot;
                 if (!MotManager.calcWorldPosRot(HumanJoint.Hash.root, 0, motionFrame, out motionDeltaPos, out motionDeltaRot))
                 {
-                    via.debug.errorLine(Trans.GameObject, "イベント開始後からの補間に失敗！");
+                    debug.errorLine(Trans.GameObject, "イベント開始後からの補間に失敗！");
                 }
 
                 // The same root motion delta is applied to both bases. Only the base is blended,
@@ -1943,7 +1944,7 @@ namespace app
                     float motionFrame = MotManager.getMotionFrame(0);
                     if (!MotManager.calcWorldPosRot(HumanJoint.Hash.root, 0, motionFrame, out vec3 motionDeltaPos, out Quaternion motionDeltaRot))
                     {
-                        via.debug.errorLine(Trans.GameObject, "イベント開始後からの補間に失敗！");
+                        debug.errorLine(Trans.GameObject, "イベント開始後からの補間に失敗！");
                     }
 
                     var rootPos1 = StartPos + MathEx.multiplyNormal(StartRot, motionDeltaPos);

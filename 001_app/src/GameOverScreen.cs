@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using via;
 using via.gui;
+using debug = via.debug;
 
 using app.cutin;
 
@@ -123,7 +124,7 @@ namespace app
 			});
 			if (param != null) return param.Step;
 
-			via.debug.errorLine(GameObject, "GameOverScreen:選択項目から次のステートの取得ができませんでした。");
+			debug.errorLine(GameObject, "GameOverScreen:選択項目から次のステートの取得ができませんでした。");
 			return Step.Main;
 		}
 

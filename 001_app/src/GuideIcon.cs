@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using via;
 using via.gui;
+using debug = via.gui.debug;
 using via.hid;
 using via.wwise;
 using via.physics;
@@ -249,13 +250,13 @@ namespace app
             var w = 15;
             var h = 15;
             float disp_y = y;
-            via.gui.debug.drawString("(L1押しながら×ボタンで操作ガイド強制非表示)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
+            debug.drawString("(L1押しながら×ボタンで操作ガイド強制非表示)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
             disp_y += h;
-            via.gui.debug.drawString("表示リクエストリスト(下の方が優先高)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
+            debug.drawString("表示リクエストリスト(下の方が優先高)", new Point(x, disp_y), new Size(w, w), Color.LightBlue);
             disp_y += h;
             foreach (SettingStackData s in _SettingStack)
             {
-                via.gui.debug.drawString(s.Key, new Point(x + 10, disp_y), new Size(w, w), Color.LightBlue);
+                debug.drawString(s.Key, new Point(x + 10, disp_y), new Size(w, w), Color.LightBlue);
                 disp_y += h;
             }
         }

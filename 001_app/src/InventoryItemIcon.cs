@@ -1,5 +1,6 @@
 using via;
 using via.gui;
+using debug = via.debug;
 using System;
 using via.attribute;
 using via.userdata;
@@ -271,7 +272,7 @@ namespace app
 				case InventoryManager.QuickEquipSlotNo.Right: return "RIGHT";
 			}
 			// Unknown slots log an error and fall back to a fixed state name.
-			via.debug.errorLine( "InventoryItemIcon:ショートカットスロットの定義でのステート名の取得に失敗しました。" );
+			debug.errorLine( "InventoryItemIcon:ショートカットスロットの定義でのステート名の取得に失敗しました。" );
 			return "UP";
 		}
 

@@ -1,5 +1,6 @@
 using via;
 using via.gui;
+using debug = via.debug;
 using via.attribute;
 
 namespace app
@@ -118,7 +119,7 @@ namespace app
                 }
                 else if (!this._SystemImageSlideGameObjOtherJP.IsEmpty && this._SystemImageSlideGameObjOtherJP.Target != null)
                 {
-                    via.debug.warningLine("[LogoControl.cs] ターゲットリージョンのSlideObjectを取得できませんでした" +
+                    debug.warningLine("[LogoControl.cs] ターゲットリージョンのSlideObjectを取得できませんでした" +
                                       " _SystemImageSlideGameObjOtherJPのObjectがあったのでそちらを借用して実行しています");
                     target = this._SystemImageSlideGameObjOtherJP.Target;
                 }
@@ -132,7 +133,7 @@ namespace app
                 }
                 else if (!this._SystemImageSlideGameObjJP.IsEmpty && this._SystemImageSlideGameObjJP.Target != null)
                 {
-                    via.debug.warningLine("[LogoControl.cs] ターゲットリージョンのSlideObjectを取得できませんでした" +
+                    debug.warningLine("[LogoControl.cs] ターゲットリージョンのSlideObjectを取得できませんでした" +
                                       " _SystemImageSlideGameObjOtherJPのObjectがあったのでそちらを借用して実行しています");
                     target = this._SystemImageSlideGameObjJP.Target;
                 }
@@ -140,7 +141,7 @@ namespace app
             
 			if (target == null)
 			{
-				via.debug.errorLine("[LogoControl.cs] SlideObjectが取得できませんでした"+
+				debug.errorLine("[LogoControl.cs] SlideObjectが取得できませんでした"+
 				                " LogoControlコンポーネントの設定を確認してください");
 				return null;
 			}
@@ -151,7 +152,7 @@ namespace app
 				
 				if (component == null)
 				{
-					via.debug.errorLine(base.GameObject, "SystemImageSlideコンポーネントが見つかりませんでした。正常にロゴ表示の制御がされません。");
+					debug.errorLine(base.GameObject, "SystemImageSlideコンポーネントが見つかりませんでした。正常にロゴ表示の制御がされません。");
 				}
 				return component;
         }

@@ -67,7 +67,7 @@ namespace app
 
             // Looked up again each time processing starts because the grappling enemy may change
             // between grapples.
-            this.Em3000TimeLineKicker = Util.getComponentInChildren<TimeLineKicker>(this.EnemyGrapple!.GameObject);
+            this.Em3000TimeLineKicker = this.EnemyGrapple!.GameObject.getComponentInChildren<TimeLineKicker>();
         }
 
         public override void lateUpdate()

@@ -16,7 +16,7 @@ namespace app
         /// <summary>
         /// The first component of go that is a T (a component class or an interface such as IPlayerStatus).
         /// </summary>
-        public static T getInterface<T>(GameObject go) where T : class
+        public static T getInterface<T>(this GameObject go) where T : class
         {
             if (go == null)
             {
@@ -113,7 +113,7 @@ namespace app
             return list.ToArray();
         }
 
-        public static T getComponentInChildren<T>(GameObject go) where T : class
+        public static T getComponentInChildren<T>(this GameObject go) where T : class
         {
             return findComponent<T>(children(go));
         }
@@ -144,7 +144,7 @@ namespace app
         /// <summary>
         /// Adds the components found to list, after what it already holds.
         /// </summary>
-        public static void getComponentsInChildren<T>(GameObject go, List<T> list) where T : class
+        public static void getComponentsInChildren<T>(this GameObject go, List<T> list) where T : class
         {
             collectComponents(children(go), list);
         }
