@@ -2109,8 +2109,7 @@ namespace app
 			LeftArm,
 			RightArm,
 			LeftLeg,
-			RightLeg,
-			Leg = LeftLeg
+			RightLeg
 		}
 
 		public enum DamageScale

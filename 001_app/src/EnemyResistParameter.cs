@@ -635,7 +635,6 @@ namespace app
             User17,
             User18,
             User19,
-            Body = Chest,
         };
 
         /// <summary>
