@@ -53,8 +53,7 @@ namespace app {
 				// has a MotionManager.
 				if(targetObj == null && eventAction.TargetID.group == Group.Prop && eventAction.TargetID.categoryName == PropCategory.Door.ToString()) {
 
-					via.GameObject[] doorMotionObjs = Util.findChildren(doorObj, (via.GameObject go) => go.getComponent<MotionManager>() != null);
-					via.GameObject doorMotionObj = (doorMotionObjs.Length > 0) ? doorMotionObjs[0] : null;
+					via.GameObject doorMotionObj = Util.findChild(doorObj, (via.GameObject go) => go.getComponent<MotionManager>() != null);
 					if(doorMotionObj != null) {
 						targetObj = doorMotionObj;
 					}

@@ -234,6 +234,11 @@ namespace app
             return first(children(go), child => child.Name == name);
         }
 
+        public static GameObject findChild(GameObject go, Predicate<GameObject> match)
+        {
+            return first(children(go), match);
+        }
+
         public static GameObject findChildRecursively(GameObject go, string name)
         {
             return first(descendants(go), child => child.Name == name);
