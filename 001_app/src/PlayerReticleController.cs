@@ -162,7 +162,7 @@ namespace app
 		private void onOwnerDelegateStartedDuringExternalTask(int layerIndex)
 		{
 			// RightArm開始の場合
-			if (layerIndex == (int)Settings.FsmLayer.RightHand)
+			if (layerIndex == (int)PlayerDefine.Layer.RArm)
 			{
 				// 装備武器のチェック
 				processOnOwnerDelegateStarted();
@@ -179,7 +179,7 @@ namespace app
 		private void onOwnerDelegateFinishedDuringExternalTask(int layerIndex)
 		{
 			// RightArm終了の場合
-			if (layerIndex == (int)Settings.FsmLayer.RightHand)
+			if (layerIndex == (int)PlayerDefine.Layer.RArm)
 			{
 				// 装備武器の強制Update
 				processOnOwnerDelegateFinished();
