@@ -18,20 +18,10 @@ namespace start
 				Console.Error.WriteLine("usage: start FRAMES [INPUT]");
 				return 2;
 			}
-			Entry(args);
+			app.Startup.Main(args);
 			SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
 			Loop.Run(frames, args.Length > 1 ? args[1] : null);
 			return Loop.Faults.Count == 0 ? 0 : 1;
-		}
-
-		/// <summary>The game's entry point, the engine's first call at launch: app.Startup.Main, once it is in the build.</summary>
-		static void Entry(string[] args)
-		{
-			var main = Type.GetType("app.Startup, app")?.GetMethod("Main");
-			if (main == null)
-				Console.Error.WriteLine("start: app.Startup is not in the build yet; the boot scene starts without it");
-			else
-				main.Invoke(null, new object[] { args });
 		}
 	}
 }

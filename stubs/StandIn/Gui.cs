@@ -22,7 +22,6 @@ namespace StandIn
 	{
 		sealed class Asset
 		{
-			public string Path;
 			public Dictionary<string, string> Types;
 			public readonly Dictionary<string, PlayObject> Made = new Dictionary<string, PlayObject>();
 			public View View;
@@ -42,16 +41,16 @@ namespace StandIn
 		static readonly Dictionary<object, (GUI Gui, string Path)> elements = new Dictionary<object, (GUI, string)>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, Slides> slides = new Dictionary<object, Slides>(ReferenceEqualityComparer.Instance);
 
-		/// <summary>The asset of a GUI component: its path and its elements' types by element path.</summary>
-		internal static void Define(GUI gui, string path, Dictionary<string, string> types)
+		/// <summary>The asset of a GUI component: its elements' types by element path.</summary>
+		internal static void Define(GUI gui, Dictionary<string, string> types)
 		{
-			assets[gui] = new Asset { Path = path, Types = types ?? new Dictionary<string, string>() };
+			assets[gui] = new Asset { Types = types ?? new Dictionary<string, string>() };
 		}
 
 		static Asset Of(object gui)
 		{
 			if (!assets.TryGetValue(gui, out var a))
-				assets[gui] = a = new Asset { Path = "", Types = new Dictionary<string, string>() };
+				assets[gui] = a = new Asset { Types = new Dictionary<string, string>() };
 			return a;
 		}
 
@@ -62,7 +61,7 @@ namespace StandIn
 				return made;
 			if (!a.Types.TryGetValue(path, out string name) && !a.Types.TryGetValue(Regex.Replace(path, @"/item\d+", "/item"), out name))
 				return null;
-			var type = Type.GetType("via.gui." + name + ", via") ?? Type.GetType(name + ", via");
+			var type = Type.GetType("via.gui." + name + ", via");
 			var e = (PlayObject)Activator.CreateInstance(type, true);
 			elements[e] = (gui, path);
 			return a.Made[path] = e;
@@ -193,8 +192,6 @@ namespace StandIn
 		{
 			const string g = "via.gui.GUI::";
 			Dispatcher.On(g + "getObject", (self, a) => Element((GUI)self, (string)a[0]));
-			Dispatcher.On(g + "get_AssetPath", (self, a) => Of(self).Path);
-			Dispatcher.On(g + "get_Ready", (self, a) => true);
 			Dispatcher.On(g + "get_View", (self, a) =>
 			{
 				var asset = Of(self);
@@ -271,7 +268,7 @@ namespace StandIn
 			Dispatcher.On(s + "skip", (self, a) =>
 			{
 				var l = Of((ImageSlide)self);
-				if (l.Running && (l.Phase == FadeMode.In || l.Phase == FadeMode.Wait) && (a.Length == 0 || (uint)a[0] == l.Index))
+				if (l.Running && (l.Phase == FadeMode.In || l.Phase == FadeMode.Wait))
 					Show((ImageSlide)self, l, l.Index, FadeMode.Out);
 				return null;
 			});

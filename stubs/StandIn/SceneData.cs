@@ -12,7 +12,7 @@
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
 // type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
-// field's class with its defaults (a user data asset in its plainest form). A class that is not in the build is left out, and stderr says so.
+// field's class with its defaults (a user data asset in its plainest form).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,7 +36,6 @@ namespace StandIn
 
 		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		static readonly Dictionary<string, List<Obj>> prefabs = new Dictionary<string, List<Obj>>();
-		static readonly HashSet<string> missing = new HashSet<string>();
 
 		/// <summary>Reads a data file: creates its boot scene's objects and keeps its prefabs for Prefab.instantiate.</summary>
 		public static GameObject[] Load(string path)
@@ -118,12 +117,9 @@ namespace StandIn
 			for (int i = 0; i < objs.Count; i++)
 				foreach (var c in objs[i].Comps)
 				{
-					var type = TypeOf(c.Type);
-					var comp = type == null ? null : list[i].createComponent(type);
-					if (comp == null)
-						continue;
+					var comp = list[i].createComponent(TypeOf(c.Type));
 					if (comp is via.gui.GUI gui)
-						Gui.Define(gui, prefab ?? objs[i].Name, objs[i].Gui);
+						Gui.Define(gui, objs[i].Gui);
 					set.Add(() => Fill(comp, c, made));
 				}
 			foreach (var s in set)
@@ -133,10 +129,7 @@ namespace StandIn
 
 		static Type TypeOf(string name)
 		{
-			var type = Type.GetType(name + ", app") ?? Type.GetType(name + ", via") ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
-			if (type == null && missing.Add(name))
-				Console.Error.WriteLine($"scene data: no class {name} in the build; left out");
-			return type;
+			return Type.GetType(name + ", app") ?? Type.GetType(name + ", via", true);
 		}
 
 		/// <summary>Sets the fields an entry names and adds its items to the lists they name.</summary>
@@ -224,8 +217,9 @@ namespace StandIn
 		internal static void Register()
 		{
 			Dispatcher.On("via.Prefab::instantiate", Instantiate);
-			Dispatcher.On("via.Prefab::get_Valid", (self, a) => Dispatcher.Get<string>(self, "via.Prefab::Path", null) is string p && prefabs.ContainsKey(p));
-			Dispatcher.On("via.Prefab::get_Ready", (self, a) => Dispatcher.Get<string>(self, "via.Prefab::Path", null) is string p && prefabs.ContainsKey(p));
+			Member known = (self, a) => Dispatcher.Get<string>(self, "via.Prefab::Path", null) is string p && prefabs.ContainsKey(p);
+			Dispatcher.On("via.Prefab::get_Valid", known);
+			Dispatcher.On("via.Prefab::get_Ready", known);
 		}
 	}
 }

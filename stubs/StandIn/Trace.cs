@@ -34,8 +34,10 @@ namespace StandIn
 			int sep = name.IndexOf("::");
 			string member = name.Substring(sep + 2);
 			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId"))
+			{
 				if (!Dispatcher.Kept(self, name.Remove(sep + 2, 4), out object shown) || !Equals(shown, args[0]))
 					Write("gui " + name.Substring(8, sep - 8), (args[0] is Guid id ? MessageName(id) : args[0]) + Gui.On(self));
+			}
 			else if (name.StartsWith("via.wwise.") && (member.StartsWith("trigger") || member.StartsWith("postEvent")))
 			{
 				var id = args.FirstOrDefault(a => a is uint || a is string);
