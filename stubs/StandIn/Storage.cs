@@ -180,11 +180,11 @@ namespace StandIn
 			Dispatcher.On(s + "addDataClass", (self, a) => { registered[(string)a[0]] = a[1]; return true; });
 			Dispatcher.On(s + "cleanData", (self, a) => { registered.Clear(); return null; });
 			Dispatcher.On(s + "isUseSlot", (self, a) => File.Exists(SlotFile((int)a[0])));
-			Dispatcher.On(s + "saveSingle", (self, a) => Save(a.Length > 0 ? (int)a[0] : 0));
-			Dispatcher.On(s + "loadSingle", (self, a) => Load(a.Length > 0 ? (int)a[0] : 0));
+			Dispatcher.On(s + "saveSingle", (self, a) => Save((int)a[0]));
+			Dispatcher.On(s + "loadSingle", (self, a) => Load((int)a[0]));
 			Dispatcher.On(s + "removeSingle", (self, a) =>
 			{
-				string file = SlotFile(a.Length > 0 ? (int)a[0] : 0);
+				string file = SlotFile((int)a[0]);
 				last = File.Exists(file) ? SaveResult.Success : SaveResult.Failed_NullSaveDataError;
 				File.Delete(file);
 				return last == SaveResult.Success;
