@@ -1,7 +1,7 @@
 // Engine stand-in for via.gui's GUI assets and views: a via.gui.GUI component holds the elements
 // its asset names in the scene data (SceneData.cs), made when first asked for; its View opens
 // ("gui open" on the trace) and closes, and a closed view plays its "DISABLE" state and reports
-// StateFinished the next frame. A Panel's play state change is traced. via.gui.ImageSlide plays its
+// StateFinished the next frame. via.gui.ImageSlide plays its
 // slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
@@ -223,14 +223,6 @@ namespace StandIn
 					if (view.PlayState == "DISABLE")
 						view.StateFinished?.Invoke(view);
 				});
-				return null;
-			});
-			Dispatcher.On("via.gui.Panel::set_PlayState", (self, a) =>
-			{
-				bool same = Dispatcher.Kept(self, "via.gui.Panel::PlayState", out object was) && Equals(was, a[0]);
-				Dispatcher.Keep(self, "via.gui.Panel::PlayState", a[0]);
-				if (!same && elements.TryGetValue(self, out var e))
-					Trace.Write("gui " + e.Gui.GameObject?.Name, e.Path + " " + a[0]);
 				return null;
 			});
 

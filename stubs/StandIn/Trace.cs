@@ -1,5 +1,6 @@
-// Engine stand-in for what a player would see or hear: the GUI text and messages set, the sound
-// triggers posted and the scene or folder changes, one line each on stdout, "[frame] what: detail";
+// Engine stand-in for what a player would see or hear: the GUI text and messages set and the play
+// states of a GUI asset's panels, the sound triggers posted and the scene or folder changes, one
+// line each on stdout, "[frame] what: detail";
 // a message id shows as the name the game's code gives it; a text set again to what it shows is not
 // written again.
 using System;
@@ -33,7 +34,7 @@ namespace StandIn
 				return;
 			int sep = name.IndexOf("::");
 			string member = name.Substring(sep + 2);
-			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId"))
+			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId" || name == "via.gui.Panel::set_PlayState" && Gui.On(self) != ""))
 			{
 				if (!Dispatcher.Kept(self, name.Remove(sep + 2, 4), out object shown) || !Equals(shown, args[0]))
 					Write("gui " + name.Substring(8, sep - 8), (args[0] is Guid id ? MessageName(id) : args[0]) + Gui.On(self));
