@@ -45,7 +45,7 @@ namespace StandIn
 					keys.Add(name);
 			// the confirm and cancel buttons stand for the pad's enter and cancel buttons, and those for them
 			var enter = Enter();
-			var cancel = enter == GamePadButton.RDown ? GamePadButton.RRight : GamePadButton.RDown;
+			var cancel = Cancel();
 			if ((now & (GamePadButton.Decide | enter)) != 0)
 				now |= GamePadButton.Decide | enter;
 			if ((now & (GamePadButton.Cancel | cancel)) != 0)
@@ -66,6 +66,8 @@ namespace StandIn
 
 		static GamePadButton Enter() { return Dispatcher.Get(null, "via.hid.GamePad::EnterButton", GamePadButton.RDown); }
 
+		static GamePadButton Cancel() { return Enter() == GamePadButton.RDown ? GamePadButton.RRight : GamePadButton.RDown; }
+
 		static int Held(object[] a) { return keysHeld.TryGetValue(a[0].ToString(), out int n) ? n : 0; }
 
 		static bool Repeat(int n)
@@ -83,7 +85,7 @@ namespace StandIn
 			Dispatcher.On(gp + "getConnectingUserDevices", (self, a) => new[] { pad });
 			Dispatcher.On(gp + "hasInstance", (self, a) => true);
 			Dispatcher.On(gp + "get_EnterButton", (self, a) => Enter());
-			Dispatcher.On(gp + "get_CancelButton", (self, a) => Enter() == GamePadButton.RDown ? GamePadButton.RRight : GamePadButton.RDown);
+			Dispatcher.On(gp + "get_CancelButton", (self, a) => Cancel());
 			const string kb = "via.hid.Keyboard::";
 			foreach (string name in new[] { "getDevice", "getDevDevice", "get_Device", "get_MergedDevice", "get_DevDevice", "get_AllDevice" })
 				Dispatcher.On(kb + name, (self, a) => keyboard);
