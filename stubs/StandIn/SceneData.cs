@@ -2,7 +2,7 @@
 // Scenes and prefabs are engine data and are not written; the start ships the plain text form of
 // what its code needs, which this reads. One line each ('#' starts a comment):
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
-//   object NAME [folder=PATH] [tag=TAG] [parent=NAME] [update=false]   a GameObject
+//   object NAME [folder=PATH] [tag=TAG] [parent=NAME]   a GameObject
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
@@ -94,8 +94,6 @@ namespace StandIn
 				var go = f == null ? GameObject.create(o.Name) : GameObject.create(o.Name, f);
 				if (o.Options.TryGetValue("tag", out string tag))
 					go.Tag = tag;
-				if (o.Options.TryGetValue("update", out string update))
-					go.UpdateSelf = bool.Parse(update);
 				made[o.Name] = go;
 				list.Add(go);
 			}
