@@ -1,7 +1,7 @@
 // Engine stand-in for via.gui's GUI assets and views: a via.gui.GUI component holds the elements
 // its asset names in the scene data (SceneData.cs), made when first asked for; its View opens
 // ("gui open" on the trace) and closes, and a closed view plays its "DISABLE" state and reports
-// StateFinished the next frame. A Panel's play state change is traced. via.gui.ImageSlide plays its
+// StateFinished the next frame. via.gui.ImageSlide plays its
 // slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
@@ -22,7 +22,6 @@ namespace StandIn
 	{
 		sealed class Asset
 		{
-			public string Path;
 			public Dictionary<string, string> Types;
 			public readonly Dictionary<string, PlayObject> Made = new Dictionary<string, PlayObject>();
 			public View View;
@@ -42,16 +41,16 @@ namespace StandIn
 		static readonly Dictionary<object, (GUI Gui, string Path)> elements = new Dictionary<object, (GUI, string)>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, Slides> slides = new Dictionary<object, Slides>(ReferenceEqualityComparer.Instance);
 
-		/// <summary>The asset of a GUI component: its path and its elements' types by element path.</summary>
-		internal static void Define(GUI gui, string path, Dictionary<string, string> types)
+		/// <summary>The asset of a GUI component: its elements' types by element path.</summary>
+		internal static void Define(GUI gui, Dictionary<string, string> types)
 		{
-			assets[gui] = new Asset { Path = path, Types = types ?? new Dictionary<string, string>() };
+			assets[gui] = new Asset { Types = types ?? new Dictionary<string, string>() };
 		}
 
 		static Asset Of(object gui)
 		{
 			if (!assets.TryGetValue(gui, out var a))
-				assets[gui] = a = new Asset { Path = "", Types = new Dictionary<string, string>() };
+				assets[gui] = a = new Asset { Types = new Dictionary<string, string>() };
 			return a;
 		}
 
@@ -62,7 +61,7 @@ namespace StandIn
 				return made;
 			if (!a.Types.TryGetValue(path, out string name) && !a.Types.TryGetValue(Regex.Replace(path, @"/item\d+", "/item"), out name))
 				return null;
-			var type = Type.GetType("via.gui." + name + ", via") ?? Type.GetType(name + ", via");
+			var type = Type.GetType("via.gui." + name + ", via");
 			var e = (PlayObject)Activator.CreateInstance(type, true);
 			elements[e] = (gui, path);
 			return a.Made[path] = e;
@@ -193,8 +192,6 @@ namespace StandIn
 		{
 			const string g = "via.gui.GUI::";
 			Dispatcher.On(g + "getObject", (self, a) => Element((GUI)self, (string)a[0]));
-			Dispatcher.On(g + "get_AssetPath", (self, a) => Of(self).Path);
-			Dispatcher.On(g + "get_Ready", (self, a) => true);
 			Dispatcher.On(g + "get_View", (self, a) =>
 			{
 				var asset = Of(self);
@@ -226,14 +223,6 @@ namespace StandIn
 					if (view.PlayState == "DISABLE")
 						view.StateFinished?.Invoke(view);
 				});
-				return null;
-			});
-			Dispatcher.On("via.gui.Panel::set_PlayState", (self, a) =>
-			{
-				bool same = Dispatcher.Kept(self, "via.gui.Panel::PlayState", out object was) && Equals(was, a[0]);
-				Dispatcher.Keep(self, "via.gui.Panel::PlayState", a[0]);
-				if (!same && elements.TryGetValue(self, out var e))
-					Trace.Write("gui " + e.Gui.GameObject?.Name, e.Path + " " + a[0]);
 				return null;
 			});
 
@@ -271,7 +260,7 @@ namespace StandIn
 			Dispatcher.On(s + "skip", (self, a) =>
 			{
 				var l = Of((ImageSlide)self);
-				if (l.Running && (l.Phase == FadeMode.In || l.Phase == FadeMode.Wait) && (a.Length == 0 || (uint)a[0] == l.Index))
+				if (l.Running && (l.Phase == FadeMode.In || l.Phase == FadeMode.Wait))
 					Show((ImageSlide)self, l, l.Index, FadeMode.Out);
 				return null;
 			});
