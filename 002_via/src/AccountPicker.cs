@@ -68,7 +68,7 @@ namespace via {
         Closed = 6,
         InProgress = 7,
         Succeeded = 8,
-        Success = 9,
+        Success = Succeeded,
     }
 
     /// <summary>
@@ -81,7 +81,7 @@ namespace via {
         ErrorAlreadyShown = 2,
         ErrorNoDevices = 3,
         ErrorInvalidParam = 4,
-        Succeeded = 5,
+        Succeeded = Success,
     }
 
     /// <summary>

@@ -17,5 +17,5 @@ public enum PageAlignment : int {
     RightTop = 2,
     RightCenter = 6,
     RightBottom = 10,
-    TOP_RIGHT = 11,
+    TOP_RIGHT = RightTop,
 }

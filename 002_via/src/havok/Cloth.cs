@@ -449,8 +449,8 @@ namespace via.havok
             SimulationToAnimation,
             AnimationToSimulationEvent,
             SimulationToAnimationEvent,
-            FromAnimationEvent = 6,
-            ToAnimationEvent = 7,
+            FromAnimationEvent = AnimationToSimulationEvent,
+            ToAnimationEvent = SimulationToAnimationEvent,
         }
 
         /// <summary>
@@ -464,10 +464,10 @@ namespace via.havok
             Animation_Current,
             Simulation_Current,
             Bind_Current,
-            AnimationToCurrent = 4,
-            BindToCurrent = 5,
-            Off = 6,
-            SimulationToCurrent = 7,
+            AnimationToCurrent = Animation_Current,
+            BindToCurrent = Bind_Current,
+            Off = None,
+            SimulationToCurrent = Simulation_Current,
         }
     }
 }

@@ -13,7 +13,7 @@ namespace via.motion
         INTERPOLATION_EASE_OUT = EaseOut,
         EaseInOut = Smooth,
         Hermite = 4,
-        InterpolationCurve_Linear = 5,
+        InterpolationCurve_Linear = Linear,
         SLERP = 6,
         SMOOTH_STEP = 7,
     }

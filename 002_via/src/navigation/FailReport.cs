@@ -18,8 +18,8 @@ namespace via.navigation
         {
             Upper,
             Lower,
-            LowerLayer = 2,
-            UpperLayer = 3,
+            LowerLayer = Lower,
+            UpperLayer = Upper,
         }
 
         [NativeType]

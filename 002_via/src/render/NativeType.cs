@@ -514,10 +514,10 @@ public enum SaveResult : System.Int32
 	Detect = 204,
 	DeviceInvalid = 205,
 	FileIsCorrupt = 206,
-	Good = 207,
+	Good = Success,
 	LoadFileVersionError = 208,
-	OK = 209,
-	Version = 210,
+	OK = Success,
+	Version = LoadFileVersionError,
 	
 }
 
@@ -579,9 +579,9 @@ public enum SaveState : System.Int32
 	RemoveRun = 14,
 	ErrorDialog = 15,
 	Max = 16,
-	Finish = 17,
+	Finish = IDLE,
 	Idle = IDLE,
-	Ready = 18,
+	Ready = IDLE,
 	SaveSucceeded = 19,
 	
 }

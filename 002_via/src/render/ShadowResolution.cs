@@ -15,7 +15,7 @@ public enum ShadowResolution
     High = 1024,
     Highest = 2048,
     Ultra = 4096,
-    Resolution256 = 4097,
+    Resolution256 = Low,
 }
 
 }
