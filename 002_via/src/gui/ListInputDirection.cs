@@ -10,6 +10,6 @@ using via.attribute;
 public enum ListInputDirection : int {
     Prev = 0,
     Next = 1,
-    Down = 2,
-    Up = 3,
+    Down = Next,
+    Up = Prev,
 }

@@ -35,10 +35,10 @@ namespace via.navigation
             /// </summary>
             FailAttributeNum,
             DistanceLimit = 6,
-            NoDestNode = 7,
-            NoDestination = 8,
-            NoStartNode = 9,
-            NoWay = 10,
+            NoDestNode = DestNodeNotFound,
+            NoDestination = DestPosNotSpecified,
+            NoStartNode = StartNodeNotFound,
+            NoWay = PathNotFound,
         }
 
         [MethodImpl(MethodImplOptions.InternalCall)]
