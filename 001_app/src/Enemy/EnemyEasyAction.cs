@@ -28,7 +28,7 @@ namespace app
 
 	/// <summary>
 	/// 死亡 that plays the "Dead" tag once; the death is finished when the motion has played
-	/// through, and nothing may follow (Em5510, Em5552). Each family's Dead gives its ID.
+	/// through, and nothing may follow (Em5510, Em5520, Em5552, Em5570). Each family's Dead gives its ID.
 	/// </summary>
 	public abstract class EnemyEasyDead : EnemyCommandActionBase
 	{
@@ -61,7 +61,7 @@ namespace app
 	}
 
 	/// <summary>
-	/// 被ダメージ that plays the "Damage" tag once (Em5510, Em5540, Em5552). Each family's Damage
+	/// 被ダメージ that plays the "Damage" tag once (Em5510, Em5520, Em5540, Em5552, Em5570). Each family's Damage
 	/// gives its ID.
 	/// </summary>
 	public abstract class EnemyEasyDamage : EnemyCommandActionBase

@@ -4,37 +4,16 @@ namespace app.Em5570.Action
 	/// The whole swarm dies; the body is finished when the motion has played through. Nothing may
 	/// follow.
 	/// </summary>
-	public class Dead : Base
+	public class Dead : EnemyEasyDead
 	{
-		public static readonly uint Tag = MotionDelegate.makeHash("Dead");
-
 		public override int ID { get { return (int)ActionNo.Dead; } }
-		public override int Category { get { return 3; } }
-
-		public override bool isPermitToNext(ActionCode next)
-		{
-			return false;
-		}
-
-		public override bool request(ActionCode actionCode)
-		{
-			IsAutoActionEnd = false;
-			return requestEasyAction(Tag);
-		}
 
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
-			param.Hashes.Add(Tag);
+			base.registerProcess(param);
 			param.Enter = (arg) =>
 			{
-				MyThink.allDeadFollowBug();
-			};
-			param.Run = (arg) =>
-			{
-				if (MotionMgr.isMotionEnd(arg.LayerIndex))
-				{
-					enemyActionController.finishDead(true, true);
-				}
+				Owner.getComponent<Em5570Think>().allDeadFollowBug();
 			};
 		}
 	}
