@@ -4,7 +4,6 @@ namespace app
     /// Numbers kept in an enemy's status. EnemyEm8910.TentacleNo is the number the wall body
     /// (Em8900Think) writes into each Em8910 child's tentacleNo from its name, Em8910_01 to
     /// Em8910_06: 1 to 4 are the move tentacles, 5 and 6 the left and right attack tentacles.
-    /// 0 is a tentacle that no body numbered.
     /// </summary>
     public static class StatusFlags
     {
@@ -12,7 +11,6 @@ namespace app
         {
             public static class TentacleNo
             {
-                public const uint None = 0;
                 public const uint LeftLower = 1;
                 public const uint LeftUpper = 2;
                 public const uint RightLower = 3;

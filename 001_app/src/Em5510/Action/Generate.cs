@@ -5,7 +5,7 @@ namespace app.Em5510.Action
 	/// nest is spawned and counted in generateNum. Fails when every point of that kind holds an
 	/// enemy.
 	/// </summary>
-	public class Generate : Base
+	public class Generate : EnemyCommandActionBase
 	{
 		public enum Type
 		{
@@ -16,8 +16,15 @@ namespace app.Em5510.Action
 		public static readonly uint Tag = MotionDelegate.makeHash("Generate");
 
 		private EnemySpawnInfo SpawnInfo;
+		private Em5510ActionController MyAction;
 
 		public override int ID { get { return (int)ActionNo.Generate; } }
+
+		public override void setup(via.GameObject owner, CommandActionController actionController)
+		{
+			base.setup(owner, actionController);
+			MyAction = owner.getComponent<Em5510ActionController>();
+		}
 
 		public override bool request(ActionCode actionCode)
 		{

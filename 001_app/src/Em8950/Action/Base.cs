@@ -1,12 +1,11 @@
 namespace app.Em8950.Action
 {
 	/// <summary>
-	/// Category numbers of the actions, as EnemyCommandActionBase reads them: 0 other, 1 move,
-	/// 2 attack, 3 damage.
+	/// Category numbers of the actions, as EnemyCommandActionBase reads them: 1 move, 2 attack,
+	/// 3 damage.
 	/// </summary>
 	public enum Category : uint
 	{
-		ACTION = 0,
 		MOVE = 1,
 		ATTACK = 2,
 		DAMAGE = 3,
