@@ -4,7 +4,8 @@ namespace app
 	/// An action of the families whose actions play the motion FSM state of their name (Em8500 …
 	/// Em8950): it plays State under the tag TagName (State's name unless the family's motion names
 	/// it apart), once, ending with its motion, or, when Loop, until another action takes over.
-	/// Each family's action gives its ID, Category and state.
+	/// The family's Dead (EnemyMotionStateDead) may interrupt each of them. Each family's action
+	/// gives its ID, Category and state.
 	/// </summary>
 	public abstract class EnemyMotionStateAction : EnemyCommandActionBase
 	{
@@ -22,6 +23,10 @@ namespace app
 
 		public override bool isPermitToNext(ActionCode next)
 		{
+			if (enemyActionController != null && enemyActionController.findCommandAction(next.No) is EnemyMotionStateDead)
+			{
+				return true;
+			}
 			return Loop || base.isPermitToNext(next);
 		}
 
@@ -66,10 +71,16 @@ namespace app
 
 	/// <summary>
 	/// 死亡 of the same families: plays once; at the motion end the death is finished (finishDead),
-	/// and no action follows. Each family's Dead gives its ID.
+	/// or, where the family's owner drives the death (IsFinishAtMotionEnd false), the last frame
+	/// holds. No action follows. Each family's Dead gives its ID.
 	/// </summary>
 	public abstract class EnemyMotionStateDead : EnemyCommandActionBase
 	{
+		protected virtual bool IsFinishAtMotionEnd
+		{
+			get { return true; }
+		}
+
 		public override bool isPermitToNext(ActionCode next)
 		{
 			return false;
@@ -84,6 +95,10 @@ namespace app
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Tag.Dead);
+			if (!IsFinishAtMotionEnd)
+			{
+				return;
+			}
 			param.Run = delegate (MotionDelegate.HandlerArg arg)
 			{
 				if (!isActionEnd && MotionMgr.isMotionEnd(arg.LayerIndex))

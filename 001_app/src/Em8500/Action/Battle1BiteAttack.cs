@@ -3,7 +3,7 @@ namespace app.Em8500.Action
 	/// <summary>
 	/// 攻撃: plays once and ends with its motion.
 	/// </summary>
-	public class Battle1BiteAttack : Base
+	public class Battle1BiteAttack : EnemyMotionStateAction
 	{
 		public override int ID
 		{

@@ -3,7 +3,7 @@ namespace app.Em8500.Action
 	/// <summary>
 	/// 被ダメ: plays once and ends with its motion.
 	/// </summary>
-	public class Battle1Damage : Base
+	public class Battle1Damage : EnemyMotionStateAction
 	{
 		public override int ID
 		{

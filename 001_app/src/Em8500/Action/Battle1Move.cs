@@ -3,7 +3,7 @@ namespace app.Em8500.Action
 	/// <summary>
 	/// 移動: a looping move state; any action may replace it.
 	/// </summary>
-	public class Battle1Move : Base
+	public class Battle1Move : EnemyMotionStateAction
 	{
 		public override int ID
 		{

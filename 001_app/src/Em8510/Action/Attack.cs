@@ -3,7 +3,7 @@ namespace app.Em8510.Action
 	/// <summary>
 	/// 攻撃: plays once and ends with its motion.
 	/// </summary>
-	public class Attack : Base
+	public class Attack : EnemyMotionStateAction
 	{
 		public override int ID
 		{

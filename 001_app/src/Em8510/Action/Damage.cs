@@ -3,7 +3,7 @@ namespace app.Em8510.Action
 	/// <summary>
 	/// 被ダメ: plays once and ends with its motion.
 	/// </summary>
-	public class Damage : Base
+	public class Damage : EnemyMotionStateAction
 	{
 		public override int ID
 		{

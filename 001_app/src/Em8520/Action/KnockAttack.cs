@@ -3,7 +3,7 @@ namespace app.Em8520.Action
 	/// <summary>
 	/// 攻撃: plays once and ends with its motion.
 	/// </summary>
-	public class KnockAttack : Base
+	public class KnockAttack : EnemyMotionStateAction
 	{
 		public override int ID
 		{

@@ -3,7 +3,7 @@ namespace app.Em8520.Action
 	/// <summary>
 	/// 攻撃: plays once and ends with its motion.
 	/// </summary>
-	public class StraightAttackReady : Base
+	public class StraightAttackReady : EnemyMotionStateAction
 	{
 		public override int ID
 		{

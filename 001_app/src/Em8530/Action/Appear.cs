@@ -3,7 +3,7 @@ namespace app.Em8530.Action
 	/// <summary>
 	/// 出現: plays once and ends with its motion.
 	/// </summary>
-	public class Appear : Base
+	public class Appear : EnemyMotionStateAction
 	{
 		public override int ID
 		{

@@ -3,7 +3,7 @@ namespace app.Em8900.Action
 	/// <summary>
 	/// 移動: a looping move state; any action may replace it.
 	/// </summary>
-	public class MoveForward_R : Base
+	public class MoveForward_R : EnemyMotionStateAction
 	{
 		public override int ID
 		{

@@ -12,15 +12,10 @@ namespace app.Em8950.Action
 	}
 
 	/// <summary>
-	/// Base of the Em8950 actions that play a motion FSM state (EnemyMotionStateAction): Dead may
-	/// interrupt each of them.
+	/// Base of the Em8950 actions that play a motion FSM state (EnemyMotionStateAction); the
+	/// controller reads the running action's Category through it.
 	/// </summary>
 	public abstract class Base : EnemyMotionStateAction
 	{
-		public override bool isPermitToNext(ActionCode next)
-		{
-			if (next.No == (int)ActionNo.Dead) return true;
-			return base.isPermitToNext(next);
-		}
 	}
 }

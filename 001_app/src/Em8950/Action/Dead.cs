@@ -1,34 +1,19 @@
 namespace app.Em8950.Action
 {
 	/// <summary>
-	/// 死亡: plays once and holds; the owner that drives the death decides what follows.
+	/// 死亡: plays once and holds; the owner that drives the death decides what follows
+	/// (EnemyMotionStateDead).
 	/// </summary>
-	public class Dead : EnemyCommandActionBase
+	public class Dead : EnemyMotionStateDead
 	{
 		public override int ID
 		{
 			get { return (int)ActionNo.Dead; }
 		}
 
-		public override bool isPermitToNext(ActionCode next)
+		protected override bool IsFinishAtMotionEnd
 		{
-			return false;
-		}
-
-		public override bool request(ActionCode actionCode)
-		{
-			IsAutoActionEnd = false;
-			return this.requestMotionFsmState("Dead", Tag.Dead, 20.0f, false, 0.0f);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Tag.Dead);
-		}
-
-		public class Tag
-		{
-			public static readonly uint Dead = MotionDelegate.makeHash("Dead");
+			get { return false; }
 		}
 	}
 }
