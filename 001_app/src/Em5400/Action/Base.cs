@@ -81,4 +81,27 @@ namespace app.Em5400.Action
 			}
 		}
 	}
+
+	/// <summary>
+	/// An Em5400 action that plays its one tag once, turning to the target meanwhile (Appear, the
+	/// menaces, the ground idle reaction). Each gives its ID and tag.
+	/// </summary>
+	public abstract class HomingAction : Base
+	{
+		protected abstract uint Tag { get; }
+
+		public override bool request(ActionCode actionCode)
+		{
+			return requestEasyAction(Tag);
+		}
+
+		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
+		{
+			param.Hashes.Add(Tag);
+			param.Run = (arg) =>
+			{
+				updateHoming();
+			};
+		}
+	}
 }

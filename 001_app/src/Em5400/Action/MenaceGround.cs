@@ -3,22 +3,9 @@ namespace app.Em5400.Action
 	/// <summary>
 	/// Threat shown on the ground, facing the target.
 	/// </summary>
-	public class MenaceGround : Base
+	public class MenaceGround : HomingAction
 	{
 		public override int ID { get { return (int)ActionNo.MenaceGround; } }
-
-		public override bool request(ActionCode actionCode)
-		{
-			return requestEasyAction(Em5400ActionTag.MenaceGround);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Em5400ActionTag.MenaceGround);
-			param.Run = (arg) =>
-			{
-				updateHoming();
-			};
-		}
+		protected override uint Tag { get { return Em5400ActionTag.MenaceGround; } }
 	}
 }

@@ -3,22 +3,9 @@ namespace app.Em5400.Action
 	/// <summary>
 	/// Threat shown while flying, facing the target.
 	/// </summary>
-	public class MenaceHovering : Base
+	public class MenaceHovering : HomingAction
 	{
 		public override int ID { get { return (int)ActionNo.MenaceHovering; } }
-
-		public override bool request(ActionCode actionCode)
-		{
-			return requestEasyAction(Em5400ActionTag.MenaceHovering);
-		}
-
-		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
-		{
-			param.Hashes.Add(Em5400ActionTag.MenaceHovering);
-			param.Run = (arg) =>
-			{
-				updateHoming();
-			};
-		}
+		protected override uint Tag { get { return Em5400ActionTag.MenaceHovering; } }
 	}
 }
