@@ -8,7 +8,7 @@ using Xunit;
 /// The start as the program runs it. With no save data and the pad script start/newgame.txt: from
 /// the boot logo, through the first-boot menus (creating the system save data on the way), into the
 /// first chapter of a new game. At the next boot, which finds that save data: through the title
-/// screen (start/title.txt) into the first chapter. Nothing on those paths may throw.
+/// screen (start/title.txt), its cursor sounding the table's id, into the first chapter. Nothing on those paths may throw.
 /// </summary>
 public class StartTests
 {
@@ -48,6 +48,8 @@ public class StartTests
 		Assert.Contains("load: slot -1", seen);
 		Assert.DoesNotContain("Saveload_W_02", seen);
 		Assert.Contains("gui open: TitleScreen", seen);
+		// the cursor sound the title menu hashes from its name, as wwise/TRIGGER_SYSTEM_ID_TITLE_MENU.cs lists it
+		Assert.Contains("sound trigger: 1598527645", seen);
 		Assert.Contains("gui open: DifficultySelectGUI", seen);
 		Assert.Contains("folder: deactivate MainMenu", seen);
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
