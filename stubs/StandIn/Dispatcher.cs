@@ -28,6 +28,8 @@ namespace StandIn
 			SceneData.Register();
 			Gui.Register();
 			Storage.Register();
+			MotionLayers.Register();
+			Physics.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

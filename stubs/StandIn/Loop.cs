@@ -1,7 +1,7 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, calls the main
 // scene's OnUpdate, then calls onLoad, awake, onEnable, start, update and lateUpdate of every
 // enabled Behavior on a running GameObject, in the order of via.attribute.UpdateOrderAttribute
-// (lowest first, 0 when absent); a behaviour created during a frame is awoken the next frame,
+// (lowest first, 0 when absent), then the frame's contacts (Physics.cs); a behaviour created during a frame is awoken the next frame,
 // before its start. Then the GUI system's frame (Gui.cs) runs, and after it what the engine
 // finishes a frame later (Later). onDisable when a behaviour stops running, and onDisable,
 // onDestroy and onUnload when it is destroyed. An exception thrown by a behaviour is written to
@@ -61,6 +61,7 @@ namespace StandIn
 				Call(b, p => p.Started, p => { }, b.update, "update");
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.lateUpdate, "lateUpdate");
+			Physics.Frame();
 			Gui.Frame();
 			var due = later;
 			(later, next) = (next, new List<Action>());

@@ -1,9 +1,12 @@
 // Engine stand-in for the scene graph: via.GameObject (create, destroy, Name, Tag, Transform,
 // Folder, Valid, components), via.Component (GameObject, Valid), via.Transform (position,
-// rotation, scale, parent and children, lookAt; there are no joints), via.Folder, via.Scene and
-// via.SceneManager (one main scene; find by name, path or tag; activate), via.SceneView (its
-// primary camera: the first camera on a running object). A GameObject updates
-// while it (UpdateSelf), its parents and its folders are active.
+// rotation, scale, parent and children, lookAt), via.Joint (the joints of a Transform are the names
+// of its object's skeleton, the via.motion.DummySkeleton's NameTbl of scene data, each placed
+// under the object's transform), via.Folder, via.Scene and via.SceneManager (one main scene; find
+// by name, path or tag; activate), via.SceneView (its primary camera: the first camera on a
+// running object; its Size a full-HD view unless set) and via.Camera's matrices (the view from the
+// camera's transform, looking along its -Z; the projection from its FOV, aspect of the view and
+// clip planes). A GameObject updates while it (UpdateSelf), its parents and its folders are active.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -226,7 +229,7 @@ namespace StandIn
 		}
 
 		// world placement from the chain of parents
-		static vec3 Position(Transform t)
+		static vec3 Position(object t)
 		{
 			var p = At(t);
 			if (p.Parent == null)
@@ -234,30 +237,128 @@ namespace StandIn
 			return Geometry.Add(Position(p.Parent), Geometry.Rotate(Rotation(p.Parent), Geometry.Scale(p.LocalPosition, Scale(p.Parent))));
 		}
 
-		static Quaternion Rotation(Transform t)
+		static Quaternion Rotation(object t)
 		{
 			var p = At(t);
 			return p.Parent == null ? p.LocalRotation : Geometry.Mul(Rotation(p.Parent), p.LocalRotation);
 		}
 
-		static vec3 Scale(Transform t)
+		static vec3 Scale(object t)
 		{
 			var p = At(t);
 			return p.Parent == null ? p.LocalScale : Geometry.Scale(p.LocalScale, Scale(p.Parent));
 		}
 
-		static void SetPosition(Transform t, vec3 v)
+		static void SetPosition(object t, vec3 v)
 		{
 			var p = At(t);
 			p.LocalPosition = p.Parent == null ? v
 				: Geometry.Unscale(Geometry.Rotate(Geometry.Inverse(Rotation(p.Parent)), Geometry.Sub(v, Position(p.Parent))), Scale(p.Parent));
 		}
 
-		static void SetRotation(Transform t, Quaternion q)
+		static void SetRotation(object t, Quaternion q)
 		{
 			var p = At(t);
 			p.LocalRotation = p.Parent == null ? q : Geometry.Mul(Geometry.Inverse(Rotation(p.Parent)), q);
 		}
+
+		#region joints
+		static readonly Dictionary<object, Joint[]> skeletons = new Dictionary<object, Joint[]>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, Transform> owners = new Dictionary<object, Transform>(ReferenceEqualityComparer.Instance);
+
+		/// <summary>The joints of a transform: one a name of its object's skeleton, made at the first ask.</summary>
+		static Joint[] Joints(Transform t)
+		{
+			lock (gate)
+			{
+				if (skeletons.TryGetValue(t, out var joints))
+					return joints;
+				var go = nodes.FirstOrDefault(n => ReferenceEquals(n.Value.Transform, t)).Key as GameObject;
+				var names = go == null ? Enumerable.Empty<string>() : Find(go, typeof(via.motion.DummySkeleton)).SelectMany(c => ((via.motion.DummySkeleton)c).NameTbl.ToArray());
+				joints = names.Select(name => new Joint()).ToArray();
+				int i = 0;
+				foreach (string name in names)
+				{
+					Dispatcher.Keep(joints[i], "via.Joint::Name", name);
+					owners[joints[i]] = t;
+					At(joints[i++]).Parent = t;
+				}
+				return skeletons[t] = joints;
+			}
+		}
+
+		static void Joint(string name, Member member) { Dispatcher.On("via.Joint::" + name, member); }
+
+		static void RegisterJoints(string tr)
+		{
+			Dispatcher.On(tr + "get_Joints", (self, a) => Joints((Transform)self));
+			Dispatcher.On(tr + "getJointByName", (self, a) => Joints((Transform)self).FirstOrDefault(j => j.Name == (string)a[0]));
+			Dispatcher.On(tr + "getJointByHash", (self, a) => Joints((Transform)self).FirstOrDefault(j => j.NameHash == (uint)a[0]));
+			Joint("get_NameHash", (self, a) => Strings.Hash(((Joint)self).Name));
+			Joint("get_Owner", (self, a) => owners.TryGetValue(self, out var t) ? t : null);
+			Joint("get_Valid", (self, a) => owners.TryGetValue(self, out var t) && nodes.Values.Any(n => n.Alive && ReferenceEquals(n.Transform, t)));
+			Joint("get_Position", (self, a) => Position(self));
+			Joint("set_Position", (self, a) => { SetPosition(self, (vec3)a[0]); return null; });
+			Joint("get_Rotation", (self, a) => Rotation(self));
+			Joint("set_Rotation", (self, a) => { SetRotation(self, (Quaternion)a[0]); return null; });
+			Joint("get_EulerAngle", (self, a) => Geometry.Angles(Rotation(self), EulerOrder));
+			Joint("set_EulerAngle", (self, a) => { SetRotation(self, Geometry.Euler((vec3)a[0], EulerOrder)); return null; });
+			Joint("get_LocalPosition", (self, a) => At(self).LocalPosition);
+			Joint("set_LocalPosition", (self, a) => { At(self).LocalPosition = (vec3)a[0]; return null; });
+			Joint("get_LocalRotation", (self, a) => At(self).LocalRotation);
+			Joint("set_LocalRotation", (self, a) => { At(self).LocalRotation = (Quaternion)a[0]; return null; });
+			Joint("get_LocalEulerAngle", (self, a) => Geometry.Angles(At(self).LocalRotation, EulerOrder));
+			Joint("set_LocalEulerAngle", (self, a) => { At(self).LocalRotation = Geometry.Euler((vec3)a[0], EulerOrder); return null; });
+			Joint("get_LocalScale", (self, a) => At(self).LocalScale);
+			Joint("set_LocalScale", (self, a) => { At(self).LocalScale = (vec3)a[0]; return null; });
+			Joint("get_BaseLocalRotation", (self, a) => Quaternion.Identity);
+			Joint("get_BaseLocalScale", (self, a) => vec3.One);
+			Joint("get_AxisX", (self, a) => Geometry.Rotate(Rotation(self), new vec3(1, 0, 0)));
+			Joint("get_AxisY", (self, a) => Geometry.Rotate(Rotation(self), new vec3(0, 1, 0)));
+			Joint("get_AxisZ", (self, a) => Geometry.Rotate(Rotation(self), new vec3(0, 0, 1)));
+			Joint("get_WorldMatrix", (self, a) => Geometry.Matrix(Position(self), Rotation(self), Scale(self)));
+			Joint("lookAt", (self, a) => { SetRotation(self, Geometry.LookAt(Geometry.Sub((vec3)a[0], Position(self)), (vec3)a[1])); return null; });
+			Joint("rotateAxis", (self, a) =>
+			{
+				var p = At(self);
+				p.LocalRotation = Geometry.Mul(p.LocalRotation, Geometry.Axis((vec3)a[0], (float)a[1]));
+				return null;
+			});
+		}
+		#endregion
+
+		#region cameras
+		static Size ViewSize(object view) { return Dispatcher.Get(view, "via.SceneView::Size", new Size(1920, 1080)); }
+
+		static mat4 View(Camera c)
+		{
+			var t = c.GameObject.Transform;
+			var back = Geometry.Inverse(Rotation(t));
+			return Geometry.Matrix(-Geometry.Rotate(back, Position(t)), back, vec3.One);
+		}
+
+		static mat4 Projection(Camera c)
+		{
+			float near = Dispatcher.Get(c, "via.Camera::NearClipPlane", 0.1f), far = Dispatcher.Get(c, "via.Camera::FarClipPlane", 1000f);
+			float f = 1 / MathF.Tan(Dispatcher.Get(c, "via.Camera::FOV", 60f) * MathF.PI / 360);
+			var size = ViewSize(SceneManager.MainView);
+			float aspect = Dispatcher.Get(c, "via.Camera::AspectRatio", size.w / size.h);
+			return new mat4(f / aspect, 0, 0, 0, 0, f, 0, 0, 0, 0, far / (near - far), -1, 0, 0, near * far / (near - far), 0);
+		}
+
+		static void RegisterCameras()
+		{
+			const string ca = "via.Camera::";
+			Dispatcher.On(ca + "get_ViewMatrix", (self, a) => View((Camera)self));
+			Dispatcher.On(ca + "get_ProjectionMatrix", (self, a) => Projection((Camera)self));
+			Dispatcher.On(ca + "get_ViewProjMatrix", (self, a) => View((Camera)self) * Projection((Camera)self));
+			Dispatcher.On(ca + "get_WorldMatrix", (self, a) => ((Camera)self).GameObject.Transform.WorldMatrix);
+			Dispatcher.On(ca + "get_FOV", (self, a) => Dispatcher.Get(self, ca + "FOV", 60f));
+			Dispatcher.On(ca + "get_NearClipPlane", (self, a) => Dispatcher.Get(self, ca + "NearClipPlane", 0.1f));
+			Dispatcher.On(ca + "get_FarClipPlane", (self, a) => Dispatcher.Get(self, ca + "FarClipPlane", 1000f));
+			Dispatcher.On("via.SceneView::get_Size", (self, a) => ViewSize(self));
+		}
+		#endregion
 
 		static Transform Sibling(List<Transform> list, Transform t)
 		{
@@ -344,9 +445,8 @@ namespace StandIn
 			Dispatcher.On(tr + "get_AxisY", (self, a) => Geometry.Rotate(Rotation((Transform)self), new vec3(0, 1, 0)));
 			Dispatcher.On(tr + "get_AxisZ", (self, a) => Geometry.Rotate(Rotation((Transform)self), new vec3(0, 0, 1)));
 			Dispatcher.On(tr + "get_WorldMatrix", (self, a) => Geometry.Matrix(Position((Transform)self), Rotation((Transform)self), Scale((Transform)self)));
-			Dispatcher.On(tr + "get_Joints", (self, a) => Array.Empty<Joint>());
-			Dispatcher.On(tr + "getJointByName", (self, a) => null);
-			Dispatcher.On(tr + "getJointByHash", (self, a) => null);
+			RegisterJoints(tr);
+			RegisterCameras();
 			Dispatcher.On(tr + "lookAt", (self, a) =>
 			{
 				var t = (Transform)self;

@@ -1,0 +1,373 @@
+// Engine stand-in for via.physics: the Colliders component's collider list (count, get, set; each
+// collider's GameObject is the component's), the sphere and box shapes of its colliders (their
+// Sphere or Box, with Center/Radius and Extent/Coord read and written through it, TransformedShape
+// placed by the object's transform), and via.physics.System.castRay: the ray of the query against
+// the sphere and box colliders of running objects, the nearest hit first, no contact point where
+// nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
+// objects whose shapes overlap sends to the via.physics.IColliders components of both objects
+// onContact the frame they meet, onOverlapping each later frame they overlap, and onSeparate the
+// frame they part (sphere and box shapes).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using via;
+using via.physics;
+
+namespace StandIn
+{
+	static class Physics
+	{
+		sealed class Hit
+		{
+			public Collider Collider;
+			public ContactPoint Point;
+		}
+
+		static readonly Dictionary<object, List<Collider>> lists = new Dictionary<object, List<Collider>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, Colliders> holders = new Dictionary<object, Colliders>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, List<Hit>> results = new Dictionary<object, List<Hit>>(ReferenceEqualityComparer.Instance);
+
+		static List<Collider> Of(object colliders)
+		{
+			lock (lists)
+			{
+				if (!lists.TryGetValue(colliders, out var list))
+					lists[colliders] = list = new List<Collider>();
+				return list;
+			}
+		}
+
+		static object SetCount(object self, uint count)
+		{
+			var list = Of(self);
+			lock (lists)
+			{
+				while (list.Count > count)
+					list.RemoveAt(list.Count - 1);
+				while (list.Count < count)
+					list.Add(Hold((Colliders)self, new Collider()));
+			}
+			return null;
+		}
+
+		static Collider Hold(Colliders holder, Collider c)
+		{
+			if (c != null)
+				holders[c] = holder;
+			return c;
+		}
+
+		static Sphere SphereOf(object shape) { return Dispatcher.Get(shape, "via.physics.SphereShape::Sphere", new Sphere(vec3.Zero, 0)); }
+		static OBB BoxOf(object shape) { return Dispatcher.Get(shape, "via.physics.BoxShape::Box", new OBB(vec3.Zero, mat4.Identity)); }
+
+		static mat4 Times(mat4 a, mat4 b)
+		{
+			vec4 Row(vec4 r) { return b.m0 * r.x + b.m1 * r.y + b.m2 * r.z + b.m3 * r.w; }
+			return new mat4(Row(a.m0), Row(a.m1), Row(a.m2), Row(a.m3));
+		}
+
+		static vec3 Point(mat4 m, vec3 p) { var v = m.m0 * p.x + m.m1 * p.y + m.m2 * p.z + m.m3; return new vec3(v.x, v.y, v.z); }
+
+		/// <summary>The collider's shape placed by its object's transform.</summary>
+		static Shape Placed(Collider c)
+		{
+			var shape = Dispatcher.Get<Shape>(c, "via.physics.Collidable::Shape", null);
+			var go = holders.TryGetValue(c, out var h) ? h.GameObject : null;
+			if (shape == null || go == null)
+				return shape;
+			mat4 world = go.Transform.WorldMatrix;
+			if (shape is SphereShape)
+			{
+				var s = SphereOf(shape);
+				var scale = go.Transform.LocalScale;
+				var placed = new SphereShape();
+				Dispatcher.Keep(placed, "via.physics.SphereShape::Sphere", new Sphere(Point(world, s.pos), s.r * Math.Max(scale.x, Math.Max(scale.y, scale.z))));
+				return placed;
+			}
+			if (shape is BoxShape)
+			{
+				var b = BoxOf(shape);
+				var placed = new BoxShape();
+				Dispatcher.Keep(placed, "via.physics.BoxShape::Box", new OBB(b.extent, Times(b.coord, world)));
+				return placed;
+			}
+			return shape;
+		}
+
+		static float Dot(vec3 a, vec3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+
+		/// <summary>The distance along the ray (unit dir) to the shape's surface, or -1.</summary>
+		static float Cross(Shape shape, vec3 from, vec3 dir, out vec3 normal)
+		{
+			normal = vec3.Zero;
+			if (shape is SphereShape)
+			{
+				var s = SphereOf(shape);
+				vec3 o = from - s.pos;
+				float b = Dot(o, dir), c = Dot(o, o) - s.r * s.r, d = b * b - c;
+				if (d < 0)
+					return -1;
+				float t = -b - MathF.Sqrt(d);
+				if (t < 0)
+					t = c <= 0 ? 0 : -1;
+				if (t >= 0)
+					normal = Geometry.Normal(from + dir * t - s.pos);
+				return t;
+			}
+			if (shape is BoxShape)
+			{
+				var box = BoxOf(shape);
+				vec3[] axes = { new vec3(box.coord.m0.x, box.coord.m0.y, box.coord.m0.z), new vec3(box.coord.m1.x, box.coord.m1.y, box.coord.m1.z), new vec3(box.coord.m2.x, box.coord.m2.y, box.coord.m2.z) };
+				float[] extent = { box.extent.x, box.extent.y, box.extent.z };
+				vec3 o = from - new vec3(box.coord.m3.x, box.coord.m3.y, box.coord.m3.z);
+				float near = 0, far = float.MaxValue;
+				for (int i = 0; i < 3; i++)
+				{
+					float len = MathF.Sqrt(Dot(axes[i], axes[i]));
+					vec3 axis = axes[i] / len;
+					float e = extent[i] * len, p = Dot(o, axis), q = Dot(dir, axis);
+					if (MathF.Abs(q) < 1e-6f)
+					{
+						if (MathF.Abs(p) > e)
+							return -1;
+						continue;
+					}
+					float t0 = (-e - p) / q, t1 = (e - p) / q;
+					var n = q > 0 ? -axis : axis;
+					if (t0 > t1)
+						(t0, t1) = (t1, t0);
+					if (t0 > near)
+					{
+						near = t0;
+						normal = n;
+					}
+					far = Math.Min(far, t1);
+					if (near > far)
+						return -1;
+				}
+				return near;
+			}
+			return -1;
+		}
+
+		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+		static vec3 Centre(Shape s)
+		{
+			if (s is SphereShape)
+				return SphereOf(s).pos;
+			var m = BoxOf(s).coord.m3;
+			return new vec3(m.x, m.y, m.z);
+		}
+
+		static vec3[] Axes(OBB b)
+		{
+			return new[] { new vec3(b.coord.m0.x, b.coord.m0.y, b.coord.m0.z) * b.extent.x, new vec3(b.coord.m1.x, b.coord.m1.y, b.coord.m1.z) * b.extent.y, new vec3(b.coord.m2.x, b.coord.m2.y, b.coord.m2.z) * b.extent.z };
+		}
+
+		/// <summary>The half length of a box's shadow on an axis.</summary>
+		static float Reach(OBB b, vec3 axis) { return Axes(b).Sum(e => MathF.Abs(Dot(e, axis))); }
+
+		static bool Overlap(Shape a, Shape b)
+		{
+			if (a is BoxShape && b is SphereShape)
+				(a, b) = (b, a);
+			if (a is SphereShape sa)
+			{
+				var s = SphereOf(sa);
+				if (b is SphereShape)
+				{
+					var t = SphereOf(b);
+					vec3 d = t.pos - s.pos;
+					return Dot(d, d) <= (s.r + t.r) * (s.r + t.r);
+				}
+				if (b is BoxShape)
+				{
+					var box = BoxOf(b);
+					vec3 o = s.pos - Centre(b), near = Centre(b);
+					foreach (var e in Axes(box))
+					{
+						float len = Dot(e, e);
+						if (len > 0)
+							near = near + e * Math.Clamp(Dot(o, e) / len, -1, 1);
+					}
+					vec3 d = s.pos - near;
+					return Dot(d, d) <= s.r * s.r;
+				}
+				return false;
+			}
+			if (a is BoxShape && b is BoxShape)
+			{
+				OBB p = BoxOf(a), q = BoxOf(b);
+				vec3 d = Centre(b) - Centre(a);
+				var axes = Axes(p).Concat(Axes(q)).ToList();
+				foreach (var x in Axes(p).ToArray())
+					foreach (var y in Axes(q))
+						axes.Add(Geometry.Cross(x, y));
+				foreach (var axis in axes)
+				{
+					var n = Geometry.Normal(axis);
+					if (Dot(n, n) > 0 && MathF.Abs(Dot(d, n)) > Reach(p, n) + Reach(q, n))
+						return false;
+				}
+				return true;
+			}
+			return false;
+		}
+
+		static void Send(GameObject go, Collider mine, Collider other, Shape a, Shape b, string what)
+		{
+			vec3 from = Centre(a), to = Centre(b);
+			var info = new CollisionInfo { CollidableA = mine, CollidableB = other, ContactPoint = new ContactPoint { Position = (from + to) * 0.5f, Normal = Geometry.Normal(from - to) } };
+			foreach (var c in go.findComponents<Component>().OfType<IColliders>().ToArray())
+				try
+				{
+					if (what == "onContact")
+						c.onContact(info);
+					else if (what == "onOverlapping")
+						c.onOverlapping(info);
+					else
+						c.onSeparate(info);
+				}
+				catch (Exception e)
+				{
+					Loop.Fault($"{c.GetType().FullName}::{what}", e);
+				}
+		}
+
+		/// <summary>The frame's contacts between the running objects' colliders.</summary>
+		internal static void Frame()
+		{
+			var all = new List<(GameObject, Collider, Shape)>();
+			foreach (var go in World.Objects)
+				if (World.Running(go).Length > 0)
+					foreach (var holder in go.findComponents<Colliders>())
+						if (holder.Enabled)
+							foreach (var c in Of(holder).ToArray())
+								if (c != null && c.Enabled && Placed(c) is Shape shape)
+									all.Add((go, c, shape));
+			var now = new HashSet<(Collider, Collider)>();
+			for (int i = 0; i < all.Count; i++)
+				for (int j = i + 1; j < all.Count; j++)
+					if (!ReferenceEquals(all[i].Item1, all[j].Item1) && Overlap(all[i].Item3, all[j].Item3))
+					{
+						var pair = (all[i].Item2, all[j].Item2);
+						now.Add(pair);
+						string what = touching.Contains(pair) ? "onOverlapping" : "onContact";
+						Send(all[i].Item1, all[i].Item2, all[j].Item2, all[i].Item3, all[j].Item3, what);
+						Send(all[j].Item1, all[j].Item2, all[i].Item2, all[j].Item3, all[i].Item3, what);
+					}
+			foreach (var (a, b) in touching.Except(now).ToArray())
+			{
+				var sa = Placed(a);
+				var sb = Placed(b);
+				if (holders.TryGetValue(a, out var ha) && holders.TryGetValue(b, out var hb) && sa != null && sb != null)
+				{
+					Send(ha.GameObject, a, b, sa, sb, "onSeparate");
+					Send(hb.GameObject, b, a, sb, sa, "onSeparate");
+				}
+			}
+			touching.Clear();
+			touching.UnionWith(now);
+		}
+
+		static CastRayResult Cast(CastRayQuery query, CastRayResult result)
+		{
+			result ??= new CastRayResult();
+			var ray = Dispatcher.Get(query, "via.physics.CastRayQuery::Ray", new Ray(vec3.Zero, vec3.Zero));
+			float reach = Dispatcher.Get(query, "via.physics.CastRayQuery::RayDistance", 0f);
+			var hits = new List<Hit>();
+			foreach (var go in World.Objects)
+				if (World.Running(go).Length > 0)
+					foreach (var holder in go.findComponents<Colliders>())
+						if (holder.Enabled)
+							foreach (var c in Of(holder).ToArray())
+							{
+								float t = Cross(Placed(c), ray.from, ray.dir, out vec3 normal);
+								if (t >= 0 && t <= reach)
+									hits.Add(new Hit { Collider = c, Point = new ContactPoint { Position = ray.from + ray.dir * t, Normal = normal, Distance = t, TimeOfImpact = reach > 0 ? t / reach : 0 } });
+							}
+			hits.Sort((a, b) => a.Point.Distance.CompareTo(b.Point.Distance));
+			lock (results)
+				results[result] = hits;
+			return result;
+		}
+
+		static Hit HitOf(object result, uint i)
+		{
+			lock (results)
+				return results.TryGetValue(result, out var hits) && i < hits.Count ? hits[(int)i] : null;
+		}
+
+		static void SetRay(object query, vec3 from, vec3 dir, float distance)
+		{
+			Dispatcher.Keep(query, "via.physics.CastRayQuery::Ray", new Ray(from, Geometry.Normal(dir)));
+			Dispatcher.Keep(query, "via.physics.CastRayQuery::RayDistance", distance);
+		}
+
+		internal static void Register()
+		{
+			const string cs = "via.physics.Colliders::";
+			Dispatcher.On(cs + "getCollidersCount", (self, a) => (uint)Of(self).Count);
+			Dispatcher.On(cs + "get_NumColliders", (self, a) => (uint)Of(self).Count);
+			Dispatcher.On(cs + "setCollidersCount", (self, a) => SetCount(self, (uint)a[0]));
+			Member get = (self, a) => { var l = Of(self); lock (lists) return (uint)a[0] < l.Count ? l[(int)(uint)a[0]] : null; };
+			Dispatcher.On(cs + "getColliders", get);
+			Dispatcher.On(cs + "getCollider", get);
+			Dispatcher.On(cs + "setColliders", (self, a) =>
+			{
+				var l = Of(self);
+				lock (lists)
+					if ((uint)a[0] < l.Count)
+						l[(int)(uint)a[0]] = Hold((Colliders)self, (Collider)a[1]);
+				return null;
+			});
+			Dispatcher.On("via.physics.CollidableBase::get_Enabled", (self, a) => Dispatcher.Get(self, "via.physics.CollidableBase::Enabled", true));
+
+			const string co = "via.physics.Collidable::";
+			Dispatcher.On(co + "get_GameObject", (self, a) => holders.TryGetValue(self, out var h) ? h.GameObject : null);
+			Dispatcher.On(co + "get_TransformedShape", (self, a) => Placed((Collider)self));
+			Dispatcher.On(co + "get_Enabled", (self, a) => Dispatcher.Get(self, co + "Enabled", true));
+
+			const string sp = "via.physics.SphereShape::";
+			Dispatcher.On(sp + "set", (self, a) => { Dispatcher.Keep(self, sp + "Sphere", a[0]); return null; });
+			Dispatcher.On(sp + "get_Sphere", (self, a) => SphereOf(self));
+			Dispatcher.On(sp + "get_Center", (self, a) => SphereOf(self).pos);
+			Dispatcher.On(sp + "set_Center", (self, a) => { Dispatcher.Keep(self, sp + "Sphere", new Sphere((vec3)a[0], SphereOf(self).r)); return null; });
+			Dispatcher.On(sp + "get_Radius", (self, a) => SphereOf(self).r);
+			Dispatcher.On(sp + "set_Radius", (self, a) => { Dispatcher.Keep(self, sp + "Sphere", new Sphere(SphereOf(self).pos, (float)a[0])); return null; });
+			const string bx = "via.physics.BoxShape::";
+			Dispatcher.On(bx + "set", (self, a) => { Dispatcher.Keep(self, bx + "Box", a[0]); return null; });
+			Dispatcher.On(bx + "get_Box", (self, a) => BoxOf(self));
+			Dispatcher.On(bx + "get_Extent", (self, a) => BoxOf(self).extent);
+			Dispatcher.On(bx + "set_Extent", (self, a) => { Dispatcher.Keep(self, bx + "Box", new OBB((vec3)a[0], BoxOf(self).coord)); return null; });
+			Dispatcher.On(bx + "get_Coord", (self, a) => BoxOf(self).coord);
+			Dispatcher.On(bx + "set_Coord", (self, a) => { Dispatcher.Keep(self, bx + "Box", new OBB(BoxOf(self).extent, (mat4)a[0])); return null; });
+			Dispatcher.On("via.physics.SphereShape::get_ShapeType", (self, a) => ShapeType.Sphere);
+			Dispatcher.On("via.physics.BoxShape::get_ShapeType", (self, a) => ShapeType.Box);
+
+			const string q = "via.physics.CastRayQuery::";
+			Dispatcher.On(q + "setRay", (self, a) =>
+			{
+				if (a.Length == 2)
+				{
+					vec3 from = (vec3)a[0], to = (vec3)a[1];
+					vec3 d = to - from;
+					SetRay(self, from, d, MathF.Sqrt(Dot(d, d)));
+				}
+				else
+					SetRay(self, (vec3)a[0], (vec3)a[1], (float)a[2]);
+				return null;
+			});
+			const string ps = "via.physics.System::";
+			Dispatcher.On(ps + "castRay", (self, a) => Cast((CastRayQuery)a[0], a.Length > 1 ? (CastRayResult)a[1] : null));
+			Dispatcher.On(ps + "castRayAsync", (self, a) => Cast((CastRayQuery)a[0], (CastRayResult)a[1]));
+			const string rs = "via.physics.CastRayResult::";
+			Dispatcher.On(rs + "get_NumContactPoints", (self, a) => { lock (results) return (uint)(results.TryGetValue(self, out var h) ? h.Count : 0); });
+			Dispatcher.On(rs + "get_Finished", (self, a) => true);
+			Dispatcher.On(rs + "getContactPoint", (self, a) => HitOf(self, (uint)a[0])?.Point ?? default(ContactPoint));
+			Dispatcher.On(rs + "getContactCollidable", (self, a) => HitOf(self, (uint)a[0])?.Collider);
+			Dispatcher.On(rs + "clear", (self, a) => { lock (results) results.Remove(self); return null; });
+		}
+	}
+}
