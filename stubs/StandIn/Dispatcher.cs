@@ -28,6 +28,9 @@ namespace StandIn
 			SceneData.Register();
 			Gui.Register();
 			Storage.Register();
+			StateMachines.Register();
+			Variables.Register();
+			RandomNumbers.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

@@ -59,6 +59,7 @@ namespace StandIn
 					Call(b, p => p.Awoken && !p.Started, p => p.Started = true, b.start, "start");
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.update, "update");
+			StateMachines.Frame();
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.lateUpdate, "lateUpdate");
 			Gui.Frame();

@@ -4,7 +4,8 @@
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
 //   object NAME [folder=PATH] [tag=TAG] [parent=NAME]   a GameObject
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
-//       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
+//       + FIELD [CLASS] [FIELD=VALUE ...]   an item (of CLASS if named) added to a list field or property
+//                                       of that component, or to a list the stand-in holds for it
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
@@ -24,8 +25,8 @@ namespace StandIn
 {
 	public static class SceneData
 	{
-		class Item { public string Field; public Dictionary<string, string> Values; public readonly List<Item> Items = new List<Item>(); }
-		sealed class Comp : Item { public string Type; }
+		class Item { public string Field, Type; public Dictionary<string, string> Values; public readonly List<Item> Items = new List<Item>(); }
+		sealed class Comp : Item { }
 		sealed class Obj
 		{
 			public string Name;
@@ -64,7 +65,8 @@ namespace StandIn
 					Item under = objs.Last().Comps.Last();
 					for (int d = 1; d < depth; d++)
 						under = under.Items.Last();
-					under.Items.Add(new Item { Field = words[1], Values = values });
+					string type = words.Length > 2 && !words[2].Contains('=') ? words[2] : null;
+					under.Items.Add(new Item { Field = words[1], Type = type, Values = type == null ? values : Pairs(words.Skip(3)) });
 				}
 				else
 					objs.Last().Comps.Add(new Comp { Type = words[0], Values = values });
@@ -142,7 +144,7 @@ namespace StandIn
 			{
 				object list = Get(target, item.Field);
 				var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
-				var value = Activator.CreateInstance(add.GetParameters()[0].ParameterType, true);
+				var value = Activator.CreateInstance(item.Type == null ? add.GetParameters()[0].ParameterType : TypeOf(item.Type), true);
 				Fill(value, item, made);
 				add.Invoke(list, new[] { value });
 			}
@@ -157,6 +159,9 @@ namespace StandIn
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p)
 					return p.GetValue(target);
 			}
+			for (var t = target.GetType(); t != null; t = t.BaseType)
+				if (Dispatcher.Call<object>(t.FullName + "::get_" + name, target, Array.Empty<object>()) is object held)
+					return held;
 			throw new MissingMemberException(target.GetType().FullName, name);
 		}
 
@@ -178,6 +183,8 @@ namespace StandIn
 				return text;
 			if (type.IsEnum)
 				return Enum.Parse(type, text);
+			if (type == typeof(Guid))
+				return Guid.Parse(text);
 			if (type == typeof(Prefab))
 			{
 				var prefab = new Prefab();

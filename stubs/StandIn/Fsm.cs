@@ -1,0 +1,326 @@
+// Engine stand-in for the engine's state machines: via.fsm.Fsm (and the states of via.motion.MotionFsm,
+// the same mechanism, a layer for a core), their actions (via.fsm.Action) and conditions. A state
+// machine's asset is engine data, so scene data gives its states, each with its actions and their
+// fields and its transitions with their conditions (a list item names its class):
+//   via.fsm.Fsm
+//     + States Name=STATE                       the first state is the one the machine starts in
+//       ++ Actions CLASS [FIELD=VALUE ...]      a via.fsm.Action subclass
+//       ++ Transitions To=STATE                 taken when all its conditions hold
+//         +++ Conditions CLASS [FIELD=VALUE ...] a via.fsm.Condition subclass
+// Each frame (Loop.cs) every enabled, executing Fsm on a running GameObject takes a requested state
+// (setCurrentState, restart) or, the first time, its first state: the state's actions get
+// start(ActionArg); otherwise its actions not yet ended get update. An action ends by
+// notifyActionEnd or notifyActionFailed; every action started gets end when its state is left.
+// Then the first transition whose conditions all hold is taken. ConditionTrue holds;
+// ConditionNodeWorkEnd and ConditionAllActionNodeWorkEnd hold when every action of the state has
+// ended, the Failed ones when one (all) failed; the game's own conditions answer by their evaluate.
+// State ids are the states' places in the asset, from 1 (0: no state).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using via;
+using via.fsm;
+
+namespace StandIn
+{
+	public static class StateMachines
+	{
+		/// <summary>A state of scene data: its actions and its transitions.</summary>
+		public sealed class State
+		{
+			public string Name = "";
+			public readonly List<via.fsm.Action> Actions = new List<via.fsm.Action>();
+			public readonly List<Transition> Transitions = new List<Transition>();
+		}
+
+		public sealed class Transition
+		{
+			public string To = "";
+			public readonly List<Condition> Conditions = new List<Condition>();
+		}
+
+		sealed class Run
+		{
+			public Machine Machine;
+			public via.fsm.Action Action;
+			public ActionArg Arg;
+			public bool Done, Failed;
+		}
+
+		sealed class Core
+		{
+			public State State;
+			public List<Run> Runs = new List<Run>();
+			public string Request;
+			public bool Started, Execute = true;
+		}
+
+		sealed class Machine
+		{
+			public Fsm Fsm;
+			public readonly List<State> States = new List<State>();
+			public readonly Dictionary<uint, Core> Cores = new Dictionary<uint, Core>();
+			public bool Stepping;
+
+			public Core Core(uint id)
+			{
+				if (!Cores.TryGetValue(id, out var core))
+					Cores[id] = core = new Core();
+				return core;
+			}
+		}
+
+		static readonly Dictionary<object, Machine> machines = new Dictionary<object, Machine>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, Run> runs = new Dictionary<object, Run>(ReferenceEqualityComparer.Instance);
+
+		static Machine Of(object fsm)
+		{
+			lock (machines)
+			{
+				if (!machines.TryGetValue(fsm, out var m))
+					machines[fsm] = m = new Machine { Fsm = (Fsm)fsm };
+				return m;
+			}
+		}
+
+		static Run RunOf(object key)
+		{
+			lock (runs)
+				return key != null && runs.TryGetValue(key, out var r) ? r : null;
+		}
+
+		/// <summary>Steps every enabled state machine of the running GameObjects, once a frame.</summary>
+		public static void Frame()
+		{
+			var running = World.Objects.SelectMany(World.Running).OfType<Fsm>().ToList();
+			foreach (var fsm in running)
+				if (Dispatcher.Get(fsm, "via.fsm.Fsm::Enabled", true) && !Dispatcher.Get(fsm, "via.fsm.Fsm::Paused", false))
+					Step(Of(fsm));
+		}
+
+		static void Step(Machine m)
+		{
+			if (m.States.Count > 0)
+				m.Core(0);
+			m.Stepping = true;
+			try
+			{
+				foreach (var core in m.Cores.Values.ToList())
+				{
+					if (!core.Execute)
+						continue;
+					if (core.Request != null)
+						Enter(m, core, Find(m, core.Request));
+					else if (!core.Started)
+						Enter(m, core, m.States.FirstOrDefault());
+					else
+						foreach (var run in core.Runs.ToList())
+							if (!run.Done)
+								Call(run, "update", () => run.Action.update(run.Arg));
+					if (core.State?.Transitions.FirstOrDefault(t => t.Conditions.All(c => Holds(m, core, c))) is Transition taken)
+						Enter(m, core, Find(m, taken.To));
+				}
+			}
+			finally
+			{
+				m.Stepping = false;
+			}
+		}
+
+		static State Find(Machine m, string name)
+		{
+			return m.States.FirstOrDefault(s => s.Name == name);
+		}
+
+		/// <summary>Leaves the core's state (its actions end) and enters the next (its actions start).</summary>
+		static void Enter(Machine m, Core core, State next)
+		{
+			core.Request = null;
+			core.Started = true;
+			if (next == null)
+				return;
+			Leave(core);
+			core.State = next;
+			foreach (var c in next.Transitions.SelectMany(t => t.Conditions))
+				c.clearCondition(Arg(new ContentArg(), m));
+			foreach (var action in next.Actions)
+			{
+				var run = new Run { Machine = m, Action = action, Arg = Arg(new ActionArg(), m) };
+				lock (runs)
+					runs[run.Arg] = run;
+				core.Runs.Add(run);
+				Call(run, "start", () => action.start(run.Arg));
+			}
+		}
+
+		static void Leave(Core core)
+		{
+			var left = core.Runs;
+			core.Runs = new List<Run>();
+			core.State = null;
+			foreach (var run in left)
+			{
+				Call(run, "end", () => run.Action.end(run.Arg));
+				lock (runs)
+					foreach (var key in runs.Where(p => p.Value == run).Select(p => p.Key).ToList())
+						runs.Remove(key);
+			}
+		}
+
+		static T Arg<T>(T arg, Machine m) where T : ContentArg
+		{
+			arg.OwnerComponent = m.Fsm;
+			arg.OwnerGameObject = m.Fsm.GameObject;
+			return arg;
+		}
+
+		static bool Holds(Machine m, Core core, Condition c)
+		{
+			var arg = Arg(new ConditionArg(), m);
+			arg.NodeWorkEnd = arg.AllActionNodeWorkEnd = core.Runs.All(r => r.Done && !r.Failed);
+			arg.NodeWorkFailed = core.Runs.Any(r => r.Failed);
+			arg.AllActionNodeWorkFailed = core.Runs.Count > 0 && core.Runs.All(r => r.Failed);
+			try
+			{
+				return c.evaluate(arg);
+			}
+			catch (Exception e)
+			{
+				Loop.Fault(c.GetType().FullName + "::evaluate", e);
+				return false;
+			}
+		}
+
+		static void Call(Run run, string name, System.Action call)
+		{
+			try
+			{
+				call();
+			}
+			catch (Exception e)
+			{
+				Loop.Fault($"{run.Action.GetType().FullName}::{name}", e);
+			}
+		}
+
+		/// <summary>Asks for a state of a core: entered at once when immediate and the machine is not stepping, else at its next step.</summary>
+		public static void Request(Fsm fsm, string name, uint core, bool immediate)
+		{
+			var m = Of(fsm);
+			var c = m.Core(core);
+			if (immediate && !m.Stepping)
+				Enter(m, c, Find(m, name));
+			else
+				c.Request = name;
+		}
+
+		static string NameOf(Machine m, uint id)
+		{
+			return id >= 1 && id <= m.States.Count ? m.States[(int)id - 1].Name : null;
+		}
+
+		static uint IdOf(Machine m, State s)
+		{
+			return s == null ? 0 : (uint)m.States.IndexOf(s) + 1;
+		}
+
+		/// <summary>setCurrentState's forms: (name | id [, info] | info [, core] [, immediate [, force]]) and the motion fsm's (name | info, layer, frames …).</summary>
+		static object SetState(object self, object[] a)
+		{
+			var m = Of(self);
+			string name = a[0] is string n ? n : a[0] is uint id ? NameOf(m, id) : (a[0] as SetStateInfo)?.Name;
+			var info = a.OfType<SetStateInfo>().FirstOrDefault();
+			uint core = a.Length > 1 && a[1] is uint k ? k : info?.CoreID ?? 0;
+			bool immediate = a.Skip(1).OfType<bool>().FirstOrDefault() || info?.Immediate == true;
+			if (name != null)
+				Request((Fsm)self, name, core, immediate);
+			return null;
+		}
+
+		static object Restart(Machine m, object[] a)
+		{
+			uint id = a.Length > 0 && a[0] is uint i ? i : 0;
+			var type = a.OfType<RestartType>().FirstOrDefault();
+			var core = m.Core(id);
+			if (type == RestartType.ExecuteOn)
+				core.Execute = true;
+			else if (type == RestartType.ExecuteOff)
+				core.Execute = false;
+			core.Request = null;
+			if (a.OfType<bool>().FirstOrDefault() && !m.Stepping)
+				Enter(m, core, m.States.FirstOrDefault());
+			else
+			{
+				Leave(core);
+				core.Started = false;
+			}
+			return null;
+		}
+
+		static uint CoreArg(object[] a, int at) { return a.Length > at && a[at] is uint c ? c : 0; }
+
+		internal static void Register()
+		{
+			const string f = "via.fsm.Fsm::";
+			Dispatcher.On(f + "get_States", (self, a) => Of(self).States);
+			Dispatcher.On(f + "get_Enabled", (self, a) => Dispatcher.Get(self, f + "Enabled", true));
+			Dispatcher.On(f + "getCurrentState", (self, a) => Of(self).Core(CoreArg(a, 0)).State?.Name ?? "");
+			Dispatcher.On(f + "getCurrentStateID", (self, a) => IdOf(Of(self), Of(self).Core(CoreArg(a, 0)).State));
+			Member has = (self, a) => Find(Of(self), (string)a[0]) != null;
+			Dispatcher.On(f + "hasState", has);
+			Dispatcher.On(f + "hasStateFullName", has);
+			Member query = (self, a) => IdOf(Of(self), Find(Of(self), (string)a[0]));
+			Dispatcher.On(f + "queryStateID", query);
+			Dispatcher.On(f + "queryStateIDFullName", query);
+			Dispatcher.On(f + "setCurrentState", SetState);
+			Dispatcher.On(f + "setCurrentStateFullName", SetState);
+			Dispatcher.On("via.motion.MotionFsm::setCurrentState", SetState);
+			Dispatcher.On("via.motion.MotionFsm::setCurrentStateFullName", SetState);
+			Dispatcher.On(f + "queryExecute", (self, a) => Of(self).Core(CoreArg(a, 0)).Execute);
+			Dispatcher.On(f + "setExecute", (self, a) =>
+			{
+				Of(self).Core(CoreArg(a, 0)).Execute = (bool)a[a.Length - 1];
+				return null;
+			});
+			Dispatcher.On(f + "restart", (self, a) => Restart(Of(self), a));
+			Dispatcher.On(f + "restartImmediate", (self, a) => Restart(Of(self), a.Append(true).ToArray()));
+			Dispatcher.On(f + "notifyActionEnd", (self, a) =>
+			{
+				if (RunOf(a[0]) is Run run)
+					run.Done = true;
+				return null;
+			});
+
+			const string arg = "via.fsm.ActionArg::";
+			Dispatcher.On(arg + "notifyActionEnd", (self, a) =>
+			{
+				if (RunOf(self) is Run run)
+					run.Done = true;
+				return null;
+			});
+			Dispatcher.On(arg + "notifyActionFailed", (self, a) =>
+			{
+				if (RunOf(self) is Run run)
+					run.Done = run.Failed = true;
+				return null;
+			});
+			Dispatcher.On(arg + "get_DoneAction", (self, a) => RunOf(self)?.Done ?? false);
+			Dispatcher.On(arg + "restartFsm", (self, a) => RunOf(self) is Run run ? Restart(run.Machine, a) : null);
+			Dispatcher.On("via.fsm.ContentArg::getComponent", (self, a) => ((ContentArg)self).OwnerGameObject?.getComponent((Type)a[0]));
+			Dispatcher.On("via.fsm.Action::getActionInfo", (self, a) =>
+			{
+				var info = new ActionInfo();
+				lock (runs)
+					if (RunOf(a[0]) is Run run)
+						runs[info] = run;
+				return info;
+			});
+
+			Dispatcher.On("via.fsm.ConditionTrue::evaluate", (self, a) => true);
+			Dispatcher.On("via.fsm.ConditionNodeWorkEnd::evaluate", (self, a) => ((ConditionArg)a[0]).NodeWorkEnd);
+			Dispatcher.On("via.fsm.ConditionAllActionNodeWorkEnd::evaluate", (self, a) => ((ConditionArg)a[0]).AllActionNodeWorkEnd);
+			Dispatcher.On("via.fsm.ConditionNodeWorkFailed::evaluate", (self, a) => ((ConditionArg)a[0]).NodeWorkFailed);
+			Dispatcher.On("via.fsm.ConditionAllActionNodeWorkFailed::evaluate", (self, a) => ((ConditionArg)a[0]).AllActionNodeWorkFailed);
+		}
+	}
+}
