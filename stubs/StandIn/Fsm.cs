@@ -9,7 +9,8 @@
 //         +++ Conditions CLASS [FIELD=VALUE ...] a via.fsm.Condition subclass
 // Each frame (Loop.cs) every enabled, executing Fsm on a running GameObject takes a requested state
 // (setCurrentState, restart) or, the first time, its first state: the state's actions get
-// start(ActionArg); otherwise its actions not yet ended get update. An action ends by
+// prestart(ActionArg), then start; otherwise its actions not yet ended get preupdate, then update
+// (all of the state's actions one step, then the next). An action ends by
 // notifyActionEnd or notifyActionFailed; every action started gets end when its state is left.
 // Then the first transition whose conditions all hold is taken. ConditionTrue holds;
 // ConditionNodeWorkEnd and ConditionAllActionNodeWorkEnd hold when every action of the state has
@@ -114,9 +115,14 @@ namespace StandIn
 					else if (!core.Started)
 						Enter(m, core, m.States.FirstOrDefault());
 					else
+					{
+						foreach (var run in core.Runs.ToList())
+							if (!run.Done)
+								Call(run, "preupdate", () => run.Action.preupdate(run.Arg));
 						foreach (var run in core.Runs.ToList())
 							if (!run.Done)
 								Call(run, "update", () => run.Action.update(run.Arg));
+					}
 					if (core.State?.Transitions.FirstOrDefault(t => t.Conditions.All(c => Holds(m, core, c))) is Transition taken)
 						Enter(m, core, Find(m, taken.To));
 				}
@@ -149,8 +155,12 @@ namespace StandIn
 				lock (runs)
 					runs[run.Arg] = run;
 				core.Runs.Add(run);
-				Call(run, "start", () => action.start(run.Arg));
 			}
+			foreach (var run in core.Runs.ToList())
+				Call(run, "prestart", () => run.Action.prestart(run.Arg));
+			foreach (var run in core.Runs.ToList())
+				if (!run.Done)
+					Call(run, "start", () => run.Action.start(run.Arg));
 		}
 
 		static void Leave(Core core)
