@@ -30,6 +30,9 @@ namespace StandIn
 			Storage.Register();
 			MotionLayers.Register();
 			Physics.Register();
+			StateMachines.Register();
+			Variables.Register();
+			RandomNumbers.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
