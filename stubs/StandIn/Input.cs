@@ -1,12 +1,16 @@
 // Engine stand-in for via.hid's pad and keyboard: one pad and one keyboard, whose held buttons and
 // keys come from a text script. Each line is "FRAME NAME NAME ...": from that frame on, until the
 // next line, those are held (a via.hid.GamePadButton name is a pad button, any other name a
-// via.hid.KeyboardKey); a line with a frame alone releases all; '#' starts a comment. Decide and
-// Cancel are held with the pad's enter and cancel buttons (GamePad.EnterButton, RDown unless set).
+// via.hid.KeyboardKey; NAME=X,Y tilts the pad's stick AxisL or AxisR and NAME=V presses its analog
+// trigger AnalogL or AnalogR that far, centred and released when a line names them not); a line
+// with a frame alone releases all; '#' starts a comment. Decide and Cancel are held with the pad's
+// enter and cancel buttons (GamePad.EnterButton, RDown unless set).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using via;
 using via.hid;
 
 namespace StandIn
@@ -38,8 +42,21 @@ namespace StandIn
 			string[] held = script.LastOrDefault(s => s.Key <= frame).Value ?? Array.Empty<string>();
 			GamePadButton now = GamePadButton.None, before = pad.Button;
 			var keys = new HashSet<string>();
+			vec2 axisL = new vec2(0, 0), axisR = new vec2(0, 0);
+			float analogL = 0, analogR = 0;
 			foreach (string name in held)
-				if (Enum.TryParse(name, out GamePadButton b))
+				if (name.Contains('='))
+				{
+					var v = name.Split('=')[1].Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+					switch (name.Split('=')[0])
+					{
+						case "AxisL": axisL = new vec2(v[0], v[1]); break;
+						case "AxisR": axisR = new vec2(v[0], v[1]); break;
+						case "AnalogL": analogL = v[0]; break;
+						case "AnalogR": analogR = v[0]; break;
+					}
+				}
+				else if (Enum.TryParse(name, out GamePadButton b))
 					now |= b;
 				else
 					keys.Add(name);
@@ -53,6 +70,10 @@ namespace StandIn
 			pad.Button = now;
 			pad.ButtonDown = now & ~before;
 			pad.ButtonUp = before & ~now;
+			pad.AxisL = axisL;
+			pad.AxisR = axisR;
+			pad.AnalogL = analogL;
+			pad.AnalogR = analogR;
 			keysReleased.Clear();
 			foreach (string k in keysHeld.Keys.ToList())
 				if (!keys.Contains(k))
