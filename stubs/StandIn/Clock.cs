@@ -1,7 +1,6 @@
 // Engine stand-in for via.Application's clock: a fixed step of 1/60 s a frame, advanced by the
 // frame loop (Loop.cs). ElapsedSecond is the seconds of the last frame, DeltaTime the same step in
-// base-rate frames (BaseFps, 60 unless set), FrameCount the frames run so far. The operating system
-// it describes is the host's.
+// base-rate frames (BaseFps, 60 unless set), FrameCount the frames run so far.
 using System;
 
 namespace StandIn
@@ -20,7 +19,6 @@ namespace StandIn
 			Dispatcher.On(app + "get_FrameTimeMillisecond", (self, a) => Step * 1000f);
 			Dispatcher.On(app + "get_UpTimeSecond", (self, a) => Frame * Step);
 			Dispatcher.On(app + "get_FrameCount", (self, a) => Frame);
-			Dispatcher.On(app + "get_OperatingSystemDesc", (self, a) => System.Runtime.InteropServices.RuntimeInformation.OSDescription);
 			Dispatcher.On(app + "get_BaseFps", (self, a) => BaseFps());
 			Dispatcher.On(app + "exit", (self, a) =>
 			{
