@@ -12,7 +12,8 @@
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
 // type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
-// field's class with its defaults (a user data asset in its plainest form).
+// field's class with its defaults (a user data asset in its plainest form). A read-only property of a
+// via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -168,6 +169,8 @@ namespace StandIn
 					return (f.FieldType, f.SetValue);
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p && p.GetSetMethod(true) != null)
 					return (p.PropertyType, p.SetValue);
+				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo got && t.IsDefined(typeof(via.attribute.NativeTypeAttribute), false))
+					return (got.PropertyType, (o, v) => Dispatcher.Keep(o, t.FullName + "::" + name, v));
 			}
 			throw new MissingMemberException(type.FullName, name);
 		}

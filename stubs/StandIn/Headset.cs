@@ -1,0 +1,52 @@
+// Engine stand-in for the VR headset (via.hid.hmd.Morpheus and the headset tracker of
+// via.hid.VrTracker): one headset, always there. A request to start VR mode starts it at the end of
+// the next frame, a request to stop stops it, each told to Morpheus.OnVrModeStatusChanged; the
+// tracker can start while VR mode runs and stops with it.
+using System;
+using via.hid;
+using via.hid.hmd;
+
+namespace StandIn
+{
+	static class Headset
+	{
+		static Morpheus.VrModeStatus status = Morpheus.VrModeStatus.Stopped;
+		static bool tracking;
+
+		static object Request(Morpheus.VrModeStatus to)
+		{
+			Loop.Later(() =>
+			{
+				status = to;
+				tracking &= to == Morpheus.VrModeStatus.Started;
+				Trace.Write("headset", to);
+				(Dispatcher.Get<Delegate>(null, "via.hid.hmd.Morpheus::OnVrModeStatusChanged", null))?.DynamicInvoke(to);
+			});
+			return true;
+		}
+
+		internal static void Register()
+		{
+			const string m = "via.hid.hmd.Morpheus::";
+			Dispatcher.On(m + "requestStartVrMode", (self, a) => Request(Morpheus.VrModeStatus.Started));
+			Dispatcher.On(m + "requestStopVrMode", (self, a) => Request(Morpheus.VrModeStatus.Stopped));
+			Dispatcher.On(m + "getVrModeStatus", (self, a) => status);
+			const string t = "via.hid.VrTracker::";
+			Dispatcher.On(t + "get_StartableHMD", (self, a) => status == Morpheus.VrModeStatus.Started && !tracking);
+			Dispatcher.On(t + "checkStartedHMD", (self, a) => tracking);
+			Dispatcher.On(t + "startHMD", (self, a) =>
+			{
+				if (tracking)
+					return VrTracker.StartStatus.AlreadyStarted;
+				tracking = status == Morpheus.VrModeStatus.Started;
+				return tracking ? VrTracker.StartStatus.Success : VrTracker.StartStatus.NotSupported;
+			});
+			Dispatcher.On(t + "stopHMD", (self, a) =>
+			{
+				bool was = tracking;
+				tracking = false;
+				return was ? VrTracker.StopStatus.Success : VrTracker.StopStatus.NotStarted;
+			});
+		}
+	}
+}
