@@ -28,6 +28,11 @@ namespace StandIn
 			SceneData.Register();
 			Gui.Register();
 			Storage.Register();
+			Platform.Register();
+			Headset.Register();
+			Sound.Register();
+			Movies.Register();
+			Timelines.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>
+/// The engine stand-in's platform, input and sound as the game's own code reads them: the pad
+/// script's sticks and triggers through PadManager's Pad, the region setting through
+/// RegionRecognizer, the display modes through the options' refresh rates, and a sound's end
+/// through WwiseContainerApp's end callback.
+/// </summary>
+public class PlatformTests
+{
+	static PadManager Pads()
+	{
+		if (SingletonBehavior<PadManager>.Instance == null)
+			GameObject.create("PadManager").createComponent<PadManager>();
+		Loop.Frame();
+		return SingletonBehavior<PadManager>.Instance;
+	}
+
+	[Fact]
+	public void PadScriptTiltsTheSticksAndPressesTheTriggers()
+	{
+		var pads = Pads();
+		Input.Use(new[] { $"{Clock.Frame} AxisL=0.25,1 AxisR=-0.5,0 AnalogR=1" });
+		Loop.Frame();
+		Input.Use(Array.Empty<string>());
+		var pad = pads.getPad(PadManager.PadNo.Pad1);
+
+		Assert.Equal(1f, pad.getStickLeftVertical());
+		Assert.Equal(0.25f, pad.getStickLeftHorizontal());
+		Assert.Equal(-0.5f, pad.getStickRightHorizontal());
+		Assert.Equal(1f, pad.getTriggerRightValue());
+		Assert.True(pad.isDown(Pad.Button.RightTriggerBottom));
+		Assert.False(pad.isDown(Pad.Button.LeftTriggerBottom));
+	}
+
+	[Fact]
+	public void RegionSettingIsThePackagedBuildsRegion()
+	{
+		Environment.SetEnvironmentVariable("STANDIN_REGION", "Europe");
+		RegionRecognizer.setup();
+		var region = RegionRecognizer.region;
+		Environment.SetEnvironmentVariable("STANDIN_REGION", null);
+		RegionRecognizer.setup();
+
+		Assert.Equal(RegionType.Europe, region);
+		Assert.Equal(RegionType.Japan, RegionRecognizer.region);
+	}
+
+	[Fact]
+	public void OptionsListTheRefreshRatesOfTheDisplaysModes()
+	{
+		var getRefreshRate = typeof(OptionMenu).GetMethod("getRefreshRate", BindingFlags.NonPublic | BindingFlags.Static);
+		Environment.SetEnvironmentVariable("STANDIN_DISPLAY", "1280x720 60,1920x1080 60,1920x1080 30");
+		var rates = (List<string>)getRefreshRate.Invoke(null, new object[] { 1 });
+		Environment.SetEnvironmentVariable("STANDIN_DISPLAY", null);
+
+		Assert.Equal(new[] { "60", "30" }, rates);
+		Assert.Single((List<string>)getRefreshRate.Invoke(null, new object[] { 0 }));
+	}
+
+	[Fact]
+	public void ASoundsEndCallsItsRequestsEndCallback()
+	{
+		var go = GameObject.create("SoundTest");
+		var sound = go.createComponent<WwiseContainerApp>();
+		via.wwise.RequestInfo ended = null;
+		sound.trigger(go, 1u, go, ri => ended = ri);
+		Loop.Frame();
+		Loop.Frame();
+		GameObject.destroy(go);
+
+		Assert.NotNull(ended);
+	}
+}
