@@ -41,7 +41,8 @@ namespace StandIn
 			}
 			else if (name.StartsWith("via.wwise.") && (member.StartsWith("trigger") || member.StartsWith("postEvent")))
 			{
-				var id = args.FirstOrDefault(a => a is uint || a is string);
+				// a posted event's id is its request's (the uint after it is a joint)
+				var id = member.StartsWith("postEvent") ? args.OfType<via.wwise.RequestInfo>().FirstOrDefault()?.EventId : args.FirstOrDefault(a => a is uint || a is string);
 				var on = args.OfType<via.GameObject>().FirstOrDefault();
 				Write("sound " + member, (id ?? "") + (on is null ? "" : " on " + on.Name));
 			}
