@@ -33,6 +33,11 @@ namespace StandIn
 			StateMachines.Register();
 			Variables.Register();
 			RandomNumbers.Register();
+			Platform.Register();
+			Headset.Register();
+			Sound.Register();
+			Movies.Register();
+			Timelines.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
