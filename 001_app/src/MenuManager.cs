@@ -2122,7 +2122,15 @@ namespace app
         /// </summary>
         public MenuHandle openVideoTapeSelectMenu(GameObject movieDispObject, List<VideoTapeSelectMenu.SettingElement> settings)
         {
-            return null;
+            var menu = findMenuComponentFromMenuHolder<VideoTapeSelectMenu>("VideoTapeSelectMenu");
+            if (menu == null)
+            {
+                return null;
+            }
+            menu.MovieDispObject = movieDispObject;
+            menu.Settings = settings;
+            openMenu(menu, true);
+            return createMenuHandle(menu, true);
         }
 
 
@@ -2256,9 +2264,11 @@ namespace app
         /// </summary>
         public bool isCanOpenPauseMenu()
         {
-            // This always returns false. As a result, updatePauseMenu never opens the pause menu,
-            // and isEnableOpenVrFrontGuide always returns false.
-            return false;
+            if (isFreezeMenuOpen_FromSceneTransition() || _MenuStack.Count > 0)
+            {
+                return false;
+            }
+            return SingletonBehavior<GameManager>.Instance.isGamePlayableScene();
          }
 
         /// <summary>
@@ -3324,7 +3334,6 @@ namespace app
             }
 
             
-            // isCanOpenQuickSlotMenu always returns false, so the rest of this method never runs.
             if (!isCanOpenQuickSlotMenu())
             {
                 return;
@@ -3404,8 +3413,7 @@ namespace app
         /// <returns>開けるならtrue</returns>
         private bool isCanOpenQuickSlotMenu()
         {
-            // This always returns false. That makes updateQuickSlotMenu exit here every frame.
-            return false;
+            return isCanOpenInventoryScreen();
          }
 
         /// <summary>
