@@ -569,6 +569,7 @@ namespace app
 				MotionManager.addOwnerTaskStarted(onOwnerTaskStarted);
 				MotionManager.addOwnerNextTaskSetuped(onOwnerNextTaskSetuped);
 			}
+			onFsmStarted();
 		}
 
 		public override void update()

@@ -115,7 +115,7 @@ namespace app
 
 		public bool hasDie { get; private set; }
 
-		public EnemySlipParameter.Type deadByReasonOfSlip { get; private set; }
+		public EnemySlipParameter.Type deadByReasonOfSlip { get; private set; } = EnemySlipParameter.Type.Invalid;
 
 		public bool isFinishedDead { get; private set; }
 

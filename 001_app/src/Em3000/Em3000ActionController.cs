@@ -7,7 +7,7 @@ namespace app.Em3000
         /// Action numbers by the names the controller's queries use: those of Action.ActionNo, with
         /// Die for Dead, DamageFront for Damage and TurnForGetIntoCar for the chapter 3 turn.
         /// TurnWait, RestTornado, DieDown, DieSmall and DamageFrontDown name no action of their own;
-        /// they follow the last action, so no action's number equals them.
+        /// they take the number of the action whose form they are (Turn, Rest, Dead, Damage).
         /// </summary>
         public enum ActFuncIndex
         {
@@ -27,11 +27,11 @@ namespace app.Em3000
             TurnForGetIntoCar = app.Em3000.Action.ActionNo.Chapter3Battle1_TurnForGetIntoCar,
             Die = app.Em3000.Action.ActionNo.Dead,
             DamageFront = app.Em3000.Action.ActionNo.Damage,
-            TurnWait = app.Em3000.Action.ActionNo.Em8000_Hegure + 1,
-            RestTornado = app.Em3000.Action.ActionNo.Em8000_Hegure + 2,
-            DieDown = app.Em3000.Action.ActionNo.Em8000_Hegure + 3,
-            DieSmall = app.Em3000.Action.ActionNo.Em8000_Hegure + 4,
-            DamageFrontDown = app.Em3000.Action.ActionNo.Em8000_Hegure + 5,
+            TurnWait = app.Em3000.Action.ActionNo.Turn,
+            RestTornado = app.Em3000.Action.ActionNo.Rest,
+            DieDown = app.Em3000.Action.ActionNo.Dead,
+            DieSmall = app.Em3000.Action.ActionNo.Dead,
+            DamageFrontDown = app.Em3000.Action.ActionNo.Damage,
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace app.Em8510.Goal
 {
     /// <summary>
-    /// Top goal: Idle runs as the basic goal, and Appear runs as an interrupt.
+    /// Top goal: Idle runs as the basic goal; Appear, then Attack within 2 m of the target, run as interrupts.
     /// </summary>
     public class LastBattle : Base
     {
@@ -25,6 +25,7 @@ namespace app.Em8510.Goal
 
             Attack attack = new Attack();
             attack.evaluation.addEvaluator(new CommonEvaluator.InRange(aiTarget, 2.0f, false));
+            SubGoalUpdater.addInterruptGoal(attack);
         }
 
         protected override bool processOwn()
