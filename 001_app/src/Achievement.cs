@@ -453,14 +453,14 @@ namespace app
         }
 
         /// <summary>
-        /// 実績解除。常に成功を返す。
+        /// 実績解除。プラットフォームの実績へ書き込みを要求し、要求できたらtrue。
         /// </summary>
         /// <param name="id">実績ID</param>
         public bool unlock(ID id)
         {
-            // Always reports success, so callers get no signal about whether the platform unlock
-            // happened.
-            return true;
+            var idList = new via.network.Achievement.IdList();
+            idList.add(DictTrophyNo[id]);
+            return via.network.Core.newAchievement().reqWrite(via.UserService.getNativeUserId(via.UserIndex.Index0), idList) != null;
         }
 
         /// <summary>

@@ -28,6 +28,7 @@ namespace StandIn
 			SceneData.Register();
 			Gui.Register();
 			Storage.Register();
+			Trophy.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
