@@ -38,6 +38,7 @@ namespace StandIn
 			Sound.Register();
 			Movies.Register();
 			Timelines.Register();
+			Trophy.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
