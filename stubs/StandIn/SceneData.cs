@@ -5,6 +5,7 @@
 //   object NAME [folder=PATH] [tag=TAG] [parent=NAME]   a GameObject
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
+//                                      (a FIELD may be a dotted path: Holder.List, Item.Field)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
@@ -135,8 +136,10 @@ namespace StandIn
 		{
 			foreach (var pair in entry.Values)
 			{
-				var (type, set) = Member(target.GetType(), pair.Key);
-				set(target, Value(type, pair.Value, made));
+				int dot = pair.Key.LastIndexOf('.');
+				object owner = dot < 0 ? target : Get(target, pair.Key.Substring(0, dot));
+				var (type, set) = Member(owner.GetType(), pair.Key.Substring(dot + 1));
+				set(owner, Value(type, pair.Value, made));
 			}
 			foreach (var item in entry.Items)
 			{
@@ -150,6 +153,9 @@ namespace StandIn
 
 		static object Get(object target, string name)
 		{
+			int dot = name.IndexOf('.');
+			if (dot >= 0)
+				return Get(Get(target, name.Substring(0, dot)), name.Substring(dot + 1));
 			for (var t = target.GetType(); t != null; t = t.BaseType)
 			{
 				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
