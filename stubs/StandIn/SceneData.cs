@@ -7,6 +7,7 @@
 //       + FIELD [CLASS] [FIELD=VALUE ...]   an item (of CLASS if named) added to a list field or property
 //                                       of that component, or to a list the stand-in holds for it
 //       + FIELD TEXT                   a text added to a list of texts (a skeleton's joint names)
+//                                      (a FIELD may be a dotted path: Holder.List, Item.Field)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
@@ -139,8 +140,10 @@ namespace StandIn
 		{
 			foreach (var pair in entry.Values)
 			{
-				var (type, set) = Member(target.GetType(), pair.Key);
-				set(target, Value(type, pair.Value, made));
+				int dot = pair.Key.LastIndexOf('.');
+				object owner = dot < 0 ? target : Get(target, pair.Key.Substring(0, dot));
+				var (type, set) = Member(owner.GetType(), pair.Key.Substring(dot + 1));
+				set(owner, Value(type, pair.Value, made));
 			}
 			foreach (var item in entry.Items)
 			{
@@ -156,6 +159,9 @@ namespace StandIn
 
 		static object Get(object target, string name)
 		{
+			int dot = name.IndexOf('.');
+			if (dot >= 0)
+				return Get(Get(target, name.Substring(0, dot)), name.Substring(dot + 1));
 			for (var t = target.GetType(); t != null; t = t.BaseType)
 			{
 				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
