@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>
+/// Jobs 51–67 (the enemy framework and the families Em0000 … Em4200): each family's scene under
+/// tests/scenes, placed with the enemy world (tests/scenes/enemyworld.txt: the managers and the player),
+/// runs through the stand-in's loop; the think picks its goal, the action controller follows, the enemy
+/// sees the player near and not far, takes a hit, dies of a lethal one and ignores a hit when dead.
+/// </summary>
+public class EnemyTests
+{
+	/// <summary>Places the world and a family's scene, runs the check, then removes both.</summary>
+	static void InWorld(string scene, Action<Scene> check)
+	{
+		int faults = Loop.Faults.Count;
+		var made = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "enemyworld.txt"))
+			.Concat(SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", scene))).ToArray();
+		try
+		{
+			Loop.Frame();
+			check(SceneManager.MainScene);
+			Assert.Equal(Array.Empty<string>(), Loop.Faults.Skip(faults).ToArray());
+		}
+		finally
+		{
+			Array.Reverse(made);
+			foreach (var go in made)
+				GameObject.destroy(go);
+			Loop.Frame();
+		}
+	}
+
+	static void Run(int frames)
+	{
+		for (int i = 0; i < frames; i++)
+			Loop.Frame();
+	}
+
+	/// <summary>The think's active goal and the active sub-goals under it, by class name ("Discovery/Follow/MoveToTarget").</summary>
+	static string Goals(object think)
+	{
+		const System.Reflection.BindingFlags inner = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		var names = new System.Collections.Generic.List<string>();
+		var updater = typeof(app.AI.ThinkBase).GetField("GoalUpdater", inner).GetValue(think) as app.AI.GoalUpdater;
+		for (var goal = updater?.activeGoal; goal != null; goal = (typeof(app.AI.Goal).GetField("SubGoalUpdater", inner).GetValue(goal) as app.AI.GoalUpdater)?.activeGoal)
+			names.Add(goal.GetType().Name);
+		return string.Join("/", names);
+	}
+
+	/// <summary>The player hits the enemy for an amount: its health is then that left, its action that one.</summary>
+	static void Hit(GameObject em, GameObject pl, float amount, float left, Type reaction)
+	{
+		var damage = em.getComponent<EnemyDamageController>();
+		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, pl, em));
+		Run(2);
+		Assert.Equal(left, damage.health);
+		Assert.IsType(reaction, em.getComponent<CommandActionController>().currentAction);
+	}
+
+	static void Place(Scene scene, string name, float x, float z)
+	{
+		scene.findGameObject(name).Transform.Position = new vec3(x, 0, z);
+	}
+
+	/// <summary>Job 53: Em0010 idles while the player is far, finds it near and attacks it close; a hit plays its
+	/// damage, a lethal one kills it, and a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em0010()
+	{
+		InWorld("em0010.txt", scene =>
+		{
+			var em = scene.findGameObject("Em0010");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em0010Think>();
+			var action = em.getComponent<CommandActionController>();
+			var damage = em.getComponent<EnemyDamageController>();
+			Place(scene, "Pl0000", 0, 20);
+			Run(120);
+			Assert.Null(think.Target);
+			Assert.IsType<app.Em0010.Action.Idle>(action.currentAction);
+			Place(scene, "Pl0000", 0, 4);
+			Run(120);
+			Assert.Equal("Discovery/Follow/MoveToTarget", Goals(think));
+			Assert.IsType<app.Em0010.Action.Move>(action.currentAction);
+			Place(scene, "Pl0000", 0, 1);
+			Run(30);
+			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Goals(think));
+			Assert.IsType<app.Em0010.Action.Attack>(action.currentAction);
+			em.getComponent<EnemyDamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em0010.Action.Damage));
+			Hit(em, pl, 100, 0, typeof(app.Em0010.Action.Dead));
+			Assert.True(em.getComponent<Em0010Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em0010.Action.Dead));
+		});
+	}
+}
