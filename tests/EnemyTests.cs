@@ -67,6 +67,30 @@ public class EnemyTests
 		scene.findGameObject(name).Transform.Position = new vec3(x, 0, z);
 	}
 
+	/// <summary>Job 51: the generator spawns its pooled Em0010 through EnemyGenerate (its think runs), refuses a second
+	/// spawn while it is out, and kills it: it goes back inactive and its spawn info is completed.</summary>
+	[Fact]
+	public void GeneratorSpawnsAndKillsAPooledEnemy()
+	{
+		InWorld("generator.txt", scene =>
+		{
+			var em = scene.findGameObject("Em0010");
+			var info = scene.findGameObject("SpawnInfo").getComponent<EnemySpawnInfo>();
+			var fsm = scene.findGameObject("Generate").getComponent<via.fsm.Fsm>();
+			Assert.False(em.UpdateSelf);
+			Run(10);
+			Assert.Equal("SpawnAgain", fsm.getCurrentState());
+			Assert.True(em.UpdateSelf);
+			Assert.Same(em, info.EnemyInstance);
+			Assert.IsType<app.Em0010.Action.Idle>(em.getComponent<CommandActionController>().currentAction);
+			Run(80);
+			Assert.Equal("Kill", fsm.getCurrentState());
+			Assert.False(em.UpdateSelf);
+			Assert.True(info.IsCompleted);
+			Assert.Null(info.EnemyInstance);
+		});
+	}
+
 	/// <summary>Job 53: Em0010 idles while the player is far, finds it near and attacks it close; a hit plays its
 	/// damage, a lethal one kills it, and a hit on the dead one takes nothing.</summary>
 	[Fact]

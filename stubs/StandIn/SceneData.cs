@@ -2,7 +2,7 @@
 // Scenes and prefabs are engine data and are not written; the start ships the plain text form of
 // what its code needs, which this reads. One line each ('#' starts a comment):
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
-//   object NAME [folder=PATH] [tag=TAG] [parent=NAME]   a GameObject
+//   object NAME [folder=PATH] [tag=TAG] [parent=NAME] [active=false]   a GameObject (active unless said)
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [CLASS] [FIELD=VALUE ...]   an item (of CLASS if named) added to a list field or property
 //                                       of that component, or to a list the stand-in holds for it
@@ -99,6 +99,8 @@ namespace StandIn
 				var go = f == null ? GameObject.create(o.Name) : GameObject.create(o.Name, f);
 				if (o.Options.TryGetValue("tag", out string tag))
 					go.Tag = tag;
+				if (o.Options.TryGetValue("active", out string active))
+					go.UpdateSelf = go.DrawSelf = bool.Parse(active);
 				made[o.Name] = go;
 				list.Add(go);
 			}
