@@ -14,12 +14,11 @@ using Xunit;
 /// </summary>
 public class EnemyTests
 {
-	/// <summary>Places the world and a family's scene, runs the check, then removes both.</summary>
-	static void InWorld(string scene, Action<Scene> check)
+	/// <summary>Places the world and the scenes, runs the check, then removes them.</summary>
+	static void InWorld(Action<Scene> check, params string[] scenes)
 	{
 		int faults = Loop.Faults.Count;
-		var made = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "enemyworld.txt"))
-			.Concat(SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", scene))).ToArray();
+		var made = scenes.Prepend("enemyworld.txt").SelectMany(s => SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", s))).ToArray();
 		try
 		{
 			Loop.Frame();
@@ -55,7 +54,7 @@ public class EnemyTests
 	/// <summary>The player hits the enemy for an amount: its health is then that left, its action that one.</summary>
 	static void Hit(GameObject em, GameObject pl, float amount, float left, Type reaction)
 	{
-		var damage = em.getComponent<EnemyDamageController>();
+		var damage = em.getComponent<DamageController>();
 		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, pl, em));
 		Run(2);
 		Assert.Equal(left, damage.health);
@@ -72,7 +71,7 @@ public class EnemyTests
 	[Fact]
 	public void GeneratorSpawnsAndKillsAPooledEnemy()
 	{
-		InWorld("generator.txt", scene =>
+		InWorld(scene =>
 		{
 			var em = scene.findGameObject("Em0010");
 			var info = scene.findGameObject("SpawnInfo").getComponent<EnemySpawnInfo>();
@@ -88,7 +87,35 @@ public class EnemyTests
 			Assert.False(em.UpdateSelf);
 			Assert.True(info.IsCompleted);
 			Assert.Null(info.EnemyInstance);
-		});
+		}, "player.txt", "generator.txt");
+	}
+
+	/// <summary>Job 52: Em0000 with the player as its target follows it from afar and attacks it near; a hit plays
+	/// its damage motion, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em0000()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em0000");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em0000Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 10);
+			Run(60);
+			Assert.Equal("Discovery/Follow/MoveToTarget", Goals(think));
+			Assert.IsType<app.Em0000.Action.Walk>(action.currentAction);
+			Place(scene, "Pl0000", 0, 2);
+			Run(30);
+			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Goals(think));
+			Assert.IsType<app.Em0000.Action.Attack>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em0000.Action.Damage));
+			Assert.Equal("Damage_Mid", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
+			Hit(em, pl, 100, 0, typeof(app.Em0000.Action.Damage));
+			Assert.True(em.getComponent<Em0000Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em0000.Action.Damage));
+		}, "em0000.txt");
 	}
 
 	/// <summary>Job 53: Em0010 idles while the player is far, finds it near and attacks it close; a hit plays its
@@ -96,7 +123,7 @@ public class EnemyTests
 	[Fact]
 	public void Em0010()
 	{
-		InWorld("em0010.txt", scene =>
+		InWorld(scene =>
 		{
 			var em = scene.findGameObject("Em0010");
 			var pl = scene.findGameObject("Pl0000");
@@ -115,11 +142,11 @@ public class EnemyTests
 			Run(30);
 			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Goals(think));
 			Assert.IsType<app.Em0010.Action.Attack>(action.currentAction);
-			em.getComponent<EnemyDamageController>().setHealth(100, 100);
+			em.getComponent<DamageController>().setHealth(100, 100);
 			Hit(em, pl, 40, 60, typeof(app.Em0010.Action.Damage));
 			Hit(em, pl, 100, 0, typeof(app.Em0010.Action.Dead));
 			Assert.True(em.getComponent<Em0010Status>().IsDead);
 			Hit(em, pl, 10, 0, typeof(app.Em0010.Action.Dead));
-		});
+		}, "player.txt", "em0010.txt");
 	}
 }

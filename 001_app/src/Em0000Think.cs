@@ -50,7 +50,8 @@ namespace app
                 selectCycle = app.AI.GoalArbitrator.Cycle.Permitted,
                 isSelectOnFinish = true,
             };
-            // Wander is the only basic goal; the discovery goals are only pooled here.
+            // Discovery takes a target when one is set, else Wander.
+            GoalUpdater.addBasicGoal(GoalPool.fetch((int)app.Em0000.Goal.GoalId.Discovery));
             GoalUpdater.addBasicGoal(GoalPool.fetch((int)app.Em0000.Goal.GoalId.Wander));
             GoalUpdater.interruptGoalSelectMode = app.AI.GoalArbitrator.Mode.HighScore;
         }
