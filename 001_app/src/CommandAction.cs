@@ -942,7 +942,7 @@ namespace app
             }
             else
             {
-                return requestAction(tagHash, 0, rotateSpeed, 0);
+                return requestAction(tagHash, 0f, rotateSpeed, 0);
             }
         }
 
@@ -962,7 +962,7 @@ namespace app
             }
             else
             {
-                return requestAction(tagHash, 0, rotateSpeed, rootAngle);
+                return requestAction(tagHash, 0f, rotateSpeed, rootAngle);
             }
         }
 
