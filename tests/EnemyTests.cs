@@ -18,7 +18,7 @@ public class EnemyTests
 	static void InWorld(Action<Scene> check, params string[] scenes)
 	{
 		int faults = Loop.Faults.Count;
-		var made = scenes.Prepend("enemyworld.txt").SelectMany(s => SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", s))).ToArray();
+		var made = scenes.Prepend("enemyworld.txt").SelectMany(s => SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", s))).Prepend(Ground()).ToArray();
 		try
 		{
 			Loop.Frame();
@@ -32,6 +32,17 @@ public class EnemyTests
 				GameObject.destroy(go);
 			Loop.Frame();
 		}
+	}
+
+	/// <summary>A floor, its top just under height 0 (a collider the scene format cannot give: its box is built here).</summary>
+	static GameObject Ground()
+	{
+		var ground = GameObject.create("Ground");
+		ground.Transform.Position = new vec3(0, -0.51f, 0);
+		var colliders = ground.createComponent<via.physics.Colliders>();
+		colliders.setCollidersCount(1);
+		colliders.getColliders(0).Shape = new via.physics.BoxShape { Box = new OBB(new vec3(50, 0.5f, 50), mat4.Identity) };
+		return ground;
 	}
 
 	static void Run(int frames)
@@ -148,5 +159,31 @@ public class EnemyTests
 			Assert.True(em.getComponent<Em0010Status>().IsDead);
 			Hit(em, pl, 10, 0, typeof(app.Em0010.Action.Dead));
 		}, "player.txt", "em0010.txt");
+	}
+
+	/// <summary>Job 65: Em4000 set to mimicry by its state machine mimics, then idles when set back to default; a hit
+	/// plays its damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em4000()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em4000");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em4000Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 4);
+			Run(30);
+			Assert.Equal("Mimicry/Action", Goals(think));
+			Assert.IsType<app.Em4000.Action.Mimicry>(action.currentAction);
+			Run(60);
+			Assert.Null(think.Target);
+			Assert.IsType<app.Em4000.Action.Idle>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em4000.Action.Damage));
+			Hit(em, pl, 100, 0, typeof(app.Em4000.Action.Dead));
+			Assert.True(em.getComponent<Em4000Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em4000.Action.Dead));
+		}, "player.txt", "em4000.txt");
 	}
 }

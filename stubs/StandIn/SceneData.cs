@@ -15,7 +15,7 @@
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
 // type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
-// field's class with its defaults (a user data asset in its plainest form). A read-only property of a
+// field's class with its defaults (a user data asset in its plainest form), "new:CLASS" one of that class. A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
 using System;
 using System.Collections.Generic;
@@ -213,6 +213,8 @@ namespace StandIn
 			}
 			if (text == "new" && !type.IsValueType)
 				return Activator.CreateInstance(type, true);
+			if (text.StartsWith("new:"))
+				return Activator.CreateInstance(TypeOf(text.Substring(4)), true);
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 			{
 				var list = (System.Collections.IList)Activator.CreateInstance(type);
