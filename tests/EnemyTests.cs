@@ -186,4 +186,27 @@ public class EnemyTests
 			Hit(em, pl, 10, 0, typeof(app.Em4000.Action.Dead));
 		}, "player.txt", "em4000.txt");
 	}
+
+	/// <summary>Job 66: Em4100 set to its default think state by its state machine idles undiscovered; a hit plays its
+	/// damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em4100()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em4100");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em4100Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 4);
+			Run(30);
+			Assert.Equal("UnDiscovery/Idle/Action", Goals(think));
+			Assert.IsType<app.Em4100.Action.Idle>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em4100.Action.Damage));
+			Hit(em, pl, 100, 0, typeof(app.Em4100.Action.Dead));
+			Assert.True(em.getComponent<Em4100Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em4100.Action.Dead));
+		}, "player.txt", "em4100.txt");
+	}
 }
