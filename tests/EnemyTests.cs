@@ -209,4 +209,27 @@ public class EnemyTests
 			Hit(em, pl, 10, 0, typeof(app.Em4100.Action.Dead));
 		}, "player.txt", "em4100.txt");
 	}
+
+	/// <summary>Job 67: Em4200 set to wait by its state machine waits; a hit plays its damage, a lethal one kills it,
+	/// a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em4200()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em4200");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em4200Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 4);
+			Run(30);
+			Assert.Equal("Wait/Action", Goals(think));
+			Assert.IsType<app.Em4200.Action.Wait>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em4200.Action.Damage));
+			Hit(em, pl, 100, 0, typeof(app.Em4200.Action.Dead));
+			Assert.True(em.getComponent<Em4200Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em4200.Action.Dead));
+		}, "player.txt", "em4200.txt");
+	}
 }
