@@ -232,4 +232,37 @@ public class EnemyTests
 			Hit(em, pl, 10, 0, typeof(app.Em4200.Action.Dead));
 		}, "player.txt", "em4200.txt");
 	}
+
+	/// <summary>Job 60: Em3100 set to patrol by its state machine idles while the player is far and turns on finding it
+	/// near; a hit lowers its health, and a lethal one leaves it 1 (its code forbids death while it patrols).</summary>
+	[Fact]
+	public void Em3100()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em3100");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em3100Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 20);
+			Run(120);
+			Assert.Equal(app.Em3100.ThinkState.Patrol, think.currentThinkType);
+			Assert.Null(think.Target);
+			Assert.IsType<app.Em3100.Action.Idle>(action.currentAction);
+			Place(scene, "Pl0000", 0, 4);
+			Run(120);
+			Assert.Same(pl, think.Target);
+			Assert.Equal("Discovery/BattlePatrol/BattlePatrolStep/DiscoveryTurn/ActionWithStick", Goals(think));
+			Assert.IsType<app.Em3100.Action.DiscoveryTurn>(action.currentAction);
+			var damage = em.getComponent<DamageController>();
+			damage.setHealth(100, 100);
+			damage.addManualDamage(DamageController.newFakeDamageInfo(40, pl, em));
+			Run(2);
+			Assert.Equal(60, damage.health);
+			damage.addManualDamage(DamageController.newFakeDamageInfo(100, pl, em));
+			Run(2);
+			Assert.Equal(1, damage.health);
+			Assert.False(em.getComponent<Em3100Status>().IsDead);
+		}, "player.txt", "em3100.txt");
+	}
 }
