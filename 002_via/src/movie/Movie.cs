@@ -21,15 +21,15 @@ namespace via.movie
 			Playing,
 			Paused,
 			Finished,
-			End = 5,
-			FIN = 6,
+			End = Finished,
+			FIN = Finished,
 			FINISHED = Finished,
 			INVALID = 7,
-			PAUSE = 8,
+			PAUSE = Paused,
 			PLAYING = Playing,
-			Pause = 9,
-			Prepare = 10,
-			STOP = 11,
+			Pause = Paused,
+			Prepare = Preparing,
+			STOP = Ready,
 		}
 
 		/// <summary>
