@@ -1,7 +1,8 @@
 // Engine stand-in for the VR headset (via.hid.hmd.Morpheus and the headset tracker of
 // via.hid.VrTracker): one headset, always there. A request to start VR mode starts it at the end of
 // the next frame, a request to stop stops it, each told to Morpheus.OnVrModeStatusChanged; the
-// tracker can start while VR mode runs and stops with it.
+// headset's tracker can start while VR mode runs, is Tracking while started and stops with VR mode;
+// the pad's tracker is not started.
 using System;
 using via.hid;
 using via.hid.hmd;
@@ -12,6 +13,7 @@ namespace StandIn
 	{
 		static Morpheus.VrModeStatus status = Morpheus.VrModeStatus.Stopped;
 		static bool tracking;
+		static readonly VrTrackerResultData headsetResult = new VrTrackerResultData(), padResult = new VrTrackerResultData();
 
 		static object Request(Morpheus.VrModeStatus to)
 		{
@@ -34,6 +36,10 @@ namespace StandIn
 			const string t = "via.hid.VrTracker::";
 			Dispatcher.On(t + "get_StartableHMD", (self, a) => status == Morpheus.VrModeStatus.Started && !tracking);
 			Dispatcher.On(t + "checkStartedHMD", (self, a) => tracking);
+			Dispatcher.On(t + "get_ResultDataHMD", (self, a) => headsetResult);
+			Dispatcher.On(t + "getResultDataDualshock4", (self, a) => padResult);
+			Dispatcher.On("via.hid.VrTrackerResultData::get_TrackerStatus", (self, a) =>
+				self == headsetResult && tracking ? VrTrackerResultData.Status.Tracking : VrTrackerResultData.Status.NotStarted);
 			Dispatcher.On(t + "startHMD", (self, a) =>
 			{
 				if (tracking)
