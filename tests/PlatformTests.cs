@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using app;
 using StandIn;
@@ -8,9 +9,9 @@ using Xunit;
 
 /// <summary>
 /// The engine stand-in's platform, input and sound as the game's own code reads them: the pad
-/// script's sticks and triggers through PadManager's Pad, the region setting through
-/// RegionRecognizer, the display modes through the options' refresh rates, and a sound's end
-/// through WwiseContainerApp's end callback.
+/// script's sticks and triggers through PadManager's Pad, the region and SKU settings through
+/// RegionRecognizer and SkuSettings, the display modes through the options' refresh rates, a sound's
+/// end through WwiseContainerApp's end callback and a movie's play through VideoControl.
 /// </summary>
 public class PlatformTests
 {
@@ -50,6 +51,38 @@ public class PlatformTests
 
 		Assert.Equal(RegionType.Europe, region);
 		Assert.Equal(RegionType.Japan, RegionRecognizer.region);
+	}
+
+	[Fact]
+	public void SkuSettingSwitchesTheGamesCuts()
+	{
+		Environment.SetEnvironmentVariable("STANDIN_SKU", "3824469393=true 806558675=2");
+		bool cut = app.sku.SkuSettings.R5006_Molded_Cut, other = app.sku.SkuSettings.R6004_Player_LegCut;
+		int head = app.sku.SkuSettings.R0314_Dave_Head;
+		Environment.SetEnvironmentVariable("STANDIN_SKU", null);
+
+		Assert.True(cut);
+		Assert.False(other);
+		Assert.Equal(2, head);
+	}
+
+	[Fact]
+	public void AMovieOfAVideoControlPlaysForItsLengthAndFinishes()
+	{
+		string scene = Path.Combine(Directory.CreateTempSubdirectory("movie").FullName, "movie.txt");
+		File.WriteAllLines(scene, new[] { "object MovieTest", "  via.movie.Movie DurationTime=500", "  app.VideoControl IsFullControl=true IsStartPlay=true" });
+		var go = SceneData.Load(scene)[0];
+		var movie = go.getComponent<via.movie.Movie>();
+		var states = new List<via.movie.Movie.CosmeticState>();
+		for (int i = 0; i < 40; i++)
+		{
+			Loop.Frame();
+			states.Add(movie.State);
+		}
+		GameObject.destroy(go);
+
+		Assert.InRange(states.FindAll(s => s == via.movie.Movie.CosmeticState.PLAYING).Count, 28, 31);
+		Assert.Equal(via.movie.Movie.CosmeticState.STOP, states[^1]);
 	}
 
 	[Fact]
