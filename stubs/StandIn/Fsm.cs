@@ -8,7 +8,8 @@
 //       ++ Transitions To=STATE                 taken when all its conditions hold
 //         +++ Conditions CLASS [FIELD=VALUE ...] a via.fsm.Condition subclass
 // Each frame (Loop.cs) every enabled, executing Fsm on a running GameObject takes a requested state
-// (setCurrentState, restart) or, the first time, its first state: the state's actions get
+// (setCurrentState, restart) or, the first time, its first state (core 0; another core, a motion
+// fsm's layer, has a state only when one is asked for): the state's actions get
 // prestart(ActionArg), then start; otherwise its actions not yet ended get preupdate, then update
 // (all of the state's actions one step, then the next). An action ends by
 // notifyActionEnd or notifyActionFailed; every action started gets end when its state is left.
@@ -106,14 +107,14 @@ namespace StandIn
 			m.Stepping = true;
 			try
 			{
-				foreach (var core in m.Cores.Values.ToList())
+				foreach (var (id, core) in m.Cores.ToList())
 				{
 					if (!core.Execute)
 						continue;
 					if (core.Request != null)
 						Enter(m, core, Find(m, core.Request));
 					else if (!core.Started)
-						Enter(m, core, m.States.FirstOrDefault());
+						Enter(m, core, id == 0 ? m.States.FirstOrDefault() : null);
 					else
 					{
 						foreach (var run in core.Runs.ToList())
@@ -258,7 +259,7 @@ namespace StandIn
 				core.Execute = false;
 			core.Request = null;
 			if (a.OfType<bool>().FirstOrDefault() && !m.Stepping)
-				Enter(m, core, m.States.FirstOrDefault());
+				Enter(m, core, id == 0 ? m.States.FirstOrDefault() : null);
 			else
 			{
 				Leave(core);
@@ -289,7 +290,9 @@ namespace StandIn
 			Dispatcher.On(f + "queryExecute", (self, a) => Of(self).Core(CoreArg(a, 0)).Execute);
 			Dispatcher.On(f + "setExecute", (self, a) =>
 			{
-				Of(self).Core(CoreArg(a, 0)).Execute = (bool)a[a.Length - 1];
+				var m = Of(self);
+				foreach (var core in a.Length > 1 ? new[] { m.Core((uint)a[0]) } : m.Cores.Values.Append(m.Core(0)).Distinct())
+					core.Execute = (bool)a[a.Length - 1];
 				return null;
 			});
 			Dispatcher.On(f + "restart", (self, a) => Restart(Of(self), a));
