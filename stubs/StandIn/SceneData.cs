@@ -6,6 +6,8 @@
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [CLASS] [FIELD=VALUE ...]   an item (of CLASS if named) added to a list field or property
 //                                       of that component, or to a list the stand-in holds for it
+//       + FIELD TEXT                   a text added to a list of texts (a skeleton's joint names)
+//                                      (a FIELD may be a dotted path: Holder.List, Item.Field)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
@@ -13,7 +15,8 @@
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
 // type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
-// field's class with its defaults (a user data asset in its plainest form).
+// field's class with its defaults (a user data asset in its plainest form). A read-only property of a
+// via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -137,21 +140,28 @@ namespace StandIn
 		{
 			foreach (var pair in entry.Values)
 			{
-				var (type, set) = Member(target.GetType(), pair.Key);
-				set(target, Value(type, pair.Value, made));
+				int dot = pair.Key.LastIndexOf('.');
+				object owner = dot < 0 ? target : Get(target, pair.Key.Substring(0, dot));
+				var (type, set) = Member(owner.GetType(), pair.Key.Substring(dot + 1));
+				set(owner, Value(type, pair.Value, made));
 			}
 			foreach (var item in entry.Items)
 			{
 				object list = Get(target, item.Field);
 				var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
-				var value = Activator.CreateInstance(item.Type == null ? add.GetParameters()[0].ParameterType : TypeOf(item.Type), true);
-				Fill(value, item, made);
+				var type = add.GetParameters()[0].ParameterType;
+				var value = type == typeof(string) ? item.Type : Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true);
+				if (!(value is string))
+					Fill(value, item, made);
 				add.Invoke(list, new[] { value });
 			}
 		}
 
 		static object Get(object target, string name)
 		{
+			int dot = name.IndexOf('.');
+			if (dot >= 0)
+				return Get(Get(target, name.Substring(0, dot)), name.Substring(dot + 1));
 			for (var t = target.GetType(); t != null; t = t.BaseType)
 			{
 				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
@@ -173,6 +183,8 @@ namespace StandIn
 					return (f.FieldType, f.SetValue);
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p && p.GetSetMethod(true) != null)
 					return (p.PropertyType, p.SetValue);
+				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo got && t.IsDefined(typeof(via.attribute.NativeTypeAttribute), false))
+					return (got.PropertyType, (o, v) => Dispatcher.Keep(o, t.FullName + "::" + name, v));
 			}
 			throw new MissingMemberException(type.FullName, name);
 		}
