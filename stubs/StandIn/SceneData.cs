@@ -13,7 +13,7 @@
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
-// type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
+// type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form). A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
