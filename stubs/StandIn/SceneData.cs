@@ -2,13 +2,19 @@
 // Scenes and prefabs are engine data and are not written; the start ships the plain text form of
 // what its code needs, which this reads. One line each ('#' starts a comment):
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
-//   object NAME [folder=PATH] [tag=TAG] [parent=NAME]   a GameObject
+//   object NAME [folder=PATH] [tag=TAG] [parent=NAME] [position=X,Y,Z] [rotation=X,Y,Z,W] [active=false]
+//                                       a GameObject: its position and rotation (a quaternion; local
+//                                       under a parent), and placed inactive if said
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
+// "new:CLASS" gives an object of that class (its full name), X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
+// FIELD may be a dotted path, FIELD.FIELD…: the field of the object the first field holds (made with
+// its class's defaults if it holds none), so an object's own fields are set as "ID.Group=Player", and
+// "+ ID.List" adds to a list under it.
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
 // type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
@@ -94,6 +100,8 @@ namespace StandIn
 				var go = f == null ? GameObject.create(o.Name) : GameObject.create(o.Name, f);
 				if (o.Options.TryGetValue("tag", out string tag))
 					go.Tag = tag;
+				if (o.Options.TryGetValue("active", out string active) && !bool.Parse(active))
+					go.UpdateSelf = go.DrawSelf = false;
 				made[o.Name] = go;
 				list.Add(go);
 			}
@@ -105,6 +113,23 @@ namespace StandIn
 					go.Transform.Parent = made[parent].Transform;
 				else if (prefab != null && i > 0)
 					go.Transform.Parent = list[0].Transform;
+				bool local = go.Transform.Parent != null;
+				if (o.Options.TryGetValue("position", out string p))
+				{
+					var v = (vec3)Value(typeof(vec3), p, made);
+					if (local)
+						go.Transform.LocalPosition = v;
+					else
+						go.Transform.Position = v;
+				}
+				if (o.Options.TryGetValue("rotation", out string r))
+				{
+					var q = (Quaternion)Value(typeof(Quaternion), r, made);
+					if (local)
+						go.Transform.LocalRotation = q;
+					else
+						go.Transform.Rotation = q;
+				}
 			}
 			if (list.Count > 0 && prefab != null)
 			{
@@ -135,8 +160,9 @@ namespace StandIn
 		{
 			foreach (var pair in entry.Values)
 			{
-				var (type, set) = Member(target.GetType(), pair.Key);
-				set(target, Value(type, pair.Value, made));
+				var (owner, name) = Under(target, pair.Key);
+				var (type, set) = Member(owner.GetType(), name);
+				set(owner, Value(type, pair.Value, made));
 			}
 			foreach (var item in entry.Items)
 			{
@@ -148,12 +174,26 @@ namespace StandIn
 			}
 		}
 
+		/// <summary>The object a dotted path's last field belongs to, and that field's name.</summary>
+		static (object, string) Under(object target, string path)
+		{
+			int dot = path.LastIndexOf('.');
+			return dot < 0 ? (target, path) : (Get(target, path.Substring(0, dot)), path.Substring(dot + 1));
+		}
+
 		static object Get(object target, string name)
 		{
+			int dot = name.IndexOf('.');
+			if (dot > 0)
+				return Get(Get(target, name.Substring(0, dot)), name.Substring(dot + 1));
 			for (var t = target.GetType(); t != null; t = t.BaseType)
 			{
 				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
+				{
+					if (f.GetValue(target) == null && !f.FieldType.IsValueType && f.FieldType != typeof(string))
+						f.SetValue(target, Activator.CreateInstance(f.FieldType, true));
 					return f.GetValue(target);
+				}
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p)
 					return p.GetValue(target);
 			}
@@ -192,6 +232,13 @@ namespace StandIn
 			}
 			if (text == "new" && !type.IsValueType)
 				return Activator.CreateInstance(type, true);
+			if (text.StartsWith("new:"))
+				return Activator.CreateInstance(TypeOf(text.Substring(4)), true);
+			if (type == typeof(vec3) || type == typeof(Quaternion))
+			{
+				var n = text.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+				return type == typeof(vec3) ? new vec3(n[0], n[1], n[2]) : new Quaternion(n[0], n[1], n[2], n[3]);
+			}
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 			{
 				var list = (System.Collections.IList)Activator.CreateInstance(type);
