@@ -2,7 +2,8 @@
 // the engine stand-in what the game's boot scene would hold (start/boot.txt, read by
 // stubs/StandIn/SceneData.cs; scenes are engine data and are not written), then runs the
 // stand-in's frame loop, whose trace goes to stdout.
-//   start FRAMES [INPUT]   INPUT: the pad and keyboard script (stubs/StandIn/Input.cs)
+//   start FRAMES [INPUT] [SCENE...]   INPUT: the pad and keyboard script (stubs/StandIn/Input.cs);
+//   SCENE: scene data files (a chapter's content) read after the boot scene
 using System;
 using System.IO;
 using StandIn;
@@ -15,11 +16,13 @@ namespace start
 		{
 			if (args.Length < 1 || !int.TryParse(args[0], out int frames) || frames < 0)
 			{
-				Console.Error.WriteLine("usage: start FRAMES [INPUT]");
+				Console.Error.WriteLine("usage: start FRAMES [INPUT] [SCENE...]");
 				return 2;
 			}
 			app.Startup.Main(args);
 			SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+			for (int i = 2; i < args.Length; i++)
+				SceneData.Load(args[i]);
 			Loop.Run(frames, args.Length > 1 ? args[1] : null);
 			return Loop.Faults.Count == 0 ? 0 : 1;
 		}

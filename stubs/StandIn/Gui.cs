@@ -6,9 +6,13 @@
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
-// typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; in the
-// GUI system's frame an interactive list moves its selection on its input check. A font the game
-// asks the GUI system to load is loaded at once (there is no font data).
+// typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; a list
+// starts interactive, and in the GUI system's frame an interactive list moves its selection on its input
+// check. A panel's play state named "…_IN" or "…_OUT" is an animation that plays once: it finishes the
+// next frame (StateFinished), and an "…_IN" state then rests at "DEFAULT". A control's duplicate is a new
+// element of its type beside it, with the children its asset gives the original. via.gui.message answers
+// a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
+// the game asks the GUI system to load is loaded at once (there is no font data).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -64,6 +68,8 @@ namespace StandIn
 			var type = Type.GetType("via.gui." + name + ", via");
 			var e = (PlayObject)Activator.CreateInstance(type, true);
 			elements[e] = (gui, path);
+			if (e is ScrollList || e is SimpleList)
+				Dispatcher.Keep(e, "via.gui.Control::Interactive", true);
 			return a.Made[path] = e;
 		}
 
@@ -188,8 +194,53 @@ namespace StandIn
 			return items;
 		}
 
+		/// <summary>A play state set on a control: an "…_IN" or "…_OUT" animation finishes the next frame, an "…_IN" one then rests at DEFAULT.</summary>
+		static void Play(Control control, string state)
+		{
+			Dispatcher.Keep(control, PlayState, state);
+			if (state == null || !state.EndsWith("_IN") && !state.EndsWith("_OUT"))
+				return;
+			Loop.Later(() =>
+			{
+				if (Dispatcher.Get<string>(control, PlayState, null) != state)
+					return;
+				control.StateFinished?.Invoke(control);
+				if (state.EndsWith("_IN") && Dispatcher.Get<string>(control, PlayState, null) == state)
+				{
+					Dispatcher.Keep(control, PlayState, "DEFAULT");
+					Trace.Write("gui Panel", "DEFAULT" + On(control));
+				}
+			});
+		}
+
+		/// <summary>A copy of a control beside it, named name, with the children its asset gives the original.</summary>
+		static PlayObject Duplicate(Control control, string name)
+		{
+			if (!elements.TryGetValue(control, out var e))
+				return null;
+			string path = e.Path.Contains('/') ? e.Path.Substring(0, e.Path.LastIndexOf('/') + 1) + name : name;
+			var types = Of(e.Gui).Types;
+			foreach (var (key, type) in types.Where(t => t.Key == e.Path || t.Key.StartsWith(e.Path + "/")).ToList())
+				types[path + key.Substring(e.Path.Length)] = type;
+			return Element(e.Gui, path);
+		}
+
+		internal const string PlayState = "via.gui.Control::PlayState";
+
 		internal static void Register()
 		{
+			Member getState = (self, a) => Dispatcher.Get<string>(self, PlayState, null);
+			Member setState = (self, a) => { Play((Control)self, (string)a[0]); return null; };
+			foreach (string type in new[] { "via.gui.Control::", "via.gui.Panel::" })
+			{
+				Dispatcher.On(type + "get_PlayState", getState);
+				Dispatcher.On(type + "set_PlayState", setState);
+			}
+			Dispatcher.On("via.gui.Control::duplicate", (self, a) => Duplicate((Control)self, (string)a[0]));
+			Dispatcher.On("via.gui.SimpleList::setSelectedIndexSkipFocus", (self, a) => { ((SimpleList)self).SelectedIndex = (uint)a[0]; return null; });
+			Dispatcher.On("via.gui.message::get", (self, a) => Trace.MessageName((Guid)a[0]));
+			Dispatcher.On("via.gui.message::getName", (self, a) => Trace.MessageName((Guid)a[0]));
+
 			const string g = "via.gui.GUI::";
 			Dispatcher.On(g + "getObject", (self, a) => Element((GUI)self, (string)a[0]));
 			Dispatcher.On(g + "get_View", (self, a) =>

@@ -2,7 +2,7 @@
 // scene's OnUpdate, then calls onLoad, awake, onEnable, start, update and lateUpdate of every
 // enabled Behavior on a running GameObject, in the order of via.attribute.UpdateOrderAttribute
 // (lowest first, 0 when absent); a behaviour created during a frame is awoken the next frame,
-// before its start. Then the GUI system's frame (Gui.cs) runs, and after it what the engine
+// before its start, but one of an instantiated prefab is loaded and awoken before instantiate returns (Wake). Then the GUI system's frame (Gui.cs) runs, and after it what the engine
 // finishes a frame later (Later). onDisable when a behaviour stops running, and onDisable,
 // onDestroy and onUnload when it is destroyed. An exception thrown by a behaviour is written to
 // stderr and kept in Faults, and the frame goes on, as an engine does.
@@ -74,6 +74,16 @@ namespace StandIn
 					Fault("a state finished", e);
 				}
 			Clock.Frame++;
+		}
+
+		/// <summary>onLoad and awake of the running behaviours of objects just instantiated from a prefab.</summary>
+		public static void Wake(IEnumerable<GameObject> objects)
+		{
+			var woken = objects.SelectMany(World.Running).OfType<Behavior>().Where(b => World.Of(b)?.Enabled == true).OrderBy(b => Order(b.GetType())).ToList();
+			foreach (var b in woken)
+				Call(b, p => !p.Loaded, p => p.Loaded = true, b.onLoad, "onLoad");
+			foreach (var b in woken)
+				Call(b, p => !p.Awoken, p => p.Awoken = true, b.awake, "awake");
 		}
 
 		/// <summary>Runs an action at the end of the next frame, as the engine finishes a state a frame later.</summary>

@@ -1,4 +1,5 @@
-// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid).
+// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid;
+// an instantiated prefab's behaviours are awake when instantiate returns).
 // Scenes and prefabs are engine data and are not written; the start ships the plain text form of
 // what its code needs, which this reads. One line each ('#' starts a comment):
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
@@ -69,7 +70,12 @@ namespace StandIn
 				else
 					objs.Last().Comps.Add(new Comp { Type = words[0], Values = values });
 			}
-			return Create(scene, null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null);
+			// a scene folder's objects load while it runs (World.AddContent); a GameObjectRef may name an object of another folder
+			var made = new Dictionary<string, GameObject>();
+			var list = Create(scene.Where(o => !o.Options.ContainsKey("folder")).ToList(), null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null, made);
+			foreach (var group in scene.Where(o => o.Options.ContainsKey("folder")).GroupBy(o => o.Options["folder"]).ToList())
+				World.AddContent(World.MainScene.findFolder(group.Key) ?? World.AddFolder(group.Key), () => Create(group.ToList(), null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null, made));
+			return list;
 		}
 
 		static Dictionary<string, string> Pairs(IEnumerable<string> words)
@@ -84,9 +90,9 @@ namespace StandIn
 		}
 
 		/// <summary>Creates objects, then their components, then sets the fields (a GameObjectRef may name any of them).</summary>
-		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder)
+		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder, Dictionary<string, GameObject> made = null)
 		{
-			var made = new Dictionary<string, GameObject>();
+			made ??= new Dictionary<string, GameObject>();
 			var list = new List<GameObject>();
 			foreach (var o in objs)
 			{
@@ -209,7 +215,9 @@ namespace StandIn
 				return null;
 			var position = a.Length > 0 ? (vec3)a[0] : new vec3(0, 0, 0);
 			var rotation = a.OfType<Quaternion>().DefaultIfEmpty(new Quaternion(0, 0, 0, 1)).First();
-			return Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault()).FirstOrDefault();
+			var made = Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault());
+			Loop.Wake(made);
+			return made.FirstOrDefault();
 		}
 
 		internal static void Register()

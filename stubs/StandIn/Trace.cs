@@ -20,7 +20,7 @@ namespace StandIn
 		static Dictionary<Guid, string> messages;
 
 		/// <summary>A message id by the name the game's code gives it (via.gui.MsgID); the stand-in has no message text.</summary>
-		static string MessageName(Guid id)
+		internal static string MessageName(Guid id)
 		{
 			messages ??= (Type.GetType("via.gui.MsgID, app")?.GetFields(BindingFlags.Public | BindingFlags.Static) ?? Array.Empty<FieldInfo>())
 				.Where(f => f.FieldType == typeof(Guid)).GroupBy(f => (Guid)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
@@ -34,9 +34,10 @@ namespace StandIn
 				return;
 			int sep = name.IndexOf("::");
 			string member = name.Substring(sep + 2);
-			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId" || name == "via.gui.Panel::set_PlayState" && Gui.On(self) != ""))
+			bool state = member == "set_PlayState" && (name == "via.gui.Panel::set_PlayState" || name == "via.gui.Control::set_PlayState") && Gui.On(self) != "";
+			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId" || state))
 			{
-				if (!Dispatcher.Kept(self, name.Remove(sep + 2, 4), out object shown) || !Equals(shown, args[0]))
+				if (!Dispatcher.Kept(self, state ? Gui.PlayState : name.Remove(sep + 2, 4), out object shown) || !Equals(shown, args[0]))
 					Write("gui " + name.Substring(8, sep - 8), (args[0] is Guid id ? MessageName(id) : args[0]) + Gui.On(self));
 			}
 			else if (name.StartsWith("via.wwise.") && (member.StartsWith("trigger") || member.StartsWith("postEvent")))

@@ -3,7 +3,10 @@
 // rotation, scale, parent and children, lookAt; there are no joints), via.Folder, via.Scene and
 // via.SceneManager (one main scene; find by name, path or tag; activate), via.SceneView (its
 // primary camera: the first camera on a running object). A GameObject updates
-// while it (UpdateSelf), its parents and its folders are active.
+// while it (UpdateSelf), its parents and its folders are active. A folder the scene data names is a
+// scene folder: its objects are loaded from the scene data while it and its parents are active; its
+// deactivation (or a parent's) unloads them (their behaviours get onDisable and onDestroy), its
+// activation loads them again.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,7 +47,8 @@ namespace StandIn
 			public string Name, Path;
 			public Folder Parent;
 			public readonly List<Folder> Children = new List<Folder>();
-			public bool Active = true, Valid = true;
+			public readonly List<Action> Content = new List<Action>();
+			public bool Active = true, Valid = true, Scene;
 		}
 
 		const string EulerOrder = "ZXY";
@@ -83,8 +87,34 @@ namespace StandIn
 					parent = folder;
 				}
 				shelves[folder].Active = active;
+				shelves[folder].Scene = true;
 				return folder;
 			}
+		}
+
+		/// <summary>A scene folder's objects from the scene data: loaded now if the folder runs, else at its activation, and again at each activation after an unload.</summary>
+		public static void AddContent(Folder folder, Action load)
+		{
+			lock (gate)
+				shelves[folder].Content.Add(load);
+			if (Runs(folder))
+				load();
+		}
+
+		static bool Runs(Folder f)
+		{
+			lock (gate)
+			{
+				for (; f != null; f = shelves[f].Parent)
+					if (!shelves[f].Active)
+						return false;
+				return true;
+			}
+		}
+
+		static IEnumerable<Folder> Tree(Folder f)
+		{
+			return new[] { f }.Concat(shelves[f].Children.ToArray().SelectMany(Tree));
 		}
 
 		/// <summary>The id that scene data (a via.GameObjectRef) names a GameObject by.</summary>
@@ -275,8 +305,18 @@ namespace StandIn
 		{
 			if (!shelves.TryGetValue(f, out var s) || s.Active == on)
 				return;
+			bool ran = Runs(f);
 			s.Active = on;
 			Trace.Write("folder", (on ? "activate " : "deactivate ") + s.Path);
+			if (!on && ran)
+			{
+				var tree = Tree(f).ToHashSet();
+				foreach (var g in Alive(g => g.Folder is Folder of && tree.Contains(of)))
+					Destroy(g);
+			}
+			else if (on && Runs(f))
+				foreach (var load in Tree(f).Where(Runs).SelectMany(t => shelves[t].Content).ToList())
+					load();
 		}
 
 		static GameObject[] Alive(Func<GameObject, bool> match)
@@ -367,6 +407,7 @@ namespace StandIn
 			Dispatcher.On(fo + "get_Child", (self, a) => shelves.TryGetValue(self, out var s) ? s.Children.FirstOrDefault() : null);
 			Dispatcher.On(fo + "get_Next", (self, a) => shelves.TryGetValue(self, out var s) ? NextFolder(s.Parent == null ? rootFolders : shelves[s.Parent].Children, (Folder)self) : null);
 			Dispatcher.On(fo + "get_Valid", (self, a) => shelves.TryGetValue(self, out var s) && s.Valid);
+			Dispatcher.On(fo + "get_SceneFolder", (self, a) => shelves.TryGetValue(self, out var s) && s.Scene);
 			Dispatcher.On(fo + "get_Active", (self, a) => shelves.TryGetValue(self, out var s) && s.Active);
 			Dispatcher.On(fo + "get_Update", (self, a) => shelves.TryGetValue(self, out var s) && s.Active);
 			Dispatcher.On(fo + "get_Draw", (self, a) => shelves.TryGetValue(self, out var s) && s.Active);
