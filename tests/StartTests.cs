@@ -55,7 +55,7 @@ public class StartTests
 
 	/// <summary>A run of the start in a process of its own (a run's scene is the stand-in's static state), its
 	/// saves in the given folder: its trace, once it has exited 0 with nothing on stderr.</summary>
-	static string Run(string saves, params string[] args)
+	internal static string Run(string saves, params string[] args)
 	{
 		var info = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
 		{

@@ -8,8 +8,10 @@
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
 // typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; a list
 // starts interactive, and in the GUI system's frame an interactive list moves its selection on its input
-// check. A panel's play state named "…_IN" or "…_OUT" is an animation that plays once: it finishes the
-// next frame (StateFinished), and an "…_IN" state then rests at "DEFAULT". A control's duplicate is a new
+// check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
+// scene data: an animation that ends, and the state that follows it); each frame of a running GUI moves its
+// PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
+// the asset gives no frames plays on (a loop). A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
 // a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
 // the game asks the GUI system to load is loaded at once (there is no font data).
@@ -148,10 +150,11 @@ namespace StandIn
 			return items;
 		}
 
-		/// <summary>The GUI system's frame: an interactive list (ScrollList, SimpleList) of an enabled GUI on a running object
+		/// <summary>The GUI system's frame: the play states of enabled GUIs move on (Animate); an interactive list (ScrollList, SimpleList) of an enabled GUI on a running object
 		/// moves its selection when its input check (or the GUI system's default) asks for the next or previous item.</summary>
 		internal static void Frame()
 		{
+			Animate();
 			foreach (var (element, (gui, path)) in elements.Select(e => (e.Key, e.Value)).ToList())
 			{
 				if (element is ScrollList scroll)
@@ -194,23 +197,53 @@ namespace StandIn
 			return items;
 		}
 
-		/// <summary>A play state set on a control: an "…_IN" or "…_OUT" animation finishes the next frame, an "…_IN" one then rests at DEFAULT.</summary>
+		/// <summary>A play state set on a control: it plays from frame 0.</summary>
 		static void Play(Control control, string state)
 		{
 			Dispatcher.Keep(control, PlayState, state);
-			if (state == null || !state.EndsWith("_IN") && !state.EndsWith("_OUT"))
-				return;
-			Loop.Later(() =>
+			Dispatcher.Keep(control, PlayFrame, 0f);
+			ended.Remove(control);
+		}
+
+		/// <summary>A state's frames and the state after it, as the control's asset gives them (frames 0: it plays on).</summary>
+		static (float Frames, string Next) Animation(object control, string state)
+		{
+			if (state == null || !elements.TryGetValue(control, out var e) || !Of(e.Gui).Types.TryGetValue(e.Path + ":" + state, out string played))
+				return (0, null);
+			var parts = played.Split(',');
+			return (float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture), parts.Length > 1 ? parts[1] : null);
+		}
+
+		/// <summary>A frame of the play states of a running GUI's controls: one that reaches its end raises StateFinished, then goes to the next state.</summary>
+		static void Animate()
+		{
+			foreach (var (element, (gui, path)) in elements.Select(e => (e.Key, e.Value)).ToList())
 			{
-				if (Dispatcher.Get<string>(control, PlayState, null) != state)
-					return;
-				control.StateFinished?.Invoke(control);
-				if (state.EndsWith("_IN") && Dispatcher.Get<string>(control, PlayState, null) == state)
+				if (!(element is Control control) || ended.Contains(control) || !gui.Enabled || gui.GameObject?.Update != true)
+					continue;
+				string state = Dispatcher.Get<string>(control, PlayState, null);
+				var (frames, next) = Animation(control, state);
+				if (frames <= 0)
+					continue;
+				float frame = Math.Min(Dispatcher.Get(control, PlayFrame, 0f) + 1, frames);
+				Dispatcher.Keep(control, PlayFrame, frame);
+				if (frame < frames)
+					continue;
+				ended.Add(control);
+				try
 				{
-					Dispatcher.Keep(control, PlayState, "DEFAULT");
-					Trace.Write("gui Panel", "DEFAULT" + On(control));
+					control.StateFinished?.Invoke(control);
 				}
-			});
+				catch (Exception e)
+				{
+					Loop.Fault("via.gui.Control StateFinished", e);
+				}
+				if (next != null && Dispatcher.Get<string>(control, PlayState, null) == state)
+				{
+					Play(control, next);
+					Trace.Write("gui " + control.GetType().Name, next + On(control));
+				}
+			}
 		}
 
 		/// <summary>A copy of a control beside it, named name, with the children its asset gives the original.</summary>
@@ -220,12 +253,14 @@ namespace StandIn
 				return null;
 			string path = e.Path.Contains('/') ? e.Path.Substring(0, e.Path.LastIndexOf('/') + 1) + name : name;
 			var types = Of(e.Gui).Types;
-			foreach (var (key, type) in types.Where(t => t.Key == e.Path || t.Key.StartsWith(e.Path + "/")).ToList())
+			foreach (var (key, type) in types.Where(t => t.Key == e.Path || t.Key.StartsWith(e.Path + "/") || t.Key.StartsWith(e.Path + ":")).ToList())
 				types[path + key.Substring(e.Path.Length)] = type;
 			return Element(e.Gui, path);
 		}
 
 		internal const string PlayState = "via.gui.Control::PlayState";
+		const string PlayFrame = "via.gui.Control::PlayFrame";
+		static readonly HashSet<object> ended = new HashSet<object>(ReferenceEqualityComparer.Instance);
 
 		internal static void Register()
 		{
@@ -235,7 +270,10 @@ namespace StandIn
 			{
 				Dispatcher.On(type + "get_PlayState", getState);
 				Dispatcher.On(type + "set_PlayState", setState);
+				Dispatcher.On(type + "get_PlayFrame", (self, a) => Dispatcher.Get(self, PlayFrame, 0f));
+				Dispatcher.On(type + "set_PlayFrame", (self, a) => { Dispatcher.Keep(self, PlayFrame, a[0]); return null; });
 			}
+			Dispatcher.On("via.gui.Control::get_StateFinishFrame", (self, a) => Animation(self, Dispatcher.Get<string>(self, PlayState, null)).Frames);
 			Dispatcher.On("via.gui.Control::duplicate", (self, a) => Duplicate((Control)self, (string)a[0]));
 			Dispatcher.On("via.gui.SimpleList::setSelectedIndexSkipFocus", (self, a) => { ((SimpleList)self).SelectedIndex = (uint)a[0]; return null; });
 			Dispatcher.On("via.gui.message::get", (self, a) => Trace.MessageName((Guid)a[0]));

@@ -7,10 +7,12 @@
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
-//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
+//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
+//         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
-// Objects before the first prefab line are the boot scene's. A value is converted to the field's
+// Objects before the first prefab line are the boot scene's; those in a folder are loaded while the
+// folder runs, and again at each activation after a deactivation unloaded them (World.cs). A value is converted to the field's
 // type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form).

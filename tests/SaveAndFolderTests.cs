@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// The save service and the scene folders as the start runs them, each run a process of its own. The
+/// title's Load Game lists every slot of the save service; after a chapter's save point made a save (the
+/// slot dialog's new slot), loading that slot fills the game's own objects (FileSaveData keeps its list)
+/// and activates the saved folders. A title menu left for a new game unloads its folder (TitleSubMenu's
+/// onDestroy runs) and, back at the title, the folder's objects load again from the scene data.
+/// </summary>
+public class SaveAndFolderTests
+{
+	static string Start(string name) => Path.Combine(AppContext.BaseDirectory, name);
+
+	static string Data(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
+
+	[Fact]
+	public void LoadGameListsTheSlotsAndLoadsASavedChapterIntoTheGame()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", Start("newgame.txt"));
+		Assert.Contains("save: slot 1", StartTests.Run(saves, "1100", Start("title.txt"), Data("savepoint.txt")));
+		string seen = StartTests.Run(saves, "1300", Data("loadgame.txt"), Data("chapter0.txt"));
+		Directory.Delete(saves, true);
+
+		Assert.Contains("gui select: c_saveslot/c_itemscroll item 1 on SaveMenu", seen);
+		int load = seen.IndexOf("load: slot 1");
+		Assert.True(load > 0);
+		Assert.Contains("folder: activate Chapter/Chapter0", seen.Substring(load));
+	}
+
+	[Fact]
+	public void AFolderUnloadsItsObjectsAndLoadsThemAgain()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", Start("newgame.txt"));
+		// Load Game on the first slot, which holds no game save: the game goes back to the title
+		File.WriteAllText(Path.Combine(saves, "input.txt"), "600 Decide\n606\n700 Down\n703\n820 Decide\n826\n1000 Decide\n1006\n1050 Up\n1053\n1100 Decide\n1106\n");
+		string seen = StartTests.Run(saves, "1200", Path.Combine(saves, "input.txt"));
+		Directory.Delete(saves, true);
+
+		int leave = seen.IndexOf("folder: deactivate MainMenu");
+		Assert.True(leave > 0);
+		string after = seen.Substring(leave);
+		Assert.Contains("gui close: TitleSubMenu", after);
+		Assert.Contains("folder: activate MainMenu", after);
+		Assert.Contains("gui open: TitleScreen", after.Substring(after.IndexOf("folder: activate MainMenu")));
+	}
+}
