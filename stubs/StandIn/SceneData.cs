@@ -1,4 +1,5 @@
-// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid).
+// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid;
+// an instantiated prefab's behaviours are awake when instantiate returns).
 // Scenes and prefabs are engine data and are not written; the start ships the plain text form of
 // what its code needs, which this reads. One line each ('#' starts a comment):
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
@@ -10,14 +11,17 @@
 //                                       of that component, or to a list the stand-in holds for it
 //       + FIELD TEXT                   a text added to a list of texts (a skeleton's joint names)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
-//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
+//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
+//         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
 // "new:CLASS" gives an object of that class (its full name), X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
 // FIELD may be a dotted path, FIELD.FIELD…: the field of the object the first field holds (made with
 // its class's defaults if it holds none), so an object's own fields are set as "ID.Group=Player", and
 // "+ ID.List" adds to a list under it.
-// Objects before the first prefab line are the boot scene's. A value is converted to the field's
+// Objects before the first prefab line are the boot scene's; those in a folder are loaded while the
+// folder runs, and again at each activation after a deactivation unloaded them (World.cs). A value is
+// converted to the field's
 // type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form). A read-only property of a
@@ -79,7 +83,12 @@ namespace StandIn
 				else
 					objs.Last().Comps.Add(new Comp { Type = words[0], Values = values });
 			}
-			return Create(scene, null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null);
+			// a scene folder's objects load while it runs (World.AddContent); a GameObjectRef may name an object of another folder
+			var made = new Dictionary<string, GameObject>();
+			var list = Create(scene.Where(o => !o.Options.ContainsKey("folder")).ToList(), null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null, made);
+			foreach (var group in scene.Where(o => o.Options.ContainsKey("folder")).GroupBy(o => o.Options["folder"]).ToList())
+				World.AddContent(World.MainScene.findFolder(group.Key) ?? World.AddFolder(group.Key), () => Create(group.ToList(), null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null, made));
+			return list;
 		}
 
 		static Dictionary<string, string> Pairs(IEnumerable<string> words)
@@ -94,9 +103,9 @@ namespace StandIn
 		}
 
 		/// <summary>Creates objects, then their components, then sets the fields (a GameObjectRef may name any of them).</summary>
-		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder)
+		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder, Dictionary<string, GameObject> made = null)
 		{
-			var made = new Dictionary<string, GameObject>();
+			made ??= new Dictionary<string, GameObject>();
 			var list = new List<GameObject>();
 			foreach (var o in objs)
 			{
@@ -269,7 +278,9 @@ namespace StandIn
 				return null;
 			var position = a.Length > 0 ? (vec3)a[0] : new vec3(0, 0, 0);
 			var rotation = a.OfType<Quaternion>().DefaultIfEmpty(new Quaternion(0, 0, 0, 1)).First();
-			return Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault()).FirstOrDefault();
+			var made = Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault());
+			Loop.Wake(made);
+			return made.FirstOrDefault();
 		}
 
 		internal static void Register()
