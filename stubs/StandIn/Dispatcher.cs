@@ -30,6 +30,7 @@ namespace StandIn
 			Storage.Register();
 			MotionLayers.Register();
 			Physics.Register();
+			Effect.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

@@ -5,7 +5,7 @@
 //   object NAME [folder=PATH] [tag=TAG] [parent=NAME]   a GameObject
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
-//       + FIELD TEXT                   a text added to a list of texts (a skeleton's joint names)
+//       + FIELD VALUE                  a value added to a list of texts or values (a skeleton's joint names)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
@@ -144,8 +144,9 @@ namespace StandIn
 				object list = Get(target, item.Field);
 				var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
 				var type = add.GetParameters()[0].ParameterType;
-				var value = type == typeof(string) ? item.Values.Keys.First() : Activator.CreateInstance(type, true);
-				if (!(value is string))
+				bool plain = type == typeof(string) || type.IsValueType;
+				var value = plain ? Value(type, item.Values.Keys.First(), made) : Activator.CreateInstance(type, true);
+				if (!plain)
 					Fill(value, item, made);
 				add.Invoke(list, new[] { value });
 			}

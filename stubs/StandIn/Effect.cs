@@ -1,0 +1,74 @@
+// Engine stand-in for via.effect.EffectFactory and via.render.Mesh's parts. An effect provider
+// (via.effect.ProviderData, a user data asset) holds the count of its effect resources (engine
+// data, kept through setResourcesCount); EffectFactory.create makes one GameObject of the given
+// name for each, with an EffectPlayer, and none where the provider holds none. A mesh's parts
+// (PartsEnable) are its mesh data: a scene file gives them as `+ PartsEnable true` lines of the
+// via.render.Mesh component; each part keeps its enabled flag.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using via;
+
+namespace StandIn
+{
+	static class Effect
+	{
+		static readonly Dictionary<object, List<bool>> parts = new Dictionary<object, List<bool>>(ReferenceEqualityComparer.Instance);
+
+		static List<bool> Parts(object mesh)
+		{
+			lock (parts)
+			{
+				if (!parts.TryGetValue(mesh, out var list))
+					parts[mesh] = list = new List<bool>();
+				return list;
+			}
+		}
+
+		static GameObject[] Create(via.effect.ProviderData holder, string name)
+		{
+			ulong count = holder == null ? 0 : Dispatcher.Get(holder, "via.effect.ProviderData::ResourcesCount", 0UL);
+			return Enumerable.Range(0, (int)count).Select(i =>
+			{
+				var go = GameObject.create(name);
+				go.createComponent<via.effect.EffectPlayer>();
+				return go;
+			}).ToArray();
+		}
+
+		internal static void Register()
+		{
+			const string pd = "via.effect.ProviderData::";
+			Dispatcher.On(pd + "setResourcesCount", (self, a) => { Dispatcher.Keep(self, pd + "ResourcesCount", (ulong)a[0]); return null; });
+			Dispatcher.On(pd + "getResourcesCount", (self, a) => Dispatcher.Get(self, pd + "ResourcesCount", 0UL));
+			Dispatcher.On(pd + "isValid", (self, a) => (ulong)a[0] < Dispatcher.Get(self, pd + "ResourcesCount", 0UL));
+			Dispatcher.On(pd + "get_Valid", (self, a) => true);
+			Dispatcher.On("via.effect.EffectFactory::create", (self, a) => Create((via.effect.ProviderData)a[0], (string)a[1]));
+			Dispatcher.On("via.effect.EffectFactory::hasInstance", (self, a) => true);
+
+			const string me = "via.render.Mesh::";
+			Dispatcher.On(me + "getPartsEnableCount", (self, a) => (ulong)Parts(self).Count);
+			Dispatcher.On(me + "setPartsEnableCount", (self, a) =>
+			{
+				var list = Parts(self);
+				lock (list)
+				{
+					while ((ulong)list.Count > (ulong)a[0])
+						list.RemoveAt(list.Count - 1);
+					while ((ulong)list.Count < (ulong)a[0])
+						list.Add(true);
+				}
+				return null;
+			});
+			Dispatcher.On(me + "getPartsEnable", (self, a) => (ulong)a[0] < (ulong)Parts(self).Count && Parts(self)[(int)(ulong)a[0]]);
+			Dispatcher.On(me + "setPartsEnable", (self, a) =>
+			{
+				var list = Parts(self);
+				lock (list)
+					if ((ulong)a[0] < (ulong)list.Count)
+						list[(int)(ulong)a[0]] = (bool)a[1];
+				return null;
+			});
+		}
+	}
+}
