@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using StandIn;
 using via;
 using via.physics;
@@ -7,7 +8,8 @@ using Xunit;
 
 /// <summary>
 /// The engine stand-in's answers as the game's own code reads them: a character's motion layers and
-/// playback and its joints from a scene file, and ray casts and contacts against colliders.
+/// playback and its joints from a scene file, ray casts and contacts against colliders, and an
+/// Em0010's sight of a player placed with it (through the rays).
 /// </summary>
 public class EngineTests
 {
@@ -44,6 +46,36 @@ public class EngineTests
 		Assert.Equal(new vec3(2, 1.6f, 5), beacon.Base);
 		Assert.Same(walker.Transform.getJointByName("Head"), walker.Transform.getJointByHash(via.str.makeHash("Head")));
 		GameObject.destroy(walker);
+	}
+
+	[Fact]
+	public void Em0010DiscoversAPlayerNearAndNotFar()
+	{
+		var placed = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "em0010.txt"));
+		var player = Array.Find(placed, g => g.Name == "Player");
+		var em = Array.Find(placed, g => g.Name == "Em0010");
+		// the player's object id (scene data the format cannot give yet: a field of a field)
+		var label = player.getComponent<app.ObjectLabel>();
+		object id = typeof(app.ObjectLabel).GetField("ObjectID", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(label);
+		id.GetType().GetField("Group", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(id, app.Group.Player);
+		player.Transform.Position = new vec3(0, 0, 100);
+		var think = em.getComponent<app.Em0010Think>();
+		var goals = (app.AI.GoalUpdater)typeof(app.AI.ThinkBase).GetField("GoalUpdater", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(think);
+		int faults = Loop.Faults.Count;
+
+		for (int i = 0; i < 120; i++)
+			Loop.Frame();
+		var far = goals.activeGoal;
+		player.Transform.Position = new vec3(0, 0, 2);
+		for (int i = 0; i < 120; i++)
+			Loop.Frame();
+
+		Assert.False(far is app.Em0010.Goal.Discovery);
+		Assert.Same(player, think.Target);
+		Assert.IsType<app.Em0010.Goal.Discovery>(goals.activeGoal);
+		Assert.Equal(faults, Loop.Faults.Count);
+		foreach (var go in placed)
+			GameObject.destroy(go);
 	}
 
 	static Colliders Collide(GameObject go, Shape shape)

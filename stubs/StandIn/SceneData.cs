@@ -5,7 +5,9 @@
 //   object NAME [folder=PATH] [tag=TAG] [parent=NAME]   a GameObject
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
-//       + FIELD VALUE                  a value added to a list of texts or values (a skeleton's joint names)
+//       + FIELD VALUE                  a value added to a list of texts or values (a skeleton's joint names);
+//                                       FIELD may also be an engine table the component sizes and sets by
+//                                       get/setFIELDCount and setFIELD (a Colliders component's Colliders)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
@@ -141,15 +143,28 @@ namespace StandIn
 			}
 			foreach (var item in entry.Items)
 			{
-				object list = Get(target, item.Field);
-				var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
-				var type = add.GetParameters()[0].ParameterType;
+				var setAt = target.GetType().GetProperty(item.Field, Members) == null ? target.GetType().GetMethods().FirstOrDefault(m => m.Name == "set" + item.Field && m.GetParameters().Length == 2) : null;
+				object list = setAt == null ? Get(target, item.Field) : null;
+				var add = list?.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
+				var type = (add ?? setAt).GetParameters().Last().ParameterType;
 				bool plain = type == typeof(string) || type.IsValueType;
 				var value = plain ? Value(type, item.Values.Keys.First(), made) : Activator.CreateInstance(type, true);
 				if (!plain)
 					Fill(value, item, made);
-				add.Invoke(list, new[] { value });
+				if (add != null)
+					add.Invoke(list, new[] { value });
+				else
+					Table(target, item.Field, setAt, value);
 			}
+		}
+
+		/// <summary>Adds an item to an engine table a component gives by getFIELDCount, setFIELDCount and setFIELD(index, item).</summary>
+		static void Table(object target, string field, MethodInfo setAt, object value)
+		{
+			ulong count = Convert.ToUInt64(target.GetType().GetMethod("get" + field + "Count").Invoke(target, null));
+			var grow = target.GetType().GetMethod("set" + field + "Count");
+			grow.Invoke(target, new[] { Convert.ChangeType(count + 1, grow.GetParameters()[0].ParameterType) });
+			setAt.Invoke(target, new[] { Convert.ChangeType(count, setAt.GetParameters()[0].ParameterType), value });
 		}
 
 		static object Get(object target, string name)
