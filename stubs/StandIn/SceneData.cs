@@ -9,7 +9,9 @@
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [CLASS] [FIELD=VALUE ...]   an item (of CLASS if named) added to a list field or property
 //                                       of that component, or to a list the stand-in holds for it
-//       + FIELD TEXT                   a text added to a list of texts (a skeleton's joint names)
+//       + FIELD VALUE                  a value added to a list of texts or values (a skeleton's joint names);
+//                                       FIELD may also be an engine table the component sizes and sets by
+//                                       get/setFIELDCount and setFIELD (a Colliders component's Colliders)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
 //         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
@@ -179,13 +181,18 @@ namespace StandIn
 			}
 			foreach (var item in entry.Items)
 			{
-				object list = Get(target, item.Field);
-				var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
-				var type = add.GetParameters()[0].ParameterType;
-				var value = type == typeof(string) ? item.Type : Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true);
-				if (!(value is string))
+				var setAt = target.GetType().GetProperty(item.Field, Members) == null ? target.GetType().GetMethods().FirstOrDefault(m => m.Name == "set" + item.Field && m.GetParameters().Length == 2) : null;
+				object list = setAt == null ? Get(target, item.Field) : null;
+				var add = list?.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
+				var type = (add ?? setAt).GetParameters().Last().ParameterType;
+				bool plain = type == typeof(string) || type.IsValueType;
+				var value = plain ? Value(type, item.Type ?? item.Values.Keys.First(), made) : Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true);
+				if (!plain)
 					Fill(value, item, made);
-				add.Invoke(list, new[] { value });
+				if (add != null)
+					add.Invoke(list, new[] { value });
+				else
+					Table(target, item.Field, setAt, value);
 			}
 		}
 
@@ -194,6 +201,15 @@ namespace StandIn
 		{
 			int dot = path.LastIndexOf('.');
 			return dot < 0 ? (target, path) : (Get(target, path.Substring(0, dot)), path.Substring(dot + 1));
+		}
+
+		/// <summary>Adds an item to an engine table a component gives by getFIELDCount, setFIELDCount and setFIELD(index, item).</summary>
+		static void Table(object target, string field, MethodInfo setAt, object value)
+		{
+			ulong count = Convert.ToUInt64(target.GetType().GetMethod("get" + field + "Count").Invoke(target, null));
+			var grow = target.GetType().GetMethod("set" + field + "Count");
+			grow.Invoke(target, new[] { Convert.ChangeType(count + 1, grow.GetParameters()[0].ParameterType) });
+			setAt.Invoke(target, new[] { Convert.ChangeType(count, setAt.GetParameters()[0].ParameterType), value });
 		}
 
 		static object Get(object target, string name)
