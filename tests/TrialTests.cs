@@ -1,0 +1,32 @@
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// Job 45, the trial build: the start with tests/trial.txt, the scene the trial adds (its transition controller,
+/// menus, title control and chapter flow), and the pad script tests/trial-input.txt. The boot logo shows the
+/// trial notice; the first boot starts at the language; the title is the trial's, whose first row starts the game
+/// at the trial's own jump point; the chapter shows its title and objective, then the end card, whose press
+/// (a second one during its fade is let go) returns to the title.
+/// </summary>
+public class TrialTests
+{
+	[Fact]
+	public void TrialRunsFromItsBootThroughItsChapterToTheEndCard()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string seen = StartTests.Run(saves, "2200", "trial-input.txt", "trial.txt");
+		Directory.Delete(saves, true);
+
+		int at = 0;
+		foreach (string line in new[] { "gui open: TrialMessageCaution", "gui open: FirstLanguageGUI", "save: slot -1",
+			"gui open: AmbassadorTrialInGameTitle", "gui close: AmbassadorTrialInGameTitle", "folder: activate Chapter/Chapter1",
+			"gui open: AmbassadorTrialInGameTitle", "gui open: AmbassadorTrialObjective", "gui close: AmbassadorTrialObjective",
+			"folder: activate EndCard", "gui open: AmbassadorTrialEndCard", "gui close: AmbassadorTrialEndCard", "folder: activate MainMenu" })
+		{
+			at = seen.IndexOf(line, at);
+			Assert.True(at >= 0, line);
+		}
+		Assert.DoesNotContain("SaveMenu", seen);
+		Assert.Single(seen.Split('\n'), l => l.EndsWith("gui close: AmbassadorTrialEndCard"));
+	}
+}
