@@ -43,6 +43,8 @@ public class GoalScoringTests
 	[Fact]
 	public void RoundsVetoAverageOrMultiplyAndTheBestRoundWins()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		Assert.Equal(0.65f, Score(new EvaluationAverage(), 1, new[] { new[] { 0.5f, 0.8f } }), 4);
 		Assert.Equal(0.4f, Score(EvaluationMethod.create(EvaluationMethod.Type.Weighted), 1, new[] { new[] { 0.5f, 0.8f } }), 4);
 		Assert.Equal(0.9f, Score(new EvaluationAverage(), 1, new[] { new[] { 0.5f, 0f }, new[] { 0.9f } }), 4);
@@ -72,6 +74,8 @@ public class GoalArbitrationTests
 	[Fact]
 	public void BestAllowedGoalRunsAndAFinishedOneIsReplacedAtOnce()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var low = new RunGoal(0.5f);
 		var barred = new RunGoal(0.9f) { Allowed = false };
 		var first = new RunGoal(0.7f);
@@ -113,6 +117,8 @@ public class Em5400WaitTimerTests
 	[Fact]
 	public void FiresAfterItsTimeOnceOrEveryPeriod()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var once = new app.Em5400.Evaluator.WaitTimer(0.04f);
 		var every = new app.Em5400.Evaluator.WaitTimer(0.04f, true);
 		var notYet = new app.Em5400.Evaluator.WaitTimer(0.04f) { IsInverse = true };
@@ -141,6 +147,8 @@ public class Em3100RangeTests
 	[Fact]
 	public void TargetIsInRangeOnTheGroundAndInHeightSeparately()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var self = GameObject.create("Em3100RangeSelf");
 		var target = GameObject.create("Em3100RangeTarget");
 		try
@@ -200,6 +208,8 @@ public class ItemBoxTests
 	[Fact]
 	public void StacksSpillWeaponsStandAloneAndAFullBoxRefuses()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var list = typeof(ItemManager).GetField("_ItemDataList", BindingFlags.Instance | BindingFlags.NonPublic);
 		var items = Items();
 		var kept = list.GetValue(items);
@@ -247,6 +257,8 @@ public class FacingTests
 	[Fact]
 	public void AnglesWrapTheShortWayAndSidesAreWindowsAboutTheFacing()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		Assert.Equal(20f, MathEx.diffAngleDeg(170, -170), 3);
 		Assert.Equal(-20f, MathEx.diffAngleDeg(-170, 170), 3);
 		Assert.Equal(-180f, MathEx.normalizeDeg(540), 3);
@@ -288,6 +300,8 @@ public class CommandDependencyTests
 	[Fact]
 	public void CommandsFireOnlyAsTheirDependenciesAllow()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var pad = new Pad(PadManager.PadNo.Pad1);
 		var dodge = new CommandGroup("Dodge");
 		dodge.add(Make(0, (CommandType.NecessaryCommand, "Guard"), (CommandType.NotSatisfiedCommand, "Aim")));
@@ -328,6 +342,8 @@ public class SaveDataTests
 	[Fact]
 	public void PlayTimeShowsPaddedAndPinnedAndKeysTellFoldersApart()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var save = new SaveData();
 		string Shown(int seconds) { save.PlayTime = seconds; return save.getPlayTime(); }
 		Assert.Equal("01:02:05", Shown(3725));
@@ -364,6 +380,8 @@ public class Em3000ShortActionTests
 	[Fact]
 	public void FollowUpsComeFirstAndAKindOfSeveralNeverRepeats()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var controller = new app.Em3000.Em3000ActionController();
 		controller.ActionShortList = new List<app.Em3000.Action.ActionType>();
 		foreach (var (id, type, next) in new[] { (1, 0, 17), (2, 0, 99), (5, 1, 99), (6, 1, 99), (9, 2, 99), (17, 99, 99) })

@@ -21,6 +21,8 @@ public class EngineTests
 	[Fact]
 	public void MotionLayersPlayTheRequestedMotion()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var walker = Load("skeleton.txt");
 		var motion = walker.getComponent<via.motion.Motion>();
 		Loop.Frame();
@@ -37,6 +39,8 @@ public class EngineTests
 	[Fact]
 	public void VisionBeaconFollowsTheHeadJoint()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var walker = Load("skeleton.txt");
 		Loop.Frame();
 		walker.Transform.getJointByName("Head").LocalPosition = new vec3(0, 1.6f, 0);
@@ -51,6 +55,10 @@ public class EngineTests
 	[Fact]
 	public void Em0010DiscoversAPlayerNearAndNotFar()
 	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
 		var placed = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "em0010.txt"));
 		var player = Array.Find(placed, g => g.Name == "Player");
 		var em = Array.Find(placed, g => g.Name == "Em0010");
@@ -74,8 +82,6 @@ public class EngineTests
 		Assert.Same(player, think.Target);
 		Assert.IsType<app.Em0010.Goal.Discovery>(goals.activeGoal);
 		Assert.Equal(faults, Loop.Faults.Count);
-		foreach (var go in placed)
-			GameObject.destroy(go);
 	}
 
 	static Colliders Collide(GameObject go, Shape shape)
@@ -89,6 +95,8 @@ public class EngineTests
 	[Fact]
 	public void RaysHitCollidersAndZonesSeeWhoEntersAndLeaves()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var zone = GameObject.create("Zone");
 		var group = zone.createComponent<app.PlayerExistZoneGroup>();
 		Collide(zone, new BoxShape { Box = new OBB(new vec3(2, 2, 2), mat4.Identity) });

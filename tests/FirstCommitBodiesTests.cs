@@ -12,6 +12,8 @@ public class FirstCommitBodiesTests
 	[Fact]
 	public void ClearAchievementReachesThePlatform()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var owner = GameObject.create("Achievement");
 		var achievement = owner.createComponent<app.Achievement>();
 		int faults = Loop.Faults.Count;

@@ -17,6 +17,8 @@ public class GuiTests
 	[Fact]
 	public void GameOverPanelEndsItsInAnimationAndTheListTakesInput()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var go = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "gameover.txt")).Single();
 		try
 		{
@@ -44,6 +46,8 @@ public class GuiTests
 	[Fact]
 	public void DocumentsAreKeyedByTheirTitleMessagesNames()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var settings = new app.FileSettings();
 		settings.Settings.Add(new app.FileData { TitleMsgId = MsgID.File_Com_000 });
 		settings.Settings.Add(new app.FileData { TitleMsgId = MsgID.Com_Yes });

@@ -26,6 +26,8 @@ public class PlatformTests
 	[Fact]
 	public void PadScriptTiltsTheSticksAndPressesTheTriggers()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var pads = Pads();
 		Input.Use(new[] { $"{Clock.Frame} AxisL=0.25,1 AxisR=-0.5,0 AnalogR=1" });
 		Loop.Frame();
@@ -43,6 +45,8 @@ public class PlatformTests
 	[Fact]
 	public void RegionSettingIsThePackagedBuildsRegion()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		Environment.SetEnvironmentVariable("STANDIN_REGION", "Europe");
 		RegionRecognizer.setup();
 		var region = RegionRecognizer.region;
@@ -56,6 +60,8 @@ public class PlatformTests
 	[Fact]
 	public void SkuSettingSwitchesTheGamesCuts()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		Environment.SetEnvironmentVariable("STANDIN_SKU", "3824469393=true 806558675=2");
 		bool cut = app.sku.SkuSettings.R5006_Molded_Cut, other = app.sku.SkuSettings.R6004_Player_LegCut;
 		int head = app.sku.SkuSettings.R0314_Dave_Head;
@@ -69,6 +75,8 @@ public class PlatformTests
 	[Fact]
 	public void AMovieOfAVideoControlPlaysForItsLengthAndFinishes()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		string scene = Path.Combine(Directory.CreateTempSubdirectory("movie").FullName, "movie.txt");
 		File.WriteAllLines(scene, new[] { "object MovieTest", "  via.movie.Movie DurationTime=500", "  app.VideoControl IsFullControl=true IsStartPlay=true" });
 		var go = SceneData.Load(scene)[0];
@@ -88,6 +96,8 @@ public class PlatformTests
 	[Fact]
 	public void OptionsListTheRefreshRatesOfTheDisplaysModes()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var getRefreshRate = typeof(OptionMenu).GetMethod("getRefreshRate", BindingFlags.NonPublic | BindingFlags.Static);
 		Environment.SetEnvironmentVariable("STANDIN_DISPLAY", "1280x720 60,1920x1080 60,1920x1080 30");
 		var rates = (List<string>)getRefreshRate.Invoke(null, new object[] { 1 });
@@ -100,6 +110,8 @@ public class PlatformTests
 	[Fact]
 	public void ASoundsEndCallsItsRequestsEndCallback()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var go = GameObject.create("SoundTest");
 		var sound = go.createComponent<WwiseContainerApp>();
 		via.wwise.RequestInfo ended = null;

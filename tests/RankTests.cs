@@ -16,6 +16,8 @@ public class RankTests
 	[Fact]
 	public void DifficultySetsTheRankAndTheFightMovesIt()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		int faults = Loop.Faults.Count;
 		var made = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "rank.txt"));
 		var scene = SceneManager.MainScene;

@@ -29,6 +29,8 @@ public class StandInTests
 	[Fact]
 	public void FollowerTakesTheNormalCameraPlaceAndTurnsAboutY()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var root = GameObject.create("CameraRoot");
 		root.createComponent(Type.GetType("AppE3.E3CameraSwitch, app"));
 		GameObject.create("NormalCamera").Transform.Position = new vec3(1, 2, 3);

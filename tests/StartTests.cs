@@ -15,6 +15,8 @@ public class StartTests
 	[Fact]
 	public void StartBootsIntoTheFirstChapter()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		Environment.SetEnvironmentVariable("STANDIN_SAVES", Directory.CreateTempSubdirectory("saves").FullName);
 		int faults = Loop.Faults.Count;
 		var trace = new StringWriter();

@@ -33,6 +33,8 @@ public class StateMachineTests
 	[Fact]
 	public void IntAddChangesAGlobalVariableThatALaterReadSees()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var objects = SceneData.Load(Scene("counter.txt"));
 		for (int i = 0; i < 3; i++)
 			Loop.Frame();
