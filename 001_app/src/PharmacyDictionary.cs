@@ -308,6 +308,13 @@ public class PharmacyDictionary : MenuBase, ITabMenu
 	/// </summary>
 	protected void updateStepDictionary()
 	{
+        //最低2Frame表示してから、キャンセルで閉じる
+        if( _DisableCloseFrameCnt++ > 1 && app.MenuManager.Instance.Command.isSatisfy(UICommandID.Cancel, true) )
+        {
+            RequestClose = true;
+            _List.Element.Interactive = false;
+            return;
+        }
 	    if( _DictSelectIndex == _List.Element.SelectedIndex )
 	    {
 	        return;
