@@ -20,6 +20,8 @@ namespace start
 			}
 			app.Startup.Main(args);
 			SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+			for (int i = 2; i < args.Length; i++)
+				SceneData.Load(args[i]);
 			Loop.Run(frames, args.Length > 1 ? args[1] : null);
 			return Loop.Faults.Count == 0 ? 0 : 1;
 		}

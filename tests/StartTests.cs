@@ -55,6 +55,17 @@ public class StartTests
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
 	}
 
+	[Fact]
+	public void APlayerPlacedWithTheChapterRunsIntoIt()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string seen = Run(saves, "2700", "newgame.txt", Path.Combine("scenes", "player.txt"));
+		Directory.Delete(saves, true);
+
+		// the chapter opens at frame 2003: some 700 frames of the player in it, none throwing (Run)
+		Assert.Contains("folder: activate Chapter/Chapter0", seen);
+	}
+
 	/// <summary>A run of the start in a process of its own (a run's scene is the stand-in's static state), its
 	/// saves in the given folder: its trace, once it has exited 0 with nothing on stderr.</summary>
 	static string Run(string saves, params string[] args)
