@@ -1,9 +1,9 @@
 // The program's start: what the engine does at launch. It calls the game's entry point, creates on
 // the engine stand-in what the game's boot scene would hold (start/boot.txt, read by
-// stubs/StandIn/SceneData.cs; scenes are engine data and are not written), then each SCENE file
-// (a chapter's content, read the same way), then runs the stand-in's frame loop, whose trace goes
-// to stdout.
-//   start FRAMES [INPUT] [SCENE...]   INPUT: the pad and keyboard script (stubs/StandIn/Input.cs)
+// stubs/StandIn/SceneData.cs; scenes are engine data and are not written), then runs the
+// stand-in's frame loop, whose trace goes to stdout.
+//   start FRAMES [INPUT] [SCENE...]   INPUT: the pad and keyboard script (stubs/StandIn/Input.cs);
+//   SCENE: scene data files (a chapter's content) read after the boot scene
 using System;
 using System.IO;
 using StandIn;

@@ -53,15 +53,15 @@ public class StartTests
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
 	}
 
-	/// <summary>The options from the first settings (tests/firstboot-option.txt: OptionMenu opens and closes, the
+	/// <summary>The options from the first settings (tests/scenes/firstboot-option.txt: OptionMenu opens and closes, the
 	/// first boot goes on into Chapter0), then at the next boot the title's Extra Game: its list and its
 	/// Birthday, which goes into BirthdayMaster. No menu or component on the way is missing.</summary>
 	[Fact]
 	public void OptionsOpenFromTheFirstSettingsAndTheTitlesExtraGame()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string first = Run(saves, "2300", "firstboot-option.txt");
-		string title = Run(saves, "1000", "title-extragame.txt");
+		string first = Run(saves, "2300", "scenes/firstboot-option.txt");
+		string title = Run(saves, "1000", "scenes/title-extragame.txt");
 		Directory.Delete(saves, true);
 
 		Assert.Contains("gui open: OptionMenu", first);
@@ -74,14 +74,14 @@ public class StartTests
 		Assert.DoesNotContain("指定されたコンポーネントが見つからない", first + title);
 	}
 
-	/// <summary>Chapter0's menus from the pad (tests/chapter0-menus.txt), its player placed by the scene file
-	/// tests/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
+	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player placed by the scene file
+	/// tests/scenes/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
 	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
 	/// switch to the files tab.</summary>
 	[Fact(Skip = "every chapter jump freezes menu opening until the chapter's flow (a state machine) releases it: issue 16 item 7, on issue 17's state machines")]
 	public void ChapterMenusOpenFromThePad()
 	{
-		string seen = Run(Directory.CreateTempSubdirectory("saves").FullName, "3400", "chapter0-menus.txt", "chapter0-player.txt");
+		string seen = Run(Directory.CreateTempSubdirectory("saves").FullName, "3400", "scenes/chapter0-menus.txt", "scenes/chapter0-player.txt");
 
 		Assert.Contains("gui open: PauseMenu", seen);
 		Assert.Contains("gui close: PauseMenu", seen);

@@ -11,10 +11,6 @@
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
-// "new:CLASS" gives an object of that class (its full name), X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
-// FIELD may be a dotted path, FIELD.FIELD…: the field of the object the first field holds (made with
-// its class's defaults if it holds none), so an object's own fields are set as "ID.Group=Player", and
-// "+ ID.List" adds to a list under it.
 // Objects before the first prefab line are the boot scene's. A value is converted to the field's
 // type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
@@ -174,7 +170,10 @@ namespace StandIn
 			}
 		}
 
-		/// <summary>The object a dotted path's last field belongs to, and that field's name.</summary>
+		/// <summary>The object a dotted path's last field belongs to, and that field's name. A FIELD in the data may be a
+		/// dotted path, FIELD.FIELD…: the field of the object the first field holds (made with its class's defaults
+		/// if it holds none), so an object's own fields are set as "ID.Group=Player", and "+ ID.List" adds to a
+		/// list under it.</summary>
 		static (object, string) Under(object target, string path)
 		{
 			int dot = path.LastIndexOf('.');
@@ -232,6 +231,7 @@ namespace StandIn
 			}
 			if (text == "new" && !type.IsValueType)
 				return Activator.CreateInstance(type, true);
+			// "new:CLASS": an object of that class (its full name); X,Y,Z a vec3, X,Y,Z,W a quaternion
 			if (text.StartsWith("new:"))
 				return Activator.CreateInstance(TypeOf(text.Substring(4)), true);
 			if (type == typeof(vec3) || type == typeof(Quaternion))
