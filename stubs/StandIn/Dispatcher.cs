@@ -28,6 +28,18 @@ namespace StandIn
 			SceneData.Register();
 			Gui.Register();
 			Storage.Register();
+			MotionLayers.Register();
+			Physics.Register();
+			StateMachines.Register();
+			Variables.Register();
+			RandomNumbers.Register();
+			Platform.Register();
+			Headset.Register();
+			Sound.Register();
+			Movies.Register();
+			Timelines.Register();
+			Trophy.Register();
+			Effect.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

@@ -6,9 +6,15 @@
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
-// typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; in the
-// GUI system's frame an interactive list moves its selection on its input check. A font the game
-// asks the GUI system to load is loaded at once (there is no font data).
+// typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; a list
+// starts interactive, and in the GUI system's frame an interactive list moves its selection on its input
+// check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
+// scene data: an animation that ends, and the state that follows it); each frame of a running GUI moves its
+// PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
+// the asset gives no frames plays on (a loop). A control's duplicate is a new
+// element of its type beside it, with the children its asset gives the original. via.gui.message answers
+// a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
+// the game asks the GUI system to load is loaded at once (there is no font data).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -64,6 +70,8 @@ namespace StandIn
 			var type = Type.GetType("via.gui." + name + ", via");
 			var e = (PlayObject)Activator.CreateInstance(type, true);
 			elements[e] = (gui, path);
+			if (e is ScrollList || e is SimpleList)
+				Dispatcher.Keep(e, "via.gui.Control::Interactive", true);
 			return a.Made[path] = e;
 		}
 
@@ -142,10 +150,11 @@ namespace StandIn
 			return items;
 		}
 
-		/// <summary>The GUI system's frame: an interactive list (ScrollList, SimpleList) of an enabled GUI on a running object
+		/// <summary>The GUI system's frame: the play states of enabled GUIs move on (Animate); an interactive list (ScrollList, SimpleList) of an enabled GUI on a running object
 		/// moves its selection when its input check (or the GUI system's default) asks for the next or previous item.</summary>
 		internal static void Frame()
 		{
+			Animate();
 			foreach (var (element, (gui, path)) in elements.Select(e => (e.Key, e.Value)).ToList())
 			{
 				if (element is ScrollList scroll)
@@ -188,8 +197,88 @@ namespace StandIn
 			return items;
 		}
 
+		/// <summary>A play state set on a control: it plays from frame 0.</summary>
+		static void Play(Control control, string state)
+		{
+			Dispatcher.Keep(control, PlayState, state);
+			Dispatcher.Keep(control, PlayFrame, 0f);
+			ended.Remove(control);
+		}
+
+		/// <summary>A state's frames and the state after it, as the control's asset gives them (frames 0: it plays on).</summary>
+		static (float Frames, string Next) Animation(object control, string state)
+		{
+			if (state == null || !elements.TryGetValue(control, out var e) || !Of(e.Gui).Types.TryGetValue(e.Path + ":" + state, out string played))
+				return (0, null);
+			var parts = played.Split(',');
+			return (float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture), parts.Length > 1 ? parts[1] : null);
+		}
+
+		/// <summary>A frame of the play states of a running GUI's controls: one that reaches its end raises StateFinished, then goes to the next state.</summary>
+		static void Animate()
+		{
+			foreach (var (element, (gui, path)) in elements.Select(e => (e.Key, e.Value)).ToList())
+			{
+				if (!(element is Control control) || ended.Contains(control) || !gui.Enabled || gui.GameObject?.Update != true)
+					continue;
+				string state = Dispatcher.Get<string>(control, PlayState, null);
+				var (frames, next) = Animation(control, state);
+				if (frames <= 0)
+					continue;
+				float frame = Math.Min(Dispatcher.Get(control, PlayFrame, 0f) + 1, frames);
+				Dispatcher.Keep(control, PlayFrame, frame);
+				if (frame < frames)
+					continue;
+				ended.Add(control);
+				try
+				{
+					control.StateFinished?.Invoke(control);
+				}
+				catch (Exception e)
+				{
+					Loop.Fault("via.gui.Control StateFinished", e);
+				}
+				if (next != null && Dispatcher.Get<string>(control, PlayState, null) == state)
+				{
+					Play(control, next);
+					Trace.Write("gui " + control.GetType().Name, next + On(control));
+				}
+			}
+		}
+
+		/// <summary>A copy of a control beside it, named name, with the children its asset gives the original.</summary>
+		static PlayObject Duplicate(Control control, string name)
+		{
+			if (!elements.TryGetValue(control, out var e))
+				return null;
+			string path = e.Path.Contains('/') ? e.Path.Substring(0, e.Path.LastIndexOf('/') + 1) + name : name;
+			var types = Of(e.Gui).Types;
+			foreach (var (key, type) in types.Where(t => t.Key == e.Path || t.Key.StartsWith(e.Path + "/") || t.Key.StartsWith(e.Path + ":")).ToList())
+				types[path + key.Substring(e.Path.Length)] = type;
+			return Element(e.Gui, path);
+		}
+
+		internal const string PlayState = "via.gui.Control::PlayState";
+		const string PlayFrame = "via.gui.Control::PlayFrame";
+		static readonly HashSet<object> ended = new HashSet<object>(ReferenceEqualityComparer.Instance);
+
 		internal static void Register()
 		{
+			Member getState = (self, a) => Dispatcher.Get<string>(self, PlayState, null);
+			Member setState = (self, a) => { Play((Control)self, (string)a[0]); return null; };
+			foreach (string type in new[] { "via.gui.Control::", "via.gui.Panel::" })
+			{
+				Dispatcher.On(type + "get_PlayState", getState);
+				Dispatcher.On(type + "set_PlayState", setState);
+				Dispatcher.On(type + "get_PlayFrame", (self, a) => Dispatcher.Get(self, PlayFrame, 0f));
+				Dispatcher.On(type + "set_PlayFrame", (self, a) => { Dispatcher.Keep(self, PlayFrame, a[0]); return null; });
+			}
+			Dispatcher.On("via.gui.Control::get_StateFinishFrame", (self, a) => Animation(self, Dispatcher.Get<string>(self, PlayState, null)).Frames);
+			Dispatcher.On("via.gui.Control::duplicate", (self, a) => Duplicate((Control)self, (string)a[0]));
+			Dispatcher.On("via.gui.SimpleList::setSelectedIndexSkipFocus", (self, a) => { ((SimpleList)self).SelectedIndex = (uint)a[0]; return null; });
+			Dispatcher.On("via.gui.message::get", (self, a) => Trace.MessageName((Guid)a[0]));
+			Dispatcher.On("via.gui.message::getName", (self, a) => Trace.MessageName((Guid)a[0]));
+
 			const string g = "via.gui.GUI::";
 			Dispatcher.On(g + "getObject", (self, a) => Element((GUI)self, (string)a[0]));
 			Dispatcher.On(g + "get_View", (self, a) =>

@@ -1,4 +1,5 @@
-// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid).
+// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid;
+// an instantiated prefab's behaviours are awake when instantiate returns).
 // Scenes and prefabs are engine data and are not written; the start ships the plain text form of
 // what its code needs, which this reads. One line each ('#' starts a comment):
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
@@ -6,15 +7,27 @@
 //                                       a GameObject: its position and rotation (a quaternion; local
 //                                       under a parent), and placed inactive if said
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
-//       + FIELD [FIELD=VALUE ...]      an item added to a list field or property of that component
+//       + FIELD [CLASS] [FIELD=VALUE ...]   an item (of CLASS if named) added to a list field or property
+//                                       of that component, or to a list the stand-in holds for it
+//       + FIELD VALUE                  a value added to a list of texts or values (a skeleton's joint names);
+//                                       FIELD may also be an engine table the component sizes and sets by
+//                                       get/setFIELDCount and setFIELD (a Colliders component's Colliders)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
-//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
+//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
+//         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
-// Objects before the first prefab line are the boot scene's. A value is converted to the field's
-// type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
+// "new:CLASS" gives an object of that class (its full name), X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
+// FIELD may be a dotted path, FIELD.FIELD…: the field of the object the first field holds (made with
+// its class's defaults if it holds none), so an object's own fields are set as "ID.Group=Player", and
+// "+ ID.List" adds to a list under it.
+// Objects before the first prefab line are the boot scene's; those in a folder are loaded while the
+// folder runs, and again at each activation after a deactivation unloaded them (World.cs). A value is
+// converted to the field's
+// type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
-// field's class with its defaults (a user data asset in its plainest form).
+// field's class with its defaults (a user data asset in its plainest form). A read-only property of a
+// via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,8 +39,8 @@ namespace StandIn
 {
 	public static class SceneData
 	{
-		class Item { public string Field; public Dictionary<string, string> Values; public readonly List<Item> Items = new List<Item>(); }
-		sealed class Comp : Item { public string Type; }
+		class Item { public string Field, Type; public Dictionary<string, string> Values; public readonly List<Item> Items = new List<Item>(); }
+		sealed class Comp : Item { }
 		sealed class Obj
 		{
 			public string Name;
@@ -66,12 +79,18 @@ namespace StandIn
 					Item under = objs.Last().Comps.Last();
 					for (int d = 1; d < depth; d++)
 						under = under.Items.Last();
-					under.Items.Add(new Item { Field = words[1], Values = values });
+					string type = words.Length > 2 && !words[2].Contains('=') ? words[2] : null;
+					under.Items.Add(new Item { Field = words[1], Type = type, Values = type == null ? values : Pairs(words.Skip(3)) });
 				}
 				else
 					objs.Last().Comps.Add(new Comp { Type = words[0], Values = values });
 			}
-			return Create(scene, null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null);
+			// a scene folder's objects load while it runs (World.AddContent); a GameObjectRef may name an object of another folder
+			var made = new Dictionary<string, GameObject>();
+			var list = Create(scene.Where(o => !o.Options.ContainsKey("folder")).ToList(), null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null, made);
+			foreach (var group in scene.Where(o => o.Options.ContainsKey("folder")).GroupBy(o => o.Options["folder"]).ToList())
+				World.AddContent(World.MainScene.findFolder(group.Key) ?? World.AddFolder(group.Key), () => Create(group.ToList(), null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null, made));
+			return list;
 		}
 
 		static Dictionary<string, string> Pairs(IEnumerable<string> words)
@@ -86,9 +105,9 @@ namespace StandIn
 		}
 
 		/// <summary>Creates objects, then their components, then sets the fields (a GameObjectRef may name any of them).</summary>
-		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder)
+		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder, Dictionary<string, GameObject> made = null)
 		{
-			var made = new Dictionary<string, GameObject>();
+			made ??= new Dictionary<string, GameObject>();
 			var list = new List<GameObject>();
 			foreach (var o in objs)
 			{
@@ -162,22 +181,35 @@ namespace StandIn
 			}
 			foreach (var item in entry.Items)
 			{
-				object list = Get(target, item.Field);
-				var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
-				var value = Activator.CreateInstance(add.GetParameters()[0].ParameterType, true);
-				Fill(value, item, made);
-				add.Invoke(list, new[] { value });
+				var setAt = target.GetType().GetProperty(item.Field, Members) == null ? target.GetType().GetMethods().FirstOrDefault(m => m.Name == "set" + item.Field && m.GetParameters().Length == 2) : null;
+				object list = setAt == null ? Get(target, item.Field) : null;
+				var add = list?.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
+				var type = (add ?? setAt).GetParameters().Last().ParameterType;
+				bool plain = type == typeof(string) || type.IsValueType;
+				var value = plain ? Value(type, item.Type ?? item.Values.Keys.First(), made) : Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true);
+				if (!plain)
+					Fill(value, item, made);
+				if (add != null)
+					add.Invoke(list, new[] { value });
+				else
+					Table(target, item.Field, setAt, value);
 			}
 		}
 
-		/// <summary>The object a dotted path's last field belongs to, and that field's name. A FIELD in the data may be a
-		/// dotted path, FIELD.FIELD…: the field of the object the first field holds (made with its class's defaults
-		/// if it holds none), so an object's own fields are set as "ID.Group=Player", and "+ ID.List" adds to a
-		/// list under it.</summary>
+		/// <summary>The object a dotted path's last field belongs to, and that field's name.</summary>
 		static (object, string) Under(object target, string path)
 		{
 			int dot = path.LastIndexOf('.');
 			return dot < 0 ? (target, path) : (Get(target, path.Substring(0, dot)), path.Substring(dot + 1));
+		}
+
+		/// <summary>Adds an item to an engine table a component gives by getFIELDCount, setFIELDCount and setFIELD(index, item).</summary>
+		static void Table(object target, string field, MethodInfo setAt, object value)
+		{
+			ulong count = Convert.ToUInt64(target.GetType().GetMethod("get" + field + "Count").Invoke(target, null));
+			var grow = target.GetType().GetMethod("set" + field + "Count");
+			grow.Invoke(target, new[] { Convert.ChangeType(count + 1, grow.GetParameters()[0].ParameterType) });
+			setAt.Invoke(target, new[] { Convert.ChangeType(count, setAt.GetParameters()[0].ParameterType), value });
 		}
 
 		static object Get(object target, string name)
@@ -196,6 +228,9 @@ namespace StandIn
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p)
 					return p.GetValue(target);
 			}
+			for (var t = target.GetType(); t != null; t = t.BaseType)
+				if (Dispatcher.Call<object>(t.FullName + "::get_" + name, target, Array.Empty<object>()) is object held)
+					return held;
 			throw new MissingMemberException(target.GetType().FullName, name);
 		}
 
@@ -207,6 +242,8 @@ namespace StandIn
 					return (f.FieldType, f.SetValue);
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p && p.GetSetMethod(true) != null)
 					return (p.PropertyType, p.SetValue);
+				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo got && t.IsDefined(typeof(via.attribute.NativeTypeAttribute), false))
+					return (got.PropertyType, (o, v) => Dispatcher.Keep(o, t.FullName + "::" + name, v));
 			}
 			throw new MissingMemberException(type.FullName, name);
 		}
@@ -217,6 +254,8 @@ namespace StandIn
 				return text;
 			if (type.IsEnum)
 				return Enum.Parse(type, text);
+			if (type == typeof(Guid))
+				return Guid.Parse(text);
 			if (type == typeof(Prefab))
 			{
 				var prefab = new Prefab();
@@ -231,7 +270,6 @@ namespace StandIn
 			}
 			if (text == "new" && !type.IsValueType)
 				return Activator.CreateInstance(type, true);
-			// "new:CLASS": an object of that class (its full name); X,Y,Z a vec3, X,Y,Z,W a quaternion
 			if (text.StartsWith("new:"))
 				return Activator.CreateInstance(TypeOf(text.Substring(4)), true);
 			if (type == typeof(vec3) || type == typeof(Quaternion))
@@ -256,7 +294,9 @@ namespace StandIn
 				return null;
 			var position = a.Length > 0 ? (vec3)a[0] : new vec3(0, 0, 0);
 			var rotation = a.OfType<Quaternion>().DefaultIfEmpty(new Quaternion(0, 0, 0, 1)).First();
-			return Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault()).FirstOrDefault();
+			var made = Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault());
+			Loop.Wake(made);
+			return made.FirstOrDefault();
 		}
 
 		internal static void Register()
