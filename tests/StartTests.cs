@@ -79,8 +79,8 @@ public class StartTests
 	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player placed by the scene file
 	/// tests/scenes/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
 	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
-	/// switch to the files tab.</summary>
-	[Fact(Skip = "every chapter jump freezes menu opening until the chapter's flow (a state machine) releases it: issue 16 item 7, on issue 17's state machines")]
+	/// switch to the files tab. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.</summary>
+	[Fact]
 	public void ChapterMenusOpenFromThePad()
 	{
 		string seen = Run(Directory.CreateTempSubdirectory("saves").FullName, "3400", "scenes/chapter0-menus.txt", "scenes/chapter0-player.txt");
@@ -89,9 +89,11 @@ public class StartTests
 		Assert.Contains("gui close: PauseMenu", seen);
 		Assert.Contains("gui open: OptionMenu", seen);
 		Assert.Contains("gui open: InventoryMenu", seen);
+		Assert.Contains("gui close: InventoryMenu", seen);
 		Assert.Contains("gui open: MultiSubMenu", seen);
 		Assert.Contains("gui open: ui5000", seen);
 		Assert.Contains("gui open: FileMenu", seen);
+		Assert.Contains("gui close: MultiSubMenu", seen);
 	}
 
 	/// <summary>A run of the start in a process of its own (a run's scene is the stand-in's static state), its

@@ -6,7 +6,7 @@
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
-// typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; a list
+// typed by "LIST/item/CHILD" in the asset; "LIST:ItemMax=N" the rows its asset has), a SimpleList the SelectItems its asset names under it; a list
 // starts interactive, and in the GUI system's frame an interactive list moves its selection on its input
 // check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
 // scene data: an animation that ends, and the state that follows it); each frame of a running GUI moves its
@@ -72,6 +72,8 @@ namespace StandIn
 			elements[e] = (gui, path);
 			if (e is ScrollList || e is SimpleList)
 				Dispatcher.Keep(e, "via.gui.Control::Interactive", true);
+			if (e is ScrollList rows && a.Types.TryGetValue(path + ":ItemMax", out string max))
+				rows.ItemMax = uint.Parse(max);
 			return a.Made[path] = e;
 		}
 
