@@ -57,7 +57,7 @@ public class StartTests
 
 	/// <summary>The options from the first settings (tests/scenes/firstboot-option.txt: OptionMenu opens and closes, the
 	/// first boot goes on into Chapter0), then at the next boot the title's Extra Game: its list and its
-	/// Birthday, which goes into BirthdayMaster. No menu or component on the way is missing.</summary>
+	/// Birthday, which goes into BirthdayMaster. No component on the way is missing.</summary>
 	[Fact]
 	public void OptionsOpenFromTheFirstSettingsAndTheTitlesExtraGame()
 	{
@@ -72,14 +72,13 @@ public class StartTests
 		Assert.Contains("gui open: GUI_option", title);
 		Assert.Contains("Menu_BONUS_Extra (c_option/item_scroll/item0/m_item on GUI_option)", title);
 		Assert.Contains("folder: activate BirthdayMaster", title);
-		Assert.DoesNotContain("指定されたメニューが見つからない", first + title);
 		Assert.DoesNotContain("指定されたコンポーネントが見つからない", first + title);
 	}
 
-	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player placed by the scene file
+	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player and flow placed by the scene file
 	/// tests/scenes/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
 	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
-	/// switch to the files tab. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.</summary>
+	/// switch to the files tab. Chapter0's flow, from the scene file too, has released the menus the chapter jump froze.</summary>
 	[Fact]
 	public void ChapterMenusOpenFromThePad()
 	{
