@@ -39,6 +39,7 @@ namespace StandIn
 			Movies.Register();
 			Timelines.Register();
 			Trophy.Register();
+			Effect.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

@@ -1,19 +1,30 @@
-// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid).
+// Engine stand-in for the engine's scene and prefab data and for via.Prefab (instantiate, Valid;
+// an instantiated prefab's behaviours are awake when instantiate returns).
 // Scenes and prefabs are engine data and are not written; the start ships the plain text form of
 // what its code needs, which this reads. One line each ('#' starts a comment):
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
-//   object NAME [folder=PATH] [tag=TAG] [parent=NAME]   a GameObject
+//   object NAME [folder=PATH] [tag=TAG] [parent=NAME] [position=X,Y,Z] [rotation=X,Y,Z,W] [active=false]
+//                                       a GameObject: its position and rotation (a quaternion; local
+//                                       under a parent), and placed inactive if said
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [CLASS] [FIELD=VALUE ...]   an item (of CLASS if named) added to a list field or property
 //                                       of that component, or to a list the stand-in holds for it
-//       + FIELD TEXT                   a text added to a list of texts (a skeleton's joint names)
-//                                      (a FIELD may be a dotted path: Holder.List, Item.Field)
+//       + FIELD VALUE                  a value added to a list of texts or values (a skeleton's joint names);
+//                                       FIELD may also be an engine table the component sizes and sets by
+//                                       get/setFIELDCount and setFIELD (a Colliders component's Colliders)
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
-//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path
+//     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
+//         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
-// Objects before the first prefab line are the boot scene's. A value is converted to the field's
-// type: text, number, bool, enum name, a via.Prefab's path, a GameObjectRef's object name (in
+// "new:CLASS" gives an object of that class (its full name), X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
+// FIELD may be a dotted path, FIELD.FIELD…: the field of the object the first field holds (made with
+// its class's defaults if it holds none), so an object's own fields are set as "ID.Group=Player", and
+// "+ ID.List" adds to a list under it.
+// Objects before the first prefab line are the boot scene's; those in a folder are loaded while the
+// folder runs, and again at each activation after a deactivation unloaded them (World.cs). A value is
+// converted to the field's
+// type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's object name (in
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form). A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
@@ -74,7 +85,12 @@ namespace StandIn
 				else
 					objs.Last().Comps.Add(new Comp { Type = words[0], Values = values });
 			}
-			return Create(scene, null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null);
+			// a scene folder's objects load while it runs (World.AddContent); a GameObjectRef may name an object of another folder
+			var made = new Dictionary<string, GameObject>();
+			var list = Create(scene.Where(o => !o.Options.ContainsKey("folder")).ToList(), null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null, made);
+			foreach (var group in scene.Where(o => o.Options.ContainsKey("folder")).GroupBy(o => o.Options["folder"]).ToList())
+				World.AddContent(World.MainScene.findFolder(group.Key) ?? World.AddFolder(group.Key), () => Create(group.ToList(), null, new vec3(0, 0, 0), new Quaternion(0, 0, 0, 1), null, made));
+			return list;
 		}
 
 		static Dictionary<string, string> Pairs(IEnumerable<string> words)
@@ -89,9 +105,9 @@ namespace StandIn
 		}
 
 		/// <summary>Creates objects, then their components, then sets the fields (a GameObjectRef may name any of them).</summary>
-		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder)
+		static GameObject[] Create(List<Obj> objs, string prefab, vec3 position, Quaternion rotation, Folder folder, Dictionary<string, GameObject> made = null)
 		{
-			var made = new Dictionary<string, GameObject>();
+			made ??= new Dictionary<string, GameObject>();
 			var list = new List<GameObject>();
 			foreach (var o in objs)
 			{
@@ -99,6 +115,8 @@ namespace StandIn
 				var go = f == null ? GameObject.create(o.Name) : GameObject.create(o.Name, f);
 				if (o.Options.TryGetValue("tag", out string tag))
 					go.Tag = tag;
+				if (o.Options.TryGetValue("active", out string active) && !bool.Parse(active))
+					go.UpdateSelf = go.DrawSelf = false;
 				made[o.Name] = go;
 				list.Add(go);
 			}
@@ -110,6 +128,23 @@ namespace StandIn
 					go.Transform.Parent = made[parent].Transform;
 				else if (prefab != null && i > 0)
 					go.Transform.Parent = list[0].Transform;
+				bool local = go.Transform.Parent != null;
+				if (o.Options.TryGetValue("position", out string p))
+				{
+					var v = (vec3)Value(typeof(vec3), p, made);
+					if (local)
+						go.Transform.LocalPosition = v;
+					else
+						go.Transform.Position = v;
+				}
+				if (o.Options.TryGetValue("rotation", out string r))
+				{
+					var q = (Quaternion)Value(typeof(Quaternion), r, made);
+					if (local)
+						go.Transform.LocalRotation = q;
+					else
+						go.Transform.Rotation = q;
+				}
 			}
 			if (list.Count > 0 && prefab != null)
 			{
@@ -140,32 +175,56 @@ namespace StandIn
 		{
 			foreach (var pair in entry.Values)
 			{
-				int dot = pair.Key.LastIndexOf('.');
-				object owner = dot < 0 ? target : Get(target, pair.Key.Substring(0, dot));
-				var (type, set) = Member(owner.GetType(), pair.Key.Substring(dot + 1));
+				var (owner, name) = Under(target, pair.Key);
+				var (type, set) = Member(owner.GetType(), name);
 				set(owner, Value(type, pair.Value, made));
 			}
 			foreach (var item in entry.Items)
 			{
-				object list = Get(target, item.Field);
-				var add = list.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
-				var type = add.GetParameters()[0].ParameterType;
-				var value = type == typeof(string) ? item.Type : Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true);
-				if (!(value is string))
+				var setAt = target.GetType().GetProperty(item.Field, Members) == null ? target.GetType().GetMethods().FirstOrDefault(m => m.Name == "set" + item.Field && m.GetParameters().Length == 2) : null;
+				object list = setAt == null ? Get(target, item.Field) : null;
+				var add = list?.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
+				var type = (add ?? setAt).GetParameters().Last().ParameterType;
+				bool plain = type == typeof(string) || type.IsValueType;
+				var value = plain ? Value(type, item.Type ?? item.Values.Keys.First(), made) : Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true);
+				if (!plain)
 					Fill(value, item, made);
-				add.Invoke(list, new[] { value });
+				if (add != null)
+					add.Invoke(list, new[] { value });
+				else
+					Table(target, item.Field, setAt, value);
 			}
+		}
+
+		/// <summary>The object a dotted path's last field belongs to, and that field's name.</summary>
+		static (object, string) Under(object target, string path)
+		{
+			int dot = path.LastIndexOf('.');
+			return dot < 0 ? (target, path) : (Get(target, path.Substring(0, dot)), path.Substring(dot + 1));
+		}
+
+		/// <summary>Adds an item to an engine table a component gives by getFIELDCount, setFIELDCount and setFIELD(index, item).</summary>
+		static void Table(object target, string field, MethodInfo setAt, object value)
+		{
+			ulong count = Convert.ToUInt64(target.GetType().GetMethod("get" + field + "Count").Invoke(target, null));
+			var grow = target.GetType().GetMethod("set" + field + "Count");
+			grow.Invoke(target, new[] { Convert.ChangeType(count + 1, grow.GetParameters()[0].ParameterType) });
+			setAt.Invoke(target, new[] { Convert.ChangeType(count, setAt.GetParameters()[0].ParameterType), value });
 		}
 
 		static object Get(object target, string name)
 		{
 			int dot = name.IndexOf('.');
-			if (dot >= 0)
+			if (dot > 0)
 				return Get(Get(target, name.Substring(0, dot)), name.Substring(dot + 1));
 			for (var t = target.GetType(); t != null; t = t.BaseType)
 			{
 				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
+				{
+					if (f.GetValue(target) == null && !f.FieldType.IsValueType && f.FieldType != typeof(string))
+						f.SetValue(target, Activator.CreateInstance(f.FieldType, true));
 					return f.GetValue(target);
+				}
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p)
 					return p.GetValue(target);
 			}
@@ -211,6 +270,13 @@ namespace StandIn
 			}
 			if (text == "new" && !type.IsValueType)
 				return Activator.CreateInstance(type, true);
+			if (text.StartsWith("new:"))
+				return Activator.CreateInstance(TypeOf(text.Substring(4)), true);
+			if (type == typeof(vec3) || type == typeof(Quaternion))
+			{
+				var n = text.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+				return type == typeof(vec3) ? new vec3(n[0], n[1], n[2]) : new Quaternion(n[0], n[1], n[2], n[3]);
+			}
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 			{
 				var list = (System.Collections.IList)Activator.CreateInstance(type);
@@ -228,7 +294,9 @@ namespace StandIn
 				return null;
 			var position = a.Length > 0 ? (vec3)a[0] : new vec3(0, 0, 0);
 			var rotation = a.OfType<Quaternion>().DefaultIfEmpty(new Quaternion(0, 0, 0, 1)).First();
-			return Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault()).FirstOrDefault();
+			var made = Create(objs, path, position, rotation, a.OfType<Folder>().FirstOrDefault());
+			Loop.Wake(made);
+			return made.FirstOrDefault();
 		}
 
 		internal static void Register()
