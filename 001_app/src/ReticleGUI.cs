@@ -317,7 +317,7 @@ public class ReticleGUI : MenuBase
         }
     }
 
-    override protected void onStart() {
+    override protected void onAwake() {
         //! GUIセグメント：武器の次に描画されるもの
         setSegment(GUISegmentOrder.WeaponInfo);
 
