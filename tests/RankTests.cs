@@ -19,8 +19,8 @@ public class RankTests
 		int faults = Loop.Faults.Count;
 		var made = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "rank.txt"));
 		var scene = SceneManager.MainScene;
-		var em = scene.findGameObject("Em0010");
-		var pl = scene.findGameObject("Pl0000");
+		var em = scene.findGameObject("RankEm0010");
+		var pl = scene.findGameObject("RankPl0000");
 		var enemy = em.getComponent<EnemyDamageController>();
 		var player = pl.getComponent<PlayerDamageController>();
 		Loop.Frame();
