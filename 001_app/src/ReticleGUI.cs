@@ -317,7 +317,7 @@ public class ReticleGUI : MenuBase
         }
     }
 
-    override protected void onAwake() {
+    override protected void onStart() {
         //! GUIセグメント：武器の次に描画されるもの
         setSegment(GUISegmentOrder.WeaponInfo);
 
