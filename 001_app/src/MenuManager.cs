@@ -2268,6 +2268,10 @@ namespace app
             {
                 return false;
             }
+            if (AAASceneTransitionController.EnableBehavior && SingletonBehavior<AAASceneTransitionController>.Instance.LockPauseMenuProp)
+            {
+                return false;
+            }
             return SingletonBehavior<GameManager>.Instance.isGamePlayableScene();
          }
 
