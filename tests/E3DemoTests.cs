@@ -2,8 +2,8 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Job 44, the trade-show demo: the start with tests/e3demo.txt, the demo's launch scene, and the pad script
-/// tests/e3demo-input.txt. The demo's scene manager starts its boot folder, whose logo control opens the demo's
+/// Job 44, the trade-show demo: the start with tests/scenes/e3demo.txt, the demo's launch scene, and the pad script
+/// tests/scenes/e3demo-input.txt. The demo's scene manager starts its boot folder, whose logo control opens the demo's
 /// language menu; a confirm away from its confirm row is let go, the voice language changes, and the confirm row
 /// applies it and closes the menu, upon which the scene manager moves from the boot folder to the show folder.
 /// </summary>
@@ -13,7 +13,7 @@ public class E3DemoTests
 	public void DemoBootsThroughItsLanguageMenuToItsShowFolder()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "360", "e3demo-input.txt", "e3demo.txt");
+		string seen = StartTests.Run(saves, "360", "scenes/e3demo-input.txt", "scenes/e3demo.txt");
 		Directory.Delete(saves, true);
 
 		int at = 0;

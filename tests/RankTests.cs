@@ -6,7 +6,7 @@ using via;
 using Xunit;
 
 /// <summary>
-/// Job 9, difficulty and dynamic rank, in tests/rank.txt's scene: the chosen difficulty sets the rank point and
+/// Job 9, difficulty and dynamic rank, in tests/scenes/rank.txt's scene: the chosen difficulty sets the rank point and
 /// so the rank parameters BattleRankManager applies; the player's hit on an enemy, the enemy's missed attack and
 /// the damage the player takes move the rank point as those parameters say. A blow that would take the point
 /// below the difficulty's floor stops at it, and the enemy's rank follows the point down.
@@ -19,7 +19,7 @@ public class RankTests
 		if (Isolated.Elsewhere())
 			return;
 		int faults = Loop.Faults.Count;
-		var made = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "rank.txt"));
+		var made = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "rank.txt"));
 		var scene = SceneManager.MainScene;
 		var em = scene.findGameObject("RankEm0010");
 		var pl = scene.findGameObject("RankPl0000");

@@ -2,8 +2,8 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Job 45, the trial build: the start with tests/trial.txt, the scene the trial adds (its transition controller,
-/// menus, title control and chapter flow), and the pad script tests/trial-input.txt. The boot logo shows the
+/// Job 45, the trial build: the start with tests/scenes/trial.txt, the scene the trial adds (its transition controller,
+/// menus, title control and chapter flow), and the pad script tests/scenes/trial-input.txt. The boot logo shows the
 /// trial notice; the first boot starts at the language; the title is the trial's, whose first row starts the game
 /// at the trial's own jump point; the chapter shows its title and objective; its pause menu refuses Restart and
 /// Load (the refusal sound, no cut-in, no save menu); then the end card, whose press (a second one during its fade
@@ -15,7 +15,7 @@ public class TrialTests
 	public void TrialRunsFromItsBootThroughItsChapterToTheEndCard()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "2750", "trial-input.txt", "trial.txt");
+		string seen = StartTests.Run(saves, "2750", "scenes/trial-input.txt", "scenes/trial.txt");
 		Directory.Delete(saves, true);
 
 		int at = 0;
