@@ -1,0 +1,39 @@
+using System.IO;
+using System.Runtime.CompilerServices;
+using Xunit;
+
+/// <summary>
+/// The player's jobs (11–16 of ../shared/JOBS.md) as a user runs them: the start with a new game's pad
+/// input and a scene file under tests/scenes placing the chapter's content.
+/// </summary>
+public class PlayerTests
+{
+	static string Scene(string name, [CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
+	}
+
+	static string Run(string frames, string input, string scene)
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string seen = StartTests.Run(saves, frames, input, Scene(scene));
+		Directory.Delete(saves, true);
+		return seen;
+	}
+
+	/// <summary>Job 12: in Chapter4, PlayerChange closes the controlled character's folder and opens the other's,
+	/// then swaps back; asking for the character already in control changes nothing.</summary>
+	[Fact]
+	public void PlayerChangeSwapsTheCharactersFoldersAndBack()
+	{
+		string seen = Run("2200", "newgame.txt", "playerchange.txt");
+
+		const string folder = "folder: {0} Chapter/Chapter4/Player_c04/Player_c04_{1}";
+		int first = seen.IndexOf(string.Format(folder, "activate", "Pl0000"));
+		int away = seen.IndexOf(string.Format(folder, "deactivate", "Pl0000"));
+		int other = seen.IndexOf(string.Format(folder, "activate", "Pl2000"));
+		int back = seen.IndexOf(string.Format(folder, "deactivate", "Pl2000"));
+		Assert.True(first >= 0 && away > first && other > away && back > other, seen);
+		Assert.True(seen.IndexOf(string.Format(folder, "activate", "Pl0000"), back) > back, seen);
+	}
+}
