@@ -11,7 +11,8 @@ namespace app
     {
         public static TreeLayer getLayerApp(this Motion motion, int layerIndex)
         {
-            return motion.Layer[layerIndex];
+            // A layer the motion has not (past its count) is null, as the callers check.
+            return layerIndex < motion.Layer.Count ? motion.Layer[layerIndex] : null;
         }
 
         public static void changeMotionApp(this Motion motion, int layerIndex, uint bankId, uint motionId, float startFrame = 0.0f, float interpFrame = 20.0f, float speed = 1.0f)
