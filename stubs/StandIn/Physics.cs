@@ -4,8 +4,8 @@
 // placed by the object's transform), and via.physics.System.castRay: the ray of the query against
 // the sphere and box colliders of running objects, the nearest hit first, no contact point where
 // nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
-// objects whose shapes overlap sends to the via.physics.IColliders components of both objects
-// onContact the frame they meet, onOverlapping each later frame they overlap, and onSeparate the
+// objects (their enabled behaviours awake) whose shapes overlap sends to the via.physics.IColliders
+// components of both objects onContact the frame they meet, onOverlapping each later frame they overlap, and onSeparate the
 // frame they part (sphere and box shapes).
 using System;
 using System.Collections.Generic;
@@ -240,7 +240,7 @@ namespace StandIn
 		{
 			var all = new List<(GameObject, Collider, Shape)>();
 			foreach (var go in World.Objects)
-				if (World.Running(go).Length > 0)
+				if (World.Running(go) is var running && running.Length > 0 && running.All(c => !(c is Behavior b) || !b.Enabled || World.Of(c)?.Awoken != false))
 					foreach (var holder in go.findComponents<Colliders>())
 						if (holder.Enabled)
 							foreach (var c in Of(holder).ToArray())

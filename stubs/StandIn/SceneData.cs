@@ -5,7 +5,7 @@
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
 //   object NAME [folder=PATH] [tag=TAG] [parent=NAME] [position=X,Y,Z] [rotation=X,Y,Z,W] [active=false]
 //                                       a GameObject: its position and rotation (a quaternion; local
-//                                       under a parent), and placed inactive if said
+//                                       under a parent, of its file or else of the scene), and placed inactive if said
 //     TYPE [FIELD=VALUE ...]           a component of the object above (its class's full name)
 //       + FIELD [CLASS] [FIELD=VALUE ...]   an item (of CLASS if named) added to a list field or property
 //                                       of that component, or to a list the stand-in holds for it
@@ -125,7 +125,7 @@ namespace StandIn
 				var o = objs[i];
 				var go = list[i];
 				if (o.Options.TryGetValue("parent", out string parent))
-					go.Transform.Parent = made[parent].Transform;
+					go.Transform.Parent = (made.TryGetValue(parent, out var up) ? up : World.MainScene.findGameObject(parent)).Transform;
 				else if (prefab != null && i > 0)
 					go.Transform.Parent = list[0].Transform;
 				bool local = go.Transform.Parent != null;
