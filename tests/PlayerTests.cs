@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using Xunit;
@@ -13,10 +14,13 @@ public class PlayerTests
 		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
 	}
 
-	static string Run(string frames, string input, string scene)
+	static string Run(string frames, string input, params string[] scenes)
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, frames, input, Scene(scene));
+		var args = new List<string> { frames, input };
+		foreach (string scene in scenes)
+			args.Add(Scene(scene));
+		string seen = StartTests.Run(saves, args.ToArray());
 		Directory.Delete(saves, true);
 		return seen;
 	}
@@ -35,5 +39,19 @@ public class PlayerTests
 		int back = seen.IndexOf(string.Format(folder, "deactivate", "Pl2000"));
 		Assert.True(first >= 0 && away > first && other > away && back > other, seen);
 		Assert.True(seen.IndexOf(string.Format(folder, "activate", "Pl0000"), back) > back, seen);
+	}
+
+	/// <summary>Job 16: in Chapter0 the player stands in a hand-light zone, so the light powers on (its switch sound);
+	/// HandLightPower forces it off, then hands it back to the zone, which turns it on again. A crate in the zone
+	/// is no player, and the zone leaves it be.</summary>
+	[Fact]
+	public void HandLightFollowsItsZoneAndItsAction()
+	{
+		string seen = Run("2200", "newgame.txt", "player.txt", "handlight.txt");
+
+		int on = seen.IndexOf("sound trigger: 1101413046");
+		int off = seen.IndexOf("sound trigger: 3462984745");
+		int again = seen.IndexOf("sound trigger: 1101413046", off + 1);
+		Assert.True(seen.IndexOf("folder: activate Chapter/Chapter0") < on && on < off && off < again, seen);
 	}
 }
