@@ -4,7 +4,8 @@
 // via.hid.KeyboardKey; NAME=X,Y tilts the pad's stick AxisL or AxisR and NAME=V presses its analog
 // trigger AnalogL or AnalogR that far, centred and released when a line names them not); a line
 // with a frame alone releases all; '#' starts a comment. Decide and Cancel are held with the pad's
-// enter and cancel buttons (GamePad.EnterButton, RDown unless set).
+// enter and cancel buttons (GamePad.EnterButton, RDown unless set). The pad's motors trace their power
+// as it changes (pad motor: MOTOR POWER).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -118,6 +119,18 @@ namespace StandIn
 			Dispatcher.On(kd + "isChange", (self, a) => Held(a) == 1 || keysReleased.Contains(a[0].ToString()));
 			Dispatcher.On(kd + "isRepeat", (self, a) => Held(a) > 0 && Repeat(Held(a)));
 			Dispatcher.On("via.hid.NativeDeviceBase::get_Connecting", (self, a) => self == pad || self == keyboard);
+			Dispatcher.On("via.hid.GamePadDevice::setMotorPower", (self, a) => Motor((GamePadMotor)a[0], (float)a[1]));
+		}
+
+		static readonly Dictionary<GamePadMotor, float> motors = new Dictionary<GamePadMotor, float>();
+
+		/// <summary>The pad's rumble: a motor's power, traced when it changes.</summary>
+		static object Motor(GamePadMotor motor, float power)
+		{
+			if (motors.GetValueOrDefault(motor) != power)
+				Trace.Write("pad motor", motor + " " + power.ToString(CultureInfo.InvariantCulture));
+			motors[motor] = power;
+			return null;
 		}
 	}
 }

@@ -64,6 +64,7 @@ namespace StandIn
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.lateUpdate, "lateUpdate");
 			Physics.Frame();
+			Trace.Camera();
 			Gui.Frame();
 			var due = later;
 			(later, next) = (next, new List<Action>());

@@ -2,7 +2,7 @@
 // states of a GUI asset's panels, the sound triggers posted and the scene or folder changes, one
 // line each on stdout, "[frame] what: detail";
 // a message id shows as the name the game's code gives it; a text set again to what it shows is not
-// written again.
+// written again; the main camera's heading, in steps of 10 degrees, when it turns to another step.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +25,21 @@ namespace StandIn
 			messages ??= (Type.GetType("via.gui.MsgID, app")?.GetFields(BindingFlags.Public | BindingFlags.Static) ?? Array.Empty<FieldInfo>())
 				.Where(f => f.FieldType == typeof(Guid)).GroupBy(f => (Guid)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
 			return messages.TryGetValue(id, out string n) ? n : id.ToString();
+		}
+
+		static int heading = int.MinValue;
+
+		/// <summary>The main camera's heading (its view's yaw, degrees to the nearest 10) when it changes.</summary>
+		internal static void Camera()
+		{
+			var camera = via.SceneManager.MainView.PrimaryCamera;
+			if (camera == null)
+				return;
+			var ahead = -camera.GameObject.Transform.AxisZ;
+			int now = (int)MathF.Round(MathF.Atan2(ahead.x, ahead.z) * 180 / MathF.PI / 10) * 10;
+			if (now != heading && heading != int.MinValue)
+				Write("camera heading", now);
+			heading = now;
 		}
 
 		/// <summary>Sees every call the dispatcher gets and writes those a player would notice.</summary>
