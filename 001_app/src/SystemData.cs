@@ -405,6 +405,8 @@ public class SystemData
 
     private void setGamepadVibrationApply(int value)
     {
+        // A value of 0 means vibration is on, as in setGamepadVibrationValueChange.
+        SingletonBehavior<VibrationManager>.Instance.isOptionSettingVibrationOff = value != 0;
     }
 
     private void setGamepadVibrationValueChange(int value)
