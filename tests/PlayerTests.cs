@@ -54,4 +54,27 @@ public class PlayerTests
 		int again = seen.IndexOf("sound trigger: 1101413046", off + 1);
 		Assert.True(seen.IndexOf("folder: activate Chapter/Chapter0") < on && on < off && off < again, seen);
 	}
+
+	/// <summary>The frame of the first trace line that holds the text, or -1.</summary>
+	static int FrameOf(string seen, string text)
+	{
+		int at = seen.IndexOf(text);
+		return at < 0 ? -1 : int.Parse(seen.Substring(seen.LastIndexOf('[', at) + 1, seen.IndexOf(']', seen.LastIndexOf('[', at)) - seen.LastIndexOf('[', at) - 1));
+	}
+
+	/// <summary>Job 13 (tests/player-camera.txt): the options' pad vibration set Off gives no rumble, set On its
+	/// rumble; in Chapter0 the right stick's camera commands turn the player's camera, a tilt inside their
+	/// threshold turns nothing.</summary>
+	[Fact]
+	public void SticksTurnTheCameraAndVibrationFollowsTheOption()
+	{
+		string seen = Run("2620", "player-camera.txt", "player.txt");
+
+		const string value = "gui Text: {0} (c_option/ScrollList/item0/list_text/m_value on OptionMenu)";
+		int off = FrameOf(seen, string.Format(value, "Option_Com_Off"));
+		int rumble = FrameOf(seen, "pad motor: ASYMMETRIC_LEFT_1 0.4");
+		Assert.True(off > 0 && rumble > off + 40 && FrameOf(seen, "pad motor: ASYMMETRIC_LEFT_1 0\n") > rumble, seen);
+		Assert.True(FrameOf(seen, "camera heading: -10") >= 2560, seen);
+		Assert.Contains("camera heading: -90", seen);
+	}
 }
