@@ -47,7 +47,7 @@ public class PlayerTests
 	[Fact]
 	public void HandLightFollowsItsZoneAndItsAction()
 	{
-		string seen = Run("2200", "newgame.txt", "player.txt", "handlight.txt");
+		string seen = Run("2200", "newgame.txt", "pl0000.txt", "handlight.txt");
 
 		int on = seen.IndexOf("sound trigger: 1101413046");
 		int off = seen.IndexOf("sound trigger: 3462984745");
@@ -68,7 +68,7 @@ public class PlayerTests
 	[Fact]
 	public void SticksTurnTheCameraAndVibrationFollowsTheOption()
 	{
-		string seen = Run("2620", "player-camera.txt", "player.txt");
+		string seen = Run("2620", "player-camera.txt", "pl0000.txt");
 
 		const string value = "gui Text: {0} (c_option/ScrollList/item0/list_text/m_value on OptionMenu)";
 		int off = FrameOf(seen, string.Format(value, "Option_Com_Off"));

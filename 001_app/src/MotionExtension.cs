@@ -11,7 +11,7 @@ namespace app
     {
         public static TreeLayer getLayerApp(this Motion motion, int layerIndex)
         {
-            // A layer the motion has not (past its count) is null, as the callers check.
+            // A layer past the motion's own count is none (MotionManager walks OwnerLayerNum, 16, whatever the count).
             return layerIndex < motion.Layer.Count ? motion.Layer[layerIndex] : null;
         }
 
