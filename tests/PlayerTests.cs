@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using Xunit;
+
+/// <summary>
+/// The player's jobs (11–16 of ../shared/JOBS.md) as a user runs them: the start with a new game's pad
+/// input and a scene file under tests/scenes placing the chapter's content.
+/// </summary>
+public class PlayerTests
+{
+	static string Scene(string name, [CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
+	}
+
+	static string Run(string frames, string input, params string[] scenes)
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		var args = new List<string> { frames, input };
+		foreach (string scene in scenes)
+			args.Add(Scene(scene));
+		string seen = StartTests.Run(saves, args.ToArray());
+		Directory.Delete(saves, true);
+		return seen;
+	}
+
+	/// <summary>Job 12: in Chapter4, PlayerChange closes the controlled character's folder and opens the other's,
+	/// then swaps back; asking for the character already in control changes nothing.</summary>
+	[Fact]
+	public void PlayerChangeSwapsTheCharactersFoldersAndBack()
+	{
+		string seen = Run("2200", "newgame.txt", "playerchange.txt");
+
+		const string folder = "folder: {0} Chapter/Chapter4/Player_c04/Player_c04_{1}";
+		int first = seen.IndexOf(string.Format(folder, "activate", "Pl0000"));
+		int away = seen.IndexOf(string.Format(folder, "deactivate", "Pl0000"));
+		int other = seen.IndexOf(string.Format(folder, "activate", "Pl2000"));
+		int back = seen.IndexOf(string.Format(folder, "deactivate", "Pl2000"));
+		Assert.True(first >= 0 && away > first && other > away && back > other, seen);
+		Assert.True(seen.IndexOf(string.Format(folder, "activate", "Pl0000"), back) > back, seen);
+	}
+
+	/// <summary>Job 16: in Chapter0 the player stands in a hand-light zone, so the light powers on (its switch sound);
+	/// HandLightPower forces it off, then hands it back to the zone, which turns it on again. A crate in the zone
+	/// is no player, and the zone leaves it be.</summary>
+	[Fact]
+	public void HandLightFollowsItsZoneAndItsAction()
+	{
+		string seen = Run("2200", "newgame.txt", "pl0000.txt", "handlight.txt");
+
+		int on = seen.IndexOf("sound trigger: 1101413046");
+		int off = seen.IndexOf("sound trigger: 3462984745");
+		int again = seen.IndexOf("sound trigger: 1101413046", off + 1);
+		Assert.True(seen.IndexOf("folder: activate Chapter/Chapter0") < on && on < off && off < again, seen);
+	}
+
+	/// <summary>The frame of the first trace line that holds the text, or -1.</summary>
+	static int FrameOf(string seen, string text)
+	{
+		int at = seen.IndexOf(text);
+		return at < 0 ? -1 : int.Parse(seen.Substring(seen.LastIndexOf('[', at) + 1, seen.IndexOf(']', seen.LastIndexOf('[', at)) - seen.LastIndexOf('[', at) - 1));
+	}
+
+	/// <summary>Job 13 (tests/player-camera.txt): the options' pad vibration set Off gives no rumble, set On its
+	/// rumble; in Chapter0 the right stick's camera commands turn the player's camera, a tilt inside their
+	/// threshold turns nothing.</summary>
+	[Fact]
+	public void SticksTurnTheCameraAndVibrationFollowsTheOption()
+	{
+		string seen = Run("2620", "player-camera.txt", "pl0000.txt");
+
+		const string value = "gui Text: {0} (c_option/ScrollList/item0/list_text/m_value on OptionMenu)";
+		int off = FrameOf(seen, string.Format(value, "Option_Com_Off"));
+		int rumble = FrameOf(seen, "pad motor: ASYMMETRIC_LEFT_1 0.4");
+		Assert.True(off > 0 && rumble > off + 40 && FrameOf(seen, "pad motor: ASYMMETRIC_LEFT_1 0\n") > rumble, seen);
+		Assert.True(FrameOf(seen, "camera heading: -10") >= 2560, seen);
+		Assert.Contains("camera heading: -90", seen);
+	}
+}
