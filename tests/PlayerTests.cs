@@ -62,13 +62,13 @@ public class PlayerTests
 		return at < 0 ? -1 : int.Parse(seen.Substring(seen.LastIndexOf('[', at) + 1, seen.IndexOf(']', seen.LastIndexOf('[', at)) - seen.LastIndexOf('[', at) - 1));
 	}
 
-	/// <summary>Job 13 (tests/player-camera.txt): the options' pad vibration set Off gives no rumble, set On its
+	/// <summary>Job 13 (tests/scenes/player-camera.txt): the options' pad vibration set Off gives no rumble, set On its
 	/// rumble; in Chapter0 the right stick's camera commands turn the player's camera, a tilt inside their
 	/// threshold turns nothing.</summary>
 	[Fact]
 	public void SticksTurnTheCameraAndVibrationFollowsTheOption()
 	{
-		string seen = Run("2620", "player-camera.txt", "pl0000.txt");
+		string seen = Run("2620", Scene("player-camera.txt"), "pl0000.txt");
 
 		const string value = "gui Text: {0} (c_option/ScrollList/item0/list_text/m_value on OptionMenu)";
 		int off = FrameOf(seen, string.Format(value, "Option_Com_Off"));
