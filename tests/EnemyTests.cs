@@ -98,7 +98,7 @@ public class EnemyTests
 			Assert.False(em.UpdateSelf);
 			Assert.True(info.IsCompleted);
 			Assert.Null(info.EnemyInstance);
-		}, "player.txt", "generator.txt");
+		}, "enemy-player.txt", "generator.txt");
 	}
 
 	/// <summary>Job 52: Em0000 with the player as its target follows it from afar and attacks it near; a hit plays
@@ -158,7 +158,7 @@ public class EnemyTests
 			Hit(em, pl, 100, 0, typeof(app.Em0010.Action.Dead));
 			Assert.True(em.getComponent<Em0010Status>().IsDead);
 			Hit(em, pl, 10, 0, typeof(app.Em0010.Action.Dead));
-		}, "player.txt", "em0010.txt");
+		}, "enemy-player.txt", "enemy-em0010.txt");
 	}
 
 	/// <summary>Job 65: Em4000 set to mimicry by its state machine mimics, then idles when set back to default; a hit
@@ -184,7 +184,7 @@ public class EnemyTests
 			Hit(em, pl, 100, 0, typeof(app.Em4000.Action.Dead));
 			Assert.True(em.getComponent<Em4000Status>().IsDead);
 			Hit(em, pl, 10, 0, typeof(app.Em4000.Action.Dead));
-		}, "player.txt", "em4000.txt");
+		}, "enemy-player.txt", "em4000.txt");
 	}
 
 	/// <summary>Job 66: Em4100 set to its default think state by its state machine idles undiscovered; a hit plays its
@@ -207,7 +207,7 @@ public class EnemyTests
 			Hit(em, pl, 100, 0, typeof(app.Em4100.Action.Dead));
 			Assert.True(em.getComponent<Em4100Status>().IsDead);
 			Hit(em, pl, 10, 0, typeof(app.Em4100.Action.Dead));
-		}, "player.txt", "em4100.txt");
+		}, "enemy-player.txt", "em4100.txt");
 	}
 
 	/// <summary>Job 67: Em4200 set to wait by its state machine waits; a hit plays its damage, a lethal one kills it,
@@ -230,7 +230,7 @@ public class EnemyTests
 			Hit(em, pl, 100, 0, typeof(app.Em4200.Action.Dead));
 			Assert.True(em.getComponent<Em4200Status>().IsDead);
 			Hit(em, pl, 10, 0, typeof(app.Em4200.Action.Dead));
-		}, "player.txt", "em4200.txt");
+		}, "enemy-player.txt", "em4200.txt");
 	}
 
 	/// <summary>Job 60: Em3100 set to patrol by its state machine idles while the player is far and turns on finding it
@@ -263,6 +263,6 @@ public class EnemyTests
 			Run(2);
 			Assert.Equal(1, damage.health);
 			Assert.False(em.getComponent<Em3100Status>().IsDead);
-		}, "player.txt", "em3100.txt");
+		}, "enemy-player.txt", "em3100.txt");
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using StandIn;
 using via;
 using via.physics;
@@ -7,7 +8,8 @@ using Xunit;
 
 /// <summary>
 /// The engine stand-in's answers as the game's own code reads them: a character's motion layers and
-/// playback and its joints from a scene file, and ray casts and contacts against colliders.
+/// playback and its joints from a scene file, ray casts and contacts against colliders, and an
+/// Em0010's sight of a player placed with it (through the rays).
 /// </summary>
 public class EngineTests
 {
@@ -19,6 +21,8 @@ public class EngineTests
 	[Fact]
 	public void MotionLayersPlayTheRequestedMotion()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var walker = Load("skeleton.txt");
 		var motion = walker.getComponent<via.motion.Motion>();
 		Loop.Frame();
@@ -35,6 +39,8 @@ public class EngineTests
 	[Fact]
 	public void VisionBeaconFollowsTheHeadJoint()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var walker = Load("skeleton.txt");
 		Loop.Frame();
 		walker.Transform.getJointByName("Head").LocalPosition = new vec3(0, 1.6f, 0);
@@ -44,6 +50,38 @@ public class EngineTests
 		Assert.Equal(new vec3(2, 1.6f, 5), beacon.Base);
 		Assert.Same(walker.Transform.getJointByName("Head"), walker.Transform.getJointByHash(via.str.makeHash("Head")));
 		GameObject.destroy(walker);
+	}
+
+	[Fact]
+	public void Em0010DiscoversAPlayerNearAndNotFar()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var placed = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "em0010.txt"));
+		var player = Array.Find(placed, g => g.Name == "Player");
+		var em = Array.Find(placed, g => g.Name == "Em0010");
+		// the player's object id (scene data the format cannot give yet: a field of a field)
+		var label = player.getComponent<app.ObjectLabel>();
+		object id = typeof(app.ObjectLabel).GetField("ObjectID", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(label);
+		id.GetType().GetField("Group", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(id, app.Group.Player);
+		player.Transform.Position = new vec3(0, 0, 100);
+		var think = em.getComponent<app.Em0010Think>();
+		var goals = (app.AI.GoalUpdater)typeof(app.AI.ThinkBase).GetField("GoalUpdater", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(think);
+		int faults = Loop.Faults.Count;
+
+		for (int i = 0; i < 120; i++)
+			Loop.Frame();
+		var far = goals.activeGoal;
+		player.Transform.Position = new vec3(0, 0, 2);
+		for (int i = 0; i < 120; i++)
+			Loop.Frame();
+
+		Assert.False(far is app.Em0010.Goal.Discovery);
+		Assert.Same(player, think.Target);
+		Assert.IsType<app.Em0010.Goal.Discovery>(goals.activeGoal);
+		Assert.Equal(faults, Loop.Faults.Count);
 	}
 
 	static Colliders Collide(GameObject go, Shape shape)
@@ -57,6 +95,8 @@ public class EngineTests
 	[Fact]
 	public void RaysHitCollidersAndZonesSeeWhoEntersAndLeaves()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		var zone = GameObject.create("Zone");
 		var group = zone.createComponent<app.PlayerExistZoneGroup>();
 		Collide(zone, new BoxShape { Box = new OBB(new vec3(2, 2, 2), mat4.Identity) });

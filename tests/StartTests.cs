@@ -15,6 +15,8 @@ public class StartTests
 	[Fact]
 	public void StartBootsIntoTheFirstChapter()
 	{
+		if (Isolated.Elsewhere())
+			return;
 		Environment.SetEnvironmentVariable("STANDIN_SAVES", Directory.CreateTempSubdirectory("saves").FullName);
 		int faults = Loop.Faults.Count;
 		var trace = new StringWriter();
@@ -52,6 +54,57 @@ public class StartTests
 		Assert.Contains("sound trigger: 1598527645", seen);
 		Assert.Contains("gui open: DifficultySelectGUI", seen);
 		Assert.Contains("folder: deactivate MainMenu", seen);
+		Assert.Contains("folder: activate Chapter/Chapter0", seen);
+	}
+
+	/// <summary>The options from the first settings (tests/scenes/firstboot-option.txt: OptionMenu opens and closes, the
+	/// first boot goes on into Chapter0), then at the next boot the title's Extra Game: its list and its
+	/// Birthday, which goes into BirthdayMaster. No component on the way is missing.</summary>
+	[Fact]
+	public void OptionsOpenFromTheFirstSettingsAndTheTitlesExtraGame()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string first = Run(saves, "2300", "scenes/firstboot-option.txt");
+		string title = Run(saves, "1000", "scenes/title-extragame.txt");
+		Directory.Delete(saves, true);
+
+		Assert.Contains("gui open: OptionMenu", first);
+		Assert.Contains("gui close: OptionMenu", first);
+		Assert.Contains("folder: activate Chapter/Chapter0", first);
+		Assert.Contains("gui open: GUI_option", title);
+		Assert.Contains("Menu_BONUS_Extra (c_option/item_scroll/item0/m_item on GUI_option)", title);
+		Assert.Contains("folder: activate BirthdayMaster", title);
+		Assert.DoesNotContain("指定されたコンポーネントが見つからない", first + title);
+	}
+
+	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player and flow placed by the scene file
+	/// tests/scenes/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
+	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
+	/// switch to the files tab. Chapter0's flow, from the scene file too, has released the menus the chapter jump froze.</summary>
+	[Fact]
+	public void ChapterMenusOpenFromThePad()
+	{
+		string seen = Run(Directory.CreateTempSubdirectory("saves").FullName, "3400", "scenes/chapter0-menus.txt", "scenes/chapter0-player.txt");
+
+		Assert.Contains("gui open: PauseMenu", seen);
+		Assert.Contains("gui close: PauseMenu", seen);
+		Assert.Contains("gui open: OptionMenu", seen);
+		Assert.Contains("gui open: InventoryMenu", seen);
+		Assert.Contains("gui close: InventoryMenu", seen);
+		Assert.Contains("gui open: MultiSubMenu", seen);
+		Assert.Contains("gui open: ui5000", seen);
+		Assert.Contains("gui open: FileMenu", seen);
+		Assert.Contains("gui close: MultiSubMenu", seen);
+	}
+
+	[Fact]
+	public void APlayerPlacedWithTheChapterRunsIntoIt()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string seen = Run(saves, "2700", "newgame.txt", Path.Combine("scenes", "player.txt"));
+		Directory.Delete(saves, true);
+
+		// the chapter opens at frame 2003: some 700 frames of the player in it, none throwing (Run)
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
 	}
 

@@ -2,7 +2,7 @@
 // states of a GUI asset's panels, the sound triggers posted and the scene or folder changes, one
 // line each on stdout, "[frame] what: detail";
 // a message id shows as the name the game's code gives it; a text set again to what it shows is not
-// written again.
+// written again; the main camera's heading, in steps of 10 degrees, when it turns to another step.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,11 +20,26 @@ namespace StandIn
 		static Dictionary<Guid, string> messages;
 
 		/// <summary>A message id by the name the game's code gives it (via.gui.MsgID); the stand-in has no message text.</summary>
-		static string MessageName(Guid id)
+		internal static string MessageName(Guid id)
 		{
 			messages ??= (Type.GetType("via.gui.MsgID, app")?.GetFields(BindingFlags.Public | BindingFlags.Static) ?? Array.Empty<FieldInfo>())
 				.Where(f => f.FieldType == typeof(Guid)).GroupBy(f => (Guid)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
 			return messages.TryGetValue(id, out string n) ? n : id.ToString();
+		}
+
+		static int heading = int.MinValue;
+
+		/// <summary>The main camera's heading (its view's yaw, degrees to the nearest 10) when it changes.</summary>
+		internal static void Camera()
+		{
+			var camera = via.SceneManager.MainView.PrimaryCamera;
+			if (camera == null)
+				return;
+			var ahead = -camera.GameObject.Transform.AxisZ;
+			int now = (int)MathF.Round(MathF.Atan2(ahead.x, ahead.z) * 180 / MathF.PI / 10) * 10;
+			if (now != heading && heading != int.MinValue)
+				Write("camera heading", now);
+			heading = now;
 		}
 
 		/// <summary>Sees every call the dispatcher gets and writes those a player would notice.</summary>
@@ -34,9 +49,10 @@ namespace StandIn
 				return;
 			int sep = name.IndexOf("::");
 			string member = name.Substring(sep + 2);
-			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId" || name == "via.gui.Panel::set_PlayState" && Gui.On(self) != ""))
+			bool state = member == "set_PlayState" && (name == "via.gui.Panel::set_PlayState" || name == "via.gui.Control::set_PlayState") && Gui.On(self) != "";
+			if (name.StartsWith("via.gui.") && (member == "set_Message" || member == "set_MessageId" || state))
 			{
-				if (!Dispatcher.Kept(self, name.Remove(sep + 2, 4), out object shown) || !Equals(shown, args[0]))
+				if (!Dispatcher.Kept(self, state ? Gui.PlayState : name.Remove(sep + 2, 4), out object shown) || !Equals(shown, args[0]))
 					Write("gui " + name.Substring(8, sep - 8), (args[0] is Guid id ? MessageName(id) : args[0]) + Gui.On(self));
 			}
 			else if (name.StartsWith("via.wwise.") && (member.StartsWith("trigger") || member.StartsWith("postEvent")))
