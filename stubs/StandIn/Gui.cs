@@ -5,11 +5,11 @@
 // slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
-// trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
+// trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", as many as its asset names; their children
 // typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; a list
 // starts interactive, and in the GUI system's frame an interactive list moves its selection on its input
 // check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
-// scene data: an animation that ends, and the state that follows it); each frame of a running GUI moves its
+// scene data: an animation that ends, and the state that follows it; an element starts in DEFAULT); each frame of a running GUI moves its
 // PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
 // the asset gives no frames plays on (a loop). A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
@@ -72,6 +72,10 @@ namespace StandIn
 			elements[e] = (gui, path);
 			if (e is ScrollList || e is SimpleList)
 				Dispatcher.Keep(e, "via.gui.Control::Interactive", true);
+			if (e is Control)
+				Dispatcher.Keep(e, PlayState, "DEFAULT");
+			if (e is ScrollList list)
+				list.ItemMax = (uint)a.Types.Keys.Count(k => Regex.IsMatch(k, "^" + Regex.Escape(path) + @"/item\d+$"));
 			return a.Made[path] = e;
 		}
 

@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// Jobs 17, 20, 22 and 23 as a player meets them in Chapter0 (one run of the start, its own process): a first
+/// boot into a new game with the pad script tests/scenes/chapter0-play-input.txt and the chapter's content
+/// tests/scenes/chapter0-play.txt, whose flow (a state machine) releases the menus, adds items (AddItem, their
+/// resources loaded from their scene folders), calls the objectives, shows a tutorial and key help, shows two
+/// files, and later moves the inventory into the item box and opens it. Each flow step also holds a harmless
+/// mistake the game's code checks for (an unknown item, a tutorial and a file without a message, an
+/// objective without a target).
+/// </summary>
+public class ChapterJobsTests
+{
+	static readonly Lazy<string> Trace = new Lazy<string>(() =>
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		string seen = StartTests.Run(saves, "3100", Path.Combine(scenes, "chapter0-play-input.txt"), Path.Combine(scenes, "chapter0-play.txt"));
+		Directory.Delete(saves, true);
+		return seen;
+	});
+
+	/// <summary>Job 17: AddItem loads the items' resources and adds two (the unknown one is refused), the inventory
+	/// shows their two icons, and the item box the chapter opens lists them after the box's own entry.</summary>
+	[Fact]
+	public void ItemsAreAddedShownAndMovedToTheItemBox()
+	{
+		string seen = Trace.Value;
+		Assert.Contains("folder: activate Chapter/Chapter0/ItemResources/RemedyS", seen);
+		Assert.Contains("スタック数が0。アイテムの追加がされません。[NoSuchItem]", seen);
+		string inventory = seen.Substring(seen.IndexOf("gui open: InventoryMenu"));
+		Assert.Contains("gui Panel: SIZE1 (main/mode/c_icon/ItemIcon1/item_slot_rotation on InventoryMenu)", inventory);
+		Assert.DoesNotContain("ItemIcon2", inventory);
+		string box = seen.Substring(seen.IndexOf("gui Panel: ITEMBOX (main/mode on InventoryMenu)"));
+		Assert.Contains("gui Text: 1 (main/mode/w_itembox/c_itemlist/item2/m_num on InventoryMenu)", box);
+	}
+
+	/// <summary>Job 20: each file the chapter shows opens with its title and text and closes on Cancel; the files
+	/// tab lists both, and moving down and up the list opens the second and the first again.</summary>
+	[Fact]
+	public void FilesShowAreListedAndOpenAgain()
+	{
+		string seen = Trace.Value;
+		Assert.Contains("gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000011 (main/file/c_file/m_desc on FileMenu)", seen);
+		Assert.Contains("gui close: FileMenu", seen);
+		string tab = seen.Substring(seen.IndexOf("gui Panel: LIST (main on FileMenu)"));
+		Assert.Contains("gui select: main/list/c_itemlist item 1 on FileMenu", tab);
+		string again = tab.Substring(tab.IndexOf("gui select: main/list/c_itemlist item 0 on FileMenu"));
+		Assert.Contains("gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/file/c_file/m_title on FileMenu)", again);
+	}
+
+	/// <summary>Job 22: the objectives CallObjective registered show in the objective window beside the inventory,
+	/// the main one and its sub-objective.</summary>
+	[Fact]
+	public void CalledObjectivesShowInTheObjectiveWindow()
+	{
+		string seen = Trace.Value;
+		Assert.Contains("gui Text: 0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a11 (/main/c_objective/0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a01/main_state/m_name on ObjectiveGUI)", seen);
+		Assert.Contains("gui Text: 0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a12 (/main/c_objective/0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a02/sub_state/m_name on ObjectiveGUI)", seen);
+	}
+
+	/// <summary>Job 23: the tutorial shows its message for its time and closes, one without a message is refused,
+	/// and the key help shows its message.</summary>
+	[Fact]
+	public void TutorialsAndKeyHelpShow()
+	{
+		string seen = Trace.Value;
+		Assert.Contains("gui Text: Tutorial_Resist (c_keyhelp/keyhelp/keyhelp_mes/m_name on TutorialGUI)", seen);
+		Assert.Contains("gui close: TutorialGUI", seen);
+		Assert.Contains("DispTutorial:メッセージIDが設定されていません。", seen);
+		Assert.Contains("gui Text: Tutorial_chair (c_keyhelp/keyhelp/keyhelp_mes/m_name on KeyHelpPlayable)", seen);
+	}
+}
