@@ -3,11 +3,11 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Jobs 17, 20, 22 and 23 as a player meets them in Chapter0 (one run of the start, its own process): a first
+/// Jobs 17, 18, 20, 22 and 23 as a player meets them in Chapter0 (one run of the start, its own process): a first
 /// boot into a new game with the pad script tests/scenes/chapter0-play-input.txt and the chapter's content
 /// tests/scenes/chapter0-play.txt, whose flow (a state machine) releases the menus, adds items (AddItem, their
 /// resources loaded from their scene folders), calls the objectives, shows a tutorial and key help, shows two
-/// files, and later moves the inventory into the item box and opens it. Each flow step also holds a harmless
+/// files, and later moves the inventory into the item box and opens it, and releases a recipe. Each flow step also holds a harmless
 /// mistake the game's code checks for (an unknown item, a tutorial and a file without a message, an
 /// objective without a target).
 /// </summary>
@@ -17,7 +17,7 @@ public class ChapterJobsTests
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
-		string seen = StartTests.Run(saves, "3100", Path.Combine(scenes, "chapter0-play-input.txt"), Path.Combine(scenes, "chapter0-play.txt"));
+		string seen = StartTests.Run(saves, "3400", Path.Combine(scenes, "chapter0-play-input.txt"), Path.Combine(scenes, "chapter0-play.txt"));
 		Directory.Delete(saves, true);
 		return seen;
 	});
@@ -49,6 +49,23 @@ public class ChapterJobsTests
 		Assert.Contains("gui select: main/list/c_itemlist item 1 on FileMenu", tab);
 		string again = tab.Substring(tab.IndexOf("gui select: main/list/c_itemlist item 0 on FileMenu"));
 		Assert.Contains("gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/file/c_file/m_title on FileMenu)", again);
+	}
+
+	/// <summary>Job 18: before any recipe is released the sub-menu has no recipe tab (R1 from the map stays); the
+	/// released recipe shows (DispReleaseCombineRecipe) until Decide; then the sub-menu opens on its layout with
+	/// the recipe tab, which lists the recipe, and Cancel closes it.</summary>
+	[Fact]
+	public void AReleasedRecipeUnlocksItsTabAndShowsInTheDictionary()
+	{
+		string seen = Trace.Value;
+		Assert.DoesNotContain("gui open: PharmacyDictionary", seen.Substring(0, seen.IndexOf("gui Panel: LIST (main on FileMenu)")));
+		string release = seen.Substring(seen.IndexOf("gui open: PharmacyDictionary"));
+		Assert.Contains("gui Panel: FADE_IN (c_result on PharmacyDictionary)", release);
+		Assert.Contains("gui close: PharmacyDictionary", release);
+		string tab = release.Substring(release.IndexOf("gui Panel: DEFAULT (/main/type1 on MultiSubMenu)"));
+		Assert.Contains("gui Panel: SELECT (/main/type1/navi/tab2 on MultiSubMenu)", tab);
+		Assert.Contains("(/c_dictionary/scrolllist/item0/m_item0 on PharmacyDictionary)", tab);
+		Assert.Contains("gui close: MultiSubMenu", tab);
 	}
 
 	/// <summary>Job 22: the objectives CallObjective registered show in the objective window beside the inventory,
