@@ -5,8 +5,8 @@
 // slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
-// trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", as many as its asset names; their children
-// typed by "LIST/item/CHILD" in the asset), a SimpleList the SelectItems its asset names under it; a list
+// trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
+// typed by "LIST/item/CHILD" in the asset; "LIST:ItemMax=N" the rows its asset has), a SimpleList the SelectItems its asset names under it; a list
 // starts interactive, and in the GUI system's frame an interactive list moves its selection on its input
 // check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
 // scene data: an animation that ends, and the state that follows it; an element starts in DEFAULT); each frame of a running GUI moves its
@@ -74,8 +74,8 @@ namespace StandIn
 				Dispatcher.Keep(e, "via.gui.Control::Interactive", true);
 			if (e is Control)
 				Dispatcher.Keep(e, PlayState, "DEFAULT");
-			if (e is ScrollList list)
-				list.ItemMax = (uint)a.Types.Keys.Count(k => Regex.IsMatch(k, "^" + Regex.Escape(path) + @"/item\d+$"));
+			if (e is ScrollList rows && a.Types.TryGetValue(path + ":ItemMax", out string max))
+				rows.ItemMax = uint.Parse(max);
 			return a.Made[path] = e;
 		}
 
