@@ -7,7 +7,7 @@ using Xunit;
 /// boot into a new game with the pad script tests/scenes/chapter0-play-input.txt and the chapter's content
 /// tests/scenes/chapter0-play.txt, whose flow (a state machine) releases the menus, adds items (AddItem, their
 /// resources loaded from their scene folders), calls the objectives, shows a tutorial and key help, shows two
-/// files, and later moves the inventory into the item box and opens it, and releases a recipe. Each flow step also holds a harmless
+/// files, releases a recipe, and later moves the inventory into the item box and opens it. Each flow step also holds a harmless
 /// mistake the game's code checks for (an unknown item, a tutorial and a file without a message, an
 /// objective without a target).
 /// </summary>
@@ -17,24 +17,31 @@ public class ChapterJobsTests
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
-		string seen = StartTests.Run(saves, "3400", Path.Combine(scenes, "chapter0-play-input.txt"), Path.Combine(scenes, "chapter0-play.txt"));
+		string seen = StartTests.Run(saves, "3700", Path.Combine(scenes, "chapter0-play-input.txt"), Path.Combine(scenes, "chapter0-play.txt"));
 		Directory.Delete(saves, true);
 		return seen;
 	});
 
 	/// <summary>Job 17: AddItem loads the items' resources and adds two (the unknown one is refused), the inventory
-	/// shows their two icons, and the item box the chapter opens lists them after the box's own entry.</summary>
+	/// shows their two icons; once the recipe is released, the first item's menu combines it with the second
+	/// (the result's resource loaded for it) into one item, and the item box the chapter opens lists that one
+	/// after the box's own entry.</summary>
 	[Fact]
-	public void ItemsAreAddedShownAndMovedToTheItemBox()
+	public void ItemsAreAddedShownCombinedAndMovedToTheItemBox()
 	{
 		string seen = Trace.Value;
-		Assert.Contains("folder: activate Chapter/Chapter0/ItemResources/RemedyS", seen);
+		Assert.Contains("folder: activate Chapter/Chapter0/ItemResources/Herb", seen);
 		Assert.Contains("スタック数が0。アイテムの追加がされません。[NoSuchItem]", seen);
 		string inventory = seen.Substring(seen.IndexOf("gui open: InventoryMenu"));
 		Assert.Contains("gui Panel: SIZE1 (main/mode/c_icon/ItemIcon1/item_slot_rotation on InventoryMenu)", inventory);
 		Assert.DoesNotContain("ItemIcon2", inventory);
+		string combine = seen.Substring(seen.IndexOf("gui Panel: SELECT_COMBINE (main/mode/c_icon/ItemIcon0/item_panel_rotation/item_btn on InventoryMenu)"));
+		Assert.Contains("folder: activate Chapter/Chapter0/ItemResources/RemedyS", combine);
+		string combined = combine.Substring(combine.IndexOf("gui Panel: SELECT_COMBINE (main/mode/c_icon/ItemIcon1/item_panel_rotation/item_btn on InventoryMenu)"));
+		Assert.Contains("gui Panel: FADE_OUT (main/mode/c_combine on InventoryMenu)", combined);
 		string box = seen.Substring(seen.IndexOf("gui Panel: ITEMBOX (main/mode on InventoryMenu)"));
-		Assert.Contains("gui Text: 1 (main/mode/w_itembox/c_itemlist/item2/m_num on InventoryMenu)", box);
+		Assert.Contains("gui Text: 1 (main/mode/w_itembox/c_itemlist/item1/m_num on InventoryMenu)", box);
+		Assert.DoesNotContain("gui Text: 1 (main/mode/w_itembox/c_itemlist/item2/m_num on InventoryMenu)", box);
 	}
 
 	/// <summary>Job 20: each file the chapter shows opens with its title and text and closes on Cancel; the files
