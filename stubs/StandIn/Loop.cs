@@ -1,7 +1,7 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, calls the main
 // scene's OnUpdate, then calls onLoad, awake, onEnable, start, update and lateUpdate of every
 // enabled Behavior on a running GameObject, in the order of via.attribute.UpdateOrderAttribute
-// (lowest first, 0 when absent), then the frame's contacts (Physics.cs); a behaviour created
+// (lowest first, 0 when absent; onLoad and awake of objects in scene folders after the others), then the frame's contacts (Physics.cs); a behaviour created
 // during a frame is awoken the next frame, before its start, but one of an instantiated prefab is
 // loaded and awoken before instantiate returns (Wake). Then the GUI system's frame (Gui.cs) runs, and after it what the engine
 // finishes a frame later (Later). onDisable when a behaviour stops running, and onDisable,
@@ -44,7 +44,8 @@ namespace StandIn
 			{
 				Fault("via.Scene::OnUpdate", e);
 			}
-			var running = Running();
+			// a scene folder is a sub-scene that loads after the scene holding it: its objects load and awake after that scene's
+			var running = Running().OrderBy(World.InFolder).ToList();
 			foreach (var b in running)
 				Call(b, p => !p.Loaded, p => p.Loaded = true, b.onLoad, "onLoad");
 			foreach (var b in running)

@@ -146,6 +146,13 @@ namespace StandIn
 				return parts.TryGetValue(c, out var p) ? p : null;
 		}
 
+		/// <summary>Whether a component's object is in a scene folder: a sub-scene the engine loads after the scene that holds it.</summary>
+		internal static bool InFolder(Component c)
+		{
+			lock (gate)
+				return parts.TryGetValue(c, out var p) && nodes.TryGetValue(p.Owner, out var n) && n.Folder != null;
+		}
+
 		static bool Updates(GameObject go, Node n)
 		{
 			if (!n.Alive || !Dispatcher.Get(go, "via.GameObject::UpdateSelf", true))
