@@ -79,13 +79,14 @@ public class StartTests
 	}
 
 	/// <summary>Chapter0's menus from the pad (tests/chapter0-menus.txt), its player placed by the scene file
-	/// tests/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
+	/// tests/chapter0-player.txt and its flow by tests/scenes/c00flow.txt: pause opens and Cancel closes it, its Option opens the options, the
 	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
 	/// switch to the files tab.</summary>
-	[Fact(Skip = "every chapter jump freezes menu opening until the chapter's flow (a state machine) releases it: issue 16 item 7, on issue 17's state machines")]
+	[Fact(Skip = "the chapter's flow (tests/scenes/c00flow.txt) now releases the menus; InventoryMenu still throws on an empty item box (InventoryItemBox.setActive: no SelectedItem), job 17")]
 	public void ChapterMenusOpenFromThePad()
 	{
-		string seen = Run(Directory.CreateTempSubdirectory("saves").FullName, "3400", "chapter0-menus.txt", "chapter0-player.txt");
+		string seen = Run(Directory.CreateTempSubdirectory("saves").FullName, "3400", "chapter0-menus.txt", "chapter0-player.txt",
+			Path.Combine("scenes", "c00flow.txt"));
 
 		Assert.Contains("gui open: PauseMenu", seen);
 		Assert.Contains("gui close: PauseMenu", seen);
