@@ -3,9 +3,9 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 4 and 6 as a player runs them: the start from a first boot into Chapter0 with the pad scripts and
-/// the chapter's scene files under tests/scenes (its player, its main flow that releases the menus and
-/// auto-saves, a danger that ends the game), each run a process of its own.
+/// Jobs 1 and 4 as a player runs them: the start from a first boot into Chapter0 with the pad scripts and
+/// the chapter's scene files under tests/scenes (its player and main flow, its auto-save, a danger that ends
+/// the game), each run a process of its own.
 /// </summary>
 public class FlowTests
 {
@@ -16,8 +16,8 @@ public class FlowTests
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		var args = new string[scenes.Length + 3];
 		args[0] = frames;
-		args[1] = Scene(input);
-		args[2] = Path.Combine(AppContext.BaseDirectory, "chapter0-player.txt");
+		args[1] = File.Exists(Scene(input)) ? Scene(input) : Path.Combine(AppContext.BaseDirectory, input);
+		args[2] = Scene("chapter0-player.txt");
 		for (int i = 0; i < scenes.Length; i++)
 			args[i + 3] = Scene(scenes[i]);
 		string seen = StartTests.Run(saves, args);
@@ -44,7 +44,7 @@ public class FlowTests
 	[Fact]
 	public void PauseMenuRestartsLoadsOpensOptionsAndQuitsToTheTitle()
 	{
-		string seen = Run("3500", "pause-input.txt", "c00flow.txt");
+		string seen = Run("3500", "pause-input.txt", "c00autosave.txt");
 
 		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "save: slot 0", "gui open: PauseMenu",
 			"Menu_Pause_RestartConfirm", "gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu", "load: slot 0",
@@ -59,7 +59,7 @@ public class FlowTests
 	[Fact]
 	public void GameOverRetriesFromTheAutoSaveOrQuitsToTheTitle()
 	{
-		string seen = Run("3200", "gameover-input.txt", "c00flow.txt", "c00gameover.txt");
+		string seen = Run("3200", "gameover-input.txt", "c00autosave.txt", "c00gameover.txt");
 
 		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "save: slot 0", "gui open: GameOverScreen",
 			"gui close: GameOverScreen", "load: slot 0", "folder: activate Chapter/Chapter0",
@@ -67,5 +67,17 @@ public class FlowTests
 			"gui open: CutinMenu", "gui close: GameOverScreen", "folder: deactivate Chapter/Chapter0", "folder: activate MainMenu");
 		Assert.Contains("gui open: TitleScreen", after);
 		Assert.DoesNotContain("load: slot", after);
+	}
+
+	/// <summary>Job 1: a new game goes into Chapter0, whose state machine jumps to Chapter 4 (fsm/ChapterJump); its last
+	/// flow's end clears the game, which saves the system data and returns to the title.</summary>
+	[Fact]
+	public void ANewGameJumpsToAChapterWhoseClearReturnsToTheTitle()
+	{
+		string seen = Run("2300", "newgame.txt", "c00jump.txt", "c04clear.txt");
+
+		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "folder: deactivate Chapter/Chapter0",
+			"folder: activate Chapter/Chapter4", "save: slot -1", "folder: deactivate Chapter/Chapter4", "folder: activate MainMenu");
+		Assert.Contains("gui open: TitleScreen", after);
 	}
 }

@@ -7,7 +7,7 @@
 //       ++ Actions CLASS [FIELD=VALUE ...]      a via.fsm.Action subclass
 //       ++ Transitions To=STATE                 taken when all its conditions hold
 //         +++ Conditions CLASS [FIELD=VALUE ...] a via.fsm.Condition subclass
-// Each frame (Loop.cs) every enabled, executing Fsm on a running GameObject takes a requested state
+// Each frame (Loop.cs) but while via.fsm.FsmManager.setPause(true) holds them, every enabled, executing Fsm on a running GameObject takes a requested state
 // (setCurrentState, restart) or, the first time, its first state (core 0; another core, a motion
 // fsm's layer, has a state only when one is asked for): the state's actions get
 // prestart(ActionArg), then start; otherwise its actions not yet ended get preupdate, then update
@@ -73,6 +73,7 @@ namespace StandIn
 		}
 
 		static readonly Dictionary<object, Machine> machines = new Dictionary<object, Machine>(ReferenceEqualityComparer.Instance);
+		static bool paused;
 		static readonly Dictionary<object, Run> runs = new Dictionary<object, Run>(ReferenceEqualityComparer.Instance);
 
 		static Machine Of(object fsm)
@@ -94,6 +95,8 @@ namespace StandIn
 		/// <summary>Steps every enabled state machine of the running GameObjects, once a frame.</summary>
 		public static void Frame()
 		{
+			if (paused)
+				return;
 			var running = World.Objects.SelectMany(World.Running).OfType<Fsm>().ToList();
 			foreach (var fsm in running)
 				if (Dispatcher.Get(fsm, "via.fsm.Fsm::Enabled", true) && !Dispatcher.Get(fsm, "via.fsm.Fsm::Paused", false))
@@ -273,6 +276,7 @@ namespace StandIn
 		internal static void Register()
 		{
 			const string f = "via.fsm.Fsm::";
+			Dispatcher.On("via.fsm.FsmManager::setPause", (self, a) => paused = a.Length == 1 ? (bool)a[0] : paused);
 			Dispatcher.On(f + "get_States", (self, a) => Of(self).States);
 			Dispatcher.On(f + "get_Enabled", (self, a) => Dispatcher.Get(self, f + "Enabled", true));
 			Dispatcher.On(f + "getCurrentState", (self, a) => Of(self).Core(CoreArg(a, 0)).State?.Name ?? "");
