@@ -7,8 +7,8 @@
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
 // typed by "LIST/item/CHILD" in the asset; "LIST:ItemMax=N" the rows its asset has), a SimpleList the SelectItems its asset names under it; a list
-// starts interactive, and in the GUI system's frame an interactive list moves its selection on its input
-// check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
+// starts interactive and focused (UseFocus), and in the GUI system's frame an interactive, focused list moves its
+// selection on its input check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
 // scene data: an animation that ends, and the state that follows it); each frame of a running GUI moves its
 // PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
 // the asset gives no frames plays on (a loop). A control's duplicate is a new
@@ -72,6 +72,8 @@ namespace StandIn
 			elements[e] = (gui, path);
 			if (e is ScrollList || e is SimpleList)
 				Dispatcher.Keep(e, "via.gui.Control::Interactive", true);
+			if (e is ScrollList || e is SimpleList)
+				Dispatcher.Keep(e, $"via.gui.{name}::UseFocus", true);
 			if (e is ScrollList rows && a.Types.TryGetValue(path + ":ItemMax", out string max))
 				rows.ItemMax = uint.Parse(max);
 			return a.Made[path] = e;
@@ -170,7 +172,7 @@ namespace StandIn
 
 		static void Move(Control list, GUI gui, string path, int count, bool loop, int at, Action<int> select, Func<ListInputDirection, bool?> check, Action changed)
 		{
-			if (!list.Interactive || !gui.Enabled || gui.GameObject?.Update != true || count == 0)
+			if (!list.Interactive || !Dispatcher.Get(list, $"via.gui.{list.GetType().Name}::UseFocus", true) || !gui.Enabled || gui.GameObject?.Update != true || count == 0)
 				return;
 			Func<ListInputDirection, bool> asked = d => check(d) ?? GUISystem.DefaultListInputCheckEvent?.Invoke(d) ?? false;
 			int step = asked(ListInputDirection.Down) ? 1 : asked(ListInputDirection.Up) ? -1 : 0;
