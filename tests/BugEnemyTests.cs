@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>
+/// The enemies' tests: a family's scene (tests/scenes) placed after the boot scene with the world of
+/// tests/scenes/foes.txt (the managers and the player), run through the stand-in's loop.
+/// </summary>
+static class Foe
+{
+	const BindingFlags Inner = BindingFlags.Instance | BindingFlags.NonPublic;
+	static int faults;
+
+	/// <summary>Loads the boot scene, the world and a family's scene; answers the scene's first object (the enemy).</summary>
+	public static GameObject Place(string scene)
+	{
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "foes.txt"));
+		faults = Loop.Faults.Count;
+		return SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", scene))[0];
+	}
+
+	public static GameObject Player { get { return SceneManager.MainScene.findGameObject("Pl0000"); } }
+
+	/// <summary>Runs frames with the player that far ahead of the enemy.</summary>
+	public static void Run(int frames, float distance = float.NaN)
+	{
+		if (!float.IsNaN(distance))
+			Player.Transform.Position = new vec3(0, 0, distance);
+		for (int i = 0; i < frames; i++)
+		{
+			Loop.Frame();
+			if (Environment.GetEnvironmentVariable("FOE_PROBE") != null)
+				Console.Error.WriteLine($"{i} {Probe()}");
+		}
+	}
+
+	public static Func<string> Probe = () => "";
+
+	/// <summary>The think's active goal and the active sub-goals under it, by class name ("Discovery/Battle").</summary>
+	public static string Goals(object think)
+	{
+		var names = new System.Collections.Generic.List<string>();
+		var updater = typeof(app.AI.ThinkBase).GetField("GoalUpdater", Inner).GetValue(think) as app.AI.GoalUpdater;
+		for (var goal = updater?.activeGoal; goal != null; goal = (typeof(app.AI.Goal).GetField("SubGoalUpdater", Inner).GetValue(goal) as app.AI.GoalUpdater)?.activeGoal)
+			names.Add(goal.GetType().Name);
+		return string.Join("/", names);
+	}
+
+	public static string Action(GameObject em)
+	{
+		return em.getComponent<CommandActionController>().currentAction?.GetType().Name;
+	}
+
+	/// <summary>The player hits the enemy for an amount and two frames pass; answers its health.</summary>
+	public static float Hit(GameObject em, float amount)
+	{
+		var damage = em.getComponent<DamageController>();
+		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, Player, em));
+		Run(2);
+		return damage.health;
+	}
+
+	/// <summary>No behaviour threw since the scene was placed.</summary>
+	public static void NoFaults()
+	{
+		Assert.Equal(Array.Empty<string>(), Loop.Faults.Skip(faults).ToArray());
+	}
+}
+
+/// <summary>Jobs 68–73: the bug families.</summary>
+public class BugEnemyTests
+{
+	/// <summary>Job 68: Em5400, set on the ground and not to lose its target by its own fsm action, waits while the
+	/// player is far, takes it for its target near and goes to battle; a hit plays its damage, a lethal one
+	/// kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5400()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5400.txt");
+		var think = em.getComponent<Em5400Think>();
+		Foe.Run(60, 30);
+		Assert.Equal(app.Em5400.ThinkState.NoLostPlayer, think.currentThinkState);
+		Assert.StartsWith("UnDiscovery/GroundWait", Foe.Goals(think));
+		Assert.Null(think.Target);
+		Foe.Run(120, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.StartsWith("Discovery/Battle", Foe.Goals(think));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal("Damage", Foe.Action(em));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(em.getComponent<Em5400Status>().IsDead);
+		Assert.Equal("Dead/Action", Foe.Goals(think));
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Assert.Equal("Dead", Foe.Action(em));
+		Foe.NoFaults();
+	}
+}
