@@ -104,4 +104,32 @@ public class BugEnemyTests
 		Assert.Equal("Dead", Foe.Action(em));
 		Foe.NoFaults();
 	}
+
+	/// <summary>Job 69: Em5510, its think state set by its own fsm action, idles while the player is far (its
+	/// UnDiscovery's idle action, added now), takes it near and goes to Discovery, whose interval leads to a
+	/// generation; a hit plays its damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5510()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5510.txt");
+		var think = em.getComponent<Em5510Think>();
+		Foe.Run(60, 30);
+		Assert.Equal("UnDiscovery/Action", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Assert.Null(think.Target);
+		Foe.Run(70, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.StartsWith("Discovery", Foe.Goals(think));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal("Damage", Foe.Action(em));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(em.getComponent<Em5510Status>().IsDead);
+		Assert.StartsWith("Dead", Foe.Goals(think));
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Assert.Equal("Dead", Foe.Action(em));
+		Foe.NoFaults();
+	}
 }

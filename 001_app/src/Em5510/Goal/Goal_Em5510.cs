@@ -54,6 +54,7 @@ namespace app.Em5510.Goal
             // This action is built but never added to a goal updater, so it never runs.
             app.AI.CommonGoal.Action idleAction = new app.AI.CommonGoal.Action();
             idleAction.ActionCode = new ActionCode((int)Em5510.Action.ActionNo.Idle);
+            this.SubGoalUpdater.addBasicGoal(idleAction);
         }
         protected override bool processOwn()
         {
