@@ -67,6 +67,20 @@ static class Foe
 		return damage.health;
 	}
 
+	/// <summary>From full health 100: a hit of 40 leaves 60 and plays the damage action, a lethal one kills (the
+	/// status says so), a hit on the dead one takes nothing and it stays in its dead action; then no behaviour threw.</summary>
+	public static void HitKillHitDead(GameObject em, Func<bool> dead, string damage = "Damage", string killed = "Dead")
+	{
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Hit(em, 40));
+		Assert.Equal(damage, Action(em));
+		Assert.Equal(0, Hit(em, 100));
+		Assert.True(dead());
+		Assert.Equal(0, Hit(em, 10));
+		Assert.Equal(killed, Action(em));
+		NoFaults();
+	}
+
 	/// <summary>No behaviour threw since the scene was placed.</summary>
 	public static void NoFaults()
 	{
@@ -94,15 +108,8 @@ public class BugEnemyTests
 		Foe.Run(120, 3);
 		Assert.Same(Foe.Player, think.Target);
 		Assert.StartsWith("Discovery/Battle", Foe.Goals(think));
-		em.getComponent<DamageController>().setHealth(100, 100);
-		Assert.Equal(60, Foe.Hit(em, 40));
-		Assert.Equal("Damage", Foe.Action(em));
-		Assert.Equal(0, Foe.Hit(em, 100));
-		Assert.True(em.getComponent<Em5400Status>().IsDead);
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5400Status>().IsDead);
 		Assert.Equal("Dead/Action", Foe.Goals(think));
-		Assert.Equal(0, Foe.Hit(em, 10));
-		Assert.Equal("Dead", Foe.Action(em));
-		Foe.NoFaults();
 	}
 
 	/// <summary>Job 69: Em5510, its think state set by its own fsm action, idles while the player is far (its
@@ -122,14 +129,48 @@ public class BugEnemyTests
 		Foe.Run(70, 3);
 		Assert.Same(Foe.Player, think.Target);
 		Assert.StartsWith("Discovery", Foe.Goals(think));
-		em.getComponent<DamageController>().setHealth(100, 100);
-		Assert.Equal(60, Foe.Hit(em, 40));
-		Assert.Equal("Damage", Foe.Action(em));
-		Assert.Equal(0, Foe.Hit(em, 100));
-		Assert.True(em.getComponent<Em5510Status>().IsDead);
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5510Status>().IsDead);
 		Assert.StartsWith("Dead", Foe.Goals(think));
-		Assert.Equal(0, Foe.Hit(em, 10));
-		Assert.Equal("Dead", Foe.Action(em));
-		Foe.NoFaults();
+	}
+
+	/// <summary>Job 71: Em5540, its think state set by its own fsm action, holds the player for its target and
+	/// waits while it is far, attacks it near behind; a hit plays its damage (a single part's hit threw), a lethal
+	/// one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5540()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5540.txt");
+		var think = em.getComponent<Em5540Think>();
+		Foe.Run(60, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Discovery", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(30, -1.5f);
+		Assert.Equal("Discovery/Attack/Action", Foe.Goals(think));
+		Assert.Equal("Attack", Foe.Action(em));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5540Status>().IsDead);
+		Assert.Equal("Dead/Action", Foe.Goals(think));
+	}
+
+	/// <summary>Job 72: Em5552 holds the player for its target and waits while it is far, attacks it near ahead; a
+	/// hit plays its damage (a single part's hit threw), a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5552()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5552.txt");
+		var think = em.getComponent<Em5552Think>();
+		Foe.Run(60, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Discovery", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(30, 1.5f);
+		Assert.Equal("Discovery/Attack/Action", Foe.Goals(think));
+		Assert.Equal("Attack", Foe.Action(em));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5552Status>().IsDead);
+		Assert.Equal("Dead/Action", Foe.Goals(think));
 	}
 }

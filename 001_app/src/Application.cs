@@ -20,7 +20,7 @@ namespace app
 		public System.Collections.Generic.List<app.EnemyResistParameter.EnemyResistParts> damagePartsList
 		{
 		    get;set;
-		}
+		} = new System.Collections.Generic.List<app.EnemyResistParameter.EnemyResistParts>();
 
 		public override bool isForbidDamageReaction
 		{

@@ -36,7 +36,7 @@ namespace app
             }
         }
 
-        public List<EnemyResistParameter.EnemyResistParts> damagePartsList { get; set; }
+        public List<EnemyResistParameter.EnemyResistParts> damagePartsList { get; set; } = new List<EnemyResistParameter.EnemyResistParts>();
 
         public override bool isForbidDamageReaction
         {
@@ -162,7 +162,7 @@ namespace app
         protected override void requestDamageAction(ResistResultSet resultSet)
         {
             base.requestDamageAction(resultSet);
-            // This adds without a duplicate check and relies on damagePartsList already existing.
+            // This adds without a duplicate check.
             damagePartsList.Add(resultSet.resistParts);
 
             ActionCode actionCode = new ActionCode(2);
