@@ -173,4 +173,23 @@ public class BugEnemyTests
 		Foe.HitKillHitDead(em, () => em.getComponent<Em5552Status>().IsDead);
 		Assert.Equal("Dead/Action", Foe.Goals(think));
 	}
+
+	/// <summary>Job 73: Em5570, its think state set by its own fsm action, builds its orbiting bugs from the follow
+	/// prefabs and idles with no target; a hit makes the player its target and plays its damage, a lethal one kills
+	/// it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5570()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5570.txt");
+		var think = em.getComponent<Em5570Think>();
+		Foe.Run(60, 30);
+		Assert.Equal(9, SceneManager.MainScene.findComponents<Em5570FollowBug>().Length);
+		Assert.Null(think.Target);
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5570Status>().IsDead);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Dead/ActionWithStick", Foe.Goals(think));
+	}
 }
