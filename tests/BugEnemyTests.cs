@@ -1,0 +1,195 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>
+/// The enemies' tests: a family's scene (tests/scenes) placed after the boot scene with the world of
+/// tests/scenes/foes.txt (the managers and the player), run through the stand-in's loop.
+/// </summary>
+static class Foe
+{
+	const BindingFlags Inner = BindingFlags.Instance | BindingFlags.NonPublic;
+	static int faults;
+
+	/// <summary>Loads the boot scene, the world and a family's scene; answers the scene's first object (the enemy).</summary>
+	public static GameObject Place(string scene)
+	{
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "foes.txt"));
+		faults = Loop.Faults.Count;
+		return SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", scene))[0];
+	}
+
+	public static GameObject Player { get { return SceneManager.MainScene.findGameObject("Pl0000"); } }
+
+	/// <summary>Runs frames with the player that far ahead of the enemy.</summary>
+	public static void Run(int frames, float distance = float.NaN)
+	{
+		if (!float.IsNaN(distance))
+			Player.Transform.Position = new vec3(0, 0, distance);
+		for (int i = 0; i < frames; i++)
+		{
+			Loop.Frame();
+			if (Environment.GetEnvironmentVariable("FOE_PROBE") != null)
+				Console.Error.WriteLine($"{i} {Probe()}");
+		}
+	}
+
+	public static Func<string> Probe = () => "";
+
+	/// <summary>The think's active goal and the active sub-goals under it, by class name ("Discovery/Battle").</summary>
+	public static string Goals(object think)
+	{
+		var names = new System.Collections.Generic.List<string>();
+		var updater = typeof(app.AI.ThinkBase).GetField("GoalUpdater", Inner).GetValue(think) as app.AI.GoalUpdater;
+		for (var goal = updater?.activeGoal; goal != null; goal = (typeof(app.AI.Goal).GetField("SubGoalUpdater", Inner).GetValue(goal) as app.AI.GoalUpdater)?.activeGoal)
+			names.Add(goal.GetType().Name);
+		return string.Join("/", names);
+	}
+
+	public static string Action(GameObject em)
+	{
+		return em.getComponent<CommandActionController>().currentAction?.GetType().Name;
+	}
+
+	/// <summary>The player hits the enemy for an amount and two frames pass; answers its health.</summary>
+	public static float Hit(GameObject em, float amount)
+	{
+		var damage = em.getComponent<DamageController>();
+		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, Player, em));
+		Run(2);
+		return damage.health;
+	}
+
+	/// <summary>From full health 100: a hit of 40 leaves 60 and plays the damage action, a lethal one kills (the
+	/// status says so), a hit on the dead one takes nothing and it stays in its dead action; then no behaviour threw.</summary>
+	public static void HitKillHitDead(GameObject em, Func<bool> dead, string damage = "Damage", string killed = "Dead")
+	{
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Hit(em, 40));
+		Assert.Equal(damage, Action(em));
+		Assert.Equal(0, Hit(em, 100));
+		Assert.True(dead());
+		Assert.Equal(0, Hit(em, 10));
+		Assert.Equal(killed, Action(em));
+		NoFaults();
+	}
+
+	/// <summary>No behaviour threw since the scene was placed.</summary>
+	public static void NoFaults()
+	{
+		Assert.Equal(Array.Empty<string>(), Loop.Faults.Skip(faults).ToArray());
+	}
+}
+
+/// <summary>Jobs 68–73: the bug families.</summary>
+public class BugEnemyTests
+{
+	/// <summary>Job 68: Em5400, set on the ground and not to lose its target by its own fsm action, waits while the
+	/// player is far, takes it for its target near and goes to battle; a hit plays its damage, a lethal one
+	/// kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5400()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5400.txt");
+		var think = em.getComponent<Em5400Think>();
+		Foe.Run(60, 30);
+		Assert.Equal(app.Em5400.ThinkState.NoLostPlayer, think.currentThinkState);
+		Assert.StartsWith("UnDiscovery/GroundWait", Foe.Goals(think));
+		Assert.Null(think.Target);
+		Foe.Run(120, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.StartsWith("Discovery/Battle", Foe.Goals(think));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5400Status>().IsDead);
+		Assert.Equal("Dead/Action", Foe.Goals(think));
+	}
+
+	/// <summary>Job 69: Em5510, its think state set by its own fsm action, idles while the player is far (its
+	/// UnDiscovery's idle action, added now), takes it near and goes to Discovery, whose interval leads to a
+	/// generation; a hit plays its damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5510()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5510.txt");
+		var think = em.getComponent<Em5510Think>();
+		Foe.Run(60, 30);
+		Assert.Equal("UnDiscovery/Action", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Assert.Null(think.Target);
+		Foe.Run(70, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.StartsWith("Discovery", Foe.Goals(think));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5510Status>().IsDead);
+		Assert.StartsWith("Dead", Foe.Goals(think));
+	}
+
+	/// <summary>Job 71: Em5540, its think state set by its own fsm action, holds the player for its target and
+	/// waits while it is far, attacks it near behind; a hit plays its damage (a single part's hit threw), a lethal
+	/// one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5540()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5540.txt");
+		var think = em.getComponent<Em5540Think>();
+		Foe.Run(60, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Discovery", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(30, -1.5f);
+		Assert.Equal("Discovery/Attack/Action", Foe.Goals(think));
+		Assert.Equal("Attack", Foe.Action(em));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5540Status>().IsDead);
+		Assert.Equal("Dead/Action", Foe.Goals(think));
+	}
+
+	/// <summary>Job 72: Em5552 holds the player for its target and waits while it is far, attacks it near ahead; a
+	/// hit plays its damage (a single part's hit threw), a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5552()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5552.txt");
+		var think = em.getComponent<Em5552Think>();
+		Foe.Run(60, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Discovery", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(30, 1.5f);
+		Assert.Equal("Discovery/Attack/Action", Foe.Goals(think));
+		Assert.Equal("Attack", Foe.Action(em));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5552Status>().IsDead);
+		Assert.Equal("Dead/Action", Foe.Goals(think));
+	}
+
+	/// <summary>Job 73: Em5570, its think state set by its own fsm action, builds its orbiting bugs from the follow
+	/// prefabs and idles with no target; a hit makes the player its target and plays its damage, a lethal one kills
+	/// it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5570()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5570.txt");
+		var think = em.getComponent<Em5570Think>();
+		Foe.Run(60, 30);
+		Assert.Equal(9, SceneManager.MainScene.findComponents<Em5570FollowBug>().Length);
+		Assert.Null(think.Target);
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5570Status>().IsDead);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Dead/ActionWithStick", Foe.Goals(think));
+	}
+}
