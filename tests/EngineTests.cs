@@ -37,6 +37,31 @@ public class EngineTests
 	}
 
 	[Fact]
+	public void MotionPlayWaitsForTheMotionsEnd()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var swinger = Load("motionplay.txt");
+		var fsm = (via.fsm.Fsm)Array.Find(swinger.Components, c => c.GetType() == typeof(via.fsm.Fsm));
+		var layer = app.MotionExtension.getLayerApp(swinger.getComponent<via.motion.Motion>(), 0);
+
+		for (int i = 0; i < 20; i++)
+			Loop.Frame();
+		string playing = fsm.getCurrentState(0);
+		float frame = layer.Frame;
+		for (int i = 0; i < 20; i++)
+			Loop.Frame();
+
+		Assert.Equal("Play", playing);
+		Assert.InRange(frame, 15f, 20f);
+		Assert.Equal(20u, layer.MotionID);
+		Assert.Equal(30f, layer.Frame);
+		Assert.Equal("Done", fsm.getCurrentState(0));
+	}
+
+	[Fact]
 	public void VisionBeaconFollowsTheHeadJoint()
 	{
 		if (Isolated.Elsewhere())

@@ -46,6 +46,7 @@ namespace StandIn
 			public Machine Machine;
 			public via.fsm.Action Action;
 			public ActionArg Arg;
+			public uint Core;
 			public bool Done, Failed;
 		}
 
@@ -152,7 +153,7 @@ namespace StandIn
 				c.clearCondition(Arg(new ContentArg(), m));
 			foreach (var action in next.Actions)
 			{
-				var run = new Run { Machine = m, Action = action, Arg = Arg(new ActionArg(), m) };
+				var run = new Run { Machine = m, Action = action, Arg = Arg(new ActionArg(), m), Core = m.Cores.First(p => p.Value == core).Key };
 				lock (runs)
 					runs[run.Arg] = run;
 				core.Runs.Add(run);
@@ -223,6 +224,12 @@ namespace StandIn
 				Enter(m, c, Find(m, name));
 			else
 				c.Request = name;
+		}
+
+		/// <summary>The core (a motion fsm's layer) whose state runs the action of this argument.</summary>
+		public static uint CoreOf(ActionArg arg)
+		{
+			return RunOf(arg)?.Core ?? 0;
 		}
 
 		static string NameOf(Machine m, uint id)

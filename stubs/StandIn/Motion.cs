@@ -5,7 +5,16 @@
 // motion plays it from the start frame at its Speed, a frame a frame of the clock, and keeps its
 // motion's bank, id and start frame. A via.motion.DummySkeleton keeps its joint name table (scene
 // data: `+ NameTbl NAME` lines), which World.cs makes the object's joints of.
+// A Motion's motions are its motion banks' (engine data): a scene file gives them as `+ Motions`
+// items of the Motion component, a via.motion.MotionInfo each (BankID=, MotionID=, MotionEndFrame=,
+// MotionName=, [WrapMode=], [MotionType=, NORMAL when not given]) with its tags as `++ Tags NAME`
+// lines (its TagHash is the first's hash). getMotionInfo answers from them; a layer playing one
+// stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
+// Motion's TransitionEvent gets Begin and End for the layer the frame after the change. A motion
+// fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer.
 using System.Collections.Generic;
+using System.Linq;
+using via;
 using via.motion;
 
 namespace StandIn
@@ -16,6 +25,100 @@ namespace StandIn
 		{
 			public float Start;
 			public uint From;
+			public MotionInfo Info;
+		}
+
+		static readonly Dictionary<object, List<MotionInfo>> motions = new Dictionary<object, List<MotionInfo>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, List<string>> tags = new Dictionary<object, List<string>>(ReferenceEqualityComparer.Instance);
+
+		static List<T> ListOf<T>(Dictionary<object, List<T>> table, object key)
+		{
+			lock (table)
+			{
+				if (!table.TryGetValue(key, out var list))
+					table[key] = list = new List<T>();
+				return list;
+			}
+		}
+
+		static MotionInfo Find(object motion, uint bank, uint id)
+		{
+			return motion == null ? null : ListOf(motions, motion).FirstOrDefault(m => m.BankID == bank && m.MotionID == id);
+		}
+
+		/// <summary>Copies a motion of the scene data into the info the game asked with.</summary>
+		static bool Fill(MotionInfo from, MotionInfo dest)
+		{
+			if (from == null || dest == null)
+				return false;
+			const string mi = "via.motion.MotionInfo::";
+			foreach (string p in new[] { "BankID", "MotionID", "MotionEndFrame", "MotionName", "WrapMode" })
+				if (Dispatcher.Kept(from, mi + p, out object v))
+					Dispatcher.Keep(dest, mi + p, v);
+			Dispatcher.Keep(dest, mi + "MotionType", from.MotionType);
+			Dispatcher.Keep(dest, mi + "TagHash", from.TagHash);
+			return true;
+		}
+
+		/// <summary>The Motion whose layer (public or private) this is, and the layer's number.</summary>
+		static (object, uint) Owner(object layer)
+		{
+			foreach (var table in new[] { layers, privates })
+				lock (table)
+					foreach (var pair in table)
+						lock (pair.Value)
+							if (pair.Value.IndexOf((TreeLayer)layer) is int i && i >= 0)
+								return (pair.Key, (uint)i);
+			return (null, 0);
+		}
+
+		static MotionInfo InfoOf(object layer)
+		{
+			lock (plays)
+				return plays.TryGetValue(layer, out var p) ? p.Info : null;
+		}
+
+		static WrapMode Wrap(object layer)
+		{
+			return Dispatcher.Get(layer, "via.motion.TreeLayer::WrapMode", InfoOf(layer)?.WrapMode ?? WrapMode.Default);
+		}
+
+		static float Raw(object layer)
+		{
+			Play p;
+			lock (plays)
+				if (!plays.TryGetValue(layer, out p))
+					return Dispatcher.Get(layer, "via.motion.TreeLayer::Frame", 0f);
+			return p.Start + (Clock.Frame - p.From) * Dispatcher.Get(layer, "via.motion.TreeLayer::Speed", 1f);
+		}
+
+		static float End(object layer)
+		{
+			return InfoOf(layer)?.MotionEndFrame ?? Dispatcher.Get(layer, "via.motion.TreeLayer::EndFrame", 0f);
+		}
+
+		static bool AtEnd(object layer)
+		{
+			return InfoOf(layer) != null && Wrap(layer) != WrapMode.Loop && Raw(layer) >= End(layer);
+		}
+
+		/// <summary>The state's motion (its ActionPlayMotion's) on the Motion beside the motion fsm.</summary>
+		static bool StateInfo(object fsm, string state, MotionInfo dest)
+		{
+			var states = Dispatcher.Call<List<StateMachines.State>>("via.fsm.Fsm::get_States", fsm, new object[0]);
+			var play = states?.FirstOrDefault(s => s.Name == state)?.Actions.OfType<ActionPlayMotion>().FirstOrDefault();
+			var motion = ((via.Component)fsm).GameObject?.getComponent<Motion>();
+			return play != null && Fill(Find(motion, play.BankID, play.MotionID), dest);
+		}
+
+		static void Transition(object motion, uint no)
+		{
+			Loop.Later(() =>
+			{
+				var handler = Dispatcher.Get<void__u32__via_motion_TransitionState_>(motion, "via.motion.Motion::TransitionEvent", null);
+				handler?.Invoke(no, TransitionState.Begin);
+				handler?.Invoke(no, TransitionState.End);
+			});
 		}
 
 		static readonly Dictionary<object, List<TreeLayer>> layers = new Dictionary<object, List<TreeLayer>>(ReferenceEqualityComparer.Instance);
@@ -75,11 +178,10 @@ namespace StandIn
 
 		static float Frame(object layer)
 		{
-			Play p;
-			lock (plays)
-				if (!plays.TryGetValue(layer, out p))
-					return Dispatcher.Get(layer, "via.motion.TreeLayer::Frame", 0f);
-			return p.Start + (Clock.Frame - p.From) * Dispatcher.Get(layer, "via.motion.TreeLayer::Speed", 1f);
+			float frame = Raw(layer), end = End(layer);
+			if (InfoOf(layer) == null || end <= 0 || frame < end)
+				return frame;
+			return Wrap(layer) == WrapMode.Loop ? frame % end : end;
 		}
 
 		internal static void Register()
@@ -118,15 +220,49 @@ namespace StandIn
 			{
 				Dispatcher.Keep(self, tl + "MotionBankID", (uint)a[0]);
 				Dispatcher.Keep(self, tl + "MotionID", (uint)a[1]);
+				var (motion, no) = Owner(self);
 				lock (plays)
-					plays[self] = new Play { Start = (float)a[2], From = Clock.Frame };
+					plays[self] = new Play { Start = (float)a[2], From = Clock.Frame, Info = Find(motion, (uint)a[0], (uint)a[1]) };
+				if (motion != null)
+					Transition(motion, no);
 				return null;
 			});
 			Dispatcher.On(tl + "get_Frame", (self, a) => Frame(self));
 			Dispatcher.On(tl + "set_Frame", (self, a) =>
 			{
 				lock (plays)
-					plays[self] = new Play { Start = (float)a[0], From = Clock.Frame };
+					plays[self] = new Play { Start = (float)a[0], From = Clock.Frame, Info = InfoOf(self) };
+				return null;
+			});
+			Dispatcher.On(tl + "get_EndFrame", (self, a) => End(self));
+			Dispatcher.On(tl + "get_NormalizeTime", (self, a) => End(self) > 0 ? Frame(self) / End(self) : 0f);
+			Dispatcher.On(tl + "get_StateEndOfMotion", (self, a) => AtEnd(self));
+			Dispatcher.On(tl + "get_StateEndOrNextEndOfMotion", (self, a) => AtEnd(self));
+			Dispatcher.On(tl + "get_MotionTagHash", (self, a) => InfoOf(self)?.TagHash ?? 0u);
+
+			Dispatcher.On(mo + "get_Motions", (self, a) => ListOf(motions, self));
+			Dispatcher.On(mo + "getMotionInfo", (self, a) => Fill(Find(self, (uint)a[0], (uint)a[a.Length - 2]), (MotionInfo)a[a.Length - 1]));
+			Dispatcher.On(mo + "getMotionInfoByIndex", (self, a) => Fill(ListOf(motions, self).Where(m => m.BankID == (uint)a[0]).ElementAtOrDefault((int)(uint)a[a.Length - 2]), (MotionInfo)a[a.Length - 1]));
+			const string mf = "via.motion.MotionFsm::";
+			Dispatcher.On(mf + "getMotionInfo", (self, a) => a[1] is string state && StateInfo(self, state, (MotionInfo)a[2]));
+			Dispatcher.On(mf + "getMotionInfoByFullName", (self, a) => StateInfo(self, (string)a[1], (MotionInfo)a[2]));
+			Dispatcher.On(mf + "getMotionInfoByID", (self, a) => Fill(Find(((via.Component)self).GameObject?.getComponent<Motion>(), (uint)a[0], (uint)a[a.Length - 2]), (MotionInfo)a[a.Length - 1]));
+			const string mi = "via.motion.MotionInfo::";
+			Dispatcher.On(mi + "get_Tags", (self, a) => ListOf(tags, self));
+			Dispatcher.On(mi + "get_TagHash", (self, a) => Dispatcher.Get(self, mi + "TagHash", ListOf(tags, self).Select(t => via.str.makeHash(t)).FirstOrDefault()));
+			Dispatcher.On(mi + "get_MotionType", (self, a) => Dispatcher.Get(self, mi + "MotionType", MotionType.NORMAL));
+
+			Dispatcher.On("via.fsm.Action::start", (self, a) =>
+			{
+				if (self is ActionPlayMotion play && ((via.fsm.ActionArg)a[0]).OwnerGameObject?.getComponent<Motion>() is Motion motion
+					&& Get(layers, motion, StateMachines.CoreOf((via.fsm.ActionArg)a[0])) is TreeLayer layer)
+				{
+					const string ap = "via.motion.ActionPlayMotion::";
+					Dispatcher.Keep(layer, tl + "Speed", Dispatcher.Get(play, ap + "Speed", 1f));
+					if (Dispatcher.Kept(play, ap + "WrapMode", out object wrap))
+						Dispatcher.Keep(layer, tl + "WrapMode", wrap);
+					layer.changeMotion(play.BankID, play.MotionID, 0f, 0f, InterpolationMode.None, InterpolationCurve.Linear);
+				}
 				return null;
 			});
 			Dispatcher.On(tl + "get_Speed", (self, a) => Dispatcher.Get(self, tl + "Speed", 1f));
