@@ -109,6 +109,31 @@ public class EngineTests
 		Assert.Equal(faults, Loop.Faults.Count);
 	}
 
+	[Fact]
+	public void Em0010TakesAPlayersHitAndDiesOfALethalOne()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var placed = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "em0010.txt"));
+		var player = Array.Find(placed, g => g.Name == "Player");
+		var em = Array.Find(placed, g => g.Name == "Em0010");
+		var damage = em.getComponent<app.Em0010DamageController>();
+		player.Transform.Position = new vec3(0, 0, 100);
+
+		for (int i = 0; i < 30; i++)
+			Loop.Frame();
+		float unhurt = damage.health;
+		player.Transform.Position = new vec3(0, 0, -0.2f);
+		for (int i = 0; i < 30; i++)
+			Loop.Frame();
+
+		Assert.True(unhurt > 0);
+		Assert.Equal(0f, damage.health);
+		Assert.True(em.getComponent<app.Em0010ActionController>().hasDie);
+	}
+
 	static Colliders Collide(GameObject go, Shape shape)
 	{
 		var colliders = go.createComponent<Colliders>();

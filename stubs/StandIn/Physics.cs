@@ -96,8 +96,8 @@ namespace StandIn
 
 		static float Dot(vec3 a, vec3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
-		/// <summary>The distance along the ray (unit dir) to the shape's surface, or -1.</summary>
-		static float Cross(Shape shape, vec3 from, vec3 dir, out vec3 normal)
+		/// <summary>The distance along the ray (unit dir) to the shape's surface, or -1; a ray from inside meets only back faces (0 when they count).</summary>
+		static float Cross(Shape shape, vec3 from, vec3 dir, out vec3 normal, bool backfaces = true)
 		{
 			normal = vec3.Zero;
 			if (shape is SphereShape)
@@ -109,7 +109,7 @@ namespace StandIn
 					return -1;
 				float t = -b - MathF.Sqrt(d);
 				if (t < 0)
-					t = c <= 0 ? 0 : -1;
+					t = c <= 0 && backfaces ? 0 : -1;
 				if (t >= 0)
 					normal = Geometry.Normal(from + dir * t - s.pos);
 				return t;
@@ -145,7 +145,7 @@ namespace StandIn
 					if (near > far)
 						return -1;
 				}
-				return near;
+				return near > 0 || backfaces ? near : -1;
 			}
 			return -1;
 		}
@@ -276,6 +276,7 @@ namespace StandIn
 			result ??= new CastRayResult();
 			var ray = Dispatcher.Get(query, "via.physics.CastRayQuery::Ray", new Ray(vec3.Zero, vec3.Zero));
 			float reach = Dispatcher.Get(query, "via.physics.CastRayQuery::RayDistance", 0f);
+			bool backfaces = (Dispatcher.Get(query, "via.physics.CastRayQuery::Options", 0u) & (uint)CastRayQuery.Option.IgnoreBackfaces) == 0;
 			var hits = new List<Hit>();
 			foreach (var go in World.Objects)
 				if (World.Running(go).Length > 0)
@@ -283,7 +284,7 @@ namespace StandIn
 						if (holder.Enabled)
 							foreach (var c in Of(holder).ToArray())
 							{
-								float t = Cross(Placed(c), ray.from, ray.dir, out vec3 normal);
+								float t = Cross(Placed(c), ray.from, ray.dir, out vec3 normal, backfaces);
 								if (t >= 0 && t <= reach)
 									hits.Add(new Hit { Collider = c, Point = new ContactPoint { Position = ray.from + ray.dir * t, Normal = normal, Distance = t, TimeOfImpact = reach > 0 ? t / reach : 0 } });
 							}
