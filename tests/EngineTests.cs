@@ -134,6 +134,27 @@ public class EngineTests
 		Assert.True(em.getComponent<app.Em0010ActionController>().hasDie);
 	}
 
+	[Fact]
+	public void ADoorsHingeTurnsWhenItOpens()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var door = Load("hingedoor.txt");
+		var hinge = door.Transform.getJointByName("_00");
+
+		for (int i = 0; i < 20; i++)
+			Loop.Frame();
+		float shut = door.getComponent<app.DoorPush>().currentAngle;
+		for (int i = 0; i < 240; i++)
+			Loop.Frame();
+
+		Assert.Equal(0f, shut, 3);
+		Assert.Equal(90f, door.getComponent<app.DoorPush>().currentAngle, 1);
+		Assert.Equal(90f, Math.Abs(hinge.LocalEulerAngle.y) * 180f / MathF.PI, 1);
+	}
+
 	static Colliders Collide(GameObject go, Shape shape)
 	{
 		var colliders = go.createComponent<Colliders>();

@@ -10,8 +10,9 @@
 // Each frame (Loop.cs) every enabled, executing Fsm on a running GameObject takes a requested state
 // (setCurrentState, restart) or, the first time, its first state (core 0; another core, a motion
 // fsm's layer, has a state only when one is asked for): the state's actions get
-// prestart(ActionArg), then start; otherwise its actions not yet ended get preupdate, then update
-// (all of the state's actions one step, then the next). An action ends by
+// prestart(ActionArg), then start; otherwise its actions get preupdate, then update (all of the
+// state's actions one step, then the next), ended ones too until the state is left (the game's
+// actions read DoneAction there). An action ends by
 // notifyActionEnd or notifyActionFailed; every action started gets end when its state is left.
 // Then the first transition whose conditions all hold is taken. ConditionTrue holds;
 // ConditionNodeWorkEnd and ConditionAllActionNodeWorkEnd hold when every action of the state has
@@ -119,11 +120,9 @@ namespace StandIn
 					else
 					{
 						foreach (var run in core.Runs.ToList())
-							if (!run.Done)
-								Call(run, "preupdate", () => run.Action.preupdate(run.Arg));
+							Call(run, "preupdate", () => run.Action.preupdate(run.Arg));
 						foreach (var run in core.Runs.ToList())
-							if (!run.Done)
-								Call(run, "update", () => run.Action.update(run.Arg));
+							Call(run, "update", () => run.Action.update(run.Arg));
 					}
 					if (core.State?.Transitions.FirstOrDefault(t => t.Conditions.All(c => Holds(m, core, c))) is Transition taken)
 						Enter(m, core, Find(m, taken.To));
