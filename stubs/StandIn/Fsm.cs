@@ -10,8 +10,9 @@
 // Each frame (Loop.cs) but while via.fsm.FsmManager.setPause(true) holds them, every enabled, executing Fsm on a running GameObject takes a requested state
 // (setCurrentState, restart) or, the first time, its first state (core 0; another core, a motion
 // fsm's layer, has a state only when one is asked for): the state's actions get
-// prestart(ActionArg), then start; otherwise its actions not yet ended get preupdate, then update
-// (all of the state's actions one step, then the next). An action ends by
+// prestart(ActionArg), then start; otherwise its actions get preupdate, then update (all of the
+// state's actions one step, then the next), ended ones too until the state is left (the game's
+// actions read DoneAction there). An action ends by
 // notifyActionEnd or notifyActionFailed; every action started gets end when its state is left.
 // Then the first transition whose conditions all hold is taken. ConditionTrue holds;
 // ConditionNodeWorkEnd and ConditionAllActionNodeWorkEnd hold when every action of the state has
@@ -46,6 +47,7 @@ namespace StandIn
 			public Machine Machine;
 			public via.fsm.Action Action;
 			public ActionArg Arg;
+			public uint Core;
 			public bool Done, Failed;
 		}
 
@@ -121,11 +123,9 @@ namespace StandIn
 					else
 					{
 						foreach (var run in core.Runs.ToList())
-							if (!run.Done)
-								Call(run, "preupdate", () => run.Action.preupdate(run.Arg));
+							Call(run, "preupdate", () => run.Action.preupdate(run.Arg));
 						foreach (var run in core.Runs.ToList())
-							if (!run.Done)
-								Call(run, "update", () => run.Action.update(run.Arg));
+							Call(run, "update", () => run.Action.update(run.Arg));
 					}
 					if (core.State?.Transitions.FirstOrDefault(t => t.Conditions.All(c => Holds(m, core, c))) is Transition taken)
 						Enter(m, core, Find(m, taken.To));
@@ -155,7 +155,7 @@ namespace StandIn
 				c.clearCondition(Arg(new ContentArg(), m));
 			foreach (var action in next.Actions)
 			{
-				var run = new Run { Machine = m, Action = action, Arg = Arg(new ActionArg(), m) };
+				var run = new Run { Machine = m, Action = action, Arg = Arg(new ActionArg(), m), Core = m.Cores.First(p => p.Value == core).Key };
 				lock (runs)
 					runs[run.Arg] = run;
 				core.Runs.Add(run);
@@ -226,6 +226,12 @@ namespace StandIn
 				Enter(m, c, Find(m, name));
 			else
 				c.Request = name;
+		}
+
+		/// <summary>The core (a motion fsm's layer) whose state runs the action of this argument.</summary>
+		public static uint CoreOf(ActionArg arg)
+		{
+			return RunOf(arg)?.Core ?? 0;
 		}
 
 		static string NameOf(Machine m, uint id)
