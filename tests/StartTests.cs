@@ -77,10 +77,10 @@ public class StartTests
 		Assert.DoesNotContain("指定されたコンポーネントが見つからない", first + title);
 	}
 
-	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player and flow placed by the scene file
+	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player placed by the scene file
 	/// tests/scenes/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
 	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
-	/// switch to the files tab. Chapter0's flow, from the scene file too, has released the menus the chapter jump froze.</summary>
+	/// switch to the files tab. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.</summary>
 	[Fact]
 	public void ChapterMenusOpenFromThePad()
 	{

@@ -83,7 +83,7 @@ namespace StandIn
 			else if (value is Array || value is IDictionary || IsSet(type))
 			{
 				var items = value is IDictionary d ? d.Keys.Cast<object>().SelectMany(k => new[] { k, d[k] }).ToList() : ((IEnumerable)value).Cast<object>().ToList();
-				w.Write(items.Count);
+				w.Write(value is IDictionary ? items.Count / 2 : items.Count);
 				foreach (var item in items)
 					Put(w, item, seen);
 			}
