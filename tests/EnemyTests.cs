@@ -129,6 +129,25 @@ public class EnemyTests
 		}, "em0000.txt");
 	}
 
+	/// <summary>Job 54: Em0030 has actions only: its controller idles, and walks and attacks when asked (both through
+	/// the command-triggered request that once called itself without end).</summary>
+	[Fact]
+	public void Em0030()
+	{
+		InWorld(scene =>
+		{
+			var action = scene.findGameObject("Em0030").getComponent<CommandActionController>();
+			Run(2);
+			Assert.IsType<app.Em0030.Action.Idle>(action.currentAction);
+			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Walk));
+			Run(1);
+			Assert.IsType<app.Em0030.Action.Walk>(action.currentAction);
+			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Attack));
+			Run(1);
+			Assert.IsType<app.Em0030.Action.Attack>(action.currentAction);
+		}, "enemy-em0030.txt");
+	}
+
 	/// <summary>Job 53: Em0010 idles while the player is far, finds it near and attacks it close; a hit plays its
 	/// damage, a lethal one kills it, and a hit on the dead one takes nothing.</summary>
 	[Fact]
