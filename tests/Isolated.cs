@@ -32,6 +32,7 @@ public static class Isolated
 		info.ArgumentList.Add(test.Name);
 		info.Environment[Flag] = "1";
 		info.Environment["STANDIN_SAVES"] = Directory.CreateTempSubdirectory("saves").FullName;
+		info.Environment["STANDIN_SEED"] = "1";
 		using var run = Process.Start(info);
 		var trace = run.StandardOutput.ReadToEndAsync();
 		string errors = run.StandardError.ReadToEnd();

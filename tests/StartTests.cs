@@ -120,6 +120,7 @@ public class StartTests
 		foreach (string arg in args)
 			info.ArgumentList.Add(arg);
 		info.Environment["STANDIN_SAVES"] = saves;
+		info.Environment["STANDIN_SEED"] = "1";
 		using var run = Process.Start(info);
 		var errors = run.StandardError.ReadToEndAsync();
 		string trace = run.StandardOutput.ReadToEnd();
