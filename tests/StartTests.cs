@@ -59,7 +59,7 @@ public class StartTests
 
 	/// <summary>The options from the first settings (tests/scenes/firstboot-option.txt: OptionMenu opens and closes, the
 	/// first boot goes on into Chapter0), then at the next boot the title's Extra Game: its list and its
-	/// Birthday, which goes into BirthdayMaster. No component on the way is missing.</summary>
+	/// Birthday, which goes into BirthdayMaster. No menu or component on the way is missing.</summary>
 	[Fact]
 	public void OptionsOpenFromTheFirstSettingsAndTheTitlesExtraGame()
 	{
@@ -74,6 +74,7 @@ public class StartTests
 		Assert.Contains("gui open: GUI_option", title);
 		Assert.Contains("Menu_BONUS_Extra (c_option/item_scroll/item0/m_item on GUI_option)", title);
 		Assert.Contains("folder: activate BirthdayMaster", title);
+		Assert.DoesNotContain("指定されたメニューが見つからない", first + title);
 		Assert.DoesNotContain("指定されたコンポーネントが見つからない", first + title);
 	}
 

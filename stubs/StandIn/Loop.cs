@@ -1,7 +1,9 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, calls the main
 // scene's OnUpdate, then calls onLoad, awake, onEnable, start, update and lateUpdate of every
 // enabled Behavior on a running GameObject, in the order of via.attribute.UpdateOrderAttribute
-// (lowest first, 0 when absent), then the frame's contacts (Physics.cs); a behaviour created
+// (lowest first, 0 when absent) and, within one order, of their objects' names, an object's
+// behaviours in their order on it (the game names the objects whose behaviours must come first
+// AAA…: AAAOptionSettings' awake sets what others read), then the frame's contacts (Physics.cs); a behaviour created
 // during a frame is awoken the next frame, before its start, but one of an instantiated prefab is
 // loaded and awoken before instantiate returns (Wake). Then the GUI system's frame (Gui.cs) runs, and after it what the engine
 // finishes a frame later (Later). onDisable when a behaviour stops running, and onDisable,
@@ -82,7 +84,7 @@ namespace StandIn
 		/// <summary>onLoad and awake of the running behaviours of objects just instantiated from a prefab.</summary>
 		public static void Wake(IEnumerable<GameObject> objects)
 		{
-			var woken = objects.SelectMany(World.Running).OfType<Behavior>().Where(b => World.Of(b)?.Enabled == true).OrderBy(b => Order(b.GetType())).ToList();
+			var woken = objects.SelectMany(World.Running).OfType<Behavior>().Where(b => World.Of(b)?.Enabled == true).OrderBy(b => Order(b.GetType())).ThenBy(b => World.Of(b)?.Owner?.Name, StringComparer.Ordinal).ToList();
 			foreach (var b in woken)
 				Call(b, p => !p.Loaded, p => p.Loaded = true, b.onLoad, "onLoad");
 			foreach (var b in woken)
@@ -97,12 +99,12 @@ namespace StandIn
 			return Running().Where(b => World.Of(b) is World.Part p && p.Awoken && !p.Started).ToList();
 		}
 
-		/// <summary>The enabled behaviours of the running GameObjects, in UpdateOrder.</summary>
+		/// <summary>The enabled behaviours of the running GameObjects, in UpdateOrder, then by their objects' names.</summary>
 		static List<Behavior> Running()
 		{
 			return World.Objects.SelectMany(World.Running).OfType<Behavior>()
 				.Where(b => World.Of(b)?.Enabled == true)
-				.OrderBy(b => Order(b.GetType())).ToList();
+				.OrderBy(b => Order(b.GetType())).ThenBy(b => World.Of(b)?.Owner?.Name, StringComparer.Ordinal).ToList();
 		}
 
 		static int Order(Type type)
