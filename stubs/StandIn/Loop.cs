@@ -99,7 +99,7 @@ namespace StandIn
 			return Running().Where(b => World.Of(b) is World.Part p && p.Awoken && !p.Started).ToList();
 		}
 
-		/// <summary>The enabled behaviours of the running GameObjects, in UpdateOrder, then by their objects' names.</summary>
+		/// <summary>The enabled behaviours of the running GameObjects, in UpdateOrder.</summary>
 		static List<Behavior> Running()
 		{
 			return World.Objects.SelectMany(World.Running).OfType<Behavior>()
