@@ -33,6 +33,7 @@ namespace app
             GoalUpdater.basicGoalSelectSetting = new GoalArbitrator.Setting();
             GoalUpdater.basicGoalSelectSetting.selectMode = GoalArbitrator.Mode.FirstScore;
             GoalUpdater.basicGoalSelectSetting.selectCycle = GoalArbitrator.Cycle.Permitted;
+            GoalUpdater.addBasicGoal(new app.Em8550.Goal.Battle());
         }
     }
 }

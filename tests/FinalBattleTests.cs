@@ -1,0 +1,95 @@
+using System;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>Jobs 75–79: the final battle's families, placed as the bug families are (Foe, tests/BugEnemyTests.cs).</summary>
+public class FinalBattleTests
+{
+	/// <summary>Job 75: Em8500, the boss's controller, set to its first battle by its own fsm action, runs that battle's
+	/// flow with the player for its target wherever it stands; a hit lowers its health and only resets its parts (it
+	/// plays no damage action), a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em8500()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8500.txt");
+		var think = em.getComponent<Em8500Think>();
+		Foe.Run(10, 30);
+		Assert.Equal("LastBossBattle1Flow", Foe.Goals(think));
+		Assert.Same(Foe.Player, think.Target);
+		var damage = em.getComponent<DamageController>();
+		damage.setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(em.getComponent<Em8500Status>().IsDead);
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Assert.Null(Foe.Action(em));
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 76: Em8510, set single by its own fsm action, enters its last battle with its appearance and finds the
+	/// player near, not far; a hit plays its damage, and a lethal one leaves it alive (its code forbids its death).</summary>
+	[Fact]
+	public void Em8510()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8510.txt");
+		var think = em.getComponent<Em8510Think>();
+		Foe.Run(60, 30);
+		Assert.Equal("LastBattle/Appear/Action", Foe.Goals(think));
+		Assert.Equal("Appear", Foe.Action(em));
+		Assert.Null(think.Target);
+		Foe.Run(70, 1.5f);
+		Assert.Same(Foe.Player, think.Target);
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal("Damage", Foe.Action(em));
+		Assert.True(Foe.Hit(em, 100) > 0);
+		Assert.False(em.getComponent<Em8510Status>().IsDead);
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 77: Em8520, set to its first battle by its own fsm action, takes the player for its target and bites
+	/// (readying first); a hit plays its damage, and a lethal one leaves it alive (its code forbids its death).</summary>
+	[Fact]
+	public void Em8520()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8520.txt");
+		var think = em.getComponent<Em8520Think>();
+		Foe.Run(30, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Battle1/BiteAttack/Action", Foe.Goals(think));
+		Assert.Equal("BiteAttack", Foe.Action(em));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal("Damage", Foe.Action(em));
+		Assert.True(Foe.Hit(em, 100) > 0);
+		Assert.False(em.getComponent<Em8520Status>().IsDead);
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 79: the idle parts Em8540 (its think state set by its own fsm action) and Em8550 (its battle goal,
+	/// now added) idle with the player for their target; a hit lowers their health, a lethal one kills them (Em8540 plays
+	/// its death, Em8550 has only its idle), a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em8540AndEm8550()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em8540 = Foe.Place("em8540.txt");
+		var em8550 = SceneData.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "scenes", "em8550.txt"))[0];
+		Foe.Run(30, 3);
+		Assert.Equal("Battle3/Idle/Action", Foe.Goals(em8540.getComponent<Em8540Think>()));
+		Assert.Equal("Battle/Idle/Action", Foe.Goals(em8550.getComponent<Em8550Think>()));
+		Assert.Same(Foe.Player, em8550.getComponent<Em8550Think>().Target);
+		Assert.Equal("Idle", Foe.Action(em8550));
+		Foe.HitKillHitDead(em8540, () => em8540.getComponent<Em8540Status>().IsDead, "Idle");
+		Foe.HitKillHitDead(em8550, () => em8550.getComponent<Em8550Status>().IsDead, "Idle", "Idle");
+	}
+}
