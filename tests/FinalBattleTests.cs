@@ -74,6 +74,30 @@ public class FinalBattleTests
 		Foe.NoFaults();
 	}
 
+	/// <summary>Job 78: Em8530, the tentacle wall, set to bite by its own fsm action, takes its tentacles from its
+	/// children (an Em8510 wall tentacle, an Em8520 attack tentacle), runs its tentacle attack flow with the player for its
+	/// target, its attack tentacle idling; a hit lowers its health, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em8530()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8530.txt");
+		var think = em.getComponent<Em8530Think>();
+		Foe.Run(30, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.StartsWith("TentacleAttackFlow", Foe.Goals(think));
+		Assert.Single(think.bustlingTentacleList);
+		Assert.Equal("Idle", Foe.Action(think.attackTentacle.ownerObject));
+		var damage = em.getComponent<DamageController>();
+		damage.setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(em.getComponent<Em8530Status>().IsDead);
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Foe.NoFaults();
+	}
+
 	/// <summary>Job 79: the idle parts Em8540 (its think state set by its own fsm action) and Em8550 (its battle goal,
 	/// now added) idle with the player for their target; a hit lowers their health, a lethal one kills them (Em8540 plays
 	/// its death, Em8550 has only its idle), a hit on the dead one takes nothing.</summary>
