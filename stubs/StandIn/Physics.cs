@@ -2,11 +2,11 @@
 // collider's GameObject is the component's), the sphere and box shapes of its colliders (their
 // Sphere or Box, with Center/Radius and Extent/Coord read and written through it, TransformedShape
 // placed by the object's transform), and via.physics.System.castRay: the ray of the query against
-// the sphere and box colliders of running objects, the nearest hit first, no contact point where
+// the sphere, box and capsule colliders of running objects, the nearest hit first, no contact point where
 // nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
 // objects whose shapes overlap sends to the via.physics.IColliders components of both objects
 // onContact the frame they meet, onOverlapping each later frame they overlap, and onSeparate the
-// frame they part (sphere and box shapes).
+// frame they part (sphere, box and capsule shapes).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,6 +59,28 @@ namespace StandIn
 
 		static Sphere SphereOf(object shape) { return Dispatcher.Get(shape, "via.physics.SphereShape::Sphere", new Sphere(vec3.Zero, 0)); }
 		static OBB BoxOf(object shape) { return Dispatcher.Get(shape, "via.physics.BoxShape::Box", new OBB(vec3.Zero, mat4.Identity)); }
+		static Capsule CapsuleOf(object shape) { return Dispatcher.Get(shape, "via.physics.CapsuleShape::Capsule", new Capsule(vec3.Zero, vec3.Zero, 0)); }
+
+		/// <summary>The point of the segment a–b nearest p.</summary>
+		static vec3 Nearest(vec3 a, vec3 b, vec3 p)
+		{
+			vec3 ab = b - a;
+			float len = Dot(ab, ab);
+			return len > 0 ? a + ab * Math.Clamp(Dot(p - a, ab) / len, 0, 1) : a;
+		}
+
+		/// <summary>The nearest points of the segments a0–a1 and b0–b1 (found by turns, a few steps).</summary>
+		static float SegmentsApart(vec3 a0, vec3 a1, vec3 b0, vec3 b1)
+		{
+			vec3 p = a0, q = Nearest(b0, b1, p);
+			for (int i = 0; i < 8; i++)
+			{
+				p = Nearest(a0, a1, q);
+				q = Nearest(b0, b1, p);
+			}
+			vec3 d = p - q;
+			return MathF.Sqrt(Dot(d, d));
+		}
 
 		static mat4 Times(mat4 a, mat4 b)
 		{
@@ -89,6 +111,14 @@ namespace StandIn
 				var b = BoxOf(shape);
 				var placed = new BoxShape();
 				Dispatcher.Keep(placed, "via.physics.BoxShape::Box", new OBB(b.extent, Times(b.coord, world)));
+				return placed;
+			}
+			if (shape is CapsuleShape)
+			{
+				var k = CapsuleOf(shape);
+				var scale = go.Transform.LocalScale;
+				var placed = new CapsuleShape();
+				Dispatcher.Keep(placed, "via.physics.CapsuleShape::Capsule", new Capsule(Point(world, k.p0), Point(world, k.p1), k.r * Math.Max(scale.x, Math.Max(scale.y, scale.z))));
 				return placed;
 			}
 			return shape;
@@ -147,6 +177,36 @@ namespace StandIn
 				}
 				return near > 0 || backfaces ? near : -1;
 			}
+			if (shape is CapsuleShape)
+			{
+				// the nearest of the side (a cylinder about the segment) and the two end spheres
+				var c = CapsuleOf(shape);
+				vec3 inside = from - Nearest(c.p0, c.p1, from);
+				if (Dot(inside, inside) <= c.r * c.r)
+					return backfaces ? 0 : -1;
+				float best = -1;
+				foreach (var end in new[] { c.p0, c.p1 })
+				{
+					vec3 o = from - end;
+					float b = Dot(o, dir), d = b * b - (Dot(o, o) - c.r * c.r);
+					float t = d < 0 ? -1 : -b - MathF.Sqrt(d);
+					if (t >= 0 && (best < 0 || t < best))
+						best = t;
+				}
+				vec3 ba = c.p1 - c.p0, oa = from - c.p0;
+				float baba = Dot(ba, ba), bard = Dot(ba, dir), baoa = Dot(ba, oa);
+				float qa = baba - bard * bard, qb = baba * Dot(dir, oa) - baoa * bard, qc = baba * Dot(oa, oa) - baoa * baoa - c.r * c.r * baba;
+				float h = qb * qb - qa * qc;
+				if (qa > 1e-6f && h >= 0)
+				{
+					float t = (-qb - MathF.Sqrt(h)) / qa, y = baoa + t * bard;
+					if (t >= 0 && y > 0 && y < baba && (best < 0 || t < best))
+						best = t;
+				}
+				if (best >= 0)
+					normal = Geometry.Normal(from + dir * best - Nearest(c.p0, c.p1, from + dir * best));
+				return best;
+			}
 			return -1;
 		}
 
@@ -156,6 +216,8 @@ namespace StandIn
 		{
 			if (s is SphereShape)
 				return SphereOf(s).pos;
+			if (s is CapsuleShape)
+				return (CapsuleOf(s).p0 + CapsuleOf(s).p1) * 0.5f;
 			var m = BoxOf(s).coord.m3;
 			return new vec3(m.x, m.y, m.z);
 		}
@@ -170,6 +232,37 @@ namespace StandIn
 
 		static bool Overlap(Shape a, Shape b)
 		{
+			if (b is CapsuleShape && !(a is CapsuleShape))
+				(a, b) = (b, a);
+			if (a is CapsuleShape)
+			{
+				var c = CapsuleOf(a);
+				if (b is CapsuleShape)
+				{
+					var e = CapsuleOf(b);
+					return SegmentsApart(c.p0, c.p1, e.p0, e.p1) <= c.r + e.r;
+				}
+				if (b is SphereShape)
+				{
+					var s = SphereOf(b);
+					vec3 d = s.pos - Nearest(c.p0, c.p1, s.pos);
+					return Dot(d, d) <= (c.r + s.r) * (c.r + s.r);
+				}
+				if (b is BoxShape)
+				{
+					// spheres of the capsule's radius along its segment, no farther apart than the radius
+					vec3 ab = c.p1 - c.p0;
+					int steps = c.r > 0 ? (int)MathF.Ceiling(MathF.Sqrt(Dot(ab, ab)) / c.r) : 1;
+					for (int i = 0; i <= steps; i++)
+					{
+						var ball = new SphereShape();
+						Dispatcher.Keep(ball, "via.physics.SphereShape::Sphere", new Sphere(c.p0 + ab * ((float)i / Math.Max(steps, 1)), c.r));
+						if (Overlap(ball, b))
+							return true;
+					}
+				}
+				return false;
+			}
 			if (a is BoxShape && b is SphereShape)
 				(a, b) = (b, a);
 			if (a is SphereShape sa)
@@ -344,6 +437,15 @@ namespace StandIn
 			Dispatcher.On(bx + "set_Extent", (self, a) => { Dispatcher.Keep(self, bx + "Box", new OBB((vec3)a[0], BoxOf(self).coord)); return null; });
 			Dispatcher.On(bx + "get_Coord", (self, a) => BoxOf(self).coord);
 			Dispatcher.On(bx + "set_Coord", (self, a) => { Dispatcher.Keep(self, bx + "Box", new OBB(BoxOf(self).extent, (mat4)a[0])); return null; });
+			const string cp = "via.physics.CapsuleShape::";
+			Dispatcher.On(cp + "get_Capsule", (self, a) => CapsuleOf(self));
+			Dispatcher.On(cp + "get_PosA", (self, a) => CapsuleOf(self).p0);
+			Dispatcher.On(cp + "set_PosA", (self, a) => { var c = CapsuleOf(self); Dispatcher.Keep(self, cp + "Capsule", new Capsule((vec3)a[0], c.p1, c.r)); return null; });
+			Dispatcher.On(cp + "get_PosB", (self, a) => CapsuleOf(self).p1);
+			Dispatcher.On(cp + "set_PosB", (self, a) => { var c = CapsuleOf(self); Dispatcher.Keep(self, cp + "Capsule", new Capsule(c.p0, (vec3)a[0], c.r)); return null; });
+			Dispatcher.On(cp + "get_Radius", (self, a) => CapsuleOf(self).r);
+			Dispatcher.On(cp + "set_Radius", (self, a) => { var c = CapsuleOf(self); Dispatcher.Keep(self, cp + "Capsule", new Capsule(c.p0, c.p1, (float)a[0])); return null; });
+			Dispatcher.On("via.physics.CapsuleShape::get_ShapeType", (self, a) => ShapeType.Capsule);
 			Dispatcher.On("via.physics.SphereShape::get_ShapeType", (self, a) => ShapeType.Sphere);
 			Dispatcher.On("via.physics.BoxShape::get_ShapeType", (self, a) => ShapeType.Box);
 
