@@ -1,0 +1,38 @@
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// What the player reaches with the interact button in Chapter0 (its player and flow from
+/// tests/scenes/chapter0-player.txt), through InteractManager's choice of the object the camera centres.
+/// </summary>
+public class InteractTests
+{
+	/// <summary>Job 26: the locked door rattles (its locked sound) and stays shut; the chapter's flow unlocks
+	/// it (the unlock sound of a locked door); the next press opens it (knob, then its slow opening).</summary>
+	[Fact]
+	public void ALockedDoorRattlesAndOpensOnceUnlocked()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2600", "scenes/door-input.txt", "scenes/chapter0-player.txt", "scenes/interact.txt", "scenes/door.txt");
+
+		int rattled = seen.IndexOf("[2301] sound trigger: 1521819894");
+		int unlocked = seen.IndexOf("sound trigger: 345409329");
+		int knob = seen.IndexOf("[2501] sound trigger: 1196981469");
+		int opens = seen.IndexOf("[2501] sound trigger: 3671334172");
+		Assert.True(rattled >= 0 && unlocked > rattled && knob > unlocked && opens > knob, seen);
+		Assert.DoesNotContain("sound trigger: 1196981469", seen.Substring(0, unlocked));
+	}
+
+	/// <summary>Job 30: with tape A's flag set, the tape player opens its select menu; the player holds no tape,
+	/// so the menu tells so and closes, and the game goes on (its guide returns).</summary>
+	[Fact]
+	public void TheTapePlayerOpensItsSelectMenu()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/tape-input.txt", "scenes/chapter0-player.txt", "scenes/interact.txt", "scenes/tapeplayer.txt");
+
+		int open = seen.IndexOf("[2301] gui open: VideoTapeSelectMenu");
+		int none = seen.IndexOf("gui Text: Menu_VideoTapeSelectNoItem");
+		int close = seen.IndexOf("gui close: VideoTapeSelectMenu");
+		Assert.True(open >= 0 && none > open && close > none, seen);
+		Assert.Contains("[guide2]", seen.Substring(close));
+	}
+}
