@@ -11,7 +11,7 @@
 // check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
 // scene data: an animation that ends, and the state that follows it); each frame of a running GUI moves its
 // PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
-// the asset gives no frames plays on (a loop). A control's duplicate is a new
+// the asset gives no frames plays on (a loop); a control no state was set on plays its asset's DEFAULT. A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
 // a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
 // the game asks the GUI system to load is loaded at once (there is no font data).
@@ -223,7 +223,8 @@ namespace StandIn
 			{
 				if (!(element is Control control) || ended.Contains(control) || !gui.Enabled || gui.GameObject?.Update != true)
 					continue;
-				string state = Dispatcher.Get<string>(control, PlayState, null);
+				// a control no state was set on plays its asset's DEFAULT
+				string state = Dispatcher.Get<string>(control, PlayState, null) ?? "DEFAULT";
 				var (frames, next) = Animation(control, state);
 				if (frames <= 0)
 					continue;
