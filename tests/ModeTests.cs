@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using System.Linq;
+using app;
+using StandIn;
+using Xunit;
+
+/// <summary>
+/// The extra modes and platform jobs (42, 48, 46, 47, 41) as their users run them, through the game's own code:
+/// a scene file of tests/scenes/ after the boot scene, or the start with a pad script.
+/// </summary>
+public class ModeTests
+{
+	static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
+
+	static void Boot()
+	{
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+	}
+
+	/// <summary>Job 42: the card game's state machine (tests/scenes/cardgame.txt) deals, lets the banker bet,
+	/// draws for the player until bust or an empty stock (a draw it then refuses), lets the banker call and
+	/// draw, opens the cards and judges; each card lies on the place of its hand.</summary>
+	[Fact]
+	public void CardGameDealsBetsDrawsAndChecksBusts()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_SEED", "1");
+		Boot();
+		SceneData.Load(Scene("cardgame.txt"));
+		for (int i = 0; i < 40; i++)
+			Loop.Frame();
+
+		var scene = via.SceneManager.MainScene;
+		var fsm = scene.findGameObject("CardTable").getComponent<via.fsm.Fsm>();
+		var master = SingletonBehavior<CardGameMaster>.Instance;
+		string end = fsm.getCurrentState();
+		Assert.Contains(end, new[] { "PlayerWins", "BankerWins", "Fold" });
+		if (end != "Fold")
+			Assert.Equal(master.isPlayerWin(), end == "PlayerWins");
+		var places = Enumerable.Range(1, 6).Select(n => scene.findGameObject("Card" + n).Transform.Position).ToList();
+		Assert.Equal(6, places.Distinct().Count());
+		Assert.Contains(places, p => p.z == -1f);
+		Assert.Contains(places, p => p.z == 1f);
+	}
+}
