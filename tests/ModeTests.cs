@@ -45,4 +45,22 @@ public class ModeTests
 		Assert.Contains(places, p => p.z == -1f);
 		Assert.Contains(places, p => p.z == 1f);
 	}
+
+	/// <summary>Job 48: the region the stand-in's setting gives (a packaged build's /App/Region:NAME) picks the boot
+	/// logos: an extra region (German, played as Europe) the other regions' slides, a name the game does not know
+	/// is passed over and the build stays Japan's.</summary>
+	[Fact]
+	public void RegionSettingPicksTheBootLogos()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_REGION", "German");
+		string german = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "200");
+		Environment.SetEnvironmentVariable("STANDIN_REGION", "Mars");
+		string unknown = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "200");
+
+		Assert.Contains("gui slide in: 1/1 on LogoSlide", german);
+		Assert.DoesNotContain("LogoSlideJP", german);
+		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", unknown);
+	}
 }
