@@ -63,4 +63,23 @@ public class ModeTests
 		Assert.DoesNotContain("LogoSlideJP", german);
 		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", unknown);
 	}
+
+	/// <summary>Job 46: on a PC, the title's Special Feature (tests/scenes/store-input.txt): the store prompt left with
+	/// No opens nothing, with Yes the platform store opens on the game's page and answers unpaid; the online
+	/// service's row turned on shows On and its notice.</summary>
+	[Fact]
+	public void SpecialFeatureOpensTheStoreWhichAnswersUnpaidAndTurnsTheOnlineServiceOn()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Windows 10");
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", "newgame.txt");
+		string seen = StartTests.Run(saves, "1300", "scenes/store-input.txt");
+
+		Assert.Contains("gui Text: Cutin_Store_PC", seen);
+		Assert.Single(seen.Split('\n'), l => l.Contains("store: overlay for app 258620 closed unpaid"));
+		Assert.Contains("Menu_Renet_Pop_Yes", seen);
+		Assert.Contains("Option_Com_On (c_option/c_selection/renet/SimpleList_RE/SelectItem_RE1/renet/m_value on GUI_option)", seen);
+	}
 }

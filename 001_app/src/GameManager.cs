@@ -3849,6 +3849,7 @@ namespace app
 			} else if (OptionManager.isPlatformXBOXONE()) {
 				PhaseRequest = Phase.xboMarketplaceShowInit;
 			} else if (OptionManager.isPlatformPC()) {
+				PhaseRequest = Phase.stStoreActivateGameOverlayInit;
 			}
 			NetMode = NetworkMode.StoreOpen;
 			this.requestInit();

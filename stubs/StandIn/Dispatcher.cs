@@ -39,6 +39,7 @@ namespace StandIn
 			Movies.Register();
 			Timelines.Register();
 			Trophy.Register();
+			Store.Register();
 			Effect.Register();
 		}
 
