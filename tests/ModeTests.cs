@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Linq;
+using app;
+using StandIn;
+using Xunit;
+
+/// <summary>
+/// The extra modes and platform jobs (42, 48, 46, 47, 41) as their users run them, through the game's own code:
+/// a scene file of tests/scenes/ after the boot scene, or the start with a pad script.
+/// </summary>
+public class ModeTests
+{
+	static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
+
+	static void Boot()
+	{
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+	}
+
+	/// <summary>Job 42: the card game's state machine (tests/scenes/cardgame.txt) deals, lets the banker bet,
+	/// draws for the player until bust or an empty stock (a draw it then refuses), lets the banker call and
+	/// draw, opens the cards and judges; each card lies on the place of its hand.</summary>
+	[Fact]
+	public void CardGameDealsBetsDrawsAndChecksBusts()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_SEED", "1");
+		Boot();
+		SceneData.Load(Scene("cardgame.txt"));
+		for (int i = 0; i < 40; i++)
+			Loop.Frame();
+
+		var scene = via.SceneManager.MainScene;
+		var fsm = scene.findGameObject("CardTable").getComponent<via.fsm.Fsm>();
+		var master = SingletonBehavior<CardGameMaster>.Instance;
+		string end = fsm.getCurrentState();
+		Assert.Contains(end, new[] { "PlayerWins", "BankerWins", "Fold" });
+		if (end != "Fold")
+			Assert.Equal(master.isPlayerWin(), end == "PlayerWins");
+		var places = Enumerable.Range(1, 6).Select(n => scene.findGameObject("Card" + n).Transform.Position).ToList();
+		Assert.Equal(6, places.Distinct().Count());
+		Assert.Contains(places, p => p.z == -1f);
+		Assert.Contains(places, p => p.z == 1f);
+	}
+
+	/// <summary>Job 48: the region the stand-in's setting gives (a packaged build's /App/Region:NAME) picks the boot
+	/// logos: an extra region (German, played as Europe) the other regions' slides, a name the game does not know
+	/// is passed over and the build stays Japan's.</summary>
+	[Fact]
+	public void RegionSettingPicksTheBootLogos()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_REGION", "German");
+		string german = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "200");
+		Environment.SetEnvironmentVariable("STANDIN_REGION", "Mars");
+		string unknown = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "200");
+
+		Assert.Contains("gui slide in: 1/1 on LogoSlide", german);
+		Assert.DoesNotContain("LogoSlideJP", german);
+		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", unknown);
+	}
+
+	/// <summary>Job 46: on a PC, the title's Special Feature (tests/scenes/store-input.txt): the store prompt left with
+	/// No opens nothing, with Yes the platform store opens on the game's page and answers unpaid; the online
+	/// service's row turned on shows On and its notice.</summary>
+	[Fact]
+	public void SpecialFeatureOpensTheStoreWhichAnswersUnpaidAndTurnsTheOnlineServiceOn()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Windows 10");
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", "newgame.txt");
+		string seen = StartTests.Run(saves, "1300", "scenes/store-input.txt");
+
+		Assert.Contains("gui Text: Cutin_Store_PC", seen);
+		Assert.Single(seen.Split('\n'), l => l.Contains("store: overlay for app 258620 closed unpaid"));
+		Assert.Contains("Menu_Renet_Pop_Yes", seen);
+		Assert.Contains("Option_Com_On (c_option/c_selection/renet/SimpleList_RE/SelectItem_RE1/renet/m_value on GUI_option)", seen);
+	}
+}
