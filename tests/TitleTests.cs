@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Job 3, the title as a player uses it at boots that find save data (each a run of the start in a process of its own,
+/// Jobs 3 and 5, the title as a player uses it at boots that find save data (each a run of the start in a process of its own,
 /// the pad scripts under tests/scenes): after a first boot whose Chapter0 auto-saved, Continue (its prompt first left
 /// with No) loads that save into the chapter; Special Feature opens its list and Cancel returns; on a platform that
 /// offers it (a PC), Quit ends the program. New Game, Load Game and Extra Game have their tests in StartTests and
@@ -40,5 +40,24 @@ public class TitleTests
 		Assert.Contains("Menu_Title_SpecialFeature_Desc", back);
 		Assert.DoesNotContain("Menu_Title_Quit", special);
 		FlowTests.InOrder(quit, "Menu_Title_Quit (c_menu/scrollList/item6/m_name on TitleSubMenu)", "gui select: c_menu/scrollList item 6", "exit: 0");
+	}
+
+	/// <summary>Job 5, the options from the title at two boots: a Controls setting changed (03 to 06) is applied and
+	/// saved with the system data, and the next boot shows it; Default (its prompt first left with No) restores it,
+	/// which is saved again.</summary>
+	[Fact]
+	public void OptionsChangeApplyAreSavedAndTheirDefaultsRestore()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", Path.Combine(AppContext.BaseDirectory, "newgame.txt"));
+		string changed = StartTests.Run(saves, "1400", Scene("title-option.txt"));
+		string restored = StartTests.Run(saves, "1800", Scene("title-default.txt"));
+		Directory.Delete(saves, true);
+
+		FlowTests.InOrder(changed, "Option_Com_03 (c_option/ScrollList/item3/list_text/m_value on GUI_option)", "gui select: c_option/ScrollList item 3",
+			"Option_Com_06 (c_option/ScrollList/item3/list_text/m_value on GUI_option)", "save: slot -1");
+		FlowTests.InOrder(restored, "load: slot -1", "Option_Com_06 (c_option/ScrollList/item3/list_text/m_value on GUI_option)",
+			"Option_Title_Default_Confirm", "gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu",
+			"gui select: c_option/item_scroll item 0", "Option_Com_03 (c_option/ScrollList/item3/list_text/m_value on GUI_option)", "save: slot -1");
 	}
 }
