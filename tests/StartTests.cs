@@ -108,6 +108,25 @@ public class StartTests
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
 	}
 
+	/// <summary>Job 2, a first boot whose player answers "No" to the prompt to create save data
+	/// (tests/scenes/firstboot-nosave.txt): the game tells it goes on without it and writes nothing then; the
+	/// first-run screens run in turn, their settings moved, and the difficulty one step down goes into Chapter0 with
+	/// the changed settings saved.</summary>
+	[Fact]
+	public void AFirstBootGoesOnWithoutSaveDataThroughTheFirstRunScreens()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string seen = Run(saves, "2300", Path.Combine("scenes", "firstboot-nosave.txt"));
+		Directory.Delete(saves, true);
+
+		string unsaved = FlowTests.InOrder(seen, "Saveload_W_02 (c_cutin/cutin0/m_text on CutinMenu)", "gui select: c_cutin/cutin0 item 1",
+			"Saveload_S_16", "gui close: CutinMenu");
+		Assert.DoesNotContain("save:", unsaved.Substring(0, unsaved.IndexOf("gui open: DifficultySelectGUI")));
+		FlowTests.InOrder(unsaved, "gui open: FirstLanguageGUI", "gui open: AdjustBrightnessGUI", "gui open: ScreenAreaAdjustGUI",
+			"gui open: FirstReNetMenu", "gui open: FirstSettingMenu", "gui open: DifficultySelectGUI", "gui select: main/SimpleList1 item 2",
+			"save: slot -1", "folder: activate Chapter/Chapter0");
+	}
+
 	/// <summary>A run of the start in a process of its own (a run's scene is the stand-in's static state), its
 	/// saves in the given folder: its trace, once it has exited 0 with nothing on stderr.</summary>
 	internal static string Run(string saves, params string[] args)
