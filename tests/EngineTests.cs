@@ -37,6 +37,31 @@ public class EngineTests
 	}
 
 	[Fact]
+	public void MotionPlayWaitsForTheMotionsEnd()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var swinger = Load("motionplay.txt");
+		var fsm = (via.fsm.Fsm)Array.Find(swinger.Components, c => c.GetType() == typeof(via.fsm.Fsm));
+		var layer = app.MotionExtension.getLayerApp(swinger.getComponent<via.motion.Motion>(), 0);
+
+		for (int i = 0; i < 20; i++)
+			Loop.Frame();
+		string playing = fsm.getCurrentState(0);
+		float frame = layer.Frame;
+		for (int i = 0; i < 20; i++)
+			Loop.Frame();
+
+		Assert.Equal("Play", playing);
+		Assert.InRange(frame, 15f, 20f);
+		Assert.Equal(20u, layer.MotionID);
+		Assert.Equal(30f, layer.Frame);
+		Assert.Equal("Done", fsm.getCurrentState(0));
+	}
+
+	[Fact]
 	public void VisionBeaconFollowsTheHeadJoint()
 	{
 		if (Isolated.Elsewhere())
@@ -82,6 +107,52 @@ public class EngineTests
 		Assert.Same(player, think.Target);
 		Assert.IsType<app.Em0010.Goal.Discovery>(goals.activeGoal);
 		Assert.Equal(faults, Loop.Faults.Count);
+	}
+
+	[Fact]
+	public void Em0010TakesAPlayersHitAndDiesOfALethalOne()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var placed = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "em0010.txt"));
+		var player = Array.Find(placed, g => g.Name == "Player");
+		var em = Array.Find(placed, g => g.Name == "Em0010");
+		var damage = em.getComponent<app.Em0010DamageController>();
+		player.Transform.Position = new vec3(0, 0, 100);
+
+		for (int i = 0; i < 30; i++)
+			Loop.Frame();
+		float unhurt = damage.health;
+		player.Transform.Position = new vec3(0, 0, -0.2f);
+		for (int i = 0; i < 30; i++)
+			Loop.Frame();
+
+		Assert.True(unhurt > 0);
+		Assert.Equal(0f, damage.health);
+		Assert.True(em.getComponent<app.Em0010ActionController>().hasDie);
+	}
+
+	[Fact]
+	public void ADoorsHingeTurnsWhenItOpens()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var door = Load("hingedoor.txt");
+		var hinge = door.Transform.getJointByName("_00");
+
+		for (int i = 0; i < 20; i++)
+			Loop.Frame();
+		float shut = door.getComponent<app.DoorPush>().currentAngle;
+		for (int i = 0; i < 240; i++)
+			Loop.Frame();
+
+		Assert.Equal(0f, shut, 3);
+		Assert.Equal(90f, door.getComponent<app.DoorPush>().currentAngle, 1);
+		Assert.Equal(90f, Math.Abs(hinge.LocalEulerAngle.y) * 180f / MathF.PI, 1);
 	}
 
 	static Colliders Collide(GameObject go, Shape shape)

@@ -1,0 +1,287 @@
+using System;
+using System.IO;
+using System.Linq;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>
+/// Jobs 51–67 (the enemy framework and the families Em0000 … Em4200): each family's scene under
+/// tests/scenes, placed with the enemy world (tests/scenes/enemyworld.txt: the managers and the player),
+/// runs through the stand-in's loop; the think picks its goal, the action controller follows, the enemy
+/// sees the player near and not far, takes a hit, dies of a lethal one and ignores a hit when dead.
+/// </summary>
+public class EnemyTests
+{
+	/// <summary>Places the world and the scenes, runs the check, then removes them.</summary>
+	static void InWorld(Action<Scene> check, params string[] scenes)
+	{
+		int faults = Loop.Faults.Count;
+		var made = scenes.Prepend("enemyworld.txt").SelectMany(s => SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", s))).Prepend(Ground()).ToArray();
+		try
+		{
+			Loop.Frame();
+			check(SceneManager.MainScene);
+			Assert.Equal(Array.Empty<string>(), Loop.Faults.Skip(faults).ToArray());
+		}
+		finally
+		{
+			Array.Reverse(made);
+			foreach (var go in made)
+				GameObject.destroy(go);
+			Loop.Frame();
+		}
+	}
+
+	/// <summary>A floor, its top just under height 0 (a collider the scene format cannot give: its box is built here).</summary>
+	static GameObject Ground()
+	{
+		var ground = GameObject.create("Ground");
+		ground.Transform.Position = new vec3(0, -0.51f, 0);
+		var colliders = ground.createComponent<via.physics.Colliders>();
+		colliders.setCollidersCount(1);
+		colliders.getColliders(0).Shape = new via.physics.BoxShape { Box = new OBB(new vec3(50, 0.5f, 50), mat4.Identity) };
+		return ground;
+	}
+
+	static void Run(int frames)
+	{
+		for (int i = 0; i < frames; i++)
+			Loop.Frame();
+	}
+
+	/// <summary>The think's active goal and the active sub-goals under it, by class name ("Discovery/Follow/MoveToTarget").</summary>
+	static string Goals(object think)
+	{
+		const System.Reflection.BindingFlags inner = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+		var names = new System.Collections.Generic.List<string>();
+		var updater = typeof(app.AI.ThinkBase).GetField("GoalUpdater", inner).GetValue(think) as app.AI.GoalUpdater;
+		for (var goal = updater?.activeGoal; goal != null; goal = (typeof(app.AI.Goal).GetField("SubGoalUpdater", inner).GetValue(goal) as app.AI.GoalUpdater)?.activeGoal)
+			names.Add(goal.GetType().Name);
+		return string.Join("/", names);
+	}
+
+	/// <summary>The player hits the enemy for an amount: its health is then that left, its action that one.</summary>
+	static void Hit(GameObject em, GameObject pl, float amount, float left, Type reaction)
+	{
+		var damage = em.getComponent<DamageController>();
+		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, pl, em));
+		Run(2);
+		Assert.Equal(left, damage.health);
+		Assert.IsType(reaction, em.getComponent<CommandActionController>().currentAction);
+	}
+
+	static void Place(Scene scene, string name, float x, float z)
+	{
+		scene.findGameObject(name).Transform.Position = new vec3(x, 0, z);
+	}
+
+	/// <summary>Job 51: the generator spawns its pooled Em0010 through EnemyGenerate (its think runs), refuses a second
+	/// spawn while it is out, and kills it: it goes back inactive and its spawn info is completed.</summary>
+	[Fact]
+	public void GeneratorSpawnsAndKillsAPooledEnemy()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em0010");
+			var info = scene.findGameObject("SpawnInfo").getComponent<EnemySpawnInfo>();
+			var fsm = scene.findGameObject("Generate").getComponent<via.fsm.Fsm>();
+			Assert.False(em.UpdateSelf);
+			Run(10);
+			Assert.Equal("SpawnAgain", fsm.getCurrentState());
+			Assert.True(em.UpdateSelf);
+			Assert.Same(em, info.EnemyInstance);
+			Assert.IsType<app.Em0010.Action.Idle>(em.getComponent<CommandActionController>().currentAction);
+			Run(80);
+			Assert.Equal("Kill", fsm.getCurrentState());
+			Assert.False(em.UpdateSelf);
+			Assert.True(info.IsCompleted);
+			Assert.Null(info.EnemyInstance);
+		}, "enemy-player.txt", "generator.txt");
+	}
+
+	/// <summary>Job 52: Em0000 with the player as its target follows it from afar and attacks it near; a hit plays
+	/// its damage motion, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em0000()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em0000");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em0000Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 10);
+			Run(60);
+			Assert.Equal("Discovery/Follow/MoveToTarget", Goals(think));
+			Assert.IsType<app.Em0000.Action.Walk>(action.currentAction);
+			Place(scene, "Pl0000", 0, 2);
+			Run(30);
+			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Goals(think));
+			Assert.IsType<app.Em0000.Action.Attack>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em0000.Action.Damage));
+			Assert.Equal("Damage_Mid", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
+			Hit(em, pl, 100, 0, typeof(app.Em0000.Action.Damage));
+			Assert.True(em.getComponent<Em0000Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em0000.Action.Damage));
+		}, "em0000.txt");
+	}
+
+	/// <summary>Job 54: Em0030 has actions only: its controller idles, and walks and attacks when asked (both through
+	/// the command-triggered request that once called itself without end).</summary>
+	[Fact]
+	public void Em0030()
+	{
+		InWorld(scene =>
+		{
+			var action = scene.findGameObject("Em0030").getComponent<CommandActionController>();
+			Run(2);
+			Assert.IsType<app.Em0030.Action.Idle>(action.currentAction);
+			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Walk));
+			Run(1);
+			Assert.IsType<app.Em0030.Action.Walk>(action.currentAction);
+			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Attack));
+			Run(1);
+			Assert.IsType<app.Em0030.Action.Attack>(action.currentAction);
+		}, "enemy-em0030.txt");
+	}
+
+	/// <summary>Job 53: Em0010 idles while the player is far, finds it near and attacks it close; a hit plays its
+	/// damage, a lethal one kills it, and a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em0010()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em0010");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em0010Think>();
+			var action = em.getComponent<CommandActionController>();
+			var damage = em.getComponent<EnemyDamageController>();
+			Place(scene, "Pl0000", 0, 20);
+			Run(120);
+			Assert.Null(think.Target);
+			Assert.IsType<app.Em0010.Action.Idle>(action.currentAction);
+			Place(scene, "Pl0000", 0, 4);
+			Run(120);
+			Assert.Equal("Discovery/Follow/MoveToTarget", Goals(think));
+			Assert.IsType<app.Em0010.Action.Move>(action.currentAction);
+			Place(scene, "Pl0000", 0, 1);
+			Run(30);
+			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Goals(think));
+			Assert.IsType<app.Em0010.Action.Attack>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em0010.Action.Damage));
+			Hit(em, pl, 100, 0, typeof(app.Em0010.Action.Dead));
+			Assert.True(em.getComponent<Em0010Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em0010.Action.Dead));
+		}, "enemy-player.txt", "enemy-em0010.txt");
+	}
+
+	/// <summary>Job 65: Em4000 set to mimicry by its state machine mimics, then idles when set back to default; a hit
+	/// plays its damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em4000()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em4000");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em4000Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 4);
+			Run(30);
+			Assert.Equal("Mimicry/Action", Goals(think));
+			Assert.IsType<app.Em4000.Action.Mimicry>(action.currentAction);
+			Run(60);
+			Assert.Null(think.Target);
+			Assert.IsType<app.Em4000.Action.Idle>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em4000.Action.Damage));
+			Hit(em, pl, 100, 0, typeof(app.Em4000.Action.Dead));
+			Assert.True(em.getComponent<Em4000Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em4000.Action.Dead));
+		}, "enemy-player.txt", "em4000.txt");
+	}
+
+	/// <summary>Job 66: Em4100 set to its default think state by its state machine idles undiscovered; a hit plays its
+	/// damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em4100()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em4100");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em4100Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 4);
+			Run(30);
+			Assert.Equal("UnDiscovery/Idle/Action", Goals(think));
+			Assert.IsType<app.Em4100.Action.Idle>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em4100.Action.Damage));
+			Hit(em, pl, 100, 0, typeof(app.Em4100.Action.Dead));
+			Assert.True(em.getComponent<Em4100Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em4100.Action.Dead));
+		}, "enemy-player.txt", "em4100.txt");
+	}
+
+	/// <summary>Job 67: Em4200 set to wait by its state machine waits; a hit plays its damage, a lethal one kills it,
+	/// a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em4200()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em4200");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em4200Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 4);
+			Run(30);
+			Assert.Equal("Wait/Action", Goals(think));
+			Assert.IsType<app.Em4200.Action.Wait>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em4200.Action.Damage));
+			Hit(em, pl, 100, 0, typeof(app.Em4200.Action.Dead));
+			Assert.True(em.getComponent<Em4200Status>().IsDead);
+			Hit(em, pl, 10, 0, typeof(app.Em4200.Action.Dead));
+		}, "enemy-player.txt", "em4200.txt");
+	}
+
+	/// <summary>Job 60: Em3100 set to patrol by its state machine idles while the player is far and turns on finding it
+	/// near; a hit lowers its health, and a lethal one leaves it 1 (its code forbids death while it patrols).</summary>
+	[Fact]
+	public void Em3100()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em3100");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em3100Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 20);
+			Run(120);
+			Assert.Equal(app.Em3100.ThinkState.Patrol, think.currentThinkType);
+			Assert.Null(think.Target);
+			Assert.IsType<app.Em3100.Action.Idle>(action.currentAction);
+			Place(scene, "Pl0000", 0, 4);
+			Run(120);
+			Assert.Same(pl, think.Target);
+			Assert.Equal("Discovery/BattlePatrol/BattlePatrolStep/DiscoveryTurn/ActionWithStick", Goals(think));
+			Assert.IsType<app.Em3100.Action.DiscoveryTurn>(action.currentAction);
+			var damage = em.getComponent<DamageController>();
+			damage.setHealth(100, 100);
+			damage.addManualDamage(DamageController.newFakeDamageInfo(40, pl, em));
+			Run(2);
+			Assert.Equal(60, damage.health);
+			damage.addManualDamage(DamageController.newFakeDamageInfo(100, pl, em));
+			Run(2);
+			Assert.Equal(1, damage.health);
+			Assert.False(em.getComponent<Em3100Status>().IsDead);
+		}, "enemy-player.txt", "em3100.txt");
+	}
+}
