@@ -15,7 +15,7 @@ public class TrialTests
 	public void TrialRunsFromItsBootThroughItsChapterToTheEndCard()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "2750", "scenes/trial-input.txt", "scenes/trial.txt");
+		string seen = StartTests.Run(saves, "2950", "scenes/trial-input.txt", "scenes/trial.txt");
 		Directory.Delete(saves, true);
 
 		int at = 0;
