@@ -71,7 +71,7 @@ public class FlowTests
 
 	/// <summary>Job 1: a new game goes into Chapter0, whose state machine jumps to Chapter 4 (fsm/ChapterJump); its last
 	/// flow's end clears the game, which saves the system data and returns to the title.</summary>
-	[Fact(Skip = "boot.txt's Achievement needs its constants (app.Achievement AchievementConstant=new): the game clear reads maxEverywheres")]
+	[Fact]
 	public void ANewGameJumpsToAChapterWhoseClearReturnsToTheTitle()
 	{
 		string seen = Run("2300", "newgame.txt", "c00jump.txt", "c04clear.txt");
