@@ -284,4 +284,23 @@ public class EnemyTests
 			Assert.False(em.getComponent<Em3100Status>().IsDead);
 		}, "enemy-player.txt", "em3100.txt");
 	}
+	/// <summary>Job 62: Em3500 has no think: its state machine fires (a motion tagged Float) and it turns to the player
+	/// while the tag is on, then rests (no tag) and turns no more; one without a motion manager does nothing.</summary>
+	[Fact]
+	public void Em3500()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em3500");
+			var toX = quaternion.makeRotationArc(vec3.AxisZ, new vec3(1, 0, 0));
+			Place(scene, "Pl0000", 10, 0);
+			Run(10);
+			Assert.Equal(toX, em.Transform.Rotation);
+			Run(40);
+			Assert.Equal("Rest", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
+			Place(scene, "Pl0000", -10, 0);
+			Run(10);
+			Assert.Equal(toX, em.Transform.Rotation);
+		}, "enemy-player.txt", "em3500.txt");
+	}
 }
