@@ -303,4 +303,24 @@ public class EnemyTests
 			Assert.Equal(toX, em.Transform.Rotation);
 		}, "enemy-player.txt", "em3500.txt");
 	}
+	/// <summary>Job 56: Em2100 (the companion, with Em2000's status its goals read), ordered by its state machine to
+	/// follow the player (the order reaches it through its EnemyOrder), walks after it from afar and stops by it near.</summary>
+	[Fact]
+	public void Em2100()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em2100");
+			var think = em.getComponent<app.Em2100.Em2100Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 10);
+			Run(60);
+			Assert.Equal("FollowThink/Follow/Walk", Goals(think));
+			Assert.IsType<app.Em2100.Action.Walk>(action.currentAction);
+			Place(scene, "Pl0000", 0, 1);
+			Run(60);
+			Assert.Equal("FollowThink", Goals(think));
+			Assert.IsType<app.Em2100.Action.Idle>(action.currentAction);
+		}, "enemy-player.txt", "em2100.txt");
+	}
 }

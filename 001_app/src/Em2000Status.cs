@@ -170,7 +170,7 @@ namespace app
 			base.doStart();
 			// The player status is cached once at start, so a target acquired later leaves
 			// isPlayerSticking false.
-			if(this.Em2000Think.Target != null)
+			if(this.Em2000Think?.Target != null)
 			{
 				PLStatus = Util.getCharacterStatus<IPlayerStatus>( this.Em2000Think.Target );
 			}

@@ -2,7 +2,7 @@ using via;
 
 namespace app
 {
-    public class Em2100Order : CharacterOrder, ICharacterOrder
+    public class Em2100Order : EnemyOrder, IEnemyOrder, ICharacterOrder
     {
         // ゲーム中に再始動する場合に呼ぶ
         public void restart()
