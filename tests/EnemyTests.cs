@@ -323,4 +323,20 @@ public class EnemyTests
 			Assert.IsType<app.Em2100.Action.Idle>(action.currentAction);
 		}, "enemy-player.txt", "em2100.txt");
 	}
+	/// <summary>Job 51: a mansion AI zone sets its enemy: its controller, enabled by the state machine, finds the Em0000
+	/// and makes it leave (inactive) once it has been unseen for its despawn time.</summary>
+	[Fact]
+	public void MansionAIZone()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em0000");
+			var controller = (app.AI.MansionAISetController)app.SingletonBehavior<app.AI.MansionAI>.Instance.getController(EnemyID.Em0000);
+			Run(2);
+			Assert.Same(em, controller.enemyObj);
+			Assert.True(em.UpdateSelf);
+			Run(60);
+			Assert.False(em.UpdateSelf);
+		}, "enemy-player.txt", "mansionai.txt");
+	}
 }
