@@ -284,4 +284,59 @@ public class EnemyTests
 			Assert.False(em.getComponent<Em3100Status>().IsDead);
 		}, "enemy-player.txt", "em3100.txt");
 	}
+	/// <summary>Job 62: Em3500 has no think: its state machine fires (a motion tagged Float) and it turns to the player
+	/// while the tag is on, then rests (no tag) and turns no more; one without a motion manager does nothing.</summary>
+	[Fact]
+	public void Em3500()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em3500");
+			var toX = quaternion.makeRotationArc(vec3.AxisZ, new vec3(1, 0, 0));
+			Place(scene, "Pl0000", 10, 0);
+			Run(10);
+			Assert.Equal(toX, em.Transform.Rotation);
+			Run(40);
+			Assert.Equal("Rest", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
+			Place(scene, "Pl0000", -10, 0);
+			Run(10);
+			Assert.Equal(toX, em.Transform.Rotation);
+		}, "enemy-player.txt", "em3500.txt");
+	}
+	/// <summary>Job 56: Em2100 (the companion, with Em2000's status its goals read), ordered by its state machine to
+	/// follow the player (the order reaches it through its EnemyOrder), walks after it from afar and stops by it near.</summary>
+	[Fact]
+	public void Em2100()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em2100");
+			var think = em.getComponent<app.Em2100.Em2100Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 10);
+			Run(60);
+			Assert.Equal("FollowThink/Follow/Walk", Goals(think));
+			Assert.IsType<app.Em2100.Action.Walk>(action.currentAction);
+			Place(scene, "Pl0000", 0, 1);
+			Run(60);
+			Assert.Equal("FollowThink", Goals(think));
+			Assert.IsType<app.Em2100.Action.Idle>(action.currentAction);
+		}, "enemy-player.txt", "em2100.txt");
+	}
+	/// <summary>Job 51: a mansion AI zone sets its enemy: its controller, enabled by the state machine, finds the Em0000
+	/// and makes it leave (inactive) once it has been unseen for its despawn time.</summary>
+	[Fact]
+	public void MansionAIZone()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em0000");
+			var controller = (app.AI.MansionAISetController)app.SingletonBehavior<app.AI.MansionAI>.Instance.getController(EnemyID.Em0000);
+			Run(2);
+			Assert.Same(em, controller.enemyObj);
+			Assert.True(em.UpdateSelf);
+			Run(60);
+			Assert.False(em.UpdateSelf);
+		}, "enemy-player.txt", "mansionai.txt");
+	}
 }
