@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using StandIn;
+using Xunit;
+
+/// <summary>
+/// Jobs 31 to 35 of issue 21 (events and timelines, dialogue and subtitles, state-machine action nodes,
+/// sound objects and music, sound trigger ids), each run through the game's code with a scene file
+/// under tests/scenes, after the boot scene, as the start loads them.
+/// </summary>
+public class StoryTests
+{
+	static string Scene(string name, [CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
+	}
+
+	/// <summary>Loads the boot scene and a scene file, runs frames and answers the trace and the states the
+	/// named state machine passed through.</summary>
+	static string Play(string scene, int frames, string machine, List<string> states)
+	{
+		var trace = new StringWriter();
+		Console.SetOut(trace);
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		SceneData.Load(Scene(scene));
+		var fsm = via.SceneManager.MainScene.findGameObject(machine).getComponent<via.fsm.Fsm>();
+		for (int i = 0; i < frames; i++)
+		{
+			Loop.Frame();
+			string now = fsm.getCurrentState();
+			if (states.Count == 0 || states[states.Count - 1] != now)
+				states.Add(now);
+		}
+		return trace.ToString();
+	}
+
+	/// <summary>Job 33: a node of each group does its work and ends: ItemAddTest fails on an id no item has,
+	/// the door is locked then unlocked (its unlock sound), the tutorial shows and closes, IntAdd adds 3,
+	/// the sound object's event plays and ends, the timeline plays to its end, and the machine is Done.</summary>
+	[Fact]
+	public void StateMachineNodesOfEachGroupDoTheirWorkAndEnd()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var states = new List<string>();
+		string seen = Play("story-fsm.txt", 300, "StoryNodes", states);
+
+		// Items failed at its first step (no ItemsFound) and went on to Lock
+		Assert.Equal("Lock,Unlock,Gui,Flags,Sound,Timeline,Done", string.Join(",", states));
+		Assert.Equal(5, app.GameManager.getFsmGlobalIntValue("StoryCount"));
+		int unlocked = seen.IndexOf("sound trigger: 345409329");
+		int open = seen.IndexOf("gui Text: Tutorial_Resist");
+		int close = seen.IndexOf("gui close: TutorialGUI");
+		int sound = seen.IndexOf("sound postEvent: 2371473694 on StorySpeaker");
+		Assert.True(unlocked >= 0 && open > unlocked && close > open && sound > close, seen);
+	}
+
+	/// <summary>Job 32: a line shows its subtitle (the SubTitle preset's label) and ends after its time,
+	/// a line with no message id ends at once showing nothing, and the next line shows in turn.</summary>
+	[Fact]
+	public void ALineShowsItsSubtitleAndEnds()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var states = new List<string>();
+		string seen = Play("story-line.txt", 120, "StoryLines", states);
+
+		Assert.Equal("First,NoLine,Second,Done", string.Join(",", states));
+		int first = seen.IndexOf("gui Text: 5d0c1e2a-7b3f-4c8e-9a61-0e4f2b8d3c11");
+		int second = seen.IndexOf("gui Text: 8e2a4f60-1c9d-4b3e-b7a5-6d2f0c9e1a22");
+		Assert.True(first >= 0 && second > first, seen);
+	}
+}
