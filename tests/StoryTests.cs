@@ -17,11 +17,13 @@ public class StoryTests
 		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
 	}
 
+	static StringWriter trace;
+
 	/// <summary>Loads the boot scene and a scene file, runs frames and answers the trace and the states the
 	/// named state machine passed through.</summary>
 	static string Play(string scene, int frames, string machine, List<string> states)
 	{
-		var trace = new StringWriter();
+		trace = new StringWriter();
 		Console.SetOut(trace);
 		app.Startup.Main(new string[0]);
 		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
@@ -72,5 +74,44 @@ public class StoryTests
 		int first = seen.IndexOf("gui Text: 5d0c1e2a-7b3f-4c8e-9a61-0e4f2b8d3c11");
 		int second = seen.IndexOf("gui Text: 8e2a4f60-1c9d-4b3e-b7a5-6d2f0c9e1a22");
 		Assert.True(first >= 0 && second > first, seen);
+	}
+
+	/// <summary>Jobs 34 and 35: the BGM controller changes its flow's state by name; MainMenu_In plays the
+	/// music sound object's events, whose ids the game hashes from their names at run time and which equal
+	/// their table entries, and ends when they have ended; MainMenu_Out stops it. A controller with no flow
+	/// drops its request.</summary>
+	[Fact]
+	public void MusicStatesChangeAndSoundObjectsPlayAndEnd()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var states = new List<string>();
+		string seen = Play("story-bgm.txt", 3, "BGMFlow", states);
+		var bgm = via.SceneManager.MainScene.findGameObject("BGM").getComponent<app.AAABGMStateController>();
+		var none = via.SceneManager.MainScene.findGameObject("BGMNoFlow").getComponent<app.AAABGMStateController>();
+		var fsm = via.SceneManager.MainScene.findGameObject("BGMFlow").getComponent<via.fsm.Fsm>();
+		none.requestSetState("MainMenu_In");
+		Loop.Frame();
+		Assert.Equal("Silence", fsm.getCurrentState());
+
+		bgm.requestSetState("MainMenu_In");
+		for (int i = 0; i < 5; i++)
+		{
+			Loop.Frame();
+			if (states[states.Count - 1] != fsm.getCurrentState())
+				states.Add(fsm.getCurrentState());
+		}
+		bgm.requestSetState("MainMenu_Out");
+		Loop.Frame();
+		states.Add(fsm.getCurrentState());
+		seen = trace.ToString();
+
+		Assert.Equal("Silence,MainMenu_In,MenuMusicEnded,MainMenu_Out", string.Join(",", states));
+		var tables = typeof(app.AAABGMStateController).Assembly;
+		foreach (var (table, name) in new[] { ("TRIGGER_SND_EVENTLIST_BGM_CHP0", "SND_MOT_BGM_DEADMAN_SHOCK"), ("TRIGGER_SAMPLE_TEMP_DOOR", "SND_DF_SM_DOOR_LOCKED") })
+		{
+			object id = tables.GetType("app.wwise." + table).GetField(name).GetValue(null);
+			Assert.Contains($"sound postEvent: {id} on Music", seen);
+		}
 	}
 }
