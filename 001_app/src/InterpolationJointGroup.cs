@@ -14,7 +14,7 @@ namespace app {
 		/// Array bounds; updateInterpolation ignores layers at or above LayerNum, but
 		/// setInterpolation and clrInterpolation do no range check.
 		/// </summary>
-		private const int GroupNum = (int)JointGroup.JointGroup_Offset + 1;
+		private const int GroupNum = 6;
 		private const int LayerNum = 12;
 		/// <summary>制御対象ゲームオブジェクト</summary>
 		private GameObject GameObject = null;
