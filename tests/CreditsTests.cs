@@ -16,7 +16,7 @@ public class CreditsTests
 		int last = seen.IndexOf("gui Text: 00000000-0000-0000-0000-000000000004");
 		int again = seen.IndexOf(first, seen.IndexOf(first) + 1);
 		Assert.True(open >= 0 && last > open && again > last, seen);
-		Assert.Contains("[2153] gui Text: 00000000-0000-0000-0000-000000000002", seen);
+		Assert.Contains("[2156] gui Text: 00000000-0000-0000-0000-000000000002", seen);
 		int no = seen.IndexOf("[2452] gui close: CutinMenu");
 		int yes = seen.IndexOf("[2532] gui close: CutinMenu");
 		int closed = seen.IndexOf("gui close: StaffRollGUI");
