@@ -82,4 +82,29 @@ public class ModeTests
 		Assert.Contains("Menu_Renet_Pop_Yes", seen);
 		Assert.Contains("Option_Com_On (c_option/c_selection/renet/SimpleList_RE/SelectItem_RE1/renet/m_value on GUI_option)", seen);
 	}
+
+	/// <summary>Job 41: the title's Extra Game, Birthday (tests/scenes/birthday-input.txt), with the mode's scene
+	/// tests/scenes/birthday.txt: its title (a second Decide during its fade is let go), the stage select; stage 1
+	/// starts when the player stands on its start line (the timer runs, the music takes its StartGame state: the id
+	/// of bgm_StartGame), the gourmet eats two dishes until the satiety goal is met (game clear, results); back to the
+	/// select, stage 2 has no time: time-up, results.</summary>
+	[Fact]
+	public void BirthdayStagesStartAtTheLineAndEndInClearOrTimeUp()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", "newgame.txt");
+		string seen = StartTests.Run(saves, "3700", "scenes/birthday-input.txt", "scenes/birthday.txt");
+		Directory.Delete(saves, true);
+
+		int at = 0;
+		foreach (string line in new[] { "folder: activate BirthdayMaster\n", "gui open: BirthdayTitle", "gui open: BirthdaySelect",
+			"folder: activate BirthdayMaster/Stage/Stage1\n", "gui open: BirthdayGameStart", "sound trigger: 2404956346", "gui Text: 00:59 (/main/time/m_time",
+			"gui open: BirthdayGameEnd", "gui open: BirthdayResult", "gui open: BirthdayTitle", "folder: activate BirthdayMaster/Stage/Stage2\n",
+			"gui open: BirthdayTimeup", "gui open: BirthdayResult" })
+		{
+			at = seen.IndexOf(line, at);
+			Assert.True(at >= 0, line);
+		}
+		Assert.Equal(2, seen.Split("gui open: BirthdaySelect").Length - 1);
+	}
 }

@@ -127,9 +127,7 @@ namespace app
         public void notifyGameStart()
         {
             Timer.requestTimerStart();
-            // This state string begins with a U+FEFF byte-order mark, so it differs from a plain
-            // "StartGame" key.
-            BGM.requestSetState("\uFEFFStartGame");
+            BGM.requestSetState("StartGame");
 
             // Listeners run before the start banner opens and before telemetry starts.
             if (GameStartEvent != null) GameStartEvent();
