@@ -1,25 +1,35 @@
+using System;
 using System.IO;
 using Xunit;
 
 /// <summary>
-/// Job 44, the trade-show demo: the start with tests/scenes/e3demo.txt, the demo's launch scene, and the pad script
-/// tests/scenes/e3demo-input.txt. The demo's scene manager starts its boot folder, whose logo control opens the demo's
-/// language menu; a confirm away from its confirm row is let go, the voice language changes, and the confirm row
-/// applies it and closes the menu, upon which the scene manager moves from the boot folder to the show folder.
+/// Job 44, the trade-show demo, on the headset's platform: the start with tests/scenes/e3demo.txt, the demo's launch
+/// scene, and the pad script tests/scenes/e3demo-input.txt. The demo's scene manager starts its boot folder, whose
+/// logo control opens the demo's language menu; a confirm away from its confirm row is let go, the voice language
+/// changes, and the confirm row applies it and closes the menu, upon which the scene manager moves on to the show
+/// folder: its VR setup starts VR mode on the headset, its title flow waits for the tracking (the calibration notice),
+/// opens the in-game title (go on), shows the title card, plays the main demo and opens the end card; confirmed, the
+/// scene manager restarts the show.
 /// </summary>
 public class E3DemoTests
 {
 	[Fact]
-	public void DemoBootsThroughItsLanguageMenuToItsShowFolder()
+	public void DemoRunsItsLanguageTitleShowAndEndCardThenRestarts()
 	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "360", "scenes/e3demo-input.txt", "scenes/e3demo.txt");
+		string seen = StartTests.Run(saves, "1100", "scenes/e3demo-input.txt", "scenes/e3demo.txt");
 		Directory.Delete(saves, true);
 
 		int at = 0;
 		foreach (string line in new[] { "folder: activate e3boot", "gui open: E3FirstLanguageGUI",
 			"gui Text: Kitchen_Language_06 (main/SimpleList/item1/list_text/m_value on E3FirstLanguageGUI)",
-			"gui close: E3FirstLanguageGUI", "folder: deactivate e3boot", "folder: activate e3show" })
+			"gui close: E3FirstLanguageGUI", "folder: deactivate e3boot", "folder: activate e3show", "headset: Started",
+			"gui Text: Kitchen_Flow_08", "gui Window: DISABLE (main on Waiting)", "gui open: E3InGameTitle",
+			"gui close: E3InGameTitle", "sound trigger: SND_DF_BGM_E3_TITLE", "gui Window: DISABLE (main on Title)",
+			"gui open: E3EndCard", "gui close: E3EndCard", "folder: deactivate e3show", "folder: activate e3show" })
 		{
 			at = seen.IndexOf(line, at);
 			Assert.True(at >= 0, line);

@@ -1,7 +1,7 @@
 // Engine stand-in for via.gui's GUI assets and views: a via.gui.GUI component holds the elements
 // its asset names in the scene data (SceneData.cs), made when first asked for; its View opens
 // ("gui open" on the trace) and closes, and a closed view plays its "DISABLE" state and reports
-// StateFinished the next frame. via.gui.ImageSlide plays its
+// StateFinished the next frame; a window element opened or closed by its Open flag plays its DEFAULT or DISABLE state. via.gui.ImageSlide plays its
 // slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
@@ -306,6 +306,17 @@ namespace StandIn
 				view.Open = true;
 				view.PlayState = "DEFAULT";
 				Trace.Write("gui open", Owner(self));
+				return null;
+			});
+			// a window of a GUI asset opened or closed by its Open flag plays its DEFAULT or DISABLE state
+			Dispatcher.On(w + "set_Open", (self, a) =>
+			{
+				Dispatcher.Keep(self, w + "Open", a[0]);
+				if (elements.ContainsKey(self) && Dispatcher.Get<string>(self, PlayState, null) != ((bool)a[0] ? "DEFAULT" : "DISABLE"))
+				{
+					Play((Control)self, (bool)a[0] ? "DEFAULT" : "DISABLE");
+					Trace.Write("gui Window", ((bool)a[0] ? "DEFAULT" : "DISABLE") + On(self));
+				}
 				return null;
 			});
 			Dispatcher.On(w + "close", (self, a) =>

@@ -1,8 +1,8 @@
 // Engine stand-in for the VR headset (via.hid.hmd.Morpheus and the headset tracker of
 // via.hid.VrTracker): one headset, always there. A request to start VR mode starts it at the end of
 // the next frame, a request to stop stops it, each told to Morpheus.OnVrModeStatusChanged; the
-// headset's tracker can start while VR mode runs, is Tracking while started and stops with VR mode;
-// the pad's tracker is not started.
+// headset is worn while VR mode runs; its tracker, and the pad's, can start while VR mode runs, are Tracking while started and stop
+// with VR mode.
 using System;
 using via.hid;
 using via.hid.hmd;
@@ -12,7 +12,7 @@ namespace StandIn
 	static class Headset
 	{
 		static Morpheus.VrModeStatus status = Morpheus.VrModeStatus.Stopped;
-		static bool tracking;
+		static bool tracking, padTracking;
 		static readonly VrTrackerResultData headsetResult = new VrTrackerResultData(), padResult = new VrTrackerResultData();
 
 		static object Request(Morpheus.VrModeStatus to)
@@ -21,6 +21,7 @@ namespace StandIn
 			{
 				status = to;
 				tracking &= to == Morpheus.VrModeStatus.Started;
+				padTracking &= to == Morpheus.VrModeStatus.Started;
 				Trace.Write("headset", to);
 				(Dispatcher.Get<Delegate>(null, "via.hid.hmd.Morpheus::OnVrModeStatusChanged", null))?.DynamicInvoke(to);
 			});
@@ -33,13 +34,17 @@ namespace StandIn
 			Dispatcher.On(m + "requestStartVrMode", (self, a) => Request(Morpheus.VrModeStatus.Started));
 			Dispatcher.On(m + "requestStopVrMode", (self, a) => Request(Morpheus.VrModeStatus.Stopped));
 			Dispatcher.On(m + "getVrModeStatus", (self, a) => status);
+			Dispatcher.On("via.hid.hmd.MorpheusDevice::get_Mounted", (self, a) => status == Morpheus.VrModeStatus.Started);
 			const string t = "via.hid.VrTracker::";
 			Dispatcher.On(t + "get_StartableHMD", (self, a) => status == Morpheus.VrModeStatus.Started && !tracking);
 			Dispatcher.On(t + "checkStartedHMD", (self, a) => tracking);
 			Dispatcher.On(t + "get_ResultDataHMD", (self, a) => headsetResult);
 			Dispatcher.On(t + "getResultDataDualshock4", (self, a) => padResult);
 			Dispatcher.On("via.hid.VrTrackerResultData::get_TrackerStatus", (self, a) =>
-				self == headsetResult && tracking ? VrTrackerResultData.Status.Tracking : VrTrackerResultData.Status.NotStarted);
+				self == headsetResult && tracking || self == padResult && padTracking ? VrTrackerResultData.Status.Tracking : VrTrackerResultData.Status.NotStarted);
+			Dispatcher.On(t + "isStartableDualshock4", (self, a) => status == Morpheus.VrModeStatus.Started && !padTracking);
+			Dispatcher.On(t + "checkStartedDualshock4", (self, a) => padTracking);
+			Dispatcher.On(t + "startDualshock4", (self, a) => (padTracking = status == Morpheus.VrModeStatus.Started) ? VrTracker.StartStatus.Success : VrTracker.StartStatus.NotSupported);
 			Dispatcher.On(t + "startHMD", (self, a) =>
 			{
 				if (tracking)

@@ -176,6 +176,9 @@ namespace AppE3
             // Stored once at awake; isBootLauncher reports this value later.
             _isBootLauncher = via.path.isBootDirOverlaid();
 
+            // the demo runs outside the game's chapters: the game's boot logo chapter would hold VR mode in its flat view
+            if (SingletonBehavior<GameManager>.Instance != null) SingletonBehavior<GameManager>.Instance.CurrentChapter = GameManager.ChapterNo.NoChapter;
+
             // Starts the first folder before the splash is hidden.
             restartMainFolder();
 
