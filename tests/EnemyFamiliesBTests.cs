@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>Jobs 74 and 80–85 and the near/far of jobs 65–67: the families placed as the bug families are (Foe,
+/// tests/BugEnemyTests.cs), each with its scene under tests/scenes.</summary>
+public class EnemyFamiliesBTests
+{
+	static GameObject Child(string name)
+	{
+		return SceneManager.MainScene.findGameObject(name);
+	}
+
+	/// <summary>Job 80: Em8900, set to battle by its own fsm action, with no move tentacle stands and attacks
+	/// (AttackFlow, its Idle_Offense): its face idles ready while the player is far and bites it near; a hit lowers
+	/// its health and plays nothing (its damage and dead actions are empty: its face's death ends its battle, see
+	/// Em8950), a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em8900()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8900.txt");
+		var think = em.getComponent<Em8900Think>();
+		var face = Child("Em8950");
+		Foe.Run(60, 30);
+		Assert.Equal("BattleFlow/AttackFlow/Action", Foe.Goals(think));
+		Assert.Equal("Idle_Offense", Foe.Action(em));
+		Assert.Equal("Idle_Offense", Foe.Action(face));
+		Foe.Run(30, 3);
+		Assert.Equal("BiteAttack", Foe.Action(face));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em8900Status>().IsDead, "Idle_Offense", "Idle_Offense");
+	}
+
+	/// <summary>Job 81: Em8910, the wall's attack tentacle, hides until the wall's attack flow orders it (5 s in),
+	/// then readies (its start motion ends) and loops; a hit plays its ready damage, a lethal one kills it and ends
+	/// its readiness, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em8910()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Foe.Place("em8900.txt");
+		var em = Child("Em8910_05");
+		var think = em.getComponent<Em8910Think>();
+		Foe.Run(60, 30);
+		Assert.Equal("AttackTentacleFlow/Hide", Foe.Goals(think));
+		Foe.Run(250);
+		Assert.Equal("AttackTentacleFlow/AttackFlow/AttackReadyStart/Action", Foe.Goals(think));
+		Assert.Equal("AttackReadyStart", Foe.Action(em));
+		Foe.Run(40);
+		Assert.Equal("AttackTentacleFlow/AttackFlow/AttackLoopFlow/AttackReadyLoop", Foe.Goals(think));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em8910Status>().IsDead, "AttackReadyDamage", "AttackReadyEnd");
+	}
+
+	/// <summary>Job 82 (Em8950): the wall's face, its actions asked by the wall, idles ready while the player is
+	/// far and bites near; a hit lowers its health, a lethal one kills it and the wall ends its battle, a hit on the
+	/// dead one takes nothing.</summary>
+	[Fact]
+	public void Em8950()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var wall = Foe.Place("em8900.txt");
+		var em = Child("Em8950");
+		Foe.Run(60, 30);
+		Assert.Equal("Idle_Offense", Foe.Action(em));
+		Foe.Run(30, 3);
+		Assert.Equal("BiteAttack", Foe.Action(em));
+		var damage = em.getComponent<DamageController>();
+		damage.setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(em.getComponent<Em8950Status>().IsDead);
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Assert.Equal("BattleFlow/BattleEnd/Dead/Action", Foe.Goals(wall.getComponent<Em8900Think>()));
+		Foe.NoFaults();
+	}
+}
