@@ -79,4 +79,44 @@ public class EnemyFamiliesBTests
 		Assert.Equal("BattleFlow/BattleEnd/Dead/Action", Foe.Goals(wall.getComponent<Em8900Think>()));
 		Foe.NoFaults();
 	}
+
+	/// <summary>A bullet, readied for one shot from a gun (both scene objects), hits an enemy for an amount; two
+	/// frames pass. Answers the enemy's health.</summary>
+	static float Shoot(string bullet, string gun, GameObject em, float amount)
+	{
+		var shot = Child(bullet).getComponent<BulletBase>();
+		shot.setup(Child(gun).getComponent<WeaponGun>(), ShellManager.BulletType.Handgun_G17, 0);
+		var damage = em.getComponent<DamageController>();
+		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, shot.GameObject, em));
+		Foe.Run(2);
+		return damage.health;
+	}
+
+	/// <summary>Job 82 (Em8940): the last boss, led by its scene's state machines (no goals), always has the player
+	/// for its target; a plain handgun's hit takes nothing, the special handgun's lowers its health, and a lethal
+	/// one leaves it alive (its code forbids its death); the special handgun's hit on its face counts in the global
+	/// face-hit count, a plain one's does not.</summary>
+	[Fact]
+	public void Em8940()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8940.txt");
+		var think = em.getComponent<Em8940Think>();
+		Foe.Run(30, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("", Foe.Goals(think));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(100, Shoot("HandgunBullet", "Handgun", em, 40));
+		Assert.Equal(60, Shoot("AlbertBullet", "Albert", em, 40));
+		Assert.True(Shoot("AlbertBullet", "Albert", em, 100) > 0);
+		Assert.False(em.getComponent<Em8940Status>().IsDead);
+		var face = Child("Em8950");
+		face.getComponent<DamageController>().setHealth(100, 100);
+		Shoot("HandgunBullet", "Handgun", face, 10);
+		Assert.Equal(0, GameManager.getFsmGlobalIntValue("uFaceDamageCount"));
+		Assert.Equal(90, Shoot("AlbertBullet", "Albert", face, 10));
+		Assert.Equal(1, GameManager.getFsmGlobalIntValue("uFaceDamageCount"));
+		Foe.NoFaults();
+	}
 }
