@@ -119,4 +119,37 @@ public class EnemyFamiliesBTests
 		Assert.Equal(1, GameManager.getFsmGlobalIntValue("uFaceDamageCount"));
 		Foe.NoFaults();
 	}
+
+	/// <summary>Job 84: Em9900 (and the obsolete Em9500), woken by group through their managers' fsm actions, wait
+	/// unseen while in the camera's view, appear once out of it and are seen when back in it, and the managers' state
+	/// machines go on by those counts; a corpse of another group stays asleep.</summary>
+	[Fact]
+	public void Em9500AndEm9900()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Foe.Place("em9900.txt");
+		var flow = Child("CorpseFlow").getComponent<via.fsm.Fsm>();
+		var old = Child("OldCorpseFlow").getComponent<via.fsm.Fsm>();
+		var corpses = Util.findChildrenRecursively(Child("CorpseManager"), "Corpse");
+		var oldCorpse = Child("OldCorpse");
+		Foe.Run(30);
+		Assert.Equal("Appear", flow.getCurrentState());
+		Assert.Equal("Appear", old.getCurrentState());
+		Assert.False(corpses[0].DrawSelf);
+		foreach (var corpse in corpses)
+			corpse.Transform.Position = new vec3(0, 0, 10);
+		oldCorpse.Transform.Position = new vec3(0, 0, 10);
+		Foe.Run(10);
+		Assert.Equal("Sense", flow.getCurrentState());
+		Assert.Equal("Sense", old.getCurrentState());
+		Assert.True(corpses[0].DrawSelf && corpses[1].DrawSelf && oldCorpse.DrawSelf);
+		Assert.False(corpses[2].DrawSelf);
+		corpses[0].Transform.Position = new vec3(0, 0, -10);
+		oldCorpse.Transform.Position = new vec3(0, 0, -10);
+		Foe.Run(10);
+		Assert.Equal("Seen", flow.getCurrentState());
+		Assert.Equal("Seen", old.getCurrentState());
+		Foe.NoFaults();
+	}
 }
