@@ -5,7 +5,7 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 74 and 80–85 and the near/far of jobs 65–67: the families placed as the bug families are (Foe,
+/// <summary>Jobs 80–82, 84 and the near/far of jobs 66–67: the families placed as the bug families are (Foe,
 /// tests/BugEnemyTests.cs), each with its scene under tests/scenes.</summary>
 public class EnemyFamiliesBTests
 {
@@ -150,6 +150,33 @@ public class EnemyFamiliesBTests
 		Foe.Run(10);
 		Assert.Equal("Seen", flow.getCurrentState());
 		Assert.Equal("Seen", old.getCurrentState());
+		Foe.NoFaults();
+	}
+
+	/// <summary>Jobs 66–67, near and not far: Em4100 and Em4200, set by their own fsm actions, see only while their
+	/// motion's sequence track lets them: with the player far they stay undiscovered with no target, with it near
+	/// they take it for their target (Em4100 goes to its discovery; Em4200 keeps the wait its think state holds it to).</summary>
+	[Fact]
+	public void Em4100AndEm4200Senses()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em4100 = Foe.Place("em4100-sense.txt");
+		var em4200 = Child("Em4200");
+		var think4100 = em4100.getComponent<Em4100Think>();
+		var think4200 = em4200.getComponent<Em4200Think>();
+		Foe.Run(60, 30);
+		Assert.Null(think4100.Target);
+		Assert.Null(think4200.Target);
+		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think4100));
+		Foe.Player.Transform.Position = new vec3(-20, 0, 3);
+		Foe.Run(120);
+		Assert.Same(Foe.Player, think4100.Target);
+		Assert.StartsWith("Discovery/", Foe.Goals(think4100));
+		Assert.Null(think4200.Target);
+		Foe.Player.Transform.Position = new vec3(20, 0, 3);
+		Foe.Run(120);
+		Assert.Same(Foe.Player, think4200.Target);
 		Foe.NoFaults();
 	}
 }

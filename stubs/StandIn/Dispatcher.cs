@@ -29,6 +29,7 @@ namespace StandIn
 			Gui.Register();
 			Storage.Register();
 			MotionLayers.Register();
+			Sequences.Register();
 			Physics.Register();
 			StateMachines.Register();
 			Variables.Register();

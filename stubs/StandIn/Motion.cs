@@ -78,6 +78,9 @@ namespace StandIn
 				return plays.TryGetValue(layer, out var p) ? p.Info : null;
 		}
 
+		/// <summary>The motion a layer plays, of the scene data (Sequence.cs reads its tracks).</summary>
+		internal static MotionInfo Playing(object layer) { return InfoOf(layer); }
+
 		static WrapMode Wrap(object layer)
 		{
 			return Dispatcher.Get(layer, "via.motion.TreeLayer::WrapMode", InfoOf(layer)?.WrapMode ?? WrapMode.Default);
