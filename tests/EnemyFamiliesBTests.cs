@@ -57,7 +57,7 @@ public class EnemyFamiliesBTests
 	}
 
 	/// <summary>Job 82 (Em8950): the wall's face, its actions asked by the wall, idles ready while the player is
-	/// far and bites near; a hit lowers its health, a lethal one kills it and the wall ends its battle, a hit on the
+	/// far and bites near, the bite ending with its motion (its tag's end, from the scene's motion); a hit lowers its health, a lethal one kills it and the wall ends its battle, a hit on the
 	/// dead one takes nothing.</summary>
 	[Fact]
 	public void Em8950()
@@ -70,6 +70,8 @@ public class EnemyFamiliesBTests
 		Assert.Equal("Idle_Offense", Foe.Action(em));
 		Foe.Run(30, 3);
 		Assert.Equal("BiteAttack", Foe.Action(em));
+		Foe.Run(60, 30);
+		Assert.Equal("Idle_Offense", Foe.Action(em));
 		var damage = em.getComponent<DamageController>();
 		damage.setHealth(100, 100);
 		Assert.Equal(60, Foe.Hit(em, 40));
