@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>Jobs 55, 57, 59, 61, 63, 64, 70 and Em8510's attack (job 76): families placed as the bug families are
+/// (Foe, tests/BugEnemyTests.cs).</summary>
+public class EnemyFamiliesATests
+{
+	/// <summary>Job 64: Em3700 is driven by its sequences: its think has no goals and takes the player for its target
+	/// wherever it stands; a hit lowers its health and starts no action (its damage reaction is the sequence's), a lethal
+	/// one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em3700()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em3700.txt");
+		var think = em.getComponent<Em3700Think>();
+		Foe.Run(30, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("", Foe.Goals(think));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Null(Foe.Action(em));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(em.getComponent<Em3700Status>().IsDead);
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 61: Em3300, the last boss's face, idles near and far (its one goal and action); it has no damage
+	/// controller, so a hit has nothing to lower.</summary>
+	[Fact]
+	public void Em3300()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em3300.txt");
+		var think = em.getComponent<app.Em3300.Em3300Think>();
+		Foe.Run(30, 30);
+		Assert.Equal("Idle/Action", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(30, 1.5f);
+		Assert.Equal("Idle/Action", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 59: the Birthday mode's Em3090, fed 30 by the mode's fsm action, eats, reacts as to a good meal and
+	/// waits again; then its master's gauge shows 30 of 100.</summary>
+	[Fact]
+	public void Em3090()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Foe.Place("em3090.txt");
+		var fsm = SceneManager.MainScene.findGameObject("Em3090").getComponent<via.fsm.Fsm>();
+		var states = new List<string>();
+		for (int i = 0; i < 120; i++)
+		{
+			Foe.Run(1);
+			if (!states.Contains(fsm.getCurrentState(0)))
+				states.Add(fsm.getCurrentState(0));
+		}
+		Assert.Equal(new[] { "WaitLoop", "Gourmet_Eat", "ActionEnd", "Gourmet_Good" }, states.ToArray());
+		Assert.Equal("WaitLoop", fsm.getCurrentState(0));
+		Assert.True(BirthdayGameMaster.SatietyLevelService.isActionEnd());
+		Assert.Equal(30, BirthdayGameMaster.SatietyLevelService.CurrentSatietyLevelRate, 3);
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 70: Em5520, its think state set by its own fsm action, builds its swarm from the follow prefabs
+	/// (moving its damage and attack colliders with it) and stays undiscovered while the player is far; near, its move
+	/// desire takes the player for its target and it goes to battle; a hit makes it leave (its damage reaction), a lethal
+	/// one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em5520()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em5520.txt");
+		var think = em.getComponent<Em5520Think>();
+		Foe.Run(60, 30);
+		Assert.Equal(7, SceneManager.MainScene.findComponents<Em5520FollowBug>().Length);
+		Assert.Null(think.Target);
+		Assert.False(think.isBattle);
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(60, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.StartsWith("Discovery", Foe.Goals(think));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5520Status>().IsDead, "Leave");
+		Assert.StartsWith("Dead", Foe.Goals(think));
+	}
+
+	/// <summary>Job 76 (issue 20): Em8510 attacks the player in range: far it idles after its appearance, within 2 m its
+	/// think's attack goal takes over and its attack action plays.</summary>
+	[Fact]
+	public void Em8510AttacksInRange()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8510-range.txt");
+		var think = em.getComponent<Em8510Think>();
+		Foe.Run(60, 1.5f);
+		Assert.Same(Foe.Player, think.Target);
+		Foe.Run(60, 30);
+		Assert.Equal("LastBattle/Idle/Action", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(10, 1.5f);
+		Assert.Equal("LastBattle/Attack/Action", Foe.Goals(think));
+		Assert.Equal("Attack", Foe.Action(em));
+		Foe.NoFaults();
+	}
+}
