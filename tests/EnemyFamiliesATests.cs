@@ -114,4 +114,30 @@ public class EnemyFamiliesATests
 		Assert.Equal("Attack", Foe.Action(em));
 		Foe.NoFaults();
 	}
+
+	/// <summary>Job 57 and issue 20 (Em3000 acts): Em3000, set to its idle mode by its own fsm action, idles through its
+	/// action controller (whose death check threw every frame) far and near (its idle mode does not look for the player);
+	/// a hit lowers its health and, from a player with no weapon in hand, chooses no reaction (its code picks one by the
+	/// weapon), a lethal one starts its death, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em3000()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em3000.txt");
+		var think = em.getComponent<Em3000Think>();
+		Foe.Run(60, 30);
+		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think));
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(30, 3);
+		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal("Idle", Foe.Action(em));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.Equal("Dead", Foe.Action(em));
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Assert.Equal("Dead", Foe.Action(em));
+		Foe.NoFaults();
+	}
 }
