@@ -140,4 +140,27 @@ public class EnemyFamiliesATests
 		Assert.Equal("Dead", Foe.Action(em));
 		Foe.NoFaults();
 	}
+
+	/// <summary>Job 55: Em2000, set to its fourth chapter's battle by its own fsm action (its health the battle's, 100),
+	/// takes the player for its target and its fight flow closes on it; a hit plays its battle's damage, and a lethal one
+	/// leaves it 1 (this battle forbids its death): its pinch's finish flow takes over.</summary>
+	[Fact]
+	public void Em2000()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em2000.txt");
+		var think = em.getComponent<Em2000Think>();
+		Foe.Run(60, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Chapter4Battle/Battle2MainFlow/Battle2FightFlow/Battle2CloserSlowToFastFlow/Battle2CloserFast/MoveToTarget", Foe.Goals(think));
+		Assert.Equal("Chapter1Battle2CloserFast", Foe.Action(em));
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal("Chapter1Battle2Damage", Foe.Action(em));
+		Assert.Equal(1, Foe.Hit(em, 100));
+		Assert.False(em.getComponent<Em2000Status>().IsDead);
+		Foe.Run(10);
+		Assert.StartsWith("Chapter4Battle/Battle2MainFlow/Battle2FinishFlow", Foe.Goals(think));
+		Foe.NoFaults();
+	}
 }
