@@ -163,4 +163,32 @@ public class EnemyFamiliesATests
 		Assert.StartsWith("Chapter4Battle/Battle2MainFlow/Battle2FinishFlow", Foe.Goals(think));
 		Foe.NoFaults();
 	}
+
+	/// <summary>Job 63: Em3600, set to its default battle by its own fsm action, stays undiscovered while the player
+	/// (tagged as the game tags it) is far; near, it takes the player for its target and its battle walks to it on two
+	/// legs; a hit lowers its health and flags its damage, and a lethal one leaves it 1: its code lets it die only
+	/// standing on flat ground, which the stand-in's character controller does not report.</summary>
+	[Fact]
+	public void Em3600()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em3600.txt");
+		var think = em.getComponent<Em3600Think>();
+		Foe.Player.Tag = "Player";
+		Foe.Run(60, 30);
+		Assert.Null(think.Target);
+		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(30, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Discovery/BattleNormal/DefaultMoveToTarget/MoveToTarget/TwoLegMove/Action", Foe.Goals(think));
+		Assert.StartsWith("TwoLeg", Foe.Action(em));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		var st = em.getComponent<Em3600Status>();
+		Assert.True(st.IsDamage);
+		Assert.Equal(1, Foe.Hit(em, 100));
+		Assert.False(st.IsDead);
+		Foe.NoFaults();
+	}
 }

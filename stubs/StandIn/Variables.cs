@@ -8,6 +8,8 @@
 //       ++ Variables Name=NAME Type=Bool|S32|U32|F32|String|… [Value=VALUE] [Guid=GUID]
 //   via.fsm.Fsm
 //     + Variables Name=NAME Type=… [Value=VALUE] [Guid=GUID]     the fsm's own set
+//   via.motion.Motion
+//     + Variables Name=NAME Type=… [Value=VALUE]                 a motion's own set (its VariablesHub)
 // The game's save data keeps the global values (SaveData, SystemData) through these members.
 using System;
 using System.Collections.Generic;
@@ -213,6 +215,8 @@ namespace StandIn
 			Dispatcher.On("via.userdata.UserVariablesShare::get_Sets", (self, a) => HubOf(global).Sets);
 			Dispatcher.On("via.fsm.Fsm::get_Variables", (self, a) => OwnSet(self).Variables);
 			Dispatcher.On("via.fsm.Fsm::findUserVariable", (self, a) => FsmHub(self));
+			Dispatcher.On("via.motion.Motion::get_Variables", (self, a) => OwnSet(self).Variables);
+			Dispatcher.On("via.motion.Motion::get_VariablesHub", (self, a) => FsmHub(self));
 
 			const string hub = "via.userdata.UserVariablesHub::";
 			Dispatcher.On(hub + "findUserVariables", (self, a) =>
