@@ -96,4 +96,39 @@ public class ChapterJobsTests
 		Assert.Contains("DispTutorial:メッセージIDが設定されていません。", seen);
 		Assert.Contains("gui Text: Tutorial_chair (c_keyhelp/keyhelp/keyhelp_mes/m_name on KeyHelpPlayable)", seen);
 	}
+
+	/// <summary>Job 27: in Chapter0 a shot hits a hidden collectible, which counts (its first find unlocks its
+	/// achievement); a strike on the other counts nothing. The chapter jumps to Chapter 4, whose clear unlocks
+	/// the rewards the boot scene's reward list holds, a cut-in each, confirmed from the pad.</summary>
+	[Fact]
+	public void AShotCollectibleCountsAndTheGameClearUnlocksRewards()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(trace);
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		try
+		{
+			start.Program.Main(new[] { "2700", Path.Combine(scenes, "clear-input.txt"), Path.Combine(scenes, "chapter0-player.txt"),
+				Path.Combine(scenes, "coins.txt"), Path.Combine(scenes, "c00jump.txt"), Path.Combine(scenes, "c04clear.txt") });
+		}
+		finally
+		{
+			Console.SetOut(stdout);
+		}
+		string seen = trace.ToString();
+
+		Assert.Empty(StandIn.Loop.Faults);
+		Assert.Equal(1, app.SaveDataManager.Instance.getEasterEgg());
+		Assert.Contains("achievement: unlock 33 for user 0", seen);
+		string clear = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter4", "gui open: CutinMenu",
+			"gui Text: Cutin_Result_01 (c_cutin/cutin2/m_title on CutinMenu)", "gui close: CutinMenu", "gui open: CutinMenu",
+			"gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu", "save: slot -1");
+		Assert.Contains("gui open: TitleScreen", clear);
+		Assert.True(app.GameManager.getFsmGlobalBoolValue("ClearCasualOrNormal_Unlocked"));
+		Assert.True(app.GameManager.getFsmGlobalBoolValue("ClearNormal_Unlocked"));
+		Assert.False(app.GameManager.getFsmGlobalBoolValue("ClearHard_Unlocked"));
+	}
 }

@@ -35,4 +35,19 @@ public class InteractTests
 		Assert.True(open >= 0 && none > open && close > none, seen);
 		Assert.Contains("[guide2]", seen.Substring(close));
 	}
+
+	/// <summary>Job 25: the chapter's flow sets a three-dial padlock (PadlockSet); the player turns the first dial and
+	/// gives up (Cancel: the lock fails and the flow sets it again), then moves to the third dial and turns it down:
+	/// 1 0 9 opens the lock, the flow goes on (its message), and the cursor and guide close.</summary>
+	[Fact]
+	public void APadlockOpensOnItsCombinationAfterAGiveUp()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2700", "scenes/padlock-input.txt", "scenes/chapter0-player.txt", "scenes/padlock.txt");
+
+		string open = FlowTests.InOrder(seen, "gui open: InteractOperationCursor", "[2203] gui close: InteractOperationCursor",
+			"gui open: InteractOperationCursor", "[2401] sound trigger: SND_DF_SM_SE_CURSOR", "[2451] sound trigger: SND_DF_SM_SE_CURSOR",
+			"gui close: InteractOperationCursor");
+		Assert.Contains("gui Text: Tutorial_Resist", open);
+		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.Length - open.Length));
+	}
 }

@@ -25,7 +25,7 @@
 // folder runs, and again at each activation after a deactivation unloaded them (World.cs). A value is
 // converted to the field's
 // type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's object name (in
-// the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
+// the same scene or prefab), or a list or array of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form). A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
 using System;
@@ -276,6 +276,14 @@ namespace StandIn
 			{
 				var n = text.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 				return type == typeof(vec3) ? new vec3(n[0], n[1], n[2]) : new Quaternion(n[0], n[1], n[2], n[3]);
+			}
+			if (type.IsArray)
+			{
+				string[] parts = text.Split(',');
+				var array = Array.CreateInstance(type.GetElementType(), parts.Length);
+				for (int i = 0; i < parts.Length; i++)
+					array.SetValue(Value(type.GetElementType(), parts[i], made), i);
+				return array;
 			}
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
 			{
