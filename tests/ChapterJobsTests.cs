@@ -131,4 +131,30 @@ public class ChapterJobsTests
 		Assert.True(app.GameManager.getFsmGlobalBoolValue("ClearNormal_Unlocked"));
 		Assert.False(app.GameManager.getFsmGlobalBoolValue("ClearHard_Unlocked"));
 	}
+
+	/// <summary>Job 24: the wrist device's screen on Chapter0's player opens with its health gauge full; the chapter's
+	/// flow hurts the player twice and the gauge follows (60 and 30 of 1000); a device mode asked of a crate is refused;
+	/// the radar switches on.</summary>
+	[Fact]
+	public void TheHealthGaugeFollowsThePlayerAndTheRadarSwitchesOn()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2300", "newgame.txt", "scenes/pl0000.txt", "scenes/hud.txt");
+
+		FlowTests.InOrder(seen, "gui open: GenomeCodex", "gui Panel frame: 1000 (c_all/c_hp/c_stage on GenomeCodex)",
+			"gui Panel frame: 60 (c_all/c_hp/c_stage on GenomeCodex)", "GenomeCodexGUIビヘイビアが見つかりませんでした",
+			"gui Panel frame: 30 (c_all/c_hp/c_stage on GenomeCodex)", "gui Panel: FADE_IN (c_all/c_detector on GenomeCodex)");
+	}
+
+	/// <summary>Job 19: two skill items the chapter adds to the player's inventory register their skills: the one that
+	/// adds 500 to the maximum health turns the hurt player's gauge from 30 of 1000 to 30 of 1500; the one given no
+	/// skill adds nothing.</summary>
+	[Fact]
+	public void ASkillItemInTheInventoryRegistersItsSkill()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2300", "newgame.txt", "scenes/pl0000.txt", "scenes/hud.txt", "scenes/skills.txt");
+
+		string added = FlowTests.InOrder(seen, "gui Panel frame: 30 (c_all/c_hp/c_stage on GenomeCodex)",
+			"folder: activate Chapter/Chapter0/ItemResources/GoodLuckCoinB", "gui Panel frame: 20 (c_all/c_hp/c_stage on GenomeCodex)");
+		Assert.DoesNotContain("c_all/c_hp/c_stage", added);
+	}
 }

@@ -70,11 +70,11 @@ public class FlowTests
 	}
 
 	/// <summary>Job 1: a new game goes into Chapter0, whose state machine jumps to Chapter 4 (fsm/ChapterJump); its last
-	/// flow's end clears the game, which saves the system data and returns to the title.</summary>
+	/// flow's end clears the game, which (its rewards confirmed from the pad) saves the system data and returns to the title.</summary>
 	[Fact]
 	public void ANewGameJumpsToAChapterWhoseClearReturnsToTheTitle()
 	{
-		string seen = Run("2300", "newgame.txt", "c00jump.txt", "c04clear.txt");
+		string seen = Run("2500", "clear-input.txt", "c00jump.txt", "c04clear.txt");
 
 		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "folder: deactivate Chapter/Chapter0",
 			"folder: activate Chapter/Chapter4", "save: slot -1", "folder: deactivate Chapter/Chapter4", "folder: activate MainMenu");

@@ -12,7 +12,7 @@ public class InteractTests
 	[Fact]
 	public void ALockedDoorRattlesAndOpensOnceUnlocked()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2600", "scenes/door-input.txt", "scenes/chapter0-player.txt", "scenes/interact.txt", "scenes/door.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2600", "scenes/door-input.txt", "scenes/chapter0-player.txt", "scenes/door.txt");
 
 		int rattled = seen.IndexOf("[2301] sound trigger: 1521819894");
 		int unlocked = seen.IndexOf("sound trigger: 345409329");
@@ -27,7 +27,7 @@ public class InteractTests
 	[Fact]
 	public void TheTapePlayerOpensItsSelectMenu()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/tape-input.txt", "scenes/chapter0-player.txt", "scenes/interact.txt", "scenes/tapeplayer.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/tape-input.txt", "scenes/chapter0-player.txt", "scenes/tapeplayer.txt");
 
 		int open = seen.IndexOf("[2301] gui open: VideoTapeSelectMenu");
 		int none = seen.IndexOf("gui Text: Menu_VideoTapeSelectNoItem");
@@ -49,5 +49,15 @@ public class InteractTests
 			"gui close: InteractOperationCursor");
 		Assert.Contains("gui Text: Tutorial_Resist", open);
 		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.Length - open.Length));
+	}
+
+	/// <summary>Job 25: the interact button examines the statuette before the player: the examine screen opens with
+	/// its guide, and Cancel closes it.</summary>
+	[Fact]
+	public void TheInteractButtonExaminesAnObject()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2500", "scenes/examine-input.txt", "scenes/chapter0-player.txt", "scenes/examine.txt");
+
+		FlowTests.InOrder(seen, "[2301] gui Text: Not Found GuideID. [guide10]", "[2301] gui open: DetailSearch", "[2402] gui close: DetailSearch");
 	}
 }

@@ -11,7 +11,8 @@
 // selection on its input check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
 // scene data: an animation that ends, and the state that follows it; an element starts in DEFAULT); each frame of a running GUI moves its
 // PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
-// the asset gives no frames plays on (a loop); a control no state was set on plays its asset's DEFAULT. A control's duplicate is a new
+// the asset gives no frames plays on (a loop); a control no state was set on plays its asset's DEFAULT. A frame the game sets on a
+// stopped panel (a gauge) is traced when it changes. A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
 // a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
 // the game asks the GUI system to load is loaded at once (there is no font data).
@@ -267,6 +268,7 @@ namespace StandIn
 
 		internal const string PlayState = "via.gui.Control::PlayState";
 		const string PlayFrame = "via.gui.Control::PlayFrame";
+		const string ShownFrame = "StandIn.Gui::ShownFrame";
 		static readonly HashSet<object> ended = new HashSet<object>(ReferenceEqualityComparer.Instance);
 
 		internal static void Register()
@@ -278,7 +280,17 @@ namespace StandIn
 				Dispatcher.On(type + "get_PlayState", getState);
 				Dispatcher.On(type + "set_PlayState", setState);
 				Dispatcher.On(type + "get_PlayFrame", (self, a) => Dispatcher.Get(self, PlayFrame, 0f));
-				Dispatcher.On(type + "set_PlayFrame", (self, a) => { Dispatcher.Keep(self, PlayFrame, a[0]); return null; });
+				Dispatcher.On(type + "set_PlayFrame", (self, a) =>
+				{
+					// a frame the game holds on a stopped panel (a gauge) is what the player sees
+					if (self is Panel panel && !panel.Play && On(self) != "" && !Equals(Dispatcher.Get(self, ShownFrame, -1f), a[0]))
+					{
+						Dispatcher.Keep(self, ShownFrame, a[0]);
+						Trace.Write("gui Panel frame", ((float)a[0]).ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + On(self));
+					}
+					Dispatcher.Keep(self, PlayFrame, a[0]);
+					return null;
+				});
 			}
 			Dispatcher.On("via.gui.Control::get_StateFinishFrame", (self, a) => Animation(self, Dispatcher.Get<string>(self, PlayState, null)).Frames);
 			Dispatcher.On("via.gui.Control::duplicate", (self, a) => Duplicate((Control)self, (string)a[0]));
