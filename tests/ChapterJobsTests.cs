@@ -157,4 +157,35 @@ public class ChapterJobsTests
 			"folder: activate Chapter/Chapter0/ItemResources/GoodLuckCoinB", "gui Panel frame: 20 (c_all/c_hp/c_stage on GenomeCodex)");
 		Assert.DoesNotContain("c_all/c_hp/c_stage", added);
 	}
+
+	/// <summary>Job 21: the player stands in room 1's zone of Chapter0; the map button opens the sub-menu on its map
+	/// tab, which shows the chapter's ground floor sheet (its floor focused) with the player's icon (its legend), and
+	/// of the sheet's two rooms the one the player entered.</summary>
+	[Fact]
+	public void TheMapShowsItsFloorSheetAndThePlayersRoom()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(trace);
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		try
+		{
+			start.Program.Main(new[] { "2350", Path.Combine(scenes, "map-input.txt"), Path.Combine(scenes, "pl0000.txt"), Path.Combine(scenes, "map.txt") });
+		}
+		finally
+		{
+			Console.SetOut(stdout);
+		}
+		string seen = trace.ToString();
+
+		Assert.Empty(StandIn.Loop.Faults);
+		FlowTests.InOrder(seen, "[2301] gui open: ui5000", "gui open: Chapter0_1F", "gui Panel: FOCUS (/c_map/floor_disp/floor0 on ui5000)",
+			"gui Text: Map_legend_000 (/c_map/legend/legend_container/item0/m_name on ui5000)");
+		var sheet = via.SceneManager.MainScene.findGameObject("Chapter0_1F").getComponent<via.gui.GUI>();
+		const string rooms = "/main/map_container/map_scale_container/map_move_container/";
+		Assert.True(sheet.getObject(rooms + "room_001").Visible);
+		Assert.False(sheet.getObject(rooms + "room_002").Visible);
+	}
 }

@@ -12,7 +12,8 @@
 // scene data: an animation that ends, and the state that follows it; an element starts in DEFAULT); each frame of a running GUI moves its
 // PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
 // the asset gives no frames plays on (a loop); a control no state was set on plays its asset's DEFAULT. A frame the game sets on a
-// stopped panel (a gauge) is traced when it changes. A control's duplicate is a new
+// stopped panel (a gauge) is traced when it changes. An element's Child and Next follow its asset's paths and their
+// order. A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
 // a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
 // the game asks the GUI system to load is loaded at once (there is no font data).
@@ -266,6 +267,26 @@ namespace StandIn
 			return Element(e.Gui, path);
 		}
 
+		/// <summary>The element paths of a GUI's asset right under a path ("" the top), in the asset's order.</summary>
+		static List<string> Children(GUI gui, string path)
+		{
+			string under = path.Trim('/') == "" ? "" : path.Trim('/') + "/";
+			return Of(gui).Types.Keys.Where(k => !k.Contains(':') && k.TrimStart('/').StartsWith(under) && k.Length > under.Length && k.TrimStart('/').IndexOf('/', under.Length) < 0).ToList();
+		}
+
+		/// <summary>An element's first child, or (sibling) the element after it under its parent, as its asset orders them.</summary>
+		static PlayObject Link(object element, bool sibling)
+		{
+			if (!elements.TryGetValue(element, out var e))
+				return null;
+			string path = e.Path.TrimStart('/');
+			if (!sibling)
+				return Children(e.Gui, path).Select(k => Element(e.Gui, k)).FirstOrDefault();
+			var siblings = Children(e.Gui, path.Contains('/') ? path.Substring(0, path.LastIndexOf('/')) : "");
+			int at = siblings.FindIndex(k => k.TrimStart('/') == path);
+			return at >= 0 && at + 1 < siblings.Count ? Element(e.Gui, siblings[at + 1]) : null;
+		}
+
 		internal const string PlayState = "via.gui.Control::PlayState";
 		const string PlayFrame = "via.gui.Control::PlayFrame";
 		const string ShownFrame = "StandIn.Gui::ShownFrame";
@@ -309,6 +330,8 @@ namespace StandIn
 			});
 			Dispatcher.On("via.gui.Control::getObject", (self, a) =>
 				elements.TryGetValue(self, out var e) ? Element(e.Gui, e.Path + "/" + ((string)a[0]).TrimStart('/')) : views.TryGetValue(self, out var gui) ? Element(gui, (string)a[0]) : null);
+			Dispatcher.On("via.gui.TransformObject::get_Child", (self, a) => Link(self, false));
+			Dispatcher.On("via.gui.PlayObject::get_Next", (self, a) => Link(self, true));
 			Dispatcher.On("via.gui.PlayObject::get_Name", (self, a) => elements.TryGetValue(self, out var e) ? e.Path.Substring(e.Path.LastIndexOf('/') + 1) : "");
 
 			const string w = "via.gui.Window::";
