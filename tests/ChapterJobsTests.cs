@@ -188,4 +188,37 @@ public class ChapterJobsTests
 		Assert.True(sheet.getObject(rooms + "room_001").Visible);
 		Assert.False(sheet.getObject(rooms + "room_002").Visible);
 	}
+
+	/// <summary>Job 21: in Chapter 1 the player stands in room 1; the map shows the ground floor and the room, but,
+	/// without the chapter's map, neither its outline nor its room names; once the chapter has given the map
+	/// (an ItemMap added to the inventory), the map opened again reveals both.</summary>
+	[Fact]
+	public void AMapItemRevealsTheFloorsOutlineAndRoomNames()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var stdout = Console.Out;
+		Console.SetOut(new StringWriter());
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		const string sheet = "/main/map_container/map_scale_container/map_move_container/";
+		via.gui.GUI map;
+		try
+		{
+			start.Program.Main(new[] { "2230", Path.Combine(scenes, "mapitem-input.txt"), Path.Combine(scenes, "mapitem.txt") });
+			map = via.SceneManager.MainScene.findGameObject("Chapter1_1F").getComponent<via.gui.GUI>();
+			Assert.True(map.getObject(sheet + "room_001").Visible);
+			Assert.False(map.getObject(sheet + "bg").Visible);
+			Assert.False(map.getObject(sheet + "name/name_001").Visible);
+			for (int i = 0; i < 220; i++)
+				StandIn.Loop.Frame();
+		}
+		finally
+		{
+			Console.SetOut(stdout);
+		}
+
+		Assert.Empty(StandIn.Loop.Faults);
+		Assert.True(map.getObject(sheet + "bg").Visible);
+		Assert.True(map.getObject(sheet + "name/name_001").Visible);
+	}
 }
