@@ -12,7 +12,7 @@ public class InteractTests
 	[Fact]
 	public void ALockedDoorRattlesAndOpensOnceUnlocked()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2600", "scenes/door-input.txt", "scenes/chapter0-player.txt", "scenes/interact.txt", "scenes/door.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2600", "scenes/door-input.txt", "scenes/chapter0-player.txt", "scenes/door.txt");
 
 		int rattled = seen.IndexOf("[2301] sound trigger: 1521819894");
 		int unlocked = seen.IndexOf("sound trigger: 345409329");
@@ -27,12 +27,37 @@ public class InteractTests
 	[Fact]
 	public void TheTapePlayerOpensItsSelectMenu()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/tape-input.txt", "scenes/chapter0-player.txt", "scenes/interact.txt", "scenes/tapeplayer.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/tape-input.txt", "scenes/chapter0-player.txt", "scenes/tapeplayer.txt");
 
 		int open = seen.IndexOf("[2301] gui open: VideoTapeSelectMenu");
 		int none = seen.IndexOf("gui Text: Menu_VideoTapeSelectNoItem");
 		int close = seen.IndexOf("gui close: VideoTapeSelectMenu");
 		Assert.True(open >= 0 && none > open && close > none, seen);
 		Assert.Contains("[guide2]", seen.Substring(close));
+	}
+
+	/// <summary>Job 25: the chapter's flow sets a three-dial padlock (PadlockSet); the player turns the first dial and
+	/// gives up (Cancel: the lock fails and the flow sets it again), then moves to the third dial and turns it down:
+	/// 1 0 9 opens the lock, the flow goes on (its message), and the cursor and guide close.</summary>
+	[Fact]
+	public void APadlockOpensOnItsCombinationAfterAGiveUp()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2700", "scenes/padlock-input.txt", "scenes/chapter0-player.txt", "scenes/padlock.txt");
+
+		string open = FlowTests.InOrder(seen, "gui open: InteractOperationCursor", "[2203] gui close: InteractOperationCursor",
+			"gui open: InteractOperationCursor", "[2401] sound trigger: SND_DF_SM_SE_CURSOR", "[2451] sound trigger: SND_DF_SM_SE_CURSOR",
+			"gui close: InteractOperationCursor");
+		Assert.Contains("gui Text: Tutorial_Resist", open);
+		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.Length - open.Length));
+	}
+
+	/// <summary>Job 25: the interact button examines the statuette before the player: the examine screen opens with
+	/// its guide, and Cancel closes it.</summary>
+	[Fact]
+	public void TheInteractButtonExaminesAnObject()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2500", "scenes/examine-input.txt", "scenes/chapter0-player.txt", "scenes/examine.txt");
+
+		FlowTests.InOrder(seen, "[2301] gui Text: Not Found GuideID. [guide10]", "[2301] gui open: DetailSearch", "[2402] gui close: DetailSearch");
 	}
 }
