@@ -5,7 +5,8 @@ using Xunit;
 /// <summary>
 /// Jobs 3 and 5, the title as a player uses it at boots that find save data (each a run of the start in a process of its own,
 /// the pad scripts under tests/scenes): after a first boot whose Chapter0 auto-saved, Continue (its prompt first left
-/// with No) loads that save into the chapter; Special Feature opens its list and Cancel returns; on a platform that
+/// with No) loads that save into the chapter; Special Feature opens its list and Cancel returns to the menu, which
+/// takes the pad again once its camera motion has ended; on a platform that
 /// offers it (a PC), Quit ends the program. New Game, Load Game and Extra Game have their tests in StartTests and
 /// SaveAndFolderTests.
 /// </summary>
@@ -19,7 +20,7 @@ public class TitleTests
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("chapter0-player.txt"), Scene("c00autosave.txt"));
 		string resumed = StartTests.Run(saves, "1100", Scene("title-continue.txt"), Scene("chapter0-player.txt"));
-		string special = StartTests.Run(saves, "1000", Scene("title-menus.txt"));
+		string special = StartTests.Run(saves, "1100", Scene("title-menus.txt"));
 		string quit;
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Windows 10");
 		try
@@ -38,6 +39,7 @@ public class TitleTests
 		string back = FlowTests.InOrder(special, "gui select: c_menu/scrollList item 4 on TitleSubMenu", "gui open: GUI_option",
 			"Menu_Title_SpecialFeature (c_option/m_title on GUI_option)");
 		Assert.Contains("Menu_Title_SpecialFeature_Desc", back);
+		Assert.Contains("gui select: c_menu/scrollList item 3 on TitleSubMenu", back);
 		Assert.DoesNotContain("Menu_Title_Quit", special);
 		FlowTests.InOrder(quit, "Menu_Title_Quit (c_menu/scrollList/item6/m_name on TitleSubMenu)", "gui select: c_menu/scrollList item 6", "exit: 0");
 	}

@@ -4,7 +4,8 @@
 // its private layers itself; a count that grows makes new empty layers. A layer told to change its
 // motion plays it from the start frame at its Speed, a frame a frame of the clock, and keeps its
 // motion's bank, id and start frame. A via.motion.DummySkeleton keeps its joint name table (scene
-// data: `+ NameTbl NAME` lines), which World.cs makes the object's joints of.
+// data: `+ NameTbl NAME` lines), which World.cs makes the object's joints of. A via.motion.MotionCamera
+// has layers and motions of the same form; a layer given a MotionID plays that motion of its bank.
 // A Motion's motions are its motion banks' (engine data): a scene file gives them as `+ Motions`
 // items of the Motion component, a via.motion.MotionInfo each (BankID=, MotionID=, MotionEndFrame=,
 // MotionName=, [WrapMode=], [MotionType=, NORMAL when not given]) with its tags as `++ Tags NAME`
@@ -196,6 +197,13 @@ namespace StandIn
 			Dispatcher.On(mo + "getPrivateLayer", (self, a) => Get(privates, self, (uint)a[0]));
 			Dispatcher.On(mo + "setPrivateLayer", (self, a) => Set(privates, self, (uint)a[0], (TreeLayer)a[1]));
 
+			const string mc = "via.motion.MotionCamera::";
+			Dispatcher.On(mc + "getLayerCount", (self, a) => Of(layers, self).Count);
+			Dispatcher.On(mc + "setLayerCount", (self, a) => Count(layers, self, (uint)(int)a[0]));
+			Dispatcher.On(mc + "getLayer", (self, a) => Get(layers, self, (uint)(int)a[0]) as TreeCameraLayer);
+			Dispatcher.On(mc + "setLayer", (self, a) => Set(layers, self, (uint)(int)a[0], (TreeLayer)a[1]));
+			Dispatcher.On(mc + "get_Motions", (self, a) => ListOf(motions, self));
+
 			const string sk = "via.motion.DummySkeleton::";
 			Dispatcher.On(sk + "getNameTblCount", (self, a) => Names(self).Count);
 			Dispatcher.On(sk + "getNameTbl", (self, a) => (int)a[0] < Names(self).Count ? Names(self)[(int)a[0]] : null);
@@ -227,6 +235,13 @@ namespace StandIn
 					Transition(motion, no);
 				return null;
 			});
+			Dispatcher.On(tl + "set_MotionID", (self, a) =>
+			{
+				var layer = (TreeLayer)self;
+				layer.changeMotion(layer.MotionBankID, (uint)a[0], Dispatcher.Get(self, tl + "NextStartFrame", 0f), 0f, InterpolationMode.None, InterpolationCurve.Linear);
+				return null;
+			});
+			Dispatcher.On(tl + "get_PrevStateEndOfMotion", (self, a) => AtEnd(self));
 			Dispatcher.On(tl + "get_Frame", (self, a) => Frame(self));
 			Dispatcher.On(tl + "set_Frame", (self, a) =>
 			{
