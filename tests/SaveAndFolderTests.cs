@@ -7,7 +7,8 @@ using Xunit;
 /// title's Load Game lists every slot of the save service; after a chapter's save point made a save (the
 /// slot dialog's new slot), loading that slot fills the game's own objects (FileSaveData keeps its list)
 /// and activates the saved folders. A title menu left for a new game unloads its folder (TitleSubMenu's
-/// onDestroy runs) and, back at the title, the folder's objects load again from the scene data.
+/// onDestroy runs) and, back at the title, the folder's objects load again from the scene data. The in-game save
+/// menu saves to the slot a player chooses, and a load brings back the chapter's files.
 /// </summary>
 public class SaveAndFolderTests
 {
@@ -28,6 +29,25 @@ public class SaveAndFolderTests
 		int load = seen.IndexOf("load: slot 1");
 		Assert.True(load > 0);
 		Assert.Contains("folder: activate Chapter/Chapter0", seen.Substring(load));
+	}
+
+	/// <summary>Job 6: in the chapter, the voice recorder opens the in-game save menu; the third row (slot 2) chosen,
+	/// its prompt first left with No, then taken, saves slot 2. At the next boot Load Game loads that slot into the
+	/// chapter, and the files tab lists the file the chapter showed before the save.</summary>
+	[Fact]
+	public void TheInGameSaveMenuSavesToTheChosenSlotWhichLoadsWithItsFiles()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string saved = StartTests.Run(saves, "3000", Data("savemenu-input.txt"), Data("chapter0-player.txt"), Data("interact.txt"), Data("savemenu.txt"));
+		string loaded = StartTests.Run(saves, "1800", Data("savemenu-load.txt"), Data("chapter0-player.txt"));
+		Directory.Delete(saves, true);
+
+		FlowTests.InOrder(saved, "gui close: FileMenu", "gui open: SaveMenu", "gui select: c_saveslot/c_itemscroll item 2 on SaveMenu",
+			"Menu_SaveLoad_SaveConfirm", "gui close: CutinMenu", "gui open: CutinMenu", "gui select: c_cutin/cutin0 item 0",
+			"Menu_SaveLoad_Saving", "save: slot 2", "gui close: SaveMenu");
+		Assert.Single(saved.Split('\n'), l => l.Contains("save: slot 2"));
+		FlowTests.InOrder(loaded, "load: slot 2", "folder: activate Chapter/Chapter0", "gui open: MultiSubMenu",
+			"gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/list/c_itemlist/item0/m_name on FileMenu)");
 	}
 
 	[Fact]

@@ -270,6 +270,7 @@ public class SaveMenu : MenuBase
 		{
 			this._PlayerOrder = null;
 		}
+		setPlayerControll(false);
 		
         _Step.clearElement();
         // メニュー操作
@@ -509,6 +510,7 @@ public class SaveMenu : MenuBase
 		}
 		
 		endGuideIcon("");
+		setPlayerControll(true);
 
 		if( Mode == ModeDef.LoadInGame || Mode == ModeDef.SaveInGame )
 		{

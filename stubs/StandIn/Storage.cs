@@ -6,7 +6,8 @@
 // them back into the objects registered under the same keys, isUseSlot tells whether the file is
 // there, removeSingle deletes it. The file holds the slot's detail (SystemSaveFileDetail's title,
 // subtitle and detail at the save), then the object graph, walked by reflection: each
-// object's fields by name (those marked IgnoreDataMember or NonSerialized left out), an array's
+// object's fields by name (those marked NonSerialized left out; via's IgnoreDataMember keeps a field out of
+// the scene data, not out of a save: FileSaveData's file list is one), an array's
 // elements, a dictionary's or hash set's entries (rebuilt on load: string hashes differ between
 // runs); delegates, pointers and types are not written, so a loaded object keeps its own. A load
 // fills the objects the game holds (a field's object, an array's elements) where they are of the
@@ -49,7 +50,7 @@ namespace StandIn
 		{
 			for (var t = type; t != null && t != typeof(object); t = t.BaseType)
 				foreach (var f in t.GetFields(Fields))
-					if (!f.IsNotSerialized && !f.IsDefined(typeof(via.attribute.IgnoreDataMemberAttribute), false) && !Skipped(f.FieldType))
+					if (!f.IsNotSerialized && !Skipped(f.FieldType))
 						yield return f;
 		}
 
