@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 4 and 10 as a player runs them: the start from a first boot into Chapter0 with the pad scripts and
+/// Jobs 1, 4, 7 and 10 as a player runs them: the start from a first boot into Chapter0 with the pad scripts and
 /// the chapter's scene files under tests/scenes (its player and main flow, its auto-save, a danger that ends
 /// the game), each run a process of its own.
 /// </summary>
@@ -96,5 +96,23 @@ public class FlowTests
 		Assert.DoesNotContain("[24", tabs.Substring(0, tabs.IndexOf("gui open: FileMenu")));
 		FlowTests.InOrder(tabs, "SELECT (/main/type0/navi/tab1 on MultiSubMenu)", "gui open: FileMenu", "gui close: ui5000",
 			"SELECT (/main/type0/navi/tab0 on MultiSubMenu)", "gui open: ui5000", "gui close: FileMenu", "gui close: MultiSubMenu");
+	}
+
+	/// <summary>Job 7: in Chapter0 a state machine fades to white and back, plays the chapter's movie (2 s) to its end and
+	/// fades to black and back; then Restart loads the auto-save behind the loading screen (its GUI fades in and out) and
+	/// the tips for Chapter0's main flow.</summary>
+	[Fact]
+	public void FadesAMovieToItsEndAndTheLoadingScreenWithItsTips()
+	{
+		string seen = Run("2700", "fades-input.txt", "c00autosave.txt", "fades-movie.txt");
+
+		string after = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "gui slide in: 1/1 on FadeWhite", "gui slide out: 1/1 on FadeWhite",
+			"movie play: ChapterMovie");
+		int play = seen.IndexOf("] movie play: ChapterMovie"), from = seen.LastIndexOf('[', play) + 1;
+		Assert.Contains($"[{int.Parse(seen.Substring(from, play - from)) + 120}] movie end: ChapterMovie", seen);
+		FlowTests.InOrder(after, "movie end: ChapterMovie", "gui slide in: 1/1 on FadeBlack", "gui slide out: 1/1 on FadeBlack",
+			"load: slot 0", "gui Control: FADE_IN ( on NowLoadingMovie)", "gui open: TipsGUI",
+			"gui Text: 7d1e0a10-0000-4000-8000-000000000101 (/main/c_tips/m_title on TipsGUI)", "folder: activate Chapter/Chapter0",
+			"gui Control: FADE_OUT ( on NowLoadingMovie)", "gui close: TipsGUI");
 	}
 }

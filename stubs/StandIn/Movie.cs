@@ -1,8 +1,10 @@
 // Engine stand-in for via.movie.Movie: a movie prepares (it is ready from the frame after it is
-// first asked of), then stands stopped (STOP, its InternalState Ready) until play; it plays for its
+// first asked of), then stands ready (InternalState Ready) until play, its state FIN as no movie has
+// played on it (fsm/VideoDisp plays a movie that is PAUSE or FIN; VideoControl's STOP and FINISHED
+// cases are two values, and a FINISHED one not asked to play is reset to STOP); it plays for its
 // length (DurationTime, in milliseconds: engine data, which a scene file gives the component; none
 // given, it has no length) and then is FINISHED, or starts again when its Context loops; pause
-// holds it (PAUSE), stop and reset take it back to its start. Playing and ending are traced.
+// holds it (PAUSE), stop and reset take it back to its start (STOP). Playing and ending are traced.
 using System;
 using System.Runtime.CompilerServices;
 using via.movie;
@@ -14,7 +16,7 @@ namespace StandIn
 		sealed class Play
 		{
 			public uint Asked;
-			public bool Playing, Paused, Ended;
+			public bool Playing, Paused, Ended, Fresh = true;
 			public uint From;
 			public double Before;
 		}
@@ -53,18 +55,19 @@ namespace StandIn
 				return Movie.CosmeticState.PLAYING;
 			if (p.Paused)
 				return Movie.CosmeticState.PAUSE;
-			if (p.Ended)
+			if (p.Ended || p.Fresh && Clock.Frame > p.Asked)
 				return Movie.CosmeticState.FINISHED;
 			return Clock.Frame > p.Asked ? Movie.CosmeticState.STOP : Movie.CosmeticState.Preparing;
 		}
 
 		static Movie.PlayState InternalState(object self)
 		{
+			var p = Of(self);
 			switch (State(self))
 			{
 				case Movie.CosmeticState.PLAYING: return Movie.PlayState.Playing;
 				case Movie.CosmeticState.PAUSE: return Movie.PlayState.Paused;
-				case Movie.CosmeticState.FINISHED: return Movie.PlayState.Stopped;
+				case Movie.CosmeticState.FINISHED: return p.Ended ? Movie.PlayState.Stopped : Movie.PlayState.Ready;
 				case Movie.CosmeticState.STOP: return Movie.PlayState.Ready;
 				default: return Movie.PlayState.InitializeStart;
 			}
@@ -78,7 +81,7 @@ namespace StandIn
 			if (!p.Playing)
 				Trace.Write("movie play", ((Movie)self).GameObject?.Name);
 			p.Playing = true;
-			p.Paused = p.Ended = false;
+			p.Paused = p.Ended = p.Fresh = false;
 			p.From = Clock.Frame;
 			return null;
 		}
@@ -96,7 +99,7 @@ namespace StandIn
 		static object Rewind(object self, object[] a)
 		{
 			var p = Of(self);
-			p.Playing = p.Paused = p.Ended = false;
+			p.Playing = p.Paused = p.Ended = p.Fresh = false;
 			p.Before = 0;
 			return null;
 		}
