@@ -8,7 +8,8 @@ using Xunit;
 /// slot dialog's new slot), loading that slot fills the game's own objects (FileSaveData keeps its list)
 /// and activates the saved folders. A title menu left for a new game unloads its folder (TitleSubMenu's
 /// onDestroy runs) and, back at the title, the folder's objects load again from the scene data. The in-game save
-/// menu saves to the slot a player chooses, and a load brings back the chapter's files.
+/// menu saves to the slot a player chooses, and a load brings back the chapter's files. A chapter's load zones activate
+/// and deactivate their folders as the player enters and leaves them.
 /// </summary>
 public class SaveAndFolderTests
 {
@@ -48,6 +49,22 @@ public class SaveAndFolderTests
 		Assert.Single(saved.Split('\n'), l => l.Contains("save: slot 2"));
 		FlowTests.InOrder(loaded, "load: slot 2", "folder: activate Chapter/Chapter0", "gui open: MultiSubMenu",
 			"gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/list/c_itemlist/item0/m_name on FileMenu)");
+	}
+
+	/// <summary>Job 8: a new game's Chapter0 (tests/scenes/streaming.txt): its scene activater waits for the hall's load zone,
+	/// which the player stands in, to activate the hall; moved into Room1's zone, the room's folder activates and the hall,
+	/// left, deactivates; moved out again, the room deactivates. A zone naming no folder removes itself.</summary>
+	[Fact]
+	public void EnteringALoadZoneActivatesItsFolderAndLeavingDeactivatesIt()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string seen = StartTests.Run(saves, "2700", Start("newgame.txt"), Data("chapter0-player.txt"), Data("streaming.txt"));
+		Directory.Delete(saves, true);
+
+		string inside = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "folder: activate Chapter/Chapter0/Hall",
+			"folder: activate Chapter/Chapter0/Room1", "folder: deactivate Chapter/Chapter0/Hall");
+		Assert.DoesNotContain("activate Chapter/Chapter0/Room1", seen.Substring(0, seen.IndexOf("folder: activate Chapter/Chapter0/Hall")));
+		Assert.Contains("folder: deactivate Chapter/Chapter0/Room1", inside);
 	}
 
 	[Fact]
