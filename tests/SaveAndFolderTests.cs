@@ -53,7 +53,8 @@ public class SaveAndFolderTests
 
 	/// <summary>Job 8: a new game's Chapter0 (tests/scenes/streaming.txt): its scene activater waits for the hall's load zone,
 	/// which the player stands in, to activate the hall; moved into Room1's zone, the room's folder activates and the hall,
-	/// left, deactivates; moved out again, the room deactivates. A zone naming no folder removes itself.</summary>
+	/// left, deactivates; moved out again (to a culling zone), the room deactivates, and only then does the zone's target,
+	/// culled until the player is in the zone, play its movie. A zone naming no folder removes itself.</summary>
 	[Fact]
 	public void EnteringALoadZoneActivatesItsFolderAndLeavingDeactivatesIt()
 	{
@@ -64,7 +65,9 @@ public class SaveAndFolderTests
 		string inside = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "folder: activate Chapter/Chapter0/Hall",
 			"folder: activate Chapter/Chapter0/Room1", "folder: deactivate Chapter/Chapter0/Hall");
 		Assert.DoesNotContain("activate Chapter/Chapter0/Room1", seen.Substring(0, seen.IndexOf("folder: activate Chapter/Chapter0/Hall")));
-		Assert.Contains("folder: deactivate Chapter/Chapter0/Room1", inside);
+		string culled = FlowTests.InOrder(inside, "folder: deactivate Chapter/Chapter0/Room1");
+		Assert.DoesNotContain("movie play: Screen", seen.Substring(0, seen.Length - culled.Length));
+		Assert.Contains("movie play: Screen", culled);
 	}
 
 	[Fact]
