@@ -9,8 +9,8 @@ namespace app
 	public class FileSaveData
 	{
 		/// <summary>
-		/// Excluded from data-member serialisation, so the list must be carried to and from saves
-		/// through other means.
+		/// Kept out of the scene data (IgnoreDataMember); the save service writes it with the save
+		/// data (SaveData.FileSaveData), so a load brings the released files back.
 		/// </summary>
 		[IgnoreDataMember]
 		public List<string> ReleaseFileIds = new List<string>();
