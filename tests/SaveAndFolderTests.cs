@@ -7,7 +7,9 @@ using Xunit;
 /// title's Load Game lists every slot of the save service; after a chapter's save point made a save (the
 /// slot dialog's new slot), loading that slot fills the game's own objects (FileSaveData keeps its list)
 /// and activates the saved folders. A title menu left for a new game unloads its folder (TitleSubMenu's
-/// onDestroy runs) and, back at the title, the folder's objects load again from the scene data.
+/// onDestroy runs) and, back at the title, the folder's objects load again from the scene data. The in-game save
+/// menu saves to the slot a player chooses, and a load brings back the chapter's files. A chapter's load zones activate
+/// and deactivate their folders as the player enters and leaves them.
 /// </summary>
 public class SaveAndFolderTests
 {
@@ -28,6 +30,44 @@ public class SaveAndFolderTests
 		int load = seen.IndexOf("load: slot 1");
 		Assert.True(load > 0);
 		Assert.Contains("folder: activate Chapter/Chapter0", seen.Substring(load));
+	}
+
+	/// <summary>Job 6: in the chapter, the voice recorder opens the in-game save menu; the third row (slot 2) chosen,
+	/// its prompt first left with No, then taken, saves slot 2. At the next boot Load Game loads that slot into the
+	/// chapter, and the files tab lists the file the chapter showed before the save.</summary>
+	[Fact]
+	public void TheInGameSaveMenuSavesToTheChosenSlotWhichLoadsWithItsFiles()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string saved = StartTests.Run(saves, "3000", Data("savemenu-input.txt"), Data("chapter0-player.txt"), Data("interact.txt"), Data("savemenu.txt"));
+		string loaded = StartTests.Run(saves, "1800", Data("savemenu-load.txt"), Data("chapter0-player.txt"));
+		Directory.Delete(saves, true);
+
+		FlowTests.InOrder(saved, "gui close: FileMenu", "gui open: SaveMenu", "gui select: c_saveslot/c_itemscroll item 2 on SaveMenu",
+			"Menu_SaveLoad_SaveConfirm", "gui close: CutinMenu", "gui open: CutinMenu", "gui select: c_cutin/cutin0 item 0",
+			"Menu_SaveLoad_Saving", "save: slot 2", "gui close: SaveMenu");
+		Assert.Single(saved.Split('\n'), l => l.Contains("save: slot 2"));
+		FlowTests.InOrder(loaded, "load: slot 2", "folder: activate Chapter/Chapter0", "gui open: MultiSubMenu",
+			"gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/list/c_itemlist/item0/m_name on FileMenu)");
+	}
+
+	/// <summary>Job 8: a new game's Chapter0 (tests/scenes/streaming.txt): its scene activater waits for the hall's load zone,
+	/// which the player stands in, to activate the hall; moved into Room1's zone, the room's folder activates and the hall,
+	/// left, deactivates; moved out again (to a culling zone), the room deactivates, and only then does the zone's target,
+	/// culled until the player is in the zone, play its movie. A zone naming no folder removes itself.</summary>
+	[Fact]
+	public void EnteringALoadZoneActivatesItsFolderAndLeavingDeactivatesIt()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string seen = StartTests.Run(saves, "2700", Start("newgame.txt"), Data("chapter0-player.txt"), Data("streaming.txt"));
+		Directory.Delete(saves, true);
+
+		string inside = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "folder: activate Chapter/Chapter0/Hall",
+			"folder: activate Chapter/Chapter0/Room1", "folder: deactivate Chapter/Chapter0/Hall");
+		Assert.DoesNotContain("activate Chapter/Chapter0/Room1", seen.Substring(0, seen.IndexOf("folder: activate Chapter/Chapter0/Hall")));
+		string culled = FlowTests.InOrder(inside, "folder: deactivate Chapter/Chapter0/Room1");
+		Assert.DoesNotContain("movie play: Screen", seen.Substring(0, seen.Length - culled.Length));
+		Assert.Contains("movie play: Screen", culled);
 	}
 
 	[Fact]
