@@ -104,7 +104,7 @@ namespace app.vr
 		/// </summary>
 		public event Action<VrMode, VrMode> VrModeChanged = delegate(VrMode current, VrMode prev)
 		{
-			debug.infoLine("[KITCHEN]hid vr mode status" + SingletonBehavior<E3SceneManager>.Instance.getVrModeStatus());
+			debug.infoLine("[KITCHEN]hid vr mode status" + SingletonBehavior<E3SceneManager>.Instance?.getVrModeStatus());
 			debug.infoLine("[KITCHEN]current VrMode" + current);
 			debug.infoLine("[KITCHEN]prev VrMode" + prev);
 			if (current == VrMode.Stereo)
