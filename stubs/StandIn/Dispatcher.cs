@@ -40,6 +40,7 @@ namespace StandIn
 			Timelines.Register();
 			Trophy.Register();
 			Store.Register();
+			Users.Register();
 			Effect.Register();
 		}
 
