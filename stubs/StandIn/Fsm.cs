@@ -99,10 +99,16 @@ namespace StandIn
 		{
 			if (paused)
 				return;
-			var running = World.Objects.SelectMany(World.Running).OfType<Fsm>().ToList();
+			var running = World.Objects.SelectMany(World.Running).OfType<Fsm>().Where(Woken).ToList();
 			foreach (var fsm in running)
 				if (Dispatcher.Get(fsm, "via.fsm.Fsm::Enabled", true) && !Dispatcher.Get(fsm, "via.fsm.Fsm::Paused", false))
 					Step(Of(fsm));
+		}
+
+		/// <summary>An object loaded during a frame steps its state machines once its behaviours woke, as the engine loads an object before it updates it.</summary>
+		static bool Woken(Fsm fsm)
+		{
+			return !World.Running(fsm.GameObject).OfType<via.Behavior>().Any(b => World.Of(b) is World.Part p && p.Enabled && !p.Awoken);
 		}
 
 		static void Step(Machine m)

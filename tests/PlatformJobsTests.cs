@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using System.Linq;
+using app;
+using StandIn;
+using Xunit;
+
+/// <summary>
+/// Jobs 43, 47, 49 and 50 as their users run them, through the game's own code: the start with a pad script
+/// on the platform the stand-in's setting names, or a scene file of tests/scenes/ after the boot scene.
+/// </summary>
+public class PlatformJobsTests
+{
+	static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
+
+	/// <summary>Job 43: on a PlayStation 4, the title's Option → Display → VR Mode, Yes (tests/scenes/vr-input.txt): the
+	/// headset's start flow fades out, starts VR mode, shows its notice and returns to the title, whose menu is then the
+	/// VR one; VR Mode again, Yes: the stop flow returns to the plain title and its menu.</summary>
+	[Fact]
+	public void VrModeStartsFromTheOptionsAndStopsAgain()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", "newgame.txt");
+		string seen = StartTests.Run(saves, "3000", Scene("vr-input.txt"));
+
+		string after = FlowTests.InOrder(seen, "gui Text: VR_Mode_Desc", "Option_VR_Confirm0", "headset: Started", "Option_VR_Com2",
+			"gui Panel: VR (main0/c_subtitle on MessageLabel)", "gui open: TitleScreen", "gui open: VrTitleSubMenu",
+			"Option_VR_Confirm2", "headset: Stopped", "gui Panel: DEFAULT (main0/c_subtitle on MessageLabel)", "gui open: TitleScreen",
+			"gui open: TitleSubMenu");
+		Assert.DoesNotContain("VrTitleSubMenu", after);
+	}
+
+	/// <summary>Job 47: on an Xbox One with the accounts Ann and Ben (tests/scenes/usersw-input.txt), the account
+	/// picker of the boot takes Ann and the game boots again with her; on the title's menu the profile change shows the
+	/// picker, Ben is taken, signs in, and the game boots again.</summary>
+	[Fact]
+	public void SignInAndUserSwitchRunOnThePlatformsAccountPicker()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", "newgame.txt");
+		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Xbox One");
+		Environment.SetEnvironmentVariable("STANDIN_USERS", "Ann,Ben");
+		string seen = StartTests.Run(saves, "1000", Scene("usersw-input.txt"));
+
+		FlowTests.InOrder(seen, "account picker: open (Ann, Ben)", "account picker: Succeeded Ann (User0)", "folder: activate BootFlow",
+			"gui open: TitleScreen", "gui open: TitleSubMenu", "account picker: open (Ann, Ben)", "account picker: Succeeded Ben (User1)",
+			"user: sign in Ben (User1)", "folder: deactivate MainMenu", "folder: activate BootFlow");
+		Assert.Single(seen.Split('\n'), l => l.Contains("user: sign in"));
+	}
+
+	/// <summary>Job 49: a debug scene (tests/scenes/debugscene.txt) activates the folders it names, passing over a blank
+	/// entry and a path not found, and starts the flows there (c00_Main's first node sets its progress number); its
+	/// chapter-jump menu, opened as the engine's debug menu opens it (by the table's index of c00_Main), moves with the
+	/// pad and runs the jump chosen, the title's, and no other.</summary>
+	[Fact]
+	public void DebugSceneStartsItsFlowsAndItsChapterJumpMenuRunsAJump()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		SceneData.Load(Scene("debugscene.txt"));
+		for (int i = 0; i < 5; i++)
+			Loop.Frame();
+		var scene = via.SceneManager.MainScene;
+		Assert.True(scene.findFolder("Chapter/Chapter0").Active);
+		Assert.Equal(0, SingletonBehavior<GameFlowFsmManager>.Instance.getProgressiveNo("c00_Main").S32);
+
+		ScenarioJumpObjectManager.requestOpenMenuChapter(Array.IndexOf(ScenarioJumpObjectManager.ChapterJumpTable, "c00_Main"));
+		uint f = Clock.Frame;
+		Input.Use(new[] { $"{f} R3", $"{f + 2}", $"{f + 4} A", $"{f + 6}" });
+		for (int i = 0; i < 120; i++)
+			Loop.Frame();
+
+		Assert.Equal(GameManager.ChapterNo.Title, GameManager.Instance.CurrentChapter);
+		Assert.Equal("Jump", scene.findGameObject("JumpToTitle").getComponent<via.fsm.Fsm>().getCurrentState());
+		Assert.False(scene.findGameObject("JumpToChapter1").UpdateSelf);
+	}
+
+	/// <summary>Job 50: test and prototype behaviours placed by a scene file (tests/scenes/prototypes.txt) run: the sound
+	/// test posts its trigger by name, the others run their frames; nothing throws.</summary>
+	[Fact]
+	public void TestsAndPrototypesRunInTheirScene()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "30", "/dev/null", Scene("prototypes.txt"));
+
+		Assert.Contains("[0] sound trigger: SND_DF_TEST_SOFT_CALL_LP", seen);
+	}
+}
