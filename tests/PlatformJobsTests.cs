@@ -83,12 +83,30 @@ public class PlatformJobsTests
 	}
 
 	/// <summary>Job 50: test and prototype behaviours placed by a scene file (tests/scenes/prototypes.txt) run: the sound
-	/// test posts its trigger by name, the others run their frames; nothing throws.</summary>
+	/// test posts its trigger by name, the sample shell flies ahead and is gone at the end of its range, the others run
+	/// their frames; nothing throws.</summary>
 	[Fact]
 	public void TestsAndPrototypesRunInTheirScene()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "30", "/dev/null", Scene("prototypes.txt"));
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(trace);
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		SceneData.Load(Scene("prototypes.txt"));
+		var scene = via.SceneManager.MainScene;
+		for (int i = 0; i < 10; i++)
+			Loop.Frame();
+		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
+		for (int i = 0; i < 30; i++)
+			Loop.Frame();
+		Console.SetOut(stdout);
 
-		Assert.Contains("[0] sound trigger: SND_DF_TEST_SOFT_CALL_LP", seen);
+		Assert.Contains("[0] sound trigger: SND_DF_TEST_SOFT_CALL_LP", trace.ToString());
+		Assert.InRange(flown, 0.5f, 1.5f);
+		Assert.Null(scene.findGameObject("SampleShell"));
+		Assert.Empty(Loop.Faults);
 	}
 }
