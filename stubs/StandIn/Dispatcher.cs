@@ -41,6 +41,7 @@ namespace StandIn
 			Timelines.Register();
 			Trophy.Register();
 			Store.Register();
+			Users.Register();
 			Effect.Register();
 			RequestSets.Register();
 		}
