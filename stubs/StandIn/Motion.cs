@@ -12,6 +12,9 @@
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
 // Motion's TransitionEvent gets Begin and End for the layer the frame after the change. A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer.
+// Each frame, after the behaviours' update and the state machines (Loop.cs), every running Motion
+// applies its root motion: its RootApplyEvent gets the root's move and turn of the frame (the scene
+// data gives no root motion, so none).
 using System.Collections.Generic;
 using System.Linq;
 using via;
@@ -182,6 +185,13 @@ namespace StandIn
 			if (InfoOf(layer) == null || end <= 0 || frame < end)
 				return frame;
 			return Wrap(layer) == WrapMode.Loop ? frame % end : end;
+		}
+
+		/// <summary>Every running Motion's root motion of the frame (none without root motion data) to its RootApplyEvent.</summary>
+		internal static void Frame()
+		{
+			foreach (var motion in World.Objects.SelectMany(World.Running).OfType<Motion>().ToList())
+				Dispatcher.Get<void__via_vec3__via_Quaternion_>(motion, "via.motion.Motion::RootApplyEvent", null)?.Invoke(new vec3(0f, 0f, 0f), Quaternion.Identity);
 		}
 
 		internal static void Register()

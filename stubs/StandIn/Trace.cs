@@ -28,6 +28,7 @@ namespace StandIn
 		}
 
 		static int heading = int.MinValue;
+		static string position;
 
 		/// <summary>The main camera's heading (its view's yaw, degrees to the nearest 10) when it changes.</summary>
 		internal static void Camera()
@@ -40,6 +41,11 @@ namespace StandIn
 			if (now != heading && heading != int.MinValue)
 				Write("camera heading", now);
 			heading = now;
+			var at = camera.GameObject.Transform.Position;
+			string here = $"{(int)MathF.Round(at.x)},{(int)MathF.Round(at.y)},{(int)MathF.Round(at.z)}";
+			if (here != position && position != null)
+				Write("camera position", here);
+			position = here;
 		}
 
 		/// <summary>Sees every call the dispatcher gets and writes those a player would notice.</summary>
