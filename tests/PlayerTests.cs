@@ -77,4 +77,29 @@ public class PlayerTests
 		Assert.True(FrameOf(seen, "camera heading: -10") >= 2560, seen);
 		Assert.Contains("camera heading: -90", seen);
 	}
+
+	/// <summary>Job 11 (tests/scenes/walk-input.txt): in Chapter0 the player idles, the left stick walks it forward
+	/// (the camera it carries moves), the right stick turns it round and the left stick then walks it back; a tilt
+	/// inside the Walk command's threshold moves nothing.</summary>
+	[Fact]
+	public void TheLeftStickWalksThePlayerAndTheRightStickTurnsIt()
+	{
+		string seen = Run("2400", Scene("walk-input.txt"), "pl0000.txt");
+
+		int ahead = FrameOf(seen, "camera position: 0,2,1");
+		Assert.True(ahead > 2150 && FrameOf(seen, "camera position: 0,2,2") > ahead, seen);
+		int turned = FrameOf(seen, "camera heading: -160");
+		Assert.True(turned > 2250 && seen.IndexOf("camera position: 0,2,1", seen.IndexOf("camera heading: -160")) > 0, seen);
+	}
+
+	/// <summary>Issue 20 (tests/scenes/quickslot-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot
+	/// menu in its own mode; pressed while the inventory is open it opens none.</summary>
+	[Fact]
+	public void TheQuickSlotOpensOnItsCommand()
+	{
+		string seen = Run("2400", Scene("quickslot-input.txt"), "chapter0-player.txt");
+
+		Assert.True(FrameOf(seen, "gui open: InventoryMenu") > 2100, seen);
+		Assert.True(FrameOf(seen, "gui Panel: QUICK (main on QuickEquipMenu)") > 2300, seen);
+	}
 }
