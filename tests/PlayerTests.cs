@@ -102,4 +102,34 @@ public class PlayerTests
 		Assert.True(FrameOf(seen, "gui open: InventoryMenu") > 2100, seen);
 		Assert.True(FrameOf(seen, "gui Panel: QUICK (main on QuickEquipMenu)") > 2300, seen);
 	}
+
+	/// <summary>Jobs 15 and 11 (tests/scenes/hit-input.txt, pl-hit.txt): in Chapter0 the player walks past an enemy's body,
+	/// whose collider has no attack and does nothing, into its hand's attack collider: the contact's hit leaves the
+	/// player dying (a first hit does not kill); crouched, the player walks back through the hand and dies.</summary>
+	[Fact]
+	public void AnEnemysHitsLeaveThePlayerDyingThenDead()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new StringWriter();
+		var stdout = System.Console.Out;
+		System.Console.SetOut(trace);
+		try
+		{
+			start.Program.Main(new[] { "2420", Scene("hit-input.txt"), Scene("pl0000.txt"), Scene("pl-hit.txt") });
+		}
+		finally
+		{
+			System.Console.SetOut(stdout);
+		}
+		string seen = trace.ToString();
+		var player = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000");
+		var damage = player.getComponent<app.PlayerDamageController>();
+
+		const string voice = "sound trigger: 1853450880 on Pl0000";
+		int hit = FrameOf(seen, voice);
+		int again = FrameOf(seen.Substring(seen.LastIndexOf('[', seen.LastIndexOf(voice))), voice);
+		Assert.True(hit > 2150 && hit < 2250 && again > 2300, seen);
+		Assert.True(damage.isDead && player.getComponent<app.PlayerStatus>().isCrouch, seen);
+	}
 }
