@@ -105,7 +105,8 @@ public class PlayerTests
 
 	/// <summary>Jobs 15 and 11 (tests/scenes/hit-input.txt, pl-hit.txt): in Chapter0 the player walks past an enemy's body,
 	/// whose collider has no attack and does nothing, into its hand's attack collider: the contact's hit leaves the
-	/// player dying (a first hit does not kill); crouched, the player walks back through the hand and dies.</summary>
+	/// player dying (a first hit does not kill); the player walks back through the hand and dies: its death
+	/// motion's sequence starts the game over.</summary>
 	[Fact]
 	public void AnEnemysHitsLeaveThePlayerDyingThenDead()
 	{
@@ -129,7 +130,7 @@ public class PlayerTests
 		const string voice = "sound trigger: 1853450880 on Pl0000";
 		int hit = FrameOf(seen, voice);
 		int again = FrameOf(seen.Substring(seen.LastIndexOf('[', seen.LastIndexOf(voice))), voice);
-		Assert.True(hit > 2150 && hit < 2250 && again > 2300, seen);
-		Assert.True(damage.isDead && player.getComponent<app.PlayerStatus>().isCrouch, seen);
+		Assert.True(hit > 2150 && hit < 2250 && again > 2300 && FrameOf(seen, "gui open: GameOverScreen") > again, seen);
+		Assert.True(damage.isDead, seen);
 	}
 }

@@ -10,11 +10,15 @@
 // MotionName=, [WrapMode=], [MotionType=, NORMAL when not given]) with its tags as `++ Tags NAME`
 // lines (its TagHash is the first's hash). getMotionInfo answers from them; a layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
-// Motion's TransitionEvent gets Begin and End for the layer the frame after the change. A motion
+// Motion's TransitionEvent gets Begin and End for the layer at the next motion update (below). A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer.
-// Each frame, after the behaviours' update and the state machines (Loop.cs), every running Motion
-// applies its root motion: its RootApplyEvent gets the root's move and turn of the frame (the scene
-// data gives no root motion, so none).
+// A motion's sequence tracks (engine data) are `++ Sequence CLASS [FIELD=VALUE ...]` lines of its item, a
+// via.motion.Tracks subclass each, in force over the whole motion; a layer playing a motion has one motion
+// node (weight 1), whose getSequenceTracks fills a Tracks object of the track's class with its fields.
+// Each frame, after the behaviours' update and the state machines (Loop.cs), the motions update: the
+// changed layers' transitions, then every running Motion applies its root motion: its RootApplyEvent gets the
+// root's move and turn of the frame (the scene data gives no root motion, so none), and its registered
+// expression functions get AfterUpdate.
 using System.Collections.Generic;
 using System.Linq;
 using via;
@@ -114,14 +118,12 @@ namespace StandIn
 			return play != null && Fill(Find(motion, play.BankID, play.MotionID), dest);
 		}
 
+		static readonly List<(object, uint)> transitions = new List<(object, uint)>();
+
 		static void Transition(object motion, uint no)
 		{
-			Loop.Later(() =>
-			{
-				var handler = Dispatcher.Get<void__u32__via_motion_TransitionState_>(motion, "via.motion.Motion::TransitionEvent", null);
-				handler?.Invoke(no, TransitionState.Begin);
-				handler?.Invoke(no, TransitionState.End);
-			});
+			lock (transitions)
+				transitions.Add((motion, no));
 		}
 
 		static readonly Dictionary<object, List<TreeLayer>> layers = new Dictionary<object, List<TreeLayer>>(ReferenceEqualityComparer.Instance);
@@ -187,11 +189,70 @@ namespace StandIn
 			return Wrap(layer) == WrapMode.Loop ? frame % end : end;
 		}
 
-		/// <summary>Every running Motion's root motion of the frame (none without root motion data) to its RootApplyEvent.</summary>
+		static readonly Dictionary<object, List<void__via_GameObject____via_motion_ExpressionUpdate_>> expressions = new Dictionary<object, List<void__via_GameObject____via_motion_ExpressionUpdate_>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, List<object>> sequences = new Dictionary<object, List<object>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, MotionNodeCtrl> nodes = new Dictionary<object, MotionNodeCtrl>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, object> layerOf = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+
+		/// <summary>The motion node of a layer playing a motion (null when it plays none).</summary>
+		static MotionNodeCtrl Node(object layer)
+		{
+			if (InfoOf(layer) == null)
+				return null;
+			lock (nodes)
+			{
+				if (!nodes.TryGetValue(layer, out var node))
+				{
+					nodes[layer] = node = new MotionNodeCtrl();
+					layerOf[node] = layer;
+				}
+				return node;
+			}
+		}
+
+		static List<object> TracksOf(object node)
+		{
+			object layer;
+			lock (nodes)
+				layer = layerOf.TryGetValue(node, out var l) ? l : null;
+			var info = layer == null ? null : InfoOf(layer);
+			return info == null ? new List<object>() : ListOf(sequences, info);
+		}
+
+		/// <summary>Fills dest with the node's track number no when it is of dest's class.</summary>
+		static bool FillTrack(object node, uint no, object dest)
+		{
+			var track = TracksOf(node).ElementAtOrDefault((int)no);
+			if (track == null || dest == null || !dest.GetType().IsInstanceOfType(track))
+				return false;
+			for (var t = track.GetType(); t != null && t != typeof(object); t = t.BaseType)
+				foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+					f.SetValue(dest, f.GetValue(track));
+			return true;
+		}
+
+		/// <summary>The frame's motion update: the layers changed since the last one get their TransitionEvent, then every
+		/// running Motion's root motion of the frame (none without root motion data) goes to its RootApplyEvent.</summary>
 		internal static void Frame()
 		{
+			List<(object, uint)> due;
+			lock (transitions)
+			{
+				due = transitions.ToList();
+				transitions.Clear();
+			}
+			foreach (var (motion, no) in due)
+			{
+				var handler = Dispatcher.Get<void__u32__via_motion_TransitionState_>(motion, "via.motion.Motion::TransitionEvent", null);
+				handler?.Invoke(no, TransitionState.Begin);
+				handler?.Invoke(no, TransitionState.End);
+			}
 			foreach (var motion in World.Objects.SelectMany(World.Running).OfType<Motion>().ToList())
+			{
 				Dispatcher.Get<void__via_vec3__via_Quaternion_>(motion, "via.motion.Motion::RootApplyEvent", null)?.Invoke(new vec3(0f, 0f, 0f), Quaternion.Identity);
+				foreach (var function in ListOf(expressions, motion).ToList())
+					function?.Invoke(motion.GameObject, ExpressionUpdate.AfterUpdate);
+			}
 		}
 
 		internal static void Register()
@@ -275,6 +336,32 @@ namespace StandIn
 				}
 				return null;
 			});
+			Dispatcher.On(mo + "registerExpression", (self, a) =>
+			{
+				var list = ListOf(expressions, self);
+				lock (list)
+					list.Add(a[0] as void__via_GameObject____via_motion_ExpressionUpdate_);
+				return list.Count - 1;
+			});
+			Dispatcher.On(mo + "unregisterExpression", (self, a) =>
+			{
+				var list = ListOf(expressions, self);
+				lock (list)
+					if ((int)a[0] >= 0 && (int)a[0] < list.Count)
+						list[(int)a[0]] = null;
+				return null;
+			});
+			Dispatcher.On(tl + "get_LayerNo", (self, a) => Owner(self).Item2);
+			Dispatcher.On(tl + "get_Private", (self, a) => Owner(self).Item1 is object motion && Of(privates, motion).Contains((TreeLayer)self));
+			Dispatcher.On(mi + "get_Sequence", (self, a) => ListOf(sequences, self));
+			Dispatcher.On(tl + "getMotionNodeCount", (self, a) => Node(self) == null ? 0u : 1u);
+			Dispatcher.On(tl + "getMotionNode", (self, a) => (uint)a[0] == 0 ? Node(self) : null);
+			Dispatcher.On(tl + "get_HighestWeightMotionNode", (self, a) => Node(self));
+			const string nc = "via.motion.MotionNodeCtrl::";
+			Dispatcher.On(nc + "get_SequenceActive", (self, a) => TracksOf(self).Count > 0);
+			Dispatcher.On(nc + "get_SequenceTracksCount", (self, a) => (uint)TracksOf(self).Count);
+			Dispatcher.On(nc + "getSequenceTracks", (self, a) => FillTrack(self, (uint)a[0], a[1]));
+			Dispatcher.On(nc + "get_Weight", (self, a) => 1f);
 			Dispatcher.On(tl + "get_Speed", (self, a) => Dispatcher.Get(self, tl + "Speed", 1f));
 			Dispatcher.On(tl + "get_BlendRate", (self, a) => Dispatcher.Get(self, tl + "BlendRate", 1f));
 		}
