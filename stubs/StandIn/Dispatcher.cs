@@ -29,7 +29,6 @@ namespace StandIn
 			Gui.Register();
 			Storage.Register();
 			MotionLayers.Register();
-			Sequences.Register();
 			Physics.Register();
 			StateMachines.Register();
 			Variables.Register();
