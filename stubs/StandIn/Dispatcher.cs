@@ -41,6 +41,7 @@ namespace StandIn
 			Trophy.Register();
 			Store.Register();
 			Effect.Register();
+			JackFsms.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

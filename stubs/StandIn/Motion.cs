@@ -11,7 +11,8 @@
 // lines (its TagHash is the first's hash). getMotionInfo answers from them; a layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
 // Motion's TransitionEvent gets Begin and End for the layer the frame after the change. A motion
-// fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer.
+// fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
+// (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs).
 using System.Collections.Generic;
 using System.Linq;
 using via;
@@ -254,7 +255,7 @@ namespace StandIn
 
 			Dispatcher.On("via.fsm.Action::start", (self, a) =>
 			{
-				if (self is ActionPlayMotion play && ((via.fsm.ActionArg)a[0]).OwnerGameObject?.getComponent<Motion>() is Motion motion
+				if (self is ActionPlayMotion play && JackFsms.Target((via.fsm.ActionArg)a[0])?.getComponent<Motion>() is Motion motion
 					&& Get(layers, motion, StateMachines.CoreOf((via.fsm.ActionArg)a[0])) is TreeLayer layer)
 				{
 					const string ap = "via.motion.ActionPlayMotion::";

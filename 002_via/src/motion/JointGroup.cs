@@ -14,8 +14,10 @@ namespace via.motion
         Group4,
         Group5,
         Group6,
-        JointGroup_Self,
-        JointGroup_Root,
-        JointGroup_Offset,
+        // The names the game's InterpolationJointGroup gives the groups it uses (its table holds 6):
+        // a joint's own group is the default one; root and Null_Offset get the first two groups.
+        JointGroup_Self = Default,
+        JointGroup_Root = Group1,
+        JointGroup_Offset = Group2,
     }
 }
