@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using StandIn;
 using Xunit;
@@ -73,5 +74,30 @@ public class PresentationTests
 		Assert.Equal("Done 7 False", seen[seen.Count - 1]);
 		Assert.Equal(40, playing);
 		Assert.Equal(1f, actor.Transform.Position.x);
+	}
+
+	/// <summary>Job 37: the light condition switches the stage's light sets (Day, then Night, Night asked
+	/// again changing nothing, then Midnight) and the lamp drawn only at night; the player's camera entering
+	/// the tone-map zone takes the main camera's exposure to the zone's EV over its animation time.</summary>
+	[Fact]
+	public void LightConditionsSwitchAndAToneMapZoneChangesExposure()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("lighting.txt");
+		SceneData.Load(Scene("pl0000.txt"));
+		var scene = via.SceneManager.MainScene;
+		scene.findFolder("Chapter/Chapter0").activate();
+		var lamp = Find("NightLamp");
+		var tone = Find("PlayerCamera").getComponent<via.render.ToneMapping>();
+		var seen = Watch(60, () => string.Join(",", new[] { "Day", "Night", "Midnight" }.Where(n => scene.findFolder("Stage/lightset" + n).Active)) + $" {lamp.DrawSelf} {tone.EV}");
+		Find("Pl0000").Transform.Position = new via.vec3(10, 0, 0);
+		var exposure = Watch(60, () => $"{tone.EV}");
+
+		Assert.Equal("Day False 0|Night True 0|Midnight False 0", string.Join("|", seen));
+		// from 0 to the zone's 7 over half a second (30 frames), not at once
+		Assert.Equal("0", exposure[0]);
+		Assert.Equal("7", exposure[exposure.Count - 1]);
+		Assert.Equal(31, exposure.Count);
 	}
 }
