@@ -100,4 +100,25 @@ public class PresentationTests
 		Assert.Equal("7", exposure[exposure.Count - 1]);
 		Assert.Equal(31, exposure.Count);
 	}
+
+	/// <summary>Job 40: given a target (as an enemy's action controller gives it), the character's look-at
+	/// turns its head toward it, bit by bit.</summary>
+	[Fact]
+	public void TheLookAtTurnsTheHead()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("lookat.txt");
+		var looker = Find("Looker");
+		var head = looker.Transform.getJointByName("Head");
+		Watch(5, () => "");
+		looker.getComponent<app.LookAtController>().setLookAtTarget(Find("Visitor"), 0, -1f);
+		var toward = new via.vec3(0.7071f, 0, 0.7071f);
+		var facing = new List<float>();
+		Watch(120, () => { var z = head.AxisZ; facing.Add(z.x * toward.x + z.y * toward.y + z.z * toward.z); return ""; });
+
+		// from straight ahead (45 degrees off) to the visitor (within about 5 degrees), not at once
+		Assert.True(facing[0] < 0.75f, string.Join(" ", facing));
+		Assert.True(facing[facing.Count - 1] > 0.996f, string.Join(" ", facing));
+	}
 }

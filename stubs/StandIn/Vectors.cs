@@ -175,6 +175,7 @@ namespace StandIn
 			const string m = "via.matrix::";
 			Dispatcher.On(m + "mul", (self, a) => (mat4)a[0] * (mat4)a[1]);
 			Dispatcher.On(m + "inverse", (self, a) => Inverse((mat4)a[0]));
+			Dispatcher.On(m + "inverseFast", (self, a) => Inverse((mat4)a[0]));
 			Dispatcher.On(m + "makeTranslate", (self, a) => Geometry.Matrix((vec3)a[0], Quaternion.Identity, vec3.One));
 			Dispatcher.On(m + "makeScale", (self, a) => Geometry.Matrix(vec3.Zero, Quaternion.Identity, (vec3)a[0]));
 			Dispatcher.On(m + "makeRotateQuaternion", (self, a) => Rotation((Quaternion)a[0]));
