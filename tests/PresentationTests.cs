@@ -121,4 +121,26 @@ public class PresentationTests
 		Assert.True(facing[0] < 0.75f, string.Join(" ", facing));
 		Assert.True(facing[facing.Count - 1] > 0.996f, string.Join(" ", facing));
 	}
+
+	/// <summary>Job 36: a state machine starts an environment effect: its element's resources spawn as
+	/// playing effects on the torch; an element the torch has not spawns none.</summary>
+	[Fact]
+	public void EffectsSpawnOnTheirTargets()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("effects.txt");
+		var flow = Find("EffectFlow").getComponent<via.fsm.Fsm>();
+		var seen = Watch(30, () => flow.getCurrentState());
+		var made = via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer));
+
+		Assert.Equal("Wait|Flame|Nothing|Done", string.Join("|", seen));
+		Assert.Equal(2, made.Length);
+		foreach (via.effect.EffectPlayer player in made)
+		{
+			Assert.Equal("effect_Torch", player.GameObject.Name);
+			Assert.Equal(new via.vec3(1, 2, 3), player.GameObject.Transform.Position);
+			Assert.Equal(via.effect.PlayerAction.Play, player.Action);
+		}
+	}
 }

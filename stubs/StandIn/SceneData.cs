@@ -28,6 +28,7 @@
 // the same scene or prefab), or a list of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form). A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
+// A FIELD that a via native class sets by a setFIELD method (an effect provider's ResourcesCount) is set through it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -244,6 +245,8 @@ namespace StandIn
 					return (p.PropertyType, p.SetValue);
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo got && t.IsDefined(typeof(via.attribute.NativeTypeAttribute), false))
 					return (got.PropertyType, (o, v) => Dispatcher.Keep(o, t.FullName + "::" + name, v));
+				if (t.IsDefined(typeof(via.attribute.NativeTypeAttribute), false) && t.GetMethod("set" + name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly) is MethodInfo setter && setter.GetParameters().Length == 1)
+					return (setter.GetParameters()[0].ParameterType, (o, v) => setter.Invoke(o, new[] { v }));
 			}
 			throw new MissingMemberException(type.FullName, name);
 		}
