@@ -143,4 +143,22 @@ public class PresentationTests
 			Assert.Equal(via.effect.PlayerAction.Play, player.Action);
 		}
 	}
+
+	/// <summary>Job 38: woken by a state machine, a crate's rigid body takes its start velocity: it rises,
+	/// then falls.</summary>
+	[Fact]
+	public void ARigidBodyReacts()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("physics.txt");
+		var crate = Find("Crate").Transform;
+		var heights = new List<float>();
+		var seen = Watch(90, () => { heights.Add(crate.Position.y); return Find("CrateFlow").getComponent<via.fsm.Fsm>().getCurrentState(); });
+
+		Assert.Equal("Wait|Wake|Done", string.Join("|", seen));
+		Assert.Equal(1f, heights[0]);
+		float top = heights.Max();
+		Assert.True(top > 1.7f && heights[heights.Count - 1] < top - 1f, string.Join(" ", heights));
+	}
 }

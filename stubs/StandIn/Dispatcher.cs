@@ -42,6 +42,7 @@ namespace StandIn
 			Store.Register();
 			Effect.Register();
 			JackFsms.Register();
+			Havok.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

@@ -6,7 +6,8 @@
 // nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
 // objects (their enabled behaviours awake) whose shapes overlap sends to the via.physics.IColliders
 // components of both objects onContact the frame they meet, onOverlapping each later frame they
-// overlap, and onSeparate the frame they part (sphere, box and capsule shapes).
+// overlap, and onSeparate the frame they part (sphere, box and capsule shapes). Before them the
+// rigid bodies move (Havok.cs).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -331,6 +332,7 @@ namespace StandIn
 		/// <summary>The frame's contacts between the running objects' colliders.</summary>
 		internal static void Frame()
 		{
+			Havok.Frame();
 			var all = new List<(GameObject, Collider, Shape)>();
 			foreach (var go in World.Objects)
 				if (World.Running(go) is var running && running.Length > 0 && running.All(c => !(c is Behavior b) || !b.Enabled || World.Of(c)?.Awoken != false))
