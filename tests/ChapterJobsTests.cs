@@ -96,4 +96,129 @@ public class ChapterJobsTests
 		Assert.Contains("DispTutorial:メッセージIDが設定されていません。", seen);
 		Assert.Contains("gui Text: Tutorial_chair (c_keyhelp/keyhelp/keyhelp_mes/m_name on KeyHelpPlayable)", seen);
 	}
+
+	/// <summary>Job 27: in Chapter0 a shot hits a hidden collectible, which counts (its first find unlocks its
+	/// achievement); a strike on the other counts nothing. The chapter jumps to Chapter 4, whose clear unlocks
+	/// the rewards the boot scene's reward list holds, a cut-in each, confirmed from the pad.</summary>
+	[Fact]
+	public void AShotCollectibleCountsAndTheGameClearUnlocksRewards()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(trace);
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		try
+		{
+			start.Program.Main(new[] { "2700", Path.Combine(scenes, "clear-input.txt"), Path.Combine(scenes, "chapter0-player.txt"),
+				Path.Combine(scenes, "coins.txt"), Path.Combine(scenes, "c00jump.txt"), Path.Combine(scenes, "c04clear.txt") });
+		}
+		finally
+		{
+			Console.SetOut(stdout);
+		}
+		string seen = trace.ToString();
+
+		Assert.Empty(StandIn.Loop.Faults);
+		Assert.Equal(1, app.SaveDataManager.Instance.getEasterEgg());
+		Assert.Contains("achievement: unlock 33 for user 0", seen);
+		string clear = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter4", "gui open: CutinMenu",
+			"gui Text: Cutin_Result_01 (c_cutin/cutin2/m_title on CutinMenu)", "gui close: CutinMenu", "gui open: CutinMenu",
+			"gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu", "save: slot -1");
+		Assert.Contains("gui open: TitleScreen", clear);
+		Assert.True(app.GameManager.getFsmGlobalBoolValue("ClearCasualOrNormal_Unlocked"));
+		Assert.True(app.GameManager.getFsmGlobalBoolValue("ClearNormal_Unlocked"));
+		Assert.False(app.GameManager.getFsmGlobalBoolValue("ClearHard_Unlocked"));
+	}
+
+	/// <summary>Job 24: the wrist device's screen on Chapter0's player opens with its health gauge full; the chapter's
+	/// flow hurts the player twice and the gauge follows (60 and 30 of 1000); a device mode asked of a crate is refused;
+	/// the radar switches on.</summary>
+	[Fact]
+	public void TheHealthGaugeFollowsThePlayerAndTheRadarSwitchesOn()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2300", "newgame.txt", "scenes/pl0000.txt", "scenes/hud.txt");
+
+		FlowTests.InOrder(seen, "gui open: GenomeCodex", "gui Panel frame: 1000 (c_all/c_hp/c_stage on GenomeCodex)",
+			"gui Panel frame: 60 (c_all/c_hp/c_stage on GenomeCodex)", "GenomeCodexGUIビヘイビアが見つかりませんでした",
+			"gui Panel frame: 30 (c_all/c_hp/c_stage on GenomeCodex)", "gui Panel: FADE_IN (c_all/c_detector on GenomeCodex)");
+	}
+
+	/// <summary>Job 19: two skill items the chapter adds to the player's inventory register their skills: the one that
+	/// adds 500 to the maximum health turns the hurt player's gauge from 30 of 1000 to 30 of 1500; the one given no
+	/// skill adds nothing.</summary>
+	[Fact]
+	public void ASkillItemInTheInventoryRegistersItsSkill()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2300", "newgame.txt", "scenes/pl0000.txt", "scenes/hud.txt", "scenes/skills.txt");
+
+		string added = FlowTests.InOrder(seen, "gui Panel frame: 30 (c_all/c_hp/c_stage on GenomeCodex)",
+			"folder: activate Chapter/Chapter0/ItemResources/GoodLuckCoinB", "gui Panel frame: 20 (c_all/c_hp/c_stage on GenomeCodex)");
+		Assert.DoesNotContain("c_all/c_hp/c_stage", added);
+	}
+
+	/// <summary>Job 21: the player stands in room 1's zone of Chapter0; the map button opens the sub-menu on its map
+	/// tab, which shows the chapter's ground floor sheet (its floor focused) with the player's icon (its legend), and
+	/// of the sheet's two rooms the one the player entered.</summary>
+	[Fact]
+	public void TheMapShowsItsFloorSheetAndThePlayersRoom()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(trace);
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		try
+		{
+			start.Program.Main(new[] { "2350", Path.Combine(scenes, "map-input.txt"), Path.Combine(scenes, "pl0000.txt"), Path.Combine(scenes, "map.txt") });
+		}
+		finally
+		{
+			Console.SetOut(stdout);
+		}
+		string seen = trace.ToString();
+
+		Assert.Empty(StandIn.Loop.Faults);
+		FlowTests.InOrder(seen, "[2301] gui open: ui5000", "gui open: Chapter0_1F", "gui Panel: FOCUS (/c_map/floor_disp/floor0 on ui5000)",
+			"gui Text: Map_legend_000 (/c_map/legend/legend_container/item0/m_name on ui5000)");
+		var sheet = via.SceneManager.MainScene.findGameObject("Chapter0_1F").getComponent<via.gui.GUI>();
+		const string rooms = "/main/map_container/map_scale_container/map_move_container/";
+		Assert.True(sheet.getObject(rooms + "room_001").Visible);
+		Assert.False(sheet.getObject(rooms + "room_002").Visible);
+	}
+
+	/// <summary>Job 21: in Chapter 1 the player stands in room 1; the map shows the ground floor and the room, but,
+	/// without the chapter's map, neither its outline nor its room names; once the chapter has given the map
+	/// (an ItemMap added to the inventory), the map opened again reveals both.</summary>
+	[Fact]
+	public void AMapItemRevealsTheFloorsOutlineAndRoomNames()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var stdout = Console.Out;
+		Console.SetOut(new StringWriter());
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		const string sheet = "/main/map_container/map_scale_container/map_move_container/";
+		via.gui.GUI map;
+		try
+		{
+			start.Program.Main(new[] { "2230", Path.Combine(scenes, "mapitem-input.txt"), Path.Combine(scenes, "mapitem.txt") });
+			map = via.SceneManager.MainScene.findGameObject("Chapter1_1F").getComponent<via.gui.GUI>();
+			Assert.True(map.getObject(sheet + "room_001").Visible);
+			Assert.False(map.getObject(sheet + "bg").Visible);
+			Assert.False(map.getObject(sheet + "name/name_001").Visible);
+			for (int i = 0; i < 220; i++)
+				StandIn.Loop.Frame();
+		}
+		finally
+		{
+			Console.SetOut(stdout);
+		}
+
+		Assert.Empty(StandIn.Loop.Faults);
+		Assert.True(map.getObject(sheet + "bg").Visible);
+		Assert.True(map.getObject(sheet + "name/name_001").Visible);
+	}
 }

@@ -29,6 +29,7 @@ namespace StandIn
 			Gui.Register();
 			Storage.Register();
 			MotionLayers.Register();
+			Sequences.Register();
 			Physics.Register();
 			StateMachines.Register();
 			Variables.Register();
@@ -41,6 +42,7 @@ namespace StandIn
 			Trophy.Register();
 			Store.Register();
 			Effect.Register();
+			RequestSets.Register();
 			JackFsms.Register();
 			Havok.Register();
 		}

@@ -1,7 +1,7 @@
 // Engine stand-in for via.gui's GUI assets and views: a via.gui.GUI component holds the elements
 // its asset names in the scene data (SceneData.cs), made when first asked for; its View opens
 // ("gui open" on the trace) and closes, and a closed view plays its "DISABLE" state and reports
-// StateFinished the next frame. via.gui.ImageSlide plays its
+// StateFinished the next frame; a window element opened or closed by its Open flag plays its DEFAULT or DISABLE state. via.gui.ImageSlide plays its
 // slide list on the clock, each slide fading in (FadeInBlackEnd when done), shown (Wait), fading
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
@@ -11,7 +11,9 @@
 // selection on its input check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
 // scene data: an animation that ends, and the state that follows it; an element starts in DEFAULT); each frame of a running GUI moves its
 // PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
-// the asset gives no frames plays on (a loop); a control no state was set on plays its asset's DEFAULT. A control's duplicate is a new
+// the asset gives no frames plays on (a loop); a control no state was set on plays its asset's DEFAULT. A frame the game sets on a
+// stopped panel (a gauge) is traced when it changes. An element's Child and Next follow its asset's paths and their
+// order. A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
 // a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
 // the game asks the GUI system to load is loaded at once (there is no font data).
@@ -265,8 +267,29 @@ namespace StandIn
 			return Element(e.Gui, path);
 		}
 
+		/// <summary>The element paths of a GUI's asset right under a path ("" the top), in the asset's order.</summary>
+		static List<string> Children(GUI gui, string path)
+		{
+			string under = path.Trim('/') == "" ? "" : path.Trim('/') + "/";
+			return Of(gui).Types.Keys.Where(k => !k.Contains(':') && k.TrimStart('/').StartsWith(under) && k.Length > under.Length && k.TrimStart('/').IndexOf('/', under.Length) < 0).ToList();
+		}
+
+		/// <summary>An element's first child, or (sibling) the element after it under its parent, as its asset orders them.</summary>
+		static PlayObject Link(object element, bool sibling)
+		{
+			if (!elements.TryGetValue(element, out var e))
+				return null;
+			string path = e.Path.TrimStart('/');
+			if (!sibling)
+				return Children(e.Gui, path).Select(k => Element(e.Gui, k)).FirstOrDefault();
+			var siblings = Children(e.Gui, path.Contains('/') ? path.Substring(0, path.LastIndexOf('/')) : "");
+			int at = siblings.FindIndex(k => k.TrimStart('/') == path);
+			return at >= 0 && at + 1 < siblings.Count ? Element(e.Gui, siblings[at + 1]) : null;
+		}
+
 		internal const string PlayState = "via.gui.Control::PlayState";
 		const string PlayFrame = "via.gui.Control::PlayFrame";
+		const string ShownFrame = "StandIn.Gui::ShownFrame";
 		static readonly HashSet<object> ended = new HashSet<object>(ReferenceEqualityComparer.Instance);
 
 		internal static void Register()
@@ -278,7 +301,17 @@ namespace StandIn
 				Dispatcher.On(type + "get_PlayState", getState);
 				Dispatcher.On(type + "set_PlayState", setState);
 				Dispatcher.On(type + "get_PlayFrame", (self, a) => Dispatcher.Get(self, PlayFrame, 0f));
-				Dispatcher.On(type + "set_PlayFrame", (self, a) => { Dispatcher.Keep(self, PlayFrame, a[0]); return null; });
+				Dispatcher.On(type + "set_PlayFrame", (self, a) =>
+				{
+					// a frame the game holds on a stopped panel (a gauge) is what the player sees
+					if (self is Panel panel && !panel.Play && On(self) != "" && !Equals(Dispatcher.Get(self, ShownFrame, -1f), a[0]))
+					{
+						Dispatcher.Keep(self, ShownFrame, a[0]);
+						Trace.Write("gui Panel frame", ((float)a[0]).ToString("0.#", System.Globalization.CultureInfo.InvariantCulture) + On(self));
+					}
+					Dispatcher.Keep(self, PlayFrame, a[0]);
+					return null;
+				});
 			}
 			Dispatcher.On("via.gui.Control::get_StateFinishFrame", (self, a) => Animation(self, Dispatcher.Get<string>(self, PlayState, null)).Frames);
 			Dispatcher.On("via.gui.Control::duplicate", (self, a) => Duplicate((Control)self, (string)a[0]));
@@ -297,6 +330,8 @@ namespace StandIn
 			});
 			Dispatcher.On("via.gui.Control::getObject", (self, a) =>
 				elements.TryGetValue(self, out var e) ? Element(e.Gui, e.Path + "/" + ((string)a[0]).TrimStart('/')) : views.TryGetValue(self, out var gui) ? Element(gui, (string)a[0]) : null);
+			Dispatcher.On("via.gui.TransformObject::get_Child", (self, a) => Link(self, false));
+			Dispatcher.On("via.gui.PlayObject::get_Next", (self, a) => Link(self, true));
 			Dispatcher.On("via.gui.PlayObject::get_Name", (self, a) => elements.TryGetValue(self, out var e) ? e.Path.Substring(e.Path.LastIndexOf('/') + 1) : "");
 
 			const string w = "via.gui.Window::";
@@ -306,6 +341,17 @@ namespace StandIn
 				view.Open = true;
 				view.PlayState = "DEFAULT";
 				Trace.Write("gui open", Owner(self));
+				return null;
+			});
+			// a window of a GUI asset opened or closed by its Open flag plays its DEFAULT or DISABLE state
+			Dispatcher.On(w + "set_Open", (self, a) =>
+			{
+				Dispatcher.Keep(self, w + "Open", a[0]);
+				if (elements.ContainsKey(self) && Dispatcher.Get<string>(self, PlayState, null) != ((bool)a[0] ? "DEFAULT" : "DISABLE"))
+				{
+					Play((Control)self, (bool)a[0] ? "DEFAULT" : "DISABLE");
+					Trace.Write("gui Window", ((bool)a[0] ? "DEFAULT" : "DISABLE") + On(self));
+				}
 				return null;
 			});
 			Dispatcher.On(w + "close", (self, a) =>

@@ -1,0 +1,184 @@
+using System;
+using System.IO;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>Jobs 80–82, 84 and the near/far of jobs 66–67: the families placed as the bug families are (Foe,
+/// tests/BugEnemyTests.cs), each with its scene under tests/scenes.</summary>
+public class EnemyFamiliesBTests
+{
+	static GameObject Child(string name)
+	{
+		return SceneManager.MainScene.findGameObject(name);
+	}
+
+	/// <summary>Job 80: Em8900, set to battle by its own fsm action, with no move tentacle stands and attacks
+	/// (AttackFlow, its Idle_Offense): its face idles ready while the player is far and bites it near; a hit lowers
+	/// its health and plays nothing (its damage and dead actions are empty: its face's death ends its battle, see
+	/// Em8950), a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em8900()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8900.txt");
+		var think = em.getComponent<Em8900Think>();
+		var face = Child("Em8950");
+		Foe.Run(60, 30);
+		Assert.Equal("BattleFlow/AttackFlow/Action", Foe.Goals(think));
+		Assert.Equal("Idle_Offense", Foe.Action(em));
+		Assert.Equal("Idle_Offense", Foe.Action(face));
+		Foe.Run(30, 3);
+		Assert.Equal("BiteAttack", Foe.Action(face));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em8900Status>().IsDead, "Idle_Offense", "Idle_Offense");
+	}
+
+	/// <summary>Job 81: Em8910, the wall's attack tentacle, hides until the wall's attack flow orders it (5 s in),
+	/// then readies (its start motion ends) and loops; a hit plays its ready damage, a lethal one kills it and ends
+	/// its readiness, a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em8910()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Foe.Place("em8900.txt");
+		var em = Child("Em8910_05");
+		var think = em.getComponent<Em8910Think>();
+		Foe.Run(60, 30);
+		Assert.Equal("AttackTentacleFlow/Hide", Foe.Goals(think));
+		Foe.Run(250);
+		Assert.Equal("AttackTentacleFlow/AttackFlow/AttackReadyStart/Action", Foe.Goals(think));
+		Assert.Equal("AttackReadyStart", Foe.Action(em));
+		Foe.Run(40);
+		Assert.Equal("AttackTentacleFlow/AttackFlow/AttackLoopFlow/AttackReadyLoop", Foe.Goals(think));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em8910Status>().IsDead, "AttackReadyDamage", "AttackReadyEnd");
+	}
+
+	/// <summary>Job 82 (Em8950): the wall's face, its actions asked by the wall, idles ready while the player is
+	/// far and bites near, the bite ending with its motion (its tag's end, from the scene's motion); a hit lowers its health, a lethal one kills it and the wall ends its battle, a hit on the
+	/// dead one takes nothing.</summary>
+	[Fact]
+	public void Em8950()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var wall = Foe.Place("em8900.txt");
+		var em = Child("Em8950");
+		Foe.Run(60, 30);
+		Assert.Equal("Idle_Offense", Foe.Action(em));
+		Foe.Run(30, 3);
+		Assert.Equal("BiteAttack", Foe.Action(em));
+		Foe.Run(60, 30);
+		Assert.Equal("Idle_Offense", Foe.Action(em));
+		var damage = em.getComponent<DamageController>();
+		damage.setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(em.getComponent<Em8950Status>().IsDead);
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Assert.Equal("BattleFlow/BattleEnd/Dead/Action", Foe.Goals(wall.getComponent<Em8900Think>()));
+		Foe.NoFaults();
+	}
+
+	/// <summary>A bullet, readied for one shot from a gun (both scene objects), hits an enemy for an amount; two
+	/// frames pass. Answers the enemy's health.</summary>
+	static float Shoot(string bullet, string gun, GameObject em, float amount)
+	{
+		var shot = Child(bullet).getComponent<BulletBase>();
+		shot.setup(Child(gun).getComponent<WeaponGun>(), ShellManager.BulletType.Handgun_G17, 0);
+		var damage = em.getComponent<DamageController>();
+		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, shot.GameObject, em));
+		Foe.Run(2);
+		return damage.health;
+	}
+
+	/// <summary>Job 82 (Em8940): the last boss, led by its scene's state machines (no goals), always has the player
+	/// for its target; a plain handgun's hit takes nothing, the special handgun's lowers its health, and a lethal
+	/// one leaves it alive (its code forbids its death); the special handgun's hit on its face counts in the global
+	/// face-hit count, a plain one's does not.</summary>
+	[Fact]
+	public void Em8940()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8940.txt");
+		var think = em.getComponent<Em8940Think>();
+		Foe.Run(30, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("", Foe.Goals(think));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(100, Shoot("HandgunBullet", "Handgun", em, 40));
+		Assert.Equal(60, Shoot("AlbertBullet", "Albert", em, 40));
+		Assert.True(Shoot("AlbertBullet", "Albert", em, 100) > 0);
+		Assert.False(em.getComponent<Em8940Status>().IsDead);
+		var face = Child("Em8950");
+		face.getComponent<DamageController>().setHealth(100, 100);
+		Shoot("HandgunBullet", "Handgun", face, 10);
+		Assert.Equal(0, GameManager.getFsmGlobalIntValue("uFaceDamageCount"));
+		Assert.Equal(90, Shoot("AlbertBullet", "Albert", face, 10));
+		Assert.Equal(1, GameManager.getFsmGlobalIntValue("uFaceDamageCount"));
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 84: Em9900 (and the obsolete Em9500), woken by group through their managers' fsm actions, wait
+	/// unseen while in the camera's view, appear once out of it and are seen when back in it, and the managers' state
+	/// machines go on by those counts; a corpse of another group stays asleep.</summary>
+	[Fact]
+	public void Em9500AndEm9900()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Foe.Place("em9900.txt");
+		var flow = Child("CorpseFlow").getComponent<via.fsm.Fsm>();
+		var old = Child("OldCorpseFlow").getComponent<via.fsm.Fsm>();
+		var corpses = Util.findChildrenRecursively(Child("CorpseManager"), "Corpse");
+		var oldCorpse = Child("OldCorpse");
+		Foe.Run(30);
+		Assert.Equal("Appear", flow.getCurrentState());
+		Assert.Equal("Appear", old.getCurrentState());
+		Assert.False(corpses[0].DrawSelf);
+		foreach (var corpse in corpses)
+			corpse.Transform.Position = new vec3(0, 0, 10);
+		oldCorpse.Transform.Position = new vec3(0, 0, 10);
+		Foe.Run(10);
+		Assert.Equal("Sense", flow.getCurrentState());
+		Assert.Equal("Sense", old.getCurrentState());
+		Assert.True(corpses[0].DrawSelf && corpses[1].DrawSelf && oldCorpse.DrawSelf);
+		Assert.False(corpses[2].DrawSelf);
+		corpses[0].Transform.Position = new vec3(0, 0, -10);
+		oldCorpse.Transform.Position = new vec3(0, 0, -10);
+		Foe.Run(10);
+		Assert.Equal("Seen", flow.getCurrentState());
+		Assert.Equal("Seen", old.getCurrentState());
+		Foe.NoFaults();
+	}
+
+	/// <summary>Jobs 66–67, near and not far: Em4100 and Em4200, set by their own fsm actions, see only while their
+	/// motion's sequence track lets them: with the player far they stay undiscovered with no target, with it near
+	/// they take it for their target (Em4100 goes to its discovery; Em4200 keeps the wait its think state holds it to).</summary>
+	[Fact]
+	public void Em4100AndEm4200Senses()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em4100 = Foe.Place("em4100-sense.txt");
+		var em4200 = Child("Em4200");
+		var think4100 = em4100.getComponent<Em4100Think>();
+		var think4200 = em4200.getComponent<Em4200Think>();
+		Foe.Run(60, 30);
+		Assert.Null(think4100.Target);
+		Assert.Null(think4200.Target);
+		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think4100));
+		Foe.Player.Transform.Position = new vec3(-20, 0, 3);
+		Foe.Run(120);
+		Assert.Same(Foe.Player, think4100.Target);
+		Assert.StartsWith("Discovery/", Foe.Goals(think4100));
+		Assert.Null(think4200.Target);
+		Foe.Player.Transform.Position = new vec3(20, 0, 3);
+		Foe.Run(120);
+		Assert.Same(Foe.Player, think4200.Target);
+		Foe.NoFaults();
+	}
+}
