@@ -43,6 +43,8 @@ namespace StandIn
 			Users.Register();
 			Effect.Register();
 			RequestSets.Register();
+			JackFsms.Register();
+			Havok.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

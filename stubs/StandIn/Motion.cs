@@ -12,7 +12,8 @@
 // lines (its TagHash is the first's hash). getMotionInfo answers from them; a layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
 // Motion's TransitionEvent gets Begin and End for the layer at the next motion update (below). A motion
-// fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer.
+// fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
+// (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs).
 // A motion's sequence tracks (engine data) are `++ Sequence CLASS [FIELD=VALUE ...]` lines of its item, a
 // via.motion.Tracks subclass each, in force over the whole motion; a layer playing a motion has one motion
 // node (weight 1), whose getSequenceTracks fills a Tracks object of the track's class with its fields.
@@ -340,7 +341,7 @@ namespace StandIn
 
 			Dispatcher.On("via.fsm.Action::start", (self, a) =>
 			{
-				if (self is ActionPlayMotion play && ((via.fsm.ActionArg)a[0]).OwnerGameObject?.getComponent<Motion>() is Motion motion
+				if (self is ActionPlayMotion play && JackFsms.Target((via.fsm.ActionArg)a[0])?.getComponent<Motion>() is Motion motion
 					&& Get(layers, motion, StateMachines.CoreOf((via.fsm.ActionArg)a[0])) is TreeLayer layer)
 				{
 					const string ap = "via.motion.ActionPlayMotion::";

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using StandIn;
+using Xunit;
+
+/// <summary>
+/// Jobs 31 and 36 to 40 of issue 21 (events and timelines, effects, lighting, physics, decals, animation),
+/// each run through the game's code with a scene file under tests/scenes, after the boot scene, as the
+/// start loads them.
+/// </summary>
+public class PresentationTests
+{
+	static string Scene(string name, [CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
+	}
+
+	static StringWriter trace;
+
+	static via.GameObject Find(string name)
+	{
+		return via.SceneManager.MainScene.findGameObject(name);
+	}
+
+	/// <summary>Loads the boot scene and a scene file.</summary>
+	static void Load(string scene)
+	{
+		trace = new StringWriter();
+		Console.SetOut(trace);
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		SceneData.Load(Scene(scene));
+	}
+
+	/// <summary>Runs frames, noting each new value the probe answers.</summary>
+	static List<string> Watch(int frames, Func<string> probe)
+	{
+		var seen = new List<string>();
+		for (int i = 0; i < frames; i++)
+		{
+			Loop.Frame();
+			string now = probe();
+			if (seen.Count == 0 || seen[seen.Count - 1] != now)
+				seen.Add(now);
+		}
+		return seen;
+	}
+
+	/// <summary>Job 31: a state machine requests the event (GameEventSet); its action's jack state machine
+	/// plays the event's motion on the actor's layer (the layer jacked from the action), with the actor
+	/// warped to the action's start; the event ends at the motion's End tag's end, the layer is given
+	/// back, and the machine plays a timeline to its end.</summary>
+	[Fact]
+	public void AnEventRunsItsActionOnItsActorAndEnds()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("event.txt");
+		var flow = Find("EventFlow").getComponent<via.fsm.Fsm>();
+		var actor = Find("Actor");
+		var layer = actor.getComponent<via.motion.Motion>().getLayer(0);
+		int playing = 0;
+		var seen = Watch(100, () =>
+		{
+			string now = $"{flow.getCurrentState()} {layer.MotionID} {layer.Jacked}";
+			playing += now == "Event 7 True" ? 1 : 0;
+			return now;
+		});
+
+		Assert.Equal("Event 7 True", seen[1]);
+		Assert.Equal("Done 7 False", seen[seen.Count - 1]);
+		Assert.Equal(40, playing);
+		Assert.Equal(1f, actor.Transform.Position.x);
+	}
+
+	/// <summary>Job 37: the light condition switches the stage's light sets (Day, then Night, Night asked
+	/// again changing nothing, then Midnight) and the lamp drawn only at night; the player's camera entering
+	/// the tone-map zone takes the main camera's exposure to the zone's EV over its animation time.</summary>
+	[Fact]
+	public void LightConditionsSwitchAndAToneMapZoneChangesExposure()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("lighting.txt");
+		SceneData.Load(Scene("pl0000.txt"));
+		var scene = via.SceneManager.MainScene;
+		scene.findFolder("Chapter/Chapter0").activate();
+		var lamp = Find("NightLamp");
+		var tone = Find("PlayerCamera").getComponent<via.render.ToneMapping>();
+		var seen = Watch(60, () => string.Join(",", new[] { "Day", "Night", "Midnight" }.Where(n => scene.findFolder("Stage/lightset" + n).Active)) + $" {lamp.DrawSelf} {tone.EV}");
+		Find("Pl0000").Transform.Position = new via.vec3(10, 0, 0);
+		var exposure = Watch(60, () => $"{tone.EV}");
+
+		Assert.Equal("Day False 0|Night True 0|Midnight False 0", string.Join("|", seen));
+		// from 0 to the zone's 7 over half a second (30 frames), not at once
+		Assert.Equal("0", exposure[0]);
+		Assert.Equal("7", exposure[exposure.Count - 1]);
+		Assert.Equal(31, exposure.Count);
+	}
+
+	/// <summary>Job 40: given a target (as an enemy's action controller gives it), the character's look-at
+	/// turns its head toward it, bit by bit.</summary>
+	[Fact]
+	public void TheLookAtTurnsTheHead()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("lookat.txt");
+		var looker = Find("Looker");
+		var head = looker.Transform.getJointByName("Head");
+		Watch(5, () => "");
+		looker.getComponent<app.LookAtController>().setLookAtTarget(Find("Visitor"), 0, -1f);
+		var toward = new via.vec3(0.7071f, 0, 0.7071f);
+		var facing = new List<float>();
+		Watch(120, () => { var z = head.AxisZ; facing.Add(z.x * toward.x + z.y * toward.y + z.z * toward.z); return ""; });
+
+		// from straight ahead (45 degrees off) to the visitor (within about 5 degrees), not at once
+		Assert.True(facing[0] < 0.75f, string.Join(" ", facing));
+		Assert.True(facing[facing.Count - 1] > 0.996f, string.Join(" ", facing));
+	}
+
+	/// <summary>Job 36: a state machine starts an environment effect: its element's resources spawn as
+	/// playing effects on the torch; an element the torch has not spawns none.</summary>
+	[Fact]
+	public void EffectsSpawnOnTheirTargets()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("effects.txt");
+		var flow = Find("EffectFlow").getComponent<via.fsm.Fsm>();
+		var seen = Watch(30, () => flow.getCurrentState());
+		var made = via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer));
+
+		Assert.Equal("Wait|Flame|Nothing|Done", string.Join("|", seen));
+		Assert.Equal(2, made.Length);
+		foreach (via.effect.EffectPlayer player in made)
+		{
+			Assert.Equal("effect_Torch", player.GameObject.Name);
+			Assert.Equal(new via.vec3(1, 2, 3), player.GameObject.Transform.Position);
+			Assert.Equal(via.effect.PlayerAction.Play, player.Action);
+		}
+	}
+
+	/// <summary>Job 38: woken by a state machine, a crate's rigid body takes its start velocity: it rises,
+	/// then falls.</summary>
+	[Fact]
+	public void ARigidBodyReacts()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("physics.txt");
+		var crate = Find("Crate").Transform;
+		var heights = new List<float>();
+		var seen = Watch(90, () => { heights.Add(crate.Position.y); return Find("CrateFlow").getComponent<via.fsm.Fsm>().getCurrentState(); });
+
+		Assert.Equal("Wait|Wake|Done", string.Join("|", seen));
+		Assert.Equal(1f, heights[0]);
+		float top = heights.Max();
+		Assert.True(top > 1.7f && heights[heights.Count - 1] < top - 1f, string.Join(" ", heights));
+	}
+}
