@@ -5,7 +5,7 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 55, 57, 59, 61, 63, 64, 70 and Em8510's attack (job 76): families placed as the bug families are
+/// <summary>Jobs 55, 57, 58, 59, 61, 63, 64, 70 and Em8510's attack (job 76): families placed as the bug families are
 /// (Foe, tests/BugEnemyTests.cs).</summary>
 public class EnemyFamiliesATests
 {
@@ -118,7 +118,8 @@ public class EnemyFamiliesATests
 	/// <summary>Job 57 and issue 20 (Em3000 acts): Em3000, set to its idle mode by its own fsm action, idles through its
 	/// action controller (whose death check threw every frame) far and near (its idle mode does not look for the player);
 	/// a hit lowers its health and, from a player with no weapon in hand, chooses no reaction (its code picks one by the
-	/// weapon), a lethal one starts its death, a hit on the dead one takes nothing.</summary>
+	/// weapon), a lethal one starts its death and, its death motion playing (its group's tag), it is dead; a hit on
+	/// the dead one takes nothing.</summary>
 	[Fact]
 	public void Em3000()
 	{
@@ -138,6 +139,34 @@ public class EnemyFamiliesATests
 		Assert.Equal("Dead", Foe.Action(em));
 		Assert.Equal(0, Foe.Hit(em, 10));
 		Assert.Equal("Dead", Foe.Action(em));
+		Assert.True(em.getComponent<Em3000Status>().IsDead);
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 58: Em8000 runs as Em3000 in its Em8000 state, set by its own fsm action (its axe mode, the player its
+	/// fixed target): far, its axe battle follows the player and walks (its walk motion group); near, its short attack
+	/// takes over and it attacks; a hit lowers its health and plays its additive flinch, a lethal one leaves it at 0 and
+	/// alive (its death asks no action in its axe mode), a hit on it then takes nothing.</summary>
+	[Fact]
+	public void Em8000()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8000.txt");
+		var think = em.getComponent<Em3000Think>();
+		Foe.Run(60, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Discovery/Em8000Base/Em8000Axe/Em8000AxeBattle/Em8000Follow/Em8000MoveToTarget", Foe.Goals(think));
+		Assert.Equal("Walk", Foe.Action(em));
+		Foe.Run(30, 2);
+		Assert.StartsWith("Discovery/Em8000Base/Em8000Axe/Em8000AxeBattle/ActionShort", Foe.Goals(think));
+		Assert.Equal("Attack", Foe.Action(em));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.IsType<AdditiveDamageAction>(em.getComponent<app.Em3000.Em3000OverrideActionController>().AddBlendAction);
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.False(em.getComponent<Em3000Status>().IsDead);
+		Assert.Equal(0, Foe.Hit(em, 10));
 		Foe.NoFaults();
 	}
 
