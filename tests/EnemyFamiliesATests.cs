@@ -171,8 +171,9 @@ public class EnemyFamiliesATests
 	}
 
 	/// <summary>Job 55: Em2000, set to its fourth chapter's battle by its own fsm action (its health the battle's, 100),
-	/// takes the player for its target and its fight flow closes on it; a hit plays its battle's damage, and a lethal one
-	/// leaves it 1 (this battle forbids its death): its pinch's finish flow takes over.</summary>
+	/// takes the player for its target and its fight flow closes on it, running (its run motion group); within its knife
+	/// attack range it attacks; a hit plays its battle's damage, and a lethal one leaves it 1 (this battle forbids its
+	/// death): its pinch's finish flow takes over.</summary>
 	[Fact]
 	public void Em2000()
 	{
@@ -184,6 +185,9 @@ public class EnemyFamiliesATests
 		Assert.Same(Foe.Player, think.Target);
 		Assert.Equal("Chapter4Battle/Battle2MainFlow/Battle2FightFlow/Battle2CloserSlowToFastFlow/Battle2CloserFast/MoveToTarget", Foe.Goals(think));
 		Assert.Equal("Chapter1Battle2CloserFast", Foe.Action(em));
+		Foe.Run(30, 1.5f);
+		Assert.Equal("Chapter4Battle/Battle2MainFlow/Battle2FightFlow/Battle2AttackToGrapple/Battle2Attack/ActionTargetWithStick", Foe.Goals(think));
+		Assert.Equal("Chapter1Battle2Attack", Foe.Action(em));
 		Assert.Equal(60, Foe.Hit(em, 40));
 		Assert.Equal("Chapter1Battle2Damage", Foe.Action(em));
 		Assert.Equal(1, Foe.Hit(em, 100));
