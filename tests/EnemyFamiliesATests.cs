@@ -117,9 +117,10 @@ public class EnemyFamiliesATests
 
 	/// <summary>Job 57 and issue 20 (Em3000 acts): Em3000, set to its idle mode by its own fsm action, idles through its
 	/// action controller (whose death check threw every frame) far and near (its idle mode does not look for the player);
-	/// a hit lowers its health and, from a player with no weapon in hand, chooses no reaction (its code picks one by the
-	/// weapon), a lethal one starts its death and, its death motion playing (its group's tag), it is dead; a hit on
-	/// the dead one takes nothing.</summary>
+	/// one set to its third chapter's second battle does not find the player far, and near takes it for its target and
+	/// follows it walking. A hit lowers the idle one's health and, from a player with no weapon in hand, chooses no
+	/// reaction (its code picks one by the weapon), a lethal one starts its death and, its death motion playing (its
+	/// group's tag), it is dead; a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em3000()
 	{
@@ -127,11 +128,18 @@ public class EnemyFamiliesATests
 			return;
 		var em = Foe.Place("em3000.txt");
 		var think = em.getComponent<Em3000Think>();
+		var battle = SceneManager.MainScene.findGameObject("Em3000B");
+		var battleThink = battle.getComponent<Em3000Think>();
 		Foe.Run(60, 30);
 		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think));
 		Assert.Equal("Idle", Foe.Action(em));
+		Assert.Null(battleThink.Target);
+		Assert.DoesNotContain("Discovery/", Foe.Goals(battleThink));
 		Foe.Run(30, 3);
 		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think));
+		Assert.Same(Foe.Player, battleThink.Target);
+		Assert.Equal("Discovery/Chapter3Battle2/Chapter3Battle2Base/Follow/MoveToTarget", Foe.Goals(battleThink));
+		Assert.Equal("Walk", Foe.Action(battle));
 		em.getComponent<DamageController>().setHealth(100, 100);
 		Assert.Equal(60, Foe.Hit(em, 40));
 		Assert.Equal("Idle", Foe.Action(em));
