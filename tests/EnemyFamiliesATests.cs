@@ -5,7 +5,7 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 55, 57, 59, 61, 63, 64, 70 and Em8510's attack (job 76): families placed as the bug families are
+/// <summary>Jobs 55, 57, 58, 59, 61, 63, 64, 70 and Em8510's attack (job 76): families placed as the bug families are
 /// (Foe, tests/BugEnemyTests.cs).</summary>
 public class EnemyFamiliesATests
 {
@@ -117,8 +117,10 @@ public class EnemyFamiliesATests
 
 	/// <summary>Job 57 and issue 20 (Em3000 acts): Em3000, set to its idle mode by its own fsm action, idles through its
 	/// action controller (whose death check threw every frame) far and near (its idle mode does not look for the player);
-	/// a hit lowers its health and, from a player with no weapon in hand, chooses no reaction (its code picks one by the
-	/// weapon), a lethal one starts its death, a hit on the dead one takes nothing.</summary>
+	/// one set to its third chapter's second battle does not find the player far, and near takes it for its target and
+	/// follows it walking. A hit lowers the idle one's health and, from a player with no weapon in hand, chooses no
+	/// reaction (its code picks one by the weapon), a lethal one starts its death and, its death motion playing (its
+	/// group's tag), it is dead; a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em3000()
 	{
@@ -126,11 +128,18 @@ public class EnemyFamiliesATests
 			return;
 		var em = Foe.Place("em3000.txt");
 		var think = em.getComponent<Em3000Think>();
+		var battle = SceneManager.MainScene.findGameObject("Em3000B");
+		var battleThink = battle.getComponent<Em3000Think>();
 		Foe.Run(60, 30);
 		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think));
 		Assert.Equal("Idle", Foe.Action(em));
+		Assert.Null(battleThink.Target);
+		Assert.DoesNotContain("Discovery/", Foe.Goals(battleThink));
 		Foe.Run(30, 3);
 		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think));
+		Assert.Same(Foe.Player, battleThink.Target);
+		Assert.Equal("Discovery/Chapter3Battle2/Chapter3Battle2Base/Follow/MoveToTarget", Foe.Goals(battleThink));
+		Assert.Equal("Walk", Foe.Action(battle));
 		em.getComponent<DamageController>().setHealth(100, 100);
 		Assert.Equal(60, Foe.Hit(em, 40));
 		Assert.Equal("Idle", Foe.Action(em));
@@ -138,12 +147,41 @@ public class EnemyFamiliesATests
 		Assert.Equal("Dead", Foe.Action(em));
 		Assert.Equal(0, Foe.Hit(em, 10));
 		Assert.Equal("Dead", Foe.Action(em));
+		Assert.True(em.getComponent<Em3000Status>().IsDead);
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 58: Em8000 runs as Em3000 in its Em8000 state, set by its own fsm action (its axe mode, the player its
+	/// fixed target): far, its axe battle follows the player and walks (its walk motion group); near, its short attack
+	/// takes over and it attacks; a hit lowers its health and plays its additive flinch, a lethal one leaves it at 0 and
+	/// alive (its death asks no action in its axe mode), a hit on it then takes nothing.</summary>
+	[Fact]
+	public void Em8000()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8000.txt");
+		var think = em.getComponent<Em3000Think>();
+		Foe.Run(60, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Discovery/Em8000Base/Em8000Axe/Em8000AxeBattle/Em8000Follow/Em8000MoveToTarget", Foe.Goals(think));
+		Assert.Equal("Walk", Foe.Action(em));
+		Foe.Run(30, 2);
+		Assert.StartsWith("Discovery/Em8000Base/Em8000Axe/Em8000AxeBattle/ActionShort", Foe.Goals(think));
+		Assert.Equal("Attack", Foe.Action(em));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.IsType<AdditiveDamageAction>(em.getComponent<app.Em3000.Em3000OverrideActionController>().AddBlendAction);
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.False(em.getComponent<Em3000Status>().IsDead);
+		Assert.Equal(0, Foe.Hit(em, 10));
 		Foe.NoFaults();
 	}
 
 	/// <summary>Job 55: Em2000, set to its fourth chapter's battle by its own fsm action (its health the battle's, 100),
-	/// takes the player for its target and its fight flow closes on it; a hit plays its battle's damage, and a lethal one
-	/// leaves it 1 (this battle forbids its death): its pinch's finish flow takes over.</summary>
+	/// takes the player for its target and its fight flow closes on it, running (its run motion group); within its knife
+	/// attack range it attacks; a hit plays its battle's damage, and a lethal one leaves it 1 (this battle forbids its
+	/// death): its pinch's finish flow takes over.</summary>
 	[Fact]
 	public void Em2000()
 	{
@@ -155,6 +193,9 @@ public class EnemyFamiliesATests
 		Assert.Same(Foe.Player, think.Target);
 		Assert.Equal("Chapter4Battle/Battle2MainFlow/Battle2FightFlow/Battle2CloserSlowToFastFlow/Battle2CloserFast/MoveToTarget", Foe.Goals(think));
 		Assert.Equal("Chapter1Battle2CloserFast", Foe.Action(em));
+		Foe.Run(30, 1.5f);
+		Assert.Equal("Chapter4Battle/Battle2MainFlow/Battle2FightFlow/Battle2AttackToGrapple/Battle2Attack/ActionTargetWithStick", Foe.Goals(think));
+		Assert.Equal("Chapter1Battle2Attack", Foe.Action(em));
 		Assert.Equal(60, Foe.Hit(em, 40));
 		Assert.Equal("Chapter1Battle2Damage", Foe.Action(em));
 		Assert.Equal(1, Foe.Hit(em, 100));
