@@ -33,6 +33,23 @@ public class PlatformJobsTests
 		Assert.DoesNotContain("VrTitleSubMenu", after);
 	}
 
+	/// <summary>Jobs 43 and 46: on a PlayStation 4, a first boot with the online service taken into Chapter0, there
+	/// pause, Option, Display, VR Mode, Yes (tests/scenes/vr-chapter-input.txt): VR mode starts and the game returns to
+	/// the title; leaving the chapter sends its result to the online service, which no server answers: the context's
+	/// start fails, it is released and the game's network phase waits again, nothing throws.</summary>
+	[Fact]
+	public void VrModeInAChapterReturnsToTheTitleAndTheResultSendFindsNoServer()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "3000", Scene("vr-chapter-input.txt"));
+
+		FlowTests.InOrder(seen, "Menu_Renet_Pop_Yes", "folder: activate Chapter/Chapter0", "gui open: PauseMenu", "gui open: OptionMenu",
+			"VR_Mode_Desc", "Option_VR_Confirm1", "headset: Started", "Option_VR_Com2", "folder: deactivate Chapter/Chapter0",
+			"network: ContextOrbisPsn: no server reachable", "network: ContextOrbisPsn released", "gui open: TitleScreen");
+	}
+
 	/// <summary>Job 47: on an Xbox One with the accounts Ann and Ben (tests/scenes/usersw-input.txt), the account
 	/// picker of the boot takes Ann and the game boots again with her; on the title's menu the profile change shows the
 	/// picker, Ben is taken, signs in, and the game boots again.</summary>

@@ -44,6 +44,7 @@ namespace StandIn
 			Users.Register();
 			Effect.Register();
 			RequestSets.Register();
+			Network.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
