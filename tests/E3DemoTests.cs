@@ -7,7 +7,8 @@ using Xunit;
 /// scene, and the pad script tests/scenes/e3demo-input.txt. The demo's scene manager starts its boot folder, whose
 /// logo control opens the demo's language menu; a confirm away from its confirm row is let go, the voice language
 /// changes, and the confirm row applies it and closes the menu, upon which the scene manager moves on to the show
-/// folder: its VR setup starts VR mode on the headset, its title flow waits for the tracking (the calibration notice),
+/// folder: its VR setup starts VR mode on the headset, its title flow waits for the tracking (the calibration notice;
+/// the headset handed to the platform's second user meanwhile, the VR setup stops VR mode and starts it again),
 /// opens the in-game title (go on), shows the title card, plays the main demo and opens the end card; confirmed, the
 /// scene manager restarts the show.
 /// </summary>
@@ -19,6 +20,7 @@ public class E3DemoTests
 		if (Isolated.Elsewhere())
 			return;
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
+		Environment.SetEnvironmentVariable("STANDIN_USERS", "Ann,Ben");
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		string seen = StartTests.Run(saves, "1100", "scenes/e3demo-input.txt", "scenes/e3demo.txt");
 		Directory.Delete(saves, true);
@@ -27,7 +29,8 @@ public class E3DemoTests
 		foreach (string line in new[] { "folder: activate e3boot", "gui open: E3FirstLanguageGUI",
 			"gui Text: Kitchen_Language_06 (main/SimpleList/item1/list_text/m_value on E3FirstLanguageGUI)",
 			"gui close: E3FirstLanguageGUI", "folder: deactivate e3boot", "folder: activate e3show", "headset: Started",
-			"gui Text: Kitchen_Flow_08", "gui Window: DISABLE (main on Waiting)", "gui open: E3InGameTitle",
+			"gui Text: Kitchen_Flow_08", "headset: handed to Ben (User1)", "headset: Stopped", "headset: Started",
+			"gui Window: DISABLE (main on Waiting)", "gui open: E3InGameTitle",
 			"gui close: E3InGameTitle", "sound trigger: SND_DF_BGM_E3_TITLE", "gui Window: DISABLE (main on Title)",
 			"gui open: E3EndCard", "gui close: E3EndCard", "folder: deactivate e3show", "folder: activate e3show" })
 		{

@@ -2,8 +2,11 @@
 // via.hid.VrTracker): one headset, always there. A request to start VR mode starts it at the end of
 // the next frame, a request to stop stops it, each told to Morpheus.OnVrModeStatusChanged; the
 // headset is worn while VR mode runs; its tracker, and the pad's, can start while VR mode runs, are Tracking while started and stop
-// with VR mode.
+// with VR mode. The headset is handed to another of the platform's users (STANDIN_USERS, see Users.cs) by the
+// pad script's word Headset=N (user N; it stays with them until another such word): the headset device's
+// UserIndex changes and its OnUserIndexChanged is told (traced "headset: handed to NAME (UserN)").
 using System;
+using via;
 using via.hid;
 using via.hid.hmd;
 
@@ -26,6 +29,18 @@ namespace StandIn
 				(Dispatcher.Get<Delegate>(null, "via.hid.hmd.Morpheus::OnVrModeStatusChanged", null))?.DynamicInvoke(to);
 			});
 			return true;
+		}
+
+		/// <summary>Hands the headset to the user given, a known user other than the one wearing it.</summary>
+		internal static void HandTo(UserIndex user)
+		{
+			var device = Morpheus.Device;
+			var was = device.UserIndex;
+			if (user == was || !Users.Known(user))
+				return;
+			Dispatcher.Keep(device, "via.hid.NativeDeviceBase::UserIndex", user);
+			Trace.Write("headset", $"handed to {Users.Name(user)} ({user})");
+			device.OnUserIndexChanged?.Invoke(was, user);
 		}
 
 		internal static void Register()

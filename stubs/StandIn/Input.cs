@@ -2,7 +2,8 @@
 // keys come from a text script. Each line is "FRAME NAME NAME ...": from that frame on, until the
 // next line, those are held (a via.hid.GamePadButton name is a pad button, any other name a
 // via.hid.KeyboardKey; NAME=X,Y tilts the pad's stick AxisL or AxisR and NAME=V presses its analog
-// trigger AnalogL or AnalogR that far, centred and released when a line names them not); a line
+// trigger AnalogL or AnalogR that far, centred and released when a line names them not; Headset=N hands
+// the VR headset to user N, see Headset.cs); a line
 // with a frame alone releases all; '#' starts a comment. Decide and Cancel are held with the pad's
 // enter and cancel buttons (GamePad.EnterButton, RDown unless set). The pad's motors trace their power
 // as it changes (pad motor: MOTOR POWER).
@@ -55,6 +56,7 @@ namespace StandIn
 						case "AxisR": axisR = new vec2(v[0], v[1]); break;
 						case "AnalogL": analogL = v[0]; break;
 						case "AnalogR": analogR = v[0]; break;
+						case "Headset": Headset.HandTo((UserIndex)(int)v[0]); break;
 					}
 				}
 				else if (Enum.TryParse(name, out GamePadButton b))

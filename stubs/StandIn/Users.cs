@@ -30,9 +30,9 @@ namespace StandIn
 			return list.Length > 0 ? list : new[] { Environment.UserName };
 		}
 
-		static string Name(UserIndex index) { return Names()[(int)index]; }
+		internal static string Name(UserIndex index) { return Names()[(int)index]; }
 
-		static bool Known(UserIndex index) { return index >= UserIndex.User0 && (int)index < Names().Length; }
+		internal static bool Known(UserIndex index) { return index >= UserIndex.User0 && (int)index < Names().Length; }
 
 		static UserInfo Info(UserIndex index)
 		{
