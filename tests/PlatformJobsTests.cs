@@ -47,7 +47,7 @@ public class PlatformJobsTests
 
 		FlowTests.InOrder(seen, "Menu_Renet_Pop_Yes", "folder: activate Chapter/Chapter0", "gui open: PauseMenu", "gui open: OptionMenu",
 			"VR_Mode_Desc", "Option_VR_Confirm1", "headset: Started", "Option_VR_Com2", "folder: deactivate Chapter/Chapter0",
-			"network: ContextOrbisPsn: no server reachable", "network: ContextOrbisPsn released", "gui open: TitleScreen");
+			"network: ContextOrbisPsn: no server reachable", "gui open: TitleScreen", "network: ContextOrbisPsn released");
 	}
 
 	/// <summary>Job 47: on an Xbox One with the accounts Ann and Ben (tests/scenes/usersw-input.txt), the account
