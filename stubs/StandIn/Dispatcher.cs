@@ -45,6 +45,7 @@ namespace StandIn
 			RequestSets.Register();
 			JackFsms.Register();
 			Havok.Register();
+			Network.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
