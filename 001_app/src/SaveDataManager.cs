@@ -1914,7 +1914,11 @@ namespace app
                     case LoadingState.RootLoading_2nd:
                         folderLoadUpdate ();
                         
-                        if (FolderLoadRequestDic.Count == 0)
+                        if (FolderLoadRequestDic.Count == 0 && !_IsRequestInventoryItemResources)
+                        {
+                            requestInventoryItemResources(true);
+                        }
+                        if (FolderLoadRequestDic.Count == 0 && isLoadedInventoryItemResources())
                         {
                             //各コンポーネントにデータを受け取ってもらいたいので、一つ前のフレーム
                             if(_MySaveData.IsEnable)
@@ -1941,6 +1945,7 @@ namespace app
 									}
 								}
                             }
+                            requestInventoryItemResources(false);
                             NowLoadingState = LoadingState.Exit;
                         }
                         break;
@@ -2044,6 +2049,35 @@ namespace app
 				FolderLoadRequestDic.Remove(forderName);
 			}
         }
+
+		/// <summary>
+		/// The saved inventory's items are instantiated from their resources (a scene folder each) when dataLoad
+		/// restores it: they are requested once the saved folders are back (their list deactivates the resources'
+		/// folders too) and released once the inventory holds them.
+		/// </summary>
+		private bool _IsRequestInventoryItemResources = false;
+
+		private void requestInventoryItemResources(bool load) {
+			_IsRequestInventoryItemResources = load;
+			ItemResourceManager resources = SingletonBehavior<ItemResourceManager>.Instance;
+			InventorySaveData inventory = _MySaveData.getPlayerInventorySaveData(_MySaveData.SavePlayerID);
+			if (resources == null || inventory == null) {
+				return;
+			}
+			foreach (InventoryItemInfo item in inventory.Items) {
+				if (load) {
+					resources.loadRequest(item.ItemDataID);
+				} else {
+					resources.unloadRequest(item.ItemDataID);
+				}
+			}
+		}
+
+		private bool isLoadedInventoryItemResources() {
+			ItemResourceManager resources = SingletonBehavior<ItemResourceManager>.Instance;
+			InventorySaveData inventory = _MySaveData.getPlayerInventorySaveData(_MySaveData.SavePlayerID);
+			return resources == null || inventory == null || inventory.Items.TrueForAll(item => resources.getResource(item.ItemDataID) != null || !resources.isExistResourceSceneFolder(item.ItemDataID));
+		}
 
 		// ロード時や戦闘時に向け、プレイヤー＆エネミーは引数無しでセーブデータに必要な情報を更新させる
 		private void prepareToSaveCharacterData() {
