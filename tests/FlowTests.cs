@@ -100,7 +100,7 @@ public class FlowTests
 
 	/// <summary>Job 7: in Chapter0 a state machine fades to white and back, plays the chapter's movie (2 s) to its end and
 	/// fades to black and back; then Restart loads the auto-save behind the loading screen (its GUI fades in and out) and
-	/// the tips for Chapter0's main flow.</summary>
+	/// the tips for Chapter0's main flow, whose page Right turns while the chapter's folder loads.</summary>
 	[Fact]
 	public void FadesAMovieToItsEndAndTheLoadingScreenWithItsTips()
 	{
@@ -112,7 +112,9 @@ public class FlowTests
 		Assert.Contains($"[{int.Parse(seen.Substring(from, play - from)) + 120}] movie end: ChapterMovie", seen);
 		FlowTests.InOrder(after, "movie end: ChapterMovie", "gui slide in: 1/1 on FadeBlack", "gui slide out: 1/1 on FadeBlack",
 			"load: slot 0", "gui Control: FADE_IN ( on NowLoadingMovie)", "gui open: TipsGUI",
-			"gui Text: 7d1e0a10-0000-4000-8000-000000000101 (/main/c_tips/m_title on TipsGUI)", "folder: activate Chapter/Chapter0",
+			"gui Text: 7d1e0a10-0000-4000-8000-000000000101 (/main/c_tips/m_title on TipsGUI)",
+			"gui Text: 7d1e0a10-0000-4000-8000-000000000201 (/main/c_tips/m_title on TipsGUI)",
+			"gui Panel: DECIDE (/main/c_tips/page_arrow_right on TipsGUI)", "folder: activate Chapter/Chapter0",
 			"gui Control: FADE_OUT ( on NowLoadingMovie)", "gui close: TipsGUI");
 	}
 }

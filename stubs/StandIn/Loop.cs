@@ -36,6 +36,7 @@ namespace StandIn
 		public static void Frame()
 		{
 			Input.Frame(Clock.Frame);
+			World.Loading();
 			try
 			{
 				World.MainScene.OnUpdate?.Invoke();

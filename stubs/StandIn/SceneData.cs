@@ -3,6 +3,7 @@
 // Scenes and prefabs are engine data and are not written; the start ships the plain text form of
 // what its code needs, which this reads. One line each ('#' starts a comment):
 //   folder PATH [active=false]          a scene folder (and its parents), active unless said
+//          [load=FRAMES]                and the frames its activation takes to load (World.cs)
 //   object NAME [folder=PATH] [tag=TAG] [parent=NAME] [position=X,Y,Z] [rotation=X,Y,Z,W] [active=false]
 //                                       a GameObject: its position and rotation (a quaternion; local
 //                                       under a parent, of its file or else of the scene), and placed inactive if said
@@ -65,6 +66,8 @@ namespace StandIn
 					continue;
 				int depth = words[0].Trim('+').Length == 0 ? words[0].Length : 0;
 				var values = Pairs(words.Skip(depth > 0 ? 2 : 1));
+				if (words[0] == "folder" && values.TryGetValue("load", out string load))
+					World.LoadFrames(words[1], int.Parse(load));
 				if (words[0] == "folder")
 					World.AddFolder(words[1], !values.TryGetValue("active", out string active) || bool.Parse(active));
 				else if (words[0] == "prefab")

@@ -52,6 +52,7 @@ namespace StandIn
 			public readonly List<Folder> Children = new List<Folder>();
 			public readonly List<Action> Content = new List<Action>();
 			public bool Active = true, Valid = true, Scene;
+			public int LoadFrames;
 		}
 
 		const string EulerOrder = "ZXY";
@@ -413,6 +414,10 @@ namespace StandIn
 		{
 			if (!shelves.TryGetValue(f, out var s) || s.Active == on)
 				return;
+			// a folder whose scene data gives its load frames is active once they have passed (Loading)
+			if (on && s.LoadFrames > 0 && loading.TryAdd(f, s.LoadFrames))
+				return;
+			loading.Remove(f);
 			bool ran = Runs(f);
 			s.Active = on;
 			Trace.Write("folder", (on ? "activate " : "deactivate ") + s.Path);
@@ -425,6 +430,23 @@ namespace StandIn
 			else if (on && Runs(f))
 				foreach (var load in Tree(f).Where(Runs).SelectMany(t => shelves[t].Content).ToList())
 					load();
+		}
+
+		static readonly Dictionary<Folder, int> loading = new Dictionary<Folder, int>(ReferenceEqualityComparer.Instance);
+
+		/// <summary>A scene folder's load frames (scene data: its folder line's load=FRAMES).</summary>
+		public static void LoadFrames(string path, int frames)
+		{
+			lock (gate)
+				shelves[FindFolder(path) ?? AddFolder(path, false)].LoadFrames = frames;
+		}
+
+		/// <summary>Each frame: a folder whose load frames have passed becomes active.</summary>
+		internal static void Loading()
+		{
+			foreach (var f in loading.Keys.ToList())
+				if (--loading[f] <= 0)
+					Activate(f, true);
 		}
 
 		static GameObject[] Alive(Func<GameObject, bool> match)
