@@ -16,12 +16,12 @@ static class Foe
 	const BindingFlags Inner = BindingFlags.Instance | BindingFlags.NonPublic;
 	static int faults;
 
-	/// <summary>Loads the boot scene, the world and a family's scene; answers the scene's first object (the enemy).</summary>
-	public static GameObject Place(string scene)
+	/// <summary>Loads the boot scene, the world (foes.txt unless named) and a family's scene; answers the scene's first object (the enemy).</summary>
+	public static GameObject Place(string scene, string world = "foes.txt")
 	{
 		app.Startup.Main(new string[0]);
 		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "foes.txt"));
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", world));
 		faults = Loop.Faults.Count;
 		return SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", scene))[0];
 	}

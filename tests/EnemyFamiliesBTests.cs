@@ -181,4 +181,23 @@ public class EnemyFamiliesBTests
 		Assert.Same(Foe.Player, think4200.Target);
 		Foe.NoFaults();
 	}
+
+	/// <summary>Job 65, near and not far: Em4000, set to its default think state by its own fsm action, sees only while
+	/// its motion's sequence track lets it: with the player far it stays undiscovered with no target, with it near it
+	/// takes it for its target and goes to its discovery, its action following.</summary>
+	[Fact]
+	public void Em4000Senses()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em4000-sense.txt", "em4000-world.txt");
+		var think = em.getComponent<Em4000Think>();
+		Foe.Run(60, 30);
+		Assert.Null(think.Target);
+		Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think));
+		Foe.Run(120, 3);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.StartsWith("Discovery/", Foe.Goals(think));
+		Foe.NoFaults();
+	}
 }
