@@ -200,4 +200,28 @@ public class EnemyFamiliesBTests
 		Assert.StartsWith("Discovery/", Foe.Goals(think));
 		Foe.NoFaults();
 	}
+
+	/// <summary>Job 79: Em8100, idle, then set to battle by its own fsm action, always has the player for its target: its
+	/// battle follows the player far and attacks it near (its short attack: its goal and its action, whose motion group the
+	/// scene gives); a hit lowers its health, a lethal one leaves it alive (its death is not enabled: nothing in its code
+	/// enables it). Its attack, with no motion to end, holds on, so its damage reaction is not shown.</summary>
+	[Fact]
+	public void Em8100()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em8100.txt", "em4000-world.txt");
+		var think = em.getComponent<Em8100Think>();
+		Foe.Run(90, 30);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Discovery/Battle/BattleBase/FollowBase/Follow/MoveToTarget", Foe.Goals(think));
+		Foe.Run(60, 3);
+		Assert.Equal("Discovery/Battle/BattleBase/AttackShort/Action", Foe.Goals(think));
+		Assert.Equal("Attack", Foe.Action(em));
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal(1, Foe.Hit(em, 100));
+		Assert.False(em.getComponent<Em8100Status>().IsDead);
+		Foe.NoFaults();
+	}
 }
