@@ -138,7 +138,9 @@ namespace StandIn
 				: (object)Times(new vec4(new vec3((vec4)a[0]), 0), (mat4)a[1]));
 
 			const string q = "via.quaternion::";
-			Dispatcher.On(q + "mul", (self, a) => a[1] is Quaternion r ? (Quaternion)a[0] * r : (object)null);
+			// mul(q, v): q turned further by the rotation vector v (its axis, by its length in radians)
+			Dispatcher.On(q + "mul", (self, a) => a[1] is Quaternion r ? (Quaternion)a[0] * r
+				: a[1] is vec3 v ? Geometry.Axis(v, MathF.Sqrt(Dot(v, v))) * (Quaternion)a[0] : (object)null);
 			Dispatcher.On(q + "makeRotationAxis", (self, a) => Geometry.Axis((vec3)a[0], (float)a[1]));
 			Dispatcher.On(q + "makeEuler", (self, a) => Geometry.Euler((vec3)a[0], a[1].ToString()));
 			Dispatcher.On(q + "eulerAngle", (self, a) => Geometry.Angles((Quaternion)a[0], a[1].ToString()));
