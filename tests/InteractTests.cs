@@ -60,4 +60,20 @@ public class InteractTests
 
 		FlowTests.InOrder(seen, "[2301] gui Text: Not Found GuideID. [guide10]", "[2301] gui open: DetailSearch", "[2402] gui close: DetailSearch");
 	}
+	/// <summary>Job 25: the chapter's flow sets a keypad number lock (NumberLockSet), a clock (ClockPuzzleSet) and a
+	/// shadow puzzle (ShadowPuzzleSet). A wrong entry (7) fails the lock and the flow sets it again; 8 9 and ENTER open
+	/// it. Twelve o'clock fails the clock; seven quarter turns back to 10:15 solve it. The unturned shadow object is
+	/// refused (its guide closes and opens again); the right stick turns it 30 degrees and it is solved. Each flow
+	/// goes on (its message) only once solved.</summary>
+	[Theory]
+	[InlineData("numberlock", "[2351] sound trigger: SND_DF_SM_SE_PANELKEY_INCORRECT", "gui open: InteractOperationCursor", "[2771] sound trigger: SND_DF_SM_SE_PANELKEY_CORRECT")]
+	[InlineData("clock", "[2202] gui close: GuideIcon", "[2325] gui open: GuideIcon", "[2701] sound trigger: SND_DF_SM2141_SE_CLOCK_GIMMICK_SUCCESS")]
+	[InlineData("shadow", "[2252] gui close: GuideIcon", "[2312] gui open: GuideIcon", "[2451] sound trigger: SND_DF_SM_SE_SHADOW_PUZZLE_MARK_ON")]
+	public void APuzzleIsSolvedAfterAMistake(string puzzle, string wrong, string again, string solved)
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "3000", "scenes/" + puzzle + "-input.txt", "scenes/chapter0-player.txt", "scenes/" + puzzle + ".txt");
+
+		FlowTests.InOrder(seen, wrong, again, solved, "gui Text: Tutorial_Resist");
+		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.IndexOf(solved)));
+	}
 }
