@@ -79,13 +79,13 @@ namespace app
             if (_FileSettings == null) _FileSettings = new FileSettings();
             FileData = new FileDataManager(_FileSettings);
 
-            // Without scene data every known ID gets a plain definition: weapons by WeaponID,
+            // Without scene data every known ID gets a plain definition: weapons (IDs WeaponID also names) by WeaponID,
             // everything else as one-slot, unstackable other items.
             if (_ItemDataList.Count == 0)
             {
                 foreach (var name in Enum.GetNames(typeof(ItemID)))
                 {
-                    if (name != ItemID.NoName.ToString())
+                    if (name != ItemID.NoName.ToString() && !Enum.IsDefined(typeof(WeaponID), name))
                         _ItemDataList.Add(new ItemData { ItemDataID = name });
                 }
                 foreach (var name in Enum.GetNames(typeof(WeaponID)))

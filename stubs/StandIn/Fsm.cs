@@ -8,8 +8,8 @@
 //       ++ Transitions To=STATE                 taken when all its conditions hold
 //         +++ Conditions CLASS [FIELD=VALUE ...] a via.fsm.Condition subclass
 // Each frame (Loop.cs) but while via.fsm.FsmManager.setPause(true) holds them, every enabled, executing Fsm on a running GameObject takes a requested state
-// (setCurrentState, restart) or, the first time, its first state (core 0; another core, a motion
-// fsm's layer, has a state only when one is asked for): the state's actions get
+// (setCurrentState, restart) or, the first time, its first state (a core, a motion fsm's layer, the first
+// of the states given its Layer=N, core 0 those given none): the state's actions get
 // prestart(ActionArg), then start; otherwise its actions get preupdate, then update (all of the
 // state's actions one step, then the next), ended ones too until the state is left (the game's
 // actions read DoneAction there). An action ends by
@@ -32,6 +32,7 @@ namespace StandIn
 		public sealed class State
 		{
 			public string Name = "";
+			public uint Layer;
 			public readonly List<via.fsm.Action> Actions = new List<via.fsm.Action>();
 			public readonly List<Transition> Transitions = new List<Transition>();
 		}
@@ -113,8 +114,8 @@ namespace StandIn
 
 		static void Step(Machine m)
 		{
-			if (m.States.Count > 0)
-				m.Core(0);
+			foreach (uint layer in m.States.Select(s => s.Layer).Distinct())
+				m.Core(layer);
 			m.Stepping = true;
 			try
 			{
@@ -125,7 +126,7 @@ namespace StandIn
 					if (core.Request != null)
 						Enter(m, core, Find(m, core.Request));
 					else if (!core.Started)
-						Enter(m, core, id == 0 ? m.States.FirstOrDefault() : null);
+						Enter(m, core, m.States.FirstOrDefault(s => s.Layer == id));
 					else
 					{
 						foreach (var run in core.Runs.ToList())
@@ -274,7 +275,7 @@ namespace StandIn
 				core.Execute = false;
 			core.Request = null;
 			if (a.OfType<bool>().FirstOrDefault() && !m.Stepping)
-				Enter(m, core, id == 0 ? m.States.FirstOrDefault() : null);
+				Enter(m, core, m.States.FirstOrDefault(s => s.Layer == id));
 			else
 			{
 				Leave(core);
