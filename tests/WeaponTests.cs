@@ -14,9 +14,11 @@ public class WeaponTests
 	}
 
 	/// <summary>Job 14 (tests/scenes/weapon-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot and
-	/// takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and takes it out.</summary>
+	/// takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and takes it out.
+	/// Reload with a full magazine does nothing; L2 aims, R2 fires its two rounds, R2 on the empty magazine reloads it
+	/// with the one round in the inventory.</summary>
 	[Fact]
-	public void TheQuickSlotEquipsItsWeapon()
+	public void TheQuickSlotEquipsTheHandgunThatAimsFiresAndReloads()
 	{
 		if (Isolated.Elsewhere())
 			return;
@@ -25,7 +27,7 @@ public class WeaponTests
 		System.Console.SetOut(trace);
 		try
 		{
-			start.Program.Main(new[] { "2300", Scene("weapon-input.txt"), Scene("pl-weapon.txt") });
+			start.Program.Main(new[] { "2500", Scene("weapon-input.txt"), Scene("pl-weapon.txt") });
 		}
 		finally
 		{
@@ -38,6 +40,8 @@ public class WeaponTests
 		string state = fsm.getCurrentState(1u);
 
 		Assert.True(seen.Contains("gui open: QuickEquipMenu"), seen);
-		Assert.True(equip.equipWeaponIdRight == app.WeaponID.Handgun && state == "Gun.ReadyStart", equip.equipWeaponIdRight + " " + state + " " + player.getComponent<app.PlayerStatus>().upperActionID + "\n" + seen);
+		var gun = equip.equipWeaponRight as app.WeaponGun;
+		string got = equip.equipWeaponIdRight + " " + state + " " + gun?.loadNum + " " + gun?.bulletStackNum;
+		Assert.True(equip.equipWeaponIdRight == app.WeaponID.Handgun && gun.loadNum == 1 && gun.bulletStackNum == 0, got + "\n" + seen);
 	}
 }

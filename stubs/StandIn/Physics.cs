@@ -6,7 +6,8 @@
 // nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
 // objects (their enabled behaviours awake) whose shapes overlap sends to the via.physics.IColliders
 // components of both objects onContact the frame they meet, onOverlapping each later frame they
-// overlap, and onSeparate the frame they part (sphere, box and capsule shapes).
+// overlap, and onSeparate the frame they part (sphere, box and capsule shapes). via.havok.System.castRay
+// (Havok rigid bodies: the scene data places none) answers a result of no contact point.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -416,6 +417,7 @@ namespace StandIn
 						l[(int)(uint)a[0]] = Hold((Colliders)self, (Collider)a[1]);
 				return null;
 			});
+			Dispatcher.On("via.havok.System::castRay", (self, a) => new via.havok.CastRayResult());
 			Dispatcher.On("via.physics.CollidableBase::get_Enabled", (self, a) => Dispatcher.Get(self, "via.physics.CollidableBase::Enabled", true));
 
 			const string co = "via.physics.Collidable::";
