@@ -7,7 +7,8 @@
 // objects (their enabled behaviours awake) whose shapes overlap sends to the via.physics.IColliders
 // components of both objects onContact the frame they meet, onOverlapping each later frame they
 // overlap, and onSeparate the frame they part (sphere, box and capsule shapes). Before them the
-// rigid bodies move (Havok.cs).
+// rigid bodies move (Havok.cs). via.havok.System.castRay answers a result of no contact point (its rays
+// are not cast against the rigid bodies).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -418,6 +419,7 @@ namespace StandIn
 						l[(int)(uint)a[0]] = Hold((Colliders)self, (Collider)a[1]);
 				return null;
 			});
+			Dispatcher.On("via.havok.System::castRay", (self, a) => new via.havok.CastRayResult());
 			Dispatcher.On("via.physics.CollidableBase::get_Enabled", (self, a) => Dispatcher.Get(self, "via.physics.CollidableBase::Enabled", true));
 
 			const string co = "via.physics.Collidable::";

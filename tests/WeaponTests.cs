@@ -1,0 +1,47 @@
+using System.IO;
+using System.Runtime.CompilerServices;
+using Xunit;
+
+/// <summary>
+/// The player's weapons (job 14 of ../shared/JOBS.md) as a user runs them: the start with a new game's pad input
+/// and tests/scenes/pl-weapon.txt (the player with its upper-body layer, a knife and a handgun in its inventory).
+/// </summary>
+public class WeaponTests
+{
+	static string Scene(string name, [CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
+	}
+
+	/// <summary>Job 14 (tests/scenes/weapon-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot and
+	/// takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and takes it out.
+	/// Reload with a full magazine does nothing; L2 aims, R2 fires its two rounds, R2 on the empty magazine reloads it
+	/// with the one round in the inventory.</summary>
+	[Fact]
+	public void TheQuickSlotEquipsTheHandgunThatAimsFiresAndReloads()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new StringWriter();
+		var stdout = System.Console.Out;
+		System.Console.SetOut(trace);
+		try
+		{
+			start.Program.Main(new[] { "2500", Scene("weapon-input.txt"), Scene("pl-weapon.txt") });
+		}
+		finally
+		{
+			System.Console.SetOut(stdout);
+		}
+		string seen = trace.ToString();
+		var player = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000");
+		var equip = player.getComponent<app.EquipManager>();
+		var fsm = player.getComponent<via.motion.MotionFsm>();
+		string state = fsm.getCurrentState(1u);
+
+		Assert.True(seen.Contains("gui open: QuickEquipMenu"), seen);
+		var gun = equip.equipWeaponRight as app.WeaponGun;
+		string got = equip.equipWeaponIdRight + " " + state + " " + gun?.loadNum + " " + gun?.bulletStackNum;
+		Assert.True(equip.equipWeaponIdRight == app.WeaponID.Handgun && gun.loadNum == 1 && gun.bulletStackNum == 0, got + "\n" + seen);
+	}
+}
