@@ -9,7 +9,8 @@ using Xunit;
 /// changes, and the confirm row applies it and closes the menu, upon which the scene manager moves on to the show
 /// folder: its VR setup starts VR mode on the headset, its title flow waits for the tracking (the calibration notice;
 /// the headset handed to the platform's second user meanwhile, the VR setup stops VR mode and starts it again),
-/// opens the in-game title (go on), shows the title card, plays the main demo and opens the end card; confirmed, the
+/// opens the in-game title (go on), shows the title card, plays the main demo (paused by a tap of the left stick, its
+/// pause menu cancelled) and opens the end card; confirmed, the
 /// scene manager restarts the show.
 /// </summary>
 public class E3DemoTests
@@ -22,7 +23,7 @@ public class E3DemoTests
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
 		Environment.SetEnvironmentVariable("STANDIN_USERS", "Ann,Ben");
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "1100", "scenes/e3demo-input.txt", "scenes/e3demo.txt");
+		string seen = StartTests.Run(saves, "1200", "scenes/e3demo-input.txt", "scenes/e3demo.txt");
 		Directory.Delete(saves, true);
 
 		int at = 0;
@@ -32,7 +33,7 @@ public class E3DemoTests
 			"gui Text: Kitchen_Flow_08", "headset: handed to Ben (User1)", "headset: Stopped", "headset: Started",
 			"gui Window: DISABLE (main on Waiting)", "gui open: E3InGameTitle",
 			"gui close: E3InGameTitle", "sound trigger: SND_DF_BGM_E3_TITLE", "gui Window: DISABLE (main on Title)",
-			"gui open: E3EndCard", "gui close: E3EndCard", "folder: deactivate e3show", "folder: activate e3show" })
+			"gui open: E3PauseMenu", "gui close: E3PauseMenu", "gui open: E3EndCard", "gui close: E3EndCard", "folder: deactivate e3show", "folder: activate e3show" })
 		{
 			at = seen.IndexOf(line, at);
 			Assert.True(at >= 0, line);
