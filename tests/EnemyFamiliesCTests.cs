@@ -1,0 +1,102 @@
+using System.Collections.Generic;
+using System.Reflection;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>Jobs 83 and 85: the scripted NPCs Em9200 and Em6200, ordered by their fsm think actions, and the set
+/// piece Em6260, placed as the other families are (Foe, tests/BugEnemyTests.cs), each with its scene under
+/// tests/scenes.</summary>
+public class EnemyFamiliesCTests
+{
+	const BindingFlags Inner = BindingFlags.Instance | BindingFlags.NonPublic;
+
+	static GameObject Find(string name)
+	{
+		return SceneManager.MainScene.findGameObject(name);
+	}
+
+	/// <summary>An object's layer 0: its motion's bank, frame and whether a jack fsm holds it ("920:4:True").</summary>
+	static string Layer(string name)
+	{
+		var layer = Find(name).getComponent<via.motion.Motion>().getLayer(0);
+		return $"{layer.MotionBankID}:{layer.Frame}:{layer.Jacked}";
+	}
+
+	/// <summary>The think's active goals from its root (an order's interrupt goal first), by class name.</summary>
+	static string Goals(GameObject em)
+	{
+		var names = new List<string>();
+		var updater = typeof(app.AI.ThinkBase).GetField("RootGoalUpdater", Inner).GetValue(em.getComponent<app.AI.ThinkBase>()) as app.AI.GoalUpdater;
+		for (var goal = updater.activeGoal; goal != null; goal = (typeof(app.AI.Goal).GetField("SubGoalUpdater", Inner).GetValue(goal) as app.AI.GoalUpdater)?.activeGoal)
+			names.Add(goal.GetType().Name);
+		return string.Join("/", names);
+	}
+
+	/// <summary>Job 83: Em9200's fsm think action orders its event action; its think's order goal plays the action's
+	/// motion on it, whose BackDoorOpen tag jacks the back door into its open state at the NPC's frame; the motion's
+	/// end (its NpcToBackDoor tag) ends the event and the fsm action, the door staying open until the player is in
+	/// the kitchen.</summary>
+	[Fact]
+	public void Em9200()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em9200.txt");
+		var flow = Find("Em9200Flow").getComponent<via.fsm.Fsm>();
+		Foe.Run(5);
+		Assert.Equal("OrderAction/GameEventActionExecute", Goals(em));
+		Assert.Equal("920:2:True", Layer("Em9200"));
+		Assert.Equal("921:1:True", Layer("BackDoor"));
+		Foe.Run(120);
+		Assert.Equal("Done RootGoal", $"{flow.getCurrentState()} {Goals(em)}");
+		Assert.Equal("920:120:False", Layer("Em9200"));
+		Assert.Equal("921:60:True", Layer("BackDoor"));
+		via.userdata.GlobalUserData.VariablesHub.findVariable("Pl_IntoKitchen").Bool = true;
+		Foe.Run(2);
+		Assert.Equal("921:60:False", Layer("BackDoor"));
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 85 (Em6200): its fsm think action orders its looping event action without waiting; the loop's
+	/// End tag does not end it (it plays on past its 90 frames) until the fsm's ActionEnd clears it.</summary>
+	[Fact]
+	public void Em6200()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em6200.txt");
+		var flow = Find("Em6200Flow").getComponent<via.fsm.Fsm>();
+		Foe.Run(200);
+		Assert.Equal("OrderAction/GameEventActionExecute", Goals(em));
+		Assert.Equal("620:17:True", Layer("Em6200"));
+		flow.setCurrentState("Stop");
+		Foe.Run(3);
+		Assert.Equal("620:20:False", Layer("Em6200"));
+		Foe.NoFaults();
+	}
+
+	/// <summary>Job 85 (Em6260): the dead man's event plays its getting up; during its Em6260DeadManUp tag its push
+	/// collision and floating are off until 120 frames before the motion's end; the End tag the event's jack state
+	/// gives ends the event at the motion's end and the fsm goes on.</summary>
+	[Fact]
+	public void Em6260()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em6260.txt");
+		var flow = Find("Em6260Flow").getComponent<via.fsm.Fsm>();
+		var press = em.getComponent<via.physics.RequestSetCollider>();
+		Foe.Run(10);
+		Assert.Equal("Event 626:6:True", $"{flow.getCurrentState()} {Layer("Em6260")}");
+		Assert.Equal(1u << (int)app.Collision.CollisionSystem.Layer.Press, press.DisableLayerBits);
+		Assert.False(em.getComponent<Flotage>().Enabled);
+		Foe.Run(180);
+		Assert.Equal(0u, press.DisableLayerBits);
+		Assert.True(em.getComponent<Flotage>().Enabled);
+		Foe.Run(116);
+		Assert.Equal("Done 626:300:False", $"{flow.getCurrentState()} {Layer("Em6260")}");
+		Foe.NoFaults();
+	}
+}
