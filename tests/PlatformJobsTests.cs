@@ -52,7 +52,7 @@ public class PlatformJobsTests
 
 	/// <summary>Job 47: on an Xbox One with the accounts Ann and Ben (tests/scenes/usersw-input.txt), the account
 	/// picker of the boot takes Ann and the game boots again with her; on the title's menu the profile change shows the
-	/// picker, Ben is taken, signs in, and the game boots again.</summary>
+	/// picker, Ben is taken, signs in, and the game boots again, finding none of Ann's save data under his.</summary>
 	[Fact]
 	public void SignInAndUserSwitchRunOnThePlatformsAccountPicker()
 	{
@@ -62,11 +62,12 @@ public class PlatformJobsTests
 		StartTests.Run(saves, "700", "newgame.txt");
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Xbox One");
 		Environment.SetEnvironmentVariable("STANDIN_USERS", "Ann,Ben");
-		string seen = StartTests.Run(saves, "1000", Scene("usersw-input.txt"));
+		string seen = StartTests.Run(saves, "1400", Scene("usersw-input.txt"));
 
 		FlowTests.InOrder(seen, "account picker: open (Ann, Ben)", "account picker: Succeeded Ann (User0)", "folder: activate BootFlow",
 			"gui open: TitleScreen", "gui open: TitleSubMenu", "account picker: open (Ann, Ben)", "account picker: Succeeded Ben (User1)",
-			"user: sign in Ben (User1)", "folder: deactivate MainMenu", "folder: activate BootFlow");
+			"user: sign in Ben (User1)", "folder: deactivate MainMenu", "folder: activate BootFlow",
+			"gui Text: Saveload_S_05");
 		Assert.Single(seen.Split('\n'), l => l.Contains("user: sign in"));
 	}
 

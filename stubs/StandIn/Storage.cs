@@ -1,7 +1,8 @@
 // Engine stand-in for via.storage.saveService.SaveService, the platform's save data. As a console's
 // save storage outlasts a run, each slot is a file, slot<N>.sav, in the folder that the environment
-// variable STANDIN_SAVES names (else saves/ under the current directory); with no files there a run
-// starts as a machine with no save data. addDataClass registers the objects the next save or load
+// variable STANDIN_SAVES names (else saves/ under the current directory), the first user's there and
+// another user's in a folder under it named by the user (User1 …), set by setCurrentUserIndex; with no
+// files there a run starts as a machine with no save data. addDataClass registers the objects the next save or load
 // works on, under a key; saveSingle writes their fields' values to the slot's file, loadSingle reads
 // them back into the objects registered under the same keys, isUseSlot tells whether the file is
 // there, removeSingle deletes it. The file holds the slot's detail (SystemSaveFileDetail's title,
@@ -38,11 +39,13 @@ namespace StandIn
 		const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 		static readonly Dictionary<string, object> registered = new Dictionary<string, object>();
 		static SaveResult last = SaveResult.Null;
+		static via.UserIndex user = via.UserIndex.User0;
 
 		static string SlotFile(int slot)
 		{
 			string folder = Environment.GetEnvironmentVariable("STANDIN_SAVES");
-			return Path.Combine(string.IsNullOrEmpty(folder) ? Path.GetFullPath("saves") : folder, $"slot{slot}.sav");
+			folder = string.IsNullOrEmpty(folder) ? Path.GetFullPath("saves") : folder;
+			return Path.Combine(user == via.UserIndex.User0 ? folder : Path.Combine(folder, user.ToString()), $"slot{slot}.sav");
 		}
 
 		/// <summary>The fields a save holds, by "DeclaringType.name".</summary>
@@ -247,6 +250,7 @@ namespace StandIn
 		internal static void Register()
 		{
 			const string s = Service;
+			Dispatcher.On(s + "setCurrentUserIndex", (self, a) => user = (via.UserIndex)a[0]);
 			Dispatcher.On(s + "addDataClass", (self, a) => { registered[(string)a[0]] = a[1]; return true; });
 			Dispatcher.On(s + "cleanData", (self, a) => { registered.Clear(); return null; });
 			Dispatcher.On(s + "isUseSlot", (self, a) => File.Exists(SlotFile((int)a[0])));
