@@ -23,6 +23,9 @@ namespace StandIn
 		static readonly SortedList<uint, string[]> script = new SortedList<uint, string[]>();
 		static readonly GamePadDevice pad = new GamePadDevice();
 		static readonly object keyboard = Type.GetType("via.hid.KeyboardDevice, via") is Type t ? Activator.CreateInstance(t) : null;
+		/// <summary>The buttons the script holds this frame, which the pad hands the game unless the platform's
+		/// account picker shows over it.</summary>
+		internal static GamePadButton Buttons;
 		static readonly Dictionary<string, int> keysHeld = new Dictionary<string, int>();
 		static readonly HashSet<string> keysReleased = new HashSet<string>();
 
@@ -70,6 +73,9 @@ namespace StandIn
 				now |= GamePadButton.Decide | enter;
 			if ((now & (GamePadButton.Cancel | cancel)) != 0)
 				now |= GamePadButton.Cancel | cancel;
+			Buttons = now;
+			if (Users.Showing)
+				now = GamePadButton.None;
 			pad.Button = now;
 			pad.ButtonDown = now & ~before;
 			pad.ButtonUp = before & ~now;

@@ -2,7 +2,7 @@
 // via.AccountPicker). The users are the platform's accounts, named by the setting STANDIN_USERS
 // (names separated by commas; unset, the host's user), User0 the first; the first is the initial
 // user, signed in from the start and always signed in. The account picker shows those accounts
-// over the game: the pad moves between them (Up, Down) and takes one (Decide) or leaves (Cancel),
+// over the game, which meanwhile sees no pad buttons: the pad moves between them (Up, Down) and takes one (Decide) or leaves (Cancel),
 // a frame later the result goes to ResultListenerEvent with the pad, which then belongs to the
 // account taken; an account taken that was not signed in signs in (UserLoginEvent). Traced:
 // "user: sign in NAME (UserN)", "account picker: open (NAME, NAME …)", "account picker: RESULT
@@ -19,6 +19,7 @@ namespace StandIn
 	{
 		static readonly Dictionary<UserIndex, UserInfo> infos = new Dictionary<UserIndex, UserInfo>();
 		static readonly HashSet<UserIndex> signedIn = new HashSet<UserIndex> { UserIndex.User0 };
+		internal static bool Showing => showing;
 		static bool showing;
 		static int highlighted;
 		static GamePadButton seen;
@@ -58,7 +59,7 @@ namespace StandIn
 			showing = true;
 			var user = GamePad.LastInputDevice.UserIndex;
 			highlighted = Known(user) ? (int)user : 0;
-			seen = GamePad.LastInputDevice.Button;
+			seen = Input.Buttons;
 			Trace.Write("account picker", $"open ({string.Join(", ", Names())})");
 			Loop.Later(Pick);
 			return AccountPickerShowRequestResult.Success;
@@ -69,8 +70,8 @@ namespace StandIn
 		static void Pick()
 		{
 			var pad = GamePad.LastInputDevice;
-			var pressed = pad.Button & ~seen;
-			seen = pad.Button;
+			var pressed = Input.Buttons & ~seen;
+			seen = Input.Buttons;
 			int count = Names().Length;
 			AccountPickerResult result = AccountPickerResult.InProgress;
 			if ((pressed & GamePadButton.Down) != 0)
