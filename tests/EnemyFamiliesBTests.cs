@@ -57,8 +57,9 @@ public class EnemyFamiliesBTests
 	}
 
 	/// <summary>Job 82 (Em8950): the wall's face, its actions asked by the wall, idles ready while the player is
-	/// far and bites near, the bite ending with its motion (its tag's end, from the scene's motion); a hit lowers its health, a lethal one kills it and the wall ends its battle, a hit on the
-	/// dead one takes nothing.</summary>
+	/// far and bites near, the bite ending with its motion (its tag's end, from the scene's motion); a hit its large
+	/// resist withstands (its scene's resist data) lowers its health and keeps its idle, one that breaks the resist plays
+	/// its damage; a lethal one kills it and the wall ends its battle, a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em8950()
 	{
@@ -74,12 +75,26 @@ public class EnemyFamiliesBTests
 		Assert.Equal("Idle_Offense", Foe.Action(em));
 		var damage = em.getComponent<DamageController>();
 		damage.setHealth(100, 100);
-		Assert.Equal(60, Foe.Hit(em, 40));
+		Assert.Equal(80, Hit(em, 20, info => info.StunMax = 20));
+		Assert.Equal("Idle_Offense", Foe.Action(em));
+		Assert.Equal(60, Hit(em, 20, info => info.StunMax = 20));
+		Assert.Equal("Damage", Foe.Action(em));
 		Assert.Equal(0, Foe.Hit(em, 100));
 		Assert.True(em.getComponent<Em8950Status>().IsDead);
 		Assert.Equal(0, Foe.Hit(em, 10));
 		Assert.Equal("BattleFlow/BattleEnd/Dead/Action", Foe.Goals(wall.getComponent<Em8900Think>()));
 		Foe.NoFaults();
+	}
+
+	/// <summary>The player hits the enemy for an amount, the hit's info set further (its part, its stun); two frames
+	/// pass. Answers the enemy's health.</summary>
+	static float Hit(GameObject em, float amount, Action<app.Collision.HitController.DamageInfo> set)
+	{
+		var info = DamageController.newFakeDamageInfo(amount, Foe.Player, em);
+		set(info);
+		em.getComponent<DamageController>().addManualDamage(info);
+		Foe.Run(2);
+		return em.getComponent<DamageController>().health;
 	}
 
 	/// <summary>A bullet, readied for one shot from a gun (both scene objects), hits an enemy for an amount; two
@@ -203,8 +218,10 @@ public class EnemyFamiliesBTests
 
 	/// <summary>Job 79: Em8100, idle, then set to battle by its own fsm action, always has the player for its target: its
 	/// battle follows the player far and attacks it near (its short attack: its goal and its action, whose motion group the
-	/// scene gives); a hit lowers its health, a lethal one leaves it alive (its death is not enabled: nothing in its code
-	/// enables it). Its attack, with no motion to end, holds on, so its damage reaction is not shown.</summary>
+	/// scene gives); a hit lowers its health, one that breaks a weak point (its scene's weak point data) plays its damage
+	/// reaction, which ends with its motion; a lethal hit leaves it alive (its code never enables death by health: it dies
+	/// by a weak point broken after its tremors, whose event, not here, the test stands in for by the flag its end sets);
+	/// a hit on the dead one (its health left above 0) plays nothing and wakes no goal.</summary>
 	[Fact]
 	public void Em8100()
 	{
@@ -212,16 +229,31 @@ public class EnemyFamiliesBTests
 			return;
 		var em = Foe.Place("em8100.txt", "em4000-world.txt");
 		var think = em.getComponent<Em8100Think>();
+		var status = em.getComponent<Em8100Status>();
 		Foe.Run(90, 30);
 		Assert.Same(Foe.Player, think.Target);
 		Assert.Equal("Discovery/Battle/BattleBase/FollowBase/Follow/MoveToTarget", Foe.Goals(think));
 		Foe.Run(60, 3);
 		Assert.Equal("Discovery/Battle/BattleBase/AttackShort/Action", Foe.Goals(think));
 		Assert.Equal("Attack", Foe.Action(em));
-		em.getComponent<DamageController>().setHealth(100, 100);
-		Assert.Equal(60, Foe.Hit(em, 40));
+		var damage = em.getComponent<DamageController>();
+		damage.setHealth(100, 100);
+		Assert.Equal(80, Hit(em, 20, info => info.Parts = app.Collision.PartsType.User01));
+		Assert.Equal("Attack", Foe.Action(em));
+		Assert.Equal(60, Hit(em, 20, info => info.Parts = app.Collision.PartsType.User01));
+		Assert.Equal("Damage", Foe.Action(em));
+		Foe.Run(30);
+		Assert.Equal("Attack", Foe.Action(em));
 		Assert.Equal(1, Foe.Hit(em, 100));
-		Assert.False(em.getComponent<Em8100Status>().IsDead);
+		Assert.False(status.IsDead);
+		damage.setHealth(100, 100);
+		em.getComponent<app.Em8100.Em8100ActionController>().IsTremorsEnd = true;
+		Assert.Equal(60, Hit(em, 40, info => info.Parts = app.Collision.PartsType.User02));
+		Assert.True(status.IsDead);
+		Assert.Equal("Dead", Foe.Action(em));
+		Foe.Hit(em, 10);
+		Assert.Equal("Dead", Foe.Action(em));
+		Assert.Equal("", Foe.Goals(think));
 		Foe.NoFaults();
 	}
 }
