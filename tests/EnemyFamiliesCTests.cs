@@ -59,8 +59,9 @@ public class EnemyFamiliesCTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 85 (Em6200): its fsm think action orders its looping event action without waiting; the loop's
-	/// End tag does not end it (it plays on past its 90 frames) until the fsm's ActionEnd clears it.</summary>
+	/// <summary>Job 85 (Em6200): its fsm think action orders its looping event action without waiting; at the loop's
+	/// End tag the order's goal ends as a continuing action, the motion looping on past its 90 frames, held by its
+	/// jack, until the fsm's ActionEnd clears it.</summary>
 	[Fact]
 	public void Em6200()
 	{
@@ -69,7 +70,7 @@ public class EnemyFamiliesCTests
 		var em = Foe.Place("em6200.txt");
 		var flow = Find("Em6200Flow").getComponent<via.fsm.Fsm>();
 		Foe.Run(200);
-		Assert.Equal("OrderAction/GameEventActionExecute", Goals(em));
+		Assert.Equal("RootGoal", Goals(em));
 		Assert.Equal("620:17:True", Layer("Em6200"));
 		flow.setCurrentState("Stop");
 		Foe.Run(3);
