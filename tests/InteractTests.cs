@@ -76,4 +76,18 @@ public class InteractTests
 		FlowTests.InOrder(seen, wrong, again, solved, "gui Text: Tutorial_Resist");
 		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.IndexOf(solved)));
 	}
+
+	/// <summary>Job 25: the interact button turns the rotating picture a quarter right each time (its key help closes
+	/// and opens again after the turn); the flow's check (RotateArtCheck) sees the wrong angle after the first turn and
+	/// goes on (its message) only once the third turn has brought the picture to the right one.</summary>
+	[Fact]
+	public void TheRotatingPictureIsSolvedAtItsRightAngle()
+	{
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2700", "scenes/rotateart-input.txt", "scenes/chapter0-player.txt", "scenes/rotateart.txt");
+
+		string third = FlowTests.InOrder(seen, "[2301] gui close: KeyHelpPlayable", "gui open: KeyHelpPlayable", "[2401] gui close: KeyHelpPlayable",
+			"gui open: KeyHelpPlayable", "[2501] gui close: KeyHelpPlayable");
+		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.Length - third.Length));
+		Assert.Contains("gui Text: Tutorial_Resist", third);
+	}
 }
