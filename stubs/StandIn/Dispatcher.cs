@@ -46,6 +46,7 @@ namespace StandIn
 			JackFsms.Register();
 			Havok.Register();
 			Network.Register();
+			Navigation.Register();
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>
