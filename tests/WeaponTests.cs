@@ -16,7 +16,8 @@ public class WeaponTests
 	/// <summary>Job 14 (tests/scenes/weapon-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot and
 	/// takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and takes it out.
 	/// Reload with a full magazine does nothing; L2 aims, R2 fires its two rounds, R2 on the empty magazine reloads it
-	/// with the one round in the inventory.</summary>
+	/// with the one round in the inventory, and at the reload's end the gun is held half-aimed (Gun.SemiAim). The weapon
+	/// panel (WeaponInfoGUI) shows the loaded rounds and their drop.</summary>
 	[Fact]
 	public void TheQuickSlotEquipsTheHandgunThatAimsFiresAndReloads()
 	{
@@ -43,5 +44,34 @@ public class WeaponTests
 		var gun = equip.equipWeaponRight as app.WeaponGun;
 		string got = equip.equipWeaponIdRight + " " + state + " " + gun?.loadNum + " " + gun?.bulletStackNum;
 		Assert.True(equip.equipWeaponIdRight == app.WeaponID.Handgun && gun.loadNum == 1 && gun.bulletStackNum == 0, got + "\n" + seen);
+		Assert.True(state == "Gun.SemiAimIdle", got);
+		Assert.True(seen.Contains("gui Text: 2 (c_gun/m_load on WeaponInfoGUI)") && seen.Contains("gui Text: 0 (c_gun/m_load on WeaponInfoGUI)"), seen);
+	}
+
+	/// <summary>Job 14 (tests/scenes/melee-input.txt): the quick slot command Left takes up the knife, whose layer
+	/// readies it (Melee.ReadyStart, then Melee.ReadyIdle); R2 swings it, and the swing runs to its end and back to the
+	/// ready idle.</summary>
+	[Fact]
+	public void TheQuickSlotKnifeSwingsOnR2AndReturnsToReady()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var stdout = System.Console.Out;
+		System.Console.SetOut(new StringWriter());
+		try
+		{
+			start.Program.Main(new[] { "2300", Scene("melee-input.txt"), Scene("pl-weapon.txt") });
+			var player = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000");
+			var melee = player.getComponent<app.PlayerMelee>();
+			var fsm = player.getComponent<via.motion.MotionFsm>();
+			string swing = fsm.getCurrentState(1u);
+			Assert.True(player.getComponent<app.EquipManager>().equipWeaponIdRight == app.WeaponID.Knife && melee.isAttack, swing);
+			StandIn.Loop.Run(60);
+			Assert.True(fsm.getCurrentState(1u) == "Melee.ReadyIdle" && !melee.isAttack, swing + " then " + fsm.getCurrentState(1u));
+		}
+		finally
+		{
+			System.Console.SetOut(stdout);
+		}
 	}
 }

@@ -79,20 +79,17 @@ namespace app
             if (_FileSettings == null) _FileSettings = new FileSettings();
             FileData = new FileDataManager(_FileSettings);
 
-            // Without scene data every known ID gets a plain definition: weapons (IDs WeaponID also names) by WeaponID,
-            // everything else as one-slot, unstackable other items.
-            if (_ItemDataList.Count == 0)
+            // Every known ID the scene data does not define gets a plain definition: weapons (IDs WeaponID also names) by
+            // WeaponID, everything else as one-slot, unstackable other items.
+            foreach (var name in Enum.GetNames(typeof(ItemID)))
             {
-                foreach (var name in Enum.GetNames(typeof(ItemID)))
-                {
-                    if (name != ItemID.NoName.ToString() && !Enum.IsDefined(typeof(WeaponID), name))
-                        _ItemDataList.Add(new ItemData { ItemDataID = name });
-                }
-                foreach (var name in Enum.GetNames(typeof(WeaponID)))
-                {
-                    if (name != WeaponID.Hand.ToString())
-                        _ItemDataList.Add(new ItemData { ItemDataID = name, Category = Item.ItemCategoryType.Weapon });
-                }
+                if (name != ItemID.NoName.ToString() && !Enum.IsDefined(typeof(WeaponID), name) && findItemData(name) == null)
+                    _ItemDataList.Add(new ItemData { ItemDataID = name });
+            }
+            foreach (var name in Enum.GetNames(typeof(WeaponID)))
+            {
+                if (name != WeaponID.Hand.ToString() && findItemData(name) == null)
+                    _ItemDataList.Add(new ItemData { ItemDataID = name, Category = Item.ItemCategoryType.Weapon });
             }
         }
 
