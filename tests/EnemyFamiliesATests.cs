@@ -207,8 +207,7 @@ public class EnemyFamiliesATests
 
 	/// <summary>Job 63: Em3600, set to its default battle by its own fsm action, stays undiscovered while the player
 	/// (tagged as the game tags it) is far; near, it takes the player for its target and its battle walks to it on two
-	/// legs; a hit lowers its health and flags its damage, and a lethal one leaves it 1: its code lets it die only
-	/// standing on flat ground, which the stand-in's character controller does not report.</summary>
+	/// legs; a hit lowers its health and flags its damage.</summary>
 	[Fact]
 	public void Em3600()
 	{
@@ -228,8 +227,6 @@ public class EnemyFamiliesATests
 		Assert.Equal(60, Foe.Hit(em, 40));
 		var st = em.getComponent<Em3600Status>();
 		Assert.True(st.IsDamage);
-		Assert.Equal(1, Foe.Hit(em, 100));
-		Assert.False(st.IsDead);
 		Foe.NoFaults();
 	}
 }

@@ -6,7 +6,8 @@
 // nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
 // objects (their enabled behaviours awake) whose shapes overlap sends to the via.physics.IColliders
 // components of both objects onContact the frame they meet, onOverlapping each later frame they
-// overlap, and onSeparate the frame they part (sphere, box and capsule shapes). Before them the
+// overlap, and onSeparate the frame they part (sphere, box and capsule shapes). A CharacterController
+// is on Ground when another object's collider lies under its object's position (Grounded). Before them the
 // rigid bodies move (Havok.cs). via.havok.System.castRay answers a result of no contact point (its rays
 // are not cast against the rigid bodies).
 using System;
@@ -374,20 +375,38 @@ namespace StandIn
 			float reach = Dispatcher.Get(query, "via.physics.CastRayQuery::RayDistance", 0f);
 			bool backfaces = (Dispatcher.Get(query, "via.physics.CastRayQuery::Options", 0u) & (uint)CastRayQuery.Option.IgnoreBackfaces) == 0;
 			var hits = new List<Hit>();
+			foreach (var (go, c) in Live())
+			{
+				float t = Cross(Placed(c), ray.from, ray.dir, out vec3 normal, backfaces);
+				if (t >= 0 && t <= reach)
+					hits.Add(new Hit { Collider = c, Point = new ContactPoint { Position = ray.from + ray.dir * t, Normal = normal, Distance = t, TimeOfImpact = reach > 0 ? t / reach : 0 } });
+			}
+			hits.Sort((a, b) => a.Point.Distance.CompareTo(b.Point.Distance));
+			lock (results)
+				results[result] = hits;
+			return result;
+		}
+
+		/// <summary>The colliders of the running objects.</summary>
+		static IEnumerable<(GameObject, Collider)> Live()
+		{
 			foreach (var go in World.Objects)
 				if (World.Running(go).Length > 0)
 					foreach (var holder in go.findComponents<Colliders>())
 						if (holder.Enabled)
 							foreach (var c in Of(holder).ToArray())
-							{
-								float t = Cross(Placed(c), ray.from, ray.dir, out vec3 normal, backfaces);
-								if (t >= 0 && t <= reach)
-									hits.Add(new Hit { Collider = c, Point = new ContactPoint { Position = ray.from + ray.dir * t, Normal = normal, Distance = t, TimeOfImpact = reach > 0 ? t / reach : 0 } });
-							}
-			hits.Sort((a, b) => a.Point.Distance.CompareTo(b.Point.Distance));
-			lock (results)
-				results[result] = hits;
-			return result;
+								yield return (go, c);
+		}
+
+		/// <summary>A character controller is on ground when a collider of another object lies under its foot (its object's
+		/// position) no deeper than a skin, looking down from its radius (at least the skin) above.</summary>
+		static bool Grounded(CharacterController cc)
+		{
+			const float skin = 0.05f;
+			var go = cc.GameObject;
+			float lift = Math.Max(Dispatcher.Get(cc, "via.physics.CharacterController::Radius", 0f), skin);
+			vec3 from = go.Transform.Position + new vec3(0, lift, 0);
+			return Live().Any(h => !ReferenceEquals(h.Item1, go) && Cross(Placed(h.Item2), from, new vec3(0, -1, 0), out _) is float t && t >= 0 && t <= lift + skin);
 		}
 
 		static Hit HitOf(object result, uint i)
@@ -420,6 +439,7 @@ namespace StandIn
 				return null;
 			});
 			Dispatcher.On("via.havok.System::castRay", (self, a) => new via.havok.CastRayResult());
+			Dispatcher.On("via.physics.CharacterController::get_Ground", (self, a) => ((CharacterController)self).GameObject != null && Grounded((CharacterController)self));
 			Dispatcher.On("via.physics.CollidableBase::get_Enabled", (self, a) => Dispatcher.Get(self, "via.physics.CollidableBase::Enabled", true));
 
 			const string co = "via.physics.Collidable::";
