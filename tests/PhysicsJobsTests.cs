@@ -1,3 +1,6 @@
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
 using app;
 using Xunit;
 
@@ -21,5 +24,42 @@ public class PhysicsJobsTests
 		Assert.True(em.getComponent<Em3600Status>().IsDead);
 		Assert.StartsWith("Discovery/Dead", Foe.Goals(em.getComponent<Em3600Think>()));
 		Foe.NoFaults();
+	}
+
+	static string Scene(string name, [CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
+	}
+
+	/// <summary>Runs the start with an input and scenes (after a first boot into Chapter0) and answers its trace.</summary>
+	static string Start(int frames, string input, params string[] scenes)
+	{
+		var trace = new StringWriter();
+		var stdout = System.Console.Out;
+		System.Console.SetOut(trace);
+		try
+		{
+			start.Program.Main(new[] { frames.ToString(), Scene(input) }.Concat(scenes.Select(s => Scene(s))).ToArray());
+		}
+		finally
+		{
+			System.Console.SetOut(stdout);
+		}
+		return trace.ToString();
+	}
+
+	static via.GameObject Find(string name) { return System.Array.Find(StandIn.World.Objects, o => o.Name == name); }
+
+	/// <summary>Job 38: the player's handgun shot (tests/scenes/weapon-input.txt) crosses the bottle ahead: the round's
+	/// ray request (HavokSystem) meets its rigid body, which breaks: its mesh is hidden.</summary>
+	[Fact]
+	public void AShotBreaksTheBreakableBottle()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string seen = Start(2500, "weapon-input.txt", "pl-weapon.txt", "breakable.txt");
+		var bottle = Find("Bottle");
+		Assert.True(bottle.getComponent<app.Havok.RigidBodyDynamics>().IsBreak, seen);
+		Assert.False(bottle.getComponent<via.render.Mesh>().Enabled);
 	}
 }

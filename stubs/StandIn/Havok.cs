@@ -1,9 +1,14 @@
 // Engine stand-in for via.havok's rigid bodies, moved as one body a via.havok.RigidBody (its BodyNum is
 // engine data: a scene file gives it, 1 when not given; each body's mass 1). A modifier set up on a
-// rigid body (setupRigidBody) applies its settings when requested: a BodyTypeModifier makes the body
-// dynamic or not, a BodyVelocityModifier sets its linear velocity, a BodyImpulseModifier adds its
-// impulse over its mass. Each frame (Physics.cs) a dynamic body whose physics is active falls with
-// gravity (9.8 m/s²) and moves its object by its velocity.
+// rigid body (setupRigidBody) applies its settings when requested, to the body as one (its target ids
+// are kept, not told apart): a BodyTypeModifier makes the body dynamic or not, a BodyVelocityModifier
+// sets its linear velocity, a BodyImpulseModifier adds its impulse over its mass, a LayerModifier sets
+// its layer (0 until one does), an ActivationModifier takes it out of (or back into) the world. Each
+// frame (Physics.cs) a dynamic body whose physics is active falls with gravity (9.8 m/s²) and moves its
+// object by its velocity. via.havok.System.castRay casts the query's ray against the shapes of the
+// rigid bodies' objects (their Colliders, Physics.cs) whose layer the query's layer bits name: the
+// nearest hit, or all hits nearest first (AllHits), each with the body's component and body index 0.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using via;
@@ -13,7 +18,7 @@ namespace StandIn
 {
 	static class Havok
 	{
-		sealed class Body { public bool Dynamic; public vec3 Velocity; }
+		sealed class Body { public bool Dynamic, Out; public vec3 Velocity; public int Layer; }
 
 		const string PB = "via.havok.PhysicsBase::";
 		static readonly Dictionary<object, Body> bodies = new Dictionary<object, Body>(ReferenceEqualityComparer.Instance);
@@ -47,6 +52,12 @@ namespace StandIn
 				case BodyImpulseModifier when Dispatcher.Kept(modifier, i, out object impulse):
 					body.Velocity += (vec3)impulse * (1f / Dispatcher.Get(rigid, PB + "Mass", 1f));
 					break;
+				case LayerModifier layer:
+					body.Layer = layer.LayerId;
+					break;
+				case ActivationModifier activation:
+					body.Out = !activation.Activate;
+					break;
 			}
 		}
 
@@ -59,15 +70,91 @@ namespace StandIn
 			foreach (var (rigid, body) in all)
 			{
 				var go = ((Component)rigid).GameObject;
-				if (!body.Dynamic || !Dispatcher.Get(rigid, PB + "PhysicsActive", false) || go == null || World.Running(go).Length == 0)
+				if (!body.Dynamic || body.Out || !Dispatcher.Get(rigid, PB + "PhysicsActive", false) || go == null || World.Running(go).Length == 0)
 					continue;
 				body.Velocity += new vec3(0, -9.8f * Clock.Step, 0);
 				go.Transform.Position = go.Transform.Position + body.Velocity * Clock.Step;
 			}
 		}
 
+		static readonly System.Reflection.BindingFlags Own = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+
+		static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Own).GetValue(o); }
+
+		static ContactPoint Contact(vec3 at, float distance, vec3 normal, RigidBody rigid)
+		{
+			object cp = new ContactPoint();
+			cp.GetType().GetField("mPosition", Own).SetValue(cp, new vec4(at.x, at.y, at.z, distance));
+			cp.GetType().GetField("mNormal", Own).SetValue(cp, normal);
+			cp.GetType().GetField("mColliderPtr", Own).SetValue(cp, rigid);
+			return (ContactPoint)cp;
+		}
+
+		static CastRayResult Cast(CastRayQuery query)
+		{
+			object q = query;
+			var origin = Field<Float3>(q, "origin");
+			vec3 from = new vec3(origin.x, origin.y, origin.z), dir = Field<vec3>(q, "direction");
+			float reach = Field<float>(q, "distance");
+			if (Field<uint>(q, "type") == 2)
+			{
+				dir = Field<vec3>(q, "endPoint") - from;
+				reach = MathF.Sqrt(dir.x * dir.x + dir.y * dir.y + dir.z * dir.z);
+			}
+			dir = Geometry.Normal(dir);
+			uint layers = Field<uint>(q, "layer");
+			var options = Field<CastRayQuery.Options>(q, "options");
+			var hits = new List<ContactPoint>();
+			foreach (var go in World.Objects)
+				if (World.Running(go).Length > 0)
+					foreach (var rigid in go.findComponents<RigidBody>())
+					{
+						Body body;
+						lock (bodies)
+							body = bodies.TryGetValue(rigid, out var b) ? b : new Body();
+						if (body.Out || ((layers >> body.Layer) & 1) == 0)
+							continue;
+						// the ray meets the body's surface up to its end (a thousandth of a metre beyond, for rounding)
+						float t = Physics.Along(go, from, dir, (options & CastRayQuery.Options.EnableInsideHits) != 0, out vec3 normal);
+						if (t >= 0 && t <= reach + 1e-3f)
+							hits.Add(Contact(from + dir * t, t, normal, rigid));
+					}
+			hits.Sort((a, b) => a.Distance.CompareTo(b.Distance));
+			if ((options & CastRayQuery.Options.AllHits) == 0 && hits.Count > 1)
+				hits.RemoveRange(1, hits.Count - 1);
+			var result = new CastRayResult();
+			Dispatcher.Keep(result, "via.havok.CastRayResult::Hits", hits.ToArray());
+			return result;
+		}
+
+		static List<int> Targets(object modifier)
+		{
+			const string key = "via.havok.PhysicsBodyModifier::TargetIds";
+			if (!(Dispatcher.Get<List<int>>(modifier, key, null) is List<int> ids))
+				Dispatcher.Keep(modifier, key, ids = new List<int>());
+			return ids;
+		}
+
 		internal static void Register()
 		{
+			const string pbm = "via.havok.PhysicsBodyModifier::";
+			Dispatcher.On(pbm + "getTargetIdCount", (self, a) => (uint)Targets(self).Count);
+			Dispatcher.On(pbm + "setTargetIdCount", (self, a) =>
+			{
+				var ids = Targets(self);
+				int n = (int)(uint)a[0];
+				if (ids.Count > n)
+					ids.RemoveRange(n, ids.Count - n);
+				while (ids.Count < n)
+					ids.Add(0);
+				return null;
+			});
+			Dispatcher.On(pbm + "getTargetId", (self, a) => Targets(self)[(int)(uint)a[0]]);
+			Dispatcher.On(pbm + "setTargetId", (self, a) => { Targets(self)[(int)(uint)a[0]] = (int)a[1]; return null; });
+			Dispatcher.On("via.havok.System::castRay", (self, a) => Cast((CastRayQuery)a[0]));
+			const string rr = "via.havok.CastRayResult::";
+			Dispatcher.On(rr + "get_NumContactPoint", (self, a) => (uint)Dispatcher.Get(self, rr + "Hits", new ContactPoint[0]).Length);
+			Dispatcher.On(rr + "getContactPoint", (self, a) => Dispatcher.Get(self, rr + "Hits", new ContactPoint[0])[(int)(uint)a[0]]);
 			Dispatcher.On("via.havok.PhysicsBodyModifier::setupRigidBody", (self, a) => { Dispatcher.Keep(self, "via.havok.PhysicsModifier::Target", a[0]); return a[0] != null; });
 			Dispatcher.On("via.havok.PhysicsModifier::setupRigidBody", (self, a) => { Dispatcher.Keep(self, "via.havok.PhysicsModifier::Target", a[0]); return a[0] != null; });
 			Dispatcher.On("via.havok.PhysicsModifier::request", (self, a) => { Request(self); return null; });

@@ -8,8 +8,7 @@
 // components of both objects onContact the frame they meet, onOverlapping each later frame they
 // overlap, and onSeparate the frame they part (sphere, box and capsule shapes). A CharacterController
 // is on Ground when another object's collider lies under its object's position (Grounded). Before them the
-// rigid bodies move (Havok.cs). via.havok.System.castRay answers a result of no contact point (its rays
-// are not cast against the rigid bodies).
+// rigid bodies move (Havok.cs), whose ray casts (via.havok.System.castRay) meet their objects' colliders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -398,6 +397,19 @@ namespace StandIn
 								yield return (go, c);
 		}
 
+		/// <summary>The distance along the ray (unit dir) to the nearest collider of the object, or -1.</summary>
+		internal static float Along(GameObject go, vec3 from, vec3 dir, bool inside, out vec3 normal)
+		{
+			float best = -1;
+			normal = vec3.Zero;
+			foreach (var holder in go.findComponents<Colliders>())
+				if (holder.Enabled)
+					foreach (var c in Of(holder).ToArray())
+						if (c != null && Cross(Placed(c), from, dir, out vec3 n, inside) is float t && t >= 0 && (best < 0 || t < best))
+							(best, normal) = (t, n);
+			return best;
+		}
+
 		/// <summary>A character controller is on ground when a collider of another object lies under its foot (its object's
 		/// position) no deeper than a skin, looking down from its radius (at least the skin) above.</summary>
 		static bool Grounded(CharacterController cc)
@@ -438,7 +450,6 @@ namespace StandIn
 						l[(int)(uint)a[0]] = Hold((Colliders)self, (Collider)a[1]);
 				return null;
 			});
-			Dispatcher.On("via.havok.System::castRay", (self, a) => new via.havok.CastRayResult());
 			Dispatcher.On("via.physics.CharacterController::get_Ground", (self, a) => ((CharacterController)self).GameObject != null && Grounded((CharacterController)self));
 			Dispatcher.On("via.physics.CollidableBase::get_Enabled", (self, a) => Dispatcher.Get(self, "via.physics.CollidableBase::Enabled", true));
 
