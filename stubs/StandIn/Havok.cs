@@ -2,10 +2,11 @@
 // engine data: a scene file gives it, 1 when not given; each body's mass 1). A modifier set up on a
 // rigid body (setupRigidBody) applies its settings when requested, to the body as one (its target ids
 // are kept, not told apart): a BodyTypeModifier makes the body dynamic or not, a BodyVelocityModifier
-// sets its linear velocity, a BodyImpulseModifier adds its impulse over its mass, a LayerModifier sets
+// sets its linear velocity (at a point too: the body turns not), a BodyImpulseModifier adds its impulse
+// over its mass (at a point too), a LayerModifier sets
 // its layer (0 until one does), an ActivationModifier takes it out of (or back into) the world. Each
 // frame (Physics.cs) a dynamic body whose physics is active falls with gravity (9.8 m/s²) and moves its
-// object by its velocity. via.havok.System.castRay casts the query's ray against the shapes of the
+// object by its velocity, landing on the colliders of other objects under its object's position. via.havok.System.castRay casts the query's ray against the shapes of the
 // rigid bodies' objects (their Colliders, Physics.cs) whose layer the query's layer bits name: the
 // nearest hit, or all hits nearest first (AllHits), each with the body's component and body index 0.
 using System;
@@ -73,7 +74,15 @@ namespace StandIn
 				if (!body.Dynamic || body.Out || !Dispatcher.Get(rigid, PB + "PhysicsActive", false) || go == null || World.Running(go).Length == 0)
 					continue;
 				body.Velocity += new vec3(0, -9.8f * Clock.Step, 0);
-				go.Transform.Position = go.Transform.Position + body.Velocity * Clock.Step;
+				vec3 at = go.Transform.Position, step = body.Velocity * Clock.Step;
+				// falling, it lands on the collider of another object under its position
+				float down = body.Velocity.y < 0 ? Physics.Below(go, at + new vec3(0, Physics.Skin, 0)) - Physics.Skin : -1;
+				if (body.Velocity.y < 0 && down > -Physics.Skin && down <= -step.y)
+				{
+					step.y = -Math.Max(down, 0);
+					body.Velocity = new vec3(body.Velocity.x, 0, body.Velocity.z);
+				}
+				go.Transform.Position = at + step;
 			}
 		}
 
@@ -162,6 +171,8 @@ namespace StandIn
 			Dispatcher.On("via.havok.BodyTypeModifier::getBodyType", (self, a) => Dispatcher.Get(self, "via.havok.BodyTypeModifier::Type", BodyTypeModifier.BodyType.Type_Free));
 			Dispatcher.On("via.havok.BodyVelocityModifier::setLinearVelocity", (self, a) => { Dispatcher.Keep(self, "via.havok.BodyVelocityModifier::Linear", a[0]); return null; });
 			Dispatcher.On("via.havok.BodyVelocityModifier::setVelocity", (self, a) => { Dispatcher.Keep(self, "via.havok.BodyVelocityModifier::Linear", a[0]); return null; });
+			Dispatcher.On("via.havok.BodyVelocityModifier::setVelocityAt", (self, a) => { Dispatcher.Keep(self, "via.havok.BodyVelocityModifier::Linear", a[0]); return null; });
+			Dispatcher.On("via.havok.BodyImpulseModifier::setImpulseAt", (self, a) => { Dispatcher.Keep(self, "via.havok.BodyImpulseModifier::Linear", a[0]); return null; });
 			Dispatcher.On("via.havok.BodyImpulseModifier::setLinearImpulse", (self, a) => { Dispatcher.Keep(self, "via.havok.BodyImpulseModifier::Linear", a[0]); return null; });
 			Dispatcher.On(PB + "get_BodyNum", (self, a) => Dispatcher.Get(self, PB + "BodyNum", 1u));
 			Dispatcher.On(PB + "getMass", (self, a) => Dispatcher.Get(self, PB + "Mass", 1f));

@@ -414,11 +414,22 @@ namespace StandIn
 		/// position) no deeper than a skin, looking down from its radius (at least the skin) above.</summary>
 		static bool Grounded(CharacterController cc)
 		{
-			const float skin = 0.05f;
 			var go = cc.GameObject;
-			float lift = Math.Max(Dispatcher.Get(cc, "via.physics.CharacterController::Radius", 0f), skin);
-			vec3 from = go.Transform.Position + new vec3(0, lift, 0);
-			return Live().Any(h => !ReferenceEquals(h.Item1, go) && Cross(Placed(h.Item2), from, new vec3(0, -1, 0), out _) is float t && t >= 0 && t <= lift + skin);
+			float lift = Math.Max(Dispatcher.Get(cc, "via.physics.CharacterController::Radius", 0f), Skin);
+			float t = Below(go, go.Transform.Position + new vec3(0, lift, 0));
+			return t >= 0 && t <= lift + Skin;
+		}
+
+		internal const float Skin = 0.05f;
+
+		/// <summary>The distance straight down from a point to the nearest collider of another running object (0 inside one), or -1.</summary>
+		internal static float Below(GameObject go, vec3 from)
+		{
+			float best = -1;
+			foreach (var (other, c) in Live())
+				if (!ReferenceEquals(other, go) && Cross(Placed(c), from, new vec3(0, -1, 0), out _) is float t && t >= 0 && (best < 0 || t < best))
+					best = t;
+			return best;
 		}
 
 		static Hit HitOf(object result, uint i)
