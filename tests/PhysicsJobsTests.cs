@@ -75,4 +75,16 @@ public class PhysicsJobsTests
 		var at = gas.Transform.Position;
 		Assert.True(at.x == 2 && System.Math.Abs(at.y) < 0.01f && at.z > 5.2f && at.z < 5.3f, at.ToString());
 	}
+
+	/// <summary>Job 38: the player walks into the pool (tests/scenes/walk-input.txt) and wades (its enter sound) and,
+	/// turned round, walks out of it (its leave sound).</summary>
+	[Fact]
+	public void ThePlayerWadesThroughThePool()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string seen = Start(2400, "walk-input.txt", "pl0000.txt", "water.txt");
+		int wades = seen.IndexOf($"] sound trigger: {via.str.makeHash("SND_DF_PL_SE_MVMT_OFF")}\n");
+		Assert.True(wades > seen.IndexOf("camera position: 0,2,1") && seen.IndexOf($"] sound trigger: {via.str.makeHash("SND_DF_PL_SE_MVMT_ON")}\n") > seen.IndexOf("camera heading: -160"), seen);
+	}
 }

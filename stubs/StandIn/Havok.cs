@@ -2,13 +2,14 @@
 // engine data: a scene file gives it, 1 when not given; each body's mass 1). A modifier set up on a
 // rigid body (setupRigidBody) applies its settings when requested, to the body as one (its target ids
 // are kept, not told apart): a BodyTypeModifier makes the body dynamic or not, a BodyVelocityModifier
-// sets its linear velocity (at a point too: the body turns not), a BodyImpulseModifier adds its impulse
-// over its mass (at a point too), a LayerModifier sets
-// its layer (0 until one does), an ActivationModifier takes it out of (or back into) the world. Each
-// frame (Physics.cs) a dynamic body whose physics is active falls with gravity (9.8 m/s²) and moves its
-// object by its velocity, landing on the colliders of other objects under its object's position. via.havok.System.castRay casts the query's ray against the shapes of the
-// rigid bodies' objects (their Colliders, Physics.cs) whose layer the query's layer bits name: the
-// nearest hit, or all hits nearest first (AllHits), each with the body's component and body index 0.
+// sets its linear velocity (given at a point too; the body turns not), a BodyImpulseModifier adds its
+// impulse over its mass (at a point too), a LayerModifier sets its layer (0 until one does), an
+// ActivationModifier takes it out of the world or back. Each frame (Physics.cs) a dynamic body whose
+// physics is active falls with gravity (9.8 m/s²) and moves its object by its velocity, landing on the
+// colliders of other objects under its object's position. via.havok.System.castRay casts the query's
+// ray against the shapes of the rigid bodies' objects (their Colliders, Physics.cs) whose layer the
+// query's layer bits name: the nearest hit, or all hits nearest first (AllHits), each with the body's
+// component and body index 0.
 using System;
 using System.Collections.Generic;
 using System.Linq;
