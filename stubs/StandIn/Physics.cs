@@ -6,9 +6,10 @@
 // nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
 // objects (their enabled behaviours awake) whose shapes overlap sends to the via.physics.IColliders
 // components of both objects onContact the frame they meet, onOverlapping each later frame they
-// overlap, and onSeparate the frame they part (sphere, box and capsule shapes). A CharacterController
-// is on Ground when another object's collider lies under its object's position (Grounded). Before them the
-// rigid bodies move (Havok.cs), whose ray casts (via.havok.System.castRay) meet their objects' colliders.
+// overlap, and onSeparate the frame they part (sphere, box and capsule shapes). Before them the rigid
+// bodies move (Havok.cs), whose ray casts (via.havok.System.castRay) meet their objects' colliders. A
+// CharacterController is on Ground when another object's collider lies under its object's position
+// (no deeper than a skin, Grounded).
 using System;
 using System.Collections.Generic;
 using System.Linq;
