@@ -1,0 +1,90 @@
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using app;
+using Xunit;
+
+/// <summary>Job 38 (physics: breakables, gas cylinders, water) and issue 22 (Em3600's death on the ground), each run
+/// through the game's code with a scene file under tests/scenes after the boot scene.</summary>
+public class PhysicsJobsTests
+{
+	/// <summary>Issue 22: Em3600, in battle with the player, stands on the ground plane (its character controller's
+	/// ground answer), so a lethal hit kills it: its health goes to 0 and its think takes its Dead goal.</summary>
+	[Fact]
+	public void Em3600DiesOfALethalHitOnTheGround()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em3600.txt");
+		Foe.Player.Tag = "Player";
+		Foe.Run(30, 3);
+		Assert.True(em.getComponent<MovementController>().IsGround);
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(em.getComponent<Em3600Status>().IsDead);
+		Assert.StartsWith("Discovery/Dead", Foe.Goals(em.getComponent<Em3600Think>()));
+		Foe.NoFaults();
+	}
+
+	static string Scene(string name, [CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
+	}
+
+	/// <summary>Runs the start with an input and scenes (after a first boot into Chapter0) and answers its trace.</summary>
+	static string Start(int frames, string input, params string[] scenes)
+	{
+		var trace = new StringWriter();
+		var stdout = System.Console.Out;
+		System.Console.SetOut(trace);
+		try
+		{
+			start.Program.Main(new[] { frames.ToString(), Scene(input) }.Concat(scenes.Select(s => Scene(s))).ToArray());
+		}
+		finally
+		{
+			System.Console.SetOut(stdout);
+		}
+		return trace.ToString();
+	}
+
+	static via.GameObject Find(string name) { return System.Array.Find(StandIn.World.Objects, o => o.Name == name); }
+
+	/// <summary>Job 38: the player's handgun shot (tests/scenes/weapon-input.txt) crosses the bottle ahead: the round's
+	/// ray request (HavokSystem) meets its rigid body, which breaks: its mesh is hidden. The round's hit on the gas
+	/// cylinder makes it spout: its state machine goes to Smoke and the jet slides it on along the hit for its 1 s at
+	/// full gain (1 m/s) and its 0.5 s fading, on its floor.</summary>
+	[Fact]
+	public void AShotBreaksTheBottleAndMakesTheGasCylinderSpout()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string seen = Start(2500, "weapon-input.txt", "pl-weapon.txt", "breakable.txt", "gascylinder.txt");
+		var bottle = Find("Bottle");
+		Assert.True(bottle.getComponent<app.Havok.RigidBodyDynamics>().IsBreak, seen);
+		Assert.False(bottle.getComponent<via.render.Mesh>().Enabled);
+
+		var gas = Find("GasCylinder");
+		var hit = DamageController.newFakeDamageInfo(10, Find("DefaultBullet"), gas);
+		hit.Position = new via.vec3(2, 0.7f, 3.7f);
+		hit.Normal = new via.vec3(0, 0, 1);
+		gas.getComponent<DamageController>().addManualDamage(hit);
+		for (int i = 0; i < 120; i++)
+			StandIn.Loop.Frame();
+		Assert.Equal("Smoke", gas.getComponent<via.fsm.Fsm>().getCurrentState());
+		var at = gas.Transform.Position;
+		Assert.True(at.x == 2 && System.Math.Abs(at.y) < 0.01f && at.z > 5.2f && at.z < 5.3f, at.ToString());
+	}
+
+	/// <summary>Job 38: the player walks into the pool (tests/scenes/walk-input.txt) and wades (its enter sound) and,
+	/// turned round, walks out of it (its leave sound).</summary>
+	[Fact]
+	public void ThePlayerWadesThroughThePool()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string seen = Start(2400, "walk-input.txt", "pl0000.txt", "water.txt");
+		int wades = seen.IndexOf($"] sound trigger: {via.str.makeHash("SND_DF_PL_SE_MVMT_OFF")}\n");
+		Assert.True(wades > seen.IndexOf("camera position: 0,2,1") && seen.IndexOf($"] sound trigger: {via.str.makeHash("SND_DF_PL_SE_MVMT_ON")}\n") > seen.IndexOf("camera heading: -160"), seen);
+	}
+}
