@@ -144,6 +144,42 @@ public class PresentationTests
 		}
 	}
 
+	/// <summary>Jobs 36 and 39 (tests/scenes/blood.txt): a claw's strike overlaps a character: its blood expert spawns
+	/// its element's two effects on the character at the hit, and the blood record stamps the attacker there.</summary>
+	[Fact]
+	public void AHitSpawnsBloodOnTheCharacterAndStampsTheAttacker()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("blood.txt");
+		Watch(10, () => "");
+		var lines = trace.ToString().Split('\n').Select(l => l.Substring(l.IndexOf(']') + 1).Trim()).ToList();
+
+		// the contact point: the victim's sphere (radius 0.3 at z 0) and the claw's (0.2 at z 0.4) meet at z 0.2..0.3
+		Assert.Equal(2, lines.Count(l => l == "effect: effect_Victim on Victim at 0,1,0.2"));
+		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0.2");
+		Assert.All(via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer)), p => Assert.Equal("Victim", ((via.Component)p).GameObject.Transform.Parent.GameObject.Name));
+	}
+
+	/// <summary>Job 36 (tests/scenes/weapon-input.txt, pl-weapon.txt): the player's handgun fires its rounds (as in
+	/// WeaponTests); its effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
+	[Fact]
+	public void TheMuzzleFlashSpawnsOnTheGunAtEachShot()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		trace = new StringWriter();
+		Console.SetOut(trace);
+		start.Program.Main(new[] { "2500", Scene("weapon-input.txt"), Scene("pl-weapon.txt") });
+		var player = Array.Find(World.Objects, o => o.Name == "Pl0000");
+		var gun = player.getComponent<app.EquipManager>().equipWeaponRight.GameObject;
+		var flashes = trace.ToString().Split('\n').Where(l => l.Contains("] effect: ")).ToList();
+
+		Assert.Equal(2, flashes.Count);
+		Assert.All(flashes, l => Assert.EndsWith($"effect: effect_{gun.Name} on {gun.Name}/_00 at 0,0,0.1", l));
+		Assert.True(int.Parse(flashes[0].Substring(1, flashes[0].IndexOf(']') - 1)) > 2320, flashes[0]);
+	}
+
 	/// <summary>Job 38: woken by a state machine, a crate's rigid body takes its start velocity: it rises,
 	/// then falls.</summary>
 	[Fact]

@@ -4,6 +4,9 @@
 // name for each, with an EffectPlayer, and none where the provider holds none. A mesh's parts
 // (PartsEnable) are its mesh data: a scene file gives them as `+ PartsEnable true` lines of the
 // via.render.Mesh component; each part keeps its enabled flag.
+// What is drawn is traced, with no rendering, where the call puts it (world position to two places):
+// an effect set playing as "effect: NAME on PARENT[/JOINT] at X,Y,Z", a stamp drawn (via.render.Stamp.requestDraw)
+// as "stamp: OBJECT at X,Y,Z" (its box's centre) and a volume decal's box set as "decal: OBJECT at X,Y,Z".
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,8 +39,26 @@ namespace StandIn
 			}).ToArray();
 		}
 
+		static string At(vec3 v) => FormattableString.Invariant($"{v.x:0.##},{v.y:0.##},{v.z:0.##}");
+
 		internal static void Register()
 		{
+			Dispatcher.On("via.effect.EffectPlayer::set_Action", (self, a) =>
+			{
+				Dispatcher.Keep(self, "via.effect.EffectPlayer::Action", a[0]);
+				var t = ((Component)self).GameObject.Transform;
+				string joint = t.Parent == null || string.IsNullOrEmpty(t.ParentJoint) ? "" : "/" + t.ParentJoint;
+				if ((via.effect.PlayerAction)a[0] == via.effect.PlayerAction.Play)
+					Trace.Write("effect", $"{t.GameObject.Name} on {t.Parent?.GameObject.Name ?? "scene"}{joint} at {At(t.Position)}");
+				return null;
+			});
+			Dispatcher.On("via.render.Stamp::requestDraw", (self, a) => { Trace.Write("stamp", $"{((Component)self).GameObject.Name} at {At(((OBB)a[0]).Position)}"); return true; });
+			Dispatcher.On("via.render.VolumeDecal::set_Obb", (self, a) =>
+			{
+				Dispatcher.Keep(self, "via.render.VolumeDecal::Obb", a[0]);
+				Trace.Write("decal", $"{((Component)self).GameObject.Name} at {At(((OBB)a[0]).Position)}");
+				return null;
+			});
 			const string pd = "via.effect.ProviderData::";
 			Dispatcher.On(pd + "setResourcesCount", (self, a) => { Dispatcher.Keep(self, pd + "ResourcesCount", (ulong)a[0]); return null; });
 			Dispatcher.On(pd + "getResourcesCount", (self, a) => Dispatcher.Get(self, pd + "ResourcesCount", 0UL));
