@@ -124,7 +124,7 @@ namespace StandIn
 					if (!core.Execute)
 						continue;
 					if (core.Request != null)
-						Enter(m, core, Find(m, core.Request));
+						Enter(m, core, Find(m, core.Request, id));
 					else if (!core.Started)
 						Enter(m, core, m.States.FirstOrDefault(s => s.Layer == id));
 					else
@@ -135,7 +135,7 @@ namespace StandIn
 							Call(run, "update", () => run.Action.update(run.Arg));
 					}
 					if (core.State?.Transitions.FirstOrDefault(t => t.Conditions.All(c => Holds(m, core, c))) is Transition taken)
-						Enter(m, core, Find(m, taken.To));
+						Enter(m, core, Find(m, taken.To, id));
 				}
 			}
 			finally
@@ -144,9 +144,10 @@ namespace StandIn
 			}
 		}
 
-		static State Find(Machine m, string name)
+		/// <summary>The core's state of that name (a motion fsm's layers may each hold a state of the same name).</summary>
+		static State Find(Machine m, string name, uint core)
 		{
-			return m.States.FirstOrDefault(s => s.Name == name);
+			return m.States.FirstOrDefault(s => s.Name == name && s.Layer == core);
 		}
 
 		/// <summary>Leaves the core's state (its actions end) and enters the next (its actions start).</summary>
@@ -230,7 +231,7 @@ namespace StandIn
 			var m = Of(fsm);
 			var c = m.Core(core);
 			if (immediate && !m.Stepping)
-				Enter(m, c, Find(m, name));
+				Enter(m, c, Find(m, name, core));
 			else
 				c.Request = name;
 		}
@@ -294,10 +295,10 @@ namespace StandIn
 			Dispatcher.On(f + "get_Enabled", (self, a) => Dispatcher.Get(self, f + "Enabled", true));
 			Dispatcher.On(f + "getCurrentState", (self, a) => Of(self).Core(CoreArg(a, 0)).State?.Name ?? "");
 			Dispatcher.On(f + "getCurrentStateID", (self, a) => IdOf(Of(self), Of(self).Core(CoreArg(a, 0)).State));
-			Member has = (self, a) => Find(Of(self), (string)a[0]) != null;
+			Member has = (self, a) => Find(Of(self), (string)a[0], CoreArg(a, 1)) != null;
 			Dispatcher.On(f + "hasState", has);
 			Dispatcher.On(f + "hasStateFullName", has);
-			Member query = (self, a) => IdOf(Of(self), Find(Of(self), (string)a[0]));
+			Member query = (self, a) => IdOf(Of(self), Find(Of(self), (string)a[0], CoreArg(a, 1)));
 			Dispatcher.On(f + "queryStateID", query);
 			Dispatcher.On(f + "queryStateIDFullName", query);
 			Dispatcher.On(f + "setCurrentState", SetState);
