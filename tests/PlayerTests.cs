@@ -92,6 +92,18 @@ public class PlayerTests
 		Assert.True(turned > 2250 && seen.IndexOf("camera position: 0,2,1", seen.IndexOf("camera heading: -160")) > 0, seen);
 	}
 
+	/// <summary>Job 11 (tests/scenes/crouch-input.txt): in Chapter0 the crouch command (the right stick pushed) crouches the
+	/// player, its camera going down to the crouch posture's height; pressed again, it stands the player up.</summary>
+	[Fact]
+	public void TheCrouchCommandCrouchesThePlayerAndStandsItUp()
+	{
+		string seen = Run("2300", Scene("crouch-input.txt"), "pl0000.txt");
+
+		int down = FrameOf(seen, "camera position: 0,1,0");
+		Assert.True(down > 2100 && down < 2200, seen);
+		Assert.True(FrameOf(seen.Substring(seen.IndexOf("camera position: 0,1,0")), "camera position: 0,2,0") > 2200, seen);
+	}
+
 	/// <summary>Issue 20 (tests/scenes/quickslot-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot
 	/// menu in its own mode; pressed while the inventory is open it opens none.</summary>
 	[Fact]

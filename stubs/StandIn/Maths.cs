@@ -1,6 +1,7 @@
 // Engine stand-in for via.math: the scalar functions (each also with its "f" name: sinf, powf …),
 // applied per component to vec2/3/4 where the overload takes one, the XZ cross of math.legacy and
-// worldPos2ScreenPos; and the geometry the scene graph needs (rotation, look-at, world matrix).
+// worldPos2ScreenPos; via.curve's easeInOutQuad on numbers; and the geometry the scene graph needs (rotation, look-at,
+// world matrix).
 using System;
 using System.Collections.Generic;
 using via;
@@ -56,6 +57,8 @@ namespace StandIn
 			Dispatcher.On(m + "is_infinite", (self, a) => double.IsInfinity(Convert.ToDouble(a[0])));
 			Dispatcher.On(m + "is_finite", (self, a) => double.IsFinite(Convert.ToDouble(a[0])));
 			Dispatcher.On(m + "is_zero", (self, a) => Convert.ToDouble(a[0]) == 0);
+			Dispatcher.On("via.curve::easeInOutQuad", (self, a) => a[0] is float s && a[1] is float e && a[2] is float r
+				? s + (e - s) * (r < 0.5f ? 2 * r * r : 1 - 2 * (1 - r) * (1 - r)) : null);
 			Dispatcher.On("via.math+legacy::calcVec3CrossXZ", (self, a) =>
 			{
 				vec3 v0 = (vec3)a[0], v1 = (vec3)a[1];

@@ -8,8 +8,9 @@
 // has layers and motions of the same form; a layer given a MotionID plays that motion of its bank.
 // A Motion's motions are its motion banks' (engine data): a scene file gives them as `+ Motions`
 // items of the Motion component, a via.motion.MotionInfo each (BankID=, MotionID=, MotionEndFrame=,
-// MotionName=, [WrapMode=], [MotionType=, NORMAL when not given]) with its tags as `++ Tags NAME`
-// lines (its TagHash is the first's hash). getMotionInfo answers from them; a layer playing one
+// MotionName=, [WrapMode=], [MotionType=, Motion (a plain motion) when not given]) with its tags as `++ Tags NAME`
+// lines (its TagHash is the first's hash). getMotionInfo answers from them, and a layer's motion node's from the
+// motion the layer plays; a layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
 // Motion's TransitionEvent gets Begin and End for the layer at the next motion update (below). A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
@@ -212,12 +213,18 @@ namespace StandIn
 			}
 		}
 
-		static List<object> TracksOf(object node)
+		/// <summary>The motion the node's layer plays (null when none).</summary>
+		static MotionInfo NodeInfo(object node)
 		{
 			object layer;
 			lock (nodes)
 				layer = layerOf.TryGetValue(node, out var l) ? l : null;
-			var info = layer == null ? null : InfoOf(layer);
+			return layer == null ? null : InfoOf(layer);
+		}
+
+		static List<object> TracksOf(object node)
+		{
+			var info = NodeInfo(node);
 			return info == null ? new List<object>() : ListOf(sequences, info);
 		}
 
@@ -337,7 +344,7 @@ namespace StandIn
 			const string mi = "via.motion.MotionInfo::";
 			Dispatcher.On(mi + "get_Tags", (self, a) => ListOf(tags, self));
 			Dispatcher.On(mi + "get_TagHash", (self, a) => Dispatcher.Get(self, mi + "TagHash", ListOf(tags, self).Select(t => via.str.makeHash(t)).FirstOrDefault()));
-			Dispatcher.On(mi + "get_MotionType", (self, a) => Dispatcher.Get(self, mi + "MotionType", MotionType.NORMAL));
+			Dispatcher.On(mi + "get_MotionType", (self, a) => Dispatcher.Get(self, mi + "MotionType", MotionType.Motion));
 
 			Dispatcher.On("via.fsm.Action::start", (self, a) =>
 			{
@@ -378,6 +385,9 @@ namespace StandIn
 			Dispatcher.On(nc + "get_SequenceTracksCount", (self, a) => (uint)TracksOf(self).Count);
 			Dispatcher.On(nc + "getSequenceTracks", (self, a) => FillTrack(self, (uint)a[0], a[1]));
 			Dispatcher.On(nc + "get_Weight", (self, a) => 1f);
+			Dispatcher.On(nc + "getMotionInfo", (self, a) => Fill(NodeInfo(self), (MotionInfo)a[0]));
+			Dispatcher.On(nc + "get_MotionBankID", (self, a) => NodeInfo(self)?.BankID ?? 0u);
+			Dispatcher.On(nc + "get_MotionID", (self, a) => NodeInfo(self)?.MotionID ?? 0xffffffffu);
 			Dispatcher.On(tl + "get_Speed", (self, a) => Dispatcher.Get(self, tl + "Speed", 1f));
 			Dispatcher.On(tl + "get_BlendRate", (self, a) => Dispatcher.Get(self, tl + "BlendRate", 1f));
 		}
