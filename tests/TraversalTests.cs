@@ -33,4 +33,16 @@ public class TraversalTests
 		int full = seen.IndexOf('\n', seen.IndexOf(string.Format(stage, 1000)));
 		Assert.DoesNotContain("c_all/c_hp/c_stage", seen.Substring(full, seen.IndexOf("gui close: InventoryMenu") - full));
 	}
+
+	/// <summary>Job 26 (tests/scenes/ladder-input.txt, ladder.txt): in Chapter0 a ladder's event takes the player, the left stick
+	/// held forward climbs it rung by rung to its top (four rungs, 1.5 m up: the camera a metre higher), where the player
+	/// gets off, the event ends and the stick walks the player on.</summary>
+	[Fact]
+	public void TheStickClimbsTheLadderToItsTop()
+	{
+		string seen = Run("2300", "ladder-input.txt", "pl0000.txt", "ladder.txt");
+
+		int top = seen.IndexOf("camera position: 0,3,1");
+		Assert.True(top > 0 && seen.IndexOf("camera position: 0,3,2", top) > top, seen);
+	}
 }

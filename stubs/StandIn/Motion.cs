@@ -14,7 +14,9 @@
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
 // Motion's TransitionEvent gets Begin and End for the layer at the next motion update (below). A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
-// (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs).
+// (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs); a via.motion.ConditionMotionEnd
+// holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
+// variable its Expression names (a variable's Guid) is true in the motion fsm's variables (the jack fsm's target's).
 // A motion's sequence tracks (engine data) are `++ Sequence CLASS [FIELD=VALUE ...]` lines of its item, a
 // via.motion.Tracks subclass each, in force over the whole motion; a layer playing a motion has one motion
 // node (weight 1), whose getSequenceTracks fills a Tracks object of the track's class with its fields.
@@ -331,6 +333,7 @@ namespace StandIn
 			Dispatcher.On(tl + "get_EndFrame", (self, a) => End(self));
 			Dispatcher.On(tl + "get_NormalizeTime", (self, a) => End(self) > 0 ? Frame(self) / End(self) : 0f);
 			Dispatcher.On(tl + "get_StateEndOfMotion", (self, a) => AtEnd(self));
+			Dispatcher.On(tl + "get_Loop", (self, a) => InfoOf(self) != null && Wrap(self) == WrapMode.Loop);
 			Dispatcher.On(tl + "get_StateEndOrNextEndOfMotion", (self, a) => AtEnd(self));
 			Dispatcher.On(tl + "get_MotionTagHash", (self, a) => InfoOf(self)?.TagHash ?? 0u);
 
@@ -353,11 +356,31 @@ namespace StandIn
 				{
 					const string ap = "via.motion.ActionPlayMotion::";
 					Dispatcher.Keep(layer, tl + "Speed", Dispatcher.Get(play, ap + "Speed", 1f));
-					if (Dispatcher.Kept(play, ap + "WrapMode", out object wrap))
-						Dispatcher.Keep(layer, tl + "WrapMode", wrap);
+					Dispatcher.Keep(layer, tl + "WrapMode", Dispatcher.Kept(play, ap + "WrapMode", out object wrap) ? wrap : Find(motion, play.BankID, play.MotionID)?.WrapMode ?? WrapMode.Default);
 					layer.changeMotion(play.BankID, play.MotionID, 0f, 0f, InterpolationMode.None, InterpolationCurve.Linear);
 				}
 				return null;
+			});
+			// ConditionMotionEnd declares no evaluate of its own: the base's answers for it
+			Dispatcher.On("via.fsm.Condition::evaluate", (self, a) =>
+			{
+				if (self is not ConditionMotionEnd)
+					return false;
+				var arg = (via.fsm.ConditionArg)a[0];
+				var target = arg.OwnerComponent is MotionJackFsm jack ? Dispatcher.Get<GameObject>(jack, "via.motion.MotionJackFsm::TargetGameObject", null) : arg.OwnerGameObject;
+				var layer = Get(layers, target?.getComponent<Motion>() ?? (object)"", 0);
+				return layer != null && AtEnd(layer);
+			});
+			Dispatcher.On("via.fsm.ConditionUserDataExpression::evaluate", (self, a) =>
+			{
+				var arg = (via.fsm.ConditionArg)a[0];
+				var fsm = arg.OwnerComponent is MotionJackFsm jack ? Dispatcher.Get<GameObject>(jack, "via.motion.MotionJackFsm::TargetGameObject", null)?.getComponent<MotionFsm>() : arg.OwnerComponent;
+				var hub = fsm == null ? null : Variables.FsmHub(fsm);
+				var id = Dispatcher.Get(self, "via.fsm.Condition::Expression", System.Guid.Empty);
+				for (uint i = 0; hub != null && i < hub.getUserVariablesCount(); i++)
+					if (hub.getUserVariables(i).findVariable(id) is via.userdata.Variable v)
+						return v.Bool;
+				return false;
 			});
 			Dispatcher.On(mo + "registerExpression", (self, a) =>
 			{
