@@ -34,15 +34,15 @@ public class TraversalTests
 		Assert.DoesNotContain("c_all/c_hp/c_stage", seen.Substring(full, seen.IndexOf("gui close: InventoryMenu") - full));
 	}
 
-	/// <summary>Job 26 (tests/scenes/ladder-input.txt, ladder.txt): in Chapter0 a ladder's event takes the player, the left stick
-	/// held forward climbs it rung by rung to its top (four rungs, 1.5 m up: the camera a metre higher), where the player
-	/// gets off, the event ends and the stick walks the player on.</summary>
+	/// <summary>Job 26 (tests/scenes/ladder-input.txt, ladder.txt): in Chapter0 the confirm button at a ladder starts its event,
+	/// which takes the player to it; the left stick held forward climbs it rung by rung to its top (four rungs, 1.5 m up:
+	/// the camera a metre higher), where the player gets off, the event ends and the stick walks the player on.</summary>
 	[Fact]
 	public void TheStickClimbsTheLadderToItsTop()
 	{
-		string seen = Run("2300", "ladder-input.txt", "pl0000.txt", "ladder.txt");
+		string seen = Run("2350", "ladder-input.txt", "pl0000.txt", "ladder.txt");
 
-		int top = seen.IndexOf("camera position: 0,3,1");
-		Assert.True(top > 0 && seen.IndexOf("camera position: 0,3,2", top) > top, seen);
+		int top = seen.IndexOf("camera position: 0,3,2");
+		Assert.True(top > 0 && seen.IndexOf("camera position: 0,3,3", top) > top, seen);
 	}
 }

@@ -1,6 +1,6 @@
 // Engine stand-in for via.math: the scalar functions (each also with its "f" name: sinf, powf …),
 // applied per component to vec2/3/4 where the overload takes one, the XZ cross of math.legacy and
-// worldPos2ScreenPos; via.curve's easeInOutQuad on numbers; and the geometry the scene graph needs (rotation, look-at,
+// worldPos2ScreenPos; via.curve's ease of numbers (linear to circ); and the geometry the scene graph needs (rotation, look-at,
 // world matrix).
 using System;
 using System.Collections.Generic;
@@ -57,8 +57,8 @@ namespace StandIn
 			Dispatcher.On(m + "is_infinite", (self, a) => double.IsInfinity(Convert.ToDouble(a[0])));
 			Dispatcher.On(m + "is_finite", (self, a) => double.IsFinite(Convert.ToDouble(a[0])));
 			Dispatcher.On(m + "is_zero", (self, a) => Convert.ToDouble(a[0]) == 0);
-			Dispatcher.On("via.curve::easeInOutQuad", (self, a) => a[0] is float s && a[1] is float e && a[2] is float r
-				? s + (e - s) * (r < 0.5f ? 2 * r * r : 1 - 2 * (1 - r) * (1 - r)) : null);
+			Dispatcher.On("via.curve::easeInOutQuad", (self, a) => Ease(6, a[0], a[1], a[2]));
+			Dispatcher.On("via.curve::ease", (self, a) => Ease((int)a[0], a[1], a[2], a[3]));
 			Dispatcher.On("via.math+legacy::calcVec3CrossXZ", (self, a) =>
 			{
 				vec3 v0 = (vec3)a[0], v1 = (vec3)a[1];
@@ -75,6 +75,19 @@ namespace StandIn
 				else { w = ((Size)a[3]).w; h = ((Size)a[3]).h; }
 				return new vec2(l + (clip.x / clip.w * 0.5f + 0.5f) * w, t + (0.5f - clip.y / clip.w * 0.5f) * h);
 			});
+		}
+
+		static readonly Func<double, double>[] eases = { t => t, t => 1 - Math.Cos(t * Math.PI / 2), t => t * t, t => t * t * t,
+			t => Math.Pow(t, 4), t => Math.Pow(t, 5), t => t == 0 ? 0 : Math.Pow(2, 10 * t - 10), t => 1 - Math.Sqrt(1 - t * t) };
+
+		/// <summary>via.curve's ease of a number: type 0 linear, then In, Out, InOut of each family (sine … circ).</summary>
+		static object Ease(int type, object start, object end, object rate)
+		{
+			if (start is not float s || end is not float e || rate is not float r || type < 0 || type > 21)
+				return null;
+			var f = eases[(type + 2) / 3];
+			double t = type == 0 || type % 3 == 1 ? f(r) : type % 3 == 2 ? 1 - f(1 - r) : r < 0.5 ? f(2 * r) / 2 : 1 - f(2 - 2 * r) / 2;
+			return (float)(s + (e - s) * t);
 		}
 
 		/// <summary>The function on numbers in the type of the first argument, or per component of a vector.</summary>
