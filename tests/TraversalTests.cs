@@ -45,4 +45,15 @@ public class TraversalTests
 		int top = seen.IndexOf("camera position: 0,3,2");
 		Assert.True(top > 0 && seen.IndexOf("camera position: 0,3,3", top) > top, seen);
 	}
+
+	/// <summary>Job 26 (tests/scenes/ladder-down-input.txt): the stick pulled back at the ladder's bottom rung steps no lower:
+	/// the player gets off there, the event ends and the stick walks it back.</summary>
+	[Fact]
+	public void TheStickBackAtTheBottomRungGetsThePlayerOff()
+	{
+		string seen = Run("2300", "ladder-down-input.txt", "pl0000.txt", "ladder.txt");
+
+		int off = seen.IndexOf("camera position: 0,2,1", seen.IndexOf("camera position: 0,1,1"));
+		Assert.True(off > 0 && seen.IndexOf("camera position: 0,2,0", off) > off, seen);
+	}
 }
