@@ -368,8 +368,7 @@ namespace StandIn
 					return false;
 				var arg = (via.fsm.ConditionArg)a[0];
 				var target = arg.OwnerComponent is MotionJackFsm jack ? Dispatcher.Get<GameObject>(jack, "via.motion.MotionJackFsm::TargetGameObject", null) : arg.OwnerGameObject;
-				var layer = Get(layers, target?.getComponent<Motion>() ?? (object)"", 0);
-				return layer != null && AtEnd(layer);
+				return target?.getComponent<Motion>() is Motion motion && Get(layers, motion, 0) is TreeLayer layer && AtEnd(layer);
 			});
 			Dispatcher.On("via.fsm.ConditionUserDataExpression::evaluate", (self, a) =>
 			{
