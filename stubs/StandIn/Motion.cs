@@ -8,12 +8,15 @@
 // has layers and motions of the same form; a layer given a MotionID plays that motion of its bank.
 // A Motion's motions are its motion banks' (engine data): a scene file gives them as `+ Motions`
 // items of the Motion component, a via.motion.MotionInfo each (BankID=, MotionID=, MotionEndFrame=,
-// MotionName=, [WrapMode=], [MotionType=, NORMAL when not given]) with its tags as `++ Tags NAME`
-// lines (its TagHash is the first's hash). getMotionInfo answers from them; a layer playing one
+// MotionName=, [WrapMode=], [MotionType=, Motion (a plain motion) when not given]) with its tags as `++ Tags NAME`
+// lines (its TagHash is the first's hash). getMotionInfo answers from them, and a layer's motion node's from the
+// motion the layer plays; a layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
 // Motion's TransitionEvent gets Begin and End for the layer at the next motion update (below). A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
-// (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs).
+// (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs); a via.motion.ConditionMotionEnd
+// holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
+// variable its Expression names (a variable's Guid) is true in the motion fsm's variables (the jack fsm's target's).
 // A motion's sequence tracks (engine data) are `++ Sequence CLASS [FIELD=VALUE ...]` lines of its item, a
 // via.motion.Tracks subclass each, in force over the whole motion; a layer playing a motion has one motion
 // node (weight 1), whose getSequenceTracks fills a Tracks object of the track's class with its fields.
@@ -212,12 +215,18 @@ namespace StandIn
 			}
 		}
 
-		static List<object> TracksOf(object node)
+		/// <summary>The motion the node's layer plays (null when none).</summary>
+		static MotionInfo NodeInfo(object node)
 		{
 			object layer;
 			lock (nodes)
 				layer = layerOf.TryGetValue(node, out var l) ? l : null;
-			var info = layer == null ? null : InfoOf(layer);
+			return layer == null ? null : InfoOf(layer);
+		}
+
+		static List<object> TracksOf(object node)
+		{
+			var info = NodeInfo(node);
 			return info == null ? new List<object>() : ListOf(sequences, info);
 		}
 
@@ -324,6 +333,7 @@ namespace StandIn
 			Dispatcher.On(tl + "get_EndFrame", (self, a) => End(self));
 			Dispatcher.On(tl + "get_NormalizeTime", (self, a) => End(self) > 0 ? Frame(self) / End(self) : 0f);
 			Dispatcher.On(tl + "get_StateEndOfMotion", (self, a) => AtEnd(self));
+			Dispatcher.On(tl + "get_Loop", (self, a) => InfoOf(self) != null && Wrap(self) == WrapMode.Loop);
 			Dispatcher.On(tl + "get_StateEndOrNextEndOfMotion", (self, a) => AtEnd(self));
 			Dispatcher.On(tl + "get_MotionTagHash", (self, a) => InfoOf(self)?.TagHash ?? 0u);
 
@@ -337,7 +347,7 @@ namespace StandIn
 			const string mi = "via.motion.MotionInfo::";
 			Dispatcher.On(mi + "get_Tags", (self, a) => ListOf(tags, self));
 			Dispatcher.On(mi + "get_TagHash", (self, a) => Dispatcher.Get(self, mi + "TagHash", ListOf(tags, self).Select(t => via.str.makeHash(t)).FirstOrDefault()));
-			Dispatcher.On(mi + "get_MotionType", (self, a) => Dispatcher.Get(self, mi + "MotionType", MotionType.NORMAL));
+			Dispatcher.On(mi + "get_MotionType", (self, a) => Dispatcher.Get(self, mi + "MotionType", MotionType.Motion));
 
 			Dispatcher.On("via.fsm.Action::start", (self, a) =>
 			{
@@ -346,11 +356,30 @@ namespace StandIn
 				{
 					const string ap = "via.motion.ActionPlayMotion::";
 					Dispatcher.Keep(layer, tl + "Speed", Dispatcher.Get(play, ap + "Speed", 1f));
-					if (Dispatcher.Kept(play, ap + "WrapMode", out object wrap))
-						Dispatcher.Keep(layer, tl + "WrapMode", wrap);
+					Dispatcher.Keep(layer, tl + "WrapMode", Dispatcher.Kept(play, ap + "WrapMode", out object wrap) ? wrap : Find(motion, play.BankID, play.MotionID)?.WrapMode ?? WrapMode.Default);
 					layer.changeMotion(play.BankID, play.MotionID, 0f, 0f, InterpolationMode.None, InterpolationCurve.Linear);
 				}
 				return null;
+			});
+			// ConditionMotionEnd declares no evaluate of its own: the base's answers for it
+			Dispatcher.On("via.fsm.Condition::evaluate", (self, a) =>
+			{
+				if (self is not ConditionMotionEnd)
+					return false;
+				var arg = (via.fsm.ConditionArg)a[0];
+				var target = arg.OwnerComponent is MotionJackFsm jack ? Dispatcher.Get<GameObject>(jack, "via.motion.MotionJackFsm::TargetGameObject", null) : arg.OwnerGameObject;
+				return target?.getComponent<Motion>() is Motion motion && Get(layers, motion, 0) is TreeLayer layer && AtEnd(layer);
+			});
+			Dispatcher.On("via.fsm.ConditionUserDataExpression::evaluate", (self, a) =>
+			{
+				var arg = (via.fsm.ConditionArg)a[0];
+				var fsm = arg.OwnerComponent is MotionJackFsm jack ? Dispatcher.Get<GameObject>(jack, "via.motion.MotionJackFsm::TargetGameObject", null)?.getComponent<MotionFsm>() : arg.OwnerComponent;
+				var hub = fsm == null ? null : Variables.FsmHub(fsm);
+				var id = Dispatcher.Get(self, "via.fsm.Condition::Expression", System.Guid.Empty);
+				for (uint i = 0; hub != null && i < hub.getUserVariablesCount(); i++)
+					if (hub.getUserVariables(i).findVariable(id) is via.userdata.Variable v)
+						return v.Bool;
+				return false;
 			});
 			Dispatcher.On(mo + "registerExpression", (self, a) =>
 			{
@@ -378,6 +407,9 @@ namespace StandIn
 			Dispatcher.On(nc + "get_SequenceTracksCount", (self, a) => (uint)TracksOf(self).Count);
 			Dispatcher.On(nc + "getSequenceTracks", (self, a) => FillTrack(self, (uint)a[0], a[1]));
 			Dispatcher.On(nc + "get_Weight", (self, a) => 1f);
+			Dispatcher.On(nc + "getMotionInfo", (self, a) => Fill(NodeInfo(self), (MotionInfo)a[0]));
+			Dispatcher.On(nc + "get_MotionBankID", (self, a) => NodeInfo(self)?.BankID ?? 0u);
+			Dispatcher.On(nc + "get_MotionID", (self, a) => NodeInfo(self)?.MotionID ?? 0xffffffffu);
 			Dispatcher.On(tl + "get_Speed", (self, a) => Dispatcher.Get(self, tl + "Speed", 1f));
 			Dispatcher.On(tl + "get_BlendRate", (self, a) => Dispatcher.Get(self, tl + "BlendRate", 1f));
 		}
