@@ -46,6 +46,7 @@ namespace StandIn
 			JackFsms.Register();
 			Havok.Register();
 			Network.Register();
+			Ik.Register();
 			// via.motion.TreeLayer's Loop: its wrap mode (kept from a motion fsm state's play, else the motion's it plays)
 			On("via.motion.TreeLayer::get_Loop", (self, a) => Get(self, "via.motion.TreeLayer::WrapMode", PlayedWrap((via.motion.TreeLayer)self)) == via.motion.WrapMode.Loop);
 		}

@@ -2,7 +2,9 @@
 // Folder, Valid, components), via.Component (GameObject, Valid), via.Transform (position,
 // rotation, scale, parent and children, lookAt), via.Joint (the joints of a Transform are the names
 // of its object's skeleton, the via.motion.DummySkeleton's NameTbl of scene data, each placed
-// under the object's transform), via.Folder, via.Scene and via.SceneManager (one main scene; find
+// under the object's transform, or under its parent joint at its place where the skeleton's
+// JointDescTbl gives them: `+ JointDescTbl Name=R_Shin Parent=R_Thigh Position=X,Y,Z`, the base pose
+// a Motion's joints take each frame before lateUpdate, Pose), via.Folder, via.Scene and via.SceneManager (one main scene; find
 // by name, path or tag; activate), via.SceneView (its primary camera: the first camera on a
 // running object; its Size a full-HD view unless set) and via.Camera's matrices (the view from the
 // camera's transform, looking along its -Z; the projection from its FOV, aspect of the view and
@@ -41,7 +43,7 @@ namespace StandIn
 			public vec3 LocalPosition;
 			public Quaternion LocalRotation = new Quaternion(0, 0, 0, 1);
 			public vec3 LocalScale = new vec3(1, 1, 1);
-			public Transform Parent;
+			public object Parent; // a Transform, or a joint's parent joint
 			public readonly List<Transform> Children = new List<Transform>();
 		}
 
@@ -158,7 +160,7 @@ namespace StandIn
 		{
 			if (!n.Alive || !Dispatcher.Get(go, "via.GameObject::UpdateSelf", true))
 				return false;
-			var parent = At(n.Transform).Parent;
+			var parent = At(n.Transform).Parent as Transform;
 			if (parent != null && nodes.TryGetValue(parent.GameObject, out var up) && !Updates(parent.GameObject, up))
 				return false;
 			for (var f = n.Folder; f != null; f = shelves[f].Parent)
@@ -321,8 +323,38 @@ namespace StandIn
 					owners[joints[i]] = t;
 					At(joints[i++]).Parent = t;
 				}
+				foreach (var d in go == null ? Enumerable.Empty<JointDesc>() : Find(go, typeof(via.motion.DummySkeleton)).SelectMany(Descs))
+					if (joints.FirstOrDefault(j => j.Name == d.Name) is Joint joint)
+					{
+						var p = At(joint);
+						p.Parent = (object)joints.FirstOrDefault(j => j.Name == d.Parent) ?? t;
+						(p.LocalPosition, p.LocalRotation) = (d.Position, d.Rotation);
+						posed.Add((joint, d, go));
+					}
 				return skeletons[t] = joints;
 			}
+		}
+
+		/// <summary>A joint's base pose in its skeleton's scene data: its parent joint and its place under it.</summary>
+		public sealed class JointDesc { public string Name, Parent; public vec3 Position; public Quaternion Rotation = new Quaternion(0, 0, 0, 1); }
+
+		static readonly Dictionary<object, List<JointDesc>> descs = new Dictionary<object, List<JointDesc>>(ReferenceEqualityComparer.Instance);
+
+		static List<JointDesc> Descs(object skeleton)
+		{
+			lock (descs)
+				return descs.TryGetValue(skeleton, out var list) ? list : descs[skeleton] = new List<JointDesc>();
+		}
+
+		static readonly List<(Joint, JointDesc, GameObject)> posed = new List<(Joint, JointDesc, GameObject)>();
+
+		/// <summary>The motion's pose of the frame: with no joint tracks, a Motion's joints take their base pose.</summary>
+		internal static void Pose()
+		{
+			lock (gate)
+				foreach (var (joint, d, go) in posed)
+					if (Find(go, typeof(via.motion.Motion)).Length > 0)
+						(At(joint).LocalPosition, At(joint).LocalRotation) = (d.Position, d.Rotation);
 		}
 
 		static void Joint(string name, Member member) { Dispatcher.On("via.Joint::" + name, member); }
@@ -333,6 +365,8 @@ namespace StandIn
 			Dispatcher.On(tr + "getJointByName", (self, a) => Joints((Transform)self).FirstOrDefault(j => j.Name == (string)a[0]));
 			Dispatcher.On(tr + "getJointByHash", (self, a) => Joints((Transform)self).FirstOrDefault(j => j.NameHash == (uint)a[0]));
 			Joint("get_NameHash", (self, a) => Strings.Hash(((Joint)self).Name));
+			Dispatcher.On("via.motion.DummySkeleton::get_JointDescTbl", (self, a) => Descs(self));
+			Joint("get_Parent", (self, a) => At(self).Parent as Joint);
 			Joint("get_Owner", (self, a) => owners.TryGetValue(self, out var t) ? t : null);
 			Joint("get_Valid", (self, a) => owners.TryGetValue(self, out var t) && nodes.Values.Any(n => n.Alive && ReferenceEquals(n.Transform, t)));
 			Joint("get_Position", (self, a) => Position(self));
@@ -505,7 +539,7 @@ namespace StandIn
 			{
 				var t = (Transform)self;
 				while (At(t).Parent != null)
-					t = At(t).Parent;
+					t = (Transform)At(t).Parent;
 				return t;
 			});
 			Dispatcher.On(tr + "get_Child", (self, a) => At(self).Children.FirstOrDefault());
