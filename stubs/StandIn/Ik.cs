@@ -45,6 +45,8 @@ namespace StandIn
 			mat4 w0 = (mat4)a[0], w1 = (mat4)a[1], w2 = (mat4)a[2];
 			vec3 target = (vec3)a[3], p0 = Row(w0, 3), p1 = Row(w1, 3), p2 = Row(w2, 3);
 			float upper = Length(p1 - p0), lower = Length(p2 - p1);
+			if (upper == 0 || lower == 0)
+				return null; // a limb of no length has nothing to bend
 			vec3 to = target - p0;
 			float reach = Math.Clamp(Length(to), Math.Abs(upper - lower) + 1e-4f, upper + lower - 1e-4f);
 			vec3 dir = Geometry.Normal(to);
