@@ -20,9 +20,8 @@ namespace StandIn
 		/// <summary>The unit axis of a matrix that a via.motion.AxisDirection names.</summary>
 		static vec3 Axis(mat4 m, via.motion.AxisDirection d)
 		{
-			string name = d.ToString();
-			var axis = Geometry.Normal(Row(m, name.EndsWith("X") ? 0 : name.EndsWith("Y") ? 1 : 2));
-			return name.StartsWith("Negative") ? -axis : axis;
+			var axis = Geometry.Normal(Row(m, (int)d % 3));
+			return (int)d >= 3 ? -axis : axis;
 		}
 
 		/// <summary>The least rotation turning direction a into direction b.</summary>
