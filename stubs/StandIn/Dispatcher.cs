@@ -47,6 +47,7 @@ namespace StandIn
 			Havok.Register();
 			Network.Register();
 			Navigation.Register();
+			Ik.Register();
 			// via.motion.TreeLayer's Loop: its wrap mode (kept from a motion fsm state's play, else the motion's it plays)
 			On("via.motion.TreeLayer::get_Loop", (self, a) => Get(self, "via.motion.TreeLayer::WrapMode", PlayedWrap((via.motion.TreeLayer)self)) == via.motion.WrapMode.Loop);
 		}
