@@ -3,9 +3,19 @@
 //   via.physics.RequestSetCollider
 //     + RequestSets [UserData=new:CLASS ...]   a request set, numbered from 0 in order
 //       ++ Collidables Shape=new:via.physics.SphereShape Shape.Radius=R [UserData=...]   a collidable of it
-// A set or collidable index past the data answers none.
+// A set or collidable index past the data answers none. A collidable's GameObject is its component's, its
+// user data's ParentUserData its set's user data. A set registered (registerRequestSet) is a request of that
+// frame: after the frame's contacts (Frame, after Physics.cs's) the registrations are cleared. Each collidable
+// of a registered set of an enabled RequestSetCollider of a running object, placed by its object's transform,
+// that overlaps a collider (a Colliders component's) or a registered set's collidable of another running object
+// sends onOverlapping to the via.physics.IColliders components of both objects, each as its CollidableA (sphere
+// and capsule shapes).
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using via;
 using via.physics;
 
 namespace StandIn
@@ -20,18 +30,152 @@ namespace StandIn
 		}
 
 		static readonly ConditionalWeakTable<object, List<Set>> sets = new ConditionalWeakTable<object, List<Set>>();
+		static readonly ConditionalWeakTable<object, HashSet<uint>> registered = new ConditionalWeakTable<object, HashSet<uint>>();
+		static readonly ConditionalWeakTable<object, RequestSetCollider> owners = new ConditionalWeakTable<object, RequestSetCollider>();
+		static readonly ConditionalWeakTable<object, via.physics.UserData> parents = new ConditionalWeakTable<object, via.physics.UserData>();
+
+		/// <summary>The component's sets, its collidables marked as its and their user data as its sets'.</summary>
+		static List<Set> Of(object self)
+		{
+			var list = sets.GetOrCreateValue(self);
+			foreach (var set in list)
+				foreach (var c in set.Collidables)
+					if (c != null)
+					{
+						owners.AddOrUpdate(c, (RequestSetCollider)self);
+						if (c.UserData is via.physics.UserData data && set.UserData != null)
+							parents.AddOrUpdate(data, set.UserData);
+					}
+			return list;
+		}
 
 		static Set At(object self, object index)
 		{
-			var list = sets.GetOrCreateValue(self);
+			var list = Of(self);
 			return (uint)index < list.Count ? list[(int)(uint)index] : null;
+		}
+
+		static HashSet<uint> Registered(object self) { return registered.GetOrCreateValue(self); }
+
+		/// <summary>The collidable's shape placed by its object's transform, as a segment and a radius (a sphere's ends meet).</summary>
+		static bool Placed(Collidable c, GameObject go, out vec3 a, out vec3 b, out float r)
+		{
+			a = b = vec3.Zero;
+			r = 0;
+			var shape = c?.Shape;
+			if (go == null || !(shape is SphereShape || shape is CapsuleShape))
+				return false;
+			mat4 m = go.Transform.WorldMatrix;
+			vec3 s = go.Transform.LocalScale;
+			vec3 Point(vec3 p) { var v = m.m0 * p.x + m.m1 * p.y + m.m2 * p.z + m.m3; return new vec3(v.x, v.y, v.z); }
+			if (shape is SphereShape sphere)
+				(a, b, r) = (Point(sphere.Center), Point(sphere.Center), sphere.Radius);
+			else if (shape is CapsuleShape capsule)
+				(a, b, r) = (Point(capsule.PosA), Point(capsule.PosB), capsule.Radius);
+			r *= Math.Max(s.x, Math.Max(s.y, s.z));
+			return true;
+		}
+
+		static float Dot(vec3 a, vec3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+
+		static vec3 Nearest(vec3 a, vec3 b, vec3 p)
+		{
+			vec3 ab = b - a;
+			float len = Dot(ab, ab);
+			return len > 0 ? a + ab * Math.Clamp(Dot(p - a, ab) / len, 0, 1) : a;
+		}
+
+		/// <summary>The nearest points of the segments a0–a1 and b0–b1 (found by turns, a few steps).</summary>
+		static (vec3, vec3) Closest(vec3 a0, vec3 a1, vec3 b0, vec3 b1)
+		{
+			vec3 p = a0, q = Nearest(b0, b1, p);
+			for (int i = 0; i < 8; i++)
+			{
+				p = Nearest(a0, a1, q);
+				q = Nearest(b0, b1, p);
+			}
+			return (p, q);
+		}
+
+		sealed class Part
+		{
+			public GameObject Go;
+			public Collidable C;
+			public vec3 A, B;
+			public float R;
+			public bool Request;
+		}
+
+		static bool Running(GameObject go)
+		{
+			var running = World.Running(go);
+			return running.Length > 0 && running.All(c => !(c is Behavior b) || !b.Enabled || World.Of(c)?.Awoken != false);
+		}
+
+		static void Send(Part mine, Part other, vec3 at, vec3 normal)
+		{
+			var info = new CollisionInfo { CollidableA = mine.C, CollidableB = other.C, ContactPoint = new ContactPoint { Position = at, Normal = normal } };
+			foreach (var c in mine.Go.findComponents<Component>().OfType<IColliders>().ToArray())
+				try
+				{
+					c.onOverlapping(info);
+				}
+				catch (Exception e)
+				{
+					Loop.Fault($"{c.GetType().FullName}::onOverlapping", e);
+				}
+		}
+
+		/// <summary>The frame's contacts of the registered request sets; then the registrations end.</summary>
+		internal static void Frame()
+		{
+			var requests = new List<Part>();
+			var others = new List<Part>();
+			foreach (var go in World.Objects.Where(Running))
+			{
+				foreach (var rs in go.findComponents<RequestSetCollider>())
+				{
+					if (rs.Enabled)
+						foreach (uint id in Registered(rs).ToArray())
+							foreach (var c in At(rs, id)?.Collidables ?? new List<Collider>())
+								if (c != null && c.Enabled && Placed(c, go, out vec3 a, out vec3 b, out float r))
+									requests.Add(new Part { Go = go, C = c, A = a, B = b, R = r, Request = true });
+					Registered(rs).Clear();
+				}
+				foreach (var holder in go.findComponents<Colliders>())
+					if (holder.Enabled)
+						for (uint i = 0; i < holder.getCollidersCount(); i++)
+							if (holder.getCollider(i) is Collider c && c.Enabled && Placed(c, go, out vec3 a, out vec3 b, out float r))
+								others.Add(new Part { Go = go, C = c, A = a, B = b, R = r });
+			}
+			for (int i = 0; i < requests.Count; i++)
+				foreach (var other in requests.Skip(i + 1).Concat(others))
+				{
+					var mine = requests[i];
+					if (ReferenceEquals(mine.Go, other.Go))
+						continue;
+					var (p, q) = Closest(mine.A, mine.B, other.A, other.B);
+					vec3 d = q - p;
+					if (Dot(d, d) > (mine.R + other.R) * (mine.R + other.R))
+						continue;
+					vec3 at = (p + q) * 0.5f;
+					Send(mine, other, at, Geometry.Normal(p - q));
+					Send(other, mine, at, Geometry.Normal(q - p));
+				}
+		}
+
+		/// <summary>The member a stand-in file registered before this one under that name (Physics.cs's for a Colliders component's collider).</summary>
+		static Member Before(string name)
+		{
+			var members = (Dictionary<string, Member>)typeof(Dispatcher).GetField("members", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			return members.TryGetValue(name, out var member) ? member : (self, a) => null;
 		}
 
 		internal static void Register()
 		{
 			const string rs = "via.physics.RequestSetCollider::";
 			Dispatcher.On(rs + "get_RequestSets", (self, a) => sets.GetOrCreateValue(self));
-			Dispatcher.On(rs + "get_NumRequestSets", (self, a) => (uint)sets.GetOrCreateValue(self).Count);
+			Dispatcher.On(rs + "get_NumRequestSets", (self, a) => (uint)Of(self).Count);
 			Dispatcher.On(rs + "getNumCollidables", (self, a) => (uint)(At(self, a[0])?.Collidables.Count ?? 0));
 			Dispatcher.On(rs + "getCollidable", (self, a) =>
 			{
@@ -39,6 +183,14 @@ namespace StandIn
 				return set != null && (uint)a[1] < set.Collidables.Count ? set.Collidables[(int)(uint)a[1]] : null;
 			});
 			Dispatcher.On(rs + "getRequestSetUserData", (self, a) => At(self, a[0])?.UserData);
+			Dispatcher.On(rs + "registerRequestSet", (self, a) => { if (At(self, a[0]) != null) Registered(self).Add((uint)a[0]); return null; });
+			Dispatcher.On(rs + "unregisterRequestSet", (self, a) => Registered(self).Remove((uint)a[0]));
+			Dispatcher.On(rs + "isRegisteredRequestSet", (self, a) => Registered(self).Contains((uint)a[0]));
+			Dispatcher.On(rs + "get_NumRegisteredRequestSetIds", (self, a) => (uint)Registered(self).Count);
+			Dispatcher.On(rs + "getRegisteredRequestSetId", (self, a) => Registered(self).OrderBy(id => id).ElementAtOrDefault((int)(uint)a[0]));
+			Dispatcher.On("via.physics.RequestSetColliderUserData::get_ParentUserData", (self, a) => parents.TryGetValue(self, out var p) ? p : null);
+			var gameObject = Before("via.physics.Collidable::get_GameObject");
+			Dispatcher.On("via.physics.Collidable::get_GameObject", (self, a) => owners.TryGetValue(self, out var o) ? o.GameObject : gameObject(self, a));
 		}
 	}
 }
