@@ -34,4 +34,26 @@ public class CombatTests
 		Assert.Equal("Damage", Foe.Action(em));
 		Assert.Empty(Loop.Faults);
 	}
+
+	/// <summary>Issue 22 (tests/scenes/em6100.txt): Em6100 takes no hit from Jack's hand inside it while its damage
+	/// request set is not registered; once its event's motion runs, its EnableDamageFromJack span registers the set
+	/// each frame (Em6100InGarage), the hand's attack meets it and its health drops by the attack's damage, once.</summary>
+	[Fact]
+	public void Em6100TakesJacksHitOnlyInItsEventsSpan()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var em = SceneData.Load(Scene("em6100.txt"))[3];
+		var damage = em.getComponent<DamageController>();
+		damage.setHealth(100, 100);
+		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
+		Loop.Run(60);
+		Assert.Equal(100, damage.health);
+		Loop.Run(60);
+		Assert.Equal(7u, layer.MotionID);
+		Assert.Equal(70, damage.health);
+		Assert.Empty(Loop.Faults);
+	}
 }
