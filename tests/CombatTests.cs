@@ -56,4 +56,32 @@ public class CombatTests
 		Assert.Equal(70, damage.health);
 		Assert.Empty(Loop.Faults);
 	}
+
+	/// <summary>Job 15 (tests/scenes/grapple.txt): Em0000, the player 1 m ahead, chooses its throw (its grapple goal and
+	/// action): the player is caught (its grapple, its status, its layer jacked by the throw's state machine) while the
+	/// throw's motions play; at their end (GrappleEnd) the grapple ends on both, the player's layer is given back and
+	/// Em0000 goes on to its next goal.</summary>
+	[Fact]
+	public void AnEnemysGrappleHoldsThePlayerUntilItsEnd()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "enemyworld.txt"));
+		var em = SceneData.Load(Scene("grapple.txt"))[0];
+		var pl = Find("Pl0000");
+		var think = em.getComponent<Em0000Think>();
+		var caught = pl.getComponent<PlayerGrappleEm0000>();
+		var layer = pl.getComponent<via.motion.Motion>().getLayer(0);
+		Loop.Run(3);
+		Assert.Equal("Discovery/GrappleThrow/ActionTarget", Foe.Goals(think));
+		Assert.Equal("Grapple", Foe.Action(em));
+		Assert.True(caught.isGrapple && pl.getComponent<PlayerStatus>().IsGrapple && layer.Jacked);
+		Loop.Run(57);
+		Assert.True(caught.isGrapple);
+		Loop.Run(5);
+		Assert.False(caught.isGrapple || pl.getComponent<PlayerStatus>().IsGrapple || layer.Jacked || em.getComponent<Em0000Grapple>().isGrapple);
+		Assert.DoesNotContain("GrappleThrow", Foe.Goals(think));
+		Assert.Empty(Loop.Faults);
+	}
 }
