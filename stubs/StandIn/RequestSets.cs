@@ -7,8 +7,8 @@
 // user data's ParentUserData its set's user data. A set registered (registerRequestSet) is a request of that
 // frame: after the frame's contacts (Frame, after Physics.cs's) the registrations are cleared. Each collidable
 // of a registered set of an enabled RequestSetCollider of a running object, placed by its object's transform,
-// that overlaps a collider (a Colliders component's) or a registered set's collidable of another running object
-// sends onOverlapping to the via.physics.IColliders components of both objects, each as its CollidableA (sphere
+// that overlaps a collider (a Colliders component's, its object running with its behaviours awake, as Physics.cs
+// has it) or a registered set's collidable of another object sends onOverlapping to the via.physics.IColliders components of both objects, each as its CollidableA (sphere
 // and capsule shapes).
 using System;
 using System.Collections.Generic;
@@ -103,7 +103,6 @@ namespace StandIn
 			public Collidable C;
 			public vec3 A, B;
 			public float R;
-			public bool Request;
 		}
 
 		static bool Running(GameObject go)
@@ -131,19 +130,19 @@ namespace StandIn
 		{
 			var requests = new List<Part>();
 			var others = new List<Part>();
-			foreach (var go in World.Objects.Where(Running))
+			foreach (var go in World.Objects)
 			{
 				foreach (var rs in go.findComponents<RequestSetCollider>())
 				{
-					if (rs.Enabled)
+					if (rs.Enabled && World.Running(go).Length > 0)
 						foreach (uint id in Registered(rs).ToArray())
 							foreach (var c in At(rs, id)?.Collidables ?? new List<Collider>())
 								if (c != null && c.Enabled && Placed(c, go, out vec3 a, out vec3 b, out float r))
-									requests.Add(new Part { Go = go, C = c, A = a, B = b, R = r, Request = true });
+									requests.Add(new Part { Go = go, C = c, A = a, B = b, R = r });
 					Registered(rs).Clear();
 				}
 				foreach (var holder in go.findComponents<Colliders>())
-					if (holder.Enabled)
+					if (holder.Enabled && Running(go))
 						for (uint i = 0; i < holder.getCollidersCount(); i++)
 							if (holder.getCollider(i) is Collider c && c.Enabled && Placed(c, go, out vec3 a, out vec3 b, out float r))
 								others.Add(new Part { Go = go, C = c, A = a, B = b, R = r });
