@@ -185,8 +185,6 @@ namespace StandIn
 			Dispatcher.On(rs + "registerRequestSet", (self, a) => { if (At(self, a[0]) != null) Registered(self).Add((uint)a[0]); return null; });
 			Dispatcher.On(rs + "unregisterRequestSet", (self, a) => Registered(self).Remove((uint)a[0]));
 			Dispatcher.On(rs + "isRegisteredRequestSet", (self, a) => Registered(self).Contains((uint)a[0]));
-			Dispatcher.On(rs + "get_NumRegisteredRequestSetIds", (self, a) => (uint)Registered(self).Count);
-			Dispatcher.On(rs + "getRegisteredRequestSetId", (self, a) => Registered(self).OrderBy(id => id).ElementAtOrDefault((int)(uint)a[0]));
 			Dispatcher.On("via.physics.RequestSetColliderUserData::get_ParentUserData", (self, a) => parents.TryGetValue(self, out var p) ? p : null);
 			var gameObject = Before("via.physics.Collidable::get_GameObject");
 			Dispatcher.On("via.physics.Collidable::get_GameObject", (self, a) => owners.TryGetValue(self, out var o) ? o.GameObject : gameObject(self, a));
