@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using app;
+using StandIn;
+using via;
+using Xunit;
+
+/// <summary>Job 15 (issue 21) and Em6100's request sets (issue 22): hits between the player and enemies through their
+/// colliders and request sets.</summary>
+public class CombatTests
+{
+	static string Scene(string name, [CallerFilePath] string here = "")
+	{
+		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
+	}
+
+	static GameObject Find(string name) { return Array.Find(World.Objects, o => o.Name == name); }
+
+	/// <summary>Job 15 (tests/scenes/combat-input.txt, combat.txt): in Chapter0 the player takes up the handgun, aims at
+	/// the Em3000 ahead and fires (the press fires both rounds of the magazine): each bullet's attack request set meets the
+	/// enemy's damage collider, its health drops by both bullets' damage and its damage reaction plays.</summary>
+	[Fact]
+	public void TheHandgunsBulletHurtsAnEnemy()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		start.Program.Main(new[] { "2300", Scene("combat-input.txt"), Scene("pl-weapon.txt"), Scene("combat.txt") });
+		var em = Find("Em3000");
+		var damage = em.getComponent<DamageController>();
+		damage.setHealth(100, 100);
+		Loop.Run(40);
+		Assert.Equal(20, damage.health);
+		Assert.Equal("Damage", Foe.Action(em));
+		Assert.Empty(Loop.Faults);
+	}
+
+	/// <summary>Issue 22 (tests/scenes/em6100.txt): Em6100 takes no hit from Jack's hand inside it while its damage
+	/// request set is not registered; once its event's motion runs, its EnableDamageFromJack span registers the set
+	/// each frame (Em6100InGarage), the hand's attack meets it and its health drops by the attack's damage, once.</summary>
+	[Fact]
+	public void Em6100TakesJacksHitOnlyInItsEventsSpan()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		var em = SceneData.Load(Scene("em6100.txt"))[3];
+		var damage = em.getComponent<DamageController>();
+		damage.setHealth(100, 100);
+		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
+		Loop.Run(60);
+		Assert.Equal(100, damage.health);
+		Loop.Run(60);
+		Assert.Equal(7u, layer.MotionID);
+		Assert.Equal(70, damage.health);
+		Assert.Empty(Loop.Faults);
+	}
+
+	/// <summary>Job 15 (tests/scenes/grapple.txt): Em0000, the player 1 m ahead, chooses its throw (its grapple goal and
+	/// action): the player is caught (its grapple, its status, its layer jacked by the throw's state machine) while the
+	/// throw's motions play; at their end (GrappleEnd) the grapple ends on both, the player's layer is given back and
+	/// Em0000 goes on to its next goal.</summary>
+	[Fact]
+	public void AnEnemysGrappleHoldsThePlayerUntilItsEnd()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "enemyworld.txt"));
+		var em = SceneData.Load(Scene("grapple.txt"))[0];
+		var pl = Find("Pl0000");
+		var think = em.getComponent<Em0000Think>();
+		var caught = pl.getComponent<PlayerGrappleEm0000>();
+		var layer = pl.getComponent<via.motion.Motion>().getLayer(0);
+		Loop.Run(3);
+		Assert.Equal("Discovery/GrappleThrow/ActionTarget", Foe.Goals(think));
+		Assert.Equal("Grapple", Foe.Action(em));
+		Assert.True(caught.isGrapple && pl.getComponent<PlayerStatus>().IsGrapple && layer.Jacked);
+		Loop.Run(57);
+		Assert.True(caught.isGrapple);
+		Loop.Run(5);
+		Assert.False(caught.isGrapple || pl.getComponent<PlayerStatus>().IsGrapple || layer.Jacked || em.getComponent<Em0000Grapple>().isGrapple);
+		Assert.DoesNotContain("GrappleThrow", Foe.Goals(think));
+		Assert.Empty(Loop.Faults);
+	}
+}
