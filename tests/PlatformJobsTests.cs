@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using app;
 using StandIn;
 using Xunit;
@@ -99,9 +100,9 @@ public class PlatformJobsTests
 		Assert.False(scene.findGameObject("JumpToChapter1").UpdateSelf);
 	}
 
-	/// <summary>Job 50: test and prototype behaviours placed by a scene file (tests/scenes/prototypes.txt) run: the sound
-	/// test posts its trigger by name, the sample shell flies ahead and is gone at the end of its range, the others run
-	/// their frames; nothing throws.</summary>
+	/// <summary>Job 50: test and prototype behaviours placed by a scene file (tests/scenes/prototypes.txt) run, with the
+	/// pad (buttons and sticks at frame 5) and their inspector actions (as the editor's action button calls them), and
+	/// each shows its result; nothing throws.</summary>
 	[Fact]
 	public void TestsAndPrototypesRunInTheirScene()
 	{
@@ -114,16 +115,57 @@ public class PlatformJobsTests
 		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
 		SceneData.Load(Scene("prototypes.txt"));
 		var scene = via.SceneManager.MainScene;
+		Input.Use(new[] { "5 RLeft RRight Up AxisR=1,0 AxisL=0,1", "10" });
 		for (int i = 0; i < 10; i++)
 			Loop.Frame();
 		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
-		for (int i = 0; i < 30; i++)
+		foreach (var (name, action) in new[] { ("LanguageTest", "setLanguage"), ("SceneLoaderTest", "Load"), ("LightControlTest", "action") })
+			Act(scene.findGameObject(name), action);
+		for (int i = 0; i < 60; i++)
 			Loop.Frame();
 		Console.SetOut(stdout);
+		string seen = trace.ToString();
 
-		Assert.Contains("[0] sound trigger: SND_DF_TEST_SOFT_CALL_LP", trace.ToString());
+		Assert.Contains("[0] sound trigger: SND_DF_TEST_SOFT_CALL_LP", seen);
 		Assert.InRange(flown, 0.5f, 1.5f);
 		Assert.Null(scene.findGameObject("SampleShell"));
+		Assert.All(scene.findGameObject("ParameterList").Components.Where(c => Field(c, "Array") != null), c => Assert.Equal(100f, (float)Field(c, "FloatProperty") + (float)Field(((System.Collections.IList)Field(c, "Array"))[0], "ArrayFloatProperty"), 3));
+		Assert.Equal("Two", Field(scene, "StateList", "EnumProperty").ToString());
+		Assert.Equal("Two", Field(scene, "SwitchList", "EnumProperty").ToString());
+		Assert.True(scene.findGameObject("ClipTest").getComponent<via.timeline.Timeline>().Loop);
+		Assert.Equal(via.Language.English, via.wwise.WwiseDriver.Language);
+		Assert.Contains("[5] pad motor: LowFrequencyMotor 0.5", seen);
+		Assert.True(scene.findFolder("ProtoLoaded").Active);
+		Assert.Equal(LightConditionManager.KindEnum.Midnight, SingletonBehavior<LightConditionManager>.Instance.Kind);
+		Assert.True(((System.Collections.IDictionary)Field(scene, "FolderCtrlTest", "_Params")).Contains("Loaded"));
+		Assert.InRange((float)Field(scene, "CameraSample", "_addAngleY"), 300f, 359f);
+		Assert.Equal(0.7071f, scene.findGameObject("EffectReference").Transform.LocalRotation.y, 3);
+		Assert.NotEqual(2f, scene.findGameObject("MovementTest").Transform.Position.y);
+		Assert.Contains("Not Valid!", seen);
+		Assert.Equal(5u, ((app.wwise.WwiseOptionMenu)Field(scene, "OptionMenuTest", "Wom")).VolumeMusicValue);
+		Assert.False(scene.findGameObject("OldCar").getComponent<via.physics.Colliders>().Enabled);
+		Assert.True(scene.findGameObject("Movable").Transform.Position.z > 0.2f);
+		Assert.Contains("[5] gui Panel: FADE_IN (Panel0 on UISample)", seen);
+		Assert.Contains("[0] gui Text: 3 (ScrollGrid0/item3/Text0 on ScrollSample)", seen);
 		Assert.Empty(Loop.Faults);
 	}
+
+	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+	/// <summary>A field of an object or of its base classes (of the first component of a scene object that has it).</summary>
+	static object Field(object of, string name)
+	{
+		for (var t = of.GetType(); t != null; t = t.BaseType)
+			if (t.GetField(name, Any) is FieldInfo f)
+				return f.GetValue(of);
+		return null;
+	}
+
+	static object Field(via.Scene scene, string obj, string name) =>
+		Field(scene.findGameObject(obj).Components.First(c => Field(c, name) != null), name);
+
+	/// <summary>Runs a behaviour's inspector action ([Action] method), as the editor's action button does.</summary>
+	static void Act(via.GameObject obj, string action) =>
+		obj.Components.Select(c => (c, m: c.GetType().GetMethod(action, Any))).First(p => p.m?.IsDefined(typeof(via.attribute.ActionAttribute)) == true)
+			.m.Invoke(obj.Components.First(c => c.GetType().GetMethod(action, Any) != null), null);
 }

@@ -6,7 +6,7 @@
 // out (FadeOutBlackEnd when done) and invisible, raising FadeEvent at each step and End after the
 // last; it may be paused, resumed, skipped to its fade-out, or faded in or out at a slide. The
 // trace shows each fade in and out. A ScrollList has ItemMax items ("LIST/itemN", their children
-// typed by "LIST/item/CHILD" in the asset; "LIST:ItemMax=N" the rows its asset has), a SimpleList the SelectItems its asset names under it; a list
+// typed by "LIST/item/CHILD" in the asset; "LIST:ItemMax=N" the rows its asset has; a ScrollGrid's "GRID:ItemMax=C,R" its columns and rows), a SimpleList the SelectItems its asset names under it; a list
 // starts interactive and focused (UseFocus), and in the GUI system's frame an interactive, focused list moves its
 // selection on its input check. A control's play state plays for the frames its asset gives it ("PATH:STATE=FRAMES[,NEXT]" in the
 // scene data: an animation that ends, and the state that follows it; an element starts in DEFAULT); each frame of a running GUI moves its
@@ -80,6 +80,8 @@ namespace StandIn
 				Dispatcher.Keep(e, $"via.gui.{name}::UseFocus", true);
 			if (e is ScrollList rows && a.Types.TryGetValue(path + ":ItemMax", out string max))
 				rows.ItemMax = uint.Parse(max);
+			if (e is ScrollGrid grid && a.Types.TryGetValue(path + ":ItemMax", out string cells))
+				grid.ItemMax = new Uint2(uint.Parse(cells.Split(',')[0]), uint.Parse(cells.Split(',')[1]));
 			return a.Made[path] = e;
 		}
 
@@ -145,11 +147,12 @@ namespace StandIn
 			}
 		}
 
-		/// <summary>The items of a scroll list, ItemMax of them ("LIST/itemN" in its asset), made when first asked for.</summary>
-		static SelectItem[] Items(ScrollList list)
+		/// <summary>The items of a scroll list, ItemMax of them (of a grid, its columns times its rows; "LIST/itemN" in its
+		/// asset), made when first asked for.</summary>
+		static SelectItem[] Items(Control list, uint count)
 		{
 			var (gui, path) = elements[list];
-			var items = new SelectItem[list.ItemMax];
+			var items = new SelectItem[count];
 			for (int i = 0; i < items.Length; i++)
 			{
 				items[i] = (SelectItem)Element(gui, path + "/item" + i);
@@ -375,8 +378,9 @@ namespace StandIn
 			Dispatcher.On("via.gui.GUISystem::isLoadedFont", (self, a) => fonts.Contains(a[0]));
 
 			const string l = "via.gui.ScrollList::";
-			Dispatcher.On(l + "get_Items", (self, a) => Items((ScrollList)self));
-			Dispatcher.On(l + "get_SelectedItem", (self, a) => Items((ScrollList)self).ElementAtOrDefault(((ScrollList)self).SelectedIndex));
+			Dispatcher.On(l + "get_Items", (self, a) => Items((ScrollList)self, ((ScrollList)self).ItemMax));
+			Dispatcher.On("via.gui.ScrollGrid::get_Items", (self, a) => Items((ScrollGrid)self, ((ScrollGrid)self).ItemMax.x * ((ScrollGrid)self).ItemMax.y));
+			Dispatcher.On(l + "get_SelectedItem", (self, a) => Items((ScrollList)self, ((ScrollList)self).ItemMax).ElementAtOrDefault(((ScrollList)self).SelectedIndex));
 			Dispatcher.On("via.gui.SimpleList::get_Items", (self, a) => Items((SimpleList)self));
 
 			const string s = "via.gui.ImageSlide::";
