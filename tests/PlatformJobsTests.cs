@@ -115,13 +115,13 @@ public class PlatformJobsTests
 		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
 		SceneData.Load(Scene("prototypes.txt"));
 		var scene = via.SceneManager.MainScene;
-		Input.Use(new[] { "5 RLeft RRight Up AxisR=1,0 AxisL=0,1", "10" });
+		Input.Use(new[] { "5 RLeft RRight Up AxisR=1,0 AxisL=0,1", "10", "20 CRight", "22 RTrigBottom", "24 Down", "26 Right", "30" });
 		for (int i = 0; i < 10; i++)
 			Loop.Frame();
 		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
 		foreach (var (name, action) in new[] { ("LanguageTest", "setLanguage"), ("SceneLoaderTest", "Load"), ("LightControlTest", "action") })
 			Act(scene.findGameObject(name), action);
-		for (int i = 0; i < 60; i++)
+		for (int i = 0; i < 610; i++)
 			Loop.Frame();
 		Console.SetOut(stdout);
 		string seen = trace.ToString();
@@ -147,6 +147,10 @@ public class PlatformJobsTests
 		Assert.True(scene.findGameObject("Movable").Transform.Position.z > 0.2f);
 		Assert.Contains("[5] gui Panel: FADE_IN (Panel0 on UISample)", seen);
 		Assert.Contains("[0] gui Text: 3 (ScrollGrid0/item3/Text0 on ScrollSample)", seen);
+		Assert.Equal(140f, scene.findGameObject("Lamp1").getComponent<via.render.PointLight>().Intensity);
+		Assert.False(scene.findGameObject("Vanishing").DrawSelf);
+		Assert.Equal(1.5f, scene.findGameObject("Grown").Transform.LocalScale.x);
+		Assert.Null(scene.findGameObject("StampBullet"));
 		Assert.Empty(Loop.Faults);
 	}
 

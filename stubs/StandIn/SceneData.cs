@@ -25,7 +25,7 @@
 // Objects before the first prefab line are the boot scene's; those in a folder are loaded while the
 // folder runs, and again at each activation after a deactivation unloaded them (World.cs). A value is
 // converted to the field's
-// type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's object name (in
+// type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's or GameObject's object name (in
 // the same scene or prefab, else one already placed), or a list or array of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form). A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
@@ -274,6 +274,8 @@ namespace StandIn
 				typeof(GameObjectRef).GetField("mID", Members).SetValue(r, World.IdOf(made.TryGetValue(text, out var named) ? named : World.MainScene.findGameObject(text)));
 				return r;
 			}
+			if (type == typeof(GameObject))
+				return made.TryGetValue(text, out var obj) ? obj : World.MainScene.findGameObject(text);
 			if (text == "new" && !type.IsValueType)
 				return Activator.CreateInstance(type, true);
 			if (text.StartsWith("new:"))
