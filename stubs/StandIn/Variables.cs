@@ -10,6 +10,7 @@
 //     + Variables Name=NAME Type=… [Value=VALUE] [Guid=GUID]     the fsm's own set
 //   via.motion.Motion
 //     + Variables Name=NAME Type=… [Value=VALUE]                 a motion's own set (its VariablesHub)
+// A variable's setTrigger sets it (a Trigger or Bool reads true until it is set again).
 // The game's save data keeps the global values (SaveData, SystemData) through these members.
 using System;
 using System.Collections.Generic;
@@ -288,6 +289,7 @@ namespace StandIn
 				return null;
 			});
 			Dispatcher.On(va + "setZero", (self, a) => Write(self, 0));
+			Dispatcher.On(va + "setTrigger", (self, a) => Write(self, true));
 		}
 	}
 }
