@@ -157,6 +157,33 @@ public class PlatformJobsTests
 		Assert.Empty(Loop.Faults);
 	}
 
+	/// <summary>Job 50: the test behaviours that act on an enemy (tests/scenes/prototypes-em.txt after foes.txt and
+	/// em8000.txt), with their inspector actions: the scissors engine test sets the engine's most health, repairs it and damages it, the
+	/// rigid body test breaks the lost part off its body, a dynamic body that falls, the Em8000 debug test sets the Em8000's debug
+	/// mode, the null history keeps its target's Null_Offset positions; nothing throws.</summary>
+	[Fact]
+	public void TestBehavioursActOnTheirEnemy()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Foe.Place("em8000.txt");
+		SceneData.Load(Scene("prototypes-em.txt"));
+		var scene = via.SceneManager.MainScene;
+		Foe.Run(5);
+		foreach (var (name, action) in new[] { ("ScissorsEngineTest", "setEngineHealthMax"), ("ScissorsEngineTest", "repairEngine"),
+			("ScissorsEngineTest", "addEngineDamage"),
+			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion") })
+			Act(scene.findGameObject(name), action);
+		Foe.Run(30);
+
+		Assert.Equal(100f, (float)Field(scene, "Scissors", "MyEngineHealth"));
+		Assert.True(scene.findGameObject("LostPart").Transform.Parent == null && scene.findGameObject("LostPart").Transform.Position.y < 0);
+		Assert.Equal(app.Em8000.Action.Em8000ActionStatus.DebugModeType.Climb,
+			scene.findGameObject("Em8000").getComponent<app.Em3000.Em3000ActionController>().Em8000ActionStatus.DebugMode);
+		Assert.All((via.vec3?[])Field(scene, "NullHistoryTest", "History"), p => Assert.True(p.HasValue));
+		Assert.Empty(Loop.Faults);
+	}
+
 	static bool Flag(via.Scene scene, string obj, string name) =>
 		scene.findGameObject(obj).getComponent<via.motion.MotionFsm>().findUserVariable(0).findVariable(name).Bool;
 
