@@ -115,7 +115,7 @@ public class PlatformJobsTests
 		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
 		SceneData.Load(Scene("prototypes.txt"));
 		var scene = via.SceneManager.MainScene;
-		Input.Use(new[] { "5 RLeft RRight RDown Up AxisR=1,0 AxisL=0,1", "10", "20 CRight", "22 RTrigBottom", "24 Down", "26 Right", "30" });
+		Input.Use(new[] { "5 RLeft RRight RDown Up LStickUp AxisR=1,0 AxisL=0,1", "10", "20 CRight", "22 RTrigBottom", "24 Down", "26 Right", "30" });
 		for (int i = 0; i < 10; i++)
 			Loop.Frame();
 		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
@@ -151,6 +151,8 @@ public class PlatformJobsTests
 		Assert.False(scene.findGameObject("Vanishing").DrawSelf);
 		Assert.Equal(1.5f, scene.findGameObject("Grown").Transform.LocalScale.x);
 		Assert.Null(scene.findGameObject("StampBullet"));
+		Assert.Contains("[5] gui Panel: HOLD (main/item0 on Backpack)", seen);
+		FlowTests.InOrder(seen, "[0] gui common state: Disable (view on GuiTest)", "[5] gui common state: MouseOver (view on GuiTest)");
 		Assert.True(Flag(scene, "MotionTest", "bJog"));
 		Assert.True(Flag(scene, "MotSeqTest", "tAttack"));
 		Assert.True(Flag(scene, "FsmTest", "OnDamage"));

@@ -13,7 +13,7 @@
 // PlayFrame on, and at StateFinishFrame it raises StateFinished, then goes to NEXT if given. A state
 // the asset gives no frames plays on (a loop); a control no state was set on plays its asset's DEFAULT. A frame the game sets on a
 // stopped panel (a gauge) is traced when it changes. An element's Child and Next follow its asset's paths and their
-// order. A control's duplicate is a new
+// order. A control's common state (its look: Normal, Pushed, MouseOver, Disable) is traced when set. A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
 // a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
 // the game asks the GUI system to load is loaded at once (there is no font data).
@@ -337,6 +337,11 @@ namespace StandIn
 			Dispatcher.On("via.gui.PlayObject::get_Next", (self, a) => Link(self, true));
 			Dispatcher.On("via.gui.PlayObject::get_Name", (self, a) => elements.TryGetValue(self, out var e) ? e.Path.Substring(e.Path.LastIndexOf('/') + 1) : "");
 
+			Dispatcher.On("via.gui.Control::setCommonState", (self, a) =>
+			{
+				Trace.Write("gui common state", a[0] + (self is View ? $" (view on {Owner(self)})" : On(self)));
+				return null;
+			});
 			const string w = "via.gui.Window::";
 			Dispatcher.On(w + "open", (self, a) =>
 			{
