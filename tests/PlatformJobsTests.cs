@@ -154,6 +154,7 @@ public class PlatformJobsTests
 		Assert.Contains("[5] gui Panel: HOLD (main/item0 on Backpack)", seen);
 		FlowTests.InOrder(seen, "[0] gui common state: Disable (view on GuiTest)", "[5] gui common state: MouseOver (view on GuiTest)");
 		Assert.Single((System.Collections.IList)Field(scene.findGameObject("EffectSphereTest").getComponent<EffectSphereCollider>(), "Requesters"));
+		Assert.Equal(1f, (float)Field(Field(scene, "UpperBody", "CurrentParam"), "HandInertiaRate"));
 		Assert.True(Flag(scene, "MotionTest", "bJog"));
 		Assert.True(Flag(scene, "MotSeqTest", "tAttack"));
 		Assert.True(Flag(scene, "FsmTest", "OnDamage"));

@@ -48,12 +48,14 @@ namespace app.Cyveno
 			base.doStart();
 			Motion = GameObject.getComponent<Motion>();
 			MotionManager = GameObject.getComponent<MotionManager>();
-
+			initializeParam();
+			MotionManager.addOwnerDelegates(param => { param.Hashes.AddRange(ParamDictionary.Keys); param.Enter = arg => translateParam(arg.TagHash); });
 		}
 
 		protected override void doLateUpdate()
 		{
 			base.doLateUpdate();
+			updateParam();
 		}
 
 		/// <summary>
