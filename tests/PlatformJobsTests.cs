@@ -100,9 +100,10 @@ public class PlatformJobsTests
 		Assert.False(scene.findGameObject("JumpToChapter1").UpdateSelf);
 	}
 
-	/// <summary>Job 50: test and prototype behaviours placed by a scene file (tests/scenes/prototypes.txt) run, with the
-	/// pad (buttons and sticks at frame 5) and their inspector actions (as the editor's action button calls them), and
-	/// each shows its result; nothing throws.</summary>
+	/// <summary>Job 50: test and prototype behaviours placed by scene files (tests/scenes/prototypes.txt, and
+	/// prototypes-em.txt for those that act on an enemy, after foes.txt and em8000.txt) run, with the pad (buttons and
+	/// sticks from frame 5) and their inspector actions (as the editor's action button calls them), and each shows its
+	/// result; nothing throws.</summary>
 	[Fact]
 	public void TestsAndPrototypesRunInTheirScene()
 	{
@@ -111,15 +112,17 @@ public class PlatformJobsTests
 		var trace = new StringWriter();
 		var stdout = Console.Out;
 		Console.SetOut(trace);
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		Foe.Place("em8000.txt");
 		SceneData.Load(Scene("prototypes.txt"));
+		SceneData.Load(Scene("prototypes-em.txt"));
 		var scene = via.SceneManager.MainScene;
 		Input.Use(new[] { "5 RLeft RRight RDown Up LStickUp AxisR=1,0 AxisL=0,1", "10", "20 CRight", "22 RTrigBottom", "24 Down", "26 Right", "30" });
 		for (int i = 0; i < 10; i++)
 			Loop.Frame();
 		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
-		foreach (var (name, action) in new[] { ("LanguageTest", "setLanguage"), ("SceneLoaderTest", "Load"), ("LightControlTest", "action") })
+		foreach (var (name, action) in new[] { ("LanguageTest", "setLanguage"), ("SceneLoaderTest", "Load"), ("LightControlTest", "action"),
+			("ScissorsEngineTest", "setEngineHealthMax"), ("ScissorsEngineTest", "repairEngine"), ("ScissorsEngineTest", "addEngineDamage"),
+			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion") })
 			Act(scene.findGameObject(name), action);
 		for (int i = 0; i < 610; i++)
 			Loop.Frame();
@@ -158,34 +161,25 @@ public class PlatformJobsTests
 		Assert.True(Flag(scene, "MotionTest", "bJog"));
 		Assert.True(Flag(scene, "MotSeqTest", "tAttack"));
 		Assert.True(Flag(scene, "FsmTest", "OnDamage"));
-		Assert.Empty(Loop.Faults);
-	}
-
-	/// <summary>Job 50: the test behaviours that act on an enemy (tests/scenes/prototypes-em.txt after foes.txt and
-	/// em8000.txt), with their inspector actions: the scissors engine test sets the engine's most health, repairs it and damages it, the
-	/// rigid body test breaks the lost part off its body, a dynamic body that falls, the Em8000 debug test sets the Em8000's debug
-	/// mode, the null history keeps its target's Null_Offset positions; nothing throws.</summary>
-	[Fact]
-	public void TestBehavioursActOnTheirEnemy()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		Foe.Place("em8000.txt");
-		SceneData.Load(Scene("prototypes-em.txt"));
-		var scene = via.SceneManager.MainScene;
-		Foe.Run(5);
-		foreach (var (name, action) in new[] { ("ScissorsEngineTest", "setEngineHealthMax"), ("ScissorsEngineTest", "repairEngine"),
-			("ScissorsEngineTest", "addEngineDamage"),
-			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion") })
-			Act(scene.findGameObject(name), action);
-		Foe.Run(30);
-
 		Assert.Equal(100f, (float)Field(scene, "Scissors", "MyEngineHealth"));
 		Assert.True(scene.findGameObject("LostPart").Transform.Parent == null && scene.findGameObject("LostPart").Transform.Position.y < 0);
 		Assert.Equal(app.Em8000.Action.Em8000ActionStatus.DebugModeType.Climb,
 			scene.findGameObject("Em8000").getComponent<app.Em3000.Em3000ActionController>().Em8000ActionStatus.DebugMode);
 		Assert.All((via.vec3?[])Field(scene, "NullHistoryTest", "History"), p => Assert.True(p.HasValue));
 		Assert.Empty(Loop.Faults);
+	}
+
+	/// <summary>Job 50: chapter 1's event test (tests/scenes/prototypes-c01.txt) in Chapter0 after a new game, with the
+	/// chapter's player (pl0000.txt): 3 m from the NPC (Em2000) the player walks at 3/5 of its speed.</summary>
+	[Fact]
+	public void ChapterEventTestSlowsThePlayerNearTheNpc()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Assert.Equal(0, start.Program.Main(new[] { "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("pl0000.txt"), Scene("prototypes-c01.txt") }));
+
+		var player = via.SceneManager.MainScene.findGameObject("Pl0000");
+		Assert.Equal(0.6f, (float)Field(player.getComponent<PlayerMovement>(), "ExternalWalkSpeedRate"), 3);
 	}
 
 	static bool Flag(via.Scene scene, string obj, string name) =>
