@@ -161,6 +161,7 @@ public class PlatformJobsTests
 		Assert.True(Flag(scene, "MotionTest", "bJog"));
 		Assert.True(Flag(scene, "MotSeqTest", "tAttack"));
 		Assert.True(Flag(scene, "FsmTest", "OnDamage"));
+		Assert.True(Flag(scene, "FsmTest", "tWait"));
 		Assert.Equal(100f, (float)Field(scene, "Scissors", "MyEngineHealth"));
 		Assert.True(scene.findGameObject("LostPart").Transform.Parent == null && scene.findGameObject("LostPart").Transform.Position.y < 0);
 		Assert.Equal(app.Em8000.Action.Em8000ActionStatus.DebugModeType.Climb,
