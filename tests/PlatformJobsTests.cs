@@ -103,7 +103,7 @@ public class PlatformJobsTests
 	/// <summary>Job 50: test and prototype behaviours placed by scene files (tests/scenes/prototypes.txt, and
 	/// prototypes-em.txt for those that act on an enemy, after foes.txt and em8000.txt) run, with the pad (buttons and
 	/// sticks from frame 5) and their inspector actions (as the editor's action button calls them), and each shows its
-	/// result; nothing throws.</summary>
+	/// result; nothing throws. (The pad: tests/scenes/prototypes-input.txt.)</summary>
 	[Fact]
 	public void TestsAndPrototypesRunInTheirScene()
 	{
@@ -116,7 +116,7 @@ public class PlatformJobsTests
 		SceneData.Load(Scene("prototypes.txt"));
 		SceneData.Load(Scene("prototypes-em.txt"));
 		var scene = via.SceneManager.MainScene;
-		Input.Use(new[] { "5 RLeft RRight RDown Up LStickUp AxisR=1,0 AxisL=0,1", "10", "20 CRight", "22 RTrigBottom", "24 Down", "26 Right", "30" });
+		Input.Use(File.ReadAllLines(Scene("prototypes-input.txt")));
 		for (int i = 0; i < 10; i++)
 			Loop.Frame();
 		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
