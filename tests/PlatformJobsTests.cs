@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using app;
 using StandIn;
 using Xunit;
@@ -100,9 +101,10 @@ public class PlatformJobsTests
 		Assert.False(scene.findGameObject("JumpToChapter1").UpdateSelf);
 	}
 
-	/// <summary>Job 50: test and prototype behaviours placed by a scene file (tests/scenes/prototypes.txt) run: the sound
-	/// test posts its trigger by name, the sample shell flies ahead and is gone at the end of its range, the others run
-	/// their frames; nothing throws.</summary>
+	/// <summary>Job 50: test and prototype behaviours placed by scene files (tests/scenes/prototypes.txt, and
+	/// prototypes-em.txt for those that act on an enemy, after foes.txt and em8000.txt) run, with the pad (buttons and
+	/// sticks from frame 5) and their inspector actions (as the editor's action button calls them), and each shows its
+	/// result; nothing throws. (The pad: tests/scenes/prototypes-input.txt.)</summary>
 	[Fact]
 	public void TestsAndPrototypesRunInTheirScene()
 	{
@@ -111,20 +113,96 @@ public class PlatformJobsTests
 		var trace = new StringWriter();
 		var stdout = Console.Out;
 		Console.SetOut(trace);
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		Foe.Place("em8000.txt");
 		SceneData.Load(Scene("prototypes.txt"));
+		SceneData.Load(Scene("prototypes-em.txt"));
 		var scene = via.SceneManager.MainScene;
+		Input.Use(File.ReadAllLines(Scene("prototypes-input.txt")));
 		for (int i = 0; i < 10; i++)
 			Loop.Frame();
 		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
-		for (int i = 0; i < 30; i++)
+		foreach (var (name, action) in new[] { ("LanguageTest", "setLanguage"), ("SceneLoaderTest", "Load"), ("LightControlTest", "action"),
+			("ScissorsEngineTest", "setEngineHealthMax"), ("ScissorsEngineTest", "repairEngine"), ("ScissorsEngineTest", "addEngineDamage"),
+			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion") })
+			Act(scene.findGameObject(name), action);
+		for (int i = 0; i < 610; i++)
 			Loop.Frame();
 		Console.SetOut(stdout);
+		string seen = trace.ToString();
 
-		Assert.Contains("[0] sound trigger: SND_DF_TEST_SOFT_CALL_LP", trace.ToString());
+		Assert.Contains("[0] sound trigger: SND_DF_TEST_SOFT_CALL_LP", seen);
 		Assert.InRange(flown, 0.5f, 1.5f);
 		Assert.Null(scene.findGameObject("SampleShell"));
+		Assert.All(scene.findGameObject("ParameterList").Components.Where(c => Field(c, "Array") != null), c => Assert.Equal(100f, (float)Field(c, "FloatProperty") + (float)Field(((System.Collections.IList)Field(c, "Array"))[0], "ArrayFloatProperty"), 3));
+		Assert.Equal("Two", Field(scene, "StateList", "EnumProperty").ToString());
+		Assert.Equal("Two", Field(scene, "SwitchList", "EnumProperty").ToString());
+		Assert.True(scene.findGameObject("ClipTest").getComponent<via.timeline.Timeline>().Loop);
+		Assert.Equal(via.Language.English, via.wwise.WwiseDriver.Language);
+		Assert.Contains("[5] pad motor: LowFrequencyMotor 0.5", seen);
+		Assert.True(scene.findFolder("ProtoLoaded").Active);
+		Assert.Equal(LightConditionManager.KindEnum.Midnight, SingletonBehavior<LightConditionManager>.Instance.Kind);
+		Assert.True(((System.Collections.IDictionary)Field(scene, "FolderCtrlTest", "_Params")).Contains("Loaded"));
+		Assert.InRange((float)Field(scene, "CameraSample", "_addAngleY"), 300f, 359f);
+		Assert.Equal(0.7071f, scene.findGameObject("EffectReference").Transform.LocalRotation.y, 3);
+		Assert.NotEqual(2f, scene.findGameObject("MovementTest").Transform.Position.y);
+		Assert.Contains("Not Valid!", seen);
+		Assert.Equal(5u, ((app.wwise.WwiseOptionMenu)Field(scene, "OptionMenuTest", "Wom")).VolumeMusicValue);
+		Assert.False(scene.findGameObject("OldCar").getComponent<via.physics.Colliders>().Enabled);
+		Assert.True(scene.findGameObject("Movable").Transform.Position.z > 0.2f);
+		Assert.Contains("[5] gui Panel: FADE_IN (Panel0 on UISample)", seen);
+		Assert.Contains("[0] gui Text: 3 (ScrollGrid0/item3/Text0 on ScrollSample)", seen);
+		Assert.Equal(140f, scene.findGameObject("Lamp1").getComponent<via.render.PointLight>().Intensity);
+		Assert.False(scene.findGameObject("Vanishing").DrawSelf);
+		Assert.Equal(1.5f, scene.findGameObject("Grown").Transform.LocalScale.x);
+		Assert.Null(scene.findGameObject("StampBullet"));
+		Assert.Contains("[5] gui Panel: HOLD (main/item0 on Backpack)", seen);
+		FlowTests.InOrder(seen, "[0] gui common state: Disable (view on GuiTest)", "[5] gui common state: MouseOver (view on GuiTest)");
+		Assert.Single((System.Collections.IList)Field(scene.findGameObject("EffectSphereTest").getComponent<EffectSphereCollider>(), "Requesters"));
+		Assert.Equal(1f, (float)Field(Field(scene, "UpperBody", "CurrentParam"), "HandInertiaRate"));
+		Assert.True(Flag(scene, "MotionTest", "bJog"));
+		Assert.True(Flag(scene, "MotSeqTest", "tAttack"));
+		Assert.True(Flag(scene, "FsmTest", "OnDamage"));
+		Assert.True(Flag(scene, "FsmTest", "tWait"));
+		Assert.Equal(100f, (float)Field(scene, "Scissors", "MyEngineHealth"));
+		Assert.True(scene.findGameObject("LostPart").Transform.Parent == null && scene.findGameObject("LostPart").Transform.Position.y < 0);
+		Assert.Equal(app.Em8000.Action.Em8000ActionStatus.DebugModeType.Climb,
+			scene.findGameObject("Em8000").getComponent<app.Em3000.Em3000ActionController>().Em8000ActionStatus.DebugMode);
+		Assert.All((via.vec3?[])Field(scene, "NullHistoryTest", "History"), p => Assert.True(p.HasValue));
 		Assert.Empty(Loop.Faults);
 	}
+
+	/// <summary>Job 50: chapter 1's event test (tests/scenes/prototypes-c01.txt) in Chapter0 after a new game, with the
+	/// chapter's player (pl0000.txt): 3 m from the NPC (Em2000) the player walks at 3/5 of its speed.</summary>
+	[Fact]
+	public void ChapterEventTestSlowsThePlayerNearTheNpc()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Assert.Equal(0, start.Program.Main(new[] { "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("pl0000.txt"), Scene("prototypes-c01.txt") }));
+
+		var player = via.SceneManager.MainScene.findGameObject("Pl0000");
+		Assert.Equal(0.6f, (float)Field(player.getComponent<PlayerMovement>(), "ExternalWalkSpeedRate"), 3);
+	}
+
+	static bool Flag(via.Scene scene, string obj, string name) =>
+		scene.findGameObject(obj).getComponent<via.motion.MotionFsm>().findUserVariable(0).findVariable(name).Bool;
+
+	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+	/// <summary>A field of an object or of its base classes (of the first component of a scene object that has it).</summary>
+	static object Field(object of, string name)
+	{
+		for (var t = of.GetType(); t != null; t = t.BaseType)
+			if (t.GetField(name, Any) is FieldInfo f)
+				return f.GetValue(of);
+		return null;
+	}
+
+	static object Field(via.Scene scene, string obj, string name) =>
+		Field(scene.findGameObject(obj).Components.First(c => Field(c, name) != null), name);
+
+	/// <summary>Runs a behaviour's inspector action ([Action] method), as the editor's action button does.</summary>
+	static void Act(via.GameObject obj, string action) =>
+		obj.Components.Select(c => (c, m: c.GetType().GetMethod(action, Any))).First(p => p.m?.IsDefined(typeof(via.attribute.ActionAttribute)) == true)
+			.m.Invoke(obj.Components.First(c => c.GetType().GetMethod(action, Any) != null), null);
 }
