@@ -48,22 +48,6 @@ namespace StandIn
 			Network.Register();
 			Navigation.Register();
 			Ik.Register();
-			// via.motion.TreeLayer's Loop: its wrap mode (kept from a motion fsm state's play, else the motion's it plays)
-			On("via.motion.TreeLayer::get_Loop", (self, a) => Get(self, "via.motion.TreeLayer::WrapMode", PlayedWrap((via.motion.TreeLayer)self)) == via.motion.WrapMode.Loop);
-		}
-
-		/// <summary>The wrap mode of the motion a layer plays, from its Motion's motions (scene data, Motion.cs).</summary>
-		static via.motion.WrapMode PlayedWrap(via.motion.TreeLayer layer)
-		{
-			foreach (var go in World.Objects)
-				if (go.getComponent<via.motion.Motion>() is via.motion.Motion motion)
-					for (uint i = 0, n = motion.getLayerCount(); i < n + motion.getPrivateLayerCount(); i++)
-						if ((i < n ? motion.getLayer(i) : motion.getPrivateLayer(i - n)) == layer)
-						{
-							var info = new via.motion.MotionInfo();
-							return motion.getMotionInfo(layer.MotionBankID, layer.MotionID, info) ? info.WrapMode : via.motion.WrapMode.Default;
-						}
-			return via.motion.WrapMode.Default;
 		}
 
 		/// <summary>Gives the stand-in's implementation of the member named "Namespace.Type::member".</summary>

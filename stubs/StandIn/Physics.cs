@@ -466,7 +466,7 @@ namespace StandIn
 			Dispatcher.On("via.physics.CollidableBase::get_Enabled", (self, a) => Dispatcher.Get(self, "via.physics.CollidableBase::Enabled", true));
 
 			const string co = "via.physics.Collidable::";
-			Dispatcher.On(co + "get_GameObject", (self, a) => holders.TryGetValue(self, out var h) ? h.GameObject : null);
+			Dispatcher.On(co + "get_GameObject", (self, a) => holders.TryGetValue(self, out var h) ? h.GameObject : Dispatcher.Get<via.GameObject>(self, co + "GameObject", null));
 			Dispatcher.On(co + "get_TransformedShape", (self, a) => Placed((Collider)self));
 			Dispatcher.On(co + "get_Enabled", (self, a) => Dispatcher.Get(self, co + "Enabled", true));
 

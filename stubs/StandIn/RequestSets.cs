@@ -13,7 +13,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using via;
 using via.physics;
@@ -31,7 +30,6 @@ namespace StandIn
 
 		static readonly ConditionalWeakTable<object, List<Set>> sets = new ConditionalWeakTable<object, List<Set>>();
 		static readonly ConditionalWeakTable<object, HashSet<uint>> registered = new ConditionalWeakTable<object, HashSet<uint>>();
-		static readonly ConditionalWeakTable<object, RequestSetCollider> owners = new ConditionalWeakTable<object, RequestSetCollider>();
 		static readonly ConditionalWeakTable<object, via.physics.UserData> parents = new ConditionalWeakTable<object, via.physics.UserData>();
 
 		/// <summary>The component's sets, its collidables marked as its and their user data as its sets'.</summary>
@@ -42,7 +40,7 @@ namespace StandIn
 				foreach (var c in set.Collidables)
 					if (c != null)
 					{
-						owners.AddOrUpdate(c, (RequestSetCollider)self);
+						Dispatcher.Keep(c, "via.physics.Collidable::GameObject", ((RequestSetCollider)self).GameObject);
 						if (c.UserData is via.physics.UserData data && set.UserData != null)
 							parents.AddOrUpdate(data, set.UserData);
 					}
@@ -163,13 +161,6 @@ namespace StandIn
 				}
 		}
 
-		/// <summary>The member a stand-in file registered before this one under that name (Physics.cs's for a Colliders component's collider).</summary>
-		static Member Before(string name)
-		{
-			var members = (Dictionary<string, Member>)typeof(Dispatcher).GetField("members", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			return members.TryGetValue(name, out var member) ? member : (self, a) => null;
-		}
-
 		internal static void Register()
 		{
 			const string rs = "via.physics.RequestSetCollider::";
@@ -186,8 +177,6 @@ namespace StandIn
 			Dispatcher.On(rs + "unregisterRequestSet", (self, a) => Registered(self).Remove((uint)a[0]));
 			Dispatcher.On(rs + "isRegisteredRequestSet", (self, a) => Registered(self).Contains((uint)a[0]));
 			Dispatcher.On("via.physics.RequestSetColliderUserData::get_ParentUserData", (self, a) => parents.TryGetValue(self, out var p) ? p : null);
-			var gameObject = Before("via.physics.Collidable::get_GameObject");
-			Dispatcher.On("via.physics.Collidable::get_GameObject", (self, a) => owners.TryGetValue(self, out var o) ? o.GameObject : gameObject(self, a));
 		}
 	}
 }
