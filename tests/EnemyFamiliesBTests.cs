@@ -216,12 +216,13 @@ public class EnemyFamiliesBTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 79: Em8100, idle, then set to battle by its own fsm action, always has the player for its target: its
+	/// <summary>Job 74: Em8100, idle, then set to battle by its own fsm action, always has the player for its target: its
 	/// battle follows the player far and attacks it near (its short attack: its goal and its action, whose motion group the
 	/// scene gives); a hit lowers its health, one that breaks a weak point (its scene's weak point data) plays its damage
-	/// reaction, which ends with its motion; a lethal hit leaves it alive (its code never enables death by health: it dies
-	/// by a weak point broken after its tremors, whose event, not here, the test stands in for by the flag its end sets);
-	/// a hit on the dead one (its health left above 0) plays nothing and wakes no goal.</summary>
+	/// reaction; with its weak points before the tremors broken, its tremors goal starts the nearest push point's
+	/// interaction, whose event plays its tremors on it (the event's action asked during its attack threw) and ends them;
+	/// a lethal hit leaves it alive (its code never enables death by health), a weak point broken after the tremors kills
+	/// it; a hit on the dead one (its health left above 0) plays nothing and wakes no goal.</summary>
 	[Fact]
 	public void Em8100()
 	{
@@ -242,12 +243,14 @@ public class EnemyFamiliesBTests
 		Assert.Equal("Attack", Foe.Action(em));
 		Assert.Equal(60, Hit(em, 20, info => info.Parts = app.Collision.PartsType.User01));
 		Assert.Equal("Damage", Foe.Action(em));
-		Foe.Run(30);
-		Assert.Equal("Attack", Foe.Action(em));
+		var action = em.getComponent<app.Em8100.Em8100ActionController>();
+		Foe.Run(40);
+		Assert.Equal("ExternalEventAction False", $"{Foe.Action(em)} {action.IsTremorsEnd}");
+		Foe.Run(60);
+		Assert.Equal("Idle True", $"{Foe.Action(em)} {action.IsTremorsEnd}");
 		Assert.Equal(1, Foe.Hit(em, 100));
 		Assert.False(status.IsDead);
 		damage.setHealth(100, 100);
-		em.getComponent<app.Em8100.Em8100ActionController>().IsTremorsEnd = true;
 		Assert.Equal(60, Hit(em, 40, info => info.Parts = app.Collision.PartsType.User02));
 		Assert.True(status.IsDead);
 		Assert.Equal("Dead", Foe.Action(em));

@@ -815,7 +815,8 @@ namespace app
 
 		public CommandAction findCommandAction(int actionNo)
 		{
-			return MyCommandActionContainer[actionNo];
+			// An action the container does not hold (the external event action, -2) answers null, as the callers check.
+			return System.Linq.Enumerable.FirstOrDefault(MyCommandActionContainer.actions, action => action.ID == actionNo);
 		}
 
 		public void setVerticalToGround(bool flag)
