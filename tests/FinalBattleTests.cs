@@ -53,8 +53,9 @@ public class FinalBattleTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 77: Em8520, set to its first battle by its own fsm action, takes the player for its target and bites
-	/// (readying first); a hit plays its damage, and a lethal one leaves it alive (its code forbids its death).</summary>
+	/// <summary>Job 77: Em8520, set to its bite flow by its own fsm action, takes the player for its target and idles
+	/// while it is far, bites it near; a hit plays its damage, and a lethal one leaves it alive (its code forbids its
+	/// death).</summary>
 	[Fact]
 	public void Em8520()
 	{
@@ -62,10 +63,11 @@ public class FinalBattleTests
 			return;
 		var em = Foe.Place("em8520.txt");
 		var think = em.getComponent<Em8520Think>();
-		Foe.Run(30, 3);
+		Foe.Run(30, 30);
 		Assert.Same(Foe.Player, think.Target);
-		Assert.Equal("Battle1/BiteAttack/Action", Foe.Goals(think));
-		Assert.Equal("BiteAttack", Foe.Action(em));
+		Assert.Equal("BiteAttackFlow/Idle/Action Idle", $"{Foe.Goals(think)} {Foe.Action(em)}");
+		Foe.Run(30, 1);
+		Assert.Equal("BiteAttackFlow/BiteAttack/Action BiteAttack", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		em.getComponent<DamageController>().setHealth(100, 100);
 		Assert.Equal(60, Foe.Hit(em, 40));
 		Assert.Equal("Damage", Foe.Action(em));
@@ -76,7 +78,9 @@ public class FinalBattleTests
 
 	/// <summary>Job 78: Em8530, the tentacle wall, set to bite by its own fsm action, takes its tentacles from its
 	/// children (an Em8510 wall tentacle, an Em8520 attack tentacle), runs its tentacle attack flow with the player for its
-	/// target, its attack tentacle idling; a hit lowers its health, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	/// target: it appears (its motion), then idles, its attack tentacle idling, while the player is far, and near (and in
+	/// the camera's view) its bite readies the attack tentacle; a hit plays its damage, a lethal one kills it, a hit on the
+	/// dead one takes nothing.</summary>
 	[Fact]
 	public void Em8530()
 	{
@@ -84,18 +88,17 @@ public class FinalBattleTests
 			return;
 		var em = Foe.Place("em8530.txt");
 		var think = em.getComponent<Em8530Think>();
-		Foe.Run(30, 3);
+		Foe.Run(30, 30);
 		Assert.Same(Foe.Player, think.Target);
-		Assert.StartsWith("TentacleAttackFlow", Foe.Goals(think));
+		Assert.Equal("TentacleAttackFlow/Appear/Action Appear", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Assert.Single(think.bustlingTentacleList);
+		Foe.Run(60);
+		Assert.Equal("TentacleAttackFlow/Idle/Action Idle", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Assert.Equal("Idle", Foe.Action(think.attackTentacle.ownerObject));
-		var damage = em.getComponent<DamageController>();
-		damage.setHealth(100, 100);
-		Assert.Equal(60, Foe.Hit(em, 40));
-		Assert.Equal(0, Foe.Hit(em, 100));
-		Assert.True(em.getComponent<Em8530Status>().IsDead);
-		Assert.Equal(0, Foe.Hit(em, 10));
-		Foe.NoFaults();
+		Foe.Run(30, -7);
+		Assert.Equal("TentacleAttackFlow/BiteAttack/AttackTentacleAction", Foe.Goals(think));
+		Assert.Equal("BiteAttackReady", Foe.Action(think.attackTentacle.ownerObject));
+		Foe.HitKillHitDead(em, () => em.getComponent<Em8530Status>().IsDead);
 	}
 
 	/// <summary>Job 79: the idle parts Em8540 (its think state set by its own fsm action) and Em8550 (its battle goal,
