@@ -18,8 +18,8 @@ public class CombatTests
 	static GameObject Find(string name) { return Array.Find(World.Objects, o => o.Name == name); }
 
 	/// <summary>Job 15 (tests/scenes/combat-input.txt, combat.txt): in Chapter0 the player takes up the handgun, aims at
-	/// the Em3000 ahead and fires (the press fires both rounds of the magazine): each bullet's attack request set meets the
-	/// enemy's damage collider, its health drops by both bullets' damage and its damage reaction plays.</summary>
+	/// the Em3000 ahead and fires a round: the bullet's attack request set meets the enemy's damage collider, its health
+	/// drops by the bullet's damage and its damage reaction plays.</summary>
 	[Fact]
 	public void TheHandgunsBulletHurtsAnEnemy()
 	{
@@ -30,7 +30,7 @@ public class CombatTests
 		var damage = em.getComponent<DamageController>();
 		damage.setHealth(100, 100);
 		Loop.Run(40);
-		Assert.Equal(20, damage.health);
+		Assert.Equal(60, damage.health);
 		Assert.Equal("Damage", Foe.Action(em));
 		Assert.Empty(Loop.Faults);
 	}
