@@ -207,7 +207,8 @@ public class EnemyFamiliesATests
 
 	/// <summary>Job 63: Em3600, set to its default battle by its own fsm action, stays undiscovered while the player
 	/// (tagged as the game tags it) is far; near, it takes the player for its target and its battle walks to it on two
-	/// legs; a hit lowers its health and flags its damage.</summary>
+	/// legs (its move's motion); a hit lowers its health and flags its damage, and one whose stun breaks its escape resist
+	/// (its scene's resist data) plays its damage.</summary>
 	[Fact]
 	public void Em3600()
 	{
@@ -227,6 +228,13 @@ public class EnemyFamiliesATests
 		Assert.Equal(60, Foe.Hit(em, 40));
 		var st = em.getComponent<Em3600Status>();
 		Assert.True(st.IsDamage);
+		Assert.StartsWith("TwoLeg", Foe.Action(em));
+		var hit = DamageController.newFakeDamageInfo(20, Foe.Player, em);
+		hit.StunMax = 40;
+		em.getComponent<DamageController>().addManualDamage(hit);
+		Foe.Run(2);
+		Assert.Equal("Discovery/Damage/NormalDamage/Action", Foe.Goals(think));
+		Assert.Equal("Damage", Foe.Action(em));
 		Foe.NoFaults();
 	}
 }

@@ -9,7 +9,9 @@ using Xunit;
 public class PhysicsJobsTests
 {
 	/// <summary>Issue 22: Em3600, in battle with the player, stands on the ground plane (its character controller's
-	/// ground answer), so a lethal hit kills it: its health goes to 0 and its think takes its Dead goal.</summary>
+	/// ground answer), so a lethal hit kills it: its health goes to 0, its think takes its Dead goal and its Dead action
+	/// cuts its move (the move motion's cancel window); a hit on the dead one takes nothing; its death motion played, its
+	/// item time (5 s) and its death timeline over, it leaves (inactive).</summary>
 	[Fact]
 	public void Em3600DiesOfALethalHitOnTheGround()
 	{
@@ -23,6 +25,11 @@ public class PhysicsJobsTests
 		Assert.Equal(0, Foe.Hit(em, 100));
 		Assert.True(em.getComponent<Em3600Status>().IsDead);
 		Assert.StartsWith("Discovery/Dead", Foe.Goals(em.getComponent<Em3600Think>()));
+		Assert.Equal("Dead", Foe.Action(em));
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Assert.Equal("Dead", Foe.Action(em));
+		Foe.Run(330);
+		Assert.False(em.UpdateSelf);
 		Foe.NoFaults();
 	}
 

@@ -2,7 +2,7 @@
 // where it was paused (from StartFrame when it was stopped or at its end) at PlaySpeed timeline
 // frames a base-rate frame (1 unless set) to its EndFrame (engine data, which a scene file gives the
 // component; none given, it is at its end at once), where it is at End, or goes on from StartFrame
-// when it loops. The timeline's tracks and their events are not played.
+// when it loops; one kicked (PlayStart) plays so from its StartFrame. The timeline's tracks and their events are not played.
 using System;
 using System.Runtime.CompilerServices;
 using via.timeline;
@@ -42,9 +42,12 @@ namespace StandIn
 			var state = (PlayState)a[0];
 			float at = Frame(self);
 			runs.Remove(self);
+			bool kick = state == PlayState.PlayStart;
+			if (kick)
+				state = PlayState.Play;
 			if (state == PlayState.Play)
 			{
-				if (at >= Get(self, "EndFrame", 0f) || State(self) == PlayState.Stop)
+				if (kick || at >= Get(self, "EndFrame", 0f) || State(self) == PlayState.Stop)
 					at = Get(self, "StartFrame", 0f);
 				runs.Add(self, new Run { From = Clock.Frame, At = at });
 			}
