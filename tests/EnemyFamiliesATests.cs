@@ -120,7 +120,8 @@ public class EnemyFamiliesATests
 	/// one set to its third chapter's second battle does not find the player far, and near takes it for its target and
 	/// follows it walking. A hit lowers the idle one's health and, from a player with no weapon in hand, chooses no
 	/// reaction (its code picks one by the weapon), a lethal one starts its death and, its death motion playing (its
-	/// group's tag), it is dead; a hit on the dead one takes nothing.</summary>
+	/// group's tag), it is dead; a hit on the dead one takes nothing. A hit on the battle one from behind by one holding a
+	/// handgun plays its damage.</summary>
 	[Fact]
 	public void Em3000()
 	{
@@ -148,6 +149,10 @@ public class EnemyFamiliesATests
 		Assert.Equal(0, Foe.Hit(em, 10));
 		Assert.Equal("Dead", Foe.Action(em));
 		Assert.True(em.getComponent<Em3000Status>().IsDead);
+		var shot = DamageController.newFakeDamageInfo(10, SceneManager.MainScene.findGameObject("Gunner"), battle);
+		battle.getComponent<DamageController>().addManualDamage(shot);
+		Foe.Run(2);
+		Assert.Equal("Damage", Foe.Action(battle));
 		Foe.NoFaults();
 	}
 
