@@ -59,7 +59,7 @@ public class NavigationTests
 		Foe.Run(30);
 		Assert.Same(Foe.Player, think.Target);
 		Assert.Equal("Discovery/Chapter3Battle2/Chapter3Battle2Base/Follow/MoveToTarget", Foe.Goals(think));
-		Assert.True(think.navigation.directionVector.x < -0.5f, think.navigation.directionVector.ToString());
+		Assert.True(think.navigation.directionVector.x < -0.5f);
 		Foe.NoFaults();
 	}
 }
