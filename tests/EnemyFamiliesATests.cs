@@ -120,7 +120,8 @@ public class EnemyFamiliesATests
 	/// one set to its third chapter's second battle does not find the player far, and near takes it for its target and
 	/// follows it walking. A hit lowers the idle one's health and, from a player with no weapon in hand, chooses no
 	/// reaction (its code picks one by the weapon), a lethal one starts its death and, its death motion playing (its
-	/// group's tag), it is dead; a hit on the dead one takes nothing.</summary>
+	/// group's tag), it is dead; a hit on the dead one takes nothing. A hit on the battle one from behind by one holding a
+	/// handgun plays its damage.</summary>
 	[Fact]
 	public void Em3000()
 	{
@@ -148,6 +149,10 @@ public class EnemyFamiliesATests
 		Assert.Equal(0, Foe.Hit(em, 10));
 		Assert.Equal("Dead", Foe.Action(em));
 		Assert.True(em.getComponent<Em3000Status>().IsDead);
+		var shot = DamageController.newFakeDamageInfo(10, SceneManager.MainScene.findGameObject("Gunner"), battle);
+		battle.getComponent<DamageController>().addManualDamage(shot);
+		Foe.Run(2);
+		Assert.Equal("Damage", Foe.Action(battle));
 		Foe.NoFaults();
 	}
 
@@ -207,7 +212,8 @@ public class EnemyFamiliesATests
 
 	/// <summary>Job 63: Em3600, set to its default battle by its own fsm action, stays undiscovered while the player
 	/// (tagged as the game tags it) is far; near, it takes the player for its target and its battle walks to it on two
-	/// legs; a hit lowers its health and flags its damage.</summary>
+	/// legs (its move's motion); a hit lowers its health and flags its damage, and one whose stun breaks its escape resist
+	/// (its scene's resist data) plays its damage.</summary>
 	[Fact]
 	public void Em3600()
 	{
@@ -227,6 +233,13 @@ public class EnemyFamiliesATests
 		Assert.Equal(60, Foe.Hit(em, 40));
 		var st = em.getComponent<Em3600Status>();
 		Assert.True(st.IsDamage);
+		Assert.StartsWith("TwoLeg", Foe.Action(em));
+		var hit = DamageController.newFakeDamageInfo(20, Foe.Player, em);
+		hit.StunMax = 40;
+		em.getComponent<DamageController>().addManualDamage(hit);
+		Foe.Run(2);
+		Assert.Equal("Discovery/Damage/NormalDamage/Action", Foe.Goals(think));
+		Assert.Equal("Damage", Foe.Action(em));
 		Foe.NoFaults();
 	}
 }
