@@ -161,6 +161,24 @@ public class PresentationTests
 		Assert.All(via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer)), p => Assert.Equal("Victim", ((via.Component)p).GameObject.Transform.Parent.GameObject.Name));
 	}
 
+	/// <summary>Job 39 (tests/scenes/decal-save.txt, decal-room.txt): blood.txt's hit, in a new game's Chapter0, places
+	/// blood decals (VolumeDecalContainer's data in start/boot.txt) where rays from the hit meet the claw and the floor,
+	/// kept under the chapter's folder as they are put under what they landed on; the chapter's auto save holds them and,
+	/// at the next boot, Continue loads them and the chapter's compartment brings them back as it starts.</summary>
+	[Fact]
+	public void HitBloodDecalsAreSavedAndALoadBringsThemBack()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string saved = StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("blood.txt"), Scene("decal-save.txt"));
+		string loaded = StartTests.Run(saves, "1400", Scene("continue-input.txt"), Scene("chapter0.txt"), Scene("decal-room.txt"));
+		Directory.Delete(saves, true);
+		string[] decals = { "decal: BloodDecal at 20,1,0.2", "decal: BloodDecal at 20,0.1,0.04" };
+
+		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", decals[0], decals[1], "save: slot 0");
+		string after = FlowTests.InOrder(loaded, "load: slot 0", "folder: activate Chapter/Chapter0");
+		Assert.All(decals, d => Assert.Contains(d, after));
+	}
+
 	/// <summary>Job 36 (tests/scenes/weapon-input.txt, pl-weapon.txt): the player's handgun fires its rounds (as in
 	/// WeaponTests); its effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
 	[Fact]

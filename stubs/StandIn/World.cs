@@ -1,5 +1,5 @@
 // Engine stand-in for the scene graph: via.GameObject (create, destroy, Name, Tag, Transform,
-// Folder, Valid, components), via.Component (GameObject, Valid), via.Transform (position,
+// Folder: its parent's once put under one, Valid, components), via.Component (GameObject, Valid), via.Transform (position,
 // rotation, scale, parent and children, lookAt), via.Joint (the joints of a Transform are the names
 // of its object's skeleton, the via.motion.DummySkeleton's NameTbl of scene data, each placed
 // under the object's transform), via.Folder, via.Scene and via.SceneManager (one main scene; find
@@ -262,8 +262,12 @@ namespace StandIn
 			if (p.Parent != null)
 				At(p.Parent).Children.Remove(t);
 			p.Parent = parent;
-			if (parent != null)
-				At(parent).Children.Add(t);
+			if (parent == null)
+				return;
+			At(parent).Children.Add(t);
+			// an object put under another moves into its parent's folder
+			if (parts.TryGetValue(t, out var c) && parts.TryGetValue(parent, out var up) && nodes.TryGetValue(c.Owner, out var n))
+				n.Folder = nodes[up.Owner].Folder;
 		}
 
 		// world placement from the chain of parents
