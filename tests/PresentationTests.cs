@@ -145,19 +145,23 @@ public class PresentationTests
 	}
 
 	/// <summary>Jobs 36 and 39 (tests/scenes/blood.txt): a claw's strike overlaps a character: its blood expert spawns
-	/// its element's two effects on the character at the hit, and the blood record stamps the attacker there.</summary>
+	/// its element's two effects on the character at the hit, the blood record stamps the attacker there and places blood
+	/// decals, one on the floor under it, which takes it under it and into its folder; the water about them stamps the attacker half a
+	/// second after they come in.</summary>
 	[Fact]
 	public void AHitSpawnsBloodOnTheCharacterAndStampsTheAttacker()
 	{
 		if (Isolated.Elsewhere())
 			return;
 		Load("blood.txt");
-		Watch(10, () => "");
+		Watch(40, () => "");
 		var lines = trace.ToString().Split('\n').Select(l => l.Substring(l.IndexOf(']') + 1).Trim()).ToList();
 
 		// the contact point: the victim's sphere (radius 0.3 at z 0) and the claw's (0.2 at z 0.4) meet at z 0.2..0.3
 		Assert.Equal(2, lines.Count(l => l == "effect: effect_Victim on Victim at 0,1,0.2"));
 		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0.2");
+		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0");
+		Assert.Equal("Room", Find("Floor").Transform.Children.Single(c => c.GameObject.Name == "BloodDecal").GameObject.Folder.Name);
 		Assert.All(via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer)), p => Assert.Equal("Victim", ((via.Component)p).GameObject.Transform.Parent.GameObject.Name));
 	}
 
