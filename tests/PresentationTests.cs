@@ -146,8 +146,8 @@ public class PresentationTests
 
 	/// <summary>Jobs 36 and 39 (tests/scenes/blood.txt): a claw's strike overlaps a character: its blood expert spawns
 	/// its element's two effects on the character at the hit, the blood record stamps the attacker there and places blood
-	/// decals, one on the floor under it, which takes it under it and into its folder; the water about them stamps the attacker half a
-	/// second after they come in.</summary>
+	/// decals, one on the floor under it, which takes it under it and into its folder; each effect's record event places a
+	/// water decal on the claw, and the water about them stamps the attacker half a second after they come in.</summary>
 	[Fact]
 	public void AHitSpawnsBloodOnTheCharacterAndStampsTheAttacker()
 	{
@@ -161,13 +161,14 @@ public class PresentationTests
 		Assert.Equal(2, lines.Count(l => l == "effect: effect_Victim on Victim at 0,1,0.2"));
 		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0.2");
 		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0");
+		Assert.Equal(2, lines.Count(l => l == "decal: WaterDecal at 0,1,0.2"));
 		Assert.Equal("Room", Find("Floor").Transform.Children.Single(c => c.GameObject.Name == "BloodDecal").GameObject.Folder.Name);
 		Assert.All(via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer)), p => Assert.Equal("Victim", ((via.Component)p).GameObject.Transform.Parent.GameObject.Name));
 	}
 
 	/// <summary>Job 39 (tests/scenes/decal-save.txt, decal-room.txt): blood.txt's hit, in a new game's Chapter0, places
 	/// blood decals (VolumeDecalContainer's data in start/boot.txt) where rays from the hit meet the claw and the floor,
-	/// kept under the chapter's folder as they are put under what they landed on; the chapter's auto save holds them and,
+	/// and its effects' water decals on the claw, kept under the chapter's folder as they are put under what they landed on; the chapter's auto save holds them and,
 	/// at the next boot, Continue loads them and the chapter's compartment brings them back as it starts.</summary>
 	[Fact]
 	public void HitBloodDecalsAreSavedAndALoadBringsThemBack()
@@ -176,9 +177,9 @@ public class PresentationTests
 		string saved = StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("blood.txt"), Scene("decal-save.txt"));
 		string loaded = StartTests.Run(saves, "1400", Scene("continue-input.txt"), Scene("chapter0.txt"), Scene("decal-room.txt"));
 		Directory.Delete(saves, true);
-		string[] decals = { "decal: BloodDecal at 20,1,0.2", "decal: BloodDecal at 20,0.1,0.04" };
+		string[] decals = { "decal: WaterDecal at 20,1,0.2", "decal: BloodDecal at 20,1,0.2", "decal: BloodDecal at 20,0.1,0.04" };
 
-		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", decals[0], decals[1], "save: slot 0");
+		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", decals[0], decals[1], decals[2], "save: slot 0");
 		string after = FlowTests.InOrder(loaded, "load: slot 0", "folder: activate Chapter/Chapter0");
 		Assert.All(decals, d => Assert.Contains(d, after));
 	}

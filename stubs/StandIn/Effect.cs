@@ -4,6 +4,8 @@
 // name for each, with an EffectPlayer, and none where the provider holds none. A mesh's parts
 // (PartsEnable) are its mesh data: a scene file gives them as `+ PartsEnable true` lines of the
 // via.render.Mesh component; each part keeps its enabled flag.
+// A provider's effect events (via.behavior.EffectEvent, engine data: scene data's `+ Events CLASS` items) start as each
+// of its effects plays, at the effect's place (its GameObject, emitter position and world matrix).
 // What is drawn is traced, with no rendering, where the call puts it (world position to two places):
 // an effect set playing as "effect: NAME on PARENT[/JOINT] at X,Y,Z", a stamp drawn (via.render.Stamp.requestDraw)
 // as "stamp: OBJECT at X,Y,Z" (its box's centre) and a volume decal's box set as "decal: OBJECT at X,Y,Z".
@@ -28,13 +30,43 @@ namespace StandIn
 			}
 		}
 
+		static readonly Dictionary<object, List<via.behavior.EffectEvent>> events = new Dictionary<object, List<via.behavior.EffectEvent>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, object> providers = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+
+		static List<via.behavior.EffectEvent> Events(object provider)
+		{
+			lock (events)
+			{
+				if (!events.TryGetValue(provider, out var list))
+					events[provider] = list = new List<via.behavior.EffectEvent>();
+				return list;
+			}
+		}
+
+		static void Start(object player, Transform t)
+		{
+			object provider;
+			lock (providers)
+				if (!providers.TryGetValue(player, out provider))
+					return;
+			foreach (var e in Events(provider).ToArray())
+			{
+				foreach (var (name, value) in new (string, object)[] { ("GameObject", t.GameObject), ("EmitterPosition", t.Position), ("WorldMatrix", t.WorldMatrix) })
+					typeof(via.behavior.EffectEvent).GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(e, value);
+				e.OnInitialize();
+				e.OnStart();
+			}
+		}
+
 		static GameObject[] Create(via.effect.ProviderData holder, string name)
 		{
 			ulong count = holder == null ? 0 : Dispatcher.Get(holder, "via.effect.ProviderData::ResourcesCount", 0UL);
 			return Enumerable.Range(0, (int)count).Select(i =>
 			{
 				var go = GameObject.create(name);
-				go.createComponent<via.effect.EffectPlayer>();
+				var player = go.createComponent<via.effect.EffectPlayer>();
+				lock (providers)
+					providers[player] = holder;
 				return go;
 			}).ToArray();
 		}
@@ -49,7 +81,10 @@ namespace StandIn
 				var t = ((Component)self).GameObject.Transform;
 				string joint = t.Parent == null || string.IsNullOrEmpty(t.ParentJoint) ? "" : "/" + t.ParentJoint;
 				if ((via.effect.PlayerAction)a[0] == via.effect.PlayerAction.Play)
+				{
 					Trace.Write("effect", $"{t.GameObject.Name} on {t.Parent?.GameObject.Name ?? "scene"}{joint} at {At(t.Position)}");
+					Start(self, t);
+				}
 				return null;
 			});
 			Dispatcher.On("via.render.Stamp::requestDraw", (self, a) => { Trace.Write("stamp", $"{((Component)self).GameObject.Name} at {At(((OBB)a[0]).Position)}"); return true; });
@@ -64,6 +99,7 @@ namespace StandIn
 			Dispatcher.On(pd + "getResourcesCount", (self, a) => Dispatcher.Get(self, pd + "ResourcesCount", 0UL));
 			Dispatcher.On(pd + "isValid", (self, a) => (ulong)a[0] < Dispatcher.Get(self, pd + "ResourcesCount", 0UL));
 			Dispatcher.On(pd + "get_Valid", (self, a) => true);
+			Dispatcher.On(pd + "get_Events", (self, a) => Events(self));
 			Dispatcher.On("via.effect.EffectFactory::create", (self, a) => Create((via.effect.ProviderData)a[0], (string)a[1]));
 			Dispatcher.On("via.effect.EffectFactory::hasInstance", (self, a) => true);
 
