@@ -44,14 +44,16 @@ public class ChapterJobsTests
 		Assert.DoesNotContain("gui Text: 1 (main/mode/w_itembox/c_itemlist/item2/m_num on InventoryMenu)", box);
 	}
 
-	/// <summary>Job 20: each file the chapter shows opens with its title and text and closes on Cancel; the files
-	/// tab lists both, and moving down and up the list opens the second and the first again.</summary>
+	/// <summary>Job 20: each file the chapter shows opens with its title and text and closes on Cancel, one without a
+	/// message opens none; the files tab lists both, and moving down and up the list opens the second and the first again.</summary>
 	[Fact]
 	public void FilesShowAreListedAndOpenAgain()
 	{
 		string seen = Trace.Value;
 		Assert.Contains("gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000011 (main/file/c_file/m_desc on FileMenu)", seen);
 		Assert.Contains("gui close: FileMenu", seen);
+		string noFile = seen.Substring(seen.IndexOf("000000000012 (main/file/c_file/m_desc on FileMenu)"));
+		Assert.DoesNotContain("gui open: FileMenu", noFile.Substring(0, noFile.IndexOf("gui open: MultiSubMenu")));
 		string tab = seen.Substring(seen.IndexOf("gui Panel: LIST (main on FileMenu)"));
 		Assert.Contains("gui select: main/list/c_itemlist item 1 on FileMenu", tab);
 		string again = tab.Substring(tab.IndexOf("gui select: main/list/c_itemlist item 0 on FileMenu"));
@@ -76,11 +78,13 @@ public class ChapterJobsTests
 	}
 
 	/// <summary>Job 22: the objectives CallObjective registered show in the objective window beside the inventory,
-	/// the main one and its sub-objective.</summary>
+	/// the main one and its sub-objective; the call without a target adds none.</summary>
 	[Fact]
 	public void CalledObjectivesShowInTheObjectiveWindow()
 	{
 		string seen = Trace.Value;
+		string window = seen.Substring(seen.IndexOf("gui open: ObjectiveGUI"));
+		Assert.Equal(3, window.Substring(0, window.IndexOf("gui close: ObjectiveGUI")).Split("m_name on ObjectiveGUI").Length);
 		Assert.Contains("gui Text: 0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a11 (/main/c_objective/0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a01/main_state/m_name on ObjectiveGUI)", seen);
 		Assert.Contains("gui Text: 0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a12 (/main/c_objective/0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a02/sub_state/m_name on ObjectiveGUI)", seen);
 	}

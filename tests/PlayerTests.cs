@@ -38,6 +38,7 @@ public class PlayerTests
 		int other = seen.IndexOf(string.Format(folder, "activate", "Pl2000"));
 		int back = seen.IndexOf(string.Format(folder, "deactivate", "Pl2000"));
 		Assert.True(first >= 0 && away > first && other > away && back > other, seen);
+		Assert.Equal(away, seen.LastIndexOf(string.Format(folder, "deactivate", "Pl0000")));
 		Assert.True(seen.IndexOf(string.Format(folder, "activate", "Pl0000"), back) > back, seen);
 	}
 
@@ -47,12 +48,26 @@ public class PlayerTests
 	[Fact]
 	public void HandLightFollowsItsZoneAndItsAction()
 	{
-		string seen = Run("2200", "newgame.txt", "pl0000.txt", "handlight.txt");
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new StringWriter();
+		var stdout = System.Console.Out;
+		System.Console.SetOut(trace);
+		try
+		{
+			start.Program.Main(new[] { "2200", "newgame.txt", Scene("pl0000.txt"), Scene("handlight.txt") });
+		}
+		finally
+		{
+			System.Console.SetOut(stdout);
+		}
+		string seen = trace.ToString();
 
 		int on = seen.IndexOf("sound trigger: 1101413046");
 		int off = seen.IndexOf("sound trigger: 3462984745");
 		int again = seen.IndexOf("sound trigger: 1101413046", off + 1);
 		Assert.True(seen.IndexOf("folder: activate Chapter/Chapter0") < on && on < off && off < again, seen);
+		Assert.True(System.Array.Find(StandIn.World.Objects, o => o.Name == "HandLight").getComponent<via.render.SpotLight>().Enabled);
 	}
 
 	/// <summary>The frame of the first trace line that holds the text, or -1.</summary>
