@@ -194,7 +194,7 @@ public class ChapterJobsTests
 	}
 
 	/// <summary>Job 21: in Chapter 1 the player stands in room 1; the map shows the ground floor and the room, but,
-	/// without the chapter's map, neither its outline nor its room names; once the chapter has given the map
+	/// without the chapter's map (another chapter's map given first), neither its outline nor its room names; once the chapter has given the map
 	/// (an ItemMap added to the inventory), the map opened again reveals both.</summary>
 	[Fact]
 	public void AMapItemRevealsTheFloorsOutlineAndRoomNames()
@@ -210,7 +210,7 @@ public class ChapterJobsTests
 		{
 			start.Program.Main(new[] { "2230", Path.Combine(scenes, "mapitem-input.txt"), Path.Combine(scenes, "mapitem.txt") });
 			map = via.SceneManager.MainScene.findGameObject("Chapter1_1F").getComponent<via.gui.GUI>();
-			Assert.True(map.getObject(sheet + "room_001").Visible);
+			Assert.True(app.MapManager.Instance.hasMapItem("Chapter3_2Map") && map.getObject(sheet + "room_001").Visible);
 			Assert.False(map.getObject(sheet + "bg").Visible);
 			Assert.False(map.getObject(sheet + "name/name_001").Visible);
 			for (int i = 0; i < 220; i++)
