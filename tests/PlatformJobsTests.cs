@@ -123,7 +123,8 @@ public class PlatformJobsTests
 		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
 		foreach (var (name, action) in new[] { ("LanguageTest", "setLanguage"), ("SceneLoaderTest", "Load"), ("LightControlTest", "action"),
 			("ScissorsEngineTest", "setEngineHealthMax"), ("ScissorsEngineTest", "repairEngine"), ("ScissorsEngineTest", "addEngineDamage"),
-			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion") })
+			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion"),
+			("BreakPlatformTest", "setBreak") })
 			Act(scene.findGameObject(name), action);
 		for (int i = 0; i < 610; i++)
 			Loop.Frame();
@@ -168,6 +169,15 @@ public class PlatformJobsTests
 		Assert.Equal(app.Em8000.Action.Em8000ActionStatus.DebugModeType.Climb,
 			scene.findGameObject("Em8000").getComponent<app.Em3000.Em3000ActionController>().Em8000ActionStatus.DebugMode);
 		Assert.All((via.vec3?[])Field(scene, "NullHistoryTest", "History"), p => Assert.True(p.HasValue));
+		var em = scene.findGameObject("Em8000");
+		Assert.Same(app.Collision.CollisionSystem.Filter.TerrainCheckBoss, em.getComponent<via.physics.CharacterController>().FilterInfo);
+		var scissors = em.getComponent<EquipManager>().equipWeaponRight;
+		Assert.True(scissors.weaponID == WeaponID.Scissors && scissors.GameObject.Transform.Parent == em.Transform);
+		Assert.Equal(via.motion.WrapMode.Repeat, scissors.GameObject.getComponent<via.motion.Motion>().getLayer(0).WrapMode);
+		Assert.InRange(scene.findGameObject("NavigationAITest").Transform.Position.z, 3f, 4f);
+		Assert.False(scene.findGameObject("BrokenFloor").getComponent<via.physics.Colliders>().Enabled);
+		Assert.True(scene.findGameObject("EffectorBreak").getComponent<via.navigation.AIMapEffector>().Enabled);
+		Assert.False(scene.findGameObject("EffectorUnBreak").getComponent<via.navigation.AIMapEffector>().Enabled);
 		Assert.Empty(Loop.Faults);
 	}
 
@@ -182,6 +192,26 @@ public class PlatformJobsTests
 
 		var player = via.SceneManager.MainScene.findGameObject("Pl0000");
 		Assert.Equal(0.6f, (float)Field(player.getComponent<PlayerMovement>(), "ExternalWalkSpeedRate"), 3);
+	}
+
+	/// <summary>Job 50: test/'s VR headset tests (tests/scenes/prototypes-vr.txt, in the title's folder) on a PlayStation 4
+	/// whose title starts VR mode (vr-input.txt, as job 43's test): the title opens again in VR, and there the tracking
+	/// turns the camera root by the headset's pose (at rest) and its world turn (90°), the parameter controller sets the
+	/// eyes' FOV and the remover turns off the camera sample beside them.</summary>
+	[Fact]
+	public void HeadsetTestsActOnTheirCamerasInVrMode()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
+		StartTests.Run(Environment.GetEnvironmentVariable("STANDIN_SAVES"), "700", "newgame.txt");
+		Assert.Equal(0, start.Program.Main(new[] { "1700", Scene("vr-input.txt"), Scene("prototypes-vr.txt") }));
+
+		var scene = via.SceneManager.MainScene;
+		var root = scene.findGameObject("CameraRoot");
+		Assert.Equal(0.7071f, root.Transform.Rotation.y, 3);
+		Assert.Equal(87.5f, scene.findGameObject("EyeR").getComponent<via.Camera>().FOV);
+		Assert.False(root.getComponent<CameraControlSample>().Enabled);
 	}
 
 	static bool Flag(via.Scene scene, string obj, string name) =>

@@ -1,5 +1,6 @@
 // Engine stand-in for the VR headset (via.hid.hmd.Morpheus and the headset tracker of
-// via.hid.VrTracker): one headset, always there. A request to start VR mode starts it at the end of
+// via.hid.VrTracker): one headset, always there and connected (Input.cs answers its Connecting); a tracked pose is
+// at rest (at its origin, unturned) unless set. A request to start VR mode starts it at the end of
 // the next frame, a request to stop stops it, each told to Morpheus.OnVrModeStatusChanged; the
 // headset is worn while VR mode runs; its tracker, and the pad's, can start while VR mode runs, are Tracking while started and stop
 // with VR mode. The headset is handed to another of the platform's users (STANDIN_USERS, see Users.cs) by the
@@ -53,6 +54,7 @@ namespace StandIn
 			const string t = "via.hid.VrTracker::";
 			Dispatcher.On(t + "get_StartableHMD", (self, a) => status == Morpheus.VrModeStatus.Started && !tracking);
 			Dispatcher.On(t + "checkStartedHMD", (self, a) => tracking);
+			Dispatcher.On("via.hid.VrTrackerPose::get_Orientation", (self, a) => Dispatcher.Get(self, "via.hid.VrTrackerPose::Orientation", new Quaternion(0, 0, 0, 1)));
 			Dispatcher.On(t + "get_ResultDataHMD", (self, a) => headsetResult);
 			Dispatcher.On(t + "getResultDataDualshock4", (self, a) => padResult);
 			Dispatcher.On("via.hid.VrTrackerResultData::get_TrackerStatus", (self, a) =>

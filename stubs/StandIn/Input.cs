@@ -126,7 +126,7 @@ namespace StandIn
 			Dispatcher.On(kd + "isRelease", (self, a) => keysReleased.Contains(a[0].ToString()));
 			Dispatcher.On(kd + "isChange", (self, a) => Held(a) == 1 || keysReleased.Contains(a[0].ToString()));
 			Dispatcher.On(kd + "isRepeat", (self, a) => Held(a) > 0 && Repeat(Held(a)));
-			Dispatcher.On("via.hid.NativeDeviceBase::get_Connecting", (self, a) => self == pad || self == keyboard);
+			Dispatcher.On("via.hid.NativeDeviceBase::get_Connecting", (self, a) => self == pad || self == keyboard || self is via.hid.hmd.MorpheusDevice);
 			Dispatcher.On("via.hid.GamePadDevice::setMotorPower", (self, a) => Motor((GamePadMotor)a[0], (float)a[1]));
 		}
 

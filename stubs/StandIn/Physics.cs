@@ -9,7 +9,8 @@
 // overlap, and onSeparate the frame they part (sphere, box and capsule shapes). Before them the rigid
 // bodies move (Havok.cs), whose ray casts (via.havok.System.castRay) meet their objects' colliders. A
 // CharacterController is on Ground when another object's collider lies under its object's position
-// (no deeper than a skin, Grounded).
+// (no deeper than a skin, Grounded). overwriteFilterInfo makes a filter a CharacterController's FilterInfo, and
+// restoreFilterInfo gives back the one it had before.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -463,6 +464,15 @@ namespace StandIn
 				return null;
 			});
 			Dispatcher.On("via.physics.CharacterController::get_Ground", (self, a) => ((CharacterController)self).GameObject != null && Grounded((CharacterController)self));
+			const string cc = "via.physics.CharacterController::";
+			Dispatcher.On(cc + "overwriteFilterInfo", (self, a) =>
+			{
+				if (!Dispatcher.Kept(self, cc + "Overwritten", out _))
+					Dispatcher.Keep(self, cc + "Overwritten", ((CharacterController)self).FilterInfo);
+				Dispatcher.Keep(self, cc + "FilterInfo", a[0]);
+				return null;
+			});
+			Dispatcher.On(cc + "restoreFilterInfo", (self, a) => Dispatcher.Kept(self, cc + "Overwritten", out object was) ? ((CharacterController)self).FilterInfo = (FilterInfo)was : null);
 			Dispatcher.On("via.physics.CollidableBase::get_Enabled", (self, a) => Dispatcher.Get(self, "via.physics.CollidableBase::Enabled", true));
 
 			const string co = "via.physics.Collidable::";

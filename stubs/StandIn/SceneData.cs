@@ -27,7 +27,7 @@
 // converted to the field's
 // type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's or GameObject's object name (in
 // the same scene or prefab, else one already placed), or a list or array of those, comma-separated; "new" gives an object of the
-// field's class with its defaults (a user data asset in its plainest form). A read-only property of a
+// field's class with its defaults (a user data asset in its plainest form; an array: an empty one). A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
 // A FIELD that a via native class sets by a setFIELD method (an effect provider's ResourcesCount) is set through it.
 using System;
@@ -276,6 +276,8 @@ namespace StandIn
 			}
 			if (type == typeof(GameObject))
 				return made.TryGetValue(text, out var obj) ? obj : World.MainScene.findGameObject(text);
+			if (text == "new" && type.IsArray)
+				return Array.CreateInstance(type.GetElementType(), 0);
 			if (text == "new" && !type.IsValueType)
 				return Activator.CreateInstance(type, true);
 			if (text.StartsWith("new:"))
