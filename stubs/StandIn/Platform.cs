@@ -1,5 +1,5 @@
 // Engine stand-in for the platform the game runs on: via.Application's operating system, packaged
-// flag and start arguments, the renderer's display modes and SkuService's variables. A setting of
+// flag and start arguments, the renderer's display modes, SystemService's language and SkuService's variables. A setting of
 // the stand-in names them, in environment variables:
 //   STANDIN_PLATFORM  the operating system's description (e.g. "Windows 10", "PlayStation 4");
 //                     unset, the host's
@@ -7,6 +7,7 @@
 //                     "/App/Region:NAME"; unset, a build that is not packaged, with no arguments
 //   STANDIN_SKU       the SKU's switches, "HASH=VALUE" each (the hash the game reads it by),
 //                     separated by spaces or commas; unset, none (false, 0)
+//   STANDIN_LANGUAGE  the system's language, a via.Language name; unset, the default (Japanese)
 //   STANDIN_DISPLAY   the display modes, "WIDTHxHEIGHT RATE" each, separated by commas; unset, the
 //                     one mode 1920x1080 at the frame loop's rate
 using System;
@@ -53,6 +54,7 @@ namespace StandIn
 			const string renderer = "via.render.Renderer::";
 			Dispatcher.On(renderer + "getDisplayModeCount", (self, a) => (uint)DisplayModes().Length);
 			Dispatcher.On(renderer + "getDisplayMode", (self, a) => DisplayModes()[(int)a[0]]);
+			Dispatcher.On("via.SystemService::get_Language", (self, a) => Enum.TryParse(Setting("STANDIN_LANGUAGE"), out via.Language l) ? l : default);
 			const string sku = "via.SkuService::";
 			Dispatcher.On(sku + "getVariableByBool", (self, a) => Sku((uint)a[0]) is string v && (bool.TryParse(v, out bool b) ? b : v != "0"));
 			Dispatcher.On(sku + "getVariableByInt", (self, a) => int.TryParse(Sku((uint)a[0]), out int i) ? i : 0);
