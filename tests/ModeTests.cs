@@ -78,7 +78,7 @@ public class ModeTests
 
 	/// <summary>Job 46: on a PC, the title's Special Feature (tests/scenes/store-input.txt): the store prompt left with
 	/// No opens nothing, with Yes the platform store opens on the game's page and answers unpaid; the online
-	/// service's row turned on shows On and its notice.</summary>
+	/// service's row turned on shows On and its notice. Extra Game's DLC row, the DLC not owned, opens nothing.</summary>
 	[Fact]
 	public void SpecialFeatureOpensTheStoreWhichAnswersUnpaidAndTurnsTheOnlineServiceOn()
 	{
@@ -87,12 +87,15 @@ public class ModeTests
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Windows 10");
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		StartTests.Run(saves, "700", "newgame.txt");
-		string seen = StartTests.Run(saves, "1300", "scenes/store-input.txt");
+		string seen = StartTests.Run(saves, "1800", "scenes/store-input.txt");
 
 		Assert.Contains("gui Text: Cutin_Store_PC", seen);
 		Assert.Single(seen.Split('\n'), l => l.Contains("store: overlay for app 258620 closed unpaid"));
 		Assert.Contains("Menu_Renet_Pop_Yes", seen);
 		Assert.Contains("Option_Com_On (c_option/c_selection/renet/SimpleList_RE/SelectItem_RE1/renet/m_value on GUI_option)", seen);
+		string dlc = FlowTests.InOrder(seen, "Menu_Title_ExtraGame (c_option/m_title on GUI_option)", "gui select: c_option/item_scroll item 2", "Menu_BONUS_Dlc_Desc");
+		Assert.DoesNotContain("gui open", dlc);
+		Assert.DoesNotContain("folder:", dlc);
 	}
 
 	/// <summary>Job 41: the title's Extra Game, Birthday (tests/scenes/birthday-input.txt), with the mode's scene

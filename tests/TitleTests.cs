@@ -44,22 +44,24 @@ public class TitleTests
 		FlowTests.InOrder(quit, "Menu_Title_Quit (c_menu/scrollList/item6/m_name on TitleSubMenu)", "gui select: c_menu/scrollList item 6", "exit: 0");
 	}
 
-	/// <summary>Job 5, the options from the title at two boots: a Controls setting changed (03 to 06) is applied and
-	/// saved with the system data, and the next boot shows it; Default (its prompt first left with No) restores it,
-	/// which is saved again.</summary>
+	/// <summary>Job 5, the options from the title at two boots: a setting of each category changed (Controls 03 to 06,
+	/// Display On to Off, Audio 10 to 00, the caption language Japanese to English; the voice row, which the title
+	/// cannot change, left as it is) is applied and saved with the system data, and the next boot shows them; Default
+	/// (its prompt first left with No) restores them all, which is saved again.</summary>
 	[Fact]
 	public void OptionsChangeApplyAreSavedAndTheirDefaultsRestore()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		StartTests.Run(saves, "700", Path.Combine(AppContext.BaseDirectory, "newgame.txt"));
-		string changed = StartTests.Run(saves, "1400", Scene("title-option.txt"));
+		string changed = StartTests.Run(saves, "1800", Scene("title-option.txt"));
 		string restored = StartTests.Run(saves, "1800", Scene("title-default.txt"));
 		Directory.Delete(saves, true);
 
-		FlowTests.InOrder(changed, "Option_Com_03 (c_option/ScrollList/item3/list_text/m_value on GUI_option)", "gui select: c_option/ScrollList item 3",
-			"Option_Com_06 (c_option/ScrollList/item3/list_text/m_value on GUI_option)", "save: slot -1");
-		FlowTests.InOrder(restored, "load: slot -1", "Option_Com_06 (c_option/ScrollList/item3/list_text/m_value on GUI_option)",
+		static string V(string value, int row) => $"{value} (c_option/ScrollList/item{row}/list_text/m_value on GUI_option)";
+		FlowTests.InOrder(changed, V("Option_Com_03", 3), "gui select: c_option/ScrollList item 3", V("Option_Com_06", 3), V("Option_Com_Off", 0),
+			V("Option_Com_Num_00", 0), "Cannot_Choice_Desc_01", V("Kitchen_Language_06", 1), "save: slot -1");
+		FlowTests.InOrder(restored, "load: slot -1", V("Option_Com_06", 3), V("Option_Com_Off", 0), V("Option_Com_Num_00", 0), V("Kitchen_Language_06", 1),
 			"Option_Title_Default_Confirm", "gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu",
-			"gui select: c_option/item_scroll item 0", "Option_Com_03 (c_option/ScrollList/item3/list_text/m_value on GUI_option)", "save: slot -1");
+			V("Kitchen_Language_05", 1), V("Option_Com_Num_10", 0), V("Option_Com_On", 0), "gui select: c_option/item_scroll item 0", V("Option_Com_03", 3), "save: slot -1");
 	}
 }
