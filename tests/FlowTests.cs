@@ -70,14 +70,15 @@ public class FlowTests
 	}
 
 	/// <summary>Job 1: a new game goes into Chapter0, whose state machine jumps to Chapter 4 (fsm/ChapterJump); its last
-	/// flow's end clears the game, which (its rewards confirmed from the pad) saves the system data and returns to the title.</summary>
+	/// flow's end clears the game, which (its rewards, the Hard difficulty's first, confirmed from the pad) saves the system data and returns to the title.</summary>
 	[Fact]
 	public void ANewGameJumpsToAChapterWhoseClearReturnsToTheTitle()
 	{
 		string seen = Run("2500", "clear-input.txt", "c00jump.txt", "c04clear.txt");
 
 		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "folder: deactivate Chapter/Chapter0",
-			"folder: activate Chapter/Chapter4", "save: slot -1", "folder: deactivate Chapter/Chapter4", "folder: activate MainMenu");
+			"folder: activate Chapter/Chapter4", "Cutin_Result_06 (c_cutin/cutin2/m_text on CutinMenu)", "gui close: CutinMenu",
+			"gui open: CutinMenu", "gui close: CutinMenu", "save: slot -1", "folder: deactivate Chapter/Chapter4", "folder: activate MainMenu");
 		Assert.Contains("gui open: TitleScreen", after);
 	}
 

@@ -101,7 +101,7 @@ public class ModeTests
 	/// <summary>Job 41: the title's Extra Game, Birthday (tests/scenes/birthday-input.txt), with the mode's scene
 	/// tests/scenes/birthday.txt: its title (a second Decide during its fade is let go), the stage select; stage 1
 	/// starts when the player stands on its start line (the timer runs, the music takes its StartGame state: the id
-	/// of bgm_StartGame), the gourmet eats two dishes until the satiety goal is met (game clear, results); back to the
+	/// of bgm_StartGame), the gourmet eats two dishes, the satiety gauge filling to 10 and to its goal (game clear, results); back to the
 	/// select, stage 2 has no time: time-up, results.</summary>
 	[Fact]
 	public void BirthdayStagesStartAtTheLineAndEndInClearOrTimeUp()
@@ -114,7 +114,7 @@ public class ModeTests
 		int at = 0;
 		foreach (string line in new[] { "folder: activate BirthdayMaster\n", "gui open: BirthdayTitle", "gui open: BirthdaySelect",
 			"folder: activate BirthdayMaster/Stage/Stage1\n", "gui open: BirthdayGameStart", "sound trigger: 2404956346", "gui Text: 00:59 (/main/time/m_time",
-			"gui open: BirthdayGameEnd", "gui open: BirthdayResult", "gui open: BirthdayTitle", "folder: activate BirthdayMaster/Stage/Stage2\n",
+			"gui Panel frame: 10 (/main on SatietylevelGage)", "gui open: BirthdayGameEnd", "gui Panel frame: 100 (/main on SatietylevelGage)", "gui open: BirthdayResult", "gui open: BirthdayTitle", "folder: activate BirthdayMaster/Stage/Stage2\n",
 			"gui open: BirthdayTimeup", "gui open: BirthdayResult" })
 		{
 			at = seen.IndexOf(line, at);
