@@ -111,8 +111,8 @@ public class StartTests
 
 	/// <summary>Job 2, a first boot whose player answers "No" to the prompt to create save data
 	/// (tests/scenes/firstboot-nosave.txt): the game tells it goes on without it and writes nothing then; the
-	/// first-run screens run in turn, their settings moved, and the difficulty one step down goes into Chapter0 with
-	/// the changed settings saved.</summary>
+	/// first-run screens run in turn, their settings moved (Cancel on the screen area steps back to the brightness),
+	/// and the difficulty one step down goes into Chapter0 with the changed settings saved.</summary>
 	[Fact]
 	public void AFirstBootGoesOnWithoutSaveDataThroughTheFirstRunScreens()
 	{
@@ -124,7 +124,7 @@ public class StartTests
 			"Saveload_S_16", "gui close: CutinMenu");
 		Assert.DoesNotContain("save:", unsaved.Substring(0, unsaved.IndexOf("gui open: DifficultySelectGUI")));
 		FlowTests.InOrder(unsaved, "gui open: FirstLanguageGUI", "gui open: AdjustBrightnessGUI", "gui open: ScreenAreaAdjustGUI",
-			"gui open: FirstReNetMenu", "gui open: FirstSettingMenu", "gui open: DifficultySelectGUI", "gui select: main/SimpleList1 item 2",
+			"gui open: AdjustBrightnessGUI", "gui open: ScreenAreaAdjustGUI", "gui open: FirstReNetMenu", "gui open: FirstSettingMenu", "gui open: DifficultySelectGUI", "gui select: main/SimpleList1 item 2",
 			"save: slot -1", "folder: activate Chapter/Chapter0");
 	}
 
