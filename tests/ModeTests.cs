@@ -48,25 +48,37 @@ public class ModeTests
 
 	/// <summary>Job 48: the region the stand-in's setting gives (a packaged build's /App/Region:NAME) picks the boot
 	/// logos: an extra region (German, played as Europe) the other regions' slides, a name the game does not know
-	/// is passed over and the build stays Japan's.</summary>
+	/// is passed over and the build stays Japan's. The system's language (German) is the first boot's caption language;
+	/// the SKU's leg-cut switch on, the player makes its severed leg (tests/scenes/legcut.txt), off, it makes none.</summary>
 	[Fact]
 	public void RegionSettingPicksTheBootLogos()
 	{
 		if (Isolated.Elsewhere())
 			return;
 		Environment.SetEnvironmentVariable("STANDIN_REGION", "German");
-		string german = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "200");
+		Environment.SetEnvironmentVariable("STANDIN_LANGUAGE", "German");
+		string german = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "700", "newgame.txt");
+		Environment.SetEnvironmentVariable("STANDIN_LANGUAGE", null);
 		Environment.SetEnvironmentVariable("STANDIN_REGION", "Mars");
 		string unknown = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "200");
 
 		Assert.Contains("gui slide in: 1/1 on LogoSlide", german);
 		Assert.DoesNotContain("LogoSlideJP", german);
 		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", unknown);
+		Assert.Contains("Kitchen_Language_09 (main/SimpleList/item1/list_text/m_value on FirstLanguageGUI)", german);
+		Assert.DoesNotContain("Kitchen_Language_09", unknown);
+		foreach (string cut in new[] { "4268729738=false", "4268729738=true" })
+		{
+			Environment.SetEnvironmentVariable("STANDIN_SKU", cut);
+			SceneData.Load(Scene("legcut.txt"));
+			Loop.Frame();
+			Assert.Equal(cut.EndsWith("true"), via.SceneManager.MainScene.findGameObject("LegCut") != null);
+		}
 	}
 
 	/// <summary>Job 46: on a PC, the title's Special Feature (tests/scenes/store-input.txt): the store prompt left with
 	/// No opens nothing, with Yes the platform store opens on the game's page and answers unpaid; the online
-	/// service's row turned on shows On and its notice.</summary>
+	/// service's row turned on shows On and its notice. Extra Game's DLC row, the DLC not owned, opens nothing.</summary>
 	[Fact]
 	public void SpecialFeatureOpensTheStoreWhichAnswersUnpaidAndTurnsTheOnlineServiceOn()
 	{
@@ -75,18 +87,21 @@ public class ModeTests
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Windows 10");
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		StartTests.Run(saves, "700", "newgame.txt");
-		string seen = StartTests.Run(saves, "1300", "scenes/store-input.txt");
+		string seen = StartTests.Run(saves, "1800", "scenes/store-input.txt");
 
 		Assert.Contains("gui Text: Cutin_Store_PC", seen);
 		Assert.Single(seen.Split('\n'), l => l.Contains("store: overlay for app 258620 closed unpaid"));
 		Assert.Contains("Menu_Renet_Pop_Yes", seen);
 		Assert.Contains("Option_Com_On (c_option/c_selection/renet/SimpleList_RE/SelectItem_RE1/renet/m_value on GUI_option)", seen);
+		string dlc = FlowTests.InOrder(seen, "Menu_Title_ExtraGame (c_option/m_title on GUI_option)", "gui select: c_option/item_scroll item 2", "Menu_BONUS_Dlc_Desc");
+		Assert.DoesNotContain("gui open", dlc);
+		Assert.DoesNotContain("folder:", dlc);
 	}
 
 	/// <summary>Job 41: the title's Extra Game, Birthday (tests/scenes/birthday-input.txt), with the mode's scene
 	/// tests/scenes/birthday.txt: its title (a second Decide during its fade is let go), the stage select; stage 1
 	/// starts when the player stands on its start line (the timer runs, the music takes its StartGame state: the id
-	/// of bgm_StartGame), the gourmet eats two dishes until the satiety goal is met (game clear, results); back to the
+	/// of bgm_StartGame), the gourmet eats two dishes, the satiety gauge filling to 10 and to its goal (game clear, results); back to the
 	/// select, stage 2 has no time: time-up, results.</summary>
 	[Fact]
 	public void BirthdayStagesStartAtTheLineAndEndInClearOrTimeUp()
@@ -99,7 +114,7 @@ public class ModeTests
 		int at = 0;
 		foreach (string line in new[] { "folder: activate BirthdayMaster\n", "gui open: BirthdayTitle", "gui open: BirthdaySelect",
 			"folder: activate BirthdayMaster/Stage/Stage1\n", "gui open: BirthdayGameStart", "sound trigger: 2404956346", "gui Text: 00:59 (/main/time/m_time",
-			"gui open: BirthdayGameEnd", "gui open: BirthdayResult", "gui open: BirthdayTitle", "folder: activate BirthdayMaster/Stage/Stage2\n",
+			"gui Panel frame: 10 (/main on SatietylevelGage)", "gui open: BirthdayGameEnd", "gui Panel frame: 100 (/main on SatietylevelGage)", "gui open: BirthdayResult", "gui open: BirthdayTitle", "folder: activate BirthdayMaster/Stage/Stage2\n",
 			"gui open: BirthdayTimeup", "gui open: BirthdayResult" })
 		{
 			at = seen.IndexOf(line, at);
