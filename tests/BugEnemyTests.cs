@@ -175,21 +175,25 @@ public class BugEnemyTests
 	}
 
 	/// <summary>Job 73: Em5570, its think state set by its own fsm action, builds its orbiting bugs from the follow
-	/// prefabs and idles with no target; a hit makes the player its target and plays its damage, a lethal one kills
-	/// it, a hit on the dead one takes nothing.</summary>
+	/// prefabs and idles with no target while the player is far (it seeks none: its target comes from its strikes);
+	/// near, its attack collider strikes the player, which becomes its target, and it attacks; a hit plays its
+	/// damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em5570()
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var em = Foe.Place("em5570.txt");
+		var em = Foe.Place("em5570.txt", "foes-struck.txt");
 		var think = em.getComponent<Em5570Think>();
 		Foe.Run(60, 30);
 		Assert.Equal(9, SceneManager.MainScene.findComponents<Em5570FollowBug>().Length);
 		Assert.Null(think.Target);
 		Assert.Equal("Idle", Foe.Action(em));
-		Foe.HitKillHitDead(em, () => em.getComponent<Em5570Status>().IsDead);
+		Foe.Run(5, 0.5f);
 		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("Attack/Action Attack", $"{Foe.Goals(think)} {Foe.Action(em)}");
+		Foe.Run(60, 30);
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5570Status>().IsDead);
 		Assert.Equal("Dead/ActionWithStick", Foe.Goals(think));
 	}
 }
