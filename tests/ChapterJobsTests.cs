@@ -25,7 +25,7 @@ public class ChapterJobsTests
 	/// <summary>Job 17: AddItem loads the items' resources and adds two (the unknown one is refused), the inventory
 	/// shows their two icons; once the recipe is released, the first item's menu combines it with the second
 	/// (the result's resource loaded for it) into one item, and the item box the chapter opens lists that one
-	/// after the box's own entry.</summary>
+	/// after the box's own entry, its first-time tutorial shown.</summary>
 	[Fact]
 	public void ItemsAreAddedShownCombinedAndMovedToTheItemBox()
 	{
@@ -42,6 +42,7 @@ public class ChapterJobsTests
 		string box = seen.Substring(seen.IndexOf("gui Panel: ITEMBOX (main/mode on InventoryMenu)"));
 		Assert.Contains("gui Text: 1 (main/mode/w_itembox/c_itemlist/item1/m_num on InventoryMenu)", box);
 		Assert.DoesNotContain("gui Text: 1 (main/mode/w_itembox/c_itemlist/item2/m_num on InventoryMenu)", box);
+		Assert.Contains("gui Text: 2b90b7f7-e1c2-d207-babf-50d69e1e337b (c_keyhelp/keyhelp/keyhelp_mes/m_name on TutorialGUI)", box);
 	}
 
 	/// <summary>Job 20: each file the chapter shows opens with its title and text and closes on Cancel, one without a
@@ -62,7 +63,7 @@ public class ChapterJobsTests
 
 	/// <summary>Job 18: before any recipe is released the sub-menu has no recipe tab (R1 from the map stays); the
 	/// released recipe shows (DispReleaseCombineRecipe) until Decide; then the sub-menu opens on its layout with
-	/// the recipe tab, which lists the recipe, and Cancel closes it.</summary>
+	/// the recipe tab, which lists the recipe (the one not released blank), and Cancel closes it.</summary>
 	[Fact]
 	public void AReleasedRecipeUnlocksItsTabAndShowsInTheDictionary()
 	{
@@ -74,6 +75,7 @@ public class ChapterJobsTests
 		string tab = release.Substring(release.IndexOf("gui Panel: DEFAULT (/main/type1 on MultiSubMenu)"));
 		Assert.Contains("gui Panel: SELECT (/main/type1/navi/tab2 on MultiSubMenu)", tab);
 		Assert.Contains("(/c_dictionary/scrolllist/item0/m_item0 on PharmacyDictionary)", tab);
+		Assert.Contains("gui Text:  (/c_dictionary/scrolllist/item1/m_item0 on PharmacyDictionary)", tab);
 		Assert.Contains("gui close: MultiSubMenu", tab);
 	}
 
