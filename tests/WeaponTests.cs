@@ -16,8 +16,9 @@ public class WeaponTests
 	/// <summary>Job 14 (tests/scenes/weapon-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot and
 	/// takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and takes it out.
 	/// Reload with a full magazine does nothing; L2 aims, R2 fires its two rounds, R2 on the empty magazine reloads it
-	/// with the one round in the inventory, and at the reload's end the gun is held half-aimed (Gun.SemiAim). The weapon
-	/// panel (WeaponInfoGUI) shows the loaded rounds and their drop.</summary>
+	/// with the one round in the inventory; at the reload's end the gun is held half-aimed, L2 still held raises it and
+	/// its release lowers it to half-aim (Gun.SemiAimIdle). The weapon panel (WeaponInfoGUI) shows the loaded rounds and
+	/// their drop.</summary>
 	[Fact]
 	public void TheQuickSlotEquipsTheHandgunThatAimsFiresAndReloads()
 	{
