@@ -19,8 +19,8 @@ public class CombatTests
 
 	/// <summary>Job 15 (tests/scenes/combat-input.txt, combat.txt): in Chapter0 the player takes up the handgun, aims at
 	/// the Em3000 ahead (health 80) and fires one round a press (R2 held 3 frames): the bullet's attack request set meets
-	/// the enemy's damage collider, its health drops by the round's damage (40) and its damage reaction plays; the second
-	/// round kills it (its dead action and motion). R2 on the empty magazine reloads; the round then fired hits the dead
+	/// the enemy's damage collider, its health drops by the round's damage (40) and its damage reaction plays (its motion); the
+	/// second round kills it (its dead action and motion). R2 on the empty magazine reloads; the round then fired hits the dead
 	/// one harmlessly: its health stays 0 and its dead action is not started again (its dead motion stays at its end).</summary>
 	[Fact]
 	public void TheHandgunsBulletHurtsAnEnemy()
@@ -31,13 +31,13 @@ public class CombatTests
 		var em = Find("Em3000");
 		var damage = em.getComponent<DamageController>();
 		var gun = Find("Pl0000").getComponent<EquipManager>().equipWeaponRight as WeaponGun;
+		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
 		int hits = 0;
 		em.getComponent<app.Collision.HitController>().SumupDamageHandler += (h, info, max) => hits++;
-		Assert.True(damage.health == 40 && gun.loadNum == 1 && Foe.Action(em) == "Damage", damage.health + " " + gun.loadNum);
+		Assert.True(damage.health == 40 && gun.loadNum == 1 && Foe.Action(em) == "Damage" && layer.MotionID == 2, damage.health + " " + gun.loadNum);
 		Loop.Run(30);
 		Assert.True(damage.health == 0 && hits == 1 && Foe.Action(em) == "Dead", damage.health + " " + hits);
 		Loop.Run(150);
-		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
 		Assert.True(hits == 2 && gun.loadNum == 0 && gun.bulletStackNum == 0 && damage.health == 0, hits + " " + gun.loadNum);
 		Assert.True(Foe.Action(em) == "Dead" && layer.MotionID == 1 && layer.Frame == 60, Foe.Action(em) + " " + layer.Frame);
 		Assert.Equal("Handgun", gun.GameObject.Name);
