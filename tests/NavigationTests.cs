@@ -13,9 +13,9 @@ public class NavigationTests
 	/// <summary>Em3000B (its third chapter's second battle, tests/scenes/em3000.txt) wanders the map of
 	/// tests/scenes/em3000-wander.txt while the player is far: its wander goal walks to the nearest node before it (1),
 	/// then on to a node linked to it (2 or 4), then to 3, never straight back, each reached within its agent's radius.
-	/// Its walk motion and root motion are engine data no scene gives (the motion stand-in hands no root motion), so the
-	/// test steps it by its navigation's direction, 1.5 m/s. With the player 3 m before it, its battle goal follows the
-	/// player, the navigation leading towards it.</summary>
+	/// It walks by itself: its Walk action plays its WalkNormal group's motion, whose root motion (1.5 m/s) moves it
+	/// and the action turns it along its navigation's direction. With the player 3 m before it, its battle goal follows
+	/// the player, the navigation leading towards it.</summary>
 	[Fact]
 	public void Em3000WandersBetweenNodesUntilThePlayerComesNear()
 	{
@@ -38,7 +38,6 @@ public class NavigationTests
 			}
 			Assert.Equal("UnDiscovery/Wander/MoveToTarget", Foe.Goals(think));
 			Assert.Equal("Walk", Foe.Action(em));
-			em.Transform.Position = em.Transform.Position + think.navigation.directionVector * (1.5f / 60);
 			Foe.Run(1);
 		}
 		Assert.Equal(1u, nodes[0]);

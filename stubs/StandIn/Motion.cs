@@ -22,8 +22,10 @@
 // node (weight 1), whose getSequenceTracks fills a Tracks object of the track's class with its fields.
 // Each frame, after the behaviours' update and the state machines (Loop.cs), the motions update: the
 // changed layers' transitions, then every running Motion applies its root motion: its RootApplyEvent gets the
-// root's move and turn of the frame (the scene data gives no root motion, so none), and its registered
-// expression functions get AfterUpdate.
+// root's move and turn of the frame, and its registered expression functions get AfterUpdate. A motion's root
+// movement is engine data: a `++ Root X,Y,Z` line of its item, metres a second in the object's own space; the move of
+// the frame is that of layer 0's motion (none at its end), rotated by the object's rotation and scaled by the frame's
+// time and the layer's Speed; no turn.
 using System.Collections.Generic;
 using System.Linq;
 using via;
@@ -42,6 +44,7 @@ namespace StandIn
 
 		static readonly Dictionary<object, List<MotionInfo>> motions = new Dictionary<object, List<MotionInfo>>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, List<string>> tags = new Dictionary<object, List<string>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, List<vec3>> roots = new Dictionary<object, List<vec3>>(ReferenceEqualityComparer.Instance);
 
 		static List<T> ListOf<T>(Dictionary<object, List<T>> table, object key)
 		{
@@ -243,7 +246,7 @@ namespace StandIn
 		}
 
 		/// <summary>The frame's motion update: the layers changed since the last one get their TransitionEvent, then every
-		/// running Motion's root motion of the frame (none without root motion data) goes to its RootApplyEvent.</summary>
+		/// running Motion's root motion of the frame (layer 0's motion's Root, none without it) goes to its RootApplyEvent.</summary>
 		internal static void Frame()
 		{
 			List<(object, uint)> due;
@@ -260,7 +263,11 @@ namespace StandIn
 			}
 			foreach (var motion in World.Objects.SelectMany(World.Running).OfType<Motion>().ToList())
 			{
-				Dispatcher.Get<void__via_vec3__via_Quaternion_>(motion, "via.motion.Motion::RootApplyEvent", null)?.Invoke(new vec3(0f, 0f, 0f), Quaternion.Identity);
+				var layer = Get(layers, motion, 0);
+				var info = layer == null || AtEnd(layer) ? null : InfoOf(layer);
+				var move = info == null ? new vec3(0f, 0f, 0f) : ListOf(roots, info).FirstOrDefault();
+				move = motion.GameObject.Transform.Rotation * move * (Clock.Step * Dispatcher.Get(layer, "via.motion.TreeLayer::Speed", 1f));
+				Dispatcher.Get<void__via_vec3__via_Quaternion_>(motion, "via.motion.Motion::RootApplyEvent", null)?.Invoke(move, Quaternion.Identity);
 				foreach (var function in ListOf(expressions, motion).ToList())
 					function?.Invoke(motion.GameObject, ExpressionUpdate.AfterUpdate);
 			}
@@ -346,6 +353,7 @@ namespace StandIn
 			Dispatcher.On(mf + "getMotionInfoByID", (self, a) => Fill(Find(((via.Component)self).GameObject?.getComponent<Motion>(), (uint)a[0], (uint)a[a.Length - 2]), (MotionInfo)a[a.Length - 1]));
 			const string mi = "via.motion.MotionInfo::";
 			Dispatcher.On(mi + "get_Tags", (self, a) => ListOf(tags, self));
+			Dispatcher.On(mi + "get_Root", (self, a) => ListOf(roots, self));
 			Dispatcher.On(mi + "get_TagHash", (self, a) => Dispatcher.Get(self, mi + "TagHash", ListOf(tags, self).Select(t => via.str.makeHash(t)).FirstOrDefault()));
 			Dispatcher.On(mi + "get_MotionType", (self, a) => Dispatcher.Get(self, mi + "MotionType", MotionType.Motion));
 
