@@ -34,10 +34,11 @@ public class EnemyFamiliesCTests
 		return string.Join("/", names);
 	}
 
-	/// <summary>Job 83: Em9200's fsm think action orders its event action; its think's order goal plays the action's
-	/// motion on it, whose BackDoorOpen tag jacks the back door into its open state at the NPC's frame; the motion's
-	/// end (its NpcToBackDoor tag) ends the event and the fsm action, the door staying open until the player is in
-	/// the kitchen.</summary>
+	/// <summary>Job 83: Em9200's fsm think action orders its event action; its think's order goal, its approach target
+	/// near (the NPC itself), plays the action's motion on it at once, whose BackDoorOpen tag jacks the back door into its
+	/// open state at the NPC's frame and whose root motion walks it ahead (1 m/s, after the blend onto its start spot);
+	/// the motion's end (its NpcToBackDoor tag) ends the event and the fsm action, the door staying open until the
+	/// player is in the kitchen.</summary>
 	[Fact]
 	public void Em9200()
 	{
@@ -45,13 +46,15 @@ public class EnemyFamiliesCTests
 			return;
 		var em = Foe.Place("em9200.txt");
 		var flow = Find("Em9200Flow").getComponent<via.fsm.Fsm>();
-		Foe.Run(5);
+		Foe.Run(6);
 		Assert.Equal("OrderAction/GameEventActionExecute", Goals(em));
 		Assert.Equal("920:2:True", Layer("Em9200"));
 		Assert.Equal("921:1:True", Layer("BackDoor"));
 		Foe.Run(120);
 		Assert.Equal("Done RootGoal", $"{flow.getCurrentState()} {Goals(em)}");
 		Assert.Equal("920:120:False", Layer("Em9200"));
+		Assert.Equal(0f, em.Transform.Position.x);
+		Assert.InRange(em.Transform.Position.z, 1.5f, 2f);
 		Assert.Equal("921:60:True", Layer("BackDoor"));
 		via.userdata.GlobalUserData.VariablesHub.findVariable("Pl_IntoKitchen").Bool = true;
 		Foe.Run(2);
@@ -59,9 +62,10 @@ public class EnemyFamiliesCTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 85 (Em6200): its fsm think action orders its looping event action without waiting; at the loop's
-	/// End tag the order's goal ends as a continuing action, the motion looping on past its 90 frames, held by its
-	/// jack, until the fsm's ActionEnd clears it.</summary>
+	/// <summary>Job 85 (Em6200): its fsm think action orders its looping event action without waiting; while its
+	/// approach target is 3 m off, the order's goal holds it in its approach (nothing of Em6200 walks it there), the
+	/// event not played; once the target is at it, at the loop's End tag the order's goal ends as a continuing action,
+	/// the motion looping on past its 90 frames, held by its jack, until the fsm's ActionEnd clears it.</summary>
 	[Fact]
 	public void Em6200()
 	{
@@ -69,7 +73,11 @@ public class EnemyFamiliesCTests
 			return;
 		var em = Foe.Place("em6200.txt");
 		var flow = Find("Em6200Flow").getComponent<via.fsm.Fsm>();
-		Foe.Run(200);
+		Foe.Run(30);
+		Assert.Equal("OrderAction/MoveToTarget", Goals(em));
+		Assert.Equal("0:0:False", Layer("Em6200"));
+		Find("Em6200Spot").Transform.Position = em.Transform.Position;
+		Foe.Run(199);
 		Assert.Equal("RootGoal", Goals(em));
 		Assert.Equal("620:17:True", Layer("Em6200"));
 		flow.setCurrentState("Stop");

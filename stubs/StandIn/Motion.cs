@@ -12,7 +12,7 @@
 // lines (its TagHash is the first's hash). getMotionInfo answers from them, and a layer's motion node's from the
 // motion the layer plays; a layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
-// Motion's TransitionEvent gets Begin and End for the layer at the next motion update (below). A motion
+// Motion's TransitionEvent gets Begin, Setuped (the motion set up) and End for the layer at the next motion update (below). A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
 // (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs); a via.motion.ConditionMotionEnd
 // holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
@@ -25,7 +25,7 @@
 // root's move and turn of the frame, and its registered expression functions get AfterUpdate. A motion's root
 // movement is engine data: a `++ Root X,Y,Z` line of its item, metres a second in the object's own space; the move of
 // the frame is that of layer 0's motion (none at its end), rotated by the object's rotation and scaled by the frame's
-// time and the layer's Speed; no turn.
+// time and the layer's Speed; no turn. A Motion with no RootApplyEvent handler moves its object by it itself.
 using System.Collections.Generic;
 using System.Linq;
 using via;
@@ -259,6 +259,7 @@ namespace StandIn
 			{
 				var handler = Dispatcher.Get<void__u32__via_motion_TransitionState_>(motion, "via.motion.Motion::TransitionEvent", null);
 				handler?.Invoke(no, TransitionState.Begin);
+				handler?.Invoke(no, TransitionState.Setuped);
 				handler?.Invoke(no, TransitionState.End);
 			}
 			foreach (var motion in World.Objects.SelectMany(World.Running).OfType<Motion>().ToList())
@@ -267,7 +268,11 @@ namespace StandIn
 				var info = layer == null || AtEnd(layer) ? null : InfoOf(layer);
 				var move = info == null ? new vec3(0f, 0f, 0f) : ListOf(roots, info).FirstOrDefault();
 				move = motion.GameObject.Transform.Rotation * move * (Clock.Step * Dispatcher.Get(layer, "via.motion.TreeLayer::Speed", 1f));
-				Dispatcher.Get<void__via_vec3__via_Quaternion_>(motion, "via.motion.Motion::RootApplyEvent", null)?.Invoke(move, Quaternion.Identity);
+				var apply = Dispatcher.Get<void__via_vec3__via_Quaternion_>(motion, "via.motion.Motion::RootApplyEvent", null);
+				if (apply != null)
+					apply(move, Quaternion.Identity);
+				else
+					motion.GameObject.Transform.Position = motion.GameObject.Transform.Position + move;
 				foreach (var function in ListOf(expressions, motion).ToList())
 					function?.Invoke(motion.GameObject, ExpressionUpdate.AfterUpdate);
 			}
