@@ -12,7 +12,7 @@
 // lines (its TagHash is the first's hash). getMotionInfo answers from them, and a layer's motion node's from the
 // motion the layer plays; a layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
-// Motion's TransitionEvent gets Begin, Setuped (the motion set up) and End for the layer at the next motion update (below). A motion
+// Motion's TransitionEvent gets Begin, Setuped (the motion set up) and End for the (public) layer at the next motion update (below). A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
 // (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs); a via.motion.ConditionMotionEnd
 // holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
@@ -324,7 +324,7 @@ namespace StandIn
 				var (motion, no) = Owner(self);
 				lock (plays)
 					plays[self] = new Play { Start = (float)a[2], From = Clock.Frame, Info = Find(motion, (uint)a[0], (uint)a[1]) };
-				if (motion != null)
+				if (motion != null && Of(layers, motion).Contains((TreeLayer)self))  // a private layer's change is no layer's transition
 					Transition(motion, no);
 				return null;
 			});
