@@ -12,7 +12,7 @@
 // lines (its TagHash is the first's hash). getMotionInfo answers from them, and a layer's motion node's from the
 // motion the layer plays; a layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
-// Motion's TransitionEvent gets Begin and End for the layer at the next motion update (below). A motion
+// Motion's TransitionEvent gets Begin, Setuped (the motion set up) and End for the (public) layer at the next motion update (below). A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
 // (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs); a via.motion.ConditionMotionEnd
 // holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
@@ -22,8 +22,10 @@
 // node (weight 1), whose getSequenceTracks fills a Tracks object of the track's class with its fields.
 // Each frame, after the behaviours' update and the state machines (Loop.cs), the motions update: the
 // changed layers' transitions, then every running Motion applies its root motion: its RootApplyEvent gets the
-// root's move and turn of the frame (the scene data gives no root motion, so none), and its registered
-// expression functions get AfterUpdate.
+// root's move and turn of the frame, and its registered expression functions get AfterUpdate. A motion's root
+// movement is engine data: a `++ Root X,Y,Z` line of its item, metres a second in the object's own space; the move of
+// the frame is that of layer 0's motion (none at its end), rotated by the object's rotation and scaled by the frame's
+// time and the layer's Speed; no turn. A Motion with no RootApplyEvent handler moves its object by it itself.
 using System.Collections.Generic;
 using System.Linq;
 using via;
@@ -42,6 +44,7 @@ namespace StandIn
 
 		static readonly Dictionary<object, List<MotionInfo>> motions = new Dictionary<object, List<MotionInfo>>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, List<string>> tags = new Dictionary<object, List<string>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, List<vec3>> roots = new Dictionary<object, List<vec3>>(ReferenceEqualityComparer.Instance);
 
 		static List<T> ListOf<T>(Dictionary<object, List<T>> table, object key)
 		{
@@ -243,7 +246,7 @@ namespace StandIn
 		}
 
 		/// <summary>The frame's motion update: the layers changed since the last one get their TransitionEvent, then every
-		/// running Motion's root motion of the frame (none without root motion data) goes to its RootApplyEvent.</summary>
+		/// running Motion's root motion of the frame (layer 0's motion's Root, none without it) goes to its RootApplyEvent.</summary>
 		internal static void Frame()
 		{
 			List<(object, uint)> due;
@@ -256,11 +259,20 @@ namespace StandIn
 			{
 				var handler = Dispatcher.Get<void__u32__via_motion_TransitionState_>(motion, "via.motion.Motion::TransitionEvent", null);
 				handler?.Invoke(no, TransitionState.Begin);
+				handler?.Invoke(no, TransitionState.Setuped);
 				handler?.Invoke(no, TransitionState.End);
 			}
 			foreach (var motion in World.Objects.SelectMany(World.Running).OfType<Motion>().ToList())
 			{
-				Dispatcher.Get<void__via_vec3__via_Quaternion_>(motion, "via.motion.Motion::RootApplyEvent", null)?.Invoke(new vec3(0f, 0f, 0f), Quaternion.Identity);
+				var layer = Get(layers, motion, 0);
+				var info = layer == null || AtEnd(layer) ? null : InfoOf(layer);
+				var move = info == null ? new vec3(0f, 0f, 0f) : ListOf(roots, info).FirstOrDefault();
+				move = motion.GameObject.Transform.Rotation * move * (Clock.Step * Dispatcher.Get(layer, "via.motion.TreeLayer::Speed", 1f));
+				var apply = Dispatcher.Get<void__via_vec3__via_Quaternion_>(motion, "via.motion.Motion::RootApplyEvent", null);
+				if (apply != null)
+					apply(move, Quaternion.Identity);
+				else
+					motion.GameObject.Transform.Position = motion.GameObject.Transform.Position + move;
 				foreach (var function in ListOf(expressions, motion).ToList())
 					function?.Invoke(motion.GameObject, ExpressionUpdate.AfterUpdate);
 			}
@@ -312,7 +324,7 @@ namespace StandIn
 				var (motion, no) = Owner(self);
 				lock (plays)
 					plays[self] = new Play { Start = (float)a[2], From = Clock.Frame, Info = Find(motion, (uint)a[0], (uint)a[1]) };
-				if (motion != null)
+				if (motion != null && Of(layers, motion).Contains((TreeLayer)self))  // a private layer's change is no layer's transition
 					Transition(motion, no);
 				return null;
 			});
@@ -346,6 +358,7 @@ namespace StandIn
 			Dispatcher.On(mf + "getMotionInfoByID", (self, a) => Fill(Find(((via.Component)self).GameObject?.getComponent<Motion>(), (uint)a[0], (uint)a[a.Length - 2]), (MotionInfo)a[a.Length - 1]));
 			const string mi = "via.motion.MotionInfo::";
 			Dispatcher.On(mi + "get_Tags", (self, a) => ListOf(tags, self));
+			Dispatcher.On(mi + "get_Root", (self, a) => ListOf(roots, self));
 			Dispatcher.On(mi + "get_TagHash", (self, a) => Dispatcher.Get(self, mi + "TagHash", ListOf(tags, self).Select(t => via.str.makeHash(t)).FirstOrDefault()));
 			Dispatcher.On(mi + "get_MotionType", (self, a) => Dispatcher.Get(self, mi + "MotionType", MotionType.Motion));
 
@@ -396,6 +409,9 @@ namespace StandIn
 						list[(int)a[0]] = null;
 				return null;
 			});
+			// a joint's index among its object's joints (World.cs), -1 when it has none of that name hash
+			Dispatcher.On(mo + "getJointIndexByNameHash", (self, a) => System.Array.FindIndex(((Motion)self).GameObject?.Transform.Joints ?? new Joint[0], j => j.NameHash == (uint)a[0]));
+			Dispatcher.On(tl + "getJointIndexByNameHash", (self, a) => System.Array.FindIndex((Owner(self).Item1 as Motion)?.GameObject?.Transform.Joints ?? new Joint[0], j => j.NameHash == (uint)a[0]));
 			Dispatcher.On(tl + "get_LayerNo", (self, a) => Owner(self).Item2);
 			Dispatcher.On(tl + "get_Private", (self, a) => Owner(self).Item1 is object motion && Of(privates, motion).Contains((TreeLayer)self));
 			Dispatcher.On(mi + "get_Sequence", (self, a) => ListOf(sequences, self));
