@@ -6,11 +6,12 @@ public class AchievementTests
 {
 	/// <summary>Progress0 unlocks its trophy (1); a game clear on Normal unlocks the clear's trophies whose
 	/// conditions hold (35; 36, the item box opened no more than allowed; 9 and 10; 7 and 8) and not those
-	/// whose conditions fail (37, too many cures; 11, the Hard clear).</summary>
+	/// whose conditions fail (37, too many cures; 11, the Hard clear). The four found-footage tapes, left in turn (FF010
+	/// between them records no clip), unlock their collection's trophy (30) as the last is left.</summary>
 	[Fact]
 	public void ProgressAndGameClearUnlockTheirTrophies()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2100", "newgame.txt", "scenes/chapter0-player.txt", "scenes/achievement.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2200", "newgame.txt", "scenes/chapter0-player.txt", "scenes/achievement.txt");
 
 		int progress = seen.IndexOf("achievement: unlock 1 for user 0");
 		int clear = seen.IndexOf("achievement: unlock 35 for user 0");
@@ -19,5 +20,7 @@ public class AchievementTests
 			Assert.Contains($"achievement: unlock {trophy} for user 0", seen);
 		Assert.DoesNotContain("achievement: unlock 37 ", seen);
 		Assert.DoesNotContain("achievement: unlock 11 ", seen);
+		int last = seen.IndexOf("folder: deactivate Chapter/FF050");
+		Assert.True(seen.IndexOf("achievement: unlock 30 ") > seen.IndexOf("folder: activate Chapter/FF050") && seen.LastIndexOf("achievement: unlock 30 ") < last, seen);
 	}
 }

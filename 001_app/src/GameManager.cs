@@ -1572,6 +1572,10 @@ namespace app
 		
 		private void checkAchievementChapterJump()
 		{
+			if (isFoundFootage())
+			{
+				SingletonBehavior<Achievement>.Instance.addCollectFoundFootage(CurrentChapter);
+			}
 		}
 
 		//指定した名前のチャプターにシーンジャンプする
