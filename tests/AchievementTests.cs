@@ -11,7 +11,7 @@ public class AchievementTests
 	[Fact]
 	public void ProgressAndGameClearUnlockTheirTrophies()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2200", "newgame.txt", "scenes/chapter0-player.txt", "scenes/achievement.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2200", "newgame.txt", "scenes/chapter0-player.txt", "scenes/achievement.txt", "scenes/videocamera.txt");
 
 		int progress = seen.IndexOf("achievement: unlock 1 for user 0");
 		int clear = seen.IndexOf("achievement: unlock 35 for user 0");
