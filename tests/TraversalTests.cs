@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -55,5 +57,37 @@ public class TraversalTests
 
 		int off = seen.IndexOf("camera position: 0,2,1", seen.IndexOf("camera position: 0,1,1"));
 		Assert.True(off > 0 && seen.IndexOf("camera position: 0,2,0", off) > off, seen);
+	}
+
+	/// <summary>Job 26 (tests/scenes/elevator.txt): the flow opens the elevator's door (Open, then OpenEnd), locks the
+	/// car, whose door then refuses to close and stays open, unlocks it, closes the door and sends the car down: it
+	/// moves to B1F over a second, and the car's floor is B1F.</summary>
+	[Fact]
+	public void TheElevatorCarMovesDownOnceUnlockedAndClosed()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		app.Startup.Main(new string[0]);
+		StandIn.SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		StandIn.SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "elevator.txt"));
+		var flow = via.SceneManager.MainScene.findGameObject("LiftFlow").getComponent<via.fsm.Fsm>();
+		var door = via.SceneManager.MainScene.findGameObject("LiftDoor").getComponent<via.fsm.Fsm>();
+		var lift = via.SceneManager.MainScene.findGameObject("Lift");
+		var seen = new List<string>();
+		var heights = new List<float>();
+		for (int i = 0; i < 240; i++)
+		{
+			StandIn.Loop.Frame();
+			heights.Add(lift.Transform.Position.y);
+			string now = flow.getCurrentState() + " " + door.getCurrentState();
+			if (seen.Count == 0 || seen[^1] != now)
+				seen.Add(now);
+		}
+
+		Assert.Empty(StandIn.Loop.Faults);
+		Assert.Equal("Open CloseEnd|Open Open|Lock OpenEnd|Refused OpenEnd|Unlock OpenEnd|Close OpenEnd|Close Close|Down CloseEnd|Done CloseEnd", string.Join("|", seen));
+		Assert.Equal(app.Elevator.Floor.Floor_B1F, lift.getComponent<app.Elevator>().CurrentFloor);
+		Assert.Equal(-4f, heights[^1]);
+		Assert.Equal(60, heights.Count(h => h < 0 && h > -4));
 	}
 }
