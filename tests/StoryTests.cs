@@ -20,13 +20,15 @@ public class StoryTests
 	static StringWriter trace;
 
 	/// <summary>Loads the boot scene and a scene file, runs frames and answers the trace and the states the
-	/// named state machine passed through.</summary>
-	static string Play(string scene, int frames, string machine, List<string> states)
+	/// named state machine passed through (the scenes it refers to loaded before it).</summary>
+	static string Play(string scene, int frames, string machine, List<string> states, params string[] before)
 	{
 		trace = new StringWriter();
 		Console.SetOut(trace);
 		app.Startup.Main(new string[0]);
 		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		foreach (string other in before)
+			SceneData.Load(Scene(other));
 		SceneData.Load(Scene(scene));
 		var fsm = via.SceneManager.MainScene.findGameObject(machine).getComponent<via.fsm.Fsm>();
 		for (int i = 0; i < frames; i++)
@@ -41,17 +43,20 @@ public class StoryTests
 
 	/// <summary>Job 33: a node of each group does its work and ends: ItemAddTest fails on an id no item has,
 	/// the door is locked then unlocked (its unlock sound), the tutorial shows and closes, IntAdd adds 3,
-	/// the sound object's event plays and ends, the timeline plays to its end, and the machine is Done.</summary>
+	/// EnemyCheckDead waits for the generator's Em0010 (tests/scenes/generator.txt) to be killed, the sound
+	/// object's event plays and ends, the timeline plays to its end, and the machine is Done.</summary>
 	[Fact]
 	public void StateMachineNodesOfEachGroupDoTheirWorkAndEnd()
 	{
 		if (Isolated.Elsewhere())
 			return;
 		var states = new List<string>();
-		string seen = Play("story-fsm.txt", 300, "StoryNodes", states);
+		string seen = Play("story-fsm.txt", 300, "StoryNodes", states, "story-enemies.txt", "generator.txt");
 
+		Assert.Empty(Loop.Faults);
 		// Items failed at its first step (no ItemsFound) and went on to Lock
-		Assert.Equal("Lock,Unlock,Gui,Flags,Sound,Timeline,Done", string.Join(",", states));
+		Assert.Equal("Lock,Unlock,Gui,Flags,Enemies,Sound,Timeline,Done", string.Join(",", states));
+		Assert.False(via.SceneManager.MainScene.findGameObject("Em0010").UpdateSelf);
 		Assert.Equal(5, app.GameManager.getFsmGlobalIntValue("StoryCount"));
 		int unlocked = seen.IndexOf("sound trigger: 345409329");
 		int open = seen.IndexOf("gui Text: Tutorial_Resist");
