@@ -49,12 +49,12 @@ public class PresentationTests
 		return seen;
 	}
 
-	/// <summary>Job 31: a state machine requests the event (GameEventSet); its action's jack state machine
-	/// plays the event's motion on the actor's layer (the layer jacked from the action), with the actor
-	/// warped to the action's start; the event ends at the motion's End tag's end, the layer is given
-	/// back, and the machine plays a timeline to its end.</summary>
+	/// <summary>Job 31: a state machine asks for an event no setting names (nothing plays), then requests the event
+	/// (GameEventSet); its actions' jack state machines play the event's motion on each actor's layer (the layer
+	/// jacked from the action), with Actor warped to its action's start; the event ends at the motion's End tag's
+	/// end, the layers are given back, and the machine plays a timeline to its end.</summary>
 	[Fact]
-	public void AnEventRunsItsActionOnItsActorAndEnds()
+	public void AnEventRunsItsActionsOnItsActorsAndEnds()
 	{
 		if (Isolated.Elsewhere())
 			return;
@@ -62,16 +62,18 @@ public class PresentationTests
 		var flow = Find("EventFlow").getComponent<via.fsm.Fsm>();
 		var actor = Find("Actor");
 		var layer = actor.getComponent<via.motion.Motion>().getLayer(0);
+		var layer2 = Find("Actor2").getComponent<via.motion.Motion>().getLayer(0);
 		int playing = 0;
 		var seen = Watch(100, () =>
 		{
-			string now = $"{flow.getCurrentState()} {layer.MotionID} {layer.Jacked}";
-			playing += now == "Event 7 True" ? 1 : 0;
+			string now = $"{flow.getCurrentState()} {layer.MotionID} {layer.Jacked} {layer2.MotionID} {layer2.Jacked}";
+			playing += now == "Event 7 True 7 True" ? 1 : 0;
 			return now;
 		});
 
-		Assert.Equal("Event 7 True", seen[1]);
-		Assert.Equal("Done 7 False", seen[seen.Count - 1]);
+		Assert.Empty(Loop.Faults);
+		Assert.Equal("Event 0 False 0 False|Event 7 True 7 True", string.Join("|", seen.Take(2)));
+		Assert.Equal("Done 7 False 7 False", seen[seen.Count - 1]);
 		Assert.Equal(40, playing);
 		Assert.Equal(1f, actor.Transform.Position.x);
 	}
