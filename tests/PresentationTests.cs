@@ -104,7 +104,8 @@ public class PresentationTests
 	}
 
 	/// <summary>Job 40: given a target (as an enemy's action controller gives it), the character's look-at
-	/// turns its head toward it, bit by bit.</summary>
+	/// turns its head toward it, bit by bit, then toward a second target on its other side; a request with no
+	/// target is dropped (the head stays ahead).</summary>
 	[Fact]
 	public void TheLookAtTurnsTheHead()
 	{
@@ -113,15 +114,23 @@ public class PresentationTests
 		Load("lookat.txt");
 		var looker = Find("Looker");
 		var head = looker.Transform.getJointByName("Head");
+		var control = looker.getComponent<app.LookAtController>();
 		Watch(5, () => "");
-		looker.getComponent<app.LookAtController>().setLookAtTarget(Find("Visitor"), 0, -1f);
-		var toward = new via.vec3(0.7071f, 0, 0.7071f);
+		control.setLookAtTarget(null, 0, -1f);
+		Watch(30, () => "");
+		Assert.True(head.AxisZ.z > 0.999f, head.AxisZ.ToString());
 		var facing = new List<float>();
-		Watch(120, () => { var z = head.AxisZ; facing.Add(z.x * toward.x + z.y * toward.y + z.z * toward.z); return ""; });
+		foreach (var (target, x) in new[] { ("Visitor", 0.7071f), ("Visitor2", -0.7071f) })
+		{
+			control.setLookAtTarget(Find(target), 0, -1f);
+			facing.Clear();
+			Watch(120, () => { var z = head.AxisZ; facing.Add(z.x * x + z.z * 0.7071f); return ""; });
 
-		// from straight ahead (45 degrees off) to the visitor (within about 5 degrees), not at once
-		Assert.True(facing[0] < 0.75f, string.Join(" ", facing));
-		Assert.True(facing[facing.Count - 1] > 0.996f, string.Join(" ", facing));
+			// from 45 (then 90) degrees off to the target (within about 5 degrees), not at once
+			Assert.True(facing[0] < 0.75f, string.Join(" ", facing));
+			Assert.True(facing[facing.Count - 1] > 0.996f, string.Join(" ", facing));
+		}
+		Assert.Empty(Loop.Faults);
 	}
 
 	/// <summary>Job 36: a state machine starts an environment effect: its element's resources spawn as
