@@ -191,8 +191,8 @@ public class PresentationTests
 		Assert.True(int.Parse(flashes[0].Substring(1, flashes[0].IndexOf(']') - 1)) > 2320, flashes[0]);
 	}
 
-	/// <summary>Job 38: woken by a state machine, a crate's rigid body takes its start velocity: it rises,
-	/// then falls.</summary>
+	/// <summary>Job 38: woken by a state machine, two crates' rigid bodies take their start velocities: each
+	/// rises (the faster higher), then falls.</summary>
 	[Fact]
 	public void ARigidBodyReacts()
 	{
@@ -200,12 +200,16 @@ public class PresentationTests
 			return;
 		Load("physics.txt");
 		var crate = Find("Crate").Transform;
+		var crate2 = Find("Crate2").Transform;
 		var heights = new List<float>();
-		var seen = Watch(90, () => { heights.Add(crate.Position.y); return Find("CrateFlow").getComponent<via.fsm.Fsm>().getCurrentState(); });
+		var heights2 = new List<float>();
+		var seen = Watch(90, () => { heights.Add(crate.Position.y); heights2.Add(crate2.Position.y); return Find("CrateFlow").getComponent<via.fsm.Fsm>().getCurrentState(); });
 
 		Assert.Equal("Wait|Wake|Done", string.Join("|", seen));
 		Assert.Equal(1f, heights[0]);
-		float top = heights.Max();
+		float top = heights.Max(), top2 = heights2.Max();
 		Assert.True(top > 1.7f && heights[heights.Count - 1] < top - 1f, string.Join(" ", heights));
+		// 2 m/s up rises about 0.2 m (v²/2g), against about 0.8 m for 4 m/s
+		Assert.True(top2 > 1.1f && top2 < 1.3f && heights2[heights2.Count - 1] < top2 - 0.5f, string.Join(" ", heights2));
 	}
 }
