@@ -49,12 +49,12 @@ public class PresentationTests
 		return seen;
 	}
 
-	/// <summary>Job 31: a state machine requests the event (GameEventSet); its action's jack state machine
-	/// plays the event's motion on the actor's layer (the layer jacked from the action), with the actor
-	/// warped to the action's start; the event ends at the motion's End tag's end, the layer is given
-	/// back, and the machine plays a timeline to its end.</summary>
+	/// <summary>Job 31: a state machine asks for an event no setting names (nothing plays), then requests the event
+	/// (GameEventSet); its actions' jack state machines play the event's motion on each actor's layer (the layer
+	/// jacked from the action), with Actor warped to its action's start; the event ends at the motion's End tag's
+	/// end, the layers are given back, and the machine plays a timeline to its end.</summary>
 	[Fact]
-	public void AnEventRunsItsActionOnItsActorAndEnds()
+	public void AnEventRunsItsActionsOnItsActorsAndEnds()
 	{
 		if (Isolated.Elsewhere())
 			return;
@@ -62,16 +62,18 @@ public class PresentationTests
 		var flow = Find("EventFlow").getComponent<via.fsm.Fsm>();
 		var actor = Find("Actor");
 		var layer = actor.getComponent<via.motion.Motion>().getLayer(0);
+		var layer2 = Find("Actor2").getComponent<via.motion.Motion>().getLayer(0);
 		int playing = 0;
 		var seen = Watch(100, () =>
 		{
-			string now = $"{flow.getCurrentState()} {layer.MotionID} {layer.Jacked}";
-			playing += now == "Event 7 True" ? 1 : 0;
+			string now = $"{flow.getCurrentState()} {layer.MotionID} {layer.Jacked} {layer2.MotionID} {layer2.Jacked}";
+			playing += now == "Event 7 True 7 True" ? 1 : 0;
 			return now;
 		});
 
-		Assert.Equal("Event 7 True", seen[1]);
-		Assert.Equal("Done 7 False", seen[seen.Count - 1]);
+		Assert.Empty(Loop.Faults);
+		Assert.Equal("Event 0 False 0 False|Event 7 True 7 True", string.Join("|", seen.Take(2)));
+		Assert.Equal("Done 7 False 7 False", seen[seen.Count - 1]);
 		Assert.Equal(40, playing);
 		Assert.Equal(1f, actor.Transform.Position.x);
 	}
@@ -102,7 +104,8 @@ public class PresentationTests
 	}
 
 	/// <summary>Job 40: given a target (as an enemy's action controller gives it), the character's look-at
-	/// turns its head toward it, bit by bit.</summary>
+	/// turns its head toward it, bit by bit, then toward a second target on its other side; a request with no
+	/// target is dropped (the head stays ahead).</summary>
 	[Fact]
 	public void TheLookAtTurnsTheHead()
 	{
@@ -111,15 +114,23 @@ public class PresentationTests
 		Load("lookat.txt");
 		var looker = Find("Looker");
 		var head = looker.Transform.getJointByName("Head");
+		var control = looker.getComponent<app.LookAtController>();
 		Watch(5, () => "");
-		looker.getComponent<app.LookAtController>().setLookAtTarget(Find("Visitor"), 0, -1f);
-		var toward = new via.vec3(0.7071f, 0, 0.7071f);
+		control.setLookAtTarget(null, 0, -1f);
+		Watch(30, () => "");
+		Assert.True(head.AxisZ.z > 0.999f, head.AxisZ.ToString());
 		var facing = new List<float>();
-		Watch(120, () => { var z = head.AxisZ; facing.Add(z.x * toward.x + z.y * toward.y + z.z * toward.z); return ""; });
+		foreach (var (target, x) in new[] { ("Visitor", 0.7071f), ("Visitor2", -0.7071f) })
+		{
+			control.setLookAtTarget(Find(target), 0, -1f);
+			facing.Clear();
+			Watch(120, () => { var z = head.AxisZ; facing.Add(z.x * x + z.z * 0.7071f); return ""; });
 
-		// from straight ahead (45 degrees off) to the visitor (within about 5 degrees), not at once
-		Assert.True(facing[0] < 0.75f, string.Join(" ", facing));
-		Assert.True(facing[facing.Count - 1] > 0.996f, string.Join(" ", facing));
+			// from 45 (then 90) degrees off to the target (within about 5 degrees), not at once
+			Assert.True(facing[0] < 0.75f, string.Join(" ", facing));
+			Assert.True(facing[facing.Count - 1] > 0.996f, string.Join(" ", facing));
+		}
+		Assert.Empty(Loop.Faults);
 	}
 
 	/// <summary>Job 36: a state machine starts an environment effect: its element's resources spawn as
@@ -203,8 +214,8 @@ public class PresentationTests
 		Assert.True(int.Parse(flashes[0].Substring(1, flashes[0].IndexOf(']') - 1)) > 2320, flashes[0]);
 	}
 
-	/// <summary>Job 38: woken by a state machine, a crate's rigid body takes its start velocity: it rises,
-	/// then falls.</summary>
+	/// <summary>Job 38: woken by a state machine, two crates' rigid bodies take their start velocities: each
+	/// rises (the faster higher), then falls.</summary>
 	[Fact]
 	public void ARigidBodyReacts()
 	{
@@ -212,12 +223,16 @@ public class PresentationTests
 			return;
 		Load("physics.txt");
 		var crate = Find("Crate").Transform;
+		var crate2 = Find("Crate2").Transform;
 		var heights = new List<float>();
-		var seen = Watch(90, () => { heights.Add(crate.Position.y); return Find("CrateFlow").getComponent<via.fsm.Fsm>().getCurrentState(); });
+		var heights2 = new List<float>();
+		var seen = Watch(90, () => { heights.Add(crate.Position.y); heights2.Add(crate2.Position.y); return Find("CrateFlow").getComponent<via.fsm.Fsm>().getCurrentState(); });
 
 		Assert.Equal("Wait|Wake|Done", string.Join("|", seen));
 		Assert.Equal(1f, heights[0]);
-		float top = heights.Max();
+		float top = heights.Max(), top2 = heights2.Max();
 		Assert.True(top > 1.7f && heights[heights.Count - 1] < top - 1f, string.Join(" ", heights));
+		// 2 m/s up rises about 0.2 m (v²/2g), against about 0.8 m for 4 m/s
+		Assert.True(top2 > 1.1f && top2 < 1.3f && heights2[heights2.Count - 1] < top2 - 0.5f, string.Join(" ", heights2));
 	}
 }
