@@ -12,7 +12,7 @@ public class AchievementTests
 	[Fact]
 	public void ProgressAndGameClearUnlockTheirTrophies()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/achievement-input.txt", "scenes/chapter0-player.txt", "scenes/achievement.txt", "scenes/videocamera.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/achievement-input.txt", "scenes/chapter0-player.txt", "scenes/achievement.txt");
 
 		int progress = seen.IndexOf("achievement: unlock 1 for user 0");
 		int clear = seen.IndexOf("achievement: unlock 35 for user 0");

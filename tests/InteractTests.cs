@@ -28,7 +28,7 @@ public class InteractTests
 	[Fact]
 	public void TheTapePlayerOpensItsSelectMenuAndATapeIsLeft()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2900", "scenes/tape-input.txt", "scenes/chapter0-player.txt", "scenes/tapeplayer.txt", "scenes/videocamera.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2900", "scenes/tape-input.txt", "scenes/chapter0-player.txt", "scenes/tapeplayer.txt");
 
 		int open = seen.IndexOf("[2301] gui open: VideoTapeSelectMenu");
 		int none = seen.IndexOf("gui Text: Menu_VideoTapeSelectNoItem");
