@@ -176,6 +176,7 @@ public class PlatformJobsTests
 		Assert.Equal(via.motion.WrapMode.Repeat, scissors.GameObject.getComponent<via.motion.Motion>().getLayer(0).WrapMode);
 		Assert.InRange(scene.findGameObject("NavigationAITest").Transform.Position.z, 3f, 4f);
 		Assert.False(scene.findGameObject("BrokenFloor").getComponent<via.physics.Colliders>().Enabled);
+		Assert.False(scene.findGameObject("PlayerCamera").getComponent<via.render.Fog>().Enabled);
 		Assert.True(scene.findGameObject("EffectorBreak").getComponent<via.navigation.AIMapEffector>().Enabled);
 		Assert.False(scene.findGameObject("EffectorUnBreak").getComponent<via.navigation.AIMapEffector>().Enabled);
 		Assert.Empty(Loop.Faults);
