@@ -284,6 +284,35 @@ public class EnemyTests
 			Assert.False(em.getComponent<Em3100Status>().IsDead);
 		}, "enemy-player.txt", "em3100.txt");
 	}
+	/// <summary>Job 60, bug-hole mode (set by its state machine after patrol): it orders its bugs (its instruct ends:
+	/// none is out) and rests; a hit stuns it (its damage reaction there), a lethal one kills it: its think turns to
+	/// BugHoleDead, its death in the hole plays and the bugs gather on it; a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em3100BugHole()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em3100");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em3100Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 4);
+			Run(3);
+			Assert.Equal("BattleInsectBath/AttackChoice/Action", Goals(think));
+			Assert.IsType<app.Em3100.Action.BugHoleInstruct>(action.currentAction);
+			Run(10);
+			Assert.Equal("BattleInsectBath", Goals(think));
+			Assert.IsType<app.Em3100.Action.Idle>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em3100.Action.Stun));
+			Assert.Null(scene.findGameObject("effect_Em3100"));
+			Hit(em, pl, 100, 0, typeof(app.Em3100.Action.Dead));
+			Assert.Equal(app.Em3100.ThinkState.BugHoleDead, think.currentThinkType);
+			Assert.Equal("BugHoleDeadAction/Action", Goals(think));
+			Assert.NotNull(scene.findGameObject("effect_Em3100"));
+			Hit(em, pl, 10, 0, typeof(app.Em3100.Action.Dead));
+		}, "enemy-player.txt", "em3100.txt", "em3100-bughole.txt");
+	}
 	/// <summary>Job 62: Em3500 has no think: its state machine fires (a motion tagged Float) and it turns to the player
 	/// while the tag is on, then rests (no tag) and turns no more; one without a motion manager does nothing.</summary>
 	[Fact]
