@@ -6,6 +6,11 @@
 // via.render.Mesh component; each part keeps its enabled flag.
 // A provider's effect events (via.behavior.EffectEvent, engine data: scene data's `+ Events CLASS` items) start as each
 // of its effects plays, at the effect's place (its GameObject, emitter position and world matrix).
+// An event updated per particle (EnableParticleUpdate) flies the effect's particles (engine data, the event's item):
+// its MaxParticleNum particles leave the emitter as the effect starts and move by its ParticleDirection (metres a
+// second along the effect's axes as it started) for ParticleLife seconds; each frame (Frame, before lateUpdate) each
+// gets OnUpdateParticle, spawned, then updated, then terminated (none once its effect is gone). As its particles spawn, the effect's play request is
+// taken (its EffectPlayer's Action back to Idle: it has begun).
 // What is drawn is traced, with no rendering, where the call puts it (world position to two places):
 // an effect set playing as "effect: NAME on PARENT[/JOINT] at X,Y,Z", a stamp drawn (via.render.Stamp.requestDraw)
 // as "stamp: OBJECT at X,Y,Z" (its box's centre) and a volume decal's box set as "decal: OBJECT at X,Y,Z".
@@ -43,6 +48,60 @@ namespace StandIn
 			}
 		}
 
+		sealed class Flight
+		{
+			public via.behavior.EffectEvent Event;
+			public object Player;
+			public mat4 From;
+			public float Age;
+			public int Frames;
+		}
+
+		static readonly List<Flight> flights = new List<Flight>();
+
+		static T Get<T>(via.behavior.EffectEvent e, string name) => (T)Property(name).GetValue(e);
+
+		static System.Reflection.PropertyInfo Property(string name) => typeof(via.behavior.EffectEvent).GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+		/// <summary>The frame's particles: each flight's particles move on, each told its place and stage.</summary>
+		internal static void Frame()
+		{
+			Flight[] now;
+			lock (flights)
+				now = flights.ToArray();
+			foreach (var f in now)
+			{
+				if (!((Component)f.Player).Valid)
+				{
+					lock (flights)
+						flights.Remove(f);
+					continue;
+				}
+				if (f.Frames++ == 0)
+					Dispatcher.Keep(f.Player, "via.effect.EffectPlayer::Action", via.effect.PlayerAction.Idle);
+				else
+					f.Age += Clock.Step;
+				var e = f.Event;
+				bool end = f.Age >= Get<float>(e, "ParticleLife");
+				var v = Get<vec3>(e, "ParticleDirection") * f.Age;
+				var at = f.From;
+				at.m3 = f.From.m3 + f.From.m0 * v.x + f.From.m1 * v.y + f.From.m2 * v.z;
+				uint n = Get<uint>(e, "MaxParticleNum");
+				Property("ActiveParticleCount").SetValue(e, end ? 0u : n);
+				for (int i = 0; i < n; i++)
+				{
+					Property("ParticleIndex").SetValue(e, i);
+					Property("ParticleWorldMatrix").SetValue(e, at);
+					Property("LastSpawned").SetValue(e, i == n - 1);
+					Property("ParticleLifeState").SetValue(e, Enum.Parse(Property("ParticleLifeState").PropertyType, f.Frames == 1 ? "Spawned" : end ? "Terminated" : "Updated"));
+					e.OnUpdateParticle();
+				}
+				if (end)
+					lock (flights)
+						flights.Remove(f);
+			}
+		}
+
 		static void Start(object player, Transform t)
 		{
 			object provider;
@@ -55,6 +114,9 @@ namespace StandIn
 					typeof(via.behavior.EffectEvent).GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(e, value);
 				e.OnInitialize();
 				e.OnStart();
+				if (Get<bool>(e, "EnableParticleUpdate"))
+					lock (flights)
+						flights.Add(new Flight { Event = e, Player = player, From = t.WorldMatrix });
 			}
 		}
 
@@ -94,6 +156,10 @@ namespace StandIn
 				Trace.Write("decal", $"{((Component)self).GameObject.Name} at {At(((OBB)a[0]).Position)}");
 				return null;
 			});
+			// the kind of the shape an effect sphere's collider is placed on (its check: a capsule); Physics.cs registers the
+			// kinds under the shapes' own class names, which no call bears (the member is Shape's)
+			Dispatcher.On("via.physics.Shape::get_ShapeType", (self, a) => self is via.physics.CapsuleShape ? via.physics.ShapeType.Capsule
+				: self is via.physics.SphereShape ? via.physics.ShapeType.Sphere : self is via.physics.BoxShape ? via.physics.ShapeType.Box : default(via.physics.ShapeType));
 			const string pd = "via.effect.ProviderData::";
 			Dispatcher.On(pd + "setResourcesCount", (self, a) => { Dispatcher.Keep(self, pd + "ResourcesCount", (ulong)a[0]); return null; });
 			Dispatcher.On(pd + "getResourcesCount", (self, a) => Dispatcher.Get(self, pd + "ResourcesCount", 0UL));

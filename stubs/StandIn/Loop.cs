@@ -66,6 +66,7 @@ namespace StandIn
 			Navigation.Frame();
 			MotionLayers.Frame();
 			World.Pose();
+			Effect.Frame();
 			foreach (var b in Running())
 				Call(b, p => p.Started, p => { }, b.lateUpdate, "lateUpdate");
 			Physics.Frame();
