@@ -253,7 +253,8 @@ public class EnemyTests
 	}
 
 	/// <summary>Job 60: Em3100 set to patrol by its state machine idles while the player is far and turns on finding it
-	/// near; a hit lowers its health, and a lethal one leaves it 1 (its code forbids death while it patrols).</summary>
+	/// near; a hit lowers its health, and a lethal one leaves it 1, neither with a reaction (its code forbids death and
+	/// reactions while it patrols).</summary>
 	[Fact]
 	public void Em3100()
 	{
@@ -282,6 +283,7 @@ public class EnemyTests
 			Run(2);
 			Assert.Equal(1, damage.health);
 			Assert.False(em.getComponent<Em3100Status>().IsDead);
+			Assert.IsType<app.Em3100.Action.DiscoveryTurn>(action.currentAction);
 		}, "enemy-player.txt", "em3100.txt");
 	}
 	/// <summary>Job 60, bug-hole mode (set by its state machine after patrol): it orders its bugs (its instruct ends:
