@@ -253,7 +253,8 @@ public class EnemyTests
 	}
 
 	/// <summary>Job 60: Em3100 set to patrol by its state machine idles while the player is far and turns on finding it
-	/// near; a hit lowers its health, and a lethal one leaves it 1 (its code forbids death while it patrols).</summary>
+	/// near; a hit lowers its health, and a lethal one leaves it 1, neither with a reaction (its code forbids death and
+	/// reactions while it patrols).</summary>
 	[Fact]
 	public void Em3100()
 	{
@@ -282,26 +283,66 @@ public class EnemyTests
 			Run(2);
 			Assert.Equal(1, damage.health);
 			Assert.False(em.getComponent<Em3100Status>().IsDead);
+			Assert.IsType<app.Em3100.Action.DiscoveryTurn>(action.currentAction);
 		}, "enemy-player.txt", "em3100.txt");
 	}
-	/// <summary>Job 62: Em3500 has no think: its state machine fires (a motion tagged Float) and it turns to the player
-	/// while the tag is on, then rests (no tag) and turns no more; one without a motion manager does nothing.</summary>
+	/// <summary>Job 60, bug-hole mode (set by its state machine after patrol): it orders its bugs (its instruct ends:
+	/// none is out) and rests; a hit stuns it (its damage reaction there), a lethal one kills it: its think turns to
+	/// BugHoleDead, its death in the hole plays and the bugs gather on it; a hit on the dead one takes nothing.</summary>
+	[Fact]
+	public void Em3100BugHole()
+	{
+		InWorld(scene =>
+		{
+			var em = scene.findGameObject("Em3100");
+			var pl = scene.findGameObject("Pl0000");
+			var think = em.getComponent<Em3100Think>();
+			var action = em.getComponent<CommandActionController>();
+			Place(scene, "Pl0000", 0, 4);
+			Run(3);
+			Assert.Equal("BattleInsectBath/AttackChoice/Action", Goals(think));
+			Assert.IsType<app.Em3100.Action.BugHoleInstruct>(action.currentAction);
+			Run(10);
+			Assert.Equal("BattleInsectBath", Goals(think));
+			Assert.IsType<app.Em3100.Action.Idle>(action.currentAction);
+			em.getComponent<DamageController>().setHealth(100, 100);
+			Hit(em, pl, 40, 60, typeof(app.Em3100.Action.Stun));
+			Assert.Null(scene.findGameObject("effect_Em3100"));
+			Hit(em, pl, 100, 0, typeof(app.Em3100.Action.Dead));
+			Assert.Equal(app.Em3100.ThinkState.BugHoleDead, think.currentThinkType);
+			Assert.Equal("BugHoleDeadAction/Action", Goals(think));
+			Assert.NotNull(scene.findGameObject("effect_Em3100"));
+			Hit(em, pl, 10, 0, typeof(app.Em3100.Action.Dead));
+		}, "enemy-player.txt", "em3100.txt", "em3100-bughole.txt");
+	}
+	/// <summary>Job 62: Em3500 has no think: its state machine fires (a motion tagged Float, and its shell effect) and it
+	/// turns to the player while the tag is on, then rests (no tag) and turns no more. Its shell (its effect's sphere on
+	/// its shell's request sets) flies ahead and hits the player once. One without a motion manager does
+	/// nothing, nor does a shell with no effect manager above it. It has no health of its own.</summary>
 	[Fact]
 	public void Em3500()
 	{
 		InWorld(scene =>
 		{
 			var em = scene.findGameObject("Em3500");
-			var toX = quaternion.makeRotationArc(vec3.AxisZ, new vec3(1, 0, 0));
+			var shell = scene.findGameObject("Em3500Shell").getComponent<via.physics.RequestSetCollider>();
+			var player = scene.findGameObject("Pl0000").getComponent<DamageController>();
+			player.setHealth(100, 100);
 			Place(scene, "Pl0000", 10, 0);
 			Run(10);
-			Assert.Equal(toX, em.Transform.Rotation);
-			Run(40);
+			Assert.Equal(quaternion.makeRotationArc(vec3.AxisZ, new vec3(1, 0, 0)), em.Transform.Rotation);
+			Place(scene, "Pl0000", 0, 10);
+			Run(20);
+			Assert.Equal(Quaternion.Identity, em.Transform.Rotation);
+			Assert.InRange(((via.physics.CapsuleShape)shell.getCollidable(0, 0).Shape).PosA.z, 4.5f, 5.5f);
+			Assert.Equal(100, player.health);
+			Run(30);
 			Assert.Equal("Rest", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
+			Assert.Equal(70, player.health);
 			Place(scene, "Pl0000", -10, 0);
 			Run(10);
-			Assert.Equal(toX, em.Transform.Rotation);
-		}, "enemy-player.txt", "em3500.txt");
+			Assert.Equal(Quaternion.Identity, em.Transform.Rotation);
+		}, "em3500.txt");
 	}
 	/// <summary>Job 56: Em2100 (the companion, with Em2000's status its goals read), ordered by its state machine to
 	/// follow the player (the order reaches it through its EnemyOrder), walks after it from afar and stops by it near.</summary>
