@@ -35,10 +35,10 @@ public class EnemyFamiliesCTests
 	}
 
 	/// <summary>Job 83: Em9200's fsm think action orders its event action; its think's order goal, its approach target
-	/// near (the NPC itself), plays the action's motion on it at once, whose BackDoorOpen tag jacks the back door into its
-	/// open state at the NPC's frame and whose root motion walks it ahead (1 m/s, after the blend onto its start spot);
-	/// the motion's end (its NpcToBackDoor tag) ends the event and the fsm action, the door staying open until the
-	/// player is in the kitchen.</summary>
+	/// near (none set: the state machine's object, where the NPC stands), plays the action's motion on it at once, whose
+	/// BackDoorOpen tag jacks the back door into its open state at the NPC's frame and whose root motion walks it ahead
+	/// (1 m/s, after the blend onto its start spot); the motion's end (its NpcToBackDoor tag) ends the event and the fsm
+	/// action, the door staying open until the player is in the kitchen.</summary>
 	[Fact]
 	public void Em9200()
 	{
@@ -63,9 +63,10 @@ public class EnemyFamiliesCTests
 	}
 
 	/// <summary>Job 85 (Em6200): its fsm think action orders its looping event action without waiting; while its
-	/// approach target is 3 m off, the order's goal holds it in its approach (nothing of Em6200 walks it there), the
-	/// event not played; once the target is at it, at the loop's End tag the order's goal ends as a continuing action,
-	/// the motion looping on past its 90 frames, held by its jack, until the fsm's ActionEnd clears it.</summary>
+	/// approach target is 3 m off, the order's goal holds it in its approach (its think's MoveToTarget is the common one,
+	/// whose move is empty, and no action of Em6200 walks it), the event not played; once the target is at it, at the
+	/// loop's End tag the order's goal ends as a continuing action, the motion looping on past its 90 frames, held by its
+	/// jack, until the fsm's ActionEnd clears it.</summary>
 	[Fact]
 	public void Em6200()
 	{
