@@ -18,6 +18,8 @@
 // ConditionNodeWorkEnd and ConditionAllActionNodeWorkEnd hold when every action of the state has
 // ended, the Failed ones when one (all) failed; the game's own conditions answer by their evaluate.
 // State ids are the states' places in the asset, from 1 (0: no state).
+// A machine whose scene data sets UseExecuteOnScene=true starts its cores executing as ExecuteOnScene says
+// (ExecuteOnScene=false: idle until the game's setExecute(true)); else executing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,7 +59,7 @@ namespace StandIn
 			public State State;
 			public List<Run> Runs = new List<Run>();
 			public string Request;
-			public bool Started, Execute = true;
+			public bool Started, Execute;
 		}
 
 		sealed class Machine
@@ -70,7 +72,7 @@ namespace StandIn
 			public Core Core(uint id)
 			{
 				if (!Cores.TryGetValue(id, out var core))
-					Cores[id] = core = new Core();
+					Cores[id] = core = new Core { Execute = !Dispatcher.Get(Fsm, "via.fsm.Fsm::UseExecuteOnScene", false) || Dispatcher.Get(Fsm, "via.fsm.Fsm::ExecuteOnScene", false) };
 				return core;
 			}
 		}
@@ -309,7 +311,7 @@ namespace StandIn
 			Dispatcher.On(f + "setExecute", (self, a) =>
 			{
 				var m = Of(self);
-				foreach (var core in a.Length > 1 ? new[] { m.Core((uint)a[0]) } : m.Cores.Values.Append(m.Core(0)).Distinct())
+				foreach (var core in a.Length > 1 ? new[] { m.Core((uint)a[0]) }.ToList() : m.States.Select(s => m.Core(s.Layer)).ToList().Concat(m.Cores.Values).Append(m.Core(0)).Distinct().ToList())
 					core.Execute = (bool)a[a.Length - 1];
 				return null;
 			});
