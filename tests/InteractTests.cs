@@ -22,23 +22,18 @@ public class InteractTests
 		Assert.DoesNotContain("sound trigger: 1196981469", seen.Substring(0, unlocked));
 	}
 
-	/// <summary>Job 30: with tape A's flag set, the tape player opens its select menu; the player holds no tape,
-	/// so the menu tells so and closes, and the game goes on (its guide returns). In a tape (FF000, entered from
-	/// Chapter 4), the pause menu's first item leaves it: No on its prompt stays, Yes returns to Chapter 4.</summary>
+	/// <summary>Job 30: in Chapter 1 the player holds tape A; the tape player lists tapes A and B (not held) and
+	/// its select menu takes the held one: the game starts tape A's state machine, idle until then (no jump on
+	/// the chapter's load), which jumps into tape A's chapter FF000; tape B's (FF010) stays idle.</summary>
 	[Fact]
-	public void TheTapePlayerOpensItsSelectMenuAndATapeIsLeft()
+	public void TheTapePlayerJumpsIntoTheHeldTapesChapter()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2900", "scenes/tape-input.txt", "scenes/chapter0-player.txt", "scenes/tapeplayer.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/tape-input.txt", "scenes/tapeplayer.txt");
 
-		int open = seen.IndexOf("[2301] gui open: VideoTapeSelectMenu");
-		int none = seen.IndexOf("gui Text: Menu_VideoTapeSelectNoItem");
-		int close = seen.IndexOf("gui close: VideoTapeSelectMenu");
-		Assert.True(open >= 0 && none > open && close > none, seen);
-		Assert.Contains("[guide2]", seen.Substring(close));
-		string left = FlowTests.InOrder(seen, "folder: activate Chapter/FF000", "gui open: PauseMenu", "gui Text: Menu_Pause_GoOutConfirm",
-			"[2702] gui close: CutinMenu", "[2751] gui open: CutinMenu", "[2852] gui close: CutinMenu", "folder: deactivate Chapter/FF000");
-		Assert.StartsWith("\n[2856] folder: activate Chapter/Chapter4", left);
-		Assert.True(seen.IndexOf("deactivate Chapter/FF000") > seen.IndexOf("[2852] gui close: CutinMenu"), seen);
+		FlowTests.InOrder(seen, "folder: activate Chapter/Chapter1", "[2301] gui open: VideoTapeSelectMenu", "gui close: VideoTapeSelectMenu",
+			"folder: deactivate Chapter/Chapter1", "folder: activate Chapter/FF000", "gui Panel: FF1");
+		Assert.DoesNotContain("NoItem", seen);
+		Assert.DoesNotContain("FF010", seen);
 	}
 
 	/// <summary>Job 25: the chapter's flow sets a three-dial padlock (PadlockSet); the player turns the first dial and
