@@ -103,9 +103,10 @@ public class ChapterJobsTests
 		Assert.Contains("gui Text: Tutorial_chair (c_keyhelp/keyhelp/keyhelp_mes/m_name on KeyHelpPlayable)", seen);
 	}
 
-	/// <summary>Job 27: in Chapter0 a shot hits a hidden collectible, which counts (its first find unlocks its
-	/// achievement); a strike on the other counts nothing. The chapter jumps to Chapter 4, whose clear unlocks
-	/// the rewards the boot scene's reward list holds, a cut-in each, confirmed from the pad.</summary>
+	/// <summary>Job 27 (tests/scenes/coin-input.txt, coins.txt): in Chapter0 the player's handgun round hits a hidden
+	/// collectible ahead, which counts (its first find unlocks its achievement); a strike on the other counts nothing.
+	/// The chapter jumps to Chapter 4, whose clear unlocks the rewards the boot scene's reward list holds, a cut-in each,
+	/// confirmed from the pad.</summary>
 	[Fact]
 	public void AShotCollectibleCountsAndTheGameClearUnlocksRewards()
 	{
@@ -117,8 +118,8 @@ public class ChapterJobsTests
 		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
 		try
 		{
-			start.Program.Main(new[] { "2700", Path.Combine(scenes, "clear-input.txt"), Path.Combine(scenes, "chapter0-player.txt"),
-				Path.Combine(scenes, "coins.txt"), Path.Combine(scenes, "c00jump.txt"), Path.Combine(scenes, "c04clear.txt") });
+			start.Program.Main(new[] { "2800", Path.Combine(scenes, "coin-input.txt"), Path.Combine(scenes, "pl-weapon.txt"),
+				Path.Combine(scenes, "coins.txt"), Path.Combine(scenes, "c04clear.txt") });
 		}
 		finally
 		{
@@ -128,8 +129,8 @@ public class ChapterJobsTests
 
 		Assert.Empty(StandIn.Loop.Faults);
 		Assert.Equal(1, app.SaveDataManager.Instance.getEasterEgg());
-		Assert.Contains("achievement: unlock 33 for user 0", seen);
-		string clear = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter4", "gui open: CutinMenu",
+		string clear = FlowTests.InOrder(seen, "effect: effect_Handgun on Handgun/_00", "achievement: unlock 33 for user 0",
+			"folder: activate Chapter/Chapter4", "gui open: CutinMenu",
 			"gui Text: Cutin_Result_01 (c_cutin/cutin2/m_title on CutinMenu)", "gui close: CutinMenu", "gui open: CutinMenu",
 			"gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu", "save: slot -1");
 		Assert.Contains("gui open: TitleScreen", clear);

@@ -57,30 +57,28 @@ public class PhysicsJobsTests
 
 	static via.GameObject Find(string name) { return System.Array.Find(StandIn.World.Objects, o => o.Name == name); }
 
-	/// <summary>Job 38: the player's handgun shot (tests/scenes/weapon-input.txt) crosses the bottle ahead: the round's
-	/// ray request (HavokSystem) meets its rigid body, which breaks: its mesh is hidden. The round's hit on the gas
-	/// cylinder makes it spout: its state machine goes to Smoke and the jet slides it on along the hit for its 1 s at
-	/// full gain (1 m/s) and its 0.5 s fading, on its floor.</summary>
+	/// <summary>Job 38: the player's handgun shot (tests/scenes/gas-input.txt) crosses the bottle ahead: the round's
+	/// ray request (HavokSystem) meets its rigid body, which breaks: its mesh is hidden. Turned with the right stick, the
+	/// next round hits the gas cylinder (its request set on the cylinder's damage collider) and makes it spout: its state
+	/// machine goes to Smoke and the jet slides it on along the hit for its 1 s at full gain (1 m/s) and its 0.5 s
+	/// fading, on its floor.</summary>
 	[Fact]
 	public void AShotBreaksTheBottleAndMakesTheGasCylinderSpout()
 	{
 		if (Isolated.Elsewhere())
 			return;
-		string seen = Start(2500, "weapon-input.txt", "pl-weapon.txt", "breakable.txt", "gascylinder.txt");
+		string seen = Start(2500, "gas-input.txt", "pl-weapon.txt", "breakable.txt", "gascylinder.txt");
 		var bottle = Find("Bottle");
 		Assert.True(bottle.getComponent<app.Havok.RigidBodyDynamics>().IsBreak, seen);
 		Assert.False(bottle.getComponent<via.render.Mesh>().Enabled);
 
 		var gas = Find("GasCylinder");
-		var hit = DamageController.newFakeDamageInfo(10, Find("DefaultBullet"), gas);
-		hit.Position = new via.vec3(2, 0.7f, 3.7f);
-		hit.Normal = new via.vec3(0, 0, 1);
-		gas.getComponent<DamageController>().addManualDamage(hit);
-		for (int i = 0; i < 120; i++)
-			StandIn.Loop.Frame();
 		Assert.Equal("Smoke", gas.getComponent<via.fsm.Fsm>().getCurrentState());
 		var at = gas.Transform.Position;
-		Assert.True(at.x == 2 && System.Math.Abs(at.y) < 0.01f && at.z > 5.2f && at.z < 5.3f, at.ToString());
+		double moved = System.Math.Sqrt((at.x - 2) * (at.x - 2) + (at.z - 4) * (at.z - 4));
+		Assert.True(System.Math.Abs(at.y) < 0.01f && moved > 1.2f && moved < 1.3f, at.ToString());
+		Assert.Contains("RigidBodyDynamicsのコンポーネントが無い！！ CylinderFlow", seen);
+		Assert.Empty(StandIn.Loop.Faults);
 	}
 
 	/// <summary>Job 38: the player walks into the pool (tests/scenes/walk-input.txt) and wades (its enter sound) and,

@@ -147,6 +147,8 @@ namespace StandIn
 			var p = World.Of(b);
 			if (p == null || !due(p))
 				return;
+			if (name is "update" or "lateUpdate" && !p.Awoken)	// destroyed earlier in the frame (its folder unloaded): no more updates
+				return;
 			mark(p);
 			try
 			{

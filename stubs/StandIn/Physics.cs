@@ -10,7 +10,10 @@
 // bodies move (Havok.cs), whose ray casts (via.havok.System.castRay) meet their objects' colliders. A
 // CharacterController is on Ground when another object's collider lies under its object's position
 // (no deeper than a skin, Grounded). overwriteFilterInfo makes a filter a CharacterController's FilterInfo, and
-// restoreFilterInfo gives back the one it had before.
+// restoreFilterInfo gives back the one it had before. The physics system's collision layers and their masks are its
+// collision definition (engine data: scene data's `layer NAME MASK...` lines, numbered from 0 in order, a mask by its
+// place in its layer); getLayerIndex, getMaskIndex (the first layer's with that mask) and getMaskIndexInLayer answer
+// them, a name not there uint.MaxValue.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +33,24 @@ namespace StandIn
 		static readonly Dictionary<object, List<Collider>> lists = new Dictionary<object, List<Collider>>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, Colliders> holders = new Dictionary<object, Colliders>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, List<Hit>> results = new Dictionary<object, List<Hit>>(ReferenceEqualityComparer.Instance);
+
+		static readonly List<(string Name, string[] Masks)> layers = new List<(string, string[])>();
+
+		/// <summary>A collision layer of scene data and its masks (one given again is replaced).</summary>
+		internal static void Layer(string name, string[] masks)
+		{
+			int i = layers.FindIndex(l => l.Name == name);
+			if (i < 0)
+				layers.Add((name, masks));
+			else
+				layers[i] = (name, masks);
+		}
+
+		static uint Index(IEnumerable<string> names, object name)
+		{
+			int i = names.ToList().IndexOf(name as string);
+			return i < 0 ? uint.MaxValue : (uint)i;
+		}
 
 		static List<Collider> Of(object colliders)
 		{
@@ -502,9 +523,8 @@ namespace StandIn
 			Dispatcher.On(cp + "set_PosB", (self, a) => { var c = CapsuleOf(self); Dispatcher.Keep(self, cp + "Capsule", new Capsule(c.p0, (vec3)a[0], c.r)); return null; });
 			Dispatcher.On(cp + "get_Radius", (self, a) => CapsuleOf(self).r);
 			Dispatcher.On(cp + "set_Radius", (self, a) => { var c = CapsuleOf(self); Dispatcher.Keep(self, cp + "Capsule", new Capsule(c.p0, c.p1, (float)a[0])); return null; });
-			Dispatcher.On("via.physics.CapsuleShape::get_ShapeType", (self, a) => ShapeType.Capsule);
-			Dispatcher.On("via.physics.SphereShape::get_ShapeType", (self, a) => ShapeType.Sphere);
-			Dispatcher.On("via.physics.BoxShape::get_ShapeType", (self, a) => ShapeType.Box);
+			Dispatcher.On("via.physics.Shape::get_ShapeType", (self, a) => self is CapsuleShape ? ShapeType.Capsule : self is SphereShape ? ShapeType.Sphere
+				: self is BoxShape ? ShapeType.Box : ShapeType.Invalid);
 
 			const string q = "via.physics.CastRayQuery::";
 			Dispatcher.On(q + "setRay", (self, a) =>
@@ -520,6 +540,9 @@ namespace StandIn
 				return null;
 			});
 			const string ps = "via.physics.System::";
+			Dispatcher.On(ps + "getLayerIndex", (self, a) => Index(layers.Select(l => l.Name), a[0]));
+			Dispatcher.On(ps + "getMaskIndex", (self, a) => layers.Select(l => Index(l.Masks, a[0])).FirstOrDefault(i => i != uint.MaxValue, uint.MaxValue));
+			Dispatcher.On(ps + "getMaskIndexInLayer", (self, a) => (uint)a[0] < layers.Count ? Index(layers[(int)(uint)a[0]].Masks, a[1]) : uint.MaxValue);
 			Dispatcher.On(ps + "castRay", (self, a) => Cast((CastRayQuery)a[0], a.Length > 1 ? (CastRayResult)a[1] : null));
 			Dispatcher.On(ps + "castRayAsync", (self, a) => Cast((CastRayQuery)a[0], (CastRayResult)a[1]));
 			const string rs = "via.physics.CastRayResult::";

@@ -6,7 +6,8 @@
 // A set or collidable index past the data answers none. A collidable's GameObject is its component's, its
 // user data's ParentUserData its set's user data. A set registered (registerRequestSet) is a request of that
 // frame: after the frame's contacts (Frame, after Physics.cs's) the registrations are cleared. Each collidable
-// of a registered set of an enabled RequestSetCollider of a running object, placed by its object's transform,
+// of a registered set of an enabled RequestSetCollider of a running object, placed by its object's transform (one told
+// not to update its shape, UpdateShape false, holds it in world space),
 // that overlaps a collider (a Colliders component's, its object running with its behaviours awake, as Physics.cs
 // has it) or a registered set's collidable of another object sends onOverlapping to the via.physics.IColliders components of both objects, each as its CollidableA (sphere
 // and capsule shapes).
@@ -63,8 +64,9 @@ namespace StandIn
 			var shape = c?.Shape;
 			if (go == null || !(shape is SphereShape || shape is CapsuleShape))
 				return false;
-			mat4 m = go.Transform.WorldMatrix;
-			vec3 s = go.Transform.LocalScale;
+			bool world = c is Collider k && !Dispatcher.Get(k, "via.physics.Collider::UpdateShape", true);
+			mat4 m = world ? mat4.Identity : go.Transform.WorldMatrix;
+			vec3 s = world ? new vec3(1, 1, 1) : go.Transform.LocalScale;
 			vec3 Point(vec3 p) { var v = m.m0 * p.x + m.m1 * p.y + m.m2 * p.z + m.m3; return new vec3(v.x, v.y, v.z); }
 			if (shape is SphereShape sphere)
 				(a, b, r) = (Point(sphere.Center), Point(sphere.Center), sphere.Radius);

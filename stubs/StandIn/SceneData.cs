@@ -16,6 +16,7 @@
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
 //         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
+//   layer NAME [MASK ...]               a collision layer of the physics system's definition and its masks (Physics.cs)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
 // "new:CLASS" gives an object of that class (its full name), X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
@@ -71,6 +72,8 @@ namespace StandIn
 					World.LoadFrames(words[1], int.Parse(load));
 				if (words[0] == "folder")
 					World.AddFolder(words[1], !values.TryGetValue("active", out string active) || bool.Parse(active));
+				else if (words[0] == "layer")
+					Physics.Layer(words[1], words.Skip(2).ToArray());
 				else if (words[0] == "prefab")
 					prefabs[words[1]] = objs = new List<Obj>();
 				else if (words[0] == "object")
