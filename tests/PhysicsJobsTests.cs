@@ -61,7 +61,7 @@ public class PhysicsJobsTests
 	/// ray request (HavokSystem) meets its rigid body, which breaks: its mesh is hidden. Turned with the right stick, the
 	/// next round hits the gas cylinder (its request set on the cylinder's damage collider) and makes it spout: its state
 	/// machine goes to Smoke and the jet slides it on along the hit for its 1 s at full gain (1 m/s) and its 0.5 s
-	/// fading, on its floor.</summary>
+	/// fading, on its floor. A state machine's RigidBodyActivate of the floor, which has no rigid body, is told of.</summary>
 	[Fact]
 	public void AShotBreaksTheBottleAndMakesTheGasCylinderSpout()
 	{
