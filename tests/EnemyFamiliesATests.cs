@@ -213,7 +213,8 @@ public class EnemyFamiliesATests
 	/// <summary>Job 63: Em3600, set to its default battle by its own fsm action, stays undiscovered while the player
 	/// (tagged as the game tags it) is far; near, it takes the player for its target and its battle walks to it on two
 	/// legs (its move's motion); a hit lowers its health and flags its damage, and one whose stun breaks its escape resist
-	/// (its scene's resist data) plays its damage.</summary>
+	/// (its scene's resist data) plays its damage, which ends with its motion (its group's one motion, 30 frames) back to
+	/// its battle; a lethal hit then plays its death.</summary>
 	[Fact]
 	public void Em3600()
 	{
@@ -240,6 +241,13 @@ public class EnemyFamiliesATests
 		Foe.Run(2);
 		Assert.Equal("Discovery/Damage/NormalDamage/Action", Foe.Goals(think));
 		Assert.Equal("Damage", Foe.Action(em));
+		Foe.Run(35);
+		Assert.StartsWith("Discovery/BattleNormal/", Foe.Goals(think));
+		Assert.StartsWith("TwoLeg", Foe.Action(em));
+		Assert.Equal(0, Foe.Hit(em, 100));
+		Assert.True(st.IsDead);
+		Assert.Equal("Discovery/Dead/Action", Foe.Goals(think));
+		Assert.Equal("Dead", Foe.Action(em));
 		Foe.NoFaults();
 	}
 }

@@ -11,8 +11,11 @@
 // MotionName=, [WrapMode=], [MotionType=, Motion (a plain motion) when not given]) with its tags as `++ Tags NAME`
 // lines (its TagHash is the first's hash). getMotionInfo answers from them, and a layer's motion node's from the
 // motion the layer plays; a layer playing one
-// stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion, and the
-// Motion's TransitionEvent gets Begin, Setuped (the motion set up) and End for the (public) layer at the next motion update (below). A motion
+// stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion (no event: the game asks the layer).
+// A public layer's motion change (changeMotion: a state's ActionPlayMotion, a motion group's motion, its connection's next
+// one) is a transition: at the next motion update (below) the Motion's TransitionEvent gets, once for the layer's last
+// change of the frame, Before (the change under way: the layer answers its new motion), Begin, Setuped (the motion set
+// up) and End (the transition over); a change here blends nothing, so no Update (a blend's frames), InterpBehind or InterpFront. A motion
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
 // (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs); a via.motion.ConditionMotionEnd
 // holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
@@ -131,7 +134,8 @@ namespace StandIn
 		static void Transition(object motion, uint no)
 		{
 			lock (transitions)
-				transitions.Add((motion, no));
+				if (!transitions.Any(t => ReferenceEquals(t.Item1, motion) && t.Item2 == no))
+					transitions.Add((motion, no));
 		}
 
 		static readonly Dictionary<object, List<TreeLayer>> layers = new Dictionary<object, List<TreeLayer>>(ReferenceEqualityComparer.Instance);
@@ -258,6 +262,7 @@ namespace StandIn
 			foreach (var (motion, no) in due)
 			{
 				var handler = Dispatcher.Get<void__u32__via_motion_TransitionState_>(motion, "via.motion.Motion::TransitionEvent", null);
+				handler?.Invoke(no, TransitionState.Before);
 				handler?.Invoke(no, TransitionState.Begin);
 				handler?.Invoke(no, TransitionState.Setuped);
 				handler?.Invoke(no, TransitionState.End);
