@@ -21,13 +21,15 @@ public class ModeTests
 
 	/// <summary>Job 42: the card game's state machine (tests/scenes/cardgame.txt) deals, lets the banker bet,
 	/// draws for the player until bust or an empty stock (a draw it then refuses), lets the banker call and
-	/// draw, opens the cards and judges; each card lies on the place of its hand.</summary>
+	/// draw, opens the cards and judges; each card lies on the place of its hand. Seed 5 deals the banker 1 and 5 and
+	/// leaves 6 and 4 in the stock: one of the two keeps the banker under 11, none the player's guess (3 and the unseen 6),
+	/// so the banker's first bet, by the ratios, raises.</summary>
 	[Fact]
 	public void CardGameDealsBetsDrawsAndChecksBusts()
 	{
 		if (Isolated.Elsewhere())
 			return;
-		Environment.SetEnvironmentVariable("STANDIN_SEED", "1");
+		Environment.SetEnvironmentVariable("STANDIN_SEED", "5");
 		Boot();
 		SceneData.Load(Scene("cardgame.txt"));
 		for (int i = 0; i < 40; i++)
@@ -37,6 +39,7 @@ public class ModeTests
 		var fsm = scene.findGameObject("CardTable").getComponent<via.fsm.Fsm>();
 		var master = SingletonBehavior<CardGameMaster>.Instance;
 		string end = fsm.getCurrentState();
+		Assert.True(master.isBankerBetPhase1Raise);
 		Assert.Contains(end, new[] { "PlayerWins", "BankerWins", "Fold" });
 		if (end != "Fold")
 			Assert.Equal(master.isPlayerWin(), end == "PlayerWins");

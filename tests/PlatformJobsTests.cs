@@ -14,9 +14,9 @@ public class PlatformJobsTests
 {
 	static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
 
-	/// <summary>Job 43: on a PlayStation 4, the title's Option → Display → VR Mode, Yes (tests/scenes/vr-input.txt): the
-	/// headset's start flow fades out, starts VR mode, shows its notice and returns to the title, whose menu is then the
-	/// VR one; VR Mode again, Yes: the stop flow returns to the plain title and its menu.</summary>
+	/// <summary>Job 43: on a PlayStation 4, the title's Option → Display → VR Mode, No (the prompt closes, the list takes
+	/// input again, nothing starts), VR Mode again, Yes (tests/scenes/vr-input.txt): the headset's start flow fades out,
+	/// starts VR mode, shows its notice and returns to the title, whose menu is then the VR one; VR Mode again, Yes: the stop flow returns to the plain title and its menu.</summary>
 	[Fact]
 	public void VrModeStartsFromTheOptionsAndStopsAgain()
 	{
@@ -27,11 +27,13 @@ public class PlatformJobsTests
 		StartTests.Run(saves, "700", "newgame.txt");
 		string seen = StartTests.Run(saves, "3000", Scene("vr-input.txt"));
 
-		string after = FlowTests.InOrder(seen, "gui Text: VR_Mode_Desc", "Option_VR_Confirm0", "headset: Started", "Option_VR_Com2",
+		string after = FlowTests.InOrder(seen, "gui Text: VR_Mode_Desc", "Option_VR_Confirm0", "gui close: CutinMenu",
+			"gui Panel: M_SELECTION_ACTIVE (c_option on GUI_option)", "gui open: CutinMenu", "headset: Started", "Option_VR_Com2",
 			"gui Panel: VR (main0/c_subtitle on MessageLabel)", "gui open: TitleScreen", "gui open: VrTitleSubMenu",
 			"Option_VR_Confirm2", "headset: Stopped", "gui Panel: DEFAULT (main0/c_subtitle on MessageLabel)", "gui open: TitleScreen",
 			"gui open: TitleSubMenu");
 		Assert.DoesNotContain("VrTitleSubMenu", after);
+		Assert.Single(seen.Split('\n'), l => l.Contains("headset: Started"));
 	}
 
 	/// <summary>Jobs 43 and 46: on a PlayStation 4, a first boot with the online service taken into Chapter0, there
@@ -53,7 +55,8 @@ public class PlatformJobsTests
 
 	/// <summary>Job 47: on an Xbox One with the accounts Ann and Ben (tests/scenes/usersw-input.txt), the account
 	/// picker of the boot takes Ann and the game boots again with her; on the title's menu the profile change shows the
-	/// picker, Ben is taken, signs in, and the game boots again, finding none of Ann's save data under his.</summary>
+	/// picker, left with Cancel (no sign-in, no boot: the menu stays Ann's); again, Ben is taken, signs in, and the game
+	/// boots again, finding none of Ann's save data under his.</summary>
 	[Fact]
 	public void SignInAndUserSwitchRunOnThePlatformsAccountPicker()
 	{
@@ -66,10 +69,15 @@ public class PlatformJobsTests
 		string seen = StartTests.Run(saves, "1400", Scene("usersw-input.txt"));
 
 		FlowTests.InOrder(seen, "account picker: open (Ann, Ben)", "account picker: Succeeded Ann (User0)", "folder: activate BootFlow",
-			"gui open: TitleScreen", "gui open: TitleSubMenu", "account picker: open (Ann, Ben)", "account picker: Succeeded Ben (User1)",
+			"gui open: TitleScreen", "gui open: TitleSubMenu", "account picker: open (Ann, Ben)", "account picker: Cancelled Ann (User0)",
+			"account picker: open (Ann, Ben)", "account picker: Succeeded Ben (User1)",
 			"user: sign in Ben (User1)", "folder: deactivate MainMenu", "folder: activate BootFlow",
 			"gui Text: Saveload_S_05");
 		Assert.Single(seen.Split('\n'), l => l.Contains("user: sign in"));
+		string left = FlowTests.InOrder(seen, "account picker: Cancelled");
+		left = left.Remove(left.IndexOf("account picker: open"));
+		Assert.DoesNotContain("folder:", left);
+		Assert.DoesNotContain("gui open", left);
 	}
 
 	/// <summary>Job 49: a debug scene (tests/scenes/debugscene.txt) activates the folders it names, passing over a blank

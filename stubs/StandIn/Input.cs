@@ -24,8 +24,9 @@ namespace StandIn
 		static readonly GamePadDevice pad = new GamePadDevice();
 		static readonly object keyboard = Type.GetType("via.hid.KeyboardDevice, via") is Type t ? Activator.CreateInstance(t) : null;
 		/// <summary>The buttons the script holds this frame, which the pad hands the game unless the platform's
-		/// account picker shows over it.</summary>
+		/// account picker shows over it; those held while it showed stay its own until released.</summary>
 		internal static GamePadButton Buttons;
+		static GamePadButton picker;
 		static readonly Dictionary<string, int> keysHeld = new Dictionary<string, int>();
 		static readonly HashSet<string> keysReleased = new HashSet<string>();
 
@@ -74,8 +75,8 @@ namespace StandIn
 			if ((now & (GamePadButton.Cancel | cancel)) != 0)
 				now |= GamePadButton.Cancel | cancel;
 			Buttons = now;
-			if (Users.Showing)
-				now = GamePadButton.None;
+			picker = Users.Showing ? now : picker & now;
+			now &= ~picker;
 			pad.Button = now;
 			pad.ButtonDown = now & ~before;
 			pad.ButtonUp = before & ~now;
