@@ -210,41 +210,45 @@ namespace app
 		/// <summary>加算する</summary>
 		/// <param name="weaponID"></param>
 		/// <param name="bulletID"></param>
-		public void addCountUsedWeapon(WeaponID weaponID, BulletID bulletID = BulletID.None) { }
+		public void addCountUsedWeapon(WeaponID weaponID, BulletID bulletID = BulletID.None) { countUp(DicUsedWeapon, weaponID); countUp(DicUsedBullet, bulletID); }
 
 		/// <summary>カウントアップ済の敵を加算する</summary>
 		/// <param name="enemyID"></param>
-		public void addCountDeadEnemy(EnemyID enemyID) { }
+		public void addCountDeadEnemy(EnemyID enemyID) { countUp(DicDeadEnemy, enemyID); }
 
 		/// <summary>カウントアップ済みのアイテムを利用する</summary>
 		/// <param name="itemname"></param>
-		public void addCountUsedItem(string itemname) { }
+		public void addCountUsedItem(string itemname) { if (Enum.TryParse(itemname, out ItemID id)) countUp(DicUsedItem, id); }
 
 		/// <summary>カウントアップ済みのアイテムを調合をする</summary>
 		/// <param name="itemname"></param>
-		public void addCountFormulatedItem(string itemname) { }
+		public void addCountFormulatedItem(string itemname) { if (Enum.TryParse(itemname, out ItemID id)) countUp(DicFormulatedItem, id); }
 
 		/// <summary>移動した距離を加算する</summary>
 		/// <param name="length"></param>
-		public void addPlayerDisplacement(float length) { }
+		public void addPlayerDisplacement(float length)
+		{
+			Variable target = countableVariables?.findVariable(PlayerDisplacementHash);
+			if (target != null) target.F32 += length;
+		}
 
 		/// <summary>その他Count対象をカウントする</summary>
 		/// <param name="otherCountType"></param>
-		public void addCountOthers(OtherCountType otherCountType) { }
+		public void addCountOthers(OtherCountType otherCountType) { countUp(DicOtherCount, otherCountType); }
 
 		/// <summary>プレイヤー死亡情報を上書き登録する</summary>
 		/// <param name="position">プレイヤー位置</param>
 		/// <param name="enemyID">敵種別</param>
-		public void addPlayerDead(vec3 position, EnemyID enemyID) { }
+		public void addPlayerDead(vec3 position, EnemyID enemyID) { deadPositionList.Add(new DeadPosition(position, DranodexUtil.getFloorUniqueId(position), enemyID)); }
 
 		/// <summary>エクストラ開始記録</summary>
-		public void startExtraPlay() { }
+		public void startExtraPlay() { extraRecordList.Add(new ExtraRecord { IsNowPlaying = true }); }
 		/// <summary>エクストラ終了記録</summary>
-		public void endExtraPlay() { }
+		public void endExtraPlay() { foreach (var record in extraRecordList) record.IsNowPlaying = false; }
 
 		/// <summary>ゲーム起動時に使用した相棒情報を登録する</summary>
 		/// <param name="isMia">ミアならtrue</param>
-		public void setFirstChoosePartner(bool isMia) { }
+		public void setFirstChoosePartner(bool isMia) { addCountOthers(isMia ? OtherCountType.CountOfChooseMia : OtherCountType.CountOfChooseZoe); }
 
 		/// <summary>サーバーへの送信をリクエストする</summary>
 		/// <param name="sendTimingType"></param>
@@ -252,6 +256,13 @@ namespace app
 
 		/// <summary>リフレッシュ</summary>
 		public void reflesh() { }
+
+		/// <summary>The count-type variable the table gives for key, up by one; a key the table lacks counts nothing.</summary>
+		private void countUp<T>(Dictionary<T, uint> table, T key)
+		{
+			Variable target = table.TryGetValue(key, out uint hash) ? countableVariables?.findVariable(hash) : null;
+			if (target != null) target.S32++;
+		}
 
 		/// <summary>デバッグ出力</summary>
 		private void outputDebugString(string message) { }

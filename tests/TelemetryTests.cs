@@ -1,0 +1,22 @@
+using System;
+using System.IO;
+using app;
+using Xunit;
+
+/// <summary>Job 47 (issue 20 item 7): Telemetry counts play events in its count-type user variables (start/boot.txt).</summary>
+public class TelemetryTests
+{
+	/// <summary>The player opens the door of tests/scenes/door.txt once it is unlocked (as InteractTests): DoorPush
+	/// counts the opening in Telemetry's Others_CountOfOpenDoors.</summary>
+	[Fact]
+	public void OpeningADoorRaisesItsCount()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		start.Program.Main(new[] { "2600", Path.Combine(scenes, "door-input.txt"), Path.Combine(scenes, "chapter0-player.txt"), Path.Combine(scenes, "door.txt") });
+
+		Assert.Equal(1, SingletonBehavior<Telemetry>.Instance.countableVariables.findVariable("Others_CountOfOpenDoors").S32);
+		Assert.Empty(StandIn.Loop.Faults);
+	}
+}
