@@ -239,7 +239,7 @@ namespace app
 		/// <summary>プレイヤー死亡情報を上書き登録する</summary>
 		/// <param name="position">プレイヤー位置</param>
 		/// <param name="enemyID">敵種別</param>
-		public void addPlayerDead(vec3 position, EnemyID enemyID) { deadPositionList.Add(new DeadPosition(position, DranodexUtil.getFloorUniqueId(position), enemyID)); }
+		public void addPlayerDead(vec3 position, EnemyID enemyID) { deadPositionList.Add(new DeadPosition(position, SingletonBehavior<MapManager>.Instance.getRoomID(), enemyID)); }
 
 		/// <summary>エクストラ開始記録</summary>
 		public void startExtraPlay() { extraRecordList.Add(new ExtraRecord { IsNowPlaying = true }); }
