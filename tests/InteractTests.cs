@@ -24,14 +24,17 @@ public class InteractTests
 
 	/// <summary>Job 30: in Chapter 1 the player holds tape A; the tape player lists tapes A and B (not held) and
 	/// its select menu takes the held one: the game starts tape A's state machine, idle until then (no jump on
-	/// the chapter's load), which jumps into tape A's chapter FF000; tape B's (FF010) stays idle.</summary>
+	/// the chapter's load), which jumps into tape A's chapter FF000; tape B's (FF010) stays idle. Leaving the tape
+	/// (pause menu, No then Yes) returns to Chapter 1, whose inventory is rebuilt from the tape's resource: the
+	/// tape player takes it again.</summary>
 	[Fact]
 	public void TheTapePlayerJumpsIntoTheHeldTapesChapter()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/tape-input.txt", "scenes/tapeplayer.txt");
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "3100", "scenes/tape-input.txt", "scenes/tapeplayer.txt");
 
 		FlowTests.InOrder(seen, "folder: activate Chapter/Chapter1", "[2301] gui open: VideoTapeSelectMenu", "gui close: VideoTapeSelectMenu",
-			"folder: deactivate Chapter/Chapter1", "folder: activate Chapter/FF000", "gui Panel: FF1");
+			"folder: deactivate Chapter/Chapter1", "folder: activate Chapter/FF000", "gui Panel: FF1", "gui Text: Menu_Pause_GoOutConfirm",
+			"[2856] folder: activate Chapter/Chapter1", "[3001] gui open: VideoTapeSelectMenu", "[3019] folder: activate Chapter/FF000");
 		Assert.DoesNotContain("NoItem", seen);
 		Assert.DoesNotContain("FF010", seen);
 	}

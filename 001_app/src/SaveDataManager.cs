@@ -1916,9 +1916,9 @@ namespace app
                         
                         if (FolderLoadRequestDic.Count == 0 && !_IsRequestInventoryItemResources)
                         {
-                            requestInventoryItemResources(true);
+                            requestInventoryItemResources(true, SavedInventory);
                         }
-                        if (FolderLoadRequestDic.Count == 0 && isLoadedInventoryItemResources())
+                        if (FolderLoadRequestDic.Count == 0 && isLoadedInventoryItemResources(SavedInventory))
                         {
                             //各コンポーネントにデータを受け取ってもらいたいので、一つ前のフレーム
                             if(_MySaveData.IsEnable)
@@ -1945,7 +1945,7 @@ namespace app
 									}
 								}
                             }
-                            requestInventoryItemResources(false);
+                            requestInventoryItemResources(false, SavedInventory);
                             NowLoadingState = LoadingState.Exit;
                         }
                         break;
@@ -2056,11 +2056,25 @@ namespace app
 		/// folders too) and released once the inventory holds them.
 		/// </summary>
 		private bool _IsRequestInventoryItemResources = false;
+		private InventorySaveData SavedInventory { get { return _MySaveData.getPlayerInventorySaveData(_MySaveData.SavePlayerID); } }
 
-		private void requestInventoryItemResources(bool load) {
+		/// <summary>A chapter jump restores the player's inventory too (chapterJumpPlayerLoad): true once the held items'
+		/// resources have loaded (requested at the first call, released as the inventory takes them).</summary>
+		public bool isLoadedChapterJumpItemResources() {
+			InventorySaveData inventory = _FolderSaveData.getPlayerInventorySaveData(GameManager.Instance.ChapterData[GameManager.Instance.CurrentChapter].PlayerID);
+			if (!_IsRequestInventoryItemResources) {
+				requestInventoryItemResources(true, inventory);
+			}
+			if (!isLoadedInventoryItemResources(inventory)) {
+				return false;
+			}
+			requestInventoryItemResources(false, inventory);
+			return true;
+		}
+
+		private void requestInventoryItemResources(bool load, InventorySaveData inventory) {
 			_IsRequestInventoryItemResources = load;
 			ItemResourceManager resources = SingletonBehavior<ItemResourceManager>.Instance;
-			InventorySaveData inventory = _MySaveData.getPlayerInventorySaveData(_MySaveData.SavePlayerID);
 			if (resources == null || inventory == null) {
 				return;
 			}
@@ -2073,9 +2087,8 @@ namespace app
 			}
 		}
 
-		private bool isLoadedInventoryItemResources() {
+		private bool isLoadedInventoryItemResources(InventorySaveData inventory) {
 			ItemResourceManager resources = SingletonBehavior<ItemResourceManager>.Instance;
-			InventorySaveData inventory = _MySaveData.getPlayerInventorySaveData(_MySaveData.SavePlayerID);
 			return resources == null || inventory == null || inventory.Items.TrueForAll(item => resources.getResource(item.ItemDataID) != null || !resources.isExistResourceSceneFolder(item.ItemDataID));
 		}
 
