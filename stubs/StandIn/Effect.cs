@@ -156,10 +156,6 @@ namespace StandIn
 				Trace.Write("decal", $"{((Component)self).GameObject.Name} at {At(((OBB)a[0]).Position)}");
 				return null;
 			});
-			// the kind of the shape an effect sphere's collider is placed on (its check: a capsule); Physics.cs registers the
-			// kinds under the shapes' own class names, which no call bears (the member is Shape's)
-			Dispatcher.On("via.physics.Shape::get_ShapeType", (self, a) => self is via.physics.CapsuleShape ? via.physics.ShapeType.Capsule
-				: self is via.physics.SphereShape ? via.physics.ShapeType.Sphere : self is via.physics.BoxShape ? via.physics.ShapeType.Box : default(via.physics.ShapeType));
 			const string pd = "via.effect.ProviderData::";
 			Dispatcher.On(pd + "setResourcesCount", (self, a) => { Dispatcher.Keep(self, pd + "ResourcesCount", (ulong)a[0]); return null; });
 			Dispatcher.On(pd + "getResourcesCount", (self, a) => Dispatcher.Get(self, pd + "ResourcesCount", 0UL));
