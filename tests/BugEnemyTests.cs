@@ -196,4 +196,18 @@ public class BugEnemyTests
 		Foe.HitKillHitDead(em, () => em.getComponent<Em5570Status>().IsDead);
 		Assert.Equal("Dead/ActionWithStick", Foe.Goals(think));
 	}
+
+	/// <summary>Issue 22: an enemy's scene run from the start as a user runs it (the enemy world, the plain player of
+	/// enemy-player.txt, Em3100, no input): the boot's menus read the player's status and its equipment each frame, and
+	/// no behaviour throws; Em3100 finds the player beside it.</summary>
+	[Fact]
+	public void AnEnemySceneRunsFromTheStart()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string input = Path.GetTempFileName(), scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		File.WriteAllText(input, "0\n");
+		Assert.Equal(0, start.Program.Main(new[] { "300", input, Path.Combine(scenes, "enemyworld.txt"), Path.Combine(scenes, "enemy-player.txt"), Path.Combine(scenes, "em3100.txt") }));
+		Assert.Same(Foe.Player, SceneManager.MainScene.findGameObject("Em3100").getComponent<Em3100Think>().Target);
+	}
 }
