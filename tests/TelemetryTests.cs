@@ -19,4 +19,17 @@ public class TelemetryTests
 		Assert.Equal(1, SingletonBehavior<Telemetry>.Instance.countableVariables.findVariable("Others_CountOfOpenDoors").S32);
 		Assert.Empty(StandIn.Loop.Faults);
 	}
+
+	/// <summary>The player walks (tests/scenes/walk-input.txt, as PlayerTests: about 2.5 m forward, then 1.5 m back):
+	/// Telemetry's update adds each frame's move of the player it found to PlayerDisplacement.</summary>
+	[Fact]
+	public void WalkingAddsToThePlayersDisplacement()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		start.Program.Main(new[] { "2400", Path.Combine(scenes, "walk-input.txt"), Path.Combine(scenes, "pl0000.txt") });
+
+		Assert.InRange(SingletonBehavior<Telemetry>.Instance.countableVariables.findVariable("PlayerDisplacement").F32, 3.5f, 4.5f);
+	}
 }

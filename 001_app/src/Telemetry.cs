@@ -300,6 +300,10 @@ namespace app
 		protected override void doUpdate()
 		{
 			base.doUpdate();
+			GameObject player = GameManager.getPlayer();
+			if (player != null && player == movementPlayer) addPlayerDisplacement(vector.distance(lastPlayerPosition, player.Transform.Position));
+			movementPlayer = player;
+			if (player != null) lastPlayerPosition = player.Transform.Position;
 		}
 
 		protected override void doOnDestroy()
