@@ -78,7 +78,7 @@ public class FinalBattleTests
 
 	/// <summary>Job 78: Em8530, the tentacle wall, set to bite by its own fsm action, takes its tentacles from its
 	/// children (an Em8510 wall tentacle, an Em8520 attack tentacle), runs its tentacle attack flow with the player for its
-	/// target: it appears (its motion), then idles, its attack tentacle idling, while the player is far, and near (and in
+	/// target: it appears (its motion), then idles homing (set to bite), its attack tentacle idling, while the player is far, and near (and in
 	/// the camera's view) its bite readies the attack tentacle; a hit plays its damage, a lethal one kills it, a hit on the
 	/// dead one takes nothing.</summary>
 	[Fact]
@@ -93,7 +93,7 @@ public class FinalBattleTests
 		Assert.Equal("TentacleAttackFlow/Appear/Action Appear", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Assert.Single(think.bustlingTentacleList);
 		Foe.Run(60);
-		Assert.Equal("TentacleAttackFlow/Idle/Action Idle", $"{Foe.Goals(think)} {Foe.Action(em)}");
+		Assert.Equal("TentacleAttackFlow/IdleHoming/Action Idle", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Assert.Equal("Idle", Foe.Action(think.attackTentacle.ownerObject));
 		Foe.Run(30, -7);
 		Assert.Equal("TentacleAttackFlow/BiteAttack/AttackTentacleAction", Foe.Goals(think));

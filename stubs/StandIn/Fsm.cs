@@ -7,11 +7,14 @@
 //       ++ Actions CLASS [FIELD=VALUE ...]      a via.fsm.Action subclass
 //       ++ Transitions To=STATE                 taken when all its conditions hold
 //         +++ Conditions CLASS [FIELD=VALUE ...] a via.fsm.Condition subclass
-// Each frame (Loop.cs) but while via.fsm.FsmManager.setPause(true) holds them, every enabled, executing Fsm on a running GameObject takes a requested state
-// (setCurrentState, restart) or, the first time, its first state (a core, a motion fsm's layer, the first
-// of the states given its Layer=N, core 0 those given none): the state's actions get
-// prestart(ActionArg), then start; otherwise its actions get preupdate, then update (all of the
-// state's actions one step, then the next), ended ones too until the state is left (the game's
+// Each frame (Loop.cs) but while via.fsm.FsmManager.setPause(true) holds them, every enabled, executing Fsm on a running GameObject
+// first, before the behaviours' update (PreFrame), gives the actions of each core's current state, one
+// with no state requested, preupdate (the game's actions set think states and orders and test areas
+// there, for the behaviours' update of the same frame); then, after the behaviours' update (Frame), it
+// takes a requested state (setCurrentState, restart) or, the first time, its first state (a core, a
+// motion fsm's layer, the first of the states given its Layer=N, core 0 those given none): the
+// state's actions get prestart(ActionArg), then start; otherwise its actions get update (all of the
+// state's actions one step, then the next); ended ones too get preupdate and update until the state is left (the game's
 // actions read DoneAction there). An action ends by
 // notifyActionEnd or notifyActionFailed; every action started gets end when its state is left.
 // Then the first transition whose conditions all hold is taken. ConditionTrue holds;
@@ -97,15 +100,28 @@ namespace StandIn
 				return key != null && runs.TryGetValue(key, out var r) ? r : null;
 		}
 
-		/// <summary>Steps every enabled state machine of the running GameObjects, once a frame.</summary>
+		/// <summary>Preupdates the current states of every enabled state machine of the running GameObjects, once a frame before the behaviours' update.</summary>
+		public static void PreFrame()
+		{
+			foreach (var m in Stepping())
+				foreach (var core in m.Cores.Values.Where(c => c.Execute && c.Started && c.Request == null).ToList())
+					foreach (var run in core.Runs.ToList())
+						Call(run, "preupdate", () => run.Action.preupdate(run.Arg));
+		}
+
+		/// <summary>Steps every enabled state machine of the running GameObjects, once a frame after the behaviours' update.</summary>
 		public static void Frame()
 		{
+			foreach (var m in Stepping())
+				Step(m);
+		}
+
+		static List<Machine> Stepping()
+		{
 			if (paused)
-				return;
-			var running = World.Objects.SelectMany(World.Running).OfType<Fsm>().Where(Woken).ToList();
-			foreach (var fsm in running)
-				if (Dispatcher.Get(fsm, "via.fsm.Fsm::Enabled", true) && !Dispatcher.Get(fsm, "via.fsm.Fsm::Paused", false))
-					Step(Of(fsm));
+				return new List<Machine>();
+			return World.Objects.SelectMany(World.Running).OfType<Fsm>().Where(Woken)
+				.Where(fsm => Dispatcher.Get(fsm, "via.fsm.Fsm::Enabled", true) && !Dispatcher.Get(fsm, "via.fsm.Fsm::Paused", false)).Select(Of).ToList();
 		}
 
 		/// <summary>An object loaded during a frame steps its state machines once its behaviours woke, as the engine loads an object before it updates it.</summary>
@@ -130,12 +146,8 @@ namespace StandIn
 					else if (!core.Started)
 						Enter(m, core, m.States.FirstOrDefault(s => s.Layer == id));
 					else
-					{
-						foreach (var run in core.Runs.ToList())
-							Call(run, "preupdate", () => run.Action.preupdate(run.Arg));
 						foreach (var run in core.Runs.ToList())
 							Call(run, "update", () => run.Action.update(run.Arg));
-					}
 					if (core.State?.Transitions.FirstOrDefault(t => t.Conditions.All(c => Holds(m, core, c))) is Transition taken)
 						Enter(m, core, Find(m, taken.To, id));
 				}
