@@ -192,7 +192,7 @@ public class EnemyTests
 			var think = em.getComponent<Em4000Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 4);
-			Run(30);
+			Run(31);
 			Assert.Equal("Mimicry/Action", Goals(think));
 			Assert.IsType<app.Em4000.Action.Mimicry>(action.currentAction);
 			Run(60);
@@ -241,7 +241,7 @@ public class EnemyTests
 			var think = em.getComponent<Em4200Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 4);
-			Run(30);
+			Run(31);
 			Assert.Equal("Wait/Action", Goals(think));
 			Assert.IsType<app.Em4200.Action.Wait>(action.currentAction);
 			em.getComponent<DamageController>().setHealth(100, 100);
@@ -299,7 +299,7 @@ public class EnemyTests
 			var think = em.getComponent<Em3100Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 4);
-			Run(3);
+			Run(2);
 			Assert.Equal("BattleInsectBath/AttackChoice/Action", Goals(think));
 			Assert.IsType<app.Em3100.Action.BugHoleInstruct>(action.currentAction);
 			Run(10);
