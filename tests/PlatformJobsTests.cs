@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -126,13 +127,16 @@ public class PlatformJobsTests
 		SceneData.Load(Scene("prototypes-em.txt"));
 		var scene = via.SceneManager.MainScene;
 		Input.Use(File.ReadAllLines(Scene("prototypes-input.txt")));
-		for (int i = 0; i < 10; i++)
+		Loop.Frame();
+		var heard = ((List<via.wwise.PostedEventInfo>)Field(scene, "SoundAITest", "PostedEventInfoList")).ToList();
+		for (int i = 1; i < 10; i++)
 			Loop.Frame();
 		float flown = scene.findGameObject("SampleShell").Transform.Position.z;
 		foreach (var (name, action) in new[] { ("LanguageTest", "setLanguage"), ("SceneLoaderTest", "Load"), ("LightControlTest", "action"),
 			("ScissorsEngineTest", "setEngineHealthMax"), ("ScissorsEngineTest", "repairEngine"), ("ScissorsEngineTest", "addEngineDamage"),
 			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion"),
-			("BreakPlatformTest", "setBreak") })
+			("BreakPlatformTest", "setBreak"), ("ExistPathTest", "queryExistPathWithNavigationFilter"), ("ExistPathMergeTest", "existPath"),
+			("HearingOptionTest", "setIsUseOnlyDistanceHigher") })
 			Act(scene.findGameObject(name), action);
 		for (int i = 0; i < 610; i++)
 			Loop.Frame();
@@ -187,6 +191,12 @@ public class PlatformJobsTests
 		Assert.False(scene.findGameObject("PlayerCamera").getComponent<via.render.Fog>().Enabled);
 		Assert.True(scene.findGameObject("EffectorBreak").getComponent<via.navigation.AIMapEffector>().Enabled);
 		Assert.False(scene.findGameObject("EffectorUnBreak").getComponent<via.navigation.AIMapEffector>().Enabled);
+		Assert.Contains(heard, e => e.EventId == via.str.makeHash("SND_DF_TEST_SOFT_CALL_LP") && e.GameObject.Name == "SoundTest");
+		Assert.Empty((List<via.wwise.PostedEventInfo>)Field(scene, "SoundAITest", "PostedEventInfoList"));
+		foreach (var (name, surface) in new[] { ("ExistPathTest", em), ("ExistPathMergeTest", scene.findGameObject("ExistPathMergeTest")) })
+			Assert.Equal((uint)surface.getComponent<via.navigation.NavigationSurface>().FilterGroups.IndexOf((via.navigation.FilterSet)Field(scene, name, "MyFilterSet")),
+				((via.navigation.PathQueryInfo)Field(scene, name, "MyPathQueryInfo")).FilterGroup);
+		Assert.Equal(new[] { false, false, false, false, true, true }, (bool[])Field(scene, "HearingOptionTest", "IsUseOnlyDistanceByLevel"));
 		Assert.Empty(Loop.Faults);
 	}
 

@@ -1,14 +1,15 @@
 // Engine stand-in for via.navigation: the AI maps an AIMap holds, their nodes, node and path queries, and a
-// NavigationSurface's navigation. A map is engine data: a scene file gives it as a `+ Maps MapName=NAME` item of a
-// via.navigation.AIMap component, its nodes as `++ Nodes ID=N Pos=X,Y,Z` lines and each node's links as
-// `+++ Links ID` lines (a link leads from its node to the node of that ID). A path between two positions is the
-// shortest way from the start into the map (at the node nearest it or a node linked to that one), over the links to
-// the node nearest the end, then to the end; no nodes or no such way, no path. A NavigationSurface uses the map its
-// MapName names, else the scene's first. Started, each frame (Loop.cs) it routes its object to its target (its
-// TargetGameObject's position, else its TargetPos): within its AgentDetectRad of the target the navigation completes,
-// with no path it fails (each its delegate, and it stops), else its update delegate gets the way: the path's next
-// point beyond its AgentDetectRad (CurrentDestination), the target and the direction to that point. AgentHeight and
-// AgentDetectRad are engine data (scene data). The navigation steers nothing: the game moves its object.
+// NavigationSurface's navigation and filter groups (a list per surface; a path query applies no filter). A map is
+// engine data: a scene file gives it as a `+ Maps MapName=NAME` item of a via.navigation.AIMap component, its nodes as
+// `++ Nodes ID=N Pos=X,Y,Z` lines and each node's links as `+++ Links ID` lines (a link leads from its node to the node
+// of that ID). A path between two positions is the shortest way from the start into the map (at the node nearest it or
+// a node linked to that one), over the links to the node nearest the end, then to the end; no nodes or no such way, no
+// path. A NavigationSurface uses the map its MapName names, else the scene's first. Started, each frame (Loop.cs) it
+// routes its object to its target (its TargetGameObject's position, else its TargetPos): within its AgentDetectRad of
+// the target the navigation completes, with no path it fails (each its delegate, and it stops), else its update
+// delegate gets the way: the path's next point beyond its AgentDetectRad (CurrentDestination), the target and the
+// direction to that point. AgentHeight and AgentDetectRad are engine data (scene data). The navigation steers nothing:
+// the game moves its object.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -174,22 +175,29 @@ namespace StandIn
 			}
 		}
 
+		/// <summary>An engine table of an object (an AIMap's maps, a surface's filter groups): its count, sized, and its items.</summary>
+		static void Table<T>(string type, string name) where T : class
+		{
+			Dispatcher.On(type + "get" + name + "Count", (self, a) => (uint)Of<T>(self).Count);
+			Dispatcher.On(type + "set" + name + "Count", (self, a) =>
+			{
+				var items = Of<T>(self);
+				int count = Convert.ToInt32(a[0]);
+				if (items.Count > count)
+					items.RemoveRange(count, items.Count - count);
+				while (items.Count < count)
+					items.Add(null);
+				return null;
+			});
+			Dispatcher.On(type + "get" + name, (self, a) => Of<T>(self)[Convert.ToInt32(a[0])]);
+			Dispatcher.On(type + "set" + name, (self, a) => Of<T>(self)[Convert.ToInt32(a[0])] = (T)a[1]);
+		}
+
 		internal static void Register()
 		{
 			const string AM = "via.navigation.AIMap::", MH = "via.navigation.MapHandle::", NL = "via.navigation.map.NodeInfoList::", PI = "via.navigation.map.PathInfo::";
-			Dispatcher.On(AM + "getMapsCount", (self, a) => (uint)Of<MapHandle>(self).Count);
-			Dispatcher.On(AM + "setMapsCount", (self, a) =>
-			{
-				var maps = Of<MapHandle>(self);
-				int count = Convert.ToInt32(a[0]);
-				if (maps.Count > count)
-					maps.RemoveRange(count, maps.Count - count);
-				while (maps.Count < count)
-					maps.Add(null);
-				return null;
-			});
-			Dispatcher.On(AM + "getMaps", (self, a) => Of<MapHandle>(self)[Convert.ToInt32(a[0])]);
-			Dispatcher.On(AM + "setMaps", (self, a) => Of<MapHandle>(self)[Convert.ToInt32(a[0])] = (MapHandle)a[1]);
+			Table<MapHandle>(AM, "Maps");
+			Table<FilterSet>(NS, "FilterGroups");
 			Dispatcher.On(AM + "findMapHandle", (self, a) => Of<MapHandle>(self).FirstOrDefault(m => m != null && (a.Length == 0
 				|| (a[0] is string name ? Dispatcher.Get<string>(m, MH + "MapName", null) == name : m.MapType == (MapType)a[0]))));
 			Dispatcher.On(MH + "get_Nodes", (self, a) => Of<NodeInfo>(self));

@@ -2,7 +2,8 @@
 // end of an event posted with a request. An id from a name follows the game's id tables
 // (001_app/src/wwise: each id is via.str.makeHash of its name). There is no sound bank here, so an
 // event has no length: it ends at the end of the frame after it is posted, when the request's
-// EndOfEventCallback is called.
+// EndOfEventCallback is called. A posted event is told to WwiseManager.PostedEvent (its id, a request id, the object it
+// sounds on, the trigger's target or that object, and where) and its end to WwiseManager.EndOfEvent with that request id.
 using System;
 using System.Linq;
 
@@ -10,15 +11,27 @@ namespace StandIn
 {
 	static class Sound
 	{
-		/// <summary>An event posted with the request in args is played; its request hears of its end.</summary>
+		static uint requests;
+
+		/// <summary>An event posted (with the request in args, if any) is played; its request and the manager hear of its end.</summary>
 		static object Post(object self, object[] args)
 		{
-			if (args.OfType<via.wwise.RequestInfo>().FirstOrDefault() is via.wwise.RequestInfo request)
-				Loop.Later(() =>
-				{
-					request.EndOfEventCallback?.Invoke(request);
-				});
-			return null;
+			var request = args.OfType<via.wwise.RequestInfo>().FirstOrDefault();
+			var on = self is via.Component c ? c.GameObject : args.OfType<via.GameObject>().FirstOrDefault();
+			object id = self is via.Component ? args.FirstOrDefault(a => a is uint || a is string) : request?.EventId;
+			var where = args.OfType<via.vec3>().Cast<via.vec3?>().FirstOrDefault()
+				?? args.SkipWhile(a => !(a is uint || a is string)).OfType<via.GameObject>().FirstOrDefault()?.Transform.Position ?? on?.Transform.Position ?? default;
+			var info = new via.wwise.PostedEventInfo { EventId = id as uint? ?? Strings.Hash(id as string ?? ""), RequestId = ++requests,
+				GameObject = on, Target = args.FirstOrDefault() as via.GameObject ?? on, Position = where };
+			if (request != null)
+				info.FreeAreaInfo = request.FreeAreaInfo;
+			Dispatcher.Get<Action<via.wwise.PostedEventInfo>>(null, "via.wwise.WwiseManager::PostedEvent", null)?.Invoke(info);
+			Loop.Later(() =>
+			{
+				request?.EndOfEventCallback?.Invoke(request);
+				Dispatcher.Get<Action<uint>>(null, "via.wwise.WwiseManager::EndOfEvent", null)?.Invoke(info.RequestId);
+			});
+			return info.RequestId;
 		}
 
 		internal static void Register()
