@@ -1,9 +1,9 @@
-// Engine stand-in for the sound engine's events (via.wwise): an event's id from its name, and the
-// end of an event posted with a request. An id from a name follows the game's id tables
-// (001_app/src/wwise: each id is via.str.makeHash of its name). There is no sound bank here, so an
-// event has no length: it ends at the end of the frame after it is posted, when the request's
-// EndOfEventCallback is called. A posted event is told to WwiseManager.PostedEvent (its id, a request id, the object it
-// sounds on, the trigger's target or that object, and where) and its end to WwiseManager.EndOfEvent with that request id.
+// Engine stand-in for the sound engine's events (via.wwise): an event's id from its name, and the end of an event
+// posted with a request. An id from a name follows the game's id tables (001_app/src/wwise: each id is via.str.makeHash
+// of its name). There is no sound bank here, so an event has no length: it ends at the end of the frame after it is
+// posted, when the request's EndOfEventCallback is called. A posted event is told to WwiseManager.PostedEvent (its id,
+// a request id, the object it sounds on, the trigger's target or that object, and where) and its end to
+// WwiseManager.EndOfEvent with that request id.
 using System;
 using System.Linq;
 
