@@ -51,6 +51,16 @@ public class EnemyTests
 			Loop.Frame();
 	}
 
+	/// <summary>Runs frames, the action of that type current in each.</summary>
+	static void Holds(CommandActionController action, Type type, int frames)
+	{
+		for (int i = 0; i < frames; i++)
+		{
+			Loop.Frame();
+			Assert.IsType(type, action.currentAction);
+		}
+	}
+
 	/// <summary>The think's active goal and the active sub-goals under it, by class name ("Discovery/Follow/MoveToTarget").</summary>
 	static string Goals(object think)
 	{
@@ -180,8 +190,9 @@ public class EnemyTests
 		}, "enemy-player.txt", "enemy-em0010.txt");
 	}
 
-	/// <summary>Job 65: Em4000 set to mimicry by its state machine mimics, then idles when set back to default; a hit
-	/// plays its damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	/// <summary>Job 65: Em4000 set to mimicry by its state machine holds its mimicry (not the controller's default
+	/// idle), then, set back to default to rise from it, holds its rise to its end and idles; a hit plays its damage,
+	/// a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em4000()
 	{
@@ -192,12 +203,15 @@ public class EnemyTests
 			var think = em.getComponent<Em4000Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 4);
-			Run(31);
+			Run(1);
 			Assert.Equal("Mimicry/Action", Goals(think));
-			Assert.IsType<app.Em4000.Action.Mimicry>(action.currentAction);
-			Run(60);
+			Holds(action, typeof(app.Em4000.Action.Mimicry), 60);
+			Run(1);
+			Assert.Equal("Appear/Action", Goals(think));
+			Holds(action, typeof(app.Em4000.Action.Appear), 59);
+			Run(2);
 			Assert.Null(think.Target);
-			Assert.IsType<app.Em4000.Action.Idle>(action.currentAction);
+			Holds(action, typeof(app.Em4000.Action.Idle), 10);
 			em.getComponent<DamageController>().setHealth(100, 100);
 			Hit(em, pl, 40, 60, typeof(app.Em4000.Action.Damage));
 			Hit(em, pl, 100, 0, typeof(app.Em4000.Action.Dead));
@@ -229,7 +243,7 @@ public class EnemyTests
 		}, "enemy-player.txt", "em4100.txt");
 	}
 
-	/// <summary>Job 67: Em4200 set to wait by its state machine waits; a hit plays its damage, a lethal one kills it,
+	/// <summary>Job 67: Em4200 set to wait by its state machine holds its wait (not the controller's default idle); a hit plays its damage, a lethal one kills it,
 	/// a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em4200()
@@ -241,9 +255,9 @@ public class EnemyTests
 			var think = em.getComponent<Em4200Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 4);
-			Run(31);
+			Run(1);
 			Assert.Equal("Wait/Action", Goals(think));
-			Assert.IsType<app.Em4200.Action.Wait>(action.currentAction);
+			Holds(action, typeof(app.Em4200.Action.Wait), 30);
 			em.getComponent<DamageController>().setHealth(100, 100);
 			Hit(em, pl, 40, 60, typeof(app.Em4200.Action.Damage));
 			Hit(em, pl, 100, 0, typeof(app.Em4200.Action.Dead));

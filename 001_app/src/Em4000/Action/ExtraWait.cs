@@ -2,7 +2,8 @@ namespace app.Em4000.Action
 {
 	/// <summary>
 	/// 余韻: the lingering wait after a resume, held until the controller reports the extra wait
-	/// finished (the think leaving its Extra state). A grab or bite may cut in at any time.
+	/// finished (the think leaving its Extra state). A grab or bite may cut in at any time; the
+	/// controller's default Idle request only once it ends.
 	/// </summary>
 	public class ExtraWait : Base
 	{
@@ -10,7 +11,7 @@ namespace app.Em4000.Action
 
 		public override bool isPermitToNext(ActionCode next)
 		{
-			return true;
+			return isActionEnd || next.No != ActionController.idleAction?.ID;
 		}
 
 		public override bool request(ActionCode actionCode)

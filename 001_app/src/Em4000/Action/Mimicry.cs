@@ -2,7 +2,8 @@ namespace app.Em4000.Action
 {
 	/// <summary>
 	/// 擬態: lying or leaning as a corpse, in the pose of the appear type (ThinkAppearSet.MimicryDict,
-	/// given to the motion as iMimicryType). Held until another action takes over.
+	/// given to the motion as iMimicryType). Held until another action takes over; the
+	/// controller's default Idle request, made every frame nothing else applies, only once it ends.
 	/// </summary>
 	public class Mimicry : Base
 	{
@@ -10,7 +11,7 @@ namespace app.Em4000.Action
 
 		public override bool isPermitToNext(ActionCode next)
 		{
-			return true;
+			return isActionEnd || next.No != ActionController.idleAction?.ID;
 		}
 
 		public override bool request(ActionCode actionCode)

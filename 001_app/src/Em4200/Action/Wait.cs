@@ -2,8 +2,9 @@ namespace app.Em4200.Action
 {
 	/// <summary>
 	/// 待機 for direct actions (Type Direct) or inside the elevator (Type Elevator): held until
-	/// another action takes over; in the elevator the creature is let out (LeaveElevator) once
-	/// the player comes within the directive's leaveElevatorDistance.
+	/// another action takes over (the controller's default Idle request, made every frame, only
+	/// once it ends); in the elevator the creature is let out (LeaveElevator) once the player comes
+	/// within the directive's leaveElevatorDistance.
 	/// </summary>
 	public class Wait : Base
 	{
@@ -19,7 +20,7 @@ namespace app.Em4200.Action
 
 		public override bool isPermitToNext(ActionCode next)
 		{
-			return true;
+			return isActionEnd || next.No != ActionController.idleAction?.ID;
 		}
 
 		public override bool request(ActionCode actionCode)
