@@ -38,7 +38,8 @@ public class EnemyFamiliesCTests
 	/// near (none set: the state machine's object, where the NPC stands), plays the action's motion on it at once, whose
 	/// BackDoorOpen tag jacks the back door into its open state at the NPC's frame and whose root motion walks it ahead
 	/// (1 m/s, after the blend onto its start spot); the motion's end (its NpcToBackDoor tag) ends the event and the fsm
-	/// action, the door staying open until the player is in the kitchen.</summary>
+	/// action, the door staying open until the player is in the kitchen. An order naming no event action of its own is
+	/// refused while that one runs, which goes on.</summary>
 	[Fact]
 	public void Em9200()
 	{
@@ -50,6 +51,9 @@ public class EnemyFamiliesCTests
 		Assert.Equal("OrderAction/GameEventActionExecute", Goals(em));
 		Assert.Equal("920:2:True", Layer("Em9200"));
 		Assert.Equal("921:1:True", Layer("BackDoor"));
+		var unknown = new app.AI.AIThinkActionOrderSet();
+		unknown.ActionParam.EventActionName = "NoSuchAction";
+		Assert.Null(em.getComponent<Em9200Order>().requestThinkAction(unknown));
 		Foe.Run(120);
 		Assert.Equal("Done RootGoal", $"{flow.getCurrentState()} {Goals(em)}");
 		Assert.Equal("920:120:False", Layer("Em9200"));
@@ -66,7 +70,7 @@ public class EnemyFamiliesCTests
 	/// approach target is 3 m off, the order's goal holds it in its approach (its think's MoveToTarget is the common one,
 	/// whose move is empty, and no action of Em6200 walks it), the event not played; once the target is at it, at the
 	/// loop's End tag the order's goal ends as a continuing action, the motion looping on past its 90 frames, held by its
-	/// jack, until the fsm's ActionEnd clears it.</summary>
+	/// jack, until the fsm's ActionEnd clears it; a second end, nothing running, changes nothing.</summary>
 	[Fact]
 	public void Em6200()
 	{
@@ -84,6 +88,9 @@ public class EnemyFamiliesCTests
 		flow.setCurrentState("Stop");
 		Foe.Run(3);
 		Assert.Equal("620:20:False", Layer("Em6200"));
+		em.getComponent<Em6200Order>().clearEventAction();
+		Foe.Run(1);
+		Assert.Equal("RootGoal 620:21:False", $"{Goals(em)} {Layer("Em6200")}");
 		Foe.NoFaults();
 	}
 

@@ -130,7 +130,8 @@ public class EnemyTests
 	}
 
 	/// <summary>Job 54: Em0030 has actions only: its controller idles, and walks and attacks when asked (both through
-	/// the command-triggered request that once called itself without end).</summary>
+	/// the command-triggered request that once called itself without end); its throw, a grapple of the player, is not
+	/// cut by an attack asked while it runs (the refusal its Grapple action makes), only taken after its end.</summary>
 	[Fact]
 	public void Em0030()
 	{
@@ -142,6 +143,13 @@ public class EnemyTests
 			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Walk));
 			Run(1);
 			Assert.IsType<app.Em0030.Action.Walk>(action.currentAction);
+			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Grapple, 0), scene.findGameObject("Pl0000"));
+			Run(1);
+			Assert.IsType<app.Em0030.Action.Grapple>(action.currentAction);
+			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Attack));
+			Run(1);
+			Assert.IsType<app.Em0030.Action.Grapple>(action.currentAction);
+			Run(60);
 			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Attack));
 			Run(1);
 			Assert.IsType<app.Em0030.Action.Attack>(action.currentAction);
