@@ -191,7 +191,7 @@ public class EnemyTests
 	}
 
 	/// <summary>Job 65: Em4000 set to mimicry by its state machine holds its mimicry (not the controller's default
-	/// idle), then, set back to default to rise from it, holds its rise to its end and idles; a hit plays its damage,
+	/// idle), then, set back to default to rise from it, holds its rise to its end and idles, its idle goal holding; a hit plays its damage,
 	/// a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em4000()
@@ -211,7 +211,12 @@ public class EnemyTests
 			Holds(action, typeof(app.Em4000.Action.Appear), 59);
 			Run(2);
 			Assert.Null(think.Target);
-			Holds(action, typeof(app.Em4000.Action.Idle), 10);
+			for (int i = 0; i < 10; i++)
+			{
+				Loop.Frame();
+				Assert.Equal("UnDiscovery/Idle/Action", Goals(think));
+				Assert.IsType<app.Em4000.Action.Idle>(action.currentAction);
+			}
 			em.getComponent<DamageController>().setHealth(100, 100);
 			Hit(em, pl, 40, 60, typeof(app.Em4000.Action.Damage));
 			Hit(em, pl, 100, 0, typeof(app.Em4000.Action.Dead));

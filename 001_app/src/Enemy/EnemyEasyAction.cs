@@ -123,6 +123,9 @@ namespace app
 		public override bool request(ActionCode actionCode)
 		{
 			IsAutoActionEnd = false;
+			// A goal's request naming a variant (Em4000/Em4200 Idle goals: 0, or 1 for a lost target) takes over the
+			// idle already playing under the controller's default code (variant -1), so the goal sees its own code.
+			RequestParam.IsPlayingThrough = actionCode.Type != -1;
 			return requestEasyAction(isTargetAside() ? TagIdleTurn : TagIdle);
 		}
 
