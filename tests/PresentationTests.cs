@@ -195,6 +195,20 @@ public class PresentationTests
 		Assert.All(decals, d => Assert.Contains(d, after));
 	}
 
+	/// <summary>Job 39 (stamp-save.txt, stamp-room.txt): the hit's blood stamps the attacking enemy, the auto save
+	/// writes its render target's stamps as its EnemySave's stamp data, and at a load they are painted back on it.</summary>
+	[Fact]
+	public void AnEnemysStampsAreSavedAndALoadPaintsThemBack()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string saved = StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("blood.txt"), Scene("stamp-save.txt"));
+		string loaded = StartTests.Run(saves, "1400", Scene("continue-input.txt"), Scene("chapter0.txt"), Scene("stamp-room.txt"));
+		Directory.Delete(saves, true);
+
+		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", "stamp: Claw at 20,1,0.2", "save: slot 0");
+		FlowTests.InOrder(loaded, "load: slot 0", "folder: activate Chapter/Chapter0", "stamp: Claw at 20,1,0.2 texture 0 back on Claw");
+	}
+
 	/// <summary>Job 36 (tests/scenes/weapon-input.txt, pl-weapon.txt): the player's handgun fires its rounds (as in
 	/// WeaponTests); its effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
 	[Fact]

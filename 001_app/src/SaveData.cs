@@ -149,8 +149,8 @@ namespace app
 
 		public ulong getDictionaryHashKey(System.Guid saveGUID, string folderName)
 		{
-			// string.GetHashCode and Guid.GetHashCode results are cast to uint; a key written by
-			// one run is only found by another if both hashes are stable across runs.
+			// The GUID's hash and the folder's engine hash (via.str.makeHash: string.GetHashCode
+			// differs between runs) are stable across runs, so a key written by one run is found by another.
 			uint guidHash = (uint)saveGUID.GetHashCode();
 			// A null folder name hashes the same as an empty one, so objects with no folder and
 			// objects saved with "" share the folder half of the key.
@@ -158,7 +158,7 @@ namespace app
 			{
 				folderName = "";
 			}
-			uint folderHash = (uint)folderName.GetHashCode();
+			uint folderHash = via.str.makeHash(folderName);
 			// The key holds both 32-bit hashes, the GUID's in the upper half; every dictionary here
 			// is keyed by this value, and load methods re-check FolderName.
 			ulong key = ((ulong)guidHash << 32) | folderHash;

@@ -1,4 +1,5 @@
-// Engine stand-in for via.effect.EffectFactory and via.render.Mesh's parts. An effect provider
+// Engine stand-in for via.effect.EffectFactory, via.render.Mesh's parts and the stamps a render target's
+// texture (via.render.RenderTargetOperator) holds, saved and loaded (see Painted). An effect provider
 // (via.effect.ProviderData, a user data asset) holds the count of its effect resources (engine
 // data, kept through setResourcesCount); EffectFactory.create makes one GameObject of the given
 // name for each, with an EffectPlayer, and none where the provider holds none. A mesh's parts
@@ -46,6 +47,24 @@ namespace StandIn
 					events[provider] = list = new List<via.behavior.EffectEvent>();
 				return list;
 			}
+		}
+
+		// A render target's texture (via.render.RenderTargetOperator): the stamps painted on it (a stamp paints on the
+		// first render target on its object or up its parents), each as "OBJECT at X,Y,Z texture N"; its saved data is
+		// that list as text, and a load paints the list back.
+		static readonly Dictionary<object, List<string>> painted = new Dictionary<object, List<string>>(ReferenceEqualityComparer.Instance);
+
+		static List<string> Painted(object target)
+		{
+			if (!painted.TryGetValue(target, out var list))
+				painted[target] = list = new List<string>();
+			return list;
+		}
+
+		static byte[] Saved(object target)
+		{
+			lock (painted)
+				return System.Text.Encoding.UTF8.GetBytes(string.Join("\n", Painted(target)) + "\n");
 		}
 
 		sealed class Flight
@@ -149,7 +168,42 @@ namespace StandIn
 				}
 				return null;
 			});
-			Dispatcher.On("via.render.Stamp::requestDraw", (self, a) => { Trace.Write("stamp", $"{((Component)self).GameObject.Name} at {At(((OBB)a[0]).Position)}"); return true; });
+			Dispatcher.On("via.render.Stamp::requestDraw", (self, a) =>
+			{
+				string stamp = $"{((Component)self).GameObject.Name} at {At(((OBB)a[0]).Position)}";
+				Trace.Write("stamp", stamp);
+				for (var t = ((Component)self).GameObject.Transform; t != null; t = t.Parent)
+					if (t.GameObject.getComponent<via.render.RenderTargetOperator>() is { } target)
+					{
+						lock (painted)
+							Painted(target).Add($"{stamp} texture {(a.Length > 3 ? a[3] : a[1])}");
+						break;
+					}
+				return true;
+			});
+			const string rto = "via.render.RenderTargetOperator::";
+			Dispatcher.On(rto + "calculateMaxSerializedBinSize", (self, a) => (uint)Saved(self).Length);
+			Dispatcher.On(rto + "serialize", (self, a) =>
+			{
+				byte[] data = Saved(self);
+				if (a[0] is not byte[] bin || bin.Length < data.Length)
+					return 0u;
+				data.CopyTo(bin, 0);
+				return (uint)data.Length;
+			});
+			Dispatcher.On(rto + "deserialize", (self, a) =>
+			{
+				if (a[0] is not byte[] bin)
+					return false;
+				string name = ((Component)self).GameObject.Name;
+				foreach (string line in System.Text.Encoding.UTF8.GetString(bin).TrimEnd('\0').Split('\n', StringSplitOptions.RemoveEmptyEntries))
+				{
+					lock (painted)
+						Painted(self).Add(line);
+					Trace.Write("stamp", $"{line} back on {name}");
+				}
+				return true;
+			});
 			Dispatcher.On("via.render.VolumeDecal::set_Obb", (self, a) =>
 			{
 				Dispatcher.Keep(self, "via.render.VolumeDecal::Obb", a[0]);
