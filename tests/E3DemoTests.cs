@@ -26,17 +26,12 @@ public class E3DemoTests
 		string seen = StartTests.Run(saves, "1200", "scenes/e3demo-input.txt", "scenes/e3demo.txt");
 		Directory.Delete(saves, true);
 
-		int at = 0;
-		foreach (string line in new[] { "folder: activate e3boot", "gui open: E3FirstLanguageGUI",
+		FlowTests.InOrder(seen, "folder: activate e3boot", "gui open: E3FirstLanguageGUI",
 			"gui Text: Kitchen_Language_06 (main/SimpleList/item1/list_text/m_value on E3FirstLanguageGUI)",
 			"gui close: E3FirstLanguageGUI", "folder: deactivate e3boot", "folder: activate e3show", "headset: Started",
 			"gui Text: Kitchen_Flow_08", "headset: handed to Ben (User1)", "headset: Stopped", "headset: Started",
 			"gui Window: DISABLE (main on Waiting)", "gui open: E3InGameTitle",
 			"gui close: E3InGameTitle", "sound trigger: SND_DF_BGM_E3_TITLE", "gui Window: DISABLE (main on Title)",
-			"gui open: E3PauseMenu", "gui close: E3PauseMenu", "gui open: E3EndCard", "gui close: E3EndCard", "folder: deactivate e3show", "folder: activate e3show" })
-		{
-			at = seen.IndexOf(line, at);
-			Assert.True(at >= 0, line);
-		}
+			"gui open: E3PauseMenu", "gui close: E3PauseMenu", "gui open: E3EndCard", "gui close: E3EndCard", "folder: deactivate e3show", "folder: activate e3show");
 	}
 }

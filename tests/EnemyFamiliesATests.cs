@@ -214,7 +214,8 @@ public class EnemyFamiliesATests
 	/// (tagged as the game tags it) is far; near, it takes the player for its target and its battle walks to it on two
 	/// legs (its move's motion); a hit lowers its health and flags its damage, and one whose stun breaks its escape resist
 	/// (its scene's resist data) plays its damage, which ends with its motion (its group's one motion, 30 frames) back to
-	/// its battle; a lethal hit then plays its death.</summary>
+	/// its battle; a lethal hit then plays its death (it stands on the ground plane: its character controller's ground
+	/// answer), a hit on the dead one takes nothing, and its death over it leaves (inactive).</summary>
 	[Fact]
 	public void Em3600()
 	{
@@ -248,6 +249,10 @@ public class EnemyFamiliesATests
 		Assert.True(st.IsDead);
 		Assert.Equal("Discovery/Dead/Action", Foe.Goals(think));
 		Assert.Equal("Dead", Foe.Action(em));
+		Assert.Equal(0, Foe.Hit(em, 10));
+		Assert.Equal("Dead", Foe.Action(em));
+		Foe.Run(330);
+		Assert.False(em.UpdateSelf);
 		Foe.NoFaults();
 	}
 }

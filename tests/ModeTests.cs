@@ -114,15 +114,10 @@ public class ModeTests
 		string seen = StartTests.Run(saves, "3700", "scenes/birthday-input.txt", "scenes/birthday.txt");
 		Directory.Delete(saves, true);
 
-		int at = 0;
-		foreach (string line in new[] { "folder: activate BirthdayMaster\n", "gui open: BirthdayTitle", "gui open: BirthdaySelect",
+		FlowTests.InOrder(seen, "folder: activate BirthdayMaster\n", "gui open: BirthdayTitle", "gui open: BirthdaySelect",
 			"folder: activate BirthdayMaster/Stage/Stage1\n", "gui open: BirthdayGameStart", "sound trigger: 2404956346", "gui Text: 00:59 (/main/time/m_time",
 			"gui Panel frame: 10 (/main on SatietylevelGage)", "gui open: BirthdayGameEnd", "gui Panel frame: 100 (/main on SatietylevelGage)", "gui open: BirthdayResult", "gui open: BirthdayTitle", "folder: activate BirthdayMaster/Stage/Stage2\n",
-			"gui open: BirthdayTimeup", "gui open: BirthdayResult" })
-		{
-			at = seen.IndexOf(line, at);
-			Assert.True(at >= 0, line);
-		}
+			"gui open: BirthdayTimeup", "gui open: BirthdayResult");
 		Assert.Equal(2, seen.Split("gui open: BirthdaySelect").Length - 1);
 	}
 }

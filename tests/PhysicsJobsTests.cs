@@ -8,31 +8,6 @@ using Xunit;
 /// through the game's code with a scene file under tests/scenes after the boot scene.</summary>
 public class PhysicsJobsTests
 {
-	/// <summary>Issue 22: Em3600, in battle with the player, stands on the ground plane (its character controller's
-	/// ground answer), so a lethal hit kills it: its health goes to 0, its think takes its Dead goal and its Dead action
-	/// cuts its move (the move motion's cancel window); a hit on the dead one takes nothing; its death motion played, its
-	/// item time (5 s) and its death timeline over, it leaves (inactive).</summary>
-	[Fact]
-	public void Em3600DiesOfALethalHitOnTheGround()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		var em = Foe.Place("em3600.txt");
-		Foe.Player.Tag = "Player";
-		Foe.Run(30, 3);
-		Assert.True(em.getComponent<MovementController>().IsGround);
-		em.getComponent<DamageController>().setHealth(100, 100);
-		Assert.Equal(0, Foe.Hit(em, 100));
-		Assert.True(em.getComponent<Em3600Status>().IsDead);
-		Assert.StartsWith("Discovery/Dead", Foe.Goals(em.getComponent<Em3600Think>()));
-		Assert.Equal("Dead", Foe.Action(em));
-		Assert.Equal(0, Foe.Hit(em, 10));
-		Assert.Equal("Dead", Foe.Action(em));
-		Foe.Run(330);
-		Assert.False(em.UpdateSelf);
-		Foe.NoFaults();
-	}
-
 	static string Scene(string name, [CallerFilePath] string here = "")
 	{
 		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);

@@ -130,7 +130,7 @@ namespace StandIn
 			foreach (var e in Events(provider).ToArray())
 			{
 				foreach (var (name, value) in new (string, object)[] { ("GameObject", t.GameObject), ("EmitterPosition", t.Position), ("WorldMatrix", t.WorldMatrix) })
-					typeof(via.behavior.EffectEvent).GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(e, value);
+					Property(name).SetValue(e, value);
 				e.OnInitialize();
 				e.OnStart();
 				if (Get<bool>(e, "EnableParticleUpdate"))

@@ -39,9 +39,8 @@ namespace StandIn
 			var was = device.UserIndex;
 			if (user == was || !Users.Known(user))
 				return;
-			Dispatcher.Keep(device, "via.hid.NativeDeviceBase::UserIndex", user);
 			Trace.Write("headset", $"handed to {Users.Name(user)} ({user})");
-			device.OnUserIndexChanged?.Invoke(was, user);
+			Users.Hand(device, user);
 		}
 
 		internal static void Register()

@@ -27,8 +27,8 @@ namespace StandIn
 			}
 		}
 
-		/// <summary>The object whose Motion an action of this state machine plays on: a jack fsm's target, else the machine's own.</summary>
-		public static GameObject Target(via.fsm.ActionArg arg)
+		/// <summary>The object whose Motion an action or condition of this state machine reads: a jack fsm's target, else the machine's own.</summary>
+		public static GameObject Target(via.fsm.ContentArg arg)
 		{
 			return arg.OwnerComponent is MotionJackFsm jack ? Dispatcher.Get<GameObject>(jack, J + "TargetGameObject", null) : arg.OwnerGameObject;
 		}

@@ -1,7 +1,7 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, calls the main
 // scene's OnUpdate, then calls onLoad, awake, onEnable, start, update and lateUpdate of every
 // enabled Behavior on a running GameObject, in the order of via.attribute.UpdateOrderAttribute
-// (lowest first, 0 when absent; onLoad and awake of objects in scene folders after the others; the state machines' preupdate between start and update (Fsm.cs); the state machines, the navigation (Navigation.cs), the motions' root motion and their joints' pose between update and lateUpdate), then the frame's contacts (Physics.cs, RequestSets.cs); a behaviour created
+// (lowest first, 0 when absent; onLoad and awake of objects in scene folders after the others; the state machines' preupdate between start and update (Fsm.cs); the state machines, the navigation (Navigation.cs), the motions' root motion and their joints' pose between update and lateUpdate), then the rigid bodies' step (Havok.cs) and the frame's contacts (Physics.cs, RequestSets.cs); a behaviour created
 // during a frame is awoken the next frame, before its start, but one of an instantiated prefab is
 // loaded and awoken before instantiate returns (Wake). Then the GUI system's frame (Gui.cs) runs, and after it what the engine
 // finishes a frame later (Later). onDisable when a behaviour stops running, and onDisable,
@@ -62,14 +62,15 @@ namespace StandIn
 					Call(b, p => p.Awoken && !p.Started, p => p.Started = true, b.start, "start");
 			StateMachines.PreFrame();
 			foreach (var b in Running())
-				Call(b, p => p.Started, p => { }, b.update, "update");
+				Call(b, p => p.Started && p.Awoken, p => { }, b.update, "update");
 			StateMachines.Frame();
 			Navigation.Frame();
 			MotionLayers.Frame();
 			World.Pose();
 			Effect.Frame();
 			foreach (var b in Running())
-				Call(b, p => p.Started, p => { }, b.lateUpdate, "lateUpdate");
+				Call(b, p => p.Started && p.Awoken, p => { }, b.lateUpdate, "lateUpdate");
+			Havok.Frame();
 			Physics.Frame();
 			RequestSets.Frame();
 			Trace.Camera();
@@ -148,8 +149,6 @@ namespace StandIn
 		{
 			var p = World.Of(b);
 			if (p == null || !due(p))
-				return;
-			if (name is "update" or "lateUpdate" && !p.Awoken)	// destroyed earlier in the frame (its folder unloaded): no more updates
 				return;
 			mark(p);
 			try

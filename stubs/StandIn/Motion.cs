@@ -385,13 +385,13 @@ namespace StandIn
 				if (self is not ConditionMotionEnd)
 					return false;
 				var arg = (via.fsm.ConditionArg)a[0];
-				var target = arg.OwnerComponent is MotionJackFsm jack ? Dispatcher.Get<GameObject>(jack, "via.motion.MotionJackFsm::TargetGameObject", null) : arg.OwnerGameObject;
+				var target = JackFsms.Target(arg);
 				return target?.getComponent<Motion>() is Motion motion && Get(layers, motion, 0) is TreeLayer layer && AtEnd(layer);
 			});
 			Dispatcher.On("via.fsm.ConditionUserDataExpression::evaluate", (self, a) =>
 			{
 				var arg = (via.fsm.ConditionArg)a[0];
-				var fsm = arg.OwnerComponent is MotionJackFsm jack ? Dispatcher.Get<GameObject>(jack, "via.motion.MotionJackFsm::TargetGameObject", null)?.getComponent<MotionFsm>() : arg.OwnerComponent;
+				var fsm = arg.OwnerComponent is MotionJackFsm ? JackFsms.Target(arg)?.getComponent<MotionFsm>() : arg.OwnerComponent;
 				var hub = fsm == null ? null : Variables.FsmHub(fsm);
 				var id = Dispatcher.Get(self, "via.fsm.Condition::Expression", System.Guid.Empty);
 				for (uint i = 0; hub != null && i < hub.getUserVariablesCount(); i++)

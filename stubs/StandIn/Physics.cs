@@ -95,7 +95,7 @@ namespace StandIn
 		}
 
 		/// <summary>The nearest points of the segments a0–a1 and b0–b1 (found by turns, a few steps).</summary>
-		static float SegmentsApart(vec3 a0, vec3 a1, vec3 b0, vec3 b1)
+		internal static (vec3, vec3) Closest(vec3 a0, vec3 a1, vec3 b0, vec3 b1)
 		{
 			vec3 p = a0, q = Nearest(b0, b1, p);
 			for (int i = 0; i < 8; i++)
@@ -103,6 +103,13 @@ namespace StandIn
 				p = Nearest(a0, a1, q);
 				q = Nearest(b0, b1, p);
 			}
+			return (p, q);
+		}
+
+		/// <summary>How far apart the segments a0–a1 and b0–b1 are.</summary>
+		static float SegmentsApart(vec3 a0, vec3 a1, vec3 b0, vec3 b1)
+		{
+			var (p, q) = Closest(a0, a1, b0, b1);
 			vec3 d = p - q;
 			return MathF.Sqrt(Dot(d, d));
 		}
@@ -356,7 +363,6 @@ namespace StandIn
 		/// <summary>The frame's contacts between the running objects' colliders.</summary>
 		internal static void Frame()
 		{
-			Havok.Frame();
 			var all = new List<(GameObject, Collider, Shape)>();
 			foreach (var go in World.Objects)
 				if (World.Running(go) is var running && running.Length > 0 && running.All(c => !(c is Behavior b) || !b.Enabled || World.Of(c)?.Awoken != false))

@@ -76,27 +76,6 @@ namespace StandIn
 			return true;
 		}
 
-		static float Dot(vec3 a, vec3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
-
-		static vec3 Nearest(vec3 a, vec3 b, vec3 p)
-		{
-			vec3 ab = b - a;
-			float len = Dot(ab, ab);
-			return len > 0 ? a + ab * Math.Clamp(Dot(p - a, ab) / len, 0, 1) : a;
-		}
-
-		/// <summary>The nearest points of the segments a0–a1 and b0–b1 (found by turns, a few steps).</summary>
-		static (vec3, vec3) Closest(vec3 a0, vec3 a1, vec3 b0, vec3 b1)
-		{
-			vec3 p = a0, q = Nearest(b0, b1, p);
-			for (int i = 0; i < 8; i++)
-			{
-				p = Nearest(a0, a1, q);
-				q = Nearest(b0, b1, p);
-			}
-			return (p, q);
-		}
-
 		sealed class Part
 		{
 			public GameObject Go;
@@ -153,9 +132,9 @@ namespace StandIn
 					var mine = requests[i];
 					if (ReferenceEquals(mine.Go, other.Go))
 						continue;
-					var (p, q) = Closest(mine.A, mine.B, other.A, other.B);
+					var (p, q) = Physics.Closest(mine.A, mine.B, other.A, other.B);
 					vec3 d = q - p;
-					if (Dot(d, d) > (mine.R + other.R) * (mine.R + other.R))
+					if (d.x * d.x + d.y * d.y + d.z * d.z > (mine.R + other.R) * (mine.R + other.R))
 						continue;
 					vec3 at = (p + q) * 0.5f;
 					Send(mine, other, at, Geometry.Normal(p - q));

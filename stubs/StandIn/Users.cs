@@ -93,10 +93,7 @@ namespace StandIn
 			Trace.Write("account picker", $"{result} {Name(user)} ({user})");
 			if (result == AccountPickerResult.Succeeded)
 			{
-				var was = pad.UserIndex;
-				Dispatcher.Keep(pad, "via.hid.NativeDeviceBase::UserIndex", user);
-				if (was != user)
-					Dispatcher.Get<Action<UserIndex, UserIndex>>(pad, "via.hid.NativeDeviceBase::OnUserIndexChanged", null)?.Invoke(was, user);
+				Hand(pad, user);
 				if (signedIn.Add(user))
 				{
 					Trace.Write("user", $"sign in {Name(user)} ({user})");
@@ -104,6 +101,15 @@ namespace StandIn
 				}
 			}
 			Dispatcher.Get<void__via_hid_GamePadDevice____via_AccountPickerResult_>(null, "via.AccountPicker::ResultListenerEvent", null)?.Invoke(pad, result);
+		}
+
+		/// <summary>Gives a device to a user: its UserIndex, and OnUserIndexChanged when that changes.</summary>
+		internal static void Hand(NativeDeviceBase device, UserIndex user)
+		{
+			var was = device.UserIndex;
+			Dispatcher.Keep(device, "via.hid.NativeDeviceBase::UserIndex", user);
+			if (was != user)
+				device.OnUserIndexChanged?.Invoke(was, user);
 		}
 
 		internal static void Register()
