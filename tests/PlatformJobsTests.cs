@@ -136,7 +136,8 @@ public class PlatformJobsTests
 			("ScissorsEngineTest", "setEngineHealthMax"), ("ScissorsEngineTest", "repairEngine"), ("ScissorsEngineTest", "addEngineDamage"),
 			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion"),
 			("BreakPlatformTest", "setBreak"), ("ExistPathTest", "queryExistPathWithNavigationFilter"), ("ExistPathMergeTest", "existPath"),
-			("HearingOptionTest", "setIsUseOnlyDistanceHigher") })
+			("HearingOptionTest", "setIsUseOnlyDistanceHigher"), ("CorpsebagTest", "requestAction"), ("CorpsebagTest", "requestMotion"),
+			("CorpsebagTest", "requestWind") })
 			Act(scene.findGameObject(name), action);
 		for (int i = 0; i < 610; i++)
 			Loop.Frame();
@@ -197,6 +198,12 @@ public class PlatformJobsTests
 			Assert.Equal((uint)surface.getComponent<via.navigation.NavigationSurface>().FilterGroups.IndexOf((via.navigation.FilterSet)Field(scene, name, "MyFilterSet")),
 				((via.navigation.PathQueryInfo)Field(scene, name, "MyPathQueryInfo")).FilterGroup);
 		Assert.Equal(new[] { false, false, false, false, true, true }, (bool[])Field(scene, "HearingOptionTest", "IsUseOnlyDistanceByLevel"));
+		Assert.Contains("debug text: 0:Target(SoundTest), GameObject(SoundTest), EventId(hash:SND_DF_TEST_SOFT_CALL_LP)", seen);
+		Assert.Contains("Channels(2) (at 50,200)", seen);
+		Assert.Contains("debug text: Em8000 Layer0 Bank:1 Motion:1", seen);
+		var bag = scene.findGameObject("Corpsebag");
+		Assert.Same(scene.findGameObject("MoldedSpawnInfo").getComponent<EnemySpawnInfo>(), Field(bag.getComponent<app.Em3000.Em8000Corpsebag>(), "MySpawnInfo"));
+		Assert.Equal(36u, bag.getComponent<via.motion.Motion>().getLayer(0).MotionID);
 		Assert.Empty(Loop.Faults);
 	}
 

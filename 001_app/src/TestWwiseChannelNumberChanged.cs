@@ -34,6 +34,7 @@ namespace app
 			string valueString = "Channels(" + Channels.ToString() + ")";
 			var textPos = new Point(50, 200);
 			Color textColor = Color.White;
+			via.gui.debug.drawString(valueString, textPos, new Size(30, 30), textColor);
 		}
 
 		/// <summary>

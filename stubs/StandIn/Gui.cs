@@ -16,7 +16,9 @@
 // order. A control's common state (its look: Normal, Pushed, MouseOver, Disable) is traced when set. A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
 // a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
-// the game asks the GUI system to load is loaded at once (there is no font data).
+// the game asks the GUI system to load is loaded at once (there is no font data). The debug text overlay
+// (via.gui.debug.drawString at a screen point) is what a frame draws at each point, its lines joined by " / ", traced
+// ("debug text") when what a point shows changes, at most once a second (a counter drawn every frame would flood the trace).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -166,6 +168,7 @@ namespace StandIn
 		internal static void Frame()
 		{
 			Animate();
+			Overlay();
 			foreach (var (element, (gui, path)) in elements.Select(e => (e.Key, e.Value)).ToList())
 			{
 				if (element is ScrollList scroll)
@@ -175,6 +178,34 @@ namespace StandIn
 					Move(simple, gui, path, Items(simple).Length, simple.Loop, (int)simple.SelectedIndex, i => simple.SelectedIndex = (uint)i,
 						d => simple.InputCheckEvent?.Invoke(d), () => simple.SelectionChanged?.Invoke());
 			}
+		}
+
+		static readonly Dictionary<string, string> drawn = new Dictionary<string, string>(), shown = new Dictionary<string, string>();
+		static readonly Dictionary<string, uint> shownAt = new Dictionary<string, uint>();
+
+		/// <summary>A debug text drawn at a screen point in this frame (its lines; an empty one draws nothing).</summary>
+		static object Draw(object[] a)
+		{
+			string lines = string.Join(" / ", ((string)a[0] ?? "").Split('\n').Where(l => l != ""));
+			if (a[1] is Point p && lines != "")
+			{
+				string at = $"{p.x:0},{p.y:0}";
+				drawn[at] = drawn.TryGetValue(at, out string before) ? before + " / " + lines : lines;
+			}
+			return null;
+		}
+
+		/// <summary>The debug text of the frame: a point that shows other text than traced is traced, once a second at most.</summary>
+		static void Overlay()
+		{
+			foreach (var (at, text) in drawn)
+				if ((!shown.TryGetValue(at, out string was) || was != text) && (!shownAt.TryGetValue(at, out uint f) || Clock.Frame - f >= Math.Round(1 / Clock.Step)))
+				{
+					shown[at] = text;
+					shownAt[at] = Clock.Frame;
+					Trace.Write("debug text", $"{text} (at {at})");
+				}
+			drawn.Clear();
 		}
 
 		static void Move(Control list, GUI gui, string path, int count, bool loop, int at, Action<int> select, Func<ListInputDirection, bool?> check, Action changed)
@@ -319,6 +350,7 @@ namespace StandIn
 			Dispatcher.On("via.gui.Control::get_StateFinishFrame", (self, a) => Animation(self, Dispatcher.Get<string>(self, PlayState, null)).Frames);
 			Dispatcher.On("via.gui.Control::duplicate", (self, a) => Duplicate((Control)self, (string)a[0]));
 			Dispatcher.On("via.gui.SimpleList::setSelectedIndexSkipFocus", (self, a) => { ((SimpleList)self).SelectedIndex = (uint)a[0]; return null; });
+			Dispatcher.On("via.gui.debug::drawString", (self, a) => Draw(a));
 			Dispatcher.On("via.gui.message::get", (self, a) => Trace.MessageName((Guid)a[0]));
 			Dispatcher.On("via.gui.message::getName", (self, a) => Trace.MessageName((Guid)a[0]));
 

@@ -8,8 +8,8 @@ using via.motion;
 namespace app.Garnolor
 {
 	/// <summary>
-	/// Holds a target, its motion and action controller plus an on-screen anchor and width; the
-	/// update, draw and setup bodies are empty, so nothing is drawn.
+	/// Draws the target's motion layers (bank, motion and frame of each) as debug text from an
+	/// on-screen anchor, one layer every WidthDistance to the right.
 	/// </summary>
 	public class TestGarnolorDebugMotionDraw : DoomsUpdater
 	{
@@ -32,15 +32,30 @@ namespace app.Garnolor
 		protected override void doLateUpdate()
 		{
 			base.doLateUpdate();
+			if(!IsSuccessSetup)
+				setup();
+			if(IsSuccessSetup)
+				draw(ObjTarget.Name,TargetMotion,Point);
 		}
 		
 		private void draw(string name,Motion motion,Point point)
 		{
-			
+			for(uint a = 0;a < motion.getLayerCount();++a)
+			{
+				TreeLayer layer = motion.getLayer(a);
+				via.gui.debug.drawString(name + " Layer" + a + " Bank:" + layer.MotionBankID + " Motion:" + layer.MotionID + " Frame:" + (int)layer.Frame,
+					new Point(point.x + WidthDistance * a,point.y),new Size(20.0f,20.0f),Color.White);
+			}
 		}
 		
 		private void setup()
 		{
+			ObjTarget = ObjRefTarget.Target;
+			if(null == ObjTarget)
+				return;
+			TargetMotion = ObjTarget.getComponent<Motion>();
+			TargetAction = ObjTarget.getComponent<Em3000ActionController>();
+			IsSuccessSetup = TargetMotion != null && TargetAction != null;
 		}
 		
 	}

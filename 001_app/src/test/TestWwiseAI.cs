@@ -51,6 +51,7 @@ namespace app.test
 
 			var position = new Point(50, 200);
 			Color color = Color.White;
+			via.gui.debug.drawString(output, position, new Size(30, 30), color);
 		}
 
 		List<via.wwise.PostedEventInfo> PostedEventInfoList = new List<via.wwise.PostedEventInfo>();

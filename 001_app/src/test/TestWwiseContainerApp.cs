@@ -50,6 +50,7 @@ namespace app.test
 		{
 			var textPos = new Point(50, 200);
 			Color textColor = Color.White;
+			via.gui.debug.drawString(Result, textPos, new Size(30, 30), textColor);
 		}
 	}
 }
