@@ -8,8 +8,9 @@ using Xunit;
 public class FinalBattleTests
 {
 	/// <summary>Job 75: Em8500, the boss's controller, set to its first battle by its own fsm action, runs that battle's
-	/// flow with the player for its target wherever it stands; a hit lowers its health and only resets its parts (it
-	/// plays no damage action), a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	/// flow with the player for its target: it moves while the player is far, bites it near and moves again once its bite
+	/// is over; a hit lowers its health and only resets its parts (it plays no damage action), a lethal one kills it, a
+	/// hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em8500()
 	{
@@ -18,15 +19,19 @@ public class FinalBattleTests
 		var em = Foe.Place("em8500.txt");
 		var think = em.getComponent<Em8500Think>();
 		Foe.Run(10, 30);
-		Assert.Equal("LastBossBattle1Flow", Foe.Goals(think));
+		Assert.Equal("LastBossBattle1Flow/Action Battle1Move", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Assert.Same(Foe.Player, think.Target);
+		Foe.Run(10, 1);
+		Assert.Equal("Battle1BiteAttack", Foe.Action(em));
+		Foe.Run(40, 30);
+		Assert.Equal("Battle1Move", Foe.Action(em));
 		var damage = em.getComponent<DamageController>();
 		damage.setHealth(100, 100);
 		Assert.Equal(60, Foe.Hit(em, 40));
 		Assert.Equal(0, Foe.Hit(em, 100));
 		Assert.True(em.getComponent<Em8500Status>().IsDead);
 		Assert.Equal(0, Foe.Hit(em, 10));
-		Assert.Null(Foe.Action(em));
+		Assert.Equal("Battle1Move", Foe.Action(em));
 		Foe.NoFaults();
 	}
 
