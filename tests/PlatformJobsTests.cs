@@ -137,7 +137,7 @@ public class PlatformJobsTests
 			("RigitBodyTest", "actionBreak"), ("Em8000DebugTest", "setDebugMode"), ("RagdollTest", "equip"), ("FBIKAttackTest", "setMotion"),
 			("BreakPlatformTest", "setBreak"), ("ExistPathTest", "queryExistPathWithNavigationFilter"), ("ExistPathMergeTest", "existPath"),
 			("HearingOptionTest", "setIsUseOnlyDistanceHigher"), ("CorpsebagTest", "requestAction"), ("CorpsebagTest", "requestMotion"),
-			("CorpsebagTest", "requestWind") })
+			("CorpsebagTest", "requestWind"), ("Corpsebag", "debugRequestBreak") })
 			Act(scene.findGameObject(name), action);
 		for (int i = 0; i < 610; i++)
 			Loop.Frame();
@@ -202,6 +202,7 @@ public class PlatformJobsTests
 		Assert.Contains("Channels(2) (at 50,200)", seen);
 		Assert.Contains("debug text: Em8000 Layer0 Bank:1 Motion:1", seen);
 		var bag = scene.findGameObject("Corpsebag");
+		Assert.True(bag.getComponent<app.Em3000.Em8000Corpsebag>().IsBreak);
 		Assert.Same(scene.findGameObject("MoldedSpawnInfo").getComponent<EnemySpawnInfo>(), Field(bag.getComponent<app.Em3000.Em8000Corpsebag>(), "MySpawnInfo"));
 		Assert.Equal(36u, bag.getComponent<via.motion.Motion>().getLayer(0).MotionID);
 		Assert.Empty(Loop.Faults);

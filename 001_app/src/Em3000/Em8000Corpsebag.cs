@@ -1195,11 +1195,13 @@ namespace app.Em3000
 		[via.attribute.Action]
 		private void debugRequestMotion()
 		{
+			requestMotion(Debug_Motion);
 		}
 
 		[via.attribute.Action]
 		private void debugRequestBreak()
 		{
+			requestBreakBag();
 		}
 
 		#endregion DebugAction
