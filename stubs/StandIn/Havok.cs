@@ -109,7 +109,7 @@ namespace StandIn
 			if (Field<uint>(q, "type") == 2)
 			{
 				dir = Field<vec3>(q, "endPoint") - from;
-				reach = MathF.Sqrt(dir.x * dir.x + dir.y * dir.y + dir.z * dir.z);
+				reach = Geometry.Length(dir);
 			}
 			dir = Geometry.Normal(dir);
 			uint layers = Field<uint>(q, "layer");

@@ -13,8 +13,6 @@ namespace StandIn
 {
 	static class Ik
 	{
-		static float Dot(vec3 a, vec3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
-		static float Length(vec3 v) { return MathF.Sqrt(Dot(v, v)); }
 		static vec3 Row(mat4 m, int i) { return new vec3(m[i]); }
 
 		/// <summary>The unit axis of a matrix that a via.motion.AxisDirection names.</summary>
@@ -30,7 +28,7 @@ namespace StandIn
 			a = Geometry.Normal(a);
 			b = Geometry.Normal(b);
 			var axis = Geometry.Cross(a, b);
-			return Length(axis) < 1e-6f ? Quaternion.Identity : Geometry.Axis(axis, MathF.Atan2(Length(axis), Dot(a, b)));
+			return Geometry.Length(axis) < 1e-6f ? Quaternion.Identity : Geometry.Axis(axis, MathF.Atan2(Geometry.Length(axis), Geometry.Dot(a, b)));
 		}
 
 		/// <summary>A world matrix turned by q about its own position (its scale kept).</summary>
@@ -43,14 +41,14 @@ namespace StandIn
 		{
 			mat4 w0 = (mat4)a[0], w1 = (mat4)a[1], w2 = (mat4)a[2];
 			vec3 target = (vec3)a[3], p0 = Row(w0, 3), p1 = Row(w1, 3), p2 = Row(w2, 3);
-			float upper = Length(p1 - p0), lower = Length(p2 - p1);
+			float upper = Geometry.Length(p1 - p0), lower = Geometry.Length(p2 - p1);
 			if (upper == 0 || lower == 0)
 				return null; // a limb of no length has nothing to bend
 			vec3 to = target - p0;
-			float reach = Math.Clamp(Length(to), Math.Abs(upper - lower) + 1e-4f, upper + lower - 1e-4f);
+			float reach = Math.Clamp(Geometry.Length(to), Math.Abs(upper - lower) + 1e-4f, upper + lower - 1e-4f);
 			vec3 dir = Geometry.Normal(to);
 			vec3 up = Axis(w0, (via.motion.AxisDirection)a[5]);
-			vec3 side = Geometry.Normal(up - dir * Dot(up, dir));
+			vec3 side = Geometry.Normal(up - dir * Geometry.Dot(up, dir));
 			float cos = (upper * upper + reach * reach - lower * lower) / (2 * upper * reach);
 			vec3 knee = p0 + (dir * cos + side * MathF.Sqrt(Math.Max(0, 1 - cos * cos))) * upper;
 			vec3 end = p0 + dir * reach;
@@ -67,7 +65,7 @@ namespace StandIn
 		{
 			var sphere = (Sphere)a[0];
 			vec3 start = (vec3)a[1] + sphere.pos, sweep = (vec3)a[2] - (vec3)a[1];
-			float length = Length(sweep), r = sphere.r;
+			float length = Geometry.Length(sweep), r = sphere.r;
 			var result = (ShapeCastResult)a[a.Length - 1];
 			var query = new CastRayQuery();
 			query.Options = a.Length > 5 ? (uint)a[3] : 0;
@@ -78,7 +76,7 @@ namespace StandIn
 			for (uint i = 0; i < rays.NumContactPoints; i++)
 			{
 				var point = rays.getContactPoint(i);
-				float slant = Math.Abs(Dot(Geometry.Normal(sweep), point.Normal));
+				float slant = Math.Abs(Geometry.Dot(Geometry.Normal(sweep), point.Normal));
 				float at = Math.Max(0, point.Distance - (slant > 1e-4f ? r / slant : r));
 				if (at > length)
 					continue;

@@ -132,7 +132,7 @@ namespace StandIn
 
 		public static Quaternion Axis(vec3 axis, float rad)
 		{
-			float len = MathF.Sqrt(axis.x * axis.x + axis.y * axis.y + axis.z * axis.z);
+			float len = Length(axis);
 			if (len == 0)
 				return Quaternion.Identity;
 			float s = MathF.Sin(rad / 2) / len;
@@ -140,10 +140,12 @@ namespace StandIn
 		}
 
 		public static vec3 Cross(vec3 a, vec3 b) { return new vec3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
+		public static float Dot(vec3 a, vec3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+		public static float Length(vec3 v) { return MathF.Sqrt(Dot(v, v)); }
 
 		public static vec3 Normal(vec3 v)
 		{
-			float len = MathF.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
+			float len = Length(v);
 			return len == 0 ? v : v / len;
 		}
 

@@ -46,9 +46,8 @@ namespace StandIn
 		static List<NodeInfo> Nodes(MapHandle map) { return map == null ? new List<NodeInfo>() : Of<NodeInfo>(map); }
 		static vec3 Pos(NodeInfo node) { return Dispatcher.Get(node, "via.navigation.map.NodeInfo::Pos", new vec3(0, 0, 0)); }
 		static uint Id(NodeInfo node) { return Dispatcher.Get(node, "via.navigation.map.NodeInfo::ID", 0u); }
-		static float Len(vec3 v) { return MathF.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z); }
-		static float Distance(vec3 a, vec3 b) { return Len(a - b); }
-		static float DistanceXZ(vec3 a, vec3 b) { return Len(new vec3(a.x - b.x, 0, a.z - b.z)); }
+		static float Distance(vec3 a, vec3 b) { return Geometry.Length(a - b); }
+		static float DistanceXZ(vec3 a, vec3 b) { return Geometry.Length(new vec3(a.x - b.x, 0, a.z - b.z)); }
 
 		static List<NodeInfo> Linked(MapHandle map, NodeInfo node)
 		{
@@ -168,8 +167,8 @@ namespace StandIn
 				Dispatcher.Keep(info, NI + "CurrentDestination", next);
 				Dispatcher.Keep(info, NI + "FinalDestination", end);
 				Dispatcher.Keep(info, NI + "NavigationVector", way);
-				Dispatcher.Keep(info, NI + "DirectionVector", Len(way) > 0 ? way * (1f / Len(way)) : way);
-				Dispatcher.Keep(info, NI + "DirectionVectorXZ", Len(xz) > 0 ? xz * (1f / Len(xz)) : xz);
+				Dispatcher.Keep(info, NI + "DirectionVector", Geometry.Length(way) > 0 ? way * (1f / Geometry.Length(way)) : way);
+				Dispatcher.Keep(info, NI + "DirectionVectorXZ", Geometry.Length(xz) > 0 ? xz * (1f / Geometry.Length(xz)) : xz);
 				Dispatcher.Keep(info, "Report", report);
 				Dispatcher.Get<void__via_navigation_NavigationInfo___>(handle, DH + "NavigationUpdateDelegate", null)?.Invoke(info);
 			}

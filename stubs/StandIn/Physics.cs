@@ -90,8 +90,8 @@ namespace StandIn
 		static vec3 Nearest(vec3 a, vec3 b, vec3 p)
 		{
 			vec3 ab = b - a;
-			float len = Dot(ab, ab);
-			return len > 0 ? a + ab * Math.Clamp(Dot(p - a, ab) / len, 0, 1) : a;
+			float len = Geometry.Dot(ab, ab);
+			return len > 0 ? a + ab * Math.Clamp(Geometry.Dot(p - a, ab) / len, 0, 1) : a;
 		}
 
 		/// <summary>The nearest points of the segments a0–a1 and b0–b1 (found by turns, a few steps).</summary>
@@ -110,17 +110,8 @@ namespace StandIn
 		static float SegmentsApart(vec3 a0, vec3 a1, vec3 b0, vec3 b1)
 		{
 			var (p, q) = Closest(a0, a1, b0, b1);
-			vec3 d = p - q;
-			return MathF.Sqrt(Dot(d, d));
+			return Geometry.Length(p - q);
 		}
-
-		static mat4 Times(mat4 a, mat4 b)
-		{
-			vec4 Row(vec4 r) { return b.m0 * r.x + b.m1 * r.y + b.m2 * r.z + b.m3 * r.w; }
-			return new mat4(Row(a.m0), Row(a.m1), Row(a.m2), Row(a.m3));
-		}
-
-		static vec3 Point(mat4 m, vec3 p) { var v = m.m0 * p.x + m.m1 * p.y + m.m2 * p.z + m.m3; return new vec3(v.x, v.y, v.z); }
 
 		/// <summary>The collider's shape placed by its object's transform.</summary>
 		static Shape Placed(Collider c)
@@ -135,14 +126,14 @@ namespace StandIn
 				var s = SphereOf(shape);
 				var scale = go.Transform.LocalScale;
 				var placed = new SphereShape();
-				Dispatcher.Keep(placed, "via.physics.SphereShape::Sphere", new Sphere(Point(world, s.pos), s.r * Math.Max(scale.x, Math.Max(scale.y, scale.z))));
+				Dispatcher.Keep(placed, "via.physics.SphereShape::Sphere", new Sphere(s.pos * world, s.r * Math.Max(scale.x, Math.Max(scale.y, scale.z))));
 				return placed;
 			}
 			if (shape is BoxShape)
 			{
 				var b = BoxOf(shape);
 				var placed = new BoxShape();
-				Dispatcher.Keep(placed, "via.physics.BoxShape::Box", new OBB(b.extent, Times(b.coord, world)));
+				Dispatcher.Keep(placed, "via.physics.BoxShape::Box", new OBB(b.extent, b.coord * world));
 				return placed;
 			}
 			if (shape is CapsuleShape)
@@ -150,13 +141,11 @@ namespace StandIn
 				var k = CapsuleOf(shape);
 				var scale = go.Transform.LocalScale;
 				var placed = new CapsuleShape();
-				Dispatcher.Keep(placed, "via.physics.CapsuleShape::Capsule", new Capsule(Point(world, k.p0), Point(world, k.p1), k.r * Math.Max(scale.x, Math.Max(scale.y, scale.z))));
+				Dispatcher.Keep(placed, "via.physics.CapsuleShape::Capsule", new Capsule(k.p0 * world, k.p1 * world, k.r * Math.Max(scale.x, Math.Max(scale.y, scale.z))));
 				return placed;
 			}
 			return shape;
 		}
-
-		static float Dot(vec3 a, vec3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
 		/// <summary>The distance along the ray (unit dir) to the shape's surface, or -1; a ray from inside meets only back faces (0 when they count).</summary>
 		static float Cross(Shape shape, vec3 from, vec3 dir, out vec3 normal, bool backfaces = true)
@@ -166,7 +155,7 @@ namespace StandIn
 			{
 				var s = SphereOf(shape);
 				vec3 o = from - s.pos;
-				float b = Dot(o, dir), c = Dot(o, o) - s.r * s.r, d = b * b - c;
+				float b = Geometry.Dot(o, dir), c = Geometry.Dot(o, o) - s.r * s.r, d = b * b - c;
 				if (d < 0)
 					return -1;
 				float t = -b - MathF.Sqrt(d);
@@ -185,9 +174,9 @@ namespace StandIn
 				float near = 0, far = float.MaxValue;
 				for (int i = 0; i < 3; i++)
 				{
-					float len = MathF.Sqrt(Dot(axes[i], axes[i]));
+					float len = Geometry.Length(axes[i]);
 					vec3 axis = axes[i] / len;
-					float e = extent[i] * len, p = Dot(o, axis), q = Dot(dir, axis);
+					float e = extent[i] * len, p = Geometry.Dot(o, axis), q = Geometry.Dot(dir, axis);
 					if (MathF.Abs(q) < 1e-6f)
 					{
 						if (MathF.Abs(p) > e)
@@ -214,20 +203,20 @@ namespace StandIn
 				// the nearest of the side (a cylinder about the segment) and the two end spheres
 				var c = CapsuleOf(shape);
 				vec3 inside = from - Nearest(c.p0, c.p1, from);
-				if (Dot(inside, inside) <= c.r * c.r)
+				if (Geometry.Dot(inside, inside) <= c.r * c.r)
 					return backfaces ? 0 : -1;
 				float best = -1;
 				foreach (var end in new[] { c.p0, c.p1 })
 				{
 					vec3 o = from - end;
-					float b = Dot(o, dir), d = b * b - (Dot(o, o) - c.r * c.r);
+					float b = Geometry.Dot(o, dir), d = b * b - (Geometry.Dot(o, o) - c.r * c.r);
 					float t = d < 0 ? -1 : -b - MathF.Sqrt(d);
 					if (t >= 0 && (best < 0 || t < best))
 						best = t;
 				}
 				vec3 ba = c.p1 - c.p0, oa = from - c.p0;
-				float baba = Dot(ba, ba), bard = Dot(ba, dir), baoa = Dot(ba, oa);
-				float qa = baba - bard * bard, qb = baba * Dot(dir, oa) - baoa * bard, qc = baba * Dot(oa, oa) - baoa * baoa - c.r * c.r * baba;
+				float baba = Geometry.Dot(ba, ba), bard = Geometry.Dot(ba, dir), baoa = Geometry.Dot(ba, oa);
+				float qa = baba - bard * bard, qb = baba * Geometry.Dot(dir, oa) - baoa * bard, qc = baba * Geometry.Dot(oa, oa) - baoa * baoa - c.r * c.r * baba;
 				float h = qb * qb - qa * qc;
 				if (qa > 1e-6f && h >= 0)
 				{
@@ -260,7 +249,7 @@ namespace StandIn
 		}
 
 		/// <summary>The half length of a box's shadow on an axis.</summary>
-		static float Reach(OBB b, vec3 axis) { return Axes(b).Sum(e => MathF.Abs(Dot(e, axis))); }
+		static float Reach(OBB b, vec3 axis) { return Axes(b).Sum(e => MathF.Abs(Geometry.Dot(e, axis))); }
 
 		static bool Overlap(Shape a, Shape b)
 		{
@@ -278,13 +267,13 @@ namespace StandIn
 				{
 					var s = SphereOf(b);
 					vec3 d = s.pos - Nearest(c.p0, c.p1, s.pos);
-					return Dot(d, d) <= (c.r + s.r) * (c.r + s.r);
+					return Geometry.Dot(d, d) <= (c.r + s.r) * (c.r + s.r);
 				}
 				if (b is BoxShape)
 				{
 					// spheres of the capsule's radius along its segment, no farther apart than the radius
 					vec3 ab = c.p1 - c.p0;
-					int steps = c.r > 0 ? (int)MathF.Ceiling(MathF.Sqrt(Dot(ab, ab)) / c.r) : 1;
+					int steps = c.r > 0 ? (int)MathF.Ceiling(Geometry.Length(ab) / c.r) : 1;
 					for (int i = 0; i <= steps; i++)
 					{
 						var ball = new SphereShape();
@@ -304,7 +293,7 @@ namespace StandIn
 				{
 					var t = SphereOf(b);
 					vec3 d = t.pos - s.pos;
-					return Dot(d, d) <= (s.r + t.r) * (s.r + t.r);
+					return Geometry.Dot(d, d) <= (s.r + t.r) * (s.r + t.r);
 				}
 				if (b is BoxShape)
 				{
@@ -312,12 +301,12 @@ namespace StandIn
 					vec3 o = s.pos - Centre(b), near = Centre(b);
 					foreach (var e in Axes(box))
 					{
-						float len = Dot(e, e);
+						float len = Geometry.Dot(e, e);
 						if (len > 0)
-							near = near + e * Math.Clamp(Dot(o, e) / len, -1, 1);
+							near = near + e * Math.Clamp(Geometry.Dot(o, e) / len, -1, 1);
 					}
 					vec3 d = s.pos - near;
-					return Dot(d, d) <= s.r * s.r;
+					return Geometry.Dot(d, d) <= s.r * s.r;
 				}
 				return false;
 			}
@@ -332,7 +321,7 @@ namespace StandIn
 				foreach (var axis in axes)
 				{
 					var n = Geometry.Normal(axis);
-					if (Dot(n, n) > 0 && MathF.Abs(Dot(d, n)) > Reach(p, n) + Reach(q, n))
+					if (Geometry.Dot(n, n) > 0 && MathF.Abs(Geometry.Dot(d, n)) > Reach(p, n) + Reach(q, n))
 						return false;
 				}
 				return true;
@@ -343,7 +332,12 @@ namespace StandIn
 		static void Send(GameObject go, Collider mine, Collider other, Shape a, Shape b, string what)
 		{
 			vec3 from = Centre(a), to = Centre(b);
-			var info = new CollisionInfo { CollidableA = mine, CollidableB = other, ContactPoint = new ContactPoint { Position = (from + to) * 0.5f, Normal = Geometry.Normal(from - to) } };
+			Tell(go, new CollisionInfo { CollidableA = mine, CollidableB = other, ContactPoint = new ContactPoint { Position = (from + to) * 0.5f, Normal = Geometry.Normal(from - to) } }, what);
+		}
+
+		/// <summary>Hands a contact to the object's via.physics.IColliders components (what: onContact, onOverlapping or onSeparate).</summary>
+		internal static void Tell(GameObject go, CollisionInfo info, string what)
+		{
 			foreach (var c in go.findComponents<Component>().OfType<IColliders>().ToArray())
 				try
 				{
@@ -360,17 +354,22 @@ namespace StandIn
 				}
 		}
 
+		/// <summary>Whether the object runs with its enabled behaviours awake (its colliders then meet others).</summary>
+		internal static bool Running(GameObject go)
+		{
+			var running = World.Running(go);
+			return running.Length > 0 && running.All(c => !(c is Behavior b) || !b.Enabled || World.Of(c)?.Awoken != false);
+		}
+
 		/// <summary>The frame's contacts between the running objects' colliders.</summary>
 		internal static void Frame()
 		{
 			var all = new List<(GameObject, Collider, Shape)>();
 			foreach (var go in World.Objects)
-				if (World.Running(go) is var running && running.Length > 0 && running.All(c => !(c is Behavior b) || !b.Enabled || World.Of(c)?.Awoken != false))
-					foreach (var holder in go.findComponents<Colliders>())
-						if (holder.Enabled)
-							foreach (var c in Of(holder).ToArray())
-								if (c != null && c.Enabled && Placed(c) is Shape shape)
-									all.Add((go, c, shape));
+				if (Running(go))
+					foreach (var c in CollidersOf(go))
+						if (c != null && c.Enabled && Placed(c) is Shape shape)
+							all.Add((go, c, shape));
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
@@ -420,10 +419,17 @@ namespace StandIn
 		{
 			foreach (var go in World.Objects)
 				if (World.Running(go).Length > 0)
-					foreach (var holder in go.findComponents<Colliders>())
-						if (holder.Enabled)
-							foreach (var c in Of(holder).ToArray())
-								yield return (go, c);
+					foreach (var c in CollidersOf(go))
+						yield return (go, c);
+		}
+
+		/// <summary>The colliders of the object's enabled Colliders components.</summary>
+		internal static IEnumerable<Collider> CollidersOf(GameObject go)
+		{
+			foreach (var holder in go.findComponents<Colliders>())
+				if (holder.Enabled)
+					foreach (var c in Of(holder).ToArray())
+						yield return c;
 		}
 
 		/// <summary>The distance along the ray (unit dir) to the nearest collider of the object, or -1.</summary>
@@ -431,11 +437,9 @@ namespace StandIn
 		{
 			float best = -1;
 			normal = vec3.Zero;
-			foreach (var holder in go.findComponents<Colliders>())
-				if (holder.Enabled)
-					foreach (var c in Of(holder).ToArray())
-						if (c != null && Cross(Placed(c), from, dir, out vec3 n, inside) is float t && t >= 0 && (best < 0 || t < best))
-							(best, normal) = (t, n);
+			foreach (var c in CollidersOf(go))
+				if (c != null && Cross(Placed(c), from, dir, out vec3 n, inside) is float t && t >= 0 && (best < 0 || t < best))
+					(best, normal) = (t, n);
 			return best;
 		}
 
@@ -539,7 +543,7 @@ namespace StandIn
 				{
 					vec3 from = (vec3)a[0], to = (vec3)a[1];
 					vec3 d = to - from;
-					SetRay(self, from, d, MathF.Sqrt(Dot(d, d)));
+					SetRay(self, from, d, Geometry.Length(d));
 				}
 				else
 					SetRay(self, (vec3)a[0], (vec3)a[1], (float)a[2]);

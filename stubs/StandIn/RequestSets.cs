@@ -67,11 +67,10 @@ namespace StandIn
 			bool world = c is Collider k && !Dispatcher.Get(k, "via.physics.Collider::UpdateShape", true);
 			mat4 m = world ? mat4.Identity : go.Transform.WorldMatrix;
 			vec3 s = world ? new vec3(1, 1, 1) : go.Transform.LocalScale;
-			vec3 Point(vec3 p) { var v = m.m0 * p.x + m.m1 * p.y + m.m2 * p.z + m.m3; return new vec3(v.x, v.y, v.z); }
 			if (shape is SphereShape sphere)
-				(a, b, r) = (Point(sphere.Center), Point(sphere.Center), sphere.Radius);
+				(a, b, r) = (sphere.Center * m, sphere.Center * m, sphere.Radius);
 			else if (shape is CapsuleShape capsule)
-				(a, b, r) = (Point(capsule.PosA), Point(capsule.PosB), capsule.Radius);
+				(a, b, r) = (capsule.PosA * m, capsule.PosB * m, capsule.Radius);
 			r *= Math.Max(s.x, Math.Max(s.y, s.z));
 			return true;
 		}
@@ -84,24 +83,9 @@ namespace StandIn
 			public float R;
 		}
 
-		static bool Running(GameObject go)
-		{
-			var running = World.Running(go);
-			return running.Length > 0 && running.All(c => !(c is Behavior b) || !b.Enabled || World.Of(c)?.Awoken != false);
-		}
-
 		static void Send(Part mine, Part other, vec3 at, vec3 normal)
 		{
-			var info = new CollisionInfo { CollidableA = mine.C, CollidableB = other.C, ContactPoint = new ContactPoint { Position = at, Normal = normal } };
-			foreach (var c in mine.Go.findComponents<Component>().OfType<IColliders>().ToArray())
-				try
-				{
-					c.onOverlapping(info);
-				}
-				catch (Exception e)
-				{
-					Loop.Fault($"{c.GetType().FullName}::onOverlapping", e);
-				}
+			Physics.Tell(mine.Go, new CollisionInfo { CollidableA = mine.C, CollidableB = other.C, ContactPoint = new ContactPoint { Position = at, Normal = normal } }, "onOverlapping");
 		}
 
 		/// <summary>The frame's contacts of the registered request sets; then the registrations end.</summary>
@@ -120,11 +104,10 @@ namespace StandIn
 									requests.Add(new Part { Go = go, C = c, A = a, B = b, R = r });
 					Registered(rs).Clear();
 				}
-				foreach (var holder in go.findComponents<Colliders>())
-					if (holder.Enabled && Running(go))
-						for (uint i = 0; i < holder.getCollidersCount(); i++)
-							if (holder.getCollider(i) is Collider c && c.Enabled && Placed(c, go, out vec3 a, out vec3 b, out float r))
-								others.Add(new Part { Go = go, C = c, A = a, B = b, R = r });
+				if (Physics.Running(go))
+					foreach (var c in Physics.CollidersOf(go))
+						if (c != null && c.Enabled && Placed(c, go, out vec3 a, out vec3 b, out float r))
+							others.Add(new Part { Go = go, C = c, A = a, B = b, R = r });
 			}
 			for (int i = 0; i < requests.Count; i++)
 				foreach (var other in requests.Skip(i + 1).Concat(others))
@@ -134,7 +117,7 @@ namespace StandIn
 						continue;
 					var (p, q) = Physics.Closest(mine.A, mine.B, other.A, other.B);
 					vec3 d = q - p;
-					if (d.x * d.x + d.y * d.y + d.z * d.z > (mine.R + other.R) * (mine.R + other.R))
+					if (Geometry.Dot(d, d) > (mine.R + other.R) * (mine.R + other.R))
 						continue;
 					vec3 at = (p + q) * 0.5f;
 					Send(mine, other, at, Geometry.Normal(p - q));
