@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 /// <summary>Job 28: achievements from Chapter0's flow (tests/scenes/achievement.txt) reach the platform's trophy service.</summary>
@@ -12,7 +11,7 @@ public class AchievementTests
 	[Fact]
 	public void ProgressAndGameClearUnlockTheirTrophies()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2400", "scenes/achievement-input.txt", "scenes/chapter0-player.txt", "scenes/achievement.txt");
+		string seen = StartTests.RunWithoutSaves("2400", "achievement-input.txt", "chapter0-player.txt", "achievement.txt");
 
 		int progress = seen.IndexOf("achievement: unlock 1 for user 0");
 		int clear = seen.IndexOf("achievement: unlock 35 for user 0");

@@ -151,40 +151,32 @@ public class Em3100RangeTests
 			return;
 		var self = GameObject.create("Em3100RangeSelf");
 		var target = GameObject.create("Em3100RangeTarget");
-		try
+		self.Transform.Position = new vec3(10, 0, 10);
+		var think = self.createComponent<Em3100Think>();
+		var aim = new AITarget();
+		var ground = new app.Em3100.Evaluator.InRangeXZ(aim, 2);
+		var height = new app.Em3100.Evaluator.InHeightRange(aim, 3);
+		ground.transferContext(think);
+		height.transferContext(think);
+		string Check(vec3 at)
 		{
-			self.Transform.Position = new vec3(10, 0, 10);
-			var think = self.createComponent<Em3100Think>();
-			var aim = new AITarget();
-			var ground = new app.Em3100.Evaluator.InRangeXZ(aim, 2);
-			var height = new app.Em3100.Evaluator.InHeightRange(aim, 3);
-			ground.transferContext(think);
-			height.transferContext(think);
-			string Check(vec3 at)
-			{
-				aim.TargetPos = at;
-				ground.update();
-				height.update();
-				return $"{ground.evaluate()}{height.evaluate()}";
-			}
-
-			Assert.Equal("10", Check(new vec3(11.9f, 5, 10)));
-			Assert.Equal("01", Check(new vec3(10, 2.9f, 12)));
-			Assert.Equal("00", Check(new vec3(13, -3, 10)));
-
-			target.Transform.Position = new vec3(10, 0, 13);
-			target.Transform.Rotation = new Quaternion(0, 1, 0, 0);
-			aim.TargetPos = new vec3(50, 0, 50);
-			aim.TargetObj = target;
-			aim.OffsetPos = new vec3(0, 0, 1.5f);
+			aim.TargetPos = at;
 			ground.update();
-			Assert.Equal(1f, ground.evaluate());
+			height.update();
+			return $"{ground.evaluate()}{height.evaluate()}";
 		}
-		finally
-		{
-			GameObject.destroy(self);
-			GameObject.destroy(target);
-		}
+
+		Assert.Equal("10", Check(new vec3(11.9f, 5, 10)));
+		Assert.Equal("01", Check(new vec3(10, 2.9f, 12)));
+		Assert.Equal("00", Check(new vec3(13, -3, 10)));
+
+		target.Transform.Position = new vec3(10, 0, 13);
+		target.Transform.Rotation = new Quaternion(0, 1, 0, 0);
+		aim.TargetPos = new vec3(50, 0, 50);
+		aim.TargetObj = target;
+		aim.OffsetPos = new vec3(0, 0, 1.5f);
+		ground.update();
+		Assert.Equal(1f, ground.evaluate());
 	}
 }
 

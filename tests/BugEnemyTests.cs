@@ -19,11 +19,10 @@ static class Foe
 	/// <summary>Loads the boot scene, the world (foes.txt unless named) and a family's scene; answers the scene's first object (the enemy).</summary>
 	public static GameObject Place(string scene, string world = "foes.txt")
 	{
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", world));
+		StartTests.Boot();
+		SceneData.Load(StartTests.Scene(world));
 		faults = Loop.Faults.Count;
-		return SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", scene))[0];
+		return SceneData.Load(StartTests.Scene(scene))[0];
 	}
 
 	public static GameObject Player { get { return SceneManager.MainScene.findGameObject("Pl0000"); } }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 /// <summary>
@@ -13,14 +12,7 @@ using Xunit;
 /// </summary>
 public class ChapterJobsTests
 {
-	static readonly Lazy<string> Trace = new Lazy<string>(() =>
-	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
-		string seen = StartTests.Run(saves, "3700", Path.Combine(scenes, "chapter0-play-input.txt"), Path.Combine(scenes, "chapter0-play.txt"));
-		Directory.Delete(saves, true);
-		return seen;
-	});
+	static readonly Lazy<string> Trace = new Lazy<string>(() => StartTests.RunWithoutSaves("3700", "chapter0-play-input.txt", "chapter0-play.txt"));
 
 	/// <summary>Job 17: AddItem loads the items' resources and adds two (the unknown one is refused), the inventory
 	/// shows their two icons; once the recipe is released, the first item's menu combines it with the second
@@ -112,20 +104,7 @@ public class ChapterJobsTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var trace = new StringWriter();
-		var stdout = Console.Out;
-		Console.SetOut(trace);
-		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
-		try
-		{
-			start.Program.Main(new[] { "2800", Path.Combine(scenes, "coin-input.txt"), Path.Combine(scenes, "pl-weapon.txt"),
-				Path.Combine(scenes, "coins.txt"), Path.Combine(scenes, "c04clear.txt") });
-		}
-		finally
-		{
-			Console.SetOut(stdout);
-		}
-		string seen = trace.ToString();
+		string seen = StartTests.RunHere("2800", "coin-input.txt", "pl-weapon.txt", "coins.txt", "c04clear.txt");
 
 		Assert.Empty(StandIn.Loop.Faults);
 		Assert.Equal(1, app.SaveDataManager.Instance.getEasterEgg());
@@ -145,7 +124,7 @@ public class ChapterJobsTests
 	[Fact]
 	public void TheHealthGaugeFollowsThePlayerAndTheRadarSwitchesOn()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2300", "newgame.txt", "scenes/pl0000.txt", "scenes/hud.txt");
+		string seen = StartTests.RunWithoutSaves("2300", "newgame.txt", "pl0000.txt", "hud.txt");
 
 		FlowTests.InOrder(seen, "gui open: GenomeCodex", "gui Panel frame: 1000 (c_all/c_hp/c_stage on GenomeCodex)",
 			"gui Panel frame: 60 (c_all/c_hp/c_stage on GenomeCodex)", "GenomeCodexGUIビヘイビアが見つかりませんでした",
@@ -158,7 +137,7 @@ public class ChapterJobsTests
 	[Fact]
 	public void ASkillItemInTheInventoryRegistersItsSkill()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2300", "newgame.txt", "scenes/pl0000.txt", "scenes/hud.txt", "scenes/skills.txt");
+		string seen = StartTests.RunWithoutSaves("2300", "newgame.txt", "pl0000.txt", "hud.txt", "skills.txt");
 
 		string added = FlowTests.InOrder(seen, "gui Panel frame: 30 (c_all/c_hp/c_stage on GenomeCodex)",
 			"folder: activate Chapter/Chapter0/ItemResources/GoodLuckCoinB", "gui Panel frame: 20 (c_all/c_hp/c_stage on GenomeCodex)");
@@ -173,19 +152,7 @@ public class ChapterJobsTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var trace = new StringWriter();
-		var stdout = Console.Out;
-		Console.SetOut(trace);
-		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
-		try
-		{
-			start.Program.Main(new[] { "2350", Path.Combine(scenes, "map-input.txt"), Path.Combine(scenes, "pl0000.txt"), Path.Combine(scenes, "map.txt") });
-		}
-		finally
-		{
-			Console.SetOut(stdout);
-		}
-		string seen = trace.ToString();
+		string seen = StartTests.RunHere("2350", "map-input.txt", "pl0000.txt", "map.txt");
 
 		Assert.Empty(StandIn.Loop.Faults);
 		FlowTests.InOrder(seen, "[2301] gui open: ui5000", "gui open: Chapter0_1F", "gui Panel: FOCUS (/c_map/floor_disp/floor0 on ui5000)",
@@ -204,25 +171,13 @@ public class ChapterJobsTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var stdout = Console.Out;
-		Console.SetOut(new StringWriter());
-		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
 		const string sheet = "/main/map_container/map_scale_container/map_move_container/";
-		via.gui.GUI map;
-		try
-		{
-			start.Program.Main(new[] { "2230", Path.Combine(scenes, "mapitem-input.txt"), Path.Combine(scenes, "mapitem.txt") });
-			map = via.SceneManager.MainScene.findGameObject("Chapter1_1F").getComponent<via.gui.GUI>();
-			Assert.True(app.MapManager.Instance.hasMapItem("Chapter3_2Map") && map.getObject(sheet + "room_001").Visible);
-			Assert.False(map.getObject(sheet + "bg").Visible);
-			Assert.False(map.getObject(sheet + "name/name_001").Visible);
-			for (int i = 0; i < 220; i++)
-				StandIn.Loop.Frame();
-		}
-		finally
-		{
-			Console.SetOut(stdout);
-		}
+		StartTests.RunHere("2230", "mapitem-input.txt", "mapitem.txt");
+		var map = via.SceneManager.MainScene.findGameObject("Chapter1_1F").getComponent<via.gui.GUI>();
+		Assert.True(app.MapManager.Instance.hasMapItem("Chapter3_2Map") && map.getObject(sheet + "room_001").Visible);
+		Assert.False(map.getObject(sheet + "bg").Visible);
+		Assert.False(map.getObject(sheet + "name/name_001").Visible);
+		StandIn.Loop.Run(220);
 
 		Assert.Empty(StandIn.Loop.Faults);
 		Assert.True(map.getObject(sheet + "bg").Visible);

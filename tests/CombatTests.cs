@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Runtime.CompilerServices;
 using app;
 using StandIn;
 using via;
@@ -10,11 +8,6 @@ using Xunit;
 /// colliders and request sets.</summary>
 public class CombatTests
 {
-	static string Scene(string name, [CallerFilePath] string here = "")
-	{
-		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
-	}
-
 	static GameObject Find(string name) { return Array.Find(World.Objects, o => o.Name == name); }
 
 	/// <summary>Job 15 (tests/scenes/combat-input.txt, combat.txt): in Chapter0 the player takes up the handgun, aims at
@@ -27,7 +20,7 @@ public class CombatTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		start.Program.Main(new[] { "2340", Scene("combat-input.txt"), Scene("pl-weapon.txt"), Scene("combat.txt") });
+		StartTests.RunHere("2340", "combat-input.txt", "pl-weapon.txt", "combat.txt");
 		var em = Find("Em3000");
 		var damage = em.getComponent<DamageController>();
 		var gun = Find("Pl0000").getComponent<EquipManager>().equipWeaponRight as WeaponGun;
@@ -52,9 +45,8 @@ public class CombatTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		var em = SceneData.Load(Scene("em6100.txt"))[3];
+		StartTests.Boot();
+		var em = SceneData.Load(StartTests.Scene("em6100.txt"))[3];
 		var damage = em.getComponent<DamageController>();
 		damage.setHealth(100, 100);
 		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
@@ -76,8 +68,8 @@ public class CombatTests
 		if (Isolated.Elsewhere())
 			return;
 		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "enemyworld.txt"));
-		var em = SceneData.Load(Scene("grapple.txt"))[0];
+		SceneData.Load(StartTests.Scene("enemyworld.txt"));
+		var em = SceneData.Load(StartTests.Scene("grapple.txt"))[0];
 		var pl = Find("Pl0000");
 		var think = em.getComponent<Em0000Think>();
 		var caught = pl.getComponent<PlayerGrappleEm0000>();

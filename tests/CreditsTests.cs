@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 /// <summary>Job 29: the staff roll as Chapter0's flow plays it (PlayStaffRoll, tests/scenes/staffroll.txt).</summary>
@@ -9,7 +8,7 @@ public class CreditsTests
 	[Fact]
 	public void TheStaffRollPlaysItsRowsToTheEndAndCanBeSkipped()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2600", "scenes/staffroll-input.txt", "scenes/chapter0-player.txt", "scenes/staffroll.txt");
+		string seen = StartTests.RunWithoutSaves("2600", "staffroll-input.txt", "chapter0-player.txt", "staffroll.txt");
 
 		const string first = "gui Text: 00000000-0000-0000-0000-000000000001";
 		int open = seen.IndexOf("gui open: StaffRollGUI");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 /// <summary>
@@ -22,9 +21,7 @@ public class E3DemoTests
 			return;
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
 		Environment.SetEnvironmentVariable("STANDIN_USERS", "Ann,Ben");
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "1200", "scenes/e3demo-input.txt", "scenes/e3demo.txt");
-		Directory.Delete(saves, true);
+		string seen = StartTests.RunWithoutSaves("1200", "e3demo-input.txt", "e3demo.txt");
 
 		FlowTests.InOrder(seen, "folder: activate e3boot", "gui open: E3FirstLanguageGUI",
 			"gui Text: Kitchen_Language_06 (main/SimpleList/item1/list_text/m_value on E3FirstLanguageGUI)",

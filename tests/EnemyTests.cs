@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using app;
 using StandIn;
@@ -18,7 +17,7 @@ public class EnemyTests
 	static void InWorld(Action<Scene> check, params string[] scenes)
 	{
 		int faults = Loop.Faults.Count;
-		var made = scenes.Prepend("enemyworld.txt").SelectMany(s => SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", s))).Prepend(Ground()).ToArray();
+		var made = scenes.Prepend("enemyworld.txt").SelectMany(s => SceneData.Load(StartTests.Scene(s))).Prepend(Ground()).ToArray();
 		try
 		{
 			Loop.Frame();

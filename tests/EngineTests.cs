@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using StandIn;
 using via;
@@ -15,7 +14,7 @@ public class EngineTests
 {
 	static GameObject Load(string scene)
 	{
-		return SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", scene))[0];
+		return SceneData.Load(StartTests.Scene(scene))[0];
 	}
 
 	[Fact]
@@ -33,7 +32,6 @@ public class EngineTests
 		Assert.Equal(2, motion.Layer.Count);
 		Assert.Equal(7u, app.MotionExtension.getLayerApp(motion, 1).MotionID);
 		Assert.Equal(10f, app.MotionExtension.getLayerApp(motion, 1).Frame);
-		GameObject.destroy(walker);
 	}
 
 	[Fact]
@@ -41,8 +39,7 @@ public class EngineTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		StartTests.Boot();
 		var swinger = Load("motionplay.txt");
 		var fsm = (via.fsm.Fsm)Array.Find(swinger.Components, c => c.GetType() == typeof(via.fsm.Fsm));
 		var layer = app.MotionExtension.getLayerApp(swinger.getComponent<via.motion.Motion>(), 0);
@@ -74,7 +71,6 @@ public class EngineTests
 		var beacon = walker.getComponent<app.AI.AIVisionBeacon>();
 		Assert.Equal(new vec3(2, 1.6f, 5), beacon.Base);
 		Assert.Same(walker.Transform.getJointByName("Head"), walker.Transform.getJointByHash(via.str.makeHash("Head")));
-		GameObject.destroy(walker);
 	}
 
 	[Fact]
@@ -82,9 +78,8 @@ public class EngineTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		var placed = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "em0010.txt"));
+		StartTests.Boot();
+		var placed = SceneData.Load(StartTests.Scene("em0010.txt"));
 		var player = Array.Find(placed, g => g.Name == "Player");
 		var em = Array.Find(placed, g => g.Name == "Em0010");
 		// the player's object id (scene data the format cannot give yet: a field of a field)
@@ -114,9 +109,8 @@ public class EngineTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		var placed = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "em0010.txt"));
+		StartTests.Boot();
+		var placed = SceneData.Load(StartTests.Scene("em0010.txt"));
 		var player = Array.Find(placed, g => g.Name == "Player");
 		var em = Array.Find(placed, g => g.Name == "Em0010");
 		var damage = em.getComponent<app.Em0010DamageController>();
@@ -139,8 +133,7 @@ public class EngineTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		StartTests.Boot();
 		var door = Load("hingedoor.txt");
 		var hinge = door.Transform.getJointByName("_00");
 
@@ -195,7 +188,5 @@ public class EngineTests
 		Assert.Same(zone, hit.GameObject);
 		Assert.Equal(2f, hit.Position.y, 3);
 		Assert.False(beside);
-		foreach (var go in new[] { zone, walker, collisions.GameObject })
-			GameObject.destroy(go);
 	}
 }

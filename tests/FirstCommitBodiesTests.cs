@@ -23,6 +23,5 @@ public class FirstCommitBodiesTests
 
 		Assert.Contains(35, Trophy.Unlocked);
 		Assert.Equal(faults, Loop.Faults.Count);
-		GameObject.destroy(owner);
 	}
 }

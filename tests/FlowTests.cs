@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Xunit;
 
 /// <summary>
@@ -9,22 +7,6 @@ using Xunit;
 /// </summary>
 public class FlowTests
 {
-	static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
-
-	static string Run(string frames, string input, params string[] scenes)
-	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		var args = new string[scenes.Length + 3];
-		args[0] = frames;
-		args[1] = File.Exists(Scene(input)) ? Scene(input) : Path.Combine(AppContext.BaseDirectory, input);
-		args[2] = Scene("chapter0-player.txt");
-		for (int i = 0; i < scenes.Length; i++)
-			args[i + 3] = Scene(scenes[i]);
-		string seen = StartTests.Run(saves, args);
-		Directory.Delete(saves, true);
-		return seen;
-	}
-
 	/// <summary>The lines are in the trace in this order; answers the trace after the last.</summary>
 	internal static string InOrder(string seen, params string[] lines)
 	{
@@ -44,7 +26,7 @@ public class FlowTests
 	[Fact]
 	public void PauseMenuRestartsLoadsOpensOptionsAndQuitsToTheTitle()
 	{
-		string seen = Run("3500", "pause-input.txt", "c00autosave.txt");
+		string seen = StartTests.RunWithoutSaves("3500", "pause-input.txt", "chapter0-player.txt", "c00autosave.txt");
 
 		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "save: slot 0", "gui open: PauseMenu",
 			"Menu_Pause_RestartConfirm", "gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu", "load: slot 0",
@@ -59,7 +41,7 @@ public class FlowTests
 	[Fact]
 	public void GameOverRetriesFromTheAutoSaveOrQuitsToTheTitle()
 	{
-		string seen = Run("3200", "gameover-input.txt", "c00autosave.txt", "c00gameover.txt");
+		string seen = StartTests.RunWithoutSaves("3200", "gameover-input.txt", "chapter0-player.txt", "c00autosave.txt", "c00gameover.txt");
 
 		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "save: slot 0", "gui open: GameOverScreen",
 			"gui close: GameOverScreen", "load: slot 0", "folder: activate Chapter/Chapter0",
@@ -74,7 +56,7 @@ public class FlowTests
 	[Fact]
 	public void ANewGameJumpsToAChapterWhoseClearReturnsToTheTitle()
 	{
-		string seen = Run("2500", "clear-input.txt", "c00jump.txt", "c04clear.txt");
+		string seen = StartTests.RunWithoutSaves("2500", "clear-input.txt", "chapter0-player.txt", "c00jump.txt", "c04clear.txt");
 
 		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "folder: deactivate Chapter/Chapter0",
 			"folder: activate Chapter/Chapter4", "Cutin_Result_06 (c_cutin/cutin2/m_text on CutinMenu)", "gui close: CutinMenu",
@@ -88,7 +70,7 @@ public class FlowTests
 	[Fact]
 	public void CutinsTakeTheirChoicesAndTheSubMenusTabsSwitchAndClose()
 	{
-		string seen = Run("2800", "menus-input.txt");
+		string seen = StartTests.RunWithoutSaves("2800", "menus-input.txt", "chapter0-player.txt");
 
 		FlowTests.InOrder(seen, "Cutin_autosave (c_cutin/cutin3/m_text on CutinMenu)", "gui close: CutinMenu",
 			"Saveload_W_02 (c_cutin/cutin0/m_text on CutinMenu)", "gui select: c_cutin/cutin0 item 1", "gui close: CutinMenu",
@@ -105,7 +87,7 @@ public class FlowTests
 	[Fact]
 	public void FadesAMovieToItsEndAndTheLoadingScreenWithItsTips()
 	{
-		string seen = Run("2700", "fades-input.txt", "c00autosave.txt", "fades-movie.txt");
+		string seen = StartTests.RunWithoutSaves("2700", "fades-input.txt", "chapter0-player.txt", "c00autosave.txt", "fades-movie.txt");
 
 		string after = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "gui slide in: 1/1 on FadeWhite", "gui slide out: 1/1 on FadeWhite",
 			"movie play: ChapterMovie");

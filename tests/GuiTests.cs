@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using StandIn;
 using via;
@@ -19,28 +17,21 @@ public class GuiTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var go = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "gameover.txt")).Single();
-		try
-		{
-			Loop.Frame();
-			var gui = go.getComponent<GUI>();
-			var stage = (Panel)gui.getObject("c_stage");
-			var list = (SimpleList)gui.getObject("c_stage/SimpleList");
-			Assert.False(list.Interactive);
+		var go = SceneData.Load(StartTests.Scene("gameover.txt")).Single();
+		Loop.Frame();
+		var gui = go.getComponent<GUI>();
+		var stage = (Panel)gui.getObject("c_stage");
+		var list = (SimpleList)gui.getObject("c_stage/SimpleList");
+		Assert.False(list.Interactive);
 
-			gui.Enabled = true;
-			stage.PlayState = "GAMEOVER_IN";
-			Loop.Frame();
-			Loop.Frame();
-			Assert.False(list.Interactive);
-			Loop.Frame();
-			Assert.True(list.Interactive);
-			Assert.Equal("DEFAULT", stage.PlayState);
-		}
-		finally
-		{
-			GameObject.destroy(go);
-		}
+		gui.Enabled = true;
+		stage.PlayState = "GAMEOVER_IN";
+		Loop.Frame();
+		Loop.Frame();
+		Assert.False(list.Interactive);
+		Loop.Frame();
+		Assert.True(list.Interactive);
+		Assert.Equal("DEFAULT", stage.PlayState);
 	}
 
 	[Fact]

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Runtime.CompilerServices;
 using StandIn;
 using Xunit;
 
@@ -8,11 +5,6 @@ using Xunit;
 /// under its toe and hands the foot's target to its two-bone leg IK, which places the leg's joints.</summary>
 public class IkTests
 {
-	static string Scene(string name, [CallerFilePath] string here = "")
-	{
-		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
-	}
-
 	/// <summary>The right toe, sunk in a 12 cm step, is raised onto it, its foot and knee with it, the thigh
 	/// still at the hip; the left stays on the floor. A character without toes has its foot lock off.</summary>
 	[Fact]
@@ -20,9 +12,8 @@ public class IkTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		SceneData.Load(Scene("footik.txt"));
+		StartTests.Boot();
+		SceneData.Load(StartTests.Scene("footik.txt"));
 		var walker = via.SceneManager.MainScene.findGameObject("Walker").Transform;
 		var toe = walker.getJointByName("R_Toe");
 		Loop.Frame();

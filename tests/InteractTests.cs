@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 /// <summary>
@@ -12,7 +11,7 @@ public class InteractTests
 	[Fact]
 	public void ALockedDoorRattlesAndOpensOnceUnlocked()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2600", "scenes/door-input.txt", "scenes/chapter0-player.txt", "scenes/door.txt");
+		string seen = StartTests.RunWithoutSaves("2600", "door-input.txt", "chapter0-player.txt", "door.txt");
 
 		int rattled = seen.IndexOf("[2301] sound trigger: 1521819894");
 		int unlocked = seen.IndexOf("sound trigger: 345409329");
@@ -30,7 +29,7 @@ public class InteractTests
 	[Fact]
 	public void TheTapePlayerJumpsIntoTheHeldTapesChapter()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "3100", "scenes/tape-input.txt", "scenes/tapeplayer.txt");
+		string seen = StartTests.RunWithoutSaves("3100", "tape-input.txt", "tapeplayer.txt");
 
 		FlowTests.InOrder(seen, "folder: activate Chapter/Chapter1", "[2301] gui open: VideoTapeSelectMenu", "gui close: VideoTapeSelectMenu",
 			"folder: deactivate Chapter/Chapter1", "folder: activate Chapter/FF000", "gui Panel: FF1", "gui Text: Menu_Pause_GoOutConfirm",
@@ -45,7 +44,7 @@ public class InteractTests
 	[Fact]
 	public void APadlockOpensOnItsCombinationAfterAGiveUp()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2700", "scenes/padlock-input.txt", "scenes/chapter0-player.txt", "scenes/padlock.txt");
+		string seen = StartTests.RunWithoutSaves("2700", "padlock-input.txt", "chapter0-player.txt", "padlock.txt");
 
 		string open = FlowTests.InOrder(seen, "gui open: InteractOperationCursor", "[2203] gui close: InteractOperationCursor",
 			"gui open: InteractOperationCursor", "[2401] sound trigger: SND_DF_SM_SE_CURSOR", "[2451] sound trigger: SND_DF_SM_SE_CURSOR",
@@ -59,7 +58,7 @@ public class InteractTests
 	[Fact]
 	public void TheInteractButtonExaminesAnObject()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2500", "scenes/examine-input.txt", "scenes/chapter0-player.txt", "scenes/examine.txt");
+		string seen = StartTests.RunWithoutSaves("2500", "examine-input.txt", "chapter0-player.txt", "examine.txt");
 
 		FlowTests.InOrder(seen, "[2301] gui Text: Not Found GuideID. [guide10]", "[2301] gui open: DetailSearch", "[2402] gui close: DetailSearch");
 	}
@@ -74,7 +73,7 @@ public class InteractTests
 	[InlineData("shadow", "[2252] gui close: GuideIcon", "[2312] gui open: GuideIcon", "[2451] sound trigger: SND_DF_SM_SE_SHADOW_PUZZLE_MARK_ON")]
 	public void APuzzleIsSolvedAfterAMistake(string puzzle, string wrong, string again, string solved)
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "3000", "scenes/" + puzzle + "-input.txt", "scenes/chapter0-player.txt", "scenes/" + puzzle + ".txt");
+		string seen = StartTests.RunWithoutSaves("3000", puzzle + "-input.txt", "chapter0-player.txt", puzzle + ".txt");
 
 		FlowTests.InOrder(seen, wrong, again, solved, "gui Text: Tutorial_Resist");
 		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.IndexOf(solved)));
@@ -86,7 +85,7 @@ public class InteractTests
 	[Fact]
 	public void TheRotatingPictureIsSolvedAtItsRightAngle()
 	{
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "2700", "scenes/rotateart-input.txt", "scenes/chapter0-player.txt", "scenes/rotateart.txt");
+		string seen = StartTests.RunWithoutSaves("2700", "rotateart-input.txt", "chapter0-player.txt", "rotateart.txt");
 
 		string third = FlowTests.InOrder(seen, "[2301] gui close: KeyHelpPlayable", "gui open: KeyHelpPlayable", "[2401] gui close: KeyHelpPlayable",
 			"gui open: KeyHelpPlayable", "[2501] gui close: KeyHelpPlayable");

@@ -11,14 +11,6 @@ using Xunit;
 /// </summary>
 public class ModeTests
 {
-	static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
-
-	static void Boot()
-	{
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-	}
-
 	/// <summary>Job 42: the card game's state machine (tests/scenes/cardgame.txt) deals, lets the banker bet,
 	/// draws for the player until bust or an empty stock (a draw it then refuses), lets the banker call and
 	/// draw, opens the cards and judges; each card lies on the place of its hand. Seed 5 deals the banker 1 and 5 and
@@ -30,8 +22,8 @@ public class ModeTests
 		if (Isolated.Elsewhere())
 			return;
 		Environment.SetEnvironmentVariable("STANDIN_SEED", "5");
-		Boot();
-		SceneData.Load(Scene("cardgame.txt"));
+		StartTests.Boot();
+		SceneData.Load(StartTests.Scene("cardgame.txt"));
 		for (int i = 0; i < 40; i++)
 			Loop.Frame();
 
@@ -60,7 +52,7 @@ public class ModeTests
 			return;
 		Environment.SetEnvironmentVariable("STANDIN_REGION", "German");
 		Environment.SetEnvironmentVariable("STANDIN_LANGUAGE", "German");
-		string german = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "700", "newgame.txt");
+		string german = StartTests.RunWithoutSaves("700", "newgame.txt");
 		Environment.SetEnvironmentVariable("STANDIN_LANGUAGE", null);
 		Environment.SetEnvironmentVariable("STANDIN_REGION", "Mars");
 		string unknown = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "200");
@@ -73,7 +65,7 @@ public class ModeTests
 		foreach (string cut in new[] { "4268729738=false", "4268729738=true" })
 		{
 			Environment.SetEnvironmentVariable("STANDIN_SKU", cut);
-			SceneData.Load(Scene("legcut.txt"));
+			SceneData.Load(StartTests.Scene("legcut.txt"));
 			Loop.Frame();
 			Assert.Equal(cut.EndsWith("true"), via.SceneManager.MainScene.findGameObject("LegCut") != null);
 		}

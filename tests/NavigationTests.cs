@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using app;
 using StandIn;
@@ -24,7 +23,7 @@ public class NavigationTests
 		if (Isolated.Elsewhere())
 			return;
 		Foe.Place("em3000.txt");
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "em3000-wander.txt"));
+		SceneData.Load(StartTests.Scene("em3000-wander.txt"));
 		var em = SceneManager.MainScene.findGameObject("Em3000B");
 		var think = em.getComponent<Em3000Think>();
 		var nodes = new List<uint>();

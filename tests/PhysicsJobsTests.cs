@@ -1,6 +1,3 @@
-using System.IO;
-using System.Linq;
-using System.Runtime.CompilerServices;
 using app;
 using Xunit;
 
@@ -8,28 +5,6 @@ using Xunit;
 /// through the game's code with a scene file under tests/scenes after the boot scene.</summary>
 public class PhysicsJobsTests
 {
-	static string Scene(string name, [CallerFilePath] string here = "")
-	{
-		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
-	}
-
-	/// <summary>Runs the start with an input and scenes (after a first boot into Chapter0) and answers its trace.</summary>
-	static string Start(int frames, string input, params string[] scenes)
-	{
-		var trace = new StringWriter();
-		var stdout = System.Console.Out;
-		System.Console.SetOut(trace);
-		try
-		{
-			start.Program.Main(new[] { frames.ToString(), Scene(input) }.Concat(scenes.Select(s => Scene(s))).ToArray());
-		}
-		finally
-		{
-			System.Console.SetOut(stdout);
-		}
-		return trace.ToString();
-	}
-
 	static via.GameObject Find(string name) { return System.Array.Find(StandIn.World.Objects, o => o.Name == name); }
 
 	/// <summary>Job 38: the player's handgun shot (tests/scenes/gas-input.txt) crosses the bottle ahead: the round's
@@ -42,7 +17,7 @@ public class PhysicsJobsTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		string seen = Start(2500, "gas-input.txt", "pl-weapon.txt", "breakable.txt", "gascylinder.txt");
+		string seen = StartTests.RunHere("2500", "gas-input.txt", "pl-weapon.txt", "breakable.txt", "gascylinder.txt");
 		var bottle = Find("Bottle");
 		Assert.True(bottle.getComponent<app.Havok.RigidBodyDynamics>().IsBreak, seen);
 		Assert.False(bottle.getComponent<via.render.Mesh>().Enabled);
@@ -63,7 +38,7 @@ public class PhysicsJobsTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		string seen = Start(2400, "walk-input.txt", "pl0000.txt", "water.txt");
+		string seen = StartTests.RunHere("2400", "walk-input.txt", "pl0000.txt", "water.txt");
 		int wades = seen.IndexOf($"] sound trigger: {via.str.makeHash("SND_DF_PL_SE_MVMT_OFF")}\n");
 		Assert.True(wades > seen.IndexOf("camera position: 0,2,1") && seen.IndexOf($"] sound trigger: {via.str.makeHash("SND_DF_PL_SE_MVMT_ON")}\n") > seen.IndexOf("camera heading: -160"), seen);
 	}

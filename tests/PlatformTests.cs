@@ -87,7 +87,6 @@ public class PlatformTests
 			Loop.Frame();
 			states.Add(movie.State);
 		}
-		GameObject.destroy(go);
 
 		Assert.InRange(states.FindAll(s => s == via.movie.Movie.CosmeticState.PLAYING).Count, 28, 31);
 		Assert.Equal(via.movie.Movie.CosmeticState.STOP, states[^1]);
@@ -118,7 +117,6 @@ public class PlatformTests
 		sound.trigger(go, 1u, go, ri => ended = ri);
 		Loop.Frame();
 		Loop.Frame();
-		GameObject.destroy(go);
 
 		Assert.NotNull(ended);
 	}

@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using System.IO;
-using System.Runtime.CompilerServices;
 using Xunit;
 
 /// <summary>
@@ -9,28 +6,12 @@ using Xunit;
 /// </summary>
 public class PlayerTests
 {
-	static string Scene(string name, [CallerFilePath] string here = "")
-	{
-		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
-	}
-
-	static string Run(string frames, string input, params string[] scenes)
-	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		var args = new List<string> { frames, input };
-		foreach (string scene in scenes)
-			args.Add(Scene(scene));
-		string seen = StartTests.Run(saves, args.ToArray());
-		Directory.Delete(saves, true);
-		return seen;
-	}
-
 	/// <summary>Job 12: in Chapter4, PlayerChange closes the controlled character's folder and opens the other's,
 	/// then swaps back; asking for the character already in control changes nothing.</summary>
 	[Fact]
 	public void PlayerChangeSwapsTheCharactersFoldersAndBack()
 	{
-		string seen = Run("2200", "newgame.txt", "playerchange.txt");
+		string seen = StartTests.RunWithoutSaves("2200", "newgame.txt", "playerchange.txt");
 
 		const string folder = "folder: {0} Chapter/Chapter4/Player_c04/Player_c04_{1}";
 		int first = seen.IndexOf(string.Format(folder, "activate", "Pl0000"));
@@ -50,18 +31,7 @@ public class PlayerTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var trace = new StringWriter();
-		var stdout = System.Console.Out;
-		System.Console.SetOut(trace);
-		try
-		{
-			start.Program.Main(new[] { "2200", "newgame.txt", Scene("pl0000.txt"), Scene("handlight.txt") });
-		}
-		finally
-		{
-			System.Console.SetOut(stdout);
-		}
-		string seen = trace.ToString();
+		string seen = StartTests.RunHere("2200", "newgame.txt", "pl0000.txt", "handlight.txt");
 
 		int on = seen.IndexOf("sound trigger: 1101413046");
 		int off = seen.IndexOf("sound trigger: 3462984745");
@@ -83,7 +53,7 @@ public class PlayerTests
 	[Fact]
 	public void SticksTurnTheCameraAndVibrationFollowsTheOption()
 	{
-		string seen = Run("2620", Scene("player-camera.txt"), "pl0000.txt");
+		string seen = StartTests.RunWithoutSaves("2620", "player-camera.txt", "pl0000.txt");
 
 		const string value = "gui Text: {0} (c_option/ScrollList/item0/list_text/m_value on OptionMenu)";
 		int off = FrameOf(seen, string.Format(value, "Option_Com_Off"));
@@ -99,7 +69,7 @@ public class PlayerTests
 	[Fact]
 	public void TheLeftStickWalksThePlayerAndTheRightStickTurnsIt()
 	{
-		string seen = Run("2400", Scene("walk-input.txt"), "pl0000.txt");
+		string seen = StartTests.RunWithoutSaves("2400", "walk-input.txt", "pl0000.txt");
 
 		int ahead = FrameOf(seen, "camera position: 0,2,1");
 		Assert.True(ahead > 2150 && FrameOf(seen, "camera position: 0,2,2") > ahead, seen);
@@ -112,7 +82,7 @@ public class PlayerTests
 	[Fact]
 	public void TheCrouchCommandCrouchesThePlayerAndStandsItUp()
 	{
-		string seen = Run("2300", Scene("crouch-input.txt"), "pl0000.txt");
+		string seen = StartTests.RunWithoutSaves("2300", "crouch-input.txt", "pl0000.txt");
 
 		int down = FrameOf(seen, "camera position: 0,1,0");
 		Assert.True(down > 2100 && down < 2200, seen);
@@ -124,7 +94,7 @@ public class PlayerTests
 	[Fact]
 	public void TheQuickSlotOpensOnItsCommand()
 	{
-		string seen = Run("2400", Scene("quickslot-input.txt"), "chapter0-player.txt");
+		string seen = StartTests.RunWithoutSaves("2400", "quickslot-input.txt", "chapter0-player.txt");
 
 		Assert.True(FrameOf(seen, "gui open: InventoryMenu") > 2100, seen);
 		Assert.True(FrameOf(seen, "gui Panel: QUICK (main on QuickEquipMenu)") > 2300, seen);
@@ -139,18 +109,7 @@ public class PlayerTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var trace = new StringWriter();
-		var stdout = System.Console.Out;
-		System.Console.SetOut(trace);
-		try
-		{
-			start.Program.Main(new[] { "2420", Scene("hit-input.txt"), Scene("pl0000.txt"), Scene("pl-hit.txt") });
-		}
-		finally
-		{
-			System.Console.SetOut(stdout);
-		}
-		string seen = trace.ToString();
+		string seen = StartTests.RunHere("2420", "hit-input.txt", "pl0000.txt", "pl-hit.txt");
 		var player = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000");
 		var damage = player.getComponent<app.PlayerDamageController>();
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using StandIn;
 using Xunit;
 
@@ -13,11 +12,6 @@ using Xunit;
 /// </summary>
 public class PresentationTests
 {
-	static string Scene(string name, [CallerFilePath] string here = "")
-	{
-		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
-	}
-
 	static StringWriter trace;
 
 	static via.GameObject Find(string name)
@@ -30,9 +24,8 @@ public class PresentationTests
 	{
 		trace = new StringWriter();
 		Console.SetOut(trace);
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		SceneData.Load(Scene(scene));
+		StartTests.Boot();
+		SceneData.Load(StartTests.Scene(scene));
 	}
 
 	/// <summary>Runs frames, noting each new value the probe answers.</summary>
@@ -87,7 +80,7 @@ public class PresentationTests
 		if (Isolated.Elsewhere())
 			return;
 		Load("lighting.txt");
-		SceneData.Load(Scene("pl0000.txt"));
+		SceneData.Load(StartTests.Scene("pl0000.txt"));
 		var scene = via.SceneManager.MainScene;
 		scene.findFolder("Chapter/Chapter0").activate();
 		var lamp = Find("NightLamp");
@@ -177,36 +170,26 @@ public class PresentationTests
 		Assert.All(via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer)), p => Assert.Equal("Victim", ((via.Component)p).GameObject.Transform.Parent.GameObject.Name));
 	}
 
-	/// <summary>Job 39 (tests/scenes/decal-save.txt, decal-room.txt): blood.txt's hit, in a new game's Chapter0, places
-	/// blood decals (VolumeDecalContainer's data in start/boot.txt) where rays from the hit meet the claw and the floor,
-	/// and its effects' water decals on the claw, kept under the chapter's folder as they are put under what they landed on; the chapter's auto save holds them and,
-	/// at the next boot, Continue loads them and the chapter's compartment brings them back as it starts.</summary>
+	/// <summary>Job 39 (tests/scenes/stamp-save.txt, decal-room.txt, stamp-room.txt): blood.txt's hit, in a new game's Chapter0 by a
+	/// claw that is an enemy, places blood decals (VolumeDecalContainer's data in start/boot.txt) where rays from the hit meet the claw
+	/// and the floor, and its effects' water decals on the claw, kept under the chapter's folder as they are put under what they landed
+	/// on; its blood stamps the claw. The chapter's auto save holds the decals and writes the claw's render target's stamps as its
+	/// EnemySave's stamp data; at the next boot, Continue loads them: the chapter's compartment brings the decals back as it starts, and
+	/// the stamps are painted back on the claw.</summary>
 	[Fact]
-	public void HitBloodDecalsAreSavedAndALoadBringsThemBack()
+	public void HitBloodDecalsAndAnEnemysStampsAreSavedAndALoadBringsThemBack()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string saved = StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("blood.txt"), Scene("decal-save.txt"));
-		string loaded = StartTests.Run(saves, "1400", Scene("continue-input.txt"), Scene("chapter0.txt"), Scene("decal-room.txt"));
+		string saved = StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), StartTests.Scene("blood.txt"), StartTests.Scene("stamp-save.txt"));
+		string loaded = StartTests.Run(saves, "1400", StartTests.Scene("continue-input.txt"), StartTests.Scene("decal-room.txt"), StartTests.Scene("stamp-room.txt"));
 		Directory.Delete(saves, true);
 		string[] decals = { "decal: WaterDecal at 20,1,0.2", "decal: BloodDecal at 20,1,0.2", "decal: BloodDecal at 20,0.1,0.04" };
 
 		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", decals[0], decals[1], decals[2], "save: slot 0");
+		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", "stamp: Claw at 20,1,0.2", "save: slot 0");
 		string after = FlowTests.InOrder(loaded, "load: slot 0", "folder: activate Chapter/Chapter0");
 		Assert.All(decals, d => Assert.Contains(d, after));
-	}
-
-	/// <summary>Job 39 (stamp-save.txt, stamp-room.txt): the hit's blood stamps the attacking enemy, the auto save
-	/// writes its render target's stamps as its EnemySave's stamp data, and at a load they are painted back on it.</summary>
-	[Fact]
-	public void AnEnemysStampsAreSavedAndALoadPaintsThemBack()
-	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string saved = StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("blood.txt"), Scene("stamp-save.txt"));
-		string loaded = StartTests.Run(saves, "1400", Scene("continue-input.txt"), Scene("chapter0.txt"), Scene("stamp-room.txt"));
-		Directory.Delete(saves, true);
-
-		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", "stamp: Claw at 20,1,0.2", "save: slot 0");
-		FlowTests.InOrder(loaded, "load: slot 0", "folder: activate Chapter/Chapter0", "stamp: Claw at 20,1,0.2 texture 0 back on Claw");
+		Assert.Contains("stamp: Claw at 20,1,0.2 texture 0 back on Claw", after);
 	}
 
 	/// <summary>Job 36 (tests/scenes/weapon-input.txt, pl-weapon.txt): the player's handgun fires its rounds (as in
@@ -216,12 +199,10 @@ public class PresentationTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		trace = new StringWriter();
-		Console.SetOut(trace);
-		start.Program.Main(new[] { "2500", Scene("weapon-input.txt"), Scene("pl-weapon.txt") });
+		string seen = StartTests.RunHere("2500", "weapon-input.txt", "pl-weapon.txt");
 		var player = Array.Find(World.Objects, o => o.Name == "Pl0000");
 		var gun = player.getComponent<app.EquipManager>().equipWeaponRight.GameObject;
-		var flashes = trace.ToString().Split('\n').Where(l => l.Contains("] effect: ")).ToList();
+		var flashes = seen.Split('\n').Where(l => l.Contains("] effect: ")).ToList();
 
 		Assert.Equal(2, flashes.Count);
 		Assert.All(flashes, l => Assert.EndsWith($"effect: effect_{gun.Name} on {gun.Name}/_00 at 0,0,0.1", l));

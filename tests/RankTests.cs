@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using app;
 using StandIn;
 using via;
@@ -19,7 +17,7 @@ public class RankTests
 		if (Isolated.Elsewhere())
 			return;
 		int faults = Loop.Faults.Count;
-		var made = SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "rank.txt"));
+		SceneData.Load(StartTests.Scene("rank.txt"));
 		var scene = SceneManager.MainScene;
 		var em = scene.findGameObject("RankEm0010");
 		var pl = scene.findGameObject("RankPl0000");
@@ -56,11 +54,6 @@ public class RankTests
 		Assert.Equal(3, em.getComponent<EnemyRankManager>().currentRank);
 		enemy.addManualDamage(DamageController.newFakeDamageInfo(10, pl, em));
 		Assert.Equal(70, enemy.health);
-
-		Array.Reverse(made);
-		foreach (var go in made)
-			GameObject.destroy(go);
-		Loop.Frame();
 		Assert.Equal(faults, Loop.Faults.Count);
 	}
 }

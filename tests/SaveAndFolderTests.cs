@@ -15,15 +15,13 @@ public class SaveAndFolderTests
 {
 	static string Start(string name) => Path.Combine(AppContext.BaseDirectory, name);
 
-	static string Data(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
-
 	[Fact]
 	public void LoadGameListsTheSlotsAndLoadsASavedChapterIntoTheGame()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		StartTests.Run(saves, "700", Start("newgame.txt"));
-		Assert.Contains("save: slot 1", StartTests.Run(saves, "1100", Start("title.txt"), Data("savepoint.txt")));
-		string seen = StartTests.Run(saves, "1300", Data("loadgame.txt"), Data("chapter0.txt"));
+		Assert.Contains("save: slot 1", StartTests.Run(saves, "1100", Start("title.txt"), StartTests.Scene("savepoint.txt")));
+		string seen = StartTests.Run(saves, "1300", StartTests.Scene("loadgame.txt"));
 		Directory.Delete(saves, true);
 
 		Assert.Contains("gui select: c_saveslot/c_itemscroll item 1 on SaveMenu", seen);
@@ -40,8 +38,8 @@ public class SaveAndFolderTests
 	public void TheInGameSaveMenuSavesToTheChosenSlotWhichLoadsWithItsFiles()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string saved = StartTests.Run(saves, "3000", Data("savemenu-input.txt"), Data("chapter0-player.txt"), Data("savemenu.txt"), Data("savemenu-items.txt"));
-		string loaded = StartTests.Run(saves, "1800", Data("savemenu-load.txt"), Data("chapter0-player.txt"), Data("savemenu-items.txt"));
+		string saved = StartTests.Run(saves, "3000", StartTests.Scene("savemenu-input.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("savemenu.txt"), StartTests.Scene("savemenu-items.txt"));
+		string loaded = StartTests.Run(saves, "1800", StartTests.Scene("savemenu-load.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("savemenu-items.txt"));
 		Directory.Delete(saves, true);
 
 		FlowTests.InOrder(saved, "gui close: FileMenu", "gui open: SaveMenu", "gui select: c_saveslot/c_itemscroll item 2 on SaveMenu",
@@ -61,7 +59,7 @@ public class SaveAndFolderTests
 	public void EnteringALoadZoneActivatesItsFolderAndLeavingDeactivatesIt()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "2700", Start("newgame.txt"), Data("chapter0-player.txt"), Data("streaming.txt"));
+		string seen = StartTests.Run(saves, "2700", Start("newgame.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("streaming.txt"));
 		Directory.Delete(saves, true);
 
 		string inside = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "folder: activate Chapter/Chapter0/Hall",

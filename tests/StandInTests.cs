@@ -49,7 +49,5 @@ public class StandInTests
 		Assert.Equal(new vec3(1, 2, 3), follower.Transform.Position);
 		Assert.Equal(1f, follower.Transform.AxisZ.x, 3);
 		Assert.DoesNotContain(Loop.Faults, f => f.StartsWith("AppE3"));
-		foreach (var name in new[] { "CameraRoot", "NormalCamera", "MorpheusCamera", "Follower" })
-			GameObject.destroy(scene.findGameObject(name));
 	}
 }

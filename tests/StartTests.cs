@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using StandIn;
 using Xunit;
 
@@ -19,20 +20,9 @@ public class StartTests
 			return;
 		Environment.SetEnvironmentVariable("STANDIN_SAVES", Directory.CreateTempSubdirectory("saves").FullName);
 		int faults = Loop.Faults.Count;
-		var trace = new StringWriter();
-		var stdout = Console.Out;
-		Console.SetOut(trace);
-		try
-		{
-			start.Program.Main(new[] { "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt") });
-		}
-		finally
-		{
-			Console.SetOut(stdout);
-		}
+		string seen = RunHere("2100", "newgame.txt");
 
 		Assert.Equal(faults, Loop.Faults.Count);
-		string seen = trace.ToString();
 		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", seen);
 		Assert.Contains("save: slot -1", seen);
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
@@ -85,7 +75,7 @@ public class StartTests
 	[Fact]
 	public void ChapterMenusOpenFromThePad()
 	{
-		string seen = Run(Directory.CreateTempSubdirectory("saves").FullName, "3400", "scenes/chapter0-menus.txt", "scenes/chapter0-player.txt");
+		string seen = RunWithoutSaves("3400", "chapter0-menus.txt", "chapter0-player.txt");
 
 		Assert.Contains("gui open: PauseMenu", seen);
 		Assert.Contains("gui close: PauseMenu", seen);
@@ -101,9 +91,7 @@ public class StartTests
 	[Fact]
 	public void APlayerPlacedWithTheChapterRunsIntoIt()
 	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = Run(saves, "2700", "newgame.txt", Path.Combine("scenes", "player.txt"));
-		Directory.Delete(saves, true);
+		string seen = RunWithoutSaves("2700", "newgame.txt", "player.txt");
 
 		// the chapter opens at frame 2003: some 700 frames of the player in it, none throwing (Run)
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
@@ -116,9 +104,7 @@ public class StartTests
 	[Fact]
 	public void AFirstBootGoesOnWithoutSaveDataThroughTheFirstRunScreens()
 	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = Run(saves, "2300", Path.Combine("scenes", "firstboot-nosave.txt"));
-		Directory.Delete(saves, true);
+		string seen = RunWithoutSaves("2300", "firstboot-nosave.txt");
 
 		string unsaved = FlowTests.InOrder(seen, "Saveload_W_02 (c_cutin/cutin0/m_text on CutinMenu)", "gui select: c_cutin/cutin0 item 1",
 			"Saveload_S_16", "gui close: CutinMenu");
@@ -149,4 +135,49 @@ public class StartTests
 		Assert.Equal(0, run.ExitCode);
 		return trace;
 	}
+
+	/// <summary>A run of the start (Run) with save data of its own, none at first: its trace.</summary>
+	internal static string RunWithoutSaves(string frames, string input, params string[] scenes)
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		string seen = Run(saves, Arguments(frames, input, scenes));
+		Directory.Delete(saves, true);
+		return seen;
+	}
+
+	/// <summary>A run of the start in this process (a test's own: Isolated), the trace it writes kept: that trace.</summary>
+	internal static string RunHere(string frames, string input, params string[] scenes)
+	{
+		var trace = new StringWriter();
+		var stdout = Console.Out;
+		Console.SetOut(trace);
+		try
+		{
+			start.Program.Main(Arguments(frames, input, scenes));
+		}
+		finally
+		{
+			Console.SetOut(stdout);
+		}
+		return trace.ToString();
+	}
+
+	/// <summary>The start's arguments: the frames, the input and the scene files, named under tests/scenes (an input not
+	/// there under the output folder: start/newgame.txt).</summary>
+	static string[] Arguments(string frames, string input, string[] scenes)
+	{
+		string pad = File.Exists(Scene(input)) ? Scene(input) : Path.Combine(AppContext.BaseDirectory, input);
+		return new[] { frames, pad }.Concat(scenes.Select(Scene)).ToArray();
+	}
+
+	/// <summary>What the start does before its scene files, in this process (a test's own: Isolated): the game's entry
+	/// point and the boot scene (start/boot.txt).</summary>
+	internal static void Boot()
+	{
+		app.Startup.Main(new string[0]);
+		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+	}
+
+	/// <summary>A scene file's path (tests/scenes, copied to the output folder).</summary>
+	internal static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
 }

@@ -1,5 +1,3 @@
-using System.IO;
-using System.Runtime.CompilerServices;
 using StandIn;
 using Xunit;
 
@@ -9,19 +7,12 @@ using Xunit;
 /// </summary>
 public class StateMachineTests
 {
-	static string Scene(string name, [CallerFilePath] string here = "")
-	{
-		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
-	}
-
 	/// <summary>In Chapter0 of a new game: DispTutorial shows its tutorial and closes it, Wait waits,
 	/// SetDoorState locks the door, and the next state's unlock plays the sound of a locked door opening.</summary>
 	[Fact]
 	public void StatesRunTheirActionsInTurn()
 	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "2100", "newgame.txt", Scene("tutorialdoor.txt"));
-		Directory.Delete(saves, true);
+		string seen = StartTests.RunWithoutSaves("2100", "newgame.txt", "tutorialdoor.txt");
 
 		int open = seen.IndexOf("gui Text: Tutorial_Resist");
 		int close = seen.IndexOf("gui close: TutorialGUI");
@@ -35,14 +26,12 @@ public class StateMachineTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var objects = SceneData.Load(Scene("counter.txt"));
+		SceneData.Load(StartTests.Scene("counter.txt"));
 		for (int i = 0; i < 3; i++)
 			Loop.Frame();
 
 		var fsm = via.SceneManager.MainScene.findGameObject("Counter").getComponent<via.fsm.Fsm>();
 		Assert.Equal("Seen", fsm.getCurrentState());
 		Assert.Equal(5, app.GameManager.getFsmGlobalIntValue("VisitCount"));
-		foreach (var go in objects)
-			via.GameObject.destroy(go);
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using StandIn;
 using Xunit;
 
@@ -12,11 +11,6 @@ using Xunit;
 /// </summary>
 public class StoryTests
 {
-	static string Scene(string name, [CallerFilePath] string here = "")
-	{
-		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
-	}
-
 	static StringWriter trace;
 
 	/// <summary>Loads the boot scene and a scene file, runs frames and answers the trace and the states the
@@ -25,11 +19,10 @@ public class StoryTests
 	{
 		trace = new StringWriter();
 		Console.SetOut(trace);
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
+		StartTests.Boot();
 		foreach (string other in before)
-			SceneData.Load(Scene(other));
-		SceneData.Load(Scene(scene));
+			SceneData.Load(StartTests.Scene(other));
+		SceneData.Load(StartTests.Scene(scene));
 		var fsm = via.SceneManager.MainScene.findGameObject(machine).getComponent<via.fsm.Fsm>();
 		for (int i = 0; i < frames; i++)
 		{

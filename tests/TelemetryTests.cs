@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using app;
 using Xunit;
 
@@ -13,8 +11,7 @@ public class TelemetryTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
-		start.Program.Main(new[] { "2600", Path.Combine(scenes, "door-input.txt"), Path.Combine(scenes, "chapter0-player.txt"), Path.Combine(scenes, "door.txt") });
+		StartTests.RunHere("2600", "door-input.txt", "chapter0-player.txt", "door.txt");
 
 		Assert.Equal(1, SingletonBehavior<Telemetry>.Instance.countableVariables.findVariable("Others_CountOfOpenDoors").S32);
 		Assert.Empty(StandIn.Loop.Faults);
@@ -27,8 +24,7 @@ public class TelemetryTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		string scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
-		start.Program.Main(new[] { "2400", Path.Combine(scenes, "walk-input.txt"), Path.Combine(scenes, "pl0000.txt") });
+		StartTests.RunHere("2400", "walk-input.txt", "pl0000.txt");
 
 		Assert.InRange(SingletonBehavior<Telemetry>.Instance.countableVariables.findVariable("PlayerDisplacement").F32, 3.5f, 4.5f);
 	}

@@ -12,20 +12,18 @@ using Xunit;
 /// </summary>
 public class TitleTests
 {
-	static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
-
 	[Fact]
 	public void TitleContinuesTheLastSaveOpensSpecialFeatureAndQuitsOnAPC()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("chapter0-player.txt"), Scene("c00autosave.txt"));
-		string resumed = StartTests.Run(saves, "1100", Scene("title-continue.txt"), Scene("chapter0-player.txt"));
-		string special = StartTests.Run(saves, "1100", Scene("title-menus.txt"));
+		StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("c00autosave.txt"));
+		string resumed = StartTests.Run(saves, "1100", StartTests.Scene("title-continue.txt"), StartTests.Scene("chapter0-player.txt"));
+		string special = StartTests.Run(saves, "1100", StartTests.Scene("title-menus.txt"));
 		string quit;
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Windows 10");
 		try
 		{
-			quit = StartTests.Run(saves, "1500", Scene("title-quit.txt"));
+			quit = StartTests.Run(saves, "1500", StartTests.Scene("title-quit.txt"));
 		}
 		finally
 		{
@@ -53,8 +51,8 @@ public class TitleTests
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		StartTests.Run(saves, "700", Path.Combine(AppContext.BaseDirectory, "newgame.txt"));
-		string changed = StartTests.Run(saves, "1800", Scene("title-option.txt"));
-		string restored = StartTests.Run(saves, "1800", Scene("title-default.txt"));
+		string changed = StartTests.Run(saves, "1800", StartTests.Scene("title-option.txt"));
+		string restored = StartTests.Run(saves, "1800", StartTests.Scene("title-default.txt"));
 		Directory.Delete(saves, true);
 
 		static string V(string value, int row) => $"{value} (c_option/ScrollList/item{row}/list_text/m_value on GUI_option)";

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -10,24 +8,12 @@ using Xunit;
 /// </summary>
 public class TraversalTests
 {
-	static string Run(string frames, params string[] files)
-	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		var args = new string[files.Length + 1];
-		args[0] = frames;
-		for (int i = 0; i < files.Length; i++)
-			args[i + 1] = Path.Combine(AppContext.BaseDirectory, "scenes", files[i]);
-		string seen = StartTests.Run(saves, args);
-		Directory.Delete(saves, true);
-		return seen;
-	}
-
 	/// <summary>Job 19 (tests/scenes/heal-input.txt, heal.txt): the herb used from the inventory at full health heals
 	/// nothing and is kept; used once the chapter has hurt the player to 30, it heals 200 (the wrist device's gauge).</summary>
 	[Fact]
 	public void AHerbFromTheInventoryHealsTheHurtPlayer()
 	{
-		string seen = Run("2350", "heal-input.txt", "pl0000.txt", "heal.txt");
+		string seen = StartTests.RunWithoutSaves("2350", "heal-input.txt", "pl0000.txt", "heal.txt");
 
 		string stage = "gui Panel frame: {0} (c_all/c_hp/c_stage on GenomeCodex)";
 		FlowTests.InOrder(seen, string.Format(stage, 1000), "gui close: InventoryMenu", string.Format(stage, 30),
@@ -42,7 +28,7 @@ public class TraversalTests
 	[Fact]
 	public void TheStickClimbsTheLadderToItsTop()
 	{
-		string seen = Run("2350", "ladder-input.txt", "pl0000.txt", "ladder.txt");
+		string seen = StartTests.RunWithoutSaves("2350", "ladder-input.txt", "pl0000.txt", "ladder.txt");
 
 		int top = seen.IndexOf("camera position: 0,3,2");
 		Assert.True(top > 0 && seen.IndexOf("camera position: 0,3,3", top) > top, seen);
@@ -53,7 +39,7 @@ public class TraversalTests
 	[Fact]
 	public void TheStickBackAtTheBottomRungGetsThePlayerOff()
 	{
-		string seen = Run("2300", "ladder-down-input.txt", "pl0000.txt", "ladder.txt");
+		string seen = StartTests.RunWithoutSaves("2300", "ladder-down-input.txt", "pl0000.txt", "ladder.txt");
 
 		int off = seen.IndexOf("camera position: 0,2,1", seen.IndexOf("camera position: 0,1,1"));
 		Assert.True(off > 0 && seen.IndexOf("camera position: 0,2,0", off) > off, seen);
@@ -67,9 +53,8 @@ public class TraversalTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		app.Startup.Main(new string[0]);
-		StandIn.SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		StandIn.SceneData.Load(Path.Combine(AppContext.BaseDirectory, "scenes", "elevator.txt"));
+		StartTests.Boot();
+		StandIn.SceneData.Load(StartTests.Scene("elevator.txt"));
 		var flow = via.SceneManager.MainScene.findGameObject("LiftFlow").getComponent<via.fsm.Fsm>();
 		var door = via.SceneManager.MainScene.findGameObject("LiftDoor").getComponent<via.fsm.Fsm>();
 		var lift = via.SceneManager.MainScene.findGameObject("Lift");

@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 /// <summary>
@@ -14,9 +13,7 @@ public class TrialTests
 	[Fact]
 	public void TrialRunsFromItsBootThroughItsChapterToTheEndCard()
 	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "2950", "scenes/trial-input.txt", "scenes/trial.txt");
-		Directory.Delete(saves, true);
+		string seen = StartTests.RunWithoutSaves("2950", "trial-input.txt", "trial.txt");
 
 		int at = 0;
 		foreach (string line in new[] { "gui open: TrialMessageCaution", "gui open: FirstLanguageGUI", "save: slot -1",

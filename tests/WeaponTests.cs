@@ -1,5 +1,3 @@
-using System.IO;
-using System.Runtime.CompilerServices;
 using Xunit;
 
 /// <summary>
@@ -8,11 +6,6 @@ using Xunit;
 /// </summary>
 public class WeaponTests
 {
-	static string Scene(string name, [CallerFilePath] string here = "")
-	{
-		return Path.Combine(Path.GetDirectoryName(here), "scenes", name);
-	}
-
 	/// <summary>Job 14 (tests/scenes/weapon-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot and
 	/// takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and takes it out.
 	/// Reload with a full magazine does nothing; L2 aims, R2 fires its two rounds, R2 on the empty magazine reloads it
@@ -24,18 +17,7 @@ public class WeaponTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var trace = new StringWriter();
-		var stdout = System.Console.Out;
-		System.Console.SetOut(trace);
-		try
-		{
-			start.Program.Main(new[] { "2500", Scene("weapon-input.txt"), Scene("pl-weapon.txt") });
-		}
-		finally
-		{
-			System.Console.SetOut(stdout);
-		}
-		string seen = trace.ToString();
+		string seen = StartTests.RunHere("2500", "weapon-input.txt", "pl-weapon.txt");
 		var player = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000");
 		var equip = player.getComponent<app.EquipManager>();
 		var fsm = player.getComponent<via.motion.MotionFsm>();
@@ -57,22 +39,13 @@ public class WeaponTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var stdout = System.Console.Out;
-		System.Console.SetOut(new StringWriter());
-		try
-		{
-			start.Program.Main(new[] { "2300", Scene("melee-input.txt"), Scene("pl-weapon.txt") });
-			var player = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000");
-			var melee = player.getComponent<app.PlayerMelee>();
-			var fsm = player.getComponent<via.motion.MotionFsm>();
-			string swing = fsm.getCurrentState(1u);
-			Assert.True(player.getComponent<app.EquipManager>().equipWeaponIdRight == app.WeaponID.Knife && melee.isAttack, swing);
-			StandIn.Loop.Run(60);
-			Assert.True(fsm.getCurrentState(1u) == "Melee.ReadyIdle" && !melee.isAttack, swing + " then " + fsm.getCurrentState(1u));
-		}
-		finally
-		{
-			System.Console.SetOut(stdout);
-		}
+		StartTests.RunHere("2300", "melee-input.txt", "pl-weapon.txt");
+		var player = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000");
+		var melee = player.getComponent<app.PlayerMelee>();
+		var fsm = player.getComponent<via.motion.MotionFsm>();
+		string swing = fsm.getCurrentState(1u);
+		Assert.True(player.getComponent<app.EquipManager>().equipWeaponIdRight == app.WeaponID.Knife && melee.isAttack, swing);
+		StandIn.Loop.Run(60);
+		Assert.True(fsm.getCurrentState(1u) == "Melee.ReadyIdle" && !melee.isAttack, swing + " then " + fsm.getCurrentState(1u));
 	}
 }
