@@ -1,7 +1,7 @@
 // Engine stand-in for via.havok's rigid bodies, moved as one body a via.havok.RigidBody (its BodyNum is
 // engine data: a scene file gives it, 1 when not given; each body's mass 1). A modifier set up on a
-// rigid body (setupRigidBody) applies its settings when requested, to the body as one (its target ids
-// are kept, not told apart): a BodyTypeModifier makes the body dynamic or not, a BodyVelocityModifier
+// rigid body (setupRigidBody) applies its settings when requested, to the body as one (of its target
+// ids only their count is kept): a BodyTypeModifier makes the body dynamic or not, a BodyVelocityModifier
 // sets its linear velocity (given at a point too; the body turns not), a BodyImpulseModifier adds its
 // impulse over its mass (at a point too), a LayerModifier sets its layer (0 until one does), an
 // ActivationModifier takes it out of the world or back. Each frame (Physics.cs) a dynamic body whose
@@ -137,30 +137,11 @@ namespace StandIn
 			return result;
 		}
 
-		static List<int> Targets(object modifier)
-		{
-			const string key = "via.havok.PhysicsBodyModifier::TargetIds";
-			if (!(Dispatcher.Get<List<int>>(modifier, key, null) is List<int> ids))
-				Dispatcher.Keep(modifier, key, ids = new List<int>());
-			return ids;
-		}
-
 		internal static void Register()
 		{
 			const string pbm = "via.havok.PhysicsBodyModifier::";
-			Dispatcher.On(pbm + "getTargetIdCount", (self, a) => (uint)Targets(self).Count);
-			Dispatcher.On(pbm + "setTargetIdCount", (self, a) =>
-			{
-				var ids = Targets(self);
-				int n = (int)(uint)a[0];
-				if (ids.Count > n)
-					ids.RemoveRange(n, ids.Count - n);
-				while (ids.Count < n)
-					ids.Add(0);
-				return null;
-			});
-			Dispatcher.On(pbm + "getTargetId", (self, a) => Targets(self)[(int)(uint)a[0]]);
-			Dispatcher.On(pbm + "setTargetId", (self, a) => { Targets(self)[(int)(uint)a[0]] = (int)a[1]; return null; });
+			Dispatcher.On(pbm + "getTargetIdCount", (self, a) => Dispatcher.Get(self, pbm + "TargetIdCount", 0u));
+			Dispatcher.On(pbm + "setTargetIdCount", (self, a) => { Dispatcher.Keep(self, pbm + "TargetIdCount", (uint)a[0]); return null; });
 			Dispatcher.On("via.havok.System::castRay", (self, a) => Cast((CastRayQuery)a[0]));
 			const string rr = "via.havok.CastRayResult::";
 			Dispatcher.On(rr + "get_NumContactPoint", (self, a) => (uint)Dispatcher.Get(self, rr + "Hits", new ContactPoint[0]).Length);

@@ -68,7 +68,7 @@ namespace StandIn
 			float length = Geometry.Length(sweep), r = sphere.r;
 			var result = (ShapeCastResult)a[a.Length - 1];
 			var query = new CastRayQuery();
-			query.Options = a.Length > 5 ? (uint)a[3] : 0;
+			query.Options = (uint)a[3];
 			query.setRay(start, length > 0 ? sweep / length : new vec3(0, -1, 0), length + r);
 			var rays = new CastRayResult();
 			via.physics.System.castRay(query, rays);
@@ -102,10 +102,8 @@ namespace StandIn
 			Dispatcher.On("via.physics.System::castSphere", (self, a) => Sweep(a));
 			const string rs = "via.physics.ShapeCastResult::";
 			Dispatcher.On(rs + "get_NumContactPoints", (self, a) => (uint)(Dispatcher.Get<List<(ContactPoint, Collidable)>>(self, Held, null)?.Count ?? 0));
-			Dispatcher.On(rs + "get_Finished", (self, a) => true);
 			Dispatcher.On(rs + "getContactPoint", (self, a) => HitOf(self, (uint)a[0])?.Item1 ?? default(ContactPoint));
 			Dispatcher.On(rs + "getContactCollidable", (self, a) => HitOf(self, (uint)a[0])?.Item2);
-			Dispatcher.On(rs + "clear", (self, a) => { Dispatcher.Keep(self, Held, null); return null; });
 		}
 	}
 }
