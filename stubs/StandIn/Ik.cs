@@ -1,6 +1,6 @@
 // Engine stand-in for via.motion.ik.calculate2BoneHingeIK (a limb's two-bone solve: the end joint is
 // brought to the target, or as near as the limb reaches, the middle joint bending toward the root
-// joint's up axis; each joint turns by the least rotation that points its bone to its new child) and
+// joint's up axis; each joint turns by the least rotation that points its bone to its new child, via.quaternion.makeRotationArc of Vectors.cs) and
 // for via.physics.System.castSphere, the sphere sweep the game's foot and hand placement casts: the
 // ray of the sweep (via.physics.System.castRay, Physics.cs) meets a face where the sphere's center
 // comes within its radius of that face's plane.
@@ -20,15 +20,6 @@ namespace StandIn
 		{
 			var axis = Geometry.Normal(Row(m, (int)d % 3));
 			return (int)d >= 3 ? -axis : axis;
-		}
-
-		/// <summary>The least rotation turning direction a into direction b.</summary>
-		static Quaternion Turn(vec3 a, vec3 b)
-		{
-			a = Geometry.Normal(a);
-			b = Geometry.Normal(b);
-			var axis = Geometry.Cross(a, b);
-			return Geometry.Length(axis) < 1e-6f ? Quaternion.Identity : Geometry.Axis(axis, MathF.Atan2(Geometry.Length(axis), Geometry.Dot(a, b)));
 		}
 
 		/// <summary>A world matrix turned by q about its own position (its scale kept).</summary>
@@ -52,8 +43,8 @@ namespace StandIn
 			float cos = (upper * upper + reach * reach - lower * lower) / (2 * upper * reach);
 			vec3 knee = p0 + (dir * cos + side * MathF.Sqrt(Math.Max(0, 1 - cos * cos))) * upper;
 			vec3 end = p0 + dir * reach;
-			var q0 = Turn(p1 - p0, knee - p0);
-			var q1 = Turn(q0 * (p2 - p1), end - knee) * q0;
+			var q0 = via.quaternion.makeRotationArc(p1 - p0, knee - p0);
+			var q1 = via.quaternion.makeRotationArc(q0 * (p2 - p1), end - knee) * q0;
 			a[0] = Turned(w0, q0, p0);
 			a[1] = Turned(w1, q1, knee);
 			a[2] = Turned(w2, q1, end);
@@ -80,7 +71,7 @@ namespace StandIn
 				float at = Math.Max(0, point.Distance - (slant > 1e-4f ? r / slant : r));
 				if (at > length)
 					continue;
-				vec3 center = start + (length > 0 ? sweep / length : vec3.Zero) * at;
+				vec3 center = start + Geometry.Normal(sweep) * at;
 				hits.Add((new ContactPoint { Position = center - point.Normal * r, Normal = point.Normal, Distance = at, TimeOfImpact = length > 0 ? at / length : 0 }, rays.getContactCollidable(i)));
 			}
 			hits.Sort((x, y) => x.Item1.Distance.CompareTo(y.Item1.Distance));

@@ -416,7 +416,7 @@ namespace StandIn
 			});
 			// a joint's index among its object's joints (World.cs), -1 when it has none of that name hash
 			Dispatcher.On(mo + "getJointIndexByNameHash", (self, a) => System.Array.FindIndex(((Motion)self).GameObject?.Transform.Joints ?? new Joint[0], j => j.NameHash == (uint)a[0]));
-			Dispatcher.On(tl + "getJointIndexByNameHash", (self, a) => System.Array.FindIndex((Owner(self).Item1 as Motion)?.GameObject?.Transform.Joints ?? new Joint[0], j => j.NameHash == (uint)a[0]));
+			Dispatcher.On(tl + "getJointIndexByNameHash", (self, a) => (Owner(self).Item1 as Motion)?.getJointIndexByNameHash((uint)a[0]) ?? -1);
 			Dispatcher.On(tl + "get_LayerNo", (self, a) => Owner(self).Item2);
 			Dispatcher.On(tl + "get_Private", (self, a) => Owner(self).Item1 is object motion && Of(privates, motion).Contains((TreeLayer)self));
 			Dispatcher.On(mi + "get_Sequence", (self, a) => ListOf(sequences, self));

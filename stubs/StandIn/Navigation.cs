@@ -167,8 +167,8 @@ namespace StandIn
 				Dispatcher.Keep(info, NI + "CurrentDestination", next);
 				Dispatcher.Keep(info, NI + "FinalDestination", end);
 				Dispatcher.Keep(info, NI + "NavigationVector", way);
-				Dispatcher.Keep(info, NI + "DirectionVector", Geometry.Length(way) > 0 ? way * (1f / Geometry.Length(way)) : way);
-				Dispatcher.Keep(info, NI + "DirectionVectorXZ", Geometry.Length(xz) > 0 ? xz * (1f / Geometry.Length(xz)) : xz);
+				Dispatcher.Keep(info, NI + "DirectionVector", Geometry.Normal(way));
+				Dispatcher.Keep(info, NI + "DirectionVectorXZ", Geometry.Normal(xz));
 				Dispatcher.Keep(info, "Report", report);
 				Dispatcher.Get<void__via_navigation_NavigationInfo___>(handle, DH + "NavigationUpdateDelegate", null)?.Invoke(info);
 			}

@@ -140,7 +140,7 @@ namespace StandIn
 			const string q = "via.quaternion::";
 			// mul(q, v): q turned further by the rotation vector v (its axis, by its length in radians)
 			Dispatcher.On(q + "mul", (self, a) => a[1] is Quaternion r ? (Quaternion)a[0] * r
-				: a[1] is vec3 v ? Geometry.Axis(v, MathF.Sqrt(Dot(v, v))) * (Quaternion)a[0] : (object)null);
+				: a[1] is vec3 v ? Geometry.Axis(v, Geometry.Length(v)) * (Quaternion)a[0] : (object)null);
 			Dispatcher.On(q + "makeRotationAxis", (self, a) => Geometry.Axis((vec3)a[0], (float)a[1]));
 			Dispatcher.On(q + "makeEuler", (self, a) => Geometry.Euler((vec3)a[0], a[1].ToString()));
 			Dispatcher.On(q + "eulerAngle", (self, a) => Geometry.Angles((Quaternion)a[0], a[1].ToString()));
