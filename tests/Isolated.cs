@@ -5,6 +5,9 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using Xunit;
 
+// the engine stand-in is one world per process, as the engine is: tests that run its frame loop take turns
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>
 /// The engine stand-in and the game's managers are one world per process, as the engine's are, so a
 /// test that builds a scene runs its body in a process of its own: its first line is
