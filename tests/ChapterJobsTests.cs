@@ -95,10 +95,11 @@ public class ChapterJobsTests
 		Assert.Contains("gui Text: Tutorial_chair (c_keyhelp/keyhelp/keyhelp_mes/m_name on KeyHelpPlayable)", seen);
 	}
 
-	/// <summary>Job 27 (tests/scenes/coin-input.txt, coins.txt): in Chapter0 the player's handgun round hits a hidden
+	/// <summary>Jobs 27 and 1 (tests/scenes/coin-input.txt, coins.txt): in Chapter0 the player's handgun round hits a hidden
 	/// collectible ahead, which counts (its first find unlocks its achievement); a strike on the other counts nothing.
-	/// The chapter jumps to Chapter 4, whose clear unlocks the rewards the boot scene's reward list holds, a cut-in each,
-	/// confirmed from the pad.</summary>
+	/// The chapter's state machine jumps to Chapter 4 (fsm/ChapterJump), whose last flow's end clears the game: it unlocks
+	/// the rewards the boot scene's reward list holds, a cut-in each, confirmed from the pad, saves the system data and
+	/// returns to the title.</summary>
 	[Fact]
 	public void AShotCollectibleCountsAndTheGameClearUnlocksRewards()
 	{
@@ -109,9 +110,10 @@ public class ChapterJobsTests
 		Assert.Empty(StandIn.Loop.Faults);
 		Assert.Equal(1, app.SaveDataManager.Instance.getEasterEgg());
 		string clear = FlowTests.InOrder(seen, "effect: effect_Handgun on Handgun/_00", "achievement: unlock 33 for user 0",
-			"folder: activate Chapter/Chapter4", "gui open: CutinMenu",
+			"folder: deactivate Chapter/Chapter0", "folder: activate Chapter/Chapter4", "gui open: CutinMenu",
 			"gui Text: Cutin_Result_01 (c_cutin/cutin2/m_title on CutinMenu)", "gui close: CutinMenu", "gui open: CutinMenu",
-			"gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu", "save: slot -1");
+			"gui close: CutinMenu", "gui open: CutinMenu", "gui close: CutinMenu", "save: slot -1", "folder: deactivate Chapter/Chapter4",
+			"folder: activate MainMenu");
 		Assert.Contains("gui open: TitleScreen", clear);
 		Assert.True(app.GameManager.getFsmGlobalBoolValue("ClearCasualOrNormal_Unlocked"));
 		Assert.True(app.GameManager.getFsmGlobalBoolValue("ClearNormal_Unlocked"));

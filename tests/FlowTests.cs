@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 4, 7 and 10 as a player runs them: the start from a first boot into Chapter0 with the pad scripts and
+/// Jobs 1, 4 and 7 as a player runs them: the start from a first boot into Chapter0 with the pad scripts and
 /// the chapter's scene files under tests/scenes (its player and main flow, its auto-save, a danger that ends
 /// the game), each run a process of its own.
 /// </summary>
@@ -49,36 +49,6 @@ public class FlowTests
 			"gui open: CutinMenu", "gui close: GameOverScreen", "folder: deactivate Chapter/Chapter0", "folder: activate MainMenu");
 		Assert.Contains("gui open: TitleScreen", after);
 		Assert.DoesNotContain("load: slot", after);
-	}
-
-	/// <summary>Job 1: a new game goes into Chapter0, whose state machine jumps to Chapter 4 (fsm/ChapterJump); its last
-	/// flow's end clears the game, which (its rewards, the Hard difficulty's first, confirmed from the pad) saves the system data and returns to the title.</summary>
-	[Fact]
-	public void ANewGameJumpsToAChapterWhoseClearReturnsToTheTitle()
-	{
-		string seen = StartTests.RunWithoutSaves("2500", "clear-input.txt", "chapter0-player.txt", "c00jump.txt", "c04clear.txt");
-
-		string after = InOrder(seen, "folder: activate Chapter/Chapter0", "folder: deactivate Chapter/Chapter0",
-			"folder: activate Chapter/Chapter4", "Cutin_Result_06 (c_cutin/cutin2/m_text on CutinMenu)", "gui close: CutinMenu",
-			"gui open: CutinMenu", "gui close: CutinMenu", "save: slot -1", "folder: deactivate Chapter/Chapter4", "folder: activate MainMenu");
-		Assert.Contains("gui open: TitleScreen", after);
-	}
-
-	/// <summary>Job 10: the cut-ins of a first boot, each kind with its choices: the auto-save notice (no input) closes by
-	/// itself, the create-save prompt (two choices) moved to No and taken, its notice (one button) closed; in Chapter0 the
-	/// sub-menu opens on its map tab, R1 finds no recipe tab, L1 switches to the files tab and R1 back, Cancel closes it.</summary>
-	[Fact]
-	public void CutinsTakeTheirChoicesAndTheSubMenusTabsSwitchAndClose()
-	{
-		string seen = StartTests.RunWithoutSaves("2800", "menus-input.txt", "chapter0-player.txt");
-
-		FlowTests.InOrder(seen, "Cutin_autosave (c_cutin/cutin3/m_text on CutinMenu)", "gui close: CutinMenu",
-			"Saveload_W_02 (c_cutin/cutin0/m_text on CutinMenu)", "gui select: c_cutin/cutin0 item 1", "gui close: CutinMenu",
-			"Saveload_S_16 (c_cutin/cutin1/m_text on CutinMenu)", "gui close: CutinMenu", "folder: activate Chapter/Chapter0");
-		string tabs = FlowTests.InOrder(seen, "gui open: MultiSubMenu", "gui open: ui5000");
-		Assert.DoesNotContain("[24", tabs.Substring(0, tabs.IndexOf("gui open: FileMenu")));
-		FlowTests.InOrder(tabs, "SELECT (/main/type0/navi/tab1 on MultiSubMenu)", "gui open: FileMenu", "gui close: ui5000",
-			"SELECT (/main/type0/navi/tab0 on MultiSubMenu)", "gui open: ui5000", "gui close: FileMenu", "gui close: MultiSubMenu");
 	}
 
 	/// <summary>Job 7: in Chapter0 a state machine fades to white and back, plays the chapter's movie (2 s) to its end and

@@ -6,12 +6,15 @@ using Xunit;
 /// </summary>
 public class InteractTests
 {
-	/// <summary>Job 26: the locked door rattles (its locked sound) and stays shut; the chapter's flow unlocks
-	/// it (the unlock sound of a locked door); the next press opens it (knob, then its slow opening).</summary>
+	/// <summary>Jobs 26 and 47: the locked door rattles (its locked sound) and stays shut; the chapter's flow unlocks
+	/// it (the unlock sound of a locked door); the next press opens it (knob, then its slow opening), which DoorPush
+	/// counts in Telemetry's Others_CountOfOpenDoors (a count-type user variable of start/boot.txt).</summary>
 	[Fact]
 	public void ALockedDoorRattlesAndOpensOnceUnlocked()
 	{
-		string seen = StartTests.RunWithoutSaves("2600", "door-input.txt", "chapter0-player.txt", "door.txt");
+		if (Isolated.Elsewhere())
+			return;
+		string seen = StartTests.RunHere("2600", "door-input.txt", "chapter0-player.txt", "door.txt");
 
 		int rattled = seen.IndexOf("[2301] sound trigger: 1521819894");
 		int unlocked = seen.IndexOf("sound trigger: 345409329");
@@ -19,6 +22,8 @@ public class InteractTests
 		int opens = seen.IndexOf("[2501] sound trigger: 3671334172");
 		Assert.True(rattled >= 0 && unlocked > rattled && knob > unlocked && opens > knob, seen);
 		Assert.DoesNotContain("sound trigger: 1196981469", seen.Substring(0, unlocked));
+		Assert.Equal(1, app.SingletonBehavior<app.Telemetry>.Instance.countableVariables.findVariable("Others_CountOfOpenDoors").S32);
+		Assert.Empty(StandIn.Loop.Faults);
 	}
 
 	/// <summary>Job 30: in Chapter 1 the player holds tape A; the tape player lists tapes A and B (not held) and

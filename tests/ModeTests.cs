@@ -93,8 +93,8 @@ public class ModeTests
 		Assert.DoesNotContain("folder:", dlc);
 	}
 
-	/// <summary>Job 41: the title's Extra Game, Birthday (tests/scenes/birthday-input.txt), with the mode's scene
-	/// tests/scenes/birthday.txt: its title (a second Decide during its fade is let go), the stage select; stage 1
+	/// <summary>Job 41: the title's Extra Game (its list), Birthday (tests/scenes/birthday-input.txt), with the mode's scene
+	/// tests/scenes/birthday.txt, no menu or component on the way missing: its title (a second Decide during its fade is let go), the stage select; stage 1
 	/// starts when the player stands on its start line (the timer runs, the music takes its StartGame state: the id
 	/// of bgm_StartGame), the gourmet eats two dishes, the satiety gauge filling to 10 and to its goal (game clear, results); back to the
 	/// select, stage 2 has no time: time-up, results.</summary>
@@ -106,10 +106,12 @@ public class ModeTests
 		string seen = StartTests.Run(saves, "3700", "scenes/birthday-input.txt", "scenes/birthday.txt");
 		Directory.Delete(saves, true);
 
-		FlowTests.InOrder(seen, "folder: activate BirthdayMaster\n", "gui open: BirthdayTitle", "gui open: BirthdaySelect",
+		FlowTests.InOrder(seen, "gui open: GUI_option", "Menu_BONUS_Extra (c_option/item_scroll/item0/m_item on GUI_option)", "folder: activate BirthdayMaster\n", "gui open: BirthdayTitle", "gui open: BirthdaySelect",
 			"folder: activate BirthdayMaster/Stage/Stage1\n", "gui open: BirthdayGameStart", "sound trigger: 2404956346", "gui Text: 00:59 (/main/time/m_time",
 			"gui Panel frame: 10 (/main on SatietylevelGage)", "gui open: BirthdayGameEnd", "gui Panel frame: 100 (/main on SatietylevelGage)", "gui open: BirthdayResult", "gui open: BirthdayTitle", "folder: activate BirthdayMaster/Stage/Stage2\n",
 			"gui open: BirthdayTimeup", "gui open: BirthdayResult");
 		Assert.Equal(2, seen.Split("gui open: BirthdaySelect").Length - 1);
+		Assert.DoesNotContain("指定されたメニューが見つからない", seen);
+		Assert.DoesNotContain("指定されたコンポーネントが見つからない", seen);
 	}
 }

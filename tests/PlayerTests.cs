@@ -63,18 +63,23 @@ public class PlayerTests
 		Assert.Contains("camera heading: -90", seen);
 	}
 
-	/// <summary>Job 11 (tests/scenes/walk-input.txt): in Chapter0 the player idles, the left stick walks it forward
+	/// <summary>Jobs 11 and 47 (tests/scenes/walk-input.txt): in Chapter0 the player idles, the left stick walks it forward
 	/// (the camera it carries moves), the right stick turns it round and the left stick then walks it back; a tilt
-	/// inside the Walk command's threshold moves nothing.</summary>
+	/// inside the Walk command's threshold moves nothing. Telemetry's update adds each frame's move of the player
+	/// (about 2.5 m forward, then 1.5 m back) to PlayerDisplacement.</summary>
 	[Fact]
 	public void TheLeftStickWalksThePlayerAndTheRightStickTurnsIt()
 	{
-		string seen = StartTests.RunWithoutSaves("2400", "walk-input.txt", "pl0000.txt");
+		if (Isolated.Elsewhere())
+			return;
+		string seen = StartTests.RunHere("2400", "walk-input.txt", "pl0000.txt");
 
 		int ahead = FrameOf(seen, "camera position: 0,2,1");
 		Assert.True(ahead > 2150 && FrameOf(seen, "camera position: 0,2,2") > ahead, seen);
 		int turned = FrameOf(seen, "camera heading: -160");
 		Assert.True(turned > 2250 && seen.IndexOf("camera position: 0,2,1", seen.IndexOf("camera heading: -160")) > 0, seen);
+		Assert.InRange(app.SingletonBehavior<app.Telemetry>.Instance.countableVariables.findVariable("PlayerDisplacement").F32, 3.5f, 4.5f);
+		Assert.Empty(StandIn.Loop.Faults);
 	}
 
 	/// <summary>Job 11 (tests/scenes/crouch-input.txt): in Chapter0 the crouch command (the right stick pushed) crouches the

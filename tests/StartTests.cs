@@ -6,29 +6,13 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// The start as the program runs it. With no save data and the pad script start/newgame.txt: from
-/// the boot logo, through the first-boot menus (creating the system save data on the way), into the
-/// first chapter of a new game. At the next boot, which finds that save data: through the title
-/// screen (start/title.txt), its cursor sounding the table's id, into the first chapter. Nothing on those paths may throw.
+/// The start as the program runs it. With no save data: from the boot logo, through the first-boot menus,
+/// into the first chapter of a new game. At the next boot, which finds the system save data a first boot
+/// (start/newgame.txt) made: through the title screen (start/title.txt), its cursor sounding the table's id,
+/// into the first chapter. Nothing on those paths may throw.
 /// </summary>
 public class StartTests
 {
-	[Fact]
-	public void StartBootsIntoTheFirstChapter()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		Environment.SetEnvironmentVariable("STANDIN_SAVES", Directory.CreateTempSubdirectory("saves").FullName);
-		int faults = Loop.Faults.Count;
-		string seen = RunHere("2100", "newgame.txt");
-
-		Assert.Equal(faults, Loop.Faults.Count);
-		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", seen);
-		Assert.Contains("save: slot -1", seen);
-		Assert.Contains("folder: activate Chapter/Chapter0", seen);
-		Assert.False(via.SceneManager.MainScene.findFolder("BootFlow").Active);
-	}
-
 	[Fact]
 	public void NextBootGoesThroughTheTitleIntoANewGame()
 	{
@@ -47,31 +31,24 @@ public class StartTests
 		Assert.Contains("folder: activate Chapter/Chapter0", seen);
 	}
 
-	/// <summary>The options from the first settings (tests/scenes/firstboot-option.txt: OptionMenu opens and closes, the
-	/// first boot goes on into Chapter0), then at the next boot the title's Extra Game: its list and its
-	/// Birthday, which goes into BirthdayMaster. No menu or component on the way is missing.</summary>
+	/// <summary>The options from the first settings (tests/scenes/firstboot-option.txt): OptionMenu opens and closes, the
+	/// first boot goes on into Chapter0. No menu or component on the way is missing.</summary>
 	[Fact]
-	public void OptionsOpenFromTheFirstSettingsAndTheTitlesExtraGame()
+	public void OptionsOpenFromTheFirstSettings()
 	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string first = Run(saves, "2300", "scenes/firstboot-option.txt");
-		string title = Run(saves, "1000", "scenes/title-extragame.txt");
-		Directory.Delete(saves, true);
+		string first = RunWithoutSaves("2300", "firstboot-option.txt");
 
 		Assert.Contains("gui open: OptionMenu", first);
 		Assert.Contains("gui close: OptionMenu", first);
 		Assert.Contains("folder: activate Chapter/Chapter0", first);
-		Assert.Contains("gui open: GUI_option", title);
-		Assert.Contains("Menu_BONUS_Extra (c_option/item_scroll/item0/m_item on GUI_option)", title);
-		Assert.Contains("folder: activate BirthdayMaster", title);
-		Assert.DoesNotContain("指定されたメニューが見つからない", first + title);
-		Assert.DoesNotContain("指定されたコンポーネントが見つからない", first + title);
+		Assert.DoesNotContain("指定されたメニューが見つからない", first);
+		Assert.DoesNotContain("指定されたコンポーネントが見つからない", first);
 	}
 
 	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player placed by the scene file
 	/// tests/scenes/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
 	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
-	/// switch to the files tab. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.</summary>
+	/// switch to the files tab and back, Cancel closing it. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.</summary>
 	[Fact]
 	public void ChapterMenusOpenFromThePad()
 	{
@@ -82,32 +59,28 @@ public class StartTests
 		Assert.Contains("gui open: OptionMenu", seen);
 		Assert.Contains("gui open: InventoryMenu", seen);
 		Assert.Contains("gui close: InventoryMenu", seen);
-		Assert.Contains("gui open: MultiSubMenu", seen);
-		Assert.Contains("gui open: ui5000", seen);
-		Assert.Contains("gui open: FileMenu", seen);
-		Assert.Contains("gui close: MultiSubMenu", seen);
+		FlowTests.InOrder(seen, "gui open: MultiSubMenu", "gui open: ui5000", "SELECT (/main/type0/navi/tab1 on MultiSubMenu)", "gui open: FileMenu",
+			"gui close: ui5000", "SELECT (/main/type0/navi/tab0 on MultiSubMenu)", "gui open: ui5000", "gui close: FileMenu", "gui close: MultiSubMenu");
 	}
 
-	[Fact]
-	public void APlayerPlacedWithTheChapterRunsIntoIt()
-	{
-		string seen = RunWithoutSaves("2700", "newgame.txt", "player.txt");
-
-		// the chapter opens at frame 2003: some 700 frames of the player in it, none throwing (Run)
-		Assert.Contains("folder: activate Chapter/Chapter0", seen);
-	}
-
-	/// <summary>Job 2, a first boot whose player answers "No" to the prompt to create save data
-	/// (tests/scenes/firstboot-nosave.txt): the game tells it goes on without it and writes nothing then; the
-	/// first-run screens run in turn, their settings moved (Cancel on the screen area steps back to the brightness),
-	/// and the difficulty one step down goes into Chapter0 with the changed settings saved.</summary>
+	/// <summary>Jobs 1, 2 and 10, a first boot (in this process) from the boot logo, whose player answers "No" to the prompt to
+	/// create save data (tests/scenes/firstboot-nosave.txt): the auto-save notice (a cut-in without input) closes by itself,
+	/// the prompt (two choices) is moved to No and taken, and its notice (one button) tells the game goes on without save
+	/// data and writes nothing then; the first-run screens run in turn, their settings moved (Cancel on the screen area
+	/// steps back to the brightness), and the difficulty one step down goes into Chapter0 with the changed settings saved,
+	/// the boot's folder left. Nothing on the way throws.</summary>
 	[Fact]
 	public void AFirstBootGoesOnWithoutSaveDataThroughTheFirstRunScreens()
 	{
-		string seen = RunWithoutSaves("2300", "firstboot-nosave.txt");
+		if (Isolated.Elsewhere())
+			return;
+		string seen = RunHere("2300", "firstboot-nosave.txt");
 
-		string unsaved = FlowTests.InOrder(seen, "Saveload_W_02 (c_cutin/cutin0/m_text on CutinMenu)", "gui select: c_cutin/cutin0 item 1",
-			"Saveload_S_16", "gui close: CutinMenu");
+		Assert.Empty(Loop.Faults);
+		Assert.False(via.SceneManager.MainScene.findFolder("BootFlow").Active);
+		string unsaved = FlowTests.InOrder(seen, "gui slide in: 1/2 on LogoSlideJP", "Cutin_autosave (c_cutin/cutin3/m_text on CutinMenu)", "gui close: CutinMenu",
+			"Saveload_W_02 (c_cutin/cutin0/m_text on CutinMenu)", "gui select: c_cutin/cutin0 item 1",
+			"Saveload_S_16 (c_cutin/cutin1/m_text on CutinMenu)", "gui close: CutinMenu");
 		Assert.DoesNotContain("save:", unsaved.Substring(0, unsaved.IndexOf("gui open: DifficultySelectGUI")));
 		FlowTests.InOrder(unsaved, "gui open: FirstLanguageGUI", "gui open: AdjustBrightnessGUI", "gui open: ScreenAreaAdjustGUI",
 			"gui open: AdjustBrightnessGUI", "gui open: ScreenAreaAdjustGUI", "gui open: FirstReNetMenu", "gui open: FirstSettingMenu", "gui open: DifficultySelectGUI", "gui select: main/SimpleList1 item 2",

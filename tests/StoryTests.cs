@@ -35,7 +35,7 @@ public class StoryTests
 	}
 
 	/// <summary>Job 33: a node of each group does its work and ends: ItemAddTest fails on an id no item has,
-	/// the door is locked then unlocked (its unlock sound), the tutorial shows and closes, IntAdd adds 3,
+	/// the door is locked then unlocked (its unlock sound), the tutorial shows and closes, IntAdd adds 3 and IntTest reads the sum,
 	/// EnemyCheckDead waits for the generator's Em0010 (tests/scenes/generator.txt) to be killed, the sound
 	/// object's event plays and ends, the timeline plays to its end, and the machine is Done.</summary>
 	[Fact]
@@ -48,7 +48,7 @@ public class StoryTests
 
 		Assert.Empty(Loop.Faults);
 		// Items failed at its first step (no ItemsFound) and went on to Lock
-		Assert.Equal("Lock,Unlock,Gui,Flags,Enemies,Sound,Timeline,Done", string.Join(",", states));
+		Assert.Equal("Lock,Unlock,Gui,Flags,Sum,Enemies,Sound,Timeline,Done", string.Join(",", states));
 		Assert.False(via.SceneManager.MainScene.findGameObject("Em0010").UpdateSelf);
 		Assert.Equal(5, app.GameManager.getFsmGlobalIntValue("StoryCount"));
 		int unlocked = seen.IndexOf("sound trigger: 345409329");

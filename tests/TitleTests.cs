@@ -7,8 +7,8 @@ using Xunit;
 /// the pad scripts under tests/scenes): after a first boot whose Chapter0 auto-saved, Continue (its prompt first left
 /// with No) loads that save into the chapter; Special Feature opens its list and Cancel returns to the menu, which
 /// takes the pad again once its camera motion has ended; on a platform that
-/// offers it (a PC), Quit ends the program. New Game, Load Game and Extra Game have their tests in StartTests and
-/// SaveAndFolderTests.
+/// offers it (a PC), Quit ends the program. New Game, Load Game and Extra Game have their tests in StartTests,
+/// SaveAndFolderTests and ModeTests.
 /// </summary>
 public class TitleTests
 {
