@@ -13,8 +13,6 @@ using Xunit;
 /// </summary>
 public class PlatformJobsTests
 {
-	static string Scene(string name) => Path.Combine(AppContext.BaseDirectory, "scenes", name);
-
 	/// <summary>Job 43: on a PlayStation 4, the title's Option → Display → VR Mode, No (the prompt closes, the list takes
 	/// input again, nothing starts), VR Mode again, Yes (tests/scenes/vr-input.txt): the headset's start flow fades out,
 	/// starts VR mode, shows its notice and returns to the title, whose menu is then the VR one; VR Mode again, Yes: the stop flow returns to the plain title and its menu.</summary>
@@ -26,7 +24,7 @@ public class PlatformJobsTests
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		StartTests.Run(saves, "700", "newgame.txt");
-		string seen = StartTests.Run(saves, "3000", Scene("vr-input.txt"));
+		string seen = StartTests.Run(saves, "3000", StartTests.Scene("vr-input.txt"));
 
 		string after = FlowTests.InOrder(seen, "gui Text: VR_Mode_Desc", "Option_VR_Confirm0", "gui close: CutinMenu",
 			"gui Panel: M_SELECTION_ACTIVE (c_option on GUI_option)", "gui open: CutinMenu", "headset: Started", "Option_VR_Com2",
@@ -47,7 +45,7 @@ public class PlatformJobsTests
 		if (Isolated.Elsewhere())
 			return;
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
-		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "3000", Scene("vr-chapter-input.txt"));
+		string seen = StartTests.Run(Directory.CreateTempSubdirectory("saves").FullName, "3000", StartTests.Scene("vr-chapter-input.txt"));
 
 		FlowTests.InOrder(seen, "Menu_Renet_Pop_Yes", "folder: activate Chapter/Chapter0", "gui open: PauseMenu", "gui open: OptionMenu",
 			"VR_Mode_Desc", "Option_VR_Confirm1", "headset: Started", "Option_VR_Com2", "folder: deactivate Chapter/Chapter0",
@@ -67,7 +65,7 @@ public class PlatformJobsTests
 		StartTests.Run(saves, "700", "newgame.txt");
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "Xbox One");
 		Environment.SetEnvironmentVariable("STANDIN_USERS", "Ann,Ben");
-		string seen = StartTests.Run(saves, "1400", Scene("usersw-input.txt"));
+		string seen = StartTests.Run(saves, "1400", StartTests.Scene("usersw-input.txt"));
 
 		FlowTests.InOrder(seen, "account picker: open (Ann, Ben)", "account picker: Succeeded Ann (User0)", "folder: activate BootFlow",
 			"gui open: TitleScreen", "gui open: TitleSubMenu", "account picker: open (Ann, Ben)", "account picker: Cancelled Ann (User0)",
@@ -90,9 +88,8 @@ public class PlatformJobsTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		app.Startup.Main(new string[0]);
-		SceneData.Load(Path.Combine(AppContext.BaseDirectory, "boot.txt"));
-		SceneData.Load(Scene("debugscene.txt"));
+		StartTests.Boot();
+		SceneData.Load(StartTests.Scene("debugscene.txt"));
 		for (int i = 0; i < 5; i++)
 			Loop.Frame();
 		var scene = via.SceneManager.MainScene;
@@ -123,10 +120,10 @@ public class PlatformJobsTests
 		var stdout = Console.Out;
 		Console.SetOut(trace);
 		Foe.Place("em8000.txt");
-		SceneData.Load(Scene("prototypes.txt"));
-		SceneData.Load(Scene("prototypes-em.txt"));
+		SceneData.Load(StartTests.Scene("prototypes.txt"));
+		SceneData.Load(StartTests.Scene("prototypes-em.txt"));
 		var scene = via.SceneManager.MainScene;
-		Input.Use(File.ReadAllLines(Scene("prototypes-input.txt")));
+		Input.Use(File.ReadAllLines(StartTests.Scene("prototypes-input.txt")));
 		Loop.Frame();
 		var heard = ((List<via.wwise.PostedEventInfo>)Field(scene, "SoundAITest", "PostedEventInfoList")).ToList();
 		for (int i = 1; i < 10; i++)
@@ -215,7 +212,7 @@ public class PlatformJobsTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		Assert.Equal(0, start.Program.Main(new[] { "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), Scene("pl0000.txt"), Scene("prototypes-c01.txt") }));
+		Assert.Equal(0, start.Program.Main(new[] { "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), StartTests.Scene("pl0000.txt"), StartTests.Scene("prototypes-c01.txt") }));
 
 		var player = via.SceneManager.MainScene.findGameObject("Pl0000");
 		Assert.Equal(0.6f, (float)Field(player.getComponent<PlayerMovement>(), "ExternalWalkSpeedRate"), 3);
@@ -232,7 +229,7 @@ public class PlatformJobsTests
 			return;
 		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
 		StartTests.Run(Environment.GetEnvironmentVariable("STANDIN_SAVES"), "700", "newgame.txt");
-		Assert.Equal(0, start.Program.Main(new[] { "1700", Scene("vr-input.txt"), Scene("prototypes-vr.txt") }));
+		Assert.Equal(0, start.Program.Main(new[] { "1700", StartTests.Scene("vr-input.txt"), StartTests.Scene("prototypes-vr.txt") }));
 
 		var scene = via.SceneManager.MainScene;
 		var root = scene.findGameObject("CameraRoot");

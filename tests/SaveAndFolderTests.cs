@@ -58,9 +58,7 @@ public class SaveAndFolderTests
 	[Fact]
 	public void EnteringALoadZoneActivatesItsFolderAndLeavingDeactivatesIt()
 	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string seen = StartTests.Run(saves, "2700", Start("newgame.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("streaming.txt"));
-		Directory.Delete(saves, true);
+		string seen = StartTests.RunWithoutSaves("2700", "newgame.txt", "chapter0-player.txt", "streaming.txt");
 
 		string inside = FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "folder: activate Chapter/Chapter0/Hall",
 			"folder: activate Chapter/Chapter0/Room1", "folder: deactivate Chapter/Chapter0/Hall");

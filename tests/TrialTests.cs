@@ -15,16 +15,11 @@ public class TrialTests
 	{
 		string seen = StartTests.RunWithoutSaves("2950", "trial-input.txt", "trial.txt");
 
-		int at = 0;
-		foreach (string line in new[] { "gui open: TrialMessageCaution", "gui open: FirstLanguageGUI", "save: slot -1",
+		FlowTests.InOrder(seen, "gui open: TrialMessageCaution", "gui open: FirstLanguageGUI", "save: slot -1",
 			"gui open: AmbassadorTrialInGameTitle", "gui close: AmbassadorTrialInGameTitle", "folder: activate Chapter/Chapter1",
 			"gui open: AmbassadorTrialInGameTitle", "gui open: AmbassadorTrialObjective", "gui close: AmbassadorTrialObjective",
 			"gui open: PauseMenu", "[2001] sound trigger: 2411340434", "gui select: main/pause0 item 1 on PauseMenu",
-			"[2101] sound trigger: 2411340434", "gui close: PauseMenu", "folder: activate EndCard", "gui open: AmbassadorTrialEndCard", "gui close: AmbassadorTrialEndCard", "folder: activate MainMenu" })
-		{
-			at = seen.IndexOf(line, at);
-			Assert.True(at >= 0, line);
-		}
+			"[2101] sound trigger: 2411340434", "gui close: PauseMenu", "folder: activate EndCard", "gui open: AmbassadorTrialEndCard", "gui close: AmbassadorTrialEndCard", "folder: activate MainMenu");
 		Assert.DoesNotContain("SaveMenu", seen);
 		Assert.DoesNotContain("CutinMenu", seen);
 		Assert.Single(seen.Split('\n'), l => l.EndsWith("gui close: AmbassadorTrialEndCard"));
