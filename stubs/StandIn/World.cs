@@ -332,6 +332,9 @@ namespace StandIn
 					{
 						var p = At(joint);
 						p.Parent = (object)joints.FirstOrDefault(j => j.Name == d.Parent) ?? t;
+						// its Parent: the parent joint; a joint under none answers, as a native class get does, a joint of its own
+						if (p.Parent is Joint up)
+							Dispatcher.Keep(joint, "via.Joint::Parent", up);
 						(p.LocalPosition, p.LocalRotation) = (d.Position, d.Rotation);
 						posed.Add((joint, d, go));
 					}
@@ -370,14 +373,6 @@ namespace StandIn
 			Dispatcher.On(tr + "getJointByHash", (self, a) => Joints((Transform)self).FirstOrDefault(j => j.NameHash == (uint)a[0]));
 			Joint("get_NameHash", (self, a) => Strings.Hash(((Joint)self).Name));
 			Dispatcher.On("via.motion.DummySkeleton::get_JointDescTbl", (self, a) => Descs(self));
-			// a joint under no parent joint answers, as a native class get does, a joint of its own
-			Joint("get_Parent", (self, a) =>
-			{
-				if (At(self).Parent is Joint up || (up = Dispatcher.Get<Joint>(self, "via.Joint::Parent", null)) is not null)
-					return up;
-				Dispatcher.Keep(self, "via.Joint::Parent", up = new Joint());
-				return up;
-			});
 			Joint("get_Owner", (self, a) => owners.TryGetValue(self, out var t) ? t : null);
 			Joint("get_Valid", (self, a) => owners.TryGetValue(self, out var t) && nodes.Values.Any(n => n.Alive && ReferenceEquals(n.Transform, t)));
 			Joint("get_Position", (self, a) => Position(self));
