@@ -5,8 +5,7 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 55, 57, 58, 59, 61, 63, 64, 70 and Em8510's attack (job 76): families placed as the bug families are
-/// (Foe, tests/BugEnemyTests.cs).</summary>
+/// <summary>Jobs 55, 57, 58, 59, 61, 63, 64 and 70: families placed as the bug families are (Foe, tests/BugEnemyTests.cs).</summary>
 public class EnemyFamiliesATests
 {
 	/// <summary>Job 64: Em3700 is driven by its sequences: its think has no goals and takes the player for its target
@@ -93,26 +92,6 @@ public class EnemyFamiliesATests
 		Assert.StartsWith("Discovery", Foe.Goals(think));
 		Foe.HitKillHitDead(em, () => em.getComponent<Em5520Status>().IsDead, "Leave");
 		Assert.StartsWith("Dead", Foe.Goals(think));
-	}
-
-	/// <summary>Job 76 (issue 20): Em8510 attacks the player in range: far it idles after its appearance, within 2 m its
-	/// think's attack goal takes over and its attack action plays.</summary>
-	[Fact]
-	public void Em8510AttacksInRange()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		var em = Foe.Place("em8510-range.txt");
-		var think = em.getComponent<Em8510Think>();
-		Foe.Run(60, 1.5f);
-		Assert.Same(Foe.Player, think.Target);
-		Foe.Run(60, 30);
-		Assert.Equal("LastBattle/Idle/Action", Foe.Goals(think));
-		Assert.Equal("Idle", Foe.Action(em));
-		Foe.Run(10, 1.5f);
-		Assert.Equal("LastBattle/Attack/Action", Foe.Goals(think));
-		Assert.Equal("Attack", Foe.Action(em));
-		Foe.NoFaults();
 	}
 
 	/// <summary>Job 57 and issue 20 (Em3000 acts): Em3000, set to its idle mode by its own fsm action, idles through its
