@@ -15,7 +15,7 @@ public class EnemyFamiliesBTests
 	}
 
 	/// <summary>Job 80: Em8900, set to battle by its own fsm action, with no move tentacle stands and attacks
-	/// (AttackFlow, its Idle_Offense): its face idles ready while the player is far and bites it near; a hit lowers
+	/// (AttackFlow, its Idle_Offense; its face's idle and bite it asks are Em8950's test); a hit lowers
 	/// its health and plays nothing (its damage and dead actions are empty: its face's death ends its battle, see
 	/// Em8950), a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
@@ -25,13 +25,9 @@ public class EnemyFamiliesBTests
 			return;
 		var em = Foe.Place("em8900.txt");
 		var think = em.getComponent<Em8900Think>();
-		var face = Child("Em8950");
 		Foe.Run(60, 30);
 		Assert.Equal("BattleFlow/AttackFlow/Action", Foe.Goals(think));
 		Assert.Equal("Idle_Offense", Foe.Action(em));
-		Assert.Equal("Idle_Offense", Foe.Action(face));
-		Foe.Run(30, 3);
-		Assert.Equal("BiteAttack", Foe.Action(face));
 		Foe.HitKillHitDead(em, () => em.getComponent<Em8900Status>().IsDead, "Idle_Offense", "Idle_Offense");
 	}
 
