@@ -5,7 +5,7 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 80–82, 84 and the near/far of jobs 66–67: the families placed as the bug families are (Foe,
+/// <summary>Jobs 66, 67, 74, 80–82, 84 and the near/far of job 65: the families placed as the bug families are (Foe,
 /// tests/BugEnemyTests.cs), each with its scene under tests/scenes.</summary>
 public class EnemyFamiliesBTests
 {
@@ -166,9 +166,10 @@ public class EnemyFamiliesBTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Jobs 66–67, near and not far: Em4100 and Em4200, set by their own fsm actions, see only while their
-	/// motion's sequence track lets them: with the player far they stay undiscovered with no target, with it near
-	/// they take it for their target (Em4100 goes to its discovery; Em4200 keeps the wait its think state holds it to).</summary>
+	/// <summary>Jobs 66–67: Em4100 and Em4200, set by their own fsm actions, see only while their motion's sequence
+	/// track lets them: with the player far they stay undiscovered with no target, with it near they take it for their
+	/// target (Em4100 goes to its discovery; Em4200 keeps the wait its think state holds it to, not the controller's
+	/// default idle); a hit plays their damage, a lethal one kills them, a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em4100AndEm4200Senses()
 	{
@@ -190,7 +191,9 @@ public class EnemyFamiliesBTests
 		Foe.Player.Transform.Position = new vec3(20, 0, 3);
 		Foe.Run(120);
 		Assert.Same(Foe.Player, think4200.Target);
-		Foe.NoFaults();
+		Assert.Equal("Wait/Action Wait", $"{Foe.Goals(think4200)} {Foe.Action(em4200)}");
+		Foe.HitKillHitDead(em4100, () => em4100.getComponent<Em4100Status>().IsDead);
+		Foe.HitKillHitDead(em4200, () => em4200.getComponent<Em4200Status>().IsDead);
 	}
 
 	/// <summary>Job 65, near and not far: Em4000, set to its default think state by its own fsm action, sees only while

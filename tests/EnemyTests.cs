@@ -6,7 +6,8 @@ using via;
 using Xunit;
 
 /// <summary>
-/// Jobs 51–67 (the enemy framework and the families Em0000 … Em4200): each family's scene under
+/// Jobs 51–65 (the enemy framework and the families Em0000 … Em4000; Em4100 and Em4200 are in
+/// tests/EnemyFamiliesBTests.cs): each family's scene under
 /// tests/scenes, placed with the enemy world (tests/scenes/enemyworld.txt: the managers and the player),
 /// runs through the stand-in's loop; the think picks its goal, the action controller follows, the enemy
 /// sees the player near and not far, takes a hit, dies of a lethal one and ignores a hit when dead.
@@ -230,52 +231,6 @@ public class EnemyTests
 			Assert.True(em.getComponent<Em4000Status>().IsDead);
 			Hit(em, pl, 10, 0, typeof(app.Em4000.Action.Dead));
 		}, "enemy-player.txt", "em4000.txt");
-	}
-
-	/// <summary>Job 66: Em4100 set to its default think state by its state machine idles undiscovered; a hit plays its
-	/// damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
-	[Fact]
-	public void Em4100()
-	{
-		InWorld(scene =>
-		{
-			var em = scene.findGameObject("Em4100");
-			var pl = scene.findGameObject("Pl0000");
-			var think = em.getComponent<Em4100Think>();
-			var action = em.getComponent<CommandActionController>();
-			Place(scene, "Pl0000", 0, 4);
-			Run(30);
-			Assert.Equal("UnDiscovery/Idle/Action", Goals(think));
-			Assert.IsType<app.Em4100.Action.Idle>(action.currentAction);
-			em.getComponent<DamageController>().setHealth(100, 100);
-			Hit(em, pl, 40, 60, typeof(app.Em4100.Action.Damage));
-			Hit(em, pl, 100, 0, typeof(app.Em4100.Action.Dead));
-			Assert.True(em.getComponent<Em4100Status>().IsDead);
-			Hit(em, pl, 10, 0, typeof(app.Em4100.Action.Dead));
-		}, "enemy-player.txt", "em4100.txt");
-	}
-
-	/// <summary>Job 67: Em4200 set to wait by its state machine holds its wait (not the controller's default idle); a hit plays its damage, a lethal one kills it,
-	/// a hit on the dead one takes nothing.</summary>
-	[Fact]
-	public void Em4200()
-	{
-		InWorld(scene =>
-		{
-			var em = scene.findGameObject("Em4200");
-			var pl = scene.findGameObject("Pl0000");
-			var think = em.getComponent<Em4200Think>();
-			var action = em.getComponent<CommandActionController>();
-			Place(scene, "Pl0000", 0, 4);
-			Run(1);
-			Assert.Equal("Wait/Action", Goals(think));
-			Holds(action, typeof(app.Em4200.Action.Wait), 30);
-			em.getComponent<DamageController>().setHealth(100, 100);
-			Hit(em, pl, 40, 60, typeof(app.Em4200.Action.Damage));
-			Hit(em, pl, 100, 0, typeof(app.Em4200.Action.Dead));
-			Assert.True(em.getComponent<Em4200Status>().IsDead);
-			Hit(em, pl, 10, 0, typeof(app.Em4200.Action.Dead));
-		}, "enemy-player.txt", "em4200.txt");
 	}
 
 	/// <summary>Job 60: Em3100 set to patrol by its state machine idles while the player is far and turns on finding it
