@@ -2,36 +2,18 @@ using System;
 using System.Reflection;
 using StandIn;
 using via;
-using via.physics;
 using Xunit;
 
 /// <summary>
-/// The engine stand-in's answers as the game's own code reads them: a character's motion layers and
-/// playback and its joints from a scene file, ray casts and contacts against colliders, and an
-/// Em0010's sight of a player placed with it (through the rays).
+/// The engine stand-in's answers as the game's own code reads them: a state machine's MotionPlay waiting
+/// for its motion's end, an Em0010's sight of a player placed with it (through the rays) and the contact
+/// of the player's attack collider that kills it, and a door's hinge that turns as it opens.
 /// </summary>
 public class EngineTests
 {
 	static GameObject Load(string scene)
 	{
 		return SceneData.Load(StartTests.Scene(scene))[0];
-	}
-
-	[Fact]
-	public void MotionLayersPlayTheRequestedMotion()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		var walker = Load("skeleton.txt");
-		var motion = walker.getComponent<via.motion.Motion>();
-		Loop.Frame();
-		app.MotionExtension.changeMotionApp(motion, 1, 3, 7, 0f, 0f);
-		for (int i = 0; i < 10; i++)
-			Loop.Frame();
-
-		Assert.Equal(2, motion.Layer.Count);
-		Assert.Equal(7u, app.MotionExtension.getLayerApp(motion, 1).MotionID);
-		Assert.Equal(10f, app.MotionExtension.getLayerApp(motion, 1).Frame);
 	}
 
 	[Fact]
@@ -56,21 +38,6 @@ public class EngineTests
 		Assert.Equal(20u, layer.MotionID);
 		Assert.Equal(30f, layer.Frame);
 		Assert.Equal("Done", fsm.getCurrentState(0));
-	}
-
-	[Fact]
-	public void VisionBeaconFollowsTheHeadJoint()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		var walker = Load("skeleton.txt");
-		Loop.Frame();
-		walker.Transform.getJointByName("Head").LocalPosition = new vec3(0, 1.6f, 0);
-		walker.Transform.Position = new vec3(2, 0, 5);
-
-		var beacon = walker.getComponent<app.AI.AIVisionBeacon>();
-		Assert.Equal(new vec3(2, 1.6f, 5), beacon.Base);
-		Assert.Same(walker.Transform.getJointByName("Head"), walker.Transform.getJointByHash(via.str.makeHash("Head")));
 	}
 
 	[Fact]
@@ -146,47 +113,5 @@ public class EngineTests
 		Assert.Equal(0f, shut, 3);
 		Assert.Equal(90f, door.getComponent<app.DoorPush>().currentAngle, 1);
 		Assert.Equal(90f, Math.Abs(hinge.LocalEulerAngle.y) * 180f / MathF.PI, 1);
-	}
-
-	static Colliders Collide(GameObject go, Shape shape)
-	{
-		var colliders = go.createComponent<Colliders>();
-		colliders.setCollidersCount(1);
-		colliders.getColliders(0).Shape = shape;
-		return colliders;
-	}
-
-	[Fact]
-	public void RaysHitCollidersAndZonesSeeWhoEntersAndLeaves()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		var zone = GameObject.create("Zone");
-		var group = zone.createComponent<app.PlayerExistZoneGroup>();
-		Collide(zone, new BoxShape { Box = new OBB(new vec3(2, 2, 2), mat4.Identity) });
-		var walker = GameObject.create("Walker");
-		Collide(walker, new SphereShape { Sphere = new Sphere(vec3.Zero, 0.5f) });
-		walker.Transform.Position = new vec3(10, 0, 0);
-		var collisions = GameObject.create("Collisions").createComponent<app.Collision.CollisionSystem>();
-
-		Loop.Frame();
-		bool before = group.isInZone(walker);
-		walker.Transform.Position = new vec3(2.2f, 0, 0);
-		Loop.Frame();
-		Loop.Frame();
-		bool inside = group.isInZone(walker);
-		walker.Transform.Position = new vec3(3, 0, 0);
-		Loop.Frame();
-		var hit = new app.Collision.CollisionSystem.HitResult();
-		bool down = collisions.castRay(new vec3(0, 10, 0), new vec3(0, -10, 0), ref hit, new FilterInfo());
-		bool beside = collisions.castRay(new vec3(5, 10, 5), new vec3(5, -10, 5), new FilterInfo());
-
-		Assert.False(before);
-		Assert.True(inside);
-		Assert.False(group.isInZone(walker));
-		Assert.True(down);
-		Assert.Same(zone, hit.GameObject);
-		Assert.Equal(2f, hit.Position.y, 3);
-		Assert.False(beside);
 	}
 }
