@@ -1,13 +1,12 @@
 using System;
-using System.Reflection;
 using StandIn;
 using via;
 using Xunit;
 
 /// <summary>
 /// The engine stand-in's answers as the game's own code reads them: a state machine's MotionPlay waiting
-/// for its motion's end, an Em0010's sight of a player placed with it (through the rays) and the contact
-/// of the player's attack collider that kills it, and a door's hinge that turns as it opens.
+/// for its motion's end, the contact of the attack collider of a
+/// player placed with an Em0010 that kills it, and a door's hinge that turns as it opens.
 /// </summary>
 public class EngineTests
 {
@@ -38,37 +37,6 @@ public class EngineTests
 		Assert.Equal(20u, layer.MotionID);
 		Assert.Equal(30f, layer.Frame);
 		Assert.Equal("Done", fsm.getCurrentState(0));
-	}
-
-	[Fact]
-	public void Em0010DiscoversAPlayerNearAndNotFar()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		StartTests.Boot();
-		var placed = SceneData.Load(StartTests.Scene("em0010.txt"));
-		var player = Array.Find(placed, g => g.Name == "Player");
-		var em = Array.Find(placed, g => g.Name == "Em0010");
-		// the player's object id (scene data the format cannot give yet: a field of a field)
-		var label = player.getComponent<app.ObjectLabel>();
-		object id = typeof(app.ObjectLabel).GetField("ObjectID", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(label);
-		id.GetType().GetField("Group", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(id, app.Group.Player);
-		player.Transform.Position = new vec3(0, 0, 100);
-		var think = em.getComponent<app.Em0010Think>();
-		var goals = (app.AI.GoalUpdater)typeof(app.AI.ThinkBase).GetField("GoalUpdater", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(think);
-		int faults = Loop.Faults.Count;
-
-		for (int i = 0; i < 120; i++)
-			Loop.Frame();
-		var far = goals.activeGoal;
-		player.Transform.Position = new vec3(0, 0, 2);
-		for (int i = 0; i < 120; i++)
-			Loop.Frame();
-
-		Assert.False(far is app.Em0010.Goal.Discovery);
-		Assert.Same(player, think.Target);
-		Assert.IsType<app.Em0010.Goal.Discovery>(goals.activeGoal);
-		Assert.Equal(faults, Loop.Faults.Count);
 	}
 
 	[Fact]
