@@ -204,9 +204,10 @@ public class BugEnemyTests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		string input = Path.GetTempFileName(), scenes = Path.Combine(AppContext.BaseDirectory, "scenes");
+		string input = Path.GetTempFileName();
 		File.WriteAllText(input, "0\n");
-		Assert.Equal(0, start.Program.Main(new[] { "300", input, Path.Combine(scenes, "enemyworld.txt"), Path.Combine(scenes, "enemy-player.txt"), Path.Combine(scenes, "em3100.txt") }));
+		StartTests.RunHere("300", input, "enemyworld.txt", "enemy-player.txt", "em3100.txt");
+		Assert.Empty(Loop.Faults);
 		Assert.Same(Foe.Player, SceneManager.MainScene.findGameObject("Em3100").getComponent<Em3100Think>().Target);
 	}
 }

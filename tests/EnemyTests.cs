@@ -45,12 +45,6 @@ public class EnemyTests
 		return ground;
 	}
 
-	static void Run(int frames)
-	{
-		for (int i = 0; i < frames; i++)
-			Loop.Frame();
-	}
-
 	/// <summary>Runs frames, the action of that type current in each.</summary>
 	static void Holds(CommandActionController action, Type type, int frames)
 	{
@@ -61,23 +55,12 @@ public class EnemyTests
 		}
 	}
 
-	/// <summary>The think's active goal and the active sub-goals under it, by class name ("Discovery/Follow/MoveToTarget").</summary>
-	static string Goals(object think)
-	{
-		const System.Reflection.BindingFlags inner = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-		var names = new System.Collections.Generic.List<string>();
-		var updater = typeof(app.AI.ThinkBase).GetField("GoalUpdater", inner).GetValue(think) as app.AI.GoalUpdater;
-		for (var goal = updater?.activeGoal; goal != null; goal = (typeof(app.AI.Goal).GetField("SubGoalUpdater", inner).GetValue(goal) as app.AI.GoalUpdater)?.activeGoal)
-			names.Add(goal.GetType().Name);
-		return string.Join("/", names);
-	}
-
 	/// <summary>The player hits the enemy for an amount: its health is then that left, its action that one.</summary>
 	static void Hit(GameObject em, GameObject pl, float amount, float left, Type reaction)
 	{
 		var damage = em.getComponent<DamageController>();
 		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, pl, em));
-		Run(2);
+		Loop.Run(2);
 		Assert.Equal(left, damage.health);
 		Assert.IsType(reaction, em.getComponent<CommandActionController>().currentAction);
 	}
@@ -98,12 +81,12 @@ public class EnemyTests
 			var info = scene.findGameObject("SpawnInfo").getComponent<EnemySpawnInfo>();
 			var fsm = scene.findGameObject("Generate").getComponent<via.fsm.Fsm>();
 			Assert.False(em.UpdateSelf);
-			Run(10);
+			Loop.Run(10);
 			Assert.Equal("SpawnAgain", fsm.getCurrentState());
 			Assert.True(em.UpdateSelf);
 			Assert.Same(em, info.EnemyInstance);
 			Assert.IsType<app.Em0010.Action.Idle>(em.getComponent<CommandActionController>().currentAction);
-			Run(80);
+			Loop.Run(80);
 			Assert.Equal("Kill", fsm.getCurrentState());
 			Assert.False(em.UpdateSelf);
 			Assert.True(info.IsCompleted);
@@ -123,12 +106,12 @@ public class EnemyTests
 			var think = em.getComponent<Em0000Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 10);
-			Run(60);
-			Assert.Equal("Discovery/Follow/MoveToTarget", Goals(think));
+			Loop.Run(60);
+			Assert.Equal("Discovery/Follow/MoveToTarget", Foe.Goals(think));
 			Assert.IsType<app.Em0000.Action.Walk>(action.currentAction);
 			Place(scene, "Pl0000", 0, 2);
-			Run(30);
-			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Goals(think));
+			Loop.Run(30);
+			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Foe.Goals(think));
 			Assert.IsType<app.Em0000.Action.Attack>(action.currentAction);
 			em.getComponent<DamageController>().setHealth(100, 100);
 			Hit(em, pl, 40, 60, typeof(app.Em0000.Action.Damage));
@@ -148,20 +131,20 @@ public class EnemyTests
 		InWorld(scene =>
 		{
 			var action = scene.findGameObject("Em0030").getComponent<CommandActionController>();
-			Run(2);
+			Loop.Run(2);
 			Assert.IsType<app.Em0030.Action.Idle>(action.currentAction);
 			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Walk));
-			Run(1);
+			Loop.Run(1);
 			Assert.IsType<app.Em0030.Action.Walk>(action.currentAction);
 			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Grapple, 0), scene.findGameObject("Pl0000"));
-			Run(1);
+			Loop.Run(1);
 			Assert.IsType<app.Em0030.Action.Grapple>(action.currentAction);
 			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Attack));
-			Run(1);
+			Loop.Run(1);
 			Assert.IsType<app.Em0030.Action.Grapple>(action.currentAction);
-			Run(60);
+			Loop.Run(60);
 			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Attack));
-			Run(1);
+			Loop.Run(1);
 			Assert.IsType<app.Em0030.Action.Attack>(action.currentAction);
 		}, "enemy-em0030.txt");
 	}
@@ -179,16 +162,16 @@ public class EnemyTests
 			var action = em.getComponent<CommandActionController>();
 			var damage = em.getComponent<EnemyDamageController>();
 			Place(scene, "Pl0000", 0, 20);
-			Run(120);
+			Loop.Run(120);
 			Assert.Null(think.Target);
 			Assert.IsType<app.Em0010.Action.Idle>(action.currentAction);
 			Place(scene, "Pl0000", 0, 4);
-			Run(120);
-			Assert.Equal("Discovery/Follow/MoveToTarget", Goals(think));
+			Loop.Run(120);
+			Assert.Equal("Discovery/Follow/MoveToTarget", Foe.Goals(think));
 			Assert.IsType<app.Em0010.Action.Move>(action.currentAction);
 			Place(scene, "Pl0000", 0, 1);
-			Run(30);
-			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Goals(think));
+			Loop.Run(30);
+			Assert.Equal("Discovery/Attack/ActionTargetWithStick", Foe.Goals(think));
 			Assert.IsType<app.Em0010.Action.Attack>(action.currentAction);
 			em.getComponent<DamageController>().setHealth(100, 100);
 			Hit(em, pl, 40, 60, typeof(app.Em0010.Action.Damage));
@@ -211,18 +194,18 @@ public class EnemyTests
 			var think = em.getComponent<Em4000Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 4);
-			Run(1);
-			Assert.Equal("Mimicry/Action", Goals(think));
+			Loop.Run(1);
+			Assert.Equal("Mimicry/Action", Foe.Goals(think));
 			Holds(action, typeof(app.Em4000.Action.Mimicry), 60);
-			Run(1);
-			Assert.Equal("Appear/Action", Goals(think));
+			Loop.Run(1);
+			Assert.Equal("Appear/Action", Foe.Goals(think));
 			Holds(action, typeof(app.Em4000.Action.Appear), 59);
-			Run(2);
+			Loop.Run(2);
 			Assert.Null(think.Target);
 			for (int i = 0; i < 10; i++)
 			{
 				Loop.Frame();
-				Assert.Equal("UnDiscovery/Idle/Action", Goals(think));
+				Assert.Equal("UnDiscovery/Idle/Action", Foe.Goals(think));
 				Assert.IsType<app.Em4000.Action.Idle>(action.currentAction);
 			}
 			em.getComponent<DamageController>().setHealth(100, 100);
@@ -246,22 +229,22 @@ public class EnemyTests
 			var think = em.getComponent<Em3100Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 20);
-			Run(120);
+			Loop.Run(120);
 			Assert.Equal(app.Em3100.ThinkState.Patrol, think.currentThinkType);
 			Assert.Null(think.Target);
 			Assert.IsType<app.Em3100.Action.Idle>(action.currentAction);
 			Place(scene, "Pl0000", 0, 4);
-			Run(120);
+			Loop.Run(120);
 			Assert.Same(pl, think.Target);
-			Assert.Equal("Discovery/BattlePatrol/BattlePatrolStep/DiscoveryTurn/ActionWithStick", Goals(think));
+			Assert.Equal("Discovery/BattlePatrol/BattlePatrolStep/DiscoveryTurn/ActionWithStick", Foe.Goals(think));
 			Assert.IsType<app.Em3100.Action.DiscoveryTurn>(action.currentAction);
 			var damage = em.getComponent<DamageController>();
 			damage.setHealth(100, 100);
 			damage.addManualDamage(DamageController.newFakeDamageInfo(40, pl, em));
-			Run(2);
+			Loop.Run(2);
 			Assert.Equal(60, damage.health);
 			damage.addManualDamage(DamageController.newFakeDamageInfo(100, pl, em));
-			Run(2);
+			Loop.Run(2);
 			Assert.Equal(1, damage.health);
 			Assert.False(em.getComponent<Em3100Status>().IsDead);
 			Assert.IsType<app.Em3100.Action.DiscoveryTurn>(action.currentAction);
@@ -280,18 +263,18 @@ public class EnemyTests
 			var think = em.getComponent<Em3100Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 4);
-			Run(2);
-			Assert.Equal("BattleInsectBath/AttackChoice/Action", Goals(think));
+			Loop.Run(2);
+			Assert.Equal("BattleInsectBath/AttackChoice/Action", Foe.Goals(think));
 			Assert.IsType<app.Em3100.Action.BugHoleInstruct>(action.currentAction);
-			Run(10);
-			Assert.Equal("BattleInsectBath", Goals(think));
+			Loop.Run(10);
+			Assert.Equal("BattleInsectBath", Foe.Goals(think));
 			Assert.IsType<app.Em3100.Action.Idle>(action.currentAction);
 			em.getComponent<DamageController>().setHealth(100, 100);
 			Hit(em, pl, 40, 60, typeof(app.Em3100.Action.Stun));
 			Assert.Null(scene.findGameObject("effect_Em3100"));
 			Hit(em, pl, 100, 0, typeof(app.Em3100.Action.Dead));
 			Assert.Equal(app.Em3100.ThinkState.BugHoleDead, think.currentThinkType);
-			Assert.Equal("BugHoleDeadAction/Action", Goals(think));
+			Assert.Equal("BugHoleDeadAction/Action", Foe.Goals(think));
 			Assert.NotNull(scene.findGameObject("effect_Em3100"));
 			Hit(em, pl, 10, 0, typeof(app.Em3100.Action.Dead));
 		}, "enemy-player.txt", "em3100.txt", "em3100-bughole.txt");
@@ -310,18 +293,18 @@ public class EnemyTests
 			var player = scene.findGameObject("Pl0000").getComponent<DamageController>();
 			player.setHealth(100, 100);
 			Place(scene, "Pl0000", 10, 0);
-			Run(10);
+			Loop.Run(10);
 			Assert.Equal(quaternion.makeRotationArc(vec3.AxisZ, new vec3(1, 0, 0)), em.Transform.Rotation);
 			Place(scene, "Pl0000", 0, 10);
-			Run(20);
+			Loop.Run(20);
 			Assert.Equal(Quaternion.Identity, em.Transform.Rotation);
 			Assert.InRange(((via.physics.CapsuleShape)shell.getCollidable(0, 0).Shape).PosA.z, 4.5f, 5.5f);
 			Assert.Equal(100, player.health);
-			Run(30);
+			Loop.Run(30);
 			Assert.Equal("Rest", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
 			Assert.Equal(70, player.health);
 			Place(scene, "Pl0000", -10, 0);
-			Run(10);
+			Loop.Run(10);
 			Assert.Equal(Quaternion.Identity, em.Transform.Rotation);
 		}, "em3500.txt");
 	}
@@ -336,12 +319,12 @@ public class EnemyTests
 			var think = em.getComponent<app.Em2100.Em2100Think>();
 			var action = em.getComponent<CommandActionController>();
 			Place(scene, "Pl0000", 0, 10);
-			Run(60);
-			Assert.Equal("FollowThink/Follow/Walk", Goals(think));
+			Loop.Run(60);
+			Assert.Equal("FollowThink/Follow/Walk", Foe.Goals(think));
 			Assert.IsType<app.Em2100.Action.Walk>(action.currentAction);
 			Place(scene, "Pl0000", 0, 1);
-			Run(60);
-			Assert.Equal("FollowThink", Goals(think));
+			Loop.Run(60);
+			Assert.Equal("FollowThink", Foe.Goals(think));
 			Assert.IsType<app.Em2100.Action.Idle>(action.currentAction);
 		}, "enemy-player.txt", "em2100.txt");
 	}
@@ -354,10 +337,10 @@ public class EnemyTests
 		{
 			var em = scene.findGameObject("Em0000");
 			var controller = (app.AI.MansionAISetController)app.SingletonBehavior<app.AI.MansionAI>.Instance.getController(EnemyID.Em0000);
-			Run(2);
+			Loop.Run(2);
 			Assert.Same(em, controller.enemyObj);
 			Assert.True(em.UpdateSelf);
-			Run(60);
+			Loop.Run(60);
 			Assert.False(em.UpdateSelf);
 		}, "enemy-player.txt", "mansionai.txt");
 	}

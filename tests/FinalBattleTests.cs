@@ -121,7 +121,7 @@ public class FinalBattleTests
 		if (Isolated.Elsewhere())
 			return;
 		var em8540 = Foe.Place("em8540.txt");
-		var em8550 = SceneData.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "scenes", "em8550.txt"))[0];
+		var em8550 = SceneData.Load(StartTests.Scene("em8550.txt"))[0];
 		Foe.Run(30, 3);
 		Assert.Equal("Battle3/Idle/Action", Foe.Goals(em8540.getComponent<Em8540Think>()));
 		Assert.Equal("Battle/Idle/Action", Foe.Goals(em8550.getComponent<Em8550Think>()));
