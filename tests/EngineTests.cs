@@ -61,6 +61,7 @@ public class EngineTests
 		Assert.True(unhurt > 0);
 		Assert.Equal(0f, damage.health);
 		Assert.True(em.getComponent<app.Em0010ActionController>().hasDie);
+		Assert.Empty(Loop.Faults);
 	}
 
 	[Fact]
