@@ -192,23 +192,6 @@ public class PresentationTests
 		Assert.Contains("stamp: Claw at 20,1,0.2 texture 0 back on Claw", after);
 	}
 
-	/// <summary>Job 36 (tests/scenes/weapon-input.txt, pl-weapon.txt): the player's handgun fires its rounds (as in
-	/// WeaponTests); its effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
-	[Fact]
-	public void TheMuzzleFlashSpawnsOnTheGunAtEachShot()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		string seen = StartTests.RunHere("2500", "weapon-input.txt", "pl-weapon.txt");
-		var player = Array.Find(World.Objects, o => o.Name == "Pl0000");
-		var gun = player.getComponent<app.EquipManager>().equipWeaponRight.GameObject;
-		var flashes = seen.Split('\n').Where(l => l.Contains("] effect: ")).ToList();
-
-		Assert.Equal(2, flashes.Count);
-		Assert.All(flashes, l => Assert.EndsWith($"effect: effect_{gun.Name} on {gun.Name}/_00 at 0,0,0.1", l));
-		Assert.True(int.Parse(flashes[0].Substring(1, flashes[0].IndexOf(']') - 1)) > 2320, flashes[0]);
-	}
-
 	/// <summary>Job 38: woken by a state machine, two crates' rigid bodies take their start velocities: each
 	/// rises (the faster higher), then falls.</summary>
 	[Fact]

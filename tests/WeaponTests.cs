@@ -11,7 +11,7 @@ public class WeaponTests
 	/// Reload with a full magazine does nothing; L2 aims, R2 fires its two rounds, R2 on the empty magazine reloads it
 	/// with the one round in the inventory; at the reload's end the gun is held half-aimed, L2 still held raises it and
 	/// its release lowers it to half-aim (Gun.SemiAimIdle). The weapon panel (WeaponInfoGUI) shows the loaded rounds and
-	/// their drop.</summary>
+	/// their drop. Job 36: the handgun's effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
 	[Fact]
 	public void TheQuickSlotEquipsTheHandgunThatAimsFiresAndReloads()
 	{
@@ -29,6 +29,10 @@ public class WeaponTests
 		Assert.True(equip.equipWeaponIdRight == app.WeaponID.Handgun && gun.loadNum == 1 && gun.bulletStackNum == 0, got + "\n" + seen);
 		Assert.True(state == "Gun.SemiAimIdle", got);
 		Assert.True(seen.Contains("gui Text: 2 (c_gun/m_load on WeaponInfoGUI)") && seen.Contains("gui Text: 0 (c_gun/m_load on WeaponInfoGUI)"), seen);
+		var flashes = System.Array.FindAll(seen.Split('\n'), l => l.Contains("] effect: "));
+		Assert.Equal(2, flashes.Length);
+		Assert.All(flashes, l => Assert.EndsWith($"effect: effect_{gun.GameObject.Name} on {gun.GameObject.Name}/_00 at 0,0,0.1", l));
+		Assert.True(int.Parse(flashes[0].Substring(1, flashes[0].IndexOf(']') - 1)) > 2320, flashes[0]);
 	}
 
 	/// <summary>Job 14 (tests/scenes/melee-input.txt): the quick slot command Left takes up the knife, whose layer
