@@ -10,33 +10,6 @@ public class CombatTests
 {
 	static GameObject Find(string name) { return Array.Find(World.Objects, o => o.Name == name); }
 
-	/// <summary>Job 15 (tests/scenes/combat-input.txt, combat.txt): in Chapter0 the player takes up the handgun, aims at
-	/// the Em3000 ahead (health 80) and fires one round a press (R2 held 3 frames): the bullet's attack request set meets
-	/// the enemy's damage collider, its health drops by the round's damage (40) and its damage reaction plays (its motion); the
-	/// second round kills it (its dead action and motion). R2 on the empty magazine reloads; the round then fired hits the dead
-	/// one harmlessly: its health stays 0 and its dead action is not started again (its dead motion stays at its end).</summary>
-	[Fact]
-	public void TheHandgunsBulletHurtsAnEnemy()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		StartTests.RunHere("2340", "combat-input.txt", "pl-weapon.txt", "combat.txt");
-		var em = Find("Em3000");
-		var damage = em.getComponent<DamageController>();
-		var gun = Find("Pl0000").getComponent<EquipManager>().equipWeaponRight as WeaponGun;
-		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
-		int hits = 0;
-		em.getComponent<app.Collision.HitController>().SumupDamageHandler += (h, info, max) => hits++;
-		Assert.True(damage.health == 40 && gun.loadNum == 1 && Foe.Action(em) == "Damage" && layer.MotionID == 2, damage.health + " " + gun.loadNum);
-		Loop.Run(30);
-		Assert.True(damage.health == 0 && hits == 1 && Foe.Action(em) == "Dead", damage.health + " " + hits);
-		Loop.Run(150);
-		Assert.True(hits == 2 && gun.loadNum == 0 && gun.bulletStackNum == 0 && damage.health == 0, hits + " " + gun.loadNum);
-		Assert.True(Foe.Action(em) == "Dead" && layer.MotionID == 1 && layer.Frame == 60, Foe.Action(em) + " " + layer.Frame);
-		Assert.Equal("Handgun", gun.GameObject.Name);
-		Assert.Empty(Loop.Faults);
-	}
-
 	/// <summary>Issue 22 (tests/scenes/em6100.txt): Em6100 takes no hit from Jack's hand inside it while its damage
 	/// request set is not registered; once its event's motion runs, its EnableDamageFromJack span registers the set
 	/// each frame (Em6100InGarage), the hand's attack meets it and its health drops by the attack's damage, once.</summary>

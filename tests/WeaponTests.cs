@@ -6,33 +6,52 @@ using Xunit;
 /// </summary>
 public class WeaponTests
 {
-	/// <summary>Job 14 (tests/scenes/weapon-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot and
-	/// takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and takes it out.
-	/// Reload with a full magazine does nothing; L2 aims, R2 fires its two rounds, R2 on the empty magazine reloads it
-	/// with the one round in the inventory; at the reload's end the gun is held half-aimed, L2 still held raises it and
-	/// its release lowers it to half-aim (Gun.SemiAimIdle). The weapon panel (WeaponInfoGUI) shows the loaded rounds and
-	/// their drop. Job 36: the handgun's effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
+	/// <summary>Jobs 14 and 15 (tests/scenes/weapon-input.txt, combat.txt): in Chapter0 the quick slot command (Up) opens the
+	/// quick slot and takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and
+	/// takes it out. Reload with a full magazine does nothing; L2 aims at the Em3000 ahead (health 80), R2 fires one round a
+	/// press: the bullet's attack request set meets the enemy's damage collider, its health drops by the round's damage (40)
+	/// and its damage reaction plays (its motion); the second round kills it (its dead action and motion). R2 on the empty
+	/// magazine reloads it with the one round in the inventory; the round then fired hits the dead one harmlessly: its health
+	/// stays 0 and its dead action is not started again (its dead motion stays at its end). L2's release lowers the gun to
+	/// half-aim (Gun.SemiAimIdle). The weapon panel (WeaponInfoGUI) shows the loaded rounds and their drop. Job 36: the
+	/// handgun's effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
 	[Fact]
 	public void TheQuickSlotEquipsTheHandgunThatAimsFiresAndReloads()
 	{
 		if (Isolated.Elsewhere())
 			return;
-		string seen = StartTests.RunHere("2500", "weapon-input.txt", "pl-weapon.txt");
+		// RunHere gives the console back to this writer, which then takes the trace of the frames run here
+		var later = new System.IO.StringWriter();
+		System.Console.SetOut(later);
+		string seen = StartTests.RunHere("2340", "weapon-input.txt", "pl-weapon.txt", "combat.txt");
 		var player = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000");
+		var em = System.Array.Find(StandIn.World.Objects, o => o.Name == "Em3000");
 		var equip = player.getComponent<app.EquipManager>();
-		var fsm = player.getComponent<via.motion.MotionFsm>();
-		string state = fsm.getCurrentState(1u);
+		var gun = equip.equipWeaponRight as app.WeaponGun;
+		var damage = em.getComponent<app.DamageController>();
+		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
+		int hits = 0;
+		em.getComponent<app.Collision.HitController>().SumupDamageHandler += (h, info, max) => hits++;
 
 		Assert.True(seen.Contains("gui open: QuickEquipMenu"), seen);
-		var gun = equip.equipWeaponRight as app.WeaponGun;
-		string got = equip.equipWeaponIdRight + " " + state + " " + gun?.loadNum + " " + gun?.bulletStackNum;
-		Assert.True(equip.equipWeaponIdRight == app.WeaponID.Handgun && gun.loadNum == 1 && gun.bulletStackNum == 0, got + "\n" + seen);
-		Assert.True(state == "Gun.SemiAimIdle", got);
+		Assert.True(equip.equipWeaponIdRight == app.WeaponID.Handgun && gun.loadNum == 1, equip.equipWeaponIdRight + " " + gun?.loadNum);
+		Assert.True(damage.health == 40 && Foe.Action(em) == "Damage" && layer.MotionID == 2, damage.health + " " + Foe.Action(em));
+		StandIn.Loop.Run(30);
+		Assert.True(damage.health == 0 && hits == 1 && Foe.Action(em) == "Dead", damage.health + " " + hits);
+		StandIn.Loop.Run(70);
+		Assert.True(gun.loadNum == 1 && gun.bulletStackNum == 0, gun.loadNum + " " + gun.bulletStackNum);
+		StandIn.Loop.Run(80);
+		string state = player.getComponent<via.motion.MotionFsm>().getCurrentState(1u);
+		Assert.True(state == "Gun.SemiAimIdle", state);
+		Assert.True(hits == 2 && gun.loadNum == 0 && gun.bulletStackNum == 0 && damage.health == 0, hits + " " + gun.loadNum);
+		Assert.True(Foe.Action(em) == "Dead" && layer.MotionID == 1 && layer.Frame == 60, Foe.Action(em) + " " + layer.Frame);
+		seen += later;
 		Assert.True(seen.Contains("gui Text: 2 (c_gun/m_load on WeaponInfoGUI)") && seen.Contains("gui Text: 0 (c_gun/m_load on WeaponInfoGUI)"), seen);
 		var flashes = System.Array.FindAll(seen.Split('\n'), l => l.Contains("] effect: "));
-		Assert.Equal(2, flashes.Length);
-		Assert.All(flashes, l => Assert.EndsWith($"effect: effect_{gun.GameObject.Name} on {gun.GameObject.Name}/_00 at 0,0,0.1", l));
+		Assert.Equal(3, flashes.Length);
+		Assert.All(flashes, l => Assert.EndsWith("effect: effect_Handgun on Handgun/_00 at 0,0,0.1", l));
 		Assert.True(int.Parse(flashes[0].Substring(1, flashes[0].IndexOf(']') - 1)) > 2320, flashes[0]);
+		Assert.Empty(StandIn.Loop.Faults);
 	}
 
 	/// <summary>Job 14 (tests/scenes/melee-input.txt): the quick slot command Left takes up the knife, whose layer
