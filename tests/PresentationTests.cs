@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using StandIn;
 using Xunit;
@@ -12,8 +11,6 @@ using Xunit;
 /// </summary>
 public class PresentationTests
 {
-	static StringWriter trace;
-
 	static via.GameObject Find(string name)
 	{
 		return via.SceneManager.MainScene.findGameObject(name);
@@ -22,8 +19,6 @@ public class PresentationTests
 	/// <summary>Loads the boot scene and a scene file.</summary>
 	static void Load(string scene)
 	{
-		trace = new StringWriter();
-		Console.SetOut(trace);
 		StartTests.Boot();
 		SceneData.Load(StartTests.Scene(scene));
 	}
@@ -148,29 +143,11 @@ public class PresentationTests
 		}
 	}
 
-	/// <summary>Jobs 36 and 39 (tests/scenes/blood.txt): a claw's strike overlaps a character: its blood expert spawns
-	/// its element's two effects on the character at the hit, the blood record stamps the attacker there and places blood
-	/// decals, one on the floor under it, which takes it under it and into its folder; each effect's record event places a
-	/// water decal on the claw, and the water about them stamps the attacker half a second after they come in.</summary>
-	[Fact]
-	public void AHitSpawnsBloodOnTheCharacterAndStampsTheAttacker()
-	{
-		if (Isolated.Elsewhere())
-			return;
-		Load("blood.txt");
-		Watch(40, () => "");
-		var lines = trace.ToString().Split('\n').Select(l => l.Substring(l.IndexOf(']') + 1).Trim()).ToList();
-
-		// the contact point: the victim's sphere (radius 0.3 at z 0) and the claw's (0.2 at z 0.4) meet at z 0.2..0.3
-		Assert.Equal(2, lines.Count(l => l == "effect: effect_Victim on Victim at 0,1,0.2"));
-		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0.2");
-		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0");
-		Assert.Equal(2, lines.Count(l => l == "decal: WaterDecal at 0,1,0.2"));
-		Assert.Equal("Room", Find("Floor").Transform.Children.Single(c => c.GameObject.Name == "BloodDecal").GameObject.Folder.Name);
-		Assert.All(via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer)), p => Assert.Equal("Victim", ((via.Component)p).GameObject.Transform.Parent.GameObject.Name));
-	}
-
-	/// <summary>Job 39 (tests/scenes/stamp-save.txt, decal-room.txt, stamp-room.txt): blood.txt's hit, in a new game's Chapter0 by a
+	/// <summary>Jobs 36 and 39 (tests/scenes/blood.txt): as the game boots, a claw's strike overlaps a character: its blood expert
+	/// spawns its element's two effects on the character at the hit, the blood record stamps the attacker there and places blood
+	/// decals, one on the floor under it, which takes it under it and into its folder; each effect's record event places a water
+	/// decal on the claw, and the water about them stamps the attacker half a second after they come in.
+	/// Job 39 (tests/scenes/stamp-save.txt, decal-room.txt, stamp-room.txt): blood.txt's hit again, in a new game's Chapter0 by a
 	/// claw that is an enemy, places blood decals (VolumeDecalContainer's data in start/boot.txt) where rays from the hit meet the claw
 	/// and the floor, and its effects' water decals on the claw, kept under the chapter's folder as they are put under what they landed
 	/// on; its blood stamps the claw. The chapter's auto save holds the decals and writes the claw's render target's stamps as its
@@ -179,12 +156,23 @@ public class PresentationTests
 	[Fact]
 	public void HitBloodDecalsAndAnEnemysStampsAreSavedAndALoadBringsThemBack()
 	{
-		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string saved = StartTests.Run(saves, "2100", Path.Combine(AppContext.BaseDirectory, "newgame.txt"), StartTests.Scene("blood.txt"), StartTests.Scene("stamp-save.txt"));
-		string loaded = StartTests.Run(saves, "1400", StartTests.Scene("continue-input.txt"), StartTests.Scene("decal-room.txt"), StartTests.Scene("stamp-room.txt"));
-		Directory.Delete(saves, true);
+		if (Isolated.Elsewhere())
+			return;
+		string saved = StartTests.RunHere("2100", "newgame.txt", "blood.txt", "stamp-save.txt");
+		var floor = Array.Find(World.Objects, o => o.Name == "Floor" && o.Folder.Name == "Room");
+		var players = via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer));
+		string loaded = StartTests.Run(Environment.GetEnvironmentVariable("STANDIN_SAVES"), "1400", StartTests.Scene("continue-input.txt"), StartTests.Scene("decal-room.txt"), StartTests.Scene("stamp-room.txt"));
+		// blood.txt's hit, its first 40 frames
+		var lines = saved.Split('\n').Where(l => l.StartsWith("[") && int.Parse(l.Substring(1, l.IndexOf(']') - 1)) <= 40).Select(l => l.Substring(l.IndexOf(']') + 1).Trim()).ToList();
 		string[] decals = { "decal: WaterDecal at 20,1,0.2", "decal: BloodDecal at 20,1,0.2", "decal: BloodDecal at 20,0.1,0.04" };
 
+		// the contact point: the victim's sphere (radius 0.3 at z 0) and the claw's (0.2 at z 0.4) meet at z 0.2..0.3
+		Assert.Equal(2, lines.Count(l => l == "effect: effect_Victim on Victim at 0,1,0.2"));
+		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0.2");
+		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0");
+		Assert.Equal(2, lines.Count(l => l == "decal: WaterDecal at 0,1,0.2"));
+		Assert.Equal("Room", floor.Transform.Children.Single(c => c.GameObject.Name == "BloodDecal").GameObject.Folder.Name);
+		Assert.All(players, p => Assert.Equal("Victim", ((via.Component)p).GameObject.Transform.Parent.GameObject.Name));
 		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", decals[0], decals[1], decals[2], "save: slot 0");
 		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", "stamp: Claw at 20,1,0.2", "save: slot 0");
 		string after = FlowTests.InOrder(loaded, "load: slot 0", "folder: activate Chapter/Chapter0");
