@@ -125,6 +125,16 @@ namespace app
         /// </summary>
         ProgressType newProgressType { get; set; } // I/F Setter/Getter
 
+        /// <summary>
+        /// Step of the request
+        /// </summary>
+        ProcessType processType { get; set; }
+
+        /// <summary>
+        /// Status to write
+        /// </summary>
+        via.network.Native.NpPresenceStatus status;
+
         void outputDebugString(string message)
         {
         }
@@ -177,6 +187,45 @@ namespace app
         {
             // Call super.doUpdate()
             base.doUpdate();
+
+            switch (processType)
+            {
+                case ProcessType.Idle:
+                    // Invalid has no message: request once both are set and one differs from the latest
+                    if (DictContext.ContainsKey(newContextType) && DictProgress.ContainsKey(newProgressType)
+                        && (newContextType != latestContextType || newProgressType != latestProgressType))
+                    {
+                        processType = ProcessType.Setup;
+                    }
+                    break;
+                case ProcessType.Setup:
+                    status = new via.network.Native.NpPresenceStatus();
+                    processType = ProcessType.SetupWaiting;
+                    break;
+                case ProcessType.SetupWaiting:
+                    if (via.network.Native.npPresence())
+                    {
+                        processType = ProcessType.Requested;
+                    }
+                    break;
+                case ProcessType.Requested:
+                    status.DefaultStatusStr = message.get(DictProgress[newProgressType]) + " " + message.get(DictContext[newContextType]);
+                    foreach (var language in LanguageList)
+                    {
+                        status.addLocalizedStr(language.Value, message.get(DictProgress[newProgressType], language.Key) + " " + message.get(DictContext[newContextType], language.Key));
+                    }
+                    via.network.Native.npPresenceWriteStatus(via.UserService.getNativeUserId(via.UserIndex.Index0), status);
+                    latestContextType = newContextType;
+                    latestProgressType = newProgressType;
+                    processType = ProcessType.RequestWaiting;
+                    break;
+                case ProcessType.RequestWaiting:
+                    if (via.network.Native.npPresence())
+                    {
+                        processType = ProcessType.Idle;
+                    }
+                    break;
+            }
         }
         #endregion
 
@@ -186,8 +235,6 @@ namespace app
         /// </summary>
         public void setStatement(ContextType contextType)
         {
-            // Only records the request; nothing in this class sends it or moves it into
-            // latestContextType.
             newContextType = contextType;
         }
 
