@@ -158,6 +158,7 @@ namespace app
 			set
 			{
 				this.GameDifficulty = value;
+				SingletonBehavior<Richpresence>.Instance.setStatement((Richpresence.ContextType)value);
 
 			}
 		}
@@ -1848,6 +1849,7 @@ namespace app
 								}
 							}
 							this.CurrentChapter = this.OpenChapterNo;
+							SingletonBehavior<Richpresence>.Instance.setStatement(this.CurrentChapter);
 							//シェルマネージャーをクリアする
 							SingletonBehavior<ShellManager>.Instance.resetShell();
 							//カリング情報クリア
