@@ -4,7 +4,14 @@
 // to start and fails the frame after (OnAnsContextStartFail, a context error of a timeout in the low layer), so its
 // StartSucceed stays false; a node released is let go the frame after (the context's OnNtcContextRelease, the
 // client's OnNtcRelease). Traced: "network: ContextOrbisPsn: no server reachable", "network: ContextOrbisPsn released".
+// Also the platform's presence (via.network.Native): a status (npPresenceWriteStatus: an NpPresenceStatus's default
+// string and its strings by language) or a presence id (xboRichPresenceSet) is written and done the frame after;
+// npPresence, xboRichPresence and xboRichPresenceWait answer whether no write is under way. Traced as given:
+// "presence: user 0 "DEFAULT" ja,en: "TEXT"" (the languages that share a string on one line), "presence: user 0 active ID".
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
 using via.network;
 using via.network.service;
 using via.network.utility;
@@ -68,8 +75,34 @@ namespace StandIn
 			return null;
 		}
 
+		static readonly ConditionalWeakTable<object, List<(string Language, string Text)>> localized =
+			new ConditionalWeakTable<object, List<(string Language, string Text)>>();
+		static bool writing;
+
+		static object Write(string status)
+		{
+			writing = true;
+			Trace.Write("presence", status);
+			Loop.Later(() => writing = false);
+			return true;
+		}
+
+		static string Status(object status)
+		{
+			return $"\"{Dispatcher.Get<string>(status, "via.network.Native+NpPresenceStatus::DefaultStatusStr", null)}\""
+				+ string.Concat(localized.GetOrCreateValue(status).GroupBy(s => s.Text).Select(g => $" {string.Join(",", g.Select(s => s.Language))}: \"{g.Key}\""));
+		}
+
 		internal static void Register()
 		{
+			const string presence = "via.network.Native+NpPresenceStatus::";
+			Dispatcher.On(presence + "addLocalizedStr", (self, a) => { localized.GetOrCreateValue(self).Add(((string)a[0], (string)a[1])); return null; });
+			Dispatcher.On(presence + "clear", (self, a) => { localized.GetOrCreateValue(self).Clear(); Dispatcher.Keep(self, presence + "DefaultStatusStr", null); return null; });
+			Dispatcher.On("via.network.Native::npPresence", (self, a) => !writing);
+			Dispatcher.On("via.network.Native::npPresenceWriteStatus", (self, a) => Write($"user {a[0]} {Status(a[1])}"));
+			Dispatcher.On("via.network.Native::xboRichPresence", (self, a) => !writing);
+			Dispatcher.On("via.network.Native::xboRichPresenceSet", (self, a) => Write($"user {a[0]} {((bool)a[1] ? "active" : "inactive")} {a[2]}"));
+			Dispatcher.On("via.network.Native::xboRichPresenceWait", (self, a) => !writing);
 			Dispatcher.On("via.network.Core::hasInstance", (self, a) => true);
 			Dispatcher.On("via.network.Core::newHttpClient", (self, a) => new HttpClient());
 			Dispatcher.On("via.network.Core::newContext", (self, a) => NewContext((ServiceType)a[1]));
