@@ -79,6 +79,18 @@ public class PlatformJobsTests
 		Assert.DoesNotContain("gui open", left);
 	}
 
+	/// <summary>Job 47: a new game on Normal (start/newgame.txt) into Chapter0, whose flow jumps to Chapter 1 (tests/scenes/mapitem.txt):
+	/// the platform's presence takes one status for Chapter0 and Normal (its messages for each language) and one for Chapter1.</summary>
+	[Fact]
+	public void RichPresenceTellsTheChapterAndDifficulty()
+	{
+		string seen = StartTests.RunWithoutSaves("2200", "newgame.txt", "mapitem.txt");
+
+		Assert.Equal(3, seen.Split("presence:").Length);
+		FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "presence: user 0 \"RichPresence_B_000 RichPresence_C_001\" ja,en,",
+			"folder: activate Chapter/Chapter1", "presence: user 0 \"RichPresence_B_001 RichPresence_C_001\"");
+	}
+
 	/// <summary>Job 49: a debug scene (tests/scenes/debugscene.txt) activates the folders it names, passing over a blank
 	/// entry and a path not found, and starts the flows there (c00_Main's first node sets its progress number); its
 	/// chapter-jump menu, opened as the engine's debug menu opens it (by the table's index of c00_Main), moves with the

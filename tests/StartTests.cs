@@ -67,7 +67,7 @@ public class StartTests
 	/// create save data (tests/scenes/firstboot-nosave.txt): the auto-save notice (a cut-in without input) closes by itself,
 	/// the prompt (two choices) is moved to No and taken, and its notice (one button) tells the game goes on without save
 	/// data and writes nothing then; the first-run screens run in turn, their settings moved (Cancel on the screen area
-	/// steps back to the brightness), and the difficulty one step down goes into Chapter0 with the changed settings saved,
+	/// steps back to the brightness), and the difficulty one step down (Hard, which the platform's presence then tells) goes into Chapter0 with the changed settings saved,
 	/// the boot's folder left. Nothing on the way throws.</summary>
 	[Fact]
 	public void AFirstBootGoesOnWithoutSaveDataThroughTheFirstRunScreens()
@@ -84,7 +84,7 @@ public class StartTests
 		Assert.DoesNotContain("save:", unsaved.Substring(0, unsaved.IndexOf("gui open: DifficultySelectGUI")));
 		FlowTests.InOrder(unsaved, "gui open: FirstLanguageGUI", "gui open: AdjustBrightnessGUI", "gui open: ScreenAreaAdjustGUI",
 			"gui open: AdjustBrightnessGUI", "gui open: ScreenAreaAdjustGUI", "gui open: FirstReNetMenu", "gui open: FirstSettingMenu", "gui open: DifficultySelectGUI", "gui select: main/SimpleList1 item 2",
-			"save: slot -1", "folder: activate Chapter/Chapter0");
+			"save: slot -1", "folder: activate Chapter/Chapter0", "presence: user 0 \"RichPresence_B_000 RichPresence_C_002\"");
 	}
 
 	/// <summary>A run of the start in a process of its own (a run's scene is the stand-in's static state), its
