@@ -4,8 +4,8 @@ using Xunit;
 /// <summary>
 /// Jobs 17, 18, 20, 22 and 23 as a player meets them in Chapter0 (one run of the start, its own process): a first
 /// boot into a new game with the pad script tests/scenes/chapter0-play-input.txt and the chapter's content
-/// tests/scenes/chapter0-play.txt, whose flow (a state machine) releases the menus, adds items (AddItem, their
-/// resources loaded from their scene folders), calls the objectives, shows a tutorial and key help, shows two
+/// tests/scenes/chapter0-play.txt, whose flow (a state machine) releases the menus, adds items (AddItem, made from
+/// boot.txt's item definitions), calls the objectives, shows a tutorial and key help, shows two
 /// files, releases a recipe, and later moves the inventory into the item box and opens it. Each flow step also holds a harmless
 /// mistake the game's code checks for (an unknown item, a tutorial and a file without a message, an
 /// objective without a target).
@@ -14,21 +14,19 @@ public class ChapterJobsTests
 {
 	static readonly Lazy<string> Trace = new Lazy<string>(() => StartTests.RunWithoutSaves("3700", "chapter0-play-input.txt", "chapter0-play.txt"));
 
-	/// <summary>Job 17: AddItem loads the items' resources and adds two (the unknown one is refused), the inventory
+	/// <summary>Job 17: AddItem adds two items (the unknown one is refused), the inventory
 	/// shows their two icons; once the recipe is released, the first item's menu combines it with the second
-	/// (the result's resource loaded for it) into one item, and the item box the chapter opens lists that one
+	/// into one item, and the item box the chapter opens lists that one
 	/// after the box's own entry, its first-time tutorial shown.</summary>
 	[Fact]
 	public void ItemsAreAddedShownCombinedAndMovedToTheItemBox()
 	{
 		string seen = Trace.Value;
-		Assert.Contains("folder: activate Chapter/Chapter0/ItemResources/Herb", seen);
 		Assert.Contains("スタック数が0。アイテムの追加がされません。[NoSuchItem]", seen);
 		string inventory = seen.Substring(seen.IndexOf("gui open: InventoryMenu"));
 		Assert.Contains("gui Panel: SIZE1 (main/mode/c_icon/ItemIcon1/item_slot_rotation on InventoryMenu)", inventory);
 		Assert.DoesNotContain("ItemIcon2", inventory);
 		string combine = seen.Substring(seen.IndexOf("gui Panel: SELECT_COMBINE (main/mode/c_icon/ItemIcon0/item_panel_rotation/item_btn on InventoryMenu)"));
-		Assert.Contains("folder: activate Chapter/Chapter0/ItemResources/RemedyS", combine);
 		string combined = combine.Substring(combine.IndexOf("gui Panel: SELECT_COMBINE (main/mode/c_icon/ItemIcon1/item_panel_rotation/item_btn on InventoryMenu)"));
 		Assert.Contains("gui Panel: FADE_OUT (main/mode/c_combine on InventoryMenu)", combined);
 		string box = seen.Substring(seen.IndexOf("gui Panel: ITEMBOX (main/mode on InventoryMenu)"));
@@ -142,7 +140,7 @@ public class ChapterJobsTests
 		string seen = StartTests.RunWithoutSaves("2300", "newgame.txt", "pl0000.txt", "hud.txt", "skills.txt");
 
 		string added = FlowTests.InOrder(seen, "gui Panel frame: 30 (c_all/c_hp/c_stage on GenomeCodex)",
-			"folder: activate Chapter/Chapter0/ItemResources/GoodLuckCoinB", "gui Panel frame: 20 (c_all/c_hp/c_stage on GenomeCodex)");
+			"gui Panel frame: 20 (c_all/c_hp/c_stage on GenomeCodex)");
 		Assert.DoesNotContain("c_all/c_hp/c_stage", added);
 	}
 

@@ -33,20 +33,20 @@ public class SaveAndFolderTests
 	/// <summary>Job 6: in the chapter, the voice recorder opens the in-game save menu; the third row (slot 2) chosen,
 	/// its prompt first left with No, then taken, saves slot 2. At the next boot Load Game loads that slot into the
 	/// chapter: the files tab lists the file the chapter showed before the save, and the inventory the two items it
-	/// added (their resources loaded for the load).</summary>
+	/// added.</summary>
 	[Fact]
 	public void TheInGameSaveMenuSavesToTheChosenSlotWhichLoadsWithItsFiles()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
-		string saved = StartTests.Run(saves, "3000", StartTests.Scene("savemenu-input.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("savemenu.txt"), StartTests.Scene("savemenu-items.txt"));
-		string loaded = StartTests.Run(saves, "1800", StartTests.Scene("savemenu-load.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("savemenu-items.txt"));
+		string saved = StartTests.Run(saves, "3000", StartTests.Scene("savemenu-input.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("savemenu.txt"));
+		string loaded = StartTests.Run(saves, "1800", StartTests.Scene("savemenu-load.txt"), StartTests.Scene("chapter0-player.txt"));
 		Directory.Delete(saves, true);
 
 		FlowTests.InOrder(saved, "gui close: FileMenu", "gui open: SaveMenu", "gui select: c_saveslot/c_itemscroll item 2 on SaveMenu",
 			"Menu_SaveLoad_SaveConfirm", "gui close: CutinMenu", "gui open: CutinMenu", "gui select: c_cutin/cutin0 item 0",
 			"Menu_SaveLoad_Saving", "save: slot 2", "gui close: SaveMenu");
 		Assert.Single(saved.Split('\n'), l => l.Contains("save: slot 2"));
-		FlowTests.InOrder(loaded, "load: slot 2", "folder: activate Chapter/Chapter0", "folder: activate Chapter/Chapter0/ItemResources/Herb",
+		FlowTests.InOrder(loaded, "load: slot 2", "folder: activate Chapter/Chapter0",
 			"gui open: MultiSubMenu", "gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/list/c_itemlist/item0/m_name on FileMenu)",
 			"gui open: InventoryMenu", "gui Panel: SIZE1 (main/mode/c_icon/ItemIcon1/item_slot_rotation on InventoryMenu)");
 	}

@@ -18,38 +18,19 @@ namespace app
 
     public override void start(via.fsm.ActionArg arg)
     {
+      // Ends on the same frame; the items are still added below.
+      arg.notifyActionEnd();
+
+      if (this.Inventory != null)
+      {
+        // Both lists go into the active player's inventory object; either list may be null and is
+        // then skipped.
+        this.Inventory.addItem2Inventory(app.Inventory.getActivePlayerInventory());
+      }
       if (ItemBox != null)
       {
         this.ItemBox.addItem2ItemBox(app.Inventory.getActivePlayerInventory());
       }
-      if (this.Inventory == null)
-      {
-        arg.notifyActionEnd();
-        return;
-      }
-      // The inventory's items are instantiated from their resources (a scene folder each): they are
-      // requested here and the items added once every one has loaded.
-      foreach (var data in this.Inventory.AddItems)
-      {
-        SingletonBehavior<ItemResourceManager>.Instance.loadRequest(data.ItemDataID);
-      }
-    }
-
-    public override void update(via.fsm.ActionArg arg)
-    {
-      var resources = SingletonBehavior<ItemResourceManager>.Instance;
-      if (this.Inventory == null || !this.Inventory.AddItems.TrueForAll(data => resources.getResource(data.ItemDataID) != null || !resources.isExistResourceSceneFolder(data.ItemDataID)))
-      {
-        return;
-      }
-      // Both lists go into the active player's inventory object; either list may be null and is
-      // then skipped.
-      this.Inventory.addItem2Inventory(app.Inventory.getActivePlayerInventory());
-      foreach (var data in this.Inventory.AddItems)
-      {
-        resources.unloadRequest(data.ItemDataID);
-      }
-      arg.notifyActionEnd();
     }
   }
 }

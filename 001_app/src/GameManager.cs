@@ -2051,7 +2051,6 @@ namespace app
 
 				case ChapterJumpState.DataSet:
 					{
-						if (!SingletonBehavior<SaveDataManager>.Instance.isLoadedChapterJumpItemResources()) { break; }
 						via.debug.infoLine("保存データセット " + OpenChapter.Path);
 
 						if (this.isOldSceneSaveClear())

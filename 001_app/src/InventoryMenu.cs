@@ -3130,8 +3130,6 @@ namespace app
         this.setMoveItemIcons();
         this._Combiner.start();
         this._Combiner.setCombineItem(ItemCombiner.Index.First, this._SelectedMoveItem);
-        // The results are instantiated from their resources, loaded while combine mode lasts.
-        combineDatas.ForEach(data => SingletonBehavior<ItemResourceManager>.Instance.loadRequest(data.ResultItemID));
         this.setSelectedMoveItem(null);
         this.setDisableIconImpossibleCombine();
         return true;
@@ -3218,11 +3216,6 @@ namespace app
     }
     private void endCombineMode(bool fade = true)
     {
-      ItemSlotData.ItemParam firstItem = this._Combiner.getCombineItem(ItemCombiner.Index.First);
-      if (firstItem != null && this._Combiner.isCombining())
-      {
-        SingletonBehavior<ItemManager>.Instance.ItemCombineData.getDataFromSrcItemID(firstItem.ItemData.ItemDataID).ForEach(data => SingletonBehavior<ItemResourceManager>.Instance.unloadRequest(data.ResultItemID));
-      }
       this.resetDisableIconImpossibleCombine();
       this._Combiner.end();
       this._CombineResult.close(fade);

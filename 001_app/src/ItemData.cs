@@ -61,6 +61,9 @@ namespace app
         [MessageIdAttribute]
         public Guid ManualMsg = Guid.Empty;
 
+        [DescriptionAttribute("アイテムのプレハブ（インスタンスを作る元）")]
+        public via.Prefab ItemPrefab = null;
+
         public UISettingData UISetting = new UISettingData();
 
         public WeaponSettingData WeaponSetting = new WeaponSettingData();

@@ -8,7 +8,7 @@ namespace app
     /// <summary>
     /// アイテム管理
     /// Holds the item definitions (ItemData) and the item tables, finds definitions by ID and
-    /// creates item instances from the resources that ItemResourceManager has loaded.
+    /// creates item instances at once from their definitions' prefabs.
     /// </summary>
     [MenuCategory("Behavior/System/")]
     public class ItemManager : SingletonBehavior<ItemManager>
@@ -141,23 +141,17 @@ namespace app
         }
 
         /// <summary>
-        /// owner の位置・フォルダにアイテムのインスタンスを作る。リソースが読み込まれていないと null
+        /// owner の位置・フォルダにアイテムのインスタンスを作る（アイテムデータのプレハブから）。プレハブが無いと null
         /// </summary>
         public static GameObject createItemInstance(GameObject owner, string itemDataID)
         {
-            var resourceManager = SingletonBehavior<ItemResourceManager>.Instance;
-            if (owner == null || resourceManager == null)
+            var itemData = (Instance != null) ? Instance.findItemData(itemDataID) : null;
+            if (owner == null || itemData == null || itemData.ItemPrefab == null)
             {
+                debug.errorLine("アイテムのプレハブがありません。[" + itemDataID + "]");
                 return null;
             }
-            var resourceObj = resourceManager.getResource(itemDataID);
-            var resource = (resourceObj != null) ? resourceObj.getComponent<ItemResource>() : null;
-            if (resource == null || resource.ResourcePrefab == null)
-            {
-                debug.errorLine("アイテムのリソースが読み込まれていません。[" + itemDataID + "]");
-                return null;
-            }
-            var itemObj = resource.ResourcePrefab.instantiate(owner.Transform.Position, owner.Folder);
+            var itemObj = itemData.ItemPrefab.instantiate(owner.Transform.Position, owner.Folder);
             if (itemObj != null)
             {
                 var item = itemObj.getComponent<Item>();

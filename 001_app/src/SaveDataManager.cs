@@ -1914,11 +1914,7 @@ namespace app
                     case LoadingState.RootLoading_2nd:
                         folderLoadUpdate ();
                         
-                        if (FolderLoadRequestDic.Count == 0 && !_IsRequestInventoryItemResources)
-                        {
-                            requestInventoryItemResources(true, SavedInventory);
-                        }
-                        if (FolderLoadRequestDic.Count == 0 && isLoadedInventoryItemResources(SavedInventory))
+                        if (FolderLoadRequestDic.Count == 0)
                         {
                             //各コンポーネントにデータを受け取ってもらいたいので、一つ前のフレーム
                             if(_MySaveData.IsEnable)
@@ -1945,7 +1941,6 @@ namespace app
 									}
 								}
                             }
-                            requestInventoryItemResources(false, SavedInventory);
                             NowLoadingState = LoadingState.Exit;
                         }
                         break;
@@ -2049,48 +2044,6 @@ namespace app
 				FolderLoadRequestDic.Remove(forderName);
 			}
         }
-
-		/// <summary>
-		/// The saved inventory's items are instantiated from their resources (a scene folder each) when dataLoad
-		/// restores it: they are requested once the saved folders are back (their list deactivates the resources'
-		/// folders too) and released once the inventory holds them.
-		/// </summary>
-		private bool _IsRequestInventoryItemResources = false;
-		private InventorySaveData SavedInventory { get { return _MySaveData.getPlayerInventorySaveData(_MySaveData.SavePlayerID); } }
-
-		/// <summary>A chapter jump restores the player's inventory too (chapterJumpPlayerLoad): true once the held items'
-		/// resources have loaded (requested at the first call, released as the inventory takes them).</summary>
-		public bool isLoadedChapterJumpItemResources() {
-			InventorySaveData inventory = _FolderSaveData.getPlayerInventorySaveData(GameManager.Instance.ChapterData[GameManager.Instance.CurrentChapter].PlayerID);
-			if (!_IsRequestInventoryItemResources) {
-				requestInventoryItemResources(true, inventory);
-			}
-			if (!isLoadedInventoryItemResources(inventory)) {
-				return false;
-			}
-			requestInventoryItemResources(false, inventory);
-			return true;
-		}
-
-		private void requestInventoryItemResources(bool load, InventorySaveData inventory) {
-			_IsRequestInventoryItemResources = load;
-			ItemResourceManager resources = SingletonBehavior<ItemResourceManager>.Instance;
-			if (resources == null || inventory == null) {
-				return;
-			}
-			foreach (InventoryItemInfo item in inventory.Items) {
-				if (load) {
-					resources.loadRequest(item.ItemDataID);
-				} else {
-					resources.unloadRequest(item.ItemDataID);
-				}
-			}
-		}
-
-		private bool isLoadedInventoryItemResources(InventorySaveData inventory) {
-			ItemResourceManager resources = SingletonBehavior<ItemResourceManager>.Instance;
-			return resources == null || inventory == null || inventory.Items.TrueForAll(item => resources.getResource(item.ItemDataID) != null || !resources.isExistResourceSceneFolder(item.ItemDataID));
-		}
 
 		// ロード時や戦闘時に向け、プレイヤー＆エネミーは引数無しでセーブデータに必要な情報を更新させる
 		private void prepareToSaveCharacterData() {
