@@ -26,11 +26,11 @@ public class InteractTests
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 
-	/// <summary>Job 30: in Chapter 1 the player holds tape A; the tape player lists tapes A and B (not held) and
-	/// its select menu takes the held one: the game starts tape A's state machine, idle until then (no jump on
+	/// <summary>Job 30: in Chapter 1 the player holds tape A, a key card and a herb; the tape player lists tapes A
+	/// and B (not held) and its select menu takes the held one: the game starts tape A's state machine, idle until then (no jump on
 	/// the chapter's load), which jumps into tape A's chapter FF000; tape B's (FF010) stays idle. Leaving the tape
-	/// (pause menu, No then Yes) returns to Chapter 1, whose inventory is rebuilt from the tape's resource: the
-	/// tape player takes it again.</summary>
+	/// (pause menu, No then Yes) returns to Chapter 1 with the three items: the pause menu opens, the inventory shows
+	/// three icons, and the tape player takes the tape again.</summary>
 	[Fact]
 	public void TheTapePlayerJumpsIntoTheHeldTapesChapter()
 	{
@@ -38,7 +38,8 @@ public class InteractTests
 
 		FlowTests.InOrder(seen, "folder: activate Chapter/Chapter1", "[2301] gui open: VideoTapeSelectMenu", "gui close: VideoTapeSelectMenu",
 			"folder: deactivate Chapter/Chapter1", "folder: activate Chapter/FF000", "gui Panel: FF1", "gui Text: Menu_Pause_GoOutConfirm",
-			"[2856] folder: activate Chapter/Chapter1", "[3001] gui open: VideoTapeSelectMenu", "[3019] folder: activate Chapter/FF000");
+			"[2856] folder: activate Chapter/Chapter1", "gui open: PauseMenu",
+			"gui Panel: SIZE1 (main/mode/c_icon/ItemIcon2/item_slot_rotation on InventoryMenu)", "[3001] gui open: VideoTapeSelectMenu", "[3019] folder: activate Chapter/FF000");
 		Assert.DoesNotContain("NoItem", seen);
 		Assert.DoesNotContain("FF010", seen);
 	}

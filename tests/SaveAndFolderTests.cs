@@ -32,7 +32,7 @@ public class SaveAndFolderTests
 
 	/// <summary>Job 6: in the chapter, the voice recorder opens the in-game save menu; the third row (slot 2) chosen,
 	/// its prompt first left with No, then taken, saves slot 2. At the next boot Load Game loads that slot into the
-	/// chapter: the files tab lists the file the chapter showed before the save, and the inventory the two items it
+	/// chapter: the files tab lists the file the chapter showed before the save, and the inventory the three items it
 	/// added.</summary>
 	[Fact]
 	public void TheInGameSaveMenuSavesToTheChosenSlotWhichLoadsWithItsFiles()
@@ -48,7 +48,8 @@ public class SaveAndFolderTests
 		Assert.Single(saved.Split('\n'), l => l.Contains("save: slot 2"));
 		FlowTests.InOrder(loaded, "load: slot 2", "folder: activate Chapter/Chapter0",
 			"gui open: MultiSubMenu", "gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/list/c_itemlist/item0/m_name on FileMenu)",
-			"gui open: InventoryMenu", "gui Panel: SIZE1 (main/mode/c_icon/ItemIcon1/item_slot_rotation on InventoryMenu)");
+			"gui open: InventoryMenu", "gui Panel: SIZE1 (main/mode/c_icon/ItemIcon1/item_slot_rotation on InventoryMenu)",
+			"gui Panel: SIZE1 (main/mode/c_icon/ItemIcon2/item_slot_rotation on InventoryMenu)");
 	}
 
 	/// <summary>Job 8: a new game's Chapter0 (tests/scenes/streaming.txt): its scene activater waits for the hall's load zone,
