@@ -60,13 +60,14 @@ public class InteractTests
 	}
 
 	/// <summary>Job 25: the interact button examines the statuette before the player: the examine screen opens with
-	/// its guide, and Cancel closes it.</summary>
+	/// its guide, and Cancel closes it; the inventory's examine of a herb loads its model, whose detail search opens it again.</summary>
 	[Fact]
 	public void TheInteractButtonExaminesAnObject()
 	{
-		string seen = StartTests.RunWithoutSaves("2500", "examine-input.txt", "chapter0-player.txt", "examine.txt");
+		string seen = StartTests.RunWithoutSaves("2600", "examine-input.txt", "chapter0-player.txt", "examine.txt");
 
-		FlowTests.InOrder(seen, "[2301] gui Text: Not Found GuideID. [guide10]", "[2301] gui open: DetailSearch", "[2402] gui close: DetailSearch");
+		FlowTests.InOrder(seen, "[2301] gui Text: Not Found GuideID. [guide10]", "[2301] gui open: DetailSearch", "[2402] gui close: DetailSearch",
+			"folder: activate Chapter/Chapter0/ItemResources/Herb", "gui open: DetailSearch");
 	}
 	/// <summary>Job 25: the chapter's flow sets a keypad number lock (NumberLockSet), a clock (ClockPuzzleSet) and a
 	/// shadow puzzle (ShadowPuzzleSet). A wrong entry (7) fails the lock and the flow sets it again; 8 9 and ENTER open
