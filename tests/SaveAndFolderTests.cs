@@ -32,14 +32,15 @@ public class SaveAndFolderTests
 
 	/// <summary>Job 6: in the chapter, the voice recorder opens the in-game save menu; the third row (slot 2) chosen,
 	/// its prompt first left with No, then taken, saves slot 2. At the next boot Load Game loads that slot into the
-	/// chapter: the files tab lists the file the chapter showed before the save, and the inventory the two items it
+	/// chapter: its flow is back in the state it had moved on to (the file is not shown again, the items not given
+	/// again); the files tab lists the file the chapter showed before the save, and the inventory the two items it
 	/// added (their resources loaded for the load).</summary>
 	[Fact]
 	public void TheInGameSaveMenuSavesToTheChosenSlotWhichLoadsWithItsFiles()
 	{
 		string saves = Directory.CreateTempSubdirectory("saves").FullName;
 		string saved = StartTests.Run(saves, "3000", StartTests.Scene("savemenu-input.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("savemenu.txt"), StartTests.Scene("savemenu-items.txt"));
-		string loaded = StartTests.Run(saves, "1800", StartTests.Scene("savemenu-load.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("savemenu-items.txt"));
+		string loaded = StartTests.Run(saves, "1800", StartTests.Scene("savemenu-load.txt"), StartTests.Scene("chapter0-player.txt"), StartTests.Scene("savemenu.txt"), StartTests.Scene("savemenu-items.txt"));
 		Directory.Delete(saves, true);
 
 		FlowTests.InOrder(saved, "gui close: FileMenu", "gui open: SaveMenu", "gui select: c_saveslot/c_itemscroll item 2 on SaveMenu",
@@ -49,6 +50,8 @@ public class SaveAndFolderTests
 		FlowTests.InOrder(loaded, "load: slot 2", "folder: activate Chapter/Chapter0", "folder: activate Chapter/Chapter0/ItemResources/Herb",
 			"gui open: MultiSubMenu", "gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/list/c_itemlist/item0/m_name on FileMenu)",
 			"gui open: InventoryMenu", "gui Panel: SIZE1 (main/mode/c_icon/ItemIcon1/item_slot_rotation on InventoryMenu)");
+		Assert.DoesNotContain("gui open: FileMenu", loaded.Substring(0, loaded.IndexOf("gui open: MultiSubMenu")));
+		Assert.DoesNotContain("ItemIcon2/item_slot_rotation on", loaded);
 	}
 
 	/// <summary>Job 8: a new game's Chapter0 (tests/scenes/streaming.txt): its scene activater waits for the hall's load zone,

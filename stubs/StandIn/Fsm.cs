@@ -23,6 +23,10 @@
 // State ids are the states' places in the asset, from 1 (0: no state).
 // A machine whose scene data sets UseExecuteOnScene=true starts its cores executing as ExecuteOnScene says
 // (ExecuteOnScene=false: idle until the game's setExecute(true)); else executing.
+// A machine's resources (its states) are there from its first step, once its object's folder has loaded it: then, before
+// its cores step, its ResourceLoadedDelegate is called for each core (fsm, core id), and again at the next step after
+// another delegate is set on it (SaveData restores a saved state so). A state asked for with ForceExecute (or the
+// force_execute argument) sets its core executing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,6 +72,7 @@ namespace StandIn
 		sealed class Machine
 		{
 			public Fsm Fsm;
+			public Delegate Told;
 			public readonly List<State> States = new List<State>();
 			public readonly Dictionary<uint, Core> Cores = new Dictionary<uint, Core>();
 			public bool Stepping;
@@ -134,6 +139,19 @@ namespace StandIn
 		{
 			foreach (uint layer in m.States.Select(s => s.Layer).Distinct())
 				m.Core(layer);
+			if (Dispatcher.Get<void__via_fsm_Fsm____u32_>(m.Fsm, "via.fsm.Fsm::ResourceLoadedDelegate", null) is var loaded && loaded != null && loaded != m.Told)
+			{
+				m.Told = loaded;
+				foreach (uint id in m.Cores.Keys.ToList())
+					try
+					{
+						loaded(m.Fsm, id);
+					}
+					catch (Exception e)
+					{
+						Loop.Fault("via.fsm.Fsm::ResourceLoadedDelegate", e);
+					}
+			}
 			m.Stepping = true;
 			try
 			{
@@ -240,10 +258,11 @@ namespace StandIn
 		}
 
 		/// <summary>Asks for a state of a core: entered at once when immediate and the machine is not stepping, else at its next step.</summary>
-		public static void Request(Fsm fsm, string name, uint core, bool immediate)
+		public static void Request(Fsm fsm, string name, uint core, bool immediate, bool force = false)
 		{
 			var m = Of(fsm);
 			var c = m.Core(core);
+			c.Execute |= force;
 			if (immediate && !m.Stepping)
 				Enter(m, c, Find(m, name, core));
 			else
@@ -274,8 +293,9 @@ namespace StandIn
 			var info = a.OfType<SetStateInfo>().FirstOrDefault();
 			uint core = a.Length > 1 && a[1] is uint k ? k : info?.CoreID ?? 0;
 			bool immediate = a.Skip(1).OfType<bool>().FirstOrDefault() || info?.Immediate == true;
+			bool force = a.Skip(1).OfType<bool>().Skip(1).FirstOrDefault() || info?.ForceExecute == true;
 			if (name != null)
-				Request((Fsm)self, name, core, immediate);
+				Request((Fsm)self, name, core, immediate, force);
 			return null;
 		}
 
