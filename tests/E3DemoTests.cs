@@ -9,7 +9,7 @@ using Xunit;
 /// folder: its VR setup starts VR mode on the headset, its title flow waits for the tracking (the calibration notice;
 /// the headset handed to the platform's second user meanwhile, the VR setup stops VR mode and starts it again),
 /// opens the in-game title (go on), shows the title card, plays the main demo (paused by a tap of the left stick, its
-/// pause menu cancelled) and opens the end card; confirmed, the
+/// timeline held until its pause menu is cancelled) and opens the end card; confirmed, the
 /// scene manager restarts the show.
 /// </summary>
 public class E3DemoTests

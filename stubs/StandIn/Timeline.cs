@@ -3,7 +3,12 @@
 // frames a base-rate frame (1 unless set) to its EndFrame (engine data, which a scene file gives the
 // component; none given, it is at its end at once), where it is at End, or goes on from StartFrame
 // when it loops; one kicked (PlayStart) plays so from its StartFrame. The timeline's tracks and their events are not played.
+// TimelineManager.setPause(true, group) holds the timelines of that PauseGroup (the component's, scene data; unset,
+// PauseGroup_00), setPause(true, ExecuteGroup) those of that ExecuteGroup and setPause(true) all, at the frame they
+// stand at, until setPause(false, …) of the same form releases them.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using via.timeline;
 
@@ -11,7 +16,7 @@ namespace StandIn
 {
 	static class Timelines
 	{
-		sealed class Run { public uint From; public float At; }
+		sealed class Run { public uint From; public float At; public bool Held; }
 
 		const string T = "via.timeline.Timeline::";
 		static readonly ConditionalWeakTable<object, Run> runs = new ConditionalWeakTable<object, Run>();
@@ -25,6 +30,8 @@ namespace StandIn
 		{
 			if (!runs.TryGetValue(self, out var run))
 				return Get(self, "Frame", 0f);
+			if (run.Held)
+				return run.At;
 			float start = Get(self, "StartFrame", 0f), end = Get(self, "EndFrame", 0f);
 			float frame = run.At + (Clock.Frame - run.From) * Clock.Step * Dispatcher.Get(null, "via.Application::BaseFps", 60f) * Get(self, "PlaySpeed", 1f);
 			if (frame < end)
@@ -49,15 +56,41 @@ namespace StandIn
 			{
 				if (kick || at >= Get(self, "EndFrame", 0f) || State(self) == PlayState.Stop)
 					at = Get(self, "StartFrame", 0f);
-				runs.Add(self, new Run { From = Clock.Frame, At = at });
+				runs.Add(self, new Run { From = Clock.Frame, At = at, Held = Held(self) });
 			}
 			Dispatcher.Keep(self, T + "Frame", at);
 			Dispatcher.Keep(self, T + "PlayState", state);
 			return null;
 		}
 
+		/// <summary>The pause groups held (a PauseGroup or an ExecuteGroup; null: every timeline).</summary>
+		static readonly HashSet<object> held = new HashSet<object>();
+
+		static bool Held(object self)
+		{
+			return held.Contains(null) || held.Contains(Dispatcher.Get(self, "via.timeline.TimelineBase::PauseGroup", PauseGroup.PauseGroup_00))
+				|| held.Contains(Dispatcher.Get(self, "via.timeline.TimelineBase::ExecuteGroup", ExecuteGroup.ExecuteGroup_00));
+		}
+
+		/// <summary>Holds or releases a group: a playing timeline held stays at its frame, one released plays on from it.</summary>
+		static object Pause(object self, object[] a)
+		{
+			object group = a.Length > 1 ? a[1] : null;
+			if ((bool)a[0] ? !held.Add(group) : !held.Remove(group))
+				return null;
+			foreach (var (timeline, run) in runs.ToList())
+				if (Held(timeline) != run.Held)
+				{
+					run.At = Frame(timeline);
+					run.From = Clock.Frame;
+					run.Held = !run.Held;
+				}
+			return null;
+		}
+
 		internal static void Register()
 		{
+			Dispatcher.On("via.timeline.TimelineManager::setPause", Pause);
 			Dispatcher.On(T + "set_PlayState", SetState);
 			Dispatcher.On(T + "get_PlayState", (self, a) =>
 			{
