@@ -1,11 +1,15 @@
 // Engine stand-in for the VR headset (via.hid.hmd.Morpheus and the headset tracker of
-// via.hid.VrTracker): one headset, always there and connected (Input.cs answers its Connecting); a tracked pose is
+// via.hid.VrTracker): one headset, connected unless unplugged (Input.cs answers its Connecting); a tracked pose is
 // at rest (at its origin, unturned) unless set. A request to start VR mode starts it at the end of
-// the next frame, a request to stop stops it, each told to Morpheus.OnVrModeStatusChanged; the
+// the next frame (with the headset unplugged, VR mode stays stopped: Stopped is told then), a request to stop stops it,
+// each told to Morpheus.OnVrModeStatusChanged; the
 // headset is worn while VR mode runs; its tracker, and the pad's, can start while VR mode runs, are Tracking while started and stop
 // with VR mode. The headset is handed to another of the platform's users (STANDIN_USERS, see Users.cs) by the
 // pad script's word Headset=N (user N; it stays with them until another such word): the headset device's
-// UserIndex changes and its OnUserIndexChanged is told (traced "headset: handed to NAME (UserN)").
+// UserIndex changes and its OnUserIndexChanged is told (traced "headset: handed to NAME (UserN)"). The word
+// Headset=off unplugs it and Headset=on plugs it in again (traced "headset: unplugged", "headset: plugged in"), each
+// told to Morpheus.OnHeadsetUnavailable or OnHeadsetAvailable; VR mode running when it is unplugged stops at the end
+// of that frame (Stopped told, as to no request).
 using System;
 using via;
 using via.hid;
@@ -17,12 +21,15 @@ namespace StandIn
 	{
 		static Morpheus.VrModeStatus status = Morpheus.VrModeStatus.Stopped;
 		static bool tracking, padTracking;
+		internal static bool Connected = true;
 		static readonly VrTrackerResultData headsetResult = new VrTrackerResultData(), padResult = new VrTrackerResultData();
 
 		static object Request(Morpheus.VrModeStatus to)
 		{
 			Loop.Later(() =>
 			{
+				if (!Connected)
+					to = Morpheus.VrModeStatus.Stopped;
 				status = to;
 				tracking &= to == Morpheus.VrModeStatus.Started;
 				padTracking &= to == Morpheus.VrModeStatus.Started;
@@ -30,6 +37,18 @@ namespace StandIn
 				(Dispatcher.Get<Delegate>(null, "via.hid.hmd.Morpheus::OnVrModeStatusChanged", null))?.DynamicInvoke(to);
 			});
 			return true;
+		}
+
+		/// <summary>Unplugs the headset (VR mode running stops) or plugs it in again.</summary>
+		internal static void Plug(bool connected)
+		{
+			if (connected == Connected)
+				return;
+			Connected = connected;
+			Trace.Write("headset", connected ? "plugged in" : "unplugged");
+			Dispatcher.Get<void__via_hid_hmd_MorpheusDevice___>(null, connected ? "via.hid.hmd.Morpheus::OnHeadsetAvailable" : "via.hid.hmd.Morpheus::OnHeadsetUnavailable", null)?.Invoke(Morpheus.Device);
+			if (!connected && status == Morpheus.VrModeStatus.Started)
+				Request(Morpheus.VrModeStatus.Stopped);
 		}
 
 		/// <summary>Hands the headset to the user given, a known user other than the one wearing it.</summary>

@@ -3,7 +3,7 @@
 // next line, those are held (a via.hid.GamePadButton name is a pad button, any other name a
 // via.hid.KeyboardKey; NAME=X,Y tilts the pad's stick AxisL or AxisR and NAME=V presses its analog
 // trigger AnalogL or AnalogR that far, centred and released when a line names them not; Headset=N hands
-// the VR headset to user N, see Headset.cs); a line
+// the VR headset to user N, Headset=off unplugs it and Headset=on plugs it in, see Headset.cs); a line
 // with a frame alone releases all; '#' starts a comment. Decide and Cancel are held with the pad's
 // enter and cancel buttons (GamePad.EnterButton, RDown unless set). The pad's motors trace their power
 // as it changes (pad motor: MOTOR POWER).
@@ -51,7 +51,9 @@ namespace StandIn
 			vec2 axisL = new vec2(0, 0), axisR = new vec2(0, 0);
 			float analogL = 0, analogR = 0;
 			foreach (string name in held)
-				if (name.Contains('='))
+				if (name == "Headset=off" || name == "Headset=on")
+					Headset.Plug(name == "Headset=on");
+				else if (name.Contains('='))
 				{
 					var v = name.Split('=')[1].Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
 					switch (name.Split('=')[0])
@@ -127,7 +129,7 @@ namespace StandIn
 			Dispatcher.On(kd + "isRelease", (self, a) => keysReleased.Contains(a[0].ToString()));
 			Dispatcher.On(kd + "isChange", (self, a) => Held(a) == 1 || keysReleased.Contains(a[0].ToString()));
 			Dispatcher.On(kd + "isRepeat", (self, a) => Held(a) > 0 && Repeat(Held(a)));
-			Dispatcher.On("via.hid.NativeDeviceBase::get_Connecting", (self, a) => self == pad || self == keyboard || self is via.hid.hmd.MorpheusDevice);
+			Dispatcher.On("via.hid.NativeDeviceBase::get_Connecting", (self, a) => self == pad || self == keyboard || self is via.hid.hmd.MorpheusDevice && Headset.Connected);
 			Dispatcher.On("via.hid.GamePadDevice::setMotorPower", (self, a) => Motor((GamePadMotor)a[0], (float)a[1]));
 		}
 
