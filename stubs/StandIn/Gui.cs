@@ -15,7 +15,9 @@
 // stopped panel (a gauge) is traced when it changes. An element's Child and Next follow its asset's paths and their
 // order. A control's common state (its look: Normal, Pushed, MouseOver, Disable) is traced when set. A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
-// a message's name for its text (MsgID's ids are derived from names; there is no message text). A font
+// a message's name for its text (MsgID's ids are derived from names; there is no message text), and its voice's
+// trigger id (getSoundID) from the message tables' data, which scene data gives as a line
+// "message GUID SoundID=TRIGGER" (a trigger's name, hashed as the id tables hold it, or its id; none: 0). A font
 // the game asks the GUI system to load is loaded at once (there is no font data). The debug text overlay
 // (via.gui.debug.drawString at a screen point) is what a frame draws at each point, its lines joined by " / ", traced
 // ("debug text") when what a point shows changes, at most once a second (a counter drawn every frame would flood the trace).
@@ -52,6 +54,18 @@ namespace StandIn
 		static readonly Dictionary<object, Slides> slides = new Dictionary<object, Slides>(ReferenceEqualityComparer.Instance);
 
 		/// <summary>The asset of a GUI component: its elements' types by element path.</summary>
+		static readonly Dictionary<Guid, Dictionary<string, string>> messages = new Dictionary<Guid, Dictionary<string, string>>();
+
+		/// <summary>A message of the message tables, from scene data: its fields (SoundID).</summary>
+		internal static void Message(string id, Dictionary<string, string> fields) { messages[Guid.Parse(id)] = fields; }
+
+		static uint SoundId(Guid id)
+		{
+			if (!messages.TryGetValue(id, out var fields) || !fields.TryGetValue("SoundID", out string sound))
+				return 0;
+			return uint.TryParse(sound, out uint n) ? n : Strings.Hash(sound);
+		}
+
 		internal static void Define(GUI gui, Dictionary<string, string> types)
 		{
 			assets[gui] = new Asset { Types = types ?? new Dictionary<string, string>() };
@@ -353,6 +367,7 @@ namespace StandIn
 			Dispatcher.On("via.gui.debug::drawString", (self, a) => Draw(a));
 			Dispatcher.On("via.gui.message::get", (self, a) => Trace.MessageName((Guid)a[0]));
 			Dispatcher.On("via.gui.message::getName", (self, a) => Trace.MessageName((Guid)a[0]));
+			Dispatcher.On("via.gui.message::getSoundID", (self, a) => SoundId((Guid)a[0]));
 
 			const string g = "via.gui.GUI::";
 			Dispatcher.On(g + "getObject", (self, a) => Element((GUI)self, (string)a[0]));

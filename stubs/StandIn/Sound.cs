@@ -1,7 +1,13 @@
 // Engine stand-in for the sound engine's events (via.wwise): an event's id from its name, and the end of an event
 // posted with a request. An id from a name follows the game's id tables (001_app/src/wwise: each id is via.str.makeHash
 // of its name). There is no sound bank here, so an event has no length: it ends at the end of the frame after it is
-// posted, when the request's EndOfEventCallback is called. A posted event is told to WwiseManager.PostedEvent (its id,
+// posted, when the request's EndOfEventCallback is called (the request IsValid). A container's triggers are its data
+// (a sound bank's), which scene data gives it, each with its name and, for an event that plays on (a voice line), its
+// length in seconds:
+//   app.WwiseContainerApp                       (or another via.wwise.WwiseContainer)
+//     + Triggers Name=TRIGGER [Length=SECONDS]  its id the name's hash (as the id tables)
+// exists answers whether the container holds a trigger; a trigger given a length ends that long after it is posted.
+// A posted event is told to WwiseManager.PostedEvent (its id,
 // a request id, the object it sounds on, the trigger's target or that object, and where) and its end to
 // WwiseManager.EndOfEvent with that request id. An event id's name is the id table's name that hashes to it. The sound
 // output's channel count (WwiseDriver.Channels) is the stand-in's setting STANDIN_CHANNELS (unset, stereo: 2); the
@@ -10,12 +16,36 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace StandIn
 {
 	static class Sound
 	{
 		static uint requests;
+
+		/// <summary>A trigger of a container's data: its name and its event's length in seconds (0: it ends the frame after).</summary>
+		sealed class Trigger { public string Name = ""; public float Length; }
+
+		static readonly ConditionalWeakTable<object, List<Trigger>> triggers = new ConditionalWeakTable<object, List<Trigger>>();
+
+		/// <summary>The container's trigger of that id or name, or null.</summary>
+		static Trigger Find(object container, object id)
+		{
+			return triggers.TryGetValue(container, out var list) ? list.FirstOrDefault(t => id is string name ? t.Name == name : id is uint n && Strings.Hash(t.Name) == n) : null;
+		}
+
+		/// <summary>Runs an action at the end of the frame given (the next one at the earliest).</summary>
+		static void At(uint frame, Action action)
+		{
+			Loop.Later(() =>
+			{
+				if (Clock.Frame < frame)
+					At(frame, action);
+				else
+					action();
+			});
+		}
 
 		/// <summary>An event posted (with the request in args, if any) is played; its request and the manager hear of its end.</summary>
 		static object Post(object self, object[] args)
@@ -28,9 +58,13 @@ namespace StandIn
 			var info = new via.wwise.PostedEventInfo { EventId = id as uint? ?? Strings.Hash(id as string ?? ""), RequestId = ++requests,
 				GameObject = on, Target = args.FirstOrDefault() as via.GameObject ?? on, Position = where };
 			if (request != null)
+			{
 				info.FreeAreaInfo = request.FreeAreaInfo;
+				Dispatcher.Keep(request, "via.wwise.RequestInfo::IsValid", true);
+			}
 			Dispatcher.Get<Action<via.wwise.PostedEventInfo>>(null, "via.wwise.WwiseManager::PostedEvent", null)?.Invoke(info);
-			Loop.Later(() =>
+			float length = self is via.wwise.WwiseContainer ? Find(self, id)?.Length ?? 0 : 0;
+			At(Clock.Frame + Math.Max(1u, (uint)Math.Ceiling(length / Clock.Step - 0.001f)), () =>
 			{
 				request?.EndOfEventCallback?.Invoke(request);
 				Dispatcher.Get<Action<uint>>(null, "via.wwise.WwiseManager::EndOfEvent", null)?.Invoke(info.RequestId);
@@ -57,6 +91,8 @@ namespace StandIn
 			Dispatcher.On("via.wwise.WwiseDriver::getIdFromString", (self, a) => Strings.Hash((string)a[0]));
 			Dispatcher.On("via.wwise.WwiseManager::postEvent", Post);
 			Dispatcher.On("via.wwise.WwiseContainer::trigger", Post);
+			Dispatcher.On("via.wwise.WwiseContainer::get_Triggers", (self, a) => triggers.GetOrCreateValue(self));
+			Dispatcher.On("via.wwise.WwiseContainer::exists", (self, a) => Find(self, a[0]) != null);
 		}
 	}
 }
