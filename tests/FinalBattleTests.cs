@@ -91,7 +91,7 @@ public class FinalBattleTests
 	/// children (an Em8510 wall tentacle, an Em8520 attack tentacle), runs its tentacle attack flow with the player for its
 	/// target: it appears (its motion), then idles homing (set to bite), its attack tentacle idling, while the player is far, and near (and in
 	/// the camera's view) its bite readies the attack tentacle; a hit plays its damage, a lethal one kills it, a hit on the
-	/// dead one takes nothing.</summary>
+	/// dead one takes nothing, and at its death motion's end its death ends (no dead body prefab: an empty one).</summary>
 	[Fact]
 	public void Em8530()
 	{
@@ -110,6 +110,9 @@ public class FinalBattleTests
 		Assert.Equal("TentacleAttackFlow/BiteAttack/AttackTentacleAction", Foe.Goals(think));
 		Assert.Equal("BiteAttackReady", Foe.Action(think.attackTentacle.ownerObject));
 		Foe.HitKillHitDead(em, () => em.getComponent<Em8530Status>().IsDead);
+		Foe.Run(40);
+		Assert.True(em.getComponent<Em8530ActionController>().isFinishedDead);
+		Foe.NoFaults();
 	}
 
 	/// <summary>Job 79: the idle parts Em8540 (its think state set by its own fsm action) and Em8550 (its battle goal,

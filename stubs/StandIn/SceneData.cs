@@ -26,7 +26,8 @@
 // Objects before the first prefab line are the boot scene's; those in a folder are loaded while the
 // folder runs, and again at each activation after a deactivation unloaded them (World.cs). A value is
 // converted to the field's
-// type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's or GameObject's object name (in
+// type: text, number, bool, enum name, Guid, a via.Prefab's path (a via.Prefab field the data leaves unset is an empty
+// prefab, Valid false, as the engine's loader gives), a GameObjectRef's or GameObject's object name (in
 // the same scene or prefab, else one already placed), or a list or array of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form; an array: an empty one). A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
@@ -162,7 +163,7 @@ namespace StandIn
 			for (int i = 0; i < objs.Count; i++)
 				foreach (var c in objs[i].Comps)
 				{
-					var comp = list[i].createComponent(TypeOf(c.Type));
+					var comp = Unset(list[i].createComponent(TypeOf(c.Type)));
 					if (comp is via.gui.GUI gui)
 						Gui.Define(gui, objs[i].Gui);
 					set.Add(() => Fill(comp, c, made));
@@ -193,7 +194,7 @@ namespace StandIn
 				var add = list?.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
 				var type = (add ?? setAt).GetParameters().Last().ParameterType;
 				bool plain = type == typeof(string) || type.IsValueType;
-				var value = plain ? Value(type, item.Type ?? item.Values.Keys.First(), made) : Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true);
+				var value = plain ? Value(type, item.Type ?? item.Values.Keys.First(), made) : Unset(Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true));
 				if (!plain)
 					Fill(value, item, made);
 				if (add != null)
@@ -201,6 +202,16 @@ namespace StandIn
 				else
 					Table(target, item.Field, setAt, value);
 			}
+		}
+
+		/// <summary>Gives each via.Prefab field the data leaves unset an empty prefab (no path: Valid false), as the engine's loader does.</summary>
+		static T Unset<T>(T target)
+		{
+			for (var t = target?.GetType(); t != null; t = t.BaseType)
+				foreach (var f in t.GetFields(Members | BindingFlags.DeclaredOnly))
+					if (f.FieldType == typeof(Prefab) && f.GetValue(target) == null)
+						f.SetValue(target, new Prefab());
+			return target;
 		}
 
 		/// <summary>The object a dotted path's last field belongs to, and that field's name.</summary>
@@ -229,7 +240,7 @@ namespace StandIn
 				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
 				{
 					if (f.GetValue(target) == null && !f.FieldType.IsValueType && f.FieldType != typeof(string))
-						f.SetValue(target, Activator.CreateInstance(f.FieldType, true));
+						f.SetValue(target, Unset(Activator.CreateInstance(f.FieldType, true)));
 					return f.GetValue(target);
 				}
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p)
@@ -282,9 +293,9 @@ namespace StandIn
 			if (text == "new" && type.IsArray)
 				return Array.CreateInstance(type.GetElementType(), 0);
 			if (text == "new" && !type.IsValueType)
-				return Activator.CreateInstance(type, true);
+				return Unset(Activator.CreateInstance(type, true));
 			if (text.StartsWith("new:"))
-				return Activator.CreateInstance(TypeOf(text.Substring(4)), true);
+				return Unset(Activator.CreateInstance(TypeOf(text.Substring(4)), true));
 			if (type == typeof(vec3) || type == typeof(Quaternion))
 			{
 				var n = text.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
