@@ -95,7 +95,8 @@ public class EnemyFamiliesCTests
 	}
 
 	/// <summary>Job 85 (Em6260): the dead man's event plays its getting up; during its Em6260DeadManUp tag its push
-	/// collision and floating are off until 120 frames before the motion's end; the End tag the event's jack state
+	/// collision and floating are off until 120 frames before the motion's end, then it bobs as high as its scene's vec2
+	/// UpDownGainRange (0.2 m); the End tag the event's jack state
 	/// gives ends the event at the motion's end and the fsm goes on.</summary>
 	[Fact]
 	public void Em6260()
@@ -112,7 +113,10 @@ public class EnemyFamiliesCTests
 		Foe.Run(180);
 		Assert.Equal(0u, press.DisableLayerBits);
 		Assert.True(em.getComponent<Flotage>().Enabled);
-		Foe.Run(116);
+		float top = 0f;
+		for (int i = 0; i < 116; i++, top = System.Math.Max(top, em.Transform.Position.y))
+			Foe.Run(1);
+		Assert.InRange(top, 0.15f, 0.2f);
 		Assert.Equal("Done 626:300:False", $"{flow.getCurrentState()} {Layer("Em6260")}");
 		Foe.NoFaults();
 	}

@@ -19,7 +19,7 @@
 //   layer NAME [MASK ...]               a collision layer of the physics system's definition and its masks (Physics.cs)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
-// "new:CLASS" gives an object of that class (its full name), X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
+// "new:CLASS" gives an object of that class (its full name), X,Y a vec2, X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
 // FIELD may be a dotted path, FIELD.FIELD…: the field of the object the first field holds (made with
 // its class's defaults if it holds none), so an object's own fields are set as "ID.Group=Player", and
 // "+ ID.List" adds to a list under it.
@@ -296,10 +296,10 @@ namespace StandIn
 				return Unset(Activator.CreateInstance(type, true));
 			if (text.StartsWith("new:"))
 				return Unset(Activator.CreateInstance(TypeOf(text.Substring(4)), true));
-			if (type == typeof(vec3) || type == typeof(Quaternion))
+			if (type == typeof(vec2) || type == typeof(vec3) || type == typeof(Quaternion))
 			{
 				var n = text.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-				return type == typeof(vec3) ? new vec3(n[0], n[1], n[2]) : new Quaternion(n[0], n[1], n[2], n[3]);
+				return type == typeof(vec2) ? new vec2(n[0], n[1]) : type == typeof(vec3) ? new vec3(n[0], n[1], n[2]) : new Quaternion(n[0], n[1], n[2], n[3]);
 			}
 			if (type.IsArray)
 			{
