@@ -19,7 +19,8 @@
 // fsm state's via.motion.ActionPlayMotion (Fsm.cs) plays its BankID and MotionID on the state's layer
 // (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs); a via.motion.ConditionMotionEnd
 // holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
-// variable its Expression names (a variable's Guid) is true in the motion fsm's variables (the jack fsm's target's).
+// variable its Expression names (a variable's Guid) is true in its own state machine's variables (a jack fsm's own
+// store, where the game writes a jack's variables).
 // A motion's sequence tracks (engine data) are `++ Sequence CLASS [FIELD=VALUE ...]` lines of its item, a
 // via.motion.Tracks subclass each, in force over the whole motion; a layer playing a motion has one motion
 // node (weight 1), whose getSequenceTracks fills a Tracks object of the track's class with its fields.
@@ -391,8 +392,7 @@ namespace StandIn
 			Dispatcher.On("via.fsm.ConditionUserDataExpression::evaluate", (self, a) =>
 			{
 				var arg = (via.fsm.ConditionArg)a[0];
-				var fsm = arg.OwnerComponent is MotionJackFsm ? JackFsms.Target(arg)?.getComponent<MotionFsm>() : arg.OwnerComponent;
-				var hub = fsm == null ? null : Variables.FsmHub(fsm);
+				var hub = arg.OwnerComponent == null ? null : Variables.FsmHub(arg.OwnerComponent);
 				var id = Dispatcher.Get(self, "via.fsm.Condition::Expression", System.Guid.Empty);
 				for (uint i = 0; hub != null && i < hub.getUserVariablesCount(); i++)
 					if (hub.getUserVariables(i).findVariable(id) is via.userdata.Variable v)
