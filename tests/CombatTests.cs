@@ -11,8 +11,9 @@ public class CombatTests
 	static GameObject Find(string name) { return Array.Find(World.Objects, o => o.Name == name); }
 
 	/// <summary>Issue 22 (tests/scenes/em6100.txt): Em6100 takes no hit from Jack's hand inside it while its damage
-	/// request set is not registered; once its event's motion runs, its EnableDamageFromJack span registers the set
-	/// each frame (Em6100InGarage), the hand's attack meets it and its health drops by the attack's damage, once.</summary>
+	/// request set is not registered, nor when its event's motion begins; in that motion's EnableDamageFromJack span
+	/// (its frames 10 to 20) the set is registered each frame (Em6100InGarage), the hand's attack meets it and its
+	/// health drops by the attack's damage, once, and no more after the span, nor after the motion's end.</summary>
 	[Fact]
 	public void Em6100TakesJacksHitOnlyInItsEventsSpan()
 	{
@@ -25,8 +26,12 @@ public class CombatTests
 		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
 		Loop.Run(60);
 		Assert.Equal(100, damage.health);
-		Loop.Run(60);
+		Loop.Run(8);
 		Assert.Equal(7u, layer.MotionID);
+		Assert.Equal(100, damage.health);
+		Loop.Run(20);
+		Assert.Equal(70, damage.health);
+		Loop.Run(120);
 		Assert.Equal(70, damage.health);
 		Assert.Empty(Loop.Faults);
 	}

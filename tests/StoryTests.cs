@@ -74,6 +74,26 @@ public class StoryTests
 		Assert.True(first >= 0 && second > first, seen);
 	}
 
+	/// <summary>Issue 32 (tests/scenes/tracks.txt): a talk motion's sequence tracks act over their frames only: its
+	/// subtitle shows once (not again each frame while the motion plays), its camera track brings the main camera's near
+	/// clip in at frame 20 and its restore cue at frame 60 puts back the one it saved.</summary>
+	[Fact]
+	public void ATalksTracksActInTheirFramesOnly()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var states = new List<string>();
+		Play("tracks.txt", 1, "Talker", states);
+		var camera = app.CameraManager.Instance.mainCamera;
+		float near = camera.NearClipPlane;
+		Loop.Run(40);
+		Assert.Equal(0.05f, camera.NearClipPlane);
+		Loop.Run(40);
+		Assert.Equal(near, camera.NearClipPlane);
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(trace.ToString(), "FADE_IN \\(main0 on MessageLabel"));
+		Assert.Empty(Loop.Faults);
+	}
+
 	/// <summary>Jobs 34 and 35: the BGM controller changes its flow's state by name; MainMenu_In plays the
 	/// music sound object's events, whose ids the game hashes from their names at run time and which equal
 	/// their table entries, and ends when they have ended; MainMenu_Out stops it. A controller with no flow

@@ -8,9 +8,14 @@
 // has layers and motions of the same form; a layer given a MotionID plays that motion of its bank.
 // A Motion's motions are its motion banks' (engine data): a scene file gives them as `+ Motions`
 // items of the Motion component, a via.motion.MotionInfo each (BankID=, MotionID=, MotionEndFrame=,
-// MotionName=, [WrapMode=], [MotionType=, Motion (a plain motion) when not given]) with its tags as `++ Tags NAME`
-// lines (its TagHash is the first's hash). getMotionInfo answers from them, and a layer's motion node's from the
-// motion the layer plays; a layer playing one
+// MotionName=, [WrapMode=], [MotionType=, Motion (a plain motion) when not given]) with its tags as
+// `++ Tags NAME [StartFrame=F] [EndFrame=F]` lines. A tag (and a sequence track, below) is in force over the frames its
+// line gives (from StartFrame up to, not at, EndFrame; one of them missing: from the motion's start or to its end);
+// a line with neither is the whole motion's, in force on every frame the motion is on its layer. getMotionInfo of the
+// Motion answers the first tag of the whole motion as its TagHash; a layer's motion node (its getMotionInfo, hasTag,
+// getTagCount, getTagHash) and the layer's MotionTagHash answer those in force at the layer's frame. The game reads a
+// layer's tags at its transitions, so a layer whose tags in force change within its motion makes a transition (as a
+// motion change, below). A layer playing one
 // stops at its MotionEndFrame (a Loop motion wraps) and is then at the end of its motion (no event: the game asks the layer).
 // A public layer's motion change (changeMotion: a state's ActionPlayMotion, a motion group's motion, its connection's next
 // one) is a transition: at the next motion update (below) the Motion's TransitionEvent gets, once for the layer's last
@@ -21,9 +26,10 @@
 // holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
 // variable its Expression names (a variable's Guid) is true in its own state machine's variables (a jack fsm's own
 // store, where the game writes a jack's variables).
-// A motion's sequence tracks (engine data) are `++ Sequence CLASS [FIELD=VALUE ...]` lines of its item, a
-// via.motion.Tracks subclass each, in force over the whole motion; a layer playing a motion has one motion
-// node (weight 1), whose getSequenceTracks fills a Tracks object of the track's class with its fields.
+// A motion's sequence tracks (engine data) are `++ Sequence CLASS [FIELD=VALUE ...] [StartFrame=F] [EndFrame=F]`
+// lines of its item, a via.motion.Tracks subclass each (made by its onInitialize, then given its fields), in force
+// over their frames as tags are; a layer playing a motion has one motion node (weight 1), whose tracks are those in
+// force at its frame and whose getSequenceTracks fills a Tracks object of the track's class with its fields.
 // Each frame, after the behaviours' update and the state machines (Loop.cs), the motions update: the
 // changed layers' transitions, then every running Motion applies its root motion: its RootApplyEvent gets the
 // root's move and turn of the frame, and its registered expression functions get AfterUpdate. A motion's root
@@ -47,17 +53,47 @@ namespace StandIn
 		}
 
 		static readonly Dictionary<object, List<MotionInfo>> motions = new Dictionary<object, List<MotionInfo>>(ReferenceEqualityComparer.Instance);
-		static readonly Dictionary<object, List<string>> tags = new Dictionary<object, List<string>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, Spans<string>> tags = new Dictionary<object, Spans<string>>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, List<vec3>> roots = new Dictionary<object, List<vec3>>(ReferenceEqualityComparer.Instance);
 
-		static List<T> ListOf<T>(Dictionary<object, List<T>> table, object key)
+		static L ListOf<L>(Dictionary<object, L> table, object key) where L : new()
 		{
 			lock (table)
 			{
 				if (!table.TryGetValue(key, out var list))
-					table[key] = list = new List<T>();
+					table[key] = list = new L();
 				return list;
 			}
+		}
+
+		/// <summary>A motion's tags or sequence tracks, each with the frames it is in force over (null: the whole motion).</summary>
+		internal sealed class Spans<T> : List<T>, SceneData.IFramed
+		{
+			readonly List<(float, float)?> frames = new List<(float, float)?>();
+
+			public void Frames(float? start, float? end)
+			{
+				while (frames.Count < Count - 1)
+					frames.Add(null);
+				frames.Add(start == null && end == null ? null : (start ?? 0f, end ?? float.PositiveInfinity));
+			}
+
+			/// <summary>Those in force at a frame of the motion (from the start frame, up to but not at the end frame);
+			/// with no frame, those of the whole motion.</summary>
+			public List<T> At(float? frame)
+			{
+				return this.Where((x, i) =>
+				{
+					var f = i < frames.Count ? frames[i] : null;
+					return f == null || frame is float at && f.Value.Item1 <= at && at < f.Value.Item2;
+				}).ToList();
+			}
+		}
+
+		/// <summary>The hash of a motion's first tag in force at a frame (with none, of its first tag of the whole motion).</summary>
+		static uint TagAt(MotionInfo info, float? frame)
+		{
+			return info == null ? 0u : ListOf(tags, info).At(frame).Select(t => via.str.makeHash(t)).FirstOrDefault();
 		}
 
 		static MotionInfo Find(object motion, uint bank, uint id)
@@ -65,8 +101,9 @@ namespace StandIn
 			return motion == null ? null : ListOf(motions, motion).FirstOrDefault(m => m.BankID == bank && m.MotionID == id);
 		}
 
-		/// <summary>Copies a motion of the scene data into the info the game asked with.</summary>
-		static bool Fill(MotionInfo from, MotionInfo dest)
+		/// <summary>Copies a motion of the scene data into the info the game asked with (its tag: the first in force at the
+		/// frame a motion node plays it at; asked of the motion, one of the whole motion).</summary>
+		static bool Fill(MotionInfo from, MotionInfo dest, float? frame = null)
 		{
 			if (from == null || dest == null)
 				return false;
@@ -75,7 +112,7 @@ namespace StandIn
 				if (Dispatcher.Kept(from, mi + p, out object v))
 					Dispatcher.Keep(dest, mi + p, v);
 			Dispatcher.Keep(dest, mi + "MotionType", from.MotionType);
-			Dispatcher.Keep(dest, mi + "TagHash", from.TagHash);
+			Dispatcher.Keep(dest, mi + "TagHash", Dispatcher.Kept(from, mi + "TagHash", out object hash) ? hash : TagAt(from, frame));
 			return true;
 		}
 
@@ -203,7 +240,7 @@ namespace StandIn
 		}
 
 		static readonly Dictionary<object, List<void__via_GameObject____via_motion_ExpressionUpdate_>> expressions = new Dictionary<object, List<void__via_GameObject____via_motion_ExpressionUpdate_>>(ReferenceEqualityComparer.Instance);
-		static readonly Dictionary<object, List<object>> sequences = new Dictionary<object, List<object>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, Spans<object>> sequences = new Dictionary<object, Spans<object>>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, MotionNodeCtrl> nodes = new Dictionary<object, MotionNodeCtrl>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, object> layerOf = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 
@@ -223,19 +260,37 @@ namespace StandIn
 			}
 		}
 
+		static object NodeLayer(object node)
+		{
+			lock (nodes)
+				return layerOf.TryGetValue(node, out var l) ? l : null;
+		}
+
 		/// <summary>The motion the node's layer plays (null when none).</summary>
 		static MotionInfo NodeInfo(object node)
 		{
-			object layer;
-			lock (nodes)
-				layer = layerOf.TryGetValue(node, out var l) ? l : null;
+			var layer = NodeLayer(node);
 			return layer == null ? null : InfoOf(layer);
 		}
 
+		/// <summary>The node's frame of its motion (its layer's).</summary>
+		static float NodeFrame(object node)
+		{
+			return NodeLayer(node) is object layer ? Frame(layer) : 0f;
+		}
+
+		/// <summary>The sequence tracks of the node's motion in force at its frame.</summary>
 		static List<object> TracksOf(object node)
 		{
 			var info = NodeInfo(node);
-			return info == null ? new List<object>() : ListOf(sequences, info);
+			return info == null ? new List<object>() : ListOf(sequences, info).At(NodeFrame(node));
+		}
+
+		/// <summary>The tags of the node's motion in force at its frame.</summary>
+		static List<string> TagsOf(object node)
+		{
+			var info = NodeInfo(node);
+			return info == null ? new List<string>() : ListOf(tags, info).At(NodeFrame(node));
 		}
 
 		/// <summary>Fills dest with the node's track number no when it is of dest's class.</summary>
@@ -250,10 +305,31 @@ namespace StandIn
 			return true;
 		}
 
+		static readonly Dictionary<object, (MotionInfo, string)> inForce = new Dictionary<object, (MotionInfo, string)>(ReferenceEqualityComparer.Instance);
+
+		/// <summary>A public layer whose motion's tags in force changed within the motion (a tag's frames began or ended)
+		/// makes a transition, as a change of motion does: the game reads a layer's tags at its transitions.</summary>
+		static void Spanned()
+		{
+			foreach (var motion in World.Objects.SelectMany(World.Running).OfType<Motion>().ToList())
+				for (uint no = 0; Get(layers, motion, no) is TreeLayer layer; no++)
+				{
+					var info = InfoOf(layer);
+					var now = (info, info == null ? "" : string.Join(",", ListOf(tags, info).At(Frame(layer))));
+					lock (inForce)
+					{
+						if (inForce.TryGetValue(layer, out var was) && ReferenceEquals(was.Item1, info) && was.Item2 != now.Item2)
+							Transition(motion, no);
+						inForce[layer] = now;
+					}
+				}
+		}
+
 		/// <summary>The frame's motion update: the layers changed since the last one get their TransitionEvent, then every
 		/// running Motion's root motion of the frame (layer 0's motion's Root, none without it) goes to its RootApplyEvent.</summary>
 		internal static void Frame()
 		{
+			Spanned();
 			List<(object, uint)> due;
 			lock (transitions)
 			{
@@ -353,7 +429,7 @@ namespace StandIn
 			Dispatcher.On(tl + "get_StateEndOfMotion", (self, a) => AtEnd(self));
 			Dispatcher.On(tl + "get_Loop", (self, a) => InfoOf(self) != null && Wrap(self) == WrapMode.Loop);
 			Dispatcher.On(tl + "get_StateEndOrNextEndOfMotion", (self, a) => AtEnd(self));
-			Dispatcher.On(tl + "get_MotionTagHash", (self, a) => InfoOf(self)?.TagHash ?? 0u);
+			Dispatcher.On(tl + "get_MotionTagHash", (self, a) => TagAt(InfoOf(self), Frame(self)));
 
 			Dispatcher.On(mo + "get_Motions", (self, a) => ListOf(motions, self));
 			Dispatcher.On(mo + "getMotionInfo", (self, a) => Fill(Find(self, (uint)a[0], (uint)a[a.Length - 2]), (MotionInfo)a[a.Length - 1]));
@@ -365,7 +441,7 @@ namespace StandIn
 			const string mi = "via.motion.MotionInfo::";
 			Dispatcher.On(mi + "get_Tags", (self, a) => ListOf(tags, self));
 			Dispatcher.On(mi + "get_Root", (self, a) => ListOf(roots, self));
-			Dispatcher.On(mi + "get_TagHash", (self, a) => Dispatcher.Get(self, mi + "TagHash", ListOf(tags, self).Select(t => via.str.makeHash(t)).FirstOrDefault()));
+			Dispatcher.On(mi + "get_TagHash", (self, a) => Dispatcher.Get(self, mi + "TagHash", TagAt((MotionInfo)self, null)));
 			Dispatcher.On(mi + "get_MotionType", (self, a) => Dispatcher.Get(self, mi + "MotionType", MotionType.Motion));
 
 			Dispatcher.On("via.fsm.Action::start", (self, a) =>
@@ -428,7 +504,10 @@ namespace StandIn
 			Dispatcher.On(nc + "get_SequenceTracksCount", (self, a) => (uint)TracksOf(self).Count);
 			Dispatcher.On(nc + "getSequenceTracks", (self, a) => FillTrack(self, (uint)a[0], a[1]));
 			Dispatcher.On(nc + "get_Weight", (self, a) => 1f);
-			Dispatcher.On(nc + "getMotionInfo", (self, a) => Fill(NodeInfo(self), (MotionInfo)a[0]));
+			Dispatcher.On(nc + "getMotionInfo", (self, a) => Fill(NodeInfo(self), (MotionInfo)a[0], NodeFrame(self)));
+			Dispatcher.On(nc + "getTagCount", (self, a) => (uint)TagsOf(self).Count);
+			Dispatcher.On(nc + "getTagHash", (self, a) => TagsOf(self).Select(t => via.str.makeHash(t)).ElementAtOrDefault((int)(uint)a[0]));
+			Dispatcher.On(nc + "hasTag", (self, a) => TagsOf(self).Any(t => a[0] is string name ? t == name : via.str.makeHash(t) == (uint)a[0]));
 			Dispatcher.On(nc + "get_MotionBankID", (self, a) => NodeInfo(self)?.BankID ?? 0u);
 			Dispatcher.On(nc + "get_MotionID", (self, a) => NodeInfo(self)?.MotionID ?? 0xffffffffu);
 			Dispatcher.On(tl + "get_Speed", (self, a) => Dispatcher.Get(self, tl + "Speed", 1f));

@@ -53,6 +53,10 @@ namespace StandIn
 			public Dictionary<string, string> Gui;
 		}
 
+		/// <summary>A list the stand-in holds whose items are in force over frames (a motion's tags and sequence tracks):
+		/// each item added is given its StartFrame= and EndFrame= (null when its line names none).</summary>
+		internal interface IFramed { void Frames(float? start, float? end); }
+
 		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		static readonly Dictionary<string, List<Obj>> prefabs = new Dictionary<string, List<Obj>>();
 
@@ -195,12 +199,23 @@ namespace StandIn
 				var type = (add ?? setAt).GetParameters().Last().ParameterType;
 				bool plain = type == typeof(string) || type.IsValueType;
 				var value = plain ? Value(type, item.Type ?? item.Values.Keys.First(), made) : Unset(Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true));
+				var framed = list as IFramed;
+				var own = item;
+				if (framed != null)
+				{
+					own = new Item { Field = item.Field, Type = item.Type, Values = item.Values.Where(v => v.Key != "StartFrame" && v.Key != "EndFrame").ToDictionary(v => v.Key, v => v.Value) };
+					own.Items.AddRange(item.Items);
+					// a track of engine data is made by its own initializer before its data is set
+					value.GetType().GetMethod("onInitialize", Members, null, Type.EmptyTypes, null)?.Invoke(value, null);
+				}
 				if (!plain)
-					Fill(value, item, made);
+					Fill(value, own, made);
 				if (add != null)
 					add.Invoke(list, new[] { value });
 				else
 					Table(target, item.Field, setAt, value);
+				float? Frame(string key) => item.Values.TryGetValue(key, out string f) ? float.Parse(f, System.Globalization.CultureInfo.InvariantCulture) : null;
+				framed?.Frames(Frame("StartFrame"), Frame("EndFrame"));
 			}
 		}
 
