@@ -37,6 +37,22 @@ public class PresentationTests
 		return seen;
 	}
 
+	/// <summary>Issue 32 (tests/scenes/footsteps.txt): the walking player's walk motion's append data give its feet's
+	/// contacts a frame; at each foot's landing (its motion's frames 0 and 20) its landing expert spawns its effect on
+	/// the floor under the foot, 0.4 m further on each time.</summary>
+	[Fact]
+	public void AWalkingPlayersFeetSpawnTheirLandingEffects()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new System.IO.StringWriter();
+		Console.SetOut(trace);
+		Load("footsteps.txt");
+		Loop.Run(45);
+		var lands = System.Text.RegularExpressions.Regex.Matches(trace.ToString(), @"\] effect: effect_Pl0000 on EffectManager at (\S+)").Select(m => m.Groups[1].Value);
+		Assert.Equal(new[] { "0,0,1.02", "0,0,1.42", "0,0,1.82" }, lands);
+	}
+
 	/// <summary>Job 31: a state machine asks for an event no setting names (nothing plays), then requests the event
 	/// (GameEventSet); its actions' jack state machines play the event's motion on each actor's layer (the layer
 	/// jacked from the action), with Actor warped to its action's start; the event ends at the motion's End tag's

@@ -26,6 +26,9 @@
 // holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
 // variable its Expression names (a variable's Guid) is true in its own state machine's variables (a jack fsm's own
 // store, where the game writes a jack's variables).
+// A motion's append data (engine data, as a foot's contact a frame) are `++ AppendData ID=N Name=PROPERTY Values=V,V,…`
+// lines of its item, an array each, a value a frame of the motion; a layer's motion node's getAppendDataArrayByID
+// answers the array of that ID and property name hash into an AppendDataArrayInfo (Count, getU32 … at a frame).
 // A motion's sequence tracks (engine data) are `++ Sequence CLASS [FIELD=VALUE ...] [StartFrame=F] [EndFrame=F]`
 // lines of its item, a via.motion.Tracks subclass each (made by its onInitialize, then given its fields), in force
 // over their frames as tags are; a layer playing a motion has one motion node (weight 1), whose tracks are those in
@@ -88,6 +91,33 @@ namespace StandIn
 					return f == null || frame is float at && f.Value.Item1 <= at && at < f.Value.Item2;
 				}).ToList();
 			}
+		}
+
+		/// <summary>An array of a motion's append data (engine data): its append data ID, its property's name and a value a frame.</summary>
+		internal sealed class AppendArray
+		{
+			public uint ID;
+			public string Name = "";
+			public List<double> Values = new List<double>();
+		}
+
+		static readonly Dictionary<object, List<AppendArray>> appends = new Dictionary<object, List<AppendArray>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, List<double>> arrays = new Dictionary<object, List<double>>(ReferenceEqualityComparer.Instance);
+
+		/// <summary>Fills info with the node's motion's append data array of that ID and property name hash.</summary>
+		static bool AppendArrayOf(object node, uint id, uint property, object info)
+		{
+			var info0 = NodeInfo(node);
+			var found = info0 == null ? null : ListOf(appends, info0).FirstOrDefault(x => x.ID == id && via.str.makeHash(x.Name) == property);
+			lock (arrays)
+				arrays[info] = found?.Values ?? new List<double>();
+			return found != null;
+		}
+
+		static double ArrayAt(object info, object at)
+		{
+			lock (arrays)
+				return arrays.TryGetValue(info, out var values) && (uint)at < values.Count ? values[(int)(uint)at] : 0.0;
 		}
 
 		/// <summary>The hash of a motion's first tag in force at a frame (with none, of its first tag of the whole motion).</summary>
@@ -504,6 +534,25 @@ namespace StandIn
 			Dispatcher.On(nc + "get_SequenceTracksCount", (self, a) => (uint)TracksOf(self).Count);
 			Dispatcher.On(nc + "getSequenceTracks", (self, a) => FillTrack(self, (uint)a[0], a[1]));
 			Dispatcher.On(nc + "get_Weight", (self, a) => 1f);
+			Dispatcher.On(nc + "get_Frame", (self, a) => NodeFrame(self));
+			Dispatcher.On(nc + "get_EndFrame", (self, a) => NodeInfo(self)?.MotionEndFrame ?? 0f);
+			Dispatcher.On(nc + "getAppendDataArrayByID", (self, a) => AppendArrayOf(self, (uint)a[0], (uint)a[1], a[2]));
+			Dispatcher.On(mi + "get_AppendData", (self, a) => ListOf(appends, self));
+			const string ad = "via.motion.AppendDataArrayInfo::";
+			Dispatcher.On(ad + "Clear", (self, a) =>
+			{
+				lock (arrays)
+					arrays.Remove(self);
+				return null;
+			});
+			Dispatcher.On(ad + "get_Count", (self, a) => { lock (arrays) return arrays.TryGetValue(self, out var v) ? (uint)v.Count : 0u; });
+			Dispatcher.On(ad + "get_Valid", (self, a) => { lock (arrays) return arrays.TryGetValue(self, out var v) && v.Count > 0; });
+			Dispatcher.On(ad + "getU32", (self, a) => (uint)ArrayAt(self, a[0]));
+			Dispatcher.On(ad + "getS32", (self, a) => (int)ArrayAt(self, a[0]));
+			Dispatcher.On(ad + "getF32", (self, a) => (float)ArrayAt(self, a[0]));
+			Dispatcher.On(ad + "getU64", (self, a) => (ulong)ArrayAt(self, a[0]));
+			Dispatcher.On(ad + "getS64", (self, a) => (long)ArrayAt(self, a[0]));
+			Dispatcher.On(ad + "getF64", (self, a) => ArrayAt(self, a[0]));
 			Dispatcher.On(nc + "getMotionInfo", (self, a) => Fill(NodeInfo(self), (MotionInfo)a[0], NodeFrame(self)));
 			Dispatcher.On(nc + "getTagCount", (self, a) => (uint)TagsOf(self).Count);
 			Dispatcher.On(nc + "getTagHash", (self, a) => TagsOf(self).Select(t => via.str.makeHash(t)).ElementAtOrDefault((int)(uint)a[0]));
