@@ -25,7 +25,7 @@
 // (of the jack fsm's target for a via.motion.MotionJackFsm's state, JackFsm.cs); a via.motion.ConditionMotionEnd
 // holds when that Motion's layer 0 is at the end of its motion, a via.fsm.ConditionUserDataExpression when the Bool
 // variable its Expression names (a variable's Guid) is true in its own state machine's variables (a jack fsm's own
-// store, where the game writes a jack's variables).
+// store, where the game writes a jack's variables), else, for a jack fsm, in its target's motion fsm's.
 // A motion's append data (engine data, as a foot's contact a frame) are `++ AppendData ID=N Name=PROPERTY Values=V,V,…`
 // lines of its item, an array each, a value a frame of the motion; a layer's motion node's getAppendDataArrayByID
 // answers the array of that ID and property name hash into an AppendDataArrayInfo (Count, getU32 … at a frame).
@@ -498,11 +498,15 @@ namespace StandIn
 			Dispatcher.On("via.fsm.ConditionUserDataExpression::evaluate", (self, a) =>
 			{
 				var arg = (via.fsm.ConditionArg)a[0];
-				var hub = arg.OwnerComponent == null ? null : Variables.FsmHub(arg.OwnerComponent);
 				var id = Dispatcher.Get(self, "via.fsm.Condition::Expression", System.Guid.Empty);
-				for (uint i = 0; hub != null && i < hub.getUserVariablesCount(); i++)
-					if (hub.getUserVariables(i).findVariable(id) is via.userdata.Variable v)
-						return v.Bool;
+				var target = arg.OwnerComponent is MotionJackFsm ? JackFsms.Target(arg)?.getComponent<MotionFsm>() : null;
+				foreach (var fsm in new object[] { arg.OwnerComponent, target }.Where(f => f != null))
+				{
+					var hub = Variables.FsmHub(fsm);
+					for (uint i = 0; i < hub.getUserVariablesCount(); i++)
+						if (hub.getUserVariables(i).findVariable(id) is via.userdata.Variable v)
+							return v.Bool;
+				}
 				return false;
 			});
 			Dispatcher.On(mo + "registerExpression", (self, a) =>
