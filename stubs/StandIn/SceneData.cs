@@ -19,14 +19,15 @@
 //   layer NAME [MASK ...]               a collision layer of the physics system's definition and its masks (Physics.cs)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
-// "new:CLASS" gives an object of that class (its full name), X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
+// "new:CLASS" gives an object of that class (its full name), X,Y a vec2, X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
 // FIELD may be a dotted path, FIELD.FIELD…: the field of the object the first field holds (made with
 // its class's defaults if it holds none), so an object's own fields are set as "ID.Group=Player", and
 // "+ ID.List" adds to a list under it.
 // Objects before the first prefab line are the boot scene's; those in a folder are loaded while the
 // folder runs, and again at each activation after a deactivation unloaded them (World.cs). A value is
 // converted to the field's
-// type: text, number, bool, enum name, Guid, a via.Prefab's path, a GameObjectRef's or GameObject's object name (in
+// type: text, number, bool, enum name, Guid, a via.Prefab's path (a via.Prefab field the data leaves unset is an empty
+// prefab, Valid false, as the engine's loader gives), a GameObjectRef's or GameObject's object name (in
 // the same scene or prefab, else one already placed), or a list or array of those, comma-separated; "new" gives an object of the
 // field's class with its defaults (a user data asset in its plainest form; an array: an empty one). A read-only property of a
 // via native class (a movie's DurationTime) is engine data: its value is what the engine answers.
@@ -51,6 +52,10 @@ namespace StandIn
 			public readonly List<Comp> Comps = new List<Comp>();
 			public Dictionary<string, string> Gui;
 		}
+
+		/// <summary>A list the stand-in holds whose items are in force over frames (a motion's tags and sequence tracks):
+		/// each item added is given its StartFrame= and EndFrame= (null when its line names none).</summary>
+		internal interface IFramed { void Frames(float? start, float? end); }
 
 		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		static readonly Dictionary<string, List<Obj>> prefabs = new Dictionary<string, List<Obj>>();
@@ -162,7 +167,7 @@ namespace StandIn
 			for (int i = 0; i < objs.Count; i++)
 				foreach (var c in objs[i].Comps)
 				{
-					var comp = list[i].createComponent(TypeOf(c.Type));
+					var comp = Unset(list[i].createComponent(TypeOf(c.Type)));
 					if (comp is via.gui.GUI gui)
 						Gui.Define(gui, objs[i].Gui);
 					set.Add(() => Fill(comp, c, made));
@@ -193,14 +198,35 @@ namespace StandIn
 				var add = list?.GetType().GetMethods().First(m => m.Name == "Add" && m.GetParameters().Length == 1 && m.ReturnType == typeof(void));
 				var type = (add ?? setAt).GetParameters().Last().ParameterType;
 				bool plain = type == typeof(string) || type.IsValueType;
-				var value = plain ? Value(type, item.Type ?? item.Values.Keys.First(), made) : Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true);
+				var value = plain ? Value(type, item.Type ?? item.Values.Keys.First(), made) : Unset(Activator.CreateInstance(item.Type == null ? type : TypeOf(item.Type), true));
+				var framed = list as IFramed;
+				var own = item;
+				if (framed != null)
+				{
+					own = new Item { Field = item.Field, Type = item.Type, Values = item.Values.Where(v => v.Key != "StartFrame" && v.Key != "EndFrame").ToDictionary(v => v.Key, v => v.Value) };
+					own.Items.AddRange(item.Items);
+					// a track of engine data is made by its own initializer before its data is set
+					value.GetType().GetMethod("onInitialize", Members, null, Type.EmptyTypes, null)?.Invoke(value, null);
+				}
 				if (!plain)
-					Fill(value, item, made);
+					Fill(value, own, made);
 				if (add != null)
 					add.Invoke(list, new[] { value });
 				else
 					Table(target, item.Field, setAt, value);
+				float? Frame(string key) => item.Values.TryGetValue(key, out string f) ? float.Parse(f, System.Globalization.CultureInfo.InvariantCulture) : null;
+				framed?.Frames(Frame("StartFrame"), Frame("EndFrame"));
 			}
+		}
+
+		/// <summary>Gives each via.Prefab field the data leaves unset an empty prefab (no path: Valid false), as the engine's loader does.</summary>
+		static T Unset<T>(T target)
+		{
+			for (var t = target?.GetType(); t != null; t = t.BaseType)
+				foreach (var f in t.GetFields(Members | BindingFlags.DeclaredOnly))
+					if (f.FieldType == typeof(Prefab) && f.GetValue(target) == null)
+						f.SetValue(target, new Prefab());
+			return target;
 		}
 
 		/// <summary>The object a dotted path's last field belongs to, and that field's name.</summary>
@@ -229,7 +255,7 @@ namespace StandIn
 				if (t.GetField(name, Members | BindingFlags.DeclaredOnly) is FieldInfo f)
 				{
 					if (f.GetValue(target) == null && !f.FieldType.IsValueType && f.FieldType != typeof(string))
-						f.SetValue(target, Activator.CreateInstance(f.FieldType, true));
+						f.SetValue(target, Unset(Activator.CreateInstance(f.FieldType, true)));
 					return f.GetValue(target);
 				}
 				if (t.GetProperty(name, Members | BindingFlags.DeclaredOnly) is PropertyInfo p)
@@ -282,13 +308,13 @@ namespace StandIn
 			if (text == "new" && type.IsArray)
 				return Array.CreateInstance(type.GetElementType(), 0);
 			if (text == "new" && !type.IsValueType)
-				return Activator.CreateInstance(type, true);
+				return Unset(Activator.CreateInstance(type, true));
 			if (text.StartsWith("new:"))
-				return Activator.CreateInstance(TypeOf(text.Substring(4)), true);
-			if (type == typeof(vec3) || type == typeof(Quaternion))
+				return Unset(Activator.CreateInstance(TypeOf(text.Substring(4)), true));
+			if (type == typeof(vec2) || type == typeof(vec3) || type == typeof(Quaternion))
 			{
 				var n = text.Split(',').Select(x => float.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-				return type == typeof(vec3) ? new vec3(n[0], n[1], n[2]) : new Quaternion(n[0], n[1], n[2], n[3]);
+				return type == typeof(vec2) ? new vec2(n[0], n[1]) : type == typeof(vec3) ? new vec3(n[0], n[1], n[2]) : new Quaternion(n[0], n[1], n[2], n[3]);
 			}
 			if (type.IsArray)
 			{
