@@ -17,6 +17,7 @@
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
 //         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
 //   layer NAME [MASK ...]               a collision layer of the physics system's definition and its masks (Physics.cs)
+//   message GUID [SoundID=TRIGGER]      a message of the message tables and its voice's trigger (Gui.cs)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
 // "new:CLASS" gives an object of that class (its full name), X,Y a vec2, X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
@@ -79,6 +80,8 @@ namespace StandIn
 					World.AddFolder(words[1], !values.TryGetValue("active", out string active) || bool.Parse(active));
 				else if (words[0] == "layer")
 					Physics.Layer(words[1], words.Skip(2).ToArray());
+				else if (words[0] == "message")
+					Gui.Message(words[1], Pairs(words.Skip(2)));
 				else if (words[0] == "prefab")
 					prefabs[words[1]] = objs = new List<Obj>();
 				else if (words[0] == "object")
