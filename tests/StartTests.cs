@@ -68,7 +68,7 @@ public class StartTests
 	/// the prompt (two choices) is moved to No and taken, and its notice (one button) tells the game goes on without save
 	/// data and writes nothing then; the first-run screens run in turn, their settings moved (Cancel on the screen area
 	/// steps back to the brightness), and the difficulty one step down goes into Chapter0 with the changed settings saved,
-	/// the boot's folder left. Nothing on the way throws.</summary>
+	/// the boot's folder left. Nothing on the way throws, and no menu's VR tracking lacks its parameter.</summary>
 	[Fact]
 	public void AFirstBootGoesOnWithoutSaveDataThroughTheFirstRunScreens()
 	{
@@ -77,6 +77,7 @@ public class StartTests
 		string seen = RunHere("2300", "firstboot-nosave.txt");
 
 		Assert.Empty(Loop.Faults);
+		Assert.DoesNotContain("VrGui.getTrackingParam", seen);
 		Assert.False(via.SceneManager.MainScene.findFolder("BootFlow").Active);
 		string unsaved = FlowTests.InOrder(seen, "gui slide in: 1/2 on LogoSlideJP", "Cutin_autosave (c_cutin/cutin3/m_text on CutinMenu)", "gui close: CutinMenu",
 			"Saveload_W_02 (c_cutin/cutin0/m_text on CutinMenu)", "gui select: c_cutin/cutin0 item 1",
