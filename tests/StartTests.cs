@@ -9,7 +9,7 @@ using Xunit;
 /// The start as the program runs it. With no save data: from the boot logo, through the first-boot menus,
 /// into the first chapter of a new game. At the next boot, which finds the system save data a first boot
 /// (start/newgame.txt) made: through the title screen (start/title.txt), its cursor sounding the table's id,
-/// into the first chapter. Nothing on those paths may throw.
+/// into the first chapter, which fades in. Nothing on those paths may throw.
 /// </summary>
 public class StartTests
 {
@@ -28,7 +28,8 @@ public class StartTests
 		Assert.Contains("sound trigger: 1598527645", seen);
 		Assert.Contains("gui open: DifficultySelectGUI", seen);
 		Assert.Contains("folder: deactivate MainMenu", seen);
-		Assert.Contains("folder: activate Chapter/Chapter0", seen);
+		// New Game faded the screen out; Chapter0's opening flow fades it in
+		FlowTests.InOrder(seen, "gui slide in: 1/1 on FadeBlack", "folder: activate Chapter/Chapter0", "gui slide out: 1/1 on FadeBlack");
 	}
 
 	/// <summary>The options from the first settings (tests/scenes/firstboot-option.txt): OptionMenu opens and closes, the
