@@ -49,12 +49,14 @@ public class StartTests
 	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player placed by the scene file
 	/// tests/scenes/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
 	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
-	/// switch to the files tab and back, Cancel closing it. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.</summary>
+	/// switch to the files tab and back, Cancel closing it. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.
+	/// A flow of the chapter (tests/scenes/dialogue.txt) speaks the player's line through DialogueSet, its subtitle shown.</summary>
 	[Fact]
 	public void ChapterMenusOpenFromThePad()
 	{
-		string seen = RunWithoutSaves("3400", "chapter0-menus.txt", "chapter0-player.txt");
+		string seen = RunWithoutSaves("3400", "chapter0-menus.txt", "chapter0-player.txt", "dialogue.txt");
 
+		Assert.Contains("gui Text: 4a7c2e91-3d5b-4f08-9c6e-1b2d3f4a5c61 (main0/c_subtitle/m_subtitle on MessageLabel)", seen);
 		Assert.Contains("gui open: PauseMenu", seen);
 		Assert.Contains("gui close: PauseMenu", seen);
 		Assert.Contains("gui open: OptionMenu", seen);
