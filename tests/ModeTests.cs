@@ -114,4 +114,21 @@ public class ModeTests
 		Assert.DoesNotContain("指定されたメニューが見つからない", seen);
 		Assert.DoesNotContain("指定されたコンポーネントが見つからない", seen);
 	}
+
+	/// <summary>Job 41's retry (tests/scenes/birthday-retry-input.txt): Decide on stage 1's results starts the stage again
+	/// (the mode's scene activater, tests/scenes/birthday.txt, ends its load and sets the stage up: its timer runs from its
+	/// minute), and so does the pause menu's Retry in it, its folders unloaded and loaded again.</summary>
+	[Fact]
+	public void BirthdaysRetryStartsTheStageAgain()
+	{
+		string saves = Directory.CreateTempSubdirectory("saves").FullName;
+		StartTests.Run(saves, "700", "newgame.txt");
+		string seen = StartTests.Run(saves, "2800", "scenes/birthday-retry-input.txt", "scenes/birthday.txt");
+		Directory.Delete(saves, true);
+
+		string again = FlowTests.InOrder(seen, "gui open: BirthdayResult", "gui close: BirthdayResult", "folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common",
+			"gui open: BirthdayGameStart", "gui open: PauseMenu", "gui close: PauseMenu", "folder: deactivate BirthdayMaster/Stage/Stage1/Stage1_Common",
+			"folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common", "gui open: BirthdayGameStart", "gui Text: 00:59 (/main/time/m_time");
+		Assert.DoesNotContain("BirthdayTimeup", seen);
+	}
 }
