@@ -9,7 +9,7 @@ using Xunit;
 /// The start as the program runs it. With no save data: from the boot logo, through the first-boot menus,
 /// into the first chapter of a new game. At the next boot, which finds the system save data a first boot
 /// (start/newgame.txt) made: through the title screen (start/title.txt), its cursor sounding the table's id,
-/// into the first chapter. Nothing on those paths may throw.
+/// into the first chapter, which fades in. Nothing on those paths may throw.
 /// </summary>
 public class StartTests
 {
@@ -28,7 +28,8 @@ public class StartTests
 		Assert.Contains("sound trigger: 1598527645", seen);
 		Assert.Contains("gui open: DifficultySelectGUI", seen);
 		Assert.Contains("folder: deactivate MainMenu", seen);
-		Assert.Contains("folder: activate Chapter/Chapter0", seen);
+		// New Game faded the screen out; Chapter0's opening flow fades it in
+		FlowTests.InOrder(seen, "gui slide in: 1/1 on FadeBlack", "folder: activate Chapter/Chapter0", "gui slide out: 1/1 on FadeBlack");
 	}
 
 	/// <summary>The options from the first settings (tests/scenes/firstboot-option.txt): OptionMenu opens and closes, the
@@ -48,12 +49,14 @@ public class StartTests
 	/// <summary>Chapter0's menus from the pad (tests/scenes/chapter0-menus.txt), its player placed by the scene file
 	/// tests/scenes/chapter0-player.txt: pause opens and Cancel closes it, its Option opens the options, the
 	/// inventory button opens InventoryMenu, the map button MultiSubMenu on its map tab and the tab buttons
-	/// switch to the files tab and back, Cancel closing it. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.</summary>
+	/// switch to the files tab and back, Cancel closing it. Chapter0's flow (start/boot.txt) has released the menus the chapter jump froze.
+	/// A flow of the chapter (tests/scenes/dialogue.txt) speaks the player's line through DialogueSet, its subtitle shown.</summary>
 	[Fact]
 	public void ChapterMenusOpenFromThePad()
 	{
-		string seen = RunWithoutSaves("3400", "chapter0-menus.txt", "chapter0-player.txt");
+		string seen = RunWithoutSaves("3400", "chapter0-menus.txt", "chapter0-player.txt", "dialogue.txt");
 
+		Assert.Contains("gui Text: 4a7c2e91-3d5b-4f08-9c6e-1b2d3f4a5c61 (main0/c_subtitle/m_subtitle on MessageLabel)", seen);
 		Assert.Contains("gui open: PauseMenu", seen);
 		Assert.Contains("gui close: PauseMenu", seen);
 		Assert.Contains("gui open: OptionMenu", seen);
@@ -68,7 +71,7 @@ public class StartTests
 	/// the prompt (two choices) is moved to No and taken, and its notice (one button) tells the game goes on without save
 	/// data and writes nothing then; the first-run screens run in turn, their settings moved (Cancel on the screen area
 	/// steps back to the brightness), and the difficulty one step down (Hard, which the platform's presence then tells) goes into Chapter0 with the changed settings saved,
-	/// the boot's folder left. Nothing on the way throws.</summary>
+	/// the boot's folder left. Nothing on the way throws, and no menu's VR tracking lacks its parameter.</summary>
 	[Fact]
 	public void AFirstBootGoesOnWithoutSaveDataThroughTheFirstRunScreens()
 	{
@@ -77,6 +80,7 @@ public class StartTests
 		string seen = RunHere("2300", "firstboot-nosave.txt");
 
 		Assert.Empty(Loop.Faults);
+		Assert.DoesNotContain("VrGui.getTrackingParam", seen);
 		Assert.False(via.SceneManager.MainScene.findFolder("BootFlow").Active);
 		string unsaved = FlowTests.InOrder(seen, "gui slide in: 1/2 on LogoSlideJP", "Cutin_autosave (c_cutin/cutin3/m_text on CutinMenu)", "gui close: CutinMenu",
 			"Saveload_W_02 (c_cutin/cutin0/m_text on CutinMenu)", "gui select: c_cutin/cutin0 item 1",
