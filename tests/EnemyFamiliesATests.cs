@@ -190,7 +190,8 @@ public class EnemyFamiliesATests
 	}
 
 	/// <summary>Job 63: Em3600, set to its default battle by its own fsm action, stays undiscovered while the player
-	/// (tagged as the game tags it) is far; near, it takes the player for its target and its battle walks to it on two
+	/// (tagged as the game tags it, with its damage collider) is far or near behind a wall; near in the open (its sight
+	/// passing the player's damage collider and its own body), it takes the player for its target and its battle walks to it on two
 	/// legs (its move's motion); a hit lowers its health and flags its damage, and one whose stun breaks its escape resist
 	/// (its scene's resist data) plays its damage, which ends with its motion (its group's one motion, 30 frames) back to
 	/// its battle; a lethal hit then plays its death (it stands on the ground plane: its character controller's ground
@@ -207,6 +208,9 @@ public class EnemyFamiliesATests
 		Assert.Null(think.Target);
 		Assert.Equal("Idle", Foe.Action(em));
 		Foe.Run(30, 3);
+		Assert.Null(think.Target);
+		SceneManager.MainScene.findGameObject("Wall").Transform.Position = new vec3(0, 0, -10);
+		Foe.Run(30);
 		Assert.Same(Foe.Player, think.Target);
 		Assert.Equal("Discovery/BattleNormal/DefaultMoveToTarget/MoveToTarget/TwoLegMove/Action", Foe.Goals(think));
 		Assert.StartsWith("TwoLeg", Foe.Action(em));

@@ -2,10 +2,11 @@
 // brought to the target, or as near as the limb reaches, the middle joint bending toward the root
 // joint's up axis; each joint turns by the least rotation that points its bone to its new child, via.quaternion.makeRotationArc of Vectors.cs) and
 // for via.physics.System.castSphere, the sphere sweep the game's foot and hand placement casts: the
-// ray of the sweep (via.physics.System.castRay, Physics.cs) meets a face where the sphere's center
+// ray of the sweep (via.physics.System.castRay, Physics.cs, with the sweep's filter) meets a face where the sphere's center
 // comes within its radius of that face's plane.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using via;
 using via.physics;
 
@@ -59,7 +60,8 @@ namespace StandIn
 			float length = Geometry.Length(sweep), r = sphere.r;
 			var result = (ShapeCastResult)a[a.Length - 1];
 			var query = new CastRayQuery();
-			query.Options = (uint)a[3];
+			query.Options = a[3] is uint options ? options : 0;
+			query.FilterInfo = a.OfType<FilterInfo>().FirstOrDefault();
 			query.setRay(start, length > 0 ? sweep / length : new vec3(0, -1, 0), length + r);
 			var rays = new CastRayResult();
 			via.physics.System.castRay(query, rays);

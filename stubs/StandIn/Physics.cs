@@ -2,8 +2,9 @@
 // collider's GameObject is the component's), the sphere and box shapes of its colliders (their
 // Sphere or Box, with Center/Radius and Extent/Coord read and written through it, TransformedShape
 // placed by the object's transform), and via.physics.System.castRay: the ray of the query against
-// the sphere, box and capsule colliders of running objects, the nearest hit first, no contact point where
-// nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
+// the sphere, box and capsule colliders of running objects that its FilterInfo hits (the collider's FilterInfo, scene
+// data, on a layer that meets the query's, none of its MaskBits among the query's, which name what the ray passes
+// through), the nearest hit first, no contact point where nothing is hit. After the frame's lateUpdate (Frame), each pair of colliders of two running
 // objects (their enabled behaviours awake) whose shapes overlap sends to the via.physics.IColliders
 // components of both objects onContact the frame they meet, onOverlapping each later frame they
 // overlap, and onSeparate the frame they part (sphere, box and capsule shapes). Before them the rigid
@@ -11,8 +12,8 @@
 // CharacterController is on Ground when another object's collider lies under its object's position
 // (no deeper than a skin, Grounded). overwriteFilterInfo makes a filter a CharacterController's FilterInfo, and
 // restoreFilterInfo gives back the one it had before. The physics system's collision layers and their masks are its
-// collision definition (engine data: scene data's `layer NAME MASK...` lines, numbered from 0 in order, a mask by its
-// place in its layer); getLayerIndex, getMaskIndex (the first layer's with that mask) and getMaskIndexInLayer answer
+// collision definition (engine data: scene data's `layer NAME MASK... [meets=LAYER,...]` lines, numbered from 0 in order,
+// a mask by its place in its layer; two layers meet when either's line names the other); getLayerIndex, getMaskIndex (the first layer's with that mask) and getMaskIndexInLayer answer
 // them, a name not there uint.MaxValue.
 using System;
 using System.Collections.Generic;
@@ -34,16 +35,37 @@ namespace StandIn
 		static readonly Dictionary<object, Colliders> holders = new Dictionary<object, Colliders>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, List<Hit>> results = new Dictionary<object, List<Hit>>(ReferenceEqualityComparer.Instance);
 
-		static readonly List<(string Name, string[] Masks)> layers = new List<(string, string[])>();
+		static readonly List<(string Name, string[] Masks, string[] Meets)> layers = new List<(string, string[], string[])>();
 
-		/// <summary>A collision layer of scene data and its masks (one given again is replaced).</summary>
-		internal static void Layer(string name, string[] masks)
+		/// <summary>A collision layer of scene data: its masks and, in a word meets=LAYER,…, the layers it meets (one given again is replaced).</summary>
+		internal static void Layer(string name, string[] words)
 		{
+			var masks = words.Where(w => !w.StartsWith("meets=")).ToArray();
+			var meets = words.Where(w => w.StartsWith("meets=")).SelectMany(w => w.Substring(6).Split(',')).ToArray();
 			int i = layers.FindIndex(l => l.Name == name);
 			if (i < 0)
-				layers.Add((name, masks));
+				layers.Add((name, masks, meets));
 			else
-				layers[i] = (name, masks);
+				layers[i] = (name, masks, meets);
+		}
+
+		/// <summary>Whether two layers meet: either's line names the other (a layer the definition has not, as one with none loaded, meets all).</summary>
+		static bool Meet(uint a, uint b)
+		{
+			if (a >= layers.Count || b >= layers.Count)
+				return true;
+			return layers[(int)a].Meets.Contains(layers[(int)b].Name) || layers[(int)b].Meets.Contains(layers[(int)a].Name);
+		}
+
+		/// <summary>Whether a query's filter hits the collider: the collider's layer (scene data, 0 unless given) meets the query's
+		/// and none of the collider's mask bits is one the query passes through.</summary>
+		internal static bool Hits(FilterInfo query, Collidable c)
+		{
+			if (query == null)
+				return true;
+			var own = Dispatcher.Get<FilterInfo>(c, "via.physics.Collidable::FilterInfo", null);
+			uint layer = own == null ? 0 : own.Layer, masks = own == null ? 0 : own.MaskBits;
+			return Meet(query.Layer, layer) && (masks & query.MaskBits) == 0;
 		}
 
 		static uint Index(IEnumerable<string> names, object name)
@@ -401,9 +423,12 @@ namespace StandIn
 			var ray = Dispatcher.Get(query, "via.physics.CastRayQuery::Ray", new Ray(vec3.Zero, vec3.Zero));
 			float reach = Dispatcher.Get(query, "via.physics.CastRayQuery::RayDistance", 0f);
 			bool backfaces = (Dispatcher.Get(query, "via.physics.CastRayQuery::Options", 0u) & (uint)CastRayQuery.Option.IgnoreBackfaces) == 0;
+			var filter = Dispatcher.Get<FilterInfo>(query, "via.physics.CastRayQuery::FilterInfo", null);
 			var hits = new List<Hit>();
 			foreach (var (go, c) in Live())
 			{
+				if (!Hits(filter, c))
+					continue;
 				float t = Cross(Placed(c), ray.from, ray.dir, out vec3 normal, backfaces);
 				if (t >= 0 && t <= reach)
 					hits.Add(new Hit { Collider = c, Point = new ContactPoint { Position = ray.from + ray.dir * t, Normal = normal, Distance = t, TimeOfImpact = reach > 0 ? t / reach : 0 } });
