@@ -9,7 +9,8 @@
 // colliders of other objects under its object's position. via.havok.System.castRay casts the query's
 // ray against the shapes of the rigid bodies' objects (their Colliders, Physics.cs) whose layer the
 // query's layer bits name: the nearest hit, or all hits nearest first (AllHits), each with the body's
-// component and body index 0.
+// component and body index 0; via.havok.System.castShape sweeps its sphere so along its segment (a hit
+// where a collider comes within the radius, at the segment's point nearest it).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -112,8 +113,21 @@ namespace StandIn
 				reach = Geometry.Length(dir);
 			}
 			dir = Geometry.Normal(dir);
-			uint layers = Field<uint>(q, "layer");
 			var options = Field<CastRayQuery.Options>(q, "options");
+			// the ray meets the body's surface up to its end (a thousandth of a metre beyond, for rounding)
+			var hits = Met(Field<uint>(q, "layer"), (options & CastRayQuery.Options.AllHits) != 0, (go, rigid) =>
+			{
+				float t = Physics.Along(go, from, dir, (options & CastRayQuery.Options.EnableInsideHits) != 0, out vec3 normal);
+				return t >= 0 && t <= reach + 1e-3f ? Contact(from + dir * t, t, normal, rigid) : null;
+			});
+			var result = new CastRayResult();
+			Dispatcher.Keep(result, "via.havok.CastRayResult::Hits", hits);
+			return result;
+		}
+
+		/// <summary>The contacts of the bodies of running objects on the asked layers (nearest first; the nearest alone unless all are asked).</summary>
+		static ContactPoint[] Met(uint layers, bool all, Func<GameObject, RigidBody, ContactPoint?> meet)
+		{
 			var hits = new List<ContactPoint>();
 			foreach (var go in World.Objects)
 				if (World.Running(go).Length > 0)
@@ -122,18 +136,30 @@ namespace StandIn
 						Body body;
 						lock (bodies)
 							body = bodies.TryGetValue(rigid, out var b) ? b : new Body();
-						if (body.Out || ((layers >> body.Layer) & 1) == 0)
-							continue;
-						// the ray meets the body's surface up to its end (a thousandth of a metre beyond, for rounding)
-						float t = Physics.Along(go, from, dir, (options & CastRayQuery.Options.EnableInsideHits) != 0, out vec3 normal);
-						if (t >= 0 && t <= reach + 1e-3f)
-							hits.Add(Contact(from + dir * t, t, normal, rigid));
+						if (!body.Out && ((layers >> body.Layer) & 1) != 0 && meet(go, rigid) is ContactPoint hit)
+							hits.Add(hit);
 					}
 			hits.Sort((a, b) => a.Distance.CompareTo(b.Distance));
-			if ((options & CastRayQuery.Options.AllHits) == 0 && hits.Count > 1)
+			if (!all && hits.Count > 1)
 				hits.RemoveRange(1, hits.Count - 1);
-			var result = new CastRayResult();
-			Dispatcher.Keep(result, "via.havok.CastRayResult::Hits", hits.ToArray());
+			return hits.ToArray();
+		}
+
+		/// <summary>via.havok.System.castShape: the query's sphere (a capsule or segment by its radius) swept from its origin to its end
+		/// meets the bodies whose colliders come within its radius of the sweep, each at the sweep's point nearest it.</summary>
+		static CastShapeResult Sweep(CastShapeQuery query)
+		{
+			object q = query;
+			var origin = Field<Float3>(q, "origin");
+			vec3 from = new vec3(origin.x, origin.y, origin.z);
+			vec3 to = Field<uint>(q, "type") == 2 ? Field<vec3>(q, "endPoint") : from + Geometry.Normal(Field<vec3>(q, "direction")) * Field<float>(q, "distance");
+			uint shape = Field<uint>(q, "shapeType");
+			float r = shape == 0 ? Field<vec4>(q, "parameter1").w : shape == 1 ? Field<vec4>(q, "parameter3").x : 0;
+			var options = Field<CastShapeQuery.Options>(q, "options");
+			var hits = Met(Field<uint>(q, "layer"), (options & CastShapeQuery.Options.AllHits) != 0, (go, rigid) =>
+				Physics.Touches(go, from, to, r, out vec3 at) ? Contact(at, Geometry.Length(at - from), Geometry.Normal(from - to), rigid) : null);
+			var result = new CastShapeResult();
+			Dispatcher.Keep(result, "via.havok.CastShapeResult::Hits", hits);
 			return result;
 		}
 
@@ -143,9 +169,12 @@ namespace StandIn
 			Dispatcher.On(pbm + "getTargetIdCount", (self, a) => Dispatcher.Get(self, pbm + "TargetIdCount", 0u));
 			Dispatcher.On(pbm + "setTargetIdCount", (self, a) => { Dispatcher.Keep(self, pbm + "TargetIdCount", (uint)a[0]); return null; });
 			Dispatcher.On("via.havok.System::castRay", (self, a) => Cast((CastRayQuery)a[0]));
-			const string rr = "via.havok.CastRayResult::";
-			Dispatcher.On(rr + "get_NumContactPoint", (self, a) => (uint)Dispatcher.Get(self, rr + "Hits", new ContactPoint[0]).Length);
-			Dispatcher.On(rr + "getContactPoint", (self, a) => Dispatcher.Get(self, rr + "Hits", new ContactPoint[0])[(int)(uint)a[0]]);
+			Dispatcher.On("via.havok.System::castShape", (self, a) => Sweep((CastShapeQuery)a[0]));
+			foreach (string rr in new[] { "via.havok.CastRayResult::", "via.havok.CastShapeResult::" })
+			{
+				Dispatcher.On(rr + "get_NumContactPoint", (self, a) => (uint)Dispatcher.Get(self, rr + "Hits", new ContactPoint[0]).Length);
+				Dispatcher.On(rr + "getContactPoint", (self, a) => Dispatcher.Get(self, rr + "Hits", new ContactPoint[0])[(int)(uint)a[0]]);
+			}
 			Dispatcher.On("via.havok.PhysicsBodyModifier::setupRigidBody", (self, a) => { Dispatcher.Keep(self, "via.havok.PhysicsModifier::Target", a[0]); return a[0] != null; });
 			Dispatcher.On("via.havok.PhysicsModifier::setupRigidBody", (self, a) => { Dispatcher.Keep(self, "via.havok.PhysicsModifier::Target", a[0]); return a[0] != null; });
 			Dispatcher.On("via.havok.PhysicsModifier::request", (self, a) => { Request(self); return null; });

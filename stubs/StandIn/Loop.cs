@@ -1,7 +1,7 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, calls the main
 // scene's OnUpdate, then calls onLoad, awake, onEnable, start, update and lateUpdate of every
 // enabled Behavior on a running GameObject, in the order of via.attribute.UpdateOrderAttribute
-// (lowest first, 0 when absent; onLoad and awake of objects in scene folders after the others; the state machines' preupdate between start and update (Fsm.cs); the state machines, the navigation (Navigation.cs), the motions' root motion, their joints' pose and the effects' particles (Effect.cs) between update and lateUpdate), then the rigid bodies' step (Havok.cs) and the frame's contacts (Physics.cs, RequestSets.cs); a behaviour created
+// (lowest first, 0 when absent; onLoad and awake of objects in scene folders after the others; the state machines' preupdate between start and update (Fsm.cs); the state machines, the navigation (Navigation.cs), the motions' root motion, their joints' pose and the effects' particles (Effect.cs) between update and lateUpdate), then the handlers the game set on via.physics.System.AfterLateUpdatePhaseFinished, then the rigid bodies' step (Havok.cs) and the frame's contacts (Physics.cs, RequestSets.cs); a behaviour created
 // during a frame is awoken the next frame, before its start, but one of an instantiated prefab is
 // loaded and awoken before instantiate returns (Wake). Then the GUI system's frame (Gui.cs) runs, and after it what the engine
 // finishes a frame later (Later). onDisable when a behaviour stops running, and onDisable,
@@ -70,6 +70,15 @@ namespace StandIn
 			Effect.Frame();
 			foreach (var b in Running())
 				Call(b, p => p.Started && p.Awoken, p => { }, b.lateUpdate, "lateUpdate");
+			foreach (var handler in via.physics.System.AfterLateUpdatePhaseFinished?.GetInvocationList() ?? Array.Empty<Delegate>())
+				try
+				{
+					((void___)handler)();
+				}
+				catch (Exception e)
+				{
+					Fault("via.physics.System::AfterLateUpdatePhaseFinished", e);
+				}
 			Havok.Frame();
 			Physics.Frame();
 			RequestSets.Frame();

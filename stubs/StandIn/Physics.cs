@@ -135,12 +135,13 @@ namespace StandIn
 			return Geometry.Length(p - q);
 		}
 
-		/// <summary>The collider's shape placed by its object's transform.</summary>
+		/// <summary>The collider's shape placed by its object's transform (a Colliders component's, or a request set's,
+		/// RequestSets.cs); one told not to update its shape (UpdateShape false) holds it in world space.</summary>
 		static Shape Placed(Collider c)
 		{
 			var shape = Dispatcher.Get<Shape>(c, "via.physics.Collidable::Shape", null);
-			var go = holders.TryGetValue(c, out var h) ? h.GameObject : null;
-			if (shape == null || go == null)
+			var go = holders.TryGetValue(c, out var h) ? h.GameObject : Dispatcher.Get<GameObject>(c, "via.physics.Collidable::GameObject", null);
+			if (shape == null || go == null || !Dispatcher.Get(c, "via.physics.Collider::UpdateShape", true))
 				return shape;
 			mat4 world = go.Transform.WorldMatrix;
 			if (shape is SphereShape)
@@ -466,6 +467,21 @@ namespace StandIn
 				if (c != null && Cross(Placed(c), from, dir, out vec3 n, inside) is float t && t >= 0 && (best < 0 || t < best))
 					(best, normal) = (t, n);
 			return best;
+		}
+
+		/// <summary>Whether a collider of the object comes within r of the segment a–b, and the segment's point nearest its centre.</summary>
+		internal static bool Touches(GameObject go, vec3 a, vec3 b, float r, out vec3 at)
+		{
+			var sweep = new CapsuleShape();
+			Dispatcher.Keep(sweep, "via.physics.CapsuleShape::Capsule", new Capsule(a, b, r));
+			foreach (var c in CollidersOf(go))
+				if (c != null && Placed(c) is Shape shape && Overlap(sweep, shape))
+				{
+					at = Nearest(a, b, Centre(shape));
+					return true;
+				}
+			at = a;
+			return false;
 		}
 
 		/// <summary>A character controller is on ground when a collider of another object lies under its foot (its object's
