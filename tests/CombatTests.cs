@@ -63,4 +63,31 @@ public class CombatTests
 		Assert.DoesNotContain("GrappleThrow", Foe.Goals(think));
 		Assert.Empty(Loop.Faults);
 	}
+
+	/// <summary>Issue 32 item 5 (tests/scenes/em4000-bite.txt): Em4000, the player near it, bites (its middle bite, Thrust),
+	/// and the bite that catches the player becomes its Bite grapple: both held by its jack fsms (the player's layer jacked)
+	/// in GuardLoop; the player's R2 in its resist window sets isCounter in the jack fsms' own stores, both take their
+	/// release and the grapple ends on both, long before its 3 s time-out (which, left alone, ends it the same way).</summary>
+	[Fact]
+	public void AnEm4000sBiteEndsByThePlayersEscape()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		StartTests.Boot();
+		SceneData.Load(StartTests.Scene("em4000-bite.txt"));
+		var em = Find("Em4000");
+		var think = em.getComponent<Em4000Think>();
+		var caught = Foe.Player.getComponent<PlayerGrappleEm4000>();
+		var layer = Foe.Player.getComponent<via.motion.Motion>().getLayer(0);
+		Foe.Run(100);
+		Assert.Equal("Discovery/Grapple/ActionTargetWithStick Grapple", $"{Foe.Goals(think)} {Foe.Action(em)}");
+		Assert.True(caught.isGrapple && layer.Jacked);
+		Foe.Run(30);
+		Assert.True(caught.isGrapple);
+		Input.Use(new[] { $"{Clock.Frame} AnalogR=1", $"{Clock.Frame + 3}" });
+		Foe.Run(40);
+		Assert.False(caught.isGrapple || layer.Jacked || em.getComponent<Em4000Grapple>().isGrapple);
+		Assert.DoesNotContain("Grapple", Foe.Goals(think));
+		Assert.Empty(Loop.Faults);
+	}
 }
