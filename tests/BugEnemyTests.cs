@@ -15,6 +15,7 @@ static class Foe
 {
 	const BindingFlags Inner = BindingFlags.Instance | BindingFlags.NonPublic;
 	static int faults;
+	static vec3 placed;
 
 	/// <summary>Loads the boot scene, the world (foes.txt unless named) and a family's scene; answers the scene's first object (the enemy).</summary>
 	public static GameObject Place(string scene, string world = "foes.txt")
@@ -22,16 +23,18 @@ static class Foe
 		StartTests.Boot();
 		SceneData.Load(StartTests.Scene(world));
 		faults = Loop.Faults.Count;
-		return SceneData.Load(StartTests.Scene(scene))[0];
+		var em = SceneData.Load(StartTests.Scene(scene))[0];
+		placed = em.Transform.Position;
+		return em;
 	}
 
 	public static GameObject Player { get { return SceneManager.MainScene.findGameObject("Pl0000"); } }
 
-	/// <summary>Runs frames with the player that far ahead of the enemy.</summary>
+	/// <summary>Runs frames with the player that far ahead of where the enemy was placed.</summary>
 	public static void Run(int frames, float distance = float.NaN)
 	{
 		if (!float.IsNaN(distance))
-			Player.Transform.Position = new vec3(0, 0, distance);
+			Player.Transform.Position = placed + new vec3(0, 0, distance);
 		for (int i = 0; i < frames; i++)
 		{
 			Loop.Frame();

@@ -35,10 +35,10 @@ public class FinalBattleTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 76: Em8510, set single by its own fsm action, enters its last battle with its appearance, the player
-	/// near taken for its target at once (its think's battle keeps the target it has when it starts); its appearance over,
-	/// it idles while the player is far, and within 2 m its think's attack goal takes over and its attack action plays
-	/// (issue 20); a hit plays its damage, and a lethal one leaves it alive (its code forbids its death).</summary>
+	/// <summary>Job 76: Em8510, placed away from the origin and set single by its own fsm action, enters its last battle
+	/// with its appearance while the player is far (its battle starts with no target); its appearance over, it takes the
+	/// player for its target and idles while it is far, and within 2 m of it its think's attack goal takes over and its
+	/// attack action plays; a hit plays its damage, and a lethal one leaves it alive (its code forbids its death).</summary>
 	[Fact]
 	public void Em8510()
 	{
@@ -46,16 +46,15 @@ public class FinalBattleTests
 			return;
 		var em = Foe.Place("em8510.txt");
 		var think = em.getComponent<Em8510Think>();
-		Foe.Run(10, 1.5f);
+		Foe.Run(10, 30);
 		Assert.Equal("LastBattle/Appear/Action Appear", $"{Foe.Goals(think)} {Foe.Action(em)}");
-		Assert.Same(Foe.Player, think.Target);
+		Assert.Null(think.Target);
 		Foe.Run(50);
-		Foe.Run(60, 30);
-		Assert.Equal("LastBattle/Idle/Action", Foe.Goals(think));
-		Assert.Equal("Idle", Foe.Action(em));
+		Foe.Run(60, 5);
+		Assert.Same(Foe.Player, think.Target);
+		Assert.Equal("LastBattle/Idle/Action Idle", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Foe.Run(10, 1.5f);
-		Assert.Equal("LastBattle/Attack/Action", Foe.Goals(think));
-		Assert.Equal("Attack", Foe.Action(em));
+		Assert.Equal("LastBattle/Attack/Action Attack", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		em.getComponent<DamageController>().setHealth(100, 100);
 		Assert.Equal(60, Foe.Hit(em, 40));
 		Assert.Equal("Damage", Foe.Action(em));

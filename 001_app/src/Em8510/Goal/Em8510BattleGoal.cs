@@ -10,11 +10,13 @@ namespace app.Em8510.Goal
     /// </summary>
     public class LastBattle : Base
     {
+        AITarget aiTarget = new AITarget();
+
         protected override void activateOwn()
         {
             base.activateOwn();
 
-            AITarget aiTarget = new AITarget { TargetObj = target };
+            aiTarget.TargetObj = target;
 
             SubGoalUpdater.basicGoalSelectSetting = new GoalArbitrator.Setting { selectMode = GoalArbitrator.Mode.FirstScore, selectCycle = GoalArbitrator.Cycle.Permitted };
             SubGoalUpdater.addBasicGoal(new Idle());
@@ -30,6 +32,8 @@ namespace app.Em8510.Goal
 
         protected override bool processOwn()
         {
+            // The range check follows the think's target, which it may take after this goal starts.
+            aiTarget.TargetObj = Context.Target;
             // Never completes, so this goal stays active.
             return false;
         }
@@ -116,6 +120,7 @@ namespace app.Em8510.Goal
             // No attack while dead or while reacting to damage.
             if (MyStatus.IsDead) { return false; }
             if (MyStatus.IsDamage) { return false; }
+            if (!hasTarget()) { return false; }
 
             return base.precondition();
         }
