@@ -71,7 +71,7 @@ public class EnemyTests
 	}
 
 	/// <summary>Job 51: the generator spawns its pooled Em0010 through EnemyGenerate (its think runs), refuses a second
-	/// spawn while it is out, and kills it: it goes back inactive and its spawn info is completed.</summary>
+	/// spawn while it is out, and kills it: it goes back inactive, its spawn info is completed and the flow goes on.</summary>
 	[Fact]
 	public void GeneratorSpawnsAndKillsAPooledEnemy()
 	{
@@ -87,7 +87,7 @@ public class EnemyTests
 			Assert.Same(em, info.EnemyInstance);
 			Assert.IsType<app.Em0010.Action.Idle>(em.getComponent<CommandActionController>().currentAction);
 			Loop.Run(80);
-			Assert.Equal("Kill", fsm.getCurrentState());
+			Assert.Equal("Done", fsm.getCurrentState());
 			Assert.False(em.UpdateSelf);
 			Assert.True(info.IsCompleted);
 			Assert.Null(info.EnemyInstance);

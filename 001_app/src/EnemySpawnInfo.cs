@@ -198,10 +198,24 @@ namespace app
 
         public EnemySpawnInfoOptionBase option { get; set; }
 
-        public EnemyGenerator.Operation requestedOperation { get; set; }
+        /// <summary>
+        /// An operation set under way is not completed until it ends.
+        /// </summary>
+        public EnemyGenerator.Operation requestedOperation
+        {
+            get { return this.RequestedOperation; }
+            set
+            {
+                this.RequestedOperation = value;
+                if (value != EnemyGenerator.Operation.None) {
+                    this.isCompletedOperation = false;
+                }
+            }
+        }
+        EnemyGenerator.Operation RequestedOperation;
 
         /// <summary>
-        /// True from the end of setupInstance until the instance is given up.
+        /// True from the end of an operation (a spawn's setup, a suspend, a kill) until the next one is set under way.
         /// </summary>
         public bool isCompletedOperation { get; set; }
 
@@ -454,7 +468,7 @@ namespace app
             Util.setActive(this.EnemyInstance, false);
             this.suspendType = SuspendType.Order;
             this.requestedOperation = EnemyGenerator.Operation.None;
-            this.isCompletedOperation = false;
+            this.isCompletedOperation = true;
             this.CompletedSuspendHandler(this);
             this.reinquishReference();
         }
@@ -483,7 +497,7 @@ namespace app
             this.Backup = null;
             this.suspendType = SuspendType.None;
             this.requestedOperation = EnemyGenerator.Operation.None;
-            this.isCompletedOperation = false;
+            this.isCompletedOperation = true;
             this.CompletedKillHandler(this);
             this.reinquishReference();
         }
