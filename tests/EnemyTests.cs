@@ -124,7 +124,8 @@ public class EnemyTests
 
 	/// <summary>Job 54: Em0030 has actions only: its controller idles, and walks and attacks when asked (both through
 	/// the command-triggered request that once called itself without end); its throw, a grapple of the player, is not
-	/// cut by an attack asked while it runs (the refusal its Grapple action makes), only taken after its end.</summary>
+	/// cut by an attack asked while it runs (the refusal its Grapple action makes), only taken after its end; a grapple asked
+	/// during the attack is refused by its status's cancel rule (the status it lacked threw).</summary>
 	[Fact]
 	public void Em0030()
 	{
@@ -144,6 +145,9 @@ public class EnemyTests
 			Assert.IsType<app.Em0030.Action.Grapple>(action.currentAction);
 			Loop.Run(60);
 			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Attack));
+			Loop.Run(1);
+			Assert.IsType<app.Em0030.Action.Attack>(action.currentAction);
+			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Grapple, 0), scene.findGameObject("Pl0000"));
 			Loop.Run(1);
 			Assert.IsType<app.Em0030.Action.Attack>(action.currentAction);
 		}, "enemy-em0030.txt");
