@@ -10,8 +10,9 @@ public class WeaponTests
 	/// quick slot and takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and
 	/// takes it out. Reload with a full magazine does nothing; L2 aims at the Em3000 ahead (health 80), R2 fires one round a
 	/// press: the bullet's attack request set meets the enemy's damage collider, its health drops by the round's damage (40)
-	/// and its damage reaction plays (its motion); the second round kills it (its dead action and motion). R2 on the empty
-	/// magazine reloads it with the one round in the inventory; the round then fired hits the dead one harmlessly: its health
+	/// and its damage reaction plays (its motion); the second round kills it (its dead action and motion). Reload
+	/// (its pad button) on the empty magazine reloads it with the one round in the inventory; the round then fired hits the
+	/// dead one harmlessly: its health
 	/// stays 0 and its dead action is not started again (its dead motion stays at its end). L2's release lowers the gun to
 	/// half-aim (Gun.SemiAimIdle). The weapon panel (WeaponInfoGUI) shows the loaded rounds and their drop. Job 36: the
 	/// handgun's effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
