@@ -44,7 +44,7 @@ public class ModeTests
 	/// <summary>Job 48: the region the stand-in's setting gives (a packaged build's /App/Region:NAME) picks the boot
 	/// logos: an extra region (German, played as Europe) the other regions' slides, a name the game does not know
 	/// is passed over and the build stays Japan's. The system's language (German) is the first boot's caption language;
-	/// the SKU's leg-cut switch on, the player makes its severed leg (tests/scenes/legcut.txt), off, it makes none.</summary>
+	/// the SKU's leg-cut switch on, the player makes its severed leg (tests/scenes/legcut.txt), off, it makes none, and it throws nothing.</summary>
 	[Fact]
 	public void RegionSettingPicksTheBootLogos()
 	{
@@ -62,6 +62,7 @@ public class ModeTests
 		Assert.Contains("gui slide in: 1/2 on LogoSlideJP", unknown);
 		Assert.Contains("Kitchen_Language_09 (main/SimpleList/item1/list_text/m_value on FirstLanguageGUI)", german);
 		Assert.DoesNotContain("Kitchen_Language_09", unknown);
+		int faults = Loop.Faults.Count;
 		foreach (string cut in new[] { "4268729738=false", "4268729738=true" })
 		{
 			Environment.SetEnvironmentVariable("STANDIN_SKU", cut);
@@ -69,6 +70,7 @@ public class ModeTests
 			Loop.Frame();
 			Assert.Equal(cut.EndsWith("true"), via.SceneManager.MainScene.findGameObject("LegCut") != null);
 		}
+		Assert.Empty(Loop.Faults.Skip(faults));
 	}
 
 	/// <summary>Job 46: on a PC, the title's Special Feature (tests/scenes/store-input.txt): the store prompt left with
