@@ -94,8 +94,9 @@ static class Foe
 public class BugEnemyTests
 {
 	/// <summary>Job 68: Em5400, set on the ground and not to lose its target by its own fsm action, waits while the
-	/// player is far, takes it for its target near and goes to battle; a hit plays its damage, a lethal one
-	/// kills it, a hit on the dead one takes nothing.</summary>
+	/// player is far, takes it for its target near and goes to battle: it rises (its GroundToFly motion's tag sets it
+	/// flying), flies to the player, hovers and stabs it; a hit plays its damage, a lethal one kills it, a hit on the dead
+	/// one takes nothing.</summary>
 	[Fact]
 	public void Em5400()
 	{
@@ -107,9 +108,17 @@ public class BugEnemyTests
 		Assert.Equal(app.Em5400.ThinkState.NoLostPlayer, think.currentThinkState);
 		Assert.StartsWith("UnDiscovery/GroundWait", Foe.Goals(think));
 		Assert.Null(think.Target);
-		Foe.Run(120, 3);
+		Foe.Run(1, 3);
+		var actions = new System.Collections.Generic.List<string>();
+		for (int i = 0; i < 480; i++)
+		{
+			Foe.Run(1);
+			if (!actions.Contains(Foe.Action(em)))
+				actions.Add(Foe.Action(em));
+		}
 		Assert.Same(Foe.Player, think.Target);
-		Assert.StartsWith("Discovery/Battle", Foe.Goals(think));
+		Assert.Equal("Idle GroundToFly FlyMove MenaceHovering Attack", string.Join(" ", actions));
+		Assert.True(em.getComponent<Em5400Status>().IsFly);
 		Foe.HitKillHitDead(em, () => em.getComponent<Em5400Status>().IsDead);
 		Assert.Equal("Dead/Action", Foe.Goals(think));
 	}
