@@ -73,8 +73,8 @@ public class EnemyFamiliesATests
 
 	/// <summary>Job 70: Em5520, its think state set by its own fsm action, builds its swarm from the follow prefabs
 	/// (moving its damage and attack colliders with it) and stays undiscovered while the player is far; near, its move
-	/// desire takes the player for its target and it goes to battle; a hit makes it leave (its damage reaction), a lethal
-	/// one kills it, a hit on the dead one takes nothing.</summary>
+	/// desire takes the player for its target and it flies to it (its Move action's motion state, whose tag runs its
+	/// flight); a hit plays its damage action, a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em5520()
 	{
@@ -89,8 +89,10 @@ public class EnemyFamiliesATests
 		Assert.Equal("Idle", Foe.Action(em));
 		Foe.Run(60, 3);
 		Assert.Same(Foe.Player, think.Target);
-		Assert.StartsWith("Discovery", Foe.Goals(think));
-		Foe.HitKillHitDead(em, () => em.getComponent<Em5520Status>().IsDead, "Leave");
+		Assert.Equal("Discovery/GotoTarget/VolumeSpaceMoveToTarget Move", $"{Foe.Goals(think)} {Foe.Action(em)}");
+		Foe.Run(120);
+		Assert.InRange(vector.distance(em.Transform.Position, Foe.Player.Transform.Position), 1, 2);
+		Foe.HitKillHitDead(em, () => em.getComponent<Em5520Status>().IsDead);
 		Assert.StartsWith("Dead", Foe.Goals(think));
 	}
 

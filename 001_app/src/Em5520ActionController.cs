@@ -240,6 +240,14 @@ namespace app
             }
         }
 
+        /// <summary>
+        /// Em5520 numbers its damage action by ActionNo (3), not the base's 1 (its Move).
+        /// </summary>
+        protected override void requestDamageAction(app.EnemyActionController.ResistResultSet resultSet, int type)
+        {
+            this.myCommandActionController.requestCommandAction(new ActionCode((int)Em5520.Action.ActionNo.Damage, type));
+        }
+
         /// \brief ダメージを受けるときに呼ばれる
         protected override void requestDamageAction(app.EnemyActionController.ResistResultSet resultSet)
         {

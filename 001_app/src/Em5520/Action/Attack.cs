@@ -20,15 +20,18 @@ namespace app.Em5520.Action
 		public override int Category { get { return 2; } }
 		public override uint commandID { get { return Command.EnemyCommonID.Move; } }
 
+		/// <summary>Shares Move's command for its stick, so only a request of its own code starts it.</summary>
+		public override bool isSatisfy { get { return false; } }
+
 		public override bool request(ActionCode actionCode)
 		{
 			if (actionCode.Type == (int)Type.LeaveBack)
 			{
 				IsAutoActionEnd = true;
-				return requestEasyAction(TagLeaveBack);
+				return requestMotionFsmState("AttackLeaveBack", TagLeaveBack, 20.0f, true);
 			}
 			IsAutoActionEnd = false;
-			return requestEasyAction(TagMain);
+			return requestMotionFsmState("Attack", TagMain, 20.0f, true);
 		}
 
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)

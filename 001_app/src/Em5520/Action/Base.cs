@@ -4,7 +4,8 @@ namespace app.Em5520.Action
 {
 	/// <summary>
 	/// Base of the Em5520 actions: the swarm's action controller, think and status, looked up once
-	/// at setup, and the flight along the Move request that its moving actions share.
+	/// at setup, and the flight along the Move request that its moving actions share. Those play the
+	/// motion state of their tag's name, as no motion group list names the swarm's motions.
 	/// </summary>
 	public abstract class Base : EnemyCommandActionBase
 	{

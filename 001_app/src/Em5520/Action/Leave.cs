@@ -12,10 +12,13 @@ namespace app.Em5520.Action
 		public override int Category { get { return 1; } }
 		public override uint commandID { get { return Command.EnemyCommonID.Move; } }
 
+		/// <summary>Shares Move's command for its stick, so only a request of its own code starts it.</summary>
+		public override bool isSatisfy { get { return false; } }
+
 		public override bool request(ActionCode actionCode)
 		{
 			IsAutoActionEnd = false;
-			return requestEasyAction(Tag);
+			return requestMotionFsmState("Leave", Tag, 20.0f, true);
 		}
 
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)

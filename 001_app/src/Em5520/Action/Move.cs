@@ -19,7 +19,7 @@ namespace app.Em5520.Action
 		public override bool request(ActionCode actionCode)
 		{
 			IsAutoActionEnd = false;
-			return requestEasyAction(Tag);
+			return requestMotionFsmState("Move", Tag, 20.0f, true);
 		}
 
 		public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
