@@ -105,7 +105,7 @@ public class FinalBattleTests
 		Foe.Run(60);
 		Assert.Equal("TentacleAttackFlow/IdleHoming/Action Idle", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Assert.Equal("Idle", Foe.Action(think.attackTentacle.ownerObject));
-		Foe.Run(30, -7);
+		Foe.Run(30, 3);
 		Assert.Equal("TentacleAttackFlow/BiteAttack/AttackTentacleAction", Foe.Goals(think));
 		Assert.Equal("BiteAttackReady", Foe.Action(think.attackTentacle.ownerObject));
 		Foe.HitKillHitDead(em, () => em.getComponent<Em8530Status>().IsDead);
