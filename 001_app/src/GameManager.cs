@@ -158,6 +158,7 @@ namespace app
 			set
 			{
 				this.GameDifficulty = value;
+				SingletonBehavior<Richpresence>.Instance.setStatement((Richpresence.ContextType)value);
 
 			}
 		}
@@ -1848,6 +1849,7 @@ namespace app
 								}
 							}
 							this.CurrentChapter = this.OpenChapterNo;
+							SingletonBehavior<Richpresence>.Instance.setStatement(this.CurrentChapter);
 							//シェルマネージャーをクリアする
 							SingletonBehavior<ShellManager>.Instance.resetShell();
 							//カリング情報クリア
@@ -2051,7 +2053,6 @@ namespace app
 
 				case ChapterJumpState.DataSet:
 					{
-						if (!SingletonBehavior<SaveDataManager>.Instance.isLoadedChapterJumpItemResources()) { break; }
 						via.debug.infoLine("保存データセット " + OpenChapter.Path);
 
 						if (this.isOldSceneSaveClear())
