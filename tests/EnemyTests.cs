@@ -71,7 +71,7 @@ public class EnemyTests
 	}
 
 	/// <summary>Job 51: the generator spawns its pooled Em0010 through EnemyGenerate (its think runs), refuses a second
-	/// spawn while it is out, and kills it: it goes back inactive and its spawn info is completed.</summary>
+	/// spawn while it is out, and kills it: it goes back inactive, its spawn info is completed and the flow goes on.</summary>
 	[Fact]
 	public void GeneratorSpawnsAndKillsAPooledEnemy()
 	{
@@ -87,7 +87,7 @@ public class EnemyTests
 			Assert.Same(em, info.EnemyInstance);
 			Assert.IsType<app.Em0010.Action.Idle>(em.getComponent<CommandActionController>().currentAction);
 			Loop.Run(80);
-			Assert.Equal("Kill", fsm.getCurrentState());
+			Assert.Equal("Done", fsm.getCurrentState());
 			Assert.False(em.UpdateSelf);
 			Assert.True(info.IsCompleted);
 			Assert.Null(info.EnemyInstance);
@@ -124,7 +124,8 @@ public class EnemyTests
 
 	/// <summary>Job 54: Em0030 has actions only: its controller idles, and walks and attacks when asked (both through
 	/// the command-triggered request that once called itself without end); its throw, a grapple of the player, is not
-	/// cut by an attack asked while it runs (the refusal its Grapple action makes), only taken after its end.</summary>
+	/// cut by an attack asked while it runs (the refusal its Grapple action makes), only taken after its end; a grapple asked
+	/// during the attack is refused by its status's cancel rule (the status it lacked threw).</summary>
 	[Fact]
 	public void Em0030()
 	{
@@ -144,6 +145,9 @@ public class EnemyTests
 			Assert.IsType<app.Em0030.Action.Grapple>(action.currentAction);
 			Loop.Run(60);
 			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Attack));
+			Loop.Run(1);
+			Assert.IsType<app.Em0030.Action.Attack>(action.currentAction);
+			action.requestCommandAction(new ActionCode((int)app.Em0030.Action.ActionNo.Grapple, 0), scene.findGameObject("Pl0000"));
 			Loop.Run(1);
 			Assert.IsType<app.Em0030.Action.Attack>(action.currentAction);
 		}, "enemy-em0030.txt");
@@ -279,10 +283,10 @@ public class EnemyTests
 			Hit(em, pl, 10, 0, typeof(app.Em3100.Action.Dead));
 		}, "enemy-player.txt", "em3100.txt", "em3100-bughole.txt");
 	}
-	/// <summary>Job 62: Em3500 has no think: its state machine fires (a motion tagged Float, and its shell effect) and it
-	/// turns to the player while the tag is on, then rests (no tag) and turns no more. Its shell (its effect's sphere on
-	/// its shell's request sets) flies ahead and hits the player once. One without a motion manager does
-	/// nothing, nor does a shell with no effect manager above it. It has no health of its own.</summary>
+	/// <summary>Job 62: Em3500 has no think: its state machine aims and fires (motions tagged Float, and its shell effect
+	/// as it fires) and it turns to the player while the tag is on, then rests (no tag) and turns no more. Its shell (its
+	/// effect's sphere on its shell's request sets) flies the way it faces, to the player beside it, and hits it once.
+	/// One without a motion manager does nothing, nor does a shell with no effect manager above it. It has no health of its own.</summary>
 	[Fact]
 	public void Em3500()
 	{
@@ -292,20 +296,18 @@ public class EnemyTests
 			var shell = scene.findGameObject("Em3500Shell").getComponent<via.physics.RequestSetCollider>();
 			var player = scene.findGameObject("Pl0000").getComponent<DamageController>();
 			player.setHealth(100, 100);
-			Place(scene, "Pl0000", 10, 0);
+			Place(scene, "Pl0000", 6, 0);
 			Loop.Run(10);
 			Assert.Equal(quaternion.makeRotationArc(vec3.AxisZ, new vec3(1, 0, 0)), em.Transform.Rotation);
-			Place(scene, "Pl0000", 0, 10);
-			Loop.Run(20);
-			Assert.Equal(Quaternion.Identity, em.Transform.Rotation);
-			Assert.InRange(((via.physics.CapsuleShape)shell.getCollidable(0, 0).Shape).PosA.z, 4.5f, 5.5f);
+			Loop.Run(40);
+			Assert.InRange(((via.physics.CapsuleShape)shell.getCollidable(0, 0).Shape).PosA.x, 2.5f, 3.5f);
 			Assert.Equal(100, player.health);
 			Loop.Run(30);
 			Assert.Equal("Rest", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
 			Assert.Equal(70, player.health);
 			Place(scene, "Pl0000", -10, 0);
 			Loop.Run(10);
-			Assert.Equal(Quaternion.Identity, em.Transform.Rotation);
+			Assert.Equal(quaternion.makeRotationArc(vec3.AxisZ, new vec3(1, 0, 0)), em.Transform.Rotation);
 		}, "em3500.txt");
 	}
 	/// <summary>Job 56: Em2100 (the companion, with Em2000's status its goals read), ordered by its state machine to
