@@ -51,6 +51,7 @@ public class PresentationTests
 		Loop.Run(45);
 		var lands = System.Text.RegularExpressions.Regex.Matches(trace.ToString(), @"\] effect: effect_Pl0000 on EffectManager at (\S+)").Select(m => m.Groups[1].Value);
 		Assert.Equal(new[] { "0,0,1.02", "0,0,1.42", "0,0,1.82" }, lands);
+		Assert.Empty(Loop.Faults);
 	}
 
 	/// <summary>Job 31: a state machine asks for an event no setting names (nothing plays), then requests the event

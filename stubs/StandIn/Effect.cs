@@ -4,7 +4,8 @@
 // data, kept through setResourcesCount); EffectFactory.create makes one GameObject of the given
 // name for each, with an EffectPlayer, and none where the provider holds none. A mesh's parts
 // (PartsEnable) are its mesh data: a scene file gives them as `+ PartsEnable true` lines of the
-// via.render.Mesh component; each part keeps its enabled flag.
+// via.render.Mesh component; each part keeps its enabled flag. An effect player keeps the group names the game
+// gives it (GroupNames, none as it is created).
 // A provider's effect events (via.behavior.EffectEvent, engine data: scene data's `+ Events CLASS` items) start as each
 // of its effects plays, at the effect's place (its GameObject, emitter position and world matrix).
 // An event updated per particle (EnableParticleUpdate) flies the effect's particles (engine data, the event's item):
@@ -24,16 +25,47 @@ namespace StandIn
 {
 	static class Effect
 	{
-		static readonly Dictionary<object, List<bool>> parts = new Dictionary<object, List<bool>>(ReferenceEqualityComparer.Instance);
-
-		static List<bool> Parts(object mesh)
+		/// <summary>An engine array of an object (a mesh's parts, an effect player's group names): its count, sized (new
+		/// items take fill), and its items.</summary>
+		static void Table<T>(string type, string name, T fill)
 		{
-			lock (parts)
+			var lists = new Dictionary<object, List<T>>(ReferenceEqualityComparer.Instance);
+			List<T> Of(object self)
 			{
-				if (!parts.TryGetValue(mesh, out var list))
-					parts[mesh] = list = new List<bool>();
-				return list;
+				lock (lists)
+				{
+					if (!lists.TryGetValue(self, out var list))
+						lists[self] = list = new List<T>();
+					return list;
+				}
 			}
+			Dispatcher.On(type + "get" + name + "Count", (self, a) => (ulong)Of(self).Count);
+			Dispatcher.On(type + "set" + name + "Count", (self, a) =>
+			{
+				var list = Of(self);
+				lock (list)
+				{
+					while ((ulong)list.Count > (ulong)a[0])
+						list.RemoveAt(list.Count - 1);
+					while ((ulong)list.Count < (ulong)a[0])
+						list.Add(fill);
+				}
+				return null;
+			});
+			Dispatcher.On(type + "get" + name, (self, a) =>
+			{
+				var list = Of(self);
+				lock (list)
+					return (ulong)a[0] < (ulong)list.Count ? list[(int)(ulong)a[0]] : default;
+			});
+			Dispatcher.On(type + "set" + name, (self, a) =>
+			{
+				var list = Of(self);
+				lock (list)
+					if ((ulong)a[0] < (ulong)list.Count)
+						list[(int)(ulong)a[0]] = (T)a[1];
+				return null;
+			});
 		}
 
 		static readonly Dictionary<object, List<via.behavior.EffectEvent>> events = new Dictionary<object, List<via.behavior.EffectEvent>>(ReferenceEqualityComparer.Instance);
@@ -219,29 +251,8 @@ namespace StandIn
 			Dispatcher.On("via.effect.EffectFactory::create", (self, a) => Create((via.effect.ProviderData)a[0], (string)a[1]));
 			Dispatcher.On("via.effect.EffectFactory::hasInstance", (self, a) => true);
 
-			const string me = "via.render.Mesh::";
-			Dispatcher.On(me + "getPartsEnableCount", (self, a) => (ulong)Parts(self).Count);
-			Dispatcher.On(me + "setPartsEnableCount", (self, a) =>
-			{
-				var list = Parts(self);
-				lock (list)
-				{
-					while ((ulong)list.Count > (ulong)a[0])
-						list.RemoveAt(list.Count - 1);
-					while ((ulong)list.Count < (ulong)a[0])
-						list.Add(true);
-				}
-				return null;
-			});
-			Dispatcher.On(me + "getPartsEnable", (self, a) => (ulong)a[0] < (ulong)Parts(self).Count && Parts(self)[(int)(ulong)a[0]]);
-			Dispatcher.On(me + "setPartsEnable", (self, a) =>
-			{
-				var list = Parts(self);
-				lock (list)
-					if ((ulong)a[0] < (ulong)list.Count)
-						list[(int)(ulong)a[0]] = (bool)a[1];
-				return null;
-			});
+			Table("via.render.Mesh::", "PartsEnable", true);
+			Table<via.effect.GroupName>("via.effect.EffectPlayer::", "GroupNames", null);
 		}
 	}
 }
