@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using StandIn;
 using Xunit;
 
@@ -75,8 +76,9 @@ public class StoryTests
 	}
 
 	/// <summary>Issue 32 (tests/scenes/tracks.txt): a talk motion's sequence tracks act over their frames only: its
-	/// subtitle shows once (not again each frame while the motion plays), its camera track brings the main camera's near
-	/// clip in at frame 20 and its restore cue at frame 60 puts back the one it saved.</summary>
+	/// subtitle shows once (not again each frame while the motion plays) and steadily for its display time (DispTimer, a
+	/// second), then fades out; its camera track brings the main camera's near clip in at frame 20 and its restore cue at
+	/// frame 60 puts back the one it saved.</summary>
 	[Fact]
 	public void ATalksTracksActInTheirFramesOnly()
 	{
@@ -90,7 +92,8 @@ public class StoryTests
 		Assert.Equal(0.05f, camera.NearClipPlane);
 		Loop.Run(40);
 		Assert.Equal(near, camera.NearClipPlane);
-		Assert.Single(System.Text.RegularExpressions.Regex.Matches(trace.ToString(), "FADE_IN \\(main0 on MessageLabel"));
+		var subtitle = System.Text.RegularExpressions.Regex.Matches(trace.ToString(), @"\[(\d+)\] gui Panel: (\S+) \(main0 on MessageLabel").Select(m => m.Groups[1].Value + " " + m.Groups[2].Value);
+		Assert.Equal(new[] { "10 FADE_IN", "70 FADE_OUT" }, subtitle);
 		Assert.Empty(Loop.Faults);
 	}
 

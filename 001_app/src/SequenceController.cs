@@ -538,7 +538,7 @@ public class SequenceController : DoomsBehavior {
 		if( MessageID != Guid.Empty ) {
 			var param = new DrawMessageParam(GameObject, this);
 			// Without a display timer, the message stays up until its sound ends.
-			if( IsUseDispTimer ) { param.DispTime = DispTimer; }
+			if( IsUseDispTimer ) { param.IsDispUntilSoundEnd = false; param.DispTime = DispTimer; }
 			else { param.IsDispUntilSoundEnd = true; }
 			MessageSystem.Instance.drawMessage(MessageID, param, true);
 		}
