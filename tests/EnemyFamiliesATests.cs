@@ -80,7 +80,7 @@ public class EnemyFamiliesATests
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var em = Foe.Place("em5520.txt");
+		var em = Foe.Place("em5520.txt", "foes-struck.txt");
 		var think = em.getComponent<Em5520Think>();
 		Foe.Run(60, 30);
 		Assert.Equal(7, SceneManager.MainScene.findComponents<Em5520FollowBug>().Length);
