@@ -90,4 +90,34 @@ public class CombatTests
 		Assert.DoesNotContain("Grapple", Foe.Goals(think));
 		Assert.Empty(Loop.Faults);
 	}
+
+	/// <summary>Issues 31 and 32 (tests/scenes/grenade.txt, grenade-input.txt): the grenade launcher taken up from the quick
+	/// slot fires a flame shell from ShellManager's pool; it flies 3 m to the Em3000, its line attack hits it (the Em3000
+	/// dies) and it bursts there, leaving its burning patch on the floor; reloaded and aimed down, the next shell bursts on
+	/// the floor short of the enemy and stays.</summary>
+	[Fact]
+	public void AFlameShellBurstsOnAnEnemyAndOnTheFloor()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		StartTests.RunHere("2326", "grenade-input.txt", "pl-weapon.txt", "combat.txt", "grenade.txt");
+		var damage = Find("Em3000").getComponent<DamageController>();
+		var gun = Find("Pl0000").getComponent<EquipManager>().equipWeaponRight as WeaponGun;
+		var shells = Array.FindAll(World.Objects, o => o.getComponent<Grenade>() is Grenade g && g.isActive);
+		Assert.True(gun.weaponID == WeaponID.GrenadeLauncher && gun.loadNum == 0 && shells.Length == 1, gun.weaponID + " " + shells.Length);
+		var shell = shells[0].Transform;
+		Assert.True(shell.Position.z > 1 && shell.Position.z < 2.5f && shells[0].DrawSelf && damage.health == 80, shell.Position.z + " " + damage.health);
+		Loop.Run(4);
+		Assert.True(damage.health == 0 && shell.Position.z > 2.5f && !shells[0].DrawSelf, shell.Position.z + " " + damage.health);
+		Loop.Run(2);
+		Assert.True(shell.Position.y < 0.1f && shell.GameObject.getComponent<Grenade>().isActive, shell.Position.y.ToString());
+		Loop.Run(170);
+		var floor = Array.Find(World.Objects, o => o.getComponent<Grenade>() is Grenade g && g.isActive && o.Transform.Position.z < 2);
+		Assert.True(floor != null && gun.loadNum == 0 && gun.bulletStackNum == 0, gun.loadNum + " " + gun.bulletStackNum);
+		vec3 at = floor.Transform.Position;
+		Assert.True(at.z > 0.5f && Math.Abs(at.y - 0.04f) < 0.01f, at.y + " " + at.z);
+		Loop.Run(20);
+		Assert.True(floor.Transform.Position.z == at.z && floor.Transform.Position.y == at.y);
+		Assert.Empty(Loop.Faults);
+	}
 }
