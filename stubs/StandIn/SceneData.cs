@@ -21,7 +21,7 @@
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
 // "new:CLASS" gives an object of that class (its full name), X,Y a vec2, X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
-// FIELD may be a dotted path, FIELD.FIELD…: the field of the object the first field holds (made with
+// FIELD may be a dotted path, FIELD.FIELD…: the field of the object or struct (written back) the first field holds (made with
 // its class's defaults if it holds none), so an object's own fields are set as "ID.Group=Player", and
 // "+ ID.List" adds to a list under it.
 // Objects before the first prefab line are the boot scene's; those in a folder are loaded while the
@@ -189,11 +189,7 @@ namespace StandIn
 		static void Fill(object target, Item entry, Dictionary<string, GameObject> made)
 		{
 			foreach (var pair in entry.Values)
-			{
-				var (owner, name) = Under(target, pair.Key);
-				var (type, set) = Member(owner.GetType(), name);
-				set(owner, Value(type, pair.Value, made));
-			}
+				Set(target, pair.Key, pair.Value, made);
 			foreach (var item in entry.Items)
 			{
 				var setAt = target.GetType().GetProperty(item.Field, Members) == null ? target.GetType().GetMethods().FirstOrDefault(m => m.Name == "set" + item.Field && m.GetParameters().Length == 2) : null;
@@ -232,11 +228,20 @@ namespace StandIn
 			return target;
 		}
 
-		/// <summary>The object a dotted path's last field belongs to, and that field's name.</summary>
-		static (object, string) Under(object target, string path)
+		/// <summary>Sets a dotted path's last field; a struct on the path is a copy, so it is written back into the field holding it.</summary>
+		static void Set(object target, string path, string text, Dictionary<string, GameObject> made)
 		{
-			int dot = path.LastIndexOf('.');
-			return dot < 0 ? (target, path) : (Get(target, path.Substring(0, dot)), path.Substring(dot + 1));
+			int dot = path.IndexOf('.');
+			if (dot < 0)
+			{
+				var (type, set) = Member(target.GetType(), path);
+				set(target, Value(type, text, made));
+				return;
+			}
+			object owner = Get(target, path.Substring(0, dot));
+			Set(owner, path.Substring(dot + 1), text, made);
+			if (owner.GetType().IsValueType)
+				Member(target.GetType(), path.Substring(0, dot)).Item2(target, owner);
 		}
 
 		/// <summary>Adds an item to an engine table a component gives by getFIELDCount, setFIELDCount and setFIELD(index, item).</summary>
