@@ -198,7 +198,8 @@ public class EnemyFamiliesBTests
 
 	/// <summary>Job 65, near and not far: Em4000, set to its default think state by its own fsm action, sees only while
 	/// its motion's sequence track lets it: with the player far it stays undiscovered with no target, with it near it
-	/// takes it for its target and goes to its discovery, its action following.</summary>
+	/// takes it for its target and goes to its discovery, its action following; with it nearer it bites (its middle bite
+	/// goal and action), and a hit, a lethal hit and a hit on the dead one (issue 27 item 4) throw nothing.</summary>
 	[Fact]
 	public void Em4000Senses()
 	{
@@ -212,7 +213,9 @@ public class EnemyFamiliesBTests
 		Foe.Run(120, 3);
 		Assert.Same(Foe.Player, think.Target);
 		Assert.StartsWith("Discovery/", Foe.Goals(think));
-		Foe.NoFaults();
+		Foe.Run(10, 1.2f);
+		Assert.Equal("Discovery/MiddleBiteTry/ActionTargetWithStick BiteTry", $"{Foe.Goals(think)} {Foe.Action(em)}");
+		Foe.HitKillHitDead(em, () => em.getComponent<Em4000Status>().IsDead);
 	}
 
 	/// <summary>Job 74: Em8100, idle, then set to battle by its own fsm action, always has the player for its target: its
