@@ -71,7 +71,7 @@ public class EnemyTests
 	}
 
 	/// <summary>Job 51: the generator spawns its pooled Em0010 through EnemyGenerate (its think runs), refuses a second
-	/// spawn while it is out, and kills it: it goes back inactive, its spawn info is completed and the flow goes on.</summary>
+	/// spawn while it is out, suspends and resumes it, and kills it: it goes back inactive, its spawn info is completed and the flow goes on.</summary>
 	[Fact]
 	public void GeneratorSpawnsAndKillsAPooledEnemy()
 	{

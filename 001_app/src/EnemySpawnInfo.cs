@@ -359,8 +359,8 @@ namespace app
         }
 
         /// <summary>
-        /// Places the assigned instance (at the resume point when resuming), switches it on and
-        /// hands it this info; setupInstance follows.
+        /// Places the assigned instance (at the resume point when resuming), switches it on (recovered
+        /// when resuming) and hands it this info; setupInstance follows.
         /// </summary>
         public void spawnInstance()
         {
@@ -376,6 +376,8 @@ namespace app
             EnemyActionController action = this.EnemyInstance.getComponent<EnemyActionController>();
             if (action != null) {
                 if (isResume) {
+                    // The suspend left the enemy finished-dead; it comes back recovered.
+                    action.recoveryAll();
                     action.resume(this.option, (this.resumePointObject != null) ? this.resumePointObject.getComponent<EnemyResumePoint>() : null);
                 } else {
                     action.spawn(this, this.option);
