@@ -16,7 +16,7 @@
 //         ++ FIELD [FIELD=VALUE ...]   an item added to a list of the item above (and so on)
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
 //         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
-//   layer NAME [MASK ...]               a collision layer of the physics system's definition and its masks (Physics.cs)
+//   layer NAME [MASK ...] [meets=LAYER,...]  a collision layer of the physics system's definition, its masks and the layers it meets (Physics.cs)
 //   message GUID [SoundID=TRIGGER]      a message of the message tables and its voice's trigger (Gui.cs)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
