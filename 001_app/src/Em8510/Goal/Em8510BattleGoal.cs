@@ -120,7 +120,6 @@ namespace app.Em8510.Goal
             // No attack while dead or while reacting to damage.
             if (MyStatus.IsDead) { return false; }
             if (MyStatus.IsDamage) { return false; }
-            if (!hasTarget()) { return false; }
 
             return base.precondition();
         }
