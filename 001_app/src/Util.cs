@@ -308,7 +308,8 @@ namespace app
         }
 
         /// <summary>
-        /// Turns go's update and drawing on or off; with one flag both follow it.
+        /// Turns go's update and drawing on or off; with one flag both follow it. Its character order is told first
+        /// (onActivate), while go still has its former flags.
         /// </summary>
         public static void setActive(GameObject go, bool isActive)
         {
@@ -321,6 +322,7 @@ namespace app
             {
                 return;
             }
+            go.getCharacterOrder<ICharacterOrder>()?.onActivate(isUpdate, isDraw);
             go.UpdateSelf = isUpdate;
             go.DrawSelf = isDraw;
         }
