@@ -71,16 +71,19 @@ public class EnemyFamiliesATests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 70: Em5520, its think state set by its own fsm action, builds its swarm from the follow prefabs
-	/// (moving its damage and attack colliders with it) and stays undiscovered while the player is far; near, its move
-	/// desire takes the player for its target and it flies to it (its Move action's motion state, whose tag runs its
-	/// flight); a hit plays its damage action, a lethal one kills it, a hit on the dead one takes nothing.</summary>
+	/// <summary>Job 70: Em5520, spawned by a generator (which switches its swarm's updaters on) and its think state set
+	/// by its own fsm action, builds its swarm from the follow prefabs (moving its damage and attack colliders with it)
+	/// and stays undiscovered while the player is far; near, its move desire takes the player for its target and it
+	/// flies to it (its Move action's motion state, whose tag runs its flight) and strikes it: the player takes its
+	/// attack's damage and it attacks; a hit plays its damage action, a lethal one kills it, a hit on the dead one takes
+	/// nothing.</summary>
 	[Fact]
 	public void Em5520()
 	{
 		if (Isolated.Elsewhere())
 			return;
-		var em = Foe.Place("em5520.txt", "foes-struck.txt");
+		Foe.Place("em5520.txt", "foes-struck.txt");
+		var em = SceneManager.MainScene.findGameObject("Em5520");
 		var think = em.getComponent<Em5520Think>();
 		Foe.Run(60, 30);
 		Assert.Equal(7, SceneManager.MainScene.findComponents<Em5520FollowBug>().Length);
@@ -91,7 +94,8 @@ public class EnemyFamiliesATests
 		Assert.Same(Foe.Player, think.Target);
 		Assert.Equal("Discovery/GotoTarget/VolumeSpaceMoveToTarget Move", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Foe.Run(120);
-		Assert.InRange(vector.distance(em.Transform.Position, Foe.Player.Transform.Position), 1, 2);
+		Assert.Equal(990, Foe.Player.getComponent<DamageController>().health);
+		Assert.Equal("Discovery/Attack/Action Attack", $"{Foe.Goals(think)} {Foe.Action(em)}");
 		Foe.HitKillHitDead(em, () => em.getComponent<Em5520Status>().IsDead);
 		Assert.StartsWith("Dead", Foe.Goals(think));
 	}
