@@ -98,7 +98,7 @@ namespace StandIn
 			Clock.Frame++;
 		}
 
-		/// <summary>onLoad and awake of the running behaviours of objects just instantiated from a prefab.</summary>
+		/// <summary>onLoad and awake of the running behaviours of objects just instantiated from a prefab or switched on.</summary>
 		public static void Wake(IEnumerable<GameObject> objects)
 		{
 			var woken = objects.SelectMany(World.Running).OfType<Behavior>().Where(b => World.Of(b)?.Enabled == true).OrderBy(b => Order(b.GetType())).ToList();
