@@ -71,7 +71,9 @@ public class EnemyTests
 	}
 
 	/// <summary>Job 51: the generator spawns its pooled Em0010 through EnemyGenerate (its think runs), refuses a second
-	/// spawn while it is out, suspends and resumes it, and kills it: it goes back inactive, its spawn info is completed and the flow goes on.</summary>
+	/// spawn while it is out, suspends and resumes it, and kills it: it goes back inactive, its spawn info is completed and the flow goes on.
+	/// A pooled Em8530 (whose death finishes) that its flow spawns dies out of the camera's view: at its death's end its
+	/// body goes back to the pool, completing its info, and the flow's next spawn brings it back at full health; it dies again.</summary>
 	[Fact]
 	public void GeneratorSpawnsAndKillsAPooledEnemy()
 	{
@@ -91,7 +93,22 @@ public class EnemyTests
 			Assert.False(em.UpdateSelf);
 			Assert.True(info.IsCompleted);
 			Assert.Null(info.EnemyInstance);
-		}, "enemy-player.txt", "generator.txt");
+			em = scene.findGameObject("Em8530");
+			info = scene.findGameObject("SpawnInfo8530").getComponent<EnemySpawnInfo>();
+			fsm = scene.findGameObject("Generate8530").getComponent<via.fsm.Fsm>();
+			for (int life = 0; life < 2; life++)
+			{
+				Assert.Equal(life == 0 ? "Out" : "Again", fsm.getCurrentState());
+				Assert.Same(em, info.EnemyInstance);
+				Assert.Equal(1000, em.getComponent<DamageController>().health);
+				Hit(em, scene.findGameObject("Pl0000"), 1000, 0, typeof(app.Em8530.Action.Dead));
+				Loop.Run(40);
+				Assert.False(em.UpdateSelf);
+				Assert.True(info.IsCompleted);
+				Assert.Null(info.EnemyInstance);
+				Loop.Run(60);
+			}
+		}, "enemy-player.txt", "generator.txt", "generator-em8530.txt");
 	}
 
 	/// <summary>Job 52: Em0000 with the player as its target follows it from afar and attacks it near; a hit plays

@@ -359,8 +359,9 @@ namespace app
         }
 
         /// <summary>
-        /// Places the assigned instance (at the resume point when resuming), switches it on (recovered
-        /// when resuming) and hands it this info; setupInstance follows.
+        /// Places the assigned instance (at the resume point when resuming), switches it on recovered
+        /// at full health (a resume's backup then restores what its suspend kept) and hands it this
+        /// info; setupInstance follows.
         /// </summary>
         public void spawnInstance()
         {
@@ -371,13 +372,14 @@ namespace app
             Util.setActive(this.EnemyInstance, true);
 
             if (this.EnemyOrder != null) {
+                this.EnemyOrder.recoveryHealthAll();
                 this.EnemyOrder.setSpawnInfo(this, this.option);
             }
             EnemyActionController action = this.EnemyInstance.getComponent<EnemyActionController>();
             if (action != null) {
+                // A suspend, or a death played to its end, left the pooled enemy finished-dead.
+                action.recoveryAll();
                 if (isResume) {
-                    // The suspend left the enemy finished-dead; it comes back recovered.
-                    action.recoveryAll();
                     action.resume(this.option, (this.resumePointObject != null) ? this.resumePointObject.getComponent<EnemyResumePoint>() : null);
                 } else {
                     action.spawn(this, this.option);
