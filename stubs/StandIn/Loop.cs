@@ -1,7 +1,7 @@
 // Engine stand-in for the engine's frame loop: each frame reads the input script, calls the main
 // scene's OnUpdate, then calls onLoad, awake, onEnable, start, update and lateUpdate of every
 // enabled Behavior on a running GameObject, in the order of via.attribute.UpdateOrderAttribute
-// (lowest first, 0 when absent; onLoad and awake of objects in scene folders after the others; the state machines' preupdate between start and update (Fsm.cs); the state machines, the navigation (Navigation.cs), the motions' root motion, their joints' pose and the effects' particles (Effect.cs) between update and lateUpdate), then the handlers the game set on via.physics.System.AfterLateUpdatePhaseFinished, then the rigid bodies' step (Havok.cs) and the frame's contacts (Physics.cs, RequestSets.cs); a behaviour created
+// (lowest first, 0 when absent; onLoad and awake of every loaded object, its updates on or off, those in scene folders after the others; the state machines' preupdate between start and update (Fsm.cs); the state machines, the navigation (Navigation.cs), the motions' root motion, their joints' pose and the effects' particles (Effect.cs) between update and lateUpdate), then the handlers the game set on via.physics.System.AfterLateUpdatePhaseFinished, then the rigid bodies' step (Havok.cs) and the frame's contacts (Physics.cs, RequestSets.cs); a behaviour created
 // during a frame is awoken the next frame, before its start, but one of an instantiated prefab is
 // loaded and awoken before instantiate returns (Wake). Then the GUI system's frame (Gui.cs) runs, and after it what the engine
 // finishes a frame later (Later). onDisable when a behaviour stops running, and onDisable,
@@ -45,11 +45,12 @@ namespace StandIn
 			{
 				Fault("via.Scene::OnUpdate", e);
 			}
-			// a scene folder is a sub-scene that loads after the scene holding it: its objects load and awake after that scene's
-			var running = Running().OrderBy(World.InFolder).ToList();
-			foreach (var b in running)
+			// a scene folder is a sub-scene that loads after the scene holding it: its objects load and awake after that scene's;
+			// an object loads and wakes when it is loaded, its updates on or off (a pooled enemy is awake before it is switched on)
+			var loaded = Loaded(World.Objects).OrderBy(World.InFolder).ToList();
+			foreach (var b in loaded)
 				Call(b, p => !p.Loaded, p => p.Loaded = true, b.onLoad, "onLoad");
-			foreach (var b in running)
+			foreach (var b in loaded)
 				Call(b, p => !p.Awoken, p => p.Awoken = true, b.awake, "awake");
 			foreach (var b in enabled.Except(Running()).ToList())
 				Leave(b, false);
@@ -98,10 +99,10 @@ namespace StandIn
 			Clock.Frame++;
 		}
 
-		/// <summary>onLoad and awake of the running behaviours of objects just instantiated from a prefab or switched on.</summary>
+		/// <summary>onLoad and awake of the behaviours of objects just instantiated from a prefab.</summary>
 		public static void Wake(IEnumerable<GameObject> objects)
 		{
-			var woken = objects.SelectMany(World.Running).OfType<Behavior>().Where(b => World.Of(b)?.Enabled == true).OrderBy(b => Order(b.GetType())).ToList();
+			var woken = Loaded(objects);
 			foreach (var b in woken)
 				Call(b, p => !p.Loaded, p => p.Loaded = true, b.onLoad, "onLoad");
 			foreach (var b in woken)
@@ -114,6 +115,12 @@ namespace StandIn
 		static List<Behavior> Unstarted()
 		{
 			return Running().Where(b => World.Of(b) is World.Part p && p.Awoken && !p.Started).ToList();
+		}
+
+		/// <summary>The enabled behaviours of loaded GameObjects, their updates on or off, in UpdateOrder.</summary>
+		static List<Behavior> Loaded(IEnumerable<GameObject> objects)
+		{
+			return objects.SelectMany(World.Loaded).OfType<Behavior>().Where(b => World.Of(b)?.Enabled == true).OrderBy(b => Order(b.GetType())).ToList();
 		}
 
 		/// <summary>The enabled behaviours of the running GameObjects, in UpdateOrder.</summary>

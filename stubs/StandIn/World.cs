@@ -8,9 +8,7 @@
 // by name, path or tag; activate), via.SceneView (its primary camera: the first camera on a
 // running object; its Size a full-HD view unless set) and via.Camera's matrices (the view from the
 // camera's transform, looking along its -Z; the projection from its FOV, aspect of the view and
-// clip planes). A GameObject updates while it (UpdateSelf), its parents and its folders are active; one whose updates are
-// switched on (UpdateSelf set true) loads and wakes its behaviours and those under it that were never awoken then, before
-// the setter returns, as an instantiated prefab's are (Loop.Wake): a pooled object is ready when it is switched on.
+// clip planes). A GameObject updates while it (UpdateSelf), its parents and its folders are active.
 // A folder the scene data names is a scene folder: its objects are loaded from the scene data while
 // it and its parents are active; its deactivation (or a parent's) unloads them (their behaviours
 // get onDisable and onDestroy), its activation loads them again.
@@ -145,6 +143,13 @@ namespace StandIn
 				return nodes.TryGetValue(go, out var n) && Updates(go, n) ? n.Components.ToArray() : Array.Empty<Component>();
 		}
 
+		/// <summary>The components of a GameObject that is alive (loaded), its updates on or off.</summary>
+		internal static Component[] Loaded(GameObject go)
+		{
+			lock (gate)
+				return nodes.TryGetValue(go, out var n) && n.Alive ? n.Components.ToArray() : Array.Empty<Component>();
+		}
+
 		internal static Part Of(Component c)
 		{
 			lock (gate)
@@ -214,12 +219,6 @@ namespace StandIn
 		{
 			lock (gate)
 				return nodes.TryGetValue(go, out var n) ? n.Components.Where(c => type.IsInstanceOfType(c)).ToArray() : Array.Empty<Component>();
-		}
-
-		/// <summary>An object and every object under it.</summary>
-		static IEnumerable<GameObject> Subtree(GameObject go)
-		{
-			return new[] { go }.Concat(At(go.Transform).Children.ToArray().SelectMany(c => Subtree(c.GameObject)));
 		}
 
 		static void Destroy(GameObject go)
@@ -516,14 +515,6 @@ namespace StandIn
 			Dispatcher.On(go + "get_Folder", (self, a) => nodes.TryGetValue(self, out var n) ? n.Folder : null);
 			Dispatcher.On(go + "get_Valid", (self, a) => nodes.TryGetValue(self, out var n) && n.Alive);
 			Dispatcher.On(go + "get_UpdateSelf", (self, a) => Dispatcher.Get(self, go + "UpdateSelf", true));
-			Dispatcher.On(go + "set_UpdateSelf", (self, a) =>
-			{
-				bool was = Dispatcher.Get(self, go + "UpdateSelf", true);
-				Dispatcher.Keep(self, go + "UpdateSelf", a[0]);
-				if (!was && (bool)a[0])
-					Loop.Wake(Subtree((GameObject)self));
-				return null;
-			});
 			Dispatcher.On(go + "get_DrawSelf", (self, a) => Dispatcher.Get(self, go + "DrawSelf", true));
 			Dispatcher.On(go + "get_Update", (self, a) => { lock (gate) return nodes.TryGetValue(self, out var n) && Updates((GameObject)self, n); });
 			Dispatcher.On(go + "get_Draw", (self, a) => ((GameObject)self).Update && ((GameObject)self).DrawSelf);
