@@ -128,7 +128,7 @@ public class ModeTests
 		string seen = StartTests.Run(saves, "2800", "scenes/birthday-retry-input.txt", "scenes/birthday.txt");
 		Directory.Delete(saves, true);
 
-		string again = FlowTests.InOrder(seen, "gui open: BirthdayResult", "gui close: BirthdayResult", "folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common",
+		FlowTests.InOrder(seen, "gui open: BirthdayResult", "gui close: BirthdayResult", "folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common",
 			"gui open: BirthdayGameStart", "gui open: PauseMenu", "gui close: PauseMenu", "folder: deactivate BirthdayMaster/Stage/Stage1/Stage1_Common",
 			"folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common", "gui open: BirthdayGameStart", "gui Text: 00:59 (/main/time/m_time");
 		Assert.DoesNotContain("BirthdayTimeup", seen);

@@ -53,7 +53,6 @@ namespace StandIn
 		static readonly Dictionary<object, (GUI Gui, string Path)> elements = new Dictionary<object, (GUI, string)>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, Slides> slides = new Dictionary<object, Slides>(ReferenceEqualityComparer.Instance);
 
-		/// <summary>The asset of a GUI component: its elements' types by element path.</summary>
 		static readonly Dictionary<Guid, Dictionary<string, string>> messages = new Dictionary<Guid, Dictionary<string, string>>();
 
 		/// <summary>A message of the message tables, from scene data: its fields (SoundID).</summary>
@@ -66,6 +65,7 @@ namespace StandIn
 			return uint.TryParse(sound, out uint n) ? n : Strings.Hash(sound);
 		}
 
+		/// <summary>The asset of a GUI component: its elements' types by element path.</summary>
 		internal static void Define(GUI gui, Dictionary<string, string> types)
 		{
 			assets[gui] = new Asset { Types = types ?? new Dictionary<string, string>() };

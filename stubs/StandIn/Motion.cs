@@ -552,11 +552,7 @@ namespace StandIn
 			Dispatcher.On(ad + "get_Count", (self, a) => { lock (arrays) return arrays.TryGetValue(self, out var v) ? (uint)v.Count : 0u; });
 			Dispatcher.On(ad + "get_Valid", (self, a) => { lock (arrays) return arrays.TryGetValue(self, out var v) && v.Count > 0; });
 			Dispatcher.On(ad + "getU32", (self, a) => (uint)ArrayAt(self, a[0]));
-			Dispatcher.On(ad + "getS32", (self, a) => (int)ArrayAt(self, a[0]));
-			Dispatcher.On(ad + "getF32", (self, a) => (float)ArrayAt(self, a[0]));
 			Dispatcher.On(ad + "getU64", (self, a) => (ulong)ArrayAt(self, a[0]));
-			Dispatcher.On(ad + "getS64", (self, a) => (long)ArrayAt(self, a[0]));
-			Dispatcher.On(ad + "getF64", (self, a) => ArrayAt(self, a[0]));
 			Dispatcher.On(nc + "getMotionInfo", (self, a) => Fill(NodeInfo(self), (MotionInfo)a[0], NodeFrame(self)));
 			Dispatcher.On(nc + "getTagCount", (self, a) => (uint)TagsOf(self).Count);
 			Dispatcher.On(nc + "getTagHash", (self, a) => TagsOf(self).Select(t => via.str.makeHash(t)).ElementAtOrDefault((int)(uint)a[0]));

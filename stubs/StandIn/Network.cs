@@ -5,9 +5,8 @@
 // StartSucceed stays false; a node released is let go the frame after (the context's OnNtcContextRelease, the
 // client's OnNtcRelease). Traced: "network: ContextOrbisPsn: no server reachable", "network: ContextOrbisPsn released".
 // Also the platform's presence (via.network.Native): a status (npPresenceWriteStatus: an NpPresenceStatus's default
-// string and its strings by language) or a presence id (xboRichPresenceSet) is written and done the frame after;
-// npPresence, xboRichPresence and xboRichPresenceWait answer whether no write is under way. Traced as given:
-// "presence: user 0 "DEFAULT" ja,en: "TEXT"" (the languages that share a string on one line), "presence: user 0 active ID".
+// string and its strings by language) is written and done the frame after; npPresence answers whether no write is under
+// way. Traced as given: "presence: user 0 "DEFAULT" ja,en: "TEXT"" (the languages that share a string on one line).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -97,12 +96,8 @@ namespace StandIn
 		{
 			const string presence = "via.network.Native+NpPresenceStatus::";
 			Dispatcher.On(presence + "addLocalizedStr", (self, a) => { localized.GetOrCreateValue(self).Add(((string)a[0], (string)a[1])); return null; });
-			Dispatcher.On(presence + "clear", (self, a) => { localized.GetOrCreateValue(self).Clear(); Dispatcher.Keep(self, presence + "DefaultStatusStr", null); return null; });
 			Dispatcher.On("via.network.Native::npPresence", (self, a) => !writing);
 			Dispatcher.On("via.network.Native::npPresenceWriteStatus", (self, a) => Write($"user {a[0]} {Status(a[1])}"));
-			Dispatcher.On("via.network.Native::xboRichPresence", (self, a) => !writing);
-			Dispatcher.On("via.network.Native::xboRichPresenceSet", (self, a) => Write($"user {a[0]} {((bool)a[1] ? "active" : "inactive")} {a[2]}"));
-			Dispatcher.On("via.network.Native::xboRichPresenceWait", (self, a) => !writing);
 			Dispatcher.On("via.network.Core::hasInstance", (self, a) => true);
 			Dispatcher.On("via.network.Core::newHttpClient", (self, a) => new HttpClient());
 			Dispatcher.On("via.network.Core::newContext", (self, a) => NewContext((ServiceType)a[1]));

@@ -4,8 +4,7 @@
 // component; none given, it is at its end at once), where it is at End, or goes on from StartFrame
 // when it loops; one kicked (PlayStart) plays so from its StartFrame. The timeline's tracks and their events are not played.
 // TimelineManager.setPause(true, group) holds the timelines of that PauseGroup (the component's, scene data; unset,
-// PauseGroup_00), setPause(true, ExecuteGroup) those of that ExecuteGroup and setPause(true) all, at the frame they
-// stand at, until setPause(false, …) of the same form releases them.
+// PauseGroup_00) at the frame they stand at, until setPause(false, group) releases them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,19 +62,18 @@ namespace StandIn
 			return null;
 		}
 
-		/// <summary>The pause groups held (a PauseGroup or an ExecuteGroup; null: every timeline).</summary>
-		static readonly HashSet<object> held = new HashSet<object>();
+		/// <summary>The pause groups held.</summary>
+		static readonly HashSet<PauseGroup> held = new HashSet<PauseGroup>();
 
 		static bool Held(object self)
 		{
-			return held.Contains(null) || held.Contains(Dispatcher.Get(self, "via.timeline.TimelineBase::PauseGroup", PauseGroup.PauseGroup_00))
-				|| held.Contains(Dispatcher.Get(self, "via.timeline.TimelineBase::ExecuteGroup", ExecuteGroup.ExecuteGroup_00));
+			return held.Contains(Dispatcher.Get(self, "via.timeline.TimelineBase::PauseGroup", PauseGroup.PauseGroup_00));
 		}
 
 		/// <summary>Holds or releases a group: a playing timeline held stays at its frame, one released plays on from it.</summary>
 		static object Pause(object self, object[] a)
 		{
-			object group = a.Length > 1 ? a[1] : null;
+			var group = (PauseGroup)a[1];
 			if ((bool)a[0] ? !held.Add(group) : !held.Remove(group))
 				return null;
 			foreach (var (timeline, run) in runs.ToList())
