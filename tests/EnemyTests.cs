@@ -301,8 +301,9 @@ public class EnemyTests
 		}, "enemy-player.txt", "em3100.txt", "em3100-bughole.txt");
 	}
 	/// <summary>Job 62: Em3500 has no think: its state machine aims and fires (motions tagged Float, and its shell effect
-	/// as it fires) and it turns to the player while the tag is on, then rests (no tag) and turns no more. Its shell (its
-	/// effect's sphere on its shell's request sets) flies the way it faces, to the player beside it, and hits it once.
+	/// as it fires) three times, a shot a second, and it turns to the player while the tag is on, then rests (no tag) and
+	/// turns no more. Each shell (its effect's sphere on its shell's request sets, while the one before still flies) flies
+	/// the way it faces and hits the player once as it reaches them: twice where it stays, then on the other side it moved to.
 	/// One without a motion manager does nothing, nor does a shell with no effect manager above it. It has no health of its own.</summary>
 	[Fact]
 	public void Em3500()
@@ -320,11 +321,22 @@ public class EnemyTests
 			Assert.InRange(((via.physics.CapsuleShape)shell.getCollidable(0, 0).Shape).PosA.x, 2.5f, 3.5f);
 			Assert.Equal(100, player.health);
 			Loop.Run(30);
-			Assert.Equal("Rest", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
 			Assert.Equal(70, player.health);
-			Place(scene, "Pl0000", -10, 0);
+			Loop.Run(30);
+			Assert.InRange(((via.physics.CapsuleShape)shell.getCollidable(0, 0).Shape).PosA.x, 2f, 3.5f);
+			Assert.Equal(70, player.health);
+			Loop.Run(30);
+			Assert.Equal(40, player.health);
+			Place(scene, "Pl0000", -6, 0);
+			Loop.Run(30);
+			Assert.InRange(((via.physics.CapsuleShape)shell.getCollidable(0, 0).Shape).PosA.x, -3.5f, -2f);
+			Assert.Equal(40, player.health);
+			Loop.Run(30);
+			Assert.Equal("Rest", em.getComponent<via.motion.MotionFsm>().getCurrentState(0));
+			Assert.Equal(10, player.health);
+			Place(scene, "Pl0000", 10, 0);
 			Loop.Run(10);
-			Assert.Equal(quaternion.makeRotationArc(vec3.AxisZ, new vec3(1, 0, 0)), em.Transform.Rotation);
+			Assert.Equal(quaternion.makeRotationArc(vec3.AxisZ, new vec3(-1, 0, 0)), em.Transform.Rotation);
 		}, "em3500.txt");
 	}
 	/// <summary>Job 56: Em2100 (the companion, with Em2000's status its goals read), ordered by its state machine to

@@ -7,11 +7,13 @@
 // via.render.Mesh component; each part keeps its enabled flag. An effect player keeps the group names the game
 // gives it (GroupNames, none as it is created).
 // A provider's effect events (via.behavior.EffectEvent, engine data: scene data's `+ Events CLASS` items) start as each
-// of its effects plays, at the effect's place (its GameObject, emitter position and world matrix).
+// of its effects plays, at the effect's place (its GameObject, emitter position and world matrix): each play runs its
+// own events, made anew from the scene data with the provider's values, and a flight's end (below) terminates its own.
 // An event updated per particle (EnableParticleUpdate) flies the effect's particles (engine data, the event's item):
 // its MaxParticleNum particles leave the emitter as the effect starts and move by its ParticleDirection (metres a
 // second along the effect's axes as it started) for ParticleLife seconds; each frame (Frame, before lateUpdate) each
-// gets OnUpdateParticle, spawned, then updated, then terminated (none once its effect is gone). As its particles spawn, the effect's play request is
+// gets OnUpdateParticle, spawned, then updated, then terminated (none once its effect is gone), and at the end of its life
+// its event gets OnTerminate. As its particles spawn, the effect's play request is
 // taken (its EffectPlayer's Action back to Idle: it has begun).
 // What is drawn is traced, with no rendering, where the call puts it (world position to two places):
 // an effect set playing as "effect: NAME on PARENT[/JOINT] at X,Y,Z", a stamp drawn (via.render.Stamp.requestDraw)
@@ -148,8 +150,11 @@ namespace StandIn
 					e.OnUpdateParticle();
 				}
 				if (end)
+				{
 					lock (flights)
 						flights.Remove(f);
+					e.OnTerminate();
+				}
 			}
 		}
 
@@ -159,7 +164,7 @@ namespace StandIn
 			lock (providers)
 				if (!providers.TryGetValue(player, out provider))
 					return;
-			foreach (var e in Events(provider).ToArray())
+			foreach (var e in Events(provider).ToArray().Select(SceneData.Copy))
 			{
 				foreach (var (name, value) in new (string, object)[] { ("GameObject", t.GameObject), ("EmitterPosition", t.Position), ("WorldMatrix", t.WorldMatrix) })
 					Property(name).SetValue(e, value);

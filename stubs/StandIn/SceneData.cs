@@ -208,7 +208,11 @@ namespace StandIn
 					value.GetType().GetMethod("onInitialize", Members, null, Type.EmptyTypes, null)?.Invoke(value, null);
 				}
 				if (!plain)
+				{
 					Fill(value, own, made);
+					var kind = value.GetType();
+					remade.AddOrUpdate(value, () => { var copy = Unset(Activator.CreateInstance(kind, true)); Fill(copy, own, made); return copy; });
+				}
 				if (add != null)
 					add.Invoke(list, new[] { value });
 				else
@@ -216,6 +220,15 @@ namespace StandIn
 				float? Frame(string key) => item.Values.TryGetValue(key, out string f) ? float.Parse(f, System.Globalization.CultureInfo.InvariantCulture) : null;
 				framed?.Frames(Frame("StartFrame"), Frame("EndFrame"));
 			}
+		}
+
+		static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, Func<object>> remade = new System.Runtime.CompilerServices.ConditionalWeakTable<object, Func<object>>();
+
+		/// <summary>A new item made as the scene data made this one, with its values (an effect's events for each play);
+		/// one the data did not make is itself.</summary>
+		internal static T Copy<T>(T item) where T : class
+		{
+			return remade.TryGetValue(item, out var make) ? (T)make() : item;
 		}
 
 		/// <summary>Gives each via.Prefab field the data leaves unset an empty prefab (no path: Valid false), as the engine's loader does.</summary>
