@@ -75,6 +75,31 @@ public class StoryTests
 		Assert.True(first >= 0 && second > first, seen);
 	}
 
+	/// <summary>Issue 39 (tests/scenes/speaker-face.txt): a speaker's line whose message gives a FaceMotionID plays that
+	/// facial motion of its FacialBasic bank on its face layer while the line shows; after the line its default face
+	/// comes back.</summary>
+	[Fact]
+	public void ASpeakersLinePlaysItsFacialMotion()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Play("speaker-face.txt", 0, "Speaker", new List<string>());
+		var speaker = via.SceneManager.MainScene.findGameObject("Speaker");
+		var fsm = speaker.getComponent<via.fsm.Fsm>();
+		var face = speaker.getComponent<via.motion.Motion>().getLayer(0);
+		var seen = new List<string>();
+		for (int i = 0; i < 60; i++)
+		{
+			Loop.Frame();
+			string now = $"{fsm.getCurrentState()} {face.MotionBankID}/{face.MotionID}";
+			if (seen.Count == 0 || seen[seen.Count - 1] != now)
+				seen.Add(now);
+		}
+		Assert.Equal(new[] { "Wait 5/0", "Speak 5/3", "Done 5/0" }, seen);
+		Assert.Contains("gui Text: 3b9e6d14-52a7-4c0f-8e13-7d4a9c2b6f35", trace.ToString());
+		Assert.Empty(Loop.Faults);
+	}
+
 	/// <summary>Issue 32 (tests/scenes/tracks.txt): a talk motion's sequence tracks act over their frames only: its
 	/// subtitle shows once (not again each frame while the motion plays) and steadily for its display time (DispTimer, a
 	/// second), then fades out; its camera track brings the main camera's near clip in at frame 20 and its restore cue at

@@ -16,8 +16,9 @@
 // order. A control's common state (its look: Normal, Pushed, MouseOver, Disable) is traced when set. A control's duplicate is a new
 // element of its type beside it, with the children its asset gives the original. via.gui.message answers
 // a message's name for its text (MsgID's ids are derived from names; there is no message text), and its voice's
-// trigger id (getSoundID) from the message tables' data, which scene data gives as a line
-// "message GUID SoundID=TRIGGER" (a trigger's name, hashed as the id tables hold it, or its id; none: 0). A font
+// trigger id (getSoundID) and its int parameters by name (hasParamInt, getParamInt: a speaker's FaceMotionID) from the
+// message tables' data, which scene data gives as a line "message GUID [SoundID=TRIGGER] [NAME=N ...]" (a trigger's
+// name, hashed as the id tables hold it, or its id; none: 0; a parameter's whole number). A font
 // the game asks the GUI system to load is loaded at once (there is no font data). The debug text overlay
 // (via.gui.debug.drawString at a screen point) is what a frame draws at each point, its lines joined by " / ", traced
 // ("debug text") when what a point shows changes, at most once a second (a counter drawn every frame would flood the trace).
@@ -55,8 +56,14 @@ namespace StandIn
 
 		static readonly Dictionary<Guid, Dictionary<string, string>> messages = new Dictionary<Guid, Dictionary<string, string>>();
 
-		/// <summary>A message of the message tables, from scene data: its fields (SoundID).</summary>
+		/// <summary>A message of the message tables, from scene data: its fields (SoundID, its int parameters).</summary>
 		internal static void Message(string id, Dictionary<string, string> fields) { messages[Guid.Parse(id)] = fields; }
+
+		/// <summary>A message's int parameter of that name (a field whose value is a whole number), if it has one.</summary>
+		static int? ParamInt(Guid id, object name)
+		{
+			return messages.TryGetValue(id, out var fields) && name is string key && fields.TryGetValue(key, out string text) && int.TryParse(text, out int n) ? n : null;
+		}
 
 		static uint SoundId(Guid id)
 		{
@@ -368,6 +375,8 @@ namespace StandIn
 			Dispatcher.On("via.gui.message::get", (self, a) => Trace.MessageName((Guid)a[0]));
 			Dispatcher.On("via.gui.message::getName", (self, a) => Trace.MessageName((Guid)a[0]));
 			Dispatcher.On("via.gui.message::getSoundID", (self, a) => SoundId((Guid)a[0]));
+			Dispatcher.On("via.gui.message::hasParamInt", (self, a) => ParamInt((Guid)a[0], a[1]) != null);
+			Dispatcher.On("via.gui.message::getParamInt", (self, a) => ParamInt((Guid)a[0], a[1]) ?? 0);
 
 			const string g = "via.gui.GUI::";
 			Dispatcher.On(g + "getObject", (self, a) => Element((GUI)self, (string)a[0]));

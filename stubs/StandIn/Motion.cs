@@ -9,8 +9,10 @@
 // A Motion's motions are its motion banks' (engine data): a scene file gives them as `+ Motions`
 // items of the Motion component, a via.motion.MotionInfo each (BankID=, MotionID=, MotionEndFrame=,
 // MotionName=, [WrapMode=], [MotionType=, Motion (a plain motion) when not given]) with its tags as
-// `++ Tags NAME [StartFrame=F] [EndFrame=F]` lines. A tag (and a sequence track, below) is in force over the frames its
-// line gives (from StartFrame up to, not at, EndFrame; one of them missing: from the motion's start or to its end);
+// `++ Tags NAME [StartFrame=F] [EndFrame=F]` lines; its banks by name (a motion list's, findMotionBankByNameHash: the name
+// hashed as via.str.makeHash does) are `+ MotionBanks BankID=N Name=NAME` items, a via.motion.MotionBank each.
+// A tag (and a sequence track, below) is in force over the frames its line gives (from StartFrame up to, not at,
+// EndFrame; one of them missing: from the motion's start or to its end);
 // a line with neither is the whole motion's, in force on every frame the motion is on its layer. getMotionInfo of the
 // Motion answers the first tag of the whole motion as its TagHash; a layer's motion node (its getMotionInfo, hasTag,
 // getTagCount, getTagHash) and the layer's MotionTagHash answer those in force at the layer's frame. The game reads a
@@ -58,6 +60,7 @@ namespace StandIn
 		static readonly Dictionary<object, List<MotionInfo>> motions = new Dictionary<object, List<MotionInfo>>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, Spans<string>> tags = new Dictionary<object, Spans<string>>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, List<vec3>> roots = new Dictionary<object, List<vec3>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, List<MotionBank>> banks = new Dictionary<object, List<MotionBank>>(ReferenceEqualityComparer.Instance);
 
 		static L ListOf<L>(Dictionary<object, L> table, object key) where L : new()
 		{
@@ -462,6 +465,8 @@ namespace StandIn
 			Dispatcher.On(tl + "get_MotionTagHash", (self, a) => TagAt(InfoOf(self), Frame(self)));
 
 			Dispatcher.On(mo + "get_Motions", (self, a) => ListOf(motions, self));
+			Dispatcher.On(mo + "get_MotionBanks", (self, a) => ListOf(banks, self));
+			Dispatcher.On(mo + "findMotionBankByNameHash", (self, a) => ListOf(banks, self).FirstOrDefault(b => via.str.makeHash(b.Name) == (uint)a[0]));
 			Dispatcher.On(mo + "getMotionInfo", (self, a) => Fill(Find(self, (uint)a[0], (uint)a[a.Length - 2]), (MotionInfo)a[a.Length - 1]));
 			Dispatcher.On(mo + "getMotionInfoByIndex", (self, a) => Fill(ListOf(motions, self).Where(m => m.BankID == (uint)a[0]).ElementAtOrDefault((int)(uint)a[a.Length - 2]), (MotionInfo)a[a.Length - 1]));
 			const string mf = "via.motion.MotionFsm::";

@@ -17,7 +17,8 @@
 //     gui PATH=TYPE ...                 the elements of its via.gui.GUI asset (Gui.cs), by path;
 //         PATH:STATE=FRAMES[,NEXT]      and an element's play state that ends (its frames, the state after)
 //   layer NAME [MASK ...] [meets=LAYER,...]  a collision layer of the physics system's definition, its masks and the layers it meets (Physics.cs)
-//   message GUID [SoundID=TRIGGER]      a message of the message tables and its voice's trigger (Gui.cs)
+//   message GUID [SoundID=TRIGGER] [NAME=N ...]  a message of the message tables, its voice's trigger and its int
+//                                       parameters by name (Gui.cs)
 //   prefab PATH                         the objects that follow, up to the next prefab line, are
 //                                       that prefab's; the first is its root, the rest its children
 // "new:CLASS" gives an object of that class (its full name), X,Y a vec2, X,Y,Z a vec3 and X,Y,Z,W a quaternion. A
