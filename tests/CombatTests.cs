@@ -94,7 +94,7 @@ public class CombatTests
 	/// <summary>Issues 31 and 32 (tests/scenes/grenade.txt, grenade-input.txt): the grenade launcher taken up from the quick
 	/// slot fires a flame shell from ShellManager's pool; it flies 3 m to the Em3000, its line attack hits it (the Em3000
 	/// dies) and it bursts there, leaving its burning patch on the floor; reloaded and aimed down, the next shell bursts on
-	/// the floor short of the enemy and stays.</summary>
+	/// the floor short of the enemy and stays; a mode change (issue 37 item 1) fires an acid shell, the next a flame one.</summary>
 	[Fact]
 	public void AFlameShellBurstsOnAnEnemyAndOnTheFloor()
 	{
@@ -113,11 +113,16 @@ public class CombatTests
 		Assert.True(shell.Position.y < 0.1f && shell.GameObject.getComponent<Grenade>().isActive, shell.Position.y.ToString());
 		Loop.Run(170);
 		var floor = Array.Find(World.Objects, o => o.getComponent<Grenade>() is Grenade g && g.isActive && o.Transform.Position.z < 2);
-		Assert.True(floor != null && gun.loadNum == 0 && gun.bulletStackNum == 0, gun.loadNum + " " + gun.bulletStackNum);
+		Assert.True(floor != null && gun.loadNum == 0 && gun.bulletStackNum == 1, gun.loadNum + " " + gun.bulletStackNum);
 		vec3 at = floor.Transform.Position;
 		Assert.True(at.z > 0.5f && Math.Abs(at.y - 0.04f) < 0.01f, at.y + " " + at.z);
 		Loop.Run(20);
 		Assert.True(floor.Transform.Position.z == at.z && floor.Transform.Position.y == at.y);
+		ShellManager.BulletType? Flying() => Array.Find(World.Objects, o => o.DrawSelf && o.getComponent<Grenade>() is Grenade g && g.isActive)?.getComponent<Grenade>().bulletType;
+		Loop.Run(62);
+		Assert.Equal(ShellManager.BulletType.AcidBulletS, Flying());
+		Loop.Run(90);
+		Assert.Equal(ShellManager.BulletType.FlameBulletS, Flying());
 		Assert.Empty(Loop.Faults);
 	}
 }

@@ -536,6 +536,8 @@ namespace app {
                     // Each type keeps its own loadNum in its BulletInfo, so rounds already loaded
                     // in the previous type are kept for when it is selected again.
                     this.CurrentBulletInfo = this.BulletInfoList[index];
+                    this.releaseBullet();
+                    this.setupBullet();
 
                     // After the switch, the new type's magazine is topped up from the inventory.
                     this.reload(inventory, isBulletStackNumInfinity);
