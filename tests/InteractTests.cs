@@ -99,4 +99,23 @@ public class InteractTests
 		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.Length - third.Length));
 		Assert.Contains("gui Text: Tutorial_Resist", third);
 	}
+
+	/// <summary>Issue 37 item 2 (tests/scenes/stopinteract.txt): an enemy in the statuette's stop area forbids its examine:
+	/// the "cannot do that now" message shows for its 2 s and the examine screen stays shut; once the enemy has left
+	/// the area, the interact button opens it.</summary>
+	[Fact]
+	public void AnEnemyNearStopsTheExamineForItsMessagesTime()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string seen = StartTests.RunHere("2430", "stopinteract-input.txt", "stopinteract.txt");
+
+		FlowTests.InOrder(seen, "[2301] gui Panel: FADE_IN (main0 on MessageLabel)", "[2301] gui Text: InteractText_Com_007", "[2422] gui Panel: FADE_OUT (main0 on MessageLabel)");
+		Assert.DoesNotContain("DetailSearch", seen);
+		System.Array.Find(StandIn.World.Objects, o => o.Name == "Em0000").Transform.Position = new via.vec3(8, 0, -2);
+		StandIn.Input.Use(new[] { $"{StandIn.Clock.Frame} Decide", $"{StandIn.Clock.Frame + 6}" });
+		StandIn.Loop.Run(10);
+		Assert.True(app.InteractManager.IsNowInteract);
+		Assert.Empty(StandIn.Loop.Faults);
+	}
 }

@@ -638,6 +638,7 @@ namespace app {
 					//戦闘状態などでの強制停止
 					if(isTriggerInStopInteract(lastInteractObj)) {
 						DrawMessageParam p = new DrawMessageParam(GameObject, null);
+						p.IsDispUntilSoundEnd = false;
 						p.DispTime = 2.0f;
 						Guid msgID = MsgID.InteractText_Com_007;
 						if(lastInteractObj.EnemyCheck.EnemyCheckMessage != Guid.Empty) {
