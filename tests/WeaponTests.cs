@@ -72,4 +72,24 @@ public class WeaponTests
 		StandIn.Loop.Run(60);
 		Assert.True(fsm.getCurrentState(1u) == "Melee.ReadyIdle" && !melee.isAttack, swing + " then " + fsm.getCurrentState(1u));
 	}
+
+	/// <summary>Issue 38 (tests/scenes/burner.txt, burner-input.txt): the burner taken up from the quick slot (Down) and
+	/// aimed at the Em3000 ahead burns it while R2 is held: its flame (ShellManager's default bullets, their
+	/// BurnerAttackToWeapon set) uses one fuel of the magazine each 0.1 s, and each fuel's flame takes 10 of the
+	/// enemy's health (half a second: 5 fuel, 80 to 30); let go, it stops.</summary>
+	[Fact]
+	public void TheBurnersFlameBurnsAnEnemyAndUsesFuel()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		StartTests.RunHere("2320", "burner-input.txt", "pl-weapon.txt", "combat.txt", "burner.txt");
+		var gun = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000").getComponent<app.EquipManager>().equipWeaponRight as app.WeaponGun;
+		var damage = System.Array.Find(StandIn.World.Objects, o => o.Name == "Em3000").getComponent<app.DamageController>();
+		Assert.True(gun.weaponID == app.WeaponID.Burner && gun.loadNum == 20 && damage.health == 80, gun.weaponID + " " + gun.loadNum + " " + damage.health);
+		StandIn.Loop.Run(30);
+		Assert.True(gun.loadNum == 15 && damage.health < 80, gun.loadNum + " " + damage.health);
+		StandIn.Loop.Run(30);
+		Assert.True(gun.loadNum == 15 && damage.health == 30, gun.loadNum + " " + damage.health);
+		Assert.Empty(StandIn.Loop.Faults);
+	}
 }
