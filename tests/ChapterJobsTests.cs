@@ -144,6 +144,23 @@ public class ChapterJobsTests
 		Assert.DoesNotContain("c_all/c_hp/c_stage", added);
 	}
 
+	/// <summary>Job 19, issue 42 (tests/scenes/eyedrops-input.txt, eyedrops.txt): eye drops used from the inventory mark
+	/// the items lying within their range with boot.txt's icons, the knife (a weapon) with the red one and the round with
+	/// the yellow one, each at its item; the herb out of range gets none.</summary>
+	[Fact]
+	public void EyeDropsMarkTheItemsInTheirRange()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string seen = StartTests.RunHere("2150", "eyedrops-input.txt", "pl0000.txt", "eyedrops.txt");
+
+		Assert.Empty(StandIn.Loop.Faults);
+		FlowTests.InOrder(seen, "gui close: InventoryMenu", "gui open: ItemHereIcon");
+		var icons = System.Array.FindAll(StandIn.World.Objects, o => o.getComponent<app.ItemHereIcon>() != null);
+		Assert.Equal(new[] { "ItemHereIconRed 1,0,3", "ItemHereIconYellow -1,0,3" },
+			System.Array.ConvertAll(icons, o => $"{o.Name} {o.Transform.Position.x},{o.Transform.Position.y},{o.Transform.Position.z}"));
+	}
+
 	/// <summary>Job 21: the player stands in room 1's zone of Chapter0; the map button opens the sub-menu on its map
 	/// tab, which shows the chapter's ground floor sheet (its floor focused) with the player's icon (its legend), and
 	/// of the sheet's two rooms the one the player entered.</summary>

@@ -8,16 +8,19 @@ using Xunit;
 /// </summary>
 public class TraversalTests
 {
-	/// <summary>Job 19 (tests/scenes/heal-input.txt, heal.txt): the herb used from the inventory at full health heals
-	/// nothing and is kept; used once the chapter has hurt the player to 30, it heals 200 (the wrist device's gauge).</summary>
+	/// <summary>Job 19 (tests/scenes/heal-input.txt, heal.txt, with pl-weapon.txt's player): the herb used from the inventory
+	/// at full health heals nothing and is kept; used once the chapter has hurt the player to 30, it heals 200 (the wrist
+	/// device's gauge). Issue 42: the other two herbs combine into boot.txt's RemedyM, which the inventory's Use takes to the
+	/// hand and R2 uses: it heals by its RecoveryValue (300).</summary>
 	[Fact]
-	public void AHerbFromTheInventoryHealsTheHurtPlayer()
+	public void HerbsHealAndCombineIntoARemedyThatHealsFromTheHand()
 	{
-		string seen = StartTests.RunWithoutSaves("2350", "heal-input.txt", "pl0000.txt", "heal.txt");
+		string seen = StartTests.RunWithoutSaves("2650", "heal-input.txt", "pl-weapon.txt", "heal.txt");
 
 		string stage = "gui Panel frame: {0} (c_all/c_hp/c_stage on GenomeCodex)";
 		FlowTests.InOrder(seen, string.Format(stage, 1000), "gui close: InventoryMenu", string.Format(stage, 30),
-			"gui open: InventoryMenu", string.Format(stage, 230));
+			"gui open: InventoryMenu", string.Format(stage, 230), "gui open: InventoryMenu",
+			"gui Panel: FADE_OUT (main/mode/c_combine on InventoryMenu)", "gui close: InventoryMenu", string.Format(stage, 530));
 		int full = seen.IndexOf('\n', seen.IndexOf(string.Format(stage, 1000)));
 		Assert.DoesNotContain("c_all/c_hp/c_stage", seen.Substring(full, seen.IndexOf("gui close: InventoryMenu") - full));
 	}

@@ -76,13 +76,16 @@ public class WeaponTests
 	/// <summary>Issue 38 (tests/scenes/burner.txt, burner-input.txt): the burner taken up from the quick slot (Down) and
 	/// aimed at the Em3000 ahead burns it while R2 is held: its flame (ShellManager's default bullets, their
 	/// BurnerAttackToWeapon set) uses one fuel of the magazine each 0.1 s, and each fuel's flame takes 10 of the
-	/// enemy's health (half a second: 5 fuel, 80 to 30); let go, it stops.</summary>
+	/// enemy's health (half a second: 5 fuel, 80 to 30); let go, it stops. Issue 42: the weapon panel shows the burner's
+	/// setting (boot.txt's WeaponInfoGUI), its fuel loaded (20, then down to 15) and carried (20).</summary>
 	[Fact]
 	public void TheBurnersFlameBurnsAnEnemyAndUsesFuel()
 	{
 		if (Isolated.Elsewhere())
 			return;
-		StartTests.RunHere("2320", "burner-input.txt", "pl-weapon.txt", "combat.txt", "burner.txt");
+		var later = new System.IO.StringWriter();
+		System.Console.SetOut(later);
+		string seen = StartTests.RunHere("2320", "burner-input.txt", "pl-weapon.txt", "combat.txt", "burner.txt");
 		var gun = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000").getComponent<app.EquipManager>().equipWeaponRight as app.WeaponGun;
 		var damage = System.Array.Find(StandIn.World.Objects, o => o.Name == "Em3000").getComponent<app.DamageController>();
 		Assert.True(gun.weaponID == app.WeaponID.Burner && gun.loadNum == 20 && damage.health == 80, gun.weaponID + " " + gun.loadNum + " " + damage.health);
@@ -91,5 +94,8 @@ public class WeaponTests
 		StandIn.Loop.Run(30);
 		Assert.True(gun.loadNum == 15 && damage.health == 30, gun.loadNum + " " + damage.health);
 		Assert.Empty(StandIn.Loop.Faults);
+		FlowTests.InOrder(seen + later, "gui Panel: BURNER (c_type on WeaponInfoGUI)", "gui Text: 20 (c_burner/m_load on WeaponInfoGUI)",
+			"gui Text: 20 (c_burner/m_stack on WeaponInfoGUI)", "gui Text: 19 (c_burner/m_load on WeaponInfoGUI)",
+			"gui Text: 15 (c_burner/m_load on WeaponInfoGUI)");
 	}
 }
