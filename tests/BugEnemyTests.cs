@@ -145,8 +145,9 @@ public class BugEnemyTests
 	}
 
 	/// <summary>Job 71: Em5540, its think state set by its own fsm action, holds the player for its target and
-	/// waits while it is far, attacks it near behind; a hit plays its damage (a single part's hit threw), a lethal
-	/// one kills it, a hit on the dead one takes nothing.</summary>
+	/// waits while it is far, attacks it near behind; a hit plays its damage (a single part's hit threw) and starts its
+	/// fire (2 s), a lethal one kills it, a hit on the dead one takes nothing; its death finishes once its Spread motion
+	/// (1 s) and its fire are over, and its fire's effect is gone a second after (issue 43: no effect ended).</summary>
 	[Fact]
 	public void Em5540()
 	{
@@ -163,6 +164,14 @@ public class BugEnemyTests
 		Assert.Equal("Attack", Foe.Action(em));
 		Foe.HitKillHitDead(em, () => em.getComponent<Em5540Status>().IsDead);
 		Assert.Equal("Dead/Action", Foe.Goals(think));
+		var action = em.getComponent<Em5540ActionController>();
+		Foe.Run(100);
+		Assert.False(action.isFinishedDead);
+		Foe.Run(30);
+		Assert.True(action.isFinishedDead);
+		Assert.NotNull(SceneManager.MainScene.findGameObject("effect_Em5540"));
+		Foe.Run(50);
+		Assert.Null(SceneManager.MainScene.findGameObject("effect_Em5540"));
 	}
 
 	/// <summary>Job 72: Em5552 holds the player for its target and waits while it is far, attacks it near ahead; a

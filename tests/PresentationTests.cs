@@ -139,7 +139,7 @@ public class PresentationTests
 	}
 
 	/// <summary>Job 36: a state machine starts an environment effect: its element's resources spawn as
-	/// playing effects on the torch; an element the torch has not spawns none.</summary>
+	/// playing effects on the torch (their play requests taken); an element the torch has not spawns none.</summary>
 	[Fact]
 	public void EffectsSpawnOnTheirTargets()
 	{
@@ -156,7 +156,7 @@ public class PresentationTests
 		{
 			Assert.Equal("effect_Torch", player.GameObject.Name);
 			Assert.Equal(new via.vec3(1, 2, 3), player.GameObject.Transform.Position);
-			Assert.Equal(via.effect.PlayerAction.Play, player.Action);
+			Assert.Equal(via.effect.PlayerState.Running, player.State);
 		}
 	}
 

@@ -13,8 +13,12 @@
 // its MaxParticleNum particles leave the emitter as the effect starts and move by its ParticleDirection (metres a
 // second along the effect's axes as it started) for ParticleLife seconds; each frame (Frame, before lateUpdate) each
 // gets OnUpdateParticle, spawned, then updated, then terminated (none once its effect is gone), and at the end of its life
-// its event gets OnTerminate. As its particles spawn, the effect's play request is
-// taken (its EffectPlayer's Action back to Idle: it has begun).
+// its event gets OnTerminate.
+// An effect player takes its play request in the frame after it is set playing (Frame: its Action back to Idle, its
+// State Running) and ends (State Error, as the engine gives a finished player) when it is stopped, finished or killed
+// (Action Stop, Fade_Stop, Finish or Kill) and, unless its effect resource loops, once that resource's length is over:
+// a provider's resources' engine data, scene data's `++ Resources Length=SECONDS [Loop=true]` items under it, one for
+// each of its resources in order (none given: it plays until stopped).
 // What is drawn is traced, with no rendering, where the call puts it (world position to two places):
 // an effect set playing as "effect: NAME on PARENT[/JOINT] at X,Y,Z", a stamp drawn (via.render.Stamp.requestDraw)
 // as "stamp: OBJECT at X,Y,Z" (its box's centre) and a volume decal's box set as "decal: OBJECT at X,Y,Z".
@@ -73,14 +77,32 @@ namespace StandIn
 		static readonly Dictionary<object, List<via.behavior.EffectEvent>> events = new Dictionary<object, List<via.behavior.EffectEvent>>(ReferenceEqualityComparer.Instance);
 		static readonly Dictionary<object, object> providers = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 
-		static List<via.behavior.EffectEvent> Events(object provider)
+		/// <summary>An effect resource's engine data: its length in seconds, and whether it loops.</summary>
+		sealed class Resource { public float Length; public bool Loop; }
+
+		static readonly Dictionary<object, List<Resource>> resources = new Dictionary<object, List<Resource>>(ReferenceEqualityComparer.Instance);
+		static readonly Dictionary<object, Resource> resourceOf = new Dictionary<object, Resource>(ReferenceEqualityComparer.Instance);
+		// the players playing, each with the seconds it has played (-1: its play request not taken yet)
+		static readonly Dictionary<object, float> playing = new Dictionary<object, float>(ReferenceEqualityComparer.Instance);
+
+		static List<T> Of<T>(Dictionary<object, List<T>> lists, object provider)
 		{
-			lock (events)
+			lock (lists)
 			{
-				if (!events.TryGetValue(provider, out var list))
-					events[provider] = list = new List<via.behavior.EffectEvent>();
+				if (!lists.TryGetValue(provider, out var list))
+					lists[provider] = list = new List<T>();
 				return list;
 			}
+		}
+
+		static List<via.behavior.EffectEvent> Events(object provider) => Of(events, provider);
+
+		/// <summary>A player ends: its State is a finished player's.</summary>
+		static void End(object player)
+		{
+			lock (playing)
+				playing.Remove(player);
+			Dispatcher.Keep(player, "via.effect.EffectPlayer::State", via.effect.PlayerState.Error);
 		}
 
 		// A render target's texture (via.render.RenderTargetOperator): the stamps painted on it (a stamp paints on the
@@ -116,9 +138,34 @@ namespace StandIn
 
 		static System.Reflection.PropertyInfo Property(string name) => typeof(via.behavior.EffectEvent).GetProperty(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 
-		/// <summary>The frame's particles: each flight's particles move on, each told its place and stage.</summary>
+		/// <summary>The frame's effects: each player set playing takes its request or plays on to its end; each flight's particles
+		/// move on, each told its place and stage.</summary>
 		internal static void Frame()
 		{
+			KeyValuePair<object, float>[] players;
+			lock (playing)
+				players = playing.ToArray();
+			foreach (var (player, age) in players)
+			{
+				Resource r;
+				lock (resourceOf)
+					r = resourceOf.GetValueOrDefault(player);
+				if (!((Component)player).Valid)
+					lock (playing)
+						playing.Remove(player);
+				else if (age < 0)
+				{
+					Dispatcher.Keep(player, "via.effect.EffectPlayer::Action", via.effect.PlayerAction.Idle);
+					Dispatcher.Keep(player, "via.effect.EffectPlayer::State", via.effect.PlayerState.Running);
+					lock (playing)
+						playing[player] = 0;
+				}
+				else if (r != null && !r.Loop && age + Clock.Step >= r.Length)
+					End(player);
+				else
+					lock (playing)
+						playing[player] = age + Clock.Step;
+			}
 			Flight[] now;
 			lock (flights)
 				now = flights.ToArray();
@@ -130,9 +177,7 @@ namespace StandIn
 						flights.Remove(f);
 					continue;
 				}
-				if (f.Frames++ == 0)
-					Dispatcher.Keep(f.Player, "via.effect.EffectPlayer::Action", via.effect.PlayerAction.Idle);
-				else
+				if (f.Frames++ > 0)
 					f.Age += Clock.Step;
 				var e = f.Event;
 				bool end = f.Age >= Get<float>(e, "ParticleLife");
@@ -185,6 +230,8 @@ namespace StandIn
 				var player = go.createComponent<via.effect.EffectPlayer>();
 				lock (providers)
 					providers[player] = holder;
+				lock (resourceOf)
+					resourceOf[player] = Of(resources, holder).ElementAtOrDefault(i);
 				return go;
 			}).ToArray();
 		}
@@ -198,11 +245,16 @@ namespace StandIn
 				Dispatcher.Keep(self, "via.effect.EffectPlayer::Action", a[0]);
 				var t = ((Component)self).GameObject.Transform;
 				string joint = t.Parent == null || string.IsNullOrEmpty(t.ParentJoint) ? "" : "/" + t.ParentJoint;
-				if ((via.effect.PlayerAction)a[0] == via.effect.PlayerAction.Play)
+				var action = (via.effect.PlayerAction)a[0];
+				if (action == via.effect.PlayerAction.Play)
 				{
 					Trace.Write("effect", $"{t.GameObject.Name} on {t.Parent?.GameObject.Name ?? "scene"}{joint} at {At(t.Position)}");
+					lock (playing)
+						playing[self] = -1;
 					Start(self, t);
 				}
+				else if (action is via.effect.PlayerAction.Stop or via.effect.PlayerAction.Fade_Stop or via.effect.PlayerAction.Finish or via.effect.PlayerAction.Kill)
+					End(self);
 				return null;
 			});
 			Dispatcher.On("via.render.Stamp::requestDraw", (self, a) =>
@@ -253,6 +305,7 @@ namespace StandIn
 			Dispatcher.On(pd + "isValid", (self, a) => (ulong)a[0] < Dispatcher.Get(self, pd + "ResourcesCount", 0UL));
 			Dispatcher.On(pd + "get_Valid", (self, a) => true);
 			Dispatcher.On(pd + "get_Events", (self, a) => Events(self));
+			Dispatcher.On(pd + "get_Resources", (self, a) => Of(resources, self));
 			Dispatcher.On("via.effect.EffectFactory::create", (self, a) => Create((via.effect.ProviderData)a[0], (string)a[1]));
 			Dispatcher.On("via.effect.EffectFactory::hasInstance", (self, a) => true);
 
