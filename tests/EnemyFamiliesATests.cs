@@ -199,9 +199,11 @@ public class EnemyFamiliesATests
 	/// (tagged as the game tags it, with its damage collider) is far or near behind a wall; near in the open (its sight
 	/// passing the player's damage collider and its own body), it takes the player for its target and its battle walks to it on two
 	/// legs (its move's motion); a hit lowers its health and flags its damage, and one whose stun breaks its escape resist
-	/// (its scene's resist data) plays its damage, which ends with its motion (its group's one motion, 30 frames) back to
-	/// its battle; a lethal hit then plays its death (it stands on the ground plane: its character controller's ground
-	/// answer), a hit on the dead one takes nothing, and its death over it leaves (inactive).</summary>
+	/// (its scene's resist data) plays its damage, which ends with its motion (its group's one motion, 30 frames); below
+	/// half health it sneaks (issue 44): it goes on four legs to its hide hole, hides, sneaks at its sneak hole, and its
+	/// sneak time over plays SneakEnd there and appears at the appear hole nearest the player (not the one beside its
+	/// sneak hole), back to its battle; a lethal hit then plays its death (it stands on the ground plane: its character
+	/// controller's ground answer), a hit on the dead one takes nothing, and its death over it leaves (inactive).</summary>
 	[Fact]
 	public void Em3600()
 	{
@@ -231,8 +233,23 @@ public class EnemyFamiliesATests
 		Foe.Run(2);
 		Assert.Equal("Discovery/Damage/NormalDamage/Action", Foe.Goals(think));
 		Assert.Equal("Damage", Foe.Action(em));
-		Foe.Run(35);
-		Assert.StartsWith("Discovery/BattleNormal/", Foe.Goals(think));
+		var actions = new List<string> { Foe.Action(em) };
+		vec3 sneakEnd = vec3.Zero, appear = vec3.Zero;
+		for (int i = 0; i < 400 && !Foe.Goals(think).StartsWith("Discovery/BattleNormal/"); i++)
+		{
+			Foe.Run(1);
+			string now = Foe.Action(em);
+			if (now != "Idle" && now != actions[^1])
+				actions.Add(now);
+			if (now == "SneakEnd")
+				sneakEnd = em.Transform.Position;
+			if (now == "Appear")
+				appear = em.Transform.Position;
+		}
+		Assert.Equal("Damage PoseChange FourLegMove Hide Sneak SneakEnd Appear PoseChange", string.Join(" ", actions));
+		Assert.Equal(SceneManager.MainScene.findGameObject("HoleSneak").Transform.Position, sneakEnd);
+		Assert.Equal(SceneManager.MainScene.findGameObject("HoleNear").Transform.Position, appear);
+		Foe.Run(30);
 		Assert.StartsWith("TwoLeg", Foe.Action(em));
 		Assert.Equal(0, Foe.Hit(em, 100));
 		Assert.True(st.IsDead);

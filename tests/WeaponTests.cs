@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 /// <summary>
@@ -90,6 +91,42 @@ public class WeaponTests
 		Assert.True(gun.loadNum == 15 && damage.health < 80, gun.loadNum + " " + damage.health);
 		StandIn.Loop.Run(30);
 		Assert.True(gun.loadNum == 15 && damage.health == 30, gun.loadNum + " " + damage.health);
+		Assert.Empty(StandIn.Loop.Faults);
+	}
+
+	/// <summary>Issue 44 (tests/scenes/glasses.txt): the glasses the chapter adds, taken up from the inventory (its use
+	/// request), kick nothing while only held in a shower area (the area's notice); looked through (their UseGlasses state,
+	/// as the player's motion data requests it) the scope shows their camera effect (the flat view's) and kicks its
+	/// EnterShowerArea timeline; the look ended (UseGlassesEnd) hides the effect, draws their mesh again, stops
+	/// EnterShowerArea and kicks LeaveShowerArea.</summary>
+	[Fact]
+	public void TheGlassesInAShowerAreaKickItsTimelinesWhileLookedThrough()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		StartTests.Boot();
+		StandIn.SceneData.Load(StartTests.Scene("glasses.txt"));
+		StandIn.Loop.Run(5);
+		var player = via.SceneManager.MainScene.findGameObject("Pl0000");
+		var mesh = via.SceneManager.MainScene.findGameObject("Glasses").getComponent<via.render.Mesh>();
+		var order = player.getComponent<app.PlayerOrder>();
+		var motion = player.getComponent<app.PlayerMotionController>();
+		string State(via.timeline.PlayState s) => s == via.timeline.PlayState.Play ? "Play" : s == via.timeline.PlayState.Stop ? "Stop" : s.ToString();
+		string Seen() => System.Array.FindAll(StandIn.World.Objects, o => o.Name == "GlassesCamera" && o.DrawSelf).Length + " "
+			+ string.Join(" ", System.Array.FindAll(StandIn.World.Objects, o => o.getComponent<via.timeline.Timeline>() != null)
+				.Select(o => o.Name + "=" + State(o.getComponent<via.timeline.Timeline>().PlayState)).Distinct());
+		order.requestUseItem(via.SceneManager.MainScene.findGameObject("Glasses").getComponent<app.Item>());
+		order.notifyEnterShowerArea();
+		StandIn.Loop.Run(40);
+		Assert.Equal("Item.ReadyStart", player.getComponent<via.motion.MotionFsm>().getCurrentState(1u));
+		Assert.Equal("0 EnterShowerArea=Stop LeaveShowerArea=Stop EnterShowerArea_Washed=Stop", Seen());
+		motion.requestMotion("UseGlasses", 1u, 0f, 10f);
+		StandIn.Loop.Run(5);
+		Assert.Equal("1 EnterShowerArea=Play LeaveShowerArea=Stop EnterShowerArea_Washed=Stop", Seen());
+		motion.requestMotion("UseGlassesEnd", 1u, 0f, 10f);
+		StandIn.Loop.Run(5);
+		Assert.True(mesh.DrawDefault);
+		Assert.Equal("0 EnterShowerArea=Stop LeaveShowerArea=Play EnterShowerArea_Washed=Stop", Seen());
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 }

@@ -106,10 +106,10 @@ namespace app
 
         public override void giveDamage(Collision.HitController.DamageInfo damageInfo, Dictionary<Collision.PartsType, float> stunPartsByDamage)
         {
-            base.giveDamage(damageInfo, stunPartsByDamage);
             // The hit position is kept so requestDamageAction can place the fire effect where the
             // hit landed.
             DamagePos = damageInfo.DamagePosition;
+            base.giveDamage(damageInfo, stunPartsByDamage);
         }
 
         /// <summary>

@@ -115,6 +115,12 @@ namespace app
 		{
 			base.lateUpdate();
 
+			// The scope follows the owner's look through the glasses (its UseGlasses motion).
+			if (PlayerStatus != null && PlayerStatus.isGlassesScopeEnabled != IsGlassesScopeEnabled)
+			{
+				setGlassesScopeEnabled(PlayerStatus.isGlassesScopeEnabled);
+			}
+
 			// Counts as inside the shower only while the scope is on, so switching the scope off
 			// acts like leaving.
 			var isInShowerArea = (PlayerStatus != null ? PlayerStatus.isInShowerArea : false) && IsGlassesScopeEnabled;

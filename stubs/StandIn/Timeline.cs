@@ -2,7 +2,8 @@
 // where it was paused (from StartFrame when it was stopped or at its end) at PlaySpeed timeline
 // frames a base-rate frame (1 unless set) to its EndFrame (engine data, which a scene file gives the
 // component; none given, it is at its end at once), where it is at End, or goes on from StartFrame
-// when it loops; one kicked (PlayStart) plays so from its StartFrame. The timeline's tracks and their events are not played.
+// when it loops; one kicked (PlayStart) plays so from its StartFrame, one kicked to stop (KickStop) or pause (KickPause)
+// stops or pauses. The timeline's tracks and their events are not played.
 // TimelineManager.setPause(true, group) holds the timelines of that PauseGroup (the component's, scene data; unset,
 // PauseGroup_00) at the frame they stand at, until setPause(false, group) releases them.
 using System;
@@ -51,6 +52,8 @@ namespace StandIn
 			bool kick = state == PlayState.PlayStart;
 			if (kick)
 				state = PlayState.Play;
+			else if (state == PlayState.KickStop || state == PlayState.KickPause)
+				state = state == PlayState.KickStop ? PlayState.Stop : PlayState.Pause;
 			if (state == PlayState.Play)
 			{
 				if (kick || at >= Get(self, "EndFrame", 0f) || State(self) == PlayState.Stop)

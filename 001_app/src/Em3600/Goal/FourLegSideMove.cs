@@ -36,7 +36,7 @@ namespace app.Em3600.Goal
             // each move runs at least two seconds.
             SideMoveTimer.set(SideMoveTime, false, TinyTimer.Mode.Up);
 
-            app.AI.CommonGoal.Action toRightMove = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)Em3600CommandID.FourLegMoveRight) };
+            app.AI.CommonGoal.Action toRightMove = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)Em3600Think.Action.FourLegMoveRight) };
 
             toRightMove.ExecuteHandler += (code) =>
             {
@@ -53,7 +53,7 @@ namespace app.Em3600.Goal
                 sendSuccessEvent();
             };
 
-            app.AI.CommonGoal.Action toLeftMove = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)Em3600CommandID.FourLegMoveLeft) };
+            app.AI.CommonGoal.Action toLeftMove = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)Em3600Think.Action.FourLegMoveLeft) };
             toLeftMove.ExecuteHandler += (code) =>
             {
                 setMoveDir(code);
@@ -112,8 +112,8 @@ namespace app.Em3600.Goal
             base.terminateOwn();
 
             // A side move still running is ended so the action does not outlive the goal.
-            if (MyAction.myCommandActionController.currentActionNo == (int)Em3600CommandID.FourLegMoveLeft
-                || MyAction.myCommandActionController.currentActionNo == (int)Em3600CommandID.FourLegMoveRight)
+            if (MyAction.myCommandActionController.currentActionNo == (int)Em3600Think.Action.FourLegMoveLeft
+                || MyAction.myCommandActionController.currentActionNo == (int)Em3600Think.Action.FourLegMoveRight)
             {
                 MyAction.myCommandActionController.currentAction.end();
             }
@@ -131,12 +131,12 @@ namespace app.Em3600.Goal
             }
 
             //右へ足構え移動
-            if (code.No == (int)Em3600CommandID.FourLegMoveRight)
+            if (code.No == (int)Em3600Think.Action.FourLegMoveRight)
             {
                 MyAction.myCommandRequester.addRequestWithStickTargetDir(Em3600CommandID.FourLegMoveRight, 1f, dirVec);
             }
             //左へ足構え移動
-            else if (code.No == (int)Em3600CommandID.FourLegMoveLeft)
+            else if (code.No == (int)Em3600Think.Action.FourLegMoveLeft)
             {
                 MyAction.myCommandRequester.addRequestWithStickTargetDir(Em3600CommandID.FourLegMoveLeft, 1f, dirVec);
             }

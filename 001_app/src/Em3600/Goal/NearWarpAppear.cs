@@ -49,7 +49,7 @@ namespace app.Em3600.Goal
             SubGoalUpdater.basicGoalSelectMode = GoalArbitrator.Mode.Step;
 
             //掴みのため、潜伏を辞める
-            app.AI.CommonGoal.Action sneakEnd = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)Em3600CommandID.SneakEnd, (int)currentHole.SneakList[0]) };
+            app.AI.CommonGoal.Action sneakEnd = new app.AI.CommonGoal.Action() { ActionCode = new ActionCode((int)ActionNo.SneakEnd, (int)currentHole.SneakList[0]) };
             SubGoalUpdater.addBasicGoal(sneakEnd);
 
             //出現->見つかるの順にする
