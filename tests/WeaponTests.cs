@@ -100,6 +100,24 @@ public class WeaponTests
 			"gui Text: 15 (c_burner/m_load on WeaponInfoGUI)");
 	}
 
+	/// <summary>Issue 42 (tests/scenes/chainsaw.txt, chainsaw-input.txt): the chainsaw taken up from the quick slot (Down)
+	/// opens the weapon panel on its setting (the player's equip change), which shows its engine's condition: 100, 80
+	/// after a swing (R2), then its recovery, 2 a second.</summary>
+	[Fact]
+	public void TheChainsawsPanelFollowsItsEngine()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var later = new System.IO.StringWriter();
+		System.Console.SetOut(later);
+		string seen = StartTests.RunHere("2320", "chainsaw-input.txt", "pl-weapon.txt", "combat.txt", "chainsaw.txt");
+		var saw = System.Array.Find(StandIn.World.Objects, o => o.Name == "Pl0000").getComponent<app.EquipManager>().equipWeaponRight as app.WeaponChainSaw;
+		Assert.True(saw != null && saw.engineCondition > 80f && saw.engineCondition < 82f, saw + " " + saw?.engineCondition);
+		Assert.Empty(StandIn.Loop.Faults);
+		FlowTests.InOrder(seen + later, "gui Panel: CHAINSAW (c_type on WeaponInfoGUI)", "gui Text: 100 (c_chainsaw/m_stack on WeaponInfoGUI)",
+			"gui Text: 80 (c_chainsaw/m_stack on WeaponInfoGUI)", "gui Text: 81 (c_chainsaw/m_stack on WeaponInfoGUI)");
+	}
+
 	/// <summary>Issue 44 (tests/scenes/glasses.txt): the glasses the chapter adds, taken up from the inventory (its use
 	/// request), kick nothing while only held in a shower area (the area's notice); looked through (their UseGlasses state,
 	/// as the player's motion data requests it) the scope shows their camera effect (the flat view's) and kicks its
