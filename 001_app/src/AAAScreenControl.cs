@@ -20,6 +20,8 @@ namespace app
         [DynamicBrowsable("動画再生Object", true)]
         public GameObjectRef MovieObject;
         VideoControl Control = null;
+        bool IsNewGameRequested = false;
+        bool IsEndCardOpened = false;
 
         public override void awake()
         {
@@ -90,18 +92,19 @@ namespace app
             switch (ScreenType)
             {
                 case ScreenTypeEnum.Title:
-                    // Stays true every frame after the movie ends, so requestNewGame can be called
-                    // repeatedly.
-                    if(Control != null && Control.getMovieState() == Movie.CosmeticState.End)
+                    // Stays true every frame after the movie ends, so requestNewGame is called
+                    // only once.
+                    if(!IsNewGameRequested && Control != null && Control.getMovieState() == Movie.CosmeticState.End)
                     {
+                        IsNewGameRequested = true;
                         SingletonBehavior<AAASceneTransitionController>.Instance.requestNewGame();
                     }
                     break;
                 case ScreenTypeEnum.EndCard:
-                    if ((Control != null) && (Control.getMovieState() == Movie.CosmeticState.End))
+                    if (!IsEndCardOpened && (Control != null) && (Control.getMovieState() == Movie.CosmeticState.End))
                     {
-                        // The End state persists, so the menu open request repeats each frame
-                        // after playback.
+                        // The End state persists, so the menu is opened only once after playback.
+                        IsEndCardOpened = true;
                         openMenu();
                     }
                     break;
