@@ -235,7 +235,8 @@ namespace app.AI
                 // cover every level.
                 if (MyPathQueryInfoData != null)
                 {
-                    MyFilterSet = MyPathQueryInfoData.FilterSetHandle.FilterSet;
+                    MyFilterSet = (MyPathQueryInfoData.FilterSetHandle != null) ?
+                        MyPathQueryInfoData.FilterSetHandle.FilterSet : null;
                     if (MyFilterSet != null)
                     {
                         MyFilterIndex = MyThink.navigation.addFilterSet(MyFilterSet);

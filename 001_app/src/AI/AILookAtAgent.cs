@@ -173,7 +173,8 @@ namespace app.AI
             if (this.MyPathQueryInfoData != null)
             {
                 //NavigationFilterSet
-                this.MyFilterSet = this.MyPathQueryInfoData.FilterSetHandle.FilterSet;
+                this.MyFilterSet = (this.MyPathQueryInfoData.FilterSetHandle != null) ?
+                    this.MyPathQueryInfoData.FilterSetHandle.FilterSet : null;
                 if (this.MyFilterSet != null) this.MyFilterIndex = this.Navigation.addFilterSet(this.MyFilterSet);
                 var pathQueryInfo = new via.navigation.PathQueryInfo();
                 // The filter group is set only when a filter set was registered (index 0 or more).

@@ -375,7 +375,8 @@ namespace app.Em8000
 		{
 			if (MyPathQueryInfoData != null)
 			{
-				MyFilterSet = MyPathQueryInfoData.FilterSetHandle.FilterSet;
+				MyFilterSet = (MyPathQueryInfoData.FilterSetHandle != null) ?
+					MyPathQueryInfoData.FilterSetHandle.FilterSet : null;
 				if (MyFilterSet != null)
 				{
 					MyFilterIndex = Navigation.addFilterSet (MyFilterSet);

@@ -76,7 +76,8 @@ namespace app.Garnolor
 
 			if (MyPathQueryInfoData != null)
 			{
-				MyFilterSet = MyPathQueryInfoData.FilterSetHandle.FilterSet;
+				MyFilterSet = (MyPathQueryInfoData.FilterSetHandle != null) ?
+					MyPathQueryInfoData.FilterSetHandle.FilterSet : null;
 
 				if (MyFilterSet != null)
 				{
