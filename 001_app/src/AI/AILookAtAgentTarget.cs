@@ -159,7 +159,7 @@ namespace app.AI
             this.lastAgentPos = this.agentPos.HasValue ? this.agentPos : this.lastAgentPos;
             this.lastBlendPos = this.blendPos.HasValue ? this.blendPos : this.lastBlendPos;
             // The lifetime restarts whenever anything is remembered.
-            if (this.LastNodePos.HasValue || this.LastAgentPos.HasValue || this.LastBlendPos.HasValue)
+            if (this.NodePos.HasValue || this.AgentPos.HasValue || this.BlendPos.HasValue)
             {
                 this.LastPosLifeTimeCount = 0f;
             }
