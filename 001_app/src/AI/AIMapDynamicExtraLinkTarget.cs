@@ -67,6 +67,7 @@ public class AIMapDynamicExtraLinkTarget : DoomsUpdater
             if (this.MyQuery != null) this.deleteQuery();
 
             if (this.requestDeleteExtraLink() == true) {
+                if (this.ExtraLinkTarget.ExtraLinkTarget == this) this.ExtraLinkTarget.ExtraLinkTarget = null;
                 this.ExtraLinkTarget = null;
 
                 return true;
@@ -117,6 +118,7 @@ public class AIMapDynamicExtraLinkTarget : DoomsUpdater
                     // the new link partner from this spot.
                     if (this.SuccessHandler != null) this.SuccessHandler(this);
                     this.ExtraLinkTarget = this.MyQuery.DynamicExtraLinkTarget;
+                    if (this.ExtraLinkTarget != null) this.ExtraLinkTarget.ExtraLinkTarget = this;
                     this.deleteQuery();
                 }
                 else if (this.MyQuery.IsValid == false) {
