@@ -583,6 +583,7 @@ namespace app.AI
 		public void start(vec3 targetPos) {
 
 			// ターゲット設定
+			this.targetPos = targetPos;
 			this.NavigationSurface.TargetPos = targetPos;
 
 			// 自ターゲットはnullにしておく
@@ -605,6 +606,7 @@ namespace app.AI
 		public void start(vec3 targetPos, float detectRad) {
 
 			// ターゲット設定
+			this.targetPos = targetPos;
 			this.NavigationSurface.TargetPos = targetPos;
 
 			// 自ターゲットはnullにしておく
@@ -1048,6 +1050,7 @@ namespace app.AI
 
 				// 停止処理
 				this.NavigationSurface.stop();
+				this.RestartTimer.clear();
 				
 				// ステート
 				this.State = StateType.None;
