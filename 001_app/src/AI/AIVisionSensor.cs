@@ -363,6 +363,7 @@ namespace app.AI
             // Drops nodes whose target or beacon is gone before anything dereferences node.Target
             // or node.Beacon. This runs even while the sensor is disabled.
             _TargetList.RemoveAll(node => node.Target == null || node.Beacon == null);
+            _InsightList.RemoveAll(node => node.Target == null || node.Beacon == null);
 
             if (!isEnable())
             {
@@ -401,9 +402,8 @@ namespace app.AI
                 }
                 else
                 {
-                    // InAbsoluteRangeElapsedSec needs no reset here, because this branch runs only
-                    // when IsInAbsoluteRange is false and the branch above already zeroes it in
-                    // that case.
+                    // All three in-view timers reset here, because none of the flags is set.
+                    node.InAbsoluteRangeElapsedSec = 0;
                     node.InsightElapsedSec = 0;
                     node.InsightSubElapsedSec = 0;
                     node.OutsightElapsedSec += Application.ElapsedSecond;
