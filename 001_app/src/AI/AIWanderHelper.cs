@@ -284,14 +284,14 @@ namespace app.AI
                     var nodeInfo = this.Helper.PassedNodeRecord.Find(n => n.Node.ID == node.ID);
                     if (nodeInfo != null)
                     {
-                        // Nearest picks the highest score, so a recently passed node gets a larger
-                        // score and is more likely to be chosen; with influence 1.0 the distance
-                        // score doubles, e.g. 16 becomes 32.
+                        // A recently passed node is treated as farther away, so it is less likely
+                        // to be chosen; with influence 1.0 the distance score doubles, e.g. 16
+                        // becomes 32.
                         score += score * (nodeInfo.Influence * PassedNodeInfluenceRate);
                     }
                 }
 
-                return score;
+                return 1.0f / (1.0f + score);
             }
         }
 
@@ -313,10 +313,9 @@ namespace app.AI
                     }
                 }
 
-                // The passed-node adjustment above is not used here: the score is recomputed from
-                // distance only, so nearer nodes score higher and the base class picks the
-                // nearest.
-                return float.MaxValue - MathEx.distanceSq(this.Helper.ownerObj.Transform.Position, node.Pos);
+                // Farther nodes score higher, so the base class picks the farthest after the
+                // passed-node adjustment above.
+                return score;
             }
             
         }
@@ -469,6 +468,7 @@ namespace app.AI
             // 開始できそうなノードを取得する
             var nodeInfoList = new List<NodeInfo>();
 
+            this.TargetZoneGroup = null;
             if (this.TargetZone != null && param.ZoneParam != null && param.ZoneParam.TargetObj != null)
             {
                 this.TargetZoneGroup = this.TargetZone.findInZone(param.ZoneParam.TargetObj);
@@ -476,9 +476,7 @@ namespace app.AI
                 {
                     nodeInfoList.AddRange(this.TargetZoneGroup.queryNodeInfoListInZone(this.MapHandle));
                 }
-                // The zone group is only used to gather start candidates and is cleared at once,
-                // so evaluateNextNode never filters links by zone after start.
-                this.TargetZoneGroup = null;
+                // The zone group is kept so evaluateNextNode filters links by zone after start.
             }
             
             // ゾーン情報がなければ周辺のノードから
