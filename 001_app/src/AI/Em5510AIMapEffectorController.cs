@@ -209,9 +209,9 @@ namespace app.AI
 			// 座標
 			var destPos = GameObject.Transform.Position;
 			// With HeightFixCollider 2, the box is lowered by 1 and its half-height grows by 1, so
-			// its top stays level and it reaches 2 lower. The default of -1 raises it by 0.5 and
-			// shrinks it by 0.5.
-			var fixPos = new vec3(0.0f, -HeightFixCollider / 2, 0.0f);
+			// its top stays level and it reaches 2 lower. The default of -1 leaves the box as it is.
+			var fixHeight = HeightFixCollider < 0.0f ? 0.0f : HeightFixCollider;
+			var fixPos = new vec3(0.0f, -fixHeight / 2, 0.0f);
 			var parent = GameObject.Transform.Parent;
 			if (parent != null)
 			{
@@ -222,7 +222,7 @@ namespace app.AI
 
 			// 大きさ
 			var v = MyDefaultShapeExtent;
-			v.y += HeightFixCollider / 2;
+			v.y += fixHeight / 2;
 			shape.Extent = v;
 		}
 

@@ -139,9 +139,10 @@ namespace app.AI
 
             // Parentがある場合は Parentの位置を基準にする
             via.vec3 position = this.GameObject.Transform.Position;
-            // With the default HeightFixCollider of -1 this offset is +0.5 up and the extent
-            // shrinks by 0.5; with 4 the box moves 2 down and grows 2 in y.
-            via.vec3 toDown = new via.vec3(0, -this.HeightFixCollider / 2.0f, 0);
+            // The default HeightFixCollider of -1 leaves the box's height as it is; with 4 the box
+            // moves 2 down and grows 2 in y.
+            float fixHeight = this.HeightFixCollider < 0.0f ? 0.0f : this.HeightFixCollider;
+            via.vec3 toDown = new via.vec3(0, -fixHeight / 2.0f, 0);
             via.Transform parentTransform = this.GameObject.Transform.Parent;
             if (parentTransform != null)
             {
@@ -151,7 +152,7 @@ namespace app.AI
             this.GameObject.Transform.Position = position + toDown;
 
             via.vec3 extent = this.MyDefaultShapeExtent;
-            extent.y = extent.y + ( this.HeightFixCollider / 2.0f );
+            extent.y = extent.y + ( fixHeight / 2.0f );
             boxShape.Extent = extent;
         }
         [via.attribute.Action()]
