@@ -188,19 +188,25 @@ namespace app
 
 			private void updateAttackPermitOrder()
 			{
-				// The update passes iterate the dictionary without lockAttackPermit, so a request
-				// from another thread during update can add a group mid-enumeration.
-				foreach (KeyValuePair<AttackPermitGroup, AttackPermitGroupUnit> pair in AttackPermitGroups)
+				// The update passes iterate the dictionary under lockAttackPermit, so a request
+				// from another thread cannot add a group mid-enumeration.
+				lock (lockAttackPermit)
 				{
-					pair.Value.update();
+					foreach (KeyValuePair<AttackPermitGroup, AttackPermitGroupUnit> pair in AttackPermitGroups)
+					{
+						pair.Value.update();
+					}
 				}
 			}
 
 			private void lateUpdateAttackPermitOrder()
 			{
-				foreach (KeyValuePair<AttackPermitGroup, AttackPermitGroupUnit> pair in AttackPermitGroups)
+				lock (lockAttackPermit)
 				{
-					pair.Value.lateUpdate();
+					foreach (KeyValuePair<AttackPermitGroup, AttackPermitGroupUnit> pair in AttackPermitGroups)
+					{
+						pair.Value.lateUpdate();
+					}
 				}
 			}
 
@@ -289,7 +295,7 @@ namespace app
 					}
 					// An enemy counts only if it is in battle and shares the caller's attack
 					// permit group; the caller itself is excluded.
-					if (q.status.isBattleMode() && q.enemyActionController.attackPermitGroupID == groupID)
+					if (q.status.isBattleMode() && q.enemyActionController != null && q.enemyActionController.attackPermitGroupID == groupID)
 					{
 						isFound = true;
 					}
@@ -316,9 +322,8 @@ namespace app
 						return false;
 					}
 
-					// status is not null-checked here, unlike the other queries, so an entry with
-					// an enemy controller but no status throws.
-					if (q.status.IsDead)
+					// Entries without a status are skipped, as in the other queries.
+					if (q.status == null || q.status.IsDead)
 					{
 						return false;
 					}
