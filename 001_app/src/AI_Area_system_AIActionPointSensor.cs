@@ -182,8 +182,9 @@ public class AIActionPointSensor : AISensor, IDrawDebugText
 
 		if ( this.IsStop ) { return; }
 
-		// Pruned even when disabled, so destroyed targets or beacons do not stay in the list.
+		// Pruned even when disabled, so destroyed targets or beacons do not stay in the lists.
 		this._TargetList.RemoveAll( (node) => { return node.Target == null || node.Beacon == null; } );
+		this._InsightList.RemoveAll( (node) => { return node.Target == null || node.Beacon == null; } );
 
 		if ( !this.isEnable() ) { return; }
 
