@@ -49,8 +49,8 @@ namespace AppE3 {
 				}
 			}
 
-			// The left and right eye cameras are not null-checked here, but DoConst reads both in
-			// headset mode.
+			// The left and right eye cameras are not null-checked here; DoConst checks both before
+			// it reads them in headset mode.
 			_ObjMCameraRight = _ObjMCameraRightRef.Target;
 			_ObjMCameraLeft  = _ObjMCameraLeftRef.Target;
 		}
@@ -73,7 +73,7 @@ namespace AppE3 {
 
 			//モーフィアス用余作用オブジェクト設定
 			if (_CameraSwitch.IsStartMorpheus) {
-				if(null == _ObjMCamera){
+				if(null == _ObjMCamera || null == _ObjMCameraRight || null == _ObjMCameraLeft){
 					return;
 				}
 				vec3 posCenter = (_ObjMCameraRight.Transform.Position + _ObjMCameraLeft.Transform.Position) * 0.5f;
