@@ -80,6 +80,8 @@ namespace AppE3
 
         private bool _IsInitedTrackingDS4 = false;
 
+        private bool _IsPendingInitTrackingDS4 = false;
+
         private vec3 _PosJointRoot = vec3.Zero;
 
         private vec3 _DefaultTrackingPos = vec3.Zero;
@@ -207,6 +209,17 @@ namespace AppE3
 
             bool isMrEnable = this.isMorpheusEnable();
 
+            if (null == this._ObjTrackingTarget || null == this._PlayerIK)
+            {
+                return;
+            }
+            // A tracked status change that came before the pad position was valid is taken up
+            // once the position is.
+            if (this._IsPendingInitTrackingDS4 && false == this._IsInitedTrackingDS4 && this.isTrackingPosition())
+            {
+                this._IsInitedTrackingDS4 = true;
+                this.InitTrackingDS4();
+            }
             // Until the pad has been tracked once, the target stays on the wrist midpoint and hand
             // direction is off.
             if (false == this._IsInitedTrackingDS4)
@@ -225,6 +238,10 @@ namespace AppE3
         public override void lateUpdate()
         {
             base.lateUpdate();
+            if (null == this._PlayerIK)
+            {
+                return;
+            }
             this.updateTrackingTarget();
             this.processLateUpdate_UpdateArmBlendParam();
             this.processLateUpdate_UpdateBodyBlendParam();
@@ -259,6 +276,11 @@ namespace AppE3
             }
             if (this._IsInitedTrackingDS4)
             {
+                return;
+            }
+            if (false == this.isTrackingPosition())
+            {
+                this._IsPendingInitTrackingDS4 = true;
                 return;
             }
             this._IsInitedTrackingDS4 = true;
@@ -469,15 +491,15 @@ namespace AppE3
         /// </summary>
         private void updateTrackingTarget()
         {
+            if (null == this._ObjTrackingTarget)
+            {
+                return;
+            }
             if (false == this._IsInitedTrackingDS4)
             {
                 this._PosInternal = this.calcWristPos();
                 this._ObjTrackingTarget.Transform.Position = this._PosInternal;
                 this._PlayerIK.HandDirection = false;
-                return;
-            }
-            if (null == this._ObjTrackingTarget)
-            {
                 return;
             }
 
