@@ -48,14 +48,19 @@ namespace AppE3
         {
             base.awake();
 
-            // Resolved once here. A missing Chest joint leaves this null, which getHandPos checks
-            // but start does not.
+            // Resolved once here. A missing Chest joint leaves this null, which getHandPos and
+            // start both check.
             _TargetJoint = GameObject.Transform.getJointByHash(_CHEST_JOINT_HASH);
         }
 
         public override void start()
         {
             base.start();
+
+            if (null == _TargetJoint)
+            {
+                return;
+            }
 
             // The Chest forward axis is flattened onto the horizontal plane, so RotateAngle is a
             // yaw only and ignores pitch.
