@@ -124,6 +124,7 @@ namespace AppE3
             {
                 // カメラ設定
                 CameraLocal = SceneManager.CurrentScene.findComponents<E3CameraSwitch>()[0].GameObject;
+                _Spine.Camera = CameraLocal;
                 if (null == CameraLocal)
                 {
                     return;
