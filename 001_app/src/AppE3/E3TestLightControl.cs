@@ -95,8 +95,8 @@ namespace AppE3
                         add = 10.0f;
                     }
 
-                    // Only the cached LightColor array changes here. Nothing shown applies it to
-                    // the lights; refLightColor does that.
+                    // addLightColor changes the cached LightColor array and then applies it to
+                    // the light through refLightColor.
                     addLightColor(add);
 
                 }
@@ -257,6 +257,8 @@ namespace AppE3
                     }
                     break;
             }
+
+            refLightColor((LightType)lightIndex, LightColor[lightIndex]);
         }
     }
 }
