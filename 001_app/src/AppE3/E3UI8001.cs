@@ -46,6 +46,9 @@ namespace AppE3
         public void initialize()
         {
             state = State.Calibrating;
+            popupCounter = 0;
+            TrackingCounter = 0;
+            popup = null;
 
             c_title.PlayState = "WAIT";
 
