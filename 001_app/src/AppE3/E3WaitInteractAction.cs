@@ -42,6 +42,8 @@ namespace AppE3 {
 
         // Actionが起動された際に呼ばれます
 		public override void start(ActionArg arg) {
+			WaitTimer = 0f;
+			isDispMainGuide = false;
 			mainDemoObjectLocal = mainDemoObject.Target;
 			RotGUIObjectLocal = RotGUIObject.Target;
 
@@ -61,8 +63,7 @@ namespace AppE3 {
 
 		// ゲーム進行に合わせて毎フレーム呼ばれます
 		public override void update(ActionArg arg) {
-			// The timer is never reset, so after the action ends it keeps its value into any later
-			// run of this instance.
+			// The timer is reset in start, so each run of this instance counts from zero.
 			WaitTimer += Application.ElapsedSecond;
 
 			//待ち時間が経過したら
