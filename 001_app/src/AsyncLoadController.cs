@@ -350,6 +350,10 @@ namespace app
         private void setCollisionEnable(GameObject obj,bool flag)
         {
             // Objects without a Colliders component are left as they are.
+            if (obj == null)
+            {
+                return;
+            }
             Colliders coll = obj.getComponent<Colliders>();
 
             if (coll != null)
