@@ -434,12 +434,13 @@ namespace app
 			// ※本来であれば、コルーチンの停止を含め監視系の影響を排除した状態でこの処理を行った方が良い
 			public void clearAllList()
 			{
-				// AnyTimeControl, the controllers and CurrentStandby are left as they were.
+				// AnyTimeControl and the controllers are left as they were.
 				Cp3FlowControl.Clear();
 				Cp4FlowControl.Clear();
 				PrecedingStandbyWaitList.Clear();
 				PrecedingStandbyWaitList_Prefab.Clear();
 				StandbyWaitList.Clear();
+				CurrentStandby.clear();
 			}
 		#endregion
 
@@ -484,7 +485,7 @@ namespace app
 			bool sflag = false;
 
 			// リストチェック
-			if(StandbyWaitList.Count > 0 || PrecedingStandbyWaitList.Count > 0)	return false;
+			if(StandbyWaitList.Count > 0 || PrecedingStandbyWaitList.Count > 0 || PrecedingStandbyWaitList_Prefab.Count > 0)	return false;
 
 			if (PrimaryCtlr != null) 
 			{
@@ -601,9 +602,14 @@ namespace app
 			}
 
 			/* --- ※ロードが終わっているChere -- */
+			bool wasPriority = CurrentStandby.isPriority;
 			bool flag = ckPrecedingStandbyWaitList();
 
-			if (!flag) ckStandbyWaitList();
+			if (!flag)
+			{
+				if (wasPriority) updateCurrentLoadFolder();
+				else ckStandbyWaitList();
+			}
 		} 
 
 		private bool ckPrecedingStandbyWaitList()
@@ -612,6 +618,13 @@ namespace app
 			// removed. If it is false, the head is started first and removed on a later frame.
 			bool fflag = false;
 			if(CurrentStandby.isPriority)	fflag = true;
+
+			// 完了したのがFolderでPrefab待ちがある場合は、Folderを先に消し込む
+			if(fflag && CurrentStandby.F != null && PrecedingStandbyWaitList_Prefab.Count > 0)
+			{
+				PrecedingStandbyWaitList.Remove(CurrentStandby.F);
+				fflag = false;
+			}
 
 			// Prefab参照リスト
 			if (PrecedingStandbyWaitList_Prefab.Count > 0)
