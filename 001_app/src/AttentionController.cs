@@ -177,9 +177,9 @@ namespace app
 
                 if (a.targetType == Attention.Type.Marker)
                 {
-                    // Markers outside the current zone are flagged for kill; this relies on
-                    // currentAreaMarkers being non-null when markers are in the memory.
-                    if (currentAreaMarkers.Exists(p => p.GameObject == a.target) == false)
+                    // Markers outside the current zone are flagged for kill, including when the
+                    // zone lookup returns no list.
+                    if (currentAreaMarkers == null || currentAreaMarkers.Exists(p => p.GameObject == a.target) == false)
                     {
                         a.isKill = true;
                         return;
