@@ -369,9 +369,9 @@ using System;
         
         private void executeUnlock(BirthdayStagedata.RankDataClass rankData)
         {
-            // ckGetStage uses the stage id directly, but requestStageGet writes to the slot one
-            // below it.
-            if (rankData.OpenStage && !ckGetStage((Int32)rankData.StageID))
+            // ckGetStage reads the same slot that requestStageGet writes, one below the stage
+            // id.
+            if (rankData.OpenStage && !ckGetStage((Int32)rankData.StageID - 1))
             {
                 requestStageGet(rankData.StageID);   
             }
