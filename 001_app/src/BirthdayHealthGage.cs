@@ -75,7 +75,7 @@ namespace app
 
                     if (onDamage == false && Icon != null)
                     {
-                        if (health <= 0.3f)
+                        if (1.0f - health <= 0.3f)
                         {
                             Icon.UVPatternNo = 6;
                         }
