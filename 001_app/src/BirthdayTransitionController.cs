@@ -842,6 +842,12 @@ namespace app
         /// </summary>
         private void restartDone()
         {
+            // フック解除
+            if (GameManager.Instance != null)
+            {
+                GameManager.Instance.removeLoadEndEvent(new System.Action(this.restartDone));
+            }
+
             // フェードイン
             if (SingletonBehavior<BlackOutManager>.Instance != null)
             {
