@@ -119,8 +119,8 @@ public class BlackOutManager : SingletonBehavior<BlackOutManager>
 			}
 			hideLoadingIcon = false;
 
-			// This overload clears no request bits, so it is blocked only by an event fade.
-			if( EventRequest )
+			// This overload clears no request bits, so it is blocked by an event fade or any pending typed request.
+			if( EventRequest || (CurrentRequest != 0) )
 				return;
 
 			fadeIn();
