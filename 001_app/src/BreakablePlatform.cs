@@ -160,9 +160,12 @@ namespace app
 
             changeExtendColliders();
 
-            // Both effectors are assumed to exist here; a failed setup leaves them null.
-            AIMapEffectorBreak.reset();
-            AIMapEffectorUnBreak.reset();
+            // Setup is retried here, so the effectors are only reset once it has succeeded.
+            if( checkSetup() )
+            {
+                AIMapEffectorBreak.reset();
+                AIMapEffectorUnBreak.reset();
+            }
         }
         #endregion
 
@@ -237,7 +240,8 @@ namespace app
                 return false;
             }
 
-            // The second argument to Util.setActive stays false.
+            // Updates stay on (the controller on this object still runs the break's Complete
+            // stage); only drawing stops.
             Util.setActive(GameObject, true, false);
             Colliders.Enabled = false;
 
