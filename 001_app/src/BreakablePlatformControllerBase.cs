@@ -74,6 +74,7 @@ namespace app
         if (!this.MyBreakablePlatform.setBreak())
         {
           debug.errorLine("[" + this.ToString() + "]startBreak() : MyBreakablePlatform.startBreak() == false !!");
+          this.MyProcessBreak = (BreakablePlatformControllerBase.ProcessBreak) null;
           return false;
         }
         // Linked platforms are started before the first stage runs here, so they all begin on the
@@ -110,6 +111,7 @@ namespace app
         if (!this.MyBreakablePlatform.setBreak())
         {
           debug.errorLine("[" + this.ToString() + "]startRelationalBreak() : MyBreakablePlatform.startBreak() == false !!");
+          this.MyProcessBreak = (BreakablePlatformControllerBase.ProcessBreak) null;
           return false;
         }
         this.checkStartRelationalBreak(limitTime);
