@@ -609,6 +609,7 @@ namespace app {
             /// </summary>
             protected override void onStart() {
                 base.onStart();
+                this.TotalAccelSec = 0f;
                 this.StartSpeed = this.Car.DriveSpeed;
                 this.StartSteering = this.Car.SteeringAngle;
                 this.StartRotationOffset = this.Car.RotationOffset;
@@ -689,7 +690,7 @@ namespace app {
                 this.Car.SteeringAngle = via.math.lerp(this.StartSteering, steeringAngle, ratio);
                 // When the remaining angle fits within this frame's step, rotation stops, so the
                 // car does not swing past the destination.
-                if (!(via.math.abs(diffAngle) > addAngle)) {
+                if (!(via.math.abs(diffAngle) > via.math.abs(addAngle))) {
                     this.Car.IsRotationEnable = false;
                 }
             }
