@@ -273,8 +273,8 @@ namespace app
 				var hitPos_FL      = LeftFrontOffset;
 				var hitPos_FR      = RightFrontOffset;
 				
-				var hitPos_S_L     = MathEx.multiply( CarObj.Transform.WorldMatrix, LeftSideOffset );
-				var hitPos_S_R     = MathEx.multiply( CarObj.Transform.WorldMatrix, RightSideOffset );
+				var hitPos_S_L     = MathEx.multiplyNormal( CarObj.Transform.Rotation, LeftSideOffset );
+				var hitPos_S_R     = MathEx.multiplyNormal( CarObj.Transform.Rotation, RightSideOffset );
 
 				/*********** 前後の移動で分ける処理はここから ***********/
 
