@@ -249,20 +249,26 @@ namespace app
                             (Car.IsEnableAutoExplosion && Timer.isOver))
                         {
                             // 燃上エフェクト消す
-                            FireEffect.killAll();
+                            if (FireEffect != null)
+                            {
+                                FireEffect.killAll();
+                            }
 
                             // Rotation計算.
                             Quaternion rotEffect = calcRotExplosionEffect();
 
                             // 爆発.
-                            ObjEffMgr.requestEffect(
-                                CarEffect.Explosion, CarObj.Transform.Position,
-                                rotEffect);
+                            if (ObjEffMgr != null)
+                            {
+                                ObjEffMgr.requestEffect(
+                                    CarEffect.Explosion, CarObj.Transform.Position,
+                                    rotEffect);
 
-                            // Kept so AfterExplosion can wait for this effect to finish before
-                            // ending.
-                            FireAfterExplosionEffect =
-                                ObjEffMgr.requestEffect(CarEffect.FireAfterExplosion);
+                                // Kept so AfterExplosion can wait for this effect to finish before
+                                // ending.
+                                FireAfterExplosionEffect =
+                                    ObjEffMgr.requestEffect(CarEffect.FireAfterExplosion);
+                            }
 
                             Car.Wwise.trigger(251354794u);
 
@@ -301,9 +307,12 @@ namespace app
                             Quaternion rotEffect = calcRotExplosionEffect();
 
                             // 爆発.
-                            ObjEffMgr.requestEffect(
-                                CarEffect.SecondExplosion, CarObj.Transform.Position,
-                                rotEffect);
+                            if (ObjEffMgr != null)
+                            {
+                                ObjEffMgr.requestEffect(
+                                    CarEffect.SecondExplosion, CarObj.Transform.Position,
+                                    rotEffect);
+                            }
 
                             Car.Wwise.trigger(819244000u);
 
