@@ -337,6 +337,10 @@ namespace app
             private void setupDamaged()
             {
                 IsEnemyDamaged = true;
+                if (CurrentMode == Mode.Front || CurrentMode == Mode.Reverse)
+                {
+                    CurrentMode = Mode.Damaged;
+                }
                 NextDriveAction = new MoveFrontOnDamage();
                 Car.EnemyDestination = calcCrashPos(true);
                 Car.notifyAimCrash();
