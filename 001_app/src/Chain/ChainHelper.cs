@@ -598,8 +598,7 @@ namespace app.Chain
 				}
 				switch (this.MyChangeBlendRateProcess.ChangeState)
 				{
-					// The chain's rate is written only in the Update state, so an instant change
-					// never reaches the chain.
+					// The chain's rate is written in the Update and Complete states.
 					case ChangeBlendRateProcess.ChangeStateType.Update:
 						this.MyChangeBlendRateProcess.update();
 						this.MyChain.BlendRate = this.MyChangeBlendRateProcess.BlendRate;
@@ -608,8 +607,10 @@ namespace app.Chain
 					// The handler runs before the state moves to Destroyable, so it sees the
 					// process still held.
 					case ChangeBlendRateProcess.ChangeStateType.Complete:
+						var completedProcess = this.MyChangeBlendRateProcess;
+						this.MyChain.BlendRate = completedProcess.BlendRate;
 						this.onCompleteChangeBlendRate();
-						this.MyChangeBlendRateProcess.sendComplete();
+						completedProcess.sendComplete();
 						break;
 
 					case ChangeBlendRateProcess.ChangeStateType.Destroyable:
@@ -624,11 +625,12 @@ namespace app.Chain
 		}
 		private void onCompleteChangeBlendRate()
 		{
-			// The handler is cleared after its single call so it cannot fire twice.
+			// The handler is cleared before its single call so it cannot fire twice.
 			if(null != this.MyOnCompleteChangeBlendRate)
 			{
-				this.MyOnCompleteChangeBlendRate();
+				var completeHandler = this.MyOnCompleteChangeBlendRate;
 				this.MyOnCompleteChangeBlendRate = null;
+				completeHandler();
 			}
 		}
 
