@@ -175,9 +175,9 @@ namespace app
                     }
                 }
 
-                // A trigger zone deactivates itself after the first contact, so it fires only
-                // once.
-                if (isTrigger)
+                // A trigger zone deactivates itself after the first player contact, so it fires
+                // only once.
+                if (isTrigger && collisionInfo.CollidableB.GameObject.Tag == "Player")
                 {
                     Util.setActive(GameObject, false, false);
                 }
