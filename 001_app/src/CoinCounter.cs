@@ -109,7 +109,7 @@ namespace app {
 			}
 			
 			// The pause check comes first, so loading waits until play is unpaused.
-			if(IsInit == false) {
+			if(IsInit == false && _IsOverSaveOk == true) {
 				dataInit();
 				IsInit = true;
 			}
