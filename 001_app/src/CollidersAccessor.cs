@@ -167,6 +167,9 @@ namespace app {
       // 現在のオンオフ状態を確認し、異なっていたら更新作業を行う
       // 同じだったら何もしない
       if (LayerList[type].Enable == flag) {
+        if (_TotalStatus.Enable == false) {
+          _TotalStatus.LayerEnable[type] = flag;
+        }
         return;
       }
 
