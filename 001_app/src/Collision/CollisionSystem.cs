@@ -639,6 +639,8 @@ namespace app.Collision
             // An object without an ObjectLabel, or with the FixedPressObject attribute, counts as
             // fixed. Only labelled objects in the Player or Enemy groups, without that attribute,
             // count as movable.
+            if (gameObject == null) return true;
+
             ObjectLabel objLabel = gameObject.getComponent<ObjectLabel>();
 
             //取得できないなら、固定とみなす
