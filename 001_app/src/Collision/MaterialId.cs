@@ -105,8 +105,8 @@ namespace app.Collision
 "EmWaterB",
 "EmWaterC",
 "EmWaterDeepD",
-"EmMoldA",
-"EmNoneA" };
+"EmNoneA",
+"EmMoldA" };
 
         public TypeLabel Type = TypeLabel.NoneA;
         private int _Index = -1;
