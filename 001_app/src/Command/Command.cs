@@ -178,6 +178,7 @@ namespace app.Command
 					if( _NecessaryCommands.Count > 0 )
 					{
 						_IsWaitForAnyCommandNotSatisfied = false;
+						_IsWaitForOtherCommandResult = true;
 					}
 				}
 				else if( _NecessaryCommands.Count > 0 || _NotSatisfiedCommands.Count > 0 )
