@@ -116,7 +116,7 @@ namespace app.Command
 				// stick into camera space.
 				cameraDir = MathEx.xzAngleDeg(-camera.GameObject.Transform.AxisZ);
 			}
-			return MathEx.normalizeDeg(stickDir + cameraDir);
+			return MathEx.normalizeDeg(getStickDirectionLocal(commandId) + cameraDir);
 		}
 
 		/// <summary>
@@ -471,7 +471,8 @@ namespace app.Command
 
 			info.Names.ForEach(commandName => {
 				var commandID = commandNameToId(commandName);
-				CommandGroup commandGroup = getCommandGroup(commandID);
+				CommandGroup commandGroup = null;
+				_Commands.TryGetValue(commandID, out commandGroup);
 
 				if(commandGroup == null)
 				{
