@@ -222,6 +222,7 @@ namespace app
             ActionList.ForEach( ( action ) => { action.clear(); } );
 
             ActionList.Clear();
+            IdleAction = null;
         }
 
         public bool isCurrentAction( int actionNo )
