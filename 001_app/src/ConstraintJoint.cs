@@ -127,9 +127,8 @@ namespace app {
 				var param = Params.Find((p) => p.JointName == joint.Name);
 
 				// When per-joint flags are on, each joint uses the Params entry whose JointName
-				// matches, so in same-name mode a joint without such an entry gets no entry to
-				// read.
-				if(IsEnableConstraintParam) {
+				// matches; in same-name mode a joint without such an entry copies all channels.
+				if(IsEnableConstraintParam && param != null) {
 					if(param.ConstraintTrans) {
 						joint.LocalPosition = parentJoint.LocalPosition;
 					}
