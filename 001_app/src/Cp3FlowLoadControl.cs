@@ -40,8 +40,8 @@ namespace app
             }
 
             // Enemy scenes are recognised only by "Enemy" in the first folder's path. If that
-            // folder is not found, this line throws on null.
-            if (Cp3_1_Folder.Path.Contains("Enemy"))
+            // folder is not found, the scene is treated as a non-enemy scene.
+            if (Cp3_1_Folder != null && Cp3_1_Folder.Path.Contains("Enemy"))
             {
                 isEnemyScene = true;           
             }
