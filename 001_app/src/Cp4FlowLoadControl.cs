@@ -33,7 +33,7 @@ namespace app
                 SingletonBehavior<AsyncLoadManager>.Instance.addCp4FlowControlList(this);
             }
 
-            if (Cp4_1_Folder.Path.Contains("Enemy"))
+            if (Cp4_1_Folder != null && Cp4_1_Folder.Path.Contains("Enemy"))
             {
                 isEnemyScene = true;           
             }
