@@ -254,8 +254,8 @@ namespace app
 					DamageRecordHistory[i].AddRange( DamageRecordHistory[i - 1] );
 				}
 
-				// Appends rather than replaces, so slot 0 also keeps records from earlier damaged
-				// frames; manual records are never added.
+				// Replaces slot 0 with this frame's records; manual records are never added.
+				DamageRecordHistory[0].Clear();
 				DamageRecordHistory[0].AddRange( DamageRecords );
 			}
 		}
