@@ -164,7 +164,7 @@ namespace app
 
             // The step table is rebuilt on every open. With EnableBehavior, Restart and Load go to
             // the CantSelect step, which only plays a sound and returns. In the birthday mode only
-            // Main, Retry, Option and Quit are registered.
+            // Main, Retry, Option and Quit are registered, and Restart uses the Retry handlers.
             this._Step.clearElement();
             if (AAASceneTransitionController.EnableBehavior)
             {
@@ -180,6 +180,7 @@ namespace app
             {
                 this._Step.addElement(new ProcStepHelper.Element((int)Step.Main, this.changeStepMain, this.updateStepMain));
                 this._Step.addElement(new ProcStepHelper.Element((int)Step.Retry, this.changeStepRetry, this.updateStepRetry));
+                this._Step.addElement(new ProcStepHelper.Element((int)Step.Restart, this.changeStepRetry, this.updateStepRetry));
                 this._Step.addElement(new ProcStepHelper.Element((int)Step.Option, this.changeStepOption, this.updateStepOption));
                 this._Step.addElement(new ProcStepHelper.Element((int)Step.Quit, this.changeStepQuit, this.updateStepQuit));
             }
