@@ -596,6 +596,10 @@ public class EPVStandardData : EPVData<EPVStandardData.Element>
                         elem.IsLanding = this.IsLanding;
                         elem.IsUseTerrainNormal = this.IsUseTerrainNormal;
                         elem.SearchTerrainDistance = this.SearchTerrainDistance;
+                        elem.ActionOnProviderDestroy = this.ActionOnProviderDestroy;
+                        elem.ActionOnParentDisappear = this.ActionOnParentDisappear;
+                        elem.CamNodeBillbardSec = this.CamNodeBillbardSec;
+                        elem.HideModeForVR = this.HideModeForVR;
                         // Copies parameter references into the target list, so both elements then
                         // share the same entries.
                         elem.ExternParameters.Clear();
