@@ -1105,9 +1105,8 @@ namespace app
                 checkStartPosLine.p1 = line.p1;
 
                 bool isFind = collision.find(checkStartPosLine, capsule, ref lineT, ref attackContact, ref damageContact);
-                // Here lineT is treated as a distance along the normalized direction, unlike the
-                // sphere overload.
-                pos = MathEx.normalize(checkStartPosLine.getDirNoNormalize()) * lineT + checkStartPosLine.p0;
+                // Here lineT is treated as a fraction of the segment, as in the sphere overload.
+                pos = checkStartPosLine.getDirNoNormalize() * lineT + checkStartPosLine.p0;
                 return isFind && lineT <= 1.0f;
             }
 
