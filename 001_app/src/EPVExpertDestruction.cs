@@ -47,8 +47,8 @@ namespace app
             Quaternion parentRotation = ownerTransform.Rotation;
             Quaternion Rotation = parentRotation;
             // The root joint and an empty name both keep the owner's transform.
-            if (elem.jointName.Equals("root") == false
-                && string.IsNullOrEmpty(elem.jointName) == false)
+            if (string.IsNullOrEmpty(elem.jointName) == false
+                && elem.jointName.Equals("root") == false)
             {
                 Joint joint = ownerTransform.getJointByName(elem.jointName);
                 // A missing joint is reported but does not stop playback: the effect falls back to

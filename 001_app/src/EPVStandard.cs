@@ -43,7 +43,7 @@ namespace app
             {
                 // This joint name marks elements whose position must come from the caller, so they
                 // are skipped here; use the overload taking pos and quat.
-                if (elem.jointName.Equals("vfx_program_position"))
+                if (elem.jointName == "vfx_program_position")
                 {
                     debug.errorLine(GameObject.Name + " の持つ ?-" + elem.id + " 番のエフェクトはプログラムで位置指定が必要です");
                     continue;
@@ -69,7 +69,7 @@ namespace app
                     tgtMat = mat4.Identity;
                 }
                 // 親がジョイントの場合で、特に名称の指定がない場合は親の行列をそのまま使用
-                else if (!elem.jointName.Equals("root") && !string.IsNullOrEmpty(elem.jointName))
+                else if (!string.IsNullOrEmpty(elem.jointName) && !elem.jointName.Equals("root"))
                 {
                     Joint joint = tgtComp.getJointByName(elem.jointName);
                     if (joint == null)
@@ -286,7 +286,7 @@ namespace app
                 tgtMat = mat4.Identity;
             }
             // 親がジョイントの場合で、特に名称の指定がない場合は親の行列をそのまま使用
-            else if (!elem.jointName.Equals("root") && !string.IsNullOrEmpty(elem.jointName))
+            else if (!string.IsNullOrEmpty(elem.jointName) && !elem.jointName.Equals("root"))
             {
                 Joint joint = t.getJointByName(elem.jointName);
                 if (joint == null)
