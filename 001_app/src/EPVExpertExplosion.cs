@@ -348,9 +348,10 @@ namespace app
             vec3? zAxis = null;
             if (MathEx.lengthSq(vecToCam) > 0.0f) {
                 vec3 zAxisNorm = MathEx.normalize(vecToCam);
-                // The camera direction is used as the spare axis only when it is not perpendicular
-                // to Y.
-                if (math.abs(vector.dot(zAxisNorm, yAxis)) > 0.0f) {
+                // The camera direction is used as the spare axis only when it is neither
+                // perpendicular nor parallel to Y.
+                float camDot = math.abs(vector.dot(zAxisNorm, yAxis));
+                if (camDot > 0.0f && MathEx.approximate(camDot, 1.0f) == false) {
                     zAxis = zAxisNorm;
                 }
             }
@@ -359,7 +360,7 @@ namespace app
             if (zAxis != null) {
                 spareAxis = zAxis.Value;
             }
-            else if (MathEx.approximate(math.abs(vector.dot(yAxis, vec3.AxisY)), 0.0f)) {
+            else if (MathEx.approximate(math.abs(vector.dot(yAxis, vec3.AxisY)), 1.0f)) {
                 spareAxis = vec3.AxisZ;
             }
             else {
