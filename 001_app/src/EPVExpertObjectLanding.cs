@@ -365,8 +365,8 @@ namespace app
         /// </summary>
         private IEnumerable<EPVExpertObjectLandingData.ObjectLandingElement> getTargetElements(Player player)
         {
-            // ownerWeaponID and the queryData null check are read before the loop. The loop itself
-            // still relies on attackUserData being non-null.
+            // ownerWeaponID and the queryData null check are read before the loop. Without
+            // attackUserData, the loop skips Slash and passes other types, like the manual path.
             WeaponID ownerWeaponID = player.ownerWeaponID;
             var attackUserData = player.getWallAttackUserData();
             var queryData = player.hitController.getQueryData();
@@ -394,7 +394,8 @@ namespace app
                     // wall is hit and FxSlash is set. The cast assumes AttackTypeEnum values line
                     // up with AttackUserData.Attribute bits.
                     if ((attackType == EPVDefine.AttackTypeEnum.Slash && isHitWallForQuery)
-                        || (!attackUserData.isAttribute((AttackUserData.Attribute)element.attackType)
+                        || (attackUserData == null && attackType == EPVDefine.AttackTypeEnum.Slash)
+                        || (attackUserData != null && !attackUserData.isAttribute((AttackUserData.Attribute)element.attackType)
                         && (attackType != EPVDefine.AttackTypeEnum.Stab || !isHitWallForQuery || !attackUserData.isAttribute(AttackUserData.Attribute.FxSlash))))
                     {
                         continue;
@@ -607,7 +608,7 @@ namespace app
 
                 isUsed = true;
                 AttackGameObject = go;
-                ownerWeaponID = weapon.weaponID;
+                ownerWeaponID = weapon != null ? weapon.weaponID : default(WeaponID);
                 hitController = go.getComponent<HitController>();
 
                 // Attacker is only set when the weapon is equipped. The extra wall-orientation
@@ -656,7 +657,7 @@ namespace app
                 }
                 // FxSlash on a query-wall hit is recorded as a stab. emitVolumeDecal then orients
                 // the scar along the attacker's Z axis instead of its Y axis.
-                if (attackUserData.isAttribute(AttackUserData.Attribute.FxSlash))
+                if (attackUserData != null && attackUserData.isAttribute(AttackUserData.Attribute.FxSlash))
                 {
                     if (isHitWallForQuery)
                     {
@@ -686,7 +687,7 @@ namespace app
                 }
 
                 // エフェクトが何もない場合
-                if (counter == 0)
+                if (counter == 0 && attackUserData != null)
                 {
                     if (attackUserData.isAttribute(AttackUserData.Attribute.FxSpecialAttack))
                     {
