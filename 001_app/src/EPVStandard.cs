@@ -223,6 +223,11 @@ namespace app
             if (container == null)
                 return;
 
+            lock (_LimitedLifeTimeEffectList)
+            {
+                CreatedEffects.Add(container);
+            }
+
             foreach (EPVStandardData.Element elem in elements)
             {
                 //--------------------------------------------
