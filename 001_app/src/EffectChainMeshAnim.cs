@@ -253,7 +253,7 @@ namespace app
                 // to part 15.
                 this.Timer += Speed * via.Application.DeltaTime;
                 int no = (int)this.Timer;
-                int num = this.PartsNum;
+                int num = this.PartsNum < this.Mesh.PartsEnable.Count ? this.PartsNum : this.Mesh.PartsEnable.Count;
                 // Once hides every part after the last and stops; Loop wraps to the start, e.g.
                 // with 10 parts, timer 10.4 gives part 0.
                 if (no >= num)
@@ -271,8 +271,7 @@ namespace app
                 }
                 else
                 {
-                    // PartsNum must not exceed the mesh part count, or this index goes out of
-                    // range.
+                    // num is capped at the mesh part count, so this index stays in range.
                     this.Mesh.PartsEnable[no] = true;
                 }
 
