@@ -126,8 +126,8 @@ namespace app
                 return container;
             }
 
-            // creator.Name is dereferenced here even though creator may be null above.
-            debug.errorLine(this.GameObject, creator.Name + " が作ろうとしたエフェクトの生成に失敗しました。 プロバイダの Resource 欄が空でないか、呼び出そうとしているエフェクトがおかしくないかを確認してください");
+            // creator may be null here, so its name is read only when present.
+            debug.errorLine(this.GameObject, (creator != null ? creator.Name : "") + " が作ろうとしたエフェクトの生成に失敗しました。 プロバイダの Resource 欄が空でないか、呼び出そうとしているエフェクトがおかしくないかを確認してください");
             return new CreatedEffectContainer(creator, null, null);
         }
 
@@ -169,8 +169,19 @@ namespace app
                         }
                     }
 
-                    // Dictionary.Add throws if two requests share the same ProviderData.
-                    effectInfoMap.Add(reqInfo.Data, result);
+                    // Requests sharing the same ProviderData have their objects merged into one entry.
+                    GameObject[] existing;
+                    if (effectInfoMap.TryGetValue(reqInfo.Data, out existing))
+                    {
+                        var merged = new GameObject[existing.Length + result.Length];
+                        existing.CopyTo(merged, 0);
+                        result.CopyTo(merged, existing.Length);
+                        effectInfoMap[reqInfo.Data] = merged;
+                    }
+                    else
+                    {
+                        effectInfoMap.Add(reqInfo.Data, result);
+                    }
 
                     EffectParentChecker parentChecker = null;
                     if (reqInfo.FollowTarget != null)
@@ -185,7 +196,7 @@ namespace app
                 }
                 else
                 {
-                    debug.errorLine(this.GameObject, creator.Name + " が作ろうとしたエフェクトの生成に失敗しました。 プロバイダの Resource 欄が空でないか、呼び出そうとしているエフェクトがおかしくないかを確認してください");
+                    debug.errorLine(this.GameObject, (creator != null ? creator.Name : "") + " が作ろうとしたエフェクトの生成に失敗しました。 プロバイダの Resource 欄が空でないか、呼び出そうとしているエフェクトがおかしくないかを確認してください");
                 }
             }
 
