@@ -11,11 +11,12 @@ namespace app
     public class EffectZone : Zone
     {
         /// <summary>
-        /// Sealed, so subclasses cannot skip the collider setup. doStart is never called from here.
+        /// Sealed, so subclasses cannot skip the collider setup. doStart is called afterwards.
         /// </summary>
         public sealed override void start()
         {
             processColliders(GameObject.Transform);
+            doStart();
         }
 
         protected virtual void doStart()
