@@ -222,7 +222,7 @@ public class Elevator : DoomsUpdater {
         if (IsAccidentReady && IsPlayerInside) {
             ElevatorFsm.setCurrentState("Goto_Accident");
         foreach (FloorSetting f in FloorSettings) {
-            if (f.FloorID == Floor.Floor_2F) {
+            if (f.FloorID == Floor.Floor_2F && f.OutDoorObjRef.Target != null) {
                 f.OutDoorObjRef.Target.getSameComponent<via.fsm.Fsm>().setCurrentState("OpenEnd");
             }
         }
@@ -406,6 +406,7 @@ public class Elevator : DoomsUpdater {
         float y = this.GameObject.Transform.Position.y;
         Floor floor = Floor.Floor_4F;
         foreach (FloorSetting f in FloorSettings) {
+            if (f.OutDoorObjRef.Target == null) continue;
             if(y < f.OutDoorObjRef.Target.Transform.Position.y + 3.5f) {
                 if(floor < f.FloorID) {
                     floor = f.FloorID;
@@ -444,6 +445,7 @@ public class Elevator : DoomsUpdater {
     private void unlockElevator() {
         InDoorFsm.setCurrentState(getDoorAngleStateName("CloseEnd"));
         foreach (FloorSetting f in FloorSettings) {
+            if (f.OutDoorObjRef.Target == null) continue;
             via.fsm.Fsm outFsm = f.OutDoorObjRef.Target.getSameComponent<via.fsm.Fsm>();
             outFsm.setCurrentState(getDoorAngleStateName("CloseEnd"));
         }
