@@ -92,7 +92,7 @@ public class ElevatorButton : DoomsBehavior {
     }
 
     protected override void doAwake() {
-        base.doStart();
+        base.doAwake();
         if (IsUseLightFsm) {
             via.GameObject obj = LightFsmObjRef.Target;
             if (obj) {
