@@ -73,9 +73,8 @@ namespace app.Em2000
             this.SequenceController = this.GameObject.getComponent<SequenceController>();
             this.Status = Util.getCharacterStatus<IEm2000Status>(this.GameObject);
 
-            // The timer is armed here, so NormalMove finishes one blend in the first seconds even
-            // when nothing requested it.
-            MaterialBlendTimer.set(MaterialBlendSec, false, TinyTimer.Mode.Up);
+            // The timer stays clear here, so NormalMove blends only when switchMode requests it.
+            MaterialBlendTimer.clear();
         }
 
         protected override void doStart()
