@@ -17,14 +17,18 @@ namespace app.Em2000.Evaluator
             MyThink = Context as Em2000Think;
             if(MyThink != null)
             {
-                // The target status is taken once, at setup, so a target assigned later is never
-                // seen and the check stays false.
+                // The target status is taken at setup and taken again on each check.
                 TargetStatus = Util.getCharacterStatus<ICharacterStatus>(MyThink.Target);
             }
         }
 
         protected override bool condition()
         {
+            if(MyThink != null)
+            {
+                TargetStatus = Util.getCharacterStatus<ICharacterStatus>(MyThink.Target);
+            }
+
             if(TargetStatus == null)
             {
                 return false;
