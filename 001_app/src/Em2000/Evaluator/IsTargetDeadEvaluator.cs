@@ -17,14 +17,18 @@ namespace app.Em2000.Evaluator
             MyThink = Context as Em2000Think;
             if(MyThink != null)
             {
-                // The target status is captured once, at setup, in the same way as the damage
-                // check.
+                // The target status is looked up at setup and again on each check, so the
+                // current target is always used.
                 TargetStatus = Util.getCharacterStatus<ICharacterStatus>(MyThink.Target);
             }
         }
 
         protected override bool condition()
         {
+            if(MyThink != null)
+            {
+                TargetStatus = Util.getCharacterStatus<ICharacterStatus>(MyThink.Target);
+            }
             if(TargetStatus == null)
             {
                 return false;

@@ -9,8 +9,8 @@ namespace app.Em8900.Evaluator
     public class IsTargetDeadEvaluator : app.AI.CommonEvaluator.ConditionBase
     {
         /// <summary>
-        /// The status is taken once at setup. If the context is not an Em8900Think, the condition
-        /// stays false.
+        /// The status is taken at setup and again on each check. If the context is not an
+        /// Em8900Think, the condition stays false.
         /// </summary>
         public override void setup()
         {
@@ -25,6 +25,11 @@ namespace app.Em8900.Evaluator
 
         protected override bool condition()
         {
+            if (MyThink != null)
+            {
+                TargetStatus = MyThink.Target.getCharacterStatus<ICharacterStatus>();
+            }
+
             // False when the target has no character status.
             if (TargetStatus == null)
             {
