@@ -1180,7 +1180,7 @@ namespace app.Em2000
 
             // The flag is cleared only when a death action was actually requested. In other phases
             // it stays set and the method keeps being called each frame.
-            if (MyThink.thinkState.isState(ThinkState.Chapter1Battle2))
+            if (MyThink.thinkState.isState(ThinkState.Chapter1Battle2) || MyThink.thinkState.isState(ThinkState.Chapter4Battle))
             {
                 myCommandActionController.requestCommandAction(new ActionCode((int)ActionNo.Chapter1Battle2Dead));
                 // Clearing here stops the dead action from being requested again on later frames.
