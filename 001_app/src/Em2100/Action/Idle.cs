@@ -29,15 +29,15 @@ namespace app.Em2100.Action {
 
 			param.Hashes.Add( Tag.IdleScared );
 
-			param.Enter = (MotionDelegate.HandlerArg arg) => { };
+			param.Enter = (MotionDelegate.HandlerArg arg) => { IsIdle = false; };
 			// Marks idle once the pose loops or is past half its length, for example normalized
-			// time 0.6. The flag is never reset here.
+			// time 0.6. The flag is reset on entry and exit.
 			param.Run = (MotionDelegate.HandlerArg arg) => {
 				if ( MotionMgr.isLoop( arg.LayerIndex ) || MotionMgr.getMotionNormalizedTime( arg.LayerIndex ) > 0.5f ) {
 					IsIdle = true;
 				}
 			};
-			param.Exit = (MotionDelegate.HandlerArg arg) => { };
+			param.Exit = (MotionDelegate.HandlerArg arg) => { IsIdle = false; };
 		}
 	}
 }
