@@ -344,7 +344,7 @@ namespace app.Em3000.Action
 
                 // 手の位置が武器の位置になるように移動する
                 var handToDist = _StuckHitPosition - handToPos;
-                MathEx.setPosition(ref HandMatrix, handPosition - handToDist);
+                MathEx.setPosition(ref HandMatrix, handPosition + handToDist);
 
                 // 武器と手の位置を合わせるように調整する
                 vec3 _WepPos2 = vector.lerp(_WepPosOld, this.Weapon.Transform.Position, gensireiRatio);
