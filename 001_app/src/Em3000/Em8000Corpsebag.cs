@@ -448,7 +448,7 @@ namespace app.Em3000
 				case MotionFsmState.CuttingEnd:
 					{
 						// Leaving CuttingEnd makes the bag available for motions again.
-						MyIsMotionFsmEnd = false;
+						MyIsMotionFsmEnd = true;
 						IsMotionAble = true;
 					}
 					break;
@@ -691,11 +691,15 @@ namespace app.Em3000
 				return false;
 			}
 
-			// Subscribe the handlers only the first time a spawn info is stored. A later call
-			// swaps MySpawnInfo without subscribing to the new instance, and doOnDestroy
-			// unsubscribes from whichever instance is stored last.
-			if (MySpawnInfo == null)
+			// Subscribe the handlers whenever a different spawn info is stored, moving them off
+			// the previous instance. doOnDestroy unsubscribes from whichever instance is stored last.
+			if (MySpawnInfo != enemySpawnInfo)
 			{
+				if (MySpawnInfo != null)
+				{
+					MySpawnInfo.CompletedSpawnHandler -= handlerCompleteSpawnRequest;
+					MySpawnInfo.TimeoutSpawnHandler -= handlerTimeoutSpawnRequest;
+				}
 				enemySpawnInfo.CompletedSpawnHandler += handlerCompleteSpawnRequest;
 				enemySpawnInfo.TimeoutSpawnHandler += handlerTimeoutSpawnRequest;
 			}
