@@ -131,6 +131,8 @@ namespace app.Em3000
 				}
 			);
 
+			if ( listCorpsebag == null ) { return false; }
+
 			foreach ( Em8000Corpsebag corpsebag in listCorpsebag )
 			{
 				EnemySpawnInfo	info	= MySpawnInfoSync.getSpawnInfo( corpsebag.GameObject );
@@ -443,6 +445,8 @@ namespace app.Em3000
 		/// </summary>
 		private void setIdleWindActivation( bool activation )
 		{
+			if ( MySpawnInfoSync == null ) { return; }
+
 			// Syncs first so that every figure currently present gets the start or stop call.
 			MySpawnInfoSync.syncAllSpawnInfo();
 			MySpawnInfoSync.getAllPropsObject().ForEach( ( GameObject go ) => {
