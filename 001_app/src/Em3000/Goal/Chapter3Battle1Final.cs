@@ -167,6 +167,7 @@ namespace app.Em3000.Goal
 						gcfr.evaluation.addEvaluator( new IsWalk() );
 						gcfr.evaluation.addEvaluator( new IsDamage(){ IsInverse = true } );
 						gcfr.evaluation.addEvaluator( new IsGotoRideCar(){ IsInverse = true } );
+						gcfr.evaluation.addEvaluator( new IsCanRideCar(){ IsInverse = true } );
 						gcfr.evaluation.addEvaluator( new IsPlayerGetInOutCar(){ IsInverse = true } );
 						gcfr.evaluation.addEvaluator( new IsEnemyGetPlayerOut() );
 						gcfr.evaluation.addEvaluator( new IsSpaceGetOffCar(){ IsInverse = true } );
