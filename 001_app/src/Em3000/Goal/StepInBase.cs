@@ -56,7 +56,7 @@ namespace app.Em3000.Goal
 
             // A flattened move direction is requested first. Where there is a target, a body
             // direction toward it is also requested.
-            this.CommandRequester.addRequestWithStickTargetDir(CommonID.BodyDirection, 1f, normalize);
+            this.CommandRequester.addRequestWithStickTargetDir(CommonID.MoveDirection, 1f, normalize);
 
             if ((this.target != null))
             {

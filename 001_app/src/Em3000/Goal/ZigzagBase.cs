@@ -27,7 +27,7 @@ namespace app.Em3000.Goal
             }
             this.CommandAction.requestCommandAction(this._ActionCode, 1f, info.angle);
 
-            this.CommandRequester.addRequestWithStickTargetDir(CommonID.BodyDirection, 1f, normalize);
+            this.CommandRequester.addRequestWithStickTargetDir(CommonID.MoveDirection, 1f, normalize);
 
             if ((this.target != null))
             {
