@@ -14,9 +14,7 @@ namespace app.Em3000.Goal
 
 			vec3 navDirection = info.direction;
 			navDirection.y = 0.0f;
-			// The return value is discarded here, so navDirection keeps its length unless
-			// normalize works in place.
-			MathEx.normalize(navDirection);
+			navDirection = MathEx.normalize(navDirection);
 
 			_ActionCode = new ActionCode(4 /* 走り */, 0);
 			if (MyAction.IsClimax)

@@ -16,7 +16,7 @@ namespace app.Em3000.Goal
             via.vec3 normalize = info.direction;
             // Drop the vertical part so the body turns only in the horizontal plane.
             normalize.y = 0f;
-            MathEx.normalize(normalize);
+            normalize = MathEx.normalize(normalize);
 
             // The mid action type picks the step variant 0 to 3, and once walking has ended the
             // variant moves up by 4 (0 to 4, 3 to 7). Any other value keeps the previous action

@@ -17,7 +17,7 @@ namespace app.Em3000.Goal
             via.vec3 normalize = info.direction;
             // Flatten the direction so turning stays horizontal.
             normalize.y = 0f;
-            MathEx.normalize(normalize);
+            normalize = MathEx.normalize(normalize);
 
             this._ActionCode = new ActionCode(8, 0);
             // Once walking has ended, the walk-end motion is used.
