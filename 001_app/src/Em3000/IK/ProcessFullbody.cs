@@ -41,6 +41,9 @@ namespace app.Em3000.IK
         internal bool
             setup(Em8000FBIKController ikController, GameObject targetObject)
         {
+            IsSuccessSetup
+                = false;
+
             if (null == ikController)
                 return false;
 
