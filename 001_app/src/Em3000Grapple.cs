@@ -902,7 +902,7 @@ public class Em3000Grapple : EnemyGrappleBase
                 {
                     // The leg's motion state is set one frame after the cut at the earliest,
                     // because _IsCutEnd is set later in this same Run.
-                    if (_IsCutEnd && SkuSettings.R6004_Player_LegCut)
+                    if (_IsCutEnd && SkuSettings.R6004_Player_LegCut && _PLLegObj != null)
                     {
                         MotionFsm _MotionFsm = _PLLegObj.getComponent<MotionFsm>();
                         if (_MotionFsm != null) { _MotionFsm.setCurrentState("Em3000CutLeg"); }
