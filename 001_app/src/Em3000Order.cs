@@ -344,6 +344,7 @@ namespace app
 							else
 							{
 								via.debug.errorLine("[Em3000Order][setThinkState]MyThink.Em8000BattleDirective is null");
+								break;
 							}
 
 							if (this.MyAction.Em8000ActionStatus == null)
@@ -351,8 +352,8 @@ namespace app
 								this.MyAction.createEm8000ActionStatus();
 							}
 
-							// Reads Em8000BattleDirective even after the null branch above only
-							// logged an error.
+							// Reached only when Em8000BattleDirective is set; the null branch
+							// above leaves the case.
 							this.MyDamageController.setHealth(this.MyThink.Em8000BattleDirective.Common.InitHP, this.MyThink.Em8000BattleDirective.Common.InitHP);
 							this.MyAction.Em8000Routine = new app.Em8000.Em8000RoutineClass(this.GameObject, this.MyAction, this.MyThink, this.MyEquipManager);
 							if (this.MyAction.Em8000Routine.IsSuccessSetup == false)
@@ -400,6 +401,7 @@ namespace app
 							else
 							{
 								via.debug.errorLine("[Em3000Order][setThinkState]MyThink.Em8000BattleDirective is null");
+								break;
 							}
 
 							if (this.MyAction.Em8000ActionStatus == null)
