@@ -119,11 +119,11 @@ namespace app
             this.calcTime += Application.ElapsedSecond;
             if (this.calcTime >= this.WaitMotionCK_Interval)
             {
+                this.calcTime = 0;
                 via.Random r = new via.Random();
                 if (r.genU32() % 100 > this.WaitMotionChangeRate)
                 {
-                    // When the roll fails, calcTime is not reset, so the roll is tried again every
-                    // frame until one succeeds.
+                    // calcTime is reset before the roll, so a failed roll waits for the next interval.
                     this.calcTime = 0;
                     this.requestAction("WaitAction", 0);
                 }
