@@ -77,6 +77,7 @@ namespace app.Em3100
 				base.activateOwn();
 				// The target at activation is kept so that a change of attention ends this goal.
 				Target = Memory.Attension.target;
+				CurrentAttention = Memory.Attension;
 			}
 
 			//Enemy usedで外部からsetTargetされたら意味ないのでEnemy目標は見ない
