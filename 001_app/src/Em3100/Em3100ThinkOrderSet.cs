@@ -76,7 +76,7 @@ namespace app.Em3100
 			via.GameObject objPlayer = ObjectManager.Instance.getPlayer();
 
 			//プレイヤーから最も遠く、カメラに映っていないターゲットへ走る設定
-			float distMax = MathEx.distanceXZSq(objTarget.Transform.Position, objPlayer.Transform.Position);
+			float distMax = objTarget == null ? float.MinValue : MathEx.distanceXZSq(objTarget.Transform.Position, objPlayer.Transform.Position);
 			ObjGoToTargetList.ForEach(objRef =>
 			{
 				via.GameObject obj = objRef.Target;
