@@ -55,6 +55,7 @@ namespace app.Em3600.Action
         public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
         {
             param.Hashes.Add(Em3600ActionTag.Climb);
+            param.Hashes.Add(Em3600ActionTag.ClimbFourLeg);
             param.Run = (MotionDelegate.HandlerArg arg) =>
              {
                 updateMoveDirection(commandID, 360f);

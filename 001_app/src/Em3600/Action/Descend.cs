@@ -58,6 +58,7 @@ namespace app.Em3600.Action
         public override void registerProcess(MotionDelegate.AddTagHandlerParam param)
         {
             param.Hashes.Add(Em3600ActionTag.Descend);
+            param.Hashes.Add(Em3600ActionTag.DescendFourLeg);
             param.Run = (MotionDelegate.HandlerArg arg) =>
             {
                 // When a revive is signalled, gravity and ground adjustment come back in the
