@@ -48,6 +48,7 @@ namespace app.Em3600.Action
         public override void start(ActionCode actionCode)
         {
             base.start(actionCode);
+            IsSecondRot = false;
             WallInfo = MyThink.currentVerticalEdgeNodes.nextNode;
             // With no next node, IsLarp stays false and the turn toward the wall is skipped.
             if(WallInfo != null)
@@ -60,10 +61,9 @@ namespace app.Em3600.Action
 
         public override void end()
         {
-            if (isActionEnd)
+            if (isActionEnd && WallInfo != null)
             {
-                // This uses WallInfo without a null check, so a finished action assumes a next
-                // node was present at start.
+                // The root axis is only updated when a next node was present at start.
                 MyAction.movementController.setRootAxisY(WallInfo.Normal);
             }
             base.end();
