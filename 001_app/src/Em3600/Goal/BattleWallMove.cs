@@ -61,7 +61,8 @@ namespace app.Em3600.Goal {
             moveTo.moveGoal = new FourLegMove();
             moveTo.endDistance = wallInfo.currentWallTargetPoint.arriveDist;
             // On arrival, the highest-priority link is taken given the previous point; otherwise
-            // the nearest point is searched with the previous point passed in. In both cases the
+            // the nearest point is searched with the previous point passed in, and the goal fails
+            // if none is found. In both cases the
             // old point rolls forward.
             moveTo.SuccessHandler += () => {
 
@@ -78,6 +79,10 @@ namespace app.Em3600.Goal {
                 else {
 
                     MotherWallPoint nearPoint2 = wallInfo.getNearWallPoint(this.Context.GameObject, this.Context.currentExistZoneInfo.currentMineExistZoneNo, wallInfo.oldWallTargetPoint);
+                    if (nearPoint2 == null) {
+                        this.sendFailEvent();
+                        return;
+                    }
 
                     //探索して、旧を更新
                     wallInfo.oldWallTargetPoint = wallInfo.currentWallTargetPoint;
