@@ -206,11 +206,12 @@ namespace app.Em3600.Goal
             var map = Context.currentAIMap.findMapHandle(Context.wallModeMapName);
             var currentPos = Context.GameObject.Transform.Position;
             var targetPos = Context.Target.Transform.Position;
-            // Normalised before y is cleared, so a target above or below gives a horizontal vector
-            // shorter than 1.
-            var targetDir = MathEx.normalizeFast(targetPos - currentPos);
+            // Y is cleared before normalising, so a target above or below still gives a horizontal
+            // vector of length 1.
+            var targetDir = targetPos - currentPos;
             // Y要素なしベクトルとする
             targetDir.y = 0;
+            targetDir = MathEx.normalizeFast(targetDir);
             // 判定位置を少し高さに上げる
             // 後の移動(DamageBackWalkとDamageBackJump)で下にレイを飛ばして高さ位置合わせ処理があり
             // 下にレイを飛ばす際に現在位置のすぐ下に壁判定があると着地時の様にレイ判定したときの
