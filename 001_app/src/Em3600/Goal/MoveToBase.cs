@@ -96,7 +96,7 @@ namespace app.Em3600.Goal
 
 				// Direction is sent only once the move command is the current action, so it is not
 				// applied to a different action.
-				if(MyAction.myCommandActionController.currentAction.commandID == MoveGoal.MoveComamndID)
+				if(MyAction.myCommandActionController.currentAction != null && MyAction.myCommandActionController.currentAction.commandID == MoveGoal.MoveComamndID)
 				{
 					MyAction.myCommandRequester.addRequestWithStickTargetDir(app.Command.CommonID.MoveDirection, 1.0f, moveDir.normalize());
 
