@@ -122,7 +122,7 @@ namespace app.Em3600
 				if (GenerateSpawnInfo == null && !GeneratePointRef.IsEmpty)
 				{
 					GenerateObj = GeneratePointRef.Target;
-					GenerateSpawnInfo = GenerateObj.getComponent<EnemySpawnInfo>();
+					GenerateSpawnInfo = GenerateObj != null ? GenerateObj.getComponent<EnemySpawnInfo>() : null;
 				}
 				return GenerateSpawnInfo;
 			}
@@ -157,7 +157,13 @@ namespace app.Em3600
 							return null;
 						}
 
-						MotherHolePoint hole = connectRef.Target.getComponent<MotherHolePoint>();
+						GameObject target = connectRef.Target;
+						if (target == null)
+						{
+							return null;
+						}
+
+						MotherHolePoint hole = target.getComponent<MotherHolePoint>();
 						if (hole != null)
 						{
 							// Linked objects without a MotherHolePoint are skipped silently.
