@@ -398,7 +398,7 @@ public class Em3600Think : EnemyThinkBase
             float value = 0.0f;
 
             // 収束.
-            if(!(0.0f >= fNarrowWalk) || (!DoorNearTimer.isOver))
+            if(fNarrowWalk.HasValue && (!(0.0f >= fNarrowWalk) || (!DoorNearTimer.isOver)))
             {
                 if(DoorNearTimer.isMove)
                 {
