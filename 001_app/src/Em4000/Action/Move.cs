@@ -106,8 +106,8 @@ namespace app.Em4000.Action
 		{
 			// Moving can always be suspended while the status allows it. Another Move is refused,
 			// and Patrol is accepted only with the Destination type.
-			if (next.No == (int)app.Em4000.ActionManager.ActionAlias.SuspendMove && this.myStatus.isSuspendable)
-				return true;
+			if (next.No == (int)app.Em4000.ActionManager.ActionAlias.SuspendMove)
+				return this.myStatus.isSuspendable;
 			
 			if (next.No == (int)app.Em4000.ActionManager.ActionAlias.Move)
 				return false;
