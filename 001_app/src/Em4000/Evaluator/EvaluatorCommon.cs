@@ -126,8 +126,8 @@ namespace app.Em4000.Evaluator
                 return false;
             }
 
-            // Checks only for ID 16; the stored actionNoList plays no part in the result.
-            return (myActionController.myCommandActionController.lastAction.ID == 16);
+            // True when the last action's ID is one of the stored actionNoList entries.
+            return actionNoList.Contains(myActionController.myCommandActionController.lastAction.ID);
         }
     }
 

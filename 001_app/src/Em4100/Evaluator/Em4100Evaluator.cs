@@ -151,7 +151,7 @@ namespace app.Em4100.Evaluator
 				return false;
 			}
 
-			return true;
+			return actionNoList.Contains(myActionController.myCommandActionController.lastAction.ID);
 		}
 	}
 
