@@ -225,11 +225,13 @@ namespace app.Em4000.Goal
         protected override void activateOwn()
         {
             base.activateOwn();
-            // Assumes start yields a next node; a null nextNode throws on the Pos access below.
             Context.wander.start(null);
             CurrentNode = Context.wander.nextNode;
-            myAITarget.TargetPos = CurrentNode.Pos;
-            Context.navigation.start(myAITarget, Context.wander.agentDetectRadius);
+            if (CurrentNode != null)
+            {
+                myAITarget.TargetPos = CurrentNode.Pos;
+                Context.navigation.start(myAITarget, Context.wander.agentDetectRadius);
+            }
 
             Action action = new Action
             {
@@ -278,8 +280,11 @@ namespace app.Em4000.Goal
                 // it.
                 Context.wander.restart();
                 CurrentNode = Context.wander.nextNode;
-                myAITarget.TargetPos = CurrentNode.Pos;
-                Context.navigation.start(myAITarget, Context.wander.agentDetectRadius);
+                if (CurrentNode != null)
+                {
+                    myAITarget.TargetPos = CurrentNode.Pos;
+                    Context.navigation.start(myAITarget, Context.wander.agentDetectRadius);
+                }
             }
 
             if (null == CurrentNode)
