@@ -260,6 +260,7 @@ namespace app
                 case LostPartsUnit.Type.RightLeg: { this.battleCondition.isLostRightLegByDamage = true; } break;
                 case LostPartsUnit.Type.Head:
                     {
+                        this.battleCondition.isLostHeadByDamage = true;
                         this.wwiseContainerApp.trigger(1900364861u);
                     } break;
             }
