@@ -47,8 +47,7 @@ namespace app
         private GameObject landingPointImpl;
 
         /// <summary>
-        /// Guards the flag and timer pair written by applicate. doUpdate itself does not take this
-        /// lock.
+        /// Guards the flag and timer pair written by applicate. doUpdate also takes this lock.
         /// </summary>
         private object LockObject = new object();
 
@@ -117,11 +116,14 @@ namespace app
 
             // The timer keeps counting below zero when the point is idle. applicate overwrites it,
             // so the negative value never matters.
-            this.intervalTimer -= via.Application.ElapsedSecond;
-
-            if (this.intervalTimer <= 0f)
+            lock (LockObject)
             {
-                isApplicate = false;
+                this.intervalTimer -= via.Application.ElapsedSecond;
+
+                if (this.intervalTimer <= 0f)
+                {
+                    isApplicate = false;
+                }
             }
         }
     }

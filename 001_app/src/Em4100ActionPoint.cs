@@ -32,8 +32,7 @@ namespace app
         [DataMember, Description("再利用可能になるまでの時間")]
         private float IntervalTime = 5.0f;
         /// <summary>
-        /// Guards the three fields set together in applicate(). doUpdate writes them without taking
-        /// this lock.
+        /// Guards the three fields set together in applicate(). doUpdate also takes this lock.
         /// </summary>
         private object LockObject = new object();
         private float intervalTimer 
@@ -98,10 +97,13 @@ namespace app
             base.doUpdate();
             // The timer keeps going further below zero every frame, so isApplicate stays false
             // until applicate() is called again.
-            intervalTimer -= Application.ElapsedSecond;
-            if (intervalTimer <= 0)
+            lock (LockObject)
             {
-                isApplicate = false;
+                intervalTimer -= Application.ElapsedSecond;
+                if (intervalTimer <= 0)
+                {
+                    isApplicate = false;
+                }
             }
             if(isApplicate == false)
             {
