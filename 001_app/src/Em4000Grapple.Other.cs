@@ -402,7 +402,7 @@ namespace app
 				else if (plStatus.IsDead)
 				{
 					// 死亡
-					setBoolToJackFsmBoth(Hash.Fsm.isMountDead, true);
+					setBoolToJackFsmBoth(Hash.Fsm.isMountKill, true);
 				}
 			};
 		}

@@ -255,7 +255,7 @@ namespace app
 				}
 				else if (component.IsDead)
 				{
-					this.setBoolToJackFsmBoth(Hash.Fsm.isMountDead, true, 0);
+					this.setBoolToJackFsmBoth(Hash.Fsm.isMountKill, true, 0);
 				}
 			});
 		}
