@@ -447,12 +447,13 @@ namespace app.Em4100.Goal
 			    !this.isTargeting ||														// ターゲットを目指していない
 			    Context.navigation.result == AINavigationHelper.ResultType.Fail ||															// 経路検索・移動に失敗している
 			    myActionController.battleCondition.aiFollowPoint == null && 				// 追走ポイントがない
-			    SingletonBehavior<AIWorldBlackBoard>.Instance.isFoundExternalEnemy(Context.GameObject, myActionController.attackPermitGroupID)			// 攻撃側が複数いて
+			    SingletonBehavior<AIWorldBlackBoard>.Instance.isFoundExternalEnemy(Context.GameObject, myActionController.attackPermitGroupID) &&			// 攻撃側が複数いて
+			    !myActionController.battleCondition.isForceSolo
 			    )
 			{
 				// Idle when there is no usable path, navigation has arrived or failed, or other
-				// attackers are present and no follow point has been granted yet. && binds tighter
-				// than ||, so the last two checks form one case.
+				// attackers are present outside forced solo and no follow point has been granted
+				// yet. && binds tighter than ||, so the last three checks form one case.
 				_CommandAction.requestCommandAction(new ActionCode(0));
 			}
 			// 待機処理
