@@ -430,7 +430,6 @@ namespace app
             // each addition.
             if (this.myThink.Target != null)
             {
-                this.battleCondition.angerPoint += 1000.0f;
                 float distance = app.MathEx.distance(this.myThink.Target.Transform.Position, this.GameObject.Transform.Position);
                 // Squared distances are compared, which gives the same result as comparing the
                 // plain non-negative distances.
@@ -1039,7 +1038,7 @@ namespace app
                 damageSermId = app.Em4100.Action.BlownAway.Type.Down;
             }
 
-            this.myCommandActionController.requestCommandAction(new app.ActionCode(app.Em4100.Action.Kind.Damage, (int)damageSermId), null);
+            this.myCommandActionController.requestCommandAction(new app.ActionCode(app.Em4100.Action.Kind.BlownAway, (int)damageSermId), null);
             this.forgetDamage();
         }
 

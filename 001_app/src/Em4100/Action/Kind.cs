@@ -17,5 +17,6 @@ namespace app.Em4100.Action
         public const int Falling = (int)ActionNo.Falling;
         public const int Suspend = (int)ActionNo.Suspend;
         public const int Resume = (int)ActionNo.Resume;
+        public const int BlownAway = (int)ActionNo.BlownAway;
     }
 }
