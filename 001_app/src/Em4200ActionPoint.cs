@@ -87,9 +87,14 @@ namespace app
         {
             base.doUpdate();
 
-            // The timer keeps counting below zero and is never clamped, and isApplicate is not
-            // cleared here.
-            intervalTimer -= Application.ElapsedSecond;
+            // The timer keeps counting below zero and is never clamped; isApplicate is
+            // cleared once it runs out.
+            lock (LockObject)
+            {
+                intervalTimer -= Application.ElapsedSecond;
+                if (isApplicate && intervalTimer <= 0f)
+                    isApplicate = false;
+            }
             if (!isApplicate)
             {
                 var player = GameManager.getPlayer();
