@@ -604,7 +604,7 @@ public class DamageWait : Base
             // The backing direction is flattened to the ground plane, so the retreat point keeps
             // the chest height.
             vecTargetToMe.y = 0.0f;
-            MathEx.normalizeFast(vecTargetToMe);
+            vecTargetToMe = MathEx.normalizeFast(vecTargetToMe);
 
             vec3
                 posWanted = chestPos + (-vecTargetToMe) * param.MyDamageWaitParam.DamageDistRange;
