@@ -700,7 +700,6 @@ namespace app.Em8000.Action
 
             MyAction.Em8000ActionStatus.IsComboAble = false;
             MyAction.Em8000ActionStatus.IsGrappleAble = false;
-            MyAction.Em8000ActionStatus.IsAttackHitToPlayer = false;
             MyAction.Em8000ActionStatus.IsHitLegCutAttack = false;
             MyAction.Em8000ActionStatus.IsGraspAble = false;
             MyAction.Em8000ActionStatus.IsAttackHitToCorpsebag = false;
@@ -715,6 +714,8 @@ namespace app.Em8000.Action
             {
                 MyAction.Em8000ActionStatus.IsRestAble = true;
             }
+
+            MyAction.Em8000ActionStatus.IsAttackHitToPlayer = false;
 
             MyAction.Em8000ActionStatus.AttackParameterUnit = null;
 
