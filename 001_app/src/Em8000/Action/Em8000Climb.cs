@@ -250,9 +250,10 @@ namespace app.Em8000.Action
                     if (updateTime())
                     {
                         MyCurrentDir = MyTargetDir;
-                        // MyStartPos is overwritten with the target, so MyCurrentPos keeps its
-                        // last lerped value rather than snapping to the target.
+                        // MyStartPos and MyCurrentPos are both set to the target, so the warp
+                        // below lands exactly on it.
                         MyStartPos = MyTargetPos;
+                        MyCurrentPos = MyTargetPos;
 
                         MyMotionManager.setBoolToMotionFsmVariable(Em3000MotionHash.Param.Motion.bStart, true, 0);
                     }

@@ -239,6 +239,7 @@ namespace app.Em8000.Action
                     {
                         MyCurrentDir = MyTargetDir;
                         MyStartPos = MyTargetPos;
+                        MyCurrentPos = MyTargetPos;
 
                         MyMotionManager.setBoolToMotionFsmVariable(Em3000MotionHash.Param.Motion.bStart, true, 0);
                     }
