@@ -886,7 +886,7 @@ namespace app.Em8000.Action
             else if (MathEx.isBackDeg(Owner.Transform, playerObj.Transform.Position, 90.0f))
             {
                 // 後方左
-                if (MathEx.isLeftDeg(playerObj.Transform, playerObj.Transform.Position, 180.0f))
+                if (MathEx.isLeftDeg(Owner.Transform, playerObj.Transform.Position, 180.0f))
                 {
                     return Em3000MotionHash.Param.Motion.bBackL;
                 }
