@@ -263,7 +263,7 @@ public class Em8000ActionPointCorpsebagGroup : DoomsBehavior
 	{
 		lock( LockObj )
 		{
-			if ( ! DictFilterNearestInfo.ContainsKey( filter ) )
+			if ( null == DictFilterNearestInfo || ! DictFilterNearestInfo.ContainsKey( filter ) )
 			{
 				return null;
 			}
