@@ -15,7 +15,7 @@ namespace app.Em8000
 	{
 		/// <summary>
 		/// Holds, per filter, the group with the smallest reported distance; a filter keeps its old
-		/// entry when no group reports one, and it is set to null by delete().
+		/// entry when no group reports one, and it is emptied by delete().
 		/// </summary>
 		private Dictionary<Em8000ActionPointCorpsebagGroup.NearestCorpsebagFilter, Info> DictFilterNearestInfo
 			= new Dictionary<Em8000ActionPointCorpsebagGroup.NearestCorpsebagFilter, Info>();
@@ -212,6 +212,7 @@ namespace app.Em8000
 			lock (LockObj)
 			{
 				IsSuccessSetup = false;
+				MyUpdateIdx = 0;
 				IsSuccessSetup = setup ();
 			}
 		}
@@ -244,7 +245,7 @@ namespace app.Em8000
 
 				ActionPointCorpsebagGroupArray = null;
 				ObjEm8000 = null;
-				DictFilterNearestInfo = null;
+				DictFilterNearestInfo = new Dictionary<Em8000ActionPointCorpsebagGroup.NearestCorpsebagFilter, Info>();
 				IsUpdateQuery = false;
 				IsSuccessSetup = false;
 				IsActive = false;
