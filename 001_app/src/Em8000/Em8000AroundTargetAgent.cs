@@ -503,6 +503,11 @@ namespace app.Em8000
 		/// </summary>
 		private Em8000AroundTargetAgentPoint selectPoint (Func<List<Em8000AroundTargetAgentPoint>, Em8000AroundTargetAgentPoint> selectFunc = null)
 		{
+			if (PointList == null)
+			{
+				return null;
+			}
+
 			List<Em8000AroundTargetAgentPoint> pointList = PointList.FindAll (delegate(Em8000AroundTargetAgentPoint agent)
 			{
 				return (!agent.isQueryPath && agent.hasPath);
