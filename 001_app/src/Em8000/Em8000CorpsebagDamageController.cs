@@ -116,7 +116,7 @@ namespace app.Em8000
         private ReactionType getReactionType(HitController.DamageInfo info, float distanceRatio) {
             float damage = info.Damage *  distanceRatio;
             foreach (DamageReaction d in DamageReaction) {
-                if(d.DamageThreashould <= damage) {
+                if(null != d && d.DamageThreashould <= damage) {
                     return d.ReactinType; 
                 }
             }
