@@ -90,6 +90,7 @@ namespace app.Em8000
 
                 if (ActiveTimer.checkUpdate()) {
                     IsActiveAttack = false;
+                    LastPos = null;
                 }
             }
         }
