@@ -462,7 +462,7 @@ namespace app.Em8000
             {
                 MyAction.WpScissors.setDeactiveEngine();
             }
-            MyWeapon.deleteWeapon();
+            MyWeapon?.deleteWeapon();
             MyWwiseContainerApp.trigger(126921152u);
             if (null != MyAction.Em8000ActionStatus.ActionPointCorpsebagGroupManager)
             {
@@ -810,19 +810,25 @@ namespace app.Em8000
         private void setMode_Hand()
         {
             MyThink.BattleMode = Em3000Think.Mode.Em8000Hand;
-            MyThink.AngerParam = MyThink.Em8000BattleDirective.BattleHand.AngerParameter;
+            if (MyThink.Em8000BattleDirective != null)
+            {
+                MyThink.AngerParam = MyThink.Em8000BattleDirective.BattleHand.AngerParameter;
+            }
         }
         private void setMode_Axe()
         {
             MyThink.BattleMode = Em3000Think.Mode.Em8000Axe;
-            MyThink.AngerParam = MyThink.Em8000BattleDirective.BattleAxe.AngerParameter;
+            if (MyThink.Em8000BattleDirective != null)
+            {
+                MyThink.AngerParam = MyThink.Em8000BattleDirective.BattleAxe.AngerParameter;
+            }
         }
         private void setMode_Scissor()
         {
             MyThink.BattleMode = Em3000Think.Mode.Em8000Scissors;
-            MyThink.AngerParam = MyThink.Em8000BattleDirective.BattleScissors.AngerParameter;
             if (MyThink.Em8000BattleDirective != null)
             {
+                MyThink.AngerParam = MyThink.Em8000BattleDirective.BattleScissors.AngerParameter;
                 // The break-platform attack interval drives the platform timer. If the unit is not
                 // the expected type, a 10-second interval is used instead.
                 Em8000BattleDirective.ScissorsBattleParameter.ActionParameterUnitBase actionParameterUnit = MyThink.Em8000BattleDirective.BattleScissors.AttackParameter.AttacAction.getActionParameterUnit(Em8000BattleDirective.ScissorsBattleParameter.AttackActionParameter.AttackActionType.Middle_BreakPlatform);
