@@ -337,11 +337,11 @@ namespace app.Em8000.Goal.Scissors
                 }
             }
             // Unlike the plain swing, the direction is not checked, and the
-            // IsCrazyKneeDownAttackAble flag must be false.
+            // IsCrazyKneeDownAttackAble flag must be true.
             return hasTarget()              &&
                    MyAction.Em8000ActionStatus.IsKneeDownAction    &&
                    MyAction.Em8000ActionStatus.IsKneeDownAttackAble &&
-                   !MyAction.Em8000ActionStatus.IsCrazyKneeDownAttackAble &&
+                   MyAction.Em8000ActionStatus.IsCrazyKneeDownAttackAble &&
                    !MyAction.Em8000ActionStatus.IsKneeDownDamage    &&
                    MyAction.Em8010Core.IsActive     &&
                    MyAction.Em8000ActionStatus.KneeDownAttackType == Action.Em8000KneeDown.KneeDownAttackType.None;
