@@ -669,12 +669,12 @@ namespace app.Em8100.Action
 
             // Delay timers only start when idle so a running delay is not restarted by a chained
             // or repeated attack.
-            if(!MyAction.ActionDelayTimer.isMove)
+            if(MyThink.BattleDirective != null && !MyAction.ActionDelayTimer.isMove)
             {
                 MyAction.ActionDelayTimer.set(MyThink.BattleDirective.battle.AttackDelay, false, TinyTimer.Mode.Up);
                 MyAction.IsActionDelayEnd = false;
             }
-            if(!MyAction.TurnDelayTimer.isMove)
+            if(MyThink.BattleDirective != null && !MyAction.TurnDelayTimer.isMove)
             {
                 MyAction.TurnDelayTimer.set(MyThink.BattleDirective.battle.TurnDelay, false, TinyTimer.Mode.Up);
             }
