@@ -68,8 +68,8 @@ namespace app.Em8100
         }
 
         /// <summary>
-        /// Restores every weak point to full health and the intact mesh. It also removes skip id i
-        /// + 1, which is the id added when that part broke.
+        /// Restores every weak point to full health and the intact mesh. It also removes skip ids i
+        /// + 1 and i + 11, which are the ids added when that part broke.
         /// </summary>
         public void clearWeakDamage()
         {
@@ -80,12 +80,13 @@ namespace app.Em8100
                 WeakInfoList[i].isWeakLostEnd = false;
                 setWeakParts(WeakInfoList[i], false);
                 MyHitController.delRequestSkipId(weakNo);
+                MyHitController.delRequestSkipId(weakNo + 10);
             }
         }
 
         /// <summary>
         /// Does the same reset as clearWeakDamage, but only for the first weak point, whose skip id
-        /// is 1.
+        /// is 1 and whose linked skip id is 11.
         /// </summary>
         public void LastWeakDamage()
         {
@@ -93,6 +94,7 @@ namespace app.Em8100
             WeakInfoList[0].isWeakLostEnd = false;
             setWeakParts(WeakInfoList[0], false);
             MyHitController.delRequestSkipId(1);
+            MyHitController.delRequestSkipId(11);
         }
 
         public void setEventWeakParts()
