@@ -27,6 +27,7 @@ namespace app
         State CurrentState;
         vec3 TargetPosition;
         vec3 MoveDirection;
+        vec3 DetachedParentScale = vec3.One;
 
         public bool isFinished { get { return CurrentState == State.Finish; } }
         public vec3 targetPosition { get { return TargetPosition; } set { TargetPosition = value; } }
@@ -51,12 +52,14 @@ namespace app
                     updateScale();
 
                     // At 80% of the charge it detaches from its parent. The parent's scale is
-                    // copied so the size does not jump once the parent stops scaling it.
+                    // kept and applied to the growing scale so the size does not jump once the
+                    // parent stops scaling it.
                     if (GameObject.Transform.Parent != null && Timer.timerRatio >= 0.8f)
                     {
                         vec3 NowScale = GameObject.Transform.Parent.LocalScale;
                         GameObject.Transform.Parent = null;
-                        GameObject.Transform.LocalScale = NowScale;
+                        DetachedParentScale = NowScale;
+                        updateScale();
                     }
 
                     if(Timer.checkUpdate())
@@ -98,7 +101,8 @@ namespace app
         {
             // Scale never drops below 10% of maxScale. With maxScale 0.5 it starts at 0.05 and
             // reaches 0.5 at the end of the charge.
-            GameObject.Transform.LocalScale = vec3.One * math.max(Timer.timerRatio, 0.1f) * maxScale;
+            float s = math.max(Timer.timerRatio, 0.1f) * maxScale;
+            GameObject.Transform.LocalScale = new vec3(DetachedParentScale.x * s, DetachedParentScale.y * s, DetachedParentScale.z * s);
         }
     }
 }
