@@ -87,8 +87,12 @@ namespace app
         {
 
             // The search starts at a random tentacle and walks forward with wraparound, so each
-            // attack-ready tentacle has a fair chance to be picked. An empty list gives an upper
-            // bound of minus one here.
+            // attack-ready tentacle has a fair chance to be picked. An empty list has no tentacle
+            // to pick, so no attack is asked for.
+            if (bustlingTentacleList.Count == 0)
+            {
+                return false;
+            }
             int leastTentacleNo = Util.getRandI(0, bustlingTentacleList.Count - 1);
             int cntTentacleNo = leastTentacleNo;
             while (!bustlingTentacleList[cntTentacleNo].canAttack())
