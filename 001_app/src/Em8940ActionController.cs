@@ -55,7 +55,7 @@ namespace app
 
 
         /// <summary>
-        /// Counts face hits by the one accepted weapon. Nothing in this class resets it.
+        /// Counts face hits by the one accepted weapon. It is reset on entering each approach stage.
         /// </summary>
         private uint DamageCount;
 
@@ -355,7 +355,8 @@ namespace app
             param.Enter = (MotionDelegate.HandlerArg arg) =>
             {
                 // Each approach stage starts with the face-hit count and the approach-3 flag reset
-                // in the global FSM. The local DamageCount is not reset.
+                // in the global FSM. The local DamageCount is reset as well.
+                DamageCount = 0;
                 GameManager.setFsmGlobalIntValue(Em8940Hash.GlobalVar.uFaceDamageCount, 0);
                 GameManager.setFsmGlobalBoolValue(Em8940Hash.GlobalVar.bToApproach3, false);
                 if (arg.TagHash == Em8940Hash.EventActionState.LastBossFinishApproaching1)
