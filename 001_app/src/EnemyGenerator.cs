@@ -397,9 +397,9 @@ namespace app
 
                     Transform parentTransform = i.GameObject.Transform.Parent;
                     if (parentTransform == null) return;
-                    // This skips when the parent is updating. The check is mirrored nowhere else,
+                    // This skips when the parent is not updating. The check is mirrored nowhere else,
                     // so leave it as it stands.
-                    if (parentTransform.GameObject.UpdateSelf == true) return;
+                    if (parentTransform.GameObject.UpdateSelf == false) return;
                     if (parentTransform.GameObject.Tag != "Enemy") return;
                     if (parentTransform.GameObject != info.EnemyInstance) return;
                     if (i.requestedOperation == Operation.Kill) return;
@@ -553,8 +553,9 @@ namespace app
                 // WithChildrenをfalseにすると生成されない
                 if (info.resumeParameter.WithChildren == false) return;
 
-                // Unlike kill and suspend, this does not compare against info.EnemyInstance, so
-                // every active child under any Enemy-tagged parent is resumed.
+                // Unlike kill and suspend, this does not compare against info.EnemyInstance: a
+                // resumed info has no instance yet (EnemyGeneratorManager.requestResume), so every
+                // active child under any Enemy-tagged parent is resumed.
                 poolInstance.SpawnInfos.ForEach(i =>
                 {
                     if (i.GameObject.UpdateSelf == false) return;
