@@ -215,6 +215,8 @@ namespace app
         // タイマー.
         private float Timer;
         private float TimerMax = 0.3f;
+        // 今回の補間時間.
+        private float TimerTotal;
         // 地形補正を開始するかどうか.
         private bool TerrainAdjustStart;
         // 適地探しを始めるかどうか.
@@ -1104,6 +1106,7 @@ namespace app
                 DiffPosition[Index.Target] = slopeCorrection;
 
                 Timer = TimerMax;
+                TimerTotal = Timer;
             }
         }
 
@@ -1149,6 +1152,7 @@ namespace app
                     // Overwrites Timer set by findTerrainAdjust, so the safe-space duration drives
                     // the blend from here on.
                     Timer = safeSpaceParam.Timer;
+                    TimerTotal = Timer;
 
                     vec3 safePosition = Space.findSafePosition(
                         targetMat,
@@ -1169,6 +1173,7 @@ namespace app
             case SafeSpaceParam.FindType.Direction:
                 {
                     Timer = safeSpaceParam.Timer;
+                    TimerTotal = Timer;
 
                     bool reverse = false;
                     Quaternion directionRot = Space.findSafeDirection(
@@ -1209,6 +1214,7 @@ namespace app
             case SafeSpaceParam.FindType.DirectionAndPosition:
                 {
                     Timer = safeSpaceParam.Timer;
+                    TimerTotal = Timer;
 
                     bool reverse = false;
                     Quaternion directionRot = Space.findSafeDirection(
@@ -1268,8 +1274,8 @@ namespace app
         // 加算量.
         private void updateAddition()
         {
-            // Blends DiffPosition in over TimerMax seconds: each frame adds DiffPosition * (dt /
-            // TimerMax), and the last frame adds only the remaining Timer / TimerMax, so the
+            // Blends DiffPosition in over TimerTotal seconds: each frame adds DiffPosition * (dt /
+            // TimerTotal), and the last frame adds only the remaining Timer / TimerTotal, so the
             // per-frame parts sum to exactly DiffPosition. Example: TimerMax 0.3, dt 0.1 gives
             // three frames of one third each. Once Timer reaches zero, all offsets are reset so
             // nothing keeps being applied.
@@ -1279,15 +1285,14 @@ namespace app
                 float moveRate = 0.0f;
                 if(Timer > dt)
                 {
-                    // Divides by TimerMax even when Timer was set to safeSpaceParam.Timer, so a
-                    // different safe-space duration changes how much of DiffPosition is applied in
-                    // total.
-                    moveRate = dt / TimerMax;
+                    // Divides by the duration Timer was last set to, so the whole of DiffPosition
+                    // is applied in total.
+                    moveRate = dt / TimerTotal;
                     Timer -= dt;
                 }
                 else
                 {
-                    moveRate = Timer / TimerMax;
+                    moveRate = Timer / TimerTotal;
                     Timer = 0.0f;
                 }
 
