@@ -63,6 +63,7 @@ namespace app
                 dest.isUse = isUse;
                 dest.alias = alias;
                 dest.isUseAutoRecovery = isUseAutoRecovery;
+                dest.isLoopUnit = isLoopUnit;
                 dest.partsTypes = partsTypes;
 
                 dest.healthUnits.Clear();
