@@ -162,18 +162,18 @@ namespace app
         EnemyCommonTrack EnemyTrack = new EnemyCommonTrack();
         /// <summary>
         /// Attacking is true if any track object on the highest-weight layer has Attacking above
-        /// zero. EnemyTrack is initialised at construction, so the null branch is only reached if
-        /// it is cleared later.
+        /// zero. EnemyTrack is initialised at construction; the default is also returned while
+        /// no sequence controller is set.
         /// </summary>
         public virtual bool IsAttack
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isPermit = false;
                     // The track query runs only when _SequenceController is set, which doAwake
-                    // does; reading this before doAwake throws.
+                    // does; before that the default is returned.
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
                         delegate (EnemyCommonTrack obj)
                         {
@@ -226,7 +226,7 @@ namespace app
             get
             {
                 bool homing = false;
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     // もしトラック情報が無い場合は常にfalseを返す
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -243,7 +243,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isPermit = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -261,7 +261,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isPermit = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -284,7 +284,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isPermit = true;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -306,7 +306,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isPermit = true;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -324,7 +324,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isPermit = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -347,7 +347,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isPermit = true;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -372,7 +372,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isPermit = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -391,7 +391,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool isFree = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -414,7 +414,7 @@ namespace app
             get
             {
                 float fFree = 0.0f;
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
                         delegate (EnemyCommonTrack obj)
@@ -481,7 +481,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool stepForward = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -500,7 +500,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool variable = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -519,7 +519,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool variable = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
@@ -538,7 +538,7 @@ namespace app
         {
             get
             {
-                if (EnemyTrack != null)
+                if (EnemyTrack != null && _SequenceController != null)
                 {
                     bool variable = false;
                     _SequenceController.doSomethingFromHighestWeightTrackObj<EnemyCommonTrack>(0, EnemyTrack,
