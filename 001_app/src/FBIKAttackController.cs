@@ -175,6 +175,7 @@ public class FBIKAttackController : DoomsBehavior {
     // nothing below runs.
     if (Ratio <= 0) {
       IKFullbody.Enabled = false;
+      IsConstTargetOld = false;
       return;
     } else {
       IKFullbody.Enabled = true;
