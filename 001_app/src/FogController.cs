@@ -230,11 +230,15 @@ namespace app {
 			if (app.vr.VrManager.IsStereoModeWithInstanceCheck) {
 				if (app.vr.VrSettings.Instance != null) {
 					if (app.vr.VrSettings.Instance.FogEnable == false) {
-						// Fog is not null-checked here, unlike in applyData.
-						Fog.Enabled = false;
+						// Fog is null-checked here, as in applyData.
+						if (Fog != null) {
+							Fog.Enabled = false;
+						}
 						return;
 					} else if (AAASceneTransitionController.EnableBehavior) {
-						Fog.Enabled = false;
+						if (Fog != null) {
+							Fog.Enabled = false;
+						}
 						return;
 					}
 				}
