@@ -519,16 +519,17 @@ namespace app
 			if (!Target.IsEmpty)
 			{
 				TargetObjTemp = Target.Target;
-				if (TargetObjTemp != null) return;
 			}
 
 			// Clears the controller so a stale controller never outlives a failed lookup.
-			TargetObjTemp = null;
 			EventActionController = null;
 
 			// The target is tried by reference, then by ID in containers, then through the
 			// character lookup. The first that gives a non-null object wins.
-			TargetObjTemp = SingletonBehavior<ObjectManager>.Instance.findObjectWithContainer(TargetID);
+			if (TargetObjTemp == null)
+			{
+				TargetObjTemp = SingletonBehavior<ObjectManager>.Instance.findObjectWithContainer(TargetID);
+			}
 			if (TargetObjTemp == null)
 			{
 				GameManager.getCharacter(TargetID, TargetContainer, ref TargetObjTemp);
@@ -697,18 +698,18 @@ namespace app
 				if (MathEx.lengthSq(vector) > 0f)
 				{
 					vector = MathEx.normalize(vector);
-					var l = via.vector.dot(vector, currentPos - start1);
+					var l = via.vector.dot(vector, currentPos - start1) / (float)Math.Sqrt(MathEx.lengthSq(start2 - start1));
 					l = MathEx.clamp01(l);
 					targetStartPos = via.vector.lerp(StartPosition, StartPosition2, l);
 				}
 			}
 			var startAngleMat = MathEx.makeMatrixTRS(targetStartPos, quaternion.makeRotationRollPitchYaw(MathEx.deg2rad(StartAngle)), vec3.One);
 
-			// Angle-only mode keeps the actor where it is, expressed in the parent's local frame,
-			// and only the rotation comes from StartAngle.
+			// Angle-only mode keeps the actor where it is, and only the rotation comes from
+			// StartAngle.
 			if (isStartPosTypeStartAngleOnly)
 			{
-				startPos = MathEx.multiply(MathEx.inverse(parentMat), currentPos);
+				startPos = currentPos;
 			}
 			else
 			{
