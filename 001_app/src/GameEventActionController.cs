@@ -485,7 +485,7 @@ namespace app
                         }
                         else if (this.PosInterpAfterStartEvent.isActive)
                         {
-                            var isInterpEnd = !this.PosInterpAfterStartEvent.update();
+                            var isInterpEnd = this.PosInterpAfterStartEvent.update();
                             if (isInterpEnd)
                             {
                                 this.onInterpEnd();
@@ -1472,7 +1472,7 @@ namespace app
                         setMotionOfsSec,
                         setRotOfsSec);
 
-                    var isInterpEnd = !this.PosInterpAfterStartEvent.update();
+                    var isInterpEnd = this.PosInterpAfterStartEvent.update();
                     if (isInterpEnd)
                     {
                         this.onInterpEnd();
@@ -2001,6 +2001,10 @@ namespace app
             {
                 Owner = controller;
                 EventAction = eventAction;
+
+                InterpStartSec = 0.0f;
+                InterpSec = 0.0f;
+                TargetMotionSec = 0.0f;
 
                 IsRequested = true;
                 IsNoInterpolation = true;
