@@ -44,8 +44,9 @@ namespace app
                 PassingFlagNum = Pkg.UseFlags.Count;
             }
 
-            // Vals is never cleared, so each extra start adds the flags again and duplicates count
-            // twice in update.
+            // Vals is cleared first, so an extra start does not add the flags again or count
+            // them twice in update.
+            Vals.Clear();
             foreach (var flag in Pkg.UseFlags)
             {
                 var val = GlobalUserData.VariablesHub.findVariable(flag);
