@@ -1995,7 +1995,7 @@ namespace app
 
 							//アクティベートオブジェクトを動的リストに登録する
 							this.activateFolder(OpenChapter);
-							via.debug.infoLine("アクティベート開始 " + OpenChapter.Path);
+							via.debug.infoLine("アクティベート開始 " + (OpenChapter != null ? OpenChapter.Path : ""));
 							this.NowChapterJumpState = ChapterJumpState.OpenEnd;
 						}
 						break;
@@ -2005,7 +2005,7 @@ namespace app
 							break;
 						}
 
-						via.debug.infoLine("アクティベート終了 " + OpenChapter.Path);
+						via.debug.infoLine("アクティベート終了 " + (OpenChapter != null ? OpenChapter.Path : ""));
 						OpenPlayer = null;
 						if (CurrentChapter == ChapterNo.Chapter4 && getPlayer() == null)
 						{
@@ -2046,14 +2046,14 @@ namespace app
 						{
 							break;
 						}
-						via.debug.infoLine("プレイヤーのアクティベート終了 " + OpenChapter.Path);
+						via.debug.infoLine("プレイヤーのアクティベート終了 " + (OpenChapter != null ? OpenChapter.Path : ""));
 						this.NowChapterJumpState = ChapterJumpState.DataSet;
 					}
 					break;
 
 				case ChapterJumpState.DataSet:
 					{
-						via.debug.infoLine("保存データセット " + OpenChapter.Path);
+						via.debug.infoLine("保存データセット " + (OpenChapter != null ? OpenChapter.Path : ""));
 
 						if (this.isOldSceneSaveClear())
 						{
