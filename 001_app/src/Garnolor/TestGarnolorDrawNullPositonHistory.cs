@@ -61,7 +61,7 @@ namespace app.Garnolor
 							index = 0;
 						// Skips the segment from the newest sample to the oldest, which would
 						// otherwise close the ring.
-						if(index != HistoryIndex)
+						if(a != HistoryIndex)
 						{
 							vec3? next = History[index];
 							if(next.HasValue)
