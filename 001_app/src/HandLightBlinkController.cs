@@ -144,6 +144,19 @@ namespace app
 			updateBlinkTimer();
 		}
 
+		/// 破棄時に呼ばれる
+		protected override void doOnDestroy()
+		{
+			//-- ライトのオンオフが変わったイベントから解除
+			if ( _PlayerEquipManager )
+			{
+				_PlayerEquipManager.OnLightPowerChanged -= this.onLightPowerChanged;
+				_PlayerEquipManager = null;
+			}
+
+			base.doOnDestroy();
+		}
+
 		// ----------------------------------------------------------------
 		// Privates
 		// ----------------------------------------------------------------
