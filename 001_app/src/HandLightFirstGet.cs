@@ -38,10 +38,10 @@ namespace app
                     via.Camera camera = playerCamera.camera;
                     if (camera != null)
                     {
-                        // The power controller is searched under this object, not under the
-                        // player. The search only runs when the player has a PlayerCamera with a
+                        // The power controller is searched under the player camera's object. The
+                        // search only runs when the player has a PlayerCamera with a
                         // camera.
-                        _PowerController = Util.getComponentInChildren<app.HandLightPowerController>(base.GameObject);
+                        _PowerController = Util.getComponentInChildren<app.HandLightPowerController>(camera.GameObject);
                     }
                 }
             }
