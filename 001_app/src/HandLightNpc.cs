@@ -34,7 +34,7 @@ namespace app
             base.doStart();
             EffectManager = Util.getComponentInChildren<ObjectEffectManager>(GameObject);
             EquipManager = Util.getComponentInParent<EquipManager>(GameObject);
-            LightObject = Util.getComponentInChildren<via.render.IESLight>(EffectManager.GameObject).GameObject;
+            LightObject = EffectManager != null ? Util.getComponentInChildren<via.render.IESLight>(EffectManager.GameObject)?.GameObject : null;
 
             // Condition is false when any required component is missing. In that case the
             // light-change handler is never subscribed.
