@@ -86,7 +86,7 @@ namespace app.Havok
 			via.havok.CastRayResult	chit	= via.havok.System.castRay(info);
 			if (chit.NumContactPoint > 0)
 			{
-				if (hit != null) hit = chit;
+				hit = chit;
 				return true;
 			}
 			return false;
@@ -113,7 +113,7 @@ namespace app.Havok
 			via.havok.CastShapeResult	chit	= via.havok.System.castShape(query1);
 			if (chit.NumContactPoint > 0)
 			{
-				if (hit != null) hit = chit;
+				hit = chit;
 				return true;
 			}
 			return false;
