@@ -81,8 +81,8 @@ namespace app
                 }
             }
 
-            // Max can only shrink here, down to the destination's entry count.
-            if ( to.Max >= to.List.Count )
+            // Max can only grow here, up to the destination's entry count.
+            if ( to.Max < to.List.Count )
             {
                 to.Max = to.List.Count;
             }
