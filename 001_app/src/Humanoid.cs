@@ -375,7 +375,7 @@ namespace app
 					WorldHandRot[i] = worldRot;
 				}
 			}
-			else
+			if (!IsIKBlendHand || !isBlendValid)
 			{
 				// Without blending, the current effector pose is the target, so the IK only adds
 				// the push-back.
@@ -486,7 +486,7 @@ namespace app
 		/// </summary>
 		private void updateFootIK()
 		{
-			if (!IsIKBlendFoot && !IsSlopeAdjust && !IsFootAdjust && LeanCurrentMax <= 0.01f) return;
+			if (!IsIKBlendFoot && !IsSlopeAdjust && !IsFootAdjust && !IsLeaning && LeanCurrentMax <= 0.01f) return;
 
 			IsOnSlope = false;
 			if (IsSlopeAdjust && via.math.fabsf(GroundAngle) >= SlopeAngleMin)
