@@ -88,6 +88,8 @@ namespace app
 		protected override void doStart()
 		{
 			base.doStart();
+			if (Joint2 == null)
+				init();
 		}
 		public override void lateUpdate()
 		{
