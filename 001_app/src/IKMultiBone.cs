@@ -316,7 +316,7 @@ namespace app
 				}
 
 				vec = MathEx.getPosition(horizonOperateLink.Parent.WorldMat) - MathEx.getPosition(horizonOperateLink.WorldMat);
-				boneLength = MathEx.length(MathEx.getPosition(horizonOperateLink.LocalMat));
+				boneLength = MathEx.length(MathEx.getPosition(horizonOperateLink.LocalMat)) * RootScale;
 
 				vec = vec * (1.0f - boneLength / MathEx.length(vec));
 				MathEx.setPosition(ref horizonOperateLink.WorldMat, MathEx.getPosition(horizonOperateLink.WorldMat)+vec);
