@@ -41,7 +41,7 @@ namespace app {
         }
         public void setDispEnd(){
             // An empty state name hides the object instead of playing a closing state.
-            if(DispEndPlayState != ""){
+            if(!string.IsNullOrEmpty(DispEndPlayState)){
                 GUIControl.Component.View.PlayState = DispEndPlayState;
             }else{
                 setDraw(false);

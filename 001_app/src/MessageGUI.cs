@@ -112,7 +112,7 @@ namespace app
         {
             // A non-empty end state is played on the view instead of hiding at once. An empty one
             // hides the object and component immediately.
-            if (DispEndPlayState != "")
+            if (!string.IsNullOrEmpty(DispEndPlayState))
             {
                 if (GUIControl.Component.View != null)
                 {
