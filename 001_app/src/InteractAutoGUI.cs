@@ -43,15 +43,18 @@ namespace app
         }
 
         /// <summary>
-        /// Both flags are cleared after use, so a frame without setAutoInteract fades the panel out
-        /// and the next call counts as a fresh entry.
+        /// _IsDisp is cleared after use and IsDetailSearch only on a frame without setAutoInteract,
+        /// so that frame fades the panel out and the next call counts as a fresh entry.
         /// </summary>
         public override void lateUpdate()
         {
             bool isDisp = _IsDisp;
             updateFadeInOut(isDisp);
             _IsDisp = false;
-            IsDetailSearch = false;
+            if (!isDisp)
+            {
+                IsDetailSearch = false;
+            }
             base.lateUpdate();
         }
 
