@@ -354,6 +354,7 @@ namespace app {
                         _InventoryMenuHandle = null;
                         // Evaluated once, on the frame the inventory menu reports closed.
                         if (selectedProcess()) {
+                            ReturnSuccess = true;
                             KeyWait = 0.5f;
                             NowState = CardanState.SuccessInit;
                         }
