@@ -78,8 +78,12 @@ namespace app
 			//邵ｺ・ｾ邵ｺ蟶呻ｻ頑Β螳壻ｻ｣・ｼ蜴・ｼ邵ｺ蟷慕ｸｺ・ｮ隰壽じN髣ｴ・匁楜閾ｭ鴒・ｽ檎ｹｧ螳夲ｽｽ繝ｻ
 			_InteractType = Type.ManualPushMove;
 
-			// Requires a parent at awake. setInteract chooses again at use time.
-			_SearchObject = GameObject.Transform.Parent.GameObject;
+			// Uses the parent when there is one, else this object. setInteract chooses again at use time.
+			_SearchObject = GameObject;
+			if (GameObject.Transform.Parent != null)
+			{
+				_SearchObject = GameObject.Transform.Parent.GameObject;
+			}
 
 			base.doAwake();
 		}
