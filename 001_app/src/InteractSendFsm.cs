@@ -75,6 +75,7 @@ namespace app
                 // Without an event to wait for, the interaction closes once this half second has
                 // counted down.
                 this.KeyWait = 0.5f;
+                _InteractEventWaitEnd = false;
                 // 追加処理
                 // 成功時のファンクション処理
                 successInteract();
@@ -101,9 +102,8 @@ namespace app
 
                             if (ExtraCommand.InteractEventWaitEnd)
                             {
-                                // Only set here and never cleared, so once waiting is chosen every
-                                // later use also waits on the action's isInteract instead of
-                                // KeyWait.
+                                // Cleared at the start of each use, so only a use that chooses
+                                // waiting waits on the action's isInteract instead of KeyWait.
                                 _InteractEventWaitEnd = true;
                             }
                         }
