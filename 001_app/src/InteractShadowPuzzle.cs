@@ -261,7 +261,7 @@ namespace app
 			// as solved.
 			if( IsCorrectItem )
 			{
-				_SearchObject.Transform.EulerAngle = PuzzleAngleInit;
+				_SearchObject.Transform.EulerAngle = MathEx.deg2rad( PuzzleAngleInit );
 			}
 
 			via.GameObject Player = GameManager.getPlayer();
@@ -373,9 +373,9 @@ namespace app
 						if( KeyWait <= 0.0f )
 						{
 
-							// ShadowTargetObj is dereferenced without a null check. Success is
+							// ShadowTargetObj may still be null here. Success is
 							// reached only after mainMove has tried to fill it from the parent.
-							var fsm = ShadowTargetObj.getComponent<via.motion.MotionFsm>();
+							var fsm = ShadowTargetObj != null ? ShadowTargetObj.getComponent<via.motion.MotionFsm>() : null;
 							if( fsm != null )
 							{
 								// ForceExecute and PassSelect are set so the opening state is
@@ -554,7 +554,7 @@ namespace app
 
 				via.mat4 T1 ;
 
-				if( ControlMode != 2 )
+				if( ControlMode != 2 || ShadowLightObj == null )
 				{
 					T1 = via.matrix.makeRotateQuaternion( _MainCameraObj.Transform.Rotation );
 				}else{
