@@ -1129,12 +1129,12 @@ namespace app
             bool isBeTogetherStack = false;
 
             List<Item> items = findItems(itemDataId);
-            // Weapons never stack. When at least one copy is held and MaxStackNum is greater than
-            // or equal to the held count, the add is refused. For example, MaxStackNum 1 with 1
+            // Weapons never stack. When at least one copy is held and the held count is greater
+            // than or equal to MaxStackNum, the add is refused. For example, MaxStackNum 1 with 1
             // copy held gives LimitOver.
             if (itemData.Category == Item.ItemCategoryType.Weapon)
             {
-                if (items != null && itemData.MaxStackNum >= items.Count)
+                if (items != null && items.Count >= itemData.MaxStackNum)
                 {
                     return AddItemResult.LimitOver;
                 }
