@@ -81,6 +81,9 @@ namespace app
 		public bool reduceSelectItem(int num)
 		{
 			var itemParam	= getSelectItem();
+			if (itemParam == null) {
+				return false;
+			}
 			bool ret		= itemParam.Num >= num;
 
 			itemParam.Num	= Math.Max(itemParam.Num - num, 0);
