@@ -2577,6 +2577,7 @@ namespace app
       {
         return;
       }
+      this._CutinHandle = null;
       this._Step.changeStep(InventoryMenu.StepType.ItemSlot);
     }
     private void changeStepOpenSupplyBoxConfirm(InventoryMenu.StepType beforeStep)
