@@ -405,7 +405,7 @@ namespace app
                 }
                 int num;
                 // When overriding is on, Easy and Hard use their own counts and Normal uses the
-                // standard count. A -1 entry is clamped to 1, not to the standard count.
+                // standard count. A -1 entry uses the standard count.
                 switch (SingletonBehavior<GameManager>.Instance.gameDifficulty)
                 {
                     case GameManager.Difficulty.Easy:
@@ -422,8 +422,12 @@ namespace app
                         num = standardNum;
                         break;
                 }
+                if (num == -1)
+                {
+                    num = standardNum;
+                }
                 // The result is kept between 1 and MaxStackNum. For example, with a maximum of 10,
-                // a HardNum of 15 gives 10 and an EasyNum of -1 gives 1.
+                // a HardNum of 15 gives 10.
                 num = math.clamp(num, 1, ItemData.MaxStackNum);
                 return num;
             }
