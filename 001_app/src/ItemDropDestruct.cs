@@ -269,12 +269,17 @@ namespace app
             {
                 ItemDropDestructSaveData.IsBreaked = IsBreaked;
                 // The item ID and stack are saved only while the drop still exists; once it has
-                // been picked up, the saved ID stays from earlier or stays empty, so nothing is
+                // been picked up, the saved ID is cleared, so nothing is
                 // respawned on load.
                 if (DropItem != null)
                 {
                     ItemDropDestructSaveData.SetItemID = SetItemID;
                     ItemDropDestructSaveData.StackNum = ItemStackNum;
+                }
+                else
+                {
+                    ItemDropDestructSaveData.SetItemID = "";
+                    ItemDropDestructSaveData.StackNum = -1;
                 }
             }
 
