@@ -95,13 +95,13 @@ namespace app
 		// フェード値を算出する。
 		float	calcFadeVal( float distSqrt )
 		{
-			// The first entry whose Dist covers the distance wins, and Dist -1 is skipped.
+			// The first entry whose Dist covers the distance wins, and Dist -1 covers any distance.
 			// Distances are squared to match the input. The first entry returns its Trans
 			// directly; later entries interpolate from the one before. No match gives 0.
 			for( int i=0; i<_FadeParam.Count; i++ )
 			{
 				var param = _FadeParam[i];
-				if( param.Dist == -1 ){ continue; }
+				if( param.Dist == -1 ){ return param.Trans; }
 				if( param.Dist * param.Dist < distSqrt ){ continue; }
 
 				if( i == 0 ){ return param.Trans; }
