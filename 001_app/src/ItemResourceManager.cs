@@ -234,6 +234,7 @@ namespace app
             }
 
             lock (_LoadedInfo)
+            lock (_LoadRequestInfo)
             {
                 foreach (LoadRequestInfo info in _LoadRequestInfo)
                 {
@@ -318,6 +319,7 @@ namespace app
             }
 
             lock (_LoadedInfo)
+            lock (_UnloadRequestInfo)
             {
                 foreach (LoadRequestInfo info in _UnloadRequestInfo)
                 {
