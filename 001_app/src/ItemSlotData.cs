@@ -707,7 +707,7 @@ namespace app
             {
                 // The isUse check comes first, because an unused slot has a null ItemParam. A
                 // reserved-only slot also passes isUse with a null ItemParam.
-                if(!ItemSlots[i].isUse() || !ItemSlots[i].ItemParam.ItemBehavior.isCanUSelectQuickSlot())
+                if(!ItemSlots[i].isUse() || (ItemSlots[i].ItemParam != null && !ItemSlots[i].ItemParam.ItemBehavior.isCanUSelectQuickSlot()))
                 {
                     ret.Add(i);
                 }
@@ -745,7 +745,7 @@ namespace app
                 if (isWeaponItemData && isShortcutSlot(checkSlotIndex))
                 {
                     //アイテムが未使用、もしくはショートカットにセットできないアイテムなら候補
-                    if (ItemSlots[checkSlotIndex].isUse() && ItemSlots[checkSlotIndex].ItemParam.ItemBehavior.isCanUSelectQuickSlot())
+                    if (ItemSlots[checkSlotIndex].isUse() && (ItemSlots[checkSlotIndex].ItemParam == null || ItemSlots[checkSlotIndex].ItemParam.ItemBehavior.isCanUSelectQuickSlot()))
                     {
                         //置き換え対象に入っていないのでスルー
                         continue;
