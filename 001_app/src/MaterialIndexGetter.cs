@@ -146,9 +146,11 @@ namespace app {
           new MaterialIndexGetter.TargetMaterialData();
         // If the material number is past the mesh's material count, an empty material name is
         // stored. Such a target can never match a material during setIndexList.
-        if ((long)index < (long)_MeshRef.MaterialNames.Count) {
+        via.render.Mesh mesh = MeshRef;
+        if ((via.Component)mesh != (via.Component)null
+          && (long)index < (long)mesh.MaterialNames.Count) {
           materialIndexGetter.MaterialName =
-            _MeshRef.MaterialNames[(int)index];
+            mesh.MaterialNames[(int)index];
         } else {
           materialIndexGetter.MaterialName = "";
         }
