@@ -118,6 +118,23 @@ public class ChapterJobsTests
 		Assert.False(app.GameManager.getFsmGlobalBoolValue("ClearHard_Unlocked"));
 	}
 
+	/// <summary>Job 27 (tests/scenes/coinslot.txt, coinslot-save.txt): two coins put into a coin slot in a new game's Chapter0
+	/// are in its auto-save; at the next boot Continue loads it and the slot still holds two.</summary>
+	[Fact]
+	public void ACoinSlotKeepsItsCountThroughASaveAndLoad()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		StartTests.Run(Environment.GetEnvironmentVariable("STANDIN_SAVES"), "2300", System.IO.Path.Combine(AppContext.BaseDirectory, "newgame.txt"), StartTests.Scene("coinslot.txt"), StartTests.Scene("coinslot-save.txt"));
+		string loaded = StartTests.RunHere("1400", "continue-input.txt", "coinslot.txt");
+
+		Assert.Empty(StandIn.Loop.Faults);
+		FlowTests.InOrder(loaded, "load: slot 0", "folder: activate Chapter/Chapter0");
+		var slot = via.SceneManager.MainScene.findGameObject("CoinSlot");
+		Assert.Equal(2, slot.getComponent<app.CoinCounter>().NowCoin);
+		Assert.Equal(2, slot.getComponent<app.OtherObjectSave>().OtherInt[0]);
+	}
+
 	/// <summary>Job 24: the wrist device's screen on Chapter0's player opens with its health gauge full; the chapter's
 	/// flow hurts the player twice and the gauge follows (60 and 30 of 1000); a device mode asked of a crate is refused;
 	/// the radar switches on.</summary>
