@@ -111,6 +111,29 @@ public class EnemyTests
 		}, "enemy-player.txt", "generator.txt", "generator-em8530.txt");
 	}
 
+	/// <summary>Job 51: a generator's Em0010 carries the spawn info of an area generator's Em0000; both spawn, and
+	/// killing the Em0010 kills its Em0000 too: it goes back inactive and its spawn info is completed.</summary>
+	[Fact]
+	public void GeneratorKillsTheChildrenOfAKilledEnemy()
+	{
+		InWorld(scene =>
+		{
+			var child = scene.findGameObject("Em0000");
+			var info = scene.findGameObject("ChildInfo").getComponent<EnemySpawnInfo>();
+			var fsm = scene.findGameObject("Generate").getComponent<via.fsm.Fsm>();
+			Loop.Run(10);
+			Assert.Equal("SpawnChild", fsm.getCurrentState());
+			Assert.True(scene.findGameObject("Em0010").UpdateSelf);
+			Assert.True(child.UpdateSelf);
+			Assert.Same(child, info.EnemyInstance);
+			Loop.Run(80);
+			Assert.Equal("Done", fsm.getCurrentState());
+			Assert.False(scene.findGameObject("Em0010").UpdateSelf);
+			Assert.False(child.UpdateSelf);
+			Assert.True(info.IsCompleted);
+		}, "enemy-player.txt", "generator-child.txt");
+	}
+
 	/// <summary>Job 52: Em0000 with the player as its target follows it from afar and attacks it near; a hit plays
 	/// its damage motion, a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
