@@ -119,7 +119,7 @@ public class ModeTests
 
 	/// <summary>Job 41's retry (tests/scenes/birthday-retry-input.txt): Decide on stage 1's results starts the stage again
 	/// (the mode's scene activater, tests/scenes/birthday.txt, ends its load and sets the stage up: its timer runs from its
-	/// minute), and so does the pause menu's Retry in it, its folders unloaded and loaded again.</summary>
+	/// minute), and so does the pause menu's Retry in it, its folders unloaded and loaded again, its in-game gauges opened once.</summary>
 	[Fact]
 	public void BirthdaysRetryStartsTheStageAgain()
 	{
@@ -128,9 +128,10 @@ public class ModeTests
 		string seen = StartTests.Run(saves, "2800", "scenes/birthday-retry-input.txt", "scenes/birthday.txt");
 		Directory.Delete(saves, true);
 
-		FlowTests.InOrder(seen, "gui open: BirthdayResult", "gui close: BirthdayResult", "folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common",
-			"gui open: BirthdayGameStart", "gui open: PauseMenu", "gui close: PauseMenu", "folder: deactivate BirthdayMaster/Stage/Stage1/Stage1_Common",
-			"folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common", "gui open: BirthdayGameStart", "gui Text: 00:59 (/main/time/m_time");
+		string again = FlowTests.InOrder(seen, "gui open: BirthdayResult", "gui close: BirthdayResult", "folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common",
+			"gui open: BirthdayGameStart", "gui open: PauseMenu", "gui close: PauseMenu", "folder: deactivate BirthdayMaster/Stage/Stage1/Stage1_Common");
+		FlowTests.InOrder(again, "folder: activate BirthdayMaster/Stage/Stage1/Stage1_Common", "gui open: BirthdayGameStart", "gui Text: 00:59 (/main/time/m_time");
+		Assert.Single(again.Split('\n'), l => l.EndsWith("gui open: SatietylevelGage"));
 		Assert.DoesNotContain("BirthdayTimeup", seen);
 	}
 }
