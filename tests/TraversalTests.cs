@@ -56,14 +56,41 @@ public class TraversalTests
 	{
 		if (Isolated.Elsewhere())
 			return;
+		var heights = new List<float>();
+		var seen = RunLift("elevator.txt", 240, heights);
+		var lift = via.SceneManager.MainScene.findGameObject("Lift");
+
+		Assert.Empty(StandIn.Loop.Faults);
+		Assert.Equal("Open CloseEnd|Open Open|Lock OpenEnd|Refused OpenEnd|Unlock OpenEnd|Close OpenEnd|Close Close|Down CloseEnd|Done CloseEnd", string.Join("|", seen));
+		Assert.Equal(app.Elevator.Floor.Floor_B1F, lift.getComponent<app.Elevator>().CurrentFloor);
+		Assert.Equal(-4f, heights[^1]);
+		Assert.Equal(60, heights.Count(h => h < 0 && h > -4));
+	}
+
+	/// <summary>Job 26 (tests/scenes/elevator-security.txt): a single-door car, locked and under a security lock with its
+	/// door open, is reset when the flow releases the security lock: its door closes, it is unlocked and opens again.</summary>
+	[Fact]
+	public void ReleasingTheSecurityLockOfASingleDoorCarMakesItUsableAgain()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var seen = RunLift("elevator-security.txt", 120, new List<float>());
+		var lift = via.SceneManager.MainScene.findGameObject("Lift").getComponent<app.Elevator>();
+
+		Assert.Empty(StandIn.Loop.Faults);
+		Assert.Equal("Open CloseEnd|Open Open|Lock OpenEnd|Release OpenEnd|Reopen CloseEnd|Reopen Open|Done OpenEnd", string.Join("|", seen));
+		Assert.False(lift.IsLock || lift.IsSecurityLock);
+	}
+
+	static List<string> RunLift(string scene, int frames, List<float> heights)
+	{
 		StartTests.Boot();
-		StandIn.SceneData.Load(StartTests.Scene("elevator.txt"));
+		StandIn.SceneData.Load(StartTests.Scene(scene));
 		var flow = via.SceneManager.MainScene.findGameObject("LiftFlow").getComponent<via.fsm.Fsm>();
 		var door = via.SceneManager.MainScene.findGameObject("LiftDoor").getComponent<via.fsm.Fsm>();
 		var lift = via.SceneManager.MainScene.findGameObject("Lift");
 		var seen = new List<string>();
-		var heights = new List<float>();
-		for (int i = 0; i < 240; i++)
+		for (int i = 0; i < frames; i++)
 		{
 			StandIn.Loop.Frame();
 			heights.Add(lift.Transform.Position.y);
@@ -71,11 +98,6 @@ public class TraversalTests
 			if (seen.Count == 0 || seen[^1] != now)
 				seen.Add(now);
 		}
-
-		Assert.Empty(StandIn.Loop.Faults);
-		Assert.Equal("Open CloseEnd|Open Open|Lock OpenEnd|Refused OpenEnd|Unlock OpenEnd|Close OpenEnd|Close Close|Down CloseEnd|Done CloseEnd", string.Join("|", seen));
-		Assert.Equal(app.Elevator.Floor.Floor_B1F, lift.getComponent<app.Elevator>().CurrentFloor);
-		Assert.Equal(-4f, heights[^1]);
-		Assert.Equal(60, heights.Count(h => h < 0 && h > -4));
+		return seen;
 	}
 }
