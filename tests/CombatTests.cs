@@ -91,6 +91,33 @@ public class CombatTests
 		Assert.Empty(Loop.Faults);
 	}
 
+	/// <summary>Issue 48 (tests/scenes/em4000-bite.txt): the player, dying and 2.5 m ahead, beyond Em4000's mount range, is
+	/// caught by its lunging bite (BiteTry) in its Mount grapple; the mount's bite kills the player, who does not escape:
+	/// the jack fsms take isMountKill to MountKill, at whose end the game is over and its screen opens.</summary>
+	[Fact]
+	public void AnEm4000sMountBiteEndsInGameOverWhenThePlayerDies()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var trace = new System.IO.StringWriter();
+		Console.SetOut(trace);
+		StartTests.Boot();
+		SceneData.Load(StartTests.Scene("em4000-bite.txt"));
+		var em = Find("Em4000");
+		var damage = Foe.Player.getComponent<PlayerDamageController>();
+		var layer = Foe.Player.getComponent<via.motion.Motion>().getLayer(0);
+		Foe.Player.Transform.Position = new vec3(0, 0, 7.5f);
+		damage.setHealth(200);
+		Foe.Run(105);
+		Assert.True(Foe.Action(em) == "Grapple" && layer.JackFrom?.Name == "MountPL" && !damage.isDead, Foe.Action(em));
+		Foe.Run(10);
+		Assert.True(damage.isDead && Foe.Player.getComponent<PlayerGrappleEm4000>().isGrapple);
+		Assert.DoesNotContain("GameOverScreen", trace.ToString());
+		Foe.Run(100);
+		Assert.Contains("gui open: GameOverScreen", trace.ToString());
+		Assert.Empty(Loop.Faults);
+	}
+
 	/// <summary>Issues 31 and 32 (tests/scenes/grenade.txt, grenade-input.txt): the grenade launcher taken up from the quick
 	/// slot fires a flame shell from ShellManager's pool; it flies 3 m to the Em3000, its line attack hits it (the Em3000
 	/// dies) and it bursts there, leaving its burning patch on the floor; reloaded and aimed down, the next shell bursts on
