@@ -375,7 +375,8 @@ namespace app.Em8000
 		{
 			if (MyPathQueryInfoData != null)
 			{
-				MyFilterSet = MyPathQueryInfoData.FilterSetHandle.FilterSet;
+				MyFilterSet = (MyPathQueryInfoData.FilterSetHandle != null) ?
+					MyPathQueryInfoData.FilterSetHandle.FilterSet : null;
 				if (MyFilterSet != null)
 				{
 					MyFilterIndex = Navigation.addFilterSet (MyFilterSet);
@@ -502,6 +503,11 @@ namespace app.Em8000
 		/// </summary>
 		private Em8000AroundTargetAgentPoint selectPoint (Func<List<Em8000AroundTargetAgentPoint>, Em8000AroundTargetAgentPoint> selectFunc = null)
 		{
+			if (PointList == null)
+			{
+				return null;
+			}
+
 			List<Em8000AroundTargetAgentPoint> pointList = PointList.FindAll (delegate(Em8000AroundTargetAgentPoint agent)
 			{
 				return (!agent.isQueryPath && agent.hasPath);

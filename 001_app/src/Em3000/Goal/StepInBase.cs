@@ -16,7 +16,7 @@ namespace app.Em3000.Goal
             via.vec3 normalize = info.direction;
             // Drop the vertical part so the body turns only in the horizontal plane.
             normalize.y = 0f;
-            MathEx.normalize(normalize);
+            normalize = MathEx.normalize(normalize);
 
             // The mid action type picks the step variant 0 to 3, and once walking has ended the
             // variant moves up by 4 (0 to 4, 3 to 7). Any other value keeps the previous action
@@ -56,7 +56,7 @@ namespace app.Em3000.Goal
 
             // A flattened move direction is requested first. Where there is a target, a body
             // direction toward it is also requested.
-            this.CommandRequester.addRequestWithStickTargetDir(CommonID.BodyDirection, 1f, normalize);
+            this.CommandRequester.addRequestWithStickTargetDir(CommonID.MoveDirection, 1f, normalize);
 
             if ((this.target != null))
             {

@@ -17,7 +17,7 @@ namespace app.Em3000.Goal
             via.vec3 normalize = info.direction;
             // Flatten the direction so turning stays horizontal.
             normalize.y = 0f;
-            MathEx.normalize(normalize);
+            normalize = MathEx.normalize(normalize);
 
             this._ActionCode = new ActionCode(8, 0);
             // Once walking has ended, the walk-end motion is used.
@@ -27,7 +27,7 @@ namespace app.Em3000.Goal
             }
             this.CommandAction.requestCommandAction(this._ActionCode, 1f, info.angle);
 
-            this.CommandRequester.addRequestWithStickTargetDir(CommonID.BodyDirection, 1f, normalize);
+            this.CommandRequester.addRequestWithStickTargetDir(CommonID.MoveDirection, 1f, normalize);
 
             if ((this.target != null))
             {
