@@ -2599,8 +2599,9 @@ public static class MathEx
 	/// <returns>value が length-1 以下だった場合はその値、 length 値の場合は再帰して 0 に戻る</returns>
 	public static float repeat( float value, float length )
 	{
-		// Wraps recursively, one length per call. A very large |value| or length <= 0 gives deep
-		// recursion or recursion that never ends. Example: value=-20 and length=10 give 0.
+		// Reduces value with % first, so at most one more wrap step follows. length <= 0 can
+		// give recursion that never ends. Example: value=-20 and length=10 give 0.
+		value %= length;
 		if ( value < 0.0f ) {
 			value += length;
 			return repeat( value, length );
