@@ -593,6 +593,10 @@ using System;
                 return 0;
             }
             var trackParam = VrGuiBehavior.getActiveTrackingParam();
+            if (trackParam == null)
+            {
+                return 0;
+            }
             return trackParam.CutinTrackParamIndex;
         }
 
