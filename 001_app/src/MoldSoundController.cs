@@ -119,10 +119,6 @@ namespace app
                     // Timelineが再生されたら次へ
                     if (MonitoredTimeline.PlayState != PlayState.Play) break;
 
-                    // Set before the sound-manager lookup, so a missing manager or container is
-                    // never retried and no emitters are created.
-                    CurrentRoutine = Routine.Update;
-
                     // snd_scene_state のタグがついたオブジェクトを検索
                     var appSndSceneManagers = SceneManager.CurrentScene.findGameObjectsWithTag("snd_scene_state");
                     // Only the first object tagged snd_scene_state is used.
@@ -136,10 +132,6 @@ namespace app
                     for (int i = 0; i < TriggerSettings.Count; i++)
                     {
                         TriggerSetting setting = TriggerSettings[i];
-                        // A blank trigger name gets no emitter, which leaves SoundPositions
-                        // shorter than TriggerSettings for that index and every later one.
-                        if (String.IsNullOrWhiteSpace(setting.TriggerName)) continue;
-
                         // 音発生オブジェクトを生成
                         GameObject soundPosObj = GameObject.create("Mold_SoundPos", GameObject.Folder);
                         // The emitter starts at StartPos so the sound is heard there before the
@@ -147,9 +139,16 @@ namespace app
                         soundPosObj.Transform.Position = setting.StartPos;
                         SoundPositions.Add(soundPosObj);
 
+                        // A blank trigger name still gets an emitter, so SoundPositions stays
+                        // aligned with TriggerSettings, but nothing is triggered for it.
+                        if (String.IsNullOrWhiteSpace(setting.TriggerName)) continue;
+
                         // Wwiseオブジェクトを指定位置に配置してTrigger
                         ((WwiseContainer)wwiseSceneContainer).trigger(setting.TriggerName, soundPosObj);
                     }
+                    // Set only after the emitters exist, so a missing manager or container is
+                    // retried on later frames.
+                    CurrentRoutine = Routine.Update;
                     break;
                 // Indexes SoundPositions with the TriggerSettings index, so both lists must be the
                 // same length and in the same order.
@@ -180,8 +179,8 @@ namespace app
             if (MonitoredMeshObj.IsEmpty) return;
             if (MonitoredTimelineObj.IsEmpty) return;
 
-            // The reference is fetched again while it is null or still valid; once it becomes
-            // invalid this block is skipped.
+            // Component's == null is also true for an invalid reference, so with Valid this
+            // fetches the reference again every frame, whether it is null, invalid or valid.
             if (MonitoredMesh == null || MonitoredMesh.Valid)
             {
                 // Meshコンポーネントの参照を更新
