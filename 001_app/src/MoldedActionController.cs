@@ -302,8 +302,8 @@ namespace app
             }
             if (hearingSensor != null)
             {
-                // IsStop receives isUpdatableHearing directly, without negation.
-                hearingSensor.IsStop = baseBattleCondition.isUpdatableHearing;
+                // IsStop receives the negation of isUpdatableHearing.
+                hearingSensor.IsStop = !baseBattleCondition.isUpdatableHearing;
             }
 
             if(enemyThink.Target != null)
@@ -651,18 +651,18 @@ namespace app
                 else
                 {
                     //目標移動量を調整
-                    if (inRange <= sqDistance)
+                    if (MathEx.sq(inRange) <= sqDistance)
                     {
                         //目標移動量
                         movementController.RootTransScale = defaultScaleForLoverband();
                     }
                     else
                     {
-                        // sqDistance is squared but outRange and inRange are used unsquared here,
-                        // so the ramp mixes units. With outRange 2 and inRange 10, a squared
-                        // distance of 6 gives (6 - 2) / (10 - 2) = 0.5 of the default scale.
-                        var subtract = sqDistance - outRange; //遅れた距離（inRangeに行き着かないと全力移動しない）
-                        var leng = inRange - outRange; //inRangeまでの距離
+                        // sqDistance is compared with the squared ranges here, so the ramp stays
+                        // in one unit. With outRange 2 and inRange 4, a squared distance of 10
+                        // gives (10 - 4) / (16 - 4) = 0.5 of the default scale.
+                        var subtract = sqDistance - MathEx.sq(outRange); //遅れた距離（inRangeに行き着かないと全力移動しない）
+                        var leng = MathEx.sq(inRange) - MathEx.sq(outRange); //inRangeまでの距離
                         // A zero or negative span would divide by zero or flip the sign, so the
                         // default scale is used instead.
                         if (leng > 0.0f)
