@@ -296,6 +296,7 @@ namespace app
       {
         Hashes.Clear();
         Priority = Priority.Middle;
+        ExitMode = ExitModeEnum.OtherTag;
         Enter = null;
         Fadein = null;
         EndFadein = null;
