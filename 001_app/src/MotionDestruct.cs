@@ -507,7 +507,7 @@ namespace app
 					frame = timeline.EndFrame;
 				}
 				timeline.Frame = frame;
-				timeline.PlayState = via.timeline.PlayState.BACK;
+				timeline.PlayState = via.timeline.PlayState.PLAY;
 			}
 		}
 
