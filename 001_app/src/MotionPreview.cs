@@ -114,6 +114,7 @@ namespace app
 				// Mode falls back to Normal each frame and becomes Grapple only when a partner
 				// motion is found below.
 				PreviewMode = PreviewModeType.Normal;
+				GameObject.DrawSelf = false;
 
 				MotionPreview selectedMP = SingletonBehavior<MotionPreviewManager>.Instance.selectedMotionPreview;
 				if (selectedMP != null)
