@@ -171,7 +171,10 @@ namespace app
         protected override void onClose()
         {
             //開いてるタブを閉じる
-            closeTab();
+            if (!_IsError)
+            {
+                closeTab();
+            }
             MenuSound.triggerSystem(MenuSound.MenuSoundTrigger.MapFileMenuClose);
             GameManager.setFsmGlobalBoolValue(TutorialCheckFlag_OpenMap, false);
         }
