@@ -77,6 +77,13 @@ namespace app
 			{
 				return;
 			}
+			if(CurrentGUIRoot == null)
+			{
+				CurrentLoadGUIPrefab.Standby = false;
+				CurrentLoadGUIPrefab = null;
+				state = PlayState.Stop;
+				return;
+			}
 			app.SingletonBehavior<TipsManager>.Instance.closeTipsGUI();
 			// Fade-out only; doUpdate destroys the object when the fade ends or the root is
 			// disabled.
