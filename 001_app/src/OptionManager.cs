@@ -288,6 +288,7 @@ public class OptionManager : SingletonBehavior<OptionManager>
             return;
         }
         int lang = SaveDataManager.Instance._SystemSaveData.Lang_Caption.getValue();
+        _Step = loadStep.unload;
         loadFont(lang, true);
     }
 
