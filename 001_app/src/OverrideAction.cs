@@ -82,7 +82,8 @@ namespace app
         public uint jointGroup{ get{return JointMaskID;}}
 		public bool isActionEnd { get; protected set; }
 		/// <summary>
-		/// isSetuped is set once by setup so the controller never resolves the owner twice.
+		/// isSetuped is set by setup, which the controller calls on the first push and again when
+		/// an ended action is pushed once more.
 		/// </summary>
 		public bool isSetuped { get; private set; }
 		public bool isActive { get; private set; }
@@ -94,6 +95,7 @@ namespace app
 			Owner = owner;
 			AdditionalTreeLayer= Owner.getComponent<AdditionalTreeLayer>();
 			isSetuped = true;
+			isActionEnd = false;
 		}
 		
 		

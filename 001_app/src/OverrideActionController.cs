@@ -80,8 +80,8 @@ namespace app
 			
 			if(slotIndex < BaseActions.Length)
 			{
-				// Actions are set up lazily on the first push.
-				if(action.isSetuped == false)
+				// Actions are set up lazily on the first push, and again when re-pushed after ending.
+				if(action.isSetuped == false || action.isActionEnd == true)
 				{
 					action.setup(GameObject);
 				}
@@ -144,7 +144,7 @@ namespace app
 			
 			if(layerIndex < BaseMultiActions.Length)
 			{
-				if(action.isSetuped == false)
+				if(action.isSetuped == false || action.isActionEnd == true)
 				{
 					action.setup(GameObject);
 				}
