@@ -419,6 +419,9 @@ namespace app {
             // from it below.
             var oldButtonDown = _ButtonDown;
             _ButtonDown = 0;
+            _ButtonTrigger = 0;
+            _ButtonRelease = oldButtonDown;
+            _ButtonRepeat = 0;
 
             // With no device or rejected input the mask stays 0, so held buttons report a release
             // on this frame.
