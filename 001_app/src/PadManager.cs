@@ -455,7 +455,7 @@ public class PadManager : SingletonBehavior<PadManager>
 				// A match already on Pad1 counts as success with no swap.
 				if (pad.padNo != PadNo.Pad1)
 				{
-					exchangePad(PadNo.Pad1, pad.padNo);
+					exchangePad(PadNo.Pad1, (PadNo)_PadList.IndexOf(pad));
 				}
 				return true;
 			}
@@ -547,7 +547,7 @@ public class PadManager : SingletonBehavior<PadManager>
 			{
 			Pad.Button.CenterLeft,
 			Pad.Button.CenterRight,
-			Pad.Button.LeftRight,
+			Pad.Button.RightLeft,
 			Pad.Button.RightRight,
 			Pad.Button.RightUp,
 			Pad.Button.RightDown,
