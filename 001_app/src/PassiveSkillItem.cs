@@ -66,6 +66,12 @@ namespace app
         /// <param name="ownerInventory"></param>
         private void onInsertInventory(Inventory ownerInventory)
         {
+            // 以前の所有者からパッシブスキルを登録解除
+            if (this.PlayerOrder != null)
+            {
+                this.PlayerOrder.unregisterPassiveSkill(this.PassiveSkill);
+            }
+
             // The order is fetched from the inventory's owner, so an inventory not owned by a
             // player character registers no skill.
             this.PlayerOrder = Util.getCharacterOrder<IPlayerOrder>(ownerInventory.GameObject);
