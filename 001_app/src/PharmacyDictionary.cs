@@ -473,9 +473,8 @@ public class PharmacyDictionary : MenuBase, ITabMenu
 		foreach (SelectItem item in _List.Element.Items)
 		{
  		    Text elemName0 = _GUICtrl.getObject<Text>( item, "m_item0");
-		    // Compares the row position with the count but indexes by ListIndex; this assumes
-		    // ListIndex is below the recipe count whenever cnt is.
-		    if ( cnt < _RecipeList.Count )
+		    // Compares ListIndex with the recipe count before indexing by it.
+		    if ( item.ListIndex < _RecipeList.Count )
 		    {
 		        elemName0.MessageId = _RecipeList[ item.ListIndex ].ResultName;
 		    }
