@@ -2625,6 +2625,7 @@ namespace app {
 				float updateSec = via.Application.ElapsedSecond;
 				if(TransitionDelayTimer < NextTransitionDelaySec) {
 					TransitionDelayTimer += via.Application.ElapsedSecond;
+					updateSec = 0f;
 					if(TransitionDelayTimer > NextTransitionDelaySec) {
 						// On the frame the delay runs out, only the part of the frame past the
 						// delay advances the transition.
