@@ -355,7 +355,7 @@ namespace app
                         // A back entry mirrors the sideways motion. The isBackEnter value is also
                         // passed on to isFrontEnd and isBackEnd so that "front" and "back" are
                         // judged from the side the player came in on.
-                        MotionManager.setBoolToMotionFsmVariable(MotionVariable.bMirror, true, 0u, isBackEnter);
+                        MotionManager.setBoolToMotionFsmVariable(MotionVariable.bMirror, isBackEnter, 0u, true);
                     }
                 }
 
