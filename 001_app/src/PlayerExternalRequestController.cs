@@ -199,7 +199,9 @@ namespace app
 
 					// Runs only the first time the order is fetched, at the same time as the
 					// lookup.
-					plOrder.setMoveSpeedRate(0.5f);
+					if( plOrder != null ) {
+						plOrder.setMoveSpeedRate(0.5f);
+					}
 				}
 				if( !target ) {
 					GameObject obj = SingletonBehavior<ObjectManager>.Instance.findObject(new ObjectID(EnemyID.Em2000), null);
@@ -296,7 +298,7 @@ namespace app
 
 				// カメラ回転の指示
 				// 手動でカメラを向ける（カメラ処理に直接指示出し）
-				if( camera ) {
+				if( camera && target ) {
 					vec3 v = camera.GameObject.Transform.EulerAngle;
 					float hrot = addHorizontalAngle(math.rad2deg(v.y));
 					plCamera.addHorizontalRotation(hrot);
