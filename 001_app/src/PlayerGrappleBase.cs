@@ -399,7 +399,10 @@ namespace app
                 {
                     GameObject.Transform.Position = hitResult.Position;
 
-                    MovementController.warp();
+                    if (MovementController != null)
+                    {
+                        MovementController.warp();
+                    }
                 }
             }
 
