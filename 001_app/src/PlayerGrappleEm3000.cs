@@ -10,6 +10,7 @@ namespace app
             // Each process registers one or more motion tags with their Enter, Run and Exit
             // handlers. A tag whose process is missing here gets no handling.
             this.addProcess(this.processAimResistance);
+            this.addProcess(this.processTurn);
             this.addProcess(this.processHeadButt);
             this.addProcess(this.processKnee);
             this.addProcess(this.processKneeDown);
