@@ -58,6 +58,7 @@ namespace app
         protected override void startProcess()
         {
             base.startProcess();
+            isSet = false;
 
             this.TargetEnemyActionController    = EnemyGrapple.GameObject.getComponent<Em4200ActionController>();
             this.TargetEnemyStatus              = EnemyGrapple.GameObject.getComponent<EnemyStatus>();
@@ -114,9 +115,11 @@ namespace app
             param.Hashes.Add(Em4200Grapple.Hash.Tag.MountBombCounter);
             param.Run = arg => {
 	            // Runs every frame of the tag; once the enemy reports the bomb set, everything
-	            // below repeats each frame while the flag stays true.
+	            // below runs only once per grab.
 	            if ( this.TargetEnemyActionController == null ) { return; }
                 if ( !this.TargetEnemyActionController.battleCondition.isTriggeredSetupBomb ) { return; }
+                if ( isSet ) { return; }
+                isSet = true;
                 EquipManager.equipWeaponRight.GameObject.DrawSelf = false;
                 var item = ( EquipManager.equipWeaponRight.GameObject.getComponent<Item>() );
                 if ( item != null )
