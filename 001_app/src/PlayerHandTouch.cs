@@ -233,8 +233,8 @@ namespace app
             get
             {
                 if (isDisableTouchCommon) return true;
-                // Door touch is blocked only when aim and semi-aim are both set.
-                if (PlayerStatus.isGunAim && PlayerStatus.isGunSemiAim) return true;
+                // Door touch is blocked when either aim or semi-aim is set.
+                if (PlayerStatus.isGunAim || PlayerStatus.isGunSemiAim) return true;
                 return false;
             }
         }
