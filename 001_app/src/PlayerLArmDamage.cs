@@ -155,9 +155,9 @@ namespace app
                 //切断状態の場合
                 if (PlayerStatus.isLArmHemostasis == false)
                 {
-                    // While not yet in hemostasis the ReadyStart motion is requested each Run,
+                    // While not yet in hemostasis the arm drops back to the two-handed motion,
                     // with a 20-frame linear blend.
-                    requestMotion("ReadyStart", 1u, 0.0f, ReadyInterpolationFrame, InterpolationMode.LINEAR, InterpolationCurve.SLERP);
+                    requestMotion("Hands.LArmDamageToHands", 1u, 0.0f, ReadyInterpolationFrame, InterpolationMode.LINEAR, InterpolationCurve.SLERP);
                 }
                 else
                 {
