@@ -3416,6 +3416,12 @@ namespace app
 
         private void onRootApplyEvent()
         {
+            List<ForceField> forceFieldList;
+            lock (this.ForceFieldLockObject)
+            {
+                forceFieldList = this.ForceFieldList;
+                this.ForceFieldList = new List<ForceField>();
+            }
             // Program movement is skipped entirely while an external motion task or a forced
             // disable is active. Queued force fields are still discarded below, so they never
             // build up across those frames.
@@ -3434,7 +3440,7 @@ namespace app
                     // applied. Fields therefore do not influence each other's distance within a
                     // frame.
                     Vector3 pos = this.transform.Position;
-                    foreach (var force in this.ForceFieldList)
+                    foreach (var force in forceFieldList)
                     {
                         this.transform.Position = this.transform.Position + force.getDeltaForce(pos);
                     }
@@ -3446,7 +3452,7 @@ namespace app
             }
             // Requests are one-shot. A push lasts only while its requester calls requestForceField
             // every frame.
-            this.ForceFieldList.Clear();
+            forceFieldList.Clear();
         }
 
         /// <summary>
