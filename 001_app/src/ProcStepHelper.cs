@@ -23,8 +23,9 @@ namespace app
             // of the new step sees only this frame's elapsed time.
             if (isReserve())
             {
-                changeStep(reserveNextStep);
+                int nextStep = reserveNextStep;
                 clearReserve();
+                changeStep(nextStep);
 
             }
 
