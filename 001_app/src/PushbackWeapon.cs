@@ -146,12 +146,12 @@ public class PushbackWeapon : DoomsBehavior
 		{
 			switch( rightID )
 			{
-				// The index order here differs from the row comments in OffsetTable, so any edit
+				// The index order here matches the row comments in OffsetTable, so any edit
 				// must keep both in step.
 				case WeaponID.Shovel		: TableIndex = 0;	break;
 				case WeaponID.Roller		: TableIndex = 1;	break;
-				case WeaponID.Scissors		: TableIndex = 2;	break;
-				case WeaponID.ChainSaw		: TableIndex = 3;	break;
+				case WeaponID.Scissors		: TableIndex = 3;	break;
+				case WeaponID.ChainSaw		: TableIndex = 2;	break;
 				case WeaponID.Lantern		: TableIndex = 4;	break;
 			}
 
@@ -164,6 +164,10 @@ public class PushbackWeapon : DoomsBehavior
 				// it.
 				if( joint != null ){ check.Joint = joint; }
 			}
+		}
+		else
+		{
+			foreach( CheckOffset check in OffsetTable[ TableIndex ] ){ check.Joint = null; }
 		}
 	}
 
@@ -202,8 +206,8 @@ public class PushbackWeapon : DoomsBehavior
 			{
 				CheckOffset check = OffsetTable[ TableIndex ][ i ];
 				
-				// check.Joint must already have been cached by update, otherwise this dereference
-				// fails.
+				// check.Joint is cached by update; an entry without a cached joint is skipped.
+				if( check.Joint == null ){ continue; }
 				via.vec3	sightModelPos	= MathEx.multiply( check.Joint.WorldMatrix, check.OffsetPos );
 				
 				vec3	originPos	= GameObject.Transform.Position;
