@@ -95,15 +95,15 @@ namespace app
                         // 通常のランダム選択
                         for (int i = 0; i < SelectMax; i++)
                         {
-                            // count goes down after each pick, so num always indexes an unselected
-                            // entry.
+                            // count goes down after each pick, so num indexes an unselected entry;
+                            // null entries are counted but skipped below, so a pass can pick nothing.
                             int num = (int)((uint)random.genU32() % count);
 
                             int now = 0;
                             foreach (var obj in RandomObjects)
                             {
-                                // Null entries are not skipped here.
-                                if (obj.IsSelect) continue;
+                                // Null entries are skipped here.
+                                if (obj == null || obj.IsSelect) continue;
                                 if (now == num)
                                 {
                                     obj.IsSelect = true;
@@ -120,7 +120,7 @@ namespace app
                     // If there are no more entries than SelectMax, all of them are activated.
                     foreach (var obj in RandomObjects)
                     {
-                        obj.IsSelect = true;
+                        if (obj != null) obj.IsSelect = true;
                     }
                 }
 
@@ -128,7 +128,7 @@ namespace app
                 foreach (var obj in RandomObjects)
                 {
                     // ランダムで選択された時
-                    if (!obj.IsSelect) continue;
+                    if (obj == null || !obj.IsSelect) continue;
                     if (obj.GameObj.IsEmpty) continue;
                     if (obj.GameObj.Target == null) continue;
 
