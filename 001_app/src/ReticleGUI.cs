@@ -211,7 +211,7 @@ public class ReticleGUI : MenuBase
 
         via.gui.Panel targetPanel = _ActiveWeaponTypeData.PanelElement.Element;
 
-        if (targetPanel.PlayState == "CASUAL")
+        if (targetPanel.PlayState == "CASUAL" && _NeutralStateName == "CASUAL")
         {
             return;
         }
@@ -377,7 +377,7 @@ public class ReticleGUI : MenuBase
         // 構え方決定
 
         GameObject cameraParts = VrCameraService.Instance.BinocularEyes.Root;
-        DisplaySetting dispSetting = getDisplaySetting(_ActiveWeaponTypeData.DisplaySettingIndex);
+        DisplaySetting dispSetting = (_ActiveWeaponTypeData != null) ? getDisplaySetting(_ActiveWeaponTypeData.DisplaySettingIndex) : null;
 
         if (cameraParts == null || dispSetting == null)
         {
