@@ -195,12 +195,13 @@ namespace app
 			/// </summary>
 			public string getItemID()
 			{
-				// Only Weapon and Item yield an ID here; SkillItem and every other type return
+				// Only Weapon, Item and SkillItem yield an ID here; every other type returns
 				// null, so callers looking up items get no match for them.
 				switch (_Type)
 				{
 					case RewardType.Weapon:   return _WeaponID;
 					case RewardType.Item:     return _ItemID;
+					case RewardType.SkillItem: return _SkillItemID;
 				}
 
 				return null;
