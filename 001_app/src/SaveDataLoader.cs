@@ -20,8 +20,8 @@ namespace app
 		/// <param name="saveData">ロードするセーブデータクラス</param>
 		public void requestLoad(T saveBhv, S saveData)
 		{
-			// The lock guards adds only; update() reads and clears the list without taking it, so
-			// callers on other threads are not fully serialized against the drain.
+			// The lock guards adds and update()'s copy-and-clear of the list, so callers on other
+			// threads are serialized against the drain.
 			lock (RequestedList)
 			{
 				RequestedList.Add(new LoadRequest(saveBhv, saveData));
@@ -36,12 +36,17 @@ namespace app
 			//ロードリクエストがあれば実行していく
 			if (RequestedList.Count > 0)
 			{
+				// Clearing before the loop means any request added by a load() call in this pass
+				// waits for the next update.
+				List<LoadRequest> requests;
+				lock (RequestedList)
+				{
+					requests = new List<LoadRequest>(RequestedList);
+					RequestedList.Clear();
+				}
 				// Requests run in the order they were added, so for one behavior the last request
 				// made in a frame is the one that sticks.
-				RequestedList.ForEach(r => load(r.SaveBhv, r.SaveData));
-				// Clearing after the loop means any request added by a load() call in this pass is
-				// dropped along with the rest.
-				RequestedList.Clear();
+				requests.ForEach(r => load(r.SaveBhv, r.SaveData));
 			}
 		}
 
