@@ -1741,6 +1741,11 @@ namespace app
                         {
                             _IsSystemData = false;
                             LoadRequest = false;
+                            GameManager.Instance.IsSceneLoading = false;
+                            if (MenuManager.Instance != null)
+                            {
+                                MenuManager.Instance.requestUnfreezeMenuOpen_FromSceneTransition ();
+                            }
                             // A system save with a different version is replaced by defaults, and
                             // the result is reported as Version instead of failing the load.
                             if(_SystemSaveData.Version != SystemSaveDataVersion){
@@ -1757,6 +1762,11 @@ namespace app
                         {
                             _IsBirthdayData = false;
                             LoadRequest = false;
+                            GameManager.Instance.IsSceneLoading = false;
+                            if (MenuManager.Instance != null)
+                            {
+                                MenuManager.Instance.requestUnfreezeMenuOpen_FromSceneTransition ();
+                            }
                             _BirthdaySaveData.loadBirthdayData ();
                             _BirthdaySaveData = null;
                             return;
