@@ -51,6 +51,7 @@ namespace app
 
 						//コンポーネントのupdate()を止める
 						Enabled = false;
+						isRequestLoad = false;
 
 						//フェードイン
 						if (SingletonBehavior<BlackOutManager>.Instance != null)
