@@ -148,7 +148,7 @@ namespace app
                     }
                 }
             }
-            else
+            else if (base.GameObject.Folder != null)
             {
                 foreach (var folder in GameObject.Folder.Folders)
                 {
