@@ -25,6 +25,8 @@ namespace app {
 
 		private int _ScaleNow = DefaultScale;
 
+		private float _ScaleRemainder = 0f;
+
 		protected override void onStart() {
 			_SizeAdjustPanel = new GUIElementCache<via.gui.Panel>("c_area/area/c_grid", GUIControl);
 			_ScaleNow = SingletonBehavior<SaveDataManager>.Instance._SystemSaveData.getSaveItemValue("Display_Adjustment_Setting");
@@ -93,14 +95,18 @@ namespace app {
 		}
 
 		private int getNewScale() {
-			// The step is the per-second rate times the frame time, truncated toward zero, so at
-			// 150 per second a 1/200 s frame moves 0 and the scale does not change.
+			// The step is the per-second rate times the frame time; fractional parts are carried
+			// over between frames so short frames still add up to whole steps.
 			int val = 0;
 			if (SingletonBehavior<MenuManager>.Instance.Command.isRepeat(Command.UICommandID.Up, true)) {
-				val = (int)(_ScaleChangeVal * via.Application.ElapsedSecond);
+				_ScaleRemainder += (float)(_ScaleChangeVal * via.Application.ElapsedSecond);
 			} else if (SingletonBehavior<MenuManager>.Instance.Command.isRepeat(Command.UICommandID.Down, true)) {
-				val = (int)(_ScaleChangeVal * -via.Application.ElapsedSecond);
+				_ScaleRemainder += (float)(_ScaleChangeVal * -via.Application.ElapsedSecond);
+			} else {
+				_ScaleRemainder = 0f;
 			}
+			val = (int)_ScaleRemainder;
+			_ScaleRemainder -= val;
 			if (val == 0) {
 				return _ScaleNow;
 			}
