@@ -363,7 +363,9 @@ public class SequenceController : DoomsBehavior {
 			// restores the saved plane if one was recorded.
 			if( obj.NearClipPlane == 0.0f ) return;
 			if( obj.NearClipPlane > 0.0f ) {
-				OriginalNearClipPlane = CameraManager.Instance.mainCamera.NearClipPlane;
+				if( OriginalNearClipPlane <= 0.0f ) {
+					OriginalNearClipPlane = CameraManager.Instance.mainCamera.NearClipPlane;
+				}
 				CameraManager.Instance.mainCamera.NearClipPlane = obj.NearClipPlane;
 			} else {
 				if( OriginalNearClipPlane > 0.0f ) {
