@@ -55,6 +55,10 @@ namespace app
 			// Empty slots are then filled in list order, each up to MaxStackNum. For example, 25
 			// items with a max of 10 leave 5 in an existing stack holding 5, then fill new slots
 			// with 10 and 10.
+			if (remainNum <= 0)
+			{
+				return true;
+			}
 			foreach (var sd in _SlotDatas)
 			{
 				if (sd.IsEmpty == false)
@@ -68,9 +72,7 @@ namespace app
 				}
 			}
 
-			// This is also reached when the stacks alone absorbed everything, since the return
-			// true happens only inside the empty-slot loop, so that case reports false after the
-			// items were added.
+			// This is reached only when the empty slots could not take the rest of the items.
 			return false;
 		}
 
@@ -91,8 +93,8 @@ namespace app
 			int remainNum = num;
 			foreach (var data in list)
 			{
-				// Slots are drained in list order. A slot emptied by an overshoot keeps its item
-				// data with zero count, but the pre-check prevents overshoot.
+				// Slots are drained in list order. A slot emptied by an overshoot is cleared and
+				// the rest is taken from the next slot.
 				remainNum = data.reduceItem(itemDataID, remainNum);
 			}
 
@@ -343,8 +345,9 @@ namespace app
 				//0個にする
 				_Num = 0;
 
-				// This path zeroes the count but keeps _ItemData, so the slot is not reported
+				// This path zeroes the count and clears _ItemData, so the slot is reported
 				// empty.
+				_ItemData = null;
 				return remainNum;
 			}
 
