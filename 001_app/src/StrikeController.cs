@@ -213,8 +213,8 @@ namespace app
                         }
                     }
                 }
-                // The first record is the nearest managed hit in the sorted order, with
-                // Player-tagged targets placed last.
+                // The first record is the nearest managed Player-tagged hit, else the nearest
+                // managed hit, since the sort places Player-tagged targets first.
                 doStrikeDamaged(RecordList[0]);
                 doStrikeDamagedByList(RecordList);
             }
@@ -234,11 +234,12 @@ namespace app
                 SortedStrikeList.AddRange(HitController.StrikeList);
                 SortedStrikeList.Sort((a, b) =>
                 {
-					// Whenever b is tagged Player it is ordered after a, even if a is also a
-					// Player, so the comparer is not consistent for two Player entries.
-					if(b.DamageGameObject.Tag == "Player")
+					// Player-tagged targets are ordered before all others; within each group
+					// the nearer target comes first.
+					bool aIsPlayer = a.DamageGameObject.Tag == "Player";
+					if(aIsPlayer != (b.DamageGameObject.Tag == "Player"))
 					{
-						return 1; 
+						return aIsPlayer ? -1 : 1; 
 					}
 					return MathEx.distanceSq(GameObject, a.DamageGameObject).CompareTo(MathEx.distanceSq(GameObject, b.DamageGameObject));
                 });
