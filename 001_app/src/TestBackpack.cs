@@ -475,9 +475,9 @@ namespace app
                     if(changeItem != null)
                     {
                         // A top-row item must not be swapped down into a lower row, so the move is
-                        // refused when the held item is placed below the shortcut row.
+                        // refused when the held item came from below the shortcut row.
                         if(changeItem.isBelongShortCut()
-                            && !isShortcutIndex(_moveItem.Index))
+                            && !isShortcutIndex(_tempSelectedItemParam.Index))
                         {
                             for(int i = 0; i < _tempBackpack.Items.Count; ++i)
                             {
