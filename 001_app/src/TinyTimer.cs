@@ -20,6 +20,7 @@ namespace app
         private Mode TimerMode;
         private float TimerSec;
         private float TimeSec;
+        private float DownStartSec;
         private bool IsSet = false;
 
         public bool isOver
@@ -127,6 +128,7 @@ namespace app
             {
                 // A down timer keeps its time left in TimerSec and stops at the floor of 0.
                 TimerSec = time_sec;
+                DownStartSec = time_sec;
                 TimeSec = 0.0f;
             }
             else
@@ -152,9 +154,8 @@ namespace app
             isOver = false;
             if (TimerMode == Mode.Down)
             {
-                // TimeSec is 0 in Down mode, so this reset leaves 0 on the clock instead of the
-                // starting time.
-                TimerSec = TimeSec;
+                // TimeSec is 0 in Down mode, so the starting time is taken from DownStartSec.
+                TimerSec = DownStartSec;
             }
             else
             {
@@ -273,6 +274,7 @@ namespace app
             TimerMode = src.TimerMode;
             TimerSec = src.TimerSec;
             TimeSec = src.TimeSec;
+            DownStartSec = src.DownStartSec;
             IsOver = src.IsOver;
             IsSet = src.IsSet;
         }
