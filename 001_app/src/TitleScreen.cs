@@ -122,7 +122,7 @@ namespace app
 		protected override void onOpenUpdate()
 		{
 			// プレイヤーカメラは非表示に
-			Util.setActive(PlCam.GameObject, false);
+			if (PlCam != null) Util.setActive(PlCam.GameObject, false);
 
 			// Video sequence: wait for Prepare, then 0.5 s later cut in from black; when the movie
 			// reaches Pause, cut out to black; next frame, drop the video and fade in the menu
@@ -257,7 +257,7 @@ namespace app
 
 			// The player camera becomes the main camera but stays inactive; the menu camera then
 			// overrides it and is returned.
-			if (PlCam != ret)
+			if (PlCam != null && PlCam != ret)
 			{
 				Util.setActive(PlCam.GameObject, false);
 				SingletonBehavior<CameraManager>.Instance.forceSetCamera(PlCam);
