@@ -185,12 +185,15 @@ namespace app
 				strConvParam = _StringParam;
 			}
 
+			// 小数部の桁数で丸めてから整数部と小数部に分ける
+			float value = (strConvParam.FractionalPartDigit > 0) ? (float)Math.Round(_Value, Math.Min(strConvParam.FractionalPartDigit, 15), MidpointRounding.AwayFromZero) : _Value;
+
 			// 整数部の文字列化
 			if (strConvParam.IntergralPartDigit > 0)
 			{
 				// Keeps only the lowest digits; with 2 digits, 123.7 becomes 23 because the int
 				// cast truncates first.
-				int integralNum = ((int)_Value) % ((int)math.pow(10f, strConvParam.IntergralPartDigit));
+				int integralNum = ((int)value) % ((int)math.pow(10f, strConvParam.IntergralPartDigit));
 				string formatText = "";
 				switch (strConvParam.IntegralEmptyDigiType)
 				{
@@ -217,7 +220,7 @@ namespace app
 			{
 				// Only the fractional part is formatted, e.g. 12.345 with two digits gives "0.35"
 				// here.
-				string text = String.Format("{0:f" + strConvParam.FractionalPartDigit.ToString() + "}", (_Value % 1f));
+				string text = String.Format("{0:f" + strConvParam.FractionalPartDigit.ToString() + "}", (value % 1f));
 				if (strConvParam.IsInsertDecimalPoint == true)
 				{
 					// Stripping "0." keeps the digits; with the point, "0.35" becomes ".35" to
