@@ -343,18 +343,17 @@ namespace app
 
         #region タイムラインのコンストレインのためFullbody関連のIK反映より後で実行する必要がある
         /// <summary>
-        /// At 20 this shares its value with AnimationFullbodyIKApp and comes before
-        /// AnimationFullbodyIK at 30, so it does not run after all of the IK.
+        /// At 40 this runs after AnimationFullbodyIKApp at 20 and AnimationFullbodyIK at 30, so it
+        /// runs after all of the IK.
         /// </summary>
-        public const int E3ConstraintJointLate = After01;  //コンストレインジョイントさせる
+        public const int E3ConstraintJointLate = After03;  //コンストレインジョイントさせる
         #endregion E3ConstraintJoinnnLate
 
         #region タイムラインのコンストレインのためFullbody関連のIK反映より後で実行する必要がある
         /// <summary>
-        /// At 30 this shares its value with AnimationFullbodyIK, so the order between them is not
-        /// fixed.
+        /// At 40 this runs after AnimationFullbodyIK at 30.
         /// </summary>
-        public const int E3TieWrapLate = After02;  //コンストレインジョイントさせる
+        public const int E3TieWrapLate = After03;  //コンストレインジョイントさせる
         #endregion E3ConstraintJoinnnLate
 
         // lateだからSystemLateBefore0-20に注意しろ
