@@ -89,7 +89,8 @@ public class VFXLoadZone : EffectZone {
 					// Path prefix match: a folder's own objects and those in its subfolders are
 					// included. An object under several activated folders is collected once per
 					// match.
-					if (gameObject.Folder.Path.StartsWith(folder.Path)) {
+					string objectPath = gameObject.Folder.Path;
+					if (objectPath == folder.Path || objectPath.StartsWith(folder.Path + "/")) {
 						Util.getComponentsInGameObjectOrChildren<EnvironmentEffectManager>(gameObject, ActivatedEnvEffManagers);
 					}
 				}
