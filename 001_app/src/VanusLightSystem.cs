@@ -261,11 +261,12 @@ namespace app
 
         private void updateStateParameter()
         {
-            // Cancel has no return, so with _SelectedLight now null the code below throws if a
-            // value key is held on Enable, Intensity or Custom.
+            // Cancel returns at once, since _SelectedLight is now null and the code below uses
+            // it.
             if (_IsCancelButtonDown)
             {
                 changeToStateObjectSelect();
+                return;
             }
 
             if (_ParameterSelectIndex == (int)ParameterEnum.Enable)
