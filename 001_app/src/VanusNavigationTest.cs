@@ -132,9 +132,9 @@ namespace app
         void startNavigation()
         {
             vec3 f = vector.normalize(getNaviTargetPos() - GameObject.Transform.Position);
-            // vec3Rad uses acos and is never negative, so the TurnRight branch cannot be reached;
-            // any angle above 90 degrees chooses TurnLeft.
-            float rad = vec3Rad(f, GameObject.Transform.AxisZ);
+            // The signed angle tells the side the target lies on, so a turn of more than 90
+            // degrees chooses TurnLeft or TurnRight by that side.
+            float rad = signedVec3Rad(f, GameObject.Transform.AxisZ);
             if (rad > (float)Math.PI / 2f)
             {
                 _fsm.applyCommand(VanusFSMTest.Command.TurnLeft, false);
@@ -159,10 +159,9 @@ namespace app
             {
                 // 向かうべきベクトルとの角度差を求める
                 vec3 n = vector.normalize(getNaviTargetPos() - GameObject.Transform.Position);
-                float rad = vec3Rad(n, GameObject.Transform.AxisZ);
+                float rad = signedVec3Rad(n, GameObject.Transform.AxisZ);
 
-                // The acos angle has no sign, so this always turns the same way about Y by the
-                // full difference.
+                // The signed angle turns toward the target about Y by the full difference.
                 GameObject.Transform.rotateAxis(GameObject.Transform.AxisY, rad);
                 _fsm.applyCommand(VanusFSMTest.Command.Attack, false);
             }
@@ -172,6 +171,13 @@ namespace app
         {
             float dot = MathEx.clampedDot(v1, v2);
             return (float)math.acos(dot);
+        }
+
+        private float signedVec3Rad(vec3 v1, vec3 v2)
+        {
+            float rad = vec3Rad(v1, v2);
+            vec3 c = new vec3(v2.y * v1.z - v2.z * v1.y, v2.z * v1.x - v2.x * v1.z, v2.x * v1.y - v2.y * v1.x);
+            return vector.dot(c, GameObject.Transform.AxisY) < 0f ? -rad : rad;
         }
 
         void complete()
@@ -225,8 +231,8 @@ namespace app
 
             if (RestartNaviWhenFail)
             {
-                // Assumes a target object is set; with only TargetPos this dereferences null.
-                vec3 nv = vector.normalize(_navi.TargetGameObject.Transform.Position - GameObject.Transform.Position);
+                // Uses the target object when set, otherwise the fixed TargetPos.
+                vec3 nv = vector.normalize(getNaviTargetPos() - GameObject.Transform.Position);
                 applyMoveDirection(nv);
                 startNavigation();
             }
@@ -235,8 +241,8 @@ namespace app
         private void applyMoveDirection(vec3 direction)
         {
             // The angle is scaled by frame time, so the body turns at most the full difference per
-            // second, again always in one direction.
-            float rad = vec3Rad(direction, GameObject.Transform.AxisZ) * Application.ElapsedSecond;
+            // second, toward the side the direction lies on.
+            float rad = signedVec3Rad(direction, GameObject.Transform.AxisZ) * Application.ElapsedSecond;
             GameObject.Transform.rotateAxis(GameObject.Transform.AxisY, rad);
             if (_fsm != null)
             {
