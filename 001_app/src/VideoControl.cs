@@ -267,6 +267,10 @@ namespace app{
 					//// 再生終了。
 					vr.VrServiceBase<vr.VrSystemService>.Instance.requestStop2DVrMode( vr.VrSystemService.Request2DVRTypeEnum.Movie );
 				}
+			} else if(movieState == via.movie.Movie.CosmeticState.STOP) {
+				if( prevMovieState == via.movie.Movie.CosmeticState.PLAYING || prevMovieState == via.movie.Movie.CosmeticState.PAUSE ){
+					vr.VrServiceBase<vr.VrSystemService>.Instance.requestStop2DVrMode( vr.VrSystemService.Request2DVRTypeEnum.Movie );
+				}
 			}
 			prevMovieState = movieState;
 		}
