@@ -156,7 +156,10 @@ namespace app
 
                 var decal = DecalInfo.createDecal();
                 // New decals are parented under this compartment, so they follow its transform.
-                decal.GameObject.Transform.Parent = GameObject.Transform;
+                if (decal != null)
+                {
+                    decal.GameObject.Transform.Parent = GameObject.Transform;
+                }
             }
         }
     }

@@ -698,8 +698,10 @@ namespace app
             {
                 OBB obb = new OBB(Extent, Angle, Position);
                 // restoreDecalPrefab returns null when there is no container instance or the
-                // prefab is invalid, and the following lines assume it did not.
+                // prefab is invalid, and then no decal is restored.
                 var decal = restoreDecalPrefab(DecalType, obb, Index);
+                if (decal == null)
+                    return null;
                 decal.UVOffset = UVOffset;
                 decal.NormalUVOffset = UVOffset;
 
