@@ -500,7 +500,7 @@ namespace app {
                 if (inventory != null) {
                     int index = 0;
                     foreach (var item in this.BulletInfoList) {
-                        if (item.bulletItemID == this.CurrentBulletInfo.bulletItemID) {
+                        if (item.bulletItemID == this.bulletItemID) {
                             break;
                         }
                         ++index;
@@ -527,7 +527,7 @@ namespace app {
                 if (inventory != null) {
                     int index = 0;
                     foreach (var item in this.BulletInfoList) {
-                        if (item.bulletItemID == this.CurrentBulletInfo.bulletItemID) {
+                        if (item.bulletItemID == this.bulletItemID) {
                             break;
                         }
                         ++index;
