@@ -204,7 +204,7 @@ namespace app
 			});
 			// If the owner's parent exists, its forward axis sets the direction; otherwise the
 			// direction runs from the root toward the summed joint positions.
-			vec3 direction = (this.Owner.GameObject.Transform.Parent.GameObject != null) ? this.Owner.GameObject.Transform.Parent.GameObject.Transform.AxisZ : MathEx.normalize(pos - this.SensorJointRoot.Position);
+			vec3 direction = (this.Owner.GameObject.Transform.Parent != null && this.Owner.GameObject.Transform.Parent.GameObject != null) ? this.Owner.GameObject.Transform.Parent.GameObject.Transform.AxisZ : MathEx.normalize(pos - this.SensorJointRoot.Position);
 			// The sensor sits DistanceByRoot units along that direction from the root joint.
 			pos = this.SensorJointRoot.Position + direction * this.DistanceByRoot;
 			base.GameObject.Transform.Position = pos;
