@@ -56,8 +56,8 @@ namespace app
 			this.Container = this.getContainer();
 
 			via.vec3 listenerPosition = WwiseDriver.getListenerPosition(0);
-			// Target is dereferenced here before the null check below.
-			float distanceSq = via.vector.lengthSq(listenerPosition - this.Target.Transform.Position);
+			// Target is dereferenced here only when it exists.
+			float distanceSq = (this.Target != null) ? via.vector.lengthSq(listenerPosition - this.Target.Transform.Position) : 0.0f;
 
 			// Plays only when the listener is strictly closer than MaxDistance, measured once at
 			// start.
