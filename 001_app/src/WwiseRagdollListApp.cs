@@ -82,11 +82,10 @@ namespace app
 			{
 				foreach (WwiseBodyMaterialParam param in this.BodyMaterial)
 				{
-					// Matches against ContactBodyId and the contact centre of mass, not the
-					// friction sample's body.
-					if (param.BodyId == this.ContactBodyId && param.Update)
+					// Matches against the friction sample's body and its centre of mass.
+					if (param.BodyId == this.ContactSolveBodyId && param.Update)
 					{
-						param.trigger(this.ContactCenterOfMass, this.ContactSolvePosition);
+						param.trigger(this.RagdollComponent.getCenterOfMass(this.ContactSolveBodyId), this.ContactSolvePosition);
 					}
 				}
 
@@ -194,9 +193,8 @@ namespace app
 					uint selfBodyId = constactSolveEvent.getBodyID(0);
 
 					this.ContactSolveBodyId = selfBodyId;
-					// The position index is the body id here, unlike index 0 used for contact and
-					// overlap.
-					this.ContactSolvePosition = constactSolveEvent.getposition(selfBodyId);
+					// Index 0 is used for the position, as for contact and overlap.
+					this.ContactSolvePosition = constactSolveEvent.getposition(0);
 					this.ContactSolveMass = this.RagdollComponent.getMass(selfBodyId);
 					this.ContactSolveFrictionFactor = constactSolveEvent.FrictionFactor;
 

@@ -58,12 +58,11 @@ namespace app {
                 this.Contact = false;
             }
 
-            // Material triggers here use ContactBodyId and ContactCenterOfMass from the contact
-            // pass, not ContactSolveBodyId, so they follow the last recorded contact body.
+            // Material triggers here use the friction sample's body and its centre of mass.
             if( this.ContactSolve == true ) {
                 foreach( WwiseBodyMaterialParam mat in this.BodyMaterial ) {
-                    if( mat.BodyId == this.ContactBodyId && mat.Update == true ) {
-                        mat.trigger( this.ContactCenterOfMass, this.ContactSolvePosition );
+                    if( mat.BodyId == this.ContactSolveBodyId && mat.Update == true ) {
+                        mat.trigger( this.RigidBodyComponent.getCenterOfMass( this.ContactSolveBodyId ), this.ContactSolvePosition );
                     }
                 }
 
