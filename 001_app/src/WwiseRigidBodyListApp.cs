@@ -185,9 +185,8 @@ namespace app {
             }
 
             this.ContactSolveBodyId = constactSolveEvent.getBodyID( 0 );
-            // The position is looked up by body ID here, while the contact and overlap handlers
-            // pass index 0.
-            this.ContactSolvePosition = constactSolveEvent.getposition( this.ContactSolveBodyId );
+            // The position is taken from index 0, as in the contact and overlap handlers.
+            this.ContactSolvePosition = constactSolveEvent.getposition( 0 );
             this.ContactSolveMass = this.RigidBodyComponent.getMass( this.ContactSolveBodyId );
             this.ContactSolveFrictionFactor = constactSolveEvent.FrictionFactor;
 
