@@ -414,12 +414,11 @@ namespace app
                 Operators = Util.getComponentsInGameObjectOrChildren<RenderTargetOperator>(GameObject);
             }
             var workSerializer = RenderTargetTextureSerializer.Instance;
-            // The callback may arrive after this method returns; Preparing is set afterwards, so a
-            // callback that ran synchronously would be overwritten back to Preparing.
+            // Preparing is set first, so a callback that runs at once (no operators) leaves Ready.
+            SaveState = SaveStateEnum.Preparing;
             workSerializer.serialize(this, Operators, ()=> {
                 SaveState = SaveStateEnum.Ready;
             });
-            SaveState = SaveStateEnum.Preparing;
         }
         //セーブ情報の取得(必ずRTOのリードバック完了を待つ必要あり)
         public void saveStamps(ref RenderTargetTextureSaveData data) {
