@@ -45,8 +45,12 @@ namespace app
 
 		public override void update ()
 		{
-			// Only the player order is checked; NpcObj is dereferenced below without a null check.
-			if (PlOrder == null)
+			// The enemy may appear after start, so it is looked up again until found.
+			if (NpcObj == null)
+			{
+				NpcObj = SingletonBehavior<ObjectManager>.Instance.findObject(new ObjectID(EnemyID.Em2000), null);
+			}
+			if (PlOrder == null || NpcObj == null)
 			{
 				return;
 			}
