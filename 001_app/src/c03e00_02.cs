@@ -47,8 +47,8 @@ namespace app
 
       GameEventAction GameEventActionComp = this.PlayerGameEventActionObj.getComponent<GameEventAction>();
       GameObject PlayerObj = GameEventActionComp.actionTargetObj;
-      // Without a target, CommandUpdater and PlayerMotion stay null and update() will throw when
-      // it reads PlayerMotion.
+      // Without a target, CommandUpdater and PlayerMotion stay null until update() finds the
+      // target.
       if (PlayerObj != null)
       {
         this.CommandUpdater = PlayerObj.getComponent<Command.CommandUpdater>();
@@ -66,6 +66,15 @@ namespace app
 
       // 1度でも終わったら、終了扱いとする
       if (this.isEnd) return;
+
+      if (this.PlayerMotion == null)
+      {
+        GameObject PlayerObj = this.PlayerGameEventActionObj.getComponent<GameEventAction>().actionTargetObj;
+        if (PlayerObj == null) return;
+        this.CommandUpdater = PlayerObj.getComponent<Command.CommandUpdater>();
+        this.PlayerMotion = PlayerObj.getComponent<Motion>();
+        if (this.PlayerMotion == null) return;
+      }
 
       // プレイヤーが自身であるか確認
       if(this.PlayerMotion.Layer[0].JackFrom != this.PlayerGameEventActionObj) return;     // Scriptの対象のプレイヤーになっていないので抜ける
