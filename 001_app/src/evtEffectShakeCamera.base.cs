@@ -31,6 +31,7 @@ namespace app
 		private float ValidDistance = 3.0f;
 
 		private bool IsValid;
+		private bool IsConfigValid;
 		private GameObject Player;
 
 		public override void OnInitialize()
@@ -45,13 +46,14 @@ namespace app
 				return ;
 			}
 
+			this.IsConfigValid = true;
 			this.IsValid = true;
 		}
 		public override void OnStart()
 		{
 			base.OnStart();
 
-			if( !this.IsValid ) { return ; }
+			if( !this.IsConfigValid ) { return ; }
 			// Cleared until every check passes, so a failed check leaves the shake disabled for
 			// this run.
 			this.IsValid = false;
