@@ -132,7 +132,7 @@ namespace app
 			base.OnTerminate();
 
 			// The holder may already be destroyed along with the object; freeing is skipped then.
-			if( !this.Holder.Valid ) { return ; } // 破壊時にPlaybackControllerから破壊されるため有効でないならば
+			if( this.Holder == null || !this.Holder.Valid ) { return ; } // 破壊時にPlaybackControllerから破壊されるため有効でないならば
 
 			if( !SceneManager.CurrentScene.Construct )
 			{
