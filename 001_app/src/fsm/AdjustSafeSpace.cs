@@ -154,6 +154,7 @@ namespace app.fsm {
 
             // キャラクター探索に失敗したら早期リターン
             if (CharacterObject == null) {
+                Condition = false;
                 return;
             }
 
