@@ -11,8 +11,8 @@ namespace app.fsm
     
     /// <summary>
     /// Walks StateList each frame from state 0, following next-state links until a state without an
-    /// enabled link speaks its match or mismatch line; state links can form a cycle, which would
-    /// keep the loop from ending.
+    /// enabled link speaks its match or mismatch line; state links can form a cycle, in which case
+    /// the walk stops silently after as many steps as there are states.
     /// </summary>
     [DisplayName("appFsm.DialogueSet")]
     public class DialogueSet : via.fsm.Action
@@ -722,7 +722,8 @@ namespace app.fsm
             _CurrentStateNo = 0;
             _OldStateNo = -1;
 
-            while (_CurrentStateNo < StateList.Count)
+            int visitCount = 0;
+            while (_CurrentStateNo < StateList.Count && visitCount++ < StateList.Count)
             {
                 int nextIndex = -1;
 
