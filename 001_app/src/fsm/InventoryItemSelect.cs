@@ -194,7 +194,7 @@ namespace app.fsm
                 foreach (WeaponGun.BulletInfo destinationBulletInfo in weapon.bulletInfoList)
                 {
                     // 対応した1発と、その装弾数をコピー(上書き)する。
-                    destinationBulletInfo.loadNum = sorceBulletInfo.loadNum;
+                    if (destinationBulletInfo.bulletItemID == sorceBulletInfo.bulletItemID) destinationBulletInfo.loadNum = sorceBulletInfo.loadNum;
                 }
             }
         }
