@@ -54,7 +54,7 @@ namespace app.fsm
             {
                 // フレンドリーネームで探す
                 GameObject game = SingletonBehavior<ObjectManager>.Instance.findObject(new ObjectID(Group.Prop, "Em9500Manager"));
-                CorpseManager = game.getComponent<app.Em9500.Em9500Manager>();
+                CorpseManager = (game != null) ? game.getComponent<app.Em9500.Em9500Manager>() : null;
             }
             else
             {

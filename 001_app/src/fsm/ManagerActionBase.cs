@@ -30,11 +30,11 @@ namespace app.fsm
             base.start(arg);
 
             // With no reference set in data, the step falls back to a lookup by ObjectID under the
-            // Prop group. If that lookup finds nothing, getComponent is called on null.
+            // Prop group. If that lookup finds nothing, CorpseManager is left null.
             if (this.ObjRefCorpseManager.Target == null)
             {
                 via.GameObject correctObject = SingletonBehavior<ObjectManager>.Instance.findObject(new app.ObjectID(app.Group.Prop, "Em9900Manager"));
-                CorpseManager = correctObject.getComponent<app.Em9900.Em9900Manager>();
+                CorpseManager = (correctObject != null) ? correctObject.getComponent<app.Em9900.Em9900Manager>() : null;
             }
             else
             {
