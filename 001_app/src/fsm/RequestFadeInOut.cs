@@ -26,6 +26,7 @@ namespace app.fsm
 
         public override void start(ActionArg arg)
         {
+            EndFade = false;
             // Without BlackOutManager nothing is subscribed and EndFade stays false, so the action
             // keeps running until the state leaves it.
             if (BlackOutManager.Instance == null)
