@@ -84,7 +84,7 @@ public class SetPosition : Action {
             } else if (pl != null && IsLookBackPlayer == true) {
                 GameObjObj.Transform.lookAt(pl.Transform.Position, vec3.AxisY);
                 var angleEuler = GameObjObj.Transform.EulerAngle;
-                angleEuler.y = -angleEuler.y;
+                angleEuler.y = angleEuler.y + (float)System.Math.PI;
                 GameObjObj.Transform.EulerAngle = angleEuler;
             }
 
