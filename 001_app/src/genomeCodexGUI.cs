@@ -824,8 +824,10 @@ namespace app
 				case RadarStateDef.EnableTarget:
 					soundTrigger("SND_DF_STOP_SYSTEM_ID_CODEX_SPECIMEN_REACTION_SEARCH_LOOP");
 					break;
-				case RadarStateDef.None:
 				case RadarStateDef.DisableTarget:
+					soundTrigger("SND_DF_STOP_SYSTEM_ID_CODEX_SPECIMEN_REACTION_LOOP");
+					break;
+				case RadarStateDef.None:
 					break;
 			}
 
