@@ -57,13 +57,17 @@ namespace app
             {
                 _KeyBindSaveData = _SystemData.KeyBindSaveDataList;
             }
+            else
+            {
+                _KeyBindSaveData = new List<OptionKeyBindSaveData>();
+            }
 
             var rGUIController = new via.gui.GUIController(this.GameObject);
             _MenuElem = rGUIController.tryGetObject<via.gui.ScrollList>("/c_option/ScrollList");
             _MenuElem.Interactive = true;
             // The row count comes from the default list, while rows also index KeyBindSaveDataList
             // and the error flags. All three lists must therefore have the same length and order.
-            _MenuElem.ItemMax = (uint)_SystemData.KeyBindDefaultList.Count;
+            _MenuElem.ItemMax = (uint)(_SystemData != null ? _SystemData.KeyBindDefaultList.Count : 0);
 
             // エラーリストをクリア
             _errorFlagsPrimary.Clear();
