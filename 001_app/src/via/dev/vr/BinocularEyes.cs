@@ -50,7 +50,7 @@ namespace via.dev.vr
         {
             get
             {
-                return _Left.Enabled && _Right.Enabled;
+                return _Left != null && _Right != null && _Left.Enabled && _Right.Enabled;
             }
 
             set
