@@ -66,7 +66,7 @@ namespace via.dev.vr
             {
                 // A second unload, or one after a construction-time load, does nothing and fires
                 // no release hook.
-                if (_Instance != null)
+                if (_Instance != null && ReferenceEquals(_Instance, this))
                 {
                     _Instance = null;
                     onReleaseInstance();
