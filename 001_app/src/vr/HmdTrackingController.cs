@@ -280,7 +280,10 @@ namespace app.vr
             {
                 if (IsOverrideCameraTransform)
                 {
-                    CameraManager.Instance.mainCamera.GameObject.Transform.Position = OverrideCameraPosition;
+                    if (CameraManager.Instance.mainCamera != null)
+                    {
+                        CameraManager.Instance.mainCamera.GameObject.Transform.Position = OverrideCameraPosition;
+                    }
                 }
                 else
                 {
@@ -618,6 +621,10 @@ namespace app.vr
         private void updateRay()
         {
             //ここでレイを更新
+            if (CameraManager.Instance.mainCamera == null)
+            {
+                return;
+            }
             var lookRay = LookRayWithTracking;
             lookRay.from = CameraManager.Instance.mainCamera.GameObject.Transform.Position;
             // The camera looks down negative Z, so the ray direction is the reversed Z axis.
