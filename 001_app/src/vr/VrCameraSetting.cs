@@ -105,9 +105,8 @@ namespace app.vr
 
         protected void initialize()
         {
-            // Reads BinocularEyes.Enabled before the null check below, so a null eye set is not
-            // caught here.
-            if (!VrCameraService.Instance.BinocularEyes.Enabled)
+            // A missing or disabled eye set leaves the replicator uninitialized.
+            if (VrCameraService.Instance.BinocularEyes == null || !VrCameraService.Instance.BinocularEyes.Enabled)
             {
                 Initialized = false;
                 return;
@@ -179,16 +178,15 @@ namespace app.vr
             left.setVignetting(source.getVignetting());
             right.setVignetting(source.getVignetting());
 
-            // Auto-exposure is forced apart: left EVLocal becomes Local and right Local becomes
-            // EVLocal, so the eyes use different modes.
+            // Auto-exposure EVLocal becomes Local on both eyes, so the eyes use the same mode.
             if (left.getAutoExposure() == via.render.ToneMapping.AutoExposure.EVLocal)
             {
                 left.setAutoExposure(via.render.ToneMapping.AutoExposure.Local);
             }
 
-            if (right.getAutoExposure() == via.render.ToneMapping.AutoExposure.Local)
+            if (right.getAutoExposure() == via.render.ToneMapping.AutoExposure.EVLocal)
             {
-                right.setAutoExposure(via.render.ToneMapping.AutoExposure.EVLocal);
+                right.setAutoExposure(via.render.ToneMapping.AutoExposure.Local);
             }
             left.setTemporalAA(source.getTemporalAA());
             right.setTemporalAA(source.getTemporalAA());
