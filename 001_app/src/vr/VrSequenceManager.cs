@@ -86,6 +86,8 @@ namespace app.vr {
 							_IsRequestBlackOutForMotion = true;
 						}
 						MenuManager.Instance.setAlphaRateVrFade(FadeAlpha, "Motion");
+					} else if (FadeAlpha > 0) {
+						_IsRequestBlackOutForMotion = true;
 					}
 				}
 				//2DVRの更新
