@@ -15,9 +15,16 @@ namespace app.vr
         {
 			base.start();
 
-			// Sends the current status once at start so state that was reached before subscribing
+			// Only the entry callbacks fire here, so state that was reached before subscribing
 			// is still handled.
-			onTrackerStatusChanged(this.HMDTracker, HMDTracker.ResultData.TrackerStatus);
+			if (HMDTracker.ResultData.TrackerStatus == via.hid.VrTrackerResultData.Status.Active)
+			{
+				onTrackingEnter(this.HMDTracker);
+			}
+			else if (HMDTracker.ResultData.TrackerStatus == via.hid.VrTrackerResultData.Status.Calibrating)
+			{
+				onCalibrationEnter(this.HMDTracker);
+			}
 		}
 
 		public override void onDestroy()

@@ -78,9 +78,15 @@ namespace app.vr
         public override void start()
         {
             base.start();
-            // The current status is passed as the old status, so only the entry callbacks can
-            // fire, reporting the state already in place at start.
-            onTrackerStatusChanged(GamePadTracker, GamePadTracker.ResultData.TrackerStatus);
+            // Only the entry callbacks fire here, reporting the state already in place at start.
+            if (GamePadTracker.ResultData.TrackerStatus == VrTrackerResultData.Status.Active)
+            {
+                onTrackingEnter(GamePadTracker);
+            }
+            else if (GamePadTracker.ResultData.TrackerStatus == VrTrackerResultData.Status.Calibrating)
+            {
+                onCalibrationEnter(GamePadTracker);
+            }
         }
 
         public override void onDestroy()
