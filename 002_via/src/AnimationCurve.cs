@@ -133,8 +133,8 @@ public void Clear()
 {
 int num = (int) _object.getKeysCount();
 _object.setKeysCount( 0 );
-// On a curve that already had zero keys the count is unchanged too, so this also throws.
-if ( (int) _object.getKeysCount() == num )
+// A curve that already had zero keys keeps its count, which is not a failure there.
+if ( num != 0 && (int) _object.getKeysCount() == num )
 throw new System.OutOfMemoryException();
 }
 
@@ -181,11 +181,11 @@ _object.setKeys( (uint) ( k + 1 ), ref old );
 _object.setKeys( (uint) i, ref temp );
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
-// Returns true even when no key matched.
 return true;
+}
+}
+// Returns false when no key matched.
+return false;
 }
 
 public int Count
@@ -237,9 +237,23 @@ public void RemoveAt( int index )
 var num = (int) _object.getKeysCount();
 if ( index < 0 || index >= num ) throw new ArgumentOutOfRangeException();
 var a = _object.getKeys( (uint) index );
-// Removes the first key equal to the one at index, which may sit before index when duplicates
-// exist.
-Remove( a );
+// Shifts the keys after index down one slot, as Remove does for the key it finds.
+for ( int j = index; j < num; j++ )
+{
+var next = j == ( num - 1 ) ? default( KeyFrame ) : _object.getKeys( (uint) ( j + 1 ) );
+_object.setKeys( (uint) j, ref next );
+}
+_object.setKeysCount( (uint) ( num - 1 ) );
+if ( (int) _object.getKeysCount() == num )
+{
+for ( int k = num - 2; k >= index; k-- )
+{
+var old = _object.getKeys( (uint) k );
+_object.setKeys( (uint) ( k + 1 ), ref old );
+}
+_object.setKeys( (uint) index, ref a );
+throw new System.OutOfMemoryException();
+}
 }
 
 public KeyFrame this[int index]
