@@ -119,18 +119,18 @@ namespace via
                               // removed value put back before OutOfMemoryException is thrown.
                               if( getThreadAffinityMaskCount() == org_count )
                               {
-                                   for(int r=i; r<org_count; ++r)
+                                   for(int r=(int)org_count-2; r>=i; --r)
                                    {
                                         setThreadAffinityMask((uint)(r + 1), getThreadAffinityMask((uint)r));
                                    }
                                    setThreadAffinityMask((uint)i, backup);
                                    throw new System.OutOfMemoryException();
                               }
-                              break;
+                              return true;
                          }
                     }
-                    // Returns true whether or not a match was found.
-                    return true;
+                    // Returns false when no match was found.
+                    return false;
                }
                public System.Int32 Count => (int)getThreadAffinityMaskCount();
                public System.Boolean IsReadOnly => false;
@@ -166,8 +166,8 @@ namespace via
                     setThreadAffinityMask((uint)(index), item);
                }
                /// <summary>
-               /// Bounds are checked here, then removal goes by value, so an earlier equal mask is
-               /// the one removed.
+               /// Bounds are checked here, then the mask at index is removed and later masks move
+               /// down one place.
                /// </summary>
                public void RemoveAt(System.Int32 index)
                {
@@ -176,7 +176,17 @@ namespace via
                     {
                          throw new System.ArgumentOutOfRangeException();
                     }
-                    Remove( getThreadAffinityMask((uint)index) );
+                    var removed = getThreadAffinityMask((uint)(index));
+                    for (int j = index; j < (int)arr_len; j++)
+                         setThreadAffinityMask((uint)(j), j == (int)arr_len - 1 ? 0 : getThreadAffinityMask((uint)(j + 1)));
+                    setThreadAffinityMaskCount((uint)((int)arr_len - 1));
+                    if (getThreadAffinityMaskCount() == (int)arr_len)
+                    {
+                         for (int j = (int)arr_len - 2; j >= index; j--)
+                              setThreadAffinityMask((uint)(j + 1), getThreadAffinityMask((uint)(j)));
+                         setThreadAffinityMask((uint)(index), removed);
+                         throw new System.OutOfMemoryException();
+                    }
                }
                public System.UInt64 this[System.Int32 index] {
                     get	{
