@@ -79,7 +79,7 @@ namespace via {
                 {
                     uint old = _object.getMarkerStateParamCount();
                     _object.setMarkerStateParamCount(0);
-                    if (_object.getMarkerStateParamCount() == old) throw new OutOfMemoryException();
+                    if (old != 0 && _object.getMarkerStateParamCount() == old) throw new OutOfMemoryException();
                 }
                 public bool Contains(WwiseMarkerStateParam item)
                 {
@@ -120,9 +120,9 @@ namespace via {
                             // restored at i before throwing.
                             if (_object.getMarkerStateParamCount() == end)
                             {
-                                for (uint offset_ = i; offset_ < end; ++offset_)
+                                for (uint offset_ = end - 1; offset_ > i; --offset_)
                                 {
-                                    _object.setMarkerStateParam(offset_ + 1, _object.getMarkerStateParam(offset_));
+                                    _object.setMarkerStateParam(offset_, _object.getMarkerStateParam(offset_ - 1));
 
                                 }
                                 _object.setMarkerStateParam(i, saved);
@@ -172,9 +172,9 @@ namespace via {
                     uint old = _object.getMarkerStateParamCount();
                     _object.setMarkerStateParamCount(old + 1);
                     if (_object.getMarkerStateParamCount() == old) throw new OutOfMemoryException();
-                    for (uint offset = (uint)index; offset < old; ++offset)
+                    for (uint offset = old; offset > (uint)index; --offset)
                     {
-                        _object.setMarkerStateParam(offset + 1, _object.getMarkerStateParam(offset));
+                        _object.setMarkerStateParam(offset, _object.getMarkerStateParam(offset - 1));
                     }
                     _object.setMarkerStateParam((uint)index, item);
                 }
