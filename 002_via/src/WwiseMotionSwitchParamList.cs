@@ -80,7 +80,7 @@ namespace via {
                 {
                     uint old = _object.getMotionSwitchParamCount();
                     _object.setMotionSwitchParamCount(0);
-                    if (_object.getMotionSwitchParamCount() == old) throw new OutOfMemoryException();
+                    if (old != 0 && _object.getMotionSwitchParamCount() == old) throw new OutOfMemoryException();
                 }
                 public bool Contains(WwiseMotionSwitchParam item)
                 {
@@ -120,9 +120,9 @@ namespace via {
                             // restored at i before throwing.
                             if (_object.getMotionSwitchParamCount() == end)
                             {
-                                for (uint offset_ = i; offset_ < end; ++offset_)
+                                for (uint offset_ = end - 1; offset_ > i; --offset_)
                                 {
-                                    _object.setMotionSwitchParam(offset_ + 1, _object.getMotionSwitchParam(offset_));
+                                    _object.setMotionSwitchParam(offset_, _object.getMotionSwitchParam(offset_ - 1));
 
                                 }
                                 _object.setMotionSwitchParam(i, saved);
@@ -172,9 +172,9 @@ namespace via {
                     uint old = _object.getMotionSwitchParamCount();
                     _object.setMotionSwitchParamCount(old + 1);
                     if (_object.getMotionSwitchParamCount() == old) throw new OutOfMemoryException();
-                    for (uint offset = (uint)index; offset < old; ++offset)
+                    for (uint offset = old; offset > (uint)index; --offset)
                     {
-                        _object.setMotionSwitchParam(offset + 1, _object.getMotionSwitchParam(offset));
+                        _object.setMotionSwitchParam(offset, _object.getMotionSwitchParam(offset - 1));
                     }
                     _object.setMotionSwitchParam((uint)index, item);
                 }
