@@ -77,7 +77,7 @@ namespace via {
                 {
                     uint old = _object.getSetStateParamCount();
                     _object.setSetStateParamCount(0);
-                    if (_object.getSetStateParamCount() == old) throw new OutOfMemoryException();
+                    if (_object.getSetStateParamCount() != 0) throw new OutOfMemoryException();
                 }
                 public bool Contains(WwiseSetStateParam item)
                 {
@@ -116,9 +116,9 @@ namespace via {
                             // back at i before throwing.
                             if (_object.getSetStateParamCount() == end)
                             {
-                                for (uint offset_ = i; offset_ < end; ++offset_)
+                                for (uint offset_ = end - 1; offset_ > i; --offset_)
                                 {
-                                    _object.setSetStateParam(offset_ + 1, _object.getSetStateParam(offset_));
+                                    _object.setSetStateParam(offset_, _object.getSetStateParam(offset_ - 1));
 
                                 }
                                 _object.setSetStateParam(i, saved);
@@ -168,9 +168,9 @@ namespace via {
                     uint old = _object.getSetStateParamCount();
                     _object.setSetStateParamCount(old + 1);
                     if (_object.getSetStateParamCount() == old) throw new OutOfMemoryException();
-                    for (uint offset = (uint)index; offset < old; ++offset)
+                    for (uint offset = old; offset > (uint)index; --offset)
                     {
-                        _object.setSetStateParam(offset + 1, _object.getSetStateParam(offset));
+                        _object.setSetStateParam(offset, _object.getSetStateParam(offset - 1));
                     }
                     _object.setSetStateParam((uint)index, item);
                 }
