@@ -84,7 +84,7 @@ namespace via {
                 {
                     uint old = _object.getSpaceDeterminationFeatureParamCount();
                     _object.setSpaceDeterminationFeatureParamCount(0);
-                    if (_object.getSpaceDeterminationFeatureParamCount() == old) throw new OutOfMemoryException();
+                    if (old != 0 && _object.getSpaceDeterminationFeatureParamCount() == old) throw new OutOfMemoryException();
                 }
                 public bool Contains(WwiseSpaceDeterminationFeatureParam item)
                 {
@@ -125,9 +125,9 @@ namespace via {
                             // item is put back at i before throwing.
                             if (_object.getSpaceDeterminationFeatureParamCount() == end)
                             {
-                                for (uint offset_ = i; offset_ < end; ++offset_)
+                                for (uint offset_ = end - 1; offset_ > i; --offset_)
                                 {
-                                    _object.setSpaceDeterminationFeatureParam(offset_ + 1, _object.getSpaceDeterminationFeatureParam(offset_));
+                                    _object.setSpaceDeterminationFeatureParam(offset_, _object.getSpaceDeterminationFeatureParam(offset_ - 1));
 
                                 }
                                 _object.setSpaceDeterminationFeatureParam(i, saved);
@@ -178,9 +178,9 @@ namespace via {
                     uint old = _object.getSpaceDeterminationFeatureParamCount();
                     _object.setSpaceDeterminationFeatureParamCount(old + 1);
                     if (_object.getSpaceDeterminationFeatureParamCount() == old) throw new OutOfMemoryException();
-                    for (uint offset = (uint)index; offset < old; ++offset)
+                    for (uint offset = old; offset > (uint)index; --offset)
                     {
-                        _object.setSpaceDeterminationFeatureParam(offset + 1, _object.getSpaceDeterminationFeatureParam(offset));
+                        _object.setSpaceDeterminationFeatureParam(offset, _object.getSpaceDeterminationFeatureParam(offset - 1));
                     }
                     _object.setSpaceDeterminationFeatureParam((uint)index, item);
                 }
