@@ -318,7 +318,7 @@ namespace via.clr
         MethoExceptionFlag_Exception = 0x0000,
         MethoExceptionFlag_Filter = 0x0001,
         MethoExceptionFlag_Finaly = 0x0002,
-        MethoExceptionFlag_Fault = 0x0003
+        MethoExceptionFlag_Fault = 0x0004
     }
 
     /// <summary>
