@@ -84,10 +84,10 @@ public class EffectPlayer : via.Component {
 		/// <summary>
 		/// Matching is by reference, and only the first match is removed. Later items shift down
 		/// and the last slot is set to null before the shrink; if the count stays the same the
-		/// shift is undone and OutOfMemoryException is thrown. It returns true even when nothing
+		/// shift is undone and OutOfMemoryException is thrown. It returns false when nothing
 		/// matched.
 		/// </summary>
-		public System.Boolean Remove(via.effect.ExternParameter item) { var c = (int)_object.getExternParametersCount(); for (int i = 0; i < c; i++) if ((object)item == (object)_object.getExternParameters((System.UInt64)i)) { var v = item; for (var k = i; k < c; k++) _object.setExternParameters((System.UInt64)k, k != c - 1 ? _object.getExternParameters((System.UInt64)k + 1) : null); _object.setExternParametersCount((System.UInt64)c - 1); if ((int)_object.getExternParametersCount() == c) { for (int j = i; j < c; j++) _object.setExternParameters((System.UInt64)j + 1, _object.getExternParameters((System.UInt64)j)); _object.setExternParameters((System.UInt64)i, v); throw new System.OutOfMemoryException(); } break; } return true; }
+		public System.Boolean Remove(via.effect.ExternParameter item) { var c = (int)_object.getExternParametersCount(); for (int i = 0; i < c; i++) if ((object)item == (object)_object.getExternParameters((System.UInt64)i)) { var v = item; for (var k = i; k < c; k++) _object.setExternParameters((System.UInt64)k, k != c - 1 ? _object.getExternParameters((System.UInt64)k + 1) : null); _object.setExternParametersCount((System.UInt64)c - 1); if ((int)_object.getExternParametersCount() == c) { for (int j = c - 2; j >= i; j--) _object.setExternParameters((System.UInt64)j + 1, _object.getExternParameters((System.UInt64)j)); _object.setExternParameters((System.UInt64)i, v); throw new System.OutOfMemoryException(); } return true; } return false; }
 		public System.Int32 Count { get { return (int)_object.getExternParametersCount(); } }
 		public System.Boolean IsReadOnly { get { return false; } }
 		/// <summary>
@@ -99,7 +99,7 @@ public class EffectPlayer : via.Component {
 		/// Grows the array by one, shifts items at index and after up one slot, then writes item at
 		/// index. Index itself is not range-checked.
 		/// </summary>
-		public void Insert(System.Int32 index, via.effect.ExternParameter item) { var before = (int)_object.getExternParametersCount(); _object.setExternParametersCount((System.UInt64)(before + 1)); if ((int)_object.getExternParametersCount() == before) { throw new System.OutOfMemoryException(); } for (int i = index; i < before; i++) _object.setExternParameters((System.UInt64)(i + 1), _object.getExternParameters((System.UInt64)i)); _object.setExternParameters((System.UInt64)index, item); }
+		public void Insert(System.Int32 index, via.effect.ExternParameter item) { var before = (int)_object.getExternParametersCount(); _object.setExternParametersCount((System.UInt64)(before + 1)); if ((int)_object.getExternParametersCount() == before) { throw new System.OutOfMemoryException(); } for (int i = before - 1; i >= index; i--) _object.setExternParameters((System.UInt64)(i + 1), _object.getExternParameters((System.UInt64)i)); _object.setExternParameters((System.UInt64)index, item); }
 		/// <summary>
 		/// The element at index is removed through Remove, so with duplicate references the first
 		/// occurrence goes, which may not be the one at index.
@@ -142,9 +142,9 @@ public class EffectPlayer : via.Component {
 		public void CopyTo(via.effect.GroupName[] dst, int arrayIndex) { int j = 0; var count = (int)_object.getGroupNamesCount(); for (int i = 0; i < count; i++, j++) dst[arrayIndex + j] = _object.getGroupNames((System.UInt64)i); }
 		/// <summary>
 		/// Matches the first identical reference only. On a failed shrink the shift is undone
-		/// before OutOfMemoryException is thrown; it returns true even when nothing matched.
+		/// before OutOfMemoryException is thrown; it returns false when nothing matched.
 		/// </summary>
-		public System.Boolean Remove(via.effect.GroupName item) { var c = (int)_object.getGroupNamesCount(); for (int i = 0; i < c; i++) if ((object)item == (object)_object.getGroupNames((System.UInt64)i)) { var v = item; for (var k = i; k < c; k++) _object.setGroupNames((System.UInt64)k, k != c - 1 ? _object.getGroupNames((System.UInt64)k + 1) : null); _object.setGroupNamesCount((System.UInt64)c - 1); if ((int)_object.getGroupNamesCount() == c) { for (int j = i; j < c; j++) _object.setGroupNames((System.UInt64)j + 1, _object.getGroupNames((System.UInt64)j)); _object.setGroupNames((System.UInt64)i, v); throw new System.OutOfMemoryException(); } break; } return true; }
+		public System.Boolean Remove(via.effect.GroupName item) { var c = (int)_object.getGroupNamesCount(); for (int i = 0; i < c; i++) if ((object)item == (object)_object.getGroupNames((System.UInt64)i)) { var v = item; for (var k = i; k < c; k++) _object.setGroupNames((System.UInt64)k, k != c - 1 ? _object.getGroupNames((System.UInt64)k + 1) : null); _object.setGroupNamesCount((System.UInt64)c - 1); if ((int)_object.getGroupNamesCount() == c) { for (int j = c - 2; j >= i; j--) _object.setGroupNames((System.UInt64)j + 1, _object.getGroupNames((System.UInt64)j)); _object.setGroupNames((System.UInt64)i, v); throw new System.OutOfMemoryException(); } return true; } return false; }
 		public System.Int32 Count { get { return (int)_object.getGroupNamesCount(); } }
 		public System.Boolean IsReadOnly { get { return false; } }
 		/// <summary>
@@ -155,7 +155,7 @@ public class EffectPlayer : via.Component {
 		/// Grows the array by one, shifts items at index and after up one slot, then writes item.
 		/// Index itself is not range-checked.
 		/// </summary>
-		public void Insert(System.Int32 index, via.effect.GroupName item) { var before = (int)_object.getGroupNamesCount(); _object.setGroupNamesCount((System.UInt64)(before + 1)); if ((int)_object.getGroupNamesCount() == before) { throw new System.OutOfMemoryException(); } for (int i = index; i < before; i++) _object.setGroupNames((System.UInt64)(i + 1), _object.getGroupNames((System.UInt64)i)); _object.setGroupNames((System.UInt64)index, item); }
+		public void Insert(System.Int32 index, via.effect.GroupName item) { var before = (int)_object.getGroupNamesCount(); _object.setGroupNamesCount((System.UInt64)(before + 1)); if ((int)_object.getGroupNamesCount() == before) { throw new System.OutOfMemoryException(); } for (int i = before - 1; i >= index; i--) _object.setGroupNames((System.UInt64)(i + 1), _object.getGroupNames((System.UInt64)i)); _object.setGroupNames((System.UInt64)index, item); }
 		/// <summary>
 		/// The element at index is removed through Remove, so a duplicate reference earlier in the
 		/// array is the one that goes.
