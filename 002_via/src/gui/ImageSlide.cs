@@ -93,11 +93,10 @@ public abstract class ImageSlide : Behavior {
       _object.setFadeTextureList( (ulong)( oldSize ) , item );
     }
     public void Clear() {
-      // A count that stays unchanged after being set to zero is taken as failure, so clearing an
-      // empty list also throws.
+      // A count that is not zero after being set to zero is taken as failure.
       int oldSize = (int)_object.getFadeTextureListCount();
       _object.setFadeTextureListCount( (ulong)( 0 ) );
-      if ( (int)_object.getFadeTextureListCount() == oldSize ) throw new OutOfMemoryException();
+      if ( (int)_object.getFadeTextureListCount() != 0 ) throw new OutOfMemoryException();
     }
     public bool Contains( ImageSlideObject item ) {
       return IndexOf( item ) != -1;
@@ -123,14 +122,14 @@ public abstract class ImageSlide : Behavior {
           _object.setFadeTextureListCount( (ulong)( length - 1 ) );
           // If the shrink fails, the shift is undone and the removed item is put back before the
           // exception, so the list is left as it was.
-          if ( (int)_object.getFadeTextureListCount() != length ) break;
-          for ( int k = i ; k < length ; ++k ) _object.setFadeTextureList( (ulong)( k + 1 ) , _object.getFadeTextureList( (ulong)( k ) ) );
+          if ( (int)_object.getFadeTextureListCount() != length ) return true;
+          for ( int k = length - 2 ; k >= i ; --k ) _object.setFadeTextureList( (ulong)( k + 1 ) , _object.getFadeTextureList( (ulong)( k ) ) );
           _object.setFadeTextureList( (ulong)( i ) , old );
           throw new OutOfMemoryException();
         }
       }
-      // Returns true whether or not a match was found.
-      return true;
+      // Returns false when no match was found.
+      return false;
     }
     public int Count {
       get {
@@ -160,7 +159,7 @@ public abstract class ImageSlide : Behavior {
       _object.setFadeTextureListCount( (ulong)( oldSize + 1 ) );
       if ( (int)_object.getFadeTextureListCount() == oldSize ) throw new OutOfMemoryException();
       // Index is not range-checked here; a value past oldSize skips the shift.
-      for ( int i = index ; i < oldSize ; ++i ) _object.setFadeTextureList( (ulong)( i + 1 ) , _object.getFadeTextureList( (ulong)( i ) ) );
+      for ( int i = oldSize - 1 ; i >= index ; --i ) _object.setFadeTextureList( (ulong)( i + 1 ) , _object.getFadeTextureList( (ulong)( i ) ) );
       _object.setFadeTextureList( (ulong)( index ) , item );
     }
     public void RemoveAt( int index ) {
