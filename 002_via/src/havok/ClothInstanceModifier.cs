@@ -105,16 +105,16 @@ namespace via.havok
                         // the entries move back up, the removed item is put back at index i, and
                         // OutOfMemoryException is thrown.
                         if ((int)_object.getInstanceNameCount() != _count) {
-                            break;
+                            return true;
                         }
-                        for (int j = i; j < _count; j++) {
+                        for (int j = _count - 2; j >= i; j--) {
                             _object.setInstanceName((uint)(j + 1), _object.getInstanceName((uint)j));
                         }
                         _object.setInstanceName((uint)i, backup);
                         throw new OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
             public int Count { get { return (int)_object.getInstanceNameCount(); } }
             public bool IsReadOnly { get { return false; } }
@@ -148,16 +148,24 @@ namespace via.havok
                 _object.setInstanceName((uint)index, item);
             }
             /// <summary>
-            /// The index is checked against the count, and then removal is done by value. With
-            /// duplicate values, the first equal item is removed, which may not be the one at
-            /// index.
+            /// The index is checked against the count, and then the item at index is removed and
+            /// later items move down.
             /// </summary>
             public void RemoveAt(int index) {
                 int _count = (int)_object.getInstanceNameCount();
                 if (index < 0 || index >= _count) {
                     throw new ArgumentOutOfRangeException();
                 }
-                Remove(_object.getInstanceName((uint)index));
+                var removed = _object.getInstanceName((uint)(index));
+                for (int j = index; j < _count; j++)
+                    _object.setInstanceName((uint)(j), j == _count - 1 ? null : _object.getInstanceName((uint)(j + 1)));
+                _object.setInstanceNameCount((uint)(_count - 1));
+                if ((int)_object.getInstanceNameCount() == _count) {
+                    for (int j = _count - 2; j >= index; j--)
+                        _object.setInstanceName((uint)(j + 1), _object.getInstanceName((uint)(j)));
+                    _object.setInstanceName((uint)(index), removed);
+                    throw new OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Both the getter and the setter throw ArgumentOutOfRangeException when index is
@@ -246,16 +254,16 @@ namespace via.havok
                         }
                         _object.setTargetIdCount((uint)(_count - 1));
                         if ((int)_object.getTargetIdCount() != _count) {
-                            break;
+                            return true;
                         }
-                        for (int j = i; j < _count; j++) {
+                        for (int j = _count - 2; j >= i; j--) {
                             _object.setTargetId((uint)(j + 1), _object.getTargetId((uint)j));
                         }
                         _object.setTargetId((uint)i, backup);
                         throw new OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
             public int Count { get { return (int)_object.getTargetIdCount(); } }
             public bool IsReadOnly { get { return false; } }
@@ -284,14 +292,23 @@ namespace via.havok
                 _object.setTargetId((uint)index, item);
             }
             /// <summary>
-            /// Removal is by value, so with duplicate ids the first equal id is removed.
+            /// Removal is by position, so with duplicate ids the one at index is removed.
             /// </summary>
             public void RemoveAt(int index) {
                 int _count = (int)_object.getTargetIdCount();
                 if (index < 0 || index >= _count) {
                     throw new ArgumentOutOfRangeException();
                 }
-                Remove(_object.getTargetId((uint)index));
+                var removed = _object.getTargetId((uint)(index));
+                for (int j = index; j < _count; j++)
+                    _object.setTargetId((uint)(j), j == _count - 1 ? 0 : _object.getTargetId((uint)(j + 1)));
+                _object.setTargetIdCount((uint)(_count - 1));
+                if ((int)_object.getTargetIdCount() == _count) {
+                    for (int j = _count - 2; j >= index; j--)
+                        _object.setTargetId((uint)(j + 1), _object.getTargetId((uint)(j)));
+                    _object.setTargetId((uint)(index), removed);
+                    throw new OutOfMemoryException();
+                }
             }
             public int this[int index] {
                 get {

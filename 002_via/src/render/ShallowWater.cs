@@ -109,9 +109,9 @@ namespace via.render
                     if ((int)_object.getMaterialParamCount() != length)
                         return true;
                     
-                    // With the count still at length, this loop writes index length, one past the
-                    // last valid slot.
-                    for (int j = i; j < length; ++j)
+                    // With the count still at length, this loop moves the entries back up from the
+                    // end, staying within the last valid slot.
+                    for (int j = length - 2; j >= i; --j)
                         _object.setMaterialParam(((ulong)j + 1), _object.getMaterialParam((ulong)j));
                     
                     _object.setMaterialParam((ulong)i, tmp_item);
