@@ -289,8 +289,8 @@ public abstract class PhysicsBase : Component
 			{
 				var oldSize = _object.getLayerNameCount();
 				_object.setLayerNameCount(0);
-				// Clearing an already empty list throws, since the count stays at zero either way.
-				if (_object.getLayerNameCount() == oldSize)
+				// An already empty list stays at zero, which is not taken as a failure.
+				if (oldSize != 0 && _object.getLayerNameCount() == oldSize)
 				{
 					throw new global::System.OutOfMemoryException();
 				}
@@ -336,7 +336,7 @@ public abstract class PhysicsBase : Component
 						{
 							// Undo the shift and restore the name at i if the shrink failed, then
 							// throw.
-							for (int j = i; j < oldSize; j++)
+							for (int j = oldSize - 2; j >= i; j--)
 							{
 								_object.setLayerName((uint)(j + 1), _object.getLayerName((uint)j));
 							}
@@ -402,9 +402,17 @@ public abstract class PhysicsBase : Component
 					throw new global::System.ArgumentOutOfRangeException();
 				}
 
-				// Removes the first name equal to the one at index, so with duplicates an earlier
-				// slot may go.
-				Remove(_object.getLayerName((uint)index));
+				var removed = _object.getLayerName((uint)(index));
+				for (int j = index; j < c; j++)
+					_object.setLayerName((uint)(j), j == c - 1 ? null : _object.getLayerName((uint)(j + 1)));
+				_object.setLayerNameCount((uint)(c - 1));
+				if ((int)_object.getLayerNameCount() == c)
+				{
+					for (int j = c - 2; j >= index; j--)
+						_object.setLayerName((uint)(j + 1), _object.getLayerName((uint)(j)));
+					_object.setLayerName((uint)(index), removed);
+					throw new global::System.OutOfMemoryException();
+				}
 			}
 
 			// System.Collections.Generic.IList.Item
