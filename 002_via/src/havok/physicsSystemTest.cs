@@ -171,7 +171,7 @@ namespace via.havok {
                         // OutOfMemoryException.
                         _object.setLayerNameCount((uint)(length - 1));
                         if ((int)_object.getLayerNameCount() == length) {
-                            for (int j = i; j < length; j++) {
+                            for (int j = length - 2; j >= i; j--) {
                                 _object.setLayerName((uint)(j + 1), _object.getLayerName((uint) j));
                             }
 
@@ -179,10 +179,10 @@ namespace via.havok {
                             throw new OutOfMemoryException();
                         }
 
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
 #pragma warning restore 612, 618
             }
 
@@ -228,7 +228,7 @@ namespace via.havok {
                     throw new OutOfMemoryException();
                 }
                    
-                for (int i = index; i < lastIndex; i++) {
+                for (int i = lastIndex - 1; i >= index; i--) {
                     _object.setLayerName((uint)(i + 1), _object.getLayerName((uint) i));
                 }
 
@@ -237,8 +237,7 @@ namespace via.havok {
             }
 
             /// <summary>
-            /// Checks the bounds, then removes by value. This deletes the first entry equal to the
-            /// one at index, which is an earlier duplicate if one exists.
+            /// Checks the bounds, then removes the entry at index and shifts the later ones down.
             /// </summary>
             public void RemoveAt(int index) {
 #pragma warning disable 612, 618
@@ -247,7 +246,16 @@ namespace via.havok {
                     throw new ArgumentOutOfRangeException();
                 }
 
-                Remove(_object.getLayerName((uint)index));
+                var removed = _object.getLayerName((uint)(index));
+                for (int j = index; j < length; j++)
+                    _object.setLayerName((uint)(j), j == length - 1 ? null : _object.getLayerName((uint)(j + 1)));
+                _object.setLayerNameCount((uint)(length - 1));
+                if ((int)_object.getLayerNameCount() == length) {
+                    for (int j = length - 2; j >= index; j--)
+                        _object.setLayerName((uint)(j + 1), _object.getLayerName((uint)(j)));
+                    _object.setLayerName((uint)(index), removed);
+                    throw new OutOfMemoryException();
+                }
 #pragma warning restore 612, 618
             }
 
@@ -366,7 +374,7 @@ namespace via.havok {
 
                         _object.setLayerFlagCount((uint)(length - 1));
                         if ((int)_object.getLayerFlagCount() == length) {
-                            for (int j = i; j < length; j++) {
+                            for (int j = length - 2; j >= i; j--) {
                                 _object.setLayerFlag((uint)(j + 1), _object.getLayerFlag((uint) j));
                             }
 
@@ -374,10 +382,10 @@ namespace via.havok {
                             throw new OutOfMemoryException();
                         }
 
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
 #pragma warning restore 612, 618
             }
 
@@ -422,7 +430,7 @@ namespace via.havok {
                     throw new OutOfMemoryException();
                 }
                    
-                for (int i = index; i < lastIndex; i++) {
+                for (int i = lastIndex - 1; i >= index; i--) {
                     _object.setLayerFlag((uint)(i + 1), _object.getLayerFlag((uint) i));
                 }
 
@@ -431,8 +439,8 @@ namespace via.havok {
             }
 
             /// <summary>
-            /// Deletes by value, which removes the first flag equal to the one at index. If there
-            /// are duplicates, that may be an earlier entry.
+            /// Removes the flag at index and shifts the later ones down. If the shrink fails, the
+            /// entries are put back and OutOfMemoryException is thrown.
             /// </summary>
             public void RemoveAt(int index) {
 #pragma warning disable 612, 618
@@ -441,7 +449,20 @@ namespace via.havok {
                     throw new ArgumentOutOfRangeException();
                 }
 
-                Remove(_object.getLayerFlag((uint)index));
+                uint originalItem = _object.getLayerFlag((uint)index);
+                for (int j = index; j < length; j++) {
+                    _object.setLayerFlag((uint)j, j == length - 1 ? 0 : _object.getLayerFlag((uint)(j+1)));
+                }
+
+                _object.setLayerFlagCount((uint)(length - 1));
+                if ((int)_object.getLayerFlagCount() == length) {
+                    for (int j = length - 2; j >= index; j--) {
+                        _object.setLayerFlag((uint)(j + 1), _object.getLayerFlag((uint) j));
+                    }
+
+                    _object.setLayerFlag((uint) index, originalItem);
+                    throw new OutOfMemoryException();
+                }
 #pragma warning restore 612, 618
             }
 
