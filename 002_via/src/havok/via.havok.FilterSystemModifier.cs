@@ -75,8 +75,8 @@ namespace via.havok {
             public void Clear() {
                 var count = (int)_object.getSubSystemIdCount();
                 _object.setSubSystemIdCount(0);
-                // Clearing a list that is already empty throws, because the count stays at zero.
-                if ((int)_object.getSubSystemIdCount() == count)
+                // Clearing a list that is already empty does not throw, although the count stays at zero.
+                if (count != 0 && (int)_object.getSubSystemIdCount() == count)
                     throw new global::System.OutOfMemoryException();
             }
 
@@ -93,8 +93,8 @@ namespace via.havok {
 
             /// <summary>
             /// Only the first match is removed. On a failed shrink, the shifted entries and the
-            /// removed id are put back before the throw; a value that is not present still returns
-            /// true.
+            /// removed id are put back before the throw; a value that is not present returns
+            /// false.
             /// </summary>
             public bool Remove(int item) {
                 var count = (int)_object.getSubSystemIdCount();
@@ -108,16 +108,16 @@ namespace via.havok {
                         }
                         _object.setSubSystemIdCount((uint)(count - 1));
                         if ((int)_object.getSubSystemIdCount() != count)
-                            break;
+                            return true;
                         {
-                            for (var j = i; j < count; j++)
+                            for (var j = count - 2; j >= i; j--)
                                 _object.setSubSystemId((uint)j + 1, _object.getSubSystemId((uint)j));
                         }
                         _object.setSubSystemId((uint)i, saved);
                         throw new global::System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getSubSystemIdCount(); } }
@@ -140,7 +140,7 @@ namespace via.havok {
                 _object.setSubSystemIdCount((uint)(count + 1));
                 if ((int)_object.getSubSystemIdCount() == count)
                     throw new global::System.OutOfMemoryException();
-                for (var i = index; i < count; i++)
+                for (var i = count - 1; i >= index; i--)
                     _object.setSubSystemId((uint)i + 1, _object.getSubSystemId((uint)i));
                 _object.setSubSystemId((uint)index, item);
             }
@@ -149,9 +149,16 @@ namespace via.havok {
                 var count = (int)_object.getSubSystemIdCount();
                 if (index < 0 || index >= count)
                     throw new global::System.ArgumentOutOfRangeException();
-                // Removes by value, so with duplicate ids the first equal entry goes rather than
-                // necessarily the one at index.
-                this.Remove(_object.getSubSystemId((uint)index));
+                var removed = _object.getSubSystemId((uint)(index));
+                for (int j = index; j < count; j++)
+                    _object.setSubSystemId((uint)(j), j == count - 1 ? 0 : _object.getSubSystemId((uint)(j + 1)));
+                _object.setSubSystemIdCount((uint)(count - 1));
+                if ((int)_object.getSubSystemIdCount() == count) {
+                    for (int j = count - 2; j >= index; j--)
+                        _object.setSubSystemId((uint)(j + 1), _object.getSubSystemId((uint)(j)));
+                    _object.setSubSystemId((uint)(index), removed);
+                    throw new global::System.OutOfMemoryException();
+                }
             }
 
             public int this[int index] {
@@ -205,8 +212,8 @@ namespace via.havok {
             public void Clear() {
                 var count = (int)_object.getNotCollideWithCount();
                 _object.setNotCollideWithCount(0);
-                // Clearing an empty list throws, because the count cannot change.
-                if ((int)_object.getNotCollideWithCount() == count)
+                // Clearing an empty list does not throw, although the count cannot change.
+                if (count != 0 && (int)_object.getNotCollideWithCount() == count)
                     throw new global::System.OutOfMemoryException();
             }
 
@@ -223,7 +230,7 @@ namespace via.havok {
 
             /// <summary>
             /// Removes the first equal id, or restores the list and throws if the count did not
-            /// drop; a value that is not present returns true.
+            /// drop; a value that is not present returns false.
             /// </summary>
             public bool Remove(int item) {
                 var count = (int)_object.getNotCollideWithCount();
@@ -236,16 +243,16 @@ namespace via.havok {
                         }
                         _object.setNotCollideWithCount((uint)(count - 1));
                         if ((int)_object.getNotCollideWithCount() != count)
-                            break;
+                            return true;
                         {
-                            for (var j = i; j < count; j++)
+                            for (var j = count - 2; j >= i; j--)
                                 _object.setNotCollideWith((uint)j + 1, _object.getNotCollideWith((uint)j));
                         }
                         _object.setNotCollideWith((uint)i, saved);
                         throw new global::System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getNotCollideWithCount(); } }
@@ -269,19 +276,28 @@ namespace via.havok {
                 _object.setNotCollideWithCount((uint)(count + 1));
                 if ((int)_object.getNotCollideWithCount() == count)
                     throw new global::System.OutOfMemoryException();
-                for (var i = index; i < count; i++)
+                for (var i = count - 1; i >= index; i--)
                     _object.setNotCollideWith((uint)i + 1, _object.getNotCollideWith((uint)i));
                 _object.setNotCollideWith((uint)index, item);
             }
 
             /// <summary>
-            /// Only the range is checked here; removal is by value through Remove.
+            /// Only the range is checked here; the entry at index is removed and later ones move down.
             /// </summary>
             public void RemoveAt(int index) {
                 var count = (int)_object.getNotCollideWithCount();
                 if (index < 0 || index >= count)
                     throw new global::System.ArgumentOutOfRangeException();
-                this.Remove(_object.getNotCollideWith((uint)index));
+                var removed = _object.getNotCollideWith((uint)(index));
+                for (int j = index; j < count; j++)
+                    _object.setNotCollideWith((uint)(j), j == count - 1 ? 0 : _object.getNotCollideWith((uint)(j + 1)));
+                _object.setNotCollideWithCount((uint)(count - 1));
+                if ((int)_object.getNotCollideWithCount() == count) {
+                    for (int j = count - 2; j >= index; j--)
+                        _object.setNotCollideWith((uint)(j + 1), _object.getNotCollideWith((uint)(j)));
+                    _object.setNotCollideWith((uint)(index), removed);
+                    throw new global::System.OutOfMemoryException();
+                }
             }
 
             public int this[int index] {
