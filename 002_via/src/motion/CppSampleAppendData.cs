@@ -119,15 +119,14 @@ namespace via.motion {
                         _object.setParam((uint)j, j == numElements - 1 ? default(via.motion.CppSampleAppendChild) : _object.getParam((uint)j+1));
                     _object.setParamCount((uint)(numElements - 1));
                     if ((int)_object.getParamCount() != numElements)
-                        break;
-                    for(int j = i; j < numElements; ++j)
+                        return true;
+                    for(int j = numElements - 2; j >= i; --j)
                         _object.setParam((uint)j + 1, _object.getParam((uint)j));
                     _object.setParam((uint)i, tmp);
                     throw new System.OutOfMemoryException();
                 }
-                // Returns true also when no element matched, so the result does not show whether
-                // anything was removed.
-                return true;
+                // Returns false when no element matched.
+                return false;
             }
             public int Count {
                 get {
@@ -151,8 +150,8 @@ namespace via.motion {
                 return -1;
             }
             /// <summary>
-            /// Grows first, then shifts elements from index upward, which overwrites later slots
-            /// with the same value. Nothing checks index, so a value past the old length leaves
+            /// Grows first, then shifts elements from index upward, starting at the end so no slot
+            /// is overwritten before it is moved. Nothing checks index, so a value past the old length leaves
             /// slots unset and a negative one reaches the native call unchecked.
             /// </summary>
             public void Insert(int index, via.motion.CppSampleAppendChild item) {
@@ -160,7 +159,7 @@ namespace via.motion {
                 _object.setParamCount((uint)(oldLen + 1));
                 if ((int)_object.getParamCount() == oldLen)
                     throw new System.OutOfMemoryException();
-                for(int i = index; i < oldLen; ++i)
+                for(int i = oldLen - 1; i >= index; --i)
                     _object.setParam((uint)i + 1, _object.getParam((uint)i));
                 _object.setParam((uint)index, item);
             }
@@ -242,13 +241,13 @@ namespace via.motion {
                         _object.setValue((uint)j, j == numElements - 1 ? default(UInt32) : _object.getValue((uint)j+1));
                     _object.setValueCount((uint)(numElements - 1));
                     if ((int)_object.getValueCount() != numElements)
-                        break;
-                    for(int j = i; j < numElements; ++j)
+                        return true;
+                    for(int j = numElements - 2; j >= i; --j)
                         _object.setValue((uint)j + 1, _object.getValue((uint)j));
                     _object.setValue((uint)i, tmp);
                     throw new System.OutOfMemoryException();
                 }
-                return true;
+                return false;
             }
             public int Count {
                 get {
@@ -275,19 +274,28 @@ namespace via.motion {
                 _object.setValueCount((uint)(oldLen + 1));
                 if ((int)_object.getValueCount() == oldLen)
                     throw new System.OutOfMemoryException();
-                for(int i = index; i < oldLen; ++i)
+                for(int i = oldLen - 1; i >= index; --i)
                     _object.setValue((uint)i + 1, _object.getValue((uint)i));
                 _object.setValue((uint)index, item);
             }
             /// <summary>
-            /// With duplicates this removes the first equal value. For [5,7,5], RemoveAt(2) gives
-            /// [7,5].
+            /// Removes the element at index, even with duplicates. For [5,7,5], RemoveAt(2) gives
+            /// [5,7].
             /// </summary>
             public void RemoveAt(int index) {
                 int numElements = (int)_object.getValueCount();
                 if (index < 0 || index >= numElements)
                     throw new System.ArgumentOutOfRangeException();
-                Remove(_object.getValue((uint)index));
+                var tmp = _object.getValue((uint)index);
+                for(int j = index; j < numElements; ++j)
+                    _object.setValue((uint)j, j == numElements - 1 ? default(UInt32) : _object.getValue((uint)j+1));
+                _object.setValueCount((uint)(numElements - 1));
+                if ((int)_object.getValueCount() != numElements)
+                    return;
+                for(int j = numElements - 2; j >= index; --j)
+                    _object.setValue((uint)j + 1, _object.getValue((uint)j));
+                _object.setValue((uint)index, tmp);
+                throw new System.OutOfMemoryException();
             }
             public UInt32 this[int index] {
                 get {
