@@ -115,7 +115,7 @@ namespace via.motion {
                 // OutOfMemoryException.
                 _object.setLayerCount(0);
 
-                if(_object.getLayerCount() == prev_size)
+                if(prev_size != 0 && _object.getLayerCount() == prev_size)
                     throw new System.OutOfMemoryException();
             }
 
@@ -155,9 +155,9 @@ namespace via.motion {
                         // A count that actually changed means success. Otherwise the next steps
                         // shift the items back, restore the removed item at i, and throw.
                         if(_object.getLayerCount() != length)
-                            break;
+                            return true;
 
-                        for(int j = i; j < length; j++) {
+                        for(int j = length - 2; j >= i; j--) {
                             _object.setLayer(j + 1, _object.getLayer(j));
                         }
 
@@ -167,7 +167,7 @@ namespace via.motion {
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count {
@@ -203,7 +203,7 @@ namespace via.motion {
                 if(_object.getLayerCount() == prev_size)
                     throw new System.OutOfMemoryException();
 
-                for(int i = index; i < prev_size; i++) {
+                for(int i = prev_size - 1; i >= index; i--) {
                     _object.setLayer(i + 1, _object.getLayer(i));
                 }
 
