@@ -80,7 +80,7 @@ public extern Boolean setMotionToLayerByFullName(via.motion.TreeLayer layer_ptr,
 			    /// <summary>
 			    /// After the resize, an unchanged count is treated as a failed resize.
 			    /// </summary>
-			    public void Clear() { int count = (int)_object.getLayerCount(); _object.setLayerCount(0); if (_object.getLayerCount() == count) throw new System.OutOfMemoryException(); }
+			    public void Clear() { int count = (int)_object.getLayerCount(); _object.setLayerCount(0); if (count != 0 && _object.getLayerCount() == count) throw new System.OutOfMemoryException(); }
 			    public bool Contains(via.motion.MotionFsmLayer item) { return IndexOf(item) != -1; }
 			    /// <summary>
 			    /// Copies the layers in order starting at dst[arrayIndex]. Nothing is checked in
@@ -91,7 +91,7 @@ public extern Boolean setMotionToLayerByFullName(via.motion.TreeLayer layer_ptr,
 			    /// Matches by reference identity and removes only the first match. Later slots move
 			    /// down one place and the last slot is set to null before the count shrinks by one.
 			    /// </summary>
-			    public bool Remove(via.motion.MotionFsmLayer item) { int count = (int)_object.getLayerCount(); for (int i = 0; i < count; ++i) { if ((object)item == (object)_object.getLayer((uint)i)) { via.motion.MotionFsmLayer removed = item;for (int j = i; j < count; ++j) _object.setLayer((uint)j, (j == count - 1) ? null : _object.getLayer((uint)(j + 1)));_object.setLayerCount((uint)(count - 1)); if (_object.getLayerCount() == count) { for (int j = i; j < count; ++j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)i, removed); throw new System.OutOfMemoryException(); } return true; } } return false; }
+			    public bool Remove(via.motion.MotionFsmLayer item) { int count = (int)_object.getLayerCount(); for (int i = 0; i < count; ++i) { if ((object)item == (object)_object.getLayer((uint)i)) { via.motion.MotionFsmLayer removed = item;for (int j = i; j < count; ++j) _object.setLayer((uint)j, (j == count - 1) ? null : _object.getLayer((uint)(j + 1)));_object.setLayerCount((uint)(count - 1)); if (_object.getLayerCount() == count) { for (int j = count - 2; j >= i; --j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)i, removed); throw new System.OutOfMemoryException(); } return true; } } return false; }
 			    public int Count { get { return (int)_object.getLayerCount(); } }
 			    public bool IsReadOnly { get { return false; } }
 			    /// <summary>
@@ -103,7 +103,7 @@ public extern Boolean setMotionToLayerByFullName(via.motion.TreeLayer layer_ptr,
 			    /// The count grows by one before anything is written at index. An unchanged count
 			    /// throws without writing any slot.
 			    /// </summary>
-			    public void Insert(int index, via.motion.MotionFsmLayer item) { int count = (int)_object.getLayerCount(); _object.setLayerCount((uint)(count + 1)); if (_object.getLayerCount() == count) throw new System.OutOfMemoryException(); for (int j = index; j < count; ++j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)index, item); }
+			    public void Insert(int index, via.motion.MotionFsmLayer item) { int count = (int)_object.getLayerCount(); _object.setLayerCount((uint)(count + 1)); if (_object.getLayerCount() == count) throw new System.OutOfMemoryException(); for (int j = count - 1; j >= index; --j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)index, item); }
 			    /// <summary>
 			    /// Checks the range, then removes by reference the layer found at index. If that
 			    /// same layer also sits at a lower index, the lower slot is the one removed.
