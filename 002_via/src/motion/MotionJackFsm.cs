@@ -122,7 +122,7 @@ set;
 			    /// <summary>
 			    /// An unchanged count after the resize is reported as an allocation failure.
 			    /// </summary>
-			    public void Clear() { int count = (int)_object.getLayerCount(); _object.setLayerCount(0); if (_object.getLayerCount() == count) throw new System.OutOfMemoryException(); }
+			    public void Clear() { int count = (int)_object.getLayerCount(); _object.setLayerCount(0); if (count != 0 && _object.getLayerCount() == count) throw new System.OutOfMemoryException(); }
 			    public bool Contains(via.motion.MotionJackFsmLayer item) { return IndexOf(item) != -1; }
 			    /// <summary>
 			    /// Writes Count entries starting at dst[arrayIndex]. A short dst throws from the
@@ -133,7 +133,7 @@ set;
 			    /// Removes the first slot holding this exact reference. Later slots shift down, the
 			    /// last slot becomes null, then the count drops by one.
 			    /// </summary>
-			    public bool Remove(via.motion.MotionJackFsmLayer item) { int count = (int)_object.getLayerCount(); for (int i = 0; i < count; ++i) { if ((object)item == (object)_object.getLayer((uint)i)) { via.motion.MotionJackFsmLayer removed = item;for (int j = i; j < count; ++j) _object.setLayer((uint)j, (j == count - 1) ? null : _object.getLayer((uint)(j + 1)));_object.setLayerCount((uint)(count - 1)); if (_object.getLayerCount() == count) { for (int j = i; j < count; ++j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)i, removed); throw new System.OutOfMemoryException(); } return true; } } return false; }
+			    public bool Remove(via.motion.MotionJackFsmLayer item) { int count = (int)_object.getLayerCount(); for (int i = 0; i < count; ++i) { if ((object)item == (object)_object.getLayer((uint)i)) { via.motion.MotionJackFsmLayer removed = item;for (int j = i; j < count; ++j) _object.setLayer((uint)j, (j == count - 1) ? null : _object.getLayer((uint)(j + 1)));_object.setLayerCount((uint)(count - 1)); if (_object.getLayerCount() == count) { for (int j = count - 2; j >= i; --j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)i, removed); throw new System.OutOfMemoryException(); } return true; } } return false; }
 			    public int Count { get { return (int)_object.getLayerCount(); } }
 			    public bool IsReadOnly { get { return false; } }
 			    /// <summary>
@@ -144,7 +144,7 @@ set;
 			    /// <summary>
 			    /// The count is raised by one before the item is placed at index.
 			    /// </summary>
-			    public void Insert(int index, via.motion.MotionJackFsmLayer item) { int count = (int)_object.getLayerCount(); _object.setLayerCount((uint)(count + 1)); if (_object.getLayerCount() == count) throw new System.OutOfMemoryException(); for (int j = index; j < count; ++j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)index, item); }
+			    public void Insert(int index, via.motion.MotionJackFsmLayer item) { int count = (int)_object.getLayerCount(); _object.setLayerCount((uint)(count + 1)); if (_object.getLayerCount() == count) throw new System.OutOfMemoryException(); for (int j = count - 1; j >= index; --j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)index, item); }
 			    /// <summary>
 			    /// Removal goes by the reference at index, so an earlier duplicate of that
 			    /// reference is removed instead.
