@@ -113,16 +113,16 @@ namespace via.navigation
                         // before throwing.
                         if ((int)_object.getMapsCount() == len)
                         {
-                            for (int j = i; j < len; j++)
+                            for (int j = len - 2; j >= i; j--)
                                 _object.setMaps((uint)(j + 1), _object.getMaps((uint)j));
                             _object.setMaps((uint)i, oldItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                // Returns true even when the item is not found.
-                return true;
+                // Returns false when the item is not found.
+                return false;
             }
 
             public int Count
