@@ -179,14 +179,28 @@ namespace via {
                     _object.setMarkerStateParam((uint)index, item);
                 }
                 /// <summary>
-                /// Goes through Remove, so with duplicates the first equal entry is the one taken
-                /// out.
+                /// Takes out the entry at index itself, even with duplicates; the rest shift left.
                 /// </summary>
                 public void RemoveAt(int index)
                 {
                     uint count = _object.getMarkerStateParamCount();
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    Remove(_object.getMarkerStateParam((uint)index));
+                    uint i = (uint)index;
+                    WwiseMarkerStateParam saved = _object.getMarkerStateParam(i);
+                    for (uint offset_ = i; offset_ < count; ++offset_)
+                    {
+                        _object.setMarkerStateParam(offset_, (offset_ != count - 1 ? _object.getMarkerStateParam(offset_ + 1) : null));
+                    }
+                    _object.setMarkerStateParamCount(count - 1);
+                    if (_object.getMarkerStateParamCount() == count)
+                    {
+                        for (uint offset_ = count - 1; offset_ > i; --offset_)
+                        {
+                            _object.setMarkerStateParam(offset_, _object.getMarkerStateParam(offset_ - 1));
+                        }
+                        _object.setMarkerStateParam(i, saved);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public WwiseMarkerStateParam this[int index]

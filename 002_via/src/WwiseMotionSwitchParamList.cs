@@ -179,14 +179,28 @@ namespace via {
                     _object.setMotionSwitchParam((uint)index, item);
                 }
                 /// <summary>
-                /// Uses Remove on the value at index, so the first entry equal to it is the one
-                /// removed.
+                /// Removes the entry at index itself; following entries move left, as in Remove.
                 /// </summary>
                 public void RemoveAt(int index)
                 {
                     uint count = _object.getMotionSwitchParamCount();
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    Remove(_object.getMotionSwitchParam((uint)index));
+                    uint i = (uint)index;
+                    WwiseMotionSwitchParam saved = _object.getMotionSwitchParam(i);
+                    for (uint offset_ = i; offset_ < count; ++offset_)
+                    {
+                        _object.setMotionSwitchParam(offset_, (offset_ != count - 1 ? _object.getMotionSwitchParam(offset_ + 1) : null));
+                    }
+                    _object.setMotionSwitchParamCount(count - 1);
+                    if (_object.getMotionSwitchParamCount() == count)
+                    {
+                        for (uint offset_ = count - 1; offset_ > i; --offset_)
+                        {
+                            _object.setMotionSwitchParam(offset_, _object.getMotionSwitchParam(offset_ - 1));
+                        }
+                        _object.setMotionSwitchParam(i, saved);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public WwiseMotionSwitchParam this[int index]

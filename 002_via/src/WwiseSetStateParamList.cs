@@ -175,14 +175,28 @@ namespace via {
                     _object.setSetStateParam((uint)index, item);
                 }
                 /// <summary>
-                /// Delegates to Remove with the value at index, so the first equal entry is the one
-                /// removed.
+                /// Removes the entry at index itself; later entries move left one slot, as in Remove.
                 /// </summary>
                 public void RemoveAt(int index)
                 {
                     uint count = _object.getSetStateParamCount();
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    Remove(_object.getSetStateParam((uint)index));
+                    uint i = (uint)index;
+                    WwiseSetStateParam saved = _object.getSetStateParam(i);
+                    for (uint offset_ = i; offset_ < count; ++offset_)
+                    {
+                        _object.setSetStateParam(offset_, (offset_ != count - 1 ? _object.getSetStateParam(offset_ + 1) : null));
+                    }
+                    _object.setSetStateParamCount(count - 1);
+                    if (_object.getSetStateParamCount() == count)
+                    {
+                        for (uint offset_ = count - 1; offset_ > i; --offset_)
+                        {
+                            _object.setSetStateParam(offset_, _object.getSetStateParam(offset_ - 1));
+                        }
+                        _object.setSetStateParam(i, saved);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public WwiseSetStateParam this[int index]

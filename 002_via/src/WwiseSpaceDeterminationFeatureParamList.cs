@@ -185,14 +185,28 @@ namespace via {
                     _object.setSpaceDeterminationFeatureParam((uint)index, item);
                 }
                 /// <summary>
-                /// Removes through Remove, which takes out the first entry equal to the one at
-                /// index.
+                /// Takes out the entry at index itself; later entries shift left, as in Remove.
                 /// </summary>
                 public void RemoveAt(int index)
                 {
                     uint count = _object.getSpaceDeterminationFeatureParamCount();
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    Remove(_object.getSpaceDeterminationFeatureParam((uint)index));
+                    uint i = (uint)index;
+                    WwiseSpaceDeterminationFeatureParam saved = _object.getSpaceDeterminationFeatureParam(i);
+                    for (uint offset_ = i; offset_ < count; ++offset_)
+                    {
+                        _object.setSpaceDeterminationFeatureParam(offset_, (offset_ != count - 1 ? _object.getSpaceDeterminationFeatureParam(offset_ + 1) : null));
+                    }
+                    _object.setSpaceDeterminationFeatureParamCount(count - 1);
+                    if (_object.getSpaceDeterminationFeatureParamCount() == count)
+                    {
+                        for (uint offset_ = count - 1; offset_ > i; --offset_)
+                        {
+                            _object.setSpaceDeterminationFeatureParam(offset_, _object.getSpaceDeterminationFeatureParam(offset_ - 1));
+                        }
+                        _object.setSpaceDeterminationFeatureParam(i, saved);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public WwiseSpaceDeterminationFeatureParam this[int index]

@@ -638,8 +638,8 @@ public class ColorCorrect : Component
 			_object.setColorCubeElement((ulong)(index), item);
 		}
 		/// <summary>
-		/// Checks the index, then removes by value through Remove. If the same element reference
-		/// appears earlier in the list, that earlier slot is the one removed.
+		/// Checks the index, then removes the entry at that slot; later entries shift down one
+		/// slot, as in Remove.
 		/// </summary>
 		public void RemoveAt(int index)
 		{
@@ -647,7 +647,19 @@ public class ColorCorrect : Component
 			if ((index < 0) || (count <= index)) {
 				throw new ArgumentOutOfRangeException();
 			}
-			Remove(_object.getColorCubeElement((ulong)index));
+			var prev = _object.getColorCubeElement((ulong)index);
+			for (int j=index; j<count; ++j) {
+				_object.setColorCubeElement((ulong)(j), j == count-1 ? null : _object.getColorCubeElement((ulong)(j+1)));
+			}
+			_object.setColorCubeElementCount((ulong)(count-1));
+			if (((int)(_object.getColorCubeElementCount()) != count)) {
+				return;
+			}
+			for (int j=count-2; j>=index; --j) {
+				_object.setColorCubeElement((ulong)(j+1), _object.getColorCubeElement((ulong)(j)));
+			}
+			_object.setColorCubeElement((ulong)(index), prev);
+			throw new OutOfMemoryException();
 		}
 		/// <summary>
 		/// Both accessors check that 0 &lt;= index &lt; count against the live native count before

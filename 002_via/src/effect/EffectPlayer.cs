@@ -101,10 +101,10 @@ public class EffectPlayer : via.Component {
 		/// </summary>
 		public void Insert(System.Int32 index, via.effect.ExternParameter item) { var before = (int)_object.getExternParametersCount(); _object.setExternParametersCount((System.UInt64)(before + 1)); if ((int)_object.getExternParametersCount() == before) { throw new System.OutOfMemoryException(); } for (int i = before - 1; i >= index; i--) _object.setExternParameters((System.UInt64)(i + 1), _object.getExternParameters((System.UInt64)i)); _object.setExternParameters((System.UInt64)index, item); }
 		/// <summary>
-		/// The element at index is removed through Remove, so with duplicate references the first
-		/// occurrence goes, which may not be the one at index.
+		/// The element at index is removed and later elements shift down. If the count does not
+		/// shrink, the shift is undone and OutOfMemoryException is thrown.
 		/// </summary>
-		public void RemoveAt(System.Int32 index) { var c = (int)_object.getExternParametersCount(); if (index < 0 || index >= c) throw new System.ArgumentOutOfRangeException(); Remove(_object.getExternParameters((System.UInt64)index)); }
+		public void RemoveAt(System.Int32 index) { var c = (int)_object.getExternParametersCount(); if (index < 0 || index >= c) throw new System.ArgumentOutOfRangeException(); var v = _object.getExternParameters((System.UInt64)index); for (var k = index; k < c; k++) _object.setExternParameters((System.UInt64)k, k != c - 1 ? _object.getExternParameters((System.UInt64)k + 1) : null); _object.setExternParametersCount((System.UInt64)c - 1); if ((int)_object.getExternParametersCount() == c) { for (int j = c - 2; j >= index; j--) _object.setExternParameters((System.UInt64)j + 1, _object.getExternParameters((System.UInt64)j)); _object.setExternParameters((System.UInt64)index, v); throw new System.OutOfMemoryException(); } }
 		public via.effect.ExternParameter this[System.Int32 index] {
 			// Valid indexes run from 0 to Count - 1; anything else throws
 			// ArgumentOutOfRangeException.
@@ -157,10 +157,10 @@ public class EffectPlayer : via.Component {
 		/// </summary>
 		public void Insert(System.Int32 index, via.effect.GroupName item) { var before = (int)_object.getGroupNamesCount(); _object.setGroupNamesCount((System.UInt64)(before + 1)); if ((int)_object.getGroupNamesCount() == before) { throw new System.OutOfMemoryException(); } for (int i = before - 1; i >= index; i--) _object.setGroupNames((System.UInt64)(i + 1), _object.getGroupNames((System.UInt64)i)); _object.setGroupNames((System.UInt64)index, item); }
 		/// <summary>
-		/// The element at index is removed through Remove, so a duplicate reference earlier in the
-		/// array is the one that goes.
+		/// The element at index is removed and later elements shift down. If the count does not
+		/// shrink, the shift is undone and OutOfMemoryException is thrown.
 		/// </summary>
-		public void RemoveAt(System.Int32 index) { var c = (int)_object.getGroupNamesCount(); if (index < 0 || index >= c) throw new System.ArgumentOutOfRangeException(); Remove(_object.getGroupNames((System.UInt64)index)); }
+		public void RemoveAt(System.Int32 index) { var c = (int)_object.getGroupNamesCount(); if (index < 0 || index >= c) throw new System.ArgumentOutOfRangeException(); var v = _object.getGroupNames((System.UInt64)index); for (var k = index; k < c; k++) _object.setGroupNames((System.UInt64)k, k != c - 1 ? _object.getGroupNames((System.UInt64)k + 1) : null); _object.setGroupNamesCount((System.UInt64)c - 1); if ((int)_object.getGroupNamesCount() == c) { for (int j = c - 2; j >= index; j--) _object.setGroupNames((System.UInt64)j + 1, _object.getGroupNames((System.UInt64)j)); _object.setGroupNames((System.UInt64)index, v); throw new System.OutOfMemoryException(); } }
 		public via.effect.GroupName this[System.Int32 index] {
 			// Valid indexes run from 0 to Count - 1; anything else throws
 			// ArgumentOutOfRangeException.

@@ -183,9 +183,17 @@ namespace via.fsm
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                // Removes by reference, so with duplicates the first equal entry goes, which may
-                // not be the one at index.
-                Remove(_object.getActions((uint)index));
+                // Removes the entry at index itself, even when an equal entry comes earlier.
+                var original_obj = _object.getActions((uint)index);
+                for (int j = index; j < len; ++j) { _object.setActions((uint)j, (j == len - 1) ? null : _object.getActions((uint)(j + 1))); }
+                _object.setActionsCount(len - 1);
+                if (_object.getActionsCount() == len)
+                {
+                    // Undo: shift the items back up and put the removed item back at index.
+                    for (int j = (int)len - 2; j >= index; --j) { _object.setActions((uint)(j + 1), _object.getActions((uint)j)); }
+                    _object.setActions((uint)index, original_obj);
+                    throw new System.OutOfMemoryException();
+                }
             }
             public Action this[int index]
             {
@@ -330,8 +338,16 @@ namespace via.fsm
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                // Removal is by reference, so with duplicates the first equal entry is removed.
-                Remove(_object.getConditions((uint)index));
+                // The entry at index itself is removed, even when an equal entry comes earlier.
+                var original_obj = _object.getConditions((uint)index);
+                for (int j = index; j < len; ++j) { _object.setConditions((uint)j, (j == len - 1) ? null : _object.getConditions((uint)(j + 1))); }
+                _object.setConditionsCount(len - 1);
+                if (_object.getConditionsCount() == len)
+                {
+                    for (int j = (int)len - 2; j >= index; --j) { _object.setConditions((uint)(j + 1), _object.getConditions((uint)j)); }
+                    _object.setConditions((uint)index, original_obj);
+                    throw new System.OutOfMemoryException();
+                }
             }
             public Condition this[int index]
             {

@@ -361,15 +361,27 @@ namespace via.fsm
                 _object.setSceneData((uint)index, item);
             }
             /// <summary>
-            /// The range check runs before the lookup. Removal then goes through Remove, so it
-            /// deletes the first element equal to the one at index.
+            /// The range check runs before the lookup. The element at index is then deleted and
+            /// later elements shift down one slot, as in Remove.
             /// </summary>
             public void RemoveAt(int index) {
                 int num = (int)_object.getSceneDataCount();
                 if(index < 0 || index >= num) {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                this.Remove(_object.getSceneData((uint)index));
+                via.fsm.SceneFsmData dstkeep = _object.getSceneData((uint)index);
+                for(int l = index; l < num; l++) {
+                    _object.setSceneData((uint)l, (l==num-1) ? (null) : (_object.getSceneData((uint)(l+1))));
+                }
+                _object.setSceneDataCount((uint)(num - 1));
+                if((int)_object.getSceneDataCount() == num) {
+                    //fail
+                    for(int k = num - 2; k >= index; k--) {
+                        _object.setSceneData((uint)(k+1), _object.getSceneData((uint)k));
+                    }
+                    _object.setSceneData((uint)index, dstkeep);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Both accessors throw ArgumentOutOfRangeException outside 0..Count-1. The setter

@@ -164,10 +164,15 @@ public abstract class ImageSlide : Behavior {
     }
     public void RemoveAt( int index ) {
       int length = (int)_object.getFadeTextureListCount();
-      // Removes by value, so when the same object appears twice, its first occurrence is the one
-      // removed.
+      // Removes the entry at index itself: later entries shift down by one, then the list shrinks.
       if ( index < (int)( 0 ) || index >= length ) throw new ArgumentOutOfRangeException();
-      Remove( _object.getFadeTextureList( (ulong)( index ) ) );
+      ImageSlideObject old = _object.getFadeTextureList( (ulong)( index ) );
+      for ( int j = index ; j < length ; ++j ) _object.setFadeTextureList( (ulong)( j ) , j != length - 1 ? _object.getFadeTextureList( (ulong)( j + 1 ) ) : null );
+      _object.setFadeTextureListCount( (ulong)( length - 1 ) );
+      if ( (int)_object.getFadeTextureListCount() != length ) return;
+      for ( int k = length - 2 ; k >= index ; --k ) _object.setFadeTextureList( (ulong)( k + 1 ) , _object.getFadeTextureList( (ulong)( k ) ) );
+      _object.setFadeTextureList( (ulong)( index ) , old );
+      throw new OutOfMemoryException();
     }
     public ImageSlideObject this[int index] {
       get {

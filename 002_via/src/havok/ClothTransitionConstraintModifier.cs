@@ -126,15 +126,23 @@ namespace via.havok
                 _object.setConstraintName((uint)index, item);
             }
             /// <summary>
-            /// After the range check, removal is by value. With duplicate names, the first equal
-            /// one is removed.
+            /// After the range check, the name at index is removed and later names move down.
             /// </summary>
             public void RemoveAt(int index) {
                 int _count = (int)_object.getConstraintNameCount();
                 if (index < 0 || index >= _count) {
                     throw new ArgumentOutOfRangeException();
                 }
-                Remove(_object.getConstraintName((uint)index));
+                var removed = _object.getConstraintName((uint)(index));
+                for (int j = index; j < _count; j++)
+                    _object.setConstraintName((uint)(j), j == _count - 1 ? null : _object.getConstraintName((uint)(j + 1)));
+                _object.setConstraintNameCount((uint)(_count - 1));
+                if ((int)_object.getConstraintNameCount() == _count) {
+                    for (int j = _count - 2; j >= index; j--)
+                        _object.setConstraintName((uint)(j + 1), _object.getConstraintName((uint)(j)));
+                    _object.setConstraintName((uint)(index), removed);
+                    throw new OutOfMemoryException();
+                }
             }
             public string this[int index] {
                 get {

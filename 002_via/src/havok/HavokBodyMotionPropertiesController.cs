@@ -200,7 +200,7 @@ namespace via.havok {
             }
 
             /// <summary>
-            /// Checks the bounds, then removes by reference the object read at index.
+            /// Checks the bounds, then removes the object at index; later entries shift down.
             /// </summary>
             public void RemoveAt(int index) {
 #pragma warning disable 612, 618
@@ -209,7 +209,20 @@ namespace via.havok {
                     throw new ArgumentOutOfRangeException();
                 }
 
-                Remove(_object.getData((uint)index));
+                PropertyData originalItem = _object.getData((uint)index);
+                for (int j = index; j < length; j++) {
+                    _object.setData((uint)j, j == length - 1 ? null : _object.getData((uint)(j+1)));
+                }
+
+                _object.setDataCount((uint)(length - 1));
+                if ((int)_object.getDataCount() == length) {
+                    for (int j = length - 2; j >= index; j--) {
+                        _object.setData((uint)(j + 1), _object.getData((uint) j));
+                    }
+
+                    _object.setData((uint) index, originalItem);
+                    throw new OutOfMemoryException();
+                }
 #pragma warning restore 612, 618
             }
 

@@ -258,9 +258,22 @@ namespace via.havok
 			{
 				var count = (int)_object.getDataCount();
 				if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-				// Removes by the reference found at index. If the same entry appears earlier, that
-				// earlier copy is the one removed.
-				Remove((KeyframeControlData)_object.getData((uint)index));
+				// Removes the entry at index itself; later entries shift down one slot.
+				var preserved_value = (KeyframeControlData)_object.getData((uint)index);
+				for (var z = index; z < count; ++z)
+				{
+					_object.setData((uint)z, z == count - 1 ? null : (KeyframeControlData)_object.getData((uint)(z + 1)));
+				}
+				_object.setDataCount((uint)(count - 1));
+				if ((int)_object.getDataCount() == count)
+				{
+					for (var z = count - 2; z >= index; --z)
+					{
+						_object.setData((uint)(z + 1), (KeyframeControlData)_object.getData((uint)z));
+					}
+					_object.setData((uint)index, preserved_value);
+					throw new OutOfMemoryException();
+				}
 			}
 
 			public KeyframeControlData this[Int32 index]

@@ -198,9 +198,22 @@ public class ModifyState
 					throw new global::System.ArgumentOutOfRangeException();
 				}
 
-				// Removes the first entry that matches the item at index by reference, which is an
-				// earlier slot if the same selector occurs twice.
-				Remove(_object.getModifier((uint)index));
+				// Removes the entry at index itself, even if the same selector occurs earlier.
+				var valueToRemove = _object.getModifier((uint)index);
+				for (int j = index; j < c; j++)
+				{
+					_object.setModifier((uint)j, ((j == (c - 1)) ? (ModifierSelector)null : _object.getModifier((uint)(j + 1))));
+				}
+				_object.setModifierCount((uint)(c - 1));
+				if ((int)_object.getModifierCount() == c)
+				{
+					for (int j = c - 2; j >= index; j--)
+					{
+						_object.setModifier((uint)(j + 1), _object.getModifier((uint)j));
+					}
+					_object.setModifier((uint)index, valueToRemove);
+					throw new global::System.OutOfMemoryException();
+				}
 			}
 
 			// System.Collections.Generic.IList.Item

@@ -168,9 +168,16 @@ namespace via.havok {
                 var count = (int)_object.getBodyNameCount();
                 if (index < 0 || index >= count)
                     throw new global::System.ArgumentOutOfRangeException();
-                // Removes by value, so with duplicates the first equal entry goes, which may not
-                // be the one at index.
-                this.Remove(_object.getBodyName((uint)index));
+                var removed = _object.getBodyName((uint)(index));
+                for (int j = index; j < count; j++)
+                    _object.setBodyName((uint)(j), j == count - 1 ? null : _object.getBodyName((uint)(j + 1)));
+                _object.setBodyNameCount((uint)(count - 1));
+                if ((int)_object.getBodyNameCount() == count) {
+                    for (int j = count - 2; j >= index; j--)
+                        _object.setBodyName((uint)(j + 1), _object.getBodyName((uint)(j)));
+                    _object.setBodyName((uint)(index), removed);
+                    throw new global::System.OutOfMemoryException();
+                }
             }
 
             public string this[int index] {
@@ -295,7 +302,16 @@ namespace via.havok {
                 var count = (int)_object.getTargetIdCount();
                 if (index < 0 || index >= count)
                     throw new global::System.ArgumentOutOfRangeException();
-                this.Remove(_object.getTargetId((uint)index));
+                var removed = _object.getTargetId((uint)(index));
+                for (int j = index; j < count; j++)
+                    _object.setTargetId((uint)(j), j == count - 1 ? 0 : _object.getTargetId((uint)(j + 1)));
+                _object.setTargetIdCount((uint)(count - 1));
+                if ((int)_object.getTargetIdCount() == count) {
+                    for (int j = count - 2; j >= index; j--)
+                        _object.setTargetId((uint)(j + 1), _object.getTargetId((uint)(j)));
+                    _object.setTargetId((uint)(index), removed);
+                    throw new global::System.OutOfMemoryException();
+                }
             }
 
             public int this[int index] {

@@ -172,9 +172,16 @@ namespace via.motion
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                // Removes by value, so when the same joint appears twice the first copy goes, not
-                // necessarily the one at index.
-                Remove(_object.getConstraintJoint(index));
+                // Removes the entry at index itself, even when the same joint appears earlier.
+                ConstraintTargetJoint temp = _object.getConstraintJoint(index);
+                for (int j = index; j < count; j++) { _object.setConstraintJoint(j, j == count - 1 ? null : _object.getConstraintJoint(j + 1)); }
+                _object.setConstraintJointCount(count - 1);
+                if (_object.getConstraintJointCount() == count)
+                {
+                    for (int j = count - 2; j >= index; j--) { _object.setConstraintJoint(j + 1, _object.getConstraintJoint(j)); }
+                    _object.setConstraintJoint(index, temp);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public ConstraintTargetJoint this[int index]

@@ -164,14 +164,22 @@ namespace via.motion {
                 _object.setParam((uint)index, item);
             }
             /// <summary>
-            /// Removes the first element equal to the one at index, which may sit earlier in the
-            /// array when there are duplicates.
+            /// Removes the element at index, even with duplicates.
             /// </summary>
             public void RemoveAt(int index) {
                 int numElements = (int)_object.getParamCount();
                 if (index < 0 || index >= numElements)
                     throw new System.ArgumentOutOfRangeException();
-                Remove(_object.getParam((uint)index));
+                var tmp = _object.getParam((uint)index);
+                for(int j = index; j < numElements; ++j)
+                    _object.setParam((uint)j, j == numElements - 1 ? default(via.motion.CppSampleAppendChild) : _object.getParam((uint)j+1));
+                _object.setParamCount((uint)(numElements - 1));
+                if ((int)_object.getParamCount() != numElements)
+                    return;
+                for(int j = numElements - 2; j >= index; --j)
+                    _object.setParam((uint)j + 1, _object.getParam((uint)j));
+                _object.setParam((uint)index, tmp);
+                throw new System.OutOfMemoryException();
             }
             public via.motion.CppSampleAppendChild this[int index] {
                 get {

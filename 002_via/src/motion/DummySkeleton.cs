@@ -169,9 +169,16 @@ namespace via.motion {
                 if(index < 0 || index >= prev_size)
                     throw new System.ArgumentOutOfRangeException();
 
-                // Removal goes through Remove by value, so the first name equal to the one at
-                // index is the entry removed.
-                Remove(_object.getNameTbl(index));
+                var removed = _object.getNameTbl(index);
+                for (int j = index; j < prev_size; j++)
+                    _object.setNameTbl(j, j == prev_size - 1 ? null : _object.getNameTbl(j + 1));
+                _object.setNameTblCount(prev_size - 1);
+                if (_object.getNameTblCount() == prev_size) {
+                    for (int j = prev_size - 2; j >= index; j--)
+                        _object.setNameTbl(j + 1, _object.getNameTbl(j));
+                    _object.setNameTbl(index, removed);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public string this[int index] {

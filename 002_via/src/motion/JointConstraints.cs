@@ -173,8 +173,16 @@ namespace via.motion
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                // A by-value removal, so it removes the first equal entry.
-                Remove(_object.getLayer(index));
+                // Removes the entry at index itself, even when an equal entry comes earlier.
+                JointConstraintsLayer temp = _object.getLayer(index);
+                for (int j = index; j < count; j++) { _object.setLayer(j, j == count - 1 ? null : _object.getLayer(j + 1)); }
+                _object.setLayerCount(count - 1);
+                if (_object.getLayerCount() == count)
+                {
+                    for (int j = count - 2; j >= index; j--) { _object.setLayer(j + 1, _object.getLayer(j)); }
+                    _object.setLayer(index, temp);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public JointConstraintsLayer this[int index]

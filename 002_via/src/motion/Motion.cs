@@ -208,8 +208,7 @@ namespace via.motion
             }
 
             /// <summary>
-            /// Looks up the slot and removes by reference, so if the same layer sits in an earlier
-            /// slot, that earlier one is removed instead.
+            /// Removes the layer in that slot itself; later slots shift down, as in Remove.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -217,7 +216,22 @@ namespace via.motion
                 if (index < 0 || index >= size)
                     throw new System.ArgumentOutOfRangeException();
 
-                Remove(this._object.getLayer((uint) index));
+                via.motion.TreeLayer temp = this._object.getLayer((uint) index);
+                for (int j = index; j < size; ++j)
+                {
+                    this._object.setLayer((uint)j, (j == (size-1)) ? null : this._object.getLayer((uint)(j + 1)));
+                }
+                this._object.setLayerCount((uint)(size - 1));
+
+                if ((int) this._object.getLayerCount() == size)
+                {
+                    for (int j = size - 2; j >= index; --j)
+                    {
+                        this._object.setLayer((uint)(j + 1), this._object.getLayer((uint) j));
+                    }
+                    this._object.setLayer((uint)index, temp);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             /// <summary>
@@ -403,9 +417,22 @@ namespace via.motion
                 if (index < 0 || index >= size)
                     throw new System.ArgumentOutOfRangeException();
 
-                // Removal goes through Remove, which deletes the first slot holding the same
-                // reference.
-                Remove(this._object.getPrivateLayer((uint) index));
+                via.motion.TreeLayer temp = this._object.getPrivateLayer((uint) index);
+                for (int j = index; j < size; ++j)
+                {
+                    this._object.setPrivateLayer((uint)j, (j == (size-1)) ? null : this._object.getPrivateLayer((uint)(j + 1)));
+                }
+                this._object.setPrivateLayerCount((uint)(size - 1));
+
+                if ((int) this._object.getPrivateLayerCount() == size)
+                {
+                    for (int j = size - 2; j >= index; --j)
+                    {
+                        this._object.setPrivateLayer((uint)(j + 1), this._object.getPrivateLayer((uint) j));
+                    }
+                    this._object.setPrivateLayer((uint)index, temp);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public via.motion.TreeLayer this[int index]

@@ -216,9 +216,26 @@ namespace via.motion {
                 if(index < 0 || index >= prev_size)
                     throw new System.ArgumentOutOfRangeException();
 
-                // The item at index is removed by reference. If the same layer also appears at a
-                // lower index, that earlier entry is the one removed.
-                Remove(_object.getLayer(index));
+                // The item at index itself is removed, even if the same layer also appears at a
+                // lower index.
+                var item_ = _object.getLayer(index);
+
+                for(int j = index; j < prev_size; j++) {
+                    _object.setLayer(j, (j == prev_size - 1) ? null : _object.getLayer(j + 1));
+                }
+
+                _object.setLayerCount(prev_size - 1);
+
+                if(_object.getLayerCount() != prev_size)
+                    return;
+
+                for(int j = prev_size - 2; j >= index; j--) {
+                    _object.setLayer(j + 1, _object.getLayer(j));
+                }
+
+                _object.setLayer(index, item_);
+
+                throw new System.OutOfMemoryException();
             }
 
             public TreeCameraLayer this[int index] {

@@ -105,10 +105,10 @@ public extern Boolean setMotionToLayerByFullName(via.motion.TreeLayer layer_ptr,
 			    /// </summary>
 			    public void Insert(int index, via.motion.MotionFsmLayer item) { int count = (int)_object.getLayerCount(); _object.setLayerCount((uint)(count + 1)); if (_object.getLayerCount() == count) throw new System.OutOfMemoryException(); for (int j = count - 1; j >= index; --j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)index, item); }
 			    /// <summary>
-			    /// Checks the range, then removes by reference the layer found at index. If that
-			    /// same layer also sits at a lower index, the lower slot is the one removed.
+			    /// Checks the range, then removes the layer at index; later slots move down, as in
+			    /// Remove.
 			    /// </summary>
-			    public void RemoveAt(int index) { int count = (int)_object.getLayerCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); Remove(_object.getLayer((uint)index)); }
+			    public void RemoveAt(int index) { int count = (int)_object.getLayerCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); via.motion.MotionFsmLayer removed = _object.getLayer((uint)index); for (int j = index; j < count; ++j) _object.setLayer((uint)j, (j == count - 1) ? null : _object.getLayer((uint)(j + 1)));_object.setLayerCount((uint)(count - 1)); if (_object.getLayerCount() == count) { for (int j = count - 2; j >= index; --j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)index, removed); throw new System.OutOfMemoryException(); } }
 			    /// <summary>
 			    /// Both get and set accept only 0 &lt;= index &lt; Count. The setter replaces a
 			    /// slot and never changes the count.

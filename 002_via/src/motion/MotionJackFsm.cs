@@ -146,10 +146,9 @@ set;
 			    /// </summary>
 			    public void Insert(int index, via.motion.MotionJackFsmLayer item) { int count = (int)_object.getLayerCount(); _object.setLayerCount((uint)(count + 1)); if (_object.getLayerCount() == count) throw new System.OutOfMemoryException(); for (int j = count - 1; j >= index; --j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)index, item); }
 			    /// <summary>
-			    /// Removal goes by the reference at index, so an earlier duplicate of that
-			    /// reference is removed instead.
+			    /// Removes the slot at index itself; later slots shift down, as in Remove.
 			    /// </summary>
-			    public void RemoveAt(int index) { int count = (int)_object.getLayerCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); Remove(_object.getLayer((uint)index)); }
+			    public void RemoveAt(int index) { int count = (int)_object.getLayerCount(); if (index < 0 || index >= count) throw new System.ArgumentOutOfRangeException(); via.motion.MotionJackFsmLayer removed = _object.getLayer((uint)index); for (int j = index; j < count; ++j) _object.setLayer((uint)j, (j == count - 1) ? null : _object.getLayer((uint)(j + 1)));_object.setLayerCount((uint)(count - 1)); if (_object.getLayerCount() == count) { for (int j = count - 2; j >= index; --j) _object.setLayer((uint)(j + 1), _object.getLayer((uint)j)); _object.setLayer((uint)index, removed); throw new System.OutOfMemoryException(); } }
 			    /// <summary>
 			    /// Get and set both require 0 &lt;= index &lt; Count. The setter does not resize.
 			    /// </summary>

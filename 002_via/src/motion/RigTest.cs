@@ -161,8 +161,16 @@ namespace via.motion
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                // Removes by value, so duplicates resolve to the first occurrence.
-                Remove(_object.getRigLayer(index));
+                // Removes the entry at index itself, even when an equal entry comes earlier.
+                RigLayer temp = _object.getRigLayer(index);
+                for (int j = index; j < count; j++) { _object.setRigLayer(j, j == count - 1 ? null : _object.getRigLayer(j + 1)); }
+                _object.setRigLayerCount(count - 1);
+                if (_object.getRigLayerCount() == count)
+                {
+                    for (int j = count - 2; j >= index; j--) { _object.setRigLayer(j + 1, _object.getRigLayer(j)); }
+                    _object.setRigLayer(index, temp);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public RigLayer this[int index]

@@ -163,15 +163,24 @@ namespace via.navigation
             }
 
             /// <summary>
-            /// Removes by reference through Remove, so with duplicate handles the first matching
-            /// one goes, which may not be the slot at index.
+            /// Removes the handle at index itself; later entries shift down, as in Remove.
             /// </summary>
             public void RemoveAt(int index)
             {
                 int len = (int)_object.getMapsCount();
                 if (index < 0 || index >= len)
                     throw new ArgumentOutOfRangeException();
-                this.Remove(_object.getMaps((uint)index));
+                var oldItem = _object.getMaps((uint)index);
+                for (int j = index; j < len; j++)
+                    _object.setMaps((uint)j, j == (len - 1) ? null : _object.getMaps((uint)(j + 1)));
+                _object.setMapsCount((uint)(len - 1));
+                if ((int)_object.getMapsCount() == len)
+                {
+                    for (int j = len - 2; j >= index; j--)
+                        _object.setMaps((uint)(j + 1), _object.getMaps((uint)j));
+                    _object.setMaps((uint)index, oldItem);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public MapHandle this[int index]

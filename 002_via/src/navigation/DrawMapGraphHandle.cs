@@ -187,8 +187,7 @@ namespace via.navigation {
             }
             
             /// <summary>
-            /// Goes through Remove by value, so an equal vertex earlier in the array is removed
-            /// instead.
+            /// Removes the vertex at index; later vertices move down one slot.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -197,8 +196,17 @@ namespace via.navigation {
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                var tmp = this._object.getVertices((uint)(index));
-                this.Remove(tmp);
+                var removed = this._object.getVertices((uint)(index));
+                for (int j = index; j < num; j++)
+                    this._object.setVertices((uint)(j), j == num - 1 ? new vec3() : this._object.getVertices((uint)(j + 1)));
+                this._object.setVerticesCount((uint)(num - 1));
+                if ((int) this._object.getVerticesCount() == num)
+                {
+                    for (int j = num - 2; j >= index; j--)
+                        this._object.setVertices((uint)(j + 1), this._object.getVertices((uint)(j)));
+                    this._object.setVertices((uint)(index), removed);
+                    throw new System.OutOfMemoryException();
+                }
             }
             
             public vec3 this[int index]
@@ -383,8 +391,7 @@ namespace via.navigation {
             }
             
             /// <summary>
-            /// Removal is by reference, which here is the link at index unless the same object also
-            /// appears earlier.
+            /// The link at index itself is removed, even if the same object also appears earlier.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -393,7 +400,23 @@ namespace via.navigation {
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                this.Remove(this._object.getLinks((uint)(index)));
+                var tmp = this._object.getLinks((uint)(index));
+                for (int j = index; j < num; j++)
+                {
+                    this._object.setLinks((uint)(j), (j == num - 1) ? null : this._object.getLinks((uint)(j + 1)));
+                }
+                this._object.setLinksCount((uint)(num - 1));
+                if (this._object.getLinksCount() == num)
+                {
+                    // failed to resize array
+                    for (int j = num - 2; j >= index; j--)
+                    {
+                        var tmp2 = this._object.getLinks((uint)(j));
+                        this._object.setLinks((uint)(j + 1), tmp2);
+                    }
+                    this._object.setLinks((uint)(index), tmp);
+                    throw new System.OutOfMemoryException();
+                }
             }
             
             public via.navigation.map.ManagedIndexedLink this[int index]

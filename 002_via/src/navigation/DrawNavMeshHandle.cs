@@ -173,9 +173,8 @@ namespace via.navigation {
             }
 
             /// <summary>
-            /// The index is checked here, and then the polygon found at that index is removed
-            /// through Remove. Because Remove matches with ==, an earlier equal entry is the one
-            /// removed.
+            /// The index is checked here, and then the polygon at that index is removed, even when
+            /// an earlier entry is equal to it. The tail shifts left by one as in Remove.
             /// </summary>
             public void RemoveAt(int index) {
                 var count = (int)_object.getPolygonsCount();
@@ -183,8 +182,20 @@ namespace via.navigation {
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                var target = (uint)index;
-                this.Remove(_object.getPolygons(target));
+                var item_holder = _object.getPolygons((uint)(index));
+                for (int j = index; j < count; j++) {
+                    _object.setPolygons((uint)(j), j == count - 1 ? null : _object.getPolygons((uint)(j + 1)));
+                }
+
+                _object.setPolygonsCount((uint)(count - 1));
+                if ((int)_object.getPolygonsCount() == count) {
+                    for (int j = count - 2; j >= index; j--) {
+                        _object.setPolygons((uint)(j + 1), _object.getPolygons((uint)(j)));
+                    }
+
+                    _object.setPolygons((uint)(index), item_holder);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             /// <summary>

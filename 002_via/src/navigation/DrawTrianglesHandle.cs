@@ -180,8 +180,7 @@ namespace via.navigation {
             }
             
             /// <summary>
-            /// Removes by value, so an equal triangle earlier in the array goes instead of the one
-            /// at index.
+            /// Removes the triangle at index; later triangles move down one slot.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -190,8 +189,17 @@ namespace via.navigation {
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                var tmp = this._object.getTriangles((uint)(index));
-                this.Remove(tmp);
+                var removed = this._object.getTriangles((uint)(index));
+                for (int j = index; j < num; j++)
+                    this._object.setTriangles((uint)(j), j == num - 1 ? new Triangle() : this._object.getTriangles((uint)(j + 1)));
+                this._object.setTrianglesCount((uint)(num - 1));
+                if ((int) this._object.getTrianglesCount() == num)
+                {
+                    for (int j = num - 2; j >= index; j--)
+                        this._object.setTriangles((uint)(j + 1), this._object.getTriangles((uint)(j)));
+                    this._object.setTriangles((uint)(index), removed);
+                    throw new System.OutOfMemoryException();
+                }
             }
             
             public Triangle this[int index]

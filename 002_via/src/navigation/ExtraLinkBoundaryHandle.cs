@@ -120,10 +120,10 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
         }
         public void Clear() {
             UInt32 count = _object.getVertices0Count();
-            // On an array that is already empty the count stays 0 after this call, so Clear throws
-            // OutOfMemoryException even though nothing failed.
+            // On an array that is already empty the count stays 0 after this call, which is not
+            // treated as a failure.
             _object.setVertices0Count(0);
-            if (_object.getVertices0Count() == count) throw new OutOfMemoryException();
+            if (count != 0 && _object.getVertices0Count() == count) throw new OutOfMemoryException();
         }
         public Boolean Contains(PickablePosition item) {
             return IndexOf(item) != -1;
@@ -142,7 +142,7 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
         }
         /// <summary>
         /// Matching is by reference, so an equal position that is a different object is not found,
-        /// and the method returns true even when nothing matched.
+        /// and the method returns false when nothing matched.
         /// </summary>
         public Boolean Remove(PickablePosition item) { // Object identity based.
             UInt32 count = _object.getVertices0Count();
@@ -159,15 +159,15 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
                     // If the shrink failed, the shift is undone by moving elements back up and
                     // putting the removed item back at i before throwing.
                     if (_object.getVertices0Count() == count) {
-                        for (int j = i; j < count; j++) {
+                        for (int j = (int)count - 2; j >= i; j--) {
                             _object.setVertices0((UInt32)(j+1), _object.getVertices0((UInt32)j));
                         }
                         _object.setVertices0((UInt32)i, removed); throw new OutOfMemoryException();
                     }
-                    break;
+                    return true;
                 }
             }
-            return true;
+            return false;
         }
         public int Count {
             get { return (int)_object.getVertices0Count(); }
@@ -202,9 +202,18 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
         public void RemoveAt(int index) {
             int count = (int)_object.getVertices0Count();
             if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-            // Removal is by reference to the element found at index, so when the same object sits
-            // earlier in the array, the earlier one is removed.
-            Remove(_object.getVertices0((UInt32)index));
+            // Removes the slot at index by shifting the tail down one place.
+            PickablePosition removed = _object.getVertices0((UInt32)index);
+            for (int j = index; j < count; j++) {
+                _object.setVertices0((UInt32)j, j == count - 1 ? null : _object.getVertices0((UInt32)(j+1)));
+            }
+            _object.setVertices0Count((UInt32)(count-1));
+            if (_object.getVertices0Count() == (UInt32)count) {
+                for (int j = count - 1; j > index; j--) {
+                    _object.setVertices0((UInt32)j, _object.getVertices0((UInt32)(j-1)));
+                }
+                _object.setVertices0((UInt32)index, removed); throw new OutOfMemoryException();
+            }
         }
         public PickablePosition this[int index] {
             get {
@@ -248,7 +257,7 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
         public void Clear() {
             UInt32 count = _object.getVertices1Count();
             _object.setVertices1Count(0);
-            if (_object.getVertices1Count() == count) throw new OutOfMemoryException();
+            if (count != 0 && _object.getVertices1Count() == count) throw new OutOfMemoryException();
         }
         public Boolean Contains(PickablePosition item) {
             return IndexOf(item) != -1;
@@ -262,7 +271,7 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
             }
         }
         /// <summary>
-        /// Removal is by reference and the method returns true even when no element matched.
+        /// Removal is by reference and the method returns false when no element matched.
         /// </summary>
         public Boolean Remove(PickablePosition item) { // Object identity based.
             UInt32 count = _object.getVertices1Count();
@@ -276,15 +285,15 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
                     }
                     _object.setVertices1Count(count-1);
                     if (_object.getVertices1Count() == count) {
-                        for (int j = i; j < count; j++) {
+                        for (int j = (int)count - 2; j >= i; j--) {
                             _object.setVertices1((UInt32)(j+1), _object.getVertices1((UInt32)j));
                         }
                         _object.setVertices1((UInt32)i, removed); throw new OutOfMemoryException();
                     }
-                    break;
+                    return true;
                 }
             }
-            return true;
+            return false;
         }
         public int Count {
             get { return (int)_object.getVertices1Count(); }
@@ -313,7 +322,18 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
         public void RemoveAt(int index) {
             int count = (int)_object.getVertices1Count();
             if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-            Remove(_object.getVertices1((UInt32)index));
+            // Removes the slot at index by shifting the tail down one place.
+            PickablePosition removed = _object.getVertices1((UInt32)index);
+            for (int j = index; j < count; j++) {
+                _object.setVertices1((UInt32)j, j == count - 1 ? null : _object.getVertices1((UInt32)(j+1)));
+            }
+            _object.setVertices1Count((UInt32)(count-1));
+            if (_object.getVertices1Count() == (UInt32)count) {
+                for (int j = count - 1; j > index; j--) {
+                    _object.setVertices1((UInt32)j, _object.getVertices1((UInt32)(j-1)));
+                }
+                _object.setVertices1((UInt32)index, removed); throw new OutOfMemoryException();
+            }
         }
         public PickablePosition this[int index] {
             get {
@@ -356,7 +376,7 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
         public void Clear() {
             UInt32 count = _object.getLinkEnabledCount();
             _object.setLinkEnabledCount(0);
-            if (_object.getLinkEnabledCount() == count) throw new OutOfMemoryException();
+            if (count != 0 && _object.getLinkEnabledCount() == count) throw new OutOfMemoryException();
         }
         public Boolean Contains(Boolean item) {
             return IndexOf(item) != -1;
@@ -371,7 +391,7 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
         }
         /// <summary>
         /// Matches by value, so the first slot with the same flag is removed. The method returns
-        /// true even when no slot matched.
+        /// false when no slot matched.
         /// </summary>
         public Boolean Remove(Boolean item) {
             UInt32 count = _object.getLinkEnabledCount();
@@ -385,15 +405,15 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
                     }
                     _object.setLinkEnabledCount(count-1);
                     if (_object.getLinkEnabledCount() == count) {
-                        for (int j = i; j < count; j++) {
+                        for (int j = (int)count - 2; j >= i; j--) {
                             _object.setLinkEnabled((UInt32)(j+1), _object.getLinkEnabled((UInt32)j));
                         }
                         _object.setLinkEnabled((UInt32)i, removed); throw new OutOfMemoryException();
                     }
-                    break;
+                    return true;
                 }
             }
-            return true;
+            return false;
         }
         public int Count {
             get { return (int)_object.getLinkEnabledCount(); }
@@ -422,9 +442,18 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
         public void RemoveAt(int index) {
             int count = (int)_object.getLinkEnabledCount();
             if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-            // Removes the first slot with the same value as the one at index, which can be an
-            // earlier slot than index.
-            Remove(_object.getLinkEnabled((UInt32)index));
+            // Removes the slot at index by shifting the tail down one place.
+            Boolean removed = _object.getLinkEnabled((UInt32)index);
+            for (int j = index; j < count; j++) {
+                _object.setLinkEnabled((UInt32)j, j != count - 1 && _object.getLinkEnabled((UInt32)(j+1)));
+            }
+            _object.setLinkEnabledCount((UInt32)(count-1));
+            if (_object.getLinkEnabledCount() == (UInt32)count) {
+                for (int j = count - 1; j > index; j--) {
+                    _object.setLinkEnabled((UInt32)j, _object.getLinkEnabled((UInt32)(j-1)));
+                }
+                _object.setLinkEnabled((UInt32)index, removed); throw new OutOfMemoryException();
+            }
         }
         public Boolean this[int index] {
             get {

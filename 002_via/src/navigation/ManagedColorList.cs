@@ -171,8 +171,7 @@ namespace via.navigation {
             }
             
             /// <summary>
-            /// Delegates to Remove by value, so a duplicate earlier in the list is removed instead
-            /// of the one at index.
+            /// Removes the colour at index; later colours move down one slot.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -181,8 +180,17 @@ namespace via.navigation {
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                var tmp = this._object.getColors((uint)(index));
-                this.Remove(tmp);
+                var removed = this._object.getColors((uint)(index));
+                for (int j = index; j < num; j++)
+                    this._object.setColors((uint)(j), j == num - 1 ? new Color() : this._object.getColors((uint)(j + 1)));
+                this._object.setColorsCount((uint)(num - 1));
+                if ((int) this._object.getColorsCount() == num)
+                {
+                    for (int j = num - 2; j >= index; j--)
+                        this._object.setColors((uint)(j + 1), this._object.getColors((uint)(j)));
+                    this._object.setColors((uint)(index), removed);
+                    throw new System.OutOfMemoryException();
+                }
             }
             
             public Color this[int index]

@@ -178,9 +178,8 @@ namespace via.navigation {
             }
 
             /// <summary>
-            /// The index is checked here, and then the vertex found at that index is removed
-            /// through Remove. Because Remove matches with ==, an earlier equal entry is the one
-            /// removed.
+            /// The index is checked here, and then the vertex at that index is removed, even when
+            /// an earlier entry is equal to it. The tail shifts left by one as in Remove.
             /// </summary>
             public void RemoveAt(int index) {
                 var count = (int)_object.getVerticesCount();
@@ -188,8 +187,20 @@ namespace via.navigation {
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                var target = (uint)index;
-                this.Remove(_object.getVertices(target));
+                var item_holder = _object.getVertices((uint)(index));
+                for (int j = index; j < count; j++) {
+                    _object.setVertices((uint)(j), j == count - 1 ? null : _object.getVertices((uint)(j + 1)));
+                }
+
+                _object.setVerticesCount((uint)(count - 1));
+                if ((int)_object.getVerticesCount() == count) {
+                    for (int j = count - 2; j >= index; j--) {
+                        _object.setVertices((uint)(j + 1), _object.getVertices((uint)(j)));
+                    }
+
+                    _object.setVertices((uint)(index), item_holder);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             /// <summary>

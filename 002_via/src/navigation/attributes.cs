@@ -193,9 +193,18 @@ public class FilterSet {
         public void RemoveAt(int index) {
             int count = (int)_object.getFiltersCount();
             if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-            // Removes by reference the filter at index. If the same object also sits earlier, the
-            // earlier one is removed.
-            Remove(_object.getFilters((UInt32)index));
+            // Removes the filter at index by shifting the tail down one place.
+            FilterInfo removed = _object.getFilters((UInt32)index);
+            for (int j = index; j < count; j++) {
+                _object.setFilters((UInt32)j, j == count - 1 ? null : _object.getFilters((UInt32)(j+1)));
+            }
+            _object.setFiltersCount((UInt32)(count-1));
+            if (_object.getFiltersCount() == (UInt32)count) {
+                for (int j = count - 1; j > index; j--) {
+                    _object.setFilters((UInt32)j, _object.getFilters((UInt32)(j-1)));
+                }
+                _object.setFilters((UInt32)index, removed); throw new OutOfMemoryException();
+            }
         }
         public FilterInfo this[int index] {
             get {

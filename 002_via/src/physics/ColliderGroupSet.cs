@@ -81,10 +81,10 @@ namespace via.physics {
             /// </summary>
             public void Insert(int index, ColliderGroupSet.Group item) {int count = (int)this._object.getGroupsCount(); this._object.setGroupsCount((UInt32)(count + 1)); if ((int)this._object.getGroupsCount() == count) throw new global::System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setGroups((UInt32)(i + 1), this._object.getGroups((UInt32)i));} this._object.setGroups((UInt32)index, item);}
             /// <summary>
-            /// Removes by looking up the group at index and removing its first reference match, so
-            /// a duplicate earlier in the list is the one removed.
+            /// Removes the group at index and shifts later entries down. A failed shrink rolls the
+            /// shift back and throws.
             /// </summary>
-            public void RemoveAt(int index) {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this.Remove((this._object.getGroups((UInt32)index)));}
+            public void RemoveAt(int index) {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); ColliderGroupSet.Group hold = this._object.getGroups((UInt32)index); for(int i2 = index; i2 < count; i2++) {this._object.setGroups((UInt32)i2, (i2 == count - 1) ? null : this._object.getGroups((UInt32)(i2 + 1)));} this._object.setGroupsCount((UInt32)(count - 1)); if((int)this._object.getGroupsCount() == count) { for(int k = count - 2; k >= index; k--) {this._object.setGroups((UInt32)(k + 1), this._object.getGroups((UInt32)k));} this._object.setGroups((UInt32)index, hold); throw new global::System.OutOfMemoryException(); }}
             /// <summary>
             /// Both get and set require 0 &lt;= index &lt; count, because the native accessors take
             /// an unsigned index.
@@ -195,10 +195,10 @@ namespace via.physics {
                 /// </summary>
                 public void Insert(int index, ColliderGroupSet.ColliderInfo item) {int count = (int)this._object.getColliderInfosCount(); this._object.setColliderInfosCount((UInt32)(count + 1)); if ((int)this._object.getColliderInfosCount() == count) throw new global::System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setColliderInfos((UInt32)(i + 1), this._object.getColliderInfos((UInt32)i));} this._object.setColliderInfos((UInt32)index, item);}
                 /// <summary>
-                /// Deletes the first reference match of the element at index, not necessarily that
-                /// exact slot.
+                /// Deletes the element at that exact slot and shifts later entries down. A failed
+                /// shrink rolls the shift back and throws.
                 /// </summary>
-                public void RemoveAt(int index) {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this.Remove((this._object.getColliderInfos((UInt32)index)));}
+                public void RemoveAt(int index) {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); ColliderGroupSet.ColliderInfo hold = this._object.getColliderInfos((UInt32)index); for(int i2 = index; i2 < count; i2++) {this._object.setColliderInfos((UInt32)i2, (i2 == count - 1) ? null : this._object.getColliderInfos((UInt32)(i2 + 1)));} this._object.setColliderInfosCount((UInt32)(count - 1)); if((int)this._object.getColliderInfosCount() == count) { for(int k = count - 2; k >= index; k--) {this._object.setColliderInfos((UInt32)(k + 1), this._object.getColliderInfos((UInt32)k));} this._object.setColliderInfos((UInt32)index, hold); throw new global::System.OutOfMemoryException(); }}
                 /// <summary>
                 /// Index must lie in [0, count) before it is cast to UInt32 for the native call.
                 /// </summary>

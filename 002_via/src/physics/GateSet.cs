@@ -137,9 +137,10 @@ namespace via.physics {
             /// </summary>
             public void Insert(int index, Gate item) {int count = (int)this._object.getGateListCount(); this._object.setGateListCount((UInt32)(count + 1)); if ((int)this._object.getGateListCount() == count) throw new global::System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setGateList((UInt32)(i + 1), this._object.getGateList((UInt32)i));} this._object.setGateList((UInt32)index, item);}
             /// <summary>
-            /// Removes the first reference match of the gate at index.
+            /// Removes the gate at index and shifts later entries down. A failed shrink rolls the
+            /// shift back and throws.
             /// </summary>
-            public void RemoveAt(int index) {int count = (int)this._object.getGateListCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this.Remove((this._object.getGateList((UInt32)index)));}
+            public void RemoveAt(int index) {int count = (int)this._object.getGateListCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); Gate hold = this._object.getGateList((UInt32)index); for(int i2 = index; i2 < count; i2++) {this._object.setGateList((UInt32)i2, (i2 == count - 1) ? null : this._object.getGateList((UInt32)(i2 + 1)));} this._object.setGateListCount((UInt32)(count - 1)); if((int)this._object.getGateListCount() == count) { for(int k = count - 2; k >= index; k--) {this._object.setGateList((UInt32)(k + 1), this._object.getGateList((UInt32)k));} this._object.setGateList((UInt32)index, hold); throw new global::System.OutOfMemoryException(); }}
             /// <summary>
             /// Index must lie in [0, count) for both get and set.
             /// </summary>

@@ -632,8 +632,8 @@ namespace via.physics
 			}
 
 			/// <summary>
-			/// The range check uses the live count. Removal then goes through Remove with the value
-			/// found at `index`, so it takes out the first item equal to that value.
+			/// The range check uses the live count. The item at `index` itself is then taken out,
+			/// even when an earlier item is equal to it, and later items shift down one slot.
 			/// </summary>
 			public void RemoveAt(int index)
 			{
@@ -643,7 +643,22 @@ namespace via.physics
 					throw new global::System.ArgumentOutOfRangeException();
 				}
 
-				this.Remove(System.getHiddenGameObjects((uint)index));
+				GameObject tmp = System.getHiddenGameObjects((uint)index);
+				for (int i = index; i < count; i++)
+				{
+					System.setHiddenGameObjects((uint)i, (i == (count - 1)) ? null : System.getHiddenGameObjects((uint)(i + 1)));
+				}
+				System.setHiddenGameObjectsCount((uint)(count - 1));
+
+				if ((int)System.getHiddenGameObjectsCount() == count)
+				{
+					for (int i = count - 2; i >= index; i--)
+					{
+						System.setHiddenGameObjects((uint)(i + 1), System.getHiddenGameObjects((uint)i));
+					}
+					System.setHiddenGameObjects((uint)index, tmp);
+					throw new global::System.OutOfMemoryException();
+				}
 			}
 
 			/// <summary>

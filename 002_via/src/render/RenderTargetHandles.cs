@@ -154,15 +154,25 @@ namespace via.render {
                 _object.setRenderTargetHandleElementTbl((ulong)index, item);
             }
             /// <summary>
-            /// Delegates to Remove by reference, so if the same instance also sits earlier in the
-            /// table, that earlier copy is removed instead.
+            /// Removes the entry at index itself; later entries move left one slot, as in Remove.
             /// </summary>
             public void RemoveAt(int index)
             {
                 int count = (int)_object.getRenderTargetHandleElementTblCount();
                 if (index < 0 || index >= count)
                     throw new ArgumentOutOfRangeException();
-                Remove(_object.getRenderTargetHandleElementTbl((ulong)index));
+                var orig = _object.getRenderTargetHandleElementTbl((ulong)index);
+                for (int j = index; j < count; j++) {
+                    _object.setRenderTargetHandleElementTbl((ulong)j, j == (count - 1) ? null : _object.getRenderTargetHandleElementTbl((ulong)(j + 1)));
+                }
+                _object.setRenderTargetHandleElementTblCount((ulong)(count - 1));
+                if ((int)_object.getRenderTargetHandleElementTblCount() != count)
+                    return;
+                for (int k = count - 2; k >= index; k--) {
+                    _object.setRenderTargetHandleElementTbl((ulong)(k + 1), _object.getRenderTargetHandleElementTbl((ulong)k));
+                }
+                _object.setRenderTargetHandleElementTbl((ulong)index, orig);
+                throw new OutOfMemoryException();
             }
             public RenderTargetHandleElement this[int index] {
                 get {

@@ -176,9 +176,20 @@ namespace via.render
                 throw new System.ArgumentOutOfRangeException();
             }
 
-            // Removes by reference, so if the same object appears earlier in the array, that
-            // earlier copy is the one removed.
-            Remove(_object.getMaterialParam((ulong)index));
+            // Removes the entry at index itself, even if the same object appears earlier.
+            MaterialParam tmp_item = _object.getMaterialParam((ulong)index);
+            for (int j = index; j < length ; ++j)
+                _object.setMaterialParam((ulong)j, (j != length - 1) ? _object.getMaterialParam((ulong)j + 1) : null);
+
+            _object.setMaterialParamCount((ulong)(length - 1));
+            if ((int)_object.getMaterialParamCount() != length)
+                return;
+
+            for (int j = length - 2; j >= index; --j)
+                _object.setMaterialParam(((ulong)j + 1), _object.getMaterialParam((ulong)j));
+
+            _object.setMaterialParam((ulong)index, tmp_item);
+            throw new OutOfMemoryException();
         }
 
         public MaterialParam this[int index]

@@ -167,9 +167,19 @@ namespace via.render
             {
                 var count = (int)_object.getColorCubeElementCount();
                 if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                // Removes the first element equal to the one at index. If an equal element appears
-                // earlier, that earlier one is the one removed.
-                Remove(_object.getColorCubeElement((ulong)index));
+                // Removes the element at index itself; later elements shift down one slot.
+                var lastItem = _object.getColorCubeElement((ulong)index);
+                for (int j = index; j < count; j++)
+                    _object.setColorCubeElement((ulong)j, j != count - 1 ? _object.getColorCubeElement((ulong)(j + 1)) : null);
+
+                _object.setColorCubeElementCount((ulong)(count - 1));
+                if ((int)_object.getColorCubeElementCount() == count)
+                {
+                    for (int j = count - 2; j >= index; j--) _object.setColorCubeElement((ulong)(j + 1), _object.getColorCubeElement((ulong)j));
+
+                    _object.setColorCubeElement((ulong)index, lastItem);
+                    throw new OutOfMemoryException();
+                }
             }
             
             public ColorCubeElement this[int index]

@@ -793,9 +793,26 @@ namespace via.render
 					throw new System.ArgumentOutOfRangeException();
 				}
 				
-				// Removal goes by value: the element at index is read and Remove drops the first
-				// equal element, which is index itself only if no earlier element compares equal.
-				Remove(_object.getMaterialParam((ulong) index));
+				// The element at index itself is removed, even if an earlier element compares equal.
+				via.render.MaterialParam temp = _object.getMaterialParam((ulong) index);
+				for (int j = index; j < length; j++)
+				{
+					_object.setMaterialParam((ulong) j, (j == length - 1) ? null : _object.getMaterialParam((ulong) (j + 1)));
+				}
+
+				_object.MaterialParamCount = (ulong) (length - 1);
+
+				if ((int)_object.MaterialParamCount == length)
+				{
+					for (int j = length - 2; j >= index; j--)
+					{
+						_object.setMaterialParam((ulong) (j + 1), _object.getMaterialParam((ulong) j));
+					}
+
+					_object.setMaterialParam((ulong) index, temp);
+
+					throw new System.OutOfMemoryException();
+				}
 			}
 
 			

@@ -245,9 +245,17 @@ namespace via.network.service {
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
-                    // The element is removed by value. If an equal value sits at a lower index,
-                    // that earlier one is removed instead of the one at this index.
-                    this.Remove(_object.getOption((ulong)index));
+                    var removed = _object.getOption((ulong)(index));
+                    for (int j = index; j < count; j++)
+                        _object.setOption((ulong)(j), j == count - 1 ? 0L : _object.getOption((ulong)(j + 1)));
+                    _object.setOptionCount((ulong)(count - 1));
+                    if ((int)_object.getOptionCount() == count)
+                    {
+                        for (int j = count - 2; j >= index; j--)
+                            _object.setOption((ulong)(j + 1), _object.getOption((ulong)(j)));
+                        _object.setOption((ulong)(index), removed);
+                        throw new System.OutOfMemoryException();
+                    }
                 }
 
                 public long this[int index]
@@ -474,9 +482,17 @@ namespace via.network.service {
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
-                    // Removes the first occurrence of the value at this index, not necessarily
-                    // this exact slot.
-                    this.Remove(_object.getOption((ulong)index));
+                    var removed = _object.getOption((ulong)(index));
+                    for (int j = index; j < count; j++)
+                        _object.setOption((ulong)(j), j == count - 1 ? 0L : _object.getOption((ulong)(j + 1)));
+                    _object.setOptionCount((ulong)(count - 1));
+                    if ((int)_object.getOptionCount() == count)
+                    {
+                        for (int j = count - 2; j >= index; j--)
+                            _object.setOption((ulong)(j + 1), _object.getOption((ulong)(j)));
+                        _object.setOption((ulong)(index), removed);
+                        throw new System.OutOfMemoryException();
+                    }
                 }
 
                 public long this[int index]
