@@ -67,9 +67,9 @@ namespace via.navigation.map {
             {
                 int num = (int) this._object.getVerticesCount();
                 // Clearing an already empty array leaves the count at zero, which equals the old
-                // count and so throws OutOfMemoryException.
+                // count, so that case is not taken as a failure.
                 this._object.setVerticesCount(0);
-                if (this._object.getVerticesCount() == num)
+                if (num != 0 && this._object.getVerticesCount() == num)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -119,7 +119,7 @@ namespace via.navigation.map {
                         if (this._object.getVerticesCount() == num)
                         {
                             // failed to resize array
-                            for (int j = i; j < num; j++)
+                            for (int j = num - 2; j >= i; j--)
                             {
                                 this._object.setVertices((uint)(j + 1), this._object.getVertices((uint)(j)));
                             }
@@ -184,8 +184,7 @@ namespace via.navigation.map {
             }
             
             /// <summary>
-            /// Removes by value rather than by position, so with duplicates the first equal element
-            /// is the one removed, which can lie before index.
+            /// Removes by position, so with duplicates the element at index is the one removed.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -194,7 +193,17 @@ namespace via.navigation.map {
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                this.Remove(this._object.getVertices((uint)(index)));
+                var removed = this._object.getVertices((uint)(index));
+                for (int j = index; j < num; j++)
+                    this._object.setVertices((uint)(j), j == num - 1 ? 0u : this._object.getVertices((uint)(j + 1)));
+                this._object.setVerticesCount((uint)(num - 1));
+                if ((int) this._object.getVerticesCount() == num)
+                {
+                    for (int j = num - 2; j >= index; j--)
+                        this._object.setVertices((uint)(j + 1), this._object.getVertices((uint)(j)));
+                    this._object.setVertices((uint)(index), removed);
+                    throw new System.OutOfMemoryException();
+                }
             }
             
             public System.UInt32 this[int index]
