@@ -505,7 +505,7 @@ namespace via.physics
 				int count = (int)System.getHiddenGameObjectsCount();
 				System.setHiddenGameObjectsCount(0u);
 
-				if ((int)System.getHiddenGameObjectsCount() == count)
+				if (count != 0 && (int)System.getHiddenGameObjectsCount() == count)
 				{
 					throw new global::System.OutOfMemoryException();
 				}
@@ -560,7 +560,7 @@ namespace via.physics
 						// list to its earlier order.
 						if ((int)System.getHiddenGameObjectsCount() == count)
 						{
-							for (int i = idx; i < count; i++)
+							for (int i = count - 2; i >= idx; i--)
 							{
 								System.setHiddenGameObjects((uint)(i + 1), System.getHiddenGameObjects((uint)i));
 							}
@@ -569,12 +569,12 @@ namespace via.physics
 							System.setHiddenGameObjects((uint)idx, tmp);
 							throw new global::System.OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
 
-				// This returns true whether or not a match was found.
-				return true;
+				// This returns false when no match was found.
+				return false;
 			}
 
 			public int Count
@@ -621,7 +621,7 @@ namespace via.physics
 					throw new global::System.OutOfMemoryException();
 				}
 
-				for (int i = index; i < count; i++)
+				for (int i = count - 1; i >= index; i--)
 				{
 					System.setHiddenGameObjects((uint)(i + 1), System.getHiddenGameObjects((uint)i));
 				}
@@ -735,7 +735,7 @@ namespace via.physics
 				int count = (int)System.getHiddenGameObjectTagsCount();
 				System.setHiddenGameObjectTagsCount(0u);
 
-				if ((int)System.getHiddenGameObjectTagsCount() == count)
+				if (count != 0 && (int)System.getHiddenGameObjectTagsCount() == count)
 				{
 					throw new global::System.OutOfMemoryException();
 				}
@@ -778,18 +778,18 @@ namespace via.physics
 						// back at `idx` before throwing.
 						if ((int)System.getHiddenGameObjectTagsCount() == count)
 						{
-							for (int i = idx; i < count; i++)
+							for (int i = count - 2; i >= idx; i--)
 							{
 								System.setHiddenGameObjectTags((uint)(i + 1), System.getHiddenGameObjectTags((uint)i));
 							}
 							System.setHiddenGameObjectTags((uint)idx, tmp);
 							throw new global::System.OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
 
-				return true;
+				return false;
 			}
 
 			public int Count
@@ -834,7 +834,7 @@ namespace via.physics
 					throw new global::System.OutOfMemoryException();
 				}
 
-				for (int i = index; i < count; i++)
+				for (int i = count - 1; i >= index; i--)
 				{
 					System.setHiddenGameObjectTags((uint)(i + 1), System.getHiddenGameObjectTags((uint)i));
 				}
@@ -850,7 +850,17 @@ namespace via.physics
 					throw new global::System.ArgumentOutOfRangeException();
 				}
 
-				this.Remove(System.getHiddenGameObjectTags((uint)index));
+				var removed = System.getHiddenGameObjectTags((uint)(index));
+				for (int j = index; j < count; j++)
+					System.setHiddenGameObjectTags((uint)(j), j == count - 1 ? null : System.getHiddenGameObjectTags((uint)(j + 1)));
+				System.setHiddenGameObjectTagsCount((uint)(count - 1));
+				if ((int)System.getHiddenGameObjectTagsCount() == count)
+				{
+					for (int j = count - 2; j >= index; j--)
+						System.setHiddenGameObjectTags((uint)(j + 1), System.getHiddenGameObjectTags((uint)(j)));
+					System.setHiddenGameObjectTags((uint)(index), removed);
+					throw new global::System.OutOfMemoryException();
+				}
 			}
 
 			public string this[int index]
@@ -1042,7 +1052,7 @@ namespace via.physics
 				int count = (int)System.getLayerColorsCount();
 				System.setLayerColorsCount(0u);
 
-				if ((int)System.getLayerColorsCount() == count)
+				if (count != 0 && (int)System.getLayerColorsCount() == count)
 				{
 					throw new global::System.OutOfMemoryException();
 				}
@@ -1086,18 +1096,18 @@ namespace via.physics
 						// colour is restored at `idx` before throwing.
 						if ((int)System.getLayerColorsCount() == count)
 						{
-							for (int i = idx; i < count; i++)
+							for (int i = count - 2; i >= idx; i--)
 							{
 								System.setLayerColors((uint)(i + 1), System.getLayerColors((uint)i));
 							}
 							System.setLayerColors((uint)idx, tmp);
 							throw new global::System.OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
 
-				return true;
+				return false;
 			}
 
 			public int Count
@@ -1140,7 +1150,7 @@ namespace via.physics
 					throw new global::System.OutOfMemoryException();
 				}
 
-				for (int i = index; i < count; i++)
+				for (int i = count - 1; i >= index; i--)
 				{
 					System.setLayerColors((uint)(i + 1), System.getLayerColors((uint)i));
 				}
@@ -1156,10 +1166,17 @@ namespace via.physics
 					throw new global::System.ArgumentOutOfRangeException();
 				}
 
-				// The colour is read at `index` and then removed by value. When an earlier slot
-				// holds an equal colour, that earlier slot is the one removed.
-				Color item = System.getLayerColors((uint)index);
-				this.Remove(item);
+				var removed = System.getLayerColors((uint)(index));
+				for (int j = index; j < count; j++)
+					System.setLayerColors((uint)(j), j == count - 1 ? new Color() : System.getLayerColors((uint)(j + 1)));
+				System.setLayerColorsCount((uint)(count - 1));
+				if ((int)System.getLayerColorsCount() == count)
+				{
+					for (int j = count - 2; j >= index; j--)
+						System.setLayerColors((uint)(j + 1), System.getLayerColors((uint)(j)));
+					System.setLayerColors((uint)(index), removed);
+					throw new global::System.OutOfMemoryException();
+				}
 			}
 
 			public Color this[int index]
@@ -1352,7 +1369,7 @@ namespace via.physics
 				int count = (int)System.getDrawMaterialAttributesCount();
 				System.setDrawMaterialAttributesCount(0u);
 
-				if ((int)System.getDrawMaterialAttributesCount() == count)
+				if (count != 0 && (int)System.getDrawMaterialAttributesCount() == count)
 				{
 					throw new global::System.OutOfMemoryException();
 				}
@@ -1393,18 +1410,18 @@ namespace via.physics
 						// restoring `tmp` at `idx` before throwing.
 						if ((int)System.getDrawMaterialAttributesCount() == count)
 						{
-							for (int i = idx; i < count; i++)
+							for (int i = count - 2; i >= idx; i--)
 							{
 								System.setDrawMaterialAttributes((uint)(i + 1), System.getDrawMaterialAttributes((uint)i));
 							}
 							System.setDrawMaterialAttributes((uint)idx, tmp);
 							throw new global::System.OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
 
-				return true;
+				return false;
 			}
 
 			public int Count
@@ -1447,7 +1464,7 @@ namespace via.physics
 					throw new global::System.OutOfMemoryException();
 				}
 
-				for (int i = index; i < count; i++)
+				for (int i = count - 1; i >= index; i--)
 				{
 					System.setDrawMaterialAttributes((uint)(i + 1), System.getDrawMaterialAttributes((uint)i));
 				}
@@ -1463,7 +1480,17 @@ namespace via.physics
 					throw new global::System.ArgumentOutOfRangeException();
 				}
 
-				this.Remove(System.getDrawMaterialAttributes((uint)index));
+				var removed = System.getDrawMaterialAttributes((uint)(index));
+				for (int j = index; j < count; j++)
+					System.setDrawMaterialAttributes((uint)(j), j == count - 1 ? 0u : System.getDrawMaterialAttributes((uint)(j + 1)));
+				System.setDrawMaterialAttributesCount((uint)(count - 1));
+				if ((int)System.getDrawMaterialAttributesCount() == count)
+				{
+					for (int j = count - 2; j >= index; j--)
+						System.setDrawMaterialAttributes((uint)(j + 1), System.getDrawMaterialAttributes((uint)(j)));
+					System.setDrawMaterialAttributes((uint)(index), removed);
+					throw new global::System.OutOfMemoryException();
+				}
 			}
 
 			public uint this[int index]
