@@ -583,9 +583,9 @@ public class ColorCorrect : Component
 					if (((int)(_object.getColorCubeElementCount()) != count)) {
 						return true;
 					}
-					// Undo step: this moves each entry up one slot, starting at i. Its result
-					// depends on the order of the copies.
-					for (int j=i; j<count; ++j) {
+					// Undo step: this moves each entry up one slot, starting from the end down to
+					// i, so each entry is read before it is overwritten.
+					for (int j=count-2; j>=i; --j) {
 						_object.setColorCubeElement((ulong)(j+1), _object.getColorCubeElement((ulong)(j)));
 					}
 					_object.setColorCubeElement((ulong)(i), prev);
@@ -618,7 +618,7 @@ public class ColorCorrect : Component
 		}
 		/// <summary>
 		/// Grows the count first, so the new last slot exists, then shifts entries from index up
-		/// one by one, starting at the lower index.
+		/// one by one, starting at the last entry.
 		/// </summary>
 		public void Insert(int index, ColorCubeElement item)
 		{
@@ -632,7 +632,7 @@ public class ColorCorrect : Component
 			// index is not range-checked. A negative index, or one above count, gives a loop that
 			// does nothing or reaches into unshifted slots, and the final store goes to whatever
 			// slot index names.
-			for (int i=index; i<count; ++i) {
+			for (int i=count-1; i>=index; --i) {
 				_object.setColorCubeElement((ulong)(i+1), _object.getColorCubeElement((ulong)i));
 			}
 			_object.setColorCubeElement((ulong)(index), item);
