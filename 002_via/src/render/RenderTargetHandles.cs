@@ -103,16 +103,16 @@ namespace via.render {
                         // If the shrink failed, the shifted entries are moved back and item is put
                         // back at i before throwing, so the table looks as it did before the call.
                         if ((int)_object.getRenderTargetHandleElementTblCount() != count)
-                            break;
-                        for (int k = i; k < count; k++) {
+                            return true;
+                        for (int k = count - 2; k >= i; k--) {
                             _object.setRenderTargetHandleElementTbl((ulong)(k + 1), _object.getRenderTargetHandleElementTbl((ulong)k));
                         }
                         _object.setRenderTargetHandleElementTbl((ulong)i, orig);
                         throw new OutOfMemoryException();
                     }
                 }
-                // Returns true even when item was not found.
-                return true;
+                // Returns false when item was not found.
+                return false;
             }
 
             public int Count {
@@ -148,7 +148,7 @@ namespace via.render {
             {
                 int count = (int)_object.getRenderTargetHandleElementTblCount();
                 _object.setRenderTargetHandleElementTblCount((ulong)(count + 1)); if ((int)_object.getRenderTargetHandleElementTblCount() == count) throw new OutOfMemoryException();
-                for (int i = index; i < count; i++) {
+                for (int i = count - 1; i >= index; i--) {
                     _object.setRenderTargetHandleElementTbl((ulong)(i + 1), _object.getRenderTargetHandleElementTbl((ulong)i));
                 }
                 _object.setRenderTargetHandleElementTbl((ulong)index, item);
