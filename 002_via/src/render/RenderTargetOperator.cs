@@ -163,7 +163,7 @@ public class WrappedArrayContainer_OperatorR : IList < RenderTargetOperator.Op >
                 // A count different from size means the shrink succeeded.
                 if (_object.getOperatorRCount() != size)
                     return true;
-                for (int j = i; j < size; ++j) {
+                for (int j = size - 2; j >= i; --j) {
                     _object.setOperatorR(j + 1, _object.getOperatorR(j));
                 }
                 _object.setOperatorR(i, tmp);
@@ -171,7 +171,7 @@ public class WrappedArrayContainer_OperatorR : IList < RenderTargetOperator.Op >
                 throw new OutOfMemoryException();
             }
         }
-        return true;
+        return false;
     }
     public int Count {
         get { return _object.getOperatorRCount(); }
@@ -199,19 +199,27 @@ public class WrappedArrayContainer_OperatorR : IList < RenderTargetOperator.Op >
         _object.setOperatorRCount(size + 1); // newly appended item is trash.
         if (_object.getOperatorRCount() == size)
             throw new OutOfMemoryException();
-        for (int i = index; i < size; ++i)
+        for (int i = size - 1; i >= index; --i)
             _object.setOperatorR(i + 1, _object.getOperatorR(i));
         _object.setOperatorR(index, item);
     }
     /// <summary>
-    /// The index is checked here, but removal goes through Remove by value. With duplicate values,
-    /// the earliest equal element is the one removed.
+    /// The index is checked here, and the element at index is removed; later elements move down.
     /// </summary>
     public void RemoveAt(int index) {
         int size = _object.getOperatorRCount();
         if (index < 0 || index >= size)
             throw new ArgumentOutOfRangeException();
-        Remove(_object.getOperatorR(index));
+        var removed = _object.getOperatorR(index);
+        for (int j = index; j < size; j++)
+            _object.setOperatorR(j, j == size - 1 ? RenderTargetOperator.Op.None : _object.getOperatorR(j + 1));
+        _object.setOperatorRCount(size - 1);
+        if (_object.getOperatorRCount() == size) {
+            for (int j = size - 2; j >= index; j--)
+                _object.setOperatorR(j + 1, _object.getOperatorR(j));
+            _object.setOperatorR(index, removed);
+            throw new OutOfMemoryException();
+        }
     }
     /// <summary>
     /// Both accessors check the index against the live native count before crossing into native
@@ -288,14 +296,14 @@ public class WrappedArrayContainer_OperandR : IList < float > {
                 _object.setOperandRCount(size - 1);
                 if (_object.getOperandRCount() != size)
                     return true;
-                for (int j = i; j < size; ++j) {
+                for (int j = size - 2; j >= i; --j) {
                     _object.setOperandR(j + 1, _object.getOperandR(j));
                 }
                 _object.setOperandR(i, tmp);
                 throw new OutOfMemoryException();
             }
         }
-        return true;
+        return false;
     }
     public int Count {
         get { return _object.getOperandRCount(); }
@@ -321,18 +329,27 @@ public class WrappedArrayContainer_OperandR : IList < float > {
         _object.setOperandRCount(size + 1); // newly appended item is trash.
         if (_object.getOperandRCount() == size)
             throw new OutOfMemoryException();
-        for (int i = index; i < size; ++i)
+        for (int i = size - 1; i >= index; --i)
             _object.setOperandR(i + 1, _object.getOperandR(i));
         _object.setOperandR(index, item);
     }
     /// <summary>
-    /// Removal is by value, so with duplicate floats the earliest equal element goes.
+    /// Removal is by position, so with duplicate floats the element at index goes.
     /// </summary>
     public void RemoveAt(int index) {
         int size = _object.getOperandRCount();
         if (index < 0 || index >= size)
             throw new ArgumentOutOfRangeException();
-        Remove(_object.getOperandR(index));
+        var removed = _object.getOperandR(index);
+        for (int j = index; j < size; j++)
+            _object.setOperandR(j, j == size - 1 ? 0.0f : _object.getOperandR(j + 1));
+        _object.setOperandRCount(size - 1);
+        if (_object.getOperandRCount() == size) {
+            for (int j = size - 2; j >= index; j--)
+                _object.setOperandR(j + 1, _object.getOperandR(j));
+            _object.setOperandR(index, removed);
+            throw new OutOfMemoryException();
+        }
     }
     public float this[int index] {
         get {
@@ -400,14 +417,14 @@ public class WrappedArrayContainer_OperatorG : IList < RenderTargetOperator.Op >
                 _object.setOperatorGCount(size - 1);
                 if (_object.getOperatorGCount() != size)
                     return true;
-                for (int j = i; j < size; ++j) {
+                for (int j = size - 2; j >= i; --j) {
                     _object.setOperatorG(j + 1, _object.getOperatorG(j));
                 }
                 _object.setOperatorG(i, tmp);
                 throw new OutOfMemoryException();
             }
         }
-        return true;
+        return false;
     }
     public int Count {
         get { return _object.getOperatorGCount(); }
@@ -430,18 +447,27 @@ public class WrappedArrayContainer_OperatorG : IList < RenderTargetOperator.Op >
         _object.setOperatorGCount(size + 1); // newly appended item is trash.
         if (_object.getOperatorGCount() == size)
             throw new OutOfMemoryException();
-        for (int i = index; i < size; ++i)
+        for (int i = size - 1; i >= index; --i)
             _object.setOperatorG(i + 1, _object.getOperatorG(i));
         _object.setOperatorG(index, item);
     }
     /// <summary>
-    /// Removal is by value, so with duplicates the earliest equal element goes.
+    /// Removal is by position, so with duplicates the element at index goes.
     /// </summary>
     public void RemoveAt(int index) {
         int size = _object.getOperatorGCount();
         if (index < 0 || index >= size)
             throw new ArgumentOutOfRangeException();
-        Remove(_object.getOperatorG(index));
+        var removed = _object.getOperatorG(index);
+        for (int j = index; j < size; j++)
+            _object.setOperatorG(j, j == size - 1 ? RenderTargetOperator.Op.None : _object.getOperatorG(j + 1));
+        _object.setOperatorGCount(size - 1);
+        if (_object.getOperatorGCount() == size) {
+            for (int j = size - 2; j >= index; j--)
+                _object.setOperatorG(j + 1, _object.getOperatorG(j));
+            _object.setOperatorG(index, removed);
+            throw new OutOfMemoryException();
+        }
     }
     public RenderTargetOperator.Op this[int index] {
         get {
@@ -509,14 +535,14 @@ public class WrappedArrayContainer_OperandG : IList < float > {
                 _object.setOperandGCount(size - 1);
                 if (_object.getOperandGCount() != size)
                     return true;
-                for (int j = i; j < size; ++j) {
+                for (int j = size - 2; j >= i; --j) {
                     _object.setOperandG(j + 1, _object.getOperandG(j));
                 }
                 _object.setOperandG(i, tmp);
                 throw new OutOfMemoryException();
             }
         }
-        return true;
+        return false;
     }
     public int Count {
         get { return _object.getOperandGCount(); }
@@ -539,18 +565,27 @@ public class WrappedArrayContainer_OperandG : IList < float > {
         _object.setOperandGCount(size + 1); // newly appended item is trash.
         if (_object.getOperandGCount() == size)
             throw new OutOfMemoryException();
-        for (int i = index; i < size; ++i)
+        for (int i = size - 1; i >= index; --i)
             _object.setOperandG(i + 1, _object.getOperandG(i));
         _object.setOperandG(index, item);
     }
     /// <summary>
-    /// Removal is by value, so with duplicate floats the earliest equal element goes.
+    /// Removal is by position, so with duplicate floats the element at index goes.
     /// </summary>
     public void RemoveAt(int index) {
         int size = _object.getOperandGCount();
         if (index < 0 || index >= size)
             throw new ArgumentOutOfRangeException();
-        Remove(_object.getOperandG(index));
+        var removed = _object.getOperandG(index);
+        for (int j = index; j < size; j++)
+            _object.setOperandG(j, j == size - 1 ? 0.0f : _object.getOperandG(j + 1));
+        _object.setOperandGCount(size - 1);
+        if (_object.getOperandGCount() == size) {
+            for (int j = size - 2; j >= index; j--)
+                _object.setOperandG(j + 1, _object.getOperandG(j));
+            _object.setOperandG(index, removed);
+            throw new OutOfMemoryException();
+        }
     }
     public float this[int index] {
         get {
@@ -618,14 +653,14 @@ public class WrappedArrayContainer_OperatorB : IList < RenderTargetOperator.Op >
                 _object.setOperatorBCount(size - 1);
                 if (_object.getOperatorBCount() != size)
                     return true;
-                for (int j = i; j < size; ++j) {
+                for (int j = size - 2; j >= i; --j) {
                     _object.setOperatorB(j + 1, _object.getOperatorB(j));
                 }
                 _object.setOperatorB(i, tmp);
                 throw new OutOfMemoryException();
             }
         }
-        return true;
+        return false;
     }
     public int Count {
         get { return _object.getOperatorBCount(); }
@@ -645,18 +680,27 @@ public class WrappedArrayContainer_OperatorB : IList < RenderTargetOperator.Op >
         _object.setOperatorBCount(size + 1); // newly appended item is trash.
         if (_object.getOperatorBCount() == size)
             throw new OutOfMemoryException();
-        for (int i = index; i < size; ++i)
+        for (int i = size - 1; i >= index; --i)
             _object.setOperatorB(i + 1, _object.getOperatorB(i));
         _object.setOperatorB(index, item);
     }
     /// <summary>
-    /// Removal is by value, so with duplicates the earliest equal element goes.
+    /// Removal is by position, so with duplicates the element at index goes.
     /// </summary>
     public void RemoveAt(int index) {
         int size = _object.getOperatorBCount();
         if (index < 0 || index >= size)
             throw new ArgumentOutOfRangeException();
-        Remove(_object.getOperatorB(index));
+        var removed = _object.getOperatorB(index);
+        for (int j = index; j < size; j++)
+            _object.setOperatorB(j, j == size - 1 ? RenderTargetOperator.Op.None : _object.getOperatorB(j + 1));
+        _object.setOperatorBCount(size - 1);
+        if (_object.getOperatorBCount() == size) {
+            for (int j = size - 2; j >= index; j--)
+                _object.setOperatorB(j + 1, _object.getOperatorB(j));
+            _object.setOperatorB(index, removed);
+            throw new OutOfMemoryException();
+        }
     }
     public RenderTargetOperator.Op this[int index] {
         get {
@@ -724,14 +768,14 @@ public class WrappedArrayContainer_OperandB : IList < float > {
                 _object.setOperandBCount(size - 1);
                 if (_object.getOperandBCount() != size)
                     return true;
-                for (int j = i; j < size; ++j) {
+                for (int j = size - 2; j >= i; --j) {
                     _object.setOperandB(j + 1, _object.getOperandB(j));
                 }
                 _object.setOperandB(i, tmp);
                 throw new OutOfMemoryException();
             }
         }
-        return true;
+        return false;
     }
     public int Count {
         get { return _object.getOperandBCount(); }
@@ -754,7 +798,7 @@ public class WrappedArrayContainer_OperandB : IList < float > {
         _object.setOperandBCount(size + 1); // newly appended item is trash.
         if (_object.getOperandBCount() == size)
             throw new OutOfMemoryException();
-        for (int i = index; i < size; ++i)
+        for (int i = size - 1; i >= index; --i)
             _object.setOperandB(i + 1, _object.getOperandB(i));
         _object.setOperandB(index, item);
     }
@@ -762,7 +806,16 @@ public class WrappedArrayContainer_OperandB : IList < float > {
         int size = _object.getOperandBCount();
         if (index < 0 || index >= size)
             throw new ArgumentOutOfRangeException();
-        Remove(_object.getOperandB(index));
+        var removed = _object.getOperandB(index);
+        for (int j = index; j < size; j++)
+            _object.setOperandB(j, j == size - 1 ? 0.0f : _object.getOperandB(j + 1));
+        _object.setOperandBCount(size - 1);
+        if (_object.getOperandBCount() == size) {
+            for (int j = size - 2; j >= index; j--)
+                _object.setOperandB(j + 1, _object.getOperandB(j));
+            _object.setOperandB(index, removed);
+            throw new OutOfMemoryException();
+        }
     }
     public float this[int index] {
         get {
@@ -830,14 +883,14 @@ public class WrappedArrayContainer_OperatorA : IList < RenderTargetOperator.Op >
                 _object.setOperatorACount(size - 1);
                 if (_object.getOperatorACount() != size)
                     return true;
-                for (int j = i; j < size; ++j) {
+                for (int j = size - 2; j >= i; --j) {
                     _object.setOperatorA(j + 1, _object.getOperatorA(j));
                 }
                 _object.setOperatorA(i, tmp);
                 throw new OutOfMemoryException();
             }
         }
-        return true;
+        return false;
     }
     public int Count {
         get { return _object.getOperatorACount(); }
@@ -857,18 +910,27 @@ public class WrappedArrayContainer_OperatorA : IList < RenderTargetOperator.Op >
         _object.setOperatorACount(size + 1); // newly appended item is trash.
         if (_object.getOperatorACount() == size)
             throw new OutOfMemoryException();
-        for (int i = index; i < size; ++i)
+        for (int i = size - 1; i >= index; --i)
             _object.setOperatorA(i + 1, _object.getOperatorA(i));
         _object.setOperatorA(index, item);
     }
     /// <summary>
-    /// Removal is by value, so with duplicates the earliest equal element goes.
+    /// Removal is by position, so with duplicates the element at index goes.
     /// </summary>
     public void RemoveAt(int index) {
         int size = _object.getOperatorACount();
         if (index < 0 || index >= size)
             throw new ArgumentOutOfRangeException();
-        Remove(_object.getOperatorA(index));
+        var removed = _object.getOperatorA(index);
+        for (int j = index; j < size; j++)
+            _object.setOperatorA(j, j == size - 1 ? RenderTargetOperator.Op.None : _object.getOperatorA(j + 1));
+        _object.setOperatorACount(size - 1);
+        if (_object.getOperatorACount() == size) {
+            for (int j = size - 2; j >= index; j--)
+                _object.setOperatorA(j + 1, _object.getOperatorA(j));
+            _object.setOperatorA(index, removed);
+            throw new OutOfMemoryException();
+        }
     }
     public RenderTargetOperator.Op this[int index] {
         get {
@@ -936,14 +998,14 @@ public class WrappedArrayContainer_OperandA : IList < float > {
                 _object.setOperandACount(size - 1);
                 if (_object.getOperandACount() != size)
                     return true;
-                for (int j = i; j < size; ++j) {
+                for (int j = size - 2; j >= i; --j) {
                     _object.setOperandA(j + 1, _object.getOperandA(j));
                 }
                 _object.setOperandA(i, tmp);
                 throw new OutOfMemoryException();
             }
         }
-        return true;
+        return false;
     }
     public int Count {
         get { return _object.getOperandACount(); }
@@ -966,18 +1028,27 @@ public class WrappedArrayContainer_OperandA : IList < float > {
         _object.setOperandACount(size + 1); // newly appended item is trash.
         if (_object.getOperandACount() == size)
             throw new OutOfMemoryException();
-        for (int i = index; i < size; ++i)
+        for (int i = size - 1; i >= index; --i)
             _object.setOperandA(i + 1, _object.getOperandA(i));
         _object.setOperandA(index, item);
     }
     /// <summary>
-    /// Removal is by value, so with duplicate floats the earliest equal element goes.
+    /// Removal is by position, so with duplicate floats the element at index goes.
     /// </summary>
     public void RemoveAt(int index) {
         int size = _object.getOperandACount();
         if (index < 0 || index >= size)
             throw new ArgumentOutOfRangeException();
-        Remove(_object.getOperandA(index));
+        var removed = _object.getOperandA(index);
+        for (int j = index; j < size; j++)
+            _object.setOperandA(j, j == size - 1 ? 0.0f : _object.getOperandA(j + 1));
+        _object.setOperandACount(size - 1);
+        if (_object.getOperandACount() == size) {
+            for (int j = size - 2; j >= index; j--)
+                _object.setOperandA(j + 1, _object.getOperandA(j));
+            _object.setOperandA(index, removed);
+            throw new OutOfMemoryException();
+        }
     }
     public float this[int index] {
         get {
