@@ -116,7 +116,7 @@ namespace via.render
                         // before throwing.
                         if ((int)_object.getColorCubeElementCount() == count)
                         {
-                            for (int j = i; j < count; j++) _object.setColorCubeElement((ulong)(j + 1), _object.getColorCubeElement((ulong)j));
+                            for (int j = count - 2; j >= i; j--) _object.setColorCubeElement((ulong)(j + 1), _object.getColorCubeElement((ulong)j));
                             
                             _object.setColorCubeElement((ulong)i, lastItem);
                             throw new OutOfMemoryException();
@@ -158,7 +158,7 @@ namespace via.render
                 
                 if ((int)_object.getColorCubeElementCount() == count) throw new OutOfMemoryException();
 
-                for (int i = index; i < count; i++) _object.setColorCubeElement((ulong)(i + 1), _object.getColorCubeElement((ulong)i));
+                for (int i = count - 1; i >= index; i--) _object.setColorCubeElement((ulong)(i + 1), _object.getColorCubeElement((ulong)i));
                 
                 _object.setColorCubeElement((ulong)index, item);
             }
