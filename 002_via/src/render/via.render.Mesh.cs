@@ -646,9 +646,9 @@ namespace via.render
 				int length = (int)_object.MaterialParamCount;
 				_object.MaterialParamCount = (ulong) 0;
 				
-				// A count still equal to the old length means the clear did not happen; on an
-				// already empty list this test is also true, so clearing an empty list throws.
-				if ((int)_object.MaterialParamCount == length)
+				// A count still equal to a nonzero old length means the clear did not happen; an
+				// already empty list is left as it is.
+				if (length != 0 && (int)_object.MaterialParamCount == length)
 				{
 					throw new System.OutOfMemoryException();
 				}
@@ -702,7 +702,7 @@ namespace via.render
 						if ((int)_object.MaterialParamCount == length)
 						{ 
 							//shift equal values to end of array (data will be deleted after this operation)
-							for (int j = i; j < length; j++)
+							for (int j = length - 2; j >= i; j--)
 							{
 								// On this path the count did not shrink, so the shift is undone by
 								// moving items back up one slot before the item is put back at i
@@ -717,10 +717,10 @@ namespace via.render
 						}
 						
 						// Only the first match is removed; later equal items stay.
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			
@@ -772,10 +772,9 @@ namespace via.render
 					throw new System.OutOfMemoryException();
 				}
 				
-				// The loop runs from index upward and copies each item one slot higher. Going this
-				// way, every slot after index ends up holding the value that was at index, not a
-				// shifted copy of the list.
-				for (int i = index; i < length; i++)
+				// The loop runs from the end down to index and copies each item one slot higher,
+				// so the items after index move up intact.
+				for (int i = length - 1; i >= index; i--)
 				{
 					_object.setMaterialParam((ulong) (i + 1), _object.getMaterialParam((ulong) i));
 				}
@@ -889,9 +888,9 @@ namespace via.render
 				int length = (int)_object.getPartsEnableCount();
 				_object.setPartsEnableCount((ulong) 0);
 				
-				// When the count was already zero this test also holds, so clearing an empty list
-				// throws.
-				if ((int)_object.getPartsEnableCount() == length)
+				// When the count was already zero there is nothing to clear, so no exception is
+				// thrown.
+				if (length != 0 && (int)_object.getPartsEnableCount() == length)
 				{
 					throw new System.OutOfMemoryException();
 				}
@@ -941,7 +940,7 @@ namespace via.render
 						if ((int)_object.getPartsEnableCount() == length)
 						{ 
 							//shift equal values to end of array (data will be deleted after this operation)
-							for (int j = i; j < length; j++)
+							for (int j = length - 2; j >= i; j--)
 							{
 								// If the count did not drop, the flags are moved back up one slot
 								// and item is restored at i before the exception is thrown.
@@ -954,10 +953,10 @@ namespace via.render
 						    throw new System.OutOfMemoryException();
 						}
 						
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			
@@ -1006,9 +1005,9 @@ namespace via.render
 					throw new System.OutOfMemoryException();
 				}
 				
-				// Copies upward from index, so each slot past index ends up with the value that
-				// was at index.
-				for (int i = index; i < length; i++)
+				// Copies from the end down to index, so each flag past index moves up one slot
+				// intact.
+				for (int i = length - 1; i >= index; i--)
 				{
 					_object.setPartsEnable((ulong) (i + 1), _object.getPartsEnable((ulong) i));
 				}
@@ -1025,9 +1024,22 @@ namespace via.render
 					throw new System.ArgumentOutOfRangeException();
 				}
 				
-				// Removes the first flag equal to the one at index, which may sit at an earlier
-				// position.
-				Remove(_object.getPartsEnable((ulong) index));
+				// Removes exactly the flag at index by shifting the following flags down.
+				System.Boolean temp = _object.getPartsEnable((ulong) index);
+				for (int j = index; j < length; j++)
+				{
+					_object.setPartsEnable((ulong) j, (j == length - 1) ? false : _object.getPartsEnable((ulong) (j + 1)));
+				}
+				_object.setPartsEnableCount((ulong) (length - 1));
+				if ((int)_object.getPartsEnableCount() == length)
+				{
+					for (int j = length - 2; j >= index; j--)
+					{
+						_object.setPartsEnable((ulong) (j + 1), _object.getPartsEnable((ulong) j));
+					}
+					_object.setPartsEnable((ulong) index, temp);
+					throw new System.OutOfMemoryException();
+				}
 			}
 
 			
