@@ -140,17 +140,17 @@ namespace via.wwise {
                         // end, the removed item is written back at i, and OutOfMemoryException is
                         // thrown.
                         if ((int)_object.getJointMaterialParamCount() == len) {
-                            for (var j = i; j < len; j += 1) {
+                            for (var j = len - 2; j >= i; j -= 1) {
                                 _object.setJointMaterialParam((UInt64)(j + 1), _object.getJointMaterialParam((UInt64)j));
                             }
                             _object.setJointMaterialParam((UInt64)i, backup);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                // Returns true whether or not a match was found.
-                return true;
+                // Returns false when no match was found.
+                return false;
             }
 
             public Int32 Count { get { return (int)_object.getJointMaterialParamCount(); } }
@@ -379,7 +379,7 @@ namespace via.wwise {
             /// <summary>
             /// Removes the first entry equal to item by shifting later entries left, nulling the
             /// last slot, and then shrinking. If the shrink does not take, entries are moved back
-            /// and OutOfMemoryException is thrown. The result is true in every case.
+            /// and OutOfMemoryException is thrown. The result is false when nothing matched.
             /// </summary>
             public Boolean Remove(MaterialObsOclParam item) {
                 var len = (int)_object.getMaterialObsOclParamCount();
@@ -391,16 +391,16 @@ namespace via.wwise {
                         }
                         _object.setMaterialObsOclParamCount((UInt64)(len - 1));
                         if ((int)_object.getMaterialObsOclParamCount() == len) {
-                            for (var j = i; j < len; j += 1) {
+                            for (var j = len - 2; j >= i; j -= 1) {
                                 _object.setMaterialObsOclParam((UInt64)(j + 1), _object.getMaterialObsOclParam((UInt64)j));
                             }
                             _object.setMaterialObsOclParam((UInt64)i, backup);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public Int32 Count { get { return (int)_object.getMaterialObsOclParamCount(); } }
@@ -555,8 +555,8 @@ namespace via.wwise {
             }
             /// <summary>
             /// Removal by == match. The first match is removed, later entries move left, the old
-            /// last slot becomes null, and the count drops by one. The method returns true even
-            /// when nothing matched.
+            /// last slot becomes null, and the count drops by one. The method returns false when
+            /// nothing matched.
             /// </summary>
             public Boolean Remove(WwiseMaterialSwitchParam item) {
                 var len = (int)_object.getMaterialSwitchParamCount();
@@ -568,16 +568,16 @@ namespace via.wwise {
                         }
                         _object.setMaterialSwitchParamCount((UInt64)(len - 1));
                         if ((int)_object.getMaterialSwitchParamCount() == len) {
-                            for (var j = i; j < len; j += 1) {
+                            for (var j = len - 2; j >= i; j -= 1) {
                                 _object.setMaterialSwitchParam((UInt64)(j + 1), _object.getMaterialSwitchParam((UInt64)j));
                             }
                             _object.setMaterialSwitchParam((UInt64)i, backup);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public Int32 Count { get { return (int)_object.getMaterialSwitchParamCount(); } }
@@ -714,8 +714,8 @@ namespace via.wwise {
             }
             /// <summary>
             /// The first == match is removed by a left shift, the last slot is set to null, and the
-            /// list is shrunk. A failed shrink moves entries back and throws. The result is always
-            /// true.
+            /// list is shrunk. A failed shrink moves entries back and throws. The result is false
+            /// when nothing matched.
             /// </summary>
             public Boolean Remove(WwiseMarkerStateParam item) {
                 var len = (int)_object.getMarkerStateParamCount();
@@ -727,16 +727,16 @@ namespace via.wwise {
                         }
                         _object.setMarkerStateParamCount((UInt64)(len - 1));
                         if ((int)_object.getMarkerStateParamCount() == len) {
-                            for (var j = i; j < len; j += 1) {
+                            for (var j = len - 2; j >= i; j -= 1) {
                                 _object.setMarkerStateParam((UInt64)(j + 1), _object.getMarkerStateParam((UInt64)j));
                             }
                             _object.setMarkerStateParam((UInt64)i, backup);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public Int32 Count { get { return (int)_object.getMarkerStateParamCount(); } }
