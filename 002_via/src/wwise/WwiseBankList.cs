@@ -112,7 +112,7 @@ namespace via.wwise {
                                 // If the shrink fails, the shift is undone from the front and the
                                 // removed item is put back at i before the exception, so the list
                                 // reads as it did before the call.
-                                for (var k = i; k < len; k++)
+                                for (var k = len - 2; k >= i; k--)
                                     _object.setBankParam((ulong)k+1, _object.getBankParam((ulong)k));
                                 _object.setBankParam((ulong)i, savedPrevItem);
                                 throw new System.OutOfMemoryException();
@@ -149,9 +149,9 @@ namespace via.wwise {
                     if (newlen == oldlen)
                         throw new System.OutOfMemoryException();
                 }
-                // Shifts up one slot at a time from index. An index above the old length is not
-                // checked here.
-                for (var i = index; i < len; i++)
+                // Shifts up one slot at a time, from the last old entry down to index. An index
+                // above the old length is not checked here.
+                for (var i = len - 1; i >= index; i--)
                     _object.setBankParam((ulong)i+1, _object.getBankParam((ulong)i));
                 _object.setBankParam((ulong)index, item);
             }

@@ -88,16 +88,16 @@ int _prev_size; _object.setBankParamCount((uint)((_prev_size=((int)_object.getBa
 // An unchanged count means the native side refused to shrink, so the element is put back before
 // the exception is thrown.
 if ((int)_object.getBankParamCount() == _prev_size) {
-for (int j=i; j<count; ++j) {
+for (int j = count - 2; j >= i; --j) {
 _object.setBankParam((ulong)(j+1), _object.getBankParam((ulong)j));
 }
 _object.setBankParam((ulong)i, previous);
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
 return true;
+}
+}
+return false;
 }
 public int Count {
 get {
@@ -123,7 +123,7 @@ int _prev_size; _object.setBankParamCount((uint)((_prev_size=((int)_object.getBa
 if ((int)_object.getBankParamCount() == _prev_size)
 throw new System.OutOfMemoryException();
 int count = _prev_size;
-for (int i=index; i<count; ++i) {
+for (int i = count - 1; i >= index; --i) {
 _object.setBankParam((ulong)i+1, _object.getBankParam((ulong)i));
 }
 _object.setBankParam((ulong)index, item);
