@@ -113,7 +113,7 @@ namespace via.wwise {
                                 // On a failed shrink, the entries are shifted back up and the
                                 // removed item is restored at its old index before throwing, so
                                 // the list is as it was before.
-                                for (var k = i; k < len; k++)
+                                for (var k = len - 2; k >= i; k--)
                                     _object.setEffectiveGameParameterParam((ulong)k+1, _object.getEffectiveGameParameterParam((ulong)k));
                                 _object.setEffectiveGameParameterParam((ulong)i, savedPrevItem);
                                 throw new System.OutOfMemoryException();
@@ -149,7 +149,7 @@ namespace via.wwise {
                         throw new System.OutOfMemoryException();
                 }
                 // Moves entries up one place from index onwards. Index is not range checked here.
-                for (var i = index; i < len; i++)
+                for (var i = len - 1; i >= index; i--)
                     _object.setEffectiveGameParameterParam((ulong)i+1, _object.getEffectiveGameParameterParam((ulong)i));
                 _object.setEffectiveGameParameterParam((ulong)index, item);
             }
