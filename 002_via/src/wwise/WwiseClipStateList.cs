@@ -108,7 +108,7 @@ namespace via.wwise {
                             {
                                 // Rollback on a failed shrink: shifts the entries back up and
                                 // restores the removed item at its old index, then throws.
-                                for (var k = i; k < len; k++)
+                                for (var k = len - 2; k >= i; k--)
                                     _object.setEffectiveStateParam((ulong)k+1, _object.getEffectiveStateParam((ulong)k));
                                 _object.setEffectiveStateParam((ulong)i, savedPrevItem);
                                 throw new System.OutOfMemoryException();
@@ -142,7 +142,7 @@ namespace via.wwise {
                 }
                 // Entries from index onwards move up one slot. An index above the old length is
                 // not checked.
-                for (var i = index; i < len; i++)
+                for (var i = len - 1; i >= index; i--)
                     _object.setEffectiveStateParam((ulong)i+1, _object.getEffectiveStateParam((ulong)i));
                 _object.setEffectiveStateParam((ulong)index, item);
             }

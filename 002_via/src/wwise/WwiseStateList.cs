@@ -94,7 +94,7 @@ public class WwiseStateList : Wwise {
             int old_size = (int)_object.getStateParamCount();
             _object.setStateParamCount(0);
             int new_size = (int)_object.getStateParamCount();
-            if (new_size == old_size)
+            if (old_size != 0 && new_size == old_size)
                 throw new System.OutOfMemoryException();  // size not accepted by native code
         }
         /// <summary>
@@ -139,7 +139,7 @@ public class WwiseStateList : Wwise {
                 if (new_size == old_size) {
                     // Size not accepted
                     // Shuffle shit back up
-                    for (int i2 = i; i2 < old_size; ++i2)
+                    for (int i2 = old_size - 2; i2 >= i; --i2)
                         _object.setStateParam((ulong)(i2 + 1), _object.getStateParam((ulong)i2));
                     _object.setStateParam((ulong)i, item_old);
                     
@@ -180,7 +180,7 @@ public class WwiseStateList : Wwise {
                 throw new System.OutOfMemoryException();  // size not accepted by native code
             
             // Shuffle the array up one
-            for (int i = index; i < old_size; ++i)
+            for (int i = old_size - 1; i >= index; --i)
                 _object.setStateParam((ulong)(i + 1), _object.getStateParam((ulong)i));
                 
             // Set item at index

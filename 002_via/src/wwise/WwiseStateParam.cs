@@ -131,7 +131,7 @@ namespace via.wwise
                             if ((int)_object.getStateElementCount() == count)
                             {
                                 // re-increment insert
-                                for (int j = i; j < count; ++j)
+                                for (int j = count - 2; j >= i; --j)
                                 {
                                     _object.setStateElement((ulong)(j + 1), _object.getStateElement((ulong)j));
                                 }
