@@ -112,7 +112,7 @@ namespace via.wwise {
                                 // If shrinking fails, the shift is reversed and the removed item
                                 // goes back to slot i before the exception, leaving the list as it
                                 // was.
-                                for (var k = i; k < len; k++)
+                                for (var k = len - 2; k >= i; k--)
                                     _object.setEffectiveSwitchParam((ulong)k+1, _object.getEffectiveSwitchParam((ulong)k));
                                 _object.setEffectiveSwitchParam((ulong)i, savedPrevItem);
                                 throw new System.OutOfMemoryException();
@@ -148,7 +148,7 @@ namespace via.wwise {
                         throw new System.OutOfMemoryException();
                 }
                 // Moves entries up from index onwards; the value of index is not checked here.
-                for (var i = index; i < len; i++)
+                for (var i = len - 1; i >= index; i--)
                     _object.setEffectiveSwitchParam((ulong)i+1, _object.getEffectiveSwitchParam((ulong)i));
                 _object.setEffectiveSwitchParam((ulong)index, item);
             }
