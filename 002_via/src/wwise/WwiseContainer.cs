@@ -241,7 +241,7 @@ namespace via.wwise
                     // On a refused shrink, shifts entries back up one slot and puts the removed
                     // value back at its old index, so the list reads as it did before the call.
                     // Only then is the exception thrown.
-                    for (var j = i; j < arrayLength; ++j) _object.setTriggerIdByFsm((ulong)(j + 1), _object.getTriggerIdByFsm((ulong)j));
+                    for (var j = arrayLength - 2; j >= i; --j) _object.setTriggerIdByFsm((ulong)(j + 1), _object.getTriggerIdByFsm((ulong)j));
                     _object.setTriggerIdByFsm((ulong)i, tempItem);
                     throw new System.OutOfMemoryException();
                 }
@@ -279,11 +279,10 @@ namespace via.wwise
                 _object.setTriggerIdByFsmCount((ulong)(prevSize + 1));
                 if ((int)_object.getTriggerIdByFsmCount() == prevSize)
                     throw new System.OutOfMemoryException();
-                // Moves entries up one slot to make room at the index, starting from the index and
-                // walking upward. Each write reads the slot it is about to overwrite on the next
-                // pass, so one value is carried forward through the range. The new item is written
-                // last at the index.
-                for (var i = index; i < prevSize; ++i)
+                // Moves entries up one slot to make room at the index, starting from the last
+                // entry and walking downward, so each slot is read before it is overwritten. The
+                // new item is written last at the index.
+                for (var i = prevSize - 1; i >= index; --i)
                     _object.setTriggerIdByFsm((ulong)(i + 1), _object.getTriggerIdByFsm((ulong)i));
                 _object.setTriggerIdByFsm((ulong)index, item);
             }
