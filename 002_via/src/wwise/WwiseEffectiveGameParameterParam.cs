@@ -59,7 +59,7 @@ namespace via.wwise
                 var len = (int)_object.getJointParamCount();
                 // The count is treated as unchanged after the call when the native resize failed.
                 _object.setJointParamCount(0ul);
-                if ((int)_object.getJointParamCount() == len)
+                if (len != 0 && (int)_object.getJointParamCount() == len)
                 {
                    throw new OutOfMemoryException();
                 }
@@ -100,17 +100,17 @@ namespace via.wwise
                         // removed item is put back in slot i before the exception is thrown.
                         if ((int)_object.getJointParamCount() == len)
                         {
-                            for (int j = i; j < len; ++j)
+                            for (int j = len - 2; j >= i; --j)
                             {
                                 _object.setJointParam((ulong)(j + 1), _object.getJointParam((ulong)j));
                             }
                             _object.setJointParam((ulong)i, capture);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getJointParamCount(); } }
