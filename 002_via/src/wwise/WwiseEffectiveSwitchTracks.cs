@@ -59,10 +59,10 @@ public class WwiseEffectiveSwitchTracks : via.wwise.WwiseTracks {
 		/// <summary>
 		/// Matching is by reference, and only the first match is removed. Later items shift down
 		/// one slot and the last slot is set to null before the shrink; if the count stays the same
-		/// the shift is undone and OutOfMemoryException is thrown. It returns true even when
+		/// the shift is undone and OutOfMemoryException is thrown. It returns false when
 		/// nothing matched.
 		/// </summary>
-		public System.Boolean Remove(via.wwise.WwiseJointParam item) { var c = (int)_object.getJointParamCount(); for (int i = 0; i < c; i++) if ((object)item == (object)_object.getJointParam((System.UInt64)i)) { var v = item; for (var k = i; k < c; k++) _object.setJointParam((System.UInt64)k, k != c - 1 ? _object.getJointParam((System.UInt64)k + 1) : null); _object.setJointParamCount((System.UInt64)c - 1); if ((int)_object.getJointParamCount() == c) { for (int j = i; j < c; j++) _object.setJointParam((System.UInt64)j + 1, _object.getJointParam((System.UInt64)j)); _object.setJointParam((System.UInt64)i, v); throw new System.OutOfMemoryException(); } break; } return true; }
+		public System.Boolean Remove(via.wwise.WwiseJointParam item) { var c = (int)_object.getJointParamCount(); for (int i = 0; i < c; i++) if ((object)item == (object)_object.getJointParam((System.UInt64)i)) { var v = item; for (var k = i; k < c; k++) _object.setJointParam((System.UInt64)k, k != c - 1 ? _object.getJointParam((System.UInt64)k + 1) : null); _object.setJointParamCount((System.UInt64)c - 1); if ((int)_object.getJointParamCount() == c) { for (int j = c - 2; j >= i; j--) _object.setJointParam((System.UInt64)j + 1, _object.getJointParam((System.UInt64)j)); _object.setJointParam((System.UInt64)i, v); throw new System.OutOfMemoryException(); } return true; } return false; }
 		public System.Int32 Count { get { return (int)_object.getJointParamCount(); } }
 		public System.Boolean IsReadOnly { get { return false; } }
 		/// <summary>
@@ -72,9 +72,9 @@ public class WwiseEffectiveSwitchTracks : via.wwise.WwiseTracks {
 		public System.Int32 IndexOf(via.wwise.WwiseJointParam item) { var c = (int)_object.getJointParamCount(); for (int i = 0; i < c; i++) if ((object)item == (object)_object.getJointParam((System.UInt64)i)) return i; return -1; }
 		/// <summary>
 		/// Grows the array by one, then shifts items at index and after up one slot, walking from
-		/// index upward, and writes item at index. Index itself is not range-checked.
+		/// the last item down to index, and writes item at index. Index itself is not range-checked.
 		/// </summary>
-		public void Insert(System.Int32 index, via.wwise.WwiseJointParam item) { var before = (int)_object.getJointParamCount(); _object.setJointParamCount((System.UInt64)(before + 1)); if ((int)_object.getJointParamCount() == before) { throw new System.OutOfMemoryException(); } for (int i = index; i < before; i++) _object.setJointParam((System.UInt64)(i + 1), _object.getJointParam((System.UInt64)i)); _object.setJointParam((System.UInt64)index, item); }
+		public void Insert(System.Int32 index, via.wwise.WwiseJointParam item) { var before = (int)_object.getJointParamCount(); _object.setJointParamCount((System.UInt64)(before + 1)); if ((int)_object.getJointParamCount() == before) { throw new System.OutOfMemoryException(); } for (int i = before - 1; i >= index; i--) _object.setJointParam((System.UInt64)(i + 1), _object.getJointParam((System.UInt64)i)); _object.setJointParam((System.UInt64)index, item); }
 		/// <summary>
 		/// The element at index is removed through Remove, so with duplicate references the first
 		/// occurrence goes, which may not be the one at index.
