@@ -65,11 +65,11 @@ namespace via.wwise
             public void Clear()
             {
                 int bound = (int)_object.getFreeAreaElementCount();
-                // Clearing a list that is already empty leaves the count equal to bound, so this
-                // throws.
+                // Clearing a list that is already empty leaves the count equal to bound, which is
+                // not a failure.
                 _object.setFreeAreaElementCount(0x00);
 
-                if(_object.getFreeAreaElementCount() == bound)
+                if(bound != 0 && _object.getFreeAreaElementCount() == bound)
                     throw new OutOfMemoryException();
             }
             public bool Contains(WwiseFreeAreaElement item)
@@ -111,19 +111,19 @@ namespace via.wwise
 
                         if(_object.getFreeAreaElementCount() == bound)
                         {
-                            for(int j = i; j < bound; j++)
+                            for(int j = bound - 2; j >= i; j--)
                             {
                                 _object.setFreeAreaElement((UInt64)j + 0x01, _object.getFreeAreaElement((UInt64)j));
                             }
                             _object.setFreeAreaElement((UInt64)i, backupItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
 
-                // Returns true whether or not the item was found.
-                return true;
+                // Returns false when the item was not found.
+                return false;
             }
             public int Count
             {
@@ -164,7 +164,7 @@ namespace via.wwise
                 if(_object.getFreeAreaElementCount() == bound)
                     throw new OutOfMemoryException();
 
-                for(int i = index; i < bound; i++)
+                for(int i = bound - 1; i >= index; i--)
                 {
                     _object.setFreeAreaElement((UInt64)(i + 0x01), _object.getFreeAreaElement((UInt64)i));
                 }
