@@ -67,10 +67,10 @@ namespace via.wwise
             {
                 int bound = (int)_object.getFreeAreaParamCount();
                 // An empty list also leaves the count at its old value of zero, so this check
-                // throws on an already empty list.
+                // skips an already empty list.
                 _object.setFreeAreaParamCount(0x00);
 
-                if(_object.getFreeAreaParamCount() == bound)
+                if(bound != 0 && _object.getFreeAreaParamCount() == bound)
                     throw new OutOfMemoryException();
             }
             public bool Contains(WwiseFreeAreaParam item)
@@ -114,20 +114,20 @@ namespace via.wwise
 
                         if(_object.getFreeAreaParamCount() == bound)
                         {
-                            for(int j = i; j < bound; j++)
+                            for(int j = bound - 2; j >= i; j--)
                             {
                                 _object.setFreeAreaParam((UInt64)j + 0x01, _object.getFreeAreaParam((UInt64)j));
                             }
                             _object.setFreeAreaParam((UInt64)i, backupItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
 
-                // True is returned even when no element matched, so the result does not tell a
-                // caller whether anything was removed.
-                return true;
+                // False is returned when no element matched, so the result tells a caller
+                // whether anything was removed.
+                return false;
             }
             public int Count
             {
@@ -169,7 +169,7 @@ namespace via.wwise
                 if(_object.getFreeAreaParamCount() == bound)
                     throw new OutOfMemoryException();
 
-                for(int i = index; i < bound; i++)
+                for(int i = bound - 1; i >= index; i--)
                 {
                     _object.setFreeAreaParam((UInt64)(i + 0x01), _object.getFreeAreaParam((UInt64)i));
                 }
