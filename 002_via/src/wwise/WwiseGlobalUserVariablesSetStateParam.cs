@@ -65,10 +65,10 @@ namespace via.wwise
             public void Clear()
             {
                 int bound = (int)_object.getValueCount();
-                // Throws when the list was already empty, because the count stays 0.
+                // An already empty list is left as it is.
                 _object.setValueCount(0x00);
 
-                if((int)_object.getValueCount() == bound)
+                if(bound != 0 && (int)_object.getValueCount() == bound)
                     throw new OutOfMemoryException();
             }
             public bool Contains(via.wwise.WwiseGlobalUserVariablesValue item)
@@ -110,19 +110,19 @@ namespace via.wwise
 
                         if((int)_object.getValueCount() == bound)
                         {
-                            for(int j = i; j < bound; j++)
+                            for(int j = bound - 2; j >= i; j--)
                             {
                                 _object.setValue((UInt64)j + 0x01, _object.getValue((UInt64)j));
                             }
                             _object.setValue((UInt64)i, backupItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
 
-                // The result is true even if nothing matched.
-                return true;
+                // The result is false when nothing matched.
+                return false;
             }
             public int Count
             {
@@ -162,7 +162,7 @@ namespace via.wwise
                 if((int)_object.getValueCount() == bound)
                     throw new OutOfMemoryException();
 
-                for(int i = index; i < bound; i++)
+                for(int i = bound - 1; i >= index; i--)
                 {
                     _object.setValue((UInt64)(i + 0x01), _object.getValue((UInt64)i));
                 }
