@@ -148,7 +148,7 @@ namespace via.wwise
                         // its original index and the call throws.
                         if ((int)_object.getGlobalUserVariablesSetStateParamCount() == size)
                         {
-                            for (int j = i; j < size; ++j)
+                            for (int j = size - 2; j >= i; --j)
                             {
                                 _object.setGlobalUserVariablesSetStateParam((ulong)(j + 1), _object.getGlobalUserVariablesSetStateParam((ulong)j));
                             }
@@ -157,11 +157,11 @@ namespace via.wwise
                             throw new OutOfMemoryException();
                         }
                         
-                        break;
+                        return true;
                     }
                 }
                 
-                return true;
+                return false;
             }
             
             public int Count
@@ -206,7 +206,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var j = index; j < size; ++j)
+                for (var j = size - 1; j >= index; --j)
                 {
                     _object.setGlobalUserVariablesSetStateParam((ulong)(j + 1), _object.getGlobalUserVariablesSetStateParam((ulong)j));
                 }

@@ -72,11 +72,11 @@ namespace via.wwise
             public void Clear()
             {
                 int bound = (int)_object.getGlobalUserVariablesSetStateParamCount();
-                // When the list is already empty the count stays 0, which equals bound, so this
-                // throws.
+                // When the list is already empty the count stays 0, which equals bound; that case
+                // is not a failure.
                 _object.setGlobalUserVariablesSetStateParamCount(0x00);
 
-                if((int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
+                if(bound != 0 && (int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
                     throw new OutOfMemoryException();
             }
             public bool Contains(WwiseGlobalUserVariablesSetStateParam item)
@@ -120,19 +120,19 @@ namespace via.wwise
 
                         if((int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
                         {
-                            for(int j = i; j < bound; j++)
+                            for(int j = bound - 2; j >= i; j--)
                             {
                                 _object.setGlobalUserVariablesSetStateParam((UInt64)j + 0x01, _object.getGlobalUserVariablesSetStateParam((UInt64)j));
                             }
                             _object.setGlobalUserVariablesSetStateParam((UInt64)i, backupItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
 
-                // Always true, found or not.
-                return true;
+                // Not found.
+                return false;
             }
             public int Count
             {
@@ -173,9 +173,9 @@ namespace via.wwise
                 if((int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
                     throw new OutOfMemoryException();
 
-                // Copies upward in ascending order. Each slot takes the value of the one below it,
-                // so every slot above index gets the original value at index.
-                for(int i = index; i < bound; i++)
+                // Copies upward in descending order. Each slot takes the value of the one below it
+                // before that one is overwritten.
+                for(int i = bound - 1; i >= index; i--)
                 {
                     _object.setGlobalUserVariablesSetStateParam((UInt64)(i + 0x01), _object.getGlobalUserVariablesSetStateParam((UInt64)i));
                 }
