@@ -109,7 +109,7 @@ namespace via.wwise {
 						// Check if setJointParamCount has executed properly
 						if ((int)_object.getJointParamCount() == count) {
 							// Reshifting the array if not
-							for (int j = i; j < count; ++j) {
+							for (int j = count - 2; j >= i; --j) {
 								// If the shrink did not take, elements are moved back up and the
 								// removed item is put back at i, restoring the original order
 								// before the exception is thrown.
@@ -118,10 +118,10 @@ namespace via.wwise {
 							_object.setJointParam((ulong)i, item_);
 							throw new OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
@@ -279,17 +279,17 @@ namespace via.wwise {
 						// Check if setMaterialSwitchElementCount has executed properly
 						if ((int)_object.getMaterialSwitchElementCount() == count) {
 							// Reshifting the array if not
-							for (int j = i; j < count; ++j) {
+							for (int j = count - 2; j >= i; --j) {
 								// Restores the original layout if the shrink failed, then throws.
 								_object.setMaterialSwitchElement((ulong)j+1, _object.getMaterialSwitchElement((ulong)j));
 							}
 							_object.setMaterialSwitchElement((ulong)i, item_);
 							throw new OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
