@@ -127,7 +127,7 @@ namespace via.wwise
                 // not change is reported as an allocation failure.
                 var _size = (int)_object.getNodeNameThinnedOutTriggerCount();
                 _object.setNodeNameThinnedOutTriggerCount(0);
-                if ((int)_object.getNodeNameThinnedOutTriggerCount() == _size)
+                if (_size != 0 && (int)_object.getNodeNameThinnedOutTriggerCount() == _size)
                 {
                     throw new OutOfMemoryException();
                 }
@@ -173,17 +173,17 @@ namespace via.wwise
                         // thrown.
                         if ((int)_object.getNodeNameThinnedOutTriggerCount() == _size)
                         {
-                            for (var n = i; n < _size; n++)
+                            for (var n = _size - 2; n >= i; n--)
                             {
                                 _object.setNodeNameThinnedOutTrigger((ulong)(n + 1), _object.getNodeNameThinnedOutTrigger((ulong)n));
                             }
                             _object.setNodeNameThinnedOutTrigger((ulong)i, keep_item);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -219,7 +219,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var i = index; i < _size; i++)
+                for (var i = _size - 1; i >= index; i--)
                 {
                     _object.setNodeNameThinnedOutTrigger((ulong)(i + 1), _object.getNodeNameThinnedOutTrigger((ulong)i));
                 }

@@ -119,7 +119,7 @@ namespace via.wwise
                 var _size = (int)_object.getMotionSwitchParamCount();
                 // Verifies that the resize changed the count. Otherwise it throws.
                 _object.setMotionSwitchParamCount(0);
-                if ((int)_object.getMotionSwitchParamCount() == _size)
+                if (_size != 0 && (int)_object.getMotionSwitchParamCount() == _size)
                 {
                     throw new OutOfMemoryException();
                 }
@@ -165,17 +165,17 @@ namespace via.wwise
                         // i, so the exception leaves the list's contents in place.
                         if ((int)_object.getMotionSwitchParamCount() == _size)
                         {
-                            for (var n = i; n < _size; n++)
+                            for (var n = _size - 2; n >= i; n--)
                             {
                                 _object.setMotionSwitchParam((ulong)(n + 1), _object.getMotionSwitchParam((ulong)n));
                             }
                             _object.setMotionSwitchParam((ulong)i, keep_item);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -211,7 +211,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var i = index; i < _size; i++)
+                for (var i = _size - 1; i >= index; i--)
                 {
                     _object.setMotionSwitchParam((ulong)(i + 1), _object.getMotionSwitchParam((ulong)i));
                 }

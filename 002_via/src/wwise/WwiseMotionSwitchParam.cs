@@ -63,9 +63,9 @@ namespace via.wwise {
                 var length = _this.getJointParamCount();
                 _this.setJointParamCount(0);
 
-                // If the count still equals the old length, the resize failed; on an already empty
-                // list the count stays zero and this throws.
-                if (_this.getJointParamCount() == length)
+                // If a non-empty list still has its old length, the resize failed; an already empty
+                // list is left as is.
+                if (length != 0 && _this.getJointParamCount() == length)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -116,11 +116,11 @@ namespace via.wwise {
                     _this.setJointParamCount((ulong)(length - 1));
 
                     // A count that differs from the old length means the shrink took effect.
-                    if ((int)_this.getJointParamCount() != length) break;
+                    if ((int)_this.getJointParamCount() != length) return true;
 
                     // On a failed shrink, entries are shifted back up and the removed item
                     // restored before throwing.
-                    for (int j = i; j < length; ++j)
+                    for (int j = length - 2; j >= i; --j)
                     {
                         _this.setJointParam((ulong)(j + 1), _this.getJointParam((ulong)j));
                     }
@@ -130,8 +130,8 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                // Returns true even when no element matched.
-                return true;
+                // Returns false when no element matched.
+                return false;
             }
 
             public int Count
@@ -179,7 +179,7 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                for (int i = index; i < length; ++i)
+                for (int i = length - 1; i >= index; --i)
                 {
                     _this.setJointParam((ulong)(i + 1), _this.getJointParam((ulong)i));
                 }
@@ -294,9 +294,9 @@ namespace via.wwise {
                 var length = _this.getMotionSwitchElementCount();
                 _this.setMotionSwitchElementCount(0);
 
-                // Throws when the count is unchanged, which includes clearing an already empty
-                // list.
-                if (_this.getMotionSwitchElementCount() == length)
+                // Throws when a non-empty list keeps its count; an already empty list is left as
+                // is.
+                if (length != 0 && _this.getMotionSwitchElementCount() == length)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -324,7 +324,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// First reference match only; returns true even if nothing matched.
+            /// First reference match only; returns false if nothing matched.
             /// </summary>
             public bool Remove(WwiseMotionSwitchElement item)
             {
@@ -344,10 +344,10 @@ namespace via.wwise {
 
                     _this.setMotionSwitchElementCount((ulong)(length - 1));
 
-                    if ((int)_this.getMotionSwitchElementCount() != length) break;
+                    if ((int)_this.getMotionSwitchElementCount() != length) return true;
 
                     // Undoes the shift when the shrink failed, then throws.
-                    for (int j = i; j < length; ++j)
+                    for (int j = length - 2; j >= i; --j)
                     {
                         _this.setMotionSwitchElement((ulong)(j + 1), _this.getMotionSwitchElement((ulong)j));
                     }
@@ -357,7 +357,7 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                return true;
+                return false;
             }
 
             public int Count
@@ -404,7 +404,7 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                for (int i = index; i < length; ++i)
+                for (int i = length - 1; i >= index; --i)
                 {
                     _this.setMotionSwitchElement((ulong)(i + 1), _this.getMotionSwitchElement((ulong)i));
                 }
