@@ -121,7 +121,7 @@ namespace via.wwise {
 
             /// <summary>
             /// Matching is by reference, never by value equality, and only the first match is
-            /// removed. When nothing matches the method still returns true.
+            /// removed. When nothing matches the method returns false.
             /// </summary>
             public bool Remove(WwisePhysicsValues item) {
                 int length = (int)_object.getPhysicsValuesCount();
@@ -143,13 +143,13 @@ namespace via.wwise {
                         // Rollback moves entries back up one slot and puts the removed item back
                         // at i, so the list looks as it did before the call; then the failure is
                         // reported.
-                        for (int j = i; j < length; j++)
+                        for (int j = length - 2; j >= i; j--)
                             _object.setPhysicsValues((ulong)(j+1), _object.getPhysicsValues((ulong)j));
                         _object.setPhysicsValues((ulong)i, (WwisePhysicsValues)tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -180,10 +180,9 @@ namespace via.wwise {
                 if ((int)_object.getPhysicsValuesCount() == length)
                     throw new System.OutOfMemoryException();
 
-                // The shift runs upward from index and reads slot i after slot i was already
-                // written by the previous step. This goes by the order the native list returns
-                // entries in, so reordering this loop changes which entries end up where.
-                for (int i = index; i < length; i++)
+                // The shift runs downward from the last entry, so each slot is read before it is
+                // overwritten.
+                for (int i = length - 1; i >= index; i--)
                     _object.setPhysicsValues((ulong)(i + 1), _object.getPhysicsValues((ulong)i));
                 _object.setPhysicsValues((ulong)(index), item);
             }
@@ -266,7 +265,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removes only the first reference match and returns true even when nothing matched. A
+            /// Removes only the first reference match and returns false when nothing matched. A
             /// failed shrink undoes the shift and throws.
             /// </summary>
             public bool Remove(WwisePhysicsParam item) {
@@ -281,13 +280,13 @@ namespace via.wwise {
                         if ((int)_object.getPhysicsParamCount() != length)
                             return true;
 
-                        for (int j = i; j < length; j++)
+                        for (int j = length - 2; j >= i; j--)
                             _object.setPhysicsParam((ulong)(j+1), _object.getPhysicsParam((ulong)j));
                         _object.setPhysicsParam((ulong)i, (WwisePhysicsParam)tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -317,7 +316,7 @@ namespace via.wwise {
                 if ((int)_object.getPhysicsParamCount() == length)
                     throw new System.OutOfMemoryException();
 
-                for (int i = index; i < length; i++)
+                for (int i = length - 1; i >= index; i--)
                     _object.setPhysicsParam((ulong)(i + 1), _object.getPhysicsParam((ulong)i));
                 _object.setPhysicsParam((ulong)(index), item);
             }
@@ -397,7 +396,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Matching is by reference, and true is returned even with no match. If the native
+            /// Matching is by reference, and false is returned when nothing matches. If the native
             /// count does not drop, the tail is restored and OutOfMemoryException is thrown.
             /// </summary>
             public bool Remove(WwiseBodyMaterialParam item) {
@@ -412,13 +411,13 @@ namespace via.wwise {
                         if ((int)_object.getBodyMaterialCount() != length)
                             return true;
 
-                        for (int j = i; j < length; j++)
+                        for (int j = length - 2; j >= i; j--)
                             _object.setBodyMaterial((ulong)(j+1), _object.getBodyMaterial((ulong)j));
                         _object.setBodyMaterial((ulong)i, (WwiseBodyMaterialParam)tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -448,7 +447,7 @@ namespace via.wwise {
                 if ((int)_object.getBodyMaterialCount() == length)
                     throw new System.OutOfMemoryException();
 
-                for (int i = index; i < length; i++)
+                for (int i = length - 1; i >= index; i--)
                     _object.setBodyMaterial((ulong)(i + 1), _object.getBodyMaterial((ulong)i));
                 _object.setBodyMaterial((ulong)(index), item);
             }

@@ -119,7 +119,7 @@ namespace via.wwise {
                 _object.setBodyIdCount(0);
                 // The result is judged the same way as a grow: an unchanged count is reported as
                 // out of memory.
-                if ((int)_object.getBodyIdCount() == count) {
+                if (count != 0 && (int)_object.getBodyIdCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
             }
@@ -162,16 +162,16 @@ namespace via.wwise {
                         // If the shrink did not take effect, the shift is undone and the removed
                         // id is put back at i before throwing.
                         if ((int)_object.getBodyIdCount() == count) {
-                            for (var j = i; j < count; j++) {
+                            for (var j = count - 2; j >= i; j--) {
                                 _object.setBodyId((ulong)(j + 1), _object.getBodyId((ulong)j));
                             }
                             _object.setBodyId((ulong)i, retitem);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             /// <summary>
@@ -200,7 +200,7 @@ namespace via.wwise {
 
             /// <summary>
             /// The array grows by one first. Items from index up to the old end then move right,
-            /// working upward from index.
+            /// working down from the old end.
             /// </summary>
             public void Insert(int index, uint item) {
                 var count = (int)_object.getBodyIdCount();
@@ -210,7 +210,7 @@ namespace via.wwise {
                 }
                 // Each move copies slot i into slot i + 1, starting at index and reading slots as
                 // they stand at that moment.
-                for (var i = index; i < count; i++) {
+                for (var i = count - 1; i >= index; i--) {
                     _object.setBodyId((ulong)(i + 1), _object.getBodyId((ulong)i));
                 }
                 _object.setBodyId((ulong)index, item);
@@ -302,7 +302,7 @@ namespace via.wwise {
             public void Clear( ) {
                 var count = (int)_object.getTriggerParamCount();
                 _object.setTriggerParamCount(0);
-                if ((int)_object.getTriggerParamCount() == count) {
+                if (count != 0 && (int)_object.getTriggerParamCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
             }
@@ -344,16 +344,16 @@ namespace via.wwise {
                         // If the shrink failed, the shift is reversed and the removed item is
                         // restored at i before throwing.
                         if ((int)_object.getTriggerParamCount() == count) {
-                            for (var j = i; j < count; j++) {
+                            for (var j = count - 2; j >= i; j--) {
                                 _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
                             }
                             _object.setTriggerParam((ulong)i, retitem);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -384,7 +384,7 @@ namespace via.wwise {
                 if ((int)_object.getTriggerParamCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < count; i++) {
+                for (var i = count - 1; i >= index; i--) {
                     _object.setTriggerParam((ulong)(i + 1), _object.getTriggerParam((ulong)i));
                 }
                 _object.setTriggerParam((ulong)index, item);

@@ -54,7 +54,7 @@ namespace via.wwise
                 var len = (int)_object.getIndexCount();
                 // The count is treated as unchanged after the call when the native resize failed.
                 _object.setIndexCount(0ul);
-                if ((int)_object.getIndexCount() == len)
+                if (len != 0 && (int)_object.getIndexCount() == len)
                 {
                    throw new OutOfMemoryException();
                 }
@@ -93,17 +93,17 @@ namespace via.wwise
                         // removed value is put back in slot i before the exception is thrown.
                         if ((int)_object.getIndexCount() == len)
                         {
-                            for (int j = i; j < len; ++j)
+                            for (int j = len - 2; j >= i; --j)
                             {
                                 _object.setIndex((ulong)(j + 1), _object.getIndex((ulong)j));
                             }
                             _object.setIndex((ulong)i, capture);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getIndexCount(); } }
