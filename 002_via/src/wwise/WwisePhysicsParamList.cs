@@ -118,16 +118,16 @@ namespace via.wwise {
 						// up from i, the removed item is put back at slot i, and
 						// OutOfMemoryException is thrown.
 						if((int)_object.getPhysicsParamCount() == length) {
-							for(int j = i; j < length; ++j) {
+							for(int j = length - 2; j >= i; --j) {
 								_object.setPhysicsParam((ulong)(j + 1), _object.getPhysicsParam((ulong)j));
 							}
 							_object.setPhysicsParam((ulong)i, tmp0);
 							throw new System.OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
@@ -260,16 +260,16 @@ namespace via.wwise {
 						// An unchanged count means the shrink failed. Entries are written back up,
 						// the item is restored at i, and OutOfMemoryException is thrown.
 						if((int)_object.getBodyMaterialCount() == length) {
-							for(int j = i; j < length; ++j) {
+							for(int j = length - 2; j >= i; --j) {
 								_object.setBodyMaterial((ulong)(j + 1), _object.getBodyMaterial((ulong)j));
 							}
 							_object.setBodyMaterial((ulong)i, tmp0);
 							throw new System.OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
