@@ -94,7 +94,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Matching is by reference, and true is returned even when no entry matched. Entries
+            /// Matching is by reference, and false is returned when no entry matched. Entries
             /// after the match move down one slot and the last slot is nulled; if the shrink then
             /// fails, the shift is undone, the item is put back at its slot, and
             /// OutOfMemoryException is thrown.
@@ -111,13 +111,13 @@ namespace via.wwise {
                         if ((int)_object.getSpaceDeterminationAuxSendsParamCount() != length)
                             return true;
 
-                        for (int j = i; j < length; j++)
+                        for (int j = length - 2; j >= i; j--)
                             _object.setSpaceDeterminationAuxSendsParam((ulong)(j+1), _object.getSpaceDeterminationAuxSendsParam((ulong)j));
                         _object.setSpaceDeterminationAuxSendsParam((ulong)i, (WwiseSpaceDeterminationAuxSendsParam)tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -147,7 +147,7 @@ namespace via.wwise {
                 if ((int)_object.getSpaceDeterminationAuxSendsParamCount() == length)
                     throw new System.OutOfMemoryException();
 
-                for (int i = index; i < length; i++)
+                for (int i = length - 1; i >= index; i--)
                     _object.setSpaceDeterminationAuxSendsParam((ulong)(i + 1), _object.getSpaceDeterminationAuxSendsParam((ulong)i));
                 _object.setSpaceDeterminationAuxSendsParam((ulong)(index), item);
             }

@@ -90,16 +90,16 @@ namespace via.wwise {
 						// are written back up, the item is restored at i, and OutOfMemoryException
 						// is thrown.
 						if((int)_object.getSpaceDeterminationAuxSendsParamCount() == length) {
-							for(int j = i; j < length; ++j) {
+							for(int j = length - 2; j >= i; --j) {
 								_object.setSpaceDeterminationAuxSendsParam((ulong)(j + 1), _object.getSpaceDeterminationAuxSendsParam((ulong)j));
 							}
 							_object.setSpaceDeterminationAuxSendsParam((ulong)i, tmp0);
 							throw new System.OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
