@@ -82,7 +82,7 @@ public class WwiseSpaceDeterminationFeatureList : Wwise {
             int old_size = (int)_object.getSpaceDeterminationFeatureParamCount();
             _object.setSpaceDeterminationFeatureParamCount(0);
             int new_size = (int)_object.getSpaceDeterminationFeatureParamCount();
-            if (new_size == old_size)
+            if (old_size != 0 && new_size == old_size)
                 throw new System.OutOfMemoryException();  // size not accepted by native code
         }
         /// <summary>
@@ -129,7 +129,7 @@ public class WwiseSpaceDeterminationFeatureList : Wwise {
                 if (new_size == old_size) {
                     // Size not accepted
                     // Shuffle shit back up
-                    for (int i2 = i; i2 < old_size; ++i2)
+                    for (int i2 = old_size - 2; i2 >= i; --i2)
                         _object.setSpaceDeterminationFeatureParam((ulong)(i2 + 1), _object.getSpaceDeterminationFeatureParam((ulong)i2));
                     _object.setSpaceDeterminationFeatureParam((ulong)i, item_old);
                     
@@ -170,7 +170,7 @@ public class WwiseSpaceDeterminationFeatureList : Wwise {
                 throw new System.OutOfMemoryException();  // size not accepted by native code
             
             // Shuffle the array up one
-            for (int i = index; i < old_size; ++i)
+            for (int i = old_size - 1; i >= index; --i)
                 _object.setSpaceDeterminationFeatureParam((ulong)(i + 1), _object.getSpaceDeterminationFeatureParam((ulong)i));
                 
             // Set item at index

@@ -94,12 +94,12 @@ namespace via.wwise
 
                         // If the shrink took effect the removal is complete.
                         if (_object.getSpaceDeterminationGeneratorParamCount() != count)
-                            break;
+                            return true;
 
                         // The shrink failed, so the shift is undone and the removed item is put
                         // back at i, leaving the list as it was before the exception.
-                        for (ulong j = i; j < count; j++)
-                            _object.setSpaceDeterminationGeneratorParam(j + 1, _object.getSpaceDeterminationGeneratorParam(j));
+                        for (ulong j = count - 1; j > i; j--)
+                            _object.setSpaceDeterminationGeneratorParam(j, _object.getSpaceDeterminationGeneratorParam(j - 1));
 
                         _object.setSpaceDeterminationGeneratorParam(i, saved);
 
@@ -107,7 +107,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count
@@ -144,9 +144,9 @@ namespace via.wwise
                 if (_object.getSpaceDeterminationGeneratorParamCount() == count)
                     throw new System.OutOfMemoryException();
 
-                // Moves elements from index upward into the new slot, one at a time from low to
-                // high.
-                for (int i = index; i < (int)count; i++)
+                // Moves elements from index upward into the new slot, one at a time from high to
+                // low.
+                for (int i = (int)count - 1; i >= index; i--)
                     _object.setSpaceDeterminationGeneratorParam((ulong)i + 1, _object.getSpaceDeterminationGeneratorParam((ulong)i));
 
                 _object.setSpaceDeterminationGeneratorParam((ulong)index, item);

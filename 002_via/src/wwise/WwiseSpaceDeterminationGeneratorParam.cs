@@ -60,8 +60,8 @@ namespace via.wwise {
                 var length = _this.getSpaceListCount();
                 _this.setSpaceListCount(0);
 
-                // Unchanged count means the clear failed; an empty list also hits this and throws.
-                if (_this.getSpaceListCount() == length)
+                // Unchanged count means the clear failed, unless the list was already empty.
+                if (length != 0 && _this.getSpaceListCount() == length)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -89,7 +89,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removes the first entry equal by reference; returns true even with no match.
+            /// Removes the first entry equal by reference; returns false with no match.
             /// </summary>
             public bool Remove(WwiseSpaceDeterminationGeneratorElement item)
             {
@@ -110,11 +110,11 @@ namespace via.wwise {
                     _this.setSpaceListCount((ulong)(length - 1));
 
                     // The count differing from the old length shows the shrink succeeded.
-                    if ((int)_this.getSpaceListCount() != length) break;
+                    if ((int)_this.getSpaceListCount() != length) return true;
 
                     // Restores the original order and item when the shrink failed, before
                     // throwing.
-                    for (int j = i; j < length; ++j)
+                    for (int j = length - 2; j >= i; --j)
                     {
                         _this.setSpaceList((ulong)(j + 1), _this.getSpaceList((ulong)j));
                     }
@@ -124,7 +124,7 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                return true;
+                return false;
             }
 
             public int Count
@@ -171,7 +171,7 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                for (int i = index; i < length; ++i)
+                for (int i = length - 1; i >= index; --i)
                 {
                     _this.setSpaceList((ulong)(i + 1), _this.getSpaceList((ulong)i));
                 }

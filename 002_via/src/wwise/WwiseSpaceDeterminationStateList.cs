@@ -90,12 +90,12 @@ namespace via.wwise
 
                         // A changed count means the shrink succeeded and the removal stands.
                         if (_object.getSpaceDeterminationStateParamCount() != count)
-                            break;
+                            return true;
 
                         // The shrink did not take, so elements are moved back up and the item
                         // restored at i before throwing, keeping the list unchanged.
-                        for (ulong j = i; j < count; j++)
-                            _object.setSpaceDeterminationStateParam(j + 1, _object.getSpaceDeterminationStateParam(j));
+                        for (ulong j = count - 1; j > i; j--)
+                            _object.setSpaceDeterminationStateParam(j, _object.getSpaceDeterminationStateParam(j - 1));
 
                         _object.setSpaceDeterminationStateParam(i, saved);
 
@@ -103,7 +103,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count
@@ -140,7 +140,7 @@ namespace via.wwise
                     throw new System.OutOfMemoryException();
 
                 // Shifts elements from index upward to open the slot at index.
-                for (int i = index; i < (int)count; i++)
+                for (int i = (int)count - 1; i >= index; i--)
                     _object.setSpaceDeterminationStateParam((ulong)i + 1, _object.getSpaceDeterminationStateParam((ulong)i));
 
                 _object.setSpaceDeterminationStateParam((ulong)index, item);

@@ -88,16 +88,16 @@ namespace via.wwise {
 						// An unchanged count after the shrink signals failure. Entries are written
 						// back up, the item is restored at i, and OutOfMemoryException is thrown.
 						if((int)_object.getSpaceDeterminationStateParamCount() == length) {
-							for(int j = i; j < length; ++j) {
+							for(int j = length - 2; j >= i; --j) {
 								_object.setSpaceDeterminationStateParam((ulong)(j + 1), _object.getSpaceDeterminationStateParam((ulong)j));
 							}
 							_object.setSpaceDeterminationStateParam((ulong)i, tmp0);
 							throw new System.OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
