@@ -88,14 +88,14 @@ public class WwiseSwitchByNameList : Wwise {
             _object.setSwitchByNameParam((ulong)old_size, item);
         }
         /// <summary>
-        /// Asks for zero entries. If the count read back matches the count before, the request is
-        /// treated as refused.
+        /// Asks for zero entries. If the list was not empty and the count read back matches the
+        /// count before, the request is treated as refused.
         /// </summary>
         public void Clear() {
             int old_size = (int)_object.getSwitchByNameParamCount();
             _object.setSwitchByNameParamCount(0);
             int new_size = (int)_object.getSwitchByNameParamCount();
-            if (new_size == old_size)
+            if (old_size != 0 && new_size == old_size)
                 throw new System.OutOfMemoryException();  // size not accepted by native code
         }
         /// <summary>
@@ -141,7 +141,7 @@ public class WwiseSwitchByNameList : Wwise {
                 if (new_size == old_size) {
                     // Size not accepted
                     // Shuffle shit back up
-                    for (int i2 = i; i2 < old_size; ++i2)
+                    for (int i2 = old_size - 2; i2 >= i; --i2)
                         _object.setSwitchByNameParam((ulong)(i2 + 1), _object.getSwitchByNameParam((ulong)i2));
                     _object.setSwitchByNameParam((ulong)i, item_old);
                     
@@ -182,7 +182,7 @@ public class WwiseSwitchByNameList : Wwise {
                 throw new System.OutOfMemoryException();  // size not accepted by native code
             
             // Shuffle the array up one
-            for (int i = index; i < old_size; ++i)
+            for (int i = old_size - 1; i >= index; --i)
                 _object.setSwitchByNameParam((ulong)(i + 1), _object.getSwitchByNameParam((ulong)i));
                 
             // Set item at index
