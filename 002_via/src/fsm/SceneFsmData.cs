@@ -91,15 +91,15 @@ namespace via.fsm
                 _object.setActions(original_len, item);
             }
             /// <summary>
-            /// Clearing a list that is already empty leaves the count unchanged, which also throws
-            /// OutOfMemoryException.
+            /// Clearing a list that is already empty leaves the count unchanged, which is not a
+            /// failure.
             /// </summary>
             public void Clear()
             {
                 var original_len = _object.getActionsCount();
                 _object.setActionsCount(0);
                 var len = _object.getActionsCount();
-                if (len == original_len)
+                if (original_len != 0 && len == original_len)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -137,16 +137,16 @@ namespace via.fsm
                         // loop. An unchanged count falls through to undo the shift and throw.
                         if (_object.getActionsCount() != len)
                         {
-                            break;
+                            return true;
                         }
                         // Undo: shift the items back up and put the removed item back at i.
-                        for (int j = i; j < len; ++j) { _object.setActions((uint)(j + 1), _object.getActions((uint)j)); }
+                        for (int j = (int)len - 2; j >= i; --j) { _object.setActions((uint)(j + 1), _object.getActions((uint)j)); }
                         _object.setActions((uint)i, original_obj);
                         throw new System.OutOfMemoryException();
                     }
                 };
-                // Returns true whether or not the item was found.
-                return true;
+                // Returns false when the item was not found.
+                return false;
             }
             public int Count { get { var len = _object.getActionsCount(); return (int)len; } }
             public bool IsReadOnly { get { return false; } }
@@ -171,8 +171,8 @@ namespace via.fsm
                 {
                     throw new System.OutOfMemoryException();
                 }
-                // Shift from the low end upward.
-                for (int i = index; i < len; ++i) { _object.setActions((uint)(i + 1), _object.getActions((uint)(i))); }
+                // Shift from the high end downward.
+                for (int i = (int)len - 1; i >= index; --i) { _object.setActions((uint)(i + 1), _object.getActions((uint)(i))); }
                 _object.setActions((uint)index, item);
             }
             public void RemoveAt(int index)
@@ -250,14 +250,14 @@ namespace via.fsm
                 _object.setConditions(original_len, item);
             }
             /// <summary>
-            /// Clearing a list that is already empty also throws, since the count does not change.
+            /// Clearing a list that is already empty does not throw, though the count does not change.
             /// </summary>
             public void Clear()
             {
                 var original_len = _object.getConditionsCount();
                 _object.setConditionsCount(0);
                 var len = _object.getConditionsCount();
-                if (len == original_len)
+                if (original_len != 0 && len == original_len)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -293,15 +293,15 @@ namespace via.fsm
                         // the shift is undone and OutOfMemoryException is thrown.
                         if (_object.getConditionsCount() != len)
                         {
-                            break;
+                            return true;
                         }
-                        for (int j = i; j < len; ++j) { _object.setConditions((uint)(j + 1), _object.getConditions((uint)j)); }
+                        for (int j = (int)len - 2; j >= i; --j) { _object.setConditions((uint)(j + 1), _object.getConditions((uint)j)); }
                         _object.setConditions((uint)i, original_obj);
                         throw new System.OutOfMemoryException();
                     }
                 };
-                // Returns true even when no match was found.
-                return true;
+                // Returns false when no match was found.
+                return false;
             }
             public int Count { get { var len = _object.getConditionsCount(); return (int)len; } }
             public bool IsReadOnly { get { return false; } }
@@ -326,8 +326,8 @@ namespace via.fsm
                 {
                     throw new System.OutOfMemoryException();
                 }
-                // Shift from the low end upward.
-                for (int i = index; i < len; ++i) { _object.setConditions((uint)(i + 1), _object.getConditions((uint)(i))); }
+                // Shift from the high end downward.
+                for (int i = (int)len - 1; i >= index; --i) { _object.setConditions((uint)(i + 1), _object.getConditions((uint)(i))); }
                 _object.setConditions((uint)index, item);
             }
             public void RemoveAt(int index)

@@ -275,7 +275,7 @@ namespace via.fsm
             public void Clear() {
                 int org_size = (int)_object.getSceneDataCount();
                 _object.setSceneDataCount(0u);
-                if((int)_object.getSceneDataCount() == org_size) {
+                if(org_size != 0 && (int)_object.getSceneDataCount() == org_size) {
                     throw new System.OutOfMemoryException();
                 }
             }
@@ -318,16 +318,16 @@ namespace via.fsm
                         // throws OutOfMemoryException.
                         if((int)_object.getSceneDataCount() == num) {
                             //fail
-                            for(int k = i; k < num; k++) {
+                            for(int k = num - 2; k >= i; k--) {
                                 _object.setSceneData((uint)(k+1), _object.getSceneData((uint)k));
                             }
                             _object.setSceneData((uint)i, dstkeep);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
         
             /// <summary>

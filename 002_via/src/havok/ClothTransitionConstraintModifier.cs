@@ -88,16 +88,16 @@ namespace via.havok
                         // If the count is unchanged, the shift is undone, the item is put back at
                         // index i, and OutOfMemoryException is thrown.
                         if ((int)_object.getConstraintNameCount() != _count) {
-                            break;
+                            return true;
                         }
-                        for (int j = i; j < _count; j++) {
+                        for (int j = _count - 2; j >= i; j--) {
                             _object.setConstraintName((uint)(j + 1), _object.getConstraintName((uint)j));
                         }
                         _object.setConstraintName((uint)i, backup);
                         throw new OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
             public int Count { get { return (int)_object.getConstraintNameCount(); } }
             public bool IsReadOnly { get { return false; } }

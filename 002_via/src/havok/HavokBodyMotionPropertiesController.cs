@@ -135,7 +135,7 @@ namespace via.havok {
                         // the removed item is restored and OutOfMemoryException is thrown.
                         _object.setDataCount((uint)(length - 1));
                         if ((int)_object.getDataCount() == length) {
-                            for (int j = i; j < length; j++) {
+                            for (int j = length - 2; j >= i; j--) {
                                 _object.setData((uint)(j + 1), _object.getData((uint) j));
                             }
 
@@ -143,10 +143,10 @@ namespace via.havok {
                             throw new OutOfMemoryException();
                         }
 
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
 #pragma warning restore 612, 618
             }
 
@@ -191,7 +191,7 @@ namespace via.havok {
                     throw new OutOfMemoryException();
                 }
                    
-                for (int i = index; i < lastIndex; i++) {
+                for (int i = lastIndex - 1; i >= index; i--) {
                     _object.setData((uint)(i + 1), _object.getData((uint) i));
                 }
 

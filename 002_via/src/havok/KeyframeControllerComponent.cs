@@ -206,17 +206,17 @@ namespace via.havok
 						// item is put back at i before throwing.
 						if ((int)_object.getDataCount() == count)
 						{
-							for (var z = (int)i; z < count; ++z)
+							for (var z = count - 2; z >= (int)i; --z)
 							{
 								_object.setData((uint)(z + 1), (KeyframeControlData)_object.getData((uint)z));
 							}
 							_object.setData((uint)i, preserved_value);
 							throw new OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public Int32 Count
@@ -247,7 +247,7 @@ namespace via.havok
 				// The array must grow before entries are shifted up into the new last slot.
 				if ((int)_object.getDataCount() == pre_count)
 					throw new OutOfMemoryException();
-				for (var z = (int)index; z < pre_count; ++z)
+				for (var z = pre_count - 1; z >= (int)index; --z)
 				{
 					_object.setData((uint)(z + 1), (KeyframeControlData)_object.getData((uint)z));
 				}

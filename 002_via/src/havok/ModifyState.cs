@@ -82,9 +82,8 @@ public class ModifyState
 			{
 				var oldSize = _object.getModifierCount();
 				_object.setModifierCount(0);
-				// An already empty array also keeps its count at zero, so Clear on an empty list
-				// throws OutOfMemoryException.
-				if (_object.getModifierCount() == oldSize)
+				// An already empty array also keeps its count at zero, which is not a failure.
+				if (oldSize != 0 && _object.getModifierCount() == oldSize)
 				{
 					throw new global::System.OutOfMemoryException();
 				}
@@ -132,7 +131,7 @@ public class ModifyState
 						{
 							// If the shrink failed, the shift is undone and the removed item put
 							// back at i before throwing, so the caller sees the original order.
-							for (int j = i; j < oldSize; j++)
+							for (int j = oldSize - 2; j >= i; j--)
 							{
 								_object.setModifier((uint)(j + 1), _object.getModifier((uint)j));
 							}

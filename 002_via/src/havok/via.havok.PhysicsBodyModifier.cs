@@ -84,9 +84,8 @@ namespace via.havok {
             public void Clear() {
                 var count = (int)_object.getBodyNameCount();
                 _object.setBodyNameCount(0);
-                // A list that was already empty keeps its count at zero, so clearing it throws
-                // here as well.
-                if ((int)_object.getBodyNameCount() == count)
+                // A list that was already empty keeps its count at zero, which is not a failure.
+                if (count != 0 && (int)_object.getBodyNameCount() == count)
                     throw new global::System.OutOfMemoryException();
             }
 
@@ -108,7 +107,7 @@ namespace via.havok {
             public bool Remove(string item) {
                 var count = (int)_object.getBodyNameCount();
                 for (var i = 0; i < count; i++) {
-                    // Only the first match is removed, and the result is true even when nothing
+                    // Only the first match is removed, and the result is false when nothing
                     // matched.
                     if (item == _object.getBodyName((uint)i)) {
                         var saved = item;
@@ -122,18 +121,18 @@ namespace via.havok {
                         // Any count other than the old one means the shrink took effect. An
                         // unchanged count leads to the restore below.
                         if ((int)_object.getBodyNameCount() != count)
-                            break;
+                            return true;
                         {
                             // Shifts the entries back up and puts the removed item back at i, so a
                             // failed shrink leaves the list as it was before the call.
-                            for (var j = i; j < count; j++)
+                            for (var j = count - 2; j >= i; j--)
                                 _object.setBodyName((uint)j + 1, _object.getBodyName((uint)j));
                         }
                         _object.setBodyName((uint)i, saved);
                         throw new global::System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getBodyNameCount(); } }
@@ -159,7 +158,7 @@ namespace via.havok {
                     throw new global::System.OutOfMemoryException();
                 // Copies from index upward into the slot above; the source slot is read before the
                 // next step overwrites it.
-                for (var i = index; i < count; i++)
+                for (var i = count - 1; i >= index; i--)
                     _object.setBodyName((uint)i + 1, _object.getBodyName((uint)i));
                 _object.setBodyName((uint)index, item);
             }
@@ -202,8 +201,8 @@ namespace via.havok {
         public WrappedArrayContainer_TargetId TargetId { get { return new WrappedArrayContainer_TargetId(this); } }
 
         /// <summary>
-        /// Same rules as the body-name view. Removing a value that is not present still returns
-        /// true.
+        /// Same rules as the body-name view. Removing a value that is not present returns
+        /// false.
         /// </summary>
         public class WrappedArrayContainer_TargetId : global::System.Collections.Generic.IList<int> {
             PhysicsBodyModifier _object;
@@ -231,7 +230,7 @@ namespace via.havok {
             public void Clear() {
                 var count = (int)_object.getTargetIdCount();
                 _object.setTargetIdCount(0);
-                if ((int)_object.getTargetIdCount() == count)
+                if (count != 0 && (int)_object.getTargetIdCount() == count)
                     throw new global::System.OutOfMemoryException();
             }
 
@@ -261,16 +260,16 @@ namespace via.havok {
                         }
                         _object.setTargetIdCount((uint)(count - 1));
                         if ((int)_object.getTargetIdCount() != count)
-                            break;
+                            return true;
                         {
-                            for (var j = i; j < count; j++)
+                            for (var j = count - 2; j >= i; j--)
                                 _object.setTargetId((uint)j + 1, _object.getTargetId((uint)j));
                         }
                         _object.setTargetId((uint)i, saved);
                         throw new global::System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getTargetIdCount(); } }
@@ -293,7 +292,7 @@ namespace via.havok {
                 _object.setTargetIdCount((uint)(count + 1));
                 if ((int)_object.getTargetIdCount() == count)
                     throw new global::System.OutOfMemoryException();
-                for (var i = index; i < count; i++)
+                for (var i = count - 1; i >= index; i--)
                     _object.setTargetId((uint)i + 1, _object.getTargetId((uint)i));
                 _object.setTargetId((uint)index, item);
             }

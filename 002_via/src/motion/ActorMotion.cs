@@ -62,10 +62,10 @@ namespace via.motion
             public void Clear()
             {
                 int prev_count = _object.getLayerCount();
-                // When the list is already empty the count stays 0, which matches prev_count, so
-                // Clear throws.
+                // When the list is already empty the count stays 0, which matches prev_count; that
+                // is not a failure.
                 _object.setLayerCount(0);
-                if (_object.getLayerCount() == prev_count)
+                if (prev_count != 0 && _object.getLayerCount() == prev_count)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -91,8 +91,8 @@ namespace via.motion
 
             public bool Remove(ActorLayer item)
             {
-                // Finds by reference equality, removes only the first match, and returns true
-                // whether or not a match was found.
+                // Finds by reference equality, removes only the first match, and returns false
+                // when no match was found.
                 int count = _object.getLayerCount();
                 for (int i = 0; i < count; i++)
                 {
@@ -107,14 +107,14 @@ namespace via.motion
                         // removed item before throwing.
                         if (_object.getLayerCount() == count)
                         {
-                            for (int j = i; j < count; j++) { _object.setLayer(j + 1, _object.getLayer(j)); }
+                            for (int j = count - 2; j >= i; j--) { _object.setLayer(j + 1, _object.getLayer(j)); }
                             _object.setLayer(i, temp);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -148,9 +148,9 @@ namespace via.motion
                 int prev_count = _object.getLayerCount();
                 _object.setLayerCount(prev_count + 1);
                 if (_object.getLayerCount() == prev_count) { throw new System.OutOfMemoryException(); }
-                // Copies run upward from index, so entries past index are overwritten by earlier
-                // copies. Example: [a,b,c] inserting x at 0 gives [x,a,a,a]. Index is unchecked.
-                for (int i = index; i < prev_count; i++)
+                // Copies run from the end down to index, so each entry is read before it is
+                // overwritten. Example: [a,b,c] inserting x at 0 gives [x,a,b,c]. Index is unchecked.
+                for (int i = prev_count - 1; i >= index; i--)
                 {
                     _object.setLayer(i + 1, _object.getLayer(i));
                 }

@@ -65,10 +65,10 @@ namespace via.motion
             public void Clear()
             {
                 int prev_count = _object.getConstraintJointCount();
-                // Clearing a list that is already empty leaves the count at 0 == prev_count, so
-                // Clear on an empty list throws OutOfMemoryException.
+                // Clearing a list that is already empty leaves the count at 0 == prev_count, which
+                // is not a failure.
                 _object.setConstraintJointCount(0);
-                if (_object.getConstraintJointCount() == prev_count)
+                if (prev_count != 0 && _object.getConstraintJointCount() == prev_count)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -96,7 +96,7 @@ namespace via.motion
             public bool Remove(ConstraintTargetJoint item)
             {
                 // Compares by reference, so only the first matching entry is removed. The method
-                // returns true even when nothing matched.
+                // returns false when nothing matched.
                 int count = _object.getConstraintJointCount();
                 for (int i = 0; i < count; i++)
                 {
@@ -112,14 +112,14 @@ namespace via.motion
                         // put back before throwing, so the list is left as it was.
                         if (_object.getConstraintJointCount() == count)
                         {
-                            for (int j = i; j < count; j++) { _object.setConstraintJoint(j + 1, _object.getConstraintJoint(j)); }
+                            for (int j = count - 2; j >= i; j--) { _object.setConstraintJoint(j + 1, _object.getConstraintJoint(j)); }
                             _object.setConstraintJoint(i, temp);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -150,15 +150,15 @@ namespace via.motion
 
             /// <summary>
             /// Grows first so slot prev_count exists, then shifts entries up from index. The loop
-            /// runs low to high, so each copy reads a slot that was just overwritten. Example:
-            /// [a,b,c] inserting x at 1 gives [a,x,b,b]. Index is not range-checked.
+            /// runs high to low, so each copy reads a slot before it is overwritten. Example:
+            /// [a,b,c] inserting x at 1 gives [a,x,b,c]. Index is not range-checked.
             /// </summary>
             public void Insert(int index, ConstraintTargetJoint item)
             {
                 int prev_count = _object.getConstraintJointCount();
                 _object.setConstraintJointCount(prev_count + 1);
                 if (_object.getConstraintJointCount() == prev_count) { throw new System.OutOfMemoryException(); }
-                for (int i = index; i < prev_count; i++)
+                for (int i = prev_count - 1; i >= index; i--)
                 {
                     _object.setConstraintJoint(i + 1, _object.getConstraintJoint(i));
                 }

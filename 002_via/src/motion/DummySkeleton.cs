@@ -71,7 +71,7 @@ namespace via.motion {
 
                 // The count is read back after the resize. If it has not changed, the clear is
                 // reported as an allocation failure.
-                if(_object.getNameTblCount() == prev_size)
+                if(prev_size != 0 && _object.getNameTblCount() == prev_size)
                     throw new System.OutOfMemoryException();
             }
 
@@ -109,9 +109,9 @@ namespace via.motion {
                         // If the count did not change, the names are shifted back, the removed
                         // name is restored at i, and the call throws.
                         if(_object.getNameTblCount() != length)
-                            break;
+                            return true;
 
-                        for(int j = i; j < length; j++) {
+                        for(int j = length - 2; j >= i; j--) {
                             _object.setNameTbl(j + 1, _object.getNameTbl(j));
                         }
 
@@ -121,7 +121,7 @@ namespace via.motion {
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count {
@@ -156,7 +156,7 @@ namespace via.motion {
                 if(_object.getNameTblCount() == prev_size)
                     throw new System.OutOfMemoryException();
 
-                for(int i = index; i < prev_size; i++) {
+                for(int i = prev_size - 1; i >= index; i--) {
                     _object.setNameTbl(i + 1, _object.getNameTbl(i));
                 }
 

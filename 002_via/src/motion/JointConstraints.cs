@@ -72,10 +72,10 @@ namespace via.motion
             public void Clear()
             {
                 int prev_count = _object.getLayerCount();
-                // Calling this on an empty list throws, since the count stays at 0 and equals
-                // prev_count.
+                // Calling this on an empty list does not throw, though the count stays at 0 and
+                // equals prev_count.
                 _object.setLayerCount(0);
-                if (_object.getLayerCount() == prev_count)
+                if (prev_count != 0 && _object.getLayerCount() == prev_count)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -101,7 +101,7 @@ namespace via.motion
 
             public bool Remove(JointConstraintsLayer item)
             {
-                // Uses reference comparison, stops after the first match, and always returns true.
+                // Uses reference comparison, stops after the first match, and returns false with no match.
                 int count = _object.getLayerCount();
                 for (int i = 0; i < count; i++)
                 {
@@ -116,14 +116,14 @@ namespace via.motion
                         // original order before the exception.
                         if (_object.getLayerCount() == count)
                         {
-                            for (int j = i; j < count; j++) { _object.setLayer(j + 1, _object.getLayer(j)); }
+                            for (int j = count - 2; j >= i; j--) { _object.setLayer(j + 1, _object.getLayer(j)); }
                             _object.setLayer(i, temp);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -157,9 +157,8 @@ namespace via.motion
                 int prev_count = _object.getLayerCount();
                 _object.setLayerCount(prev_count + 1);
                 if (_object.getLayerCount() == prev_count) { throw new System.OutOfMemoryException(); }
-                // Ascending copies repeat the entry at index into every later slot rather than
-                // preserving the order; index is not validated.
-                for (int i = index; i < prev_count; i++)
+                // Descending copies keep the order of the later entries; index is not validated.
+                for (int i = prev_count - 1; i >= index; i--)
                 {
                     _object.setLayer(i + 1, _object.getLayer(i));
                 }

@@ -90,14 +90,14 @@ namespace via.motion
 
             /// <summary>
             /// Shrinks the native count to zero; on an already empty list the count stays 0, equals
-            /// size, and this throws.
+            /// size, and this does not throw.
             /// </summary>
             public void Clear()
             {
                 int size = (int) this._object.getLayerCount();
                 this._object.setLayerCount(0);
 
-                if ((int) this._object.getLayerCount() == size)
+                if (size != 0 && (int) this._object.getLayerCount() == size)
                     throw new System.OutOfMemoryException();
             }
 
@@ -145,9 +145,9 @@ namespace via.motion
                         // were already shifted.
                         if ((int) this._object.getLayerCount() == size)
                         {
-                            for (int j = i; j < size; ++j)
+                            for (int j = size - 2; j >= i; --j)
                             {
-                                // Walks upward shifting each slot into the next; slot i is then
+                                // Walks downward shifting each slot into the next; slot i is then
                                 // set back to the removed item.
                                 this._object.setLayer((uint)(j + 1), this._object.getLayer((uint) j));
                             }
@@ -155,12 +155,12 @@ namespace via.motion
                             throw new System.OutOfMemoryException();
                         }
                         else
-                            break;
+                            return true;
                     }
                 }
-                // Returns true even when no slot matched, so the result does not report whether
-                // anything was removed.
-                return true;
+                // Returns false when no slot matched, so the result reports whether anything was
+                // removed.
+                return false;
             }
 
             public int Count
@@ -197,11 +197,10 @@ namespace via.motion
                 if ((int) this._object.getLayerCount() == size)
                     throw new System.OutOfMemoryException();
                 
-                for (int i = index; i < size; ++i)
+                for (int i = size - 1; i >= index; --i)
                 {
-                    // Runs upward from index, so each write overwrites the next source before it
-                    // is read; with size 3 and index 0, slots 1..3 all end up holding the old slot
-                    // 0.
+                    // Runs from the end down to index, so each source is read before it is
+                    // overwritten; with size 3 and index 0, slots 1..3 hold the old slots 0..2.
                     this._object.setLayer((uint)(i + 1), this._object.getLayer((uint) i));
                 }
                 this._object.setLayer((uint)index, item);
@@ -312,11 +311,11 @@ namespace via.motion
             public void Clear()
             {
                 int size = (int) this._object.getPrivateLayerCount();
-                // Throws when the list is already empty, since a count that stays 0 matches the
+                // An already empty list does not throw, though a count that stays 0 matches the
                 // previous size.
                 this._object.setPrivateLayerCount(0);
 
-                if ((int) this._object.getPrivateLayerCount() == size)
+                if (size != 0 && (int) this._object.getPrivateLayerCount() == size)
                     throw new System.OutOfMemoryException();
             }
 
@@ -358,7 +357,7 @@ namespace via.motion
                         // removed item before the throw.
                         if ((int) this._object.getPrivateLayerCount() == size)
                         {
-                            for (int j = i; j < size; ++j)
+                            for (int j = size - 2; j >= i; --j)
                             {
                                 this._object.setPrivateLayer((uint)(j + 1), this._object.getPrivateLayer((uint) j));
                             }
@@ -366,11 +365,11 @@ namespace via.motion
                             throw new System.OutOfMemoryException();
                         }
                         else
-                            break;
+                            return true;
                     }
                 }
-                // Returns true whether or not a match was found.
-                return true;
+                // Returns false when no match was found.
+                return false;
             }
 
             public int Count
@@ -396,15 +395,15 @@ namespace via.motion
 
             public void Insert(int index, via.motion.TreeLayer item)
             {
-                // index is not range checked; the shift loop runs upward, so each source slot is
-                // overwritten before it is read.
+                // index is not range checked; the shift loop runs downward, so each source slot is
+                // read before it is overwritten.
                 int size = (int) this._object.getPrivateLayerCount();
                 this._object.setPrivateLayerCount((uint)(size + 1));
 
                 if ((int) this._object.getPrivateLayerCount() == size)
                     throw new System.OutOfMemoryException();
                 
-                for (int i = index; i < size; ++i)
+                for (int i = size - 1; i >= index; --i)
                 {
                     this._object.setPrivateLayer((uint)(i + 1), this._object.getPrivateLayer((uint) i));
                 }

@@ -60,9 +60,9 @@ namespace via.motion
             public void Clear()
             {
                 int prev_count = _object.getRigLayerCount();
-                // Throws on an already empty list, because 0 equals the previous count.
+                // An already empty list does not throw, though 0 equals the previous count.
                 _object.setRigLayerCount(0);
-                if (_object.getRigLayerCount() == prev_count)
+                if (prev_count != 0 && _object.getRigLayerCount() == prev_count)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -88,7 +88,7 @@ namespace via.motion
 
             public bool Remove(RigLayer item)
             {
-                // Matches by reference, removes only the first hit, and reports true even with no
+                // Matches by reference, removes only the first hit, and reports false with no
                 // hit.
                 int count = _object.getRigLayerCount();
                 for (int i = 0; i < count; i++)
@@ -104,14 +104,14 @@ namespace via.motion
                         // before throwing.
                         if (_object.getRigLayerCount() == count)
                         {
-                            for (int j = i; j < count; j++) { _object.setRigLayer(j + 1, _object.getRigLayer(j)); }
+                            for (int j = count - 2; j >= i; j--) { _object.setRigLayer(j + 1, _object.getRigLayer(j)); }
                             _object.setRigLayer(i, temp);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -145,9 +145,9 @@ namespace via.motion
                 int prev_count = _object.getRigLayerCount();
                 _object.setRigLayerCount(prev_count + 1);
                 if (_object.getRigLayerCount() == prev_count) { throw new System.OutOfMemoryException(); }
-                // The low-to-high shift duplicates the entry at index through the tail. Example:
-                // [a,b] inserting x at 0 gives [x,a,a]. Index is unchecked.
-                for (int i = index; i < prev_count; i++)
+                // The high-to-low shift keeps the tail in order. Example: [a,b] inserting x at 0
+                // gives [x,a,b]. Index is unchecked.
+                for (int i = prev_count - 1; i >= index; i--)
                 {
                     _object.setRigLayer(i + 1, _object.getRigLayer(i));
                 }

@@ -68,9 +68,9 @@ namespace via.navigation {
             public void Clear()
             {
                 int num = (int) this._object.getVerticesCount();
-                // Clear throws on an already empty array, because zero equals the old count.
+                // Clear does not throw on an already empty array, though zero equals the old count.
                 this._object.setVerticesCount(0);
-                if (this._object.getVerticesCount() == num)
+                if (num != 0 && this._object.getVerticesCount() == num)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -120,7 +120,7 @@ namespace via.navigation {
                         if (this._object.getVerticesCount() == num)
                         {
                             // failed to resize array
-                            for (int j = i; j < num; j++)
+                            for (int j = num - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getVertices((uint)(j));
                                 this._object.setVertices((uint)(j + 1), tmp2);
@@ -277,9 +277,9 @@ namespace via.navigation {
             public void Clear()
             {
                 int num = (int) this._object.getLinksCount();
-                // An empty list throws on Clear, since zero equals the old count.
+                // An empty list does not throw on Clear, though zero equals the old count.
                 this._object.setLinksCount(0);
-                if (this._object.getLinksCount() == num)
+                if (num != 0 && this._object.getLinksCount() == num)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -327,7 +327,7 @@ namespace via.navigation {
                         if (this._object.getLinksCount() == num)
                         {
                             // failed to resize array
-                            for (int j = i; j < num; j++)
+                            for (int j = num - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getLinks((uint)(j));
                                 this._object.setLinks((uint)(j + 1), tmp2);

@@ -77,7 +77,7 @@ namespace via.navigation {
                 var count = (int)_object.getPolygonsCount();
                 _object.setPolygonsCount((uint)(0));
                 // An unchanged count after asking for zero is treated as a failed resize.
-                if ((int)_object.getPolygonsCount() == count) {
+                if (count != 0 && (int)_object.getPolygonsCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
             }
@@ -120,7 +120,7 @@ namespace via.navigation {
                         // If shrinking fails, the left shift is undone and the removed item goes
                         // back to slot i, so the list looks as it did before the call.
                         if ((int)_object.getPolygonsCount() == count) {
-                            for (int j = i; j < count; j++) {
+                            for (int j = count - 2; j >= i; j--) {
                                 _object.setPolygons((uint)(j + 1), _object.getPolygons((uint)(j)));
                             }
 
@@ -128,11 +128,11 @@ namespace via.navigation {
                             throw new System.OutOfMemoryException();
                         }
 
-                        break;
+                        return true;
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count {
@@ -165,7 +165,7 @@ namespace via.navigation {
                     throw new System.OutOfMemoryException();
                 }
 
-                for (int i = index; i < count; i++) {
+                for (int i = count - 1; i >= index; i--) {
                     _object.setPolygons((uint)(i + 1), _object.getPolygons((uint)(i)));
                 }
 

@@ -64,9 +64,9 @@ namespace via.navigation {
             public void Clear()
             {
                 int num = (int) this._object.getTrianglesCount();
-                // Clearing an empty array throws, since zero equals the old count.
+                // Clearing an empty array does not throw, though zero equals the old count.
                 this._object.setTrianglesCount(0);
-                if (this._object.getTrianglesCount() == num)
+                if (num != 0 && this._object.getTrianglesCount() == num)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -115,7 +115,7 @@ namespace via.navigation {
                         if (this._object.getTrianglesCount() == num)
                         {
                             // failed to resize array
-                            for (int j = i; j < num; j++)
+                            for (int j = num - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getTriangles((uint)(j));
                                 this._object.setTriangles((uint)(j + 1), tmp2);

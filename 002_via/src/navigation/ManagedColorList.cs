@@ -57,9 +57,9 @@ namespace via.navigation {
             public void Clear()
             {
                 int num = (int) this._object.getColorsCount();
-                // Clearing an empty list throws, because zero equals the old count.
+                // Clearing an empty list does not throw, though zero equals the old count.
                 this._object.setColorsCount(0);
-                if (this._object.getColorsCount() == num)
+                if (num != 0 && this._object.getColorsCount() == num)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -106,7 +106,7 @@ namespace via.navigation {
                         if (this._object.getColorsCount() == num)
                         {
                             // failed to resize array
-                            for (int j = i; j < num; j++)
+                            for (int j = num - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getColors((uint)(j));
                                 this._object.setColors((uint)(j + 1), tmp2);

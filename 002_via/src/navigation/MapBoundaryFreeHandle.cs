@@ -82,7 +82,7 @@ namespace via.navigation {
                 var count = (int)_object.getVerticesCount();
                 _object.setVerticesCount((uint)(0));
                 // An unchanged count after asking for zero is treated as a failed resize.
-                if ((int)_object.getVerticesCount() == count) {
+                if (count != 0 && (int)_object.getVerticesCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
             }
@@ -125,7 +125,7 @@ namespace via.navigation {
                         // If shrinking fails, the left shift is undone and the removed item goes
                         // back to slot i, so the list looks as it did before the call.
                         if ((int)_object.getVerticesCount() == count) {
-                            for (int j = i; j < count; j++) {
+                            for (int j = count - 2; j >= i; j--) {
                                 _object.setVertices((uint)(j + 1), _object.getVertices((uint)(j)));
                             }
 
@@ -133,11 +133,11 @@ namespace via.navigation {
                             throw new System.OutOfMemoryException();
                         }
 
-                        break;
+                        return true;
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count {
@@ -170,7 +170,7 @@ namespace via.navigation {
                     throw new System.OutOfMemoryException();
                 }
 
-                for (int i = index; i < count; i++) {
+                for (int i = count - 1; i >= index; i--) {
                     _object.setVertices((uint)(i + 1), _object.getVertices((uint)(i)));
                 }
 

@@ -127,7 +127,7 @@ public class FilterSet {
         public void Clear() {
             UInt32 count = _object.getFiltersCount();
             _object.setFiltersCount(0);
-            if (_object.getFiltersCount() == count) throw new OutOfMemoryException();
+            if (count != 0 && _object.getFiltersCount() == count) throw new OutOfMemoryException();
         }
         public Boolean Contains(FilterInfo item) {
             return IndexOf(item) != -1;
@@ -154,15 +154,15 @@ public class FilterSet {
                     // If the shrink failed, the shift is undone and the removed filter put back at
                     // i before throwing.
                     if (_object.getFiltersCount() == count) {
-                        for (int j = i; j < count; j++) {
+                        for (int j = (int)count - 2; j >= i; j--) {
                             _object.setFilters((UInt32)(j+1), _object.getFilters((UInt32)j));
                         }
                         _object.setFilters((UInt32)i, removed); throw new OutOfMemoryException();
                     }
-                    break;
+                    return true;
                 }
             }
-            return true;
+            return false;
         }
         public int Count {
             get { return (int)_object.getFiltersCount(); }

@@ -66,9 +66,9 @@ namespace via.physics {
             /// Matches by reference equality and removes only the first match. Later entries shift
             /// down one slot and the last slot is nulled before shrinking. If the shrink fails, the
             /// entries are shifted back, the item is restored, and OutOfMemoryException is thrown.
-            /// The method returns true even when no match was found.
+            /// The method returns false when no match was found.
             /// </summary>
-            public Boolean Remove(ColliderGroupSet.Group item) {int length = (int)this._object.getGroupsCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGroups((UInt32)i)) {ColliderGroupSet.Group hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGroups((UInt32)i2, (i2 == length - 1) ? null : this._object.getGroups((UInt32)(i2 + 1)));} this._object.setGroupsCount((UInt32)(length - 1)); if((int)this._object.getGroupsCount() == length) { for(int k = i; k < length; k++) {this._object.setGroups((UInt32)(k + 1), this._object.getGroups((UInt32)k));} this._object.setGroups((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } break;}} return true;}
+            public Boolean Remove(ColliderGroupSet.Group item) {int length = (int)this._object.getGroupsCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGroups((UInt32)i)) {ColliderGroupSet.Group hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGroups((UInt32)i2, (i2 == length - 1) ? null : this._object.getGroups((UInt32)(i2 + 1)));} this._object.setGroupsCount((UInt32)(length - 1)); if((int)this._object.getGroupsCount() == length) { for(int k = length - 2; k >= i; k--) {this._object.setGroups((UInt32)(k + 1), this._object.getGroups((UInt32)k));} this._object.setGroups((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } return true;}} return false;}
             public int Count {get {return (int)this._object.getGroupsCount();}}
             public Boolean IsReadOnly {get {return false;}}
             /// <summary>
@@ -180,9 +180,9 @@ namespace via.physics {
                 /// <summary>
                 /// Removes the first reference match by shifting later entries down and nulling the
                 /// tail slot. On a failed shrink the entries are shifted back and the item is
-                /// restored before OutOfMemoryException is thrown. The method always returns true.
+                /// restored before OutOfMemoryException is thrown. The method returns false with no match.
                 /// </summary>
-                public Boolean Remove(ColliderGroupSet.ColliderInfo item) {int length = (int)this._object.getColliderInfosCount(); for(int i = 0; i < length; i++) {if(item == this._object.getColliderInfos((UInt32)i)) {ColliderGroupSet.ColliderInfo hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setColliderInfos((UInt32)i2, (i2 == length - 1) ? null : this._object.getColliderInfos((UInt32)(i2 + 1)));} this._object.setColliderInfosCount((UInt32)(length - 1)); if((int)this._object.getColliderInfosCount() == length) { for(int k = i; k < length; k++) {this._object.setColliderInfos((UInt32)(k + 1), this._object.getColliderInfos((UInt32)k));} this._object.setColliderInfos((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } break;}} return true;}
+                public Boolean Remove(ColliderGroupSet.ColliderInfo item) {int length = (int)this._object.getColliderInfosCount(); for(int i = 0; i < length; i++) {if(item == this._object.getColliderInfos((UInt32)i)) {ColliderGroupSet.ColliderInfo hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setColliderInfos((UInt32)i2, (i2 == length - 1) ? null : this._object.getColliderInfos((UInt32)(i2 + 1)));} this._object.setColliderInfosCount((UInt32)(length - 1)); if((int)this._object.getColliderInfosCount() == length) { for(int k = length - 2; k >= i; k--) {this._object.setColliderInfos((UInt32)(k + 1), this._object.getColliderInfos((UInt32)k));} this._object.setColliderInfos((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } return true;}} return false;}
                 public int Count {get {return (int)this._object.getColliderInfosCount();}}
                 public Boolean IsReadOnly {get {return false;}}
                 /// <summary>

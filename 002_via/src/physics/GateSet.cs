@@ -123,9 +123,9 @@ namespace via.physics {
             public void CopyTo(Gate[] dst, int arrayIndex) {int index = 0; int length = (int)this._object.getGateListCount(); for (int i = 0; i < length; i++) {dst[(arrayIndex + index++)] = this._object.getGateList((UInt32)i);}}
             /// <summary>
             /// Removes the first reference match and shifts later entries down. A failed shrink
-            /// rolls the shift back and throws. The method always returns true.
+            /// rolls the shift back and throws. The method returns false with no match.
             /// </summary>
-            public Boolean Remove(Gate item) {int length = (int)this._object.getGateListCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGateList((UInt32)i)) {Gate hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGateList((UInt32)i2, (i2 == length - 1) ? null : this._object.getGateList((UInt32)(i2 + 1)));} this._object.setGateListCount((UInt32)(length - 1)); if((int)this._object.getGateListCount() == length) { for(int k = i; k < length; k++) {this._object.setGateList((UInt32)(k + 1), this._object.getGateList((UInt32)k));} this._object.setGateList((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } break;}} return true;}
+            public Boolean Remove(Gate item) {int length = (int)this._object.getGateListCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGateList((UInt32)i)) {Gate hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGateList((UInt32)i2, (i2 == length - 1) ? null : this._object.getGateList((UInt32)(i2 + 1)));} this._object.setGateListCount((UInt32)(length - 1)); if((int)this._object.getGateListCount() == length) { for(int k = length - 2; k >= i; k--) {this._object.setGateList((UInt32)(k + 1), this._object.getGateList((UInt32)k));} this._object.setGateList((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } return true;}} return false;}
             public int Count {get {return (int)this._object.getGateListCount();}}
             public Boolean IsReadOnly {get {return false;}}
             /// <summary>

@@ -93,7 +93,7 @@ public class WwiseSwitchList : Wwise {
             int old_size = (int)_object.getSwitchParamCount();
             _object.setSwitchParamCount(0);
             int new_size = (int)_object.getSwitchParamCount();
-            if (new_size == old_size)
+            if (old_size != 0 && new_size == old_size)
                 throw new System.OutOfMemoryException();  // size not accepted by native code
         }
         /// <summary>
@@ -138,7 +138,7 @@ public class WwiseSwitchList : Wwise {
                 if (new_size == old_size) {
                     // Size not accepted
                     // Shuffle shit back up
-                    for (int i2 = i; i2 < old_size; ++i2)
+                    for (int i2 = old_size - 2; i2 >= i; --i2)
                         _object.setSwitchParam((ulong)(i2 + 1), _object.getSwitchParam((ulong)i2));
                     _object.setSwitchParam((ulong)i, item_old);
                     
@@ -179,7 +179,7 @@ public class WwiseSwitchList : Wwise {
                 throw new System.OutOfMemoryException();  // size not accepted by native code
             
             // Shuffle the array up one
-            for (int i = index; i < old_size; ++i)
+            for (int i = old_size - 1; i >= index; --i)
                 _object.setSwitchParam((ulong)(i + 1), _object.getSwitchParam((ulong)i));
                 
             // Set item at index

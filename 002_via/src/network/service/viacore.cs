@@ -184,7 +184,7 @@ namespace via.network.service {
                             if (count == (int)_object.getOptionCount())
                             {
                                 /* 末尾要素でなく値の変更に失敗した場合は移動をもとに戻す */
-                                for (int j = i; j < count; ++j)
+                                for (int j = count - 2; j >= i; --j)
                                 {
                                     _object.setOption((ulong)(j + 1), _object.getOption((ulong)j));
                                 }
@@ -424,7 +424,7 @@ namespace via.network.service {
                             if (count == (int)_object.getOptionCount())
                             {
                                 /* 末尾要素でなく値の変更に失敗した場合は移動をもとに戻す */
-                                for (int j = i; j < count; ++j)
+                                for (int j = count - 2; j >= i; --j)
                                 {
                                     _object.setOption((ulong)(j + 1), _object.getOption((ulong)j));
                                 }
