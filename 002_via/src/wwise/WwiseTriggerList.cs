@@ -130,16 +130,16 @@ namespace via.wwise
                         // up one place and restoring the removed item at its old index, then it
                         // throws.
                         if ((int)_object.getTriggerParamCount() == length) {
-                            for (int j = i; j < length; ++j)
+                            for (int j = length - 2; j >= i; --j)
                                 _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
                             _object.setTriggerParam((ulong)i, o);
                             throw new System.OutOfMemoryException();
-                        } else break;
+                        } else return true;
                     }
                 }
-                // Returns true even when no entry matched, so callers cannot use the result to
+                // Returns false when no entry matched, so callers can use the result to
                 // learn whether anything was removed.
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getTriggerParamCount(); } }
@@ -158,15 +158,15 @@ namespace via.wwise
 
             public void Insert(int index, WwiseTriggerParam item) {
                 var length = (int)_object.getTriggerParamCount();
-                // Grows first, then shifts from index upward. For example, with 3 entries and
-                // index 1, the count becomes 4 and entry 1 is copied to 2 before entry 2 is copied
-                // to 3; the item then overwrites slot 1.
+                // Grows first, then shifts from the end down to index. For example, with 3 entries and
+                // index 1, the count becomes 4 and entry 2 is copied to 3 before entry 1 is copied
+                // to 2; the item then overwrites slot 1.
                 _object.setTriggerParamCount((ulong)(length + 1));
                 if ((int)_object.getTriggerParamCount() == length)
                     throw new System.OutOfMemoryException();
                 // index is not range-checked here, so its valid range depends on how the native
                 // setter handles out-of-range indices.
-                for (int i = index; i < length; ++i)
+                for (int i = length - 1; i >= index; --i)
                     _object.setTriggerParam((ulong)(i + 1), _object.getTriggerParam((ulong)i));
                 _object.setTriggerParam((ulong)index, item);
             }
