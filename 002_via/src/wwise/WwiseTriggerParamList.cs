@@ -137,7 +137,7 @@ namespace via.wwise
                         if (newCount == count)
                         {
                             // Undo the above; this moves all of the values to the right by 1.
-                            for (int j = i; j < count; j++)
+                            for (int j = count - 2; j >= i; j--)
                                 _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
 
                             // Reinsert the removed item.
@@ -194,9 +194,25 @@ namespace via.wwise
                     throw new ArgumentOutOfRangeException();
                 }
 
-                // This removes the first slot equal to the item at index, which is index itself
-                // only if no earlier slot is equal.
-                Remove(_object.getTriggerParam((ulong)index));
+                // Later items move down one slot, the old last slot is nulled, and then the count
+                // shrinks.
+                var itemOld = _object.getTriggerParam((ulong)index);
+                for (int j = index; j < count; j++)
+                {
+                    _object.setTriggerParam((ulong)j, j == count - 1 ? null : _object.getTriggerParam((ulong)(j + 1)));
+                }
+                _object.setTriggerParamCount((uint)(count - 1));
+
+                if ((int)_object.getTriggerParamCount() == count)
+                {
+                    // Undo the above; this moves the values back to the right by 1.
+                    for (int j = count - 1; j > index; j--)
+                        _object.setTriggerParam((ulong)j, _object.getTriggerParam((ulong)(j - 1)));
+
+                    // Reinsert the removed item.
+                    _object.setTriggerParam((ulong)index, itemOld);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public WwiseTriggerParam this[int index] 
