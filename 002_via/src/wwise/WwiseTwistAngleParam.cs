@@ -123,7 +123,7 @@ namespace via.wwise {
 						// Check if setTriggerParamCount has executed properly
 						if ((int)_object.getTriggerParamCount() == count) {
 							// Reshifting the array if not
-							for (int j = i; j < count; ++j) {
+							for (int j = count - 2; j >= i; --j) {
 								// Moves entries back up and restores the removed one at i when the
 								// shrink fails, so the array is left as it was.
 								_object.setTriggerParam((ulong)j+1, _object.getTriggerParam((ulong)j));
@@ -131,10 +131,10 @@ namespace via.wwise {
 							_object.setTriggerParam((ulong)i, item_);
 							throw new OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {

@@ -139,7 +139,7 @@ namespace via.wwise
                         if (newCount == count)
                         {
                             // Undo the above; this moves all of the values to the right by 1.
-                            for (int j = i; j < count; j++)
+                            for (int j = count - 2; j >= i; j--)
                                 _object.setTwistAngleParam((ulong)(j + 1), _object.getTwistAngleParam((ulong)j));
 
                             // Reinsert the removed item.

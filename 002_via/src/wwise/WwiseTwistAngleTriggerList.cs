@@ -107,15 +107,15 @@ namespace via.wwise
                         // A failed shrink is rolled back, shifting entries back up and restoring
                         // the item at i, so the list is left unchanged when the exception escapes.
                         if ((int)_object.getTwistAngleParamCount() == length) {
-                            for (int j = i; j < length; ++j)
+                            for (int j = length - 2; j >= i; --j)
                                 _object.setTwistAngleParam((ulong)(j + 1), _object.getTwistAngleParam((ulong)j));
                             _object.setTwistAngleParam((ulong)i, o);
                             throw new System.OutOfMemoryException();
-                        } else break;
+                        } else return true;
                     }
                 }
-                // true is returned whether or not a match was found.
-                return true;
+                // false is returned when no match was found.
+                return false;
             }
 
             public int Count { get { return (int)_object.getTwistAngleParamCount(); } }
@@ -137,9 +137,9 @@ namespace via.wwise
                 _object.setTwistAngleParamCount((ulong)(length + 1));
                 if ((int)_object.getTwistAngleParamCount() == length)
                     throw new System.OutOfMemoryException();
-                // Entries are copied upward from index, and the new item is written last. Because
-                // the count was raised first, the write at length is in range.
-                for (int i = index; i < length; ++i)
+                // Entries from index onward are copied upward, last entry first, and the new item is
+                // written last. Because the count was raised first, the write at length is in range.
+                for (int i = length - 1; i >= index; --i)
                     _object.setTwistAngleParam((ulong)(i + 1), _object.getTwistAngleParam((ulong)i));
                 _object.setTwistAngleParam((ulong)index, item);
             }
