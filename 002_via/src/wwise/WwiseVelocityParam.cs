@@ -99,13 +99,13 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Setting the count to zero is judged by re-reading the count. No change is reported
-            /// as out of memory.
+            /// Setting the count to zero is judged by re-reading the count. No change from a
+            /// non-empty list is reported as out of memory.
             /// </summary>
             public void Clear( ) {
                 var count = (int)_object.getTriggerParamCount();
                 _object.setTriggerParamCount(0);
-                if ((int)_object.getTriggerParamCount() == count) {
+                if (count != 0 && (int)_object.getTriggerParamCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
             }
@@ -142,16 +142,16 @@ namespace via.wwise {
                         // If the count did not drop, entries are shifted back and the removed item
                         // is reinserted at i, then the method throws.
                         if ((int)_object.getTriggerParamCount() == count) {
-                            for (var j = i; j < count; j++) {
+                            for (var j = count - 2; j >= i; j--) {
                                 _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
                             }
                             _object.setTriggerParam((ulong)i, retitem);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -173,7 +173,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Grows by one before moving entries. Moves run upward from index into slot i + 1.
+            /// Grows by one before moving entries. Moves run from the end down to index, each into slot i + 1.
             /// </summary>
             public void Insert(int index, WwiseVelocityTriggerParam item) {
                 var count = (int)_object.getTriggerParamCount();
@@ -181,7 +181,7 @@ namespace via.wwise {
                 if ((int)_object.getTriggerParamCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < count; i++) {
+                for (var i = count - 1; i >= index; i--) {
                     _object.setTriggerParam((ulong)(i + 1), _object.getTriggerParam((ulong)i));
                 }
                 _object.setTriggerParam((ulong)index, item);

@@ -90,7 +90,7 @@ namespace via.wwise {
 						// Check if setVelocityParamCount has executed properly
 						if ((int)_object.getVelocityParamCount() == count) {
 							// Reshifting the array if not
-							for (int j = i; j < count; ++j) {
+							for (int j = count - 2; j >= i; --j) {
 								// Moves entries back up and restores the removed one when the
 								// shrink fails, then throws.
 								_object.setVelocityParam((ulong)j+1, _object.getVelocityParam((ulong)j));
@@ -98,10 +98,10 @@ namespace via.wwise {
 							_object.setVelocityParam((ulong)i, item_);
 							throw new OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
