@@ -106,15 +106,15 @@ namespace via.wwise
                         // On a failed shrink the entries are shifted back and the removed item is
                         // restored before throwing, so the list keeps its old contents.
                         if ((int)_object.getVelocityParamCount() == length) {
-                            for (int j = i; j < length; ++j)
+                            for (int j = length - 2; j >= i; --j)
                                 _object.setVelocityParam((ulong)(j + 1), _object.getVelocityParam((ulong)j));
                             _object.setVelocityParam((ulong)i, o);
                             throw new System.OutOfMemoryException();
-                        } else break;
+                        } else return true;
                     }
                 }
-                // Reports true even when the item was not present.
-                return true;
+                // Reports false when the item was not present.
+                return false;
             }
 
             public int Count { get { return (int)_object.getVelocityParamCount(); } }
@@ -136,9 +136,9 @@ namespace via.wwise
                 _object.setVelocityParamCount((ulong)(length + 1));
                 if ((int)_object.getVelocityParamCount() == length)
                     throw new System.OutOfMemoryException();
-                // Shifting runs from index toward the end after the grow, so the new item is
+                // Shifting runs from the end toward index after the grow, so the new item is
                 // written into index last.
-                for (int i = index; i < length; ++i)
+                for (int i = length - 1; i >= index; --i)
                     _object.setVelocityParam((ulong)(i + 1), _object.getVelocityParam((ulong)i));
                 _object.setVelocityParam((ulong)index, item);
             }
