@@ -119,7 +119,7 @@ namespace via.wwise
                             if ((int)_object.getTriggerParamCount() == count)
                             {
                                 // re-increment insert
-                                for (int j = i; j < count; ++j)
+                                for (int j = count - 2; j >= i; --j)
                                 {
                                     _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
                                 }

@@ -143,7 +143,7 @@ namespace via.wwise
                         // throwing.
                         if ((int)_object.getJointAngleParamCount() == size)
                         {
-                            for (int j = i; j < size; ++j)
+                            for (int j = size - 2; j >= i; --j)
                             {
                                 _object.setJointAngleParam((ulong)(j + 1), _object.getJointAngleParam((ulong)j));
                             }
@@ -152,11 +152,11 @@ namespace via.wwise
                             throw new OutOfMemoryException();
                         }
                         
-                        break;
+                        return true;
                     }
                 }
                 
-                return true;
+                return false;
             }
             
             public int Count
@@ -202,7 +202,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var j = index; j < size; ++j)
+                for (var j = size - 1; j >= index; --j)
                 {
                     _object.setJointAngleParam((ulong)(j + 1), _object.getJointAngleParam((ulong)j));
                 }

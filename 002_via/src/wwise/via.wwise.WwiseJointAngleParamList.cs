@@ -82,15 +82,15 @@ namespace via.wwise
                         _object.setJointAngleParamCount((uint)(len - 1));
                         // The count shrank, so the removal stands and the search stops at the
                         // first match.
-                        if ((int)_object.getJointAngleParamCount() != len) break;
+                        if ((int)_object.getJointAngleParamCount() != len) return true;
                         // The count did not shrink, so the entries are shifted back up and the
                         // removed item is put back at i before throwing.
-                        for (int j = i; j < len; ++j) _object.setJointAngleParam((ulong)(j + 1), _object.getJointAngleParam((ulong)j));
+                        for (int j = len - 2; j >= i; --j) _object.setJointAngleParam((ulong)(j + 1), _object.getJointAngleParam((ulong)j));
                         _object.setJointAngleParam((ulong)(i), temp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
             public int Count { get { return (int)_object.getJointAngleParamCount(); } }
             public bool IsReadOnly { get { return false; } }
@@ -122,9 +122,15 @@ namespace via.wwise
             {
                 var len = (int)_object.getJointAngleParamCount();
                 if (index < 0 || index >= len) throw new System.ArgumentOutOfRangeException();
-                // The entry is passed by value to Remove, which removes the first entry equal to
-                // it. That may be an earlier duplicate.
-                this.Remove(_object.getJointAngleParam((ulong)index));
+                // Shifts every entry after index down by one and nulls the last slot before the
+                // shrink. If the count did not shrink, the entries are shifted back before throwing.
+                var temp = _object.getJointAngleParam((ulong)index);
+                for (int j = index; j < len; ++j) _object.setJointAngleParam((ulong)j, (j != (len - 1)) ? _object.getJointAngleParam((ulong)(j + 1)) : null);
+                _object.setJointAngleParamCount((uint)(len - 1));
+                if ((int)_object.getJointAngleParamCount() != len) return;
+                for (int j = len - 1; j > index; --j) _object.setJointAngleParam((ulong)j, _object.getJointAngleParam((ulong)(j - 1)));
+                _object.setJointAngleParam((ulong)index, temp);
+                throw new System.OutOfMemoryException();
             }
             public WwiseJointAngleParam this[int index]
             {
