@@ -673,7 +673,7 @@ namespace via.wwise {
                         // was.
                         if ((int)WwiseManager.getMaterialObsOclParamListCount() == num_elements)
                         {
-                            for (int j = i; j < num_elements; j++)
+                            for (int j = num_elements - 2; j >= i; j--)
                                 WwiseManager.setMaterialObsOclParamList((ulong)(j + 1), WwiseManager.getMaterialObsOclParamList((ulong)j));
                             WwiseManager.setMaterialObsOclParamList((ulong)i, item);
                             throw new System.OutOfMemoryException();
@@ -800,7 +800,7 @@ namespace via.wwise {
                         // item at i before throwing.
                         if ((int)WwiseManager.getObsOclTargetParamListCount() == num_elements)
                         {
-                            for (int j = i; j < num_elements; j++)
+                            for (int j = num_elements - 2; j >= i; j--)
                                 WwiseManager.setObsOclTargetParamList((ulong)(j + 1), WwiseManager.getObsOclTargetParamList((ulong)j));
                             WwiseManager.setObsOclTargetParamList((ulong)i, item);
                             throw new System.OutOfMemoryException();

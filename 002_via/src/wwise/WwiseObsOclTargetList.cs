@@ -113,7 +113,7 @@ namespace via.wwise
                 var _size = (int)_object.getObsOclTargetParamCount();
                 // Throws when the count after the resize equals the count before it.
                 _object.setObsOclTargetParamCount(0);
-                if ((int)_object.getObsOclTargetParamCount() == _size)
+                if (_size != 0 && (int)_object.getObsOclTargetParamCount() == _size)
                 {
                     throw new OutOfMemoryException();
                 }
@@ -158,17 +158,17 @@ namespace via.wwise
                         // restored at i, so the exception does not lose the target.
                         if ((int)_object.getObsOclTargetParamCount() == _size)
                         {
-                            for (var n = i; n < _size; n++)
+                            for (var n = _size - 2; n >= i; n--)
                             {
                                 _object.setObsOclTargetParam((ulong)(n + 1), _object.getObsOclTargetParam((ulong)n));
                             }
                             _object.setObsOclTargetParam((ulong)i, keep_item);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -204,7 +204,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var i = index; i < _size; i++)
+                for (var i = _size - 1; i >= index; i--)
                 {
                     _object.setObsOclTargetParam((ulong)(i + 1), _object.getObsOclTargetParam((ulong)i));
                 }
