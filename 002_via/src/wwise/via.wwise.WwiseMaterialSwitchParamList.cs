@@ -82,15 +82,15 @@ namespace via.wwise
                         _object.setMaterialSwitchParamCount((uint)(len - 1));
                         // The count shrank, so the removal stands and the search stops at the
                         // first match.
-                        if ((int)_object.getMaterialSwitchParamCount() != len) break;
+                        if ((int)_object.getMaterialSwitchParamCount() != len) return true;
                         // The count did not shrink, so the entries are shifted back up and the
                         // removed item is put back at i before throwing.
-                        for (int j = i; j < len; ++j) _object.setMaterialSwitchParam((ulong)(j + 1), _object.getMaterialSwitchParam((ulong)j));
+                        for (int j = len - 2; j >= i; --j) _object.setMaterialSwitchParam((ulong)(j + 1), _object.getMaterialSwitchParam((ulong)j));
                         _object.setMaterialSwitchParam((ulong)(i), temp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
             public int Count { get { return (int)_object.getMaterialSwitchParamCount(); } }
             public bool IsReadOnly { get { return false; } }
@@ -122,9 +122,15 @@ namespace via.wwise
             {
                 var len = (int)_object.getMaterialSwitchParamCount();
                 if (index < 0 || index >= len) throw new System.ArgumentOutOfRangeException();
-                // The entry is passed by value to Remove, which removes the first entry equal to
-                // it. That may be an earlier duplicate.
-                this.Remove(_object.getMaterialSwitchParam((ulong)index));
+                // Shifts every entry after index down by one and nulls the last slot before the
+                // shrink. If the count did not shrink, the entries are shifted back before throwing.
+                var temp = _object.getMaterialSwitchParam((ulong)index);
+                for (int j = index; j < len; ++j) _object.setMaterialSwitchParam((ulong)j, (j != (len - 1)) ? _object.getMaterialSwitchParam((ulong)(j + 1)) : null);
+                _object.setMaterialSwitchParamCount((uint)(len - 1));
+                if ((int)_object.getMaterialSwitchParamCount() != len) return;
+                for (int j = len - 1; j > index; --j) _object.setMaterialSwitchParam((ulong)j, _object.getMaterialSwitchParam((ulong)(j - 1)));
+                _object.setMaterialSwitchParam((ulong)index, temp);
+                throw new System.OutOfMemoryException();
             }
             public WwiseMaterialSwitchParam this[int index]
             {
