@@ -184,14 +184,24 @@ namespace via.wwise {
                 _object.setJointMaterialParam((UInt64)index, item);
             }
             /// <summary>
-            /// After the range check, removal goes through Remove by value. The entry that gets
-            /// removed is therefore the first one equal to the value at index, which can come
-            /// before index when there are duplicates.
+            /// After the range check, the entry at index itself is removed, even when there are
+            /// duplicates. Later entries shift left by one, as in Remove.
             /// </summary>
             public void RemoveAt(Int32 index) {
                 var len = (int)_object.getJointMaterialParamCount();
                 if (index < 0 || index >= len) { throw new System.ArgumentOutOfRangeException(); }
-                Remove(_object.getJointMaterialParam((UInt64)index));
+                var backup = _object.getJointMaterialParam((UInt64)index);
+                for (var j = index; j < len; j += 1) {
+                    _object.setJointMaterialParam((UInt64)j, (j != len - 1) ? _object.getJointMaterialParam((UInt64)(j + 1)) : null);
+                }
+                _object.setJointMaterialParamCount((UInt64)(len - 1));
+                if ((int)_object.getJointMaterialParamCount() == len) {
+                    for (var j = len - 2; j >= index; j -= 1) {
+                        _object.setJointMaterialParam((UInt64)(j + 1), _object.getJointMaterialParam((UInt64)j));
+                    }
+                    _object.setJointMaterialParam((UInt64)index, backup);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Both accessors check 0 &lt;= index &lt; count against the live native count and
@@ -428,13 +438,23 @@ namespace via.wwise {
                 _object.setMaterialObsOclParam((UInt64)index, item);
             }
             /// <summary>
-            /// Checks the range, then removes by value, so the first entry equal to the one at
-            /// index is the one taken out.
+            /// Checks the range, then takes out the entry at index; later entries shift left.
             /// </summary>
             public void RemoveAt(Int32 index) {
                 var len = (int)_object.getMaterialObsOclParamCount();
                 if (index < 0 || index >= len) { throw new System.ArgumentOutOfRangeException(); }
-                Remove(_object.getMaterialObsOclParam((UInt64)index));
+                var backup = _object.getMaterialObsOclParam((UInt64)index);
+                for (var j = index; j < len; j += 1) {
+                    _object.setMaterialObsOclParam((UInt64)j, (j != len - 1) ? _object.getMaterialObsOclParam((UInt64)(j + 1)) : null);
+                }
+                _object.setMaterialObsOclParamCount((UInt64)(len - 1));
+                if ((int)_object.getMaterialObsOclParamCount() == len) {
+                    for (var j = len - 2; j >= index; j -= 1) {
+                        _object.setMaterialObsOclParam((UInt64)(j + 1), _object.getMaterialObsOclParam((UInt64)j));
+                    }
+                    _object.setMaterialObsOclParam((UInt64)index, backup);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Index must be in 0 to count-1 of the live native list, or
@@ -605,12 +625,23 @@ namespace via.wwise {
                 _object.setMaterialSwitchParam((UInt64)index, item);
             }
             /// <summary>
-            /// Removes the first entry equal to the value at index, after the range check.
+            /// Removes the entry at index, after the range check.
             /// </summary>
             public void RemoveAt(Int32 index) {
                 var len = (int)_object.getMaterialSwitchParamCount();
                 if (index < 0 || index >= len) { throw new System.ArgumentOutOfRangeException(); }
-                Remove(_object.getMaterialSwitchParam((UInt64)index));
+                var backup = _object.getMaterialSwitchParam((UInt64)index);
+                for (var j = index; j < len; j += 1) {
+                    _object.setMaterialSwitchParam((UInt64)j, (j != len - 1) ? _object.getMaterialSwitchParam((UInt64)(j + 1)) : null);
+                }
+                _object.setMaterialSwitchParamCount((UInt64)(len - 1));
+                if ((int)_object.getMaterialSwitchParamCount() == len) {
+                    for (var j = len - 2; j >= index; j -= 1) {
+                        _object.setMaterialSwitchParam((UInt64)(j + 1), _object.getMaterialSwitchParam((UInt64)j));
+                    }
+                    _object.setMaterialSwitchParam((UInt64)index, backup);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Range checked against the live native count on both get and set.
@@ -763,12 +794,23 @@ namespace via.wwise {
                 _object.setMarkerStateParam((UInt64)index, item);
             }
             /// <summary>
-            /// Range check, then removal by value of the entry found at index.
+            /// Range check, then removal of the entry at index by a left shift.
             /// </summary>
             public void RemoveAt(Int32 index) {
                 var len = (int)_object.getMarkerStateParamCount();
                 if (index < 0 || index >= len) { throw new System.ArgumentOutOfRangeException(); }
-                Remove(_object.getMarkerStateParam((UInt64)index));
+                var backup = _object.getMarkerStateParam((UInt64)index);
+                for (var j = index; j < len; j += 1) {
+                    _object.setMarkerStateParam((UInt64)j, (j != len - 1) ? _object.getMarkerStateParam((UInt64)(j + 1)) : null);
+                }
+                _object.setMarkerStateParamCount((UInt64)(len - 1));
+                if ((int)_object.getMarkerStateParamCount() == len) {
+                    for (var j = len - 2; j >= index; j -= 1) {
+                        _object.setMarkerStateParam((UInt64)(j + 1), _object.getMarkerStateParam((UInt64)j));
+                    }
+                    _object.setMarkerStateParam((UInt64)index, backup);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Index must lie in 0 to count-1 of the native list.

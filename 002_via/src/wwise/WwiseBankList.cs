@@ -160,10 +160,23 @@ namespace via.wwise {
                 var len = (int)_object.getBankParamCount();
                 if (index < 0 || index >= len)
                     throw new System.ArgumentOutOfRangeException();
-                // Removes by the reference found at index, and Remove takes the first slot holding
-                // that reference, so with duplicates an earlier copy goes instead of the one at
-                // index.
-                Remove(_object.getBankParam((ulong)index));
+                // Removes the slot at index itself, even when the same reference also sits
+                // earlier.
+                var savedPrevItem = _object.getBankParam((ulong)index);
+                for (var k = index; k < len; k++)
+                    _object.setBankParam((ulong)k, (k < len - 1) ? _object.getBankParam((ulong)(k + 1)) : (via.wwise.WwiseBankParam)null);
+                {
+                    var oldlen = (int)_object.getBankParamCount();
+                    _object.setBankParamCount((ulong)oldlen - 1);
+                    var newlen = (int)_object.getBankParamCount();
+                    if (newlen == oldlen)
+                    {
+                        for (var k = len - 2; k >= index; k--)
+                            _object.setBankParam((ulong)k+1, _object.getBankParam((ulong)k));
+                        _object.setBankParam((ulong)index, savedPrevItem);
+                        throw new System.OutOfMemoryException();
+                    }
+                }
             }
             public via.wwise.WwiseBankParam this[int index]
             {

@@ -129,14 +129,25 @@ _object.setBankParam((ulong)i+1, _object.getBankParam((ulong)i));
 _object.setBankParam((ulong)index, item);
 }
 /// <summary>
-/// The index is checked here. The removal then goes through Remove, which takes out the first
-/// element equal to the one at that index.
+/// The index is checked here. The element at that index is then taken out, and later elements
+/// shift down one slot.
 /// </summary>
 public void RemoveAt(int index) {
 int count = (int)_object.getBankParamCount();
 if (index < 0 || index >= count)
 throw new System.ArgumentOutOfRangeException();
-Remove(_object.getBankParam((ulong)index));
+var previous = _object.getBankParam((ulong)index);
+for (int j=index; j<count; ++j) {
+_object.setBankParam((ulong)j,(j != (count-1)) ? (_object.getBankParam((ulong)(j+1))) : (null));
+}
+_object.setBankParamCount((uint)(count-1));
+if ((int)_object.getBankParamCount() == count) {
+for (int j = count - 2; j >= index; --j) {
+_object.setBankParam((ulong)(j+1), _object.getBankParam((ulong)j));
+}
+_object.setBankParam((ulong)index, previous);
+throw new System.OutOfMemoryException();
+}
 }
 /// <summary>
 /// Both get and set accept only 0 through Count-1. The indexer never grows the list.

@@ -158,9 +158,22 @@ namespace via.wwise {
                 var len = (int)_object.getEffectiveGameParameterParamCount();
                 if (index < 0 || index >= len)
                     throw new System.ArgumentOutOfRangeException();
-                // Removal goes through the reference at index; if the same reference also sits
-                // earlier, the earlier slot is the one removed.
-                Remove(_object.getEffectiveGameParameterParam((ulong)index));
+                // Removes the slot at index itself, even if the same reference also sits earlier.
+                var savedPrevItem = _object.getEffectiveGameParameterParam((ulong)index);
+                for (var k = index; k < len; k++)
+                    _object.setEffectiveGameParameterParam((ulong)k, (k < len - 1) ? _object.getEffectiveGameParameterParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveGameParameterParam)null);
+                {
+                    var oldlen = (int)_object.getEffectiveGameParameterParamCount();
+                    _object.setEffectiveGameParameterParamCount((ulong)oldlen - 1);
+                    var newlen = (int)_object.getEffectiveGameParameterParamCount();
+                    if (newlen == oldlen)
+                    {
+                        for (var k = len - 2; k >= index; k--)
+                            _object.setEffectiveGameParameterParam((ulong)k+1, _object.getEffectiveGameParameterParam((ulong)k));
+                        _object.setEffectiveGameParameterParam((ulong)index, savedPrevItem);
+                        throw new System.OutOfMemoryException();
+                    }
+                }
             }
             /// <summary>
             /// Both accessors check index against the live count before reaching the native side.

@@ -151,9 +151,22 @@ namespace via.wwise {
                 var len = (int)_object.getEffectiveStateParamCount();
                 if (index < 0 || index >= len)
                     throw new System.ArgumentOutOfRangeException();
-                // Delegates to Remove by reference, so with duplicate references the first
-                // occurrence is removed, not necessarily the one at index.
-                Remove(_object.getEffectiveStateParam((ulong)index));
+                // Removes the slot at index itself, even with duplicate references earlier.
+                var savedPrevItem = _object.getEffectiveStateParam((ulong)index);
+                for (var k = index; k < len; k++)
+                    _object.setEffectiveStateParam((ulong)k, (k < len - 1) ? _object.getEffectiveStateParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveStateParam)null);
+                {
+                    var oldlen = (int)_object.getEffectiveStateParamCount();
+                    _object.setEffectiveStateParamCount((ulong)oldlen - 1);
+                    var newlen = (int)_object.getEffectiveStateParamCount();
+                    if (newlen == oldlen)
+                    {
+                        for (var k = len - 2; k >= index; k--)
+                            _object.setEffectiveStateParam((ulong)k+1, _object.getEffectiveStateParam((ulong)k));
+                        _object.setEffectiveStateParam((ulong)index, savedPrevItem);
+                        throw new System.OutOfMemoryException();
+                    }
+                }
             }
             public via.wwise.WwiseEffectiveStateParam this[int index]
             {

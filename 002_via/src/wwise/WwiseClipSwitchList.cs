@@ -157,9 +157,22 @@ namespace via.wwise {
                 var len = (int)_object.getEffectiveSwitchParamCount();
                 if (index < 0 || index >= len)
                     throw new System.ArgumentOutOfRangeException();
-                // Goes through Remove by reference, so an earlier duplicate of the same reference
-                // is the one removed.
-                Remove(_object.getEffectiveSwitchParam((ulong)index));
+                // Removes the slot at index itself, even with an earlier duplicate reference.
+                var savedPrevItem = _object.getEffectiveSwitchParam((ulong)index);
+                for (var k = index; k < len; k++)
+                    _object.setEffectiveSwitchParam((ulong)k, (k < len - 1) ? _object.getEffectiveSwitchParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveSwitchParam)null);
+                {
+                    var oldlen = (int)_object.getEffectiveSwitchParamCount();
+                    _object.setEffectiveSwitchParamCount((ulong)oldlen - 1);
+                    var newlen = (int)_object.getEffectiveSwitchParamCount();
+                    if (newlen == oldlen)
+                    {
+                        for (var k = len - 2; k >= index; k--)
+                            _object.setEffectiveSwitchParam((ulong)k+1, _object.getEffectiveSwitchParam((ulong)k));
+                        _object.setEffectiveSwitchParam((ulong)index, savedPrevItem);
+                        throw new System.OutOfMemoryException();
+                    }
+                }
             }
             /// <summary>
             /// Get and set both check index against the live count first, so an out-of-range index

@@ -294,10 +294,16 @@ namespace via.wwise
                 // access.
                 if (index < 0 || index >= length)
                     throw new System.ArgumentOutOfRangeException();
-                // Removes by value, not by position: the value at the index is passed to Remove,
-                // which drops the first entry holding that value. With duplicates such as [4, 8,
-                // 4], RemoveAt(2) removes the entry at index 0, leaving [8, 4].
-                Remove(_object.getTriggerIdByFsm((ulong)index));
+                // Removes by position, not by value: with duplicates such as [4, 8, 4],
+                // RemoveAt(2) removes the entry at index 2, leaving [4, 8].
+                var tempItem = _object.getTriggerIdByFsm((ulong)index);
+                for (var j = index; j < length; ++j) _object.setTriggerIdByFsm((ulong)j, (j != length - 1 ? _object.getTriggerIdByFsm((ulong)(j + 1)) : 0));
+                _object.setTriggerIdByFsmCount((ulong)(length - 1));
+                if ((int)_object.getTriggerIdByFsmCount() != length)
+                    return;
+                for (var j = length - 2; j >= index; --j) _object.setTriggerIdByFsm((ulong)(j + 1), _object.getTriggerIdByFsm((ulong)j));
+                _object.setTriggerIdByFsm((ulong)index, tempItem);
+                throw new System.OutOfMemoryException();
             }
 
             public uint this[int index]

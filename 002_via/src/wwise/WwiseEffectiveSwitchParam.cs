@@ -157,9 +157,22 @@ namespace via.wwise
                 if (index < 0 || index >= len) {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes the first item equal to the one at index, which may sit at an earlier
-                // slot.
-                Remove(_object.getJointParam((ulong)index));
+                // Removes the item at index itself, even if an equal item sits at an earlier slot.
+                var capture = _object.getJointParam((ulong)index);
+                for (int j = index; j < len; ++j)
+                {
+                    _object.setJointParam((ulong)j, j == (len - 1) ? null : _object.getJointParam((ulong)(j + 1)));
+                }
+                _object.setJointParamCount((ulong)(len - 1));
+                if ((int)_object.getJointParamCount() == len)
+                {
+                    for (int j = len - 2; j >= index; --j)
+                    {
+                        _object.setJointParam((ulong)(j + 1), _object.getJointParam((ulong)j));
+                    }
+                    _object.setJointParam((ulong)index, capture);
+                    throw new OutOfMemoryException();
+                }
             }
 
             /// <summary>

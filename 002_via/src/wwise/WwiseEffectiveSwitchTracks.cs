@@ -76,10 +76,10 @@ public class WwiseEffectiveSwitchTracks : via.wwise.WwiseTracks {
 		/// </summary>
 		public void Insert(System.Int32 index, via.wwise.WwiseJointParam item) { var before = (int)_object.getJointParamCount(); _object.setJointParamCount((System.UInt64)(before + 1)); if ((int)_object.getJointParamCount() == before) { throw new System.OutOfMemoryException(); } for (int i = before - 1; i >= index; i--) _object.setJointParam((System.UInt64)(i + 1), _object.getJointParam((System.UInt64)i)); _object.setJointParam((System.UInt64)index, item); }
 		/// <summary>
-		/// The element at index is removed through Remove, so with duplicate references the first
-		/// occurrence goes, which may not be the one at index.
+		/// The element at index is removed and later elements shift down. If the count does not
+		/// shrink, the shift is undone and OutOfMemoryException is thrown.
 		/// </summary>
-		public void RemoveAt(System.Int32 index) { var c = (int)_object.getJointParamCount(); if (index < 0 || index >= c) throw new System.ArgumentOutOfRangeException(); Remove(_object.getJointParam((System.UInt64)index)); }
+		public void RemoveAt(System.Int32 index) { var c = (int)_object.getJointParamCount(); if (index < 0 || index >= c) throw new System.ArgumentOutOfRangeException(); var v = _object.getJointParam((System.UInt64)index); for (var k = index; k < c; k++) _object.setJointParam((System.UInt64)k, k != c - 1 ? _object.getJointParam((System.UInt64)k + 1) : null); _object.setJointParamCount((System.UInt64)c - 1); if ((int)_object.getJointParamCount() == c) { for (int j = c - 2; j >= index; j--) _object.setJointParam((System.UInt64)j + 1, _object.getJointParam((System.UInt64)j)); _object.setJointParam((System.UInt64)index, v); throw new System.OutOfMemoryException(); } }
 		public via.wwise.WwiseJointParam this[System.Int32 index] {
 			// Valid indexes run from 0 to Count - 1; anything else throws
 			// ArgumentOutOfRangeException.

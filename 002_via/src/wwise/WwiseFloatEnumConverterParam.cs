@@ -192,15 +192,25 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Checks the index, then removes by value, which targets the first element equal to
-            /// the one at index.
+            /// Checks the index, then removes the element at index; later elements shift left.
             /// </summary>
             public void RemoveAt(int index) {
                 var count = (int)_object.getElementsCount();
                 if (index < 0 || index >= count) {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                Remove(_object.getElements((ulong)index));
+                var retitem = _object.getElements((ulong)index);
+                for (var j = index; j < count; j++) {
+                    _object.setElements((ulong)j, j != count - 1 ? _object.getElements((ulong)(j + 1)) : null);
+                }
+                _object.setElementsCount((ulong)(count - 1));
+                if ((int)_object.getElementsCount() == count) {
+                    for (var j = count - 2; j >= index; j--) {
+                        _object.setElements((ulong)(j + 1), _object.getElements((ulong)j));
+                    }
+                    _object.setElements((ulong)index, retitem);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             /// <summary>

@@ -128,13 +128,24 @@ _object.setFloatEnumConverterParam((ulong)i+1, _object.getFloatEnumConverterPara
 _object.setFloatEnumConverterParam((ulong)index, item);
 }
 /// <summary>
-/// Rejects indexes outside 0 through Count-1, then removes by value through Remove.
+/// Rejects indexes outside 0 through Count-1, then removes the element at index and closes the gap.
 /// </summary>
 public void RemoveAt(int index) {
 int count = (int)_object.getFloatEnumConverterParamCount();
 if (index < 0 || index >= count)
 throw new System.ArgumentOutOfRangeException();
-Remove(_object.getFloatEnumConverterParam((ulong)index));
+var previous = _object.getFloatEnumConverterParam((ulong)index);
+for (int j=index; j<count; ++j) {
+_object.setFloatEnumConverterParam((ulong)j,(j != (count-1)) ? (_object.getFloatEnumConverterParam((ulong)(j+1))) : (null));
+}
+_object.setFloatEnumConverterParamCount((uint)(count-1));
+if ((int)_object.getFloatEnumConverterParamCount() == count) {
+for (int j = count - 2; j >= index; --j) {
+_object.setFloatEnumConverterParam((ulong)(j+1), _object.getFloatEnumConverterParam((ulong)j));
+}
+_object.setFloatEnumConverterParam((ulong)index, previous);
+throw new System.OutOfMemoryException();
+}
 }
 /// <summary>
 /// The range is checked on both get and set. Writing at index Count throws; it does not append.

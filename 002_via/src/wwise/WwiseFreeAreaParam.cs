@@ -178,9 +178,23 @@ namespace via.wwise
                 if(index < 0 || index >= bound)
                     throw new ArgumentOutOfRangeException();
 
-                // Goes through Remove, so with duplicates the first equal element is removed, not
-                // necessarily the one at index.
-                Remove(_object.getFreeAreaElement((UInt64)index));
+                // Removes the element at index itself, even when an equal element comes earlier.
+                WwiseFreeAreaElement backupItem = _object.getFreeAreaElement((UInt64)index);
+                for(int j = index; j < bound; j++)
+                {
+                    _object.setFreeAreaElement((UInt64)j, j == (bound - 1) ? null : _object.getFreeAreaElement((UInt64)(j + 0x01)));
+                }
+                _object.setFreeAreaElementCount((UInt32)(bound - 0x01));
+
+                if(_object.getFreeAreaElementCount() == bound)
+                {
+                    for(int j = bound - 2; j >= index; j--)
+                    {
+                        _object.setFreeAreaElement((UInt64)j + 0x01, _object.getFreeAreaElement((UInt64)j));
+                    }
+                    _object.setFreeAreaElement((UInt64)index, backupItem);
+                    throw new OutOfMemoryException();
+                }
             }
             public WwiseFreeAreaElement this[int index]
             {

@@ -183,9 +183,23 @@ namespace via.wwise
                 if(index < 0 || index >= bound)
                     throw new ArgumentOutOfRangeException();
 
-                // Removes the first element equal to the one at index, which may sit earlier than
-                // index when duplicates exist.
-                Remove(_object.getFreeAreaParam((UInt64)index));
+                // Removes the element at index itself, even when an equal element sits earlier.
+                WwiseFreeAreaParam backupItem = _object.getFreeAreaParam((UInt64)index);
+                for(int j = index; j < bound; j++)
+                {
+                    _object.setFreeAreaParam((UInt64)j, j == (bound - 1) ? null : _object.getFreeAreaParam((UInt64)(j + 0x01)));
+                }
+                _object.setFreeAreaParamCount((UInt32)(bound - 0x01));
+
+                if(_object.getFreeAreaParamCount() == bound)
+                {
+                    for(int j = bound - 2; j >= index; j--)
+                    {
+                        _object.setFreeAreaParam((UInt64)j + 0x01, _object.getFreeAreaParam((UInt64)j));
+                    }
+                    _object.setFreeAreaParam((UInt64)index, backupItem);
+                    throw new OutOfMemoryException();
+                }
             }
             public WwiseFreeAreaParam this[int index]
             {

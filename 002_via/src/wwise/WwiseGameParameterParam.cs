@@ -186,9 +186,22 @@ namespace via.wwise
                     int count = (int)_object.getJointParamCount();
                     if (index < 0 || index >= count)
                         throw new ArgumentOutOfRangeException();
-                    // Removes by identity, so if an equal reference also sits earlier in the list,
-                    // that earlier copy is the one taken out.
-                    Remove(_object.getJointParam((ulong)index));
+                    // Removes the entry at index itself, even if an equal reference sits earlier.
+                    var holding = _object.getJointParam((ulong)index);
+                    for (int j = index; j < count; ++j)
+                    {
+                        _object.setJointParam((ulong)j, (j == (count - 1)) ? null : _object.getJointParam((ulong)(j + 1)));
+                    }
+                    _object.setJointParamCount((ulong)(count - 1));
+                    if ((int)_object.getJointParamCount() == count)
+                    {
+                        for (int j = count - 2; j >= index; --j)
+                        {
+                            _object.setJointParam((ulong)(j + 1), _object.getJointParam((ulong)j));
+                        }
+                        _object.setJointParam((ulong)index, holding);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public via.wwise.WwiseJointParam this[int index]

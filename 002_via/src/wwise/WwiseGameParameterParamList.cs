@@ -124,13 +124,24 @@ _object.setGameParameterParam((ulong)i+1, _object.getGameParameterParam((ulong)i
 _object.setGameParameterParam((ulong)index, item);
 }
 /// <summary>
-/// Range-checked, then removes the first element equal to the one at index.
+/// Range-checked, then removes the element at index itself; the rest shift left.
 /// </summary>
 public void RemoveAt(int index) {
 int count = (int)_object.getGameParameterParamCount();
 if (index < 0 || index >= count)
 throw new System.ArgumentOutOfRangeException();
-Remove(_object.getGameParameterParam((ulong)index));
+var previous = _object.getGameParameterParam((ulong)index);
+for (int j=index; j<count; ++j) {
+_object.setGameParameterParam((ulong)j,(j != (count-1)) ? (_object.getGameParameterParam((ulong)(j+1))) : (null));
+}
+_object.setGameParameterParamCount((uint)(count-1));
+if ((int)_object.getGameParameterParamCount() == count) {
+for (int j = count - 2; j >= index; --j) {
+_object.setGameParameterParam((ulong)(j+1), _object.getGameParameterParam((ulong)j));
+}
+_object.setGameParameterParam((ulong)index, previous);
+throw new System.OutOfMemoryException();
+}
 }
 /// <summary>
 /// Indexes must fall within 0 through Count-1 for both reading and writing.

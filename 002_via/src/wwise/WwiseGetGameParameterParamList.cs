@@ -125,13 +125,24 @@ _object.setGetGameParameterParam((ulong)i+1, _object.getGetGameParameterParam((u
 _object.setGetGameParameterParam((ulong)index, item);
 }
 /// <summary>
-/// Validates the index, then hands the element at that position to Remove, which matches by ==.
+/// Validates the index, then removes the element at that position, shifting the later ones down.
 /// </summary>
 public void RemoveAt(int index) {
 int count = (int)_object.getGetGameParameterParamCount();
 if (index < 0 || index >= count)
 throw new System.ArgumentOutOfRangeException();
-Remove(_object.getGetGameParameterParam((ulong)index));
+var previous = _object.getGetGameParameterParam((ulong)index);
+for (int j=index; j<count; ++j) {
+_object.setGetGameParameterParam((ulong)j,(j != (count-1)) ? (_object.getGetGameParameterParam((ulong)(j+1))) : (null));
+}
+_object.setGetGameParameterParamCount((uint)(count-1));
+if ((int)_object.getGetGameParameterParamCount() == count) {
+for (int j = count - 2; j >= index; --j) {
+_object.setGetGameParameterParam((ulong)(j+1), _object.getGetGameParameterParam((ulong)j));
+}
+_object.setGetGameParameterParam((ulong)index, previous);
+throw new System.OutOfMemoryException();
+}
 }
 /// <summary>
 /// Get and set both require 0 &lt;= index &lt; Count. Writes cannot append.

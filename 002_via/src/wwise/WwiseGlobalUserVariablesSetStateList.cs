@@ -220,9 +220,26 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes by reference, so a duplicate of the same object at a lower index is the
-                // one removed.
-                Remove(_object.getGlobalUserVariablesSetStateParam((ulong)index));
+                // Removes the entry at index itself, even if the same object sits at a lower index.
+                var oldItem = _object.getGlobalUserVariablesSetStateParam((ulong)index);
+                for (int j = index; j < size; ++j)
+                {
+                    _object.setGlobalUserVariablesSetStateParam(
+                        (ulong)j,
+                        (j != (size - 1)) ? _object.getGlobalUserVariablesSetStateParam((ulong)(j + 1)) : null);
+                }
+
+                _object.setGlobalUserVariablesSetStateParamCount((ulong)(size - 1));
+                if ((int)_object.getGlobalUserVariablesSetStateParamCount() == size)
+                {
+                    for (int j = size - 2; j >= index; --j)
+                    {
+                        _object.setGlobalUserVariablesSetStateParam((ulong)(j + 1), _object.getGlobalUserVariablesSetStateParam((ulong)j));
+                    }
+
+                    _object.setGlobalUserVariablesSetStateParam((ulong)index, oldItem);
+                    throw new OutOfMemoryException();
+                }
             }
             
             /// <summary>

@@ -170,7 +170,8 @@ namespace via.wwise
                 _object.setValue((UInt64)index, item);
             }
             /// <summary>
-            /// index is validated, but removal then runs by value through Remove.
+            /// index is validated, then the element at index itself is removed, even with
+            /// duplicates.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -179,8 +180,22 @@ namespace via.wwise
                 if(index < 0 || index >= bound)
                     throw new ArgumentOutOfRangeException();
 
-                // With duplicates, an earlier equal element is the one removed.
-                Remove(_object.getValue((UInt64)index));
+                via.wwise.WwiseGlobalUserVariablesValue backupItem = _object.getValue((UInt64)index);
+                for(int j = index; j < bound; j++)
+                {
+                    _object.setValue((UInt64)j, j == (bound - 1) ? null : _object.getValue((UInt64)(j + 0x01)));
+                }
+                _object.setValueCount((UInt64)(bound - 0x01));
+
+                if((int)_object.getValueCount() == bound)
+                {
+                    for(int j = bound - 2; j >= index; j--)
+                    {
+                        _object.setValue((UInt64)j + 0x01, _object.getValue((UInt64)j));
+                    }
+                    _object.setValue((UInt64)index, backupItem);
+                    throw new OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseGlobalUserVariablesValue this[int index]
             {

@@ -189,8 +189,23 @@ namespace via.wwise
                 if(index < 0 || index >= bound)
                     throw new ArgumentOutOfRangeException();
 
-                // Removal is by value, so it hits the first equal element.
-                Remove(_object.getGlobalUserVariablesSetStateParam((UInt64)index));
+                // Removes the element at index itself, even when an equal one comes earlier.
+                WwiseGlobalUserVariablesSetStateParam backupItem = _object.getGlobalUserVariablesSetStateParam((UInt64)index);
+                for(int j = index; j < bound; j++)
+                {
+                    _object.setGlobalUserVariablesSetStateParam((UInt64)j, j == (bound - 1) ? null : _object.getGlobalUserVariablesSetStateParam((UInt64)(j + 0x01)));
+                }
+                _object.setGlobalUserVariablesSetStateParamCount((UInt64)(bound - 0x01));
+
+                if((int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
+                {
+                    for(int j = bound - 2; j >= index; j--)
+                    {
+                        _object.setGlobalUserVariablesSetStateParam((UInt64)j + 0x01, _object.getGlobalUserVariablesSetStateParam((UInt64)j));
+                    }
+                    _object.setGlobalUserVariablesSetStateParam((UInt64)index, backupItem);
+                    throw new OutOfMemoryException();
+                }
             }
             public WwiseGlobalUserVariablesSetStateParam this[int index]
             {

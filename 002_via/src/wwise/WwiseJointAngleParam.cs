@@ -181,9 +181,22 @@ namespace via.wwise
                     int count = (int)_object.getTriggerParamCount();
                     if (index < 0 || index >= count)
                         throw new ArgumentOutOfRangeException();
-                    // Removes the first reference equal to the one at index, which is earlier if
-                    // the same trigger appears twice.
-                    Remove(_object.getTriggerParam((ulong)index));
+                    // Removes the trigger at index itself, even if the same trigger appears earlier.
+                    var holding = _object.getTriggerParam((ulong)index);
+                    for (int j = index; j < count; ++j)
+                    {
+                        _object.setTriggerParam((ulong)j, (j == (count - 1)) ? null : _object.getTriggerParam((ulong)(j + 1)));
+                    }
+                    _object.setTriggerParamCount((ulong)(count - 1));
+                    if ((int)_object.getTriggerParamCount() == count)
+                    {
+                        for (int j = count - 2; j >= index; --j)
+                        {
+                            _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
+                        }
+                        _object.setTriggerParam((ulong)index, holding);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public via.wwise.WwiseJointAngleTriggerParam this[int index]

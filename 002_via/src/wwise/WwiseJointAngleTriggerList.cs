@@ -216,9 +216,26 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes by the reference found at index, so an earlier duplicate of the same
-                // object is removed instead.
-                Remove(_object.getJointAngleParam((ulong)index));
+                // Removes the entry at index itself, even if the same object appears earlier.
+                var oldItem = _object.getJointAngleParam((ulong)index);
+                for (int j = index; j < size; ++j)
+                {
+                    _object.setJointAngleParam(
+                        (ulong)j,
+                        (j != (size - 1)) ? _object.getJointAngleParam((ulong)(j + 1)) : null);
+                }
+
+                _object.setJointAngleParamCount((ulong)(size - 1));
+                if ((int)_object.getJointAngleParamCount() == size)
+                {
+                    for (int j = size - 2; j >= index; --j)
+                    {
+                        _object.setJointAngleParam((ulong)(j + 1), _object.getJointAngleParam((ulong)j));
+                    }
+
+                    _object.setJointAngleParam((ulong)index, oldItem);
+                    throw new OutOfMemoryException();
+                }
             }
             
             public WwiseJointAngleParam this[int index]

@@ -713,9 +713,18 @@ namespace via.wwise {
             {
                 int num_elements = (int)WwiseManager.getMaterialObsOclParamListCount();
                 if (index < 0 || index >= num_elements) throw new System.ArgumentOutOfRangeException();
-                // The element is removed by value through Remove. If an equal element sits before
-                // index, that earlier one is removed instead.
-                Remove(WwiseManager.getMaterialObsOclParamList((ulong)index));
+                // The element at index itself is removed, even if an equal element sits before it.
+                var item = WwiseManager.getMaterialObsOclParamList((ulong)index);
+                for (int j = index; j < num_elements; j++)
+                    WwiseManager.setMaterialObsOclParamList((ulong)j, (j != (num_elements - 1)) ? WwiseManager.getMaterialObsOclParamList((ulong)(j + 1)) : null);
+                WwiseManager.setMaterialObsOclParamListCount((ulong)(num_elements - 1));
+                if ((int)WwiseManager.getMaterialObsOclParamListCount() == num_elements)
+                {
+                    for (int j = num_elements - 2; j >= index; j--)
+                        WwiseManager.setMaterialObsOclParamList((ulong)(j + 1), WwiseManager.getMaterialObsOclParamList((ulong)j));
+                    WwiseManager.setMaterialObsOclParamList((ulong)index, item);
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.MaterialObsOclParam this[int index]
             {
@@ -838,9 +847,18 @@ namespace via.wwise {
             {
                 int num_elements = (int)WwiseManager.getObsOclTargetParamListCount();
                 if (index < 0 || index >= num_elements) throw new System.ArgumentOutOfRangeException();
-                // The element is removed by value, so an earlier equal element is removed in its
-                // place.
-                Remove(WwiseManager.getObsOclTargetParamList((ulong)index));
+                // The element at index itself is removed; later elements shift left.
+                var item = WwiseManager.getObsOclTargetParamList((ulong)index);
+                for (int j = index; j < num_elements; j++)
+                    WwiseManager.setObsOclTargetParamList((ulong)j, (j != (num_elements - 1)) ? WwiseManager.getObsOclTargetParamList((ulong)(j + 1)) : null);
+                WwiseManager.setObsOclTargetParamListCount((ulong)(num_elements - 1));
+                if ((int)WwiseManager.getObsOclTargetParamListCount() == num_elements)
+                {
+                    for (int j = num_elements - 2; j >= index; j--)
+                        WwiseManager.setObsOclTargetParamList((ulong)(j + 1), WwiseManager.getObsOclTargetParamList((ulong)j));
+                    WwiseManager.setObsOclTargetParamList((ulong)index, item);
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.ObsOclTargetParam this[int index]
             {

@@ -171,9 +171,20 @@ namespace via.wwise {
 				if (index < 0 || index >= count)
 					throw new ArgumentOutOfRangeException();
 
-				// Removes by value, not position, so when equal elements exist the first one is
-				// removed, which may come before index.
-				Remove(_object.getJointParam((ulong)index));
+				// Removes by position, so the element at index goes even when an equal element
+				// comes before it.
+				var item_ = _object.getJointParam((ulong)index);
+				for (int j = index; j < count; ++j) {
+					_object.setJointParam((ulong)j, ((j == count-1) ? (null) : (_object.getJointParam((ulong)j+1))));
+				}
+				_object.setJointParamCount((ulong)(count-1));
+				if ((int)_object.getJointParamCount() == count) {
+					for (int j = count - 2; j >= index; --j) {
+						_object.setJointParam((ulong)j+1, _object.getJointParam((ulong)j));
+					}
+					_object.setJointParam((ulong)index, item_);
+					throw new OutOfMemoryException();
+				}
 			}
 
 			public via.wwise.WwiseJointParam this[int index] {
@@ -336,9 +347,20 @@ namespace via.wwise {
 				if (index < 0 || index >= count)
 					throw new ArgumentOutOfRangeException();
 
-				// Removal is by value, so the first equal element goes, not necessarily the one at
-				// index.
-				Remove(_object.getMaterialSwitchElement((ulong)index));
+				// Removal is by position, so the element at index goes even when an equal element
+				// comes before it.
+				var item_ = _object.getMaterialSwitchElement((ulong)index);
+				for (int j = index; j < count; ++j) {
+					_object.setMaterialSwitchElement((ulong)j, ((j == count-1) ? (null) : (_object.getMaterialSwitchElement((ulong)j+1))));
+				}
+				_object.setMaterialSwitchElementCount((ulong)(count-1));
+				if ((int)_object.getMaterialSwitchElementCount() == count) {
+					for (int j = count - 2; j >= index; --j) {
+						_object.setMaterialSwitchElement((ulong)j+1, _object.getMaterialSwitchElement((ulong)j));
+					}
+					_object.setMaterialSwitchElement((ulong)index, item_);
+					throw new OutOfMemoryException();
+				}
 			}
 
 			public via.wwise.WwiseMaterialSwitchElement this[int index] {

@@ -233,9 +233,23 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes by value, not by position. The element removed is the first one equal to
-                // the value at index, which can lie before index when strings repeat.
-                Remove(_object.getNodeNameThinnedOutTrigger((ulong)index));
+                // Removes by position, not by value. The element at index is removed even when an
+                // equal string lies before it.
+                var keep_item = _object.getNodeNameThinnedOutTrigger((ulong)index);
+                for (var n = index; n < _size; n++)
+                {
+                    _object.setNodeNameThinnedOutTrigger((ulong)n, (n == _size - 1) ? null : _object.getNodeNameThinnedOutTrigger((ulong)(n + 1)));
+                }
+                _object.setNodeNameThinnedOutTriggerCount((ulong)(_size - 1));
+                if ((int)_object.getNodeNameThinnedOutTriggerCount() == _size)
+                {
+                    for (var n = _size - 2; n >= index; n--)
+                    {
+                        _object.setNodeNameThinnedOutTrigger((ulong)(n + 1), _object.getNodeNameThinnedOutTrigger((ulong)n));
+                    }
+                    _object.setNodeNameThinnedOutTrigger((ulong)index, keep_item);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public string this[int index]

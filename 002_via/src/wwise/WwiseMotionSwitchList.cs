@@ -225,9 +225,23 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes the first element that is the same instance as the one at index. The
-                // list may contain the same instance earlier.
-                Remove(_object.getMotionSwitchParam((ulong)index));
+                // Removes the element at index itself, even if the list contains the same instance
+                // earlier.
+                var keep_item = _object.getMotionSwitchParam((ulong)index);
+                for (var n = index; n < _size; n++)
+                {
+                    _object.setMotionSwitchParam((ulong)n, (n == _size - 1) ? null : _object.getMotionSwitchParam((ulong)(n + 1)));
+                }
+                _object.setMotionSwitchParamCount((ulong)(_size - 1));
+                if ((int)_object.getMotionSwitchParamCount() == _size)
+                {
+                    for (var n = _size - 2; n >= index; n--)
+                    {
+                        _object.setMotionSwitchParam((ulong)(n + 1), _object.getMotionSwitchParam((ulong)n));
+                    }
+                    _object.setMotionSwitchParam((ulong)index, keep_item);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public via.wwise.WwiseMotionSwitchParam this[int index]

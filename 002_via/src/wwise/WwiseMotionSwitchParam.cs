@@ -188,8 +188,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removes by the reference at index, so with duplicates the first equal reference is
-            /// the one removed.
+            /// Removes the entry at index itself, even when an equal reference comes earlier.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -200,7 +199,25 @@ namespace via.wwise {
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                Remove(_this.getJointParam((ulong)index));
+                WwiseJointParam removed_item = _this.getJointParam((ulong)index);
+
+                for (int j = index; j < length; ++j)
+                {
+                    _this.setJointParam((ulong)j, j != length - 1 ? _this.getJointParam((ulong)(j + 1)) : null);
+                }
+
+                _this.setJointParamCount((ulong)(length - 1));
+
+                if ((int)_this.getJointParamCount() != length) return;
+
+                for (int j = length - 2; j >= index; --j)
+                {
+                    _this.setJointParam((ulong)(j + 1), _this.getJointParam((ulong)j));
+                }
+
+                _this.setJointParam((ulong)index, removed_item);
+
+                throw new System.OutOfMemoryException();
             }
 
             /// <summary>
@@ -413,7 +430,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removal goes by the reference at index, which hits the first equal reference.
+            /// Removes the entry at index itself, even when an equal reference comes earlier.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -424,7 +441,25 @@ namespace via.wwise {
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                Remove(_this.getMotionSwitchElement((ulong)index));
+                WwiseMotionSwitchElement removed_item = _this.getMotionSwitchElement((ulong)index);
+
+                for (int j = index; j < length; ++j)
+                {
+                    _this.setMotionSwitchElement((ulong)j, j != length - 1 ? _this.getMotionSwitchElement((ulong)(j + 1)) : null);
+                }
+
+                _this.setMotionSwitchElementCount((ulong)(length - 1));
+
+                if ((int)_this.getMotionSwitchElementCount() != length) return;
+
+                for (int j = length - 2; j >= index; --j)
+                {
+                    _this.setMotionSwitchElement((ulong)(j + 1), _this.getMotionSwitchElement((ulong)j));
+                }
+
+                _this.setMotionSwitchElement((ulong)index, removed_item);
+
+                throw new System.OutOfMemoryException();
             }
 
             public WwiseMotionSwitchElement this[int index]

@@ -218,9 +218,22 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Resolves the index to an instance and then removes the first occurrence of that
-                // instance.
-                Remove(_object.getObsOclTargetParam((ulong)index));
+                // Removes the instance at index itself, even if it also occurs earlier.
+                var keep_item = _object.getObsOclTargetParam((ulong)index);
+                for (var n = index; n < _size; n++)
+                {
+                    _object.setObsOclTargetParam((ulong)n, (n == _size - 1) ? null : _object.getObsOclTargetParam((ulong)(n + 1)));
+                }
+                _object.setObsOclTargetParamCount((ulong)(_size - 1));
+                if ((int)_object.getObsOclTargetParamCount() == _size)
+                {
+                    for (var n = _size - 2; n >= index; n--)
+                    {
+                        _object.setObsOclTargetParam((ulong)(n + 1), _object.getObsOclTargetParam((ulong)n));
+                    }
+                    _object.setObsOclTargetParam((ulong)index, keep_item);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public via.wwise.ObsOclTargetParam this[int index]

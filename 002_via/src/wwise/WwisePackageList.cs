@@ -105,7 +105,7 @@ namespace via.wwise
                 var _size = (int)_object.getPackageParamCount();
                 // Throws when the resize leaves the count equal to its previous value.
                 _object.setPackageParamCount(0);
-                if ((int)_object.getPackageParamCount() == _size)
+                if (_size != 0 && (int)_object.getPackageParamCount() == _size)
                 {
                     throw new OutOfMemoryException();
                 }
@@ -148,17 +148,17 @@ namespace via.wwise
                         // before throwing.
                         if ((int)_object.getPackageParamCount() == _size)
                         {
-                            for (var n = i; n < _size; n++)
+                            for (var n = _size - 2; n >= i; n--)
                             {
                                 _object.setPackageParam((ulong)(n + 1), _object.getPackageParam((ulong)n));
                             }
                             _object.setPackageParam((ulong)i, keep_item);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -193,7 +193,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var i = index; i < _size; i++)
+                for (var i = _size - 1; i >= index; i--)
                 {
                     _object.setPackageParam((ulong)(i + 1), _object.getPackageParam((ulong)i));
                 }
@@ -207,9 +207,22 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes the first instance identical to the one at index, which may be an
-                // earlier slot.
-                Remove(_object.getPackageParam((ulong)index));
+                // Removes the slot at index itself, even if an identical instance sits earlier.
+                var keep_item = _object.getPackageParam((ulong)index);
+                for (var n = index; n < _size; n++)
+                {
+                    _object.setPackageParam((ulong)n, (n == _size - 1) ? null : _object.getPackageParam((ulong)(n + 1)));
+                }
+                _object.setPackageParamCount((ulong)(_size - 1));
+                if ((int)_object.getPackageParamCount() == _size)
+                {
+                    for (var n = _size - 2; n >= index; n--)
+                    {
+                        _object.setPackageParam((ulong)(n + 1), _object.getPackageParam((ulong)n));
+                    }
+                    _object.setPackageParam((ulong)index, keep_item);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public via.wwise.WwisePackageParam this[int index]

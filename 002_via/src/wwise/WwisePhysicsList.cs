@@ -189,13 +189,22 @@ namespace via.wwise {
 
             public void RemoveAt(int index) {
                 int length = (int)_object.getPhysicsValuesCount();
-                // The range check is done here because Remove matches by reference and would
-                // otherwise act on the wrong position or do nothing.
                 if (index < 0 || index >= length)
                     throw new ArgumentOutOfRangeException();
-                // This removes the first slot holding the same reference, so if that object also
-                // sits at an earlier index, the earlier copy goes instead of the one at index.
-                Remove(_object.getPhysicsValues((ulong)(index)));
+                // This removes the slot at index itself, even if that object also sits at an
+                // earlier index.
+                WwisePhysicsValues tmp = _object.getPhysicsValues((ulong)(index));
+                for (int j = index; j < length; j++)
+                    _object.setPhysicsValues((ulong)j, (j != (length-1)) ? _object.getPhysicsValues((ulong)(j+1)) : null);
+
+                _object.setPhysicsValuesCount((ulong)(length - 1));
+                if ((int)_object.getPhysicsValuesCount() != length)
+                    return;
+
+                for (int j = length - 2; j >= index; j--)
+                    _object.setPhysicsValues((ulong)(j+1), _object.getPhysicsValues((ulong)j));
+                _object.setPhysicsValues((ulong)index, tmp);
+                throw new System.OutOfMemoryException();
             }
 
             public WwisePhysicsValues this[int index] {
@@ -322,14 +331,24 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removes the first slot holding the same reference as the entry at index, which may
-            /// be an earlier duplicate.
+            /// Removes the slot at index itself, even when an earlier slot holds the same reference.
             /// </summary>
             public void RemoveAt(int index) {
                 int length = (int)_object.getPhysicsParamCount();
                 if (index < 0 || index >= length)
                     throw new ArgumentOutOfRangeException();
-                Remove(_object.getPhysicsParam((ulong)(index)));
+                WwisePhysicsParam tmp = _object.getPhysicsParam((ulong)(index));
+                for (int j = index; j < length; j++)
+                    _object.setPhysicsParam((ulong)j, (j != (length-1)) ? _object.getPhysicsParam((ulong)(j+1)) : null);
+
+                _object.setPhysicsParamCount((ulong)(length - 1));
+                if ((int)_object.getPhysicsParamCount() != length)
+                    return;
+
+                for (int j = length - 2; j >= index; j--)
+                    _object.setPhysicsParam((ulong)(j+1), _object.getPhysicsParam((ulong)j));
+                _object.setPhysicsParam((ulong)index, tmp);
+                throw new System.OutOfMemoryException();
             }
 
             public WwisePhysicsParam this[int index] {
@@ -453,13 +472,24 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// A duplicate reference earlier in the list is removed instead of the one at index.
+            /// The entry at index itself is removed, even with a duplicate reference earlier in the list.
             /// </summary>
             public void RemoveAt(int index) {
                 int length = (int)_object.getBodyMaterialCount();
                 if (index < 0 || index >= length)
                     throw new ArgumentOutOfRangeException();
-                Remove(_object.getBodyMaterial((ulong)(index)));
+                WwiseBodyMaterialParam tmp = _object.getBodyMaterial((ulong)(index));
+                for (int j = index; j < length; j++)
+                    _object.setBodyMaterial((ulong)j, (j != (length-1)) ? _object.getBodyMaterial((ulong)(j+1)) : null);
+
+                _object.setBodyMaterialCount((ulong)(length - 1));
+                if ((int)_object.getBodyMaterialCount() != length)
+                    return;
+
+                for (int j = length - 2; j >= index; j--)
+                    _object.setBodyMaterial((ulong)(j+1), _object.getBodyMaterial((ulong)j));
+                _object.setBodyMaterial((ulong)index, tmp);
+                throw new System.OutOfMemoryException();
             }
 
             public WwiseBodyMaterialParam this[int index] {

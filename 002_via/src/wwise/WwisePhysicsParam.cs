@@ -217,15 +217,26 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// The index is checked here. Removal then goes by value, so it deletes the first id
-            /// equal to the one at index.
+            /// The index is checked here. The id at index itself is then deleted, even if an equal
+            /// id sits earlier; later ids move left by one.
             /// </summary>
             public void RemoveAt(int index) {
                 var count = (int)_object.getBodyIdCount();
                 if (index < 0 || index >= count) {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                Remove(_object.getBodyId((ulong)index));
+                var retitem = _object.getBodyId((ulong)index);
+                for (var j = index; j < count; j++) {
+                    _object.setBodyId((ulong)j, j != count - 1 ? _object.getBodyId((ulong)(j + 1)) : 0);
+                }
+                _object.setBodyIdCount((ulong)(count - 1));
+                if ((int)_object.getBodyIdCount() == count) {
+                    for (var j = count - 2; j >= index; j--) {
+                        _object.setBodyId((ulong)(j + 1), _object.getBodyId((ulong)j));
+                    }
+                    _object.setBodyId((ulong)index, retitem);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             /// <summary>
@@ -391,15 +402,25 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Resolves the index to an item, then delegates to Remove, which removes the first
-            /// equal entry.
+            /// Removes the entry at index itself; later entries shift left, as in Remove.
             /// </summary>
             public void RemoveAt(int index) {
                 var count = (int)_object.getTriggerParamCount();
                 if (index < 0 || index >= count) {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                Remove(_object.getTriggerParam((ulong)index));
+                var retitem = _object.getTriggerParam((ulong)index);
+                for (var j = index; j < count; j++) {
+                    _object.setTriggerParam((ulong)j, j != count - 1 ? _object.getTriggerParam((ulong)(j + 1)) : null);
+                }
+                _object.setTriggerParamCount((ulong)(count - 1));
+                if ((int)_object.getTriggerParamCount() == count) {
+                    for (var j = count - 2; j >= index; j--) {
+                        _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
+                    }
+                    _object.setTriggerParam((ulong)index, retitem);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             /// <summary>

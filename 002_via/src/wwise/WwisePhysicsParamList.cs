@@ -167,9 +167,20 @@ namespace via.wwise {
 				if(index < 0 || index >= length) {
 					throw new System.ArgumentOutOfRangeException();
 				}
-				// The element is fetched and then removed by reference lookup. If the same
-				// instance also sits at a lower index, that earlier slot is the one removed.
-				Remove(_object.getPhysicsParam((ulong)index));
+				// The slot at index itself is removed, even if the same instance also sits at a
+				// lower index. Later entries move down one slot, as in Remove.
+				var tmp0 = _object.getPhysicsParam((ulong)index);
+				for(int j = index; j < length; ++j) {
+					_object.setPhysicsParam((ulong)j, j != length - 1 ? _object.getPhysicsParam((ulong)(j + 1)) : null);
+				}
+				_object.setPhysicsParamCount((uint)(length - 1));
+				if((int)_object.getPhysicsParamCount() == length) {
+					for(int j = length - 2; j >= index; --j) {
+						_object.setPhysicsParam((ulong)(j + 1), _object.getPhysicsParam((ulong)j));
+					}
+					_object.setPhysicsParam((ulong)index, tmp0);
+					throw new System.OutOfMemoryException();
+				}
 			}
 
 			/// <summary>
@@ -308,7 +319,18 @@ namespace via.wwise {
 				if(index < 0 || index >= length) {
 					throw new System.ArgumentOutOfRangeException();
 				}
-				Remove(_object.getBodyMaterial((ulong)index));
+				var tmp0 = _object.getBodyMaterial((ulong)index);
+				for(int j = index; j < length; ++j) {
+					_object.setBodyMaterial((ulong)j, j != length - 1 ? _object.getBodyMaterial((ulong)(j + 1)) : null);
+				}
+				_object.setBodyMaterialCount((ulong)(length - 1));
+				if((int)_object.getBodyMaterialCount() == length) {
+					for(int j = length - 2; j >= index; --j) {
+						_object.setBodyMaterial((ulong)(j + 1), _object.getBodyMaterial((ulong)j));
+					}
+					_object.setBodyMaterial((ulong)index, tmp0);
+					throw new System.OutOfMemoryException();
+				}
 			}
 
 			/// <summary>

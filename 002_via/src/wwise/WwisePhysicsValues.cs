@@ -145,9 +145,22 @@ namespace via.wwise
                 if (index < 0 || index >= len) {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes the first slot holding an equal value, which may come before index when
-                // there are duplicate values.
-                Remove(_object.getIndex((ulong)index));
+                // Removes the slot at index itself, even when an equal value comes before it.
+                var capture = _object.getIndex((ulong)index);
+                for (int j = index; j < len; ++j)
+                {
+                    _object.setIndex((ulong)j, j == (len - 1) ? 0 : _object.getIndex((ulong)(j + 1)));
+                }
+                _object.setIndexCount((ulong)(len - 1));
+                if ((int)_object.getIndexCount() == len)
+                {
+                    for (int j = len - 2; j >= index; --j)
+                    {
+                        _object.setIndex((ulong)(j + 1), _object.getIndex((ulong)j));
+                    }
+                    _object.setIndex((ulong)index, capture);
+                    throw new OutOfMemoryException();
+                }
             }
 
             [IndexerName("getSetIndex")]

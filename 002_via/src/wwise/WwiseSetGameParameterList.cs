@@ -233,9 +233,26 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removal goes by the entry's reference, so if the same object sits earlier in the
-                // list, that earlier slot is the one removed.
-                Remove(_object.getSetGameParameterParam((ulong)index));
+                // Removes the entry at index itself, even if the same object sits earlier.
+                var oldItem = _object.getSetGameParameterParam((ulong)index);
+                for (int j = index; j < size; ++j)
+                {
+                    _object.setSetGameParameterParam(
+                        (ulong)j,
+                        (j != (size - 1)) ? _object.getSetGameParameterParam((ulong)(j + 1)) : null);
+                }
+
+                _object.setSetGameParameterParamCount((ulong)(size - 1));
+                if ((int)_object.getSetGameParameterParamCount() == size)
+                {
+                    for (int j = size - 2; j >= index; --j)
+                    {
+                        _object.setSetGameParameterParam((ulong)(j + 1), _object.getSetGameParameterParam((ulong)j));
+                    }
+
+                    _object.setSetGameParameterParam((ulong)index, oldItem);
+                    throw new OutOfMemoryException();
+                }
             }
             
             public WwiseSetGameParameterParam this[int index]

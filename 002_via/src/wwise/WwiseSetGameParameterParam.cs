@@ -166,9 +166,22 @@ namespace via.wwise
                     int count = (int)_object.getJointParamCount();
                     if (index < 0 || index >= count)
                         throw new ArgumentOutOfRangeException();
-                    // Goes through Remove by reference, so with duplicates the first occurrence is
-                    // removed, not necessarily the one at index.
-                    Remove(_object.getJointParam((ulong)index));
+                    // Removes the entry at index itself, even with an earlier duplicate.
+                    var holding = _object.getJointParam((ulong)index);
+                    for (int j = index; j < count; ++j)
+                    {
+                        _object.setJointParam((ulong)j, (j == (count - 1)) ? null : _object.getJointParam((ulong)(j + 1)));
+                    }
+                    _object.setJointParamCount((ulong)(count - 1));
+                    if ((int)_object.getJointParamCount() == count)
+                    {
+                        for (int j = count - 2; j >= index; --j)
+                        {
+                            _object.setJointParam((ulong)(j + 1), _object.getJointParam((ulong)j));
+                        }
+                        _object.setJointParam((ulong)index, holding);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public via.wwise.WwiseJointParam this[int index]

@@ -125,14 +125,25 @@ _object.setSetGameParameterParam((ulong)i+1, _object.getSetGameParameterParam((u
 _object.setSetGameParameterParam((ulong)index, item);
 }
 /// <summary>
-/// Rejects indexes outside the current range, then removes through Remove using the element found
-/// there.
+/// Rejects indexes outside the current range, then removes the element at that index; the elements
+/// after it move down one slot.
 /// </summary>
 public void RemoveAt(int index) {
 int count = (int)_object.getSetGameParameterParamCount();
 if (index < 0 || index >= count)
 throw new System.ArgumentOutOfRangeException();
-Remove(_object.getSetGameParameterParam((ulong)index));
+var previous = _object.getSetGameParameterParam((ulong)index);
+for (int j=index; j<count; ++j) {
+_object.setSetGameParameterParam((ulong)j,(j != (count-1)) ? (_object.getSetGameParameterParam((ulong)(j+1))) : (null));
+}
+_object.setSetGameParameterParamCount((uint)(count-1));
+if ((int)_object.getSetGameParameterParamCount() == count) {
+for (int j = count - 2; j >= index; --j) {
+_object.setSetGameParameterParam((ulong)(j+1), _object.getSetGameParameterParam((ulong)j));
+}
+_object.setSetGameParameterParam((ulong)index, previous);
+throw new System.OutOfMemoryException();
+}
 }
 /// <summary>
 /// The indexer only reads or replaces existing slots, from 0 through Count-1.

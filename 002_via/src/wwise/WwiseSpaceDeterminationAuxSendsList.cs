@@ -153,14 +153,25 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// The bounds check is done here. Removal then goes by reference, so an earlier
-            /// duplicate of the same object is removed first.
+            /// The bounds check is done here. The entry at index itself is then removed, even if an
+            /// earlier duplicate of the same object exists.
             /// </summary>
             public void RemoveAt(int index) {
                 int length = (int)_object.getSpaceDeterminationAuxSendsParamCount();
                 if (index < 0 || index >= length)
                     throw new ArgumentOutOfRangeException();
-                Remove(_object.getSpaceDeterminationAuxSendsParam((ulong)(index)));
+                WwiseSpaceDeterminationAuxSendsParam tmp = _object.getSpaceDeterminationAuxSendsParam((ulong)(index));
+                for (int j = index; j < length; j++)
+                    _object.setSpaceDeterminationAuxSendsParam((ulong)j, (j != (length-1)) ? _object.getSpaceDeterminationAuxSendsParam((ulong)(j+1)) : null);
+
+                _object.setSpaceDeterminationAuxSendsParamCount((ulong)(length - 1));
+                if ((int)_object.getSpaceDeterminationAuxSendsParamCount() != length)
+                    return;
+
+                for (int j = length - 2; j >= index; j--)
+                    _object.setSpaceDeterminationAuxSendsParam((ulong)(j+1), _object.getSpaceDeterminationAuxSendsParam((ulong)j));
+                _object.setSpaceDeterminationAuxSendsParam((ulong)index, tmp);
+                throw new System.OutOfMemoryException();
             }
 
             /// <summary>

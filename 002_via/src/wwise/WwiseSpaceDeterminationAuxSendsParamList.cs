@@ -138,9 +138,19 @@ namespace via.wwise {
 				if(index < 0 || index >= length) {
 					throw new System.ArgumentOutOfRangeException();
 				}
-				// Removal goes through an identity lookup, so a duplicate reference at a lower
-				// index is removed instead.
-				Remove(_object.getSpaceDeterminationAuxSendsParam((ulong)index));
+				// Removes the slot at index itself, even with a duplicate reference at a lower index.
+				var tmp0 = _object.getSpaceDeterminationAuxSendsParam((ulong)index);
+				for(int j = index; j < length; ++j) {
+					_object.setSpaceDeterminationAuxSendsParam((ulong)j, j != length - 1 ? _object.getSpaceDeterminationAuxSendsParam((ulong)(j + 1)) : null);
+				}
+				_object.setSpaceDeterminationAuxSendsParamCount((uint)(length - 1));
+				if((int)_object.getSpaceDeterminationAuxSendsParamCount() == length) {
+					for(int j = length - 2; j >= index; --j) {
+						_object.setSpaceDeterminationAuxSendsParam((ulong)(j + 1), _object.getSpaceDeterminationAuxSendsParam((ulong)j));
+					}
+					_object.setSpaceDeterminationAuxSendsParam((ulong)index, tmp0);
+					throw new System.OutOfMemoryException();
+				}
 			}
 
 			/// <summary>

@@ -177,14 +177,23 @@ public class WwiseSpaceDeterminationFeatureList : Wwise {
             _object.setSpaceDeterminationFeatureParam((ulong)index, item);
         }
         /// <summary>
-        /// Checks the range, then removes by reference through Remove. If the same reference sits
-        /// at several indices, the earliest one is removed, which is not necessarily index.
+        /// Checks the range, then removes the entry at index itself, even if the same reference
+        /// sits at several indices. Later entries shift left, as in Remove.
         /// </summary>
         public void RemoveAt(int index) {
             int old_size = (int)_object.getSpaceDeterminationFeatureParamCount();
             if (index < 0 || index >= old_size)
                 throw new System.ArgumentOutOfRangeException();
-            Remove(_object.getSpaceDeterminationFeatureParam((ulong)index));
+            var item_old = _object.getSpaceDeterminationFeatureParam((ulong)index);
+            for (int i2 = index; i2 < old_size; ++i2)
+                _object.setSpaceDeterminationFeatureParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSpaceDeterminationFeatureParam)null) : _object.getSpaceDeterminationFeatureParam((ulong)(i2 + 1))));
+            _object.setSpaceDeterminationFeatureParamCount((ulong)(old_size - 1));
+            if ((int)_object.getSpaceDeterminationFeatureParamCount() == old_size) {
+                for (int i2 = old_size - 2; i2 >= index; --i2)
+                    _object.setSpaceDeterminationFeatureParam((ulong)(i2 + 1), _object.getSpaceDeterminationFeatureParam((ulong)i2));
+                _object.setSpaceDeterminationFeatureParam((ulong)index, item_old);
+                throw new System.OutOfMemoryException();  // size not accepted by native code
+            }
         }
         /// <summary>
         /// Both accessors check index against the live count and throw ArgumentOutOfRangeException

@@ -159,9 +159,25 @@ namespace via.wwise
                 if ((index < 0) || (index >= count))
                     throw new System.ArgumentOutOfRangeException();
 
-                // Removes by the element's value, so if the same object also sits earlier in the
-                // list, that earlier slot is the one removed.
-                Remove(_object.getSpaceDeterminationGeneratorParam((ulong)index));
+                // Removes the slot at index itself, even if the same object also sits earlier.
+                ulong size = (ulong)count;
+                ulong at = (ulong)index;
+                via.wwise.WwiseSpaceDeterminationGeneratorParam saved = _object.getSpaceDeterminationGeneratorParam(at);
+
+                for (ulong j = at; j < size; j++)
+                    _object.setSpaceDeterminationGeneratorParam(j, (j != size - 1) ? _object.getSpaceDeterminationGeneratorParam(j + 1) : null);
+
+                _object.setSpaceDeterminationGeneratorParamCount(size - 1);
+
+                if (_object.getSpaceDeterminationGeneratorParamCount() != size)
+                    return;
+
+                for (ulong j = size - 1; j > at; j--)
+                    _object.setSpaceDeterminationGeneratorParam(j, _object.getSpaceDeterminationGeneratorParam(j - 1));
+
+                _object.setSpaceDeterminationGeneratorParam(at, saved);
+
+                throw new System.OutOfMemoryException();
             }
 
             public via.wwise.WwiseSpaceDeterminationGeneratorParam this[int index]

@@ -180,7 +180,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removes via Remove on the element at index, so the first equal reference goes.
+            /// Removes the element at index itself, even when an equal reference comes earlier.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -191,7 +191,25 @@ namespace via.wwise {
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                Remove(_this.getSpaceList((ulong)index));
+                WwiseSpaceDeterminationGeneratorElement removed_item = _this.getSpaceList((ulong)index);
+
+                for (int j = index; j < length; ++j)
+                {
+                    _this.setSpaceList((ulong)j, j != length - 1 ? _this.getSpaceList((ulong)(j + 1)) : null);
+                }
+
+                _this.setSpaceListCount((ulong)(length - 1));
+
+                if ((int)_this.getSpaceListCount() != length) return;
+
+                for (int j = length - 2; j >= index; --j)
+                {
+                    _this.setSpaceList((ulong)(j + 1), _this.getSpaceList((ulong)j));
+                }
+
+                _this.setSpaceList((ulong)index, removed_item);
+
+                throw new System.OutOfMemoryException();
             }
 
             /// <summary>

@@ -153,9 +153,25 @@ namespace via.wwise
                 if ((index < 0) || (index >= count))
                     throw new System.ArgumentOutOfRangeException();
 
-                // Removal is by value, so an earlier duplicate of the same object is removed
-                // instead of this slot.
-                Remove(_object.getSpaceDeterminationStateParam((ulong)index));
+                // Removes this slot itself, even with an earlier duplicate of the same object.
+                ulong size = (ulong)count;
+                ulong at = (ulong)index;
+                via.wwise.WwiseSpaceDeterminationStateParam saved = _object.getSpaceDeterminationStateParam(at);
+
+                for (ulong j = at; j < size; j++)
+                    _object.setSpaceDeterminationStateParam(j, (j != size - 1) ? _object.getSpaceDeterminationStateParam(j + 1) : null);
+
+                _object.setSpaceDeterminationStateParamCount(size - 1);
+
+                if (_object.getSpaceDeterminationStateParamCount() != size)
+                    return;
+
+                for (ulong j = size - 1; j > at; j--)
+                    _object.setSpaceDeterminationStateParam(j, _object.getSpaceDeterminationStateParam(j - 1));
+
+                _object.setSpaceDeterminationStateParam(at, saved);
+
+                throw new System.OutOfMemoryException();
             }
 
             public via.wwise.WwiseSpaceDeterminationStateParam this[int index]

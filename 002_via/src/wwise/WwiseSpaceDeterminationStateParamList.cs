@@ -136,9 +136,19 @@ namespace via.wwise {
 				if(index < 0 || index >= length) {
 					throw new System.ArgumentOutOfRangeException();
 				}
-				// Removal is by identity lookup, so an earlier duplicate reference is the slot
-				// that goes.
-				Remove(_object.getSpaceDeterminationStateParam((ulong)index));
+				// Removes the slot at index itself, even with an earlier duplicate reference.
+				var tmp0 = _object.getSpaceDeterminationStateParam((ulong)index);
+				for(int j = index; j < length; ++j) {
+					_object.setSpaceDeterminationStateParam((ulong)j, j != length - 1 ? _object.getSpaceDeterminationStateParam((ulong)(j + 1)) : null);
+				}
+				_object.setSpaceDeterminationStateParamCount((uint)(length - 1));
+				if((int)_object.getSpaceDeterminationStateParamCount() == length) {
+					for(int j = length - 2; j >= index; --j) {
+						_object.setSpaceDeterminationStateParam((ulong)(j + 1), _object.getSpaceDeterminationStateParam((ulong)j));
+					}
+					_object.setSpaceDeterminationStateParam((ulong)index, tmp0);
+					throw new System.OutOfMemoryException();
+				}
 			}
 
 			public WwiseSpaceDeterminationStateParam this[int index] {

@@ -187,14 +187,22 @@ public class WwiseStateList : Wwise {
             _object.setStateParam((ulong)index, item);
         }
         /// <summary>
-        /// Validates index, then delegates to Remove by reference. With duplicate references, the
-        /// first occurrence is removed.
+        /// Validates index, then removes the entry at index itself, even with duplicate references.
         /// </summary>
         public void RemoveAt(int index) {
             int old_size = (int)_object.getStateParamCount();
             if (index < 0 || index >= old_size)
                 throw new System.ArgumentOutOfRangeException();
-            Remove(_object.getStateParam((ulong)index));
+            var item_old = _object.getStateParam((ulong)index);
+            for (int i2 = index; i2 < old_size; ++i2)
+                _object.setStateParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseStateParam)null) : _object.getStateParam((ulong)(i2 + 1))));
+            _object.setStateParamCount((ulong)(old_size - 1));
+            if ((int)_object.getStateParamCount() == old_size) {
+                for (int i2 = old_size - 2; i2 >= index; --i2)
+                    _object.setStateParam((ulong)(i2 + 1), _object.getStateParam((ulong)i2));
+                _object.setStateParam((ulong)index, item_old);
+                throw new System.OutOfMemoryException();  // size not accepted by native code
+            }
         }
         /// <summary>
         /// Both accessors validate index against the current native count. Setting a value

@@ -193,9 +193,22 @@ namespace via.wwise
                     int count = (int)_object.getStateElementCount();
                     if (index < 0 || index >= count)
                         throw new ArgumentOutOfRangeException();
-                    // Removal goes by reference, so with duplicates an earlier occurrence can be
-                    // the one removed.
-                    Remove(_object.getStateElement((ulong)index));
+                    // Removes the element at index itself, even with an earlier duplicate.
+                    var holding = _object.getStateElement((ulong)index);
+                    for (int j = index; j < count; ++j)
+                    {
+                        _object.setStateElement((ulong)j, (j == (count - 1)) ? null : _object.getStateElement((ulong)(j + 1)));
+                    }
+                    _object.setStateElementCount((ulong)(count - 1));
+                    if ((int)_object.getStateElementCount() == count)
+                    {
+                        for (int j = count - 2; j >= index; --j)
+                        {
+                            _object.setStateElement((ulong)(j + 1), _object.getStateElement((ulong)j));
+                        }
+                        _object.setStateElement((ulong)index, holding);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public via.wwise.WwiseStateElement this[int index]

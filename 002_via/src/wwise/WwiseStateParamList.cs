@@ -202,9 +202,26 @@ namespace via.wwise
                     throw new ArgumentOutOfRangeException();
                 }
 
-                // This looks up the item at the index and removes the first slot equal to it by
-                // ==. With duplicates, that can be an earlier slot than index.
-                Remove(_object.getStateParam((ulong)index));
+                // This removes the slot at index itself, even when an earlier slot is equal to it
+                // by ==.
+                var itemOld = _object.getStateParam((ulong)index);
+                for (int j = index; j < count; j++)
+                {
+                    _object.setStateParam((ulong)j, j == count - 1 ? null : _object.getStateParam((ulong)(j + 1)));
+                }
+                _object.setStateParamCount((uint)(count - 1));
+
+                var newCount = (int)_object.getStateParamCount();
+                if (newCount == count)
+                {
+                    // Undo the above; this moves all of the values to the right by 1.
+                    for (int j = count - 2; j >= index; j--)
+                        _object.setStateParam((ulong)(j + 1), _object.getStateParam((ulong)j));
+
+                    // Reinsert the removed item.
+                    _object.setStateParam((ulong)index, itemOld);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public WwiseStateParam this[int index] 

@@ -189,14 +189,23 @@ public class WwiseSwitchByNameList : Wwise {
             _object.setSwitchByNameParam((ulong)index, item);
         }
         /// <summary>
-        /// Validates index, then removes by reference through Remove. If that reference also
-        /// appears at an earlier index, the earlier one is removed instead.
+        /// Validates index, then removes the entry at index itself, even if that reference also
+        /// appears at an earlier index.
         /// </summary>
         public void RemoveAt(int index) {
             int old_size = (int)_object.getSwitchByNameParamCount();
             if (index < 0 || index >= old_size)
                 throw new System.ArgumentOutOfRangeException();
-            Remove(_object.getSwitchByNameParam((ulong)index));
+            var item_old = _object.getSwitchByNameParam((ulong)index);
+            for (int i2 = index; i2 < old_size; ++i2)
+                _object.setSwitchByNameParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSwitchByNameParam)null) : _object.getSwitchByNameParam((ulong)(i2 + 1))));
+            _object.setSwitchByNameParamCount((ulong)(old_size - 1));
+            if ((int)_object.getSwitchByNameParamCount() == old_size) {
+                for (int i2 = old_size - 2; i2 >= index; --i2)
+                    _object.setSwitchByNameParam((ulong)(i2 + 1), _object.getSwitchByNameParam((ulong)i2));
+                _object.setSwitchByNameParam((ulong)index, item_old);
+                throw new System.OutOfMemoryException();  // size not accepted by native code
+            }
         }
         /// <summary>
         /// Both accessors check index against the current native count and throw

@@ -197,9 +197,25 @@ namespace via.wwise
                     throw new ArgumentOutOfRangeException();
                 }
 
-                // This looks up the item at index and then removes the first equal slot. When
-                // items repeat, that can be an earlier position.
-                Remove(_object.getSwitchByNameParam((ulong)index));
+                // This removes the slot at index itself, even when items repeat earlier.
+                var itemOld = _object.getSwitchByNameParam((ulong)index);
+                for (int j = index; j < count; j++)
+                {
+                    _object.setSwitchByNameParam((ulong)j, j == count - 1 ? null : _object.getSwitchByNameParam((ulong)(j + 1)));
+                }
+                _object.setSwitchByNameParamCount((uint)(count - 1));
+
+                var newCount = (int)_object.getSwitchByNameParamCount();
+                if (newCount == count)
+                {
+                    // Undo the above; this moves all of the values to the right by 1.
+                    for (int j = count - 2; j >= index; j--)
+                        _object.setSwitchByNameParam((ulong)(j + 1), _object.getSwitchByNameParam((ulong)j));
+
+                    // Reinsert the removed item.
+                    _object.setSwitchByNameParam((ulong)index, itemOld);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public WwiseSwitchByNameParam this[int index] 

@@ -186,14 +186,23 @@ public class WwiseSwitchList : Wwise {
             _object.setSwitchParam((ulong)index, item);
         }
         /// <summary>
-        /// After the range check, removal goes through Remove by reference. When a reference
-        /// appears more than once, its first position is removed, not necessarily index.
+        /// After the range check, the entry at index itself is removed, even when its reference
+        /// appears more than once. Later entries shift left, as in Remove.
         /// </summary>
         public void RemoveAt(int index) {
             int old_size = (int)_object.getSwitchParamCount();
             if (index < 0 || index >= old_size)
                 throw new System.ArgumentOutOfRangeException();
-            Remove(_object.getSwitchParam((ulong)index));
+            var item_old = _object.getSwitchParam((ulong)index);
+            for (int i2 = index; i2 < old_size; ++i2)
+                _object.setSwitchParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSwitchParam)null) : _object.getSwitchParam((ulong)(i2 + 1))));
+            _object.setSwitchParamCount((ulong)(old_size - 1));
+            if ((int)_object.getSwitchParamCount() == old_size) {
+                for (int i2 = old_size - 2; i2 >= index; --i2)
+                    _object.setSwitchParam((ulong)(i2 + 1), _object.getSwitchParam((ulong)i2));
+                _object.setSwitchParam((ulong)index, item_old);
+                throw new System.OutOfMemoryException();  // size not accepted by native code
+            }
         }
         /// <summary>
         /// Index must lie in 0 to count-1 of the live native count, or ArgumentOutOfRangeException

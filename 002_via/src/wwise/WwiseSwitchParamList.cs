@@ -188,9 +188,25 @@ namespace via.wwise
                     throw new ArgumentOutOfRangeException();
                 }
 
-                // This removes the first slot equal to the item found at index, not necessarily
-                // index itself.
-                Remove(_object.getSwitchParam((ulong)index));
+                // This removes the slot at index itself, even when an earlier slot is equal.
+                var itemOld = _object.getSwitchParam((ulong)index);
+                for (int j = index; j < count; j++)
+                {
+                    _object.setSwitchParam((ulong)j, j == count - 1 ? null : _object.getSwitchParam((ulong)(j + 1)));
+                }
+                _object.setSwitchParamCount((uint)(count - 1));
+
+                var newCount = (int)_object.getSwitchParamCount();
+                if (newCount == count)
+                {
+                    // Undo the above; this moves all of the values to the right by 1.
+                    for (int j = count - 2; j >= index; j--)
+                        _object.setSwitchParam((ulong)(j + 1), _object.getSwitchParam((ulong)j));
+
+                    // Reinsert the removed item.
+                    _object.setSwitchParam((ulong)index, itemOld);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public WwiseSwitchParam this[int index] 

@@ -175,9 +175,18 @@ namespace via.wwise
                 var length = (int)_object.getTriggerParamCount();
                 if (index < 0 || index >= length)
                     throw new System.ArgumentOutOfRangeException();
-                // Goes through Remove by reference, so if the same object also sits at an earlier
-                // index, that earlier copy is removed instead of the one at index.
-                Remove(_object.getTriggerParam((ulong)index));
+                // Removes the entry at index itself, even if the same object also sits at an
+                // earlier index.
+                var o = _object.getTriggerParam((ulong)index);
+                for (int j = index; j < length; ++j)
+                    _object.setTriggerParam((ulong)j, j != length - 1 ? _object.getTriggerParam((ulong)(j + 1)) : null);
+                _object.setTriggerParamCount((ulong)length - 1);
+                if ((int)_object.getTriggerParamCount() == length) {
+                    for (int j = length - 2; j >= index; --j)
+                        _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
+                    _object.setTriggerParam((ulong)index, o);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public WwiseTriggerParam this[int index] {

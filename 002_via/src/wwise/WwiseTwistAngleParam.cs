@@ -180,8 +180,19 @@ namespace via.wwise {
 				if (index < 0 || index >= count)
 					throw new ArgumentOutOfRangeException();
 
-				// Looks the entry up again by value, so the first equal entry is removed.
-				Remove(_object.getTriggerParam((ulong)index));
+				// Removes the entry at index itself, even when an equal entry comes earlier.
+				var item_ = _object.getTriggerParam((ulong)index);
+				for (int j = index; j < count; ++j) {
+					_object.setTriggerParam((ulong)j, ((j == count-1) ? (null) : (_object.getTriggerParam((ulong)j+1))));
+				}
+				_object.setTriggerParamCount((ulong)(count-1));
+				if ((int)_object.getTriggerParamCount() == count) {
+					for (int j = count - 2; j >= index; --j) {
+						_object.setTriggerParam((ulong)j+1, _object.getTriggerParam((ulong)j));
+					}
+					_object.setTriggerParam((ulong)index, item_);
+					throw new OutOfMemoryException();
+				}
 			}
 
 			public via.wwise.WwiseTwistAngleTriggerParam this[int index] {

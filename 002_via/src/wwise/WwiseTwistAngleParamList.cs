@@ -196,9 +196,25 @@ namespace via.wwise
                     throw new ArgumentOutOfRangeException();
                 }
 
-                // Removal goes through the item at index, so it removes the first equal slot,
-                // which may come before index.
-                Remove(_object.getTwistAngleParam((ulong)index));
+                // Removes the slot at index itself, even when an equal slot comes before it.
+                var itemOld = _object.getTwistAngleParam((ulong)index);
+                for (int j = index; j < count; j++)
+                {
+                    _object.setTwistAngleParam((ulong)j, j == count - 1 ? null : _object.getTwistAngleParam((ulong)(j + 1)));
+                }
+                _object.setTwistAngleParamCount((uint)(count - 1));
+
+                var newCount = (int)_object.getTwistAngleParamCount();
+                if (newCount == count)
+                {
+                    // Undo the above; this moves all of the values to the right by 1.
+                    for (int j = count - 2; j >= index; j--)
+                        _object.setTwistAngleParam((ulong)(j + 1), _object.getTwistAngleParam((ulong)j));
+
+                    // Reinsert the removed item.
+                    _object.setTwistAngleParam((ulong)index, itemOld);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public WwiseTwistAngleParam this[int index] 

@@ -148,9 +148,17 @@ namespace via.wwise
                 var length = (int)_object.getTwistAngleParamCount();
                 if (index < 0 || index >= length)
                     throw new System.ArgumentOutOfRangeException();
-                // Removal is by reference, so a duplicate at a lower index is removed in place of
-                // the entry at index.
-                Remove(_object.getTwistAngleParam((ulong)index));
+                // Removes the entry at index itself, even when a duplicate sits at a lower index.
+                var o = _object.getTwistAngleParam((ulong)index);
+                for (int j = index; j < length; ++j)
+                    _object.setTwistAngleParam((ulong)j, j != length - 1 ? _object.getTwistAngleParam((ulong)(j + 1)) : null);
+                _object.setTwistAngleParamCount((ulong)length - 1);
+                if ((int)_object.getTwistAngleParamCount() == length) {
+                    for (int j = length - 2; j >= index; --j)
+                        _object.setTwistAngleParam((ulong)(j + 1), _object.getTwistAngleParam((ulong)j));
+                    _object.setTwistAngleParam((ulong)index, o);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public WwiseTwistAngleParam this[int index] {

@@ -188,14 +188,25 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Bounds-checked, then removed by value through Remove.
+            /// Bounds-checked, then the entry at index is removed and the rest shift left.
             /// </summary>
             public void RemoveAt(int index) {
                 var count = (int)_object.getTriggerParamCount();
                 if (index < 0 || index >= count) {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                Remove(_object.getTriggerParam((ulong)index));
+                var retitem = _object.getTriggerParam((ulong)index);
+                for (var j = index; j < count; j++) {
+                    _object.setTriggerParam((ulong)j, j != count - 1 ? _object.getTriggerParam((ulong)(j + 1)) : null);
+                }
+                _object.setTriggerParamCount((ulong)(count - 1));
+                if ((int)_object.getTriggerParamCount() == count) {
+                    for (var j = count - 2; j >= index; j--) {
+                        _object.setTriggerParam((ulong)(j + 1), _object.getTriggerParam((ulong)j));
+                    }
+                    _object.setTriggerParam((ulong)index, retitem);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             /// <summary>

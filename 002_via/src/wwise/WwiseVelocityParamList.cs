@@ -147,8 +147,19 @@ namespace via.wwise {
 				if (index < 0 || index >= count)
 					throw new ArgumentOutOfRangeException();
 
-				// Removal is by value, so the first equal entry is removed.
-				Remove(_object.getVelocityParam((ulong)index));
+				// Removes the entry at index itself, even when an equal entry comes earlier.
+				var item_ = _object.getVelocityParam((ulong)index);
+				for (int j = index; j < count; ++j) {
+					_object.setVelocityParam((ulong)j, ((j == count-1) ? (null) : (_object.getVelocityParam((ulong)j+1))));
+				}
+				_object.setVelocityParamCount((uint)(count-1));
+				if ((int)_object.getVelocityParamCount() == count) {
+					for (int j = count - 2; j >= index; --j) {
+						_object.setVelocityParam((ulong)j+1, _object.getVelocityParam((ulong)j));
+					}
+					_object.setVelocityParam((ulong)index, item_);
+					throw new OutOfMemoryException();
+				}
 			}
 
 			public via.wwise.WwiseVelocityParam this[int index] {

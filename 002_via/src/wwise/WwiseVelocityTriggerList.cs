@@ -147,9 +147,18 @@ namespace via.wwise
                 var length = (int)_object.getVelocityParamCount();
                 if (index < 0 || index >= length)
                     throw new System.ArgumentOutOfRangeException();
-                // Resolves the element, then removes its first reference match, which may be at a
-                // lower index if it is a duplicate.
-                Remove(_object.getVelocityParam((ulong)index));
+                // Removes the slot at index itself, even if it holds a duplicate; later entries
+                // shift down, as in Remove.
+                var o = _object.getVelocityParam((ulong)index);
+                for (int j = index; j < length; ++j)
+                    _object.setVelocityParam((ulong)j, j != length - 1 ? _object.getVelocityParam((ulong)(j + 1)) : null);
+                _object.setVelocityParamCount((ulong)length - 1);
+                if ((int)_object.getVelocityParamCount() == length) {
+                    for (int j = length - 2; j >= index; --j)
+                        _object.setVelocityParam((ulong)(j + 1), _object.getVelocityParam((ulong)j));
+                    _object.setVelocityParam((ulong)index, o);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public WwiseVelocityParam this[int index] {

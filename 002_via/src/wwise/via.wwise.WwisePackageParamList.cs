@@ -80,15 +80,15 @@ namespace via.wwise
                         _object.setPackageParamCount((uint)(len - 1));
                         // The count shrank, so the removal stands and the search stops at the
                         // first match.
-                        if ((int)_object.getPackageParamCount() != len) break;
+                        if ((int)_object.getPackageParamCount() != len) return true;
                         // The count did not shrink, so the entries are shifted back up and the
                         // removed item is put back at i before throwing.
-                        for (int j = i; j < len; ++j) _object.setPackageParam((ulong)(j + 1), _object.getPackageParam((ulong)j));
+                        for (int j = len - 2; j >= i; --j) _object.setPackageParam((ulong)(j + 1), _object.getPackageParam((ulong)j));
                         _object.setPackageParam((ulong)(i), temp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
             public int Count { get { return (int)_object.getPackageParamCount(); } }
             public bool IsReadOnly { get { return false; } }
@@ -119,9 +119,15 @@ namespace via.wwise
             {
                 var len = (int)_object.getPackageParamCount();
                 if (index < 0 || index >= len) throw new System.ArgumentOutOfRangeException();
-                // The entry is passed by value to Remove, which removes the first entry equal to
-                // it. That may be an earlier duplicate.
-                this.Remove(_object.getPackageParam((ulong)index));
+                // Shifts every entry after index down by one and nulls the last slot before the
+                // shrink. If the count did not shrink, the entries are shifted back before throwing.
+                var temp = _object.getPackageParam((ulong)index);
+                for (int j = index; j < len; ++j) _object.setPackageParam((ulong)j, (j != (len - 1)) ? _object.getPackageParam((ulong)(j + 1)) : null);
+                _object.setPackageParamCount((uint)(len - 1));
+                if ((int)_object.getPackageParamCount() != len) return;
+                for (int j = len - 1; j > index; --j) _object.setPackageParam((ulong)j, _object.getPackageParam((ulong)(j - 1)));
+                _object.setPackageParam((ulong)index, temp);
+                throw new System.OutOfMemoryException();
             }
             public WwisePackageParam this[int index]
             {

@@ -55,10 +55,10 @@ namespace via.wwise
             /// </summary>
             public void Insert(int index, via.wwise.WwiseSeqTriggerParam item) { int len = (int)_object.getSeqTriggerParamCount(); _object.setSeqTriggerParamCount((ulong)(len+1)); if((int)_object.getSeqTriggerParamCount() == len) throw new System.OutOfMemoryException(); for(int i=index; i<len; ++i) _object.setSeqTriggerParam((ulong)(i + 1), _object.getSeqTriggerParam((ulong)i)); _object.setSeqTriggerParam((ulong)index, item); }
             /// <summary>
-            /// The bounds check runs here, and then removal goes through Remove by reference. If
-            /// the same instance sits in the list twice, the first occurrence is the one taken out.
+            /// The bounds check runs here, and then the item at index itself is taken out, as in
+            /// Remove. If the count does not shrink, the shift is undone before throwing.
             /// </summary>
-            public void RemoveAt(int index) { int len = (int)_object.getSeqTriggerParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); Remove(_object.getSeqTriggerParam((ulong)index)); }
+            public void RemoveAt(int index) { int len = (int)_object.getSeqTriggerParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); via.wwise.WwiseSeqTriggerParam removedItem = _object.getSeqTriggerParam((ulong)index); for(int j=index; j<len; ++j) _object.setSeqTriggerParam((ulong)j, ((j != (len-1))) ? _object.getSeqTriggerParam((ulong)(j+1)) : ((via.wwise.WwiseSeqTriggerParam) null)); _object.setSeqTriggerParamCount((ulong)(len-1)); if((int)_object.getSeqTriggerParamCount() == len) { for(int j = len - 2; j >= index; --j) _object.setSeqTriggerParam((ulong)(j + 1), _object.getSeqTriggerParam((ulong)j)); _object.setSeqTriggerParam((ulong)index, removedItem); throw new System.OutOfMemoryException(); } }
             public via.wwise.WwiseSeqTriggerParam this[int index] { get { int len = (int)_object.getSeqTriggerParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); return _object.getSeqTriggerParam((ulong)index); } set { int len = (int)_object.getSeqTriggerParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); _object.setSeqTriggerParam((ulong)index, value); } }
             private WwiseClipTriggerList _object;
         }

@@ -52,10 +52,10 @@ namespace via.wwise
             /// </summary>
             public void Insert(int index, via.wwise.WwiseFloatEnumConverterParam item) { int len = (int)_object.getFloatEnumConverterParamCount(); _object.setFloatEnumConverterParamCount((ulong)(len+1)); if((int)_object.getFloatEnumConverterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=index; i<len; ++i) _object.setFloatEnumConverterParam((ulong)(i + 1), _object.getFloatEnumConverterParam((ulong)i)); _object.setFloatEnumConverterParam((ulong)index, item); }
             /// <summary>
-            /// RemoveAt validates the index against the live count, then removes the instance found
-            /// there through Remove. That takes out the first slot holding the same reference.
+            /// RemoveAt validates the index against the live count, then takes out that slot and
+            /// shifts later items down, as Remove does.
             /// </summary>
-            public void RemoveAt(int index) { int len = (int)_object.getFloatEnumConverterParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); Remove(_object.getFloatEnumConverterParam((ulong)index)); }
+            public void RemoveAt(int index) { int len = (int)_object.getFloatEnumConverterParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); via.wwise.WwiseFloatEnumConverterParam removedItem = _object.getFloatEnumConverterParam((ulong)index); for(int j=index; j<len; ++j) _object.setFloatEnumConverterParam((ulong)j, ((j != (len-1))) ? _object.getFloatEnumConverterParam((ulong)(j+1)) : ((via.wwise.WwiseFloatEnumConverterParam) null)); _object.setFloatEnumConverterParamCount((ulong)(len-1)); if((int)_object.getFloatEnumConverterParamCount() == len) { for(int j = len - 2; j >= index; --j) _object.setFloatEnumConverterParam((ulong)(j + 1), _object.getFloatEnumConverterParam((ulong)j)); _object.setFloatEnumConverterParam((ulong)index, removedItem); throw new System.OutOfMemoryException(); } }
             /// <summary>
             /// Both accessors check index against the current native count on every call.
             /// </summary>

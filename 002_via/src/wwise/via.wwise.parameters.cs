@@ -52,10 +52,10 @@ namespace via.wwise
             /// </summary>
             public void Insert(int index, via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount((ulong)(len+1)); if((int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=index; i<len; ++i) _object.setGameParameterParam((ulong)(i + 1), _object.getGameParameterParam((ulong)i)); _object.setGameParameterParam((ulong)index, item); }
             /// <summary>
-            /// The index is checked here, and then removal is delegated by reference. Duplicates of
-            /// the same instance lose their first occurrence.
+            /// The index is checked here, and then the slot at index is removed; later items shift
+            /// down, as in Remove.
             /// </summary>
-            public void RemoveAt(int index) { int len = (int)_object.getGameParameterParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); Remove(_object.getGameParameterParam((ulong)index)); }
+            public void RemoveAt(int index) { int len = (int)_object.getGameParameterParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); via.wwise.WwiseGameParameterParam removedItem = _object.getGameParameterParam((ulong)index); for(int j=index; j<len; ++j) _object.setGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGameParameterParam((ulong)(j+1)) : ((via.wwise.WwiseGameParameterParam) null)); _object.setGameParameterParamCount((ulong)(len-1)); if((int)_object.getGameParameterParamCount() == len) { for(int j = len - 2; j >= index; --j) _object.setGameParameterParam((ulong)(j + 1), _object.getGameParameterParam((ulong)j)); _object.setGameParameterParam((ulong)index, removedItem); throw new System.OutOfMemoryException(); } }
             /// <summary>
             /// The index is validated against the live native count before each read or write.
             /// </summary>

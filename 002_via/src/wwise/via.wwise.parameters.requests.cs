@@ -52,9 +52,9 @@ namespace via.wwise
             /// </summary>
             public void Insert(int index, via.wwise.WwiseGetGameParameterParam item) { int len = (int)_object.getGetGameParameterParamCount(); _object.setGetGameParameterParamCount((ulong)(len+1)); if((int)_object.getGetGameParameterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=index; i<len; ++i) _object.setGetGameParameterParam((ulong)(i + 1), _object.getGetGameParameterParam((ulong)i)); _object.setGetGameParameterParam((ulong)index, item); }
             /// <summary>
-            /// After the range check, Remove deletes the first slot holding this same reference.
+            /// After the range check, the slot at index is deleted and later items shift down.
             /// </summary>
-            public void RemoveAt(int index) { int len = (int)_object.getGetGameParameterParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); Remove(_object.getGetGameParameterParam((ulong)index)); }
+            public void RemoveAt(int index) { int len = (int)_object.getGetGameParameterParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); via.wwise.WwiseGetGameParameterParam removedItem = _object.getGetGameParameterParam((ulong)index); for(int j=index; j<len; ++j) _object.setGetGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGetGameParameterParam((ulong)(j+1)) : ((via.wwise.WwiseGetGameParameterParam) null)); _object.setGetGameParameterParamCount((ulong)(len-1)); if((int)_object.getGetGameParameterParamCount() == len) { for(int j = len - 2; j >= index; --j) _object.setGetGameParameterParam((ulong)(j + 1), _object.getGetGameParameterParam((ulong)j)); _object.setGetGameParameterParam((ulong)index, removedItem); throw new System.OutOfMemoryException(); } }
             /// <summary>
             /// Every access re-reads the native count for the range check.
             /// </summary>

@@ -216,11 +216,28 @@ namespace via.wwise
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                // The index is turned into a reference and removed through Remove, so the slot
-                // actually removed is the first one holding that same object.
-                var item = _object.getJointParam((ulong)index);
+                // The slot at index itself is removed, even if the same object sits earlier.
+                var item_backup = _object.getJointParam((ulong)index);
 
-                Remove(item);
+                for (var q = index; q < length; q++)
+                {
+                    var item = q != length - 1 ? _object.getJointParam((ulong)(q + 1)) : null;
+                    _object.setJointParam((ulong)q, item);
+                }
+
+                _object.setJointParamCount((ulong)(length - 1));
+
+                if ((int)_object.getJointParamCount() == length)
+                {
+                    for (var q = length - 2; q >= index; q--)
+                    {
+                        _object.setJointParam((ulong)(q + 1), _object.getJointParam((ulong)q));
+                    }
+
+                    _object.setJointParam((ulong)index, item_backup);
+
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseJointParam this[int index]
             {
@@ -411,11 +428,29 @@ namespace via.wwise
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                // The removal goes through Remove by reference, so if the same object sits in an
-                // earlier slot, that earlier slot is the one removed.
-                var item = _object.getSwitchElement((ulong)index);
+                // The slot at index itself is removed, even if the same object sits in an earlier
+                // slot.
+                var item_backup = _object.getSwitchElement((ulong)index);
 
-                Remove(item);
+                for (var q = index; q < length; q++)
+                {
+                    var item = q != length - 1 ? _object.getSwitchElement((ulong)(q + 1)) : null;
+                    _object.setSwitchElement((ulong)q, item);
+                }
+
+                _object.setSwitchElementCount((ulong)(length - 1));
+
+                if ((int)_object.getSwitchElementCount() == length)
+                {
+                    for (var q = length - 2; q >= index; q--)
+                    {
+                        _object.setSwitchElement((ulong)(q + 1), _object.getSwitchElement((ulong)q));
+                    }
+
+                    _object.setSwitchElement((ulong)index, item_backup);
+
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseSwitchElement this[int index]
             {
@@ -640,11 +675,29 @@ namespace via.wwise
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                // The removal goes through Remove, which removes the first slot holding this exact
+                // The slot at index itself is removed, even if an earlier slot holds the same
                 // reference.
-                var item = _object.getJointParam((ulong)index);
+                var item_backup = _object.getJointParam((ulong)index);
 
-                Remove(item);
+                for (var q = index; q < length; q++)
+                {
+                    var item = q != length - 1 ? _object.getJointParam((ulong)(q + 1)) : null;
+                    _object.setJointParam((ulong)q, item);
+                }
+
+                _object.setJointParamCount((ulong)(length - 1));
+
+                if ((int)_object.getJointParamCount() == length)
+                {
+                    for (var q = length - 2; q >= index; q--)
+                    {
+                        _object.setJointParam((ulong)(q + 1), _object.getJointParam((ulong)q));
+                    }
+
+                    _object.setJointParam((ulong)index, item_backup);
+
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseJointParam this[int index]
             {
@@ -827,11 +880,29 @@ namespace via.wwise
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                // The removal is delegated to Remove, which matches by reference and takes the
-                // first matching slot.
-                var item = _object.getSwitchByNameElement((ulong)index);
+                // The slot at index itself is removed, even if an earlier slot holds the same
+                // reference.
+                var item_backup = _object.getSwitchByNameElement((ulong)index);
 
-                Remove(item);
+                for (var q = index; q < length; q++)
+                {
+                    var item = q != length - 1 ? _object.getSwitchByNameElement((ulong)(q + 1)) : null;
+                    _object.setSwitchByNameElement((ulong)q, item);
+                }
+
+                _object.setSwitchByNameElementCount((ulong)(length - 1));
+
+                if ((int)_object.getSwitchByNameElementCount() == length)
+                {
+                    for (var q = length - 2; q >= index; q--)
+                    {
+                        _object.setSwitchByNameElement((ulong)(q + 1), _object.getSwitchByNameElement((ulong)q));
+                    }
+
+                    _object.setSwitchByNameElement((ulong)index, item_backup);
+
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseSwitchByNameElement this[int index]
             {
