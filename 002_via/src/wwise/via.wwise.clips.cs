@@ -31,7 +31,7 @@ namespace via.wwise
             /// native allocation.
             /// </summary>
             public void Add(via.wwise.WwiseSeqTriggerParam item) { int len = (int)_object.getSeqTriggerParamCount(); _object.setSeqTriggerParamCount((ulong)(len+1)); if((int)_object.getSeqTriggerParamCount() == len) throw new System.OutOfMemoryException(); _object.setSeqTriggerParam((ulong)len, item); }
-            public void Clear() { int len = (int)_object.getSeqTriggerParamCount(); _object.setSeqTriggerParamCount((ulong)0); if((int)_object.getSeqTriggerParamCount() == len) throw new System.OutOfMemoryException(); }
+            public void Clear() { int len = (int)_object.getSeqTriggerParamCount(); _object.setSeqTriggerParamCount((ulong)0); if(len != 0 && (int)_object.getSeqTriggerParamCount() == len) throw new System.OutOfMemoryException(); }
             public bool Contains(via.wwise.WwiseSeqTriggerParam item) { return IndexOf(item) != -1; }
             /// <summary>
             /// CopyTo does no bounds check of its own. If dst is too short from arrayIndex, the
@@ -45,7 +45,7 @@ namespace via.wwise
             /// [b, c, null] and the count drops from 3 to 2. If the count stays at 3, the removed
             /// item is written back at its index and OutOfMemoryException is thrown.
             /// </summary>
-            public bool Remove(via.wwise.WwiseSeqTriggerParam item) { int len = (int)_object.getSeqTriggerParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getSeqTriggerParam((ulong)i))) { via.wwise.WwiseSeqTriggerParam removedItem = item; for(int j=i; j<len; ++j) _object.setSeqTriggerParam((ulong)j, ((j != (len-1))) ? _object.getSeqTriggerParam((ulong)(j+1)) : ((via.wwise.WwiseSeqTriggerParam) null)); _object.setSeqTriggerParamCount((ulong)(len-1)); if((int)_object.getSeqTriggerParamCount() == len) { for(int j=i; j<len; ++j) _object.setSeqTriggerParam((ulong)(j + 1), _object.getSeqTriggerParam((ulong)j)); _object.setSeqTriggerParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } break; } return true; }
+            public bool Remove(via.wwise.WwiseSeqTriggerParam item) { int len = (int)_object.getSeqTriggerParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getSeqTriggerParam((ulong)i))) { via.wwise.WwiseSeqTriggerParam removedItem = item; for(int j=i; j<len; ++j) _object.setSeqTriggerParam((ulong)j, ((j != (len-1))) ? _object.getSeqTriggerParam((ulong)(j+1)) : ((via.wwise.WwiseSeqTriggerParam) null)); _object.setSeqTriggerParamCount((ulong)(len-1)); if((int)_object.getSeqTriggerParamCount() == len) { for(int j = len - 2; j >= i; --j) _object.setSeqTriggerParam((ulong)(j + 1), _object.getSeqTriggerParam((ulong)j)); _object.setSeqTriggerParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } return true; } return false; }
             public int Count { get { return (int)_object.getSeqTriggerParamCount(); } }
             public bool IsReadOnly { get { return false; } }
             public int IndexOf(via.wwise.WwiseSeqTriggerParam item) { for(int i=0, len = (int)_object.getSeqTriggerParamCount(); i < len; ++i) if(System.Object.ReferenceEquals(item, _object.getSeqTriggerParam((ulong)i))) return i; return -1; }
@@ -53,7 +53,7 @@ namespace via.wwise
             /// Insert grows the count first, then copies the slots from index onward one place up,
             /// and writes the item at index last.
             /// </summary>
-            public void Insert(int index, via.wwise.WwiseSeqTriggerParam item) { int len = (int)_object.getSeqTriggerParamCount(); _object.setSeqTriggerParamCount((ulong)(len+1)); if((int)_object.getSeqTriggerParamCount() == len) throw new System.OutOfMemoryException(); for(int i=index; i<len; ++i) _object.setSeqTriggerParam((ulong)(i + 1), _object.getSeqTriggerParam((ulong)i)); _object.setSeqTriggerParam((ulong)index, item); }
+            public void Insert(int index, via.wwise.WwiseSeqTriggerParam item) { int len = (int)_object.getSeqTriggerParamCount(); _object.setSeqTriggerParamCount((ulong)(len+1)); if((int)_object.getSeqTriggerParamCount() == len) throw new System.OutOfMemoryException(); for(int i=len-1; i>=index; --i) _object.setSeqTriggerParam((ulong)(i + 1), _object.getSeqTriggerParam((ulong)i)); _object.setSeqTriggerParam((ulong)index, item); }
             /// <summary>
             /// The bounds check runs here, and then the item at index itself is taken out, as in
             /// Remove. If the count does not shrink, the shift is undone before throwing.
