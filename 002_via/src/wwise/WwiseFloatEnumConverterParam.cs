@@ -108,7 +108,7 @@ namespace via.wwise {
             public void Clear( ) {
                 var count = (int)_object.getElementsCount();
                 _object.setElementsCount(0);
-                if ((int)_object.getElementsCount() == count) {
+                if (count != 0 && (int)_object.getElementsCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
             }
@@ -145,16 +145,16 @@ namespace via.wwise {
                         // If the shrink failed, the shift is undone and the item is put back at i
                         // before throwing.
                         if ((int)_object.getElementsCount() == count) {
-                            for (var j = i; j < count; j++) {
+                            for (var j = count - 2; j >= i; j--) {
                                 _object.setElements((ulong)(j + 1), _object.getElements((ulong)j));
                             }
                             _object.setElements((ulong)i, retitem);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -185,7 +185,7 @@ namespace via.wwise {
                 if ((int)_object.getElementsCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < count; i++) {
+                for (var i = count - 1; i >= index; i--) {
                     _object.setElements((ulong)(i + 1), _object.getElements((ulong)i));
                 }
                 _object.setElements((ulong)index, item);

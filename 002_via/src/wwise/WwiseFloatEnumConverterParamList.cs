@@ -87,16 +87,16 @@ int _prev_size; _object.setFloatEnumConverterParamCount((uint)((_prev_size=((int
 // The count did not drop, so the native shrink failed. The removed element is restored at its old
 // index before the exception is thrown.
 if ((int)_object.getFloatEnumConverterParamCount() == _prev_size) {
-for (int j=i; j<count; ++j) {
+for (int j = count - 2; j >= i; --j) {
 _object.setFloatEnumConverterParam((ulong)(j+1), _object.getFloatEnumConverterParam((ulong)j));
 }
 _object.setFloatEnumConverterParam((ulong)i, previous);
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
 return true;
+}
+}
+return false;
 }
 public int Count {
 get {
@@ -122,7 +122,7 @@ int _prev_size; _object.setFloatEnumConverterParamCount((uint)((_prev_size=((int
 if ((int)_object.getFloatEnumConverterParamCount() == _prev_size)
 throw new System.OutOfMemoryException();
 int count = _prev_size;
-for (int i=index; i<count; ++i) {
+for (int i = count - 1; i >= index; --i) {
 _object.setFloatEnumConverterParam((ulong)i+1, _object.getFloatEnumConverterParam((ulong)i));
 }
 _object.setFloatEnumConverterParam((ulong)index, item);

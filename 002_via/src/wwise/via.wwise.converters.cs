@@ -29,7 +29,7 @@ namespace via.wwise
             /// grown. If the count reads back unchanged, the resize is reported as out of memory.
             /// </summary>
             public void Add(via.wwise.WwiseFloatEnumConverterParam item) { int len = (int)_object.getFloatEnumConverterParamCount(); _object.setFloatEnumConverterParamCount((ulong)(len+1)); if((int)_object.getFloatEnumConverterParamCount() == len) throw new System.OutOfMemoryException(); _object.setFloatEnumConverterParam((ulong)len, item); }
-            public void Clear() { int len = (int)_object.getFloatEnumConverterParamCount(); _object.setFloatEnumConverterParamCount((ulong)0); if((int)_object.getFloatEnumConverterParamCount() == len) throw new System.OutOfMemoryException(); }
+            public void Clear() { int len = (int)_object.getFloatEnumConverterParamCount(); _object.setFloatEnumConverterParamCount((ulong)0); if(len != 0 && (int)_object.getFloatEnumConverterParamCount() == len) throw new System.OutOfMemoryException(); }
             public bool Contains(via.wwise.WwiseFloatEnumConverterParam item) { return IndexOf(item) != -1; }
             /// <summary>
             /// There is no length check on dst. A destination shorter than Count plus arrayIndex
@@ -42,7 +42,7 @@ namespace via.wwise
             /// c] gives [a, c, null] with a count of 2. If the count does not change, the removed
             /// item is written back at its index and OutOfMemoryException is thrown.
             /// </summary>
-            public bool Remove(via.wwise.WwiseFloatEnumConverterParam item) { int len = (int)_object.getFloatEnumConverterParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getFloatEnumConverterParam((ulong)i))) { via.wwise.WwiseFloatEnumConverterParam removedItem = item; for(int j=i; j<len; ++j) _object.setFloatEnumConverterParam((ulong)j, ((j != (len-1))) ? _object.getFloatEnumConverterParam((ulong)(j+1)) : ((via.wwise.WwiseFloatEnumConverterParam) null)); _object.setFloatEnumConverterParamCount((ulong)(len-1)); if((int)_object.getFloatEnumConverterParamCount() == len) { for(int j=i; j<len; ++j) _object.setFloatEnumConverterParam((ulong)(j + 1), _object.getFloatEnumConverterParam((ulong)j)); _object.setFloatEnumConverterParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } break; } return true; }
+            public bool Remove(via.wwise.WwiseFloatEnumConverterParam item) { int len = (int)_object.getFloatEnumConverterParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getFloatEnumConverterParam((ulong)i))) { via.wwise.WwiseFloatEnumConverterParam removedItem = item; for(int j=i; j<len; ++j) _object.setFloatEnumConverterParam((ulong)j, ((j != (len-1))) ? _object.getFloatEnumConverterParam((ulong)(j+1)) : ((via.wwise.WwiseFloatEnumConverterParam) null)); _object.setFloatEnumConverterParamCount((ulong)(len-1)); if((int)_object.getFloatEnumConverterParamCount() == len) { for(int j = len - 2; j >= i; --j) _object.setFloatEnumConverterParam((ulong)(j + 1), _object.getFloatEnumConverterParam((ulong)j)); _object.setFloatEnumConverterParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } return true; } return false; }
             public int Count { get { return (int)_object.getFloatEnumConverterParamCount(); } }
             public bool IsReadOnly { get { return false; } }
             public int IndexOf(via.wwise.WwiseFloatEnumConverterParam item) { for(int i=0, len = (int)_object.getFloatEnumConverterParamCount(); i < len; ++i) if(System.Object.ReferenceEquals(item, _object.getFloatEnumConverterParam((ulong)i))) return i; return -1; }
@@ -50,7 +50,7 @@ namespace via.wwise
             /// The count grows before any copying, so slot len exists when the slots from index
             /// onward are copied one place up. The new item is written at index after that.
             /// </summary>
-            public void Insert(int index, via.wwise.WwiseFloatEnumConverterParam item) { int len = (int)_object.getFloatEnumConverterParamCount(); _object.setFloatEnumConverterParamCount((ulong)(len+1)); if((int)_object.getFloatEnumConverterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=index; i<len; ++i) _object.setFloatEnumConverterParam((ulong)(i + 1), _object.getFloatEnumConverterParam((ulong)i)); _object.setFloatEnumConverterParam((ulong)index, item); }
+            public void Insert(int index, via.wwise.WwiseFloatEnumConverterParam item) { int len = (int)_object.getFloatEnumConverterParamCount(); _object.setFloatEnumConverterParamCount((ulong)(len+1)); if((int)_object.getFloatEnumConverterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=len-1; i>=index; --i) _object.setFloatEnumConverterParam((ulong)(i + 1), _object.getFloatEnumConverterParam((ulong)i)); _object.setFloatEnumConverterParam((ulong)index, item); }
             /// <summary>
             /// RemoveAt validates the index against the live count, then takes out that slot and
             /// shifts later items down, as Remove does.
