@@ -121,7 +121,7 @@ namespace via.wwise
                             if ((int)_object.getJointParamCount() == count)
                             {
                                 // re-increment insert
-                                for (int j = i; j < count; ++j)
+                                for (int j = count - 2; j >= i; --j)
                                 {
                                     _object.setJointParam((ulong)(j + 1), _object.getJointParam((ulong)j));
                                 }

@@ -83,16 +83,16 @@ int _prev_size; _object.setGameParameterParamCount((uint)((_prev_size=((int)_obj
 // Native shrink failed, so the shifted elements and the removed one are written back before
 // OutOfMemoryException is thrown.
 if ((int)_object.getGameParameterParamCount() == _prev_size) {
-for (int j=i; j<count; ++j) {
+for (int j = count - 2; j >= i; --j) {
 _object.setGameParameterParam((ulong)(j+1), _object.getGameParameterParam((ulong)j));
 }
 _object.setGameParameterParam((ulong)i, previous);
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
 return true;
+}
+}
+return false;
 }
 public int Count {
 get {
@@ -118,7 +118,7 @@ int _prev_size; _object.setGameParameterParamCount((uint)((_prev_size=((int)_obj
 if ((int)_object.getGameParameterParamCount() == _prev_size)
 throw new System.OutOfMemoryException();
 int count = _prev_size;
-for (int i=index; i<count; ++i) {
+for (int i = count - 1; i >= index; --i) {
 _object.setGameParameterParam((ulong)i+1, _object.getGameParameterParam((ulong)i));
 }
 _object.setGameParameterParam((ulong)index, item);

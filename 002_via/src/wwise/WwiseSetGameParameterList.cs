@@ -160,7 +160,7 @@ namespace via.wwise
                         // its old index before throwing.
                         if ((int)_object.getSetGameParameterParamCount() == size)
                         {
-                            for (int j = i; j < size; ++j)
+                            for (int j = size - 2; j >= i; --j)
                             {
                                 _object.setSetGameParameterParam((ulong)(j + 1), _object.getSetGameParameterParam((ulong)j));
                             }
@@ -169,11 +169,11 @@ namespace via.wwise
                             throw new OutOfMemoryException();
                         }
                         
-                        break;
+                        return true;
                     }
                 }
                 
-                return true;
+                return false;
             }
             
             public int Count
@@ -219,7 +219,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var j = index; j < size; ++j)
+                for (var j = size - 1; j >= index; --j)
                 {
                     _object.setSetGameParameterParam((ulong)(j + 1), _object.getSetGameParameterParam((ulong)j));
                 }

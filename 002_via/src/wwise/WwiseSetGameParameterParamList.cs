@@ -84,16 +84,16 @@ int _prev_size; _object.setSetGameParameterParamCount((uint)((_prev_size=((int)_
 // If the count did not drop, the removed element is put back at index i and OutOfMemoryException
 // is thrown.
 if ((int)_object.getSetGameParameterParamCount() == _prev_size) {
-for (int j=i; j<count; ++j) {
+for (int j = count - 2; j >= i; --j) {
 _object.setSetGameParameterParam((ulong)(j+1), _object.getSetGameParameterParam((ulong)j));
 }
 _object.setSetGameParameterParam((ulong)i, previous);
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
 return true;
+}
+}
+return false;
 }
 public int Count {
 get {
@@ -119,7 +119,7 @@ int _prev_size; _object.setSetGameParameterParamCount((uint)((_prev_size=((int)_
 if ((int)_object.getSetGameParameterParamCount() == _prev_size)
 throw new System.OutOfMemoryException();
 int count = _prev_size;
-for (int i=index; i<count; ++i) {
+for (int i = count - 1; i >= index; --i) {
 _object.setSetGameParameterParam((ulong)i+1, _object.getSetGameParameterParam((ulong)i));
 }
 _object.setSetGameParameterParam((ulong)index, item);

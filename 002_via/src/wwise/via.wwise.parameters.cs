@@ -28,7 +28,7 @@ namespace via.wwise
             /// back as len, the native resize is reported as out of memory.
             /// </summary>
             public void Add(via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount((ulong)(len+1)); if((int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); _object.setGameParameterParam((ulong)len, item); }
-            public void Clear() { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount((ulong)0); if((int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); }
+            public void Clear() { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount((ulong)0); if(len != 0 && (int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); }
             public bool Contains(via.wwise.WwiseGameParameterParam item) { return IndexOf(item) != -1; }
             /// <summary>
             /// Writes go straight into dst with no capacity check, so a short array throws partway
@@ -42,7 +42,7 @@ namespace via.wwise
             /// count that stays at len means the resize failed; the removed item is then written
             /// back at its index before OutOfMemoryException is thrown.
             /// </summary>
-            public bool Remove(via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getGameParameterParam((ulong)i))) { via.wwise.WwiseGameParameterParam removedItem = item; for(int j=i; j<len; ++j) _object.setGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGameParameterParam((ulong)(j+1)) : ((via.wwise.WwiseGameParameterParam) null)); _object.setGameParameterParamCount((ulong)(len-1)); if((int)_object.getGameParameterParamCount() == len) { for(int j=i; j<len; ++j) _object.setGameParameterParam((ulong)(j + 1), _object.getGameParameterParam((ulong)j)); _object.setGameParameterParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } break; } return true; }
+            public bool Remove(via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getGameParameterParam((ulong)i))) { via.wwise.WwiseGameParameterParam removedItem = item; for(int j=i; j<len; ++j) _object.setGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGameParameterParam((ulong)(j+1)) : ((via.wwise.WwiseGameParameterParam) null)); _object.setGameParameterParamCount((ulong)(len-1)); if((int)_object.getGameParameterParamCount() == len) { for(int j = len - 2; j >= i; --j) _object.setGameParameterParam((ulong)(j + 1), _object.getGameParameterParam((ulong)j)); _object.setGameParameterParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } return true; } return false; }
             public int Count { get { return (int)_object.getGameParameterParamCount(); } }
             public bool IsReadOnly { get { return false; } }
             public int IndexOf(via.wwise.WwiseGameParameterParam item) { for(int i=0, len = (int)_object.getGameParameterParamCount(); i < len; ++i) if(System.Object.ReferenceEquals(item, _object.getGameParameterParam((ulong)i))) return i; return -1; }
@@ -50,7 +50,7 @@ namespace via.wwise
             /// Insert enlarges the count first. It then copies each slot from index upward one
             /// place, and finally stores the item at index.
             /// </summary>
-            public void Insert(int index, via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount((ulong)(len+1)); if((int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=index; i<len; ++i) _object.setGameParameterParam((ulong)(i + 1), _object.getGameParameterParam((ulong)i)); _object.setGameParameterParam((ulong)index, item); }
+            public void Insert(int index, via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount((ulong)(len+1)); if((int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=len-1; i>=index; --i) _object.setGameParameterParam((ulong)(i + 1), _object.getGameParameterParam((ulong)i)); _object.setGameParameterParam((ulong)index, item); }
             /// <summary>
             /// The index is checked here, and then the slot at index is removed; later items shift
             /// down, as in Remove.
