@@ -84,16 +84,16 @@ int _prev_size; _object.setGetGameParameterParamCount((uint)((_prev_size=((int)_
 // When the shrink is refused, the list is rebuilt with the element at its old position and
 // OutOfMemoryException is thrown.
 if ((int)_object.getGetGameParameterParamCount() == _prev_size) {
-for (int j=i; j<count; ++j) {
+for (int j = count - 2; j >= i; --j) {
 _object.setGetGameParameterParam((ulong)(j+1), _object.getGetGameParameterParam((ulong)j));
 }
 _object.setGetGameParameterParam((ulong)i, previous);
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
 return true;
+}
+}
+return false;
 }
 public int Count {
 get {
@@ -119,7 +119,7 @@ int _prev_size; _object.setGetGameParameterParamCount((uint)((_prev_size=((int)_
 if ((int)_object.getGetGameParameterParamCount() == _prev_size)
 throw new System.OutOfMemoryException();
 int count = _prev_size;
-for (int i=index; i<count; ++i) {
+for (int i = count - 1; i >= index; --i) {
 _object.setGetGameParameterParam((ulong)i+1, _object.getGetGameParameterParam((ulong)i));
 }
 _object.setGetGameParameterParam((ulong)index, item);

@@ -29,7 +29,7 @@ namespace via.wwise
             /// after the resize signals that the native allocation failed.
             /// </summary>
             public void Add(via.wwise.WwiseGetGameParameterParam item) { int len = (int)_object.getGetGameParameterParamCount(); _object.setGetGameParameterParamCount((ulong)(len+1)); if((int)_object.getGetGameParameterParamCount() == len) throw new System.OutOfMemoryException(); _object.setGetGameParameterParam((ulong)len, item); }
-            public void Clear() { int len = (int)_object.getGetGameParameterParamCount(); _object.setGetGameParameterParamCount((ulong)0); if((int)_object.getGetGameParameterParamCount() == len) throw new System.OutOfMemoryException(); }
+            public void Clear() { int len = (int)_object.getGetGameParameterParamCount(); _object.setGetGameParameterParamCount((ulong)0); if(len != 0 && (int)_object.getGetGameParameterParamCount() == len) throw new System.OutOfMemoryException(); }
             public bool Contains(via.wwise.WwiseGetGameParameterParam item) { return IndexOf(item) != -1; }
             /// <summary>
             /// dst is indexed directly, and the framework throws if it runs out of room.
@@ -42,7 +42,7 @@ namespace via.wwise
             /// not shrink, the removed item is placed back at its index and OutOfMemoryException is
             /// thrown.
             /// </summary>
-            public bool Remove(via.wwise.WwiseGetGameParameterParam item) { int len = (int)_object.getGetGameParameterParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getGetGameParameterParam((ulong)i))) { via.wwise.WwiseGetGameParameterParam removedItem = item; for(int j=i; j<len; ++j) _object.setGetGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGetGameParameterParam((ulong)(j+1)) : ((via.wwise.WwiseGetGameParameterParam) null)); _object.setGetGameParameterParamCount((ulong)(len-1)); if((int)_object.getGetGameParameterParamCount() == len) { for(int j=i; j<len; ++j) _object.setGetGameParameterParam((ulong)(j + 1), _object.getGetGameParameterParam((ulong)j)); _object.setGetGameParameterParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } break; } return true; }
+            public bool Remove(via.wwise.WwiseGetGameParameterParam item) { int len = (int)_object.getGetGameParameterParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getGetGameParameterParam((ulong)i))) { via.wwise.WwiseGetGameParameterParam removedItem = item; for(int j=i; j<len; ++j) _object.setGetGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGetGameParameterParam((ulong)(j+1)) : ((via.wwise.WwiseGetGameParameterParam) null)); _object.setGetGameParameterParamCount((ulong)(len-1)); if((int)_object.getGetGameParameterParamCount() == len) { for(int j = len - 2; j >= i; --j) _object.setGetGameParameterParam((ulong)(j + 1), _object.getGetGameParameterParam((ulong)j)); _object.setGetGameParameterParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } return true; } return false; }
             public int Count { get { return (int)_object.getGetGameParameterParamCount(); } }
             public bool IsReadOnly { get { return false; } }
             public int IndexOf(via.wwise.WwiseGetGameParameterParam item) { for(int i=0, len = (int)_object.getGetGameParameterParamCount(); i < len; ++i) if(System.Object.ReferenceEquals(item, _object.getGetGameParameterParam((ulong)i))) return i; return -1; }
@@ -50,7 +50,7 @@ namespace via.wwise
             /// The count must grow before the slots are copied upward from index, because the copy
             /// writes into slot len.
             /// </summary>
-            public void Insert(int index, via.wwise.WwiseGetGameParameterParam item) { int len = (int)_object.getGetGameParameterParamCount(); _object.setGetGameParameterParamCount((ulong)(len+1)); if((int)_object.getGetGameParameterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=index; i<len; ++i) _object.setGetGameParameterParam((ulong)(i + 1), _object.getGetGameParameterParam((ulong)i)); _object.setGetGameParameterParam((ulong)index, item); }
+            public void Insert(int index, via.wwise.WwiseGetGameParameterParam item) { int len = (int)_object.getGetGameParameterParamCount(); _object.setGetGameParameterParamCount((ulong)(len+1)); if((int)_object.getGetGameParameterParamCount() == len) throw new System.OutOfMemoryException(); for(int i=len-1; i>=index; --i) _object.setGetGameParameterParam((ulong)(i + 1), _object.getGetGameParameterParam((ulong)i)); _object.setGetGameParameterParam((ulong)index, item); }
             /// <summary>
             /// After the range check, the slot at index is deleted and later items shift down.
             /// </summary>
