@@ -90,7 +90,7 @@ namespace via.wwise
             {
                 var num_4 = _object.getJointParamCount();
                 _object.setJointParamCount(0);
-                if (num_4 == _object.getJointParamCount())
+                if (num_4 != 0 && num_4 == _object.getJointParamCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -146,7 +146,7 @@ namespace via.wwise
                             // The count did not shrink, so this undoes the left shift by moving
                             // entries right again and putting the removed reference back at its
                             // old slot before throwing.
-                            for (var q = i; q < length; q++)
+                            for (var q = length - 2; q >= i; q--)
                             {
                                 _object.setJointParam((ulong)(q + 1), _object.getJointParam((ulong)q));
                             }
@@ -158,7 +158,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
             public int Count
             {
@@ -201,7 +201,7 @@ namespace via.wwise
                 {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < length; i++)
+                for (var i = length - 1; i >= index; i--)
                 {
                     _object.setJointParam((ulong)(i + 1), _object.getJointParam((ulong)(i)));
                 }
@@ -306,7 +306,7 @@ namespace via.wwise
             {
                 var num_4 = _object.getSwitchElementCount();
                 _object.setSwitchElementCount(0);
-                if (num_4 == _object.getSwitchElementCount())
+                if (num_4 != 0 && num_4 == _object.getSwitchElementCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -358,7 +358,7 @@ namespace via.wwise
                         }
                         else
                         {
-                            for (var q = i; q < length; q++)
+                            for (var q = length - 2; q >= i; q--)
                             {
                                 _object.setSwitchElement((ulong)(q + 1), _object.getSwitchElement((ulong)q));
                             }
@@ -370,7 +370,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
             public int Count
             {
@@ -413,7 +413,7 @@ namespace via.wwise
                 {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < length; i++)
+                for (var i = length - 1; i >= index; i--)
                 {
                     _object.setSwitchElement((ulong)(i + 1), _object.getSwitchElement((ulong)(i)));
                 }
@@ -561,7 +561,7 @@ namespace via.wwise
             {
                 var num_4 = _object.getJointParamCount();
                 _object.setJointParamCount(0);
-                if (num_4 == _object.getJointParamCount())
+                if (num_4 != 0 && num_4 == _object.getJointParamCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -610,7 +610,7 @@ namespace via.wwise
                         }
                         else
                         {
-                            for (var q = i; q < length; q++)
+                            for (var q = length - 2; q >= i; q--)
                             {
                                 _object.setJointParam((ulong)(q + 1), _object.getJointParam((ulong)q));
                             }
@@ -622,7 +622,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
             public int Count
             {
@@ -660,7 +660,7 @@ namespace via.wwise
                 {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < length; i++)
+                for (var i = length - 1; i >= index; i--)
                 {
                     _object.setJointParam((ulong)(i + 1), _object.getJointParam((ulong)(i)));
                 }
@@ -764,7 +764,7 @@ namespace via.wwise
             {
                 var num_4 = _object.getSwitchByNameElementCount();
                 _object.setSwitchByNameElementCount(0);
-                if (num_4 == _object.getSwitchByNameElementCount())
+                if (num_4 != 0 && num_4 == _object.getSwitchByNameElementCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -815,7 +815,7 @@ namespace via.wwise
                         }
                         else
                         {
-                            for (var q = i; q < length; q++)
+                            for (var q = length - 2; q >= i; q--)
                             {
                                 _object.setSwitchByNameElement((ulong)(q + 1), _object.getSwitchByNameElement((ulong)q));
                             }
@@ -827,7 +827,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
             public int Count
             {
@@ -865,7 +865,7 @@ namespace via.wwise
                 {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < length; i++)
+                for (var i = length - 1; i >= index; i--)
                 {
                     _object.setSwitchByNameElement((ulong)(i + 1), _object.getSwitchByNameElement((ulong)(i)));
                 }
