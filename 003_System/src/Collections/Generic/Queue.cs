@@ -358,7 +358,7 @@ namespace System.Collections.Generic
 				this.mIndex++;
 				// Count is reread on every step, so changing the queue while enumerating changes
 				// where the walk ends.
-				if (this.mIndex == this.mQueue.mSize)
+				if (this.mIndex >= this.mQueue.mSize)
 				{
 					this.mIndex = -2;
 					this.mCurrentElement = default(T);
