@@ -439,12 +439,12 @@ namespace System
 			if (arr.Rank != 1)
 				throw new RankException ();
 
-			if ((startIndex < 0) || (startIndex >= arr.Length) || (startIndex-length < 0))
+			if ((startIndex < 0) || (startIndex >= arr.Length) || (startIndex-length+1 < 0))
 				throw new ArgumentOutOfRangeException ();
 			
-			// The lower bound is inclusive, so length+1 elements are checked. For example, start 4
-			// and length 2 scan indices 4, 3 and 2.
-			for (int i = startIndex; i >= (startIndex - length); --i) {
+			// The lower bound is exclusive, so length elements are checked. For example, start 4
+			// and length 2 scan indices 4 and 3.
+			for (int i = startIndex; i > (startIndex - length); --i) {
 				object element = arr.GetValue (i);
 				if (System.Object.Equals (element, value))
 					return i;
