@@ -21,6 +21,8 @@ namespace System
 		/// </summary>
 		public static bool Equals (object objA, object objB)
 		{
+			if (objA == null)
+				return objB == null;
 			return objA.Equals (objB);
 		}
 
