@@ -197,6 +197,16 @@ public class PresentationTests
 		Assert.Contains("stamp: Claw at 20,1,0.2 texture 0 back on Claw", after);
 	}
 
+	/// <summary>Job 39 (tests/scenes/stamp-no-target.txt): an enemy that keeps its stamps for saving but has no render target
+	/// to take them from does not hold up the chapter's auto save: with nothing to read back, it is ready at once.</summary>
+	[Fact]
+	public void AnEnemyWithNoStampTextureDoesNotHoldUpTheAutoSave()
+	{
+		string seen = StartTests.RunWithoutSaves("2300", "newgame.txt", "stamp-no-target.txt");
+
+		FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "save: slot 0");
+	}
+
 	/// <summary>Job 38: woken by a state machine, two crates' rigid bodies take their start velocities: each
 	/// rises (the faster higher), then falls.</summary>
 	[Fact]
