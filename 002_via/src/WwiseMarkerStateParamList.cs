@@ -79,7 +79,7 @@ namespace via {
                 {
                     uint old = _object.getMarkerStateParamCount();
                     _object.setMarkerStateParamCount(0);
-                    if (_object.getMarkerStateParamCount() == old) throw new OutOfMemoryException();
+                    if (old != 0 && _object.getMarkerStateParamCount() == old) throw new OutOfMemoryException();
                 }
                 public bool Contains(WwiseMarkerStateParam item)
                 {
@@ -120,9 +120,9 @@ namespace via {
                             // restored at i before throwing.
                             if (_object.getMarkerStateParamCount() == end)
                             {
-                                for (uint offset_ = i; offset_ < end; ++offset_)
+                                for (uint offset_ = end - 1; offset_ > i; --offset_)
                                 {
-                                    _object.setMarkerStateParam(offset_ + 1, _object.getMarkerStateParam(offset_));
+                                    _object.setMarkerStateParam(offset_, _object.getMarkerStateParam(offset_ - 1));
 
                                 }
                                 _object.setMarkerStateParam(i, saved);
@@ -172,21 +172,35 @@ namespace via {
                     uint old = _object.getMarkerStateParamCount();
                     _object.setMarkerStateParamCount(old + 1);
                     if (_object.getMarkerStateParamCount() == old) throw new OutOfMemoryException();
-                    for (uint offset = (uint)index; offset < old; ++offset)
+                    for (uint offset = old; offset > (uint)index; --offset)
                     {
-                        _object.setMarkerStateParam(offset + 1, _object.getMarkerStateParam(offset));
+                        _object.setMarkerStateParam(offset, _object.getMarkerStateParam(offset - 1));
                     }
                     _object.setMarkerStateParam((uint)index, item);
                 }
                 /// <summary>
-                /// Goes through Remove, so with duplicates the first equal entry is the one taken
-                /// out.
+                /// Takes out the entry at index itself, even with duplicates; the rest shift left.
                 /// </summary>
                 public void RemoveAt(int index)
                 {
                     uint count = _object.getMarkerStateParamCount();
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    Remove(_object.getMarkerStateParam((uint)index));
+                    uint i = (uint)index;
+                    WwiseMarkerStateParam saved = _object.getMarkerStateParam(i);
+                    for (uint offset_ = i; offset_ < count; ++offset_)
+                    {
+                        _object.setMarkerStateParam(offset_, (offset_ != count - 1 ? _object.getMarkerStateParam(offset_ + 1) : null));
+                    }
+                    _object.setMarkerStateParamCount(count - 1);
+                    if (_object.getMarkerStateParamCount() == count)
+                    {
+                        for (uint offset_ = count - 1; offset_ > i; --offset_)
+                        {
+                            _object.setMarkerStateParam(offset_, _object.getMarkerStateParam(offset_ - 1));
+                        }
+                        _object.setMarkerStateParam(i, saved);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public WwiseMarkerStateParam this[int index]

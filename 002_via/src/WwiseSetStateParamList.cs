@@ -77,7 +77,7 @@ namespace via {
                 {
                     uint old = _object.getSetStateParamCount();
                     _object.setSetStateParamCount(0);
-                    if (_object.getSetStateParamCount() == old) throw new OutOfMemoryException();
+                    if (_object.getSetStateParamCount() != 0) throw new OutOfMemoryException();
                 }
                 public bool Contains(WwiseSetStateParam item)
                 {
@@ -116,9 +116,9 @@ namespace via {
                             // back at i before throwing.
                             if (_object.getSetStateParamCount() == end)
                             {
-                                for (uint offset_ = i; offset_ < end; ++offset_)
+                                for (uint offset_ = end - 1; offset_ > i; --offset_)
                                 {
-                                    _object.setSetStateParam(offset_ + 1, _object.getSetStateParam(offset_));
+                                    _object.setSetStateParam(offset_, _object.getSetStateParam(offset_ - 1));
 
                                 }
                                 _object.setSetStateParam(i, saved);
@@ -168,21 +168,35 @@ namespace via {
                     uint old = _object.getSetStateParamCount();
                     _object.setSetStateParamCount(old + 1);
                     if (_object.getSetStateParamCount() == old) throw new OutOfMemoryException();
-                    for (uint offset = (uint)index; offset < old; ++offset)
+                    for (uint offset = old; offset > (uint)index; --offset)
                     {
-                        _object.setSetStateParam(offset + 1, _object.getSetStateParam(offset));
+                        _object.setSetStateParam(offset, _object.getSetStateParam(offset - 1));
                     }
                     _object.setSetStateParam((uint)index, item);
                 }
                 /// <summary>
-                /// Delegates to Remove with the value at index, so the first equal entry is the one
-                /// removed.
+                /// Removes the entry at index itself; later entries move left one slot, as in Remove.
                 /// </summary>
                 public void RemoveAt(int index)
                 {
                     uint count = _object.getSetStateParamCount();
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    Remove(_object.getSetStateParam((uint)index));
+                    uint i = (uint)index;
+                    WwiseSetStateParam saved = _object.getSetStateParam(i);
+                    for (uint offset_ = i; offset_ < count; ++offset_)
+                    {
+                        _object.setSetStateParam(offset_, (offset_ != count - 1 ? _object.getSetStateParam(offset_ + 1) : null));
+                    }
+                    _object.setSetStateParamCount(count - 1);
+                    if (_object.getSetStateParamCount() == count)
+                    {
+                        for (uint offset_ = count - 1; offset_ > i; --offset_)
+                        {
+                            _object.setSetStateParam(offset_, _object.getSetStateParam(offset_ - 1));
+                        }
+                        _object.setSetStateParam(i, saved);
+                        throw new OutOfMemoryException();
+                    }
                 }
 
                 public WwiseSetStateParam this[int index]

@@ -135,7 +135,7 @@ namespace via.havok {
                         // the removed item is restored and OutOfMemoryException is thrown.
                         _object.setDataCount((uint)(length - 1));
                         if ((int)_object.getDataCount() == length) {
-                            for (int j = i; j < length; j++) {
+                            for (int j = length - 2; j >= i; j--) {
                                 _object.setData((uint)(j + 1), _object.getData((uint) j));
                             }
 
@@ -143,10 +143,10 @@ namespace via.havok {
                             throw new OutOfMemoryException();
                         }
 
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
 #pragma warning restore 612, 618
             }
 
@@ -191,7 +191,7 @@ namespace via.havok {
                     throw new OutOfMemoryException();
                 }
                    
-                for (int i = index; i < lastIndex; i++) {
+                for (int i = lastIndex - 1; i >= index; i--) {
                     _object.setData((uint)(i + 1), _object.getData((uint) i));
                 }
 
@@ -200,7 +200,7 @@ namespace via.havok {
             }
 
             /// <summary>
-            /// Checks the bounds, then removes by reference the object read at index.
+            /// Checks the bounds, then removes the object at index; later entries shift down.
             /// </summary>
             public void RemoveAt(int index) {
 #pragma warning disable 612, 618
@@ -209,7 +209,20 @@ namespace via.havok {
                     throw new ArgumentOutOfRangeException();
                 }
 
-                Remove(_object.getData((uint)index));
+                PropertyData originalItem = _object.getData((uint)index);
+                for (int j = index; j < length; j++) {
+                    _object.setData((uint)j, j == length - 1 ? null : _object.getData((uint)(j+1)));
+                }
+
+                _object.setDataCount((uint)(length - 1));
+                if ((int)_object.getDataCount() == length) {
+                    for (int j = length - 2; j >= index; j--) {
+                        _object.setData((uint)(j + 1), _object.getData((uint) j));
+                    }
+
+                    _object.setData((uint) index, originalItem);
+                    throw new OutOfMemoryException();
+                }
 #pragma warning restore 612, 618
             }
 

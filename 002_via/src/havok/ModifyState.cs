@@ -82,9 +82,8 @@ public class ModifyState
 			{
 				var oldSize = _object.getModifierCount();
 				_object.setModifierCount(0);
-				// An already empty array also keeps its count at zero, so Clear on an empty list
-				// throws OutOfMemoryException.
-				if (_object.getModifierCount() == oldSize)
+				// An already empty array also keeps its count at zero, which is not a failure.
+				if (oldSize != 0 && _object.getModifierCount() == oldSize)
 				{
 					throw new global::System.OutOfMemoryException();
 				}
@@ -132,7 +131,7 @@ public class ModifyState
 						{
 							// If the shrink failed, the shift is undone and the removed item put
 							// back at i before throwing, so the caller sees the original order.
-							for (int j = i; j < oldSize; j++)
+							for (int j = oldSize - 2; j >= i; j--)
 							{
 								_object.setModifier((uint)(j + 1), _object.getModifier((uint)j));
 							}
@@ -198,9 +197,22 @@ public class ModifyState
 					throw new global::System.ArgumentOutOfRangeException();
 				}
 
-				// Removes the first entry that matches the item at index by reference, which is an
-				// earlier slot if the same selector occurs twice.
-				Remove(_object.getModifier((uint)index));
+				// Removes the entry at index itself, even if the same selector occurs earlier.
+				var valueToRemove = _object.getModifier((uint)index);
+				for (int j = index; j < c; j++)
+				{
+					_object.setModifier((uint)j, ((j == (c - 1)) ? (ModifierSelector)null : _object.getModifier((uint)(j + 1))));
+				}
+				_object.setModifierCount((uint)(c - 1));
+				if ((int)_object.getModifierCount() == c)
+				{
+					for (int j = c - 2; j >= index; j--)
+					{
+						_object.setModifier((uint)(j + 1), _object.getModifier((uint)j));
+					}
+					_object.setModifier((uint)index, valueToRemove);
+					throw new global::System.OutOfMemoryException();
+				}
 			}
 
 			// System.Collections.Generic.IList.Item

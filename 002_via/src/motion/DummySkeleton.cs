@@ -71,7 +71,7 @@ namespace via.motion {
 
                 // The count is read back after the resize. If it has not changed, the clear is
                 // reported as an allocation failure.
-                if(_object.getNameTblCount() == prev_size)
+                if(prev_size != 0 && _object.getNameTblCount() == prev_size)
                     throw new System.OutOfMemoryException();
             }
 
@@ -109,9 +109,9 @@ namespace via.motion {
                         // If the count did not change, the names are shifted back, the removed
                         // name is restored at i, and the call throws.
                         if(_object.getNameTblCount() != length)
-                            break;
+                            return true;
 
-                        for(int j = i; j < length; j++) {
+                        for(int j = length - 2; j >= i; j--) {
                             _object.setNameTbl(j + 1, _object.getNameTbl(j));
                         }
 
@@ -121,7 +121,7 @@ namespace via.motion {
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count {
@@ -156,7 +156,7 @@ namespace via.motion {
                 if(_object.getNameTblCount() == prev_size)
                     throw new System.OutOfMemoryException();
 
-                for(int i = index; i < prev_size; i++) {
+                for(int i = prev_size - 1; i >= index; i--) {
                     _object.setNameTbl(i + 1, _object.getNameTbl(i));
                 }
 
@@ -169,9 +169,16 @@ namespace via.motion {
                 if(index < 0 || index >= prev_size)
                     throw new System.ArgumentOutOfRangeException();
 
-                // Removal goes through Remove by value, so the first name equal to the one at
-                // index is the entry removed.
-                Remove(_object.getNameTbl(index));
+                var removed = _object.getNameTbl(index);
+                for (int j = index; j < prev_size; j++)
+                    _object.setNameTbl(j, j == prev_size - 1 ? null : _object.getNameTbl(j + 1));
+                _object.setNameTblCount(prev_size - 1);
+                if (_object.getNameTblCount() == prev_size) {
+                    for (int j = prev_size - 2; j >= index; j--)
+                        _object.setNameTbl(j + 1, _object.getNameTbl(j));
+                    _object.setNameTbl(index, removed);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             public string this[int index] {

@@ -115,7 +115,7 @@ namespace via.motion {
                 // OutOfMemoryException.
                 _object.setLayerCount(0);
 
-                if(_object.getLayerCount() == prev_size)
+                if(prev_size != 0 && _object.getLayerCount() == prev_size)
                     throw new System.OutOfMemoryException();
             }
 
@@ -155,9 +155,9 @@ namespace via.motion {
                         // A count that actually changed means success. Otherwise the next steps
                         // shift the items back, restore the removed item at i, and throw.
                         if(_object.getLayerCount() != length)
-                            break;
+                            return true;
 
-                        for(int j = i; j < length; j++) {
+                        for(int j = length - 2; j >= i; j--) {
                             _object.setLayer(j + 1, _object.getLayer(j));
                         }
 
@@ -167,7 +167,7 @@ namespace via.motion {
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count {
@@ -203,7 +203,7 @@ namespace via.motion {
                 if(_object.getLayerCount() == prev_size)
                     throw new System.OutOfMemoryException();
 
-                for(int i = index; i < prev_size; i++) {
+                for(int i = prev_size - 1; i >= index; i--) {
                     _object.setLayer(i + 1, _object.getLayer(i));
                 }
 
@@ -216,9 +216,26 @@ namespace via.motion {
                 if(index < 0 || index >= prev_size)
                     throw new System.ArgumentOutOfRangeException();
 
-                // The item at index is removed by reference. If the same layer also appears at a
-                // lower index, that earlier entry is the one removed.
-                Remove(_object.getLayer(index));
+                // The item at index itself is removed, even if the same layer also appears at a
+                // lower index.
+                var item_ = _object.getLayer(index);
+
+                for(int j = index; j < prev_size; j++) {
+                    _object.setLayer(j, (j == prev_size - 1) ? null : _object.getLayer(j + 1));
+                }
+
+                _object.setLayerCount(prev_size - 1);
+
+                if(_object.getLayerCount() != prev_size)
+                    return;
+
+                for(int j = prev_size - 2; j >= index; j--) {
+                    _object.setLayer(j + 1, _object.getLayer(j));
+                }
+
+                _object.setLayer(index, item_);
+
+                throw new System.OutOfMemoryException();
             }
 
             public TreeCameraLayer this[int index] {

@@ -113,16 +113,16 @@ namespace via.navigation
                         // before throwing.
                         if ((int)_object.getMapsCount() == len)
                         {
-                            for (int j = i; j < len; j++)
+                            for (int j = len - 2; j >= i; j--)
                                 _object.setMaps((uint)(j + 1), _object.getMaps((uint)j));
                             _object.setMaps((uint)i, oldItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                // Returns true even when the item is not found.
-                return true;
+                // Returns false when the item is not found.
+                return false;
             }
 
             public int Count
@@ -163,15 +163,24 @@ namespace via.navigation
             }
 
             /// <summary>
-            /// Removes by reference through Remove, so with duplicate handles the first matching
-            /// one goes, which may not be the slot at index.
+            /// Removes the handle at index itself; later entries shift down, as in Remove.
             /// </summary>
             public void RemoveAt(int index)
             {
                 int len = (int)_object.getMapsCount();
                 if (index < 0 || index >= len)
                     throw new ArgumentOutOfRangeException();
-                this.Remove(_object.getMaps((uint)index));
+                var oldItem = _object.getMaps((uint)index);
+                for (int j = index; j < len; j++)
+                    _object.setMaps((uint)j, j == (len - 1) ? null : _object.getMaps((uint)(j + 1)));
+                _object.setMapsCount((uint)(len - 1));
+                if ((int)_object.getMapsCount() == len)
+                {
+                    for (int j = len - 2; j >= index; j--)
+                        _object.setMaps((uint)(j + 1), _object.getMaps((uint)j));
+                    _object.setMaps((uint)index, oldItem);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public MapHandle this[int index]

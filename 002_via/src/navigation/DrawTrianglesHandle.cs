@@ -64,9 +64,9 @@ namespace via.navigation {
             public void Clear()
             {
                 int num = (int) this._object.getTrianglesCount();
-                // Clearing an empty array throws, since zero equals the old count.
+                // Clearing an empty array does not throw, though zero equals the old count.
                 this._object.setTrianglesCount(0);
-                if (this._object.getTrianglesCount() == num)
+                if (num != 0 && this._object.getTrianglesCount() == num)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -115,7 +115,7 @@ namespace via.navigation {
                         if (this._object.getTrianglesCount() == num)
                         {
                             // failed to resize array
-                            for (int j = i; j < num; j++)
+                            for (int j = num - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getTriangles((uint)(j));
                                 this._object.setTriangles((uint)(j + 1), tmp2);
@@ -180,8 +180,7 @@ namespace via.navigation {
             }
             
             /// <summary>
-            /// Removes by value, so an equal triangle earlier in the array goes instead of the one
-            /// at index.
+            /// Removes the triangle at index; later triangles move down one slot.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -190,8 +189,17 @@ namespace via.navigation {
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                var tmp = this._object.getTriangles((uint)(index));
-                this.Remove(tmp);
+                var removed = this._object.getTriangles((uint)(index));
+                for (int j = index; j < num; j++)
+                    this._object.setTriangles((uint)(j), j == num - 1 ? new Triangle() : this._object.getTriangles((uint)(j + 1)));
+                this._object.setTrianglesCount((uint)(num - 1));
+                if ((int) this._object.getTrianglesCount() == num)
+                {
+                    for (int j = num - 2; j >= index; j--)
+                        this._object.setTriangles((uint)(j + 1), this._object.getTriangles((uint)(j)));
+                    this._object.setTriangles((uint)(index), removed);
+                    throw new System.OutOfMemoryException();
+                }
             }
             
             public Triangle this[int index]

@@ -66,9 +66,9 @@ namespace via.physics {
             /// Matches by reference equality and removes only the first match. Later entries shift
             /// down one slot and the last slot is nulled before shrinking. If the shrink fails, the
             /// entries are shifted back, the item is restored, and OutOfMemoryException is thrown.
-            /// The method returns true even when no match was found.
+            /// The method returns false when no match was found.
             /// </summary>
-            public Boolean Remove(ColliderGroupSet.Group item) {int length = (int)this._object.getGroupsCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGroups((UInt32)i)) {ColliderGroupSet.Group hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGroups((UInt32)i2, (i2 == length - 1) ? null : this._object.getGroups((UInt32)(i2 + 1)));} this._object.setGroupsCount((UInt32)(length - 1)); if((int)this._object.getGroupsCount() == length) { for(int k = i; k < length; k++) {this._object.setGroups((UInt32)(k + 1), this._object.getGroups((UInt32)k));} this._object.setGroups((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } break;}} return true;}
+            public Boolean Remove(ColliderGroupSet.Group item) {int length = (int)this._object.getGroupsCount(); for(int i = 0; i < length; i++) {if(item == this._object.getGroups((UInt32)i)) {ColliderGroupSet.Group hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setGroups((UInt32)i2, (i2 == length - 1) ? null : this._object.getGroups((UInt32)(i2 + 1)));} this._object.setGroupsCount((UInt32)(length - 1)); if((int)this._object.getGroupsCount() == length) { for(int k = length - 2; k >= i; k--) {this._object.setGroups((UInt32)(k + 1), this._object.getGroups((UInt32)k));} this._object.setGroups((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } return true;}} return false;}
             public int Count {get {return (int)this._object.getGroupsCount();}}
             public Boolean IsReadOnly {get {return false;}}
             /// <summary>
@@ -81,10 +81,10 @@ namespace via.physics {
             /// </summary>
             public void Insert(int index, ColliderGroupSet.Group item) {int count = (int)this._object.getGroupsCount(); this._object.setGroupsCount((UInt32)(count + 1)); if ((int)this._object.getGroupsCount() == count) throw new global::System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setGroups((UInt32)(i + 1), this._object.getGroups((UInt32)i));} this._object.setGroups((UInt32)index, item);}
             /// <summary>
-            /// Removes by looking up the group at index and removing its first reference match, so
-            /// a duplicate earlier in the list is the one removed.
+            /// Removes the group at index and shifts later entries down. A failed shrink rolls the
+            /// shift back and throws.
             /// </summary>
-            public void RemoveAt(int index) {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this.Remove((this._object.getGroups((UInt32)index)));}
+            public void RemoveAt(int index) {int count = (int)this._object.getGroupsCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); ColliderGroupSet.Group hold = this._object.getGroups((UInt32)index); for(int i2 = index; i2 < count; i2++) {this._object.setGroups((UInt32)i2, (i2 == count - 1) ? null : this._object.getGroups((UInt32)(i2 + 1)));} this._object.setGroupsCount((UInt32)(count - 1)); if((int)this._object.getGroupsCount() == count) { for(int k = count - 2; k >= index; k--) {this._object.setGroups((UInt32)(k + 1), this._object.getGroups((UInt32)k));} this._object.setGroups((UInt32)index, hold); throw new global::System.OutOfMemoryException(); }}
             /// <summary>
             /// Both get and set require 0 &lt;= index &lt; count, because the native accessors take
             /// an unsigned index.
@@ -180,9 +180,9 @@ namespace via.physics {
                 /// <summary>
                 /// Removes the first reference match by shifting later entries down and nulling the
                 /// tail slot. On a failed shrink the entries are shifted back and the item is
-                /// restored before OutOfMemoryException is thrown. The method always returns true.
+                /// restored before OutOfMemoryException is thrown. The method returns false with no match.
                 /// </summary>
-                public Boolean Remove(ColliderGroupSet.ColliderInfo item) {int length = (int)this._object.getColliderInfosCount(); for(int i = 0; i < length; i++) {if(item == this._object.getColliderInfos((UInt32)i)) {ColliderGroupSet.ColliderInfo hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setColliderInfos((UInt32)i2, (i2 == length - 1) ? null : this._object.getColliderInfos((UInt32)(i2 + 1)));} this._object.setColliderInfosCount((UInt32)(length - 1)); if((int)this._object.getColliderInfosCount() == length) { for(int k = i; k < length; k++) {this._object.setColliderInfos((UInt32)(k + 1), this._object.getColliderInfos((UInt32)k));} this._object.setColliderInfos((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } break;}} return true;}
+                public Boolean Remove(ColliderGroupSet.ColliderInfo item) {int length = (int)this._object.getColliderInfosCount(); for(int i = 0; i < length; i++) {if(item == this._object.getColliderInfos((UInt32)i)) {ColliderGroupSet.ColliderInfo hold = item; for(int i2 = i; i2 < length; i2++) {this._object.setColliderInfos((UInt32)i2, (i2 == length - 1) ? null : this._object.getColliderInfos((UInt32)(i2 + 1)));} this._object.setColliderInfosCount((UInt32)(length - 1)); if((int)this._object.getColliderInfosCount() == length) { for(int k = length - 2; k >= i; k--) {this._object.setColliderInfos((UInt32)(k + 1), this._object.getColliderInfos((UInt32)k));} this._object.setColliderInfos((UInt32)i, hold); throw new global::System.OutOfMemoryException(); } return true;}} return false;}
                 public int Count {get {return (int)this._object.getColliderInfosCount();}}
                 public Boolean IsReadOnly {get {return false;}}
                 /// <summary>
@@ -195,10 +195,10 @@ namespace via.physics {
                 /// </summary>
                 public void Insert(int index, ColliderGroupSet.ColliderInfo item) {int count = (int)this._object.getColliderInfosCount(); this._object.setColliderInfosCount((UInt32)(count + 1)); if ((int)this._object.getColliderInfosCount() == count) throw new global::System.OutOfMemoryException(); for(int i = count - 1; i >= index; i--) {this._object.setColliderInfos((UInt32)(i + 1), this._object.getColliderInfos((UInt32)i));} this._object.setColliderInfos((UInt32)index, item);}
                 /// <summary>
-                /// Deletes the first reference match of the element at index, not necessarily that
-                /// exact slot.
+                /// Deletes the element at that exact slot and shifts later entries down. A failed
+                /// shrink rolls the shift back and throws.
                 /// </summary>
-                public void RemoveAt(int index) {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); this.Remove((this._object.getColliderInfos((UInt32)index)));}
+                public void RemoveAt(int index) {int count = (int)this._object.getColliderInfosCount(); if (index < 0 || index >= count) throw new global::System.ArgumentOutOfRangeException(); ColliderGroupSet.ColliderInfo hold = this._object.getColliderInfos((UInt32)index); for(int i2 = index; i2 < count; i2++) {this._object.setColliderInfos((UInt32)i2, (i2 == count - 1) ? null : this._object.getColliderInfos((UInt32)(i2 + 1)));} this._object.setColliderInfosCount((UInt32)(count - 1)); if((int)this._object.getColliderInfosCount() == count) { for(int k = count - 2; k >= index; k--) {this._object.setColliderInfos((UInt32)(k + 1), this._object.getColliderInfos((UInt32)k));} this._object.setColliderInfos((UInt32)index, hold); throw new global::System.OutOfMemoryException(); }}
                 /// <summary>
                 /// Index must lie in [0, count) before it is cast to UInt32 for the native call.
                 /// </summary>

@@ -103,16 +103,16 @@ namespace via.render {
                         // If the shrink failed, the shifted entries are moved back and item is put
                         // back at i before throwing, so the table looks as it did before the call.
                         if ((int)_object.getRenderTargetHandleElementTblCount() != count)
-                            break;
-                        for (int k = i; k < count; k++) {
+                            return true;
+                        for (int k = count - 2; k >= i; k--) {
                             _object.setRenderTargetHandleElementTbl((ulong)(k + 1), _object.getRenderTargetHandleElementTbl((ulong)k));
                         }
                         _object.setRenderTargetHandleElementTbl((ulong)i, orig);
                         throw new OutOfMemoryException();
                     }
                 }
-                // Returns true even when item was not found.
-                return true;
+                // Returns false when item was not found.
+                return false;
             }
 
             public int Count {
@@ -148,21 +148,31 @@ namespace via.render {
             {
                 int count = (int)_object.getRenderTargetHandleElementTblCount();
                 _object.setRenderTargetHandleElementTblCount((ulong)(count + 1)); if ((int)_object.getRenderTargetHandleElementTblCount() == count) throw new OutOfMemoryException();
-                for (int i = index; i < count; i++) {
+                for (int i = count - 1; i >= index; i--) {
                     _object.setRenderTargetHandleElementTbl((ulong)(i + 1), _object.getRenderTargetHandleElementTbl((ulong)i));
                 }
                 _object.setRenderTargetHandleElementTbl((ulong)index, item);
             }
             /// <summary>
-            /// Delegates to Remove by reference, so if the same instance also sits earlier in the
-            /// table, that earlier copy is removed instead.
+            /// Removes the entry at index itself; later entries move left one slot, as in Remove.
             /// </summary>
             public void RemoveAt(int index)
             {
                 int count = (int)_object.getRenderTargetHandleElementTblCount();
                 if (index < 0 || index >= count)
                     throw new ArgumentOutOfRangeException();
-                Remove(_object.getRenderTargetHandleElementTbl((ulong)index));
+                var orig = _object.getRenderTargetHandleElementTbl((ulong)index);
+                for (int j = index; j < count; j++) {
+                    _object.setRenderTargetHandleElementTbl((ulong)j, j == (count - 1) ? null : _object.getRenderTargetHandleElementTbl((ulong)(j + 1)));
+                }
+                _object.setRenderTargetHandleElementTblCount((ulong)(count - 1));
+                if ((int)_object.getRenderTargetHandleElementTblCount() != count)
+                    return;
+                for (int k = count - 2; k >= index; k--) {
+                    _object.setRenderTargetHandleElementTbl((ulong)(k + 1), _object.getRenderTargetHandleElementTbl((ulong)k));
+                }
+                _object.setRenderTargetHandleElementTbl((ulong)index, orig);
+                throw new OutOfMemoryException();
             }
             public RenderTargetHandleElement this[int index] {
                 get {

@@ -140,17 +140,17 @@ namespace via.wwise {
                         // end, the removed item is written back at i, and OutOfMemoryException is
                         // thrown.
                         if ((int)_object.getJointMaterialParamCount() == len) {
-                            for (var j = i; j < len; j += 1) {
+                            for (var j = len - 2; j >= i; j -= 1) {
                                 _object.setJointMaterialParam((UInt64)(j + 1), _object.getJointMaterialParam((UInt64)j));
                             }
                             _object.setJointMaterialParam((UInt64)i, backup);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                // Returns true whether or not a match was found.
-                return true;
+                // Returns false when no match was found.
+                return false;
             }
 
             public Int32 Count { get { return (int)_object.getJointMaterialParamCount(); } }
@@ -184,14 +184,24 @@ namespace via.wwise {
                 _object.setJointMaterialParam((UInt64)index, item);
             }
             /// <summary>
-            /// After the range check, removal goes through Remove by value. The entry that gets
-            /// removed is therefore the first one equal to the value at index, which can come
-            /// before index when there are duplicates.
+            /// After the range check, the entry at index itself is removed, even when there are
+            /// duplicates. Later entries shift left by one, as in Remove.
             /// </summary>
             public void RemoveAt(Int32 index) {
                 var len = (int)_object.getJointMaterialParamCount();
                 if (index < 0 || index >= len) { throw new System.ArgumentOutOfRangeException(); }
-                Remove(_object.getJointMaterialParam((UInt64)index));
+                var backup = _object.getJointMaterialParam((UInt64)index);
+                for (var j = index; j < len; j += 1) {
+                    _object.setJointMaterialParam((UInt64)j, (j != len - 1) ? _object.getJointMaterialParam((UInt64)(j + 1)) : null);
+                }
+                _object.setJointMaterialParamCount((UInt64)(len - 1));
+                if ((int)_object.getJointMaterialParamCount() == len) {
+                    for (var j = len - 2; j >= index; j -= 1) {
+                        _object.setJointMaterialParam((UInt64)(j + 1), _object.getJointMaterialParam((UInt64)j));
+                    }
+                    _object.setJointMaterialParam((UInt64)index, backup);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Both accessors check 0 &lt;= index &lt; count against the live native count and
@@ -379,7 +389,7 @@ namespace via.wwise {
             /// <summary>
             /// Removes the first entry equal to item by shifting later entries left, nulling the
             /// last slot, and then shrinking. If the shrink does not take, entries are moved back
-            /// and OutOfMemoryException is thrown. The result is true in every case.
+            /// and OutOfMemoryException is thrown. The result is false when nothing matched.
             /// </summary>
             public Boolean Remove(MaterialObsOclParam item) {
                 var len = (int)_object.getMaterialObsOclParamCount();
@@ -391,16 +401,16 @@ namespace via.wwise {
                         }
                         _object.setMaterialObsOclParamCount((UInt64)(len - 1));
                         if ((int)_object.getMaterialObsOclParamCount() == len) {
-                            for (var j = i; j < len; j += 1) {
+                            for (var j = len - 2; j >= i; j -= 1) {
                                 _object.setMaterialObsOclParam((UInt64)(j + 1), _object.getMaterialObsOclParam((UInt64)j));
                             }
                             _object.setMaterialObsOclParam((UInt64)i, backup);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public Int32 Count { get { return (int)_object.getMaterialObsOclParamCount(); } }
@@ -428,13 +438,23 @@ namespace via.wwise {
                 _object.setMaterialObsOclParam((UInt64)index, item);
             }
             /// <summary>
-            /// Checks the range, then removes by value, so the first entry equal to the one at
-            /// index is the one taken out.
+            /// Checks the range, then takes out the entry at index; later entries shift left.
             /// </summary>
             public void RemoveAt(Int32 index) {
                 var len = (int)_object.getMaterialObsOclParamCount();
                 if (index < 0 || index >= len) { throw new System.ArgumentOutOfRangeException(); }
-                Remove(_object.getMaterialObsOclParam((UInt64)index));
+                var backup = _object.getMaterialObsOclParam((UInt64)index);
+                for (var j = index; j < len; j += 1) {
+                    _object.setMaterialObsOclParam((UInt64)j, (j != len - 1) ? _object.getMaterialObsOclParam((UInt64)(j + 1)) : null);
+                }
+                _object.setMaterialObsOclParamCount((UInt64)(len - 1));
+                if ((int)_object.getMaterialObsOclParamCount() == len) {
+                    for (var j = len - 2; j >= index; j -= 1) {
+                        _object.setMaterialObsOclParam((UInt64)(j + 1), _object.getMaterialObsOclParam((UInt64)j));
+                    }
+                    _object.setMaterialObsOclParam((UInt64)index, backup);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Index must be in 0 to count-1 of the live native list, or
@@ -555,8 +575,8 @@ namespace via.wwise {
             }
             /// <summary>
             /// Removal by == match. The first match is removed, later entries move left, the old
-            /// last slot becomes null, and the count drops by one. The method returns true even
-            /// when nothing matched.
+            /// last slot becomes null, and the count drops by one. The method returns false when
+            /// nothing matched.
             /// </summary>
             public Boolean Remove(WwiseMaterialSwitchParam item) {
                 var len = (int)_object.getMaterialSwitchParamCount();
@@ -568,16 +588,16 @@ namespace via.wwise {
                         }
                         _object.setMaterialSwitchParamCount((UInt64)(len - 1));
                         if ((int)_object.getMaterialSwitchParamCount() == len) {
-                            for (var j = i; j < len; j += 1) {
+                            for (var j = len - 2; j >= i; j -= 1) {
                                 _object.setMaterialSwitchParam((UInt64)(j + 1), _object.getMaterialSwitchParam((UInt64)j));
                             }
                             _object.setMaterialSwitchParam((UInt64)i, backup);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public Int32 Count { get { return (int)_object.getMaterialSwitchParamCount(); } }
@@ -605,12 +625,23 @@ namespace via.wwise {
                 _object.setMaterialSwitchParam((UInt64)index, item);
             }
             /// <summary>
-            /// Removes the first entry equal to the value at index, after the range check.
+            /// Removes the entry at index, after the range check.
             /// </summary>
             public void RemoveAt(Int32 index) {
                 var len = (int)_object.getMaterialSwitchParamCount();
                 if (index < 0 || index >= len) { throw new System.ArgumentOutOfRangeException(); }
-                Remove(_object.getMaterialSwitchParam((UInt64)index));
+                var backup = _object.getMaterialSwitchParam((UInt64)index);
+                for (var j = index; j < len; j += 1) {
+                    _object.setMaterialSwitchParam((UInt64)j, (j != len - 1) ? _object.getMaterialSwitchParam((UInt64)(j + 1)) : null);
+                }
+                _object.setMaterialSwitchParamCount((UInt64)(len - 1));
+                if ((int)_object.getMaterialSwitchParamCount() == len) {
+                    for (var j = len - 2; j >= index; j -= 1) {
+                        _object.setMaterialSwitchParam((UInt64)(j + 1), _object.getMaterialSwitchParam((UInt64)j));
+                    }
+                    _object.setMaterialSwitchParam((UInt64)index, backup);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Range checked against the live native count on both get and set.
@@ -714,8 +745,8 @@ namespace via.wwise {
             }
             /// <summary>
             /// The first == match is removed by a left shift, the last slot is set to null, and the
-            /// list is shrunk. A failed shrink moves entries back and throws. The result is always
-            /// true.
+            /// list is shrunk. A failed shrink moves entries back and throws. The result is false
+            /// when nothing matched.
             /// </summary>
             public Boolean Remove(WwiseMarkerStateParam item) {
                 var len = (int)_object.getMarkerStateParamCount();
@@ -727,16 +758,16 @@ namespace via.wwise {
                         }
                         _object.setMarkerStateParamCount((UInt64)(len - 1));
                         if ((int)_object.getMarkerStateParamCount() == len) {
-                            for (var j = i; j < len; j += 1) {
+                            for (var j = len - 2; j >= i; j -= 1) {
                                 _object.setMarkerStateParam((UInt64)(j + 1), _object.getMarkerStateParam((UInt64)j));
                             }
                             _object.setMarkerStateParam((UInt64)i, backup);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public Int32 Count { get { return (int)_object.getMarkerStateParamCount(); } }
@@ -763,12 +794,23 @@ namespace via.wwise {
                 _object.setMarkerStateParam((UInt64)index, item);
             }
             /// <summary>
-            /// Range check, then removal by value of the entry found at index.
+            /// Range check, then removal of the entry at index by a left shift.
             /// </summary>
             public void RemoveAt(Int32 index) {
                 var len = (int)_object.getMarkerStateParamCount();
                 if (index < 0 || index >= len) { throw new System.ArgumentOutOfRangeException(); }
-                Remove(_object.getMarkerStateParam((UInt64)index));
+                var backup = _object.getMarkerStateParam((UInt64)index);
+                for (var j = index; j < len; j += 1) {
+                    _object.setMarkerStateParam((UInt64)j, (j != len - 1) ? _object.getMarkerStateParam((UInt64)(j + 1)) : null);
+                }
+                _object.setMarkerStateParamCount((UInt64)(len - 1));
+                if ((int)_object.getMarkerStateParamCount() == len) {
+                    for (var j = len - 2; j >= index; j -= 1) {
+                        _object.setMarkerStateParam((UInt64)(j + 1), _object.getMarkerStateParam((UInt64)j));
+                    }
+                    _object.setMarkerStateParam((UInt64)index, backup);
+                    throw new System.OutOfMemoryException();
+                }
             }
             /// <summary>
             /// Index must lie in 0 to count-1 of the native list.

@@ -88,16 +88,16 @@ int _prev_size; _object.setBankParamCount((uint)((_prev_size=((int)_object.getBa
 // An unchanged count means the native side refused to shrink, so the element is put back before
 // the exception is thrown.
 if ((int)_object.getBankParamCount() == _prev_size) {
-for (int j=i; j<count; ++j) {
+for (int j = count - 2; j >= i; --j) {
 _object.setBankParam((ulong)(j+1), _object.getBankParam((ulong)j));
 }
 _object.setBankParam((ulong)i, previous);
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
 return true;
+}
+}
+return false;
 }
 public int Count {
 get {
@@ -123,20 +123,31 @@ int _prev_size; _object.setBankParamCount((uint)((_prev_size=((int)_object.getBa
 if ((int)_object.getBankParamCount() == _prev_size)
 throw new System.OutOfMemoryException();
 int count = _prev_size;
-for (int i=index; i<count; ++i) {
+for (int i = count - 1; i >= index; --i) {
 _object.setBankParam((ulong)i+1, _object.getBankParam((ulong)i));
 }
 _object.setBankParam((ulong)index, item);
 }
 /// <summary>
-/// The index is checked here. The removal then goes through Remove, which takes out the first
-/// element equal to the one at that index.
+/// The index is checked here. The element at that index is then taken out, and later elements
+/// shift down one slot.
 /// </summary>
 public void RemoveAt(int index) {
 int count = (int)_object.getBankParamCount();
 if (index < 0 || index >= count)
 throw new System.ArgumentOutOfRangeException();
-Remove(_object.getBankParam((ulong)index));
+var previous = _object.getBankParam((ulong)index);
+for (int j=index; j<count; ++j) {
+_object.setBankParam((ulong)j,(j != (count-1)) ? (_object.getBankParam((ulong)(j+1))) : (null));
+}
+_object.setBankParamCount((uint)(count-1));
+if ((int)_object.getBankParamCount() == count) {
+for (int j = count - 2; j >= index; --j) {
+_object.setBankParam((ulong)(j+1), _object.getBankParam((ulong)j));
+}
+_object.setBankParam((ulong)index, previous);
+throw new System.OutOfMemoryException();
+}
 }
 /// <summary>
 /// Both get and set accept only 0 through Count-1. The indexer never grows the list.

@@ -108,7 +108,7 @@ namespace via.wwise {
                             {
                                 // Rollback on a failed shrink: shifts the entries back up and
                                 // restores the removed item at its old index, then throws.
-                                for (var k = i; k < len; k++)
+                                for (var k = len - 2; k >= i; k--)
                                     _object.setEffectiveStateParam((ulong)k+1, _object.getEffectiveStateParam((ulong)k));
                                 _object.setEffectiveStateParam((ulong)i, savedPrevItem);
                                 throw new System.OutOfMemoryException();
@@ -142,7 +142,7 @@ namespace via.wwise {
                 }
                 // Entries from index onwards move up one slot. An index above the old length is
                 // not checked.
-                for (var i = index; i < len; i++)
+                for (var i = len - 1; i >= index; i--)
                     _object.setEffectiveStateParam((ulong)i+1, _object.getEffectiveStateParam((ulong)i));
                 _object.setEffectiveStateParam((ulong)index, item);
             }
@@ -151,9 +151,22 @@ namespace via.wwise {
                 var len = (int)_object.getEffectiveStateParamCount();
                 if (index < 0 || index >= len)
                     throw new System.ArgumentOutOfRangeException();
-                // Delegates to Remove by reference, so with duplicate references the first
-                // occurrence is removed, not necessarily the one at index.
-                Remove(_object.getEffectiveStateParam((ulong)index));
+                // Removes the slot at index itself, even with duplicate references earlier.
+                var savedPrevItem = _object.getEffectiveStateParam((ulong)index);
+                for (var k = index; k < len; k++)
+                    _object.setEffectiveStateParam((ulong)k, (k < len - 1) ? _object.getEffectiveStateParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveStateParam)null);
+                {
+                    var oldlen = (int)_object.getEffectiveStateParamCount();
+                    _object.setEffectiveStateParamCount((ulong)oldlen - 1);
+                    var newlen = (int)_object.getEffectiveStateParamCount();
+                    if (newlen == oldlen)
+                    {
+                        for (var k = len - 2; k >= index; k--)
+                            _object.setEffectiveStateParam((ulong)k+1, _object.getEffectiveStateParam((ulong)k));
+                        _object.setEffectiveStateParam((ulong)index, savedPrevItem);
+                        throw new System.OutOfMemoryException();
+                    }
+                }
             }
             public via.wwise.WwiseEffectiveStateParam this[int index]
             {

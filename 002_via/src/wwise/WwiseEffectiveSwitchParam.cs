@@ -58,7 +58,7 @@ namespace via.wwise
                 var len = (int)_object.getJointParamCount();
                 // The count is treated as unchanged after the call when the native resize failed.
                 _object.setJointParamCount(0ul);
-                if ((int)_object.getJointParamCount() == len)
+                if (len != 0 && (int)_object.getJointParamCount() == len)
                 {
                    throw new OutOfMemoryException();
                 }
@@ -99,17 +99,17 @@ namespace via.wwise
                         // removed item is put back in slot i before the exception is thrown.
                         if ((int)_object.getJointParamCount() == len)
                         {
-                            for (int j = i; j < len; ++j)
+                            for (int j = len - 2; j >= i; --j)
                             {
                                 _object.setJointParam((ulong)(j + 1), _object.getJointParam((ulong)j));
                             }
                             _object.setJointParam((ulong)i, capture);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getJointParamCount(); } }
@@ -157,9 +157,22 @@ namespace via.wwise
                 if (index < 0 || index >= len) {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes the first item equal to the one at index, which may sit at an earlier
-                // slot.
-                Remove(_object.getJointParam((ulong)index));
+                // Removes the item at index itself, even if an equal item sits at an earlier slot.
+                var capture = _object.getJointParam((ulong)index);
+                for (int j = index; j < len; ++j)
+                {
+                    _object.setJointParam((ulong)j, j == (len - 1) ? null : _object.getJointParam((ulong)(j + 1)));
+                }
+                _object.setJointParamCount((ulong)(len - 1));
+                if ((int)_object.getJointParamCount() == len)
+                {
+                    for (int j = len - 2; j >= index; --j)
+                    {
+                        _object.setJointParam((ulong)(j + 1), _object.getJointParam((ulong)j));
+                    }
+                    _object.setJointParam((ulong)index, capture);
+                    throw new OutOfMemoryException();
+                }
             }
 
             /// <summary>

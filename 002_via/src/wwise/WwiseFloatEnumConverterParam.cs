@@ -108,7 +108,7 @@ namespace via.wwise {
             public void Clear( ) {
                 var count = (int)_object.getElementsCount();
                 _object.setElementsCount(0);
-                if ((int)_object.getElementsCount() == count) {
+                if (count != 0 && (int)_object.getElementsCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
             }
@@ -145,16 +145,16 @@ namespace via.wwise {
                         // If the shrink failed, the shift is undone and the item is put back at i
                         // before throwing.
                         if ((int)_object.getElementsCount() == count) {
-                            for (var j = i; j < count; j++) {
+                            for (var j = count - 2; j >= i; j--) {
                                 _object.setElements((ulong)(j + 1), _object.getElements((ulong)j));
                             }
                             _object.setElements((ulong)i, retitem);
                             throw new System.OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -185,22 +185,32 @@ namespace via.wwise {
                 if ((int)_object.getElementsCount() == count) {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < count; i++) {
+                for (var i = count - 1; i >= index; i--) {
                     _object.setElements((ulong)(i + 1), _object.getElements((ulong)i));
                 }
                 _object.setElements((ulong)index, item);
             }
 
             /// <summary>
-            /// Checks the index, then removes by value, which targets the first element equal to
-            /// the one at index.
+            /// Checks the index, then removes the element at index; later elements shift left.
             /// </summary>
             public void RemoveAt(int index) {
                 var count = (int)_object.getElementsCount();
                 if (index < 0 || index >= count) {
                     throw new System.ArgumentOutOfRangeException();
                 }
-                Remove(_object.getElements((ulong)index));
+                var retitem = _object.getElements((ulong)index);
+                for (var j = index; j < count; j++) {
+                    _object.setElements((ulong)j, j != count - 1 ? _object.getElements((ulong)(j + 1)) : null);
+                }
+                _object.setElementsCount((ulong)(count - 1));
+                if ((int)_object.getElementsCount() == count) {
+                    for (var j = count - 2; j >= index; j--) {
+                        _object.setElements((ulong)(j + 1), _object.getElements((ulong)j));
+                    }
+                    _object.setElements((ulong)index, retitem);
+                    throw new System.OutOfMemoryException();
+                }
             }
 
             /// <summary>

@@ -87,16 +87,16 @@ int _prev_size; _object.setFloatEnumConverterParamCount((uint)((_prev_size=((int
 // The count did not drop, so the native shrink failed. The removed element is restored at its old
 // index before the exception is thrown.
 if ((int)_object.getFloatEnumConverterParamCount() == _prev_size) {
-for (int j=i; j<count; ++j) {
+for (int j = count - 2; j >= i; --j) {
 _object.setFloatEnumConverterParam((ulong)(j+1), _object.getFloatEnumConverterParam((ulong)j));
 }
 _object.setFloatEnumConverterParam((ulong)i, previous);
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
 return true;
+}
+}
+return false;
 }
 public int Count {
 get {
@@ -122,19 +122,30 @@ int _prev_size; _object.setFloatEnumConverterParamCount((uint)((_prev_size=((int
 if ((int)_object.getFloatEnumConverterParamCount() == _prev_size)
 throw new System.OutOfMemoryException();
 int count = _prev_size;
-for (int i=index; i<count; ++i) {
+for (int i = count - 1; i >= index; --i) {
 _object.setFloatEnumConverterParam((ulong)i+1, _object.getFloatEnumConverterParam((ulong)i));
 }
 _object.setFloatEnumConverterParam((ulong)index, item);
 }
 /// <summary>
-/// Rejects indexes outside 0 through Count-1, then removes by value through Remove.
+/// Rejects indexes outside 0 through Count-1, then removes the element at index and closes the gap.
 /// </summary>
 public void RemoveAt(int index) {
 int count = (int)_object.getFloatEnumConverterParamCount();
 if (index < 0 || index >= count)
 throw new System.ArgumentOutOfRangeException();
-Remove(_object.getFloatEnumConverterParam((ulong)index));
+var previous = _object.getFloatEnumConverterParam((ulong)index);
+for (int j=index; j<count; ++j) {
+_object.setFloatEnumConverterParam((ulong)j,(j != (count-1)) ? (_object.getFloatEnumConverterParam((ulong)(j+1))) : (null));
+}
+_object.setFloatEnumConverterParamCount((uint)(count-1));
+if ((int)_object.getFloatEnumConverterParamCount() == count) {
+for (int j = count - 2; j >= index; --j) {
+_object.setFloatEnumConverterParam((ulong)(j+1), _object.getFloatEnumConverterParam((ulong)j));
+}
+_object.setFloatEnumConverterParam((ulong)index, previous);
+throw new System.OutOfMemoryException();
+}
 }
 /// <summary>
 /// The range is checked on both get and set. Writing at index Count throws; it does not append.

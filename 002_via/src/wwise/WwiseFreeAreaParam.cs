@@ -65,11 +65,11 @@ namespace via.wwise
             public void Clear()
             {
                 int bound = (int)_object.getFreeAreaElementCount();
-                // Clearing a list that is already empty leaves the count equal to bound, so this
-                // throws.
+                // Clearing a list that is already empty leaves the count equal to bound, which is
+                // not a failure.
                 _object.setFreeAreaElementCount(0x00);
 
-                if(_object.getFreeAreaElementCount() == bound)
+                if(bound != 0 && _object.getFreeAreaElementCount() == bound)
                     throw new OutOfMemoryException();
             }
             public bool Contains(WwiseFreeAreaElement item)
@@ -111,19 +111,19 @@ namespace via.wwise
 
                         if(_object.getFreeAreaElementCount() == bound)
                         {
-                            for(int j = i; j < bound; j++)
+                            for(int j = bound - 2; j >= i; j--)
                             {
                                 _object.setFreeAreaElement((UInt64)j + 0x01, _object.getFreeAreaElement((UInt64)j));
                             }
                             _object.setFreeAreaElement((UInt64)i, backupItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
 
-                // Returns true whether or not the item was found.
-                return true;
+                // Returns false when the item was not found.
+                return false;
             }
             public int Count
             {
@@ -164,7 +164,7 @@ namespace via.wwise
                 if(_object.getFreeAreaElementCount() == bound)
                     throw new OutOfMemoryException();
 
-                for(int i = index; i < bound; i++)
+                for(int i = bound - 1; i >= index; i--)
                 {
                     _object.setFreeAreaElement((UInt64)(i + 0x01), _object.getFreeAreaElement((UInt64)i));
                 }
@@ -178,9 +178,23 @@ namespace via.wwise
                 if(index < 0 || index >= bound)
                     throw new ArgumentOutOfRangeException();
 
-                // Goes through Remove, so with duplicates the first equal element is removed, not
-                // necessarily the one at index.
-                Remove(_object.getFreeAreaElement((UInt64)index));
+                // Removes the element at index itself, even when an equal element comes earlier.
+                WwiseFreeAreaElement backupItem = _object.getFreeAreaElement((UInt64)index);
+                for(int j = index; j < bound; j++)
+                {
+                    _object.setFreeAreaElement((UInt64)j, j == (bound - 1) ? null : _object.getFreeAreaElement((UInt64)(j + 0x01)));
+                }
+                _object.setFreeAreaElementCount((UInt32)(bound - 0x01));
+
+                if(_object.getFreeAreaElementCount() == bound)
+                {
+                    for(int j = bound - 2; j >= index; j--)
+                    {
+                        _object.setFreeAreaElement((UInt64)j + 0x01, _object.getFreeAreaElement((UInt64)j));
+                    }
+                    _object.setFreeAreaElement((UInt64)index, backupItem);
+                    throw new OutOfMemoryException();
+                }
             }
             public WwiseFreeAreaElement this[int index]
             {

@@ -65,10 +65,10 @@ namespace via.wwise
             public void Clear()
             {
                 int bound = (int)_object.getValueCount();
-                // Throws when the list was already empty, because the count stays 0.
+                // An already empty list is left as it is.
                 _object.setValueCount(0x00);
 
-                if((int)_object.getValueCount() == bound)
+                if(bound != 0 && (int)_object.getValueCount() == bound)
                     throw new OutOfMemoryException();
             }
             public bool Contains(via.wwise.WwiseGlobalUserVariablesValue item)
@@ -110,19 +110,19 @@ namespace via.wwise
 
                         if((int)_object.getValueCount() == bound)
                         {
-                            for(int j = i; j < bound; j++)
+                            for(int j = bound - 2; j >= i; j--)
                             {
                                 _object.setValue((UInt64)j + 0x01, _object.getValue((UInt64)j));
                             }
                             _object.setValue((UInt64)i, backupItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
 
-                // The result is true even if nothing matched.
-                return true;
+                // The result is false when nothing matched.
+                return false;
             }
             public int Count
             {
@@ -162,7 +162,7 @@ namespace via.wwise
                 if((int)_object.getValueCount() == bound)
                     throw new OutOfMemoryException();
 
-                for(int i = index; i < bound; i++)
+                for(int i = bound - 1; i >= index; i--)
                 {
                     _object.setValue((UInt64)(i + 0x01), _object.getValue((UInt64)i));
                 }
@@ -170,7 +170,8 @@ namespace via.wwise
                 _object.setValue((UInt64)index, item);
             }
             /// <summary>
-            /// index is validated, but removal then runs by value through Remove.
+            /// index is validated, then the element at index itself is removed, even with
+            /// duplicates.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -179,8 +180,22 @@ namespace via.wwise
                 if(index < 0 || index >= bound)
                     throw new ArgumentOutOfRangeException();
 
-                // With duplicates, an earlier equal element is the one removed.
-                Remove(_object.getValue((UInt64)index));
+                via.wwise.WwiseGlobalUserVariablesValue backupItem = _object.getValue((UInt64)index);
+                for(int j = index; j < bound; j++)
+                {
+                    _object.setValue((UInt64)j, j == (bound - 1) ? null : _object.getValue((UInt64)(j + 0x01)));
+                }
+                _object.setValueCount((UInt64)(bound - 0x01));
+
+                if((int)_object.getValueCount() == bound)
+                {
+                    for(int j = bound - 2; j >= index; j--)
+                    {
+                        _object.setValue((UInt64)j + 0x01, _object.getValue((UInt64)j));
+                    }
+                    _object.setValue((UInt64)index, backupItem);
+                    throw new OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseGlobalUserVariablesValue this[int index]
             {

@@ -72,11 +72,11 @@ namespace via.wwise
             public void Clear()
             {
                 int bound = (int)_object.getGlobalUserVariablesSetStateParamCount();
-                // When the list is already empty the count stays 0, which equals bound, so this
-                // throws.
+                // When the list is already empty the count stays 0, which equals bound; that case
+                // is not a failure.
                 _object.setGlobalUserVariablesSetStateParamCount(0x00);
 
-                if((int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
+                if(bound != 0 && (int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
                     throw new OutOfMemoryException();
             }
             public bool Contains(WwiseGlobalUserVariablesSetStateParam item)
@@ -120,19 +120,19 @@ namespace via.wwise
 
                         if((int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
                         {
-                            for(int j = i; j < bound; j++)
+                            for(int j = bound - 2; j >= i; j--)
                             {
                                 _object.setGlobalUserVariablesSetStateParam((UInt64)j + 0x01, _object.getGlobalUserVariablesSetStateParam((UInt64)j));
                             }
                             _object.setGlobalUserVariablesSetStateParam((UInt64)i, backupItem);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
 
-                // Always true, found or not.
-                return true;
+                // Not found.
+                return false;
             }
             public int Count
             {
@@ -173,9 +173,9 @@ namespace via.wwise
                 if((int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
                     throw new OutOfMemoryException();
 
-                // Copies upward in ascending order. Each slot takes the value of the one below it,
-                // so every slot above index gets the original value at index.
-                for(int i = index; i < bound; i++)
+                // Copies upward in descending order. Each slot takes the value of the one below it
+                // before that one is overwritten.
+                for(int i = bound - 1; i >= index; i--)
                 {
                     _object.setGlobalUserVariablesSetStateParam((UInt64)(i + 0x01), _object.getGlobalUserVariablesSetStateParam((UInt64)i));
                 }
@@ -189,8 +189,23 @@ namespace via.wwise
                 if(index < 0 || index >= bound)
                     throw new ArgumentOutOfRangeException();
 
-                // Removal is by value, so it hits the first equal element.
-                Remove(_object.getGlobalUserVariablesSetStateParam((UInt64)index));
+                // Removes the element at index itself, even when an equal one comes earlier.
+                WwiseGlobalUserVariablesSetStateParam backupItem = _object.getGlobalUserVariablesSetStateParam((UInt64)index);
+                for(int j = index; j < bound; j++)
+                {
+                    _object.setGlobalUserVariablesSetStateParam((UInt64)j, j == (bound - 1) ? null : _object.getGlobalUserVariablesSetStateParam((UInt64)(j + 0x01)));
+                }
+                _object.setGlobalUserVariablesSetStateParamCount((UInt64)(bound - 0x01));
+
+                if((int)_object.getGlobalUserVariablesSetStateParamCount() == bound)
+                {
+                    for(int j = bound - 2; j >= index; j--)
+                    {
+                        _object.setGlobalUserVariablesSetStateParam((UInt64)j + 0x01, _object.getGlobalUserVariablesSetStateParam((UInt64)j));
+                    }
+                    _object.setGlobalUserVariablesSetStateParam((UInt64)index, backupItem);
+                    throw new OutOfMemoryException();
+                }
             }
             public WwiseGlobalUserVariablesSetStateParam this[int index]
             {

@@ -109,7 +109,7 @@ namespace via.wwise {
 						// Check if setJointParamCount has executed properly
 						if ((int)_object.getJointParamCount() == count) {
 							// Reshifting the array if not
-							for (int j = i; j < count; ++j) {
+							for (int j = count - 2; j >= i; --j) {
 								// If the shrink did not take, elements are moved back up and the
 								// removed item is put back at i, restoring the original order
 								// before the exception is thrown.
@@ -118,10 +118,10 @@ namespace via.wwise {
 							_object.setJointParam((ulong)i, item_);
 							throw new OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
@@ -171,9 +171,20 @@ namespace via.wwise {
 				if (index < 0 || index >= count)
 					throw new ArgumentOutOfRangeException();
 
-				// Removes by value, not position, so when equal elements exist the first one is
-				// removed, which may come before index.
-				Remove(_object.getJointParam((ulong)index));
+				// Removes by position, so the element at index goes even when an equal element
+				// comes before it.
+				var item_ = _object.getJointParam((ulong)index);
+				for (int j = index; j < count; ++j) {
+					_object.setJointParam((ulong)j, ((j == count-1) ? (null) : (_object.getJointParam((ulong)j+1))));
+				}
+				_object.setJointParamCount((ulong)(count-1));
+				if ((int)_object.getJointParamCount() == count) {
+					for (int j = count - 2; j >= index; --j) {
+						_object.setJointParam((ulong)j+1, _object.getJointParam((ulong)j));
+					}
+					_object.setJointParam((ulong)index, item_);
+					throw new OutOfMemoryException();
+				}
 			}
 
 			public via.wwise.WwiseJointParam this[int index] {
@@ -279,17 +290,17 @@ namespace via.wwise {
 						// Check if setMaterialSwitchElementCount has executed properly
 						if ((int)_object.getMaterialSwitchElementCount() == count) {
 							// Reshifting the array if not
-							for (int j = i; j < count; ++j) {
+							for (int j = count - 2; j >= i; --j) {
 								// Restores the original layout if the shrink failed, then throws.
 								_object.setMaterialSwitchElement((ulong)j+1, _object.getMaterialSwitchElement((ulong)j));
 							}
 							_object.setMaterialSwitchElement((ulong)i, item_);
 							throw new OutOfMemoryException();
 						}
-						break;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			}
 
 			public int Count {
@@ -336,9 +347,20 @@ namespace via.wwise {
 				if (index < 0 || index >= count)
 					throw new ArgumentOutOfRangeException();
 
-				// Removal is by value, so the first equal element goes, not necessarily the one at
-				// index.
-				Remove(_object.getMaterialSwitchElement((ulong)index));
+				// Removal is by position, so the element at index goes even when an equal element
+				// comes before it.
+				var item_ = _object.getMaterialSwitchElement((ulong)index);
+				for (int j = index; j < count; ++j) {
+					_object.setMaterialSwitchElement((ulong)j, ((j == count-1) ? (null) : (_object.getMaterialSwitchElement((ulong)j+1))));
+				}
+				_object.setMaterialSwitchElementCount((ulong)(count-1));
+				if ((int)_object.getMaterialSwitchElementCount() == count) {
+					for (int j = count - 2; j >= index; --j) {
+						_object.setMaterialSwitchElement((ulong)j+1, _object.getMaterialSwitchElement((ulong)j));
+					}
+					_object.setMaterialSwitchElement((ulong)index, item_);
+					throw new OutOfMemoryException();
+				}
 			}
 
 			public via.wwise.WwiseMaterialSwitchElement this[int index] {

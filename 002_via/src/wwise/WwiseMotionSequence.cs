@@ -127,7 +127,7 @@ namespace via.wwise
                 // not change is reported as an allocation failure.
                 var _size = (int)_object.getNodeNameThinnedOutTriggerCount();
                 _object.setNodeNameThinnedOutTriggerCount(0);
-                if ((int)_object.getNodeNameThinnedOutTriggerCount() == _size)
+                if (_size != 0 && (int)_object.getNodeNameThinnedOutTriggerCount() == _size)
                 {
                     throw new OutOfMemoryException();
                 }
@@ -173,17 +173,17 @@ namespace via.wwise
                         // thrown.
                         if ((int)_object.getNodeNameThinnedOutTriggerCount() == _size)
                         {
-                            for (var n = i; n < _size; n++)
+                            for (var n = _size - 2; n >= i; n--)
                             {
                                 _object.setNodeNameThinnedOutTrigger((ulong)(n + 1), _object.getNodeNameThinnedOutTrigger((ulong)n));
                             }
                             _object.setNodeNameThinnedOutTrigger((ulong)i, keep_item);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -219,7 +219,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var i = index; i < _size; i++)
+                for (var i = _size - 1; i >= index; i--)
                 {
                     _object.setNodeNameThinnedOutTrigger((ulong)(i + 1), _object.getNodeNameThinnedOutTrigger((ulong)i));
                 }
@@ -233,9 +233,23 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes by value, not by position. The element removed is the first one equal to
-                // the value at index, which can lie before index when strings repeat.
-                Remove(_object.getNodeNameThinnedOutTrigger((ulong)index));
+                // Removes by position, not by value. The element at index is removed even when an
+                // equal string lies before it.
+                var keep_item = _object.getNodeNameThinnedOutTrigger((ulong)index);
+                for (var n = index; n < _size; n++)
+                {
+                    _object.setNodeNameThinnedOutTrigger((ulong)n, (n == _size - 1) ? null : _object.getNodeNameThinnedOutTrigger((ulong)(n + 1)));
+                }
+                _object.setNodeNameThinnedOutTriggerCount((ulong)(_size - 1));
+                if ((int)_object.getNodeNameThinnedOutTriggerCount() == _size)
+                {
+                    for (var n = _size - 2; n >= index; n--)
+                    {
+                        _object.setNodeNameThinnedOutTrigger((ulong)(n + 1), _object.getNodeNameThinnedOutTrigger((ulong)n));
+                    }
+                    _object.setNodeNameThinnedOutTrigger((ulong)index, keep_item);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public string this[int index]

@@ -119,7 +119,7 @@ namespace via.wwise
                 var _size = (int)_object.getMotionSwitchParamCount();
                 // Verifies that the resize changed the count. Otherwise it throws.
                 _object.setMotionSwitchParamCount(0);
-                if ((int)_object.getMotionSwitchParamCount() == _size)
+                if (_size != 0 && (int)_object.getMotionSwitchParamCount() == _size)
                 {
                     throw new OutOfMemoryException();
                 }
@@ -165,17 +165,17 @@ namespace via.wwise
                         // i, so the exception leaves the list's contents in place.
                         if ((int)_object.getMotionSwitchParamCount() == _size)
                         {
-                            for (var n = i; n < _size; n++)
+                            for (var n = _size - 2; n >= i; n--)
                             {
                                 _object.setMotionSwitchParam((ulong)(n + 1), _object.getMotionSwitchParam((ulong)n));
                             }
                             _object.setMotionSwitchParam((ulong)i, keep_item);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count
@@ -211,7 +211,7 @@ namespace via.wwise
                 {
                     throw new OutOfMemoryException();
                 }
-                for (var i = index; i < _size; i++)
+                for (var i = _size - 1; i >= index; i--)
                 {
                     _object.setMotionSwitchParam((ulong)(i + 1), _object.getMotionSwitchParam((ulong)i));
                 }
@@ -225,9 +225,23 @@ namespace via.wwise
                 {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes the first element that is the same instance as the one at index. The
-                // list may contain the same instance earlier.
-                Remove(_object.getMotionSwitchParam((ulong)index));
+                // Removes the element at index itself, even if the list contains the same instance
+                // earlier.
+                var keep_item = _object.getMotionSwitchParam((ulong)index);
+                for (var n = index; n < _size; n++)
+                {
+                    _object.setMotionSwitchParam((ulong)n, (n == _size - 1) ? null : _object.getMotionSwitchParam((ulong)(n + 1)));
+                }
+                _object.setMotionSwitchParamCount((ulong)(_size - 1));
+                if ((int)_object.getMotionSwitchParamCount() == _size)
+                {
+                    for (var n = _size - 2; n >= index; n--)
+                    {
+                        _object.setMotionSwitchParam((ulong)(n + 1), _object.getMotionSwitchParam((ulong)n));
+                    }
+                    _object.setMotionSwitchParam((ulong)index, keep_item);
+                    throw new OutOfMemoryException();
+                }
             }
 
             public via.wwise.WwiseMotionSwitchParam this[int index]

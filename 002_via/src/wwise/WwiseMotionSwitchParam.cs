@@ -63,9 +63,9 @@ namespace via.wwise {
                 var length = _this.getJointParamCount();
                 _this.setJointParamCount(0);
 
-                // If the count still equals the old length, the resize failed; on an already empty
-                // list the count stays zero and this throws.
-                if (_this.getJointParamCount() == length)
+                // If a non-empty list still has its old length, the resize failed; an already empty
+                // list is left as is.
+                if (length != 0 && _this.getJointParamCount() == length)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -116,11 +116,11 @@ namespace via.wwise {
                     _this.setJointParamCount((ulong)(length - 1));
 
                     // A count that differs from the old length means the shrink took effect.
-                    if ((int)_this.getJointParamCount() != length) break;
+                    if ((int)_this.getJointParamCount() != length) return true;
 
                     // On a failed shrink, entries are shifted back up and the removed item
                     // restored before throwing.
-                    for (int j = i; j < length; ++j)
+                    for (int j = length - 2; j >= i; --j)
                     {
                         _this.setJointParam((ulong)(j + 1), _this.getJointParam((ulong)j));
                     }
@@ -130,8 +130,8 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                // Returns true even when no element matched.
-                return true;
+                // Returns false when no element matched.
+                return false;
             }
 
             public int Count
@@ -179,7 +179,7 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                for (int i = index; i < length; ++i)
+                for (int i = length - 1; i >= index; --i)
                 {
                     _this.setJointParam((ulong)(i + 1), _this.getJointParam((ulong)i));
                 }
@@ -188,8 +188,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removes by the reference at index, so with duplicates the first equal reference is
-            /// the one removed.
+            /// Removes the entry at index itself, even when an equal reference comes earlier.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -200,7 +199,25 @@ namespace via.wwise {
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                Remove(_this.getJointParam((ulong)index));
+                WwiseJointParam removed_item = _this.getJointParam((ulong)index);
+
+                for (int j = index; j < length; ++j)
+                {
+                    _this.setJointParam((ulong)j, j != length - 1 ? _this.getJointParam((ulong)(j + 1)) : null);
+                }
+
+                _this.setJointParamCount((ulong)(length - 1));
+
+                if ((int)_this.getJointParamCount() != length) return;
+
+                for (int j = length - 2; j >= index; --j)
+                {
+                    _this.setJointParam((ulong)(j + 1), _this.getJointParam((ulong)j));
+                }
+
+                _this.setJointParam((ulong)index, removed_item);
+
+                throw new System.OutOfMemoryException();
             }
 
             /// <summary>
@@ -294,9 +311,9 @@ namespace via.wwise {
                 var length = _this.getMotionSwitchElementCount();
                 _this.setMotionSwitchElementCount(0);
 
-                // Throws when the count is unchanged, which includes clearing an already empty
-                // list.
-                if (_this.getMotionSwitchElementCount() == length)
+                // Throws when a non-empty list keeps its count; an already empty list is left as
+                // is.
+                if (length != 0 && _this.getMotionSwitchElementCount() == length)
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -324,7 +341,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// First reference match only; returns true even if nothing matched.
+            /// First reference match only; returns false if nothing matched.
             /// </summary>
             public bool Remove(WwiseMotionSwitchElement item)
             {
@@ -344,10 +361,10 @@ namespace via.wwise {
 
                     _this.setMotionSwitchElementCount((ulong)(length - 1));
 
-                    if ((int)_this.getMotionSwitchElementCount() != length) break;
+                    if ((int)_this.getMotionSwitchElementCount() != length) return true;
 
                     // Undoes the shift when the shrink failed, then throws.
-                    for (int j = i; j < length; ++j)
+                    for (int j = length - 2; j >= i; --j)
                     {
                         _this.setMotionSwitchElement((ulong)(j + 1), _this.getMotionSwitchElement((ulong)j));
                     }
@@ -357,7 +374,7 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                return true;
+                return false;
             }
 
             public int Count
@@ -404,7 +421,7 @@ namespace via.wwise {
                     throw new System.OutOfMemoryException();
                 }
 
-                for (int i = index; i < length; ++i)
+                for (int i = length - 1; i >= index; --i)
                 {
                     _this.setMotionSwitchElement((ulong)(i + 1), _this.getMotionSwitchElement((ulong)i));
                 }
@@ -413,7 +430,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removal goes by the reference at index, which hits the first equal reference.
+            /// Removes the entry at index itself, even when an equal reference comes earlier.
             /// </summary>
             public void RemoveAt(int index)
             {
@@ -424,7 +441,25 @@ namespace via.wwise {
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                Remove(_this.getMotionSwitchElement((ulong)index));
+                WwiseMotionSwitchElement removed_item = _this.getMotionSwitchElement((ulong)index);
+
+                for (int j = index; j < length; ++j)
+                {
+                    _this.setMotionSwitchElement((ulong)j, j != length - 1 ? _this.getMotionSwitchElement((ulong)(j + 1)) : null);
+                }
+
+                _this.setMotionSwitchElementCount((ulong)(length - 1));
+
+                if ((int)_this.getMotionSwitchElementCount() != length) return;
+
+                for (int j = length - 2; j >= index; --j)
+                {
+                    _this.setMotionSwitchElement((ulong)(j + 1), _this.getMotionSwitchElement((ulong)j));
+                }
+
+                _this.setMotionSwitchElement((ulong)index, removed_item);
+
+                throw new System.OutOfMemoryException();
             }
 
             public WwiseMotionSwitchElement this[int index]

@@ -121,7 +121,7 @@ namespace via.wwise {
 
             /// <summary>
             /// Matching is by reference, never by value equality, and only the first match is
-            /// removed. When nothing matches the method still returns true.
+            /// removed. When nothing matches the method returns false.
             /// </summary>
             public bool Remove(WwisePhysicsValues item) {
                 int length = (int)_object.getPhysicsValuesCount();
@@ -143,13 +143,13 @@ namespace via.wwise {
                         // Rollback moves entries back up one slot and puts the removed item back
                         // at i, so the list looks as it did before the call; then the failure is
                         // reported.
-                        for (int j = i; j < length; j++)
+                        for (int j = length - 2; j >= i; j--)
                             _object.setPhysicsValues((ulong)(j+1), _object.getPhysicsValues((ulong)j));
                         _object.setPhysicsValues((ulong)i, (WwisePhysicsValues)tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -180,23 +180,31 @@ namespace via.wwise {
                 if ((int)_object.getPhysicsValuesCount() == length)
                     throw new System.OutOfMemoryException();
 
-                // The shift runs upward from index and reads slot i after slot i was already
-                // written by the previous step. This goes by the order the native list returns
-                // entries in, so reordering this loop changes which entries end up where.
-                for (int i = index; i < length; i++)
+                // The shift runs downward from the last entry, so each slot is read before it is
+                // overwritten.
+                for (int i = length - 1; i >= index; i--)
                     _object.setPhysicsValues((ulong)(i + 1), _object.getPhysicsValues((ulong)i));
                 _object.setPhysicsValues((ulong)(index), item);
             }
 
             public void RemoveAt(int index) {
                 int length = (int)_object.getPhysicsValuesCount();
-                // The range check is done here because Remove matches by reference and would
-                // otherwise act on the wrong position or do nothing.
                 if (index < 0 || index >= length)
                     throw new ArgumentOutOfRangeException();
-                // This removes the first slot holding the same reference, so if that object also
-                // sits at an earlier index, the earlier copy goes instead of the one at index.
-                Remove(_object.getPhysicsValues((ulong)(index)));
+                // This removes the slot at index itself, even if that object also sits at an
+                // earlier index.
+                WwisePhysicsValues tmp = _object.getPhysicsValues((ulong)(index));
+                for (int j = index; j < length; j++)
+                    _object.setPhysicsValues((ulong)j, (j != (length-1)) ? _object.getPhysicsValues((ulong)(j+1)) : null);
+
+                _object.setPhysicsValuesCount((ulong)(length - 1));
+                if ((int)_object.getPhysicsValuesCount() != length)
+                    return;
+
+                for (int j = length - 2; j >= index; j--)
+                    _object.setPhysicsValues((ulong)(j+1), _object.getPhysicsValues((ulong)j));
+                _object.setPhysicsValues((ulong)index, tmp);
+                throw new System.OutOfMemoryException();
             }
 
             public WwisePhysicsValues this[int index] {
@@ -266,7 +274,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Removes only the first reference match and returns true even when nothing matched. A
+            /// Removes only the first reference match and returns false when nothing matched. A
             /// failed shrink undoes the shift and throws.
             /// </summary>
             public bool Remove(WwisePhysicsParam item) {
@@ -281,13 +289,13 @@ namespace via.wwise {
                         if ((int)_object.getPhysicsParamCount() != length)
                             return true;
 
-                        for (int j = i; j < length; j++)
+                        for (int j = length - 2; j >= i; j--)
                             _object.setPhysicsParam((ulong)(j+1), _object.getPhysicsParam((ulong)j));
                         _object.setPhysicsParam((ulong)i, (WwisePhysicsParam)tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -317,20 +325,30 @@ namespace via.wwise {
                 if ((int)_object.getPhysicsParamCount() == length)
                     throw new System.OutOfMemoryException();
 
-                for (int i = index; i < length; i++)
+                for (int i = length - 1; i >= index; i--)
                     _object.setPhysicsParam((ulong)(i + 1), _object.getPhysicsParam((ulong)i));
                 _object.setPhysicsParam((ulong)(index), item);
             }
 
             /// <summary>
-            /// Removes the first slot holding the same reference as the entry at index, which may
-            /// be an earlier duplicate.
+            /// Removes the slot at index itself, even when an earlier slot holds the same reference.
             /// </summary>
             public void RemoveAt(int index) {
                 int length = (int)_object.getPhysicsParamCount();
                 if (index < 0 || index >= length)
                     throw new ArgumentOutOfRangeException();
-                Remove(_object.getPhysicsParam((ulong)(index)));
+                WwisePhysicsParam tmp = _object.getPhysicsParam((ulong)(index));
+                for (int j = index; j < length; j++)
+                    _object.setPhysicsParam((ulong)j, (j != (length-1)) ? _object.getPhysicsParam((ulong)(j+1)) : null);
+
+                _object.setPhysicsParamCount((ulong)(length - 1));
+                if ((int)_object.getPhysicsParamCount() != length)
+                    return;
+
+                for (int j = length - 2; j >= index; j--)
+                    _object.setPhysicsParam((ulong)(j+1), _object.getPhysicsParam((ulong)j));
+                _object.setPhysicsParam((ulong)index, tmp);
+                throw new System.OutOfMemoryException();
             }
 
             public WwisePhysicsParam this[int index] {
@@ -397,7 +415,7 @@ namespace via.wwise {
             }
 
             /// <summary>
-            /// Matching is by reference, and true is returned even with no match. If the native
+            /// Matching is by reference, and false is returned when nothing matches. If the native
             /// count does not drop, the tail is restored and OutOfMemoryException is thrown.
             /// </summary>
             public bool Remove(WwiseBodyMaterialParam item) {
@@ -412,13 +430,13 @@ namespace via.wwise {
                         if ((int)_object.getBodyMaterialCount() != length)
                             return true;
 
-                        for (int j = i; j < length; j++)
+                        for (int j = length - 2; j >= i; j--)
                             _object.setBodyMaterial((ulong)(j+1), _object.getBodyMaterial((ulong)j));
                         _object.setBodyMaterial((ulong)i, (WwiseBodyMaterialParam)tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count {
@@ -448,19 +466,30 @@ namespace via.wwise {
                 if ((int)_object.getBodyMaterialCount() == length)
                     throw new System.OutOfMemoryException();
 
-                for (int i = index; i < length; i++)
+                for (int i = length - 1; i >= index; i--)
                     _object.setBodyMaterial((ulong)(i + 1), _object.getBodyMaterial((ulong)i));
                 _object.setBodyMaterial((ulong)(index), item);
             }
 
             /// <summary>
-            /// A duplicate reference earlier in the list is removed instead of the one at index.
+            /// The entry at index itself is removed, even with a duplicate reference earlier in the list.
             /// </summary>
             public void RemoveAt(int index) {
                 int length = (int)_object.getBodyMaterialCount();
                 if (index < 0 || index >= length)
                     throw new ArgumentOutOfRangeException();
-                Remove(_object.getBodyMaterial((ulong)(index)));
+                WwiseBodyMaterialParam tmp = _object.getBodyMaterial((ulong)(index));
+                for (int j = index; j < length; j++)
+                    _object.setBodyMaterial((ulong)j, (j != (length-1)) ? _object.getBodyMaterial((ulong)(j+1)) : null);
+
+                _object.setBodyMaterialCount((ulong)(length - 1));
+                if ((int)_object.getBodyMaterialCount() != length)
+                    return;
+
+                for (int j = length - 2; j >= index; j--)
+                    _object.setBodyMaterial((ulong)(j+1), _object.getBodyMaterial((ulong)j));
+                _object.setBodyMaterial((ulong)index, tmp);
+                throw new System.OutOfMemoryException();
             }
 
             public WwiseBodyMaterialParam this[int index] {

@@ -54,7 +54,7 @@ namespace via.wwise
                 var len = (int)_object.getIndexCount();
                 // The count is treated as unchanged after the call when the native resize failed.
                 _object.setIndexCount(0ul);
-                if ((int)_object.getIndexCount() == len)
+                if (len != 0 && (int)_object.getIndexCount() == len)
                 {
                    throw new OutOfMemoryException();
                 }
@@ -93,17 +93,17 @@ namespace via.wwise
                         // removed value is put back in slot i before the exception is thrown.
                         if ((int)_object.getIndexCount() == len)
                         {
-                            for (int j = i; j < len; ++j)
+                            for (int j = len - 2; j >= i; --j)
                             {
                                 _object.setIndex((ulong)(j + 1), _object.getIndex((ulong)j));
                             }
                             _object.setIndex((ulong)i, capture);
                             throw new OutOfMemoryException();
                         }
-                        break;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
 
             public int Count { get { return (int)_object.getIndexCount(); } }
@@ -145,9 +145,22 @@ namespace via.wwise
                 if (index < 0 || index >= len) {
                     throw new ArgumentOutOfRangeException();
                 }
-                // Removes the first slot holding an equal value, which may come before index when
-                // there are duplicate values.
-                Remove(_object.getIndex((ulong)index));
+                // Removes the slot at index itself, even when an equal value comes before it.
+                var capture = _object.getIndex((ulong)index);
+                for (int j = index; j < len; ++j)
+                {
+                    _object.setIndex((ulong)j, j == (len - 1) ? 0 : _object.getIndex((ulong)(j + 1)));
+                }
+                _object.setIndexCount((ulong)(len - 1));
+                if ((int)_object.getIndexCount() == len)
+                {
+                    for (int j = len - 2; j >= index; --j)
+                    {
+                        _object.setIndex((ulong)(j + 1), _object.getIndex((ulong)j));
+                    }
+                    _object.setIndex((ulong)index, capture);
+                    throw new OutOfMemoryException();
+                }
             }
 
             [IndexerName("getSetIndex")]

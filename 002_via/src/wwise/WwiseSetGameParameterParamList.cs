@@ -84,16 +84,16 @@ int _prev_size; _object.setSetGameParameterParamCount((uint)((_prev_size=((int)_
 // If the count did not drop, the removed element is put back at index i and OutOfMemoryException
 // is thrown.
 if ((int)_object.getSetGameParameterParamCount() == _prev_size) {
-for (int j=i; j<count; ++j) {
+for (int j = count - 2; j >= i; --j) {
 _object.setSetGameParameterParam((ulong)(j+1), _object.getSetGameParameterParam((ulong)j));
 }
 _object.setSetGameParameterParam((ulong)i, previous);
 throw new System.OutOfMemoryException();
 }
-break;
-}
-}
 return true;
+}
+}
+return false;
 }
 public int Count {
 get {
@@ -119,20 +119,31 @@ int _prev_size; _object.setSetGameParameterParamCount((uint)((_prev_size=((int)_
 if ((int)_object.getSetGameParameterParamCount() == _prev_size)
 throw new System.OutOfMemoryException();
 int count = _prev_size;
-for (int i=index; i<count; ++i) {
+for (int i = count - 1; i >= index; --i) {
 _object.setSetGameParameterParam((ulong)i+1, _object.getSetGameParameterParam((ulong)i));
 }
 _object.setSetGameParameterParam((ulong)index, item);
 }
 /// <summary>
-/// Rejects indexes outside the current range, then removes through Remove using the element found
-/// there.
+/// Rejects indexes outside the current range, then removes the element at that index; the elements
+/// after it move down one slot.
 /// </summary>
 public void RemoveAt(int index) {
 int count = (int)_object.getSetGameParameterParamCount();
 if (index < 0 || index >= count)
 throw new System.ArgumentOutOfRangeException();
-Remove(_object.getSetGameParameterParam((ulong)index));
+var previous = _object.getSetGameParameterParam((ulong)index);
+for (int j=index; j<count; ++j) {
+_object.setSetGameParameterParam((ulong)j,(j != (count-1)) ? (_object.getSetGameParameterParam((ulong)(j+1))) : (null));
+}
+_object.setSetGameParameterParamCount((uint)(count-1));
+if ((int)_object.getSetGameParameterParamCount() == count) {
+for (int j = count - 2; j >= index; --j) {
+_object.setSetGameParameterParam((ulong)(j+1), _object.getSetGameParameterParam((ulong)j));
+}
+_object.setSetGameParameterParam((ulong)index, previous);
+throw new System.OutOfMemoryException();
+}
 }
 /// <summary>
 /// The indexer only reads or replaces existing slots, from 0 through Count-1.

@@ -90,12 +90,12 @@ namespace via.wwise
 
                         // A changed count means the shrink succeeded and the removal stands.
                         if (_object.getSpaceDeterminationStateParamCount() != count)
-                            break;
+                            return true;
 
                         // The shrink did not take, so elements are moved back up and the item
                         // restored at i before throwing, keeping the list unchanged.
-                        for (ulong j = i; j < count; j++)
-                            _object.setSpaceDeterminationStateParam(j + 1, _object.getSpaceDeterminationStateParam(j));
+                        for (ulong j = count - 1; j > i; j--)
+                            _object.setSpaceDeterminationStateParam(j, _object.getSpaceDeterminationStateParam(j - 1));
 
                         _object.setSpaceDeterminationStateParam(i, saved);
 
@@ -103,7 +103,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
 
             public int Count
@@ -140,7 +140,7 @@ namespace via.wwise
                     throw new System.OutOfMemoryException();
 
                 // Shifts elements from index upward to open the slot at index.
-                for (int i = index; i < (int)count; i++)
+                for (int i = (int)count - 1; i >= index; i--)
                     _object.setSpaceDeterminationStateParam((ulong)i + 1, _object.getSpaceDeterminationStateParam((ulong)i));
 
                 _object.setSpaceDeterminationStateParam((ulong)index, item);
@@ -153,9 +153,25 @@ namespace via.wwise
                 if ((index < 0) || (index >= count))
                     throw new System.ArgumentOutOfRangeException();
 
-                // Removal is by value, so an earlier duplicate of the same object is removed
-                // instead of this slot.
-                Remove(_object.getSpaceDeterminationStateParam((ulong)index));
+                // Removes this slot itself, even with an earlier duplicate of the same object.
+                ulong size = (ulong)count;
+                ulong at = (ulong)index;
+                via.wwise.WwiseSpaceDeterminationStateParam saved = _object.getSpaceDeterminationStateParam(at);
+
+                for (ulong j = at; j < size; j++)
+                    _object.setSpaceDeterminationStateParam(j, (j != size - 1) ? _object.getSpaceDeterminationStateParam(j + 1) : null);
+
+                _object.setSpaceDeterminationStateParamCount(size - 1);
+
+                if (_object.getSpaceDeterminationStateParamCount() != size)
+                    return;
+
+                for (ulong j = size - 1; j > at; j--)
+                    _object.setSpaceDeterminationStateParam(j, _object.getSpaceDeterminationStateParam(j - 1));
+
+                _object.setSpaceDeterminationStateParam(at, saved);
+
+                throw new System.OutOfMemoryException();
             }
 
             public via.wwise.WwiseSpaceDeterminationStateParam this[int index]

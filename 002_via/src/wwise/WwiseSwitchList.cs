@@ -93,7 +93,7 @@ public class WwiseSwitchList : Wwise {
             int old_size = (int)_object.getSwitchParamCount();
             _object.setSwitchParamCount(0);
             int new_size = (int)_object.getSwitchParamCount();
-            if (new_size == old_size)
+            if (old_size != 0 && new_size == old_size)
                 throw new System.OutOfMemoryException();  // size not accepted by native code
         }
         /// <summary>
@@ -138,7 +138,7 @@ public class WwiseSwitchList : Wwise {
                 if (new_size == old_size) {
                     // Size not accepted
                     // Shuffle shit back up
-                    for (int i2 = i; i2 < old_size; ++i2)
+                    for (int i2 = old_size - 2; i2 >= i; --i2)
                         _object.setSwitchParam((ulong)(i2 + 1), _object.getSwitchParam((ulong)i2));
                     _object.setSwitchParam((ulong)i, item_old);
                     
@@ -179,21 +179,30 @@ public class WwiseSwitchList : Wwise {
                 throw new System.OutOfMemoryException();  // size not accepted by native code
             
             // Shuffle the array up one
-            for (int i = index; i < old_size; ++i)
+            for (int i = old_size - 1; i >= index; --i)
                 _object.setSwitchParam((ulong)(i + 1), _object.getSwitchParam((ulong)i));
                 
             // Set item at index
             _object.setSwitchParam((ulong)index, item);
         }
         /// <summary>
-        /// After the range check, removal goes through Remove by reference. When a reference
-        /// appears more than once, its first position is removed, not necessarily index.
+        /// After the range check, the entry at index itself is removed, even when its reference
+        /// appears more than once. Later entries shift left, as in Remove.
         /// </summary>
         public void RemoveAt(int index) {
             int old_size = (int)_object.getSwitchParamCount();
             if (index < 0 || index >= old_size)
                 throw new System.ArgumentOutOfRangeException();
-            Remove(_object.getSwitchParam((ulong)index));
+            var item_old = _object.getSwitchParam((ulong)index);
+            for (int i2 = index; i2 < old_size; ++i2)
+                _object.setSwitchParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSwitchParam)null) : _object.getSwitchParam((ulong)(i2 + 1))));
+            _object.setSwitchParamCount((ulong)(old_size - 1));
+            if ((int)_object.getSwitchParamCount() == old_size) {
+                for (int i2 = old_size - 2; i2 >= index; --i2)
+                    _object.setSwitchParam((ulong)(i2 + 1), _object.getSwitchParam((ulong)i2));
+                _object.setSwitchParam((ulong)index, item_old);
+                throw new System.OutOfMemoryException();  // size not accepted by native code
+            }
         }
         /// <summary>
         /// Index must lie in 0 to count-1 of the live native count, or ArgumentOutOfRangeException

@@ -90,7 +90,7 @@ namespace via.wwise
             {
                 var num_4 = _object.getJointParamCount();
                 _object.setJointParamCount(0);
-                if (num_4 == _object.getJointParamCount())
+                if (num_4 != 0 && num_4 == _object.getJointParamCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -146,7 +146,7 @@ namespace via.wwise
                             // The count did not shrink, so this undoes the left shift by moving
                             // entries right again and putting the removed reference back at its
                             // old slot before throwing.
-                            for (var q = i; q < length; q++)
+                            for (var q = length - 2; q >= i; q--)
                             {
                                 _object.setJointParam((ulong)(q + 1), _object.getJointParam((ulong)q));
                             }
@@ -158,7 +158,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
             public int Count
             {
@@ -201,7 +201,7 @@ namespace via.wwise
                 {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < length; i++)
+                for (var i = length - 1; i >= index; i--)
                 {
                     _object.setJointParam((ulong)(i + 1), _object.getJointParam((ulong)(i)));
                 }
@@ -216,11 +216,28 @@ namespace via.wwise
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                // The index is turned into a reference and removed through Remove, so the slot
-                // actually removed is the first one holding that same object.
-                var item = _object.getJointParam((ulong)index);
+                // The slot at index itself is removed, even if the same object sits earlier.
+                var item_backup = _object.getJointParam((ulong)index);
 
-                Remove(item);
+                for (var q = index; q < length; q++)
+                {
+                    var item = q != length - 1 ? _object.getJointParam((ulong)(q + 1)) : null;
+                    _object.setJointParam((ulong)q, item);
+                }
+
+                _object.setJointParamCount((ulong)(length - 1));
+
+                if ((int)_object.getJointParamCount() == length)
+                {
+                    for (var q = length - 2; q >= index; q--)
+                    {
+                        _object.setJointParam((ulong)(q + 1), _object.getJointParam((ulong)q));
+                    }
+
+                    _object.setJointParam((ulong)index, item_backup);
+
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseJointParam this[int index]
             {
@@ -289,7 +306,7 @@ namespace via.wwise
             {
                 var num_4 = _object.getSwitchElementCount();
                 _object.setSwitchElementCount(0);
-                if (num_4 == _object.getSwitchElementCount())
+                if (num_4 != 0 && num_4 == _object.getSwitchElementCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -341,7 +358,7 @@ namespace via.wwise
                         }
                         else
                         {
-                            for (var q = i; q < length; q++)
+                            for (var q = length - 2; q >= i; q--)
                             {
                                 _object.setSwitchElement((ulong)(q + 1), _object.getSwitchElement((ulong)q));
                             }
@@ -353,7 +370,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
             public int Count
             {
@@ -396,7 +413,7 @@ namespace via.wwise
                 {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < length; i++)
+                for (var i = length - 1; i >= index; i--)
                 {
                     _object.setSwitchElement((ulong)(i + 1), _object.getSwitchElement((ulong)(i)));
                 }
@@ -411,11 +428,29 @@ namespace via.wwise
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                // The removal goes through Remove by reference, so if the same object sits in an
-                // earlier slot, that earlier slot is the one removed.
-                var item = _object.getSwitchElement((ulong)index);
+                // The slot at index itself is removed, even if the same object sits in an earlier
+                // slot.
+                var item_backup = _object.getSwitchElement((ulong)index);
 
-                Remove(item);
+                for (var q = index; q < length; q++)
+                {
+                    var item = q != length - 1 ? _object.getSwitchElement((ulong)(q + 1)) : null;
+                    _object.setSwitchElement((ulong)q, item);
+                }
+
+                _object.setSwitchElementCount((ulong)(length - 1));
+
+                if ((int)_object.getSwitchElementCount() == length)
+                {
+                    for (var q = length - 2; q >= index; q--)
+                    {
+                        _object.setSwitchElement((ulong)(q + 1), _object.getSwitchElement((ulong)q));
+                    }
+
+                    _object.setSwitchElement((ulong)index, item_backup);
+
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseSwitchElement this[int index]
             {
@@ -526,7 +561,7 @@ namespace via.wwise
             {
                 var num_4 = _object.getJointParamCount();
                 _object.setJointParamCount(0);
-                if (num_4 == _object.getJointParamCount())
+                if (num_4 != 0 && num_4 == _object.getJointParamCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -575,7 +610,7 @@ namespace via.wwise
                         }
                         else
                         {
-                            for (var q = i; q < length; q++)
+                            for (var q = length - 2; q >= i; q--)
                             {
                                 _object.setJointParam((ulong)(q + 1), _object.getJointParam((ulong)q));
                             }
@@ -587,7 +622,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
             public int Count
             {
@@ -625,7 +660,7 @@ namespace via.wwise
                 {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < length; i++)
+                for (var i = length - 1; i >= index; i--)
                 {
                     _object.setJointParam((ulong)(i + 1), _object.getJointParam((ulong)(i)));
                 }
@@ -640,11 +675,29 @@ namespace via.wwise
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                // The removal goes through Remove, which removes the first slot holding this exact
+                // The slot at index itself is removed, even if an earlier slot holds the same
                 // reference.
-                var item = _object.getJointParam((ulong)index);
+                var item_backup = _object.getJointParam((ulong)index);
 
-                Remove(item);
+                for (var q = index; q < length; q++)
+                {
+                    var item = q != length - 1 ? _object.getJointParam((ulong)(q + 1)) : null;
+                    _object.setJointParam((ulong)q, item);
+                }
+
+                _object.setJointParamCount((ulong)(length - 1));
+
+                if ((int)_object.getJointParamCount() == length)
+                {
+                    for (var q = length - 2; q >= index; q--)
+                    {
+                        _object.setJointParam((ulong)(q + 1), _object.getJointParam((ulong)q));
+                    }
+
+                    _object.setJointParam((ulong)index, item_backup);
+
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseJointParam this[int index]
             {
@@ -711,7 +764,7 @@ namespace via.wwise
             {
                 var num_4 = _object.getSwitchByNameElementCount();
                 _object.setSwitchByNameElementCount(0);
-                if (num_4 == _object.getSwitchByNameElementCount())
+                if (num_4 != 0 && num_4 == _object.getSwitchByNameElementCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -762,7 +815,7 @@ namespace via.wwise
                         }
                         else
                         {
-                            for (var q = i; q < length; q++)
+                            for (var q = length - 2; q >= i; q--)
                             {
                                 _object.setSwitchByNameElement((ulong)(q + 1), _object.getSwitchByNameElement((ulong)q));
                             }
@@ -774,7 +827,7 @@ namespace via.wwise
                     }
                 }
 
-                return true;
+                return false;
             }
             public int Count
             {
@@ -812,7 +865,7 @@ namespace via.wwise
                 {
                     throw new System.OutOfMemoryException();
                 }
-                for (var i = index; i < length; i++)
+                for (var i = length - 1; i >= index; i--)
                 {
                     _object.setSwitchByNameElement((ulong)(i + 1), _object.getSwitchByNameElement((ulong)(i)));
                 }
@@ -827,11 +880,29 @@ namespace via.wwise
                     throw new System.ArgumentOutOfRangeException();
                 }
 
-                // The removal is delegated to Remove, which matches by reference and takes the
-                // first matching slot.
-                var item = _object.getSwitchByNameElement((ulong)index);
+                // The slot at index itself is removed, even if an earlier slot holds the same
+                // reference.
+                var item_backup = _object.getSwitchByNameElement((ulong)index);
 
-                Remove(item);
+                for (var q = index; q < length; q++)
+                {
+                    var item = q != length - 1 ? _object.getSwitchByNameElement((ulong)(q + 1)) : null;
+                    _object.setSwitchByNameElement((ulong)q, item);
+                }
+
+                _object.setSwitchByNameElementCount((ulong)(length - 1));
+
+                if ((int)_object.getSwitchByNameElementCount() == length)
+                {
+                    for (var q = length - 2; q >= index; q--)
+                    {
+                        _object.setSwitchByNameElement((ulong)(q + 1), _object.getSwitchByNameElement((ulong)q));
+                    }
+
+                    _object.setSwitchByNameElement((ulong)index, item_backup);
+
+                    throw new System.OutOfMemoryException();
+                }
             }
             public via.wwise.WwiseSwitchByNameElement this[int index]
             {
