@@ -134,7 +134,7 @@ namespace app
             vec3 f = vector.normalize(getNaviTargetPos() - GameObject.Transform.Position);
             // The signed angle tells the side the target lies on, so a turn of more than 90
             // degrees chooses TurnLeft or TurnRight by that side.
-            float rad = signedVec3Rad(f, GameObject.Transform.AxisZ);
+            float rad = MathEx.angle(GameObject.Transform.AxisZ, f, GameObject.Transform.AxisY);
             if (rad > (float)Math.PI / 2f)
             {
                 _fsm.applyCommand(VanusFSMTest.Command.TurnLeft, false);
@@ -159,7 +159,7 @@ namespace app
             {
                 // 向かうべきベクトルとの角度差を求める
                 vec3 n = vector.normalize(getNaviTargetPos() - GameObject.Transform.Position);
-                float rad = signedVec3Rad(n, GameObject.Transform.AxisZ);
+                float rad = MathEx.angle(GameObject.Transform.AxisZ, n, GameObject.Transform.AxisY);
 
                 // The signed angle turns toward the target about Y by the full difference.
                 GameObject.Transform.rotateAxis(GameObject.Transform.AxisY, rad);
@@ -171,13 +171,6 @@ namespace app
         {
             float dot = MathEx.clampedDot(v1, v2);
             return (float)math.acos(dot);
-        }
-
-        private float signedVec3Rad(vec3 v1, vec3 v2)
-        {
-            float rad = vec3Rad(v1, v2);
-            vec3 c = new vec3(v2.y * v1.z - v2.z * v1.y, v2.z * v1.x - v2.x * v1.z, v2.x * v1.y - v2.y * v1.x);
-            return vector.dot(c, GameObject.Transform.AxisY) < 0f ? -rad : rad;
         }
 
         void complete()
@@ -242,7 +235,7 @@ namespace app
         {
             // The angle is scaled by frame time, so the body turns at most the full difference per
             // second, toward the side the direction lies on.
-            float rad = signedVec3Rad(direction, GameObject.Transform.AxisZ) * Application.ElapsedSecond;
+            float rad = MathEx.angle(GameObject.Transform.AxisZ, direction, GameObject.Transform.AxisY) * Application.ElapsedSecond;
             GameObject.Transform.rotateAxis(GameObject.Transform.AxisY, rad);
             if (_fsm != null)
             {
