@@ -1,146 +1,160 @@
+using app;
 using System;
+using via;
+using via.attribute;
+using via.fsm;
 
 namespace app.fsm
 {
-	/// <summary>
-	/// エレベーターボタンを制御するアクションの継承元
-	/// </summary>
-	public abstract class ElevatorButtonActionBase : via.fsm.Action
-	{
-		[via.attribute.DataMember]
-		[via.attribute.Description("エレベーターボタンのオブジェクト")]
-		private via.GameObjectRef ElevatorButtonObject;
+    /// <summary>
+    /// エレベーターボタン状態遷移Action
+    /// </summary>
+    public class ElevatorButtonAction : ElevatorButtonActionBase
+    {
+        ///処理タイプ
+        public enum ActionType
+        {
+            DoorOpen,
+            DoorClose,
+            Call
+        }
+        [DataMember]
+        private ActionType Type;
 
-		[via.attribute.DataMember]
-		[via.attribute.Description("オーナーがエレベーターのボタン")]
-		private bool IsUseOwner;
+        private Elevator.Floor CallFloor = Elevator.Floor.Floor_1F;
 
-		[via.attribute.DataMember]
-		[via.attribute.Description("親オブジェクトがエレベーターのボタンである")]
-		private bool IsUseParent;
+        // =================================================
+        /// スタート時
+        /// @param arg FSMアクション情報
+        public override void start(ActionArg arg)
+        {
+            base.start(arg);
 
-		private ElevatorButton elevatorButton;
-		protected ElevatorButton ElevatorButton
-		{
-			get { return this.elevatorButton; }
-		}
+            // Without a button there is nothing to act on, so the action neither ends nor reports
+            // failure and stays pending.
+            if (ElevatorButton == null)
+            {
+                return;
+            }
 
-		/// <summary>
-		/// 開始
-		/// </summary>
-		/// <param name="arg">引数</param>
-		public override void start(via.fsm.ActionArg arg)
-		{
-			base.start(arg);
+            // The floor is captured once at start, so update compares the elevator against the
+            // button's floor as it was when the action began.
+            CallFloor = ElevatorButton.FloorID;
 
-			if (this.IsUseOwner == true)
-			{
-				this.elevatorButton = arg.OwnerGameObject.getComponent<app.ElevatorButton>();
-			}
-			else if (this.IsUseParent == true)
-			{
-				this.elevatorButton = arg.OwnerGameObject.Transform.Parent.GameObject.getComponent<app.ElevatorButton>();
-			}
-			else if (this.ElevatorButtonObject.Target != null)
-			{
-				this.elevatorButton = this.ElevatorButtonObject.Target.getComponent<app.ElevatorButton>();
-			}
-		}
-	}
+            switch (Type)
+            {
+                case ActionType.DoorOpen:
+                    // A refused open or close fails the action at once; update never waits on a
+                    // door that was not told to move.
+                    if (ElevatorButton.Elevator.openDoor() == false)
+                    {
+                        arg.notifyActionFailed();
+                        return;
+                    }
+                    break;
 
-	/// <summary>
-	/// エレベーターボタンの状態確認アクション
-	/// </summary>
-	public class ElevatorButtonCheck : ElevatorButtonActionBase
-	{
-		public enum CheckType
-		{
-			/// <summary>ボタンが使用できるか</summary>
-			Use
-			/// <summary>エレベーターが指定されたフロアと同じか</summary>
-			, SameFloor
-			/// <summary>扉が開いた状態か</summary>
-			, OpenDoor
-			/// <summary>扉が閉じた状態か</summary>
-			, CloseDoor
-			/// <summary>セキュリティロックか</summary>
-			, SecurityLock
-		}
 
-		[via.attribute.DataMember]
-		[via.attribute.Description("チェックする種類")]
-		private CheckType Type;
+                case ActionType.DoorClose:
+                    if(ElevatorButton.Elevator.closeDoor() == false)
+                    {
+                        arg.notifyActionFailed();
+                        return;
+                    }
+                    break;
 
-		/// <summary>
-		/// 更新
-		/// </summary>
-		/// <param name="arg">引数</param>
-		public override void update(via.fsm.ActionArg arg)
-		{
-			// This calls start, not update, so the button is looked up again every frame before
-			// the check.
-			base.start(arg);
 
-			if (this.ElevatorButton == null)
-			{
-				return;
-			}
+                case ActionType.Call:
+                    // Calling from the floor the car already stands on only reopens a closed door;
+                    // in every other case update does the work.
+                    if(ElevatorButton.IsSameFloor)
+                    {
+                        if(ElevatorButton.Elevator.checkClose() && ElevatorButton.Elevator.openDoor())
+                        {
+                            arg.notifyActionEnd();
+                        }
+                    }
+                    break;
+            }
+        }
 
-			// The door and lock checks assume the button has a non-null Elevator. The first update
-			// with a button gives the result as success or failure.
-			switch (this.Type)
-			{
-				case CheckType.Use:
-					if (this.ElevatorButton.IsUse == true)
-					{
-						arg.notifyActionEnd();
-					}
-					else
-					{
-						arg.notifyActionFailed();
-					}
-					break;
-				case CheckType.SameFloor:
-					if (this.ElevatorButton.IsSameFloor == true)
-					{
-						arg.notifyActionEnd();
-					}
-					else
-					{
-						arg.notifyActionFailed();
-					}
-					break;
-				case CheckType.OpenDoor:
-					if (this.ElevatorButton.Elevator.checkOpen())
-					{
-						arg.notifyActionEnd();
-					}
-					else
-					{
-						arg.notifyActionFailed();
-					}
-					break;
-				case CheckType.CloseDoor:
-					if (this.ElevatorButton.Elevator.checkClose())
-					{
-						arg.notifyActionEnd();
-					}
-					else
-					{
-						arg.notifyActionFailed();
-					}
-					break;
-				case CheckType.SecurityLock:
-					if (this.ElevatorButton.Elevator.IsSecurityLock)
-					{
-						arg.notifyActionEnd();
-					}
-					else
-					{
-						arg.notifyActionFailed();
-					}
-					break;
-			}
-		}
-	}
+
+        // =================================================
+        /// アップデート時
+        /// @param arg FSMアクション情報
+        public override void update(ActionArg arg)
+        {
+            base.update(arg);
+
+            if(ElevatorButton == null)
+            {
+                return;
+            }
+
+
+            // Call may already have ended in start; this stops update from ending it a second
+            // time.
+            if (arg.DoneAction) return;
+            switch (Type)
+            {
+                case ActionType.DoorOpen:
+                    if (ElevatorButton.Elevator.checkOpen())
+                    {
+                        arg.notifyActionEnd();
+                    }
+                    break;
+
+                case ActionType.DoorClose:
+                    if (ElevatorButton.Elevator.checkClose())
+                    {
+                        arg.notifyActionEnd();
+                    }
+                    break;
+
+                case ActionType.Call:
+
+                    //同一フロアにエレベーターが存在するか
+                    if (CallFloor == ElevatorButton.Elevator.CurrentFloor)
+                    {
+                        //ドアが閉じア切っていない　かつ　エレベーターが動いていない場合 -> ドアが開いている場合
+                        if(!ElevatorButton.Elevator.checkClose() && !ElevatorButton.Elevator.IsMove)
+                        {
+                            arg.notifyActionEnd();
+                        }
+
+                        return;
+                    }
+
+                    // A call is only issued once the door is fully shut and the car is still, so a
+                    // moving or half-open car is never sent again.
+                    if(ElevatorButton.Elevator.checkClose())
+                    {
+                        if(!ElevatorButton.Elevator.IsMove)
+                        {
+                            //エレベーター内にプレイヤーがいなかったらドア開ける
+                            if(ElevatorButton.IsInsideButton && !ElevatorButton.Elevator.IsPlayerInside)
+                            {
+                                ElevatorButton.Elevator.IsLock = false;
+                                arg.notifyActionEnd();
+                            }
+                            //完全に閉じて動いていなかったらエレベーターをコールする
+                            else
+                            {
+                                // This runs on every update while the door is shut and the car is
+                                // at rest, so the call may be repeated until the car arrives.
+                                ElevatorButton.callElevator();
+                            }
+                        }
+                    }
+                    else
+                    {
+                        //ドアが開いていたらドアを閉じる
+                        if (ElevatorButton.Elevator.closeDoor())
+                        {
+                            ElevatorButton.Elevator.IsLock = true;
+                        }
+                    }
+                    break;
+            }
+        }
+    }
 }
