@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Job 28: achievements from Chapter0's flow (tests/scenes/achievement.txt) reach the platform's trophy service.</summary>
+/// <summary>Achievements from Chapter0's flow (tests/scenes/achievement.txt) reach the platform's trophy service.</summary>
 public class AchievementTests
 {
 	/// <summary>Progress0 unlocks its trophy (1); the item box, opened four times, counts each opening; a game clear

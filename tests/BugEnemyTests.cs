@@ -90,10 +90,10 @@ static class Foe
 	}
 }
 
-/// <summary>Jobs 68–73: the bug families.</summary>
+/// <summary>The bug families.</summary>
 public class BugEnemyTests
 {
-	/// <summary>Job 68: Em5400, set on the ground and not to lose its target by its own fsm action, waits while the
+	/// <summary>Em5400, set on the ground and not to lose its target by its own fsm action, waits while the
 	/// player is far, takes it for its target near and goes to battle: it rises (its GroundToFly motion's tag sets it
 	/// flying), flies to the player, hovers and stabs it; a hit plays its damage, a lethal one kills it, a hit on the dead
 	/// one takes nothing.</summary>
@@ -123,7 +123,7 @@ public class BugEnemyTests
 		Assert.Equal("Dead/Action", Foe.Goals(think));
 	}
 
-	/// <summary>Job 69: Em5510, its think state set by its own fsm action, idles while the player is far (its
+	/// <summary>Em5510, its think state set by its own fsm action, idles while the player is far (its
 	/// UnDiscovery's idle action, added now), takes it near and goes to Discovery, whose interval leads to a
 	/// generation; a hit plays its damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
@@ -144,10 +144,10 @@ public class BugEnemyTests
 		Assert.StartsWith("Dead", Foe.Goals(think));
 	}
 
-	/// <summary>Job 71: Em5540, its think state set by its own fsm action, holds the player for its target and
+	/// <summary>Em5540, its think state set by its own fsm action, holds the player for its target and
 	/// waits while it is far, attacks it near behind; a hit plays its damage (a single part's hit threw) and starts its
 	/// fire (2 s), a lethal one kills it, a hit on the dead one takes nothing; its death finishes once its Spread motion
-	/// (1 s) and its fire are over, and its fire's effect is gone a second after (issue 43: no effect ended).</summary>
+	/// (1 s) and its fire are over, and its fire's effect is gone a second after (earlier, no effect ended).</summary>
 	[Fact]
 	public void Em5540()
 	{
@@ -174,7 +174,7 @@ public class BugEnemyTests
 		Assert.Null(SceneManager.MainScene.findGameObject("effect_Em5540"));
 	}
 
-	/// <summary>Job 72: Em5552 holds the player for its target and waits while it is far, attacks it near ahead; a
+	/// <summary>Em5552 holds the player for its target and waits while it is far, attacks it near ahead; a
 	/// hit plays its damage (a single part's hit threw), a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em5552()
@@ -194,7 +194,7 @@ public class BugEnemyTests
 		Assert.Equal("Dead/Action", Foe.Goals(think));
 	}
 
-	/// <summary>Job 73: Em5570, its think state set by its own fsm action, builds its orbiting bugs from the follow
+	/// <summary>Em5570, its think state set by its own fsm action, builds its orbiting bugs from the follow
 	/// prefabs and idles with no target while the player is far (it seeks none: its target comes from its strikes);
 	/// near, its attack collider strikes the player, which becomes its target, and it attacks; a hit plays its
 	/// damage, a lethal one kills it, a hit on the dead one takes nothing.</summary>
@@ -217,7 +217,7 @@ public class BugEnemyTests
 		Assert.Equal("Dead/ActionWithStick", Foe.Goals(think));
 	}
 
-	/// <summary>Issue 22: an enemy's scene run from the start as a user runs it (the enemy world, the plain player of
+	/// <summary>An enemy's scene run from the start as a user runs it (the enemy world, the plain player of
 	/// enemy-player.txt, Em3100, no input): the boot's menus read the player's status and its equipment each frame, and
 	/// no behaviour throws; Em3100 finds the player beside it.</summary>
 	[Fact]

@@ -2,7 +2,7 @@ using System;
 using Xunit;
 
 /// <summary>
-/// Jobs 17, 18, 20, 22 and 23 as a player meets them in Chapter0 (one run of the start, its own process): a first
+/// The inventory, recipes, files, objectives and tutorials as a player meets them in Chapter0 (one run of the start, its own process): a first
 /// boot into a new game with the pad script tests/scenes/chapter0-play-input.txt and the chapter's content
 /// tests/scenes/chapter0-play.txt, whose flow (a state machine) releases the menus, adds items (AddItem, made from
 /// boot.txt's item definitions), calls the objectives, shows a tutorial and key help, shows two
@@ -14,7 +14,7 @@ public class ChapterJobsTests
 {
 	static readonly Lazy<string> Trace = new Lazy<string>(() => StartTests.RunWithoutSaves("3700", "chapter0-play-input.txt", "chapter0-play.txt"));
 
-	/// <summary>Job 17: AddItem adds two items (the unknown one is refused), the inventory
+	/// <summary>AddItem adds two items (the unknown one is refused), the inventory
 	/// shows their two icons; once the recipe is released, the first item's menu combines it with the second
 	/// into one item, and the item box the chapter opens lists that one
 	/// after the box's own entry, its first-time tutorial shown.</summary>
@@ -35,7 +35,7 @@ public class ChapterJobsTests
 		Assert.Contains("gui Text: 2b90b7f7-e1c2-d207-babf-50d69e1e337b (c_keyhelp/keyhelp/keyhelp_mes/m_name on TutorialGUI)", box);
 	}
 
-	/// <summary>Job 20: each file the chapter shows opens with its title and text and closes on Cancel, one without a
+	/// <summary>Each file the chapter shows opens with its title and text and closes on Cancel, one without a
 	/// message opens none; the files tab lists both, and moving down and up the list opens the second and the first again.</summary>
 	[Fact]
 	public void FilesShowAreListedAndOpenAgain()
@@ -51,7 +51,7 @@ public class ChapterJobsTests
 		Assert.Contains("gui Text: 6b1c5f0e-1d2a-4c3b-9e8f-000000000001 (main/file/c_file/m_title on FileMenu)", again);
 	}
 
-	/// <summary>Job 18: before any recipe is released the sub-menu has no recipe tab (R1 from the map stays); the
+	/// <summary>Before any recipe is released the sub-menu has no recipe tab (R1 from the map stays); the
 	/// released recipe shows (DispReleaseCombineRecipe) until Decide; then the sub-menu opens on its layout with
 	/// the recipe tab, which lists the recipe (the one not released blank), and Cancel closes it.</summary>
 	[Fact]
@@ -69,7 +69,7 @@ public class ChapterJobsTests
 		Assert.Contains("gui close: MultiSubMenu", tab);
 	}
 
-	/// <summary>Job 22: the objectives CallObjective registered show in the objective window beside the inventory,
+	/// <summary>The objectives CallObjective registered show in the objective window beside the inventory,
 	/// the main one and its sub-objective; the call without a target adds none.</summary>
 	[Fact]
 	public void CalledObjectivesShowInTheObjectiveWindow()
@@ -81,7 +81,7 @@ public class ChapterJobsTests
 		Assert.Contains("gui Text: 0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a12 (/main/c_objective/0b8d7a51-6c61-4a43-9d54-2f1f3c7e0a02/sub_state/m_name on ObjectiveGUI)", seen);
 	}
 
-	/// <summary>Job 23: the tutorial shows its message for its time and closes, one without a message is refused,
+	/// <summary>The tutorial shows its message for its time and closes, one without a message is refused,
 	/// and the key help shows its message.</summary>
 	[Fact]
 	public void TutorialsAndKeyHelpShow()
@@ -93,7 +93,7 @@ public class ChapterJobsTests
 		Assert.Contains("gui Text: Tutorial_chair (c_keyhelp/keyhelp/keyhelp_mes/m_name on KeyHelpPlayable)", seen);
 	}
 
-	/// <summary>Jobs 27 and 1 (tests/scenes/coin-input.txt, coins.txt): in Chapter0 the player's handgun round hits a hidden
+	/// <summary>tests/scenes/coin-input.txt, coins.txt: in Chapter0 the player's handgun round hits a hidden
 	/// collectible ahead, which counts (its first find unlocks its achievement); a strike on the other counts nothing.
 	/// The chapter's state machine jumps to Chapter 4 (fsm/ChapterJump), whose last flow's end clears the game: it unlocks
 	/// the rewards the boot scene's reward list holds, a cut-in each, confirmed from the pad, saves the system data and
@@ -118,7 +118,7 @@ public class ChapterJobsTests
 		Assert.False(app.GameManager.getFsmGlobalBoolValue("ClearHard_Unlocked"));
 	}
 
-	/// <summary>Job 27 (tests/scenes/coinslot.txt, coinslot-save.txt): two coins put into a coin slot in a new game's Chapter0
+	/// <summary>tests/scenes/coinslot.txt, coinslot-save.txt: two coins put into a coin slot in a new game's Chapter0
 	/// are in its auto-save; at the next boot Continue loads it and the slot still holds two.</summary>
 	[Fact]
 	public void ACoinSlotKeepsItsCountThroughASaveAndLoad()
@@ -135,7 +135,7 @@ public class ChapterJobsTests
 		Assert.Equal(2, slot.getComponent<app.OtherObjectSave>().OtherInt[0]);
 	}
 
-	/// <summary>Job 24: the wrist device's screen on Chapter0's player opens with its health gauge full; the chapter's
+	/// <summary>The wrist device's screen on Chapter0's player opens with its health gauge full; the chapter's
 	/// flow hurts the player twice and the gauge follows (60 and 30 of 1000); a device mode asked of a crate is refused;
 	/// the radar switches on.</summary>
 	[Fact]
@@ -148,7 +148,7 @@ public class ChapterJobsTests
 			"gui Panel frame: 30 (c_all/c_hp/c_stage on GenomeCodex)", "gui Panel: FADE_IN (c_all/c_detector on GenomeCodex)");
 	}
 
-	/// <summary>Job 19: two skill items the chapter adds to the player's inventory register their skills: the one that
+	/// <summary>Two skill items the chapter adds to the player's inventory register their skills: the one that
 	/// adds 500 to the maximum health turns the hurt player's gauge from 30 of 1000 to 30 of 1500; the one given no
 	/// skill adds nothing.</summary>
 	[Fact]
@@ -161,7 +161,7 @@ public class ChapterJobsTests
 		Assert.DoesNotContain("c_all/c_hp/c_stage", added);
 	}
 
-	/// <summary>Job 19, issue 42 (tests/scenes/eyedrops-input.txt, eyedrops.txt): eye drops used from the inventory mark
+	/// <summary>tests/scenes/eyedrops-input.txt, eyedrops.txt: eye drops used from the inventory mark
 	/// the items lying within their range with boot.txt's icons, the knife (a weapon) with the red one and the round with
 	/// the yellow one, each at its item; the herb out of range gets none.</summary>
 	[Fact]
@@ -178,7 +178,7 @@ public class ChapterJobsTests
 			System.Array.ConvertAll(icons, o => $"{o.Name} {o.Transform.Position.x},{o.Transform.Position.y},{o.Transform.Position.z}"));
 	}
 
-	/// <summary>Job 21: the player stands in room 1's zone of Chapter0; the map button opens the sub-menu on its map
+	/// <summary>The player stands in room 1's zone of Chapter0; the map button opens the sub-menu on its map
 	/// tab, which shows the chapter's ground floor sheet (its floor focused) with the player's icon (its legend), and
 	/// of the sheet's two rooms the one the player entered.</summary>
 	[Fact]
@@ -197,7 +197,7 @@ public class ChapterJobsTests
 		Assert.False(sheet.getObject(rooms + "room_002").Visible);
 	}
 
-	/// <summary>Job 21: in Chapter 1 the player stands in room 1; the map shows the ground floor and the room, but,
+	/// <summary>In Chapter 1 the player stands in room 1; the map shows the ground floor and the room, but,
 	/// without the chapter's map (another chapter's map given first), neither its outline nor its room names; once the chapter has given the map
 	/// (an ItemMap added to the inventory), the map opened again reveals both.</summary>
 	[Fact]

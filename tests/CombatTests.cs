@@ -4,13 +4,13 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Job 15 (issue 21) and Em6100's request sets (issue 22): hits between the player and enemies through their
+/// <summary>Damage, grapples and Em6100's request sets: hits between the player and enemies through their
 /// colliders and request sets.</summary>
 public class CombatTests
 {
 	static GameObject Find(string name) { return Array.Find(World.Objects, o => o.Name == name); }
 
-	/// <summary>Issue 22 (tests/scenes/em6100.txt): Em6100 takes no hit from Jack's hand inside it while its damage
+	/// <summary>tests/scenes/em6100.txt: Em6100 takes no hit from Jack's hand inside it while its damage
 	/// request set is not registered, nor when its event's motion begins; in that motion's EnableDamageFromJack span
 	/// (its frames 10 to 20) the set is registered each frame (Em6100InGarage), the hand's attack meets it and its
 	/// health drops by the attack's damage, once, and no more after the span, nor after the motion's end.</summary>
@@ -36,7 +36,7 @@ public class CombatTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Job 15 (tests/scenes/grapple.txt): Em0000, the player 1 m ahead, chooses its throw (its grapple goal and
+	/// <summary>tests/scenes/grapple.txt: Em0000, the player 1 m ahead, chooses its throw (its grapple goal and
 	/// action): the player is caught (its grapple, its status, its layer jacked by the throw's state machine) while the
 	/// throw's motions play; at their end (GrappleEnd) the grapple ends on both, the player's layer is given back and
 	/// Em0000 goes on to its next goal.</summary>
@@ -64,7 +64,7 @@ public class CombatTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Issue 32 item 5 (tests/scenes/em4000-bite.txt): Em4000, the player near it, bites (its middle bite, Thrust),
+	/// <summary>tests/scenes/em4000-bite.txt: Em4000, the player near it, bites (its middle bite, Thrust),
 	/// and the bite that catches the player becomes its Bite grapple: both held by its jack fsms (the player's layer jacked)
 	/// in GuardLoop; the player's R2 in its resist window sets isCounter in the jack fsms' own stores, both take their
 	/// release and the grapple ends on both, long before its 3 s time-out (which, left alone, ends it the same way).</summary>
@@ -91,7 +91,7 @@ public class CombatTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Issue 48 (tests/scenes/em4000-bite.txt): the player, dying and 2.5 m ahead, beyond Em4000's mount range, is
+	/// <summary>tests/scenes/em4000-bite.txt: the player, dying and 2.5 m ahead, beyond Em4000's mount range, is
 	/// caught by its lunging bite (BiteTry) in its Mount grapple; the mount's bite kills the player, who does not escape:
 	/// the jack fsms take isMountKill to MountKill, at whose end the game is over and its screen opens.</summary>
 	[Fact]
@@ -118,10 +118,10 @@ public class CombatTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Issues 31 and 32 (tests/scenes/grenade.txt, grenade-input.txt): the grenade launcher taken up from the quick
+	/// <summary>tests/scenes/grenade.txt, grenade-input.txt: the grenade launcher taken up from the quick
 	/// slot fires a flame shell from ShellManager's pool; it flies 3 m to the Em3000, its line attack hits it (the Em3000
 	/// dies) and it bursts there, leaving its burning patch on the floor; reloaded and aimed down, the next shell bursts on
-	/// the floor short of the enemy and stays; a mode change (issue 37 item 1) fires an acid shell, the next a flame one.</summary>
+	/// the floor short of the enemy and stays; a mode change fires an acid shell, the next a flame one.</summary>
 	[Fact]
 	public void AFlameShellBurstsOnAnEnemyAndOnTheFloor()
 	{

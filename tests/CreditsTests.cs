@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Job 29: the staff roll as Chapter0's flow plays it (PlayStaffRoll, tests/scenes/staffroll.txt).</summary>
+/// <summary>The staff roll as Chapter0's flow plays it (PlayStaffRoll, tests/scenes/staffroll.txt).</summary>
 public class CreditsTests
 {
 	/// <summary>The first roll shows its rows, each after the gap its type gives, and ends after its last row; the

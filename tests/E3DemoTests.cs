@@ -2,7 +2,7 @@ using System;
 using Xunit;
 
 /// <summary>
-/// Job 44, the trade-show demo, on the headset's platform: the start with tests/scenes/e3demo.txt, the demo's launch
+/// The trade-show demo, on the headset's platform: the start with tests/scenes/e3demo.txt, the demo's launch
 /// scene, and the pad script tests/scenes/e3demo-input.txt. The demo's scene manager starts its boot folder, whose
 /// logo control opens the demo's language menu; a confirm away from its confirm row is let go, the voice language
 /// changes, and the confirm row applies it and closes the menu, upon which the scene manager moves on to the show

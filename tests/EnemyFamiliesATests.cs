@@ -5,10 +5,10 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 55, 57, 58, 59, 61, 63, 64 and 70: families placed as the bug families are (Foe, tests/BugEnemyTests.cs).</summary>
+/// <summary>Em2000, Em3000, Em8000, Em3090, Em3300, Em3600, Em3700 and Em5520: families placed as the bug families are (Foe, tests/BugEnemyTests.cs).</summary>
 public class EnemyFamiliesATests
 {
-	/// <summary>Job 64: Em3700 is driven by its sequences: its think has no goals and takes the player for its target
+	/// <summary>Em3700 is driven by its sequences: its think has no goals and takes the player for its target
 	/// wherever it stands; a hit lowers its health and starts no action (its damage reaction is the sequence's), a lethal
 	/// one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
@@ -30,7 +30,7 @@ public class EnemyFamiliesATests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 61: Em3300, the last boss's face, idles near and far (its one goal and action); it has no damage
+	/// <summary>Em3300, the last boss's face, idles near and far (its one goal and action); it has no damage
 	/// controller, so a hit has nothing to lower.</summary>
 	[Fact]
 	public void Em3300()
@@ -48,7 +48,7 @@ public class EnemyFamiliesATests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 59: the Birthday mode's Em3090, fed 30 by the mode's fsm action, eats, reacts as to a good meal and
+	/// <summary>The Birthday mode's Em3090, fed 30 by the mode's fsm action, eats, reacts as to a good meal and
 	/// waits again; then its master's gauge shows 30 of 100.</summary>
 	[Fact]
 	public void Em3090()
@@ -71,7 +71,7 @@ public class EnemyFamiliesATests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 70: Em5520, spawned by a generator (which switches its swarm's updaters on) and its think state set
+	/// <summary>Em5520, spawned by a generator (which switches its swarm's updaters on) and its think state set
 	/// by its own fsm action, builds its swarm from the follow prefabs (moving its damage and attack colliders with it)
 	/// and stays undiscovered while the player is far; near, its move desire takes the player for its target and it
 	/// flies to it (its Move action's motion state, whose tag runs its flight) and strikes it: the player takes its
@@ -100,7 +100,7 @@ public class EnemyFamiliesATests
 		Assert.StartsWith("Dead", Foe.Goals(think));
 	}
 
-	/// <summary>Job 57 and issue 20 (Em3000 acts): Em3000, set to its idle mode by its own fsm action, idles through its
+	/// <summary>Em3000, set to its idle mode by its own fsm action, idles through its
 	/// action controller (whose death check threw every frame) far and near (its idle mode does not look for the player);
 	/// one set to its third chapter's second battle does not find the player far, and near takes it for its target and
 	/// follows it walking. A hit lowers the idle one's health and, from a player with no weapon in hand, chooses no
@@ -141,7 +141,7 @@ public class EnemyFamiliesATests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 58: Em8000 runs as Em3000 in its Em8000 state, set by its own fsm action (its axe mode, the player its
+	/// <summary>Em8000 runs as Em3000 in its Em8000 state, set by its own fsm action (its axe mode, the player its
 	/// fixed target): far, its axe battle follows the player and walks (its walk motion group); near, its short attack
 	/// takes over and it attacks; a hit lowers its health and plays its additive flinch, a lethal one leaves it at 0 and
 	/// alive (its death asks no action in its axe mode), a hit on it then takes nothing.</summary>
@@ -168,7 +168,7 @@ public class EnemyFamiliesATests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 55: Em2000, set to its fourth chapter's battle by its own fsm action (its health the battle's, 100),
+	/// <summary>Em2000, set to its fourth chapter's battle by its own fsm action (its health the battle's, 100),
 	/// takes the player for its target and its fight flow closes on it, running (its run motion group); within its knife
 	/// attack range it attacks; a hit plays its battle's damage, and a lethal one leaves it 1 (this battle forbids its
 	/// death): its pinch's finish flow takes over.</summary>
@@ -195,12 +195,12 @@ public class EnemyFamiliesATests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 63: Em3600, set to its default battle by its own fsm action, stays undiscovered while the player
+	/// <summary>Em3600, set to its default battle by its own fsm action, stays undiscovered while the player
 	/// (tagged as the game tags it, with its damage collider) is far or near behind a wall; near in the open (its sight
 	/// passing the player's damage collider and its own body), it takes the player for its target and its battle walks to it on two
 	/// legs (its move's motion); a hit lowers its health and flags its damage, and one whose stun breaks its escape resist
 	/// (its scene's resist data) plays its damage, which ends with its motion (its group's one motion, 30 frames); below
-	/// half health it sneaks (issue 44): it goes on four legs to its hide hole, hides, sneaks at its sneak hole, and its
+	/// half health it sneaks: it goes on four legs to its hide hole, hides, sneaks at its sneak hole, and its
 	/// sneak time over plays SneakEnd there and appears at the appear hole nearest the player (not the one beside its
 	/// sneak hole), back to its battle; a lethal hit then plays its death (it stands on the ground plane: its character
 	/// controller's ground answer), a hit on the dead one takes nothing, and its death over it leaves (inactive).</summary>

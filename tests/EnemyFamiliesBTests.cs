@@ -5,7 +5,7 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 66, 67, 74, 80–82, 84 and the near/far of job 65: the families placed as the bug families are (Foe,
+/// <summary>Em4100, Em4200, Em8100, Em8900 to Em8950, Em9500, Em9900 and the near/far of Em4000: the families placed as the bug families are (Foe,
 /// tests/BugEnemyTests.cs), each with its scene under tests/scenes.</summary>
 public class EnemyFamiliesBTests
 {
@@ -14,7 +14,7 @@ public class EnemyFamiliesBTests
 		return SceneManager.MainScene.findGameObject(name);
 	}
 
-	/// <summary>Job 80: Em8900, set to battle by its own fsm action, with no move tentacle stands and attacks
+	/// <summary>Em8900, set to battle by its own fsm action, with no move tentacle stands and attacks
 	/// (AttackFlow, its Idle_Offense; its face's idle and bite it asks are Em8950's test); a hit lowers
 	/// its health and plays nothing (its damage and dead actions are empty: its face's death ends its battle, see
 	/// Em8950), a lethal one kills it, a hit on the dead one takes nothing.</summary>
@@ -31,7 +31,7 @@ public class EnemyFamiliesBTests
 		Foe.HitKillHitDead(em, () => em.getComponent<Em8900Status>().IsDead, "Idle_Offense", "Idle_Offense");
 	}
 
-	/// <summary>Job 81: Em8910, the wall's attack tentacle, hides until the wall's attack flow orders it (5 s in),
+	/// <summary>Em8910, the wall's attack tentacle, hides until the wall's attack flow orders it (5 s in),
 	/// then readies (its start motion ends) and loops; a hit plays its ready damage, a lethal one kills it and ends
 	/// its readiness, a hit on the dead one takes nothing.</summary>
 	[Fact]
@@ -52,7 +52,7 @@ public class EnemyFamiliesBTests
 		Foe.HitKillHitDead(em, () => em.getComponent<Em8910Status>().IsDead, "AttackReadyDamage", "AttackReadyEnd");
 	}
 
-	/// <summary>Job 82 (Em8950): the wall's face, its actions asked by the wall, idles ready while the player is
+	/// <summary>Em8950: the wall's face, its actions asked by the wall, idles ready while the player is
 	/// far and bites near, the bite ending with its motion (its tag's end, from the scene's motion); a hit its large
 	/// resist withstands (its scene's resist data) lowers its health and keeps its idle, one that breaks the resist plays
 	/// its damage; a lethal one kills it and the wall ends its battle, a hit on the dead one takes nothing.</summary>
@@ -105,7 +105,7 @@ public class EnemyFamiliesBTests
 		return damage.health;
 	}
 
-	/// <summary>Job 82 (Em8940): the last boss, led by its scene's state machines (no goals), always has the player
+	/// <summary>Em8940: the last boss, led by its scene's state machines (no goals), always has the player
 	/// for its target; a plain handgun's hit takes nothing, the special handgun's lowers its health, and a lethal
 	/// one leaves it alive (its code forbids its death); the special handgun's hit on its face counts in the global
 	/// face-hit count, a plain one's does not.</summary>
@@ -133,7 +133,7 @@ public class EnemyFamiliesBTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 84: Em9900 (and the obsolete Em9500), woken by group through their managers' fsm actions, wait
+	/// <summary>Em9900 (and the obsolete Em9500), woken by group through their managers' fsm actions, wait
 	/// unseen while in the camera's view, appear once out of it and are seen when back in it, and the managers' state
 	/// machines go on by those counts; a corpse of another group stays asleep.</summary>
 	[Fact]
@@ -166,7 +166,7 @@ public class EnemyFamiliesBTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Jobs 66–67: Em4100 and Em4200, set by their own fsm actions, see only while their motion's sequence
+	/// <summary>Em4100 and Em4200, set by their own fsm actions, see only while their motion's sequence
 	/// track lets them: with the player far they stay undiscovered with no target, with it near they take it for their
 	/// target (Em4100 goes to its discovery; Em4200 keeps the wait its think state holds it to, not the controller's
 	/// default idle); a hit plays their damage, a lethal one kills them, a hit on the dead one takes nothing.</summary>
@@ -196,10 +196,10 @@ public class EnemyFamiliesBTests
 		Foe.HitKillHitDead(em4200, () => em4200.getComponent<Em4200Status>().IsDead);
 	}
 
-	/// <summary>Job 65, near and not far: Em4000, set to its default think state by its own fsm action, sees only while
+	/// <summary>Near and not far: Em4000, set to its default think state by its own fsm action, sees only while
 	/// its motion's sequence track lets it: with the player far it stays undiscovered with no target, with it near it
 	/// takes it for its target and goes to its discovery, its action following; with it nearer it bites (its middle bite
-	/// goal and action), and a hit, a lethal hit and a hit on the dead one (issue 27 item 4) throw nothing.</summary>
+	/// goal and action), and a hit, a lethal hit and a hit on the dead one throw nothing.</summary>
 	[Fact]
 	public void Em4000Senses()
 	{
@@ -218,7 +218,7 @@ public class EnemyFamiliesBTests
 		Foe.HitKillHitDead(em, () => em.getComponent<Em4000Status>().IsDead);
 	}
 
-	/// <summary>Job 74: Em8100, idle, then set to battle by its own fsm action, always has the player for its target: its
+	/// <summary>Em8100, idle, then set to battle by its own fsm action, always has the player for its target: its
 	/// battle follows the player far and attacks it near (its short attack: its goal and its action, whose motion group the
 	/// scene gives); a hit lowers its health, one that breaks a weak point (its scene's weak point data) plays its damage
 	/// reaction; with its weak points before the tremors broken, its tremors goal starts the nearest push point's

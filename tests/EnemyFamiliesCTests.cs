@@ -5,7 +5,7 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 83 and 85: the scripted NPCs Em9200 and Em6200, ordered by their fsm think actions, and the set
+/// <summary>The scripted NPCs Em9200 and Em6200, ordered by their fsm think actions, and the set
 /// piece Em6260, placed as the other families are (Foe, tests/BugEnemyTests.cs), each with its scene under
 /// tests/scenes.</summary>
 public class EnemyFamiliesCTests
@@ -34,7 +34,7 @@ public class EnemyFamiliesCTests
 		return string.Join("/", names);
 	}
 
-	/// <summary>Job 83: Em9200's fsm think action orders its event action; its think's order goal, its approach target
+	/// <summary>Em9200's fsm think action orders its event action; its think's order goal, its approach target
 	/// near (none set: the state machine's object, where the NPC stands), plays the action's motion on it at once, whose
 	/// BackDoorOpen tag jacks the back door into its open state at the NPC's frame and whose root motion walks it ahead
 	/// (1 m/s, after the blend onto its start spot); the motion's end (its NpcToBackDoor tag) ends the event and the fsm
@@ -66,7 +66,7 @@ public class EnemyFamiliesCTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 85 (Em6200): its fsm think action orders its looping event action without waiting; while its
+	/// <summary>Em6200: its fsm think action orders its looping event action without waiting; while its
 	/// approach target is 3 m off, the order's goal holds it in its approach (its think's MoveToTarget is the common one,
 	/// whose move is empty, and no action of Em6200 walks it), the event not played; once the target is at it, at the
 	/// loop's End tag the order's goal ends as a continuing action, the motion looping on past its 90 frames, held by its
@@ -94,7 +94,7 @@ public class EnemyFamiliesCTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 85 (Em6260): the dead man's event plays its getting up; during its Em6260DeadManUp tag its push
+	/// <summary>Em6260: the dead man's event plays its getting up; during its Em6260DeadManUp tag its push
 	/// collision and floating are off until 120 frames before the motion's end, then it bobs as high as its scene's vec2
 	/// UpDownGainRange (0.2 m); the End tag the event's jack state
 	/// gives ends the event at the motion's end and the fsm goes on.</summary>

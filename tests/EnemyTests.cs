@@ -6,7 +6,7 @@ using via;
 using Xunit;
 
 /// <summary>
-/// Jobs 51–65 (the enemy framework and the families Em0000 … Em4000; Em4100 and Em4200 are in
+/// The enemy framework and the families Em0000 … Em4000 (Em4100 and Em4200 are in
 /// tests/EnemyFamiliesBTests.cs): each family's scene under
 /// tests/scenes, placed with the enemy world (tests/scenes/enemyworld.txt: the managers and the player),
 /// runs through the stand-in's loop; the think picks its goal, the action controller follows, the enemy
@@ -70,7 +70,7 @@ public class EnemyTests
 		scene.findGameObject(name).Transform.Position = new vec3(x, 0, z);
 	}
 
-	/// <summary>Job 51: the generator spawns its pooled Em0010 through EnemyGenerate (its think runs), refuses a second
+	/// <summary>The generator spawns its pooled Em0010 through EnemyGenerate (its think runs), refuses a second
 	/// spawn while it is out, suspends and resumes it, and kills it: it goes back inactive, its spawn info is completed and the flow goes on.
 	/// A pooled Em8530 (whose death finishes) that its flow spawns dies out of the camera's view: at its death's end its
 	/// body goes back to the pool, completing its info, and the flow's next spawn brings it back at full health; it dies again.</summary>
@@ -111,7 +111,7 @@ public class EnemyTests
 		}, "enemy-player.txt", "generator.txt", "generator-em8530.txt");
 	}
 
-	/// <summary>Job 51: a generator's Em0010 carries the spawn info of an area generator's Em0000; both spawn, and
+	/// <summary>A generator's Em0010 carries the spawn info of an area generator's Em0000; both spawn, and
 	/// killing the Em0010 kills its Em0000 too: it goes back inactive and its spawn info is completed.</summary>
 	[Fact]
 	public void GeneratorKillsTheChildrenOfAKilledEnemy()
@@ -134,7 +134,7 @@ public class EnemyTests
 		}, "enemy-player.txt", "generator-child.txt");
 	}
 
-	/// <summary>Job 52: Em0000 with the player as its target follows it from afar and attacks it near; a hit plays
+	/// <summary>Em0000 with the player as its target follows it from afar and attacks it near; a hit plays
 	/// its damage motion, a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em0000()
@@ -162,7 +162,7 @@ public class EnemyTests
 		}, "em0000.txt");
 	}
 
-	/// <summary>Job 54: Em0030 has actions only: its controller idles, and walks and attacks when asked (both through
+	/// <summary>Em0030 has actions only: its controller idles, and walks and attacks when asked (both through
 	/// the command-triggered request that once called itself without end); its throw, a grapple of the player, is not
 	/// cut by an attack asked while it runs (the refusal its Grapple action makes), only taken after its end; a grapple asked
 	/// during the attack is refused by its status's cancel rule (the status it lacked threw).</summary>
@@ -193,7 +193,7 @@ public class EnemyTests
 		}, "enemy-em0030.txt");
 	}
 
-	/// <summary>Job 53: Em0010 idles while the player is far, finds it near and attacks it close; a hit plays its
+	/// <summary>Em0010 idles while the player is far, finds it near and attacks it close; a hit plays its
 	/// damage, a lethal one kills it, and a hit on the dead one takes nothing.</summary>
 	[Fact]
 	public void Em0010()
@@ -225,7 +225,7 @@ public class EnemyTests
 		}, "enemy-player.txt", "enemy-em0010.txt");
 	}
 
-	/// <summary>Job 65: Em4000 set to mimicry by its state machine holds its mimicry (not the controller's default
+	/// <summary>Em4000 set to mimicry by its state machine holds its mimicry (not the controller's default
 	/// idle), then, set back to default to rise from it, holds its rise to its end and idles, its idle goal holding; a hit plays its damage,
 	/// a lethal one kills it, a hit on the dead one takes nothing.</summary>
 	[Fact]
@@ -260,7 +260,7 @@ public class EnemyTests
 		}, "enemy-player.txt", "em4000.txt");
 	}
 
-	/// <summary>Job 60: Em3100 set to patrol by its state machine idles while the player is far and turns on finding it
+	/// <summary>Em3100 set to patrol by its state machine idles while the player is far and turns on finding it
 	/// near; a hit lowers its health, and a lethal one leaves it 1, neither with a reaction (its code forbids death and
 	/// reactions while it patrols).</summary>
 	[Fact]
@@ -294,7 +294,7 @@ public class EnemyTests
 			Assert.IsType<app.Em3100.Action.DiscoveryTurn>(action.currentAction);
 		}, "enemy-player.txt", "em3100.txt");
 	}
-	/// <summary>Job 60, bug-hole mode (set by its state machine after patrol): it orders its bugs (its instruct ends:
+	/// <summary>Em3100's bug-hole mode (set by its state machine after patrol): it orders its bugs (its instruct ends:
 	/// none is out) and rests; a hit stuns it (its damage reaction there), a lethal one kills it: its think turns to
 	/// BugHoleDead, its death in the hole plays and the bugs gather on it; a hit on the dead one takes nothing.</summary>
 	[Fact]
@@ -323,7 +323,7 @@ public class EnemyTests
 			Hit(em, pl, 10, 0, typeof(app.Em3100.Action.Dead));
 		}, "enemy-player.txt", "em3100.txt", "em3100-bughole.txt");
 	}
-	/// <summary>Job 62: Em3500 has no think: its state machine aims and fires (motions tagged Float, and its shell effect
+	/// <summary>Em3500 has no think: its state machine aims and fires (motions tagged Float, and its shell effect
 	/// as it fires) three times, a shot a second, and it turns to the player while the tag is on, then rests (no tag) and
 	/// turns no more. Each shell (its effect's sphere on its shell's request sets, while the one before still flies) flies
 	/// the way it faces and hits the player once as it reaches them: twice where it stays, then on the other side it moved to.
@@ -362,7 +362,7 @@ public class EnemyTests
 			Assert.Equal(quaternion.makeRotationArc(vec3.AxisZ, new vec3(-1, 0, 0)), em.Transform.Rotation);
 		}, "em3500.txt");
 	}
-	/// <summary>Job 56: Em2100 (the companion, with Em2000's status its goals read), ordered by its state machine to
+	/// <summary>Em2100 (the companion, with Em2000's status its goals read), ordered by its state machine to
 	/// follow the player (the order reaches it through its EnemyOrder), walks after it from afar and stops by it near.</summary>
 	[Fact]
 	public void Em2100()
@@ -382,7 +382,7 @@ public class EnemyTests
 			Assert.IsType<app.Em2100.Action.Idle>(action.currentAction);
 		}, "enemy-player.txt", "em2100.txt");
 	}
-	/// <summary>Job 51: a mansion AI zone sets its enemy: its controller, enabled by the state machine, finds the Em0000
+	/// <summary>A mansion AI zone sets its enemy: its controller, enabled by the state machine, finds the Em0000
 	/// and makes it leave (inactive) once it has been unseen for its despawn time.</summary>
 	[Fact]
 	public void MansionAIZone()

@@ -4,10 +4,10 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Jobs 75–79: the final battle's families, placed as the bug families are (Foe, tests/BugEnemyTests.cs).</summary>
+/// <summary>The final battle's families, placed as the bug families are (Foe, tests/BugEnemyTests.cs).</summary>
 public class FinalBattleTests
 {
-	/// <summary>Job 75: Em8500, the boss's controller, set to its first battle by its own fsm action, runs that battle's
+	/// <summary>Em8500, the boss's controller, set to its first battle by its own fsm action, runs that battle's
 	/// flow with the player for its target: it moves while the player is far, bites it near and moves again once its bite
 	/// is over; a hit lowers its health and only resets its parts (it plays no damage action), a lethal one kills it, a
 	/// hit on the dead one takes nothing.</summary>
@@ -35,7 +35,7 @@ public class FinalBattleTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 76: Em8510, placed away from the origin and set single by its own fsm action, enters its last battle
+	/// <summary>Em8510, placed away from the origin and set single by its own fsm action, enters its last battle
 	/// with its appearance while the player is far (its battle starts with no target); its appearance over, it takes the
 	/// player for its target and idles while it is far, and within 2 m of it its think's attack goal takes over and its
 	/// attack action plays; a hit plays its damage, and a lethal one leaves it alive (its code forbids its death).</summary>
@@ -63,7 +63,7 @@ public class FinalBattleTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 77: Em8520, set to its bite flow by its own fsm action, takes the player for its target and idles
+	/// <summary>Em8520, set to its bite flow by its own fsm action, takes the player for its target and idles
 	/// while it is far, bites it near; a hit plays its damage, and a lethal one leaves it alive (its code forbids its
 	/// death).</summary>
 	[Fact]
@@ -86,7 +86,7 @@ public class FinalBattleTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 78: Em8530, the tentacle wall, set to bite by its own fsm action, takes its tentacles from its
+	/// <summary>Em8530, the tentacle wall, set to bite by its own fsm action, takes its tentacles from its
 	/// children (an Em8510 wall tentacle, an Em8520 attack tentacle), runs its tentacle attack flow with the player for its
 	/// target: it appears (its motion), then idles homing (set to bite), its attack tentacle idling, while the player is far, and near (and in
 	/// the camera's view) its bite readies the attack tentacle; a hit plays its damage, a lethal one kills it, a hit on the
@@ -114,7 +114,7 @@ public class FinalBattleTests
 		Foe.NoFaults();
 	}
 
-	/// <summary>Job 79: the idle parts Em8540 (its think state set by its own fsm action) and Em8550 (its battle goal,
+	/// <summary>The idle parts Em8540 (its think state set by its own fsm action) and Em8550 (its battle goal,
 	/// now added) idle with the player for their target; a hit lowers their health, a lethal one kills them (Em8540 plays
 	/// its death, Em8550 has only its idle), a hit on the dead one takes nothing.</summary>
 	[Fact]

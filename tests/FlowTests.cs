@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Jobs 1, 4 and 7 as a player runs them: the start from a first boot into Chapter0 with the pad scripts and
+/// The game flow, the pause menu, fades and movies as a player runs them: the start from a first boot into Chapter0 with the pad scripts and
 /// the chapter's scene files under tests/scenes (its player and main flow, its auto-save, a danger that ends
 /// the game), each run a process of its own.
 /// </summary>
@@ -20,7 +20,7 @@ public class FlowTests
 		return seen.Substring(at);
 	}
 
-	/// <summary>Job 4: the pause command in the chapter opens PauseMenu; Restart's prompt left with No, then
+	/// <summary>The pause command in the chapter opens PauseMenu; Restart's prompt left with No, then
 	/// taken, loads the chapter's auto-save; Load opens the save menu and loads its auto slot; Option opens
 	/// and closes; Quit returns to the title.</summary>
 	[Fact]
@@ -36,7 +36,7 @@ public class FlowTests
 		Assert.Contains("gui open: TitleScreen", after);
 	}
 
-	/// <summary>Job 1: in the chapter a state machine ends the game; GameOverScreen takes the pad: Restart loads
+	/// <summary>In the chapter a state machine ends the game; GameOverScreen takes the pad: Restart loads
 	/// the chapter's auto-save, and at the next game over Quit (its prompt first left with No) returns to the title.</summary>
 	[Fact]
 	public void GameOverRetriesFromTheAutoSaveOrQuitsToTheTitle()
@@ -51,7 +51,7 @@ public class FlowTests
 		Assert.DoesNotContain("load: slot", after);
 	}
 
-	/// <summary>Job 7: in Chapter0 a state machine fades to white and back, plays the chapter's movie (2 s) to its end and
+	/// <summary>In Chapter0 a state machine fades to white and back, plays the chapter's movie (2 s) to its end and
 	/// fades to black and back; then Restart loads the auto-save behind the loading screen (its GUI fades in and out) and
 	/// the tips for Chapter0's main flow, whose page Right turns while the chapter's folder loads.</summary>
 	[Fact]

@@ -6,7 +6,7 @@ using Xunit;
 /// </summary>
 public class InteractTests
 {
-	/// <summary>Jobs 26 and 47: the locked door rattles (its locked sound) and stays shut; the chapter's flow unlocks
+	/// <summary>The locked door rattles (its locked sound) and stays shut; the chapter's flow unlocks
 	/// it (the unlock sound of a locked door); the next press opens it (knob, then its slow opening), which DoorPush
 	/// counts in Telemetry's Others_CountOfOpenDoors (a count-type user variable of start/boot.txt).</summary>
 	[Fact]
@@ -26,7 +26,7 @@ public class InteractTests
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 
-	/// <summary>Job 30: in Chapter 1 the player holds tape A, a key card and a herb; the tape player lists tapes A
+	/// <summary>In Chapter 1 the player holds tape A, a key card and a herb; the tape player lists tapes A
 	/// and B (not held) and its select menu takes the held one: the game starts tape A's state machine, idle until then (no jump on
 	/// the chapter's load), which jumps into tape A's chapter FF000; tape B's (FF010) stays idle. Leaving the tape
 	/// (pause menu, No then Yes) returns to Chapter 1 with the three items: the pause menu opens, the inventory shows
@@ -44,7 +44,7 @@ public class InteractTests
 		Assert.DoesNotContain("FF010", seen);
 	}
 
-	/// <summary>Job 25: the chapter's flow sets a three-dial padlock (PadlockSet); the player turns the first dial and
+	/// <summary>The chapter's flow sets a three-dial padlock (PadlockSet); the player turns the first dial and
 	/// gives up (Cancel: the lock fails and the flow sets it again), then moves to the third dial and turns it down:
 	/// 1 0 9 opens the lock, the flow goes on (its message), and the cursor and guide close.</summary>
 	[Fact]
@@ -59,7 +59,7 @@ public class InteractTests
 		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.Length - open.Length));
 	}
 
-	/// <summary>Job 25: the interact button examines the statuette before the player: the examine screen opens with
+	/// <summary>The interact button examines the statuette before the player: the examine screen opens with
 	/// its guide, and Cancel closes it; the inventory's examine of a herb loads its model, whose detail search opens it again.</summary>
 	[Fact]
 	public void TheInteractButtonExaminesAnObject()
@@ -69,7 +69,7 @@ public class InteractTests
 		FlowTests.InOrder(seen, "[2301] gui Text: Not Found GuideID. [guide10]", "[2301] gui open: DetailSearch", "[2402] gui close: DetailSearch",
 			"folder: activate Chapter/Chapter0/ItemResources/Herb", "gui open: DetailSearch");
 	}
-	/// <summary>Job 25: the chapter's flow sets a keypad number lock (NumberLockSet), a clock (ClockPuzzleSet) and a
+	/// <summary>The chapter's flow sets a keypad number lock (NumberLockSet), a clock (ClockPuzzleSet) and a
 	/// shadow puzzle (ShadowPuzzleSet). A wrong entry (7) fails the lock and the flow sets it again; 8 9 and ENTER open
 	/// it. Twelve o'clock fails the clock; seven quarter turns back to 10:15 solve it. The unturned shadow object is
 	/// refused (its guide closes and opens again); the right stick turns it 30 degrees and it is solved. Each flow
@@ -86,7 +86,7 @@ public class InteractTests
 		Assert.DoesNotContain("Tutorial_Resist", seen.Substring(0, seen.IndexOf(solved)));
 	}
 
-	/// <summary>Job 25: the interact button turns the rotating picture a quarter right each time (its key help closes
+	/// <summary>The interact button turns the rotating picture a quarter right each time (its key help closes
 	/// and opens again after the turn); the flow's check (RotateArtCheck) sees the wrong angle after the first turn and
 	/// goes on (its message) only once the third turn has brought the picture to the right one.</summary>
 	[Fact]
@@ -100,7 +100,7 @@ public class InteractTests
 		Assert.Contains("gui Text: Tutorial_Resist", third);
 	}
 
-	/// <summary>Issue 37 item 2 (tests/scenes/stopinteract.txt): an enemy in the statuette's stop area forbids its examine:
+	/// <summary>tests/scenes/stopinteract.txt: an enemy in the statuette's stop area forbids its examine:
 	/// the "cannot do that now" message shows for its 2 s and the examine screen stays shut; once the enemy has left
 	/// the area, the interact button opens it.</summary>
 	[Fact]

@@ -6,12 +6,12 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// The extra modes and platform jobs (42, 48, 46, 47, 41) as their users run them, through the game's own code:
+/// The extra modes and platform features as their users run them, through the game's own code:
 /// a scene file of tests/scenes/ after the boot scene, or the start with a pad script.
 /// </summary>
 public class ModeTests
 {
-	/// <summary>Job 42: the card game's state machine (tests/scenes/cardgame.txt) deals, lets the banker bet,
+	/// <summary>The card game's state machine (tests/scenes/cardgame.txt) deals, lets the banker bet,
 	/// draws for the player until bust or an empty stock (a draw it then refuses), lets the banker call and
 	/// draw, opens the cards and judges; each card lies on the place of its hand. Seed 5 deals the banker 1 and 5 and
 	/// leaves 6 and 4 in the stock: one of the two keeps the banker under 11, none the player's guess (3 and the unseen 6),
@@ -41,7 +41,7 @@ public class ModeTests
 		Assert.Contains(places, p => p.z == 1f);
 	}
 
-	/// <summary>Job 48: the region the stand-in's setting gives (a packaged build's /App/Region:NAME) picks the boot
+	/// <summary>The region the stand-in's setting gives (a packaged build's /App/Region:NAME) picks the boot
 	/// logos: an extra region (German, played as Europe) the other regions' slides, a name the game does not know
 	/// is passed over and the build stays Japan's. The system's language (German) is the first boot's caption language;
 	/// the SKU's leg-cut switch on, the player makes its severed leg (tests/scenes/legcut.txt), off, it makes none, and it throws nothing.</summary>
@@ -73,7 +73,7 @@ public class ModeTests
 		Assert.Empty(Loop.Faults.Skip(faults));
 	}
 
-	/// <summary>Job 46: on a PC, the title's Special Feature (tests/scenes/store-input.txt): the store prompt left with
+	/// <summary>On a PC, the title's Special Feature (tests/scenes/store-input.txt): the store prompt left with
 	/// No opens nothing, with Yes the platform store opens on the game's page and answers unpaid; the online
 	/// service's row turned on shows On and its notice. Extra Game's DLC row, the DLC not owned, opens nothing.</summary>
 	[Fact]
@@ -95,7 +95,7 @@ public class ModeTests
 		Assert.DoesNotContain("folder:", dlc);
 	}
 
-	/// <summary>Job 41: the title's Extra Game (its list), Birthday (tests/scenes/birthday-input.txt), with the mode's scene
+	/// <summary>The title's Extra Game (its list), Birthday (tests/scenes/birthday-input.txt), with the mode's scene
 	/// tests/scenes/birthday.txt, no menu or component on the way missing: its title (a second Decide during its fade is let go), the stage select; stage 1
 	/// starts when the player stands on its start line (the timer runs, the music takes its StartGame state: the id
 	/// of bgm_StartGame), the gourmet eats two dishes, the satiety gauge filling to 10 and to its goal (game clear, results); back to the
@@ -117,7 +117,7 @@ public class ModeTests
 		Assert.DoesNotContain("指定されたコンポーネントが見つからない", seen);
 	}
 
-	/// <summary>Job 41's retry (tests/scenes/birthday-retry-input.txt): Decide on stage 1's results starts the stage again
+	/// <summary>Birthday's retry (tests/scenes/birthday-retry-input.txt): Decide on stage 1's results starts the stage again
 	/// (the mode's scene activater, tests/scenes/birthday.txt, ends its load and sets the stage up: its timer runs from its
 	/// minute), and so does the pause menu's Retry in it, its folders unloaded and loaded again, its in-game gauges opened once.</summary>
 	[Fact]

@@ -6,7 +6,7 @@ using StandIn;
 using via;
 using Xunit;
 
-/// <summary>Issue 22: the engine's navigation (stubs/StandIn/Navigation.cs) under Em3000's wander and battle goals.</summary>
+/// <summary>The engine's navigation (stubs/StandIn/Navigation.cs) under Em3000's wander and battle goals.</summary>
 public class NavigationTests
 {
 	/// <summary>Em3000B (its third chapter's second battle, tests/scenes/em3000.txt) wanders the map of

@@ -1,13 +1,13 @@
 using app;
 using Xunit;
 
-/// <summary>Job 38 (physics: breakables, gas cylinders, water) and issue 22 (Em3600's death on the ground), each run
+/// <summary>Physics (breakables, gas cylinders, water) and Em3600's death on the ground, each run
 /// through the game's code with a scene file under tests/scenes after the boot scene.</summary>
 public class PhysicsJobsTests
 {
 	static via.GameObject Find(string name) { return System.Array.Find(StandIn.World.Objects, o => o.Name == name); }
 
-	/// <summary>Job 38: the player's handgun shot (tests/scenes/gas-input.txt) crosses the bottle ahead: the round's
+	/// <summary>The player's handgun shot (tests/scenes/gas-input.txt) crosses the bottle ahead: the round's
 	/// ray request (HavokSystem) meets its rigid body, which breaks: its mesh is hidden. Turned with the right stick, the
 	/// next round hits the gas cylinder (its request set on the cylinder's damage collider) and makes it spout: its state
 	/// machine goes to Smoke and the jet slides it on along the hit for its 1 s at full gain (1 m/s) and its 0.5 s
@@ -31,7 +31,7 @@ public class PhysicsJobsTests
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 
-	/// <summary>Job 38: the player walks into the pool (tests/scenes/walk-input.txt) and wades (its enter sound) and,
+	/// <summary>The player walks into the pool (tests/scenes/walk-input.txt) and wades (its enter sound) and,
 	/// turned round, walks out of it (its leave sound).</summary>
 	[Fact]
 	public void ThePlayerWadesThroughThePool()

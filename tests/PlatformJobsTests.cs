@@ -8,12 +8,12 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// Jobs 43, 47, 49 and 50 as their users run them, through the game's own code: the start with a pad script
+/// VR mode, platform services, debug tools, tests and prototypes as their users run them, through the game's own code: the start with a pad script
 /// on the platform the stand-in's setting names, or a scene file of tests/scenes/ after the boot scene.
 /// </summary>
 public class PlatformJobsTests
 {
-	/// <summary>Job 43: on a PlayStation 4, the title's Option → Display → VR Mode, No (the prompt closes, the list takes
+	/// <summary>On a PlayStation 4, the title's Option → Display → VR Mode, No (the prompt closes, the list takes
 	/// input again, nothing starts), VR Mode again, Yes (tests/scenes/vr-input.txt): the headset's start flow fades out,
 	/// starts VR mode, shows its notice and returns to the title, whose menu is then the VR one; VR Mode again, Yes: the stop flow returns to the plain title and its menu.</summary>
 	[Fact]
@@ -35,7 +35,7 @@ public class PlatformJobsTests
 		Assert.Single(seen.Split('\n'), l => l.Contains("headset: Started"));
 	}
 
-	/// <summary>Jobs 43 and 46: on a PlayStation 4, a first boot with the online service taken into Chapter0, there
+	/// <summary>On a PlayStation 4, a first boot with the online service taken into Chapter0, there
 	/// pause, Option, Display, VR Mode, Yes (tests/scenes/vr-chapter-input.txt): VR mode starts and the game returns to
 	/// the title; leaving the chapter sends its result to the online service, which no server answers: the context's
 	/// start fails, it is released and the game's network phase waits again, nothing throws.</summary>
@@ -52,7 +52,7 @@ public class PlatformJobsTests
 			"network: ContextOrbisPsn: no server reachable", "gui open: TitleScreen", "network: ContextOrbisPsn released");
 	}
 
-	/// <summary>Job 47: on an Xbox One with the accounts Ann and Ben (tests/scenes/usersw-input.txt), the account
+	/// <summary>On an Xbox One with the accounts Ann and Ben (tests/scenes/usersw-input.txt), the account
 	/// picker of the boot takes Ann and the game boots again with her; on the title's menu the profile change shows the
 	/// picker, left with Cancel (no sign-in, no boot: the menu stays Ann's); again, Ben is taken, signs in, and the game
 	/// boots again, finding none of Ann's save data under his.</summary>
@@ -79,7 +79,7 @@ public class PlatformJobsTests
 		Assert.DoesNotContain("gui open", left);
 	}
 
-	/// <summary>Job 47: a new game on Normal (start/newgame.txt) into Chapter0, whose flow jumps to Chapter 1 (tests/scenes/mapitem.txt):
+	/// <summary>A new game on Normal (start/newgame.txt) into Chapter0, whose flow jumps to Chapter 1 (tests/scenes/mapitem.txt):
 	/// the platform's presence takes one status for Chapter0 and Normal (its messages for each language) and one for Chapter1.</summary>
 	[Fact]
 	public void RichPresenceTellsTheChapterAndDifficulty()
@@ -91,7 +91,7 @@ public class PlatformJobsTests
 			"folder: activate Chapter/Chapter1", "presence: user 0 \"RichPresence_B_001 RichPresence_C_001\"");
 	}
 
-	/// <summary>Job 49: a debug scene (tests/scenes/debugscene.txt) activates the folders it names, passing over a blank
+	/// <summary>A debug scene (tests/scenes/debugscene.txt) activates the folders it names, passing over a blank
 	/// entry and a path not found, and starts the flows there (c00_Main's first node sets its progress number); its
 	/// chapter-jump menu, opened as the engine's debug menu opens it (by the table's index of c00_Main), moves with the
 	/// pad and runs the jump chosen, the title's, and no other.</summary>
@@ -119,7 +119,7 @@ public class PlatformJobsTests
 		Assert.False(scene.findGameObject("JumpToChapter1").UpdateSelf);
 	}
 
-	/// <summary>Job 50: test and prototype behaviours placed by scene files (tests/scenes/prototypes.txt, and
+	/// <summary>Test and prototype behaviours placed by scene files (tests/scenes/prototypes.txt, and
 	/// prototypes-em.txt for those that act on an enemy, after foes.txt and em8000.txt) run, with the pad (buttons and
 	/// sticks from frame 5) and their inspector actions (as the editor's action button calls them), and each shows its
 	/// result; nothing throws. (The pad: tests/scenes/prototypes-input.txt.)</summary>
@@ -217,7 +217,7 @@ public class PlatformJobsTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Job 50: chapter 1's event test (tests/scenes/prototypes-c01.txt) in Chapter0 after a new game, with the
+	/// <summary>Chapter 1's event test (tests/scenes/prototypes-c01.txt) in Chapter0 after a new game, with the
 	/// chapter's player (pl0000.txt): 3 m from the NPC (Em2000) the player walks at 3/5 of its speed.</summary>
 	[Fact]
 	public void ChapterEventTestSlowsThePlayerNearTheNpc()
@@ -230,8 +230,8 @@ public class PlatformJobsTests
 		Assert.Equal(0.6f, (float)Field(player.getComponent<PlayerMovement>(), "ExternalWalkSpeedRate"), 3);
 	}
 
-	/// <summary>Job 50: test/'s VR headset tests (tests/scenes/prototypes-vr.txt, in the title's folder) on a PlayStation 4
-	/// whose title starts VR mode (vr-input.txt, as job 43's test): the title opens again in VR, and there the tracking
+	/// <summary>The VR headset tests in test/ (tests/scenes/prototypes-vr.txt, in the title's folder) on a PlayStation 4
+	/// whose title starts VR mode (vr-input.txt, as in the VR mode test above): the title opens again in VR, and there the tracking
 	/// turns the camera root by the headset's pose (at rest) and its world turn (90°), the parameter controller sets the
 	/// eyes' FOV and the remover turns off the camera sample beside them.</summary>
 	[Fact]

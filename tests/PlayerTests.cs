@@ -1,12 +1,12 @@
 using Xunit;
 
 /// <summary>
-/// The player's jobs (11–16 of ../shared/JOBS.md) as a user runs them: the start with a new game's pad
+/// The player's switch, hand light, camera, moves and hits as a user runs them: the start with a new game's pad
 /// input and a scene file under tests/scenes placing the chapter's content.
 /// </summary>
 public class PlayerTests
 {
-	/// <summary>Job 12: in Chapter4, PlayerChange closes the controlled character's folder and opens the other's,
+	/// <summary>In Chapter4, PlayerChange closes the controlled character's folder and opens the other's,
 	/// then swaps back; asking for the character already in control changes nothing.</summary>
 	[Fact]
 	public void PlayerChangeSwapsTheCharactersFoldersAndBack()
@@ -23,7 +23,7 @@ public class PlayerTests
 		Assert.True(seen.IndexOf(string.Format(folder, "activate", "Pl0000"), back) > back, seen);
 	}
 
-	/// <summary>Job 16: in Chapter0 the player stands in a hand-light zone, so the light powers on (its switch sound);
+	/// <summary>In Chapter0 the player stands in a hand-light zone, so the light powers on (its switch sound);
 	/// HandLightPower forces it off, then hands it back to the zone, which turns it on again. A crate in the zone
 	/// is no player, and the zone leaves it be.</summary>
 	[Fact]
@@ -47,7 +47,7 @@ public class PlayerTests
 		return at < 0 ? -1 : int.Parse(seen.Substring(seen.LastIndexOf('[', at) + 1, seen.IndexOf(']', seen.LastIndexOf('[', at)) - seen.LastIndexOf('[', at) - 1));
 	}
 
-	/// <summary>Job 13 (tests/scenes/player-camera.txt): the options' pad vibration set Off gives no rumble, set On its
+	/// <summary>tests/scenes/player-camera.txt: the options' pad vibration set Off gives no rumble, set On its
 	/// rumble; in Chapter0 the right stick's camera commands turn the player's camera, a tilt inside their
 	/// threshold turns nothing.</summary>
 	[Fact]
@@ -63,7 +63,7 @@ public class PlayerTests
 		Assert.Contains("camera heading: -90", seen);
 	}
 
-	/// <summary>Jobs 11 and 47 (tests/scenes/walk-input.txt): in Chapter0 the player idles, the left stick walks it forward
+	/// <summary>tests/scenes/walk-input.txt: in Chapter0 the player idles, the left stick walks it forward
 	/// (the camera it carries moves), the right stick turns it round and the left stick then walks it back; a tilt
 	/// inside the Walk command's threshold moves nothing. Telemetry's update adds each frame's move of the player
 	/// (about 2.5 m forward, then 1.5 m back) to PlayerDisplacement.</summary>
@@ -82,7 +82,7 @@ public class PlayerTests
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 
-	/// <summary>Job 11 (tests/scenes/crouch-input.txt): in Chapter0 the crouch command (the right stick pushed) crouches the
+	/// <summary>tests/scenes/crouch-input.txt: in Chapter0 the crouch command (the right stick pushed) crouches the
 	/// player, its camera going down to the crouch posture's height; pressed again, it stands the player up.</summary>
 	[Fact]
 	public void TheCrouchCommandCrouchesThePlayerAndStandsItUp()
@@ -94,7 +94,7 @@ public class PlayerTests
 		Assert.True(FrameOf(seen.Substring(seen.IndexOf("camera position: 0,1,0")), "camera position: 0,2,0") > 2200, seen);
 	}
 
-	/// <summary>Issue 20 (tests/scenes/quickslot-input.txt): in Chapter0 the quick slot command (Up) opens the quick slot
+	/// <summary>tests/scenes/quickslot-input.txt: in Chapter0 the quick slot command (Up) opens the quick slot
 	/// menu in its own mode; pressed while the inventory is open it opens none.</summary>
 	[Fact]
 	public void TheQuickSlotOpensOnItsCommand()
@@ -105,7 +105,7 @@ public class PlayerTests
 		Assert.True(FrameOf(seen, "gui Panel: QUICK (main on QuickEquipMenu)") > 2300, seen);
 	}
 
-	/// <summary>Jobs 15 and 11 (tests/scenes/hit-input.txt, pl-hit.txt): in Chapter0 the player walks past an enemy's body,
+	/// <summary>tests/scenes/hit-input.txt, pl-hit.txt: in Chapter0 the player walks past an enemy's body,
 	/// whose collider has no attack and does nothing, into its hand's attack collider: the contact's hit leaves the
 	/// player dying (a first hit does not kill); the player walks back through the hand and dies: its death
 	/// motion's sequence starts the game over.</summary>

@@ -5,7 +5,7 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// Jobs 31 and 36 to 40 of issue 21 (events and timelines, effects, lighting, physics, decals, animation),
+/// Events and timelines, effects, lighting, physics, decals and animation,
 /// each run through the game's code with a scene file under tests/scenes, after the boot scene, as the
 /// start loads them.
 /// </summary>
@@ -37,7 +37,7 @@ public class PresentationTests
 		return seen;
 	}
 
-	/// <summary>Issue 32 (tests/scenes/footsteps.txt): the walking player's walk motion's append data give its feet's
+	/// <summary>tests/scenes/footsteps.txt: the walking player's walk motion's append data give its feet's
 	/// contacts a frame; at each foot's landing (its motion's frames 0 and 20) its landing expert spawns its effect on
 	/// the floor under the foot, 0.4 m further on each time.</summary>
 	[Fact]
@@ -54,7 +54,7 @@ public class PresentationTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Job 31: a state machine asks for an event no setting names (nothing plays), then requests the event
+	/// <summary>A state machine asks for an event no setting names (nothing plays), then requests the event
 	/// (GameEventSet); its actions' jack state machines play the event's motion on each actor's layer (the layer
 	/// jacked from the action), with Actor warped to its action's start; the event ends at the motion's End tag's
 	/// end, the layers are given back, and the machine plays a timeline to its end.</summary>
@@ -83,7 +83,7 @@ public class PresentationTests
 		Assert.Equal(1f, actor.Transform.Position.x);
 	}
 
-	/// <summary>Job 37: the light condition switches the stage's light sets (Day, then Night, Night asked
+	/// <summary>The light condition switches the stage's light sets (Day, then Night, Night asked
 	/// again changing nothing, then Midnight) and the lamp drawn only at night; the player's camera entering
 	/// the tone-map zone takes the main camera's exposure to the zone's EV over its animation time.</summary>
 	[Fact]
@@ -108,7 +108,7 @@ public class PresentationTests
 		Assert.Equal(31, exposure.Count);
 	}
 
-	/// <summary>Job 40: given a target (as an enemy's action controller gives it), the character's look-at
+	/// <summary>Given a target (as an enemy's action controller gives it), the character's look-at
 	/// turns its head toward it, bit by bit, then toward a second target on its other side; a request with no
 	/// target is dropped (the head stays ahead).</summary>
 	[Fact]
@@ -138,7 +138,7 @@ public class PresentationTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Job 36: a state machine starts an environment effect: its element's resources spawn as
+	/// <summary>A state machine starts an environment effect: its element's resources spawn as
 	/// playing effects on the torch (their play requests taken); an element the torch has not spawns none.</summary>
 	[Fact]
 	public void EffectsSpawnOnTheirTargets()
@@ -160,11 +160,11 @@ public class PresentationTests
 		}
 	}
 
-	/// <summary>Jobs 36 and 39 (tests/scenes/blood.txt): as the game boots, a claw's strike overlaps a character: its blood expert
+	/// <summary>tests/scenes/blood.txt: as the game boots, a claw's strike overlaps a character: its blood expert
 	/// spawns its element's two effects on the character at the hit, the blood record stamps the attacker there and places blood
 	/// decals, one on the floor under it, which takes it under it and into its folder; each effect's record event places a water
 	/// decal on the claw, and the water about them stamps the attacker half a second after they come in.
-	/// Job 39 (tests/scenes/stamp-save.txt, decal-room.txt, stamp-room.txt): blood.txt's hit again, in a new game's Chapter0 by a
+	/// tests/scenes/stamp-save.txt, decal-room.txt, stamp-room.txt: blood.txt's hit again, in a new game's Chapter0 by a
 	/// claw that is an enemy, places blood decals (VolumeDecalContainer's data in start/boot.txt) where rays from the hit meet the claw
 	/// and the floor, and its effects' water decals on the claw, kept under the chapter's folder as they are put under what they landed
 	/// on; its blood stamps the claw. The chapter's auto save holds the decals and writes the claw's render target's stamps as its
@@ -197,7 +197,7 @@ public class PresentationTests
 		Assert.Contains("stamp: Claw at 20,1,0.2 texture 0 back on Claw", after);
 	}
 
-	/// <summary>Job 39 (tests/scenes/stamp-no-target.txt): an enemy that keeps its stamps for saving but has no render target
+	/// <summary>tests/scenes/stamp-no-target.txt: an enemy that keeps its stamps for saving but has no render target
 	/// to take them from does not hold up the chapter's auto save: with nothing to read back, it is ready at once.</summary>
 	[Fact]
 	public void AnEnemyWithNoStampTextureDoesNotHoldUpTheAutoSave()
@@ -207,7 +207,7 @@ public class PresentationTests
 		FlowTests.InOrder(seen, "folder: activate Chapter/Chapter0", "save: slot 0");
 	}
 
-	/// <summary>Job 38: woken by a state machine, two crates' rigid bodies take their start velocities: each
+	/// <summary>Woken by a state machine, two crates' rigid bodies take their start velocities: each
 	/// rises (the faster higher), then falls.</summary>
 	[Fact]
 	public void ARigidBodyReacts()

@@ -4,7 +4,7 @@ using via;
 using Xunit;
 
 /// <summary>
-/// Job 9, difficulty and dynamic rank, in tests/scenes/rank.txt's scene: the chosen difficulty sets the rank point and
+/// Difficulty and dynamic rank, in tests/scenes/rank.txt's scene: the chosen difficulty sets the rank point and
 /// so the rank parameters BattleRankManager applies; the player's hit on an enemy, the enemy's missed attack and
 /// the damage the player takes move the rank point as those parameters say. A blow that would take the point
 /// below the difficulty's floor stops at it, and the enemy's rank follows the point down.

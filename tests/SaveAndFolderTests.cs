@@ -30,7 +30,7 @@ public class SaveAndFolderTests
 		Assert.Contains("folder: activate Chapter/Chapter0", seen.Substring(load));
 	}
 
-	/// <summary>Job 6: in the chapter, the voice recorder opens the in-game save menu; the third row (slot 2) chosen,
+	/// <summary>In the chapter, the voice recorder opens the in-game save menu; the third row (slot 2) chosen,
 	/// its prompt first left with No, then taken, saves slot 2. At the next boot Load Game loads that slot into the
 	/// chapter: its flow is back in the state it had moved on to (the file is not shown again, the items not given
 	/// again); the files tab lists the file the chapter showed before the save, and the inventory the three items it
@@ -55,7 +55,7 @@ public class SaveAndFolderTests
 		Assert.DoesNotContain("ItemIcon3/item_slot_rotation on", loaded);
 	}
 
-	/// <summary>Job 8: a new game's Chapter0 (tests/scenes/streaming.txt): its scene activater waits for the hall's load zone,
+	/// <summary>A new game's Chapter0 (tests/scenes/streaming.txt): its scene activater waits for the hall's load zone,
 	/// which the player stands in, to activate the hall; moved into Room1's zone, the room's folder activates and the hall,
 	/// left, deactivates; moved out again (to a culling zone), the room deactivates, and only then does the zone's target,
 	/// culled until the player is in the zone, play its movie. A zone naming no folder removes itself.</summary>

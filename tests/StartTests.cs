@@ -66,7 +66,7 @@ public class StartTests
 			"gui close: ui5000", "SELECT (/main/type0/navi/tab0 on MultiSubMenu)", "gui open: ui5000", "gui close: FileMenu", "gui close: MultiSubMenu");
 	}
 
-	/// <summary>Jobs 1, 2 and 10, a first boot (in this process) from the boot logo, whose player answers "No" to the prompt to
+	/// <summary>A first boot (in this process) from the boot logo, whose player answers "No" to the prompt to
 	/// create save data (tests/scenes/firstboot-nosave.txt): the auto-save notice (a cut-in without input) closes by itself,
 	/// the prompt (two choices) is moved to No and taken, and its notice (one button) tells the game goes on without save
 	/// data and writes nothing then; the first-run screens run in turn, their settings moved (Cancel on the screen area

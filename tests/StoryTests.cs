@@ -6,7 +6,7 @@ using StandIn;
 using Xunit;
 
 /// <summary>
-/// Jobs 31 to 35 of issue 21 (events and timelines, dialogue and subtitles, state-machine action nodes,
+/// The story's presentation (events and timelines, dialogue and subtitles, state-machine action nodes,
 /// sound objects and music, sound trigger ids), each run through the game's code with a scene file
 /// under tests/scenes, after the boot scene, as the start loads them.
 /// </summary>
@@ -35,7 +35,7 @@ public class StoryTests
 		return trace.ToString();
 	}
 
-	/// <summary>Job 33: a node of each group does its work and ends: ItemAddTest fails on an id no item has,
+	/// <summary>A node of each group does its work and ends: ItemAddTest fails on an id no item has,
 	/// the door is locked then unlocked (its unlock sound), the tutorial shows and closes, IntAdd adds 3 and IntTest reads the sum,
 	/// EnemyCheckDead waits for the generator's Em0010 (tests/scenes/generator.txt) to be killed, the sound
 	/// object's event plays and ends, the timeline plays to its end, and the machine is Done.</summary>
@@ -59,7 +59,7 @@ public class StoryTests
 		Assert.True(unlocked >= 0 && open > unlocked && close > open && sound > close, seen);
 	}
 
-	/// <summary>Job 32: a line shows its subtitle (the SubTitle preset's label) and ends after its time,
+	/// <summary>A line shows its subtitle (the SubTitle preset's label) and ends after its time,
 	/// a line with no message id ends at once showing nothing, and the next line shows in turn.</summary>
 	[Fact]
 	public void ALineShowsItsSubtitleAndEnds()
@@ -75,7 +75,7 @@ public class StoryTests
 		Assert.True(first >= 0 && second > first, seen);
 	}
 
-	/// <summary>Issue 39 (tests/scenes/speaker-face.txt): a speaker's line whose message gives a FaceMotionID plays that
+	/// <summary>tests/scenes/speaker-face.txt: a speaker's line whose message gives a FaceMotionID plays that
 	/// facial motion of its FacialBasic bank on its face layer while the line shows; after the line its default face
 	/// comes back.</summary>
 	[Fact]
@@ -100,7 +100,7 @@ public class StoryTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Issue 32 (tests/scenes/tracks.txt): a talk motion's sequence tracks act over their frames only: its
+	/// <summary>tests/scenes/tracks.txt: a talk motion's sequence tracks act over their frames only: its
 	/// subtitle shows once (not again each frame while the motion plays) and steadily for its display time (DispTimer, a
 	/// second), then fades out; its camera track brings the main camera's near clip in at frame 20 and its restore cue at
 	/// frame 60 puts back the one it saved.</summary>
@@ -122,7 +122,7 @@ public class StoryTests
 		Assert.Empty(Loop.Faults);
 	}
 
-	/// <summary>Jobs 34 and 35: the BGM controller changes its flow's state by name; MainMenu_In plays the
+	/// <summary>The BGM controller changes its flow's state by name; MainMenu_In plays the
 	/// music sound object's events, whose ids the game hashes from their names at run time and which equal
 	/// their table entries, and ends when they have ended; MainMenu_Out stops it. A controller with no flow
 	/// drops its request.</summary>

@@ -3,7 +3,7 @@ using System.IO;
 using Xunit;
 
 /// <summary>
-/// Jobs 3 and 5, the title as a player uses it at boots that find save data (each a run of the start in a process of its own,
+/// The title as a player uses it at boots that find save data (each a run of the start in a process of its own,
 /// the pad scripts under tests/scenes): after a first boot whose Chapter0 auto-saved, Continue (its prompt first left
 /// with No) loads that save into the chapter; Special Feature opens its list and Cancel returns to the menu, which
 /// takes the pad again once its camera motion has ended; on a platform that
@@ -42,7 +42,7 @@ public class TitleTests
 		FlowTests.InOrder(quit, "Menu_Title_Quit (c_menu/scrollList/item6/m_name on TitleSubMenu)", "gui select: c_menu/scrollList item 6", "exit: 0");
 	}
 
-	/// <summary>Job 5, the options from the title at two boots: a setting of each category changed (Controls 03 to 06,
+	/// <summary>The options from the title at two boots: a setting of each category changed (Controls 03 to 06,
 	/// Display On to Off, Audio 10 to 00, the caption language Japanese to English; the voice row, which the title
 	/// cannot change, left as it is) is applied and saved with the system data, and the next boot shows them; Default
 	/// (its prompt first left with No) restores them all, which is saved again.</summary>

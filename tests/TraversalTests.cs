@@ -3,14 +3,14 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// Jobs 11, 15, 19 and 26 of ../shared/JOBS.md as the player meets them in Chapter0: the start with a new game's pad
+/// Healing, ladders and elevators as the player meets them in Chapter0: the start with a new game's pad
 /// input and scene files under tests/scenes placing the player (pl0000.txt) and the chapter's content.
 /// </summary>
 public class TraversalTests
 {
-	/// <summary>Job 19 (tests/scenes/heal-input.txt, heal.txt, with pl-weapon.txt's player): the herb used from the inventory
+	/// <summary>tests/scenes/heal-input.txt, heal.txt, with pl-weapon.txt's player: the herb used from the inventory
 	/// at full health heals nothing and is kept; used once the chapter has hurt the player to 30, it heals 200 (the wrist
-	/// device's gauge). Issue 42: the other two herbs combine into boot.txt's RemedyM, which the inventory's Use takes to the
+	/// device's gauge). The other two herbs combine into boot.txt's RemedyM, which the inventory's Use takes to the
 	/// hand and R2 uses: it heals by its RecoveryValue (300).</summary>
 	[Fact]
 	public void HerbsHealAndCombineIntoARemedyThatHealsFromTheHand()
@@ -25,7 +25,7 @@ public class TraversalTests
 		Assert.DoesNotContain("c_all/c_hp/c_stage", seen.Substring(full, seen.IndexOf("gui close: InventoryMenu") - full));
 	}
 
-	/// <summary>Job 26 (tests/scenes/ladder-input.txt, ladder.txt): in Chapter0 the confirm button at a ladder starts its event,
+	/// <summary>tests/scenes/ladder-input.txt, ladder.txt: in Chapter0 the confirm button at a ladder starts its event,
 	/// which takes the player to it; the left stick held forward climbs it rung by rung to its top (four rungs, 1.5 m up:
 	/// the camera a metre higher), where the player gets off, the event ends and the stick walks the player on.</summary>
 	[Fact]
@@ -37,7 +37,7 @@ public class TraversalTests
 		Assert.True(top > 0 && seen.IndexOf("camera position: 0,3,3", top) > top, seen);
 	}
 
-	/// <summary>Job 26 (tests/scenes/ladder-down-input.txt): the stick pulled back at the ladder's bottom rung steps no lower:
+	/// <summary>tests/scenes/ladder-down-input.txt: the stick pulled back at the ladder's bottom rung steps no lower:
 	/// the player gets off there, the event ends and the stick walks it back.</summary>
 	[Fact]
 	public void TheStickBackAtTheBottomRungGetsThePlayerOff()
@@ -48,7 +48,7 @@ public class TraversalTests
 		Assert.True(off > 0 && seen.IndexOf("camera position: 0,2,0", off) > off, seen);
 	}
 
-	/// <summary>Job 26 (tests/scenes/elevator.txt): the flow opens the elevator's door (Open, then OpenEnd), locks the
+	/// <summary>tests/scenes/elevator.txt: the flow opens the elevator's door (Open, then OpenEnd), locks the
 	/// car, whose door then refuses to close and stays open, unlocks it, closes the door and sends the car down: it
 	/// moves to B1F over a second, and the car's floor is B1F.</summary>
 	[Fact]
@@ -67,7 +67,7 @@ public class TraversalTests
 		Assert.Equal(60, heights.Count(h => h < 0 && h > -4));
 	}
 
-	/// <summary>Job 26 (tests/scenes/elevator-security.txt): a single-door car, locked and under a security lock with its
+	/// <summary>tests/scenes/elevator-security.txt: a single-door car, locked and under a security lock with its
 	/// door open, is reset when the flow releases the security lock: its door closes, it is unlocked and opens again.</summary>
 	[Fact]
 	public void ReleasingTheSecurityLockOfASingleDoorCarMakesItUsableAgain()

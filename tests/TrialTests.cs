@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// Job 45, the trial build: the start with tests/scenes/trial.txt, the scene the trial adds (its transition controller,
+/// The trial build: the start with tests/scenes/trial.txt, the scene the trial adds (its transition controller,
 /// menus, title control and chapter flow), and the pad script tests/scenes/trial-input.txt. The boot logo shows the
 /// trial notice; the first boot starts at the language; the title is the trial's, whose first row starts the game
 /// at the trial's own jump point; the chapter shows its title and objective; its pause menu refuses Restart and

@@ -2,12 +2,12 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-/// The player's weapons (job 14 of ../shared/JOBS.md) as a user runs them: the start with a new game's pad input
+/// The player's weapons as a user runs them: the start with a new game's pad input
 /// and tests/scenes/pl-weapon.txt (the player with its upper-body layer, a knife and a handgun in its inventory).
 /// </summary>
 public class WeaponTests
 {
-	/// <summary>Jobs 14 and 15 (tests/scenes/weapon-input.txt, combat.txt): in Chapter0 the quick slot command (Up) opens the
+	/// <summary>tests/scenes/weapon-input.txt, combat.txt: in Chapter0 the quick slot command (Up) opens the
 	/// quick slot and takes up its item: the bare hands' layer hands it to the weapon change, which equips the handgun and
 	/// takes it out. Reload with a full magazine does nothing; L2 aims at the Em3000 ahead (health 80), R2 fires one round a
 	/// press: the bullet's attack request set meets the enemy's damage collider, its health drops by the round's damage (40)
@@ -15,7 +15,7 @@ public class WeaponTests
 	/// (its pad button) on the empty magazine reloads it with the one round in the inventory; the round then fired hits the
 	/// dead one harmlessly: its health
 	/// stays 0 and its dead action is not started again (its dead motion stays at its end). L2's release lowers the gun to
-	/// half-aim (Gun.SemiAimIdle). The weapon panel (WeaponInfoGUI) shows the loaded rounds and their drop. Job 36: the
+	/// half-aim (Gun.SemiAimIdle). The weapon panel (WeaponInfoGUI) shows the loaded rounds and their drop. The
 	/// handgun's effect data's muzzle flash spawns on the gun, at its joint, once a round.</summary>
 	[Fact]
 	public void TheQuickSlotEquipsTheHandgunThatAimsFiresAndReloads()
@@ -56,7 +56,7 @@ public class WeaponTests
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 
-	/// <summary>Job 14 (tests/scenes/melee-input.txt): the quick slot command Left takes up the knife, whose layer
+	/// <summary>tests/scenes/melee-input.txt: the quick slot command Left takes up the knife, whose layer
 	/// readies it (Melee.ReadyStart, then Melee.ReadyIdle); R2 swings it, and the swing runs to its end and back to the
 	/// ready idle.</summary>
 	[Fact]
@@ -74,10 +74,10 @@ public class WeaponTests
 		Assert.True(fsm.getCurrentState(1u) == "Melee.ReadyIdle" && !melee.isAttack, swing + " then " + fsm.getCurrentState(1u));
 	}
 
-	/// <summary>Issue 38 (tests/scenes/burner.txt, burner-input.txt): the burner taken up from the quick slot (Down) and
+	/// <summary>tests/scenes/burner.txt, burner-input.txt: the burner taken up from the quick slot (Down) and
 	/// aimed at the Em3000 ahead burns it while R2 is held: its flame (ShellManager's default bullets, their
 	/// BurnerAttackToWeapon set) uses one fuel of the magazine each 0.1 s, and each fuel's flame takes 10 of the
-	/// enemy's health (half a second: 5 fuel, 80 to 30); let go, it stops. Issue 42: the weapon panel shows the burner's
+	/// enemy's health (half a second: 5 fuel, 80 to 30); let go, it stops. The weapon panel shows the burner's
 	/// setting (boot.txt's WeaponInfoGUI), its fuel loaded (20, then down to 15) and carried (20).</summary>
 	[Fact]
 	public void TheBurnersFlameBurnsAnEnemyAndUsesFuel()
@@ -100,7 +100,7 @@ public class WeaponTests
 			"gui Text: 15 (c_burner/m_load on WeaponInfoGUI)");
 	}
 
-	/// <summary>Issue 42 (tests/scenes/chainsaw.txt, chainsaw-input.txt): the chainsaw taken up from the quick slot (Down)
+	/// <summary>tests/scenes/chainsaw.txt, chainsaw-input.txt: the chainsaw taken up from the quick slot (Down)
 	/// opens the weapon panel on its setting (the player's equip change), which shows its engine's condition: 100, 80
 	/// after a swing (R2), then its recovery, 2 a second.</summary>
 	[Fact]
@@ -118,7 +118,7 @@ public class WeaponTests
 			"gui Text: 80 (c_chainsaw/m_stack on WeaponInfoGUI)", "gui Text: 81 (c_chainsaw/m_stack on WeaponInfoGUI)");
 	}
 
-	/// <summary>Issue 44 (tests/scenes/glasses.txt): the glasses the chapter adds, taken up from the inventory (its use
+	/// <summary>tests/scenes/glasses.txt: the glasses the chapter adds, taken up from the inventory (its use
 	/// request), kick nothing while only held in a shower area (the area's notice); looked through (their UseGlasses state,
 	/// as the player's motion data requests it) the scope shows their camera effect (the flat view's) and kicks its
 	/// EnterShowerArea timeline; the look ended (UseGlassesEnd) hides the effect, draws their mesh again, stops
