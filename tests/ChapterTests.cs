@@ -10,7 +10,7 @@ using Xunit;
 /// mistake the game's code checks for (an unknown item, a tutorial and a file without a message, an
 /// objective without a target).
 /// </summary>
-public class ChapterJobsTests
+public class ChapterTests
 {
 	static readonly Lazy<string> Trace = new Lazy<string>(() => StartTests.RunWithoutSaves("3700", "chapter0-play-input.txt", "chapter0-play.txt"));
 

@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>Physics (breakables, gas cylinders, water) and Em3600's death on the ground, each run
 /// through the game's code with a scene file under tests/scenes after the boot scene.</summary>
-public class PhysicsJobsTests
+public class PhysicsTests
 {
 	static via.GameObject Find(string name) { return System.Array.Find(StandIn.World.Objects, o => o.Name == name); }
 

@@ -11,7 +11,7 @@ using Xunit;
 /// VR mode, platform services, debug tools, tests and prototypes as their users run them, through the game's own code: the start with a pad script
 /// on the platform the stand-in's setting names, or a scene file of tests/scenes/ after the boot scene.
 /// </summary>
-public class PlatformJobsTests
+public class PlatformTests
 {
 	/// <summary>On a PlayStation 4, the title's Option → Display → VR Mode, No (the prompt closes, the list takes
 	/// input again, nothing starts), VR Mode again, Yes (tests/scenes/vr-input.txt): the headset's start flow fades out,
