@@ -290,13 +290,13 @@ namespace via.fsm
             /// part way, after earlier slots have already been written.
             /// </summary>
             public void CopyTo(via.fsm.SceneFsmData[] dst, int arrayIndex) {
-                int num = 0;
-                int num2 = (int)_object.getSceneDataCount();
+                int dstIndex = 0;
+                int length = (int)_object.getSceneDataCount();
                 int j = 0;
-                while(j < num2) {
-                    dst[arrayIndex + num] = _object.getSceneData((uint)j);
+                while(j < length) {
+                    dst[arrayIndex + dstIndex] = _object.getSceneData((uint)j);
                     j++;
-                    num++;
+                    dstIndex++;
                 }
             }
             /// <summary>

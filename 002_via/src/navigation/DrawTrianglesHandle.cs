@@ -83,12 +83,12 @@ namespace via.navigation {
             /// </summary>
             public void CopyTo(Triangle[] dst, int arrayIndex)
             {
-                int num1 = 0;
-                int num2 = (int) this._object.getTrianglesCount();
-                for(var i = 0;i < num2;++i)
+                int dstIndex = 0;
+                int length = (int) this._object.getTrianglesCount();
+                for(var i = 0;i < length;++i)
                 {
-                    dst[arrayIndex + num1] = this._object.getTriangles((uint)(i));
-                    num1++;
+                    dst[arrayIndex + dstIndex] = this._object.getTriangles((uint)(i));
+                    dstIndex++;
                 }
             }
             

@@ -76,12 +76,12 @@ namespace via.navigation {
             /// </summary>
             public void CopyTo(Color[] dst, int arrayIndex)
             {
-                int num1 = 0;
-                int num2 = (int) this._object.getColorsCount();
-                for(var i = 0;i < num2;++i)
+                int dstIndex = 0;
+                int length = (int) this._object.getColorsCount();
+                for(var i = 0;i < length;++i)
                 {
-                    dst[arrayIndex + num1] = this._object.getColors((uint)(i));
-                    num1++;
+                    dst[arrayIndex + dstIndex] = this._object.getColors((uint)(i));
+                    dstIndex++;
                 }
             }
             

@@ -87,12 +87,12 @@ namespace via.navigation.map {
             /// </summary>
             public void CopyTo(System.UInt32[] dst, int arrayIndex)
             {
-                int num1 = 0;
-                int num2 = (int) this._object.getVerticesCount();
-                for(var i = 0;i < num2;++i)
+                int dstIndex = 0;
+                int length = (int) this._object.getVerticesCount();
+                for(var i = 0;i < length;++i)
                 {
-                    dst[arrayIndex + num1] = this._object.getVertices((uint)(i));
-                    num1++;
+                    dst[arrayIndex + dstIndex] = this._object.getVertices((uint)(i));
+                    dstIndex++;
                 }
             }
             
