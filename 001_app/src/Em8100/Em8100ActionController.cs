@@ -3287,48 +3287,48 @@ namespace app.Em8100
             MessageList.Clear();
             // The Type of each entry maps to the Message enum. Lines of the same type are used in
             // list order.
-            MessageType list0 = new MessageType(via.gui.MsgID.c35_em3050_0460, (int)Message.Idle);
-            MessageList.Add(list0);
-            MessageType list1 = new MessageType(via.gui.MsgID.c35_em3050_0470, (int)Message.Idle);
-            MessageList.Add(list1);
-            MessageType list2 = new MessageType(via.gui.MsgID.c35_em3050_0480, (int)Message.Idle);
-            MessageList.Add(list2);
+            MessageType idleMessage1 = new MessageType(via.gui.MsgID.c35_em3050_0460, (int)Message.Idle);
+            MessageList.Add(idleMessage1);
+            MessageType idleMessage2 = new MessageType(via.gui.MsgID.c35_em3050_0470, (int)Message.Idle);
+            MessageList.Add(idleMessage2);
+            MessageType idleMessage3 = new MessageType(via.gui.MsgID.c35_em3050_0480, (int)Message.Idle);
+            MessageList.Add(idleMessage3);
 
             //idle終盤用.
-            MessageType list3 = new MessageType(via.gui.MsgID.c35_em3050_0540, (int)Message.IdleBurnEnd);
-            MessageList.Add(list3);
-            MessageType list4 = new MessageType(via.gui.MsgID.c35_em3050_0550, (int)Message.IdleBurnEnd);
-            MessageList.Add(list4);
-            MessageType list5 = new MessageType(via.gui.MsgID.c35_em3050_0560, (int)Message.IdleBurnEnd);
-            MessageList.Add(list5);
+            MessageType idleBurnEndMessage1 = new MessageType(via.gui.MsgID.c35_em3050_0540, (int)Message.IdleBurnEnd);
+            MessageList.Add(idleBurnEndMessage1);
+            MessageType idleBurnEndMessage2 = new MessageType(via.gui.MsgID.c35_em3050_0550, (int)Message.IdleBurnEnd);
+            MessageList.Add(idleBurnEndMessage2);
+            MessageType idleBurnEndMessage3 = new MessageType(via.gui.MsgID.c35_em3050_0560, (int)Message.IdleBurnEnd);
+            MessageList.Add(idleBurnEndMessage3);
 
             // attack用.
-            MessageType list6 = new MessageType(via.gui.MsgID.c35_em3050_0490, (int)Message.Attack);
-            MessageList.Add(list6);
-            MessageType list7 = new MessageType(via.gui.MsgID.c35_em3050_0500, (int)Message.Attack);
-            MessageList.Add(list7);
-            MessageType list8 = new MessageType(via.gui.MsgID.c35_em3050_0505, (int)Message.Attack);
-            MessageList.Add(list8);
+            MessageType attackMessage1 = new MessageType(via.gui.MsgID.c35_em3050_0490, (int)Message.Attack);
+            MessageList.Add(attackMessage1);
+            MessageType attackMessage2 = new MessageType(via.gui.MsgID.c35_em3050_0500, (int)Message.Attack);
+            MessageList.Add(attackMessage2);
+            MessageType attackMessage3 = new MessageType(via.gui.MsgID.c35_em3050_0505, (int)Message.Attack);
+            MessageList.Add(attackMessage3);
 
             // attack終盤用.
-            MessageType list9 = new MessageType(via.gui.MsgID.c35_em3050_0580, (int)Message.AttackBurnEnd);
-            MessageList.Add(list9);
-            MessageType list10 = new MessageType(via.gui.MsgID.c35_em3050_0590, (int)Message.AttackBurnEnd);
-            MessageList.Add(list10);
+            MessageType attackBurnEndMessage1 = new MessageType(via.gui.MsgID.c35_em3050_0580, (int)Message.AttackBurnEnd);
+            MessageList.Add(attackBurnEndMessage1);
+            MessageType attackBurnEndMessage2 = new MessageType(via.gui.MsgID.c35_em3050_0590, (int)Message.AttackBurnEnd);
+            MessageList.Add(attackBurnEndMessage2);
 
             // ダメージ.
-            MessageType list11 = new MessageType(via.gui.MsgID.c35_em3050_0510, (int)Message.Damage);
-            MessageList.Add(list11);
-            MessageType list12 = new MessageType(via.gui.MsgID.c35_em3050_0520, (int)Message.Damage);
-            MessageList.Add(list12);
-            MessageType list13 = new MessageType(via.gui.MsgID.c35_em3050_0530, (int)Message.Damage);
-            MessageList.Add(list13);
+            MessageType damageMessage1 = new MessageType(via.gui.MsgID.c35_em3050_0510, (int)Message.Damage);
+            MessageList.Add(damageMessage1);
+            MessageType damageMessage2 = new MessageType(via.gui.MsgID.c35_em3050_0520, (int)Message.Damage);
+            MessageList.Add(damageMessage2);
+            MessageType damageMessage3 = new MessageType(via.gui.MsgID.c35_em3050_0530, (int)Message.Damage);
+            MessageList.Add(damageMessage3);
 
             //PL死亡.
-            MessageType list14 = new MessageType(via.gui.MsgID.c35_em3050_0600, (int)Message.DeadPL);
-            MessageList.Add(list14);
-            MessageType list15 = new MessageType(via.gui.MsgID.c35_em3050_0610, (int)Message.DeadPL);
-            MessageList.Add(list15);
+            MessageType deadPLMessage1 = new MessageType(via.gui.MsgID.c35_em3050_0600, (int)Message.DeadPL);
+            MessageList.Add(deadPLMessage1);
+            MessageType deadPLMessage2 = new MessageType(via.gui.MsgID.c35_em3050_0610, (int)Message.DeadPL);
+            MessageList.Add(deadPLMessage2);
         }
         /// <summary>
         /// Returns the first unused line of the given type and marks it used. When all are used,

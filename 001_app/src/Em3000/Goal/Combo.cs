@@ -39,19 +39,19 @@ namespace app.Em3000.Goal
             // 短斬り
             AttackShort basicGoal1 = new AttackShort();
             // The short slash opens the chain from a neutral state or from a damage cut.
-            System.Collections.Generic.List<int> list1 = new System.Collections.Generic.List<int>();
-            list1.Add((int)Action.ActionShortTypeEnum.Common);
-            list1.Add((int)Action.ActionShortTypeEnum.DamageCut);
-            basicGoal1.evaluation.addEvaluator(new IsCheckActionShort(list1));
+            System.Collections.Generic.List<int> shortTypesForAttackShort = new System.Collections.Generic.List<int>();
+            shortTypesForAttackShort.Add((int)Action.ActionShortTypeEnum.Common);
+            shortTypesForAttackShort.Add((int)Action.ActionShortTypeEnum.DamageCut);
+            basicGoal1.evaluation.addEvaluator(new IsCheckActionShort(shortTypesForAttackShort));
             this.SubGoalUpdater.addBasicGoal(basicGoal1);
 
             // 距離を詰める
             AttackRush   basicGoal2 = new AttackRush();
             // Once the chain is in Combo state, close the distance with a rush. The rush sets the
             // combo flags itself.
-            System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
-            list2.Add((int)Action.ActionShortTypeEnum.Combo);
-            basicGoal2.evaluation.addEvaluator(new IsCheckActionShort(list2));
+            System.Collections.Generic.List<int> shortTypesForAttackRush = new System.Collections.Generic.List<int>();
+            shortTypesForAttackRush.Add((int)Action.ActionShortTypeEnum.Combo);
+            basicGoal2.evaluation.addEvaluator(new IsCheckActionShort(shortTypesForAttackRush));
             this.SubGoalUpdater.addBasicGoal(basicGoal2);
         }
 
