@@ -588,13 +588,13 @@ namespace app
 					isTargetLeftSide = MathEx.isLeftDeg(base.GameObject.Transform, enemyThink.Target.Transform.Position, 180f);
 					myMotionManager.setBoolToMotionVariable(EnemyMotionHash.Variables.IsTargetToLeft, isTargetLeftSide);
 				}
-				float num = 0f;
+				float navigationAngleY = 0f;
 				if (enemyThink != null && enemyThink.navigation != null && enemyThink.navigation.valid)
 				{
-					num = MathEx.xzAngleDeg(MathEx.multiplyNormal(MathEx.inverse(base.GameObject.Transform.WorldMatrix), enemyThink.navigation.navigationVector));
+					navigationAngleY = MathEx.xzAngleDeg(MathEx.multiplyNormal(MathEx.inverse(base.GameObject.Transform.WorldMatrix), enemyThink.navigation.navigationVector));
 				}
-				navigationVectorToAngleY = num;
-				myMotionManager.setFloatToMotionVariable(EnemyMotionHash.Variables.NavigationVectorToAngleY, num);
+				navigationVectorToAngleY = navigationAngleY;
+				myMotionManager.setFloatToMotionVariable(EnemyMotionHash.Variables.NavigationVectorToAngleY, navigationAngleY);
 			}
 			// The attack right goes back when there is no target, or after
 			// returnAttackRightTimeLimit seconds (5 by default) counted from the moment it was
@@ -641,11 +641,11 @@ namespace app
                         {
                             onSlipEnd(slipWork.Key);
                         }
-                        float num2 = baseParameter.DamagePerSec * Application.ElapsedSecond;
+                        float slipDamage = baseParameter.DamagePerSec * Application.ElapsedSecond;
                         // Only the final tick, the one that would bring health to 0 or below, is
                         // checked. deadByReasonOfSlip is set before setHealth, so whoever reads
                         // the death can see the cause.
-                        if (enemyDamageController.health <= num2 && !enemyStatus.IsDead)
+                        if (enemyDamageController.health <= slipDamage && !enemyStatus.IsDead)
                         {
                             if (canDeadBySlip(slipWork.Key))
                             {
@@ -656,10 +656,10 @@ namespace app
                                 // When this slip type may not kill, the tick is cut so that
                                 // exactly 1 health is left. At health 1 the tick is 0, so the
                                 // enemy stays at 1 until the slip ends.
-                                num2 = enemyDamageController.health - 1f;
+                                slipDamage = enemyDamageController.health - 1f;
                             }
                         }
-                        enemyDamageController.setHealth(enemyDamageController.health - num2);
+                        enemyDamageController.setHealth(enemyDamageController.health - slipDamage);
                         value.reactionIntervalTimer -= Application.ElapsedSecond;
                         if (value.reactionIntervalTimer <= 0f)
                         {
@@ -738,11 +738,11 @@ namespace app
 					}
 				}
 				AnimationSpeedForRankTimer += Application.ElapsedSecond;
-				float num = TargetAnimationSpeedRateForRank - DefaultAnimationSpeedRateForRank;
+				float rateRange = TargetAnimationSpeedRateForRank - DefaultAnimationSpeedRateForRank;
 				// The blend takes AnimationSpeedInterpolateTime (1/12 s). For example, going from
 				// 1 to 1.5 gives 1.25 after 1/24 s and stays at 1.5 from 1/12 s on.
-				float num2 = math.clamp(AnimationSpeedForRankTimer / AnimationSpeedInterpolateTime, 0f, 1f);
-				LatestAnimationSpeedRateForRank = DefaultAnimationSpeedRateForRank + num * num2;
+				float blendRate = math.clamp(AnimationSpeedForRankTimer / AnimationSpeedInterpolateTime, 0f, 1f);
+				LatestAnimationSpeedRateForRank = DefaultAnimationSpeedRateForRank + rateRange * blendRate;
 				LatestActiveAnimationSpeedForRank = ActiveAnimationSpeedForRankTmp;
 			}
 			// After the body is finished dead, only isInCamera is updated, and only when the
@@ -1669,8 +1669,8 @@ namespace app
 		protected virtual ResistResultSet applyResistPartsForCounter(DamageInfo damageInfo)
 		{
 			EnemyResistParameter.EnemyResistParts parts = EnemyResistParameter.EnemyResistParts.Chest;
-			bool num = enemyResistController.apply(damageInfo, EnemyResistParameter.EnemyResistType.ChanceCounter, stunRate, out parts);
-			return new ResistResultSet(ResistResult.Counter, (!num) ? EnemyResistParameter.EnemyResistType.ChanceCounterDamaged : EnemyResistParameter.EnemyResistType.ChanceCounterResisted, parts);
+			bool resisted = enemyResistController.apply(damageInfo, EnemyResistParameter.EnemyResistType.ChanceCounter, stunRate, out parts);
+			return new ResistResultSet(ResistResult.Counter, (!resisted) ? EnemyResistParameter.EnemyResistType.ChanceCounterDamaged : EnemyResistParameter.EnemyResistType.ChanceCounterResisted, parts);
 		}
 
 		protected virtual EnemyResistController.MultiResistResultSet applyResistOtherParts(DamageInfo damageInfo, Dictionary<PartsType, float> stunPartsByDamage)
@@ -1688,14 +1688,14 @@ namespace app
 			}
 			// Each resist type present adds whether it held. The result is Succeeded only when
 			// every check held. With no checks at all the result is a plain Damaged.
-			List<bool> list = new List<bool>();
-			List<EnemyResistParameter.EnemyResistType> list2 = new List<EnemyResistParameter.EnemyResistType>
+			List<bool> heldResults = new List<bool>();
+			List<EnemyResistParameter.EnemyResistType> sizeTypes = new List<EnemyResistParameter.EnemyResistType>
 			{
 				EnemyResistParameter.EnemyResistType.Small,
 				EnemyResistParameter.EnemyResistType.Middle,
 				EnemyResistParameter.EnemyResistType.Large
 			};
-			using (List<EnemyResistParameter.EnemyResistType>.Enumerator enumerator = list2.GetEnumerator())
+			using (List<EnemyResistParameter.EnemyResistType>.Enumerator enumerator = sizeTypes.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -1706,59 +1706,59 @@ namespace app
 					}
 					// When several sizes fail, resistType ends up as the last failed one in the
 					// order Small, Middle, Large.
-					bool flag = enemyResistController.apply(damageInfo, current, stunRate, out parts);
-					if (!flag)
+					bool sizeHeld = enemyResistController.apply(damageInfo, current, stunRate, out parts);
+					if (!sizeHeld)
 					{
 						resistResultSet.resistType = current;
 					}
-					list.Add(flag);
+					heldResults.Add(sizeHeld);
 				}
 			}
-			bool flag2 = false;
+			bool hasBlownaway = false;
 			if (enemyResistController.hasResistType(EnemyResistParameter.EnemyResistType.BlownAway) && damageInfo.AttackUserData.isAttribute(AttackUserData.Attribute.Blow))
 			{
 				// A failed BlownAway check is not added to the list, so it cannot also produce
 				// Damaged. It only sets the blown-away result.
-				bool flag3 = enemyResistController.apply(damageInfo, EnemyResistParameter.EnemyResistType.BlownAway, stunRate, out parts);
-				if (!flag3)
+				bool blownAwayHeld = enemyResistController.apply(damageInfo, EnemyResistParameter.EnemyResistType.BlownAway, stunRate, out parts);
+				if (!blownAwayHeld)
 				{
-					flag2 = true;
+					hasBlownaway = true;
 				}
 				else
 				{
-					list.Add(flag3);
+					heldResults.Add(blownAwayHeld);
 				}
 			}
 			// A Lost result wins over BlownAway, and a BlownAway result wins over the Grapple
 			// check, because each one returns early in that order.
 			if (enemyResistController.hasResistType(EnemyResistParameter.EnemyResistType.Lost))
 			{
-				bool flag4 = enemyResistController.apply(damageInfo, EnemyResistParameter.EnemyResistType.Lost, stunRate, out parts);
-				if (!flag4)
+				bool lostHeld = enemyResistController.apply(damageInfo, EnemyResistParameter.EnemyResistType.Lost, stunRate, out parts);
+				if (!lostHeld)
 				{
-					return new ResistResultSet(ResistResult.Lost, EnemyResistParameter.EnemyResistType.Lost, parts, flag2);
+					return new ResistResultSet(ResistResult.Lost, EnemyResistParameter.EnemyResistType.Lost, parts, hasBlownaway);
 				}
-				list.Add(flag4);
+				heldResults.Add(lostHeld);
 			}
-			if (flag2)
+			if (hasBlownaway)
 			{
-				return new ResistResultSet(ResistResult.BlownAway, EnemyResistParameter.EnemyResistType.BlownAway, parts, flag2);
+				return new ResistResultSet(ResistResult.BlownAway, EnemyResistParameter.EnemyResistType.BlownAway, parts, hasBlownaway);
 			}
 			if (enemyStatus.IsGrapple && enemyResistController.hasResistType(EnemyResistParameter.EnemyResistType.Grapple))
 			{
-				bool flag5 = enemyResistController.apply(damageInfo, EnemyResistParameter.EnemyResistType.Grapple, stunRate, out parts);
-				if (!flag5)
+				bool grappleHeld = enemyResistController.apply(damageInfo, EnemyResistParameter.EnemyResistType.Grapple, stunRate, out parts);
+				if (!grappleHeld)
 				{
-					return new ResistResultSet(ResistResult.PullAhead, EnemyResistParameter.EnemyResistType.Grapple, parts, flag2);
+					return new ResistResultSet(ResistResult.PullAhead, EnemyResistParameter.EnemyResistType.Grapple, parts, hasBlownaway);
 				}
-				list.Add(flag5);
+				heldResults.Add(grappleHeld);
 			}
-			if (list.Count == 0)
+			if (heldResults.Count == 0)
 			{
 				return new ResistResultSet(ResistResult.Damaged, EnemyResistParameter.EnemyResistType.None, parts);
 			}
 			bool resisted = true;
-			list.ForEach(delegate(bool b)
+			heldResults.ForEach(delegate(bool b)
 			{
 				if (!b)
 				{
@@ -1768,7 +1768,7 @@ namespace app
 			resistResultSet.resistParts = parts;
 			if (resisted)
 			{
-				return new ResistResultSet(ResistResult.Succeeded, EnemyResistParameter.EnemyResistType.None, parts, flag2);
+				return new ResistResultSet(ResistResult.Succeeded, EnemyResistParameter.EnemyResistType.None, parts, hasBlownaway);
 			}
 			return resistResultSet;
 		}
