@@ -24,24 +24,24 @@ namespace app
             }
             // Counts only spawns the generator confirmed through the flag, so a refused request
             // does not use up the quota.
-            int num2 = 0;
-            bool flag;
+            int spawnedCount = 0;
+            bool isSucceeded;
             foreach(EnemySpawnInfo info in this.Em5400SpawnList)
             {
-                if(num2 >= num)
+                if(spawnedCount >= num)
                 {
                     break;
                 }
                 if(info.EnemyInstance == null)
                 {
-                    flag = false;
+                    isSucceeded = false;
                     // Each free entry is moved to pos before the request, so every spawned minion
                     // starts at the same point.
                     info.GameObject.Transform.Position = pos;
-                    SingletonBehavior<EnemyGeneratorManager>.Instance.requestSpawn(info, ref flag, 0);
-                    if(flag)
+                    SingletonBehavior<EnemyGeneratorManager>.Instance.requestSpawn(info, ref isSucceeded, 0);
+                    if(isSucceeded)
                     {
-                        num2++;
+                        spawnedCount++;
                     }
                 }
             }
@@ -56,22 +56,22 @@ namespace app
             {
                 return;
             }
-            int num2 = 0;
-            bool flag;
+            int spawnedCount = 0;
+            bool isSucceeded;
             foreach(EnemySpawnInfo info in this.Em5520SpawnList)
             {
-                if(num2 >= num)
+                if(spawnedCount >= num)
                 {
                     break;
                 }
                 if(info.EnemyInstance == null)
                 {
-                    flag = false;
+                    isSucceeded = false;
                     info.GameObject.Transform.Position = pos;
-                    SingletonBehavior<EnemyGeneratorManager>.Instance.requestSpawn(info, ref flag, 0);
-                    if(flag)
+                    SingletonBehavior<EnemyGeneratorManager>.Instance.requestSpawn(info, ref isSucceeded, 0);
+                    if(isSucceeded)
                     {
-                        num2++;
+                        spawnedCount++;
                     }
                 }
             }

@@ -173,38 +173,38 @@ namespace app
 		/// </summary>
 		public override float getTargetDistance()
 		{
-			float num = (this.Target != null) ? MathEx.distance(base.GameObject.Transform.Position, this.Target.Transform.Position) : 0f;
+			float distance = (this.Target != null) ? MathEx.distance(base.GameObject.Transform.Position, this.Target.Transform.Position) : 0f;
 			if (this.navigation.aiTarget != null && this.navigation.aiTarget.TargetObj != null)
 			{
-				num = MathEx.distance(base.GameObject.Transform.Position, this.navigation.aiTarget.TargetObj.Transform.Position);
+				distance = MathEx.distance(base.GameObject.Transform.Position, this.navigation.aiTarget.TargetObj.Transform.Position);
 			}
 			// Stays at the origin when there is no navigation target.
-			vec3 zero = default(vec3);
+			vec3 targetPos = default(vec3);
 			if (this.navigation.aiTarget != null)
 			{
 				if (this.navigation.aiTarget.TargetObj)
 				{
-					zero = this.navigation.aiTarget.TargetObj.Transform.Position;
+					targetPos = this.navigation.aiTarget.TargetObj.Transform.Position;
 				}
 				else
 				{
-					zero = this.navigation.aiTarget.TargetPos;
+					targetPos = this.navigation.aiTarget.TargetPos;
 				}
 			}
 			if (this.navigation.currentPathInfo.valid)
 			{
-				float num2 = MathEx.length(this.navigation.finalDestination - zero);
-				vec3 normalize = MathEx.normalize(zero - base.GameObject.Transform.Position);
-				float num3 = vector.dot(this.navigation.navigationVector, normalize);
+				float destinationToTarget = MathEx.length(this.navigation.finalDestination - targetPos);
+				vec3 normalize = MathEx.normalize(targetPos - base.GameObject.Transform.Position);
+				float headingDot = vector.dot(this.navigation.navigationVector, normalize);
 				// If the path ends within 0.1 of the target and heads almost straight at it (dot
 				// 0.9 or more), the straight-line distance is kept.
-				if (num3 >= 0.9f && num2 <= 0.1f)
+				if (headingDot >= 0.9f && destinationToTarget <= 0.1f)
 				{
-					return num;
+					return distance;
 				}
-				return math.max(this.navigation.currentPathInfo.distance, num);
+				return math.max(this.navigation.currentPathInfo.distance, distance);
 			}
-			return num;
+			return distance;
 		}
 	}
 }

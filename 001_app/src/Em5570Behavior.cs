@@ -283,10 +283,10 @@ namespace app
             }
 
             Em5570Directive currentDirective = CurrentDirective;
-            int num = ((currentDirective == null) ? 20 : currentDirective.MyCommonParam.FollowBugNum);
-            float num2 = ((currentDirective == null) ? 1f : currentDirective.MyCommonParam.FollowBugDistMax);
-            CurrentBugNum = num;
-            CurrentFollowBugDistMax = num2;
+            int bugNum = ((currentDirective == null) ? 20 : currentDirective.MyCommonParam.FollowBugNum);
+            float followBugDistMax = ((currentDirective == null) ? 1f : currentDirective.MyCommonParam.FollowBugDistMax);
+            CurrentBugNum = bugNum;
+            CurrentFollowBugDistMax = followBugDistMax;
             foreach (GroupParam followGroup in FollowGroupList)
             {
                 resetFollowList(followGroup.FollowList);
@@ -446,33 +446,33 @@ namespace app
             // The motion group holds up to two bugs, for indices 0 and 1. Its first bug's skeleton
             // is the pose that every normal follow bug copies in lateUpdate.
             groupParam.FollowList = createFollowList(0, 1, FollowBugMotionPrefab);
-            GameObject gameObject2 = groupParam.FollowList[0].BugComp.GameObject;
+            GameObject copyGO = groupParam.FollowList[0].BugComp.GameObject;
             FollowGroupUpdaterList[0].addGroup(groupParam);
-            int num = currentDirective.MyCommonParam.SplitUpdateNum;
+            int splitNum = currentDirective.MyCommonParam.SplitUpdateNum;
             // The group size. For example, FollowBugNum 20 with SplitUpdateNum 4 gives four groups
             // of 5 bugs, starting at indices 0, 5, 10 and 15, on updaters 0, 1, 2 and 3.
-            int num2 = currentDirective.MyCommonParam.FollowBugNum / num;
-            int num3 = 0;
-            int num4 = 0;
-            while (num4 < currentDirective.MyCommonParam.FollowBugNum)
+            int createNum = currentDirective.MyCommonParam.FollowBugNum / splitNum;
+            int updaterIndex = 0;
+            int bugIndex = 0;
+            while (bugIndex < currentDirective.MyCommonParam.FollowBugNum)
             {
-                GroupParam groupParam2 = new GroupParam();
-                groupParam2.ParentThink = this;
-                groupParam2.CopyTransformObj = gameObject2;
-                // Passing num2 - 1 makes the inclusive range exactly num2 bugs long.
-                groupParam2.FollowList = createFollowList(num4, num2 - 1, FollowBugPrefab);
-                FollowGroupList.Add(groupParam2);
-                FollowGroupUpdaterList[num3].addGroup(groupParam2);
-                num3++;
-                num3 %= currentDirective.MyCommonParam.SplitUpdateNum;
-                num4 += num2;
+                GroupParam group = new GroupParam();
+                group.ParentThink = this;
+                group.CopyTransformObj = copyGO;
+                // Passing createNum - 1 makes the inclusive range exactly createNum bugs long.
+                group.FollowList = createFollowList(bugIndex, createNum - 1, FollowBugPrefab);
+                FollowGroupList.Add(group);
+                FollowGroupUpdaterList[updaterIndex].addGroup(group);
+                updaterIndex++;
+                updaterIndex %= currentDirective.MyCommonParam.SplitUpdateNum;
+                bugIndex += createNum;
             }
 
-            int num5 = currentDirective.MyCommonParam.AttackBugNum;
+            int attackNum = currentDirective.MyCommonParam.AttackBugNum;
             AttackGroup.ParentThink = this;
             // The inclusive range gives AttackBugNum + 1 bugs, capped at FollowBugNum. The attack
             // group has no CopyTransformObj, so its bugs keep their own animation.
-            AttackGroup.FollowList = createFollowList(0, num5, FollowAttackBugPrefab);
+            AttackGroup.FollowList = createFollowList(0, attackNum, FollowAttackBugPrefab);
             FollowGroupUpdaterList[0].addGroup(AttackGroup);
         }
     }

@@ -153,9 +153,9 @@ namespace app
                 {
                     if (followBug.BugComp.GameObject.Draw && followBug.BugComp.MyState != Em5570FollowBug.State.Dead)
                     {
-                        float num = math.deg2rad(Util.getRandF(0f, 360f));
-                        float num2 = math.deg2rad(Util.getRandF(0f, 360f));
-                        vec3 position = MathEx.makeOrthogonalCoord(Util.getRandF(3f, 5f), num2, num) + ParentThink.GameObject.Transform.Position;
+                        float xAngleRad = math.deg2rad(Util.getRandF(0f, 360f));
+                        float yAngleRad = math.deg2rad(Util.getRandF(0f, 360f));
+                        vec3 position = MathEx.makeOrthogonalCoord(Util.getRandF(3f, 5f), yAngleRad, xAngleRad) + ParentThink.GameObject.Transform.Position;
                         followBug.BugComp.GameObject.Transform.Position = position;
                         followBug.BugComp.MyState = Em5570FollowBug.State.Gather;
                         vec3 startVel = MathEx.normalize(new vec3(Util.getRandF(-1f, 1f), Util.getRandF(-1f, 1f), Util.getRandF(-1f, 1f))) * 20f;

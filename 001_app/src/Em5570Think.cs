@@ -81,18 +81,18 @@ namespace app
                 BugComp.FollowSpeed = math.lerp(BugComp.FollowSpeed, 1.5f, MathEx.clamp01(2f * Application.ElapsedSecond));
                 if (UpdateCnt == 0)
                 {
-                    float num = math.abs(CurrentDist - TargetDist);
+                    float distDiff = math.abs(CurrentDist - TargetDist);
                     // Once the current radius is within 0.05 of its goal, a new random radius is
                     // chosen, so the orbit keeps breathing in and out.
-                    if (num < 0.05f)
+                    if (distDiff < 0.05f)
                     {
                         TargetDist = parent.getRandomDist();
                     }
 
                     // Only the X angle advances, at Speed radians per second, so each bug circles
                     // on a fixed Y angle.
-                    float num2 = XAngleRad + Speed * Application.ElapsedSecond;
-                    XAngleRad = MathEx.normalizeRad(num2);
+                    float nextXAngleRad = XAngleRad + Speed * Application.ElapsedSecond;
+                    XAngleRad = MathEx.normalizeRad(nextXAngleRad);
                     // The blend factor is 3 times the frame time and is not clamped. A frame
                     // longer than a third of a second overshoots the goal.
                     CurrentDist = math.lerp(CurrentDist, TargetDist, 3f * Application.ElapsedSecond);
