@@ -103,24 +103,24 @@ namespace app
 						result = true;
 					}
 				}
-				int num = -1;
+				int materialIndex = -1;
 				Mesh.WrappedArrayContainer_MaterialNames materialNames;
 				if (!result)
 				{
 					materialNames = mesh.MaterialNames;
-					// Index lookup is the fallback when no MaterialParam matches; num records the
+					// Index lookup is the fallback when no MaterialParam matches; materialIndex records the
 					// material even if the variable is missing, to pick the error text.
 					for (int i = 0; i < materialNames.Count; i++)
 					{
 						if (!(materialNames[i] != Target.MaterialName))
 						{
-							num = i;
-							for (uint num2 = 0u; num2 < mesh.getMaterialVariableNum((uint)i); num2++)
+							materialIndex = i;
+							for (uint variableIndex = 0u; variableIndex < mesh.getMaterialVariableNum((uint)i); variableIndex++)
 							{
-								if (!(mesh.getMaterialVariableName((uint)i, num2) != Target.VariableName))
+								if (!(mesh.getMaterialVariableName((uint)i, variableIndex) != Target.VariableName))
 								{
 									MatIndex = i;
-									ValueIndex = (int)num2;
+									ValueIndex = (int)variableIndex;
 									break;
 								}
 							}
@@ -129,13 +129,13 @@ namespace app
 				}
 				if (!isValid)
 				{
-					if (num >= 0)
+					if (materialIndex >= 0)
 					{
 						debug.errorLine(((ContentArg)arg).OwnerGameObject.Name + "の Mesh の MaterialName：" + Target.MaterialName + " は見つかりましたが、 VariableName : " + Target.VariableName + " がありません");
 						debug.errorLine("VariableNameの候補:");
-						for (uint num3 = 0u; num3 < mesh.getMaterialVariableNum((uint)num); num3++)
+						for (uint variableIndex = 0u; variableIndex < mesh.getMaterialVariableNum((uint)materialIndex); variableIndex++)
 						{
-							debug.errorLine("  " + mesh.getMaterialVariableName((uint)num, num3));
+							debug.errorLine("  " + mesh.getMaterialVariableName((uint)materialIndex, variableIndex));
 						}
 					}
 					else

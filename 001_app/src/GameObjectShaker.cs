@@ -39,26 +39,26 @@ namespace app
 			{
 				return;
 			}
-			vec3 vec3 = this.Gain;
+			vec3 gain = this.Gain;
 			if (this.Rondom)
 			{
 				// Each axis gets a random size in [0, Gain] and a random sign, chosen again every
 				// frame.
-				Single num = (random.genF32() > 0.5F) ? 1F : -1F;
-				this.RandomedGain.x = this.Gain.x * random.genF32() * num;
-				Single num2 = (random.genF32() > 0.5F) ? 1F : -1F;
-				this.RandomedGain.y = this.Gain.y * random.genF32() * num2;
-				Single num3 = (random.genF32() > 0.5F) ? 1F : -1F;
-				this.RandomedGain.z = this.Gain.z * random.genF32() * num3;
-				vec3 = this.RandomedGain;
+				Single signX = (random.genF32() > 0.5F) ? 1F : -1F;
+				this.RandomedGain.x = this.Gain.x * random.genF32() * signX;
+				Single signY = (random.genF32() > 0.5F) ? 1F : -1F;
+				this.RandomedGain.y = this.Gain.y * random.genF32() * signY;
+				Single signZ = (random.genF32() > 0.5F) ? 1F : -1F;
+				this.RandomedGain.z = this.Gain.z * random.genF32() * signZ;
+				gain = this.RandomedGain;
 			}
 			vec3 localPosition = this.GameObject.Transform.LocalPosition;
 			// Multiplying by pi, not 2 pi, gives Frequency/2 full cycles per second. Example: 10
 			// gives 5.
-			Single num4 = math.sinf(Application.UpTimeSecond * this.Frequency * 3.1415927F);
-			localPosition.x = this.localPostion.x + num4 * vec3.x;
-			localPosition.y = this.localPostion.y + num4 * vec3.y;
-			localPosition.z = this.localPostion.z + num4 * vec3.z;
+			Single wave = math.sinf(Application.UpTimeSecond * this.Frequency * 3.1415927F);
+			localPosition.x = this.localPostion.x + wave * gain.x;
+			localPosition.y = this.localPostion.y + wave * gain.y;
+			localPosition.z = this.localPostion.z + wave * gain.z;
 			this.GameObject.Transform.LocalPosition = localPosition;
 		}
 	}

@@ -556,14 +556,14 @@ public class InteractObjectBase : DoomsBehavior
 		{
 			if (GameManager.isExistFsmGlobalIntValueId(SetFsmIntFlagId))
 			{
-				int val = GameManager.getFsmGlobalIntValueId(SetFsmIntFlagId, null) + AddFsmIntFlagValue;
-				GameManager.setFsmGlobalIntValueId(SetFsmIntFlagId, val, null);
+				int newValue = GameManager.getFsmGlobalIntValueId(SetFsmIntFlagId, null) + AddFsmIntFlagValue;
+				GameManager.setFsmGlobalIntValueId(SetFsmIntFlagId, newValue, null);
 			}
 		}
 		else if (SetFsmIntFlag != "none" && GameManager.isExistFsmGlobalIntValue(SetFsmIntFlag))
 		{
-			int val2 = GameManager.getFsmGlobalIntValue(SetFsmIntFlag) + AddFsmIntFlagValue;
-			GameManager.setFsmGlobalIntValue(SetFsmIntFlag, val2);
+			int newValue = GameManager.getFsmGlobalIntValue(SetFsmIntFlag) + AddFsmIntFlagValue;
+			GameManager.setFsmGlobalIntValue(SetFsmIntFlag, newValue);
 		}
 	}
 
@@ -725,20 +725,20 @@ public class InteractObjectBase : DoomsBehavior
 		{
 			gameObject = base.GameObject.Transform.Parent.GameObject;
 		}
-		List<InteractMaterialControl> list = new List<InteractMaterialControl>();
-		Util.getComponentsInChildren(gameObject, list);
-		foreach (InteractMaterialControl item in list)
+		List<InteractMaterialControl> materialControls = new List<InteractMaterialControl>();
+		Util.getComponentsInChildren(gameObject, materialControls);
+		foreach (InteractMaterialControl item in materialControls)
 		{
-			bool flag = true;
-			List<InteractObjectBase> list2 = new List<InteractObjectBase>();
-			Util.getComponentsInChildren(item.GameObject, list2);
+			bool isSameLevel = true;
+			List<InteractObjectBase> childInteracts = new List<InteractObjectBase>();
+			Util.getComponentsInChildren(item.GameObject, childInteracts);
 			// Skips a material control whose first child interact object has a different
 			// InteractLevel, so other levels do not change its look.
-			if (list2 != null && list2.Count > 0 && list2[0] != null && list2[0].InteractLevel != InteractLevel)
+			if (childInteracts != null && childInteracts.Count > 0 && childInteracts[0] != null && childInteracts[0].InteractLevel != InteractLevel)
 			{
-				flag = false;
+				isSameLevel = false;
 			}
-			if (flag)
+			if (isSameLevel)
 			{
 				MaterialControlList.Add(item);
 			}

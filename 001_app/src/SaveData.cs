@@ -249,12 +249,12 @@ namespace app
 			// variable comes back the number is saved as 0.
 			uint hash = via.str.makeHash(SingletonBehavior<GameFlowFsmManager>.Instance.GameFlowName[(int)this.GameFlowKindEnum]);
 			via.userdata.Variable progressiveNo = SingletonBehavior<GameFlowFsmManager>.Instance.getProgressiveNo(hash);
-			int num = 0;
+			int progressiveNoValue = 0;
 			if (progressiveNo != null)
 			{
-				num = progressiveNo.S32;
+				progressiveNoValue = progressiveNo.S32;
 			}
-			this.GameFlowProgressiveNo = num;
+			this.GameFlowProgressiveNo = progressiveNoValue;
 			this.SceneName = via.SceneManager.CurrentScene.Name;
 			this.LightKind = SingletonBehavior<LightConditionManager>.Instance.Kind;
 			// Folder activity is recorded first, before the per-object data.
@@ -294,9 +294,9 @@ namespace app
 			// The Wwise state list is rebuilt from scratch every save, so states no longer held by
 			// the manager are dropped.
 			this.WwiseSaveData.Clear();
-			for (uint num2 = 0U; num2 < via.wwise.WwiseManager.getSaveDataStateListCount(); num2 += 1U)
+			for (uint stateIndex = 0U; stateIndex < via.wwise.WwiseManager.getSaveDataStateListCount(); stateIndex += 1U)
 			{
-				this.WwiseSaveData.Add(via.wwise.WwiseManager.SaveDataStateList[(int)num2]);
+				this.WwiseSaveData.Add(via.wwise.WwiseManager.SaveDataStateList[(int)stateIndex]);
 			}
 			this.FileSaveData = SingletonBehavior<ItemManager>.Instance.FileData.getSaveData();
 			this.EquipedItemSaveData = SingletonBehavior<ItemManager>.Instance.EquipedFlag.getSaveData();

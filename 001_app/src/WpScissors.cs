@@ -441,19 +441,19 @@ namespace app
 		/// <returns>エンジンが停止していた場合、true</returns>
 		private Boolean setActiveEngine()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			Boolean result;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				if (!this.IsSuccessSetup) {
 					result = false;
 				} else if (this.MyState != WpScissors.State.Idle) {
 					result = false;
 				} else {
-					Boolean? flag2 = this.MyMotionManager.getBoolFromMotionFsmVariable(WpScissors.Hash.bStart, 1U, false);
+					Boolean? startRequested = this.MyMotionManager.getBoolFromMotionFsmVariable(WpScissors.Hash.bStart, 1U, false);
 					// Already requested; retriggering would repeat the sound and spawn a second
 					// smoke effect.
-					if (flag2 != null && flag2.GetValueOrDefault() && flag2 != null) {
+					if (startRequested != null && startRequested.GetValueOrDefault() && startRequested != null) {
 						result = false;
 					} else {
 						// Start sound event; the smoke handle is kept so setDeactiveEngine can
@@ -469,7 +469,7 @@ namespace app
 				}
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -482,17 +482,17 @@ namespace app
 		/// <returns>エンジンが稼働中だった場合、true</returns>
 		public Boolean setDeactiveEngine()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			Boolean result;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				if (!this.IsSuccessSetup) {
 					result = false;
 				} else if (this.MyState != WpScissors.State.Loop) {
 					result = false;
 				} else {
-					Boolean? flag2 = this.MyMotionManager.getBoolFromMotionFsmVariable(WpScissors.Hash.bEnd, 1U, false);
-					if (flag2 != null && flag2.GetValueOrDefault() && flag2 != null) {
+					Boolean? endRequested = this.MyMotionManager.getBoolFromMotionFsmVariable(WpScissors.Hash.bEnd, 1U, false);
+					if (endRequested != null && endRequested.GetValueOrDefault() && endRequested != null) {
 						result = false;
 					} else {
 						this.MyWwiseContainerApp.trigger(2155733252U);
@@ -508,7 +508,7 @@ namespace app
 				}
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -667,14 +667,14 @@ namespace app
 		/// </summary>
 		private void updateEngine()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				switch (this.MyState) {
 				case WpScissors.State.Idle:
 				{
-					Boolean? flag2 = this.MyMotionManager.getBoolFromMotionFsmVariable(WpScissors.Hash.bStart, 1U, false);
-					if (flag2 != null && !flag2.GetValueOrDefault()) {
+					Boolean? startRequested = this.MyMotionManager.getBoolFromMotionFsmVariable(WpScissors.Hash.bStart, 1U, false);
+					if (startRequested != null && !startRequested.GetValueOrDefault()) {
 						// Auto-start happens only once health is back at the max, e.g. after
 						// repairEngine or fluctuation fills it.
 						if (this.MyEngineHealth >= this.MyEngineHealthMax) {
@@ -685,8 +685,8 @@ namespace app
 				}
 				case WpScissors.State.Loop:
 				{
-					Boolean? flag3 = this.MyMotionManager.getBoolFromMotionFsmVariable(WpScissors.Hash.bEnd, 1U, false);
-					if (flag3 != null && !flag3.GetValueOrDefault()) {
+					Boolean? endRequested = this.MyMotionManager.getBoolFromMotionFsmVariable(WpScissors.Hash.bEnd, 1U, false);
+					if (endRequested != null && !endRequested.GetValueOrDefault()) {
 						this.updateEngineFluctuate();
 						if (this.MyEngineHealth <= 0F) {
 							this.setDeactiveEngine();
@@ -697,7 +697,7 @@ namespace app
 				}
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}

@@ -58,7 +58,7 @@ namespace app.fsm
 			{
 				return;
 			}
-			bool flag = false;
+			bool hasColliders = false;
 			Colliders component = GameObjSet.obj.getComponent<Colliders>();
 			if ((Component)(object)component != (Component)null)
 			{
@@ -82,19 +82,19 @@ namespace app.fsm
 				}
 				// Ending requires a Colliders component on the target or at least one among its
 				// children; rigid bodies alone do not end it.
-				flag = true;
+				hasColliders = true;
 			}
 			if (WithChildren)
 			{
 				Colliders[] componentsInChildren = Util.getComponentsInChildren<Colliders>(GameObjSet.obj);
 				if (componentsInChildren != null && componentsInChildren.Length != 0)
 				{
-					Colliders[] array = componentsInChildren;
-					foreach (Colliders obj in array)
+					Colliders[] childColliders = componentsInChildren;
+					foreach (Colliders colliders in childColliders)
 					{
-						((CollidableBase)obj).Enabled = IsEnable;
+						((CollidableBase)colliders).Enabled = IsEnable;
 					}
-					flag = true;
+					hasColliders = true;
 				}
 				// Child rigid bodies follow IsEnable even when no child colliders were found.
 				if (WithRigidBody)
@@ -102,15 +102,15 @@ namespace app.fsm
 					RigidBody[] componentsInChildren2 = Util.getComponentsInChildren<RigidBody>(GameObjSet.obj);
 					if (componentsInChildren2 != null && componentsInChildren2.Length != 0)
 					{
-						RigidBody[] array2 = componentsInChildren2;
-						foreach (RigidBody obj2 in array2)
+						RigidBody[] childRigidBodies = componentsInChildren2;
+						foreach (RigidBody rigidBody in childRigidBodies)
 						{
-							((PhysicsBase)obj2).PhysicsActive = IsEnable;
+							((PhysicsBase)rigidBody).PhysicsActive = IsEnable;
 						}
 					}
 				}
 			}
-			if (flag)
+			if (hasColliders)
 			{
 				arg.notifyActionEnd();
 			}
