@@ -17,10 +17,9 @@ namespace app
         public static class JointGroup
         {
             /// <summary>
-            /// The value is a cast from a raw number into the engine's JointGroup type. It is only
-            /// meaningful if the engine defines a group with that value.
+            /// Group3 of the engine's JointGroup type.
             /// </summary>
-            public static via.motion.JointGroup NoInterpolation = (via.motion.JointGroup)3;
+            public static via.motion.JointGroup NoInterpolation = via.motion.JointGroup.Group3;
         }
 
         /// <summary>

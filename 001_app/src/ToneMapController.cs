@@ -284,7 +284,7 @@ namespace app
 
         private class DamageTimelineControlData
         {
-            [KeyableAttribute((via.InterpolationFlag)4, (via.InterpolationType)3)]
+            [KeyableAttribute(via.InterpolationFlag.Event, via.InterpolationType.Event)]
             public bool EchoEnabled;
             [KeyableAttribute] [SliderAttribute(0d, 1d)]
             public float EchoPrevRate;
@@ -294,7 +294,7 @@ namespace app
 
         private class LegCutTimelineControlData
         {
-            [KeyableAttribute((via.InterpolationFlag)4, (via.InterpolationType)3)]
+            [KeyableAttribute(via.InterpolationFlag.Event, via.InterpolationType.Event)]
             public bool EchoEnabled;
             [KeyableAttribute]
             [SliderAttribute(0d, 1d)]

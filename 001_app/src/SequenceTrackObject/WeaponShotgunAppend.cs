@@ -15,7 +15,7 @@ namespace app.SequenceTrackObject
         /// A keyable track value that sequence data sets per frame; it is reset to false on
         /// initialize.
         /// </summary>
-        [via.attribute.KeyableAttribute((via.InterpolationFlag)4, (via.InterpolationType)3)]
+        [via.attribute.KeyableAttribute(via.InterpolationFlag.Event, via.InterpolationType.Event)]
         [via.attribute.DataMemberAttribute]
         [via.attribute.DescriptionAttribute("パーツ変更するか")]
         private bool ChangeParts;

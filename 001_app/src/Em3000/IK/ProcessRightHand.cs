@@ -21,7 +21,7 @@ namespace app.Em3000.IK
         /// </summary>
         private const int LayerIndex = 3;
         private const int ReferenceLayerIndex = 2;
-        private const via.math.RotationOrder OffsetRotationOrder = (via.math.RotationOrder)2;
+        private const via.math.RotationOrder OffsetRotationOrder = via.math.RotationOrder.ZXY;
 
         protected override bool IsConstraint { get { return MyController.Status.IsRightIKConstraint; } }
 
