@@ -1788,8 +1788,8 @@ public static class MathEx
 		// When cos(pitch) is near zero, yaw and roll are not separable (gimbal lock), so each is
 		// shifted by ±PI depending on the sign of its source element.
 		if ( via.math.abs(via.math.cos(pitch)) < 0.000001 ) {
-			yaw		+=		( m.m02 > 0.0f )? 3.14159265359f : -3.14159265359f;	// m02 > 0 ? π : -π
-			roll	+=		( m.m10 > 0.0f )? 3.14159265359f : -3.14159265359f;	// m10 > 0 ? π : -π
+			yaw		+=		( m.m02 > 0.0f )? M_PI : -M_PI;	// m02 > 0 ? π : -π
+			roll	+=		( m.m10 > 0.0f )? M_PI : -M_PI;	// m10 > 0 ? π : -π
 		}
 
 		// Nan対策

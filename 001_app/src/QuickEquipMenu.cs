@@ -102,7 +102,7 @@ public class QuickEquipMenu : MenuBase
 		setMainState(_Mode);
 		setSegment(GUISegmentOrder.QuickSlot);
 		// Gives a one-second idle window before the Normal-mode menu auto-closes.
-		_DPadWait = 1.0f;
+		_DPadWait = _DPadWaitMax;
 		setQuickSlotData(_QuickSlotData);
 		processTutorialEqChange();
 		cheangeStep( InventoryManager.SUB_MODE.QUICKMENU_MAIN_SELECT);
