@@ -30,7 +30,7 @@ namespace via
 			{
 				// Each setter clears only its own byte before ORing the new one in, leaving the
 				// other channels untouched.
-				rgba = (rgba & 0xFFFFFF00) | (byte)value;
+				rgba = (rgba & 0xFFFFFF00) | value;
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace via
           /// <summary>
           /// Goes through the overloaded != operator, so an invalid component converts to false.
           /// </summary>
-          public static implicit operator bool(Component obj) { return obj != (Component)null; }
+          public static implicit operator bool(Component obj) { return obj != null; }
           /// <summary>
           /// Comparing with null is true for a null reference or one whose Valid is false; two
           /// non-null objects are equal only by reference.
@@ -83,7 +83,7 @@ namespace via
                get
                {
                     var cur = Child;
-                    while((Component)cur != null)
+                    while(cur != null)
                     {
                          yield return cur;
                          cur = cur.Next;

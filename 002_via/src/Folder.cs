@@ -36,7 +36,7 @@ namespace via
           /// <summary>
           /// Uses the overloaded != operator, so an invalid folder is false.
           /// </summary>
-          public static implicit operator bool(Folder obj) { return obj != (Folder)null; }
+          public static implicit operator bool(Folder obj) { return obj != null; }
           /// <summary>
           /// Null on either side matches a null or invalid folder; otherwise equality is by
           /// reference.
@@ -80,7 +80,7 @@ namespace via
                get
                {
                     var cur = Child;
-                    while((Folder)cur != null)
+                    while(cur != null)
                     {
                          yield return cur;
                          cur = cur.Next;

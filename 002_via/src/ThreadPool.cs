@@ -64,7 +64,7 @@ namespace via
                     // Growing is done by raising the native count; if the count does not change,
                     // the resize is treated as an allocation failure.
                     var org_count = getThreadAffinityMaskCount();
-                    setThreadAffinityMaskCount((uint)(org_count + 1));
+                    setThreadAffinityMaskCount(org_count + 1);
                     if( getThreadAffinityMaskCount() == org_count )
                     {
                          throw new System.OutOfMemoryException();
@@ -78,7 +78,7 @@ namespace via
                     var org_count = getThreadAffinityMaskCount();
                     // Clearing an empty list never throws; otherwise an unchanged count is taken
                     // as the resize failing.
-                    setThreadAffinityMaskCount((uint)(0));
+                    setThreadAffinityMaskCount(0);
                     if( org_count != 0 && getThreadAffinityMaskCount() == org_count )
                     {
                          throw new System.OutOfMemoryException();
@@ -114,7 +114,7 @@ namespace via
                               {
                                    setThreadAffinityMask( (uint)r, r==(org_count-1) ? 0 : getThreadAffinityMask((uint)(r + 1)));
                               }
-                              setThreadAffinityMaskCount((uint)(org_count - 1));
+                              setThreadAffinityMaskCount(org_count - 1);
                               // If the shrink did not take effect, the shift is undone and the
                               // removed value put back before OutOfMemoryException is thrown.
                               if( getThreadAffinityMaskCount() == org_count )
@@ -153,7 +153,7 @@ namespace via
                public void Insert(System.Int32 index, System.UInt64 item)
                {
                     var org_count = getThreadAffinityMaskCount();
-                    setThreadAffinityMaskCount((uint)(org_count + 1));
+                    setThreadAffinityMaskCount(org_count + 1);
                     if( getThreadAffinityMaskCount() == org_count )
                     {
                          throw new System.OutOfMemoryException();

@@ -32,13 +32,13 @@ namespace via {
 			Prefab prefab = obj as Prefab;
 			// Uses the overloaded operator, so a null or non-Prefab obj returns false before its
 			// Path is read.
-			if ( prefab == (Prefab)null ) { return false; }
+			if ( prefab == null ) { return false; }
 			return prefab.Path == Path;
 		}
 
 		public static bool operator ==( Prefab a, Prefab b ) {
 			// The same instance, or two nulls, count as equal.
-			if ( object.ReferenceEquals( (object)a, (object)b ) ) { return true; }
+			if ( object.ReferenceEquals( a, b ) ) { return true; }
 			// Casting to object compares references, so this check never calls back into this
 			// operator.
 			if ( (object)a == null || (object)b == null ) { return false; }

@@ -75,7 +75,7 @@ public class EffectPlayer : via.Component {
 		/// Clearing an empty array is never reported as a failure; otherwise an unchanged count
 		/// after resizing to 0 throws OutOfMemoryException.
 		/// </summary>
-		public void Clear() { var before = (int)_object.getExternParametersCount(); _object.setExternParametersCount((System.UInt64)0); if (before != 0 && (int)_object.getExternParametersCount() == before) { throw new System.OutOfMemoryException(); } }
+		public void Clear() { var before = (int)_object.getExternParametersCount(); _object.setExternParametersCount(0); if (before != 0 && (int)_object.getExternParametersCount() == before) { throw new System.OutOfMemoryException(); } }
 		public System.Boolean Contains(via.effect.ExternParameter item) { return IndexOf(item) == -1 ? false : true; }
 		/// <summary>
 		/// No bounds check is made here; dst needs room for Count items from arrayIndex.
@@ -134,7 +134,7 @@ public class EffectPlayer : via.Component {
 		/// An empty array clears without error; otherwise an unchanged count after resizing to 0
 		/// throws OutOfMemoryException.
 		/// </summary>
-		public void Clear() { var before = (int)_object.getGroupNamesCount(); _object.setGroupNamesCount((System.UInt64)0); if (before != 0 && (int)_object.getGroupNamesCount() == before) { throw new System.OutOfMemoryException(); } }
+		public void Clear() { var before = (int)_object.getGroupNamesCount(); _object.setGroupNamesCount(0); if (before != 0 && (int)_object.getGroupNamesCount() == before) { throw new System.OutOfMemoryException(); } }
 		public System.Boolean Contains(via.effect.GroupName item) { return IndexOf(item) == -1 ? false : true; }
 		/// <summary>
 		/// No bounds check is made here; dst needs room for Count items from arrayIndex.

@@ -166,7 +166,7 @@ namespace via.fsm
             {
                 var len = _object.getActionsCount();
                 // The count is grown first, so the shift below has a free last slot to move into.
-                _object.setActionsCount((uint)(len + 1));
+                _object.setActionsCount(len + 1);
                 if (_object.getActionsCount() == len)
                 {
                     throw new System.OutOfMemoryException();
@@ -179,7 +179,7 @@ namespace via.fsm
             {
                 var len = _object.getActionsCount();
                 // The uint cast catches negative indexes too; index must be in [0, Count).
-                if ((index < 0) || ((uint)index >= (uint)len))
+                if ((index < 0) || ((uint)index >= len))
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
@@ -200,7 +200,7 @@ namespace via.fsm
                 get
                 {
                     var len = _object.getActionsCount();
-                    if ((index < 0) || ((uint)index >= (uint)len))
+                    if ((index < 0) || ((uint)index >= len))
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -209,7 +209,7 @@ namespace via.fsm
                 set
                 {
                     var len = _object.getActionsCount();
-                    if ((index < 0) || ((uint)index >= (uint)len))
+                    if ((index < 0) || ((uint)index >= len))
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -321,7 +321,7 @@ namespace via.fsm
             {
                 var len = _object.getConditionsCount();
                 // Grow first so the shift has a free last slot.
-                _object.setConditionsCount((uint)(len + 1));
+                _object.setConditionsCount(len + 1);
                 if (_object.getConditionsCount() == len)
                 {
                     throw new System.OutOfMemoryException();
@@ -334,7 +334,7 @@ namespace via.fsm
             {
                 var len = _object.getConditionsCount();
                 // The uint cast also rejects negative indexes.
-                if ((index < 0) || ((uint)index >= (uint)len))
+                if ((index < 0) || ((uint)index >= len))
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
@@ -354,7 +354,7 @@ namespace via.fsm
                 get
                 {
                     var len = _object.getConditionsCount();
-                    if ((index < 0) || ((uint)index >= (uint)len))
+                    if ((index < 0) || ((uint)index >= len))
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -363,7 +363,7 @@ namespace via.fsm
                 set
                 {
                     var len = _object.getConditionsCount();
-                    if ((index < 0) || ((uint)index >= (uint)len))
+                    if ((index < 0) || ((uint)index >= len))
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }

@@ -95,16 +95,16 @@ public abstract class ImageSlide : Behavior {
     public void Clear() {
       // A count that is not zero after being set to zero is taken as failure.
       int oldSize = (int)_object.getFadeTextureListCount();
-      _object.setFadeTextureListCount( (ulong)( 0 ) );
+      _object.setFadeTextureListCount( 0 );
       if ( (int)_object.getFadeTextureListCount() != 0 ) throw new OutOfMemoryException();
     }
     public bool Contains( ImageSlideObject item ) {
       return IndexOf( item ) != -1;
     }
     public void CopyTo( ImageSlideObject[] dst , int arrayIndex ) {
-      int j = (int)0;
+      int j = 0;
       int length = (int)_object.getFadeTextureListCount();
-      for ( int i = (int)0 ; i < length ; ++i ) {
+      for ( int i = 0 ; i < length ; ++i ) {
         dst[arrayIndex + j] = _object.getFadeTextureList( (ulong)( i ) );
         ++j;
       }
@@ -115,7 +115,7 @@ public abstract class ImageSlide : Behavior {
     /// </summary>
     public bool Remove( ImageSlideObject item ) {
       int length = (int)_object.getFadeTextureListCount();
-      for ( int i = (int)0 ; i < length ; ++i ) {
+      for ( int i = 0 ; i < length ; ++i ) {
         if ( item == _object.getFadeTextureList( (ulong)( i ) ) ) {
           ImageSlideObject old = item;
           for ( int j = i ; j < length ; ++j ) _object.setFadeTextureList( (ulong)( j ) , j != length - 1 ? _object.getFadeTextureList( (ulong)( j + 1 ) ) : null );
@@ -143,9 +143,9 @@ public abstract class ImageSlide : Behavior {
     }
     public int IndexOf( ImageSlideObject item ) {
       int length = (int)_object.getFadeTextureListCount();
-      for ( int i = (int)0 ; i < length ; ++i ) {
+      for ( int i = 0 ; i < length ; ++i ) {
         if ( item == _object.getFadeTextureList( (ulong)( i ) ) ) {
-          return (int)( i );
+          return i;
         }
       }
       return -1;
@@ -165,7 +165,7 @@ public abstract class ImageSlide : Behavior {
     public void RemoveAt( int index ) {
       int length = (int)_object.getFadeTextureListCount();
       // Removes the entry at index itself: later entries shift down by one, then the list shrinks.
-      if ( index < (int)( 0 ) || index >= length ) throw new ArgumentOutOfRangeException();
+      if ( index < 0 || index >= length ) throw new ArgumentOutOfRangeException();
       ImageSlideObject old = _object.getFadeTextureList( (ulong)( index ) );
       for ( int j = index ; j < length ; ++j ) _object.setFadeTextureList( (ulong)( j ) , j != length - 1 ? _object.getFadeTextureList( (ulong)( j + 1 ) ) : null );
       _object.setFadeTextureListCount( (ulong)( length - 1 ) );
@@ -177,12 +177,12 @@ public abstract class ImageSlide : Behavior {
     public ImageSlideObject this[int index] {
       get {
         int length = (int)_object.getFadeTextureListCount();
-        if ( index < (int)( 0 ) || index >= length ) throw new ArgumentOutOfRangeException();
+        if ( index < 0 || index >= length ) throw new ArgumentOutOfRangeException();
         return _object.getFadeTextureList( (ulong)( index ) );
       }
       set {
         int length = (int)_object.getFadeTextureListCount();
-        if ( index < (int)( 0 ) || index >= length ) throw new ArgumentOutOfRangeException();
+        if ( index < 0 || index >= length ) throw new ArgumentOutOfRangeException();
         _object.setFadeTextureList( (ulong)( index ) , value );
       }
     }

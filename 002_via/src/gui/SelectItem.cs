@@ -76,9 +76,9 @@ public class SelectItem : Control {
     /// Writes Count names starting at dst[arrayIndex]; the caller must leave that much room.
     /// </summary>
     public void CopyTo( string[] dst , int arrayIndex ) {
-      int j = (int)0;
+      int j = 0;
       int length = (int)_object.getDefaultStateNameCount();
-      for ( int i = (int)0 ; i < length ; ++i ) {
+      for ( int i = 0 ; i < length ; ++i ) {
         dst[arrayIndex + j] = _object.getDefaultStateName( (uint)( i ) );
         ++j;
       }
@@ -101,9 +101,9 @@ public class SelectItem : Control {
     /// </summary>
     public int IndexOf( string item ) {
       int length = (int)_object.getDefaultStateNameCount();
-      for ( int i = (int)0 ; i < length ; ++i ) {
+      for ( int i = 0 ; i < length ; ++i ) {
         if ( item == _object.getDefaultStateName( (uint)( i ) ) ) {
-          return (int)( i );
+          return i;
         }
       }
       return -1;
@@ -118,7 +118,7 @@ public class SelectItem : Control {
       get {
         int length = (int)_object.getDefaultStateNameCount();
         // Checks the range here, so an index of -1 throws instead of turning into a huge uint.
-        if ( index < (int)( 0 ) || index >= length ) throw new ArgumentOutOfRangeException();
+        if ( index < 0 || index >= length ) throw new ArgumentOutOfRangeException();
         return _object.getDefaultStateName( (uint)( index ) );
       }
       set {

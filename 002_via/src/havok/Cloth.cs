@@ -29,7 +29,7 @@ namespace via.havok
                 // The count is read once, when enumeration starts. The loop then fetches each name
                 // by index up to that count.
                 var length = (int)_object.getClothInstanceNameCount();
-                for (var i = (int)0; i < length; ++i)
+                for (var i = 0; i < length; ++i)
                 {
                     yield return _object.getClothInstanceName((uint)i);
                 }
@@ -90,13 +90,13 @@ namespace via.havok
             public Int32 IndexOf(string item)
             {
                 var count = (int)_object.getClothInstanceNameCount();
-                for (var i = (int)0; i < count; ++i)
+                for (var i = 0; i < count; ++i)
                 {
                     // String == compares contents, not references.
-                    if (item == (string)_object.getClothInstanceName((uint)i))
-                        return (Int32)i;
+                    if (item == _object.getClothInstanceName((uint)i))
+                        return i;
                 }
-                return (Int32)(-1);
+                return -1;
             }
 
             public void Insert(Int32 index, string item)
@@ -117,7 +117,7 @@ namespace via.havok
                     // The range check runs before the cast to uint, so a negative index throws
                     // here instead of becoming a huge native index.
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    return (string)_object.getClothInstanceName((uint)index);
+                    return _object.getClothInstanceName((uint)index);
                 }
                 set
                 {
@@ -238,7 +238,7 @@ namespace via.havok
             {
                 // The native count is ulong and is narrowed to int to drive the loop.
                 var length = (int)_object.getJointNameCount();
-                for (var i = (int)0; i < length; ++i)
+                for (var i = 0; i < length; ++i)
                 {
                     yield return _object.getJointName((ulong)i);
                 }
@@ -293,12 +293,12 @@ namespace via.havok
             public Int32 IndexOf(String item)
             {
                 var count = (int)_object.getJointNameCount();
-                for (var i = (int)0; i < count; ++i)
+                for (var i = 0; i < count; ++i)
                 {
-                    if (item == (String)_object.getJointName((ulong)i))
-                        return (Int32)i;
+                    if (item == _object.getJointName((ulong)i))
+                        return i;
                 }
-                return (Int32)(-1);
+                return -1;
             }
 
             public void Insert(Int32 index, String item)
@@ -319,7 +319,7 @@ namespace via.havok
                     // The index is checked against the live count before it is widened to ulong
                     // for the native call.
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    return (String)_object.getJointName((ulong)index);
+                    return _object.getJointName((ulong)index);
                 }
                 set
                 {
@@ -348,7 +348,7 @@ namespace via.havok
             public IEnumerator<String> GetEnumerator()
             {
                 var length = (int)_object.getClothStateNameCount();
-                for (var i = (int)0; i < length; ++i)
+                for (var i = 0; i < length; ++i)
                 {
                     yield return _object.getClothStateName((uint)i);
                 }
@@ -402,12 +402,12 @@ namespace via.havok
             public Int32 IndexOf(String item)
             {
                 var count = (int)_object.getClothStateNameCount();
-                for (var i = (int)0; i < count; ++i)
+                for (var i = 0; i < count; ++i)
                 {
-                    if (item == (String)_object.getClothStateName((uint)i))
-                        return (Int32)i;
+                    if (item == _object.getClothStateName((uint)i))
+                        return i;
                 }
-                return (Int32)(-1);
+                return -1;
             }
 
             public void Insert(Int32 index, String item)
@@ -427,7 +427,7 @@ namespace via.havok
                     var count = (int)_object.getClothStateNameCount();
                     // The index is checked against the live count before the uint cast.
                     if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-                    return (String)_object.getClothStateName((uint)index);
+                    return _object.getClothStateName((uint)index);
                 }
                 set
                 {

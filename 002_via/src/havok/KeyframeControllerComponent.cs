@@ -139,7 +139,7 @@ namespace via.havok
 			public IEnumerator<KeyframeControlData> GetEnumerator()
 			{
 				var length = (int)_object.getDataCount();
-				for (var i = (int)0; i < length; ++i)
+				for (var i = 0; i < length; ++i)
 				{
 					yield return _object.getData((uint)i);
 				}
@@ -164,7 +164,7 @@ namespace via.havok
 			public void Clear()
 			{
 				var pre_count = (int)_object.getDataCount();
-				_object.setDataCount((uint)0);
+				_object.setDataCount(0);
 				// An empty array skips the failure check, since zero before and after is expected.
 				if (pre_count != 0 && (int)_object.getDataCount() == pre_count)
 					throw new OutOfMemoryException();
@@ -188,27 +188,27 @@ namespace via.havok
 			public bool Remove(KeyframeControlData item)
 			{
 				var count = (int)_object.getDataCount();
-				for (var i = (int)0; i < count; ++i)
+				for (var i = 0; i < count; ++i)
 				{
 					// Entries match by reference equality, and only the first match is removed.
-					if (item == (KeyframeControlData)_object.getData((uint)i))
+					if (item == _object.getData((uint)i))
 					{
 						var preserved_value = item;
 						// Shifts later entries down one slot and clears the last. For example,
 						// with count 3 and i equal to 0, slot 0 gets slot 1, slot 1 gets slot 2,
 						// and slot 2 gets null.
-						for (var z = (int)i; z < count; ++z)
+						for (var z = i; z < count; ++z)
 						{
-							_object.setData((uint)z, z == count - 1 ? null : (KeyframeControlData)_object.getData((uint)(z + 1)));
+							_object.setData((uint)z, z == count - 1 ? null : _object.getData((uint)(z + 1)));
 						}
 						_object.setDataCount((uint)(count - 1));
 						// If the shrink did not take effect, the shift is undone and the removed
 						// item is put back at i before throwing.
 						if ((int)_object.getDataCount() == count)
 						{
-							for (var z = count - 2; z >= (int)i; --z)
+							for (var z = count - 2; z >= i; --z)
 							{
-								_object.setData((uint)(z + 1), (KeyframeControlData)_object.getData((uint)z));
+								_object.setData((uint)(z + 1), _object.getData((uint)z));
 							}
 							_object.setData((uint)i, preserved_value);
 							throw new OutOfMemoryException();
@@ -232,12 +232,12 @@ namespace via.havok
 			public Int32 IndexOf(KeyframeControlData item)
 			{
 				var count = (int)_object.getDataCount();
-				for (var i = (int)0; i < count; ++i)
+				for (var i = 0; i < count; ++i)
 				{
-					if (item == (KeyframeControlData)_object.getData((uint)i))
-						return (Int32)i;
+					if (item == _object.getData((uint)i))
+						return i;
 				}
-				return (Int32)(-1);
+				return -1;
 			}
 
 			public void Insert(Int32 index, KeyframeControlData item)
@@ -247,9 +247,9 @@ namespace via.havok
 				// The array must grow before entries are shifted up into the new last slot.
 				if ((int)_object.getDataCount() == pre_count)
 					throw new OutOfMemoryException();
-				for (var z = pre_count - 1; z >= (int)index; --z)
+				for (var z = pre_count - 1; z >= index; --z)
 				{
-					_object.setData((uint)(z + 1), (KeyframeControlData)_object.getData((uint)z));
+					_object.setData((uint)(z + 1), _object.getData((uint)z));
 				}
 				_object.setData((uint)index, item);
 			}
@@ -259,17 +259,17 @@ namespace via.havok
 				var count = (int)_object.getDataCount();
 				if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
 				// Removes the entry at index itself; later entries shift down one slot.
-				var preserved_value = (KeyframeControlData)_object.getData((uint)index);
+				var preserved_value = _object.getData((uint)index);
 				for (var z = index; z < count; ++z)
 				{
-					_object.setData((uint)z, z == count - 1 ? null : (KeyframeControlData)_object.getData((uint)(z + 1)));
+					_object.setData((uint)z, z == count - 1 ? null : _object.getData((uint)(z + 1)));
 				}
 				_object.setDataCount((uint)(count - 1));
 				if ((int)_object.getDataCount() == count)
 				{
 					for (var z = count - 2; z >= index; --z)
 					{
-						_object.setData((uint)(z + 1), (KeyframeControlData)_object.getData((uint)z));
+						_object.setData((uint)(z + 1), _object.getData((uint)z));
 					}
 					_object.setData((uint)index, preserved_value);
 					throw new OutOfMemoryException();
@@ -282,7 +282,7 @@ namespace via.havok
 				{
 					var count = (int)_object.getDataCount();
 					if (index < 0 || index >= count) throw new ArgumentOutOfRangeException();
-					return (KeyframeControlData)_object.getData((uint)index);
+					return _object.getData((uint)index);
 				}
 				set
 				{

@@ -124,7 +124,7 @@ public class ModifyState
 						{
 							// Shifts later entries down one slot and nulls the last, e.g. removing
 							// index 1 of [a,b,c] gives [a,c,null] before the shrink.
-							_object.setModifier((uint)j, ((j == (oldSize - 1)) ? (ModifierSelector)null : _object.getModifier((uint)(j + 1))));
+							_object.setModifier((uint)j, ((j == (oldSize - 1)) ? null : _object.getModifier((uint)(j + 1))));
 						}
 						_object.setModifierCount((uint)(oldSize - 1));
 						if ((int)_object.getModifierCount() == oldSize)
@@ -201,7 +201,7 @@ public class ModifyState
 				var valueToRemove = _object.getModifier((uint)index);
 				for (int j = index; j < c; j++)
 				{
-					_object.setModifier((uint)j, ((j == (c - 1)) ? (ModifierSelector)null : _object.getModifier((uint)(j + 1))));
+					_object.setModifier((uint)j, ((j == (c - 1)) ? null : _object.getModifier((uint)(j + 1))));
 				}
 				_object.setModifierCount((uint)(c - 1));
 				if ((int)_object.getModifierCount() == c)

@@ -329,7 +329,7 @@ public abstract class PhysicsBase : Component
 						{
 							// Shift down and null the last slot, e.g. removing "b" from [a,b,c]
 							// gives [a,c,null] before the shrink.
-							_object.setLayerName((uint)j, ((j == (oldSize - 1)) ? (string)null : _object.getLayerName((uint)(j + 1))));
+							_object.setLayerName((uint)j, ((j == (oldSize - 1)) ? null : _object.getLayerName((uint)(j + 1))));
 						}
 						_object.setLayerNameCount((uint)(oldSize - 1));
 						if ((int)_object.getLayerNameCount() == oldSize)

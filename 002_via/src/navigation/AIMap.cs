@@ -63,7 +63,7 @@ namespace via.navigation
             public void Clear()
             {
                 int old_size = (int)_object.getMapsCount();
-                _object.setMapsCount((uint)0);
+                _object.setMapsCount(0);
 
                 if ((int)_object.getMapsCount() != 0)
                     throw new OutOfMemoryException();

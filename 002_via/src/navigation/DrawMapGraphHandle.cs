@@ -105,7 +105,7 @@ namespace via.navigation {
                 int num = (int) this._object.getVerticesCount();
                 for (int i = 0; i < num; i++)
                 {
-                    if (item.Equals((object)this._object.getVertices((uint)(i))))
+                    if (item.Equals(this._object.getVertices((uint)(i))))
                     {
                         var tmp = item;
                         // Shift later vertices down and write a default vec3 into the last slot
@@ -155,7 +155,7 @@ namespace via.navigation {
                 int num = (int) this._object.getVerticesCount();
                 for (int i = 0; i < num; i++)
                 {
-                    if (item.Equals((object)this._object.getVertices((uint)(i))))
+                    if (item.Equals(this._object.getVertices((uint)(i))))
                     {
                         return i;
                     }

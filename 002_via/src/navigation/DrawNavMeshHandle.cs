@@ -75,7 +75,7 @@ namespace via.navigation {
 
             public void Clear() {
                 var count = (int)_object.getPolygonsCount();
-                _object.setPolygonsCount((uint)(0));
+                _object.setPolygonsCount(0);
                 // An unchanged count after asking for zero is treated as a failed resize.
                 if (count != 0 && (int)_object.getPolygonsCount() == count) {
                     throw new System.OutOfMemoryException();

@@ -75,7 +75,7 @@ namespace via.navigation {
 
             public void Clear() {
                 var count = (int)_object.getTrianglesCount();
-                _object.setTrianglesCount((uint)(0));
+                _object.setTrianglesCount(0);
                 // An unchanged count after asking for zero is treated as a failed resize.
                 if (count != 0 && (int)_object.getTrianglesCount() == count) {
                     throw new System.OutOfMemoryException();

@@ -100,7 +100,7 @@ namespace via.navigation {
                 int num = (int) this._object.getTrianglesCount();
                 for (int i = 0; i < num; i++)
                 {
-                    if (item.Equals((object)this._object.getTriangles((uint)(i))))
+                    if (item.Equals(this._object.getTriangles((uint)(i))))
                     {
                         var tmp = item;
                         // Shift later triangles down and reset the last slot to a default Triangle
@@ -150,7 +150,7 @@ namespace via.navigation {
                 int num = (int) this._object.getTrianglesCount();
                 for (int i = 0; i < num; i++)
                 {
-                    if (item.Equals((object)this._object.getTriangles((uint)(i))))
+                    if (item.Equals(this._object.getTriangles((uint)(i))))
                     {
                         return i;
                     }

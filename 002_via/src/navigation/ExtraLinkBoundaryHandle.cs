@@ -116,7 +116,7 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
             // count at UInt32.MaxValue the count+1 wraps to 0, so the count changes and the error
             // is not raised.
             if (_object.getVertices0Count() == count) throw new OutOfMemoryException();
-            _object.setVertices0((UInt32)count, item);
+            _object.setVertices0(count, item);
         }
         public void Clear() {
             UInt32 count = _object.getVertices0Count();
@@ -252,7 +252,7 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
             UInt32 count = _object.getVertices1Count();
             _object.setVertices1Count(count+1);
             if (_object.getVertices1Count() == count) throw new OutOfMemoryException();
-            _object.setVertices1((UInt32)count, item);
+            _object.setVertices1(count, item);
         }
         public void Clear() {
             UInt32 count = _object.getVertices1Count();
@@ -371,7 +371,7 @@ public class ExtraLinkBoundaryHandle : MapBoundaryShapeHandle {
             UInt32 count = _object.getLinkEnabledCount();
             _object.setLinkEnabledCount(count+1);
             if (_object.getLinkEnabledCount() == count) throw new OutOfMemoryException();
-            _object.setLinkEnabled((UInt32)count, item);
+            _object.setLinkEnabled(count, item);
         }
         public void Clear() {
             UInt32 count = _object.getLinkEnabledCount();

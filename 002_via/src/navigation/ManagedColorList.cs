@@ -91,7 +91,7 @@ namespace via.navigation {
                 for (int i = 0; i < num; i++)
                 {
                     // Only the first equal color is removed.
-                    if (item.Equals((object)this._object.getColors((uint)(i))))
+                    if (item.Equals(this._object.getColors((uint)(i))))
                     {
                         var tmp = item;
                         // Shift later elements down; the freed last slot is reset to a default
@@ -141,7 +141,7 @@ namespace via.navigation {
                 int num = (int) this._object.getColorsCount();
                 for (int i = 0; i < num; i++)
                 {
-                    if (item.Equals((object)this._object.getColors((uint)(i))))
+                    if (item.Equals(this._object.getColors((uint)(i))))
                     {
                         return i;
                     }

@@ -80,7 +80,7 @@ namespace via.navigation {
 
             public void Clear() {
                 var count = (int)_object.getVerticesCount();
-                _object.setVerticesCount((uint)(0));
+                _object.setVerticesCount(0);
                 // An unchanged count after asking for zero is treated as a failed resize.
                 if (count != 0 && (int)_object.getVerticesCount() == count) {
                     throw new System.OutOfMemoryException();

@@ -122,7 +122,7 @@ public class FilterSet {
             UInt32 count = _object.getFiltersCount();
             _object.setFiltersCount(count+1);
             if (_object.getFiltersCount() == count) throw new OutOfMemoryException();
-            _object.setFilters((UInt32)count, item);
+            _object.setFilters(count, item);
         }
         public void Clear() {
             UInt32 count = _object.getFiltersCount();

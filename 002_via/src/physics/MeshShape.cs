@@ -143,9 +143,9 @@ namespace via.physics {
 			/// </summary>
 			public void CopyTo(via.physics.Triangle[] dst, int arrayIndex)
 			{
-				var j = (int)0;
+				var j = 0;
 				var count = this._object.getTriangleArrayCount();
-				for (var i = (int)0; i < count; ++i)
+				for (var i = 0; i < count; ++i)
 				{
 					dst[arrayIndex + j] = this._object.getTriangleArray((UInt32)i);
 					++j;
@@ -178,7 +178,7 @@ namespace via.physics {
 			public int IndexOf(via.physics.Triangle item)
 			{
 				var count = this._object.getTriangleArrayCount();
-				for (var i = (int)0; i < count; ++i)
+				for (var i = 0; i < count; ++i)
 				{
 					if (item == this._object.getTriangleArray((UInt32)i))
 					{
@@ -260,9 +260,9 @@ namespace via.physics {
 			/// </summary>
 			public void CopyTo(global::System.UInt32[] dst, int arrayIndex)
 			{
-				var j = (int)0;
+				var j = 0;
 				var count = this._object.getTriangleMaskBitsArrayCount();
-				for (var i = (int)0; i < count; ++i)
+				for (var i = 0; i < count; ++i)
 				{
 					dst[arrayIndex + j] = this._object.getTriangleMaskBitsArray((UInt32)i);
 					++j;
@@ -292,7 +292,7 @@ namespace via.physics {
 			public int IndexOf(global::System.UInt32 item)
 			{
 				var count = this._object.getTriangleMaskBitsArrayCount();
-				for (var i = (int)0; i < count; ++i)
+				for (var i = 0; i < count; ++i)
 				{
 					if (item == this._object.getTriangleMaskBitsArray((UInt32)i))
 					{

@@ -110,9 +110,9 @@ namespace via.physics {
 			/// </summary>
 			public void CopyTo(via.physics.StaticCompoundShape.Instance[] dst, int arrayIndex)
 			{
-				var j = (int)0;
+				var j = 0;
 				var count = this._object.getInstancesCount();
-				for (var i = (int)0; i < count; ++i)
+				for (var i = 0; i < count; ++i)
 				{
 					dst[arrayIndex + j] = this._object.getInstances((UInt32)i);
 					++j;
@@ -143,7 +143,7 @@ namespace via.physics {
 			public int IndexOf(via.physics.StaticCompoundShape.Instance item)
 			{
 				var count = this._object.getInstancesCount();
-				for (var i = (int)0; i < count; ++i)
+				for (var i = 0; i < count; ++i)
 				{
 					if ((object)item == (object)this._object.getInstances((UInt32)i))
 					{

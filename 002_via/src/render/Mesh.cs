@@ -644,7 +644,7 @@ namespace via.render
 				// The length is kept so the code can tell afterwards whether the reset to zero
 				// took effect.
 				int length = (int)_object.MaterialParamCount;
-				_object.MaterialParamCount = (ulong) 0;
+				_object.MaterialParamCount = 0;
 				
 				// A count still equal to a nonzero old length means the clear did not happen; an
 				// already empty list is left as it is.
@@ -886,7 +886,7 @@ namespace via.render
 			public void Clear()
 			{
 				int length = (int)_object.getPartsEnableCount();
-				_object.setPartsEnableCount((ulong) 0);
+				_object.setPartsEnableCount(0);
 				
 				// When the count was already zero there is nothing to clear, so no exception is
 				// thrown.

@@ -105,7 +105,7 @@ namespace via.wwise {
             /// </summary>
             public void Clear() {
                 var orgLen = (int)_object.getJointMaterialParamCount();
-                _object.setJointMaterialParamCount((UInt64)0);
+                _object.setJointMaterialParamCount(0);
                 if (orgLen != 0 && (int)_object.getJointMaterialParamCount() == orgLen) { throw new System.OutOfMemoryException(); }
             }
             public Boolean Contains(WwiseJointMaterialParam item) { return IndexOf(item) != -1; }
@@ -371,7 +371,7 @@ namespace via.wwise {
             /// </summary>
             public void Clear() {
                 var orgLen = (int)_object.getMaterialObsOclParamCount();
-                _object.setMaterialObsOclParamCount((UInt64)0);
+                _object.setMaterialObsOclParamCount(0);
                 if (orgLen != 0 && (int)_object.getMaterialObsOclParamCount() == orgLen) { throw new System.OutOfMemoryException(); }
             }
             public Boolean Contains(MaterialObsOclParam item) { return IndexOf(item) != -1; }
@@ -561,7 +561,7 @@ namespace via.wwise {
             /// </summary>
             public void Clear() {
                 var orgLen = (int)_object.getMaterialSwitchParamCount();
-                _object.setMaterialSwitchParamCount((UInt64)0);
+                _object.setMaterialSwitchParamCount(0);
                 if (orgLen != 0 && (int)_object.getMaterialSwitchParamCount() == orgLen) { throw new System.OutOfMemoryException(); }
             }
             public Boolean Contains(WwiseMaterialSwitchParam item) { return IndexOf(item) != -1; }
@@ -731,7 +731,7 @@ namespace via.wwise {
             /// </summary>
             public void Clear() {
                 var orgLen = (int)_object.getMarkerStateParamCount();
-                _object.setMarkerStateParamCount((UInt64)0);
+                _object.setMarkerStateParamCount(0);
                 if (orgLen != 0 && (int)_object.getMarkerStateParamCount() == orgLen) { throw new System.OutOfMemoryException(); }
             }
             public Boolean Contains(WwiseMarkerStateParam item) { return IndexOf(item) != -1; }

@@ -102,7 +102,7 @@ namespace via.wwise {
                     {
                         var savedPrevItem = item;
                         for (var k = i; k < len; k++)
-                            _object.setBankParam((ulong)k, (k < len - 1) ? _object.getBankParam((ulong)(k + 1)) : (via.wwise.WwiseBankParam)null);
+                            _object.setBankParam((ulong)k, (k < len - 1) ? _object.getBankParam((ulong)(k + 1)) : null);
                         {
                             var oldlen = (int)_object.getBankParamCount();
                             _object.setBankParamCount((ulong)oldlen - 1);
@@ -164,7 +164,7 @@ namespace via.wwise {
                 // earlier.
                 var savedPrevItem = _object.getBankParam((ulong)index);
                 for (var k = index; k < len; k++)
-                    _object.setBankParam((ulong)k, (k < len - 1) ? _object.getBankParam((ulong)(k + 1)) : (via.wwise.WwiseBankParam)null);
+                    _object.setBankParam((ulong)k, (k < len - 1) ? _object.getBankParam((ulong)(k + 1)) : null);
                 {
                     var oldlen = (int)_object.getBankParamCount();
                     _object.setBankParamCount((ulong)oldlen - 1);

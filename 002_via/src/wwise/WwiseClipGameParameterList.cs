@@ -103,7 +103,7 @@ namespace via.wwise {
                         // shrink below drops only that null. Example: removing index 0 of [x, y]
                         // gives [y, null] before the count drops to 1.
                         for (var k = i; k < len; k++)
-                            _object.setEffectiveGameParameterParam((ulong)k, (k < len - 1) ? _object.getEffectiveGameParameterParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveGameParameterParam)null);
+                            _object.setEffectiveGameParameterParam((ulong)k, (k < len - 1) ? _object.getEffectiveGameParameterParam((ulong)(k + 1)) : null);
                         {
                             var oldlen = (int)_object.getEffectiveGameParameterParamCount();
                             _object.setEffectiveGameParameterParamCount((ulong)oldlen - 1);
@@ -161,7 +161,7 @@ namespace via.wwise {
                 // Removes the slot at index itself, even if the same reference also sits earlier.
                 var savedPrevItem = _object.getEffectiveGameParameterParam((ulong)index);
                 for (var k = index; k < len; k++)
-                    _object.setEffectiveGameParameterParam((ulong)k, (k < len - 1) ? _object.getEffectiveGameParameterParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveGameParameterParam)null);
+                    _object.setEffectiveGameParameterParam((ulong)k, (k < len - 1) ? _object.getEffectiveGameParameterParam((ulong)(k + 1)) : null);
                 {
                     var oldlen = (int)_object.getEffectiveGameParameterParamCount();
                     _object.setEffectiveGameParameterParamCount((ulong)oldlen - 1);

@@ -99,7 +99,7 @@ namespace via.wwise {
                         // Example: removing index 2 of [a, b, c, d] gives [a, b, d, null] before
                         // the count goes to 3.
                         for (var k = i; k < len; k++)
-                            _object.setEffectiveStateParam((ulong)k, (k < len - 1) ? _object.getEffectiveStateParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveStateParam)null);
+                            _object.setEffectiveStateParam((ulong)k, (k < len - 1) ? _object.getEffectiveStateParam((ulong)(k + 1)) : null);
                         {
                             var oldlen = (int)_object.getEffectiveStateParamCount();
                             _object.setEffectiveStateParamCount((ulong)oldlen - 1);
@@ -154,7 +154,7 @@ namespace via.wwise {
                 // Removes the slot at index itself, even with duplicate references earlier.
                 var savedPrevItem = _object.getEffectiveStateParam((ulong)index);
                 for (var k = index; k < len; k++)
-                    _object.setEffectiveStateParam((ulong)k, (k < len - 1) ? _object.getEffectiveStateParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveStateParam)null);
+                    _object.setEffectiveStateParam((ulong)k, (k < len - 1) ? _object.getEffectiveStateParam((ulong)(k + 1)) : null);
                 {
                     var oldlen = (int)_object.getEffectiveStateParamCount();
                     _object.setEffectiveStateParamCount((ulong)oldlen - 1);

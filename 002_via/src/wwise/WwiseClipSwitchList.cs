@@ -102,7 +102,7 @@ namespace via.wwise {
                         // Slides the later entries down one place and nulls the final slot, so the
                         // shrink removes only that null.
                         for (var k = i; k < len; k++)
-                            _object.setEffectiveSwitchParam((ulong)k, (k < len - 1) ? _object.getEffectiveSwitchParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveSwitchParam)null);
+                            _object.setEffectiveSwitchParam((ulong)k, (k < len - 1) ? _object.getEffectiveSwitchParam((ulong)(k + 1)) : null);
                         {
                             var oldlen = (int)_object.getEffectiveSwitchParamCount();
                             _object.setEffectiveSwitchParamCount((ulong)oldlen - 1);
@@ -160,7 +160,7 @@ namespace via.wwise {
                 // Removes the slot at index itself, even with an earlier duplicate reference.
                 var savedPrevItem = _object.getEffectiveSwitchParam((ulong)index);
                 for (var k = index; k < len; k++)
-                    _object.setEffectiveSwitchParam((ulong)k, (k < len - 1) ? _object.getEffectiveSwitchParam((ulong)(k + 1)) : (via.wwise.WwiseEffectiveSwitchParam)null);
+                    _object.setEffectiveSwitchParam((ulong)k, (k < len - 1) ? _object.getEffectiveSwitchParam((ulong)(k + 1)) : null);
                 {
                     var oldlen = (int)_object.getEffectiveSwitchParamCount();
                     _object.setEffectiveSwitchParamCount((ulong)oldlen - 1);

@@ -49,7 +49,7 @@ public class WwiseEffectiveSwitchTracks : via.wwise.WwiseTracks {
 		/// Clearing an empty array is never reported as a failure; otherwise an unchanged count
 		/// after resizing to 0 throws OutOfMemoryException.
 		/// </summary>
-		public void Clear() { var before = (int)_object.getJointParamCount(); _object.setJointParamCount((System.UInt64)0); if (before != 0 && (int)_object.getJointParamCount() == before) { throw new System.OutOfMemoryException(); } }
+		public void Clear() { var before = (int)_object.getJointParamCount(); _object.setJointParamCount(0); if (before != 0 && (int)_object.getJointParamCount() == before) { throw new System.OutOfMemoryException(); } }
 		public System.Boolean Contains(via.wwise.WwiseJointParam item) { return IndexOf(item) == -1 ? false : true; }
 		/// <summary>
 		/// No bounds check is made here; dst needs room for Count items from arrayIndex, or the

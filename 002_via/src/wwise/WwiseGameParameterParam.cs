@@ -67,7 +67,7 @@ namespace via.wwise
                 public void Clear()
                 {
                     int count_before = (int)_object.getJointParamCount();
-                    _object.setJointParamCount((ulong)0);
+                    _object.setJointParamCount(0);
                     // Clearing an empty list is not a failure; only a nonzero count that stayed
                     // the same means the shrink did not happen.
                     if (count_before != 0 && (int)_object.getJointParamCount() == count_before)

@@ -68,7 +68,7 @@ namespace via.wwise
                 public void Clear()
                 {
                     int count_before = (int)_object.getTriggerParamCount();
-                    _object.setTriggerParamCount((ulong)0);
+                    _object.setTriggerParamCount(0);
                     // An already empty list never raises on Clear.
                     if (count_before != 0 && (int)_object.getTriggerParamCount() == count_before)
                         throw new OutOfMemoryException();

@@ -54,7 +54,7 @@ namespace via.wwise
             public void Clear()
             {
                 var len = (int)_object.getJointAngleParamCount();
-                _object.setJointAngleParamCount((uint)(0));
+                _object.setJointAngleParamCount(0);
                 // An empty list skips this check, because a count of 0 there would otherwise look
                 // like a failed clear.
                 if (len != 0 && (int)_object.getJointAngleParamCount() == len) throw new System.OutOfMemoryException();

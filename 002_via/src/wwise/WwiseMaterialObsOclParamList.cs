@@ -54,7 +54,7 @@ namespace via.wwise
             public void Clear()
             {
                 var len = (int)_object.getMaterialObsOclParamCount();
-                _object.setMaterialObsOclParamCount((uint)(0));
+                _object.setMaterialObsOclParamCount(0);
                 // An empty list skips this check, because a count of 0 there would otherwise look
                 // like a failed clear.
                 if (len != 0 && (int)_object.getMaterialObsOclParamCount() == len) throw new System.OutOfMemoryException();

@@ -127,7 +127,7 @@ namespace via.wwise {
                 int length = (int)_object.getPhysicsValuesCount();
                 for (int i = 0; i < length; i++) {
                     if ((object)item == (object)_object.getPhysicsValues((ulong)i)) {
-                        WwisePhysicsValues tmp = (WwisePhysicsValues)item;
+                        WwisePhysicsValues tmp = item;
                         // Each entry after the match moves down one slot and the last slot is
                         // nulled before shrinking, so the tail is never lost if the shrink
                         // succeeds. For length 4 and i 1: slots 1,2,3 take old 2,3,null.
@@ -145,7 +145,7 @@ namespace via.wwise {
                         // reported.
                         for (int j = length - 2; j >= i; j--)
                             _object.setPhysicsValues((ulong)(j+1), _object.getPhysicsValues((ulong)j));
-                        _object.setPhysicsValues((ulong)i, (WwisePhysicsValues)tmp);
+                        _object.setPhysicsValues((ulong)i, tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
@@ -281,7 +281,7 @@ namespace via.wwise {
                 int length = (int)_object.getPhysicsParamCount();
                 for (int i = 0; i < length; i++) {
                     if ((object)item == (object)_object.getPhysicsParam((ulong)i)) {
-                        WwisePhysicsParam tmp = (WwisePhysicsParam)item;
+                        WwisePhysicsParam tmp = item;
                         for (int j = i; j < length; j++)
                             _object.setPhysicsParam((ulong)j, (j != (length-1)) ? _object.getPhysicsParam((ulong)(j+1)) : null);
 
@@ -291,7 +291,7 @@ namespace via.wwise {
 
                         for (int j = length - 2; j >= i; j--)
                             _object.setPhysicsParam((ulong)(j+1), _object.getPhysicsParam((ulong)j));
-                        _object.setPhysicsParam((ulong)i, (WwisePhysicsParam)tmp);
+                        _object.setPhysicsParam((ulong)i, tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }
@@ -422,7 +422,7 @@ namespace via.wwise {
                 int length = (int)_object.getBodyMaterialCount();
                 for (int i = 0; i < length; i++) {
                     if ((object)item == (object)_object.getBodyMaterial((ulong)i)) {
-                        WwiseBodyMaterialParam tmp = (WwiseBodyMaterialParam)item;
+                        WwiseBodyMaterialParam tmp = item;
                         for (int j = i; j < length; j++)
                             _object.setBodyMaterial((ulong)j, (j != (length-1)) ? _object.getBodyMaterial((ulong)(j+1)) : null);
 
@@ -432,7 +432,7 @@ namespace via.wwise {
 
                         for (int j = length - 2; j >= i; j--)
                             _object.setBodyMaterial((ulong)(j+1), _object.getBodyMaterial((ulong)j));
-                        _object.setBodyMaterial((ulong)i, (WwiseBodyMaterialParam)tmp);
+                        _object.setBodyMaterial((ulong)i, tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }

@@ -53,7 +53,7 @@ namespace via.wwise
                 public void Clear()
                 {
                     int count_before = (int)_object.getJointParamCount();
-                    _object.setJointParamCount((ulong)0);
+                    _object.setJointParamCount(0);
                     // A list that was already empty never counts as a failed clear.
                     if (count_before != 0 && (int)_object.getJointParamCount() == count_before)
                         throw new OutOfMemoryException();

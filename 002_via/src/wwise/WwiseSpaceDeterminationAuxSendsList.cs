@@ -103,7 +103,7 @@ namespace via.wwise {
                 int length = (int)_object.getSpaceDeterminationAuxSendsParamCount();
                 for (int i = 0; i < length; i++) {
                     if ((object)item == (object)_object.getSpaceDeterminationAuxSendsParam((ulong)i)) {
-                        WwiseSpaceDeterminationAuxSendsParam tmp = (WwiseSpaceDeterminationAuxSendsParam)item;
+                        WwiseSpaceDeterminationAuxSendsParam tmp = item;
                         for (int j = i; j < length; j++)
                             _object.setSpaceDeterminationAuxSendsParam((ulong)j, (j != (length-1)) ? _object.getSpaceDeterminationAuxSendsParam((ulong)(j+1)) : null);
 
@@ -113,7 +113,7 @@ namespace via.wwise {
 
                         for (int j = length - 2; j >= i; j--)
                             _object.setSpaceDeterminationAuxSendsParam((ulong)(j+1), _object.getSpaceDeterminationAuxSendsParam((ulong)j));
-                        _object.setSpaceDeterminationAuxSendsParam((ulong)i, (WwiseSpaceDeterminationAuxSendsParam)tmp);
+                        _object.setSpaceDeterminationAuxSendsParam((ulong)i, tmp);
                         throw new System.OutOfMemoryException();
                     }
                 }

@@ -120,7 +120,7 @@ public class WwiseSpaceDeterminationFeatureList : Wwise {
                 // null before the count shrinks. With 4 entries, removing index 1 gives [e0, e2,
                 // e3, null], then a count of 3.
                 for (int i2 = i; i2 < old_size; ++i2)
-                    _object.setSpaceDeterminationFeatureParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSpaceDeterminationFeatureParam)null) : _object.getSpaceDeterminationFeatureParam((ulong)(i2 + 1))));
+                    _object.setSpaceDeterminationFeatureParam((ulong)i2, ((i2 == (old_size - 1)) ? null : _object.getSpaceDeterminationFeatureParam((ulong)(i2 + 1))));
                 
                 // Now resize
                 _object.setSpaceDeterminationFeatureParamCount((ulong)(old_size - 1));
@@ -186,7 +186,7 @@ public class WwiseSpaceDeterminationFeatureList : Wwise {
                 throw new System.ArgumentOutOfRangeException();
             var item_old = _object.getSpaceDeterminationFeatureParam((ulong)index);
             for (int i2 = index; i2 < old_size; ++i2)
-                _object.setSpaceDeterminationFeatureParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSpaceDeterminationFeatureParam)null) : _object.getSpaceDeterminationFeatureParam((ulong)(i2 + 1))));
+                _object.setSpaceDeterminationFeatureParam((ulong)i2, ((i2 == (old_size - 1)) ? null : _object.getSpaceDeterminationFeatureParam((ulong)(i2 + 1))));
             _object.setSpaceDeterminationFeatureParamCount((ulong)(old_size - 1));
             if ((int)_object.getSpaceDeterminationFeatureParamCount() == old_size) {
                 for (int i2 = old_size - 2; i2 >= index; --i2)

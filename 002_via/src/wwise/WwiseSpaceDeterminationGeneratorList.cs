@@ -81,7 +81,7 @@ namespace via.wwise
                 {
                     // Matches by reference equality, so only the first slot holding this exact
                     // object is removed.
-                    if (item == _object.getSpaceDeterminationGeneratorParam((ulong)i))
+                    if (item == _object.getSpaceDeterminationGeneratorParam(i))
                     {
                         via.wwise.WwiseSpaceDeterminationGeneratorParam saved = item;
 

@@ -77,7 +77,7 @@ namespace via.wwise
                 {
                     // Uses reference equality; the first slot holding this exact object is the one
                     // removed.
-                    if (item == _object.getSpaceDeterminationStateParam((ulong)i))
+                    if (item == _object.getSpaceDeterminationStateParam(i))
                     {
                         via.wwise.WwiseSpaceDeterminationStateParam saved = item;
 

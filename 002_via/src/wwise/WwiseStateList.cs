@@ -130,7 +130,7 @@ public class WwiseStateList : Wwise {
                 var item_old = item;
                 // For 3 entries, removing index 0 gives [e1, e2, null], then a count of 2.
                 for (int i2 = i; i2 < old_size; ++i2)
-                    _object.setStateParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseStateParam)null) : _object.getStateParam((ulong)(i2 + 1))));
+                    _object.setStateParam((ulong)i2, ((i2 == (old_size - 1)) ? null : _object.getStateParam((ulong)(i2 + 1))));
                 
                 // Now resize
                 _object.setStateParamCount((ulong)(old_size - 1));
@@ -195,7 +195,7 @@ public class WwiseStateList : Wwise {
                 throw new System.ArgumentOutOfRangeException();
             var item_old = _object.getStateParam((ulong)index);
             for (int i2 = index; i2 < old_size; ++i2)
-                _object.setStateParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseStateParam)null) : _object.getStateParam((ulong)(i2 + 1))));
+                _object.setStateParam((ulong)i2, ((i2 == (old_size - 1)) ? null : _object.getStateParam((ulong)(i2 + 1))));
             _object.setStateParamCount((ulong)(old_size - 1));
             if ((int)_object.getStateParamCount() == old_size) {
                 for (int i2 = old_size - 2; i2 >= index; --i2)

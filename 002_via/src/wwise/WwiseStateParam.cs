@@ -81,7 +81,7 @@ namespace via.wwise
                 public void Clear()
                 {
                     int count_before = (int)_object.getStateElementCount();
-                    _object.setStateElementCount((ulong)0);
+                    _object.setStateElementCount(0);
                     // Clearing an empty list does not throw.
                     if (count_before != 0 && (int)_object.getStateElementCount() == count_before)
                         throw new OutOfMemoryException();

@@ -132,7 +132,7 @@ public class WwiseSwitchByNameList : Wwise {
                 var item_old = item;
                 // With 2 entries, removing index 0 gives [e1, null], then a count of 1.
                 for (int i2 = i; i2 < old_size; ++i2)
-                    _object.setSwitchByNameParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSwitchByNameParam)null) : _object.getSwitchByNameParam((ulong)(i2 + 1))));
+                    _object.setSwitchByNameParam((ulong)i2, ((i2 == (old_size - 1)) ? null : _object.getSwitchByNameParam((ulong)(i2 + 1))));
                 
                 // Now resize
                 _object.setSwitchByNameParamCount((ulong)(old_size - 1));
@@ -198,7 +198,7 @@ public class WwiseSwitchByNameList : Wwise {
                 throw new System.ArgumentOutOfRangeException();
             var item_old = _object.getSwitchByNameParam((ulong)index);
             for (int i2 = index; i2 < old_size; ++i2)
-                _object.setSwitchByNameParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSwitchByNameParam)null) : _object.getSwitchByNameParam((ulong)(i2 + 1))));
+                _object.setSwitchByNameParam((ulong)i2, ((i2 == (old_size - 1)) ? null : _object.getSwitchByNameParam((ulong)(i2 + 1))));
             _object.setSwitchByNameParamCount((ulong)(old_size - 1));
             if ((int)_object.getSwitchByNameParamCount() == old_size) {
                 for (int i2 = old_size - 2; i2 >= index; --i2)

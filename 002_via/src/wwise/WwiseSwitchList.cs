@@ -129,7 +129,7 @@ public class WwiseSwitchList : Wwise {
                 var item_old = item;
                 // For 4 entries, removing index 2 gives [e0, e1, e3, null], then a count of 3.
                 for (int i2 = i; i2 < old_size; ++i2)
-                    _object.setSwitchParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSwitchParam)null) : _object.getSwitchParam((ulong)(i2 + 1))));
+                    _object.setSwitchParam((ulong)i2, ((i2 == (old_size - 1)) ? null : _object.getSwitchParam((ulong)(i2 + 1))));
                 
                 // Now resize
                 _object.setSwitchParamCount((ulong)(old_size - 1));
@@ -195,7 +195,7 @@ public class WwiseSwitchList : Wwise {
                 throw new System.ArgumentOutOfRangeException();
             var item_old = _object.getSwitchParam((ulong)index);
             for (int i2 = index; i2 < old_size; ++i2)
-                _object.setSwitchParam((ulong)i2, ((i2 == (old_size - 1)) ? ((via.wwise.WwiseSwitchParam)null) : _object.getSwitchParam((ulong)(i2 + 1))));
+                _object.setSwitchParam((ulong)i2, ((i2 == (old_size - 1)) ? null : _object.getSwitchParam((ulong)(i2 + 1))));
             _object.setSwitchParamCount((ulong)(old_size - 1));
             if ((int)_object.getSwitchParamCount() == old_size) {
                 for (int i2 = old_size - 2; i2 >= index; --i2)

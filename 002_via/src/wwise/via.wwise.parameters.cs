@@ -28,7 +28,7 @@ namespace via.wwise
             /// back as len, the native resize is reported as out of memory.
             /// </summary>
             public void Add(via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount((ulong)(len+1)); if((int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); _object.setGameParameterParam((ulong)len, item); }
-            public void Clear() { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount((ulong)0); if(len != 0 && (int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); }
+            public void Clear() { int len = (int)_object.getGameParameterParamCount(); _object.setGameParameterParamCount(0); if(len != 0 && (int)_object.getGameParameterParamCount() == len) throw new System.OutOfMemoryException(); }
             public bool Contains(via.wwise.WwiseGameParameterParam item) { return IndexOf(item) != -1; }
             /// <summary>
             /// Writes go straight into dst with no capacity check, so a short array throws partway
@@ -42,7 +42,7 @@ namespace via.wwise
             /// count that stays at len means the resize failed; the removed item is then written
             /// back at its index before OutOfMemoryException is thrown.
             /// </summary>
-            public bool Remove(via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getGameParameterParam((ulong)i))) { via.wwise.WwiseGameParameterParam removedItem = item; for(int j=i; j<len; ++j) _object.setGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGameParameterParam((ulong)(j+1)) : ((via.wwise.WwiseGameParameterParam) null)); _object.setGameParameterParamCount((ulong)(len-1)); if((int)_object.getGameParameterParamCount() == len) { for(int j = len - 2; j >= i; --j) _object.setGameParameterParam((ulong)(j + 1), _object.getGameParameterParam((ulong)j)); _object.setGameParameterParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } return true; } return false; }
+            public bool Remove(via.wwise.WwiseGameParameterParam item) { int len = (int)_object.getGameParameterParamCount(); for(int i=0; i<len; ++i) if(System.Object.ReferenceEquals(item, _object.getGameParameterParam((ulong)i))) { via.wwise.WwiseGameParameterParam removedItem = item; for(int j=i; j<len; ++j) _object.setGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGameParameterParam((ulong)(j+1)) : null); _object.setGameParameterParamCount((ulong)(len-1)); if((int)_object.getGameParameterParamCount() == len) { for(int j = len - 2; j >= i; --j) _object.setGameParameterParam((ulong)(j + 1), _object.getGameParameterParam((ulong)j)); _object.setGameParameterParam((ulong)i, removedItem); throw new System.OutOfMemoryException(); } return true; } return false; }
             public int Count { get { return (int)_object.getGameParameterParamCount(); } }
             public bool IsReadOnly { get { return false; } }
             public int IndexOf(via.wwise.WwiseGameParameterParam item) { for(int i=0, len = (int)_object.getGameParameterParamCount(); i < len; ++i) if(System.Object.ReferenceEquals(item, _object.getGameParameterParam((ulong)i))) return i; return -1; }
@@ -55,7 +55,7 @@ namespace via.wwise
             /// The index is checked here, and then the slot at index is removed; later items shift
             /// down, as in Remove.
             /// </summary>
-            public void RemoveAt(int index) { int len = (int)_object.getGameParameterParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); via.wwise.WwiseGameParameterParam removedItem = _object.getGameParameterParam((ulong)index); for(int j=index; j<len; ++j) _object.setGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGameParameterParam((ulong)(j+1)) : ((via.wwise.WwiseGameParameterParam) null)); _object.setGameParameterParamCount((ulong)(len-1)); if((int)_object.getGameParameterParamCount() == len) { for(int j = len - 2; j >= index; --j) _object.setGameParameterParam((ulong)(j + 1), _object.getGameParameterParam((ulong)j)); _object.setGameParameterParam((ulong)index, removedItem); throw new System.OutOfMemoryException(); } }
+            public void RemoveAt(int index) { int len = (int)_object.getGameParameterParamCount(); if(index < 0 || index >= len) throw new System.ArgumentOutOfRangeException(); via.wwise.WwiseGameParameterParam removedItem = _object.getGameParameterParam((ulong)index); for(int j=index; j<len; ++j) _object.setGameParameterParam((ulong)j, ((j != (len-1))) ? _object.getGameParameterParam((ulong)(j+1)) : null); _object.setGameParameterParamCount((ulong)(len-1)); if((int)_object.getGameParameterParamCount() == len) { for(int j = len - 2; j >= index; --j) _object.setGameParameterParam((ulong)(j + 1), _object.getGameParameterParam((ulong)j)); _object.setGameParameterParam((ulong)index, removedItem); throw new System.OutOfMemoryException(); } }
             /// <summary>
             /// The index is validated against the live native count before each read or write.
             /// </summary>

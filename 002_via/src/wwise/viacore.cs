@@ -113,7 +113,7 @@ namespace via.wwise
             }
             public bool Remove(via.wwise.WwiseJointParam item)
             {
-                var length = (int)((ulong)_object.getJointParamCount());
+                var length = (int)_object.getJointParamCount();
 
                 for (var i = 0; i < length; i++)
                 {
@@ -165,7 +165,7 @@ namespace via.wwise
                 get
                 {
                     // The native count is an unsigned 64-bit value narrowed to int here.
-                    return (int)((ulong)_object.getJointParamCount());
+                    return (int)_object.getJointParamCount();
                 }
             }
             public bool IsReadOnly
@@ -192,7 +192,7 @@ namespace via.wwise
             }
             public void Insert(int index, via.wwise.WwiseJointParam item)
             {
-                int length = (int)((ulong)_object.getJointParamCount());
+                int length = (int)_object.getJointParamCount();
                 // The array is grown by one before any shifting, so slot length exists as a
                 // target. An unchanged count is reported as OutOfMemoryException, with nothing
                 // moved.
@@ -209,7 +209,7 @@ namespace via.wwise
             }
             public void RemoveAt(int index)
             {
-                var length = (int)((ulong)_object.getJointParamCount());
+                var length = (int)_object.getJointParamCount();
 
                 if (index < 0 || index >= length)
                 {
@@ -244,7 +244,7 @@ namespace via.wwise
                 get
                 {
                     // Bounds are checked against the live native count on every access.
-                    var length = (int)((ulong)_object.getJointParamCount());
+                    var length = (int)_object.getJointParamCount();
 
                     if (index < 0 || index >= length)
                     {
@@ -256,7 +256,7 @@ namespace via.wwise
                 set
                 {
                     // The setter replaces the slot in place and never changes the count.
-                    var length = (int)((ulong)_object.getJointParamCount());
+                    var length = (int)_object.getJointParamCount();
 
                     if (index < 0 || index >= length)
                     {
@@ -329,7 +329,7 @@ namespace via.wwise
             }
             public bool Remove(via.wwise.WwiseSwitchElement item)
             {
-                var length = (int)((ulong)_object.getSwitchElementCount());
+                var length = (int)_object.getSwitchElementCount();
 
                 for (var i = 0; i < length; i++)
                 {
@@ -377,7 +377,7 @@ namespace via.wwise
                 get
                 {
                     // The unsigned native count is narrowed to int for the IList contract.
-                    return (int)((ulong)_object.getSwitchElementCount());
+                    return (int)_object.getSwitchElementCount();
                 }
             }
             public bool IsReadOnly
@@ -405,7 +405,7 @@ namespace via.wwise
             }
             public void Insert(int index, via.wwise.WwiseSwitchElement item)
             {
-                int length = (int)((ulong)_object.getSwitchElementCount());
+                int length = (int)_object.getSwitchElementCount();
                 // The array is grown by one first; if the native count does not change, nothing
                 // has been moved yet when the exception is thrown.
                 _object.setSwitchElementCount((ulong)(length + 1));
@@ -421,7 +421,7 @@ namespace via.wwise
             }
             public void RemoveAt(int index)
             {
-                var length = (int)((ulong)_object.getSwitchElementCount());
+                var length = (int)_object.getSwitchElementCount();
 
                 if (index < 0 || index >= length)
                 {
@@ -456,7 +456,7 @@ namespace via.wwise
             {
                 get
                 {
-                    var length = (int)((ulong)_object.getSwitchElementCount());
+                    var length = (int)_object.getSwitchElementCount();
 
                     if (index < 0 || index >= length)
                     {
@@ -468,7 +468,7 @@ namespace via.wwise
                 set
                 {
                     // Only existing slots can be assigned; the list is not grown here.
-                    var length = (int)((ulong)_object.getSwitchElementCount());
+                    var length = (int)_object.getSwitchElementCount();
 
                     if (index < 0 || index >= length)
                     {
@@ -583,7 +583,7 @@ namespace via.wwise
             }
             public bool Remove(via.wwise.WwiseJointParam item)
             {
-                var length = (int)((ulong)_object.getJointParamCount());
+                var length = (int)_object.getJointParamCount();
 
                 for (var i = 0; i < length; i++)
                 {
@@ -628,7 +628,7 @@ namespace via.wwise
             {
                 get
                 {
-                    return (int)((ulong)_object.getJointParamCount());
+                    return (int)_object.getJointParamCount();
                 }
             }
             public bool IsReadOnly
@@ -652,7 +652,7 @@ namespace via.wwise
             }
             public void Insert(int index, via.wwise.WwiseJointParam item)
             {
-                int length = (int)((ulong)_object.getJointParamCount());
+                int length = (int)_object.getJointParamCount();
                 // Growth comes before shifting, and a failed grow leaves the list unchanged apart
                 // from the exception.
                 _object.setJointParamCount((ulong)(length + 1));
@@ -668,7 +668,7 @@ namespace via.wwise
             }
             public void RemoveAt(int index)
             {
-                var length = (int)((ulong)_object.getJointParamCount());
+                var length = (int)_object.getJointParamCount();
 
                 if (index < 0 || index >= length)
                 {
@@ -703,7 +703,7 @@ namespace via.wwise
             {
                 get
                 {
-                    var length = (int)((ulong)_object.getJointParamCount());
+                    var length = (int)_object.getJointParamCount();
 
                     if (index < 0 || index >= length)
                     {
@@ -716,7 +716,7 @@ namespace via.wwise
                 {
                     // Setting replaces an existing slot only; growing the list takes Add or
                     // Insert.
-                    var length = (int)((ulong)_object.getJointParamCount());
+                    var length = (int)_object.getJointParamCount();
 
                     if (index < 0 || index >= length)
                     {
@@ -787,7 +787,7 @@ namespace via.wwise
             }
             public bool Remove(via.wwise.WwiseSwitchByNameElement item)
             {
-                var length = (int)((ulong)_object.getSwitchByNameElementCount());
+                var length = (int)_object.getSwitchByNameElementCount();
 
                 for (var i = 0; i < length; i++)
                 {
@@ -833,7 +833,7 @@ namespace via.wwise
             {
                 get
                 {
-                    return (int)((ulong)_object.getSwitchByNameElementCount());
+                    return (int)_object.getSwitchByNameElementCount();
                 }
             }
             public bool IsReadOnly
@@ -857,7 +857,7 @@ namespace via.wwise
             }
             public void Insert(int index, via.wwise.WwiseSwitchByNameElement item)
             {
-                int length = (int)((ulong)_object.getSwitchByNameElementCount());
+                int length = (int)_object.getSwitchByNameElementCount();
                 // The array is grown by one before entries move; an unchanged count means the
                 // growth failed.
                 _object.setSwitchByNameElementCount((ulong)(length + 1));
@@ -873,7 +873,7 @@ namespace via.wwise
             }
             public void RemoveAt(int index)
             {
-                var length = (int)((ulong)_object.getSwitchByNameElementCount());
+                var length = (int)_object.getSwitchByNameElementCount();
 
                 if (index < 0 || index >= length)
                 {
@@ -908,7 +908,7 @@ namespace via.wwise
             {
                 get
                 {
-                    var length = (int)((ulong)_object.getSwitchByNameElementCount());
+                    var length = (int)_object.getSwitchByNameElementCount();
 
                     if (index < 0 || index >= length)
                     {
@@ -920,7 +920,7 @@ namespace via.wwise
                 set
                 {
                     // Assignment is limited to existing indexes and leaves the count as it is.
-                    var length = (int)((ulong)_object.getSwitchByNameElementCount());
+                    var length = (int)_object.getSwitchByNameElementCount();
 
                     if (index < 0 || index >= length)
                     {

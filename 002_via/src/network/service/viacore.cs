@@ -134,7 +134,7 @@ namespace via.network.service {
                 public void Clear()
                 {
                     int count = (int)_object.getOptionCount();
-                    _object.setOptionCount((ulong)0);
+                    _object.setOptionCount(0);
                     // Clearing an empty list is not an error. The failure check only applies when
                     // there was something to remove and the count did not change.
                     if (count != 0 && count == (int)_object.getOptionCount())
@@ -175,7 +175,7 @@ namespace via.network.service {
                             {
                                 // The last slot has no successor to copy, so it is written as zero
                                 // before the count shrinks.
-                                _object.setOption((ulong)j, (j != count - 1) ? _object.getOption((ulong)(j + 1)) : (long)0);
+                                _object.setOption((ulong)j, (j != count - 1) ? _object.getOption((ulong)(j + 1)) : 0);
                             }
                             _object.setOptionCount((ulong)(count - 1));
                             // The native side reports a failed resize by leaving the count
@@ -384,7 +384,7 @@ namespace via.network.service {
                 public void Clear()
                 {
                     int count = (int)_object.getOptionCount();
-                    _object.setOptionCount((ulong)0);
+                    _object.setOptionCount(0);
                     if (count != 0 && count == (int)_object.getOptionCount())
                     {
                         throw new System.OutOfMemoryException();
@@ -416,7 +416,7 @@ namespace via.network.service {
                             {
                                 // Shift down and zero the last slot before shrinking; the rollback
                                 // below depends on this order.
-                                _object.setOption((ulong)j, (j != count - 1) ? _object.getOption((ulong)(j + 1)) : (long)0);
+                                _object.setOption((ulong)j, (j != count - 1) ? _object.getOption((ulong)(j + 1)) : 0);
                             }
                             _object.setOptionCount((ulong)(count - 1));
                             // An unchanged count means the shrink failed. In that case the shifted
