@@ -179,7 +179,7 @@ namespace app
 
 						// NumInstances is widened to long for the comparison, so the loop bound
 						// cannot overflow int.
-						for (int j = 0; j < (long)compound.NumInstances; ++j)
+						for (int j = 0; j < compound.NumInstances; ++j)
 						{
 							shapeList.Add(compound.Instances[j].Shape);
 						}

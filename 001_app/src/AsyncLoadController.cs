@@ -167,7 +167,7 @@ namespace app
                 EnvLoadReceiver elr = ((object)alr) as EnvLoadReceiver;
                 if (elr != null)
                 {
-                    if (!EnvCullingController.isExistReqList(((EnvLoadReceiver)elr).UniqueId))
+                    if (!EnvCullingController.isExistReqList(elr.UniqueId))
                     {
                         cullingCounter++;
                         continue;
@@ -315,7 +315,7 @@ namespace app
                 EnvLoadReceiver elr = ((object)alr) as EnvLoadReceiver;
                 if(elr != null)
                 {
-                    if(((EnvLoadReceiver)elr).UniqueId == id)
+                    if(elr.UniqueId == id)
                     {
                         return true;
                     }
@@ -331,7 +331,7 @@ namespace app
                 EnvLoadReceiver elr = ((object)alr) as EnvLoadReceiver;
                 if (elr != null)
                 {
-                    if (((EnvLoadReceiver)elr).UniqueId == id)
+                    if (elr.UniqueId == id)
                     {
                         return elr;
                     }
@@ -358,7 +358,7 @@ namespace app
 
             if (coll != null)
             {
-                ((CollidableBase)coll).Enabled = (flag);
+                coll.Enabled = (flag);
             }
         }
         #endregion

@@ -327,7 +327,7 @@ using System;
             {
             // Registers "skl001" to "skl030" as indexes 0 to 29. This must run only once per
             // instance, because Dictionary.Add throws on a duplicate key.
-            String id = card_name + ((Int32)(i+1)).ToString("D3");
+            String id = card_name + (i+1).ToString("D3");
             SkillDataID.Add(id, i);
             }
             // SkillGet is sized from the dictionary, so it exists only after awake.

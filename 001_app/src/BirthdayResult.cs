@@ -61,7 +61,7 @@ namespace app
             {
                 // The rank index is used directly as the texture's UV pattern, and the same number
                 // is passed to the unlock call.
-                Rank.UVPatternNo = (uint)BirthdayGameMaster.DataService.getRank((float)BirthdayGameMaster.TimerService.TimerPorp.Elapsed.TotalMilliseconds);
+                Rank.UVPatternNo = BirthdayGameMaster.DataService.getRank((float)BirthdayGameMaster.TimerService.TimerPorp.Elapsed.TotalMilliseconds);
 
                 BirthdayGameMaster.DataService.requestUnlock( Rank.UVPatternNo );
             }

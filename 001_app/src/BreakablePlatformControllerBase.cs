@@ -74,7 +74,7 @@ namespace app
         if (!this.MyBreakablePlatform.setBreak())
         {
           debug.errorLine("[" + this.ToString() + "]startBreak() : MyBreakablePlatform.startBreak() == false !!");
-          this.MyProcessBreak = (BreakablePlatformControllerBase.ProcessBreak) null;
+          this.MyProcessBreak = null;
           return false;
         }
         // Linked platforms are started before the first stage runs here, so they all begin on the
@@ -111,7 +111,7 @@ namespace app
         if (!this.MyBreakablePlatform.setBreak())
         {
           debug.errorLine("[" + this.ToString() + "]startRelationalBreak() : MyBreakablePlatform.startBreak() == false !!");
-          this.MyProcessBreak = (BreakablePlatformControllerBase.ProcessBreak) null;
+          this.MyProcessBreak = null;
           return false;
         }
         this.checkStartRelationalBreak(limitTime);
@@ -151,7 +151,7 @@ namespace app
           case BreakablePlatformControllerBase.ProcessBreak.ProcessState.Complete:
             this.onBreakComplete(this.MyProcessBreak);
             this.MyProcessBreak.complete();
-            this.MyProcessBreak = (BreakablePlatformControllerBase.ProcessBreak) null;
+            this.MyProcessBreak = null;
             break;
         }
       }
@@ -161,18 +161,18 @@ namespace app
     /// Empty references, missing targets and targets without a controller are skipped without
     /// error.
     /// </summary>
-    private void checkStartRelationalBreak(float limitTime) => this.ObjRefRelationalBreakTargetList.ForEach((System.Action<GameObjectRef>) (objRef =>
+    private void checkStartRelationalBreak(float limitTime) => this.ObjRefRelationalBreakTargetList.ForEach(objRef =>
     {
       if (objRef.IsEmpty)
         return;
       GameObject target = objRef.Target;
-      if (target == (GameObject) null)
+      if (target == null)
         return;
       BreakablePlatformControllerBase component = target.getComponent<BreakablePlatformControllerBase>();
-      if ((Component) component == (Component) null)
+      if (component == null)
         return;
       component.startRelationalBreak(limitTime);
-    }));
+    });
 
     protected virtual void onBreakCall(BreakablePlatformControllerBase.ProcessBreak process)
     {

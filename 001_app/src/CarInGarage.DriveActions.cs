@@ -856,7 +856,7 @@ namespace app
 						CarObj, null );
 
 					//壁に当たった際の音
-					( (via.wwise.WwiseContainer)Car.Wwise ).trigger(
+					Car.Wwise.trigger(
 						triggerCrashBackWall,
 						worldHitPos );
 

@@ -50,7 +50,7 @@ namespace app
                         IsCheckBreakCarWindowTrack = false;
                         EnemyMotion = null;
                         if (MotionFsm != null) {
-                            ((via.fsm.Fsm)MotionFsm).setCurrentState(MotionFsmStateName.BreakRoofLoop, MotionLayer.Roof);
+                            MotionFsm.setCurrentState(MotionFsmStateName.BreakRoofLoop, MotionLayer.Roof);
                         }
                     }
                 }
@@ -82,8 +82,8 @@ namespace app
                             EnemyMotion = null;
                             NextAction = new DrivedByEnemy();
                             if (MotionFsm != null) {
-                                ((via.fsm.Fsm)MotionFsm).setCurrentState(MotionFsmStateName.BreakRoofAndDoorLoop, MotionLayer.Door);
-                                ((via.fsm.Fsm)MotionFsm).setCurrentState(MotionFsmStateName.BreakRoofAndDoorLoop, MotionLayer.Roof);
+                                MotionFsm.setCurrentState(MotionFsmStateName.BreakRoofAndDoorLoop, MotionLayer.Door);
+                                MotionFsm.setCurrentState(MotionFsmStateName.BreakRoofAndDoorLoop, MotionLayer.Roof);
                             }
                             // Snap to the end pose once the motion ends or loops, so the enemy is
                             // left at the end position and minimum scale even if the blend window

@@ -136,7 +136,7 @@ namespace app {
             [via.attribute.BrowsableAttribute(false)]
             public string dispName {
                 // The inspector label shows the window enum's name, for example "Front".
-                get { return ((object)(this.Target)).ToString(); }
+                get { return this.Target.ToString(); }
             }
             public Window Target = Window.Front;
             public bool IsParent = true;
@@ -330,7 +330,7 @@ namespace app {
             /// </summary>
             public void start() {
                 this.IsStarted = true;
-                this.isFinished = (Boolean)false;
+                this.isFinished = false;
                 this.onStart();
             }
             /// <summary>
@@ -353,7 +353,7 @@ namespace app {
                     this.start();
                 }
                 this.onEnd();
-                this.IsStarted = (Boolean)false;
+                this.IsStarted = false;
             }
             protected virtual void onStart() {
             }

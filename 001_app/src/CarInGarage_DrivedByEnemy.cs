@@ -724,7 +724,7 @@ namespace app
                     // since otherwise the previous edge's end point already added it.
                     for (int divcNum = (isOnEdge) ? 0 : 1; divcNum <= 3; ++divcNum)
                     {
-                        float valueAtoB = (float)divcNum / 3f;
+                        float valueAtoB = divcNum / 3f;
                         via.vec3 tmpPos = vertexA + (vertexB - vertexA) * valueAtoB;
                         bool isAppearStick = Car.IsAppearStick;
                         tmpPos.y = CarObj.Transform.Position.y;

@@ -202,7 +202,7 @@ namespace app
             BankerThinkParam.IsBurstHand = (bankerSum >= BurstNum);
             // A good hand is more than 80% of the best total, BurstNum-1. With BurstNum 11, the
             // sum must exceed 8, so 9 or 10.
-            BankerThinkParam.IsGoodHand = !BankerThinkParam.IsBurstHand && ((float)bankerSum / (float)(BurstNum - 1) > 0.8f);
+            BankerThinkParam.IsGoodHand = !BankerThinkParam.IsBurstHand && (bankerSum / (float)(BurstNum - 1) > 0.8f);
 
             int goodCount = 0;
             int badCount = 0;
@@ -220,7 +220,7 @@ namespace app
 
             // With an empty stock this divides 0 by 0 and gives NaN. Every later comparison
             // against NaN is false.
-            BankerThinkParam.NextCardGoodRatio = (float)goodCount / (float)StockCardList.Count;
+            BankerThinkParam.NextCardGoodRatio = goodCount / (float)StockCardList.Count;
 
             int sumPredictPlayerSum = 0;
 
@@ -258,7 +258,7 @@ namespace app
                     }
                 });
 
-                BankerThinkParam.PredictPlayerNextCardGoodRatio = (float)playerGoodCount / (float)StockCardList.Count;
+                BankerThinkParam.PredictPlayerNextCardGoodRatio = playerGoodCount / (float)StockCardList.Count;
             }
         }
 

@@ -61,7 +61,7 @@ public class CartridgeRequester : DoomsBehavior {
 			return;
 		}
 		// Falls back to the Unknown bullet type when no WeaponGun sits on the same object.
-		ShellManager.BulletType type = (WeaponGun != null ? (ShellManager.BulletType)WeaponGun.getBulletType() : ShellManager.BulletType.Unknown);
+		ShellManager.BulletType type = (WeaponGun != null ? WeaponGun.getBulletType() : ShellManager.BulletType.Unknown);
 		vec3 position	= vec3.Zero;
 		Quaternion rotation	= Quaternion.Identity;
 		vec3 linear	= vec3.AxisZ;

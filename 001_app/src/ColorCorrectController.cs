@@ -71,7 +71,7 @@ namespace app
             if (!this.Enabled)
                 return;
             // An unknown name leaves the current request for this type unchanged.
-            ColorCorrectController.BlendInfo blendInfo = this.BlendInfos.Find((Predicate<ColorCorrectController.BlendInfo>) (i => i.Name == name));
+            ColorCorrectController.BlendInfo blendInfo = this.BlendInfos.Find(i => i.Name == name);
             if (blendInfo == null)
                 return;
             this.BlendRequest[(int) type].BlendTargetIndex = blendInfo.BlendTargetIndex;
@@ -93,14 +93,14 @@ namespace app
             LDRPostProcess component = this.GameObject.getComponent<LDRPostProcess>();
             // Without an LDRPostProcess on the same object, ColorCorrect stays null and applyData
             // does nothing.
-            if (!(component != (Component) null))
+            if (!(component != null))
                 return;
             this.ColorCorrect = component.ColorCorrect;
         }
 
         private void releaseComponents()
         {
-            this.ColorCorrect = (LDRColorCorrect) null;
+            this.ColorCorrect = null;
         }
 
         private void applyData()

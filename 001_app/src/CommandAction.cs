@@ -22,7 +22,7 @@ namespace app
         /// <summary>
         /// アクションタイプが無効の場合
         /// </summary>
-        public const int InvalidActionType = (int)-1;
+        public const int InvalidActionType = -1;
 
         /// <summary>
         /// コマンドIDが無効の場合

@@ -131,7 +131,7 @@ namespace app
 				{
 					if (materialIndex >= 0)
 					{
-						debug.errorLine(((ContentArg)arg).OwnerGameObject.Name + "の Mesh の MaterialName：" + Target.MaterialName + " は見つかりましたが、 VariableName : " + Target.VariableName + " がありません");
+						debug.errorLine(arg.OwnerGameObject.Name + "の Mesh の MaterialName：" + Target.MaterialName + " は見つかりましたが、 VariableName : " + Target.VariableName + " がありません");
 						debug.errorLine("VariableNameの候補:");
 						for (uint variableIndex = 0u; variableIndex < mesh.getMaterialVariableNum((uint)materialIndex); variableIndex++)
 						{
@@ -140,7 +140,7 @@ namespace app
 					}
 					else
 					{
-						debug.errorLine(((ContentArg)arg).OwnerGameObject.Name + "のMeshに、MaterialName：" + Target.MaterialName + " がありません");
+						debug.errorLine(arg.OwnerGameObject.Name + "のMeshに、MaterialName：" + Target.MaterialName + " がありません");
 						debug.errorLine("MaterialNameの候補:");
 						materialNames = mesh.MaterialNames;
 						foreach (string item in materialNames)
@@ -186,7 +186,7 @@ namespace app
 				IsStarted = false;
 				// With no mesh yet, the blend still starts so update can resolve it later; a
 				// failed lookup stops this worker.
-				if ((Component)(object)mesh != (Component)null && !save(arg, mesh))
+				if ((Component)(object)mesh != null && !save(arg, mesh))
 				{
 					return;
 				}
@@ -207,7 +207,7 @@ namespace app
 				if (IsStarted)
 				{
 					// Retries the lookup every frame until the mesh exposes the value.
-					if (!isValid && (Component)(object)mesh != (Component)null)
+					if (!isValid && (Component)(object)mesh != null)
 					{
 						save(arg, mesh);
 					}
@@ -361,7 +361,7 @@ namespace app
 		private void updateMesh(ActionArg arg)
 		{
 			// A still-valid mesh is kept; otherwise it is cleared and looked up again.
-			if ((Component)(object)Mesh != (Component)null && Mesh.Valid)
+			if ((Component)(object)Mesh != null && Mesh.Valid)
 			{
 				return;
 			}
@@ -372,9 +372,9 @@ namespace app
 				if (obj != null)
 				{
 					Mesh = obj.getComponent<Mesh>();
-					if ((Component)(object)Mesh == (Component)null)
+					if ((Component)(object)Mesh == null)
 					{
-						debug.errorLine(((ContentArg)arg).OwnerGameObject.Name + "のControlMaterialに指定したGameObjectにMeshがありません");
+						debug.errorLine(arg.OwnerGameObject.Name + "のControlMaterialに指定したGameObjectにMeshがありません");
 					}
 				}
 			}

@@ -52,7 +52,7 @@ namespace app
         protected override void doStart()
         {
             base.doStart();
-            if (!(this.DepthOfField != (Component) null))
+            if (!(this.DepthOfField != null))
                 return;
             // Zone values are captured once from the component's authored state. Changes made to
             // the component afterwards are overwritten every frame by applyData.
@@ -115,7 +115,7 @@ namespace app
         public float getSnappedCenterDepth()
         {
             // Returns 0 when no DepthOfField component is present.
-            if (this.DepthOfField != (Component) null)
+            if (this.DepthOfField != null)
                 return this.DepthOfField.SnappedCenterDepth;
             return 0.0f;
         }
@@ -127,12 +127,12 @@ namespace app
 
         private void releaseComponents()
         {
-            this.DepthOfField = (DepthOfField) null;
+            this.DepthOfField = null;
         }
 
         private void applyData()
         {
-            if (this.DepthOfField == (Component) null)
+            if (this.DepthOfField == null)
                 return;
             // TempData is rebuilt from ZoneData every frame, so overrides never accumulate across
             // frames.
@@ -208,7 +208,7 @@ namespace app
                     // The fade is time-based and runs inside applyData, so it only advances while
                     // a DepthOfField component exists.
                     this.DetailSearchData.FadeOutTimer -= Application.ElapsedSecond;
-                    if ((double) this.DetailSearchData.FadeOutTimer <= 0.0)
+                    if (this.DetailSearchData.FadeOutTimer <= 0.0)
                     {
                         this.DetailSearchData.Enabled = false;
                         this.DetailSearchData.FadeOutTimer = 0.0f;
@@ -262,11 +262,11 @@ namespace app
             if (controlData.IsFadeOut)
             {
                 // An AddRateSec of 0 means an instant fade, from a zero or negative FadeTime.
-                if ((double) controlData.AddRateSec == 0.0)
+                if (controlData.AddRateSec == 0.0)
                     controlData.NowRate = 0.0f;
                 else
                     controlData.NowRate -= controlData.AddRateSec * Application.ElapsedSecond;
-                if ((double) controlData.NowRate <= 0.0)
+                if (controlData.NowRate <= 0.0)
                 {
                     controlData.NowRate = 0.0f;
                     // Once faded out the request disables itself, and it needs a new
@@ -274,17 +274,17 @@ namespace app
                     controlData.Enabled = false;
                 }
             }
-            else if ((double) controlData.NowRate < 1.0)
+            else if (controlData.NowRate < 1.0)
             {
-                if ((double) controlData.AddRateSec == 0.0)
+                if (controlData.AddRateSec == 0.0)
                     controlData.NowRate = 1f;
                 else
                     controlData.NowRate += controlData.AddRateSec * Application.ElapsedSecond;
-                if ((double) controlData.NowRate > 1.0)
+                if (controlData.NowRate > 1.0)
                     controlData.NowRate = 1f;
             }
             // At rate 0 the lerp would be a no-op, so this returns early.
-            if ((double) controlData.NowRate <= 0.0)
+            if (controlData.NowRate <= 0.0)
                 return;
             tempData.FocusDistance = via.math.lerp(tempData.FocusDistance, controlData.FocusDistance, controlData.NowRate);
             tempData.SensorSize = via.math.lerp(tempData.SensorSize, controlData.SensorSize, controlData.NowRate);
@@ -473,7 +473,7 @@ namespace app
                 this.FadeTime = fadeTime;
                 // For example, a fadeTime of 0.5 gives AddRateSec 2, which is a full 0..1 fade in
                 // half a second.
-                if ((double) this.FadeTime > 0.0)
+                if (this.FadeTime > 0.0)
                     this.AddRateSec = 1f / fadeTime;
                 else
                     this.AddRateSec = 0.0f;

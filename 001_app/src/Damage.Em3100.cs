@@ -20,7 +20,7 @@ namespace app
             {
                 // The damage type must reach the graph before the action is requested, so the
                 // right branch is chosen on entry.
-                MotionMgr.setIntegerToMotionFsmVariable((uint)Em3100Hash.Variables.iDamageTypeNo, (int)actionCode.Type, 0, false);
+                MotionMgr.setIntegerToMotionFsmVariable(Em3100Hash.Variables.iDamageTypeNo, actionCode.Type, 0, false);
 
                 RequestParam.TagHash    = Em3100ActionTag.BugHoleDamage;
                 return requestAction();

@@ -1007,7 +1007,7 @@ namespace app
 				shakeSpeed = ((0f < LockedDoorPeriod) ? ((float)Math.PI * 2f / LockedDoorPeriod) : 0f);
 				// The shake lasts Frequency × Period seconds. With the defaults, 2 × 0.14 = 0.28
 				// s, which is two full sine cycles.
-				elapsedTimer.set((float)LockedDoorFrequency * LockedDoorPeriod, false);
+				elapsedTimer.set(LockedDoorFrequency * LockedDoorPeriod, false);
 				routineNo = 0;
 			};
 			handler.Run = delegate

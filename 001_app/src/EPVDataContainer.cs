@@ -45,7 +45,7 @@ public class EPVDataContainer : via.Behavior {
         private System.String Comment = "";
         [via.attribute.DataMemberAttribute()]
         private via.Prefab Data = new via.Prefab();
-        [via.attribute.BrowsableAttribute((System.Boolean)false)]
+        [via.attribute.BrowsableAttribute(false)]
         [via.attribute.IgnoreDataMemberAttribute()]
         public System.String dispName {
             get {

@@ -115,7 +115,7 @@ public class EPVExpertAuto : EPVExpert<EPVExpertAutoData>
                         var IDData = getData(i);
 
                         //エフェクトを発生させて一覧に登録する
-                        Containers.Add (Standard.requestEffect (IDData as IEnumerable<EPVStandardData.Element>));
+                        Containers.Add (Standard.requestEffect (IDData));
                 }
         }
         #endregion

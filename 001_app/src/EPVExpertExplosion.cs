@@ -172,7 +172,7 @@ namespace app
         private List<CreatedEffectContainer> playEffectInternal(vec3 axisY)
         {
             List<CreatedEffectContainer> containers = new List<CreatedEffectContainer>();
-            for (uint i = 0; i < (uint)this.getDataNum(); i++)
+            for (uint i = 0; i < this.getDataNum(); i++)
             {
                 EPVExpertExplosionData data = this.getData(i);
                 foreach (EPVExpertExplosionData.ExplosionElement elem in data)

@@ -46,7 +46,7 @@ namespace app
 			{
 				for (uint i = 0; i < getDataNum(); i++)
 				{
-					EPVExpertMuzzleFlushData data = getData(i) as EPVExpertMuzzleFlushData;
+					EPVExpertMuzzleFlushData data = getData(i);
 					foreach (var element in data)
 					{
 						//条件に当てはまるものだけを抽出していく。起動時にフィルタをかけて有効なもの以外捨てるようにする

@@ -586,7 +586,7 @@ namespace app
                 EPVExpertWeaponLandingData data = this.getData(i);
                 foreach (EPVExpertWeaponLandingData.WeaponLandingElement element in data)
                 {
-                    if (EffectHelper.targetID.isTarget(element.targetId, ((via.Component)this.OwnerWeapon).GameObject, typeof(EPVExpertWeaponLandingData)) && EffectHelper.targetID.isTarget(element.anotherId, opponentObj, typeof(EPVExpertWeaponLandingData)))
+                    if (EffectHelper.targetID.isTarget(element.targetId, this.OwnerWeapon.GameObject, typeof(EPVExpertWeaponLandingData)) && EffectHelper.targetID.isTarget(element.anotherId, opponentObj, typeof(EPVExpertWeaponLandingData)))
                     {
                         //武器が対象
                         isRequest = true;
@@ -629,7 +629,7 @@ namespace app
                 EPVExpertWeaponLandingData data = this.getData(i);
                 foreach (EPVExpertWeaponLandingData.WeaponLandingElement element in data)
                 {
-                    if (EffectHelper.targetID.isTarget(element.targetId, ((via.Component)this.OwnerWeapon).GameObject, typeof(EPVExpertWeaponLandingData)) && EffectHelper.targetID.isTarget(element.anotherId, player.opponentGameObj, typeof(EPVExpertWeaponLandingData)))
+                    if (EffectHelper.targetID.isTarget(element.targetId, this.OwnerWeapon.GameObject, typeof(EPVExpertWeaponLandingData)) && EffectHelper.targetID.isTarget(element.anotherId, player.opponentGameObj, typeof(EPVExpertWeaponLandingData)))
                     {
                         yield return element;
                     }

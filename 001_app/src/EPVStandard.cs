@@ -176,7 +176,7 @@ namespace app
                     // When parented, position and rotation are converted into the parent's local
                     // space so the effect follows it; with a camera relation the parent is the
                     // camera object.
-                    followTarget = ((via.Component)tgtComp).GameObject;
+                    followTarget = tgtComp.GameObject;
 
                     mat4 invTgt = matrix.inverse(tgtMat);
 

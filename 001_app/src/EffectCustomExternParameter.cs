@@ -10,7 +10,7 @@ public class EffectCustomExternParameter : via.effect.ExternParameter {
         }
     }
     [via.attribute.DataMemberAttribute()]
-    [via.attribute.BrowsableAttribute((System.Boolean)false)]
+    [via.attribute.BrowsableAttribute(false)]
     private System.UInt32 ResourceIndex;
 }
 }

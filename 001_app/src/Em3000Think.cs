@@ -127,7 +127,7 @@ namespace app
 			{
 				// Starts from the global game rank and lets the enemy rank manager override it
 				// when present.
-				int level = (int)GameManager.Instance.getGameRank();
+				int level = GameManager.Instance.getGameRank();
 				if (enemyRankManager != null)
 				{
 					level = enemyRankManager.currentRank;

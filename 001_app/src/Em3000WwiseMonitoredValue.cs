@@ -96,7 +96,7 @@ namespace app
 
 				// Without a GameManager the rank falls back to MAX, a value outside the Zero to
 				// Nine ranks.
-				this.GameRankProperty = (GameRank)(GameManager.Instance != null ? (int)GameManager.Instance.getGameRank() : (int)GameRank.MAX);
+				this.GameRankProperty = (GameRank)(GameManager.Instance != null ? GameManager.Instance.getGameRank() : (int)GameRank.MAX);
 			}
 
 			/// <summary>

@@ -111,7 +111,7 @@ namespace app {
 
         protected override void setupGoals() {
             base.setupGoals();
-            GoalUpdater.setup(this, (Episode)null);
+            GoalUpdater.setup(this, null);
             // Setting Goal
             GoalUpdater.basicGoalSelectMode = AI.GoalArbitrator.Mode.FirstScore;
             //// 通常

@@ -819,7 +819,7 @@ public class Em3600ActionController : EnemyActionController {
 
     public void resetFireSlip() {
         if (IsFireSlip) {
-            ((via.wwise.WwiseContainer)wwiseContainerApp).trigger(2442072398, base.GameObject.Transform.Position);
+            wwiseContainerApp.trigger(2442072398, base.GameObject.Transform.Position);
             // The sound is triggered before onSlipFireEnd clears IsFireSlip, so it plays only when
             // a fire slip was active.
             this.onSlipFireEnd();

@@ -47,7 +47,7 @@ namespace app
 			// own included when it has one.
 			ActionPointList = labelList.ConvertAll<via.GameObject>((ObjectLabel label) =>
 			{
-				return ((via.Component)label).GameObject;
+				return label.GameObject;
 			});
 		}	// doAwake()
 

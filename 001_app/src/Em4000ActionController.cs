@@ -412,7 +412,7 @@ namespace app
                 // wins, so a part covered by two units resolves to the earlier one.
                 for (var i = 0; i < Enum.GetNames(typeof(EnemyResistParameter.EnemyResistParts)).Length; ++i)
                 {
-                    if (((long)unit.parts & (1 << i)) > 0 && i == (int)damageParts)
+                    if ((unit.parts & (1 << i)) > 0 && i == (int)damageParts)
                     {
                         return true;
                     }

@@ -806,7 +806,7 @@ namespace app
         public override void setSpawnInfo(app.EnemySpawnInfo info, app.EnemySpawnInfoOptionBase option)
         {
             base.setSpawnInfo(info, option);
-            via.Component component = option as via.Component;
+            via.Component component = option;
             if (component == null)
             {
                 return;
@@ -1017,11 +1017,11 @@ namespace app
             uint rnd = via.random.genU32();
             // The normal variation is in 0 to 2, and the down variation, taken from rnd, is in 0
             // to 1.
-            long deadSermId = (long)(via.random.genU32() % (uint)app.Em4100ActionController.deadVariationMax);
+            long deadSermId = via.random.genU32() % (uint)app.Em4100ActionController.deadVariationMax;
             app.Em4100.Action.Dead.Type actionType = app.Em4100.Action.Dead.Type.Normal;
             if (this.myCommandActionController.currentActionNo == app.Em4100.Action.Kind.Damage)
             {
-                deadSermId = (long)(rnd % (uint)app.Em4100ActionController.deadVariationMaxForDown);
+                deadSermId = rnd % (uint)app.Em4100ActionController.deadVariationMaxForDown;
                 actionType = app.Em4100.Action.Dead.Type.Down;
             }
 

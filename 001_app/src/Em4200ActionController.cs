@@ -206,7 +206,7 @@ namespace app
                 data.onPartsNo.ForEach(p => this.myMesh.PartsEnable[p] = true);
             }
 
-            data.requestSkipID.ForEach(r => this.hitController.addRequestSkipId((int)r));
+            data.requestSkipID.ForEach(r => this.hitController.addRequestSkipId(r));
 
             switch (data.lostPartsType)
             {

@@ -157,7 +157,7 @@ namespace app
 			// All finish flags are cleared on mount start so none left over from an earlier
 			// grapple fires a branch.
 			param.Hashes.Add(Hash.Tag.MountHit);
-			param.Enter = (MotionDelegate.CourseHandler) (arg =>
+			param.Enter = arg =>
 			{
 				this.isAutoConst = true;
 				this.setBoolToJackFsmBoth(Hash.Fsm.isMountKill, false, 0);
@@ -167,7 +167,7 @@ namespace app
 				this.setBoolToJackFsmBoth(Hash.Fsm.isMountDead, false, 0);
 				this.setBoolToJackFsmBoth(Hash.Fsm.isMountKickout, false, 0);
 				this.setBoolToJackFsmBoth(Hash.Fsm.isMountHeadShot, false, 0);
-			});
+			};
 		}
 
 		public void processMountLoop(MotionDelegate.AddTagHandlerParam param)
@@ -175,8 +175,8 @@ namespace app
 			param.Hashes.Add(Hash.Tag.MountLoop);
 			// The interval timer restarts each time the loop is entered, while the time-limit
 			// timer keeps running across loops.
-			param.Enter = (MotionDelegate.CourseHandler) (arg => { this.loopIntervalTimer = 0f; });
-			param.Run = (MotionDelegate.CourseHandler) (arg =>
+			param.Enter = arg => { this.loopIntervalTimer = 0f; };
+			param.Run = arg =>
 			{
 				this.timeLimitTimer += Application.ElapsedSecond;
 				this.loopIntervalTimer += Application.ElapsedSecond;
@@ -186,8 +186,8 @@ namespace app
 				{
 					this.setBoolToJackFsmBoth(Hash.Fsm.isMountLoopEnd, true, 0);
 				}
-			});
-			param.Exit = (MotionDelegate.CourseHandler) (arg => { this.setBoolToJackFsmBoth(Hash.Fsm.isMountLoopEnd, false, 0); });
+			};
+			param.Exit = arg => { this.setBoolToJackFsmBoth(Hash.Fsm.isMountLoopEnd, false, 0); };
 		}
 
 		public void processMountLoopInterval(MotionDelegate.AddTagHandlerParam param)
@@ -195,14 +195,14 @@ namespace app
 			param.Hashes.Add(Hash.Tag.MountLoopInterval);
 			// Each interval flips the mount side when the FSM has a value for it; when unset it
 			// stays unset.
-			param.Enter = (MotionDelegate.CourseHandler) (arg =>
+			param.Enter = arg =>
 			{
 				bool? nullable = this.getBoolFromJackFsm(Hash.Fsm.isMountLeftSide, 0);
 				if (nullable.HasValue)
 				{
 					this.setBoolToJackFsmBoth(Hash.Fsm.isMountLeftSide, !nullable.Value, 0);
 				}
-			});
+			};
 		}
 
 		public void processMountMain(MotionDelegate.AddTagHandlerParam param)
@@ -211,7 +211,7 @@ namespace app
 			// Branches are checked in priority order, and only the first match sets a flag each
 			// frame: head loss, own death, pull-ahead, a limb lost during the grapple, time limit,
 			// then player death.
-			param.Run = (MotionDelegate.CourseHandler) (arg =>
+			param.Run = arg =>
 			{
 				var component = this.TargetObj.getComponent<PlayerStatus>();
 				if ((this.myStatus != null) && this.myStatus.isLostHead)
@@ -257,7 +257,7 @@ namespace app
 				{
 					this.setBoolToJackFsmBoth(Hash.Fsm.isMountKill, true, 0);
 				}
-			});
+			};
 		}
 
 		public void processMountDead(MotionDelegate.AddTagHandlerParam param)
@@ -265,26 +265,26 @@ namespace app
 			// Head-shot and blown-away-dead phases share the same explosion check.
 			param.Hashes.Add(Hash.Tag.MountHeadShot);
 			param.Hashes.Add(Hash.Tag.MountBlownAwayDead);
-			param.Run = (MotionDelegate.CourseHandler) (arg =>
+			param.Run = arg =>
 			{
 				if (this.myActionController.battleCondition.isTriggeredExplosion)
 				{
 					this.myActionController.explosion();
 				}
-			});
+			};
 		}
 
 		public void processMountKill(MotionDelegate.AddTagHandlerParam param)
 		{
 			param.Hashes.Add(Hash.Tag.MountKill);
-			param.Run = (MotionDelegate.CourseHandler) (arg =>
+			param.Run = arg =>
 			{
 				// Game over is requested only once the kill motion on this layer has finished.
 				if (this.MotionManager.isMotionEnd(arg.LayerIndex))
 				{
 					this.requestGameOver();
 				}
-			});
+			};
 		}
 
 		public class Hash : GrappleBase.Hash

@@ -313,7 +313,7 @@ namespace app {
             //自然ダメージだったら灼ける
             if (this.damageAttribute == DamageAttribute.Natural && this.myMesh.Materials.Count >= 3) {
                 this.myMesh.Materials[(int)MaterialName.Risotto_Rate].ValueF = 1.0f;
-                this.myMesh.Materials[(int)MaterialName.Record_RandumFlag].ValueF = (float)Util.getRandI(0, 2);
+                this.myMesh.Materials[(int)MaterialName.Record_RandumFlag].ValueF = Util.getRandI(0, 2);
             }
         }
         protected override void onSlipAcidStart(HitController.DamageInfo damageInfo) {

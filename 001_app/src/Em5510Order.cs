@@ -49,10 +49,10 @@ namespace app
         protected override void doAwake()
         {
             base.doAwake();
-            this.MyThink = this.GameObject.getComponent<Em5510Think>() as Em5510Think;
+            this.MyThink = this.GameObject.getComponent<Em5510Think>();
             this.MyStatus = Util.getCharacterStatus<IEm5510Status>(this.GameObject);
-            this.MyMotion = this.GameObject.getComponent<via.motion.Motion>() as via.motion.Motion;
-            this.MyAction = this.GameObject.getComponent<Em5510ActionController>() as Em5510ActionController;
+            this.MyMotion = this.GameObject.getComponent<via.motion.Motion>();
+            this.MyAction = this.GameObject.getComponent<Em5510ActionController>();
         }
         public override AIThinkOrderSetBase.Handle requestThinkOrder(AIThinkOrderSet orderSet)
         {

@@ -62,9 +62,9 @@ namespace app
         protected override void doAwake()
         {
             base.doAwake();
-            this.MyAction = this.GameObject.getComponent<Em5510ActionController>() as Em5510ActionController;
-            this.MyThink = this.GameObject.getComponent<Em5510Think>() as Em5510Think;
-            this.MyDamage = this.GameObject.getComponent<Em5510DamageController>() as Em5510DamageController;
+            this.MyAction = this.GameObject.getComponent<Em5510ActionController>();
+            this.MyThink = this.GameObject.getComponent<Em5510Think>();
+            this.MyDamage = this.GameObject.getComponent<Em5510DamageController>();
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace app
             this.movementController.IsUseGravity = false;
 
             this.MyOrder = Util.getCharacterOrder<Em5520Order>(this.GameObject);
-            this.MyThink = this.GameObject.getComponent<Em5520Think>() as Em5520Think;
+            this.MyThink = this.GameObject.getComponent<Em5520Think>();
             this.MyStatus = Util.getInterface<IEm5520Status>(this.GameObject);
         }
         protected override void doStart()

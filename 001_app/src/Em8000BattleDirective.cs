@@ -971,7 +971,7 @@ namespace app
 						// weaponID 3, the mask 0b1000 matches and Default 100 at rate 0.5 gives
 						// 50. The first matching entry wins, and IDs of 31 or more do not map to a
 						// distinct bit.
-						if ((((uint)unit.weaponIDs) & (1 << (int)weaponID)) > 0)
+						if ((unit.weaponIDs & (1 << (int)weaponID)) > 0)
 						{
 							return unit.rate * Default;
 						}

@@ -24,7 +24,7 @@ namespace app
       List<AI.AIMapDynamicExtraLinkController> linkControllerList = new List<AI.AIMapDynamicExtraLinkController>();
       AI.AIMapDynamicExtraLinkController[] componentsInChildren = Util.getComponentsInChildren<AI.AIMapDynamicExtraLinkController>(this.GameObject);
       if (componentsInChildren != null && componentsInChildren.Length != 0)
-        linkControllerList.AddRange((IEnumerable<AI.AIMapDynamicExtraLinkController>) componentsInChildren);
+        linkControllerList.AddRange(componentsInChildren);
       if (linkControllerList.Count == 0)
         return;
       this.DynamicExtraLinkControllerList = linkControllerList;
@@ -67,7 +67,7 @@ namespace app
     {
       if (this.DynamicExtraLinkControllerList == null)
         return;
-      this.DynamicExtraLinkControllerList.ForEach((System.Action<AI.AIMapDynamicExtraLinkController>) (controller =>
+      this.DynamicExtraLinkControllerList.ForEach(controller =>
       {
         if (!controller.IsSuccessSetup)
           controller.requestSetup();
@@ -77,7 +77,7 @@ namespace app
           controller.requestCreateExtraLink();
         else
           controller.requestDeleteExtraLink();
-      }));
+      });
     }
 
     private void activateAfterBreakDynamicExtraLinkList()
@@ -86,18 +86,18 @@ namespace app
       // or components.
       if (this.ObjRefAfterBreakDynamicExtraLinkList.Count == 0)
         return;
-      this.ObjRefAfterBreakDynamicExtraLinkList.ForEach((System.Action<GameObjectRef>) (objRef =>
+      this.ObjRefAfterBreakDynamicExtraLinkList.ForEach(objRef =>
       {
         if (objRef.IsEmpty)
           return;
         GameObject target = objRef.Target;
-        if (target == (GameObject) null)
+        if (target == null)
           return;
         AI.AIMapDynamicExtraLinkController component = target.getComponent<AI.AIMapDynamicExtraLinkController>();
-        if ((Component) component == (Component) null)
+        if (component == null)
           return;
         component.requestSetup();
-      }));
+      });
     }
   }
 }

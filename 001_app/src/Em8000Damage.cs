@@ -318,7 +318,7 @@ namespace Em8000.Action
             IsAutoActionEnd = true;
             MyAction.Em8000ActionStatus.IsDownAttackAble = false;
             MyAction.forgetDamage();
-            switch((Em3000Think.Mode) MyThink.BattleMode)
+            switch(MyThink.BattleMode)
             {
                 case app.Em3000Think.Mode._DO_NOT_USE_Chapter3Battle2Final:
                     via.debug.errorLine( "[" + ToString() + "]Old ThinkMode Seted !!");
@@ -344,7 +344,7 @@ namespace Em8000.Action
             {
                 // Weapon hit motions snap the scissors motion to frame 0. Other motions put the
                 // scissors in idle.
-                MyAction.Em8000Routine.call(Em8000RoutineClass.Routine.SyncScissorsMotion, (float) 0f);
+                MyAction.Em8000Routine.call(Em8000RoutineClass.Routine.SyncScissorsMotion, 0f);
             }
             else
             {
@@ -373,7 +373,7 @@ namespace Em8000.Action
         private  void processEnter_Setup()
         {
             MyAction.Em8000Routine.call(Em8000RoutineClass.Routine.ResetMotionFsmVariables, null);
-            switch((Em3000Think.Mode) MyThink.BattleMode)
+            switch(MyThink.BattleMode)
             {
                 case app.Em3000Think.Mode._DO_NOT_USE_Chapter3Battle2Final:
                     via.debug.errorLine( "[" + ToString() + "]Old ThinkMode Seted !!");
@@ -433,7 +433,7 @@ namespace Em8000.Action
             {
                 return;
             }
-            switch((Em3000Think.Mode) MyThink.BattleMode)
+            switch(MyThink.BattleMode)
             {
                 case app.Em3000Think.Mode._DO_NOT_USE_Chapter3Battle2Final:
                     via.debug.errorLine( "[" + ToString() + "]Old ThinkMode Seted !!");
@@ -600,7 +600,7 @@ namespace Em8000.Action
 
 	    private void requestProcess_NoDelegateAction()
 	    {
-            switch((Em3000Think.Mode) MyThink.BattleMode)
+            switch(MyThink.BattleMode)
             {
                 case app.Em3000Think.Mode._DO_NOT_USE_Chapter3Battle2Final:
                     via.debug.errorLine( "[" + ToString() + "]Old ThinkMode Seted !!");

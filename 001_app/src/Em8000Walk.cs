@@ -116,7 +116,7 @@ namespace Em8000.Action
 
         private void registerProcess_Enter( MotionDelegate.HandlerArg arg)
         {
-            switch((Em3000Think.Mode) MyThink.BattleMode)
+            switch(MyThink.BattleMode)
             {
                 case app.Em3000Think.Mode._DO_NOT_USE_Chapter3Battle2Final:
                     via.debug.errorLine( "[" + ToString() + "]Old ThinkMode Seted !!");
@@ -136,7 +136,7 @@ namespace Em8000.Action
             // each time it fires.
             if( MyMessageTimer.checkUpdate( true))
             {
-                MyAction.Em8000Routine.call(Em8000RoutineClass.Routine.SetRandomMessageFromTag, (uint) 2u);
+                MyAction.Em8000Routine.call(Em8000RoutineClass.Routine.SetRandomMessageFromTag, 2u);
             }
 
             // Speed and look-at are only adjusted once the animation reaches its common loop, so
@@ -180,7 +180,7 @@ namespace Em8000.Action
             updateMoveDirection( commandID, 100.0f);
             updateBodyDirection( CommonID.BodyDirection);
 
-            switch((Em3000Think.Mode) MyThink.BattleMode)
+            switch(MyThink.BattleMode)
             {
                 case app.Em3000Think.Mode._DO_NOT_USE_Chapter3Battle2Final:
                     via.debug.errorLine( "[" + ToString() + "]Old ThinkMode Seted !!");
@@ -203,7 +203,7 @@ namespace Em8000.Action
         private bool setupOverride()
         {
 
-            switch((Em3000Think.Mode) MyThink.BattleMode)
+            switch(MyThink.BattleMode)
             {
                 case Em3000Think.Mode.Em8000Hand:
                 case Em3000Think.Mode.Em8000Axe:

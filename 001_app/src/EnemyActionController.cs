@@ -1457,7 +1457,7 @@ namespace app
 				IPlayerStatus playerStatus = Util.getCharacterStatus<IPlayerStatus>(GameManager.getPlayer());
 				// On a kill the 4 is shared the same way. For example, 4 positions give 1 each
 				// before calcBonusTime.
-				float avg = 4f / (float)damageInfo.DamagePositionList.Count;
+				float avg = 4f / damageInfo.DamagePositionList.Count;
 				damageInfo.DamagePositionList.ForEach(delegate(vec3 u)
 				{
 					GameObject gameObject = ExtraUnit.TimeScore.instantiate(u);

@@ -88,7 +88,7 @@ namespace app
 
 			// Handlers are attached only when a HitController exists, so without one neither
 			// player rates nor per-part stun are applied.
-			if ((HitController as Component) != null) {
+			if (HitController != null) {
 				HitController.CalcDamageValueHandler	+= this.calcDamageValue;
 				HitController.SumupDamageHandler		+= this.sumupDamage;
 			}
@@ -99,7 +99,7 @@ namespace app
 		{
 			base.doDamage(record);
 
-			if ((enemyActionController as Component) != null) {
+			if (enemyActionController != null) {
 				// The hit part's own stun is removed first, so giveDamage receives only the stun
 				// gathered on other parts.
 				if (stunPartsByDamage.ContainsKey(record.DamageInfo.Parts) == true) {
@@ -114,7 +114,7 @@ namespace app
 		{
 			base.doDie(record);
 
-			if ((enemyActionController as Component) != null) {
+			if (enemyActionController != null) {
 				enemyActionController.giveDie(record.DamageInfo);
 			}
 		}
@@ -137,7 +137,7 @@ namespace app
 			//--- 難易度によってダメージ量に補正
 			value *= SingletonBehavior<BattleRankManager>.Instance.rankParameter.AttackRate;
 
-			if ((enemyActionController as Component) != null) {
+			if (enemyActionController != null) {
 				//--- Enemy側のスキルによるダメージ量補正
 				value *= enemyActionController.calcDamageRate(info);
 

@@ -388,7 +388,7 @@ namespace app
                 // Entries beyond the current collider count are skipped, so a save from an object
                 // with more colliders loads without an index error.
                 while (index < savedata.CollidersEnableList.Count) {
-                    if (((long) index) < colliders.getCollidersCount()) {
+                    if (index < colliders.getCollidersCount()) {
                         via.physics.Collider collider = colliders.getCollider((uint) index);
                         if (collider != null) {
                             collider.Enabled = savedata.CollidersEnableList[index];

@@ -448,7 +448,7 @@ namespace app
 			{
 				// CollisionSystem may already be destroyed; the units are still dropped from the
 				// list.
-				if (unit.isMarkedDelete && (Component)SingletonBehavior<CollisionSystem>.Instance != null)
+				if (unit.isMarkedDelete && SingletonBehavior<CollisionSystem>.Instance != null)
 				{
 					SingletonBehavior<CollisionSystem>.Instance.removeAsyncCastRay(unit.handle);
 				}
@@ -476,7 +476,7 @@ namespace app
 
 			units.ForEach(delegate (Unit unit)
 			{
-				if ((Component)SingletonBehavior<CollisionSystem>.Instance != null)
+				if (SingletonBehavior<CollisionSystem>.Instance != null)
 				{
 					SingletonBehavior<CollisionSystem>.Instance.removeAsyncCastRay(unit.handle);
 				}

@@ -131,7 +131,7 @@ public class EquipManager : DoomsBehavior {
 		if ( weapon != null ) {
 			weapon.drop();
 		}
-		equipWeapon((Weapon)null, CharacterDefine.Hand.Right);
+		equipWeapon(null, CharacterDefine.Hand.Right);
 	}
 	public bool isEquipBothHands() {
 		return false;

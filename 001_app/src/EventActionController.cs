@@ -25,7 +25,7 @@ namespace app
 
         public int? activeTaskID
         {
-            get { return this.ActiveTask != null ? this.ActiveTaskID : (int?)null; }
+            get { return this.ActiveTask != null ? this.ActiveTaskID : null; }
         }
 
         public via.GameObject activeOwnerObj

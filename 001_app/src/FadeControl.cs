@@ -36,7 +36,7 @@ public class FadeControl : Behavior{
 		// requested.
 		this.ImageSlideRef = base.GameObject.getComponent<SystemImageSlide>();
 
-		if( (Component)this.ImageSlideRef != null ){
+		if( this.ImageSlideRef != null ){
 			this.ImageSlideRef.FadeEvent += new void__via_gui_FadeMode__u32_(this.requestEnd);
 
 			if( this.ImageSlideRef.FadeTextureList.Count > 0 )
@@ -73,7 +73,7 @@ public class FadeControl : Behavior{
 #region プライベートメソッド
 	/// <summary>フェードアウト(暗転する)始めに参照する。GUIコンポーネントが現在処理途中であればリクエストを予約しておく</summary>
 	public void requestFadeOut(){
-		if( (Component)this.ImageSlideRef == null )	return;
+		if( this.ImageSlideRef == null )	return;
 
 		// While a fade plays, the request is stored and replayed from requestEnd once that fade
 		// ends. Only the latest request is kept.
@@ -93,7 +93,7 @@ public class FadeControl : Behavior{
 
 	/// <summary>フェードインに遷移させるリクエスト</summary>
 	public void requestFadeIn(){
-		if( (Component)this.ImageSlideRef == null )	return;
+		if( this.ImageSlideRef == null )	return;
 
 		if( this.ImageSlideRef.Playing ){
 			//処理途中であれば呼ぶまで保留する
@@ -109,7 +109,7 @@ public class FadeControl : Behavior{
 	}
 
 	public void setupFadeTime(float time){
-		if( (Component)this.ImageSlideRef == null ) return;
+		if( this.ImageSlideRef == null ) return;
 
 		if (this.ImageSlideRef.FadeTextureList[0] != null)
 		{
@@ -122,7 +122,7 @@ public class FadeControl : Behavior{
 	///  * コンポーネントがアクティブ中に呼び出すとエラーになってしまうため注意
 	/// </summary>
 	public void setupFadeSegment(GUISegmentOrder order, bool isChange = true){
-		if( (Component)this.GuiComp != null ){
+		if( this.GuiComp != null ){
 			this.GuiComp.Segment = (uint)order;
 			this.ChangeSegment = isChange;
 		}

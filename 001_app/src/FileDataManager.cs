@@ -114,7 +114,7 @@ namespace app
 			if (!_FileSaveData.ReleaseFileIds.Contains(msgName))
 			{
 				_FileSaveData.ReleaseFileIds.Add(msgName);
-				if ((Behavior)SingletonBehavior<Achievement>.Instance != null)
+				if (SingletonBehavior<Achievement>.Instance != null)
 				{
 					SingletonBehavior<Achievement>.Instance.addCount(Achievement.VariablesTagID.CountOfFiles);
 				}

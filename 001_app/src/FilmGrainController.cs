@@ -62,14 +62,14 @@ namespace app
         private void gatherComponents()
         {
             LDRPostProcess component = this.GameObject.getComponent<LDRPostProcess>();
-            if (!(component != (Component) null))
+            if (!(component != null))
                 return;
             this.FilmGrain = component.FilmGrain;
         }
 
         private void releaseComponents()
         {
-            this.FilmGrain = (LDRFilmGrain) null;
+            this.FilmGrain = null;
         }
 
         private void saveRequestData(FilmGrainController.ControlData data)
@@ -93,7 +93,7 @@ namespace app
             this.AnimationTimer += Application.ElapsedSecond;
             // An AnimationTime of 0 or less completes on the first update, which avoids dividing
             // by zero below.
-            if ((double) this.AnimationEndData.AnimationTime <= (double) this.AnimationTimer)
+            if (this.AnimationEndData.AnimationTime <= (double) this.AnimationTimer)
             {
                 this.ZoneData.Enabled = this.AnimationEndData.Enabled;
                 this.ZoneData.NoisePower = this.AnimationEndData.NoisePower;

@@ -160,9 +160,9 @@ namespace app
                 it.Visible = true;
                 it.CanSelect = true;
 
-                Text prmCtrl = (((Control)it).getObject(NameOption) as Text);
-                Panel leftArrow = (((Control)it).getObject(NameLeftArrow) as Panel);
-                Panel rightArrow = (((Control)it).getObject(NameRightArrow) as Panel);
+                Text prmCtrl = (it.getObject(NameOption) as Text);
+                Panel leftArrow = (it.getObject(NameLeftArrow) as Panel);
+                Panel rightArrow = (it.getObject(NameRightArrow) as Panel);
 
                 // Rows past the option count are left as they are and keep no value text.
                 if (it.ListIndex < _OptionList.Items.Count)
@@ -218,7 +218,7 @@ namespace app
 
             foreach (var it in items)
             {
-                Text title = (((Control)it).getObject(NameOption) as Text);
+                Text title = (it.getObject(NameOption) as Text);
 
                 if (it.ListIndex < _OptionList.Items.Count)
                 {

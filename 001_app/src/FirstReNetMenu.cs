@@ -71,7 +71,7 @@ namespace app
 			if (VrManager.IsEnableVRWithInstanceCheck && 
 				AAASceneTransitionController.EnableBehavior == true)
 			{
-				VrSystemService vrSystemService = VrSystemService.Instance as VrSystemService;
+				VrSystemService vrSystemService = VrSystemService.Instance;
 				vrSystemService.requestStart2DVrMode(VrSystemService.Request2DVRTypeEnum.TitleScreen);
 			}
 		}
@@ -107,7 +107,7 @@ namespace app
 			if (VrManager.IsEnableVRWithInstanceCheck && 
 				AAASceneTransitionController.EnableBehavior == true)
 			{
-				VrSystemService vrSystemService = VrSystemService.Instance as VrSystemService;
+				VrSystemService vrSystemService = VrSystemService.Instance;
 				vrSystemService.requestStop2DVrMode(VrSystemService.Request2DVRTypeEnum.TitleScreen);
 			}
 		}

@@ -81,7 +81,7 @@ namespace app
 				AAASceneTransitionController.EnableBehavior == true)
 			{
 				// Paired with the stop request in onClosed under the same condition.
-				VrSystemService vrSystemService = VrSystemService.Instance as VrSystemService;
+				VrSystemService vrSystemService = VrSystemService.Instance;
 				vrSystemService.requestStart2DVrMode(VrSystemService.Request2DVRTypeEnum.TitleScreen);
 			}
 		}
@@ -114,7 +114,7 @@ namespace app
 			if (VrManager.IsEnableVRWithInstanceCheck && 
 				AAASceneTransitionController.EnableBehavior == true)
 			{
-				VrSystemService vrSystemService = VrSystemService.Instance as VrSystemService;
+				VrSystemService vrSystemService = VrSystemService.Instance;
 				vrSystemService.requestStop2DVrMode(VrSystemService.Request2DVRTypeEnum.TitleScreen);
 			}
 		}

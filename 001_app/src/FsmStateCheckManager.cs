@@ -33,7 +33,7 @@ namespace app
 			{
 				get
 				{
-					if ((Component)OwnerFsm != null
+					if (OwnerFsm != null
 						&& OwnerFsm.Valid)
 					{
 						return true;

@@ -1184,7 +1184,7 @@ namespace app
 		//FSMのユーザー変数を取得する
 		public static via.userdata.UserVariablesHub getUserVariablesHub(via.fsm.ActionArg arg)
 		{
-			via.fsm.Fsm fsm = ((via.fsm.ContentArg)arg).OwnerComponent as via.fsm.Fsm;
+			via.fsm.Fsm fsm = arg.OwnerComponent as via.fsm.Fsm;
 			return getUserVariablesHub(fsm);
 		}
 

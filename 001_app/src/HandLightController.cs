@@ -44,7 +44,7 @@ public class HandLightController : DoomsBehavior
         if (Light != null) {
             // Values read at start are the baseline that resetControl later restores; they stay
             // zero if no IESLight was found.
-            Intensity = ((via.render.Light)Light).Intensity;
+            Intensity = Light.Intensity;
             ReferenceEffectiveRange = Light.ReferenceEffectiveRange;
         }
     }
@@ -96,7 +96,7 @@ public class HandLightController : DoomsBehavior
         if (Light == null) {
             return;
         }
-        ((via.render.Light)Light).Intensity = Intensity;
+        Light.Intensity = Intensity;
         Light.ReferenceEffectiveRange = ReferenceEffectiveRange;
     }
 }

@@ -223,7 +223,7 @@ namespace app
                         //基準角度を作成
                         _RotRad = ArtParamList[num].RotRad * ArtParamList[num].RotNum;
                         //移動量を加算
-                        ArtParamList[num].AddRad += RotateSpeed / ((float)ArtParamList[num].RotMax) * via.Application.ElapsedSecond;
+                        ArtParamList[num].AddRad += RotateSpeed / ArtParamList[num].RotMax * via.Application.ElapsedSecond;
                         //境界判定
                         if (ArtParamList[num].AddRad >= ArtParamList[num].RotRad)
                         {

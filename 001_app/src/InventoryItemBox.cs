@@ -230,7 +230,7 @@ namespace app
 				if (panel != null) {
 					// Stopping playback lets the frame number pick the item's icon.
 					panel.Play = false;
-					panel.PlayFrame = (float)(itemData.UISetting.IconFrameNo);
+					panel.PlayFrame = itemData.UISetting.IconFrameNo;
 				}
 
 				var panelPaths = new string[] {

@@ -594,7 +594,7 @@ namespace app
           }
           if (this._ItemIconPanel.Element)
           {
-            this._ItemIconPanel.Element.PlayFrame = (float)itemData.UISetting.IconFrameNo;
+            this._ItemIconPanel.Element.PlayFrame = itemData.UISetting.IconFrameNo;
           }
           if (this._ItemNameText.Element)
           {

@@ -330,7 +330,7 @@ namespace app
 					this._ElemItemIcon.Element.Play = false;
 					// In question mode frame 1 is shown instead of the item's own icon frame.
 					int playFrame = (!isEnableQuestion) ? item.ItemData.UISetting.IconFrameNo : 1;
-					this._ElemItemIcon.Element.PlayFrame = (float)playFrame;
+					this._ElemItemIcon.Element.PlayFrame = playFrame;
 				}
 				if (this._ElemStackNumPanel.Element && this._ElemStackNumText.Element)
 				{

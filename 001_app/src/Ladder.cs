@@ -128,7 +128,7 @@ namespace app
         {
             stepNo = math.clamp(stepNo, 0, topStepNo);
             // Inverse of getStepNo: rung 2 sits 0.9 above the base when IsTopBase is false.
-            vec3 localPos = vec3.AxisY * StepInterval * ((float)stepNo + 1.0f - (IsTopBase ? (float)StepNum : 0.0f));
+            vec3 localPos = vec3.AxisY * StepInterval * (stepNo + 1.0f - (IsTopBase ? StepNum : 0.0f));
 
             return MathEx.multiply(GameObject.Transform.WorldMatrix, BasePosition + localPos);
         }

@@ -76,7 +76,7 @@ namespace app
                     enemyActionController.lookAtController.forbid = false;
                     // A short 3-frame blend into the loss motion.
                     RequestParam.InterpolationFrame = 3.0f;
-                    return requestEasyAction(getProperActionHash((int)actionCode.Type));
+                    return requestEasyAction(getProperActionHash(actionCode.Type));
                 }
 
                 public override void registerProcess(MotionDelegate.AddTagHandlerParam param)

@@ -357,8 +357,8 @@ namespace app {
 					continue;
 				}
 
-				var doorState = (Panel)getGUIElement<Panel>("/main/map_container/map_scale_container/map_move_container/door/" + element.Name + "/state");
-				var keyPanel = (Panel)getGUIElement<Panel>("/main/map_container/map_scale_container/map_move_container/door/" + element.Name + "/icn_item");
+				var doorState = getGUIElement<Panel>("/main/map_container/map_scale_container/map_move_container/door/" + element.Name + "/state");
+				var keyPanel = getGUIElement<Panel>("/main/map_container/map_scale_container/map_move_container/door/" + element.Name + "/icn_item");
 
 				var floorID = element.Name.Substring(1);
 				if (SingletonBehavior<MapManager>.Instance.isDoorEnable(floorID) 

@@ -215,7 +215,7 @@ namespace app
                     }
                     else
                     {
-                        text.MessageId = lvMessage[(int)FloorList[i] + 5];
+                        text.MessageId = lvMessage[FloorList[i] + 5];
                     }
 
                     // The player's current floor is highlighted, and a panel left in SELECT is put

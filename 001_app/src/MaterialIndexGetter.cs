@@ -21,7 +21,7 @@ namespace app {
     private float PreviewFloat_01;
     public via.render.Mesh MeshRef {
       get {
-        if ((via.Component)_MeshRef == (via.Component)null) {
+        if (_MeshRef == null) {
           _MeshRef = GameObject.getComponent<via.render.Mesh>();
         }
         return _MeshRef;
@@ -34,7 +34,7 @@ namespace app {
     }
     public override void awake() {
       _MeshRef = GameObject.getComponent<via.render.Mesh>();
-      if ((via.Component)_MeshRef != (via.Component)null && TargetName.Count != 0) {
+      if (_MeshRef != null && TargetName.Count != 0) {
         setIndexList();
       }
       // Collects child getters once at awake. Getters added to the hierarchy later are not listed
@@ -46,7 +46,7 @@ namespace app {
     public void setIndexList() {
       // TargetName is the lock shared with inputTargetName, so registering a target and rebuilding
       // the cache do not interleave.
-      System.Threading.Monitor.Enter((object)(object)TargetName);
+      System.Threading.Monitor.Enter(TargetName);
       try {
         // The cache only counts as valid when its length equals the target count. After any
         // inputTargetName call adds a target, the next call rebuilds it. A change that keeps the
@@ -55,9 +55,9 @@ namespace app {
           && MaterialIndex.Length == TargetName.Count) {
           return;
         }
-        if ((via.Component)_MeshRef == (via.Component)null) {
+        if (_MeshRef == null) {
           _MeshRef = GameObject.getComponent<via.render.Mesh>();
-          if ((via.Component)_MeshRef == (via.Component)null) {
+          if (_MeshRef == null) {
             return;
           }
         }
@@ -106,7 +106,7 @@ namespace app {
         VariableIndex = variableIndices;
       }
       finally {
-        System.Threading.Monitor.Exit((object)(object)TargetName);
+        System.Threading.Monitor.Exit(TargetName);
       }
     }
     public System.Nullable<uint> getMaterialIndex(int index) {
@@ -139,7 +139,7 @@ namespace app {
     /// </summary>
     public uint inputTargetName(uint index, string val) {
       uint num = 0;
-      System.Threading.Monitor.Enter((object)(object)TargetName);
+      System.Threading.Monitor.Enter(TargetName);
       try {
         num = (uint)TargetName.Count;
         MaterialIndexGetter.TargetMaterialData materialIndexGetter =
@@ -147,8 +147,8 @@ namespace app {
         // If the material number is past the mesh's material count, an empty material name is
         // stored. Such a target can never match a material during setIndexList.
         via.render.Mesh mesh = MeshRef;
-        if ((via.Component)mesh != (via.Component)null
-          && (long)index < (long)mesh.MaterialNames.Count) {
+        if (mesh != null
+          && index < mesh.MaterialNames.Count) {
           materialIndexGetter.MaterialName =
             mesh.MaterialNames[(int)index];
         } else {
@@ -158,13 +158,13 @@ namespace app {
         TargetName.Add(materialIndexGetter);
       }
       finally {
-        System.Threading.Monitor.Exit((object)(object)TargetName);
+        System.Threading.Monitor.Exit(TargetName);
       }
       return num;
     }
     public uint inputTargetName(string mate, string val) {
       uint num = 0;
-      System.Threading.Monitor.Enter((object)(object)TargetName);
+      System.Threading.Monitor.Enter(TargetName);
       try {
         num = (uint)TargetName.Count;
         MaterialIndexGetter.TargetMaterialData materialIndexGetter =
@@ -174,7 +174,7 @@ namespace app {
         TargetName.Add(materialIndexGetter);
       }
       finally {
-        System.Threading.Monitor.Exit((object)(object)TargetName);
+        System.Threading.Monitor.Exit(TargetName);
       }
       return num;
     }
@@ -186,7 +186,7 @@ namespace app {
       MaterialIndexGetter componentInChildren =
         Util.getComponentInChildren<MaterialIndexGetter>(
           GameObject);
-      if ((via.Component)componentInChildren != (via.Component)null) {
+      if (componentInChildren != null) {
         // The first child getter found has its own preview turned off while this one drives it.
         // This keeps the child from applying its own preview value in the same edit pass.
         componentInChildren.setPreviewEnable(!PreviewInChild);
@@ -194,7 +194,7 @@ namespace app {
       updatePreviewFloat(PreviewVariableName, PreviewFloat_01);
       // The child receives this object's variable name and value, not its own fields.
       if (!PreviewInChild
-        || (via.Component)componentInChildren == (via.Component)null) {
+        || componentInChildren == null) {
         return;
       }
       componentInChildren.updatePreviewFloat(
@@ -202,19 +202,19 @@ namespace app {
         PreviewFloat_01);
     }
     private void setPreviewEnable(bool sw) {
-      System.Threading.Monitor.Enter((object)(object)LockObj);
+      System.Threading.Monitor.Enter(LockObj);
       try {
         IsPreviewEnable = sw;
       }
       finally {
-        System.Threading.Monitor.Exit((object)(object)LockObj);
+        System.Threading.Monitor.Exit(LockObj);
       }
     }
     private void updatePreviewFloat(string variableName, float fValue) {
       // The mesh is fetched again on every preview. A mesh added or swapped in the editor is
       // picked up without calling awake again.
       _MeshRef = GameObject.getComponent<via.render.Mesh>();
-      if ((via.Component)_MeshRef == (via.Component)null) {
+      if (_MeshRef == null) {
         return;
       }
       if (TargetName.Count != 0) {

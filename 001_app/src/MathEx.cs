@@ -1355,12 +1355,12 @@ public static class MathEx
 			while( i < n ) {
 				// Interior knots are offset by half the order. Example: with order 3 (after the
 				// increment), i=3 gives 0+1.5=1.5.
-				knot[i] = (float)( i-order + order*0.5f );
+				knot[i] = i-order + order*0.5f;
 				i++;
 			}
 			i = n;
 			while( i < n+order ) {
-				knot[i] = (float)(n-1);
+				knot[i] = n-1;
 				i++;
 			}
 		}

@@ -154,7 +154,7 @@ namespace app
 
             // guiのセグメントを設定
             GUI gui = GameObject.getComponent<GUI>();
-            if ((Component)gui)
+            if (gui)
             {
                 gui.Segment = 46u;
             }

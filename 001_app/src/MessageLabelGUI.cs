@@ -191,7 +191,7 @@ namespace app
             // GUIぱねる状に半透明ポリゴンが表示される不具合を、別のレンダリングパスに設定することで回避する
             //  ※そもそもの原因は半透明描画がAlphaテスト描画より先に実行されるせいで、Alphaテストが意味を成さなくなってる点
             var gui = GameObject.getComponent<via.gui.GUI>();
-            if ((Component)gui)
+            if (gui)
             {
                 // Moves this GUI onto a separate render segment so that translucent polygons do
                 // not show on the panel.

@@ -144,7 +144,7 @@ namespace app
                         if (String.IsNullOrWhiteSpace(setting.TriggerName)) continue;
 
                         // Wwiseオブジェクトを指定位置に配置してTrigger
-                        ((WwiseContainer)wwiseSceneContainer).trigger(setting.TriggerName, soundPosObj);
+                        wwiseSceneContainer.trigger(setting.TriggerName, soundPosObj);
                     }
                     // Set only after the emitters exist, so a missing manager or container is
                     // retried on later frames.

@@ -599,7 +599,7 @@ namespace app
             {
                 // The frame wraps modulo RenderTargetNum, so index 5 with 3 targets selects frame
                 // 2. RenderTargetNum must be non-zero.
-                RenderTargetTimeline.Frame = (float)(index % RenderTargetNum);
+                RenderTargetTimeline.Frame = index % RenderTargetNum;
             }
         }
 

@@ -46,7 +46,7 @@ namespace app
 		public void clear()
 		{
 			VisionSensor.Enabled = false;
-			((via.Component)VisionSensor).GameObject.Transform.Rotation = Quaternion.Identity;
+			VisionSensor.GameObject.Transform.Rotation = Quaternion.Identity;
 			VisionSensor.defaultOffsetPos = vec3.Zero;
 			DummyMesh.Enabled = false;
 			IsSuccess = false;

@@ -1,6 +1,6 @@
 namespace app {
 [via.attribute.MenuCategoryAttribute("Behavior/Effect/Manager")]
-[via.attribute.UpdateOrderAttribute((System.Int32)0)]
+[via.attribute.UpdateOrderAttribute(0)]
 public class ObjectEffectManager : app.EffectManagedBehavior {
     /// <summary>
     /// One reusable track object; processSequence re-initializes it before each read and again at
@@ -15,7 +15,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     /// <summary>
     /// Guards only the jack hand-off in jack(); the other collections lock on themselves.
     /// </summary>
-    private System.Object LockForJack = (System.Object)new System.Object();
+    private System.Object LockForJack = new System.Object();
     /// <summary>
     /// Keyed by the StandardDataSetting id from the data container; createProviders skips a
     /// duplicate id and logs it, so the first entry wins.
@@ -46,7 +46,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     private System.Boolean IsJack;
     private System.Boolean isEnableJack {
         get {
-            return (this.MotionJack != (via.motion.MotionJackFsm)null);
+            return (this.MotionJack != null);
         }
     }
     /// <summary>
@@ -62,7 +62,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     /// owns the returned container.
     /// </summary>
     public CreatedEffectContainer requestEffect(EffectID id, via.vec3 pos, via.Quaternion rot, via.GameObject followTarget = null, System.String followJoint = null) {
-        if (this.StandardProvider == (EPVStandard)null) {
+        if (this.StandardProvider == null) {
             return null;
         }
         var data = this.getStandardDataElements(id);
@@ -110,11 +110,11 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     /// container, and an empty list when nothing starts.
     /// </summary>
     public System.Collections.Generic.List<CreatedEffectContainer> requestEffectFromFsm(System.UInt32 containerID) {
-        if (this.StandardProvider == (EPVStandard)null) {
+        if (this.StandardProvider == null) {
             return null;
         }
         var provider = this.getStandardData(containerID);
-        if (provider == (EPVStandardData)null) {
+        if (provider == null) {
             return null;
         }
         var containers = new System.Collections.Generic.List<CreatedEffectContainer>();
@@ -144,7 +144,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     }
     public void finishEffectFromFsm(System.UInt32 containerID) {
         var provider = this.getStandardData(containerID);
-        if (provider == (EPVStandardData)null) {
+        if (provider == null) {
             return;
         }
         foreach (var elementID in provider.getElementIDList()) {
@@ -160,7 +160,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     }
     public override void start() {
         base.start();
-        if (this.EPVDataContainerObj == (EPVDataContainer)null) {
+        if (this.EPVDataContainerObj == null) {
             this.createProviders();
         }
         // Trigger names are registered in start so providers built by awake or start are both
@@ -175,7 +175,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     public override void lateUpdate() {
         base.lateUpdate();
         // 解放
-        if (this.ExternalManager != (ObjectEffectManager)null) {
+        if (this.ExternalManager != null) {
             if (this.ExternalManager.Valid) {
                 this.ExternalManager.updateJack(this);
             } else {
@@ -184,16 +184,16 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         }
         // Only look for a new jacker when nobody is jacking this object; the first jacked layer
         // with a source decides, and the search stops there even if the source has no manager.
-        if (this.ExternalManager == (ObjectEffectManager)null) {
+        if (this.ExternalManager == null) {
             this.ExternalManager = null;
             // ジャック
-            if (this.Motion != (via.motion.Motion)null) {
+            if (this.Motion != null) {
                 foreach (var layer in this.Motion.Layer) {
                     if (layer != null && layer.Jacked) {
                         var fromGameObject = layer.JackFrom;
                         if (fromGameObject != null) {
                             var effectManager = fromGameObject.getComponent<ObjectEffectManager>();
-                            if (effectManager == (ObjectEffectManager)null) {
+                            if (effectManager == null) {
                                 break;
                             }
                             effectManager.jack(this);
@@ -207,16 +207,16 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
             // Jack OFF で Jack していなかったら OEM を付けて Jack する
             if (!this.IsJack) {
                 var go = this.MotionJack.TargetGameObject;
-                if (go == (via.GameObject)null) {
+                if (go == null) {
                     var targetGameObjectRef = this.MotionJack.TargetGameObjectRef;
                     if (!targetGameObjectRef.IsEmpty) {
                         go = this.MotionJack.TargetGameObjectRef.Target;
                     }
                 }
-                if (go != (via.GameObject)null) {
+                if (go != null) {
                     var isProcessSequence = false;
                     var effectManager = go.getComponent<ObjectEffectManager>();
-                    if (effectManager == (ObjectEffectManager)null) {
+                    if (effectManager == null) {
                         effectManager = go.createComponent<ObjectEffectManager>();
                         effectManager.IsCreatedFromExternal = true;
                         isProcessSequence = true;
@@ -233,7 +233,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         }
 
         // 再生状況の確認
-        if (this.Motion != (via.motion.Motion)null) {
+        if (this.Motion != null) {
             var allSame = true;
             var layers = this.Motion.Layer;
             for (var layerIndex = 0; layerIndex < layers.Count; layerIndex++) {
@@ -294,7 +294,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         return container.isFinishedEmitting;
     }
     private CreatedEffectContainer requestEffectInternal(EffectID id) {
-        if (this.StandardProvider == (EPVStandard)null) {
+        if (this.StandardProvider == null) {
             return null;
         }
         // The data may be null here; it is passed on to the provider unchecked.
@@ -333,7 +333,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         return effect;
     }
     private void processSequence() {
-        if (this.Motion == (via.motion.Motion)null) {
+        if (this.Motion == null) {
             return;
         }
         foreach (var layer in this.Motion.Layer) {
@@ -381,7 +381,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     }
     private void removePrefabInstances() {
         foreach (var item in this.PrefabInstances) {
-            if (item != (via.GameObject)null) {
+            if (item != null) {
                 EffectSingleton<EffectManager>.Instance.removeDataInstance(item);
             }
         }
@@ -401,7 +401,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         }
 
         this.ExpertProviders.ForEach((expert) => expert.optimizeDataList());
-        if (this.DataContainer == (via.Prefab)null) {
+        if (this.DataContainer == null) {
             return;
         }
         if (!this.DataContainer.Valid) {
@@ -411,25 +411,25 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         // EffectManager.
         var instance = this.instantiateData(this.DataContainer);
         this.EPVDataContainerObj = instance.getComponent<EPVDataContainer>();
-        if (this.EPVDataContainerObj == (EPVDataContainer)null) {
+        if (this.EPVDataContainerObj == null) {
             return;
         }
 
         // ExpertProviderを生成して、登録していく
         foreach (var item in this.EPVDataContainerObj.expertDataSettings) {
             var prefab = item.data;
-            if (prefab == (via.Prefab)null) {
+            if (prefab == null) {
                 continue;
             }
             if (!prefab.Valid) {
                 continue;
             }
             var go = this.instantiateData(prefab);
-            if (go == (via.GameObject)null) {
+            if (go == null) {
                 continue;
             }
             var dataIf = go.getComponent<EPVDataBase>();
-            if (dataIf == (EPVDataBase)null) {
+            if (dataIf == null) {
                 continue;
             }
             var providerType = dataIf.providerType;
@@ -442,7 +442,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
             // One expert component per provider type is shared by all data of that type; only new
             // ones are owned and added to ExpertProviders.
             var provider = this.GameObject.getComponent(providerType) as EPVExpertBase;
-            if (provider == (EPVExpertBase)null) {
+            if (provider == null) {
                 provider = this.GameObject.createComponent(providerType) as EPVExpertBase;
                 provider.owner = this.GameObject;
                 this.ExpertProviders.Add(provider);
@@ -453,7 +453,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         // StandardDataを登録
         var isValidProvider = false;
         foreach (var item in this.EPVDataContainerObj.providers) {
-            if (item.data == (via.Prefab)null) {
+            if (item.data == null) {
                 continue;
             }
             if (!item.data.Valid) {
@@ -461,8 +461,8 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
             }
             var data_go = this.instantiateData(item.data);
             var data = data_go.getComponent<EPVStandardData>();
-            if (data == (EPVStandardData)null) {
-                via.debug.errorLine(this.GameObject, ((via.Component)this.EPVDataContainerObj).GameObject.Name + "の EPVDataContainer の StandardData に EPVStandardData でないもの (" + data_go.Name + ") が含まれています");
+            if (data == null) {
+                via.debug.errorLine(this.GameObject, this.EPVDataContainerObj.GameObject.Name + "の EPVDataContainer の StandardData に EPVStandardData でないもの (" + data_go.Name + ") が含まれています");
                 continue;
             }
             if (this.StandardDataMap.ContainsKey(item.id)) {
@@ -480,7 +480,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     }
     private void createStandardProvider() {
         this.StandardProvider = this.GameObject.getComponent<EPVStandard>();
-        if (this.StandardProvider == (EPVStandard)null) {
+        if (this.StandardProvider == null) {
             this.StandardProvider = this.GameObject.createComponent<EPVStandard>();
         }
     }
@@ -494,21 +494,21 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     }
     private EPVStandardData.Element getProviderData(System.UInt32 containerID, System.UInt32 elementID) {
         var pack = this.getStandardData(containerID);
-        if (pack == (EPVStandardData)null) {
+        if (pack == null) {
             return null;
         }
         return pack.getElementFromID(elementID);
     }
     private System.Collections.Generic.IEnumerable<EPVStandardData.Element> getStandardDataElements(System.UInt32 containerID, System.UInt32 elementID) {
         var pack = this.getStandardData(containerID);
-        if (pack == (EPVStandardData)null) {
+        if (pack == null) {
             return null;
         }
         return pack.getElements(elementID);
     }
     private System.Collections.Generic.IEnumerable<EPVStandardData.Element> getStandardDataElements(EffectID id) {
         var data = this.getStandardData(id.containerID);
-        if (data == (EPVStandardData)null) {
+        if (data == null) {
             return null;
         }
         if (id.isContainerIDOnly) {
@@ -520,7 +520,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     private EPVStandardData getStandardData(System.UInt32 containerID) {
         // While jacked, every lookup goes through the jacker's data, which can recurse along a
         // chain of managers.
-        if (this.ExternalManager != (ObjectEffectManager)null) {
+        if (this.ExternalManager != null) {
             return this.ExternalManager.getStandardData(containerID);
         }
         if (!this.StandardDataMap.ContainsKey(containerID)) {
@@ -629,14 +629,14 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         // released and the target goes back to its own data.
         if (this.GameObject.Update) {
             go = this.MotionJack.TargetGameObject;
-            if (go == (via.GameObject)null) {
+            if (go == null) {
                 var targetGameObjectRef = this.MotionJack.TargetGameObjectRef;
                 if (!targetGameObjectRef.IsEmpty) {
                     go = this.MotionJack.TargetGameObjectRef.Target;
                 }
             }
         }
-        if (go == (via.GameObject)null) {
+        if (go == null) {
             this.IsJack = false;
             oem.ExternalManager = null;
         }
@@ -649,7 +649,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
             if (this.PrefabInstances.Count == 0) {
                 return;
             }
-            if (this.PrefabInstances[0] != (via.GameObject)null) {
+            if (this.PrefabInstances[0] != null) {
                 return;
             }
         }

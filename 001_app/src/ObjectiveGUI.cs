@@ -191,7 +191,7 @@ namespace app
 		private Window createPanel(String ObjectiveId, Int32 LevelNum)
 		{
 			// Duplicate して目標管理パネル作る
-			Window NewPanel = this._ObjectivePanel[(int)LevelNum].duplicate(ObjectiveId) as Window;
+			Window NewPanel = this._ObjectivePanel[LevelNum].duplicate(ObjectiveId) as Window;
 
 			_Container.addChild(NewPanel);
 			NewPanel.Position = new vec3(0.0f, this._ElemPositionY, 0.0f);
@@ -208,7 +208,7 @@ namespace app
 
 			// Each panel advances Y by its level's template height; Main 40 then Sub 30 gives the
 			// next at Y 70.
-			this._ElemPositionY += _PanelHeight[(int)LevelNum];
+			this._ElemPositionY += _PanelHeight[LevelNum];
 		}
 
 		private void settingState(Int32 subLength, Int32 LevelNum, Window NewPanel)

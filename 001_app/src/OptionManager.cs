@@ -367,7 +367,7 @@ public class OptionManager : SingletonBehavior<OptionManager>
             return GammaValCenter;
         }
         
-        float unitRate = ((float)gammaGap / (float)GAMMA_LEVEL_CENTER);
+        float unitRate = (gammaGap / (float)GAMMA_LEVEL_CENTER);
 
         //ガンマ値＝中央のガンマ値－変化量＊変化率
         float gammaVal = (GammaValCenter - (GammaValAmountChange * unitRate));

@@ -2486,7 +2486,7 @@ namespace app {
         {
             var optionItem = new OptionListItem(via.gui.MsgID.Record_Restart, (int)RecordItem.Restart, via.gui.MsgID.Record_Restart_Desc, OptionListItem.Mode.Record);
             // Record values are read once when the list is built, as plain text with no format.
-            optionItem.addItem(new OptionListItem.SelectItem(SingletonBehavior<GameManager>.Instance.RestartCount.ToString(), (Func<string, string>)null));
+            optionItem.addItem(new OptionListItem.SelectItem(SingletonBehavior<GameManager>.Instance.RestartCount.ToString(), null));
             _OptionListRecord.addItem(optionItem);
         }
 
@@ -2498,7 +2498,7 @@ namespace app {
                 count = SingletonBehavior<Achievement>.Instance.getCount(Achievement.VariablesTagID.CountOfCoins);
             }
             var optionItem = new OptionListItem(via.gui.MsgID.Record_Coin, (int)RecordItem.Coin, via.gui.MsgID.Record_Coin_Desc, OptionListItem.Mode.Record);
-            optionItem.addItem(new OptionListItem.SelectItem(count.ToString(), (Func<string, string>)null));
+            optionItem.addItem(new OptionListItem.SelectItem(count.ToString(), null));
             _OptionListRecord.addItem(optionItem);
         }
 
@@ -2509,7 +2509,7 @@ namespace app {
                 count = SingletonBehavior<SaveDataManager>.Instance.getEasterEgg();
             }
             var optionItem = new OptionListItem(via.gui.MsgID.Record_Mr, (int)RecordItem.MrEveryWhere, via.gui.MsgID.Record_Mr_Desc, OptionListItem.Mode.Record);
-            optionItem.addItem(new OptionListItem.SelectItem(count.ToString(), (Func<string, string>)null));
+            optionItem.addItem(new OptionListItem.SelectItem(count.ToString(), null));
             _OptionListRecord.addItem(optionItem);
         }
 
@@ -2540,7 +2540,7 @@ namespace app {
                 count = SingletonBehavior<Achievement>.Instance.getCount(Achievement.VariablesTagID.CountOfUsedCure);
             }
             var optionItem = new OptionListItem(via.gui.MsgID.Record_Medicine, (int)RecordItem.Medicine, via.gui.MsgID.Record_Medicine_Desc, OptionListItem.Mode.Record);
-            optionItem.addItem(new OptionListItem.SelectItem(count.ToString(), (Func<string, string>)null));
+            optionItem.addItem(new OptionListItem.SelectItem(count.ToString(), null));
             _OptionListRecord.addItem(optionItem);
         }
 
@@ -2551,7 +2551,7 @@ namespace app {
                 count = SingletonBehavior<Achievement>.Instance.getCount(Achievement.VariablesTagID.CountOfOpenItemBox);
             }
             var optionItem = new OptionListItem(via.gui.MsgID.Record_Itembox, (int)RecordItem.Itembox, via.gui.MsgID.Record_Itembox_Desc, OptionListItem.Mode.Record);
-            optionItem.addItem(new OptionListItem.SelectItem(count.ToString(), (Func<string, string>)null));
+            optionItem.addItem(new OptionListItem.SelectItem(count.ToString(), null));
             _OptionListRecord.addItem(optionItem);
         }
 

@@ -489,7 +489,7 @@ namespace app {
                 // continues from the leftover time.
                 for (int i = 0; i < (int)Button.MaxButtonNum; ++i) {
                     _ButtonRepeat &= ~(uint) (1 << i);
-                    if ((_ButtonDown & (1UL << (int)(i))) != 0) {
+                    if ((_ButtonDown & (1UL << i)) != 0) {
                         _RepeatTimer[i] += via.Application.ElapsedSecond;
                         if (_RepeatTimer[i] > 0.3f) {
                             _RepeatTimer[i] = 0;
@@ -501,7 +501,7 @@ namespace app {
                 // Down timer counts the seconds held and returns to 0 on the first frame the
                 // button is up.
                 for (int i = 0; i < (int)Button.MaxButtonNum; ++i) {
-                    if ((_ButtonDown & (1UL << (int)(i))) != 0) {
+                    if ((_ButtonDown & (1UL << i)) != 0) {
                         _DownTimer[i] += via.Application.ElapsedSecond;
                     } else {
                         _DownTimer[i] = 0;

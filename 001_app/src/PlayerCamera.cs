@@ -4383,7 +4383,7 @@ namespace app {
 					// Ship shake loops over the ship motion's length and restarts from frame 0
 					// whenever its blend has gone to zero.
 					ShipShakeFrame = (ShipShakeFrame + via.Application.DeltaTime) % ShipShakeMaxFrame;
-					MotionManager.calcLocalPosRot(PlayerJoint.Hash.CamAdd_O, (via.motion.MotionJackFsm)null, 1u, 0u, 1000u, 145u, ShipShakeFrame, out shipShakePosition, out shipShakeRotation);
+					MotionManager.calcLocalPosRot(PlayerJoint.Hash.CamAdd_O, null, 1u, 0u, 1000u, 145u, ShipShakeFrame, out shipShakePosition, out shipShakeRotation);
 					OtherShakePosition += via.vector.lerp(via.vec3.Zero, shipShakePosition, ShipShakeBlendRate);
 					OtherShakeRotation = via.quaternion.slerp(via.Quaternion.Identity, shipShakeRotation, ShipShakeBlendRate) * OtherShakeRotation;
 					return;

@@ -88,7 +88,7 @@ namespace app
                         TargetEnemyStatus.canSetupBomb &&
                         !isAlreadyWithBomb)
                     {
-                        setBoolToJackFsmBoth(Em4200Grapple.Hash.Fsm.isMountBombCounter, true, (uint)0);
+                        setBoolToJackFsmBoth(Em4200Grapple.Hash.Fsm.isMountBombCounter, true, 0);
                     }
                 }
             };
@@ -100,7 +100,7 @@ namespace app
                         TargetEnemyStatus.canSetupBomb &&
                         !isAlreadyWithBomb)
                     {
-                        setBoolToJackFsmBoth(Em4200Grapple.Hash.Fsm.isMountBombCounter, true, (uint)0);
+                        setBoolToJackFsmBoth(Em4200Grapple.Hash.Fsm.isMountBombCounter, true, 0);
                     }
                 }
             };

@@ -450,15 +450,15 @@ namespace app {
         /// </summary>
         private void gatherComponents() {
             // Components are looked up once on this GameObject. Any that are absent stay null.
-            Motion = (Motion)(base.GameObject.getComponent<Motion>());
-            MotionFsm = (MotionFsm)(base.GameObject.getComponent<MotionFsm>());
-            MotionManager = (MotionManager)(base.GameObject.getComponent<MotionManager>());
-            EquipManager = (EquipManager)(base.GameObject.getComponent<EquipManager>());
+            Motion = base.GameObject.getComponent<Motion>();
+            MotionFsm = base.GameObject.getComponent<MotionFsm>();
+            MotionManager = base.GameObject.getComponent<MotionManager>();
+            EquipManager = base.GameObject.getComponent<EquipManager>();
             PlayerStatus = Util.getCharacterStatus<IPlayerStatus>(base.GameObject);
             // The tracker is a separate object. Its FSM is taken only when the reference resolves
             // at awake time.
             var bowTrackerObj = BOWTrackerRef.Target;
-            BOWTrackerMotionFsm = (bowTrackerObj != null) ? (MotionFsm)(bowTrackerObj.getComponent<MotionFsm>()) : null;
+            BOWTrackerMotionFsm = (bowTrackerObj != null) ? bowTrackerObj.getComponent<MotionFsm>() : null;
         }
 
         /// <summary>
@@ -581,7 +581,7 @@ namespace app {
             // The bank is rewritten every frame from the right-hand weapon. No equip manager
             // counts as weapon ID 0 and goes through the default case.
             if (Motion != null) {
-                WeaponID weaponID = (WeaponID)((EquipManager != null) ? EquipManager.equipWeaponIdRight : 0);
+                WeaponID weaponID = (EquipManager != null) ? EquipManager.equipWeaponIdRight : 0;
                 uint bankType = getBankType(weaponID);
                 Motion.TargetBankType = bankType;
             }

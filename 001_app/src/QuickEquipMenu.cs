@@ -79,7 +79,7 @@ public class QuickEquipMenu : MenuBase
 	    _Mode = mode;
         
 		if (VrGuiBehavior != null)
-			VrGuiBehavior.setActiveTrackingParam( (int)mode==(int)ModeType.Normal?0:1 );
+			VrGuiBehavior.setActiveTrackingParam( mode==(int)ModeType.Normal?0:1 );
 
 	    // Going through the property also highlights the slot, but the icons may not exist yet at
 	    // this point.

@@ -45,7 +45,7 @@ namespace app
             {
                 // Gives a count from 0 to SelectMax inclusive, so with SelectMax 3 the result is
                 // 0, 1, 2 or 3.
-                SelectMax = (int)((uint)random.genU32() % (SelectMax + 1));
+                SelectMax = (int)(random.genU32() % (SelectMax + 1));
             }
 
             // 対象リストにGameObjectが登録されている時
@@ -76,7 +76,7 @@ namespace app
                             }
                             // num falls between 1 and the total weight; with weights 1, 3 and num
                             // 2, the second entry is chosen.
-                            uint num = ((uint)random.genU32() % rate) + 1;
+                            uint num = (random.genU32() % rate) + 1;
                             uint now = 0;
                             foreach (var obj in RandomObjects)
                             {
@@ -97,7 +97,7 @@ namespace app
                         {
                             // count goes down after each pick, so num indexes an unselected entry;
                             // null entries are counted but skipped below, so a pass can pick nothing.
-                            int num = (int)((uint)random.genU32() % count);
+                            int num = (int)(random.genU32() % count);
 
                             int now = 0;
                             foreach (var obj in RandomObjects)

@@ -1181,10 +1181,10 @@ namespace app.wwise
 		public void updateVolume()
 		{
 			// Volumes are sent as raw values with no scaling; the defaults are 10.
-			via.wwise.WwiseManager.VolumeDialog      = (float)CurrentVolumeDialog;
-			via.wwise.WwiseManager.VolumeMusic       = (float)CurrentVolumeMusic;
-			via.wwise.WwiseManager.VolumeSE          = (float)CurrentVolumeSoundEffect;
-			via.wwise.WwiseManager.VolumeSystem      = (float)CurrentVolumeSystem;
+			via.wwise.WwiseManager.VolumeDialog      = CurrentVolumeDialog;
+			via.wwise.WwiseManager.VolumeMusic       = CurrentVolumeMusic;
+			via.wwise.WwiseManager.VolumeSE          = CurrentVolumeSoundEffect;
+			via.wwise.WwiseManager.VolumeSystem      = CurrentVolumeSystem;
 		}
 
 		public void updateDynamicRangeControl()

@@ -95,7 +95,7 @@ namespace app
 			Inventory inventory = getTargetInventory();
 			// Cast to Component so the engine's null comparison is used, not a plain reference
 			// check.
-			if ((Component)inventory == null) { return null; }
+			if (inventory == null) { return null; }
 
 			List<RewardData.Data> storeRewardItemList = new List<RewardData.Data>();		//所持することになった報酬アイテム一覧
 

@@ -99,9 +99,9 @@ namespace app {
 			// over between frames so short frames still add up to whole steps.
 			int val = 0;
 			if (SingletonBehavior<MenuManager>.Instance.Command.isRepeat(Command.UICommandID.Up, true)) {
-				_ScaleRemainder += (float)(_ScaleChangeVal * via.Application.ElapsedSecond);
+				_ScaleRemainder += _ScaleChangeVal * via.Application.ElapsedSecond;
 			} else if (SingletonBehavior<MenuManager>.Instance.Command.isRepeat(Command.UICommandID.Down, true)) {
-				_ScaleRemainder += (float)(_ScaleChangeVal * -via.Application.ElapsedSecond);
+				_ScaleRemainder += _ScaleChangeVal * -via.Application.ElapsedSecond;
 			} else {
 				_ScaleRemainder = 0f;
 			}

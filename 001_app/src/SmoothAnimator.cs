@@ -342,7 +342,7 @@ public class SmoothAnimator : DoomsBehavior
         {
             if( ! isInLastMotionOfGroup ) return false;
 
-            var layer = Motion.Layer[ (int)baseLayer ];
+            var layer = Motion.Layer[ baseLayer ];
             if( layer.Loop ) return false;
 
             return layer.StateEndOfMotion;
@@ -355,7 +355,7 @@ public class SmoothAnimator : DoomsBehavior
         {
             if( ! isInLastMotionOfGroup ) return false;
 
-            var layer = Motion.Layer[ (int)baseLayer ];
+            var layer = Motion.Layer[ baseLayer ];
             if( layer.Loop ) return false;
 
             // A motion counts as nearly finished once fewer than the default blend frames remain.
@@ -399,7 +399,7 @@ public class SmoothAnimator : DoomsBehavior
         get
         {
             if( TargetGroup.Group == null ) return false;
-            var layer = Motion.Layer[ (int)baseLayer ];
+            var layer = Motion.Layer[ baseLayer ];
             return layer.Loop;
         }
     }
@@ -683,7 +683,7 @@ public class SmoothAnimator : DoomsBehavior
             }
             else
             {
-                TableVersion = (int)System.Math.Min( TableVersion, (long)table.version );
+                TableVersion = (int)System.Math.Min( TableVersion, table.version );
             }
 
             foreach( var group in table )
@@ -1098,7 +1098,7 @@ public class SmoothAnimator : DoomsBehavior
             if( isInLastMotionOfConnection )
             {
                 // 遷移終了の補間フレーム分前からループ中のモーションが再生されるように移行する
-                float normalizedTime = MotManager.getMotionNormalizedTime( (int)baseLayer );
+                float normalizedTime = MotManager.getMotionNormalizedTime( baseLayer );
                 // This is the default blend length as a fraction of the current motion. For
                 // example, 20 frames of a 100-frame motion gives 0.2, so the switch to the loop
                 // starts at normalized time 0.8. The result is clamped so that short motions
@@ -1514,7 +1514,7 @@ public class SmoothAnimator : DoomsBehavior
 
     private via.motion.MotionNodeCtrl getHighestWeightNodeCtrl()
     {
-        var treeLayer = Motion.Layer[ (int)baseLayer ];
+        var treeLayer = Motion.Layer[ baseLayer ];
         return treeLayer.HighestWeightMotionNode;
     }
 
@@ -1941,7 +1941,7 @@ public class SmoothAnimator : DoomsBehavior
                 isInFirstMotionOfConnection = false;
             }
 
-            var layerCtrl = Motion.Layer[ (int)baseLayer ];
+            var layerCtrl = Motion.Layer[ baseLayer ];
 
             // A motion change this component did not set ends handling. Inside a motion group
             // scope, the change is allowed while the FSM state stays under the scope prefix.
@@ -2087,7 +2087,7 @@ public class SmoothAnimator : DoomsBehavior
 
     private bool isInterpolating()
     {
-        return Motion.Layer[ (int)baseLayer ].Interpolating;
+        return Motion.Layer[ baseLayer ].Interpolating;
     }
 
     // 指定したステート名に現在のレイヤのステートが一致するかどうか
@@ -2194,7 +2194,7 @@ public class SmoothAnimator : DoomsBehavior
         RequestedOption = null;
         RequestOptionFromTransitionTable = null;
 
-        MotionExtension.changeMotionApp( Motion, (int)baseLayer, ChangeMotParam );
+        MotionExtension.changeMotionApp( Motion, baseLayer, ChangeMotParam );
     }
     private bool IsReserveSetState  = false;
     private bool IsReserveSetMotion = false;
@@ -2394,7 +2394,7 @@ public class SmoothAnimator : DoomsBehavior
     // どのモーションが再生されているか
     private void createDetailText( StringBuilder builder, bool isCurrent, bool isDispWeight )
     {
-        via.motion.TreeLayer layer = Motion.Layer[ (int)this.baseLayer ];
+        via.motion.TreeLayer layer = Motion.Layer[ this.baseLayer ];
 
         if( !isCurrent ) return;
 

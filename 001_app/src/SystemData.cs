@@ -840,7 +840,7 @@ public class SystemData
         // Every graphics setter is a no-op off PC, so console saves keep these values without
         // applying them.
         if (OptionManager.isPlatformPC()) {
-            Renderer.RenderConfig.FullScreenDisplayMode = (int)value;
+            Renderer.RenderConfig.FullScreenDisplayMode = value;
         }
     }
 

@@ -1088,12 +1088,12 @@ namespace app
             {
                 // Clears the highlight on the old cell before marking the new one, so only one
                 // background cell is highlighted.
-                var selectedPanel = Backgrounds[_cursorIndex] as SelectItem;
+                var selectedPanel = Backgrounds[_cursorIndex];
                 if(selectedPanel != null)
                 {
                     selectedPanel.Selected = false;
                 }
-                selectedPanel = Backgrounds[index] as SelectItem;
+                selectedPanel = Backgrounds[index];
                 if(selectedPanel != null)
                 {
                     selectedPanel.Selected = true;

@@ -346,7 +346,7 @@ namespace app
                     {
                         // Cached after the first successful lookup, so later changes to the ref
                         // are not seen.
-                        GameManager.getCharacter((ObjectID)null, action.ActivateObjContainer, ref action.ActivateObjectObj);
+                        GameManager.getCharacter(null, action.ActivateObjContainer, ref action.ActivateObjectObj);
                     }
                 }
                 // ゲームオブジェクトのアクティベートをオンorオフする
@@ -377,7 +377,7 @@ namespace app
                     GameManager.getGameObject(action.FsmTargetObj, ref action.FsmTargetObjObj);
                     if (action.FsmTargetObjObj == null)
                     {
-                        GameManager.getCharacter((ObjectID)null, action.FsmTargetObjContainer, ref action.FsmTargetObjObj);
+                        GameManager.getCharacter(null, action.FsmTargetObjContainer, ref action.FsmTargetObjObj);
                     }
                 }
                 if (action.FsmTargetObjObj != null)

@@ -365,7 +365,7 @@ namespace app
             // Scales a random 32-bit value into [0, Length]; the long cast prevents overflow.
             // Example: Length 2 with value 0x80000000 gives index 1. Only genU32 equal to
             // uint.MaxValue yields Length itself.
-            uint result = (uint)((DamageToActionTrigger.Length * (long)random.genU32()) / uint.MaxValue);
+            uint result = (uint)((DamageToActionTrigger.Length * random.genU32()) / uint.MaxValue);
             setBool(DamageToActionTrigger[result], true);
         }
 
@@ -376,7 +376,7 @@ namespace app
             {
                 setBool(RandomAttackTrigger[i], false);
             }
-            uint result = (uint)((RandomAttackTrigger.Length * (long)random.genU32()) / uint.MaxValue);
+            uint result = (uint)((RandomAttackTrigger.Length * random.genU32()) / uint.MaxValue);
             setBool(RandomAttackTrigger[result], true);
         }
 

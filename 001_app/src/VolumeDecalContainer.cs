@@ -811,7 +811,7 @@ namespace app
                 // runs before setup and setDryRatio, these must already be final.
                 OriginalOpacity = Decal.Opacity;
                 Color col = Decal.BaseColorMod;
-                Float3 rgb = new Float3((float)col.r / 255.0f, (float)col.g / 255.0f, (float)col.b / 255.0f);
+                Float3 rgb = new Float3(col.r / 255.0f, col.g / 255.0f, col.b / 255.0f);
                 OriginalHSV = Util.RGB2HSV(rgb);
             }
 

@@ -53,7 +53,7 @@ namespace app
         { 
             // For example base 1.0 and segment 100 with rate 0.001 gives a depth of 1.1, so higher
             // segments sit slightly further away.
-            return _BaseOffsetZ + ((float)guiSegment * _SegmentOffsetZRate);
+            return _BaseOffsetZ + (guiSegment * _SegmentOffsetZRate);
         }
 
         public float getOffsetX(float offsetZ)

@@ -140,7 +140,7 @@ namespace app {
             // The setter clamps to the range 0 to maxLoadNum. With a maxLoadNum of 15, assigning
             // 20 stores 15 and assigning -1 stores 0. When no ammo type is selected, the write is
             // dropped.
-            private set { if (this.CurrentBulletInfo != null) this.CurrentBulletInfo.loadNum = (int)via.math.max(via.math.min(value, this.maxLoadNum), 0); }
+            private set { if (this.CurrentBulletInfo != null) this.CurrentBulletInfo.loadNum = via.math.max(via.math.min(value, this.maxLoadNum), 0); }
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace app {
                 // free space in the magazine, never below 0. For example, with a max of 15, 3
                 // loaded, 40 carried and 15 requested, 12 are loaded and 12 are removed from the
                 // inventory. With only 5 carried, 5 are loaded.
-                stackNum = (int)math.max(math.min(stackNum, math.min(reloadNum, (this.maxLoadNum - this.loadNum))), 0);
+                stackNum = math.max(math.min(stackNum, math.min(reloadNum, (this.maxLoadNum - this.loadNum))), 0);
                 this.loadNum += stackNum;
                 // Only the rounds actually loaded are taken out of the inventory, so the stock and
                 // the magazine stay in balance.
@@ -947,7 +947,7 @@ namespace app {
             if (bulletInfo != null) {
                 // Writes straight into the first ammo type, clamped to the range 0 to maxLoadNum,
                 // whatever type is currently selected.
-                bulletInfo.loadNum = (int)math.max(math.min(num, this.maxLoadNum), 0);
+                bulletInfo.loadNum = math.max(math.min(num, this.maxLoadNum), 0);
             }
         }
     }

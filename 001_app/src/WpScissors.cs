@@ -306,7 +306,7 @@ namespace app
 
 		private void process_Enter(MotionDelegate.HandlerArg arg)
 		{
-			this.MyState = (WpScissors.State)(WpScissors.DictTagState.ContainsKey(arg.TagHash) ? WpScissors.DictTagState[arg.TagHash] : WpScissors.State.INVALID);
+			this.MyState = WpScissors.DictTagState.ContainsKey(arg.TagHash) ? WpScissors.DictTagState[arg.TagHash] : WpScissors.State.INVALID;
 		}
 
 		/// <summary>

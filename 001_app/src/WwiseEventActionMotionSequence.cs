@@ -100,7 +100,7 @@ namespace app
 													 this.GameObject, this.Track.TriggerId,
 													 this.GameObject,
 													 via.str.makeHash (this.Track.Joint),
-													 (RequestInfo)null,
+													 null,
 													 false, false, 
 													 node.OutputMirrored
 													);
@@ -114,7 +114,7 @@ namespace app
 													 this.GameObject, this.Track.TriggerId,
 													 this.GameObject,
 													 InvalidJointId,
-													 (RequestInfo)null,
+													 null,
 													 false, false,
 													 node.OutputMirrored
 													);

@@ -131,7 +131,7 @@ namespace app {
         /// </summary>
         public void onHavokContact( HavokContactEvent contactEvent ) {
 
-            if( this.RigidBodyComponent == (Component)null ) {
+            if( this.RigidBodyComponent == null ) {
                 return;
             }
 
@@ -170,7 +170,7 @@ namespace app {
                 return;
             }
 
-            if( this.RigidBodyComponent == (Component)null ) {
+            if( this.RigidBodyComponent == null ) {
                 return;
             }
 
@@ -197,7 +197,7 @@ namespace app {
         /// Same rule as onHavokContact: the fastest overlap since the last update wins.
         /// </summary>
         public void onHavokOverlapping( HavokOverlappingEvent overlappingEvent ) {
-            if( this.RigidBodyComponent == (Component)null ) {
+            if( this.RigidBodyComponent == null ) {
                 return;
             }
 

@@ -38,10 +38,10 @@ namespace app {
 
         protected override void doAwake()
         {
-            WwiseManager.VolumeDialog = (float)WwiseSavableEventManager.DefaultVolumeDialog;
-            WwiseManager.VolumeMusic = (float)WwiseSavableEventManager.DefaultVolumeMusic;
-            WwiseManager.VolumeSE = (float)WwiseSavableEventManager.DefaultVolumeSE;
-            WwiseManager.VolumeSystem = (float)WwiseSavableEventManager.DefaultVolumeSystem;
+            WwiseManager.VolumeDialog = WwiseSavableEventManager.DefaultVolumeDialog;
+            WwiseManager.VolumeMusic = WwiseSavableEventManager.DefaultVolumeMusic;
+            WwiseManager.VolumeSE = WwiseSavableEventManager.DefaultVolumeSE;
+            WwiseManager.VolumeSystem = WwiseSavableEventManager.DefaultVolumeSystem;
         }
 
         protected override void doUpdate()

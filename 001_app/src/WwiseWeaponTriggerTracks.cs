@@ -85,14 +85,14 @@ namespace app
                         // The right-hand weapon is preferred; the left-hand one is used only when
                         // the right is empty.
                         var weapon = this.Equip.equipWeaponRight;
-                        if (weapon != (Component)null)
+                        if (weapon != null)
                         {
                             weaponObj = weapon.GameObject;
                         }
                         else
                         {
                             var weaponL = this.Equip.equipWeaponLeft;
-                            if (weaponL != (Component)null)
+                            if (weaponL != null)
                             {
                                 weaponObj = weaponL.GameObject;
                             }
@@ -104,7 +104,7 @@ namespace app
 
                         // 持っている武器のSoundContainerを取得してトリガー
                         WwiseContainerApp weaponCont = weaponObj.getComponent<WwiseContainerApp>();
-                        if(weaponCont == (Component)null)
+                        if(weaponCont == null)
                         {
                             debug.errorLine(this.GameObject, "WwiseWeaponMotionSequenceでトリガーしようとしましたが、今所持している武器(" + weaponObj.Name + ")にWwiseContainerAppがありません");
                             // A weapon without a container ends the whole pass for this frame, not

@@ -10,15 +10,15 @@ namespace app;
 [Flags]
 public enum GroupFlag
 {
-    Player = 1 << (int)Group.Player,
-    Enemy = 1 << (int)Group.Enemy,
-    Item = 1 << (int)Group.Item,
-    Weapon = 1 << (int)Group.Weapon,
-    Prop = 1 << (int)Group.Prop,
-    Etc = 1 << (int)Group.Etc,
-    Vfx = 1 << (int)Group.Vfx,
-    Camera = 1 << (int)Group.Camera,
-    ActionPoint = 1 << (int)Group.ActionPoint,
-    EventChara = 1 << (int)Group.EventChara,
-    Souko = 1 << (int)Group.Souko
+    Player = 1 << Group.Player,
+    Enemy = 1 << Group.Enemy,
+    Item = 1 << Group.Item,
+    Weapon = 1 << Group.Weapon,
+    Prop = 1 << Group.Prop,
+    Etc = 1 << Group.Etc,
+    Vfx = 1 << Group.Vfx,
+    Camera = 1 << Group.Camera,
+    ActionPoint = 1 << Group.ActionPoint,
+    EventChara = 1 << Group.EventChara,
+    Souko = 1 << Group.Souko
 }

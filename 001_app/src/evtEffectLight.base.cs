@@ -238,7 +238,7 @@ namespace app
 				// Radius follows the particle's x scale only, so it assumes uniform scaling.
 				lightElem.Light.Radius = this.Radius * MathEx.getScale( particleWorldMatrix ).x; 
 			}
-			lightElem.Light.Color  = new vec3( this.ParticleColor.r, this.ParticleColor.g, (float)this.ParticleColor.b ) * colorScaleFactor;
+			lightElem.Light.Color  = new vec3( this.ParticleColor.r, this.ParticleColor.g, this.ParticleColor.b ) * colorScaleFactor;
 
 			// The timer is refreshed only when the particle's own slot is updated, so each light
 			// flickers on its own schedule.

@@ -419,7 +419,7 @@ namespace app.AI
                 {
                     // Rarely chosen directions score higher. With a total of 10 and 2 picks for
                     // this direction: 2.0 * (1 - 0.2) = 1.6.
-                    score_directionCount = this.CoefDirectionCount * (1.0f - ((float)this.DictDirectionSelectCount[agent.direction] / (float)total));
+                    score_directionCount = this.CoefDirectionCount * (1.0f - (this.DictDirectionSelectCount[agent.direction] / (float)total));
 
                     //履歴合計が整数オーバーしないようにリセットしておく
                     if (total > ThreashouldResetDirectionCount)

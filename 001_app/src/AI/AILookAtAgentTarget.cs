@@ -182,7 +182,7 @@ namespace app.AI
                 //Y軸はNodeの位置を使用する
                 this.blendPos = (this.nodePos.HasValue && this.agentPos.HasValue)
                     ? new via.vec3(this.agentPos.Value.x, this.nodePos.Value.y, this.agentPos.Value.z)
-                    : (via.vec3?)null;
+                    : null;
             }
         }
 

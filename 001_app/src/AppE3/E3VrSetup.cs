@@ -202,9 +202,9 @@ namespace AppE3
             base.onStereoModeEnter();
 
             // カメラのセットアップ
-            GameObject cameraRoot = CameraRoot.Target as GameObject;
-            GameObject leftCamera = LeftCamera.Target as GameObject;
-            GameObject rightCamera = RightCamera.Target as GameObject;
+            GameObject cameraRoot = CameraRoot.Target;
+            GameObject leftCamera = LeftCamera.Target;
+            GameObject rightCamera = RightCamera.Target;
             // If any camera reference is missing, stereo setup is skipped entirely, including the
             // first calibration and the anti-aliasing settings.
             if (cameraRoot == null || leftCamera == null || rightCamera == null)
@@ -278,9 +278,9 @@ namespace AppE3
         private void setup3DCamera()
         {
             // カメラのセットアップ
-            GameObject cameraRoot = CameraRoot.Target as GameObject;
-            GameObject leftCamera = LeftCamera.Target as GameObject;
-            GameObject rightCamera = RightCamera.Target as GameObject;
+            GameObject cameraRoot = CameraRoot.Target;
+            GameObject leftCamera = LeftCamera.Target;
+            GameObject rightCamera = RightCamera.Target;
             if (cameraRoot == null || leftCamera == null || rightCamera == null)
             {
                 return;
@@ -296,9 +296,9 @@ namespace AppE3
         private void setup2DCamera()
         {
             // カメラのセットアップ
-            GameObject cameraRoot = CameraRoot.Target as GameObject;
-            GameObject leftCamera = LeftCamera.Target as GameObject;
-            GameObject rightCamera = RightCamera.Target as GameObject;
+            GameObject cameraRoot = CameraRoot.Target;
+            GameObject leftCamera = LeftCamera.Target;
+            GameObject rightCamera = RightCamera.Target;
             if (cameraRoot == null || leftCamera == null || rightCamera == null)
             {
                 return;
@@ -353,9 +353,9 @@ namespace AppE3
         private void setImageQuality(float val)
         {
             // カメラのセットアップ
-            GameObject cameraRoot = CameraRoot.Target as GameObject;
-            GameObject leftCamera = LeftCamera.Target as GameObject;
-            GameObject rightCamera = RightCamera.Target as GameObject;
+            GameObject cameraRoot = CameraRoot.Target;
+            GameObject leftCamera = LeftCamera.Target;
+            GameObject rightCamera = RightCamera.Target;
             if (cameraRoot == null || leftCamera == null || rightCamera == null)
             {
                 return;
@@ -386,9 +386,9 @@ namespace AppE3
         private void setAA(bool on)
         {
             // カメラのセットアップ
-            GameObject cameraRoot = CameraRoot.Target as GameObject;
-            GameObject leftCamera = LeftCamera.Target as GameObject;
-            GameObject rightCamera = RightCamera.Target as GameObject;
+            GameObject cameraRoot = CameraRoot.Target;
+            GameObject leftCamera = LeftCamera.Target;
+            GameObject rightCamera = RightCamera.Target;
             if (cameraRoot == null || leftCamera == null || rightCamera == null)
             {
                 debug.infoLine("[KITCHEN]カメラが見つかりませんでした");
@@ -455,9 +455,9 @@ namespace AppE3
         private void setFXAA(bool on)
         {
             // カメラのセットアップ
-            GameObject cameraRoot = CameraRoot.Target as GameObject;
-            GameObject leftCamera = LeftCamera.Target as GameObject;
-            GameObject rightCamera = RightCamera.Target as GameObject;
+            GameObject cameraRoot = CameraRoot.Target;
+            GameObject leftCamera = LeftCamera.Target;
+            GameObject rightCamera = RightCamera.Target;
             if (cameraRoot == null || leftCamera == null || rightCamera == null)
             {
                 debug.infoLine("[KITCHEN]カメラが見つかりませんでした");
@@ -520,9 +520,9 @@ namespace AppE3
         /// unchanged, so only visibility flips.
         /// </summary>
         public void setUpCaptureMode(){
-            GameObject cameraRoot = CameraRoot.Target as GameObject;
-            GameObject leftCamera = LeftCamera.Target as GameObject;
-            GameObject rightCamera = RightCamera.Target as GameObject;
+            GameObject cameraRoot = CameraRoot.Target;
+            GameObject leftCamera = LeftCamera.Target;
+            GameObject rightCamera = RightCamera.Target;
             if (cameraRoot == null || leftCamera == null || rightCamera == null)
             {
                 return;

@@ -104,7 +104,7 @@ namespace AppE3
             {
                 if (Velocity > TriggerParam[i].Threshold)
                 {
-                    ((via.wwise.WwiseContainer)WwiseContainer).trigger(TriggerParam[i].TriggerId, GameObject);
+                    WwiseContainer.trigger(TriggerParam[i].TriggerId, GameObject);
                     CoolTimer = AntiRepeatingTimer;
                     // Without WholeTrigger, only the highest passed threshold fires on a frame.
                     if (!WholeTrigger) { break; }

@@ -223,8 +223,8 @@ namespace app.Collision
                         for (int i = 1; i < n; i++)
                         {
                             var line2 = new LineSegment();
-                            line2.start = capsuleShape.PreviousCapsule.p0 + (dir2 * delta * (float)i);
-                            line2.end = capsuleShape.Capsule.p0 + (dir1 * delta * (float)i);
+                            line2.start = capsuleShape.PreviousCapsule.p0 + (dir2 * delta * i);
+                            line2.end = capsuleShape.Capsule.p0 + (dir1 * delta * i);
 
                             ret.Add(line2);
                         }

@@ -237,7 +237,7 @@ public class CalculateAttack : DoomsBehavior
                         minPoint = atackPoint;
 
                         //ダメージを受けた部分のTransform
-                        var dammageCollider = ((via.physics.Collidable)hitInfo.DamageCollidable) as via.physics.Collider;
+                        var dammageCollider = hitInfo.DamageCollidable as via.physics.Collider;
                         if (dammageCollider.JointNameA != "")
                         {
                             queryHit.DamageJointA = hitInfo.DamageGameObject.Transform.getJointByName(dammageCollider.JointNameA);

@@ -784,7 +784,7 @@ namespace app.Em3000
     {
       base.requestLostPartsAction(resultSet);
 
-      ((via.wwise.WwiseContainer)wwiseContainerApp).trigger(1777418104u, _DamageInfo.Position);
+      wwiseContainerApp.trigger(1777418104u, _DamageInfo.Position);
       // The damage info is cleared after the lost-parts sound has used its position.
       forgetDamage();
     }

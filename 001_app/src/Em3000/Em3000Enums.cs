@@ -129,10 +129,10 @@ namespace app.Em3000.Action
     /// </summary>
     public enum ActionShortTypeEnum : int
     {
-        AttackRush = (int)ActionShort.AttackRush,
-        AttackToGrapple = (int)ActionNo.AttackToGrapple,
-        OpenDoor = (int)ActionNo.OpenDoor,
-        Common = (int)ActionShort.Num,
+        AttackRush = ActionShort.AttackRush,
+        AttackToGrapple = ActionNo.AttackToGrapple,
+        OpenDoor = ActionNo.OpenDoor,
+        Common = ActionShort.Num,
         DamageCut,
         CommonPlayerDamageCut,
         Combo,
@@ -148,7 +148,7 @@ namespace app.Em3000.Action
     /// </summary>
     public enum Em3000Action : int
     {
-        Command = (int)ActionNo.Em8000_Hegure + 1,
+        Command = ActionNo.Em8000_Hegure + 1,
     }
     public enum ActionShort : int
     {

@@ -240,7 +240,7 @@ namespace app.Em3000
 			MyOwnerActionController	= obj.getComponent<Em3000ActionController>();
 			if ( MyOwnerActionController == null ) { return false; }
 
-			GenerateOwner	= obj.getComponent<app.Em8000.Em8000GenerateManager>() as Em8000GenerateManager;
+			GenerateOwner	= obj.getComponent<app.Em8000.Em8000GenerateManager>();
 			if ( GenerateOwner == null ) { return false; }
 
 			MyOwnerDamageController	= obj.getComponent<Em3000DamageController>();

@@ -8,7 +8,7 @@ namespace app.Em3300 {
         /// </summary>
         protected override void setupGoals() {
             base.setupGoals();
-            GoalUpdater.setup(this, (Episode)null);
+            GoalUpdater.setup(this, null);
             // Setting Goal
             GoalUpdater.basicGoalSelectMode = AI.GoalArbitrator.Mode.FirstScore;
             //// 通常

@@ -336,7 +336,7 @@ public class Em8000ActionPoint : DoomsBehavior
 		{
 			return 0;
 		}
-		return (float)SelectedNum / (float)MyManager.MaxSelectNum;
+		return SelectedNum / (float)MyManager.MaxSelectNum;
 	}
 
 	/// <summary>

@@ -346,7 +346,7 @@ namespace app.Em8100
                             }
 
                             // Posts the break sound through Wwise using a fixed event id.
-                            MyWwiseContainerApp.trigger((uint)2515440778);
+                            MyWwiseContainerApp.trigger(2515440778);
 
                             // Anger tiers follow progress: the burn-end tier takes priority over
                             // the tutorial-end tier, which takes priority over the base tier.

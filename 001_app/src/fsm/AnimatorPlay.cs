@@ -102,7 +102,7 @@ namespace app.fsm {
             }
 
             //アニメーション再生
-            MotionFsm onMsm = (MotionFsm)TargetObjObj.getComponent<MotionFsm>();
+            MotionFsm onMsm = TargetObjObj.getComponent<MotionFsm>();
             if (onMsm != null) {
                 // If there is no MotionFsm, the state is never changed. In the waiting mode the
                 // action can then only end if the Motion reports the end of its current state.

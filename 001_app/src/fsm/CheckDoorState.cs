@@ -59,7 +59,7 @@ namespace app.fsm
 				DoorPush component = target.getComponent<DoorPush>();
 				DoubleDoors val;
 				// DoorPush is checked first; DoubleDoors is read only when no DoorPush is present.
-				if ((Component)(object)component != (Component)null)
+				if ((Component)(object)component != null)
 				{
 					switch (TargetCheckType)
 					{
@@ -71,7 +71,7 @@ namespace app.fsm
 				else
 				{
 					val = target.getComponent<DoubleDoors>();
-					if ((Component)(object)val != (Component)null)
+					if ((Component)(object)val != null)
 					{
 						switch (TargetCheckType)
 						{

@@ -59,7 +59,7 @@ namespace app.fsm
 				EquipManager = ((Target != null) ? Target.getComponent<EquipManager>() : null);
 			}
 			bool flag = false;
-			if ((Component)EquipManager != (Component)null && ((Component)EquipManager).Valid)
+			if (EquipManager != null && EquipManager.Valid)
 			{
 				foreach (WeaponID checkWeaponID in CheckWeaponIDList)
 				{

@@ -49,7 +49,7 @@ namespace app.fsm
 		public override void start(ActionArg arg)
 		{
 			_IsOutputErrorMsg = false;
-			_OwnerGameObj = ((ContentArg)arg).OwnerGameObject;
+			_OwnerGameObj = arg.OwnerGameObject;
 			GameObject targetGameObj = setGenomeCodexMode.getTargetGameObj(_IsTargetActivePlayer, _TargetGameObj.Target);
 			_GenomeCodexGui = setGenomeCodexMode.getGenomeCodexGUI(targetGameObj);
 			// Immediate mode ends on true and fails on false, all within start.
@@ -87,7 +87,7 @@ namespace app.fsm
 			// run one at a time.
 			lock (_LockObj)
 			{
-				if ((Component)_GenomeCodexGui == (Component)null)
+				if (_GenomeCodexGui == null)
 				{
 					// The error is logged once per start, not on every polling frame.
 					if (!_IsOutputErrorMsg)

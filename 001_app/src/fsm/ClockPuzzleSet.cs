@@ -32,7 +32,7 @@ namespace app.fsm
 					setInit(arg);
 				}
 				// Waits until the puzzle reports it has returned before deciding.
-				if ((Component)_InteractClockPuzzle != (Component)null && _InteractClockPuzzle.IsReturn)
+				if (_InteractClockPuzzle != null && _InteractClockPuzzle.IsReturn)
 				{
 					if (_InteractClockPuzzle.ReturnSuccess)
 					{
@@ -52,12 +52,12 @@ namespace app.fsm
 			if (!(InteractObjObj == null))
 			{
 				_InteractClockPuzzle = InteractObjObj.getComponent<InteractClockPuzzle>();
-				if ((Component)_InteractClockPuzzle != (Component)null)
+				if (_InteractClockPuzzle != null)
 				{
 					_InteractClockPuzzle.setInteract(GameManager.getPlayer());
 					return;
 				}
-				debug.errorLine("インタラクトのコンポーネントが無い！！ " + ((ContentArg)arg).OwnerGameObject.Name);
+				debug.errorLine("インタラクトのコンポーネントが無い！！ " + arg.OwnerGameObject.Name);
 			}
 		}
 	}

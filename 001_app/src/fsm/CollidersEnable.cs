@@ -60,24 +60,24 @@ namespace app.fsm
 			}
 			bool hasColliders = false;
 			Colliders component = GameObjSet.obj.getComponent<Colliders>();
-			if ((Component)(object)component != (Component)null)
+			if ((Component)(object)component != null)
 			{
 				// -1 toggles the whole Colliders component; any other index toggles only that
 				// collider and is ignored when out of range.
 				if (IndexNo == -1)
 				{
-					((CollidableBase)component).Enabled = IsEnable;
+					component.Enabled = IsEnable;
 				}
 				else if (IndexNo < (long)(ulong)component.getCollidersCount() && component.getCollider((uint)IndexNo) != null)
 				{
-					((Collidable)component.getCollider((uint)IndexNo)).Enabled = IsEnable;
+					component.getCollider((uint)IndexNo).Enabled = IsEnable;
 				}
 				if (WithRigidBody)
 				{
 					RigidBody component2 = GameObjSet.obj.getComponent<RigidBody>();
-					if ((Component)(object)component2 != (Component)null)
+					if ((Component)(object)component2 != null)
 					{
-						((PhysicsBase)component2).PhysicsActive = IsEnable;
+						component2.PhysicsActive = IsEnable;
 					}
 				}
 				// Ending requires a Colliders component on the target or at least one among its
@@ -92,7 +92,7 @@ namespace app.fsm
 					Colliders[] childColliders = componentsInChildren;
 					foreach (Colliders colliders in childColliders)
 					{
-						((CollidableBase)colliders).Enabled = IsEnable;
+						colliders.Enabled = IsEnable;
 					}
 					hasColliders = true;
 				}
@@ -105,7 +105,7 @@ namespace app.fsm
 						RigidBody[] childRigidBodies = componentsInChildren2;
 						foreach (RigidBody rigidBody in childRigidBodies)
 						{
-							((PhysicsBase)rigidBody).PhysicsActive = IsEnable;
+							rigidBody.PhysicsActive = IsEnable;
 						}
 					}
 				}

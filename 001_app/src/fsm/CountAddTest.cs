@@ -44,7 +44,7 @@ namespace app.fsm
 			{
 				setInit(arg);
 			}
-			if ((Component)_CoinCounter != (Component)null)
+			if (_CoinCounter != null)
 			{
 				// The add happens in the first update after start; start only resolves the target.
 				_CoinCounter.NowCoin += AddCount;
@@ -67,9 +67,9 @@ namespace app.fsm
 				return;
 			}
 			_CoinCounter = TargetObjObj.getComponent<CoinCounter>();
-			if ((Component)_CoinCounter == (Component)null)
+			if (_CoinCounter == null)
 			{
-				debug.errorLine("コンポーネントが無い！！ " + ((ContentArg)arg).OwnerGameObject.Name);
+				debug.errorLine("コンポーネントが無い！！ " + arg.OwnerGameObject.Name);
 			}
 		}
 	}

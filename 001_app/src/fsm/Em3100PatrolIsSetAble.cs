@@ -32,7 +32,7 @@ namespace app.fsm
         public override void start(via.fsm.ActionArg arg)
         {
             base.start(arg);
-            var ownerFsm = ((ContentArg)arg).OwnerComponent as Fsm;
+            var ownerFsm = arg.OwnerComponent as Fsm;
             var vStart = ownerFsm.findUserVariable().findVariable(Em3100PatrolIsSetAble.VariableNameStart);
             if (vStart == null)
             {

@@ -33,7 +33,7 @@ namespace app.fsm
 
             // Resets the flag at start so a value left from an earlier run cannot end the new
             // patrol at once.
-            var ownerFsm = ((ContentArg)arg).OwnerComponent as Fsm;
+            var ownerFsm = arg.OwnerComponent as Fsm;
             var v = ownerFsm.findUserVariable().findVariable(Em3100PatrolIsVanishAble.VariableName);
             if (v == null) return;
 
@@ -56,7 +56,7 @@ namespace app.fsm
             // 普通のPatrol解除条件
             if (this.Status.IsRunAwayEnd)
             {
-                var ownerFsm = ((ContentArg)arg).OwnerComponent as Fsm;
+                var ownerFsm = arg.OwnerComponent as Fsm;
                 var v = ownerFsm.findUserVariable().findVariable(Em3100PatrolIsVanishAble.VariableName);
                 // A missing variable is skipped silently, so the run-away end then has no effect
                 // on the FSM.

@@ -73,7 +73,7 @@ namespace app.fsm
 
 
             // 条件を満たすSetUpPointを選別
-            var ownerFsm = ((ContentArg)arg).OwnerComponent as Fsm;
+            var ownerFsm = arg.OwnerComponent as Fsm;
             var varList = new List<Variable>();
 
             foreach (var param in this.SelectPoint)

@@ -51,7 +51,7 @@ namespace app.fsm
 
 				//--- GameObjRef指定
 				spawnInfo = SpawnInfoObj ? SpawnInfoObj.getComponent<EnemySpawnInfo>() : null;
-				if ((spawnInfo as Component) == null) {
+				if (spawnInfo == null) {
 					//--- 見つからなければObjContainerから検索する
 					GameObject SpawnInfoObjCont = SingletonBehavior<ObjectManager>.Instance.findObjectInContainer(GameObjContainer.ContainerName, GameObjContainer.ObjectName);
 					if (SpawnInfoObjCont != null) {
@@ -60,7 +60,7 @@ namespace app.fsm
 				}
 
 				//--- 未生成なら指定してGenerateし待機する
-				if ((spawnInfo as Component) != null && spawnInfo.isCompletedOperation) {
+				if (spawnInfo != null && spawnInfo.isCompletedOperation) {
 					go = spawnInfo.EnemyInstance;
 				} else {
 					go = null;
@@ -68,7 +68,7 @@ namespace app.fsm
 
 				// A spawner exists but its enemy is not ready. The sets are reserved on it
 				// (default(A) when not appearing) and the action fails.
-				if (go == null && (spawnInfo as Component) != null) {
+				if (go == null && spawnInfo != null) {
 					debug.traceLine("NpcThink > " + "spawnInfo[" + spawnInfo.GameObject.Name + "] は指定されていますが、Generate, もしくは setup 完了されていない状態です.");
 					spawnInfo.reserveAppearAndThinkStateSet(IsAppear ? AppearSet : default(A), StateSet);
 					arg.notifyActionFailed();	//アクションノードをFailする

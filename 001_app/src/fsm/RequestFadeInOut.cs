@@ -67,7 +67,7 @@ namespace app.fsm
                     EndFade = true;
                     break;
             }
-            debug.infoLine("Request = " + FadeType + "  OwnerGameObject = " + ((ContentArg)arg).OwnerGameObject.Name);
+            debug.infoLine("Request = " + FadeType + "  OwnerGameObject = " + arg.OwnerGameObject.Name);
         }
 
         public override void update(ActionArg arg)

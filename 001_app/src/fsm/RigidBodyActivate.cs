@@ -62,7 +62,7 @@ namespace app.fsm
                 }
                 else
                 {
-                    via.debug.errorLine("RigidBodyDynamicsのコンポーネントが無い！！ " + ((via.fsm.ContentArg)arg).OwnerGameObject.Name);
+                    via.debug.errorLine("RigidBodyDynamicsのコンポーネントが無い！！ " + arg.OwnerGameObject.Name);
                 }
             }
         }

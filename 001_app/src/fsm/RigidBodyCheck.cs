@@ -67,7 +67,7 @@ namespace app.fsm
                             // never ends.
                             if (this.rigidbodydestruct == null)
                             {
-                                via.debug.errorLine("RigidBodyDestructのコンポーネントが無い！！ " + ((via.fsm.ContentArg)arg).OwnerGameObject.Name);
+                                via.debug.errorLine("RigidBodyDestructのコンポーネントが無い！！ " + arg.OwnerGameObject.Name);
                             }
 
                             if (this.rigidbodydestruct != null && this.rigidbodydestruct.IsBreak)

@@ -89,7 +89,7 @@ namespace app.fsm
                 }
                 else
                 {
-                    via.debug.errorLine("RigidBodyDestructのコンポーネントが無い！！ " + ((via.fsm.ContentArg)arg).OwnerGameObject.Name);
+                    via.debug.errorLine("RigidBodyDestructのコンポーネントが無い！！ " + arg.OwnerGameObject.Name);
                 }
 
             }

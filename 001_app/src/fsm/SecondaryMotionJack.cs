@@ -26,7 +26,7 @@ namespace app.fsm
         public override void start(via.fsm.ActionArg arg)
         {
             // MotionJackFsmコンポーネントを取得
-            via.motion.MotionJackFsm motfsm = ((via.fsm.ContentArg)arg).OwnerGameObject.getComponent<MotionJackFsm>();
+            via.motion.MotionJackFsm motfsm = arg.OwnerGameObject.getComponent<MotionJackFsm>();
 
             // Assumes the owner has a MotionJackFsm; an empty bank list fails the action.
             if(motfsm.MotionBank.Count == 0)

@@ -66,7 +66,7 @@ namespace app.fsm
                 }
                 else
                 {
-                    via.debug.errorLine("RagdollCharacterのコンポーネントが無い！！ " + ((ContentArg)arg).OwnerGameObject.Name);
+                    via.debug.errorLine("RagdollCharacterのコンポーネントが無い！！ " + arg.OwnerGameObject.Name);
                 }
             }
         }

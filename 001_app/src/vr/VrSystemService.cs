@@ -370,7 +370,7 @@ namespace app.vr
 					Morpheus.requestStartVrMode();
 					UserChangeDialogHandle = null;
 				}
-				else if (!SystemService.BackgroundExecution && ((object)Morpheus.Device == null || ((object)Morpheus.Device != null && !((NativeDeviceBase)Morpheus.Device).Connecting)))
+				else if (!SystemService.BackgroundExecution && ((object)Morpheus.Device == null || ((object)Morpheus.Device != null && !Morpheus.Device.Connecting)))
 				{
 					UserChangeDialogHandle.requestClose();
 				}

@@ -686,7 +686,7 @@ namespace AppE3.morpheus
         /// on those enum values being consecutive.
         /// </summary>
         public static TrackingTarget Index2Dualshock4TrackingTarget(int index)
-        { return (TrackingTarget)(TrackingTarget.DUALSHOCK4_1 + index); }
+        { return TrackingTarget.DUALSHOCK4_1 + index; }
     }
     /// <summary>
     /// Each update it starts or stops platform tracking so the result matches TrackEnable while the

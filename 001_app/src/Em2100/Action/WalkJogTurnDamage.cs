@@ -79,7 +79,7 @@ namespace app.Em2100.Action
 
         public class Tag
         {
-            public static readonly uint NormalStrafe = (uint)MotionDelegate.makeHash("WalkStrafe");
+            public static readonly uint NormalStrafe = MotionDelegate.makeHash("WalkStrafe");
         }
     }
 
@@ -132,7 +132,7 @@ namespace app.Em2100.Action
 
         public class Tag
         {
-            public static readonly uint WalkStrafeSlow = (uint)MotionDelegate.makeHash("WalkStrafeSlow");
+            public static readonly uint WalkStrafeSlow = MotionDelegate.makeHash("WalkStrafeSlow");
         }
     }
 
@@ -184,7 +184,7 @@ namespace app.Em2100.Action
 
         public class Tag
         {
-            public static readonly uint WalkStrafeFast = (uint)MotionDelegate.makeHash("WalkStrafeFast");
+            public static readonly uint WalkStrafeFast = MotionDelegate.makeHash("WalkStrafeFast");
         }
     }
 
@@ -236,7 +236,7 @@ namespace app.Em2100.Action
 
         public class Tag
         {
-            public static readonly uint Jog = (uint)MotionDelegate.makeHash("Jog");
+            public static readonly uint Jog = MotionDelegate.makeHash("Jog");
         }
     }
 
@@ -290,7 +290,7 @@ namespace app.Em2100.Action
 
         public class Tag
         {
-            public static readonly uint TurnScared = (uint)MotionDelegate.makeHash("TurnScared");
+            public static readonly uint TurnScared = MotionDelegate.makeHash("TurnScared");
         }
     }
 
@@ -339,7 +339,7 @@ namespace app.Em2100.Action
 
         public class Tag
         {
-            public static readonly uint Damage = (uint)MotionDelegate.makeHash("Damage");
+            public static readonly uint Damage = MotionDelegate.makeHash("Damage");
         }
     }
 
@@ -457,10 +457,10 @@ namespace app.Em2100.Action
 
         public class Tag
         {
-            public static readonly uint DamageLight = (uint)MotionDelegate.makeHash("DamageLight");
-            public static readonly uint DamageLightStart = (uint)MotionDelegate.makeHash("DamageLightStart");
-            public static readonly uint DamageLightLoop = (uint)MotionDelegate.makeHash("DamageLightLoop");
-            public static readonly uint DamageLightEnd = (uint)MotionDelegate.makeHash("DamageLightEnd");
+            public static readonly uint DamageLight = MotionDelegate.makeHash("DamageLight");
+            public static readonly uint DamageLightStart = MotionDelegate.makeHash("DamageLightStart");
+            public static readonly uint DamageLightLoop = MotionDelegate.makeHash("DamageLightLoop");
+            public static readonly uint DamageLightEnd = MotionDelegate.makeHash("DamageLightEnd");
         }
 
     }

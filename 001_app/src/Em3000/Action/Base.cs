@@ -385,7 +385,7 @@ namespace app.Em3000.Action
 
         public override bool request(ActionCode actionCode)
         {
-            RequestParam.TagHash = (uint)Em3000ActionTag.Idle;
+            RequestParam.TagHash = Em3000ActionTag.Idle;
             return requestAction();
         }
 
@@ -424,7 +424,7 @@ namespace app.Em3000.Action
 
         public override bool request(ActionCode actionCode)
         {
-            RequestParam.TagHash = (uint)Em3000ActionTag.IdleBattle;
+            RequestParam.TagHash = Em3000ActionTag.IdleBattle;
             return requestAction();
         }
 
@@ -493,32 +493,32 @@ namespace app.Em3000.Action
         {
             if(actionCode.Type == (int)Type.Rest1)
             {
-                RequestParam.TagHash = (uint)Em3000ActionTag.Rest1;
+                RequestParam.TagHash = Em3000ActionTag.Rest1;
                 return requestAction();
             }
             if (actionCode.Type == (int)Type.Rest2)
             {
-                RequestParam.TagHash = (uint)Em3000ActionTag.Rest2;
+                RequestParam.TagHash = Em3000ActionTag.Rest2;
                 return requestAction();
             }
             if (actionCode.Type == (int)Type.Rest3)
             {
-                RequestParam.TagHash = (uint)Em3000ActionTag.Rest3;
+                RequestParam.TagHash = Em3000ActionTag.Rest3;
                 return requestAction();
             }
             if (actionCode.Type == (int)Type.Rest4)
             {
-                RequestParam.TagHash = (uint)Em3000ActionTag.Rest4;
+                RequestParam.TagHash = Em3000ActionTag.Rest4;
                 return requestAction();
             }
             if (actionCode.Type == (int)Type.Rest5)
             {
-                RequestParam.TagHash = (uint)Em3000ActionTag.Rest5;
+                RequestParam.TagHash = Em3000ActionTag.Rest5;
                 return requestAction();
             }
             if (actionCode.Type == (int)Type.Rest6)
             {
-                RequestParam.TagHash = (uint)Em3000ActionTag.Rest6;
+                RequestParam.TagHash = Em3000ActionTag.Rest6;
                 return requestAction();
             }
             // A type outside Rest1–Rest6 makes no request and returns false.

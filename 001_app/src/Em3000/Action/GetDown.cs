@@ -22,7 +22,7 @@ namespace app.Em3000.Action
         // コマンド識別ID
         public override uint commandID
         {
-            get { return (uint)Command.Em3000CommandID.GetDown; }
+            get { return Command.Em3000CommandID.GetDown; }
         }
 
         /// <summary>

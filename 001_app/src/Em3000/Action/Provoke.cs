@@ -14,7 +14,7 @@ namespace app.Em3000.Action
         // コマンド識別ID
         public override uint commandID
         {
-            get { return (uint)Command.Em3000CommandID.Provoke; }
+            get { return Command.Em3000CommandID.Provoke; }
         }
 
         private PosLerp _PosLerp = new PosLerp();

@@ -43,7 +43,7 @@ namespace app.Em3000.Goal
 
             // The move goal is fetched once during setup and reused on every activation. Its
             // target position is rewritten every frame in processOwn.
-            this.MoveToGoal = this.Context.getMoveToGoal((uint)0);
+            this.MoveToGoal = this.Context.getMoveToGoal(0);
             this.MoveToGoal.aiTarget = new AITarget();
         }
 

@@ -28,7 +28,7 @@ namespace app.Em4100.Action
 				// Cleared on Enter so that the roar is not requested again while it is already
 				// playing.
 				this.myActionController.battleCondition.isNeedRequestAnger = false;
-				((via.wwise.WwiseContainer)this.myActionController.wwiseContainerApp).trigger(888437747u, ((via.Component)this.myActionController).GameObject.Transform.Position);
+				this.myActionController.wwiseContainerApp.trigger(888437747u, this.myActionController.GameObject.Transform.Position);
 				this.enemyActionController.setPushBackNormal(false);
 			};
 

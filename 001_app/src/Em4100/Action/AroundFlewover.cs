@@ -27,7 +27,7 @@ namespace app.Em4100.Action
 		public override bool request(ActionCode actionCode)
 		{
 			// Same reciprocal X scale as Dodge. For example, a scale of 4 gives 0.25.
-			this.myActionController.loverbandDefaultScale = 1.0F / ((via.Component)this.myActionController).GameObject.Transform.LocalScale.x;
+			this.myActionController.loverbandDefaultScale = 1.0F / this.myActionController.GameObject.Transform.LocalScale.x;
 			return requestEasyAction(Em4100ActionTag.AroundFlewover);
 		}
 

@@ -30,7 +30,7 @@ namespace app.Em4100.Action
 			climbPoint.x = myActionController.battleCondition.targetClimbPoint.Transform.Position.x;
 			// Only X and Z come from the climb point. The enemy keeps its own height, so the warp
 			// never moves it up or down.
-			climbPoint.y = ((via.Component)myActionController).GameObject.Transform.Position.y;
+			climbPoint.y = myActionController.GameObject.Transform.Position.y;
 			climbPoint.z = myActionController.battleCondition.targetClimbPoint.Transform.Position.z;
 
 			myActionController.enemyOrder.warp(climbPoint, myActionController.battleCondition.targetClimbPoint.Transform.Rotation);

@@ -21,7 +21,7 @@ namespace app.Em4100.Action
 			IsAutoActionEnd = false;
 			// Stores the reciprocal of the X scale, so an enemy scaled to 2.0 gets 0.5 and one at
 			// normal scale gets 1.0. A zero X scale would divide by zero.
-			this.myActionController.loverbandDefaultScale = 1.0F / ((Component)this.myActionController).GameObject.Transform.LocalScale.x;
+			this.myActionController.loverbandDefaultScale = 1.0F / this.myActionController.GameObject.Transform.LocalScale.x;
 			// The dodge queue is advanced when the request is made, not when the motion ends.
 			this.myActionController.nextDodgeQue();
 			return requestEasyAction(Em4100ActionTag.DodgeStart);

@@ -42,7 +42,7 @@ namespace app.Em5400.Goal
             base.doSetup();
             CommandAction = Context.GameObject.getComponent<CommandActionController>();
             CommandRequester = Context.GameObject.getComponent<CommandRequester>();
-            ActionCode = new ActionCode(ActionType.Movement, (int)Em5400.Movement.Type.NormalMove);
+            ActionCode = new ActionCode(ActionType.Movement, Em5400.Movement.Type.NormalMove);
         }
         public override bool precondition() {
             return hasTarget();

@@ -22,7 +22,7 @@ namespace app.Em5400.Goal
         public override bool precondition()
         {
             // This is allowed only when the current action lets Turn follow it.
-            if (MyStatus.IsActionPermittedToNext((int)Movement.Type.Turn))
+            if (MyStatus.IsActionPermittedToNext(Movement.Type.Turn))
             {
                 return true;
             }

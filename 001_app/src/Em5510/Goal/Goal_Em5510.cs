@@ -19,7 +19,7 @@ namespace app.Em5510.Goal
         {
             base.doSetup();
             this.MyStatus = Util.getCharacterStatus<IEm5510Status>(this.Context.GameObject);
-            this.MyAction = this.Context.GameObject.getComponent<Em5510ActionController>() as Em5510ActionController;
+            this.MyAction = this.Context.GameObject.getComponent<Em5510ActionController>();
         }
 
         // プロセスとして活動(実行中)となるのに呼ばれる（初回のみ）
@@ -257,7 +257,7 @@ namespace app.Em5510.Goal
         {
             base.activateOwn();
             // A missing parameter object falls back to a 1 second wait.
-            Em5510UserData.GenerateParam generateParam = (Context.currentBattleDirective.MyGenerateParam as Em5510UserData.GenerateParam);
+            Em5510UserData.GenerateParam generateParam = Context.currentBattleDirective.MyGenerateParam;
             if (generateParam == null)
             {
                 IntervalTime = 1.0f;
@@ -359,7 +359,7 @@ namespace app.Em5510.Goal
             base.activateOwn();
             this.activateGenerateNum = this.MyAction.generateNum;
             // The cast is not null-checked here, unlike in IntervalGoal.
-            Em5510UserData.GenerateParam generateParam = ( Context.currentBattleDirective.MyGenerateParam as Em5510UserData.GenerateParam );
+            Em5510UserData.GenerateParam generateParam = Context.currentBattleDirective.MyGenerateParam;
             this.WaitTime = generateParam.WaitTime;
             this.WaitTimer.set(this.WaitTime, false, TinyTimer.Mode.Up);
         }

@@ -709,7 +709,7 @@ namespace app.Em8000.Action
             if (
                 MyAction.Em8000ActionStatus.IsAttackHitToPlayer                     == true &&
                 MyAction.Em8000ActionStatus.RestTimer.isOver                        == true &&
-                MathEx.isFrontDeg(((via.Component)MyThink).GameObject.Transform, MyThink.Target.Transform.Position, 180) == true
+                MathEx.isFrontDeg(MyThink.GameObject.Transform, MyThink.Target.Transform.Position, 180) == true
             )
             {
                 MyAction.Em8000ActionStatus.IsRestAble = true;
@@ -1042,7 +1042,7 @@ namespace app.Em8000.Action
                 // away it plays out and moves on only when layer 0 finishes. With no target it
                 // always moves on. The test uses MyThink.Target, while the distance is measured to
                 // the target that was passed in.
-                if (MathEx.distanceXZ(((via.Component)MyThink).GameObject, target) <= MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort)
+                if (MathEx.distanceXZ(MyThink.GameObject, target) <= MyThink.Em8000BattleDirective.BattleScissors.BaseParameter.DistanceShort)
                 {
                     MyMotionManager.setBoolToMotionFsmVariable(Em3000MotionHash.Param.Motion.bEnd, true, 0u, false);
                 }

@@ -28,7 +28,7 @@ namespace app.Em8000.Evaluator
 			MyAction	= Context.GameObject.getComponent<Em3000ActionController>();
 			MyDamage	= Context.GameObject.getComponent<DamageController>();
 			// The player status is taken from the player present at setup time.
-			PlayerStatus	= (IPlayerStatus)Util.getCharacterStatus<IPlayerStatus>( GameManager.getPlayer() );
+			PlayerStatus	= Util.getCharacterStatus<IPlayerStatus>( GameManager.getPlayer() );
 		}
 
 		protected IPlayerStatus	PlayerStatus;
@@ -314,7 +314,7 @@ namespace app.Em8000.Evaluator
 			EquipManager	playerEquip			= objPlayer.getComponent<EquipManager>();
 
 			// Only the right-hand weapon is checked against the list.
-			return WeaponIDList.Contains( (WeaponID)playerEquip.getEquipWeaponId( CharacterDefine.Hand.Right ) );
+			return WeaponIDList.Contains( playerEquip.getEquipWeaponId( CharacterDefine.Hand.Right ) );
 		}
 	}
 
@@ -342,7 +342,7 @@ namespace app.Em8000.Evaluator
 			if ( MyThink.Em8000BattleDirective.BattleScissors.AngerParameter == null ) { return false; }
 
 			// The target's status is required, so a target that is not a player fails.
-			IPlayerStatus		playerStatus	= (IPlayerStatus)Util.getCharacterStatus<IPlayerStatus>( MyThink.Target );
+			IPlayerStatus		playerStatus	= Util.getCharacterStatus<IPlayerStatus>( MyThink.Target );
 			if ( playerStatus == null ) { return false; }
 
 			// Any single matching parameter is enough to return true.

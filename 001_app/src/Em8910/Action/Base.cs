@@ -17,7 +17,7 @@ namespace app.Em8910.Action {
       base.setup(owner, actionController);
       this.MyThink = Owner.getComponent<Em8910Think>();
       this.MyAction = Owner.getComponent<Em8910ActionController>();
-      this.MyOrder = (IEm8910Order)app.Util.getCharacterOrder<IEm8910Order>(this.Owner);
+      this.MyOrder = app.Util.getCharacterOrder<IEm8910Order>(this.Owner);
       this.MyStatus = app.Util.getCharacterStatus<IEm8910Status>(this.Owner);
       this.MyMotion = Owner.getComponent<via.motion.Motion>();
     }

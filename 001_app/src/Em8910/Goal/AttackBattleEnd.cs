@@ -22,7 +22,7 @@ namespace app.Em8910.Goal
             base.activateOwn();
 
             app.AI.CommonGoal.Action action = new app.AI.CommonGoal.Action();
-            action.ActionCode = (ActionCode)ActionID.ATK_PIERCE_BATTLE_END;
+            action.ActionCode = ActionID.ATK_PIERCE_BATTLE_END;
             SubGoalUpdater.addBasicGoal(action);
         }
     }

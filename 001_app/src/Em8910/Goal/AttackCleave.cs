@@ -21,7 +21,7 @@ namespace app.Em8910.Goal
             base.activateOwn();
 
             app.AI.CommonGoal.Action action = new app.AI.CommonGoal.Action();
-            action.ActionCode = (ActionCode)ActionID.ATK_SWING;
+            action.ActionCode = ActionID.ATK_SWING;
             SubGoalUpdater.addBasicGoal(action);
         }
 

@@ -21,7 +21,7 @@ namespace app.Em8910.Goal
             base.activateOwn();
 
             app.AI.CommonGoal.Action action = new app.AI.CommonGoal.Action();
-            action.ActionCode = (ActionCode)ActionID.ATK_PIERCE;
+            action.ActionCode = ActionID.ATK_PIERCE;
             SubGoalUpdater.addBasicGoal(action);
         }
 

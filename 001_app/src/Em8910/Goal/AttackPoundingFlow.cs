@@ -31,17 +31,17 @@ namespace app.Em8910.Goal
 
             {
                 app.AI.CommonGoal.Action action = new app.AI.CommonGoal.Action();
-                action.ActionCode = (ActionCode)ActionID.ATK_PND_UP;
+                action.ActionCode = ActionID.ATK_PND_UP;
                 SubGoalUpdater.addBasicGoal(action);
             }
             {
                 app.AI.CommonGoal.Action action = new app.AI.CommonGoal.Action();
-                action.ActionCode = (ActionCode)ActionID.ATK_PND_DOWN;
+                action.ActionCode = ActionID.ATK_PND_DOWN;
                 SubGoalUpdater.addBasicGoal(action);
             }
             {
                 app.AI.CommonGoal.Action action = new app.AI.CommonGoal.Action();
-                action.ActionCode = (ActionCode)ActionID.ATK_PND_END;
+                action.ActionCode = ActionID.ATK_PND_END;
                 // Only the last step signals success, so the flow counts as complete only after
                 // the whole sequence has played.
                 action.SuccessHandler += () =>

@@ -167,9 +167,9 @@ namespace app.Test.Morpheus
 			{
 				foreach (AppE3.E3CameraSwitch component in components)
 				{
-					if (((Component)component).GameObject.Name == _CameraRootObjectName)
+					if (component.GameObject.Name == _CameraRootObjectName)
 					{
-						CameraRootObject = ((Component)component).GameObject;
+						CameraRootObject = component.GameObject;
 						CameraSwitch = component;
 						return;
 					}

@@ -67,7 +67,7 @@ namespace app.Em8000.Goal.Scissors
         {
             // Any target inside the 90 degree back test counts as Back; everything else, including
             // exactly side-on cases the test rejects, counts as Front.
-            if (MathEx.isBackDeg(((Component)Context).GameObject.Transform,
+            if (MathEx.isBackDeg(Context.GameObject.Transform,
                                  Context.Target.Transform.Position,
                                  90f))
             {
