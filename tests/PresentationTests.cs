@@ -189,7 +189,7 @@ public class PresentationTests
 		Assert.Single(lines, l => l == "stamp: ClawSkin at 0,1,0");
 		Assert.Equal(2, lines.Count(l => l == "decal: WaterDecal at 0,1,0.2"));
 		Assert.Equal("Room", floor.Transform.Children.Single(c => c.GameObject.Name == "BloodDecal").GameObject.Folder.Name);
-		Assert.All(players, p => Assert.Equal("Victim", ((via.Component)p).GameObject.Transform.Parent.GameObject.Name));
+		Assert.All(players, p => Assert.Equal("Victim", p.GameObject.Transform.Parent.GameObject.Name));
 		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", decals[0], decals[1], decals[2], "save: slot 0");
 		FlowTests.InOrder(saved, "folder: activate Chapter/Chapter0", "stamp: Claw at 20,1,0.2", "save: slot 0");
 		string after = FlowTests.InOrder(loaded, "load: slot 0", "folder: activate Chapter/Chapter0");

@@ -22,7 +22,7 @@ namespace StandIn
 
 		static object V(float[] f)
 		{
-			return f.Length == 2 ? new vec2(f[0], f[1]) : f.Length == 3 ? (object)new vec3(f[0], f[1], f[2]) : new vec4(f[0], f[1], f[2], f[3]);
+			return f.Length == 2 ? new vec2(f[0], f[1]) : f.Length == 3 ? new vec3(f[0], f[1], f[2]) : new vec4(f[0], f[1], f[2], f[3]);
 		}
 
 		static float Dot(object a, object b)
@@ -119,7 +119,7 @@ namespace StandIn
 			const string v = "via.vector::";
 			Dispatcher.On(v + "dot", (self, a) => Dot(a[0], a[1]));
 			Dispatcher.On(v + "cross", (self, a) => a[0] is vec2 p && a[1] is vec2 q ? p.x * q.y - p.y * q.x
-				: (object)Geometry.Cross(new vec3(F(a[0])[0], F(a[0])[1], F(a[0])[2]), (vec3)a[1]));
+				: Geometry.Cross(new vec3(F(a[0])[0], F(a[0])[1], F(a[0])[2]), (vec3)a[1]));
 			Dispatcher.On(v + "length", (self, a) => MathF.Sqrt(Dot(a[0], a[0])));
 			Dispatcher.On(v + "lengthSq", (self, a) => Dot(a[0], a[0]));
 			Dispatcher.On(v + "distance", (self, a) => MathF.Sqrt(Dot(V(F(a[0]).Zip(F(a[1]), (x, y) => x - y).ToArray()), V(F(a[0]).Zip(F(a[1]), (x, y) => x - y).ToArray()))));
@@ -128,19 +128,19 @@ namespace StandIn
 			Dispatcher.On(v + "setLength", (self, a) => Scaled(Normalized(a[0]), (float)a[1]));
 			Dispatcher.On(v + "lerp", (self, a) => V(F(a[0]).Zip(F(a[1]), (x, y) => x + (y - x) * (float)a[2]).ToArray()));
 			Dispatcher.On(v + "transform", (self, a) => a[1] is Quaternion q ? q * (vec3)a[0]
-				: a[0] is vec3 p ? Times(new vec4(p, 1), (mat4)a[1]) : (object)Times((vec4)a[0], (mat4)a[1]));
+				: a[0] is vec3 p ? Times(new vec4(p, 1), (mat4)a[1]) : Times((vec4)a[0], (mat4)a[1]));
 			Dispatcher.On(v + "transformCoord", (self, a) =>
 			{
 				var p = Times(new vec4((vec3)a[0], 1), (mat4)a[1]);
 				return new vec3(p) / (p.w == 0 ? 1 : p.w);
 			});
 			Dispatcher.On(v + "transformNormal", (self, a) => a[0] is vec3 p ? new vec3(Times(new vec4(p, 0), (mat4)a[1]))
-				: (object)Times(new vec4(new vec3((vec4)a[0]), 0), (mat4)a[1]));
+				: Times(new vec4(new vec3((vec4)a[0]), 0), (mat4)a[1]));
 
 			const string q = "via.quaternion::";
 			// mul(q, v): q turned further by the rotation vector v (its axis, by its length in radians)
 			Dispatcher.On(q + "mul", (self, a) => a[1] is Quaternion r ? (Quaternion)a[0] * r
-				: a[1] is vec3 v ? Geometry.Axis(v, Geometry.Length(v)) * (Quaternion)a[0] : (object)null);
+				: a[1] is vec3 v ? Geometry.Axis(v, Geometry.Length(v)) * (Quaternion)a[0] : null);
 			Dispatcher.On(q + "makeRotationAxis", (self, a) => Geometry.Axis((vec3)a[0], (float)a[1]));
 			Dispatcher.On(q + "makeEuler", (self, a) => Geometry.Euler((vec3)a[0], a[1].ToString()));
 			Dispatcher.On(q + "eulerAngle", (self, a) => Geometry.Angles((Quaternion)a[0], a[1].ToString()));
