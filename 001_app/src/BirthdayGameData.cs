@@ -351,20 +351,17 @@ using System;
 
         private Boolean ckGetWep(Int32 index)
         {
-        Boolean ret = WepGet[index];
-        return ret;
+        return WepGet[index];
         }
         
         private Boolean ckGetSkill(Int32 index)
         {
-        Boolean ret = SkillGet[index];
-        return ret;
+        return SkillGet[index];
         }
         
         private Boolean ckGetStage(Int32 index)
         {
-        Boolean ret = StageGet[index];
-        return ret;
+        return StageGet[index];
         }
         
         private void executeUnlock(BirthdayStagedata.RankDataClass rankData)

@@ -1371,8 +1371,7 @@ namespace app
 
                 float offsetDist = math.max(track.PlayData.emitOffset, -dist);
 
-                Vec3 result = pos + normal * offsetDist;
-                return result;
+                return pos + normal * offsetDist;
             }
 
             /// <summary>

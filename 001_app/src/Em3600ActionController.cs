@@ -844,8 +844,7 @@ public class Em3600ActionController : EnemyActionController {
 
     public GameObject createShell(vec3 pos) {
         if (AttackShell != null) {
-            GameObject obj = AttackShell.instantiate(pos, base.GameObject.Folder);
-            return obj;
+            return AttackShell.instantiate(pos, base.GameObject.Folder);
         }
 
         return null;

@@ -36,8 +36,7 @@ namespace app
         /// </summary>
         public T getGUIElement<T>(string Path) where T : PlayObject
         {
-            T tmpGUI = this.GUIControl.getObject<T>(Path);
-            return tmpGUI;
+            return this.GUIControl.getObject<T>(Path);
         }
 
         public Panel getGUIElementPanel(string Path)

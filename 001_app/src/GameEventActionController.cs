@@ -1350,14 +1350,11 @@ namespace app
             {
                 float b2ac = moveSpeedRate * moveAccelSec + 2.0f * dstDistance * moveAccelSec / minSpeed;
 
-                var result = -moveSpeedRate * moveAccelSec + math.sqrt(b2ac);
-
-                return result;
+                return -moveSpeedRate * moveAccelSec + math.sqrt(b2ac);
             }
             else
             {
-                float result = (dstDistance - delta) / minSpeed + minSpeedTime;
-                return result;
+                return (dstDistance - delta) / minSpeed + minSpeedTime;
             }
         }
 

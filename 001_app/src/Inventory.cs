@@ -163,14 +163,12 @@ namespace app
 
         public bool hasUnlimitedAmmo()
         {
-            bool result = hasItem("UnlimitedAmmo", false);
-            return result;
+            return hasItem("UnlimitedAmmo", false);
         }
 
         public bool hasItemIncludeItemBox(string itemID, bool includeLoadBullet = false)
         {
-            bool result = getTotalStackNumIncludeItemBox(itemID, includeLoadBullet) > 0;
-            return result;
+            return getTotalStackNumIncludeItemBox(itemID, includeLoadBullet) > 0;
         }
 
         public int getTotalStackNumIncludeItemBox(string itemID, bool includeLoadBullet = false)

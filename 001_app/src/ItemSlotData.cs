@@ -573,8 +573,7 @@ namespace app
             }
 
 
-            int ret = slotIndex2Dto1D(indexX,indexY);
-            return ret;
+            return slotIndex2Dto1D(indexX,indexY);
         }
 
 

@@ -322,9 +322,7 @@ namespace app
             int moveItemIndex = _SlotData.getMoveItemIndex( _SelectItemParam, selectSlotIndex );
 
             // 移動
-            bool result = moveItemAndSort( _SelectItemParam, moveItemIndex, selectSlotIndex, isMoveFailed );
-
-            return result;
+            return moveItemAndSort( _SelectItemParam, moveItemIndex, selectSlotIndex, isMoveFailed );
         }
 
         public void resetItemMove()

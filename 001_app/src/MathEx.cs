@@ -914,8 +914,7 @@ public static class MathEx
 		// Height differences have no effect.
 		float b = xzAngleDeg( basis.AxisZ );
 		float t = xzAngleDeg( target - basis.Position );
-		float d = diffAngleDeg( b, t );
-		return d;
+		return diffAngleDeg( b, t );
 	}
 
 	/// <summary>
@@ -928,8 +927,7 @@ public static class MathEx
 	{
 		float b = xzAngleDeg( basis.AxisZ );
 		float t = xzAngleDeg( target - basis.Position );
-		float d = diffAngleDeg( b, t );
-		return d;
+		return diffAngleDeg( b, t );
 	}
 
 	/// <summary>
@@ -1818,8 +1816,7 @@ public static class MathEx
 
 	public static mat4 makeMatrixQuaternion( Quaternion rotation )
 	{
-		mat4 _out = makeMatrixTRS( vec3.Zero, rotation, vec3.One );
-		return _out;
+		return makeMatrixTRS( vec3.Zero, rotation, vec3.One );
 	}
 
 	public static mat4 makeMatrixXY( vec3 x, vec3 y, vec3 position = default(vec3) )
@@ -2078,8 +2075,7 @@ public static class MathEx
 	/// <returns></returns>
 	public static vec3 multiplyNormal( this Quaternion quat, vec3 vec )
 	{
-		vec3 _out = vector.transform( vec, quat );
-		return _out;
+		return vector.transform( vec, quat );
 	}
 
 	/// <summary>
@@ -2421,8 +2417,7 @@ public static class MathEx
 		// multiply
 		float add = src * multiplyValue - src;	// 何を足せばターゲット値になるか
 		// adjust
-		float _out = src + (add * via.Application.ElapsedSecond);
-		return _out;
+		return src + (add * via.Application.ElapsedSecond);
 	}
 
 	/// <summary>

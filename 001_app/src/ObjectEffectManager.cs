@@ -54,8 +54,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
     /// never stop them.
     /// </summary>
     public CreatedEffectContainer requestEffect(EffectID id) {
-        var ret = this.requestEffectInternal(id);
-        return ret;
+        return this.requestEffectInternal(id);
     }
     /// <summary>
     /// Not tracked in CreatedEffects, so lateUpdate cleanup and onDestroy skip these; the caller
@@ -71,8 +70,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         if (data == null) {
             return null;
         }
-        var result = this.StandardProvider.requestEffect(data, pos, rot, followTarget, followJoint);
-        return result;
+        return this.StandardProvider.requestEffect(data, pos, rot, followTarget, followJoint);
     }
     public void addHandlerForEffectCreatedByFsmOrSequence(EffectID id, System.Action<ISimpleEffectContainer> handler) {
         lock (this.HandlersOnCreateByFsmOrSequence) {
@@ -102,8 +100,7 @@ public class ObjectEffectManager : app.EffectManagedBehavior {
         }
     }
     public CreatedEffectContainer requestEffectFromFsm(System.UInt32 containerID, System.UInt32 elementID) {
-        var ret = this.requestEffectFromFsmOrSequence(containerID, elementID);
-        return ret;
+        return this.requestEffectFromFsmOrSequence(containerID, elementID);
     }
     /// <summary>
     /// Starts every element of the container one by one; returns null when there is no provider or

@@ -55,13 +55,11 @@ internal class PadTracker : TrackerTestBehavior
 	private bool isMorpheusEnable()
 	{
 		var dev = via.hid.hmd.Morpheus.Device;
-		var ret = dev != null && dev.Connecting;
-		return ret;
+		return dev != null && dev.Connecting;
 	}
 	private bool isTrackingPosition()
 	{
-		var d = isMorpheusEnable() && via.hid.VrTracker.getResultDataDualshock4(UserIndex.FIRST).PositionValidattion == via.hid.VrTrackerResultData.Validation.Valid;
-		return d;
+		return isMorpheusEnable() && via.hid.VrTracker.getResultDataDualshock4(UserIndex.FIRST).PositionValidattion == via.hid.VrTrackerResultData.Validation.Valid;
 	}
 	private vec3 getTrackingPosition()
 	{

@@ -708,9 +708,7 @@ namespace app {
 				}
 				float maxSpeed = Param.VerticalRotationSpeed * Param.RotationSpeedRate;
 				float speedRate = 0f;
-				float result = calcDeltaRotationWithIntertia(stickValue, stickForce, sensitivity, maxSpeed, Param.RotateSpeedChangeSec, ref speedRate, ref _RotateVerticalCurrentSpeed, ref _RotateVerticalSign, ref _RotateVerticalSpeedStart, ref _RotateVerticalSpeedChangeSec, _RotateVerticalSpeedChangeTimer, ref _IsRotateVerticalStable);
-
-				return result;
+				return calcDeltaRotationWithIntertia(stickValue, stickForce, sensitivity, maxSpeed, Param.RotateSpeedChangeSec, ref speedRate, ref _RotateVerticalCurrentSpeed, ref _RotateVerticalSign, ref _RotateVerticalSpeedStart, ref _RotateVerticalSpeedChangeSec, _RotateVerticalSpeedChangeTimer, ref _IsRotateVerticalStable);
 			}
 
 			/// <summary>
@@ -1693,8 +1691,7 @@ namespace app {
 
 				float maxSpeed = Param.HorizontalRotationSpeed * Param.RotationSpeedRate;
 				float speedRate = 0;
-				float result = calcDeltaRotationWithIntertia(input, rightStick, sensitivity, maxSpeed, Param.RotateSpeedChangeSec, ref speedRate, ref RotateCurrentSpeed, ref RotateSign, ref RotateSpeedStart, ref RotateSpeedChangeSec, RotateSpeedChangeTimer, ref IsRotateStable);
-				return result;
+				return calcDeltaRotationWithIntertia(input, rightStick, sensitivity, maxSpeed, Param.RotateSpeedChangeSec, ref speedRate, ref RotateCurrentSpeed, ref RotateSign, ref RotateSpeedStart, ref RotateSpeedChangeSec, RotateSpeedChangeTimer, ref IsRotateStable);
 			}
 
 			/// <summary>

@@ -420,9 +420,7 @@ namespace app
 			}
 
 			// The global flag is read last, after the local conditions that block the radar.
-			bool flag = GameManager.getFsmGlobalBoolValue(globalValueName);
-
-			return flag;
+			return GameManager.getFsmGlobalBoolValue(globalValueName);
 		}
 
         // ゲノムコデックスへのリクエスト動作

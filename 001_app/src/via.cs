@@ -597,9 +597,7 @@ namespace app
         {
             var idx = _MenuElem.SelectedIndex;
             var col = ((int)CursorCol).ToString();
-            var obj = _MenuElem.SelectedItem.getObject("list_key" + col + "/m_title") as via.gui.Text;
-
-            return obj;
+            return _MenuElem.SelectedItem.getObject("list_key" + col + "/m_title") as via.gui.Text;
         }
 
         /// <summary>

@@ -187,9 +187,7 @@ namespace via {
                 vec3 extent = new vec3(
                     float.Parse( elements[16] ), float.Parse( elements[17] ), float.Parse( elements[18] ) );
 
-                OBB result = new OBB( extent, coord );
-
-                return result;
+                return new OBB( extent, coord );
             } catch {
                 return ObsolateParse( valueStr );
             }

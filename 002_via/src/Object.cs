@@ -20,8 +20,7 @@ namespace via
           public bool isSame<T0>()
           {
                System.Type info = typeof(T0);
-               bool ret = isSame(info);
-               return ret;
+               return isSame(info);
           }
           [MethodImpl(MethodImplOptions.InternalCall)]
           public extern bool isSame(System.UInt32 type_id);

@@ -202,8 +202,7 @@ namespace app.AI
         /// </summary>
         public vec3 getBasePositionWithFitGround()
         {
-            vec3 ret = getBasePosition();
-            return ret;
+            return getBasePosition();
         }
 
         public via.Quaternion getRotation()

@@ -17,8 +17,7 @@ namespace AppE3 {
                     string valueString = arg.Substring(opcode.Length);
                     // bool.Parse throws on any text other than true or false, including an empty
                     // remainder.
-                    bool flag = bool.Parse(valueString);
-                    return flag;
+                    return bool.Parse(valueString);
                 }
             }
             // Returns defaultValue, which may be null, when no argument matches.

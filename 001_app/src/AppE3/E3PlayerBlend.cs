@@ -463,8 +463,7 @@ namespace AppE3
             {
                 return false;
             }
-            bool ret = VrServiceBase<VrTrackerService>.Instance.HMD.Tracking;
-            return ret;
+            return VrServiceBase<VrTrackerService>.Instance.HMD.Tracking;
         }
         private bool isTrackingPosition()
         {
@@ -723,8 +722,7 @@ namespace AppE3
             // normalizing a zero vector.
             outer = MathEx.normalize(outer);
             float angle = this.calcAngle(a, b);
-            Quaternion ret = quaternion.makeRotationAxis(outer, angle);
-            return ret;
+            return quaternion.makeRotationAxis(outer, angle);
         }
     }
 }

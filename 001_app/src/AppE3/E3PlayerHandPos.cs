@@ -187,9 +187,7 @@ namespace AppE3
             // isInRange avoids this case with its _ZERO checks.
             var axis = MathEx.normalize(calcOuterProduct(a, b));
             var angle = calcAngle(a, b);
-            var q = quaternion.makeRotationAxis(axis, angle);
-
-            return q;
+            return quaternion.makeRotationAxis(axis, angle);
         }
 
         /// <summary>

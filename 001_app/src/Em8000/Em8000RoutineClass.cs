@@ -327,8 +327,7 @@ namespace app.Em8000
             {
                 return false;
             }
-            bool result = MyAction.WpScissors.setDeactiveEngine();
-            return result;
+            return MyAction.WpScissors.setDeactiveEngine();
         }
         private bool process_SyncScissorsMotion(float? value = null)
         {

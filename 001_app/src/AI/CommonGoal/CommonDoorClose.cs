@@ -18,9 +18,8 @@ namespace app.AI.CommonGoal
 		protected override bool doorControl( DoorPush door, DoorEventActionController doorEventActionController, float speed )
 		{
 			// ドアを閉じる
-			var result = doorEventActionController.requestDoorClose( door, speed );
 			// No side is chosen for closing. Only the speed is passed on.
-			return result;
+			return doorEventActionController.requestDoorClose( door, speed );
 		}
 	}
 }

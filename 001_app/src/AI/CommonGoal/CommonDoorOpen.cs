@@ -21,9 +21,8 @@ namespace app.AI.CommonGoal
 			var side = selectOpenSide( door );
 
 			// ★ドアを開く
-			var result = doorEventActionController.requestDoorOpen( door, side, speed );
 			// The request's own result decides whether the goal succeeds or fails.
-			return result;
+			return doorEventActionController.requestDoorOpen( door, side, speed );
 		}
 
 		/**

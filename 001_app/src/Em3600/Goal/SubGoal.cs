@@ -329,8 +329,7 @@ namespace app.Em3600.Goal
        
         public override bool precondition()
         {
-            bool flag = this.Context.IsForceWarpEnable;
-            return flag;
+            return this.Context.IsForceWarpEnable;
         }
         protected override void activateOwn()
         {

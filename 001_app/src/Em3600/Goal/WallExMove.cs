@@ -13,9 +13,7 @@ namespace app.Em3600.Goal
 		public override bool precondition()
 		{
 			var currentLinkInfo = Context.currentMotherWallInfo.currentWallLinkInfo;
-			var result = currentLinkInfo != null && currentLinkInfo.IsExMove;
-
-			return result;
+			return currentLinkInfo != null && currentLinkInfo.IsExMove;
 		}
 
 		protected override void activateOwn()

@@ -18,8 +18,7 @@ namespace app.Em5400.Goal
             {
                 return false;
             }
-            var ret = !MyStatus.IsBattle && MyStatus.IsGround;
-            return ret;
+            return !MyStatus.IsBattle && MyStatus.IsGround;
         }
         protected override void activateOwn()
         {
