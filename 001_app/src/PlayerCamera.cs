@@ -708,9 +708,7 @@ namespace app {
 				}
 				float maxSpeed = Param.VerticalRotationSpeed * Param.RotationSpeedRate;
 				float speedRate = 0f;
-				float result = calcDeltaRotationWithIntertia(stickValue, stickForce, sensitivity, maxSpeed, Param.RotateSpeedChangeSec, ref speedRate, ref _RotateVerticalCurrentSpeed, ref _RotateVerticalSign, ref _RotateVerticalSpeedStart, ref _RotateVerticalSpeedChangeSec, _RotateVerticalSpeedChangeTimer, ref _IsRotateVerticalStable);
-
-				return result;
+				return calcDeltaRotationWithIntertia(stickValue, stickForce, sensitivity, maxSpeed, Param.RotateSpeedChangeSec, ref speedRate, ref _RotateVerticalCurrentSpeed, ref _RotateVerticalSign, ref _RotateVerticalSpeedStart, ref _RotateVerticalSpeedChangeSec, _RotateVerticalSpeedChangeTimer, ref _IsRotateVerticalStable);
 			}
 
 			/// <summary>
@@ -1693,8 +1691,7 @@ namespace app {
 
 				float maxSpeed = Param.HorizontalRotationSpeed * Param.RotationSpeedRate;
 				float speedRate = 0;
-				float result = calcDeltaRotationWithIntertia(input, rightStick, sensitivity, maxSpeed, Param.RotateSpeedChangeSec, ref speedRate, ref RotateCurrentSpeed, ref RotateSign, ref RotateSpeedStart, ref RotateSpeedChangeSec, RotateSpeedChangeTimer, ref IsRotateStable);
-				return result;
+				return calcDeltaRotationWithIntertia(input, rightStick, sensitivity, maxSpeed, Param.RotateSpeedChangeSec, ref speedRate, ref RotateCurrentSpeed, ref RotateSign, ref RotateSpeedStart, ref RotateSpeedChangeSec, RotateSpeedChangeTimer, ref IsRotateStable);
 			}
 
 			/// <summary>
@@ -4383,7 +4380,7 @@ namespace app {
 					// Ship shake loops over the ship motion's length and restarts from frame 0
 					// whenever its blend has gone to zero.
 					ShipShakeFrame = (ShipShakeFrame + via.Application.DeltaTime) % ShipShakeMaxFrame;
-					MotionManager.calcLocalPosRot(PlayerJoint.Hash.CamAdd_O, (via.motion.MotionJackFsm)null, 1u, 0u, 1000u, 145u, ShipShakeFrame, out shipShakePosition, out shipShakeRotation);
+					MotionManager.calcLocalPosRot(PlayerJoint.Hash.CamAdd_O, null, 1u, 0u, 1000u, 145u, ShipShakeFrame, out shipShakePosition, out shipShakeRotation);
 					OtherShakePosition += via.vector.lerp(via.vec3.Zero, shipShakePosition, ShipShakeBlendRate);
 					OtherShakeRotation = via.quaternion.slerp(via.Quaternion.Identity, shipShakeRotation, ShipShakeBlendRate) * OtherShakeRotation;
 					return;
