@@ -1,5 +1,5 @@
 // Engine stand-in for the sound engine's events (via.wwise): an event's id from its name, and the end of an event
-// posted with a request. An id from a name follows the game's id tables (001_app/src/wwise: each id is via.str.makeHash
+// posted with a request. An id from a name follows the game's id tables (app/src/wwise: each id is via.str.makeHash
 // of its name). There is no sound bank here, so an event has no length: it ends at the end of the frame after it is
 // posted, when the request's EndOfEventCallback is called (the request IsValid). A container's triggers are its data
 // (a sound bank's), which scene data gives it, each with its name and, for an event that plays on (a voice line), its
@@ -74,7 +74,7 @@ namespace StandIn
 
 		static Dictionary<uint, string> names;
 
-		/// <summary>An event id's name: the name in the game's id tables (001_app/src/wwise) whose hash it is.</summary>
+		/// <summary>An event id's name: the name in the game's id tables (app/src/wwise) whose hash it is.</summary>
 		static string Name(uint id)
 		{
 			names ??= (Type.GetType("app.wwise.TRIGGER_BASE, app")?.Assembly.GetTypes() ?? Type.EmptyTypes)
