@@ -132,7 +132,7 @@ namespace app
                 this._List.Element.Interactive = true;
                 this._List.Element.SelectionChanged = new via.gui.SelectItem.SelectionChangedHandler(this.selectionChanged);
 
-                // BTS-832 : 試用版(起動前の崖)では、セーブとロードが選べない。
+                // 試用版(起動前の崖)では、セーブとロードが選べない。
 
                 if (AAASceneTransitionController.EnableBehavior)
                 {

@@ -1040,7 +1040,6 @@ namespace app
                 _FolderSaveData.fsmListDataSaveDic ();
 
                 // 照明の着脱状態を外すと実体の存在する次のフォルダでも解除
-                // #306617に対応
                 _FolderSaveData.GimmickActiveControlDataSaveDic ();
 
                 resetSaveDataParams ();
@@ -1116,7 +1115,6 @@ namespace app
         public void folderClear(via.Folder folder)
         {
             // AsyncLoadMgrの強制ロードで画面が真っ黒になるので対応
-            // #306617
             if(folder != null){
                 _FolderSaveData.fsmListDataDeleteDic (folder.Path);
                 _FolderSaveData.enemyDataDeleteDic (folder.Path);
@@ -1962,7 +1960,7 @@ namespace app
                             GameManager.Instance.resisterLoadEndEvent(loadEndProc);
                         }
                         Scene currentScene = via.SceneManager.CurrentScene;
-						WwiseSavableEventManager.Instance.startScene( currentScene );// #256173、#295608
+						WwiseSavableEventManager.Instance.startScene( currentScene );
 						if (GameManager.Instance.isGamePlayableScene () && AsyncLoadManager.Instance != null)
                         {//GameFlowFsm系でCheckLoadedComponentの時の動作
                             AsyncLoadManager.Instance.requestGameFlowCtrlActive();
