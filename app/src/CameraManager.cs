@@ -145,7 +145,7 @@ public class CameraManager : SingletonBehavior<CameraManager>
 	/// </summary>
 	public static via.Quaternion getCameraForwardRotation( via.Camera camera )
 	{
-		via.Quaternion axisRot = via.quaternion.makeRotationAxis( camera.GameObject.Transform.AxisY, 3.1415927f );
+		via.Quaternion axisRot = via.quaternion.makeRotationAxis( camera.GameObject.Transform.AxisY, math.PI );
 		return via.quaternion.mul( camera.GameObject.Transform.Rotation, axisRot );
 	}
 

@@ -533,7 +533,7 @@ namespace app
                 // おかしなことしてるけど、moveSpeed（移動距離）を直径にいれているのは、
                 // 動きを合わせるため。角度では分母と分子が打ち消しあう。
                 // 最終的には360°で移動することになる。
-                float angle = moveSpeed / (6.2831855f * this.Car.DonutRadius) * 360f;
+                float angle = moveSpeed / (via.math.PI2 * this.Car.DonutRadius) * 360f;
                 if (this.IsClockwise)
                 {
                     angle = -angle;
@@ -788,7 +788,7 @@ namespace app
                             centerVec = this.Car.WheelFrontLeft.Position + wheelDir * radiusWheel;
                         }
 
-                        angleOfWheel = this.Car.DriveSpeed * via.Application.ElapsedSecond / (6.2831855f * radiusWheel) * 360f;
+                        angleOfWheel = this.Car.DriveSpeed * via.Application.ElapsedSecond / (via.math.PI2 * radiusWheel) * 360f;
                         if (steering < 0.0f)
                         {
                             angleOfWheel = -angleOfWheel;

@@ -180,7 +180,7 @@ namespace app {
             /// This is the wheel rotation in degrees per metre travelled, 360 / circumference. For
             /// example, a radius of 0.5 gives 360 / 3.1416, about 114.6 degrees per metre.
             /// </summary>
-            private Single RotationPerMeter = 360f / (6.28318548f * CarInGarage.WheelRadius);
+            private Single RotationPerMeter = 360f / (via.math.PI2 * CarInGarage.WheelRadius);
             private Single FrontReverseRot;
             private Single LeftRightRot;
             private bool IsSpin;

@@ -1216,7 +1216,7 @@ namespace app
                 if (track.isUseNormal)
                 {
                     // Random roll around the normal in [0, π), applied before the basis is built.
-                    rotation = quaternion.makeRotationAxis(normVec, random.genF32() * 3.1415927f);
+                    rotation = quaternion.makeRotationAxis(normVec, random.genF32() * math.PI);
                     Vec3 vec = vector.cross(normVec, dirVec);
                     vec = MathEx.multiplyNormal(rotation, vec);
 
@@ -1409,7 +1409,7 @@ namespace app
                 if (record.isUseStamp)
                 {
                     // スタンプ生成。血はランダム回転
-                    float rot = 2.0f * 3.1415927f * random.genF32();
+                    float rot = 2.0f * math.PI * random.genF32();
 
                     foreach (StampController stampController in this.AttackerStamps)
                     {
@@ -1509,7 +1509,7 @@ namespace app
                 // their image points world-down.
                 if (isGround == true)
                 {
-                    rot = 2.0f * 3.1415927f * random.genF32();
+                    rot = 2.0f * math.PI * random.genF32();
                 }
                 else
                 {
@@ -1664,11 +1664,11 @@ namespace app
                         break;
                     case EPVDefine.AttackTypeEnum.Shoot:
                         axis = this.Direction;
-                        rot = 2.0f * 3.1415927f * random.genF32();
+                        rot = 2.0f * math.PI * random.genF32();
                         break;
                     case EPVDefine.AttackTypeEnum.Explosion:
                         axis = this.Direction;
-                        rot = 2.0f * 3.1415927f * random.genF32();
+                        rot = 2.0f * math.PI * random.genF32();
                         break;
                 }
 

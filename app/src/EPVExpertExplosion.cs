@@ -275,7 +275,7 @@ namespace app
                 vec3 decalCentralPos = centralDistance + TempHitResult.Position;
 
                 // ステンシル用の回転
-                float waterRate = 6.2831855f * random.genF32();
+                float waterRate = math.PI2 * random.genF32();
 
                 GameObject decalGameObj    = VolumeDecalContainer.instantiate(VolumeDecalContainer.Type.Scar, -TempHitResult.Normal, decalCentralPos, decal, waterRate);
                 // The decal is parented to the object that was hit, so it moves with that object.

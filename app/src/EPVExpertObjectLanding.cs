@@ -849,9 +849,9 @@ namespace app
                     vec3 dirX;
                     vec3 dirY;
                     MathEx.getDirectionXY(currentNormal, out dirX, out dirY);
-                    // 6.2831855 is 2π, so Shoot effects get a uniformly random roll about the wall
+                    // PI2 is 2π, so Shoot effects get a uniformly random roll about the wall
                     // normal each time they are emitted.
-                    Quaternion qua = quaternion.makeRotationAxis(currentNormal, 6.2831855f * random.genF32());
+                    Quaternion qua = quaternion.makeRotationAxis(currentNormal, math.PI2 * random.genF32());
 
                     currentDir = MathEx.multiplyNormal(qua, dirX);
                 }
@@ -1109,7 +1109,7 @@ namespace app
                     case EPVDefine.AttackTypeEnum.Shoot:
                         // Shoot scars get a random full-circle roll, since a shot has no blade
                         // direction.
-                        rotY = 6.2831855f * random.genF32();
+                        rotY = math.PI2 * random.genF32();
                         break;
                 }
 
@@ -1648,7 +1648,7 @@ namespace app
                         vec3 dirX;
                         vec3 dirY;
                         MathEx.getDirectionXY(currentNormal, out dirX, out dirY);
-                        Quaternion qua = quaternion.makeRotationAxis(currentNormal, 6.2831855f * random.genF32());
+                        Quaternion qua = quaternion.makeRotationAxis(currentNormal, math.PI2 * random.genF32());
 
                         currentDir = MathEx.multiplyNormal(qua, dirX);
                     }

@@ -205,7 +205,7 @@ namespace app
                 float theta = math.deg2rad(90);
                 // With 4 entries the step is about 1.571 radians, so positions sit 90 degrees
                 // apart; an empty list divides by zero but the loop then never runs.
-                float distTheta = 6.2831855f / this.Em5520SpawnList.Count;
+                float distTheta = math.PI2 / this.Em5520SpawnList.Count;
                 foreach (var spawnInfo in this.Em5520SpawnList)
                 {
                     // タイプ違うやつは回避する

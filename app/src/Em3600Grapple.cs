@@ -143,8 +143,8 @@ namespace app
                 {
                     float radius = this.MyAction.movementController.OriginalControllerRadius;
                     // The search uses a 0.5 step, the original controller radius, a point 4 units
-                    // along Z, and 6.2831855 (2π, a full turn) as the angle range.
-                    this.setupSafeSpaceParam(SafeSpaceParam.FindType.Direction, 0.5f, radius, vec3.AxisZ * 4.0f, vec3.Zero, 6.2831855f, SafeSpaceParam.BaseObjectType.Default);
+                    // along Z, and PI2 (2π, a full turn) as the angle range.
+                    this.setupSafeSpaceParam(SafeSpaceParam.FindType.Direction, 0.5f, radius, vec3.AxisZ * 4.0f, vec3.Zero, math.PI2, SafeSpaceParam.BaseObjectType.Default);
                     IsSafeSpaceSetUp = true;
                 }
             };

@@ -255,8 +255,8 @@ namespace app
 			CurrentDist = TargetDist;
 
 			//自転方向は1周分から生成
-			XAngleRad	= Util.getRandF( 0, 6.2831855f );
-			YAngleRad	= Util.getRandF( 0, 6.2831855f );
+			XAngleRad	= Util.getRandF( 0, math.PI2 );
+			YAngleRad	= Util.getRandF( 0, math.PI2 );
 
 			//中心座標のずれ。この座標を加味して出てくる
 			CenterOffsetPos = new vec3(

@@ -404,7 +404,7 @@ public class FBIKAttackController : DoomsBehavior {
       float cost = MathEx.angle(vec3.AxisY, target, vec3.AxisX);
       // With the pivot on the plane, the angle is measured from the plane itself by shifting it a
       // quarter turn (pi/2).
-      deg = (cost > 0) ? cost - 1.5707964f : cost + 1.5707964f;
+      deg = (cost > 0) ? cost - math.PIDIV2 : cost + math.PIDIV2;
     }
 
     // limit

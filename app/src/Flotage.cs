@@ -83,7 +83,7 @@ namespace app
             float gain = 1.0f;
             // Full sine cycle every UpDownPeriod seconds; e.g. a period of 3 gives omega ≈ 2.09
             // rad/s.
-            float omega = 6.2831855f / UpDownPeriod;
+            float omega = math.PI2 / UpDownPeriod;
             float y = gain * UpDownGain * via.math.sinf(omega * UpDownTimer);
 
             vec3 position = GameObject.Transform.Position;

@@ -272,7 +272,7 @@ public class FootLock : DoomsBehavior {
       // becomes 2 pi minus the angle.
       if (vector.dot(heelLocalMatWLDispAxX, loopcross2) < 0f) {
         loopcross2 *= -1f;
-        jointAng2 = 6.2831855f - jointAng2;
+        jointAng2 = math.PI2 - jointAng2;
       }
       // A twist past 140 degrees is rotated back to that limit, keeping the clamped position.
       if (jointAng2 > revisionAngleMax) {

@@ -55,7 +55,7 @@ namespace app
 			vec3 localPosition = this.GameObject.Transform.LocalPosition;
 			// Multiplying by pi, not 2 pi, gives Frequency/2 full cycles per second. Example: 10
 			// gives 5.
-			Single wave = math.sinf(Application.UpTimeSecond * this.Frequency * 3.1415927F);
+			Single wave = math.sinf(Application.UpTimeSecond * this.Frequency * math.PI);
 			localPosition.x = this.localPostion.x + wave * gain.x;
 			localPosition.y = this.localPostion.y + wave * gain.y;
 			localPosition.z = this.localPostion.z + wave * gain.z;

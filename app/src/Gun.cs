@@ -24,7 +24,7 @@ namespace app
                 shell.Acceleration = this.Acceleration;
 
                 // ? 回転と銃口が180度かみ合っていない状態..?
-                var rot = via.quaternion.makeRotationAxis(GameObject.Transform.AxisY, 3.1415927f);
+                var rot = via.quaternion.makeRotationAxis(GameObject.Transform.AxisY, math.PI);
                 via.Quaternion q = via.quaternion.mul(GameObject.Transform.Rotation, rot);
 
                 shell.setTarget(q);

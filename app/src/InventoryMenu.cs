@@ -653,7 +653,7 @@ namespace app
         public void setStackNum(int stackNum)
         {
           // The maximum is passed as int.MaxValue, so the count is never shown as full.
-          this._Icon.setStack(stackNum, 2147483647);
+          this._Icon.setStack(stackNum, int.MaxValue);
         }
         public void setVisible(bool isVisible)
         {

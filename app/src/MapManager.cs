@@ -318,11 +318,11 @@ namespace app
 			PlayerPosition = new vec3(pos.x * -MapRealScale, pos.z * -MapRealScale, 0f);
 			PlayerRotation = player.Transform.LocalEulerAngle;
 			// The Chapter4_3 map is drawn rotated a quarter turn. The position is rotated (x, y)
-			// -> (-y, x), and the heading is reduced by pi/2 (1.5707964 rad).
+			// -> (-y, x), and the heading is reduced by pi/2.
 			if (IsChapter43Map)
 			{
 				PlayerPosition = new vec3(-PlayerPosition.y, PlayerPosition.x, 0f);
-				PlayerRotation = new vec3(0f, PlayerRotation.y - 1.5707964f, 0f);
+				PlayerRotation = new vec3(0f, PlayerRotation.y - math.PIDIV2, 0f);
 			}
 			MapScrollPosition = PlayerPosition;
 			// The scroll start is clamped into the entered-area bounds before the sheets open.

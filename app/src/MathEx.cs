@@ -1585,7 +1585,7 @@ public static class MathEx
 		mat4 mBase = makeMatrixZY( direction, y, transition );
 		mat4 mRotY = matrix.makeRotateY( angleY );
 		// Rotates by -PI/2 about X in addition to the base frame built from direction.
-		mat4 mRotX = matrix.makeRotateX( -1.5707964f );
+		mat4 mRotX = matrix.makeRotateX( -math.PIDIV2 );
 		mat4 mOut = matrix.mul( matrix.mul( mRotY, mRotX ), mBase );
 		return new OBB( extents, mOut );
 	}

@@ -283,8 +283,8 @@ namespace app
             vec3   size     = new vec3(BoxShape.Extent.x, BoxShape.Extent.z, BoxShape.Extent.y);
             vec3   position = GameObject.Transform.Position + MathEx.getPosition(BoxShape.Coord);
             Quaternion rotation = quaternion.mul(GameObject.Transform.Rotation, MathEx.getRotation(BoxShape.Coord) );
-            // 1.5707964 radians is 90 degrees about the object's X axis.
-            Quaternion rotation2 = quaternion.makeRotationAxis(GameObject.Transform.AxisX, 1.5707964f);
+            // PIDIV2 radians is 90 degrees about the object's X axis.
+            Quaternion rotation2 = quaternion.makeRotationAxis(GameObject.Transform.AxisX, math.PIDIV2);
             rotation = quaternion.mul(rotation, rotation2);
             OBB obb = new OBB(size, rotation, position);
 

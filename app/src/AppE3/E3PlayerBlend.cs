@@ -700,7 +700,7 @@ namespace AppE3
             }
             if (innerProduct < 0.0f)
             {
-                ret_theta = 3.1415927f - ret_theta;
+                ret_theta = math.PI - ret_theta;
             }
             return ret_theta;
         }

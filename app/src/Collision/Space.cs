@@ -313,7 +313,7 @@ internal static class Space
         // This is π/2. Each pass takes 8 steps of π/16. Passes 0 and 1 cover 0 to π/2 on either
         // side, and passes 2 and 3 cover π/2 to π. Every angle is capped at half of spreadAngle,
         // and the pass stops at that cap.
-        var spreadMax = 1.5707964f;
+        var spreadMax = math.PIDIV2;
         var roopMax = 8;
         var roopHalf = 2;
         var spreadSec = spreadAngle * 0.5f;
@@ -520,7 +520,7 @@ internal static class Space
             counterSign = -1.0f;
         }
         
-        var spreadMax = 1.5707964f;
+        var spreadMax = math.PIDIV2;
         var roopMax = 8;
         var roopHalf = 2;
         var spreadSec = spreadAngle * 0.5f;

@@ -32,7 +32,7 @@ namespace app.test
 		{
 			// One full period lasts 60 / Frequency frames; at 1 Hz and 15 frames, rad = 2π * 15/60
 			// = π/2.
-			float rad = 6.2831855f * (Count / (60.0f /( Frequency)));
+			float rad = math.PI2 * (Count / (60.0f /( Frequency)));
 			float sine = math.sinf(rad) * 50.0f;
 
 			// The two values move in opposite directions within 0 to 100: at sine 50 they are 100

@@ -51,7 +51,7 @@ namespace app.Em2000.Action
 			// 直前に目の前が安全かの判定領域
 			const float SAFE_SKIP_DISTANCE = 0.4f;
 			// 始点からZ軸に+2f：前方2mに飛ぶ
-			Grapple.setupSafeSpaceParam(app.GrappleBase.SafeSpaceParam.FindType.Position, SAFE_SPACE_RADIUS, SAFE_SKIP_DISTANCE, via.vec3.AxisZ * 2f, new via.vec3(), 6.2831855f, app.GrappleBase.SafeSpaceParam.BaseObjectType.Default);
+			Grapple.setupSafeSpaceParam(app.GrappleBase.SafeSpaceParam.FindType.Position, SAFE_SPACE_RADIUS, SAFE_SKIP_DISTANCE, via.vec3.AxisZ * 2f, new via.vec3(), math.PI2, app.GrappleBase.SafeSpaceParam.BaseObjectType.Default);
 
 			return base.request(actionCode);
 		}

@@ -56,7 +56,7 @@ namespace app.Em3600.Action
 						0.7f, //weaponRadius
 						via.vec3.AxisZ * 3.0f, //checkPos
 						via.vec3.Zero, //checkRadian
-						6.2831855f, //checkSize
+						via.math.PI2, //checkSize
 						GrappleBase.SafeSpaceParam.BaseObjectType.Default
 					);
 
@@ -113,7 +113,7 @@ namespace app.Em3600.Action
 						0.7f, //weaponRadius
 						via.vec3.AxisZ * 3.0f, //checkPos
 						via.vec3.AxisZ * -1.5f, //checkRadian
-						6.2831855f, //checkSize
+						via.math.PI2, //checkSize
 						GrappleBase.SafeSpaceParam.BaseObjectType.Player
 					);
 

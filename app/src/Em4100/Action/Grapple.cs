@@ -41,7 +41,7 @@ namespace app.Em4100.Action
 			1.0F, 0.5F,
 			new via.vec3(0.0F, 0.0F, 3.0F),
 			new via.vec3(0.0F, 0.0F, -0.5F),
-			3.14159274F,
+			math.PI,
 			GrappleBase.SafeSpaceParam.BaseObjectType.Default
 			);
 		    // Starts the "AerialThrust" grapple, synced and moving from the enemy toward the

@@ -687,7 +687,7 @@ namespace app.Em4200.Action
 				0.5f,
 				new vec3(0f, 0f, 3f),
 				new vec3(0f, 0f, -1f),
-				3.1415927f,
+				math.PI,
 				GrappleBase.SafeSpaceParam.BaseObjectType.Default
 			);
 
