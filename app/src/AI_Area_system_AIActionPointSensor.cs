@@ -221,10 +221,10 @@ public class AIActionPointSensor : AISensor, IDrawDebugText
 				this.checkInsight( node, out node.IsInsight );
 			} );
 
-			var list = SingletonBehavior<ObjectManager>.Instance.findObjectList( (GroupFlag)GroupFlags, null );
-			if ( list != null )
+			var foundObjects = SingletonBehavior<ObjectManager>.Instance.findObjectList( (GroupFlag)GroupFlags, null );
+			if ( foundObjects != null )
 			{
-				list.ForEach( (obj) =>
+				foundObjects.ForEach( (obj) =>
 				{
 					if ( obj != this.GameObject )
 					{

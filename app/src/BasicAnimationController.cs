@@ -226,9 +226,9 @@ namespace app
             strBuilder.Append("-");
             strBuilder.Append(id.connectionType);
 
-            string str = strBuilder.ToString();
+            string tagName = strBuilder.ToString();
             
-            return via.str.makeHash(str);
+            return via.str.makeHash(tagName);
         }
 
         /// <summary>

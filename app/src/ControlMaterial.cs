@@ -244,8 +244,8 @@ namespace app
 					{
 					case ParamType.Float:
 					{
-						float num = math.lerp(ValueF, Target.ValueF, ratio);
-						MaterialParam.ValueF = num;
+						float value = math.lerp(ValueF, Target.ValueF, ratio);
+						MaterialParam.ValueF = value;
 						break;
 					}
 					case ParamType.Float4:
@@ -341,16 +341,16 @@ namespace app
 			// Ends once no worker is still blending; workers that failed lookup count as done.
 			if (!NoWaitActionEnd)
 			{
-				bool flag = true;
+				bool allEnded = true;
 				foreach (Worker worker2 in Workers)
 				{
 					if (worker2.IsStarted)
 					{
-						flag = false;
+						allEnded = false;
 						break;
 					}
 				}
-				if (flag)
+				if (allEnded)
 				{
 					arg.notifyActionEnd();
 				}

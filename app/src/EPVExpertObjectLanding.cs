@@ -270,8 +270,8 @@ namespace app
             // Attribute3 from the first registered non-SystemQuery AttackUserData into it. The
             // same value is then pushed to every registered SystemQuery set.
             uint attribute3 = 0;
-            uint num = RequestSetCollider.NumRequestSets;
-            for (uint i = 0; i < num; i++)
+            uint numRequestSets = RequestSetCollider.NumRequestSets;
+            for (uint i = 0; i < numRequestSets; i++)
             {
                 bool isRegisterd = RequestSetCollider.isRegisteredRequestSet(i);
                 if (isRegisterd)
@@ -301,7 +301,7 @@ namespace app
 
             // If no non-SystemQuery set was registered, attribute3 is still 0, so every
             // SystemQuery set is reset to 0.
-            for (uint i = 0; i < num; i++)
+            for (uint i = 0; i < numRequestSets; i++)
             {
                 bool isRegisterd = RequestSetCollider.isRegisteredRequestSet(i);
                 if (isRegisterd)

@@ -37,14 +37,14 @@ namespace app
         {
             get
             {
-                bool flag = false;
+                bool isGenerateCancel = false;
                 this._SequenceController.doSomethingFromHighestWeightTrackObjAtAllLayers<SequenceTrackObject.Em3100BugHoleTrack>(
                     this.MyBugHoleTrack, (SequenceTrackObject.Em3100BugHoleTrack obj) =>
                     {
                         if (obj.IsSet)
-                            flag = obj.IsGenerateCancel;
+                            isGenerateCancel = obj.IsGenerateCancel;
                     });
-                return flag;
+                return isGenerateCancel;
             }
         }
         #endregion

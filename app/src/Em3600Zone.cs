@@ -77,18 +77,18 @@ namespace app
 			// every group of the type.
 			foreach (Em3600ZoneGroup zone in typeZoneList)
 			{
-				bool flag = true;
+				bool allInZone = true;
 				for (int i = 0; i < targetList.Length; i++)
 				{
 					var target = targetList[i];
 					if (!zone.IsInTarget(target))
 					{
-						flag = false;
+						allInZone = false;
 						break;
 					}
 				}
 
-				if (flag)
+				if (allInZone)
 				{
 					result.AddRange(zone.actionPointList);
 				}

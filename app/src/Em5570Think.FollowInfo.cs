@@ -191,8 +191,8 @@ namespace app
             {
                 FollowPos = parent.GameObject.Transform.Position;
                 BugComp.MyFollowPos = FollowPos;
-                float num = MathEx.distanceSq(FollowPos, BugComp.GameObject.Transform.Position);
-                if (num < MathEx.sq(0.3f))
+                float distSq = MathEx.distanceSq(FollowPos, BugComp.GameObject.Transform.Position);
+                if (distSq < MathEx.sq(0.3f))
                 {
                     BugComp.MyState = Em5570FollowBug.State.Normal;
                 }

@@ -194,27 +194,27 @@ namespace app
         public void deadFollowBug(int deadNum)
         {
             // The attack group is never touched here.
-            int num = 0;
+            int deadCount = 0;
             for (int i = 0; i < FollowGroupList.Count; i++)
             {
-                bool flag = false;
-                while (!flag)
+                bool groupDone = false;
+                while (!groupDone)
                 {
                     // Checked before each kill, so a deadNum of zero or less kills nothing.
-                    if (num >= deadNum)
+                    if (deadCount >= deadNum)
                     {
-                        flag = true;
+                        groupDone = true;
                         break;
                     }
 
                     if (FollowGroupList[i].dead())
                     {
-                        num++;
+                        deadCount++;
                     }
                     else
                     {
                         // This group has no drawn, living bug left, so move on to the next group.
-                        flag = true;
+                        groupDone = true;
                     }
                 }
             }
@@ -379,7 +379,7 @@ namespace app
         /// </summary>
         private List<FollowInfo> createFollowList(int currentIndex, int createNum, Prefab prefab)
         {
-            List<FollowInfo> list = new List<FollowInfo>();
+            List<FollowInfo> followList = new List<FollowInfo>();
             _ = base.GameObject.Folder;
             Em5570Directive currentDirective = CurrentDirective;
             for (int i = currentIndex; i <= currentIndex + createNum; i++)
@@ -420,10 +420,10 @@ namespace app
                 // Spreads the orbit recalculation over several updates. For example, with
                 // SplitFollowPosUpdateNum 3, bugs 0, 3 and 6 recalculate on the same update.
                 followInfo.UpdateCnt = i % currentDirective.MyCommonParam.SplitFollowPosUpdateNum;
-                list.Add(followInfo);
+                followList.Add(followInfo);
             }
 
-            return list;
+            return followList;
         }
 
         /// <summary>

@@ -148,10 +148,10 @@ namespace app
                 // If the player is missing, the previous target is kept rather than set to null.
                 case Mode.Battle:
                     {
-                        var obj = SingletonBehavior<ObjectManager>.Instance.getPlayer();
-                        if (obj != null)
+                        var player = SingletonBehavior<ObjectManager>.Instance.getPlayer();
+                        if (player != null)
                         {
-                            _Target = obj;
+                            _Target = player;
                         }
                         break;
                     }

@@ -157,15 +157,15 @@ namespace app.AI
             // doLateUpdate does nothing.
             if (childComps != null && childComps.Length > 0)
             {
-                var list = new List<AILookAtAgentTarget>();
+                var enabledTargets = new List<AILookAtAgentTarget>();
                 foreach (var comp in childComps)
                 {
                     if (comp.isEnable == false) continue;
-                    list.Add(comp);
+                    enabledTargets.Add(comp);
                 }
-                if (list.Count > 0)
+                if (enabledTargets.Count > 0)
                 {
-                    this.AgentList = list;
+                    this.AgentList = enabledTargets;
                 }
             }
 

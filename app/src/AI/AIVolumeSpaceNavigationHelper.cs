@@ -303,18 +303,18 @@ namespace app.AI
             // Schedules a restart one second after a failure. The retry is run from updateBefore.
             this.RestartTimer.set(1.0f, false, TinyTimer.Mode.Up);
 
-            var str = new StringBuilder();
-            str.Append("VolumeSpaceNavi failed!! ");
+            var logText = new StringBuilder();
+            logText.Append("VolumeSpaceNavi failed!! ");
             // Only the first failure attribute that is set, in enum order, is written to the log.
             foreach (FailReport.FailAttribute element in Enum.GetValues(typeof(FailReport.FailAttribute)))
             {
                 if (failReport.isFailed(element))
                 {
-                    str.Append(element);
+                    logText.Append(element);
                     break;
                 }
             }
-            debug.infoLine(str.ToString());
+            debug.infoLine(logText.ToString());
         }
 
         /// <summary>

@@ -289,7 +289,7 @@ namespace AppE3
             }
 
             // 範囲内計算
-            var flag = false;
+            var angleFlag = false;
             // The configured value is the full opening angle, scaled by the ratio. Halving gives
             // the limit on each side. Example: 90 degrees with ratio 1 gives ±45 degrees.
             var outRangeAngleY = math.deg2rad(_AreaAngleRatio.x * _AngleDegRange.x / 2.0f); // 矢状面
@@ -324,26 +324,26 @@ namespace AppE3
                 }
 
                 // When an angle is outside the ellipse limit it is clamped to the boundary, and
-                // flag records the correction.
+                // angleFlag records the correction.
                 if (tmpOutEllipAngleY < targetAngleY)
                 {
-                    flag = true;
+                    angleFlag = true;
                     calcVecDirY = tmpOutEllipAngleY;
                 }
                 else if (-tmpOutEllipAngleY > targetAngleY)
                 {
-                    flag = true;
+                    angleFlag = true;
                     calcVecDirY = -tmpOutEllipAngleY;
                 }
 
                 if (tmpOutEllipAngleX < targetAngleX)
                 {
-                    flag = true;
+                    angleFlag = true;
                     calcVecDirX = tmpOutEllipAngleX;
                 }
                 else if (-tmpOutEllipAngleX > targetAngleX)
                 {
-                    flag = true;
+                    angleFlag = true;
                     calcVecDirX = -tmpOutEllipAngleX;
                 }
             }
@@ -378,7 +378,7 @@ namespace AppE3
             var vec1 = vecLength;
             // The depth-corrected vector is turned onto the clamped direction, so a length
             // correction and an angle correction combine.
-            if (flag == true)
+            if (angleFlag == true)
             {
                 // 方向ベクトルの回転式クォータニオン（設定している角度）
                 // 基準は目線ベクトルでの計算とする
@@ -390,7 +390,7 @@ namespace AppE3
             }
 
             // In range only when neither the angle nor the depth needed correction.
-            result.isInRange = !(flag || lengthFlag);
+            result.isInRange = !(angleFlag || lengthFlag);
 
             // 補正する向いた方向ベクトルを求める
             var dirVec = vec1;

@@ -814,8 +814,8 @@ namespace app.Em3000
             // Attack 0.8 give 0.4. Any group at 0 stops the motion, so the loop breaks early
             // there.
             var speed = 1f;
-            var list = DictMotionSpeedControlGroupSpeed.Values;
-            foreach (var controller in list)
+            var groupSpeeds = DictMotionSpeedControlGroupSpeed.Values;
+            foreach (var controller in groupSpeeds)
             {
                 speed *= controller.currentSpeed;
                 if (speed == 0f)

@@ -234,16 +234,16 @@ namespace app.Em3000
 			MySpawnInfoSync	= objCollection.getComponent<SpawnInfoSync>();
 			if ( MySpawnInfoSync == null ) { return false; }
 
-			GameObject	obj	= SingletonBehavior<ObjectManager>.Instance.findObject( new ObjectID( EnemyID.Em8000 ) );
-			if ( obj == null ) { return false; }
+			GameObject	objOwner	= SingletonBehavior<ObjectManager>.Instance.findObject( new ObjectID( EnemyID.Em8000 ) );
+			if ( objOwner == null ) { return false; }
 
-			MyOwnerActionController	= obj.getComponent<Em3000ActionController>();
+			MyOwnerActionController	= objOwner.getComponent<Em3000ActionController>();
 			if ( MyOwnerActionController == null ) { return false; }
 
-			GenerateOwner	= obj.getComponent<app.Em8000.Em8000GenerateManager>();
+			GenerateOwner	= objOwner.getComponent<app.Em8000.Em8000GenerateManager>();
 			if ( GenerateOwner == null ) { return false; }
 
-			MyOwnerDamageController	= obj.getComponent<Em3000DamageController>();
+			MyOwnerDamageController	= objOwner.getComponent<Em3000DamageController>();
 			if ( MyOwnerDamageController == null ) { return false; }
 
 			// With an empty Params list MyCurrentMotionParam stays null, and setup fails.
@@ -370,10 +370,10 @@ namespace app.Em3000
 			EnemySpawnInfo	info			= MySpawnInfoSync.getSpawnInfoByIdx( index );
 			if ( !MySpawnInfoSync.syncSpawnInfo( info ) ) { return null; }
 
-			GameObject	obj	= MySpawnInfoSync.getPropsObject( info );
-			if ( obj == null ) { return null; }
+			GameObject	objPropInstance	= MySpawnInfoSync.getPropsObject( info );
+			if ( objPropInstance == null ) { return null; }
 
-			Em8000Corpsebag	corpsebag	= obj.getComponent<Em8000Corpsebag>();
+			Em8000Corpsebag	corpsebag	= objPropInstance.getComponent<Em8000Corpsebag>();
 			if ( corpsebag == null ) { return null; }
 
 			return corpsebag;
@@ -391,9 +391,9 @@ namespace app.Em3000
 
 			List<GameObject>	listObjInRoom	= SingletonBehavior<CharacterExistManager>.Instance.getExistGameObjects( "TexidermyRoom" );
 
-			foreach ( GameObject obj in listObjInRoom )
+			foreach ( GameObject objInRoom in listObjInRoom )
 			{
-				if ( obj == objPlayer )
+				if ( objInRoom == objPlayer )
 				{
 					return State.PlayerInRoom;
 				}
