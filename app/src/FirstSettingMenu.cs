@@ -67,8 +67,8 @@ namespace app
 			foreach (var item in _List.Element.Items)
 			{
 				if(_StepParam[item.ListIndex].ElemMsgID != Guid.Empty){
-					var text = item.getObject("m_name") as Text;
-					text.MessageId = _StepParam[item.ListIndex].ElemMsgID;
+					var nameText = item.getObject("m_name") as Text;
+					nameText.MessageId = _StepParam[item.ListIndex].ElemMsgID;
 				}
 			}
 

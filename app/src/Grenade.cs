@@ -148,19 +148,19 @@ namespace app
                     distance: (ResidualCheckDistance + (ResidualCheckMargin * 2.0f)),
                     hit: ref ResidualHitResult,
                     filter: CollisionSystem.Filter.TerrainCheckDefault)) {
-                    bool flag;
+                    bool isFlat;
                     // Only ground and slope count as flat enough for a patch; walls, ceilings and
                     // no hit end in Sleep.
                     switch (ResidualHitResult.Plane) {
                     case CollisionSystem.HitResult.PlaneType.Ground:
                     case CollisionSystem.HitResult.PlaneType.Slope:
-                        flag = true;
+                        isFlat = true;
                         break;
                     default:
-                        flag = false;
+                        isFlat = false;
                         break;
                     }
-                    if (flag) {
+                    if (isFlat) {
                         // Lifts the patch 0.05 m off the hit point so it does not sink into the
                         // terrain.
                         GameObject.Transform.Position = ResidualHitResult.Position - (ResidualCheckDirection * 0.05f);

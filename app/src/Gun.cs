@@ -13,10 +13,10 @@ namespace app
         protected override void createShell()
         {
             // Nothing is configured when the bullet object cannot be made.
-            var obj = Bullet.instantiate(GameObject.Transform.Position);
-            if (obj == null) return;
+            var bulletObj = Bullet.instantiate(GameObject.Transform.Position);
+            if (bulletObj == null) return;
 
-            var shell = obj.getComponent<SampleShell>();
+            var shell = bulletObj.getComponent<SampleShell>();
             if (shell != null)
             {
                 shell.FiringRange = this.FiringRange;

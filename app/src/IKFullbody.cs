@@ -107,8 +107,8 @@ namespace app
 			//IKEffector用ゲームオブジェクト生成
 			for (int i = 0; i < footNames.Length; i++)
 			{
-				var obj = via.GameObject.create(footNames[i]);
-				obj.Transform.Parent = GameObject.Transform;
+				var effectorObj = via.GameObject.create(footNames[i]);
+				effectorObj.Transform.Parent = GameObject.Transform;
 			}
 
 			//IKEffectorに対象ジョイントを設定
@@ -118,8 +118,8 @@ namespace app
 				{
 					if (effector.JointName == targetNames[i])
 					{
-						var obj = Util.findChild(GameObject, footNames[i]);
-						effector.GameObject = obj;
+						var effectorObj = Util.findChild(GameObject, footNames[i]);
+						effector.GameObject = effectorObj;
 					}
 				}
 			}

@@ -113,26 +113,26 @@ namespace app
             {
                 return;
             }
-            string text = "";
+            string nextState = "";
             if (isFadeIn)
             {
                 if (_GuiPanel.PlayState != "FADE_IN")
                 {
-                    text = "FADE_IN";
+                    nextState = "FADE_IN";
                 }
             }
             else if (_GuiPanel.PlayState != "FADE_OUT")
             {
-                text = "FADE_OUT";
+                nextState = "FADE_OUT";
             }
             // Switching mid-fade starts the new fade at the mirrored frame so the motion reverses
             // smoothly. For example, at frame 3 of a 10-frame fade-in, the fade-out starts at
             // frame 7.
-            if (text != "")
+            if (nextState != "")
             {
                 float playFrame = _GuiPanel.PlayFrame;
                 float stateFinishFrame = _GuiPanel.StateFinishFrame;
-                _GuiPanel.PlayState = text;
+                _GuiPanel.PlayState = nextState;
                 _GuiPanel.PlayFrame = stateFinishFrame - playFrame;
             }
         }

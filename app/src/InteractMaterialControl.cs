@@ -289,16 +289,16 @@ namespace app
 				return;
 			}
 			// Only y and z animate; x is fixed at 1 and w at 0.
-			var val = new via.Float4();
-			val.x = 1.0f;
-			val.y = EnvPress_y.Current;
-			val.z = EnvPress_z.Current;
-			val.w = 0.0f;
+			var envPress = new via.Float4();
+			envPress.x = 1.0f;
+			envPress.y = EnvPress_y.Current;
+			envPress.z = EnvPress_z.Current;
+			envPress.w = 0.0f;
 			foreach(int iMaterial in TargetMaterialIndex) {
 				if( MaterialIdx.MeshRef.getMaterialVariableNum((uint)iMaterial) > EnvIndex[iMaterial]) {
 					var tempVariableIndex = MaterialIdx.getVariableIndex((int)EnvIndex[iMaterial]);
 					if(tempVariableIndex != null){
-						MaterialIdx.MeshRef.setMaterialFloat4((uint)iMaterial, (uint)tempVariableIndex, val);
+						MaterialIdx.MeshRef.setMaterialFloat4((uint)iMaterial, (uint)tempVariableIndex, envPress);
 					}
 				}
 			}

@@ -249,28 +249,28 @@ namespace app
         {
           return;
         }
-        string text = "";
+        string quickSlotStateName = "";
         switch (quickSlotNo)
         {
           case InventoryManager.QuickEquipSlotNo.Up:
-            text = "TOP";
+            quickSlotStateName = "TOP";
             break;
           case InventoryManager.QuickEquipSlotNo.Down:
-            text = "BOTTOM";
+            quickSlotStateName = "BOTTOM";
             break;
           case InventoryManager.QuickEquipSlotNo.Left:
-            text = "LEFT";
+            quickSlotStateName = "LEFT";
             break;
           case InventoryManager.QuickEquipSlotNo.Right:
-            text = "RIGHT";
+            quickSlotStateName = "RIGHT";
             break;
           default:
-            text = "DEFAULT";
+            quickSlotStateName = "DEFAULT";
             break;
         }
-        if (text != "")
+        if (quickSlotStateName != "")
         {
-          this._ElemQuickSlotIcon.Element.PlayState = text;
+          this._ElemQuickSlotIcon.Element.PlayState = quickSlotStateName;
         }
       }
       private void setSlotIcon(Item item)
@@ -523,7 +523,7 @@ namespace app
         this._GUICtrl = guiController;
         this._ElemRoot = new GUIElementCache<via.gui.Panel>(rootPath, this._GUICtrl);
         this._IsOpen = false;
-        string[] array = new string[]
+        string[] slotSizePaths = new string[]
         {
                     "combine/exp/desc/exp_slot",
                     "combine/item/item_slot_rotation/item_slot_size",
@@ -532,7 +532,7 @@ namespace app
                     "combine/item/item_panel_rotation/item_btn/item_bg_size"
         };
         this._SetSlotSizeElems.Clear();
-        Array.ForEach<string>(array, delegate (string e)
+        Array.ForEach<string>(slotSizePaths, delegate (string e)
         {
           this._SetSlotSizeElems.Add(new GUIElementCache<via.gui.Panel>(e, this._GUICtrl, this._ElemRoot.Element));
         });

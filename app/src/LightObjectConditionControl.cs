@@ -30,11 +30,11 @@ namespace app
 		/// <summary>マネージャから、条件の切り替え通知を受け取るメソッド</summary>
 		public void setupCondition(LightConditionManager.KindEnum kind)
 		{
-			bool flag = false;
+			bool isSameKind = false;
 
 			if( Kind == kind )
 			{
-				flag = true;
+				isSameKind = true;
 			}
 
 
@@ -42,11 +42,11 @@ namespace app
 			VolumeOccludee volumeOccludee = GameObject.getComponent<VolumeOccludee>();
 			if(volumeOccludee != null)
 			{
-				volumeOccludee.Enabled = flag;
+				volumeOccludee.Enabled = isSameKind;
 			}
 
 			// Visible only while the manager's kind equals Kind.
-			GameObject.DrawSelf = flag;
+			GameObject.DrawSelf = isSameKind;
 		}
 
 

@@ -477,12 +477,12 @@ namespace app
 
 		public GameObject getPlayerCamera()
 		{
-			var list = SceneManager.CurrentScene.findGameObjectsWithTag("PlayerCamera");
-			if (list.Length < 1)
+			var cameras = SceneManager.CurrentScene.findGameObjectsWithTag("PlayerCamera");
+			if (cameras.Length < 1)
 			{
 				return null;
 			}
-			var player = list[0];
+			var player = cameras[0];
 			return player;
 		}
 
@@ -1131,12 +1131,12 @@ namespace app
 			{
 				return;
 			}
-			int flag = getMapItemFlag(MapItemName);
-			if (!hasMapItemFlag(flag))
+			int mapItemFlag = getMapItemFlag(MapItemName);
+			if (!hasMapItemFlag(mapItemFlag))
 			{
 				// Adding the flag is safe from double counting only because of the bit test above.
 				// A flag of 0 adds nothing.
-				MapFlags += flag;
+				MapFlags += mapItemFlag;
 			}
 
 		}

@@ -208,14 +208,14 @@ namespace app
                 if (panel != null)
                 {
                     
-                    var text = getGUIElement<Text>("/c_map/floor_disp/floor" + i.ToString() + "/m_name");
+                    var nameText = getGUIElement<Text>("/c_map/floor_disp/floor" + i.ToString() + "/m_name");
                     if (useShipLevel)
                     {
-                        text.MessageId = shipLvMessage[FloorList[i]];
+                        nameText.MessageId = shipLvMessage[FloorList[i]];
                     }
                     else
                     {
-                        text.MessageId = lvMessage[FloorList[i] + 5];
+                        nameText.MessageId = lvMessage[FloorList[i] + 5];
                     }
 
                     // The player's current floor is highlighted, and a panel left in SELECT is put

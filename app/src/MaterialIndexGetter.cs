@@ -138,10 +138,10 @@ namespace app {
     /// returns 3.
     /// </summary>
     public uint inputTargetName(uint index, string val) {
-      uint num = 0;
+      uint newIndex = 0;
       System.Threading.Monitor.Enter(TargetName);
       try {
-        num = (uint)TargetName.Count;
+        newIndex = (uint)TargetName.Count;
         MaterialIndexGetter.TargetMaterialData materialIndexGetter =
           new MaterialIndexGetter.TargetMaterialData();
         // If the material number is past the mesh's material count, an empty material name is
@@ -160,13 +160,13 @@ namespace app {
       finally {
         System.Threading.Monitor.Exit(TargetName);
       }
-      return num;
+      return newIndex;
     }
     public uint inputTargetName(string mate, string val) {
-      uint num = 0;
+      uint newIndex = 0;
       System.Threading.Monitor.Enter(TargetName);
       try {
-        num = (uint)TargetName.Count;
+        newIndex = (uint)TargetName.Count;
         MaterialIndexGetter.TargetMaterialData materialIndexGetter =
           new MaterialIndexGetter.TargetMaterialData();
         materialIndexGetter.MaterialName = mate;
@@ -176,7 +176,7 @@ namespace app {
       finally {
         System.Threading.Monitor.Exit(TargetName);
       }
-      return num;
+      return newIndex;
     }
     public override void editUpdate() {
       base.editUpdate();

@@ -1378,11 +1378,11 @@ namespace app
 		{
 			// Tilt data for feet is computed only when no vertical mode is set; the operators make
 			// this flag equal to IsVerticalToGround || IsVerticalToSlope || IsVerticalToWall.
-			bool flag = true;
-			flag = flag && IsVerticalToGround;
-			flag = flag || IsVerticalToSlope;
-			flag = flag || IsVerticalToWall;
-			if( flag )
+			bool isVertical = true;
+			isVertical = isVertical && IsVerticalToGround;
+			isVertical = isVertical || IsVerticalToSlope;
+			isVertical = isVertical || IsVerticalToWall;
+			if( isVertical )
 			{
 				if( Humanoid )
 				{

@@ -77,10 +77,10 @@ namespace app.ItemIconUtil
          */
         public void setState(State state)
         {
-            var str = toStateString(state);
-            if (_ItemBtnElement.Element.PlayState != str)
+            var stateString = toStateString(state);
+            if (_ItemBtnElement.Element.PlayState != stateString)
             {
-                _ItemBtnElement.Element.PlayState = str;
+                _ItemBtnElement.Element.PlayState = stateString;
             }
         }
 
