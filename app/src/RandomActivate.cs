@@ -74,15 +74,15 @@ namespace app
                                 if (obj.RandomRate == 0) obj.RandomRate = 1;
                                 rate += obj.RandomRate;
                             }
-                            // num falls between 1 and the total weight; with weights 1, 3 and num
+                            // drawnWeight falls between 1 and the total weight; with weights 1, 3 and drawnWeight
                             // 2, the second entry is chosen.
-                            uint num = (random.genU32() % rate) + 1;
+                            uint drawnWeight = (random.genU32() % rate) + 1;
                             uint now = 0;
                             foreach (var obj in RandomObjects)
                             {
                                 if (obj == null || obj.IsSelect) continue;
                                 now += obj.RandomRate;
-                                if (now >= num)
+                                if (now >= drawnWeight)
                                 {
                                     obj.IsSelect = true;
                                     break;
@@ -95,16 +95,16 @@ namespace app
                         // 通常のランダム選択
                         for (int i = 0; i < SelectMax; i++)
                         {
-                            // count goes down after each pick, so num indexes an unselected entry;
+                            // count goes down after each pick, so drawnIndex indexes an unselected entry;
                             // null entries are counted but skipped below, so a pass can pick nothing.
-                            int num = (int)(random.genU32() % count);
+                            int drawnIndex = (int)(random.genU32() % count);
 
                             int now = 0;
                             foreach (var obj in RandomObjects)
                             {
                                 // Null entries are skipped here.
                                 if (obj == null || obj.IsSelect) continue;
-                                if (now == num)
+                                if (now == drawnIndex)
                                 {
                                     obj.IsSelect = true;
                                     count--;

@@ -103,17 +103,17 @@ namespace app
         public static int getIndex(uint unique, Type type)
         {
             int index = 0;
-            List<RecordOrderContainerData.RecordData> list = null;
+            List<RecordOrderContainerData.RecordData> dataList = null;
             switch (type)
             {
                 case Type.Blood:
-                    list = _Instance.BloodContainer.DataList;
+                    dataList = _Instance.BloodContainer.DataList;
                     break;
                 case Type.Scar:
-                    list = _Instance.ScarContainer.DataList;
+                    dataList = _Instance.ScarContainer.DataList;
                     break;
             }
-            foreach (var data in list)
+            foreach (var data in dataList)
             {
                 if (data.UniqueId == unique)
                 {
@@ -131,7 +131,7 @@ namespace app
         /// </summary>
         public static bool isEnebleContainer(Type type)
         {
-            bool flag = false;
+            bool isEnable = false;
             switch(type)
             {
                 case Type.Blood:
@@ -139,7 +139,7 @@ namespace app
                     {
                         if (_Instance.BloodContainer.DataList != null && _Instance.BloodContainer.DataList.Count > 0)
                         {
-                            flag = true;
+                            isEnable = true;
                         }
                     }
                     break;
@@ -148,13 +148,13 @@ namespace app
                     {
                         if (_Instance.ScarContainer.DataList != null && _Instance.ScarContainer.DataList.Count > 0)
                         {
-                            flag = true;
+                            isEnable = true;
                         }
                     }
                     break;
             }
 
-            return flag;
+            return isEnable;
         }
     }
 }

@@ -97,7 +97,7 @@ namespace app {
 		private int getNewScale() {
 			// The step is the per-second rate times the frame time; fractional parts are carried
 			// over between frames so short frames still add up to whole steps.
-			int val = 0;
+			int step = 0;
 			if (SingletonBehavior<MenuManager>.Instance.Command.isRepeat(Command.UICommandID.Up, true)) {
 				_ScaleRemainder += _ScaleChangeVal * via.Application.ElapsedSecond;
 			} else if (SingletonBehavior<MenuManager>.Instance.Command.isRepeat(Command.UICommandID.Down, true)) {
@@ -105,14 +105,14 @@ namespace app {
 			} else {
 				_ScaleRemainder = 0f;
 			}
-			val = (int)_ScaleRemainder;
-			_ScaleRemainder -= val;
-			if (val == 0) {
+			step = (int)_ScaleRemainder;
+			_ScaleRemainder -= step;
+			if (step == 0) {
 				return _ScaleNow;
 			}
 			// Kept within 800..1000; the sound plays only when the clamped value actually changed,
 			// so holding at a limit is silent.
-			var result = via.math.clamp(_ScaleNow + val, _ScaleValMin, _ScaleValMax);
+			var result = via.math.clamp(_ScaleNow + step, _ScaleValMin, _ScaleValMax);
 			if (result != _ScaleNow) {
 				MenuSound.triggerSystem(2219099867);
 			}

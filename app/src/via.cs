@@ -577,18 +577,18 @@ namespace app
 
         private void setSelectedIcon(via.hid.KeyboardKey key = via.hid.KeyboardKey.None)
         {
-            var obj = getSelectedColText();
-            if (obj != null)
+            var selectedText = getSelectedColText();
+            if (selectedText != null)
             {
                 // An empty slot is cleared through MessageId rather than through the icon string
                 // used for real keys.
                 if (key == via.hid.KeyboardKey.None)
                 {
-                    obj.MessageId = System.Guid.Empty;
+                    selectedText.MessageId = System.Guid.Empty;
                 }
                 else
                 {
-                    obj.Message = getIconag(key);
+                    selectedText.Message = getIconag(key);
                 }
             }
         }

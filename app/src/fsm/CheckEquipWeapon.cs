@@ -58,21 +58,21 @@ namespace app.fsm
 				Target = SingletonBehavior<ObjectManager>.Instance.getPlayer();
 				EquipManager = ((Target != null) ? Target.getComponent<EquipManager>() : null);
 			}
-			bool flag = false;
+			bool isEquipped = false;
 			if (EquipManager != null && EquipManager.Valid)
 			{
 				foreach (WeaponID checkWeaponID in CheckWeaponIDList)
 				{
 					if (EquipManager.equipWeaponIdRight == checkWeaponID)
 					{
-						flag = true;
+						isEquipped = true;
 						break;
 					}
 				}
 			}
 			if (Result != Guid.Empty)
 			{
-				GameManager.setFsmGlobalBoolValueId(Result, flag, GameManager.getUserVariablesHub(arg));
+				GameManager.setFsmGlobalBoolValueId(Result, isEquipped, GameManager.getUserVariablesHub(arg));
 			}
 			// With NoActionEnd set the action keeps running and rewrites the flag every frame.
 			if (!NoActionEnd)

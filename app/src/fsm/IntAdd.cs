@@ -30,9 +30,9 @@ namespace app.fsm
             if (IntFlag != Guid.Empty)
             {
                 // Read and write go to the same variables hub; AddNum may be negative to subtract.
-                int num = GameManager.getFsmGlobalIntValueId(IntFlag, GameManager.getUserVariablesHub(arg));
-                num += AddNum;
-                GameManager.setFsmGlobalIntValueId(IntFlag, num, GameManager.getUserVariablesHub(arg));
+                int intValue = GameManager.getFsmGlobalIntValueId(IntFlag, GameManager.getUserVariablesHub(arg));
+                intValue += AddNum;
+                GameManager.setFsmGlobalIntValueId(IntFlag, intValue, GameManager.getUserVariablesHub(arg));
             }
 
             // Ends even when no flag is chosen, so an empty id makes this a no-op.

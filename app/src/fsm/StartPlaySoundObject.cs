@@ -38,15 +38,15 @@ public class StartPlaySoundObject : Action {
 	public override void start(ActionArg arg) {
 		IsPlaying = false;
 
-		var obj = Target.Target;
+		var targetObj = Target.Target;
 		// The lookup result takes priority over the reference target when it finds an object.
-		GameManager.getCharacter(TargetID, TargetContainer, ref obj);
+		GameManager.getCharacter(TargetID, TargetContainer, ref targetObj);
 
-		if (obj == null) {
+		if (targetObj == null) {
 			return;
 		}
 
-		var comp = obj.getComponent<WwiseSoundObjectApp>();
+		var comp = targetObj.getComponent<WwiseSoundObjectApp>();
 		if (comp == null) {
 			return;
 		}

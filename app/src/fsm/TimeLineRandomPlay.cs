@@ -61,8 +61,8 @@ namespace app.fsm
             }
             // Picks a uniform-ish index by modulo; e.g. 3 entries and a random value of 10 choose
             // index 1.
-            uint num = (via.random.genU32() % (uint)TimeLineObjContainerList.Count);
-            ObjectManager.SelectableContainerObjectName objectContainer = TimeLineObjContainerList[(int)num];
+            uint randomIndex = (via.random.genU32() % (uint)TimeLineObjContainerList.Count);
+            ObjectManager.SelectableContainerObjectName objectContainer = TimeLineObjContainerList[(int)randomIndex];
             // The container lookups take no ObjectID, unlike TimeLinePlay.
             GameManager.getCharacter(null, objectContainer, ref TimeLineObj);
             GameManager.getCharacter(null, BindObjContainer, ref BindObjTemp);
