@@ -53,24 +53,24 @@ namespace via.navigation {
             
             public void Add(vec3 item)
             {
-                int num = (int) this._object.getVerticesCount();
+                int length = (int) this._object.getVerticesCount();
                 // Grow, then write the last slot; an unchanged count means the resize failed and
                 // throws.
-                this._object.setVerticesCount((uint)(num + 1));
-                if (this._object.getVerticesCount() == num)
+                this._object.setVerticesCount((uint)(length + 1));
+                if (this._object.getVerticesCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
-                this._object.setVertices((uint)(num), item);
+                this._object.setVertices((uint)(length), item);
             }
             
             public void Clear()
             {
-                int num = (int) this._object.getVerticesCount();
+                int length = (int) this._object.getVerticesCount();
                 // Clear does not throw on an already empty array, though zero equals the old count.
                 this._object.setVerticesCount(0);
-                if (num != 0 && this._object.getVerticesCount() == num)
+                if (length != 0 && this._object.getVerticesCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -102,25 +102,25 @@ namespace via.navigation {
             /// </summary>
             public bool Remove(vec3 item)
             {
-                int num = (int) this._object.getVerticesCount();
-                for (int i = 0; i < num; i++)
+                int length = (int) this._object.getVerticesCount();
+                for (int i = 0; i < length; i++)
                 {
                     if (item.Equals(this._object.getVertices((uint)(i))))
                     {
                         var tmp = item;
                         // Shift later vertices down and write a default vec3 into the last slot
                         // before shrinking.
-                        for (int j = i; j < num; j++)
+                        for (int j = i; j < length; j++)
                         {
-                            this._object.setVertices((uint)(j), (j == num - 1) ? new vec3() : this._object.getVertices((uint)(j + 1)));
+                            this._object.setVertices((uint)(j), (j == length - 1) ? new vec3() : this._object.getVertices((uint)(j + 1)));
                         }
-                        this._object.setVerticesCount((uint)(num - 1));
+                        this._object.setVerticesCount((uint)(length - 1));
                         // If the shrink fails, the shift is undone back to front, the vertex is
                         // restored at i, and OutOfMemoryException is thrown.
-                        if (this._object.getVerticesCount() == num)
+                        if (this._object.getVerticesCount() == length)
                         {
                             // failed to resize array
-                            for (int j = num - 2; j >= i; j--)
+                            for (int j = length - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getVertices((uint)(j));
                                 this._object.setVertices((uint)(j + 1), tmp2);
@@ -152,8 +152,8 @@ namespace via.navigation {
             
             public int IndexOf(vec3 item)
             {
-                int num = (int) this._object.getVerticesCount();
-                for (int i = 0; i < num; i++)
+                int length = (int) this._object.getVerticesCount();
+                for (int i = 0; i < length; i++)
                 {
                     if (item.Equals(this._object.getVertices((uint)(i))))
                     {
@@ -169,16 +169,16 @@ namespace via.navigation {
             /// </summary>
             public void Insert(int index, vec3 item)
             {
-                int num = (int) this._object.getVerticesCount();
-                this._object.setVerticesCount((uint) (num + 1));
-                if (this._object.getVerticesCount() == num)
+                int length = (int) this._object.getVerticesCount();
+                this._object.setVerticesCount((uint) (length + 1));
+                if (this._object.getVerticesCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
                 // Walks downward so every vertex is copied before its slot is overwritten.
                 // Example: count 2, index 0 moves 1 to 2, then 0 to 1, then writes 0.
-                for (int i = num - 1; i >= index; i--)
+                for (int i = length - 1; i >= index; i--)
                 {
                     var tmp = this._object.getVertices((uint)(i));
                     this._object.setVertices((uint)(i + 1), tmp);
@@ -191,18 +191,18 @@ namespace via.navigation {
             /// </summary>
             public void RemoveAt(int index)
             {
-                int num = (int) this._object.getVerticesCount();
-                if (index < 0 || index >= num)
+                int length = (int) this._object.getVerticesCount();
+                if (index < 0 || index >= length)
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
                 var removed = this._object.getVertices((uint)(index));
-                for (int j = index; j < num; j++)
-                    this._object.setVertices((uint)(j), j == num - 1 ? new vec3() : this._object.getVertices((uint)(j + 1)));
-                this._object.setVerticesCount((uint)(num - 1));
-                if ((int) this._object.getVerticesCount() == num)
+                for (int j = index; j < length; j++)
+                    this._object.setVertices((uint)(j), j == length - 1 ? new vec3() : this._object.getVertices((uint)(j + 1)));
+                this._object.setVerticesCount((uint)(length - 1));
+                if ((int) this._object.getVerticesCount() == length)
                 {
-                    for (int j = num - 2; j >= index; j--)
+                    for (int j = length - 2; j >= index; j--)
                         this._object.setVertices((uint)(j + 1), this._object.getVertices((uint)(j)));
                     this._object.setVertices((uint)(index), removed);
                     throw new System.OutOfMemoryException();
@@ -213,8 +213,8 @@ namespace via.navigation {
             {
                 get
                 {
-                    int num = (int) this._object.getVerticesCount();
-                    if (index < 0 || index >= num)
+                    int length = (int) this._object.getVerticesCount();
+                    if (index < 0 || index >= length)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -222,8 +222,8 @@ namespace via.navigation {
                 }
                 set
                 {
-                    int num = (int) this._object.getVerticesCount();
-                    if (index < 0 || index >= num)
+                    int length = (int) this._object.getVerticesCount();
+                    if (index < 0 || index >= length)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -263,23 +263,23 @@ namespace via.navigation {
             
             public void Add(via.navigation.map.ManagedIndexedLink item)
             {
-                int num = (int) this._object.getLinksCount();
+                int length = (int) this._object.getLinksCount();
                 // Grow, then store the new link in the last slot; an unchanged count throws.
-                this._object.setLinksCount((uint)(num + 1));
-                if (this._object.getLinksCount() == num)
+                this._object.setLinksCount((uint)(length + 1));
+                if (this._object.getLinksCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
-                this._object.setLinks((uint)(num), item);
+                this._object.setLinks((uint)(length), item);
             }
             
             public void Clear()
             {
-                int num = (int) this._object.getLinksCount();
+                int length = (int) this._object.getLinksCount();
                 // An empty list does not throw on Clear, though zero equals the old count.
                 this._object.setLinksCount(0);
-                if (num != 0 && this._object.getLinksCount() == num)
+                if (length != 0 && this._object.getLinksCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -310,24 +310,24 @@ namespace via.navigation {
             /// </summary>
             public bool Remove(via.navigation.map.ManagedIndexedLink item)
             {
-                int num = (int) this._object.getLinksCount();
-                for (int i = 0; i < num; i++)
+                int length = (int) this._object.getLinksCount();
+                for (int i = 0; i < length; i++)
                 {
                     if ((object)item == (object)this._object.getLinks((uint)(i)))
                     {
                         var tmp = item;
                         // Shift later links down; the last slot is set to null before the shrink.
-                        for (int j = i; j < num; j++)
+                        for (int j = i; j < length; j++)
                         {
-                            this._object.setLinks((uint)(j), (j == num - 1) ? null : this._object.getLinks((uint)(j + 1)));
+                            this._object.setLinks((uint)(j), (j == length - 1) ? null : this._object.getLinks((uint)(j + 1)));
                         }
-                        this._object.setLinksCount((uint)(num - 1));
+                        this._object.setLinksCount((uint)(length - 1));
                         // A failed shrink is undone back to front, the link is restored at i, and
                         // the exception is thrown.
-                        if (this._object.getLinksCount() == num)
+                        if (this._object.getLinksCount() == length)
                         {
                             // failed to resize array
-                            for (int j = num - 2; j >= i; j--)
+                            for (int j = length - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getLinks((uint)(j));
                                 this._object.setLinks((uint)(j + 1), tmp2);
@@ -359,8 +359,8 @@ namespace via.navigation {
             
             public int IndexOf(via.navigation.map.ManagedIndexedLink item)
             {
-                int num = (int) this._object.getLinksCount();
-                for (int i = 0; i < num; i++)
+                int length = (int) this._object.getLinksCount();
+                for (int i = 0; i < length; i++)
                 {
                     if ((object)item == (object)this._object.getLinks((uint)(i)))
                     {
@@ -375,15 +375,15 @@ namespace via.navigation {
             /// </summary>
             public void Insert(int index, via.navigation.map.ManagedIndexedLink item)
             {
-                int num = (int) this._object.getLinksCount();
-                this._object.setLinksCount((uint) (num + 1));
-                if (this._object.getLinksCount() == num)
+                int length = (int) this._object.getLinksCount();
+                this._object.setLinksCount((uint) (length + 1));
+                if (this._object.getLinksCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
                 // Back-to-front copy keeps each link before its slot is overwritten.
-                for (int i = num - 1; i >= index; i--)
+                for (int i = length - 1; i >= index; i--)
                 {
                     this._object.setLinks((uint)(i + 1), this._object.getLinks((uint)(i)));
                 }
@@ -395,21 +395,21 @@ namespace via.navigation {
             /// </summary>
             public void RemoveAt(int index)
             {
-                int num = (int) this._object.getLinksCount();
-                if (index < 0 || index >= num)
+                int length = (int) this._object.getLinksCount();
+                if (index < 0 || index >= length)
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
                 var tmp = this._object.getLinks((uint)(index));
-                for (int j = index; j < num; j++)
+                for (int j = index; j < length; j++)
                 {
-                    this._object.setLinks((uint)(j), (j == num - 1) ? null : this._object.getLinks((uint)(j + 1)));
+                    this._object.setLinks((uint)(j), (j == length - 1) ? null : this._object.getLinks((uint)(j + 1)));
                 }
-                this._object.setLinksCount((uint)(num - 1));
-                if (this._object.getLinksCount() == num)
+                this._object.setLinksCount((uint)(length - 1));
+                if (this._object.getLinksCount() == length)
                 {
                     // failed to resize array
-                    for (int j = num - 2; j >= index; j--)
+                    for (int j = length - 2; j >= index; j--)
                     {
                         var tmp2 = this._object.getLinks((uint)(j));
                         this._object.setLinks((uint)(j + 1), tmp2);
@@ -423,8 +423,8 @@ namespace via.navigation {
             {
                 get
                 {
-                    int num = (int) this._object.getLinksCount();
-                    if (index < 0 || index >= num)
+                    int length = (int) this._object.getLinksCount();
+                    if (index < 0 || index >= length)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -432,8 +432,8 @@ namespace via.navigation {
                 }
                 set
                 {
-                    int num = (int) this._object.getLinksCount();
-                    if (index < 0 || index >= num)
+                    int length = (int) this._object.getLinksCount();
+                    if (index < 0 || index >= length)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }

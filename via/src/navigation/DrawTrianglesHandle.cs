@@ -49,24 +49,24 @@ namespace via.navigation {
             
             public void Add(Triangle item)
             {
-                int num = (int) this._object.getTrianglesCount();
+                int length = (int) this._object.getTrianglesCount();
                 // Grow first, then write the new last slot; an unchanged count after the resize
                 // throws OutOfMemoryException.
-                this._object.setTrianglesCount((uint)(num + 1));
-                if (this._object.getTrianglesCount() == num)
+                this._object.setTrianglesCount((uint)(length + 1));
+                if (this._object.getTrianglesCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
-                this._object.setTriangles((uint)(num), item);
+                this._object.setTriangles((uint)(length), item);
             }
             
             public void Clear()
             {
-                int num = (int) this._object.getTrianglesCount();
+                int length = (int) this._object.getTrianglesCount();
                 // Clearing an empty array does not throw, though zero equals the old count.
                 this._object.setTrianglesCount(0);
-                if (num != 0 && this._object.getTrianglesCount() == num)
+                if (length != 0 && this._object.getTrianglesCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -97,25 +97,25 @@ namespace via.navigation {
             /// </summary>
             public bool Remove(Triangle item)
             {
-                int num = (int) this._object.getTrianglesCount();
-                for (int i = 0; i < num; i++)
+                int length = (int) this._object.getTrianglesCount();
+                for (int i = 0; i < length; i++)
                 {
                     if (item.Equals(this._object.getTriangles((uint)(i))))
                     {
                         var tmp = item;
                         // Shift later triangles down and reset the last slot to a default Triangle
                         // before shrinking.
-                        for (int j = i; j < num; j++)
+                        for (int j = i; j < length; j++)
                         {
-                            this._object.setTriangles((uint)(j), (j == num - 1) ? new Triangle() : this._object.getTriangles((uint)(j + 1)));
+                            this._object.setTriangles((uint)(j), (j == length - 1) ? new Triangle() : this._object.getTriangles((uint)(j + 1)));
                         }
-                        this._object.setTrianglesCount((uint)(num - 1));
+                        this._object.setTrianglesCount((uint)(length - 1));
                         // A failed shrink is rolled back: elements are shifted up again and the
                         // removed triangle is restored at i.
-                        if (this._object.getTrianglesCount() == num)
+                        if (this._object.getTrianglesCount() == length)
                         {
                             // failed to resize array
-                            for (int j = num - 2; j >= i; j--)
+                            for (int j = length - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getTriangles((uint)(j));
                                 this._object.setTriangles((uint)(j + 1), tmp2);
@@ -147,8 +147,8 @@ namespace via.navigation {
             
             public int IndexOf(Triangle item)
             {
-                int num = (int) this._object.getTrianglesCount();
-                for (int i = 0; i < num; i++)
+                int length = (int) this._object.getTrianglesCount();
+                for (int i = 0; i < length; i++)
                 {
                     if (item.Equals(this._object.getTriangles((uint)(i))))
                     {
@@ -163,15 +163,15 @@ namespace via.navigation {
             /// </summary>
             public void Insert(int index, Triangle item)
             {
-                int num = (int) this._object.getTrianglesCount();
-                this._object.setTrianglesCount((uint) (num + 1));
-                if (this._object.getTrianglesCount() == num)
+                int length = (int) this._object.getTrianglesCount();
+                this._object.setTrianglesCount((uint) (length + 1));
+                if (this._object.getTrianglesCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
                 // Copies back to front so each triangle is moved before its slot is overwritten.
-                for (int i = num - 1; i >= index; i--)
+                for (int i = length - 1; i >= index; i--)
                 {
                     var tmp = this._object.getTriangles((uint)(i));
                     this._object.setTriangles((uint)(i + 1), tmp);
@@ -184,18 +184,18 @@ namespace via.navigation {
             /// </summary>
             public void RemoveAt(int index)
             {
-                int num = (int) this._object.getTrianglesCount();
-                if (index < 0 || index >= num)
+                int length = (int) this._object.getTrianglesCount();
+                if (index < 0 || index >= length)
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
                 var removed = this._object.getTriangles((uint)(index));
-                for (int j = index; j < num; j++)
-                    this._object.setTriangles((uint)(j), j == num - 1 ? new Triangle() : this._object.getTriangles((uint)(j + 1)));
-                this._object.setTrianglesCount((uint)(num - 1));
-                if ((int) this._object.getTrianglesCount() == num)
+                for (int j = index; j < length; j++)
+                    this._object.setTriangles((uint)(j), j == length - 1 ? new Triangle() : this._object.getTriangles((uint)(j + 1)));
+                this._object.setTrianglesCount((uint)(length - 1));
+                if ((int) this._object.getTrianglesCount() == length)
                 {
-                    for (int j = num - 2; j >= index; j--)
+                    for (int j = length - 2; j >= index; j--)
                         this._object.setTriangles((uint)(j + 1), this._object.getTriangles((uint)(j)));
                     this._object.setTriangles((uint)(index), removed);
                     throw new System.OutOfMemoryException();
@@ -206,8 +206,8 @@ namespace via.navigation {
             {
                 get
                 {
-                    int num = (int) this._object.getTrianglesCount();
-                    if (index < 0 || index >= num)
+                    int length = (int) this._object.getTrianglesCount();
+                    if (index < 0 || index >= length)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -215,8 +215,8 @@ namespace via.navigation {
                 }
                 set
                 {
-                    int num = (int) this._object.getTrianglesCount();
-                    if (index < 0 || index >= num)
+                    int length = (int) this._object.getTrianglesCount();
+                    if (index < 0 || index >= length)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }

@@ -602,7 +602,7 @@ namespace via.network.service
                 {
                     // The count is read once before the loop, so a change in the member's binary
                     // during enumeration is not seen; each byte costs one native call.
-                    for (int num = (int)_object.getBinaryCount(), i = 0; i < num; i++)
+                    for (int binaryCount = (int)_object.getBinaryCount(), i = 0; i < binaryCount; i++)
                         yield return _object.getBinary((ulong)i);
                 }
 
@@ -636,16 +636,16 @@ namespace via.network.service
                 /// </summary>
                 public void CopyTo(byte[] dst, int arrayIndex)
                 {
-                    int num = 0;
+                    int dstIndex = 0;
                     // The count is read once, so dst must be sized from the same snapshot; a count
                     // taken at another time may not match.
                     int binaryCount = (int)_object.getBinaryCount();
                     int i = 0;
                     while (i < binaryCount)
                     {
-                        dst[arrayIndex + num] = _object.getBinary((ulong)i);
+                        dst[arrayIndex + dstIndex] = _object.getBinary((ulong)i);
                         ++i;
-                        ++num;
+                        ++dstIndex;
                     }
                 }
 
@@ -683,8 +683,8 @@ namespace via.network.service
                 /// </summary>
                 public int IndexOf(byte item)
                 {
-                    int num = (int)_object.getBinaryCount();
-                    for (int index = 0; index < num; ++index)
+                    int binaryCount = (int)_object.getBinaryCount();
+                    for (int index = 0; index < binaryCount; ++index)
                     {
                         if (item == _object.getBinary((ulong)index))
                             return index;
