@@ -65,10 +65,10 @@ public abstract class MansionAISetInfo : DoomsBehavior
 		base.doAwake();
 
 		// Only the direct parent is searched; a deeper hierarchy leaves MansionAIPoint null.
-		var obj = this.GameObject.getParentObject();
-		if ( null != obj )
+		var parentObject = this.GameObject.getParentObject();
+		if ( null != parentObject )
 		{
-			this.MansionAIPoint = obj.getComponent<MansionAIPoint>();
+			this.MansionAIPoint = parentObject.getComponent<MansionAIPoint>();
 		}
 	}
 }

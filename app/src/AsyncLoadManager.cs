@@ -551,13 +551,13 @@ namespace app
 		// ChpaterFlowコントローラーのアクティブ化確認
 		private bool isLoadEndChpaterFlowLoad()
 		{
-			bool flag = true;
+			bool isAllActivated = true;
 
 			foreach (var item in Cp3FlowControl)
 			{
 				if (!item.isActivateEndCurrentFolder())
 				{
-					flag = false;
+					isAllActivated = false;
 					break;
 				}
 			}
@@ -566,12 +566,12 @@ namespace app
 			{
 				if (!item.isActivateEndCurrentFolder())
 				{
-					flag = false;
+					isAllActivated = false;
 					break;
 				}
 			}
 
-			return (flag);
+			return (isAllActivated);
 		}
 		#endregion
 		#endregion
@@ -603,9 +603,9 @@ namespace app
 
 			/* --- ※ロードが終わっているChere -- */
 			bool wasPriority = CurrentStandby.isPriority;
-			bool flag = ckPrecedingStandbyWaitList();
+			bool startedPreceding = ckPrecedingStandbyWaitList();
 
-			if (!flag)
+			if (!startedPreceding)
 			{
 				if (wasPriority) updateCurrentLoadFolder();
 				else ckStandbyWaitList();

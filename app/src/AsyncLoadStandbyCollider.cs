@@ -80,11 +80,11 @@ namespace app
 
                 // requestStandby returns false when there is no load target. The controller list
                 // then stays as it is.
-                bool flag = target.requestStandby(false);
+                bool isAccepted = target.requestStandby(false);
 
                 if (Ctrl != null)
                 {
-                    if(flag)
+                    if(isAccepted)
                     {
                         Ctrl.removeStandbyList(target);
                     }

@@ -22,10 +22,10 @@ namespace app
 
         protected override void doStart()
         {
-            var obj = ShallowWaterObj.Target;
-            if(obj != null)
+            var shallowWaterObject = ShallowWaterObj.Target;
+            if(shallowWaterObject != null)
             {
-                ShallowWater = obj.getComponent<via.render.ShallowWater>();
+                ShallowWater = shallowWaterObject.getComponent<via.render.ShallowWater>();
 
                 if(ShallowWater != null)
                 {

@@ -478,8 +478,8 @@ namespace app
         {
             if (null != this.RequestSetCollider)
             {
-                uint num = this.RequestSetCollider.NumRequestSets;
-                for (uint i = 0; i < num; i++)
+                uint requestSetCount = this.RequestSetCollider.NumRequestSets;
+                for (uint i = 0; i < requestSetCount; i++)
                 {
                     via.physics.RequestSetColliderUserData set = this.RequestSetCollider.getRequestSetUserData(i);
                     if (null != set)
@@ -645,8 +645,8 @@ namespace app
         private void requestAttackID()
         {
             uint attack = 0;
-            uint num = this.RequestSetCollider.NumRequestSets;
-            for (uint i = 0; i < num; i++)
+            uint requestSetCount = this.RequestSetCollider.NumRequestSets;
+            for (uint i = 0; i < requestSetCount; i++)
             {
                 bool enable = this.RequestSetCollider.isRegisteredRequestSet(i);
                 if (enable)
@@ -670,7 +670,7 @@ namespace app
                     }
                 }
             }
-            for (uint i = 0; i < num; i++)
+            for (uint i = 0; i < requestSetCount; i++)
             {
                 bool enable = this.RequestSetCollider.isRegisteredRequestSet(i);
                 if (enable)

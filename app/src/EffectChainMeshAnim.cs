@@ -253,25 +253,25 @@ namespace app
                 // to part 15.
                 this.Timer += Speed * via.Application.DeltaTime;
                 int no = (int)this.Timer;
-                int num = this.PartsNum < this.Mesh.PartsEnable.Count ? this.PartsNum : this.Mesh.PartsEnable.Count;
+                int partCount = this.PartsNum < this.Mesh.PartsEnable.Count ? this.PartsNum : this.Mesh.PartsEnable.Count;
                 // Once hides every part after the last and stops; Loop wraps to the start, e.g.
                 // with 10 parts, timer 10.4 gives part 0.
-                if (no >= num)
+                if (no >= partCount)
                 {
-                    this.Timer %= num;
+                    this.Timer %= partCount;
                     if (this.PlayType == PlayTypeEnum.Once)
                     {
                         this.IsFinish = true;
                     }
                     else
                     {
-                        no %= num;
+                        no %= partCount;
                         this.Mesh.PartsEnable[no] = true;
                     }
                 }
                 else
                 {
-                    // num is capped at the mesh part count, so this index stays in range.
+                    // partCount is capped at the mesh part count, so this index stays in range.
                     this.Mesh.PartsEnable[no] = true;
                 }
 

@@ -1006,8 +1006,8 @@ public class Em3000Grapple : EnemyGrappleBase
             {
                 // Holding at least one RemedyL raises bEnd so the loop can move on to the remedy
                 // branch.
-                int num = playerInventory.getTotalStackNum(ItemID.RemedyL.ToString(), false);
-                if (num > 0)
+                int remedyCount = playerInventory.getTotalStackNum(ItemID.RemedyL.ToString(), false);
+                if (remedyCount > 0)
                 {
                     setBoolToJackFsmBoth(Hash.Fsm.bEnd, true);
                 }

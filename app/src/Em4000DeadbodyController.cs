@@ -47,14 +47,14 @@ namespace app
 			Em4000BladeController componentInGameObjectOrChildren = Util.getComponentInGameObjectOrChildren<Em4000BladeController>(this.livingbody);
 			if (componentInGameObjectOrChildren != null && this.bladeObject != null)
 			{
-				int num = 0;
+				int jointIndex = 0;
 				foreach (Joint joint in componentInGameObjectOrChildren.GameObject.Transform.Joints)
 				{
-					Joint joint2 = this.bladeObject.Transform.Joints[num];
+					Joint joint2 = this.bladeObject.Transform.Joints[jointIndex];
 					joint2.LocalPosition = joint.LocalPosition;
 					joint2.LocalRotation = joint.LocalRotation;
 					joint2.LocalScale = joint.LocalScale;
-					num++;
+					jointIndex++;
 				}
 				// Scale is copied as well so a shrunken or enlarged blade keeps its size after
 				// death.

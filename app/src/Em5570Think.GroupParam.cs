@@ -90,10 +90,10 @@ namespace app
                 {
                     if (followBug.BugComp.GameObject.Draw && followBug.BugComp.MyState != Em5570FollowBug.State.Dead)
                     {
-                        float num = MathEx.distanceSq(ParentThink.damagePosition, followBug.BugComp.GameObject.Transform.Position);
+                        float damageDistSq = MathEx.distanceSq(ParentThink.damagePosition, followBug.BugComp.GameObject.Transform.Position);
                         // A bug within 0.5 of damagePosition guards at that point; bugs further
                         // away scatter.
-                        if (num < MathEx.sq(0.5f))
+                        if (damageDistSq < MathEx.sq(0.5f))
                         {
                             followBug.BugComp.MyState = Em5570FollowBug.State.Guard;
                         }

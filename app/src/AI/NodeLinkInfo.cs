@@ -19,7 +19,7 @@ namespace app.AI
 		public NodeLinkInfo( NodeInfo nodeInfo = null, LinkInfo linkInfo = null )
 		{
 			Type d = typeof( Validation );
-			uint val = 0;
+			uint validationSum = 0;
 			// ノードを信用
 			if( nodeInfo == null )
 			{
@@ -31,7 +31,7 @@ namespace app.AI
 			{
 				this.nodeInfo = nodeInfo;
 				existNodeInfo = true;
-				val = val + (uint)Validation.Node;
+				validationSum = validationSum + (uint)Validation.Node;
 			}
 			// リンクを信用
 			if( linkInfo == null )
@@ -44,13 +44,13 @@ namespace app.AI
 			{
 				this.linkInfo = linkInfo;
 				existLinkInfo = true;
-				val = val + (uint)Validation.Link;
+				validationSum = validationSum + (uint)Validation.Link;
 			}
 			// どっち付かずでない場合
-			if( Enum.IsDefined( d, (int)val ) == true )
+			if( Enum.IsDefined( d, (int)validationSum ) == true )
 			{
 				// どれかがある
-				validation = (Validation)val;
+				validation = (Validation)validationSum;
 			}
 			else
 			{

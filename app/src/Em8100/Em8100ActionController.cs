@@ -1532,12 +1532,12 @@ namespace app.Em8100
             // only works for counts up to 9; a tenth joint would be named "Weak_010".
             for (int i = 0; i < WeaknessMaxCount; i++)
             {
-                var num = i + 1;
-                if(num != 1)
+                var jointNumber = i + 1;
+                if(jointNumber != 1)
                 {
-                mouthJoint = "Mouth_0" + num;
+                mouthJoint = "Mouth_0" + jointNumber;
                 }
-                weakJoint = "Weak_0" + num;
+                weakJoint = "Weak_0" + jointNumber;
                 WeakJoint.Add(GameObject.Transform.getJointByHash(via.str.makeHash(weakJoint)));
                 MouthJoint.Add(GameObject.Transform.getJointByHash(via.str.makeHash(mouthJoint)));
             }

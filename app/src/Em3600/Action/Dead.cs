@@ -126,8 +126,8 @@ namespace app.Em3600.Action
             }
             if(SingletonBehavior<ObjectManager>.Instance != null)
             {
-                var list = SingletonBehavior<ObjectManager>.Instance.findObjectList(new ObjectID(EnemyID.Em5540), null);
-                foreach (var o in list)
+                var enemyObjects = SingletonBehavior<ObjectManager>.Instance.findObjectList(new ObjectID(EnemyID.Em5540), null);
+                foreach (var o in enemyObjects)
                 {
                     var em5540Order = Util.getCharacterOrder<IEm5540Order>(o);
                     if(em5540Order != null)
@@ -135,8 +135,8 @@ namespace app.Em3600.Action
                         em5540Order.requestThinkOrder(new app.Em5540.Em5540ThinkOrderSet(app.Em5540.ThinkOrder.Dead));
                     }
                 }
-                list = SingletonBehavior<ObjectManager>.Instance.findObjectList(new ObjectID(EnemyID.Em5552), null);
-                foreach (var o in list)
+                enemyObjects = SingletonBehavior<ObjectManager>.Instance.findObjectList(new ObjectID(EnemyID.Em5552), null);
+                foreach (var o in enemyObjects)
                 {
                     var em5552Order = Util.getCharacterOrder<IEm5552Order>(o);
                     if (em5552Order != null)
