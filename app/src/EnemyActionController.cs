@@ -258,17 +258,17 @@ namespace app
 		public virtual void setupBomb()
 		{
 			bool lockTaken = false;
-			object obj = this;
+			object lockedObject = this;
 			try
 			{
-				Monitor.Enter(obj, ref lockTaken);
+				Monitor.Enter(lockedObject, ref lockTaken);
 				withBomb = true;
 			}
 			finally
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 		}
@@ -939,10 +939,10 @@ namespace app
 		public void clearStrikeMarked()
 		{
 			bool lockTaken = false;
-			object obj = default(object);
+			object lockedObject = default(object);
 			try
 			{
-				Monitor.Enter(obj = LockObject, ref lockTaken);
+				Monitor.Enter(lockedObject = LockObject, ref lockTaken);
 				if (enemyStrikeController != null)
 				{
 					enemyStrikeController.strikeResult.clear();
@@ -952,7 +952,7 @@ namespace app
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 		}
@@ -969,17 +969,17 @@ namespace app
 		public void acquireAttackRight()
 		{
 			bool lockTaken = false;
-			object obj = default(object);
+			object lockedObject = default(object);
 			try
 			{
-				Monitor.Enter(obj = LockObject, ref lockTaken);
+				Monitor.Enter(lockedObject = LockObject, ref lockTaken);
 				hasAttackRight = true;
 			}
 			finally
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 		}
@@ -987,10 +987,10 @@ namespace app
 		public void returnAttackRight()
 		{
 			bool lockTaken = false;
-			object obj = default(object);
+			object lockedObject = default(object);
 			try
 			{
-				Monitor.Enter(obj = LockObject, ref lockTaken);
+				Monitor.Enter(lockedObject = LockObject, ref lockTaken);
 				SingletonBehavior<AIWorldBlackBoard>.Instance.returnAttackPermit(base.GameObject, enemyThink.Target, AttackPermitReturnReason.Hitted);
 				hasAttackRight = false;
 			}
@@ -998,7 +998,7 @@ namespace app
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 		}
@@ -1097,10 +1097,10 @@ namespace app
 		public virtual void recoveryAll()
 		{
 			bool lockTaken = false;
-			object obj = default(object);
+			object lockedObject = default(object);
 			try
 			{
-				Monitor.Enter(obj = LockObject, ref lockTaken);
+				Monitor.Enter(lockedObject = LockObject, ref lockTaken);
 				if (enemyRankManager != null)
 				{
 					enemyRankManager.upToDate();
@@ -1186,7 +1186,7 @@ namespace app
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 		}
@@ -1198,17 +1198,17 @@ namespace app
 		public virtual void spawn(EnemySpawnInfo info, EnemySpawnInfoOptionBase option)
 		{
 			bool lockTaken = false;
-			object obj = default(object);
+			object lockedObject = default(object);
 			try
 			{
-				Monitor.Enter(obj = LockObject, ref lockTaken);
+				Monitor.Enter(lockedObject = LockObject, ref lockTaken);
 				isRequestEnableDrawSelf = info.IsWaitRequestCommandAction;
 			}
 			finally
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 		}
@@ -1226,10 +1226,10 @@ namespace app
 		public virtual bool suspend(EnemySpawnInfoOptionBase option)
 		{
 			bool lockTaken = false;
-			object obj = default(object);
+			object lockedObject = default(object);
 			try
 			{
-				Monitor.Enter(obj = LockObject, ref lockTaken);
+				Monitor.Enter(lockedObject = LockObject, ref lockTaken);
 				// A suspend ends like a death but without a swap body or an occlusion check, and
 				// it sets HiddenType.ForSuspend instead of ForDead.
 				finishDeadForSuspend(needChangeDeadbody: false, needOccludedCheck: false);
@@ -1238,7 +1238,7 @@ namespace app
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 			return true;
@@ -1296,11 +1296,11 @@ namespace app
 					SlipWork slipWork = slipWorks[type];
 					slipWork.totalDamage += damageInfo.Damage;
 					EnemySlipParameter.BaseUnit baseUnit = slipParameter.findUnit(type);
-					float num = baseUnit.TotalDamage;
+					float requiredDamage = baseUnit.TotalDamage;
 					// Built-up damage must reach the unit's TotalDamage to start a slip, and
 					// starting one clears the total. A hit below that amount during a running slip
 					// only refreshes its ValidTime.
-					if (slipWork.totalDamage >= num)
+					if (slipWork.totalDamage >= requiredDamage)
 					{
 						onSlipStart(type, damageInfo);
 					}
@@ -1318,35 +1318,35 @@ namespace app
 			// Resistance on other parts is applied before the main parts. If onMultiResist returns
 			// false, no reaction branch runs, but stats are still recorded.
 			EnemyResistController.MultiResistResultSet multiResistResultSet = applyResistOtherParts(damageInfo, stunPartsByDamage);
-			bool flag = true;
+			bool allowReaction = true;
 			if (multiResistResultSet != null)
 			{
-				flag = onMultiResist(damageInfo, multiResistResultSet);
+				allowReaction = onMultiResist(damageInfo, multiResistResultSet);
 			}
 			ResistResultSet resistResultSet = applyResistParts(damageInfo);
-			// Only one reaction branch runs for each hit. Each branch also requires flag, the
+			// Only one reaction branch runs for each hit. Each branch also requires allowReaction, the
 			// result of onMultiResist.
-			if (resistResultSet.result == ResistResult.Succeeded && flag)
+			if (resistResultSet.result == ResistResult.Succeeded && allowReaction)
 			{
 				onGiveResist(damageInfo, resistResultSet);
 				requestResistAction(resistResultSet);
 			}
-			else if (resistResultSet.result == ResistResult.Damaged && flag)
+			else if (resistResultSet.result == ResistResult.Damaged && allowReaction)
 			{
 				onGiveDamage(damageInfo, resistResultSet);
 				requestDamageAction(resistResultSet);
 			}
-			else if (resistResultSet.result == ResistResult.BlownAway && flag)
+			else if (resistResultSet.result == ResistResult.BlownAway && allowReaction)
 			{
 				onGiveBlownAway(damageInfo, resistResultSet);
 				requestBlownAwayAction(resistResultSet);
 			}
-			else if (resistResultSet.result == ResistResult.Lost && flag)
+			else if (resistResultSet.result == ResistResult.Lost && allowReaction)
 			{
 				onGiveLostParts(damageInfo, resistResultSet);
 				requestLostPartsAction(resistResultSet);
 			}
-			else if (resistResultSet.result == ResistResult.PullAhead && flag)
+			else if (resistResultSet.result == ResistResult.PullAhead && allowReaction)
 			{
 				onGivePullAhead(damageInfo, resistResultSet);
 			}
@@ -1411,14 +1411,14 @@ namespace app
 
 		protected virtual void onDamageForStats(DamageInfo damageInfo)
 		{
-			float num = damageInfo.Damage;
+			float rankDamage = damageInfo.Damage;
 			// For bombs and grenades, rank points use DamageMax rather than the damage actually
 			// dealt.
 			if (isDamageByBomb(damageInfo) || isDamageByGrenade(damageInfo))
 			{
-				num = damageInfo.DamageMax;
+				rankDamage = damageInfo.DamageMax;
 			}
-			SingletonBehavior<GameManager>.Instance.addRankPointPlAttackHit(num * SingletonBehavior<BattleRankManager>.Instance.rankParameter.AddRankPointForDamage);
+			SingletonBehavior<GameManager>.Instance.addRankPointPlAttackHit(rankDamage * SingletonBehavior<BattleRankManager>.Instance.rankParameter.AddRankPointForDamage);
 			if (BirthdayGameMaster.PlayBirthday && ExtraUnit != null && ExtraUnit.TimeScore.Valid)
 			{
 				IPlayerStatus playerStatus = Util.getCharacterStatus<IPlayerStatus>(GameManager.getPlayer());
@@ -1446,12 +1446,12 @@ namespace app
 				return;
 			}
 			isMarkedDeadStats = true;
-			float num = damageInfo.Damage;
+			float rankDamage = damageInfo.Damage;
 			if (isDamageByBomb(damageInfo) || isDamageByGrenade(damageInfo))
 			{
-				num = damageInfo.DamageMax;
+				rankDamage = damageInfo.DamageMax;
 			}
-			SingletonBehavior<GameManager>.Instance.addRankPointPlAttackHit(num * SingletonBehavior<BattleRankManager>.Instance.rankParameter.AddRankPointForDamage);
+			SingletonBehavior<GameManager>.Instance.addRankPointPlAttackHit(rankDamage * SingletonBehavior<BattleRankManager>.Instance.rankParameter.AddRankPointForDamage);
 			if (BirthdayGameMaster.PlayBirthday && ExtraUnit != null && ExtraUnit.TimeScore.Valid && BirthdayGameMaster.TimerService != null)
 			{
 				IPlayerStatus playerStatus = Util.getCharacterStatus<IPlayerStatus>(GameManager.getPlayer());
@@ -1576,10 +1576,10 @@ namespace app
 		public virtual void setSpawnInfo(EnemySpawnInfo info, EnemySpawnInfoOptionBase option)
 		{
 			bool lockTaken = false;
-			object obj = default(object);
+			object lockedObject = default(object);
 			try
 			{
-				Monitor.Enter(obj = LockObject, ref lockTaken);
+				Monitor.Enter(lockedObject = LockObject, ref lockTaken);
 				spawnerGUID = info.guid;
 				AttackPermitGroupID = info.AttackPermitGroupID;
 				// The aliases are cleared first so that spawn info without a rank parameter does
@@ -1604,7 +1604,7 @@ namespace app
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 		}
@@ -1626,17 +1626,17 @@ namespace app
 		public virtual void requestOperationFromGenerator(EnemyGenerator.Operation operation)
 		{
 			bool lockTaken = false;
-			object obj = default(object);
+			object lockedObject = default(object);
 			try
 			{
-				Monitor.Enter(obj = LockObject, ref lockTaken);
+				Monitor.Enter(lockedObject = LockObject, ref lockTaken);
 				RequestOperationFromGenerator = operation;
 			}
 			finally
 			{
 				if (lockTaken)
 				{
-					Monitor.Exit(obj);
+					Monitor.Exit(lockedObject);
 				}
 			}
 		}

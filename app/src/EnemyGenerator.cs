@@ -466,7 +466,7 @@ namespace app
                     // デッドコーナーの復帰ポイントにする
                     var player = GameManager.getPlayer();
                     var playerPosition = player.Transform.Position;
-                    var list = info.resumeParameter.ResumePoints.FindAll(
+                    var candidatePoints = info.resumeParameter.ResumePoints.FindAll(
                         (refPoint) =>
                         {
                             if (refPoint.IsEmpty == true) return false;
@@ -490,7 +490,7 @@ namespace app
                         });
 
                     float nearlest = float.MaxValue;
-                    list.ForEach((refPoint) =>
+                    candidatePoints.ForEach((refPoint) =>
                     {
                         var point = refPoint.Target;
                         // デッドコーナーの復帰ポイントは、一番プレイヤーから近い1点に決める
@@ -513,7 +513,7 @@ namespace app
                     {
                         var player = GameManager.getPlayer();
                         var playerPosition = player.Transform.Position;
-                        var list = info.resumeParameter.ResumePoints.FindAll(
+                        var candidatePoints = info.resumeParameter.ResumePoints.FindAll(
                            (refPoint) =>
                            {
                                if (refPoint.IsEmpty == true) return false;
@@ -526,10 +526,10 @@ namespace app
                            });
 
                         // 条件に合う復帰ポイントがあればランダムに選ぶ
-                        if (list.Count > 0)
+                        if (candidatePoints.Count > 0)
                         {
-                            // The random range is treated as inclusive of list.Count - 1 here.
-                            info.resumePointObject = list[Util.getRandI(0, list.Count - 1)].Target;
+                            // The random range is treated as inclusive of candidatePoints.Count - 1 here.
+                            info.resumePointObject = candidatePoints[Util.getRandI(0, candidatePoints.Count - 1)].Target;
                         }
                     }
                 }

@@ -201,14 +201,14 @@ public class EquipManager : DoomsBehavior {
 			// Every valid prefab is instantiated at once at the owner's position and put into the
 			// drop-item state until it is equipped.
 			if ( prefab.Valid ) {
-				var obj = prefab.instantiate(base.GameObject.Transform.Position);
-				if ( obj != null ) {
+				var weaponObject = prefab.instantiate(base.GameObject.Transform.Position);
+				if ( weaponObject != null ) {
 					//投げたり地面に落ちているアイテムの切り替え用のステートに切り替え
-					var item = obj.getComponent<Item>();
+					var item = weaponObject.getComponent<Item>();
 					if ( item != null ) {
 						item.setStateDropItem();
 					}
-					Weapon weapon = obj.getComponent<Weapon>();
+					Weapon weapon = weaponObject.getComponent<Weapon>();
 					if ( weapon != null ) {
 						//所持武器のリストの初期化
 						weapon.initializeFromPrefab();

@@ -288,9 +288,9 @@ public class FootLock : DoomsBehavior {
     if (IsFootLift) {
       var pos = MathEx.getPosition(heelLocalMatWLDisp);
       // The lift is zero at ratioPos 0 and 1 and peaks at 0.5, where it equals FootLiftY.
-      var val = this.FootLiftY * 2f * (ratioPos > 0.5f ? 1f - ratioPos : ratioPos)
+      var liftHeight = this.FootLiftY * 2f * (ratioPos > 0.5f ? 1f - ratioPos : ratioPos)
       ;      
-      pos.y = pos.y + val;
+      pos.y = pos.y + liftHeight;
       MathEx.setPosition(ref heelLocalMatWLDisp, pos);
     }
 

@@ -289,10 +289,10 @@ namespace app
 
             if (!string.IsNullOrEmpty(setting.GuideID) && _GuideTextElement.Element != null)
             {
-                string str = SingletonBehavior<MenuManager>.Instance.GuideIconSetting.getGuideString(setting.GuideID);
+                string guideString = SingletonBehavior<MenuManager>.Instance.GuideIconSetting.getGuideString(setting.GuideID);
                 // An unknown or fully empty ID yields null or "", and the ID itself is shown so a
                 // bad setting is visible on screen.
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(guideString))
                 {
                     _GuideTextElement.Element.Message = SingletonBehavior<MenuManager>.Instance.GuideIconSetting.getGuideString(setting.GuideID);
                 }

@@ -244,16 +244,16 @@ namespace app
 			, AxisDirection axisUp
 			, EffectorRotation effectorRotationType)
 		{
-			var obj = GameObject.create(name);
-			obj.Transform.Parent = root.Transform;
-			ik = obj.createComponent<IK2Bone>();
+			var targetObject = GameObject.create(name);
+			targetObject.Transform.Parent = root.Transform;
+			ik = targetObject.createComponent<IK2Bone>();
 			ik._RootGameObject = root;
 
 			ik.HashJoint0 = hashJoint0;
 			ik.HashJoint1 = hashJoint1;
 			ik.HashJoint2 = hashJoint2;
 			ik.EffectorJoint = EffectorJointType.Default;
-			ik._TargetGameObject = obj;
+			ik._TargetGameObject = targetObject;
 			ik.Target = ik._TargetGameObject.Transform;
 			ik.AxisDir = axisDir;
 			ik.AxisUp = axisUp;
@@ -300,9 +300,9 @@ namespace app
 			, AxisDirection axisUp
 			, EffectorRotation effectorRotationType)
 		{
-			var obj = GameObject.create(name);
-			obj.Transform.Parent = root.Transform;
-			ik = obj.createComponent<IK2Bone>();
+			var targetObject = GameObject.create(name);
+			targetObject.Transform.Parent = root.Transform;
+			ik = targetObject.createComponent<IK2Bone>();
 			ik._RootGameObject = root;
 
 			ik.HashJoint0 = hashJoint0;
@@ -310,7 +310,7 @@ namespace app
 			ik.HashJoint2 = hashJoint2;
 			ik.HashJoint3 = hashJoint3;
 			ik.EffectorJoint = EffectorJointType.TargetJoint3;
-			ik._TargetGameObject = obj;
+			ik._TargetGameObject = targetObject;
 			ik.Target = ik._TargetGameObject.Transform;
 			ik.AxisDir = axisDir;
 			ik.AxisUp = axisUp;

@@ -1094,11 +1094,11 @@ namespace app
         private NarrativeSoundType getNarrativeSoundTypeNo(NarrativeSoundType basetype, SearchEventParam activeevent)
         {
             NarrativeSoundType type = NarrativeSoundType.None;
-            int num = _SearchEvent.IndexOf(activeevent);
+            int eventIndex = _SearchEvent.IndexOf(activeevent);
             switch (basetype)
             {
                 case NarrativeSoundType.Icon:
-                    switch (num)
+                    switch (eventIndex)
                     {
                         case 0:
                             type = NarrativeSoundType.Icon_EV0;
@@ -1115,7 +1115,7 @@ namespace app
                     }
                     break;
                 case NarrativeSoundType.Message:
-                    switch (num)
+                    switch (eventIndex)
                     {
                         case 0:
                             type = NarrativeSoundType.Message_EV0;
@@ -1132,7 +1132,7 @@ namespace app
                     }
                     break;
                 case NarrativeSoundType.FileMessage:
-                    switch (num)
+                    switch (eventIndex)
                     {
                         case 0:
                             type = NarrativeSoundType.FileMessage_EV0;

@@ -604,10 +604,10 @@ namespace app
 						return;//抜ける方処理
 					case "BS":
 						triggerSE("SND_DF_SM_SE_PANELKEY_PUSH_BS");
-						int val = InputNum.Length;
+						int inputLength = InputNum.Length;
 						//1文字以上
-						if(val > 0) {
-							InputNum = InputNum.Substring(0, val - 1);
+						if(inputLength > 0) {
+							InputNum = InputNum.Substring(0, inputLength - 1);
 						}
 						break;
 

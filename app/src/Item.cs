@@ -403,33 +403,33 @@ namespace app
                     debug.errorLine(GameObject, "アイテムデータが存在していません。難易度別のアイテム個数設定が正常にされませんでした。");
                     return standardNum;
                 }
-                int num;
+                int difficultyNum;
                 // When overriding is on, Easy and Hard use their own counts and Normal uses the
                 // standard count. A -1 entry uses the standard count.
                 switch (SingletonBehavior<GameManager>.Instance.gameDifficulty)
                 {
                     case GameManager.Difficulty.Easy:
-                        num = _DifficultItemNumSetting.EasyNum;
+                        difficultyNum = _DifficultItemNumSetting.EasyNum;
                         break;
                     case GameManager.Difficulty.Normal:
-                        num = standardNum;//ノーマルの場合はそのまま
+                        difficultyNum = standardNum;//ノーマルの場合はそのまま
                         break;
                     case GameManager.Difficulty.Hard:
-                        num = _DifficultItemNumSetting.HardNum;
+                        difficultyNum = _DifficultItemNumSetting.HardNum;
                         break;
                     default:
                         debug.errorLine(GameObject, "対応していない難易度の定義が設定されています。難易度別のアイテム個数設定が正常にされませんでした。");
-                        num = standardNum;
+                        difficultyNum = standardNum;
                         break;
                 }
-                if (num == -1)
+                if (difficultyNum == -1)
                 {
-                    num = standardNum;
+                    difficultyNum = standardNum;
                 }
                 // The result is kept between 1 and MaxStackNum. For example, with a maximum of 10,
                 // a HardNum of 15 gives 10.
-                num = math.clamp(num, 1, ItemData.MaxStackNum);
-                return num;
+                difficultyNum = math.clamp(difficultyNum, 1, ItemData.MaxStackNum);
+                return difficultyNum;
             }
             //全アイテム設定(Manager設定時)で補正がかかっている場合
             else if (SingletonBehavior<ItemManager>.Instance.ItemManagerSetting.isApplyDifficultItemNumRate(ItemDataID))

@@ -134,10 +134,10 @@ namespace app
         public int applyDifficultyItemNumRate(string itemDataID, int standardNum)
         {
             float rate = _ItemManagerSetting.getDifficultItemNumRate(itemDataID, SingletonBehavior<GameManager>.Instance.gameDifficulty);
-            int num = (int)Math.Round(standardNum * rate);
+            int adjustedNum = (int)Math.Round(standardNum * rate);
             var itemData = findItemData(itemDataID);
-            int max = (itemData != null) ? itemData.MaxStackNum : num;
-            return math.clamp(num, 1, Math.Max(1, max));
+            int max = (itemData != null) ? itemData.MaxStackNum : adjustedNum;
+            return math.clamp(adjustedNum, 1, Math.Max(1, max));
         }
 
         /// <summary>

@@ -79,24 +79,24 @@ namespace app
 		/// </summary>
 		public void setRestrict(bool isRestrict)
 		{
-			string text = "";
+			string stateName = "";
 			if (isRestrict)
 			{
-				text = "RESTRICT";
+				stateName = "RESTRICT";
 			}
 			else if (this._ItemBehevior != null)
 			{
 				// Matches the state updateDisp picks for the same full flag.
-				text = ((!this._IsItemFull) ? "DEFAULT" : "FULL");
+				stateName = ((!this._IsItemFull) ? "DEFAULT" : "FULL");
 			}
 			else
 			{
-				text = "NONE";
+				stateName = "NONE";
 			}
 			// Always true, since every branch assigns a non-empty state.
-			if (text != "" && this._ItemFullElement.Element != null)
+			if (stateName != "" && this._ItemFullElement.Element != null)
 			{
-				this._ItemFullElement.Element.PlayState = text;
+				this._ItemFullElement.Element.PlayState = stateName;
 				// updateDisp then sets the item-full element state again, so with an item RESTRICT
 				// is replaced by DEFAULT or FULL.
 				this.updateDisp(this._SettingData, this._ItemBehevior, this._IsItemFull);
@@ -128,10 +128,10 @@ namespace app
 		{
 			if (this._ItemBehevior != null)
 			{
-				bool flag = !this.isCanGetItem(this._ItemBehevior);
-				if (flag != this._IsItemFull)
+				bool isItemFull = !this.isCanGetItem(this._ItemBehevior);
+				if (isItemFull != this._IsItemFull)
 				{
-					this._IsItemFull = flag;
+					this._IsItemFull = isItemFull;
 					this.updateDisp(this._SettingData, this._ItemBehevior, this._IsItemFull);
 				}
 			}
@@ -336,8 +336,8 @@ namespace app
 				{
 					// A stack count is shown only for the Shell category; other items hide the
 					// counter.
-					bool flag = item.ItemData.Category == Item.ItemCategoryType.Shell;
-					if (flag)
+					bool isShell = item.ItemData.Category == Item.ItemCategoryType.Shell;
+					if (isShell)
 					{
 						this._ElemStackNumPanel.Element.PlayState = "DEFAULT";
 						this._ElemStackNumText.Element.Message = item.getStackNum().ToString();

@@ -35,22 +35,22 @@ namespace app
 		/// <summary>マネージャから、条件の切り替え通知を受け取るメソッド</summary>
 		public void changeType(LightConditionManager.ProbesTypeEnum type)
 		{
-			bool flag = true;
+			bool isMatchType = true;
 
 			if( type != Type )
 			{
-				flag = false;
+				isMatchType = false;
 			}
 
 
 			VolumeOccludee volumeOccludee = GameObject.getComponent<VolumeOccludee>();
 			if(volumeOccludee != null)
 			{
-				volumeOccludee.Enabled = flag;
+				volumeOccludee.Enabled = isMatchType;
 			}
 
 			// Drawn, with its occludee, only for the matching probe type.
-			GameObject.DrawSelf = flag;
+			GameObject.DrawSelf = isMatchType;
 		}
 
 

@@ -277,16 +277,16 @@ namespace app
             setLookAtTalkTarget(null, 0, 0);
             if (DialogueInfo != null) {
                 if (DialogueInfo.isExistSpeaker()) {
-                    var obj = DialogueInfo.getSpeakerList();
+                    var speakers = DialogueInfo.getSpeakerList();
                     // Only the first entry of each list is used.
-                    if (obj[0] != null) {
-                        setLookAtTalkTarget(obj[0], HumanJoint.Hash.Head, 1);
+                    if (speakers[0] != null) {
+                        setLookAtTalkTarget(speakers[0], HumanJoint.Hash.Head, 1);
                     }
                 }
                 if (DialogueInfo.isExistListener()) {
-                    var obj = DialogueInfo.getListenerList();
-                    if (obj[0] != null) {
-                        setLookAtTalkTarget(obj[0], HumanJoint.Hash.Head, 1);
+                    var listeners = DialogueInfo.getListenerList();
+                    if (listeners[0] != null) {
+                        setLookAtTalkTarget(listeners[0], HumanJoint.Hash.Head, 1);
                     }
                 }
             }
