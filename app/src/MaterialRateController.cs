@@ -28,12 +28,12 @@ public class MaterialRateController : DoomsBehavior
 
     public void requestStart(uint id)
     {
-        bool flag = false;
+        bool lockTaken = false;
 
         try
         {
             //マルチスレッドによる不安定な挙動を防ぐ
-            Monitor.Enter(LockObj, ref flag);
+            Monitor.Enter(LockObj, ref lockTaken);
 
             foreach (var updater in Updaters)
             {
@@ -48,7 +48,7 @@ public class MaterialRateController : DoomsBehavior
         }
         finally
         {
-            if (flag)
+            if (lockTaken)
                 Monitor.Exit(LockObj);
         }
     }
@@ -65,12 +65,12 @@ public class MaterialRateController : DoomsBehavior
             return;
         }
 
-        bool flag = false;
+        bool lockTaken = false;
 
         try
         {
             //マルチスレッドによる不安定な挙動を防ぐ
-            Monitor.Enter(LockObj, ref flag);
+            Monitor.Enter(LockObj, ref lockTaken);
 
             foreach (var updater in Updaters)
             {
@@ -83,7 +83,7 @@ public class MaterialRateController : DoomsBehavior
         }
         finally
         {
-            if (flag)
+            if (lockTaken)
                 Monitor.Exit(LockObj);
         }
     }
@@ -105,12 +105,12 @@ public class MaterialRateController : DoomsBehavior
 
     public override void update()
     {
-        bool flag = false;
+        bool lockTaken = false;
 
         try
         {
             //マルチスレッドによる不安定な挙動を防ぐ
-            Monitor.Enter(LockObj, ref flag);
+            Monitor.Enter(LockObj, ref lockTaken);
 
             if (SeqController != null)
             {
@@ -138,7 +138,7 @@ public class MaterialRateController : DoomsBehavior
         }
         finally
         {
-            if (flag)
+            if (lockTaken)
                 Monitor.Exit(LockObj);
         }
     }

@@ -300,14 +300,14 @@ namespace app
         {
             foreach (GUIGameObject i in this.GUIGameObjectList)
             {
-                var obj = i.GUIGameObj;
-                if (obj != null)
+                var guiObject = i.GUIGameObj;
+                if (guiObject != null)
                 {
-                    obj.UpdateSelf = false;
+                    guiObject.UpdateSelf = false;
                     // The draw state is saved before it is turned off. resume restores it, so
                     // objects that were hidden before the pause stay hidden.
-                    i.DrawSelfOld = obj.DrawSelf;
-                    obj.DrawSelf = false;
+                    i.DrawSelfOld = guiObject.DrawSelf;
+                    guiObject.DrawSelf = false;
                 }
             }
         }
@@ -320,12 +320,12 @@ namespace app
         {
             foreach (GUIGameObject i in this.GUIGameObjectList)
             {
-                var obj = i.GUIGameObj;
-                if (obj != null)
+                var guiObject = i.GUIGameObj;
+                if (guiObject != null)
                 {
-                    obj.UpdateSelf = true;
+                    guiObject.UpdateSelf = true;
                     // This restores the saved state instead of forcing drawing on.
-                    obj.DrawSelf = i.DrawSelfOld;
+                    guiObject.DrawSelf = i.DrawSelfOld;
                 }
             }
         }

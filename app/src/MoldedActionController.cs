@@ -855,10 +855,10 @@ namespace app
             var ans = base.onMultiResist(damageInfo, multiResistResultSet);
             if (multiResistResultSet.dict.ContainsKey(EnemyResistParameter.EnemyResistType.Lost) == true)
             {
-                var list = multiResistResultSet.dict[EnemyResistParameter.EnemyResistType.Lost];
+                var lostParts = multiResistResultSet.dict[EnemyResistParameter.EnemyResistType.Lost];
                 // Every lost part is handled. The priority scan below then starts the lost-parts
                 // action for only one part.
-                foreach (var part in list)
+                foreach (var part in lostParts)
                 {
                     var set = new EnemyActionController.ResistResultSet(ResistResult.Lost, EnemyResistParameter.EnemyResistType.Lost, part);
                     onGiveLostParts(damageInfo, set);
@@ -868,7 +868,7 @@ namespace app
                 var priorityParts = new List<EnemyResistParameter.EnemyResistParts>() { EnemyResistParameter.EnemyResistParts.LeftUpperLeg, EnemyResistParameter.EnemyResistParts.LeftLowerLeg, EnemyResistParameter.EnemyResistParts.RightUpperLeg, EnemyResistParameter.EnemyResistParts.RightLowerLeg, EnemyResistParameter.EnemyResistParts.Head, EnemyResistParameter.EnemyResistParts.LeftUpperArm, EnemyResistParameter.EnemyResistParts.LeftLowerArm, EnemyResistParameter.EnemyResistParts.RightUpperArm, EnemyResistParameter.EnemyResistParts.RightLowerArm };
                 foreach (var priority in priorityParts)
                 {
-                    if (list.Exists(unit => unit == priority) == true)
+                    if (lostParts.Exists(unit => unit == priority) == true)
                     {
                         var set = new EnemyActionController.ResistResultSet(ResistResult.Lost, EnemyResistParameter.EnemyResistType.Lost, priority);
                         requestLostPartsAction(set);

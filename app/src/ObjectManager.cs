@@ -349,9 +349,9 @@ namespace app
         public GameObject findObject(string objectName)
         {
             // Labelが無いと対象なし
-            foreach (var list in ManagedLabels)
+            foreach (var groupLabels in ManagedLabels)
             {
-                foreach (var label in list)
+                foreach (var label in groupLabels)
                 {
                     // Searches labels in group order and returns the first match, so when names
                     // repeat the object in the lowest group wins; containers are only tried when
@@ -377,9 +377,9 @@ namespace app
         public GameObject findObject(uint objectNameHash)
         {
             // Labelが無いと対象なし
-            foreach (var list in ManagedLabels)
+            foreach (var groupLabels in ManagedLabels)
             {
-                foreach (var label in list)
+                foreach (var label in groupLabels)
                 {
                     if (label.objectID.isValid && label.objectID.nameHash == objectNameHash)
                     {
@@ -402,9 +402,9 @@ namespace app
         public GameObject findObjectByFullHash(uint fullhash)
         {
             // Labelが無いと対象なし
-            foreach (var list in ManagedLabels)
+            foreach (var groupLabels in ManagedLabels)
             {
-                foreach (var label in list)
+                foreach (var label in groupLabels)
                 {
                     // Only labels are searched; containers are never consulted for full hashes,
                     // unlike the name and name-hash lookups.

@@ -108,8 +108,8 @@ namespace app
                 var bulletId = gun.bulletItemDataID;
                 // Counts every stack of the gun's bullet item in the inventory, so one round
                 // anywhere lets the handgun resist.
-                var num = this.MyInventory.getTotalStackNum(bulletId,false);
-                if(num > 0)
+                var bulletCount = this.MyInventory.getTotalStackNum(bulletId,false);
+                if(bulletCount > 0)
                 {
                     return true;
                 }

@@ -573,7 +573,7 @@ namespace app
 				if (!SingletonBehavior<SaveDataManager>.Instance.isNowLoadingFolder(enemySave.GameObject))
 				{
 					EnemyStatus.EnemyStampSaveDataClass enemyStampSaveDataClass = enemySave.getStampSaveData().Clone();
-					ulong num = this.getDictionaryHashKey(enemyStampSaveDataClass.SaveGUID, enemyStampSaveDataClass.FolderName);
+					ulong dictionaryHashKey = this.getDictionaryHashKey(enemyStampSaveDataClass.SaveGUID, enemyStampSaveDataClass.FolderName);
 					bool lockTaken = false;
 					System.Collections.Generic.Dictionary<ulong, EnemyStatus.EnemyStampSaveDataClass> enemyStampSaveDataDic = this.EnemyStampSaveDataDic;
 					try
@@ -588,18 +588,18 @@ namespace app
 							{
 								if (keyValuePair.Value.SaveEnemyID == EnemyID.Em3000)
 								{
-									num = keyValuePair.Key;
+									dictionaryHashKey = keyValuePair.Key;
 									break;
 								}
 							}
 						}
-						if (this.EnemyStampSaveDataDic.ContainsKey(num))
+						if (this.EnemyStampSaveDataDic.ContainsKey(dictionaryHashKey))
 						{
-							this.EnemyStampSaveDataDic[num] = enemyStampSaveDataClass;
+							this.EnemyStampSaveDataDic[dictionaryHashKey] = enemyStampSaveDataClass;
 						}
 						else
 						{
-							this.EnemyStampSaveDataDic.Add(num, enemyStampSaveDataClass);
+							this.EnemyStampSaveDataDic.Add(dictionaryHashKey, enemyStampSaveDataClass);
 						}
 					}
 					finally
@@ -696,15 +696,15 @@ namespace app
 		public void overwriteFsmSaveDataState(via.fsm.Fsm overwriteFsm, string overwriteState)
 		{
 			System.Guid instanceGuid = overwriteFsm.InstanceGuid;
-			string text = "";
+			string folderName = "";
 			if (overwriteFsm.GameObject.Folder != null)
 			{
-				text = overwriteFsm.GameObject.Folder.Path;
+				folderName = overwriteFsm.GameObject.Folder.Path;
 			}
 			// The state is looked up by name on the FSM itself, so the stored ID matches that
 			// FSM's own numbering.
-			uint num = overwriteFsm.queryStateID(overwriteState);
-			ulong dictionaryHashKey = this.getDictionaryHashKey(instanceGuid, text);
+			uint stateID = overwriteFsm.queryStateID(overwriteState);
+			ulong dictionaryHashKey = this.getDictionaryHashKey(instanceGuid, folderName);
 			bool lockTaken = false;
 			System.Collections.Generic.Dictionary<ulong, SaveData.FsmStateSaveDataClass> fsmStateSaveDataDic = this.FsmStateSaveDataDic;
 			try
@@ -712,7 +712,7 @@ namespace app
 				Monitor.Enter(fsmStateSaveDataDic, ref lockTaken);
 				if (this.FsmStateSaveDataDic.ContainsKey(dictionaryHashKey))
 				{
-					this.FsmStateSaveDataDic[dictionaryHashKey].StateID = num;
+					this.FsmStateSaveDataDic[dictionaryHashKey].StateID = stateID;
 				}
 			}
 			finally
@@ -730,12 +730,12 @@ namespace app
 		public void deleteFsmSaveDataState(via.fsm.Fsm overwriteFsm)
 		{
 			System.Guid instanceGuid = overwriteFsm.InstanceGuid;
-			string text = "";
+			string folderName = "";
 			if (overwriteFsm.GameObject.Folder != null)
 			{
-				text = overwriteFsm.GameObject.Folder.Path;
+				folderName = overwriteFsm.GameObject.Folder.Path;
 			}
-			ulong dictionaryHashKey = this.getDictionaryHashKey(instanceGuid, text);
+			ulong dictionaryHashKey = this.getDictionaryHashKey(instanceGuid, folderName);
 			bool lockTaken = false;
 			System.Collections.Generic.Dictionary<ulong, SaveData.FsmStateSaveDataClass> fsmStateSaveDataDic = this.FsmStateSaveDataDic;
 			try
@@ -1622,17 +1622,17 @@ namespace app
 		/// </summary>
 		public void itemDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, Item.ItemSaveData> keyValuePair in this.ItemSaveDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.ItemSaveDic.Remove(num);
+				this.ItemSaveDic.Remove(key);
 			}
 		}
 
@@ -1655,17 +1655,17 @@ namespace app
 
 		public void enemyDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, EnemyStatus.EnemySaveDataClass> keyValuePair in this.EnemySaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.EnemySaveDataDic.Remove(num);
+				this.EnemySaveDataDic.Remove(key);
 			}
 		}
 
@@ -1703,17 +1703,17 @@ namespace app
 
 		public void enemyStampDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, EnemyStatus.EnemyStampSaveDataClass> keyValuePair in this.EnemyStampSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.EnemyStampSaveDataDic.Remove(num);
+				this.EnemyStampSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1771,17 +1771,17 @@ namespace app
 
 		public void fsmListDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, SaveData.FsmStateSaveDataClass> keyValuePair in this.FsmStateSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.FsmStateSaveDataDic.Remove(num);
+				this.FsmStateSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1797,17 +1797,17 @@ namespace app
 
 		public void otherObjectDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, OtherObjectSave.OtherObjectSaveDataClass> keyValuePair in this.OtherObjectSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.OtherObjectSaveDataDic.Remove(num);
+				this.OtherObjectSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1823,17 +1823,17 @@ namespace app
 
 		public void doorPushDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, DoorPush.DoorPushSaveDataClass> keyValuePair in this.DoorPushSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.DoorPushSaveDataDic.Remove(num);
+				this.DoorPushSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1849,17 +1849,17 @@ namespace app
 
 		public void interactDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, InteractObjectBase.InteractSaveDataClass> keyValuePair in this.InteractSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.InteractSaveDataDic.Remove(num);
+				this.InteractSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1875,17 +1875,17 @@ namespace app
 
 		public void triggerInActionDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, TriggerInAction.TriggerInActionSaveDataClass> keyValuePair in this.TriggerInActionSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.TriggerInActionSaveDataDic.Remove(num);
+				this.TriggerInActionSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1901,17 +1901,17 @@ namespace app
 
 		public void triggerActionAreaHitDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, TriggerActionAreaHit.TriggerActionAreaHitSaveDataClass> keyValuePair in this.TriggerActionAreaHitSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.TriggerActionAreaHitSaveDataDic.Remove(num);
+				this.TriggerActionAreaHitSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1927,17 +1927,17 @@ namespace app
 
 		public void MotionDestructDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, MotionDestruct.MotionDestructSaveDataClass> keyValuePair in this.MotionDestructSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.MotionDestructSaveDataDic.Remove(num);
+				this.MotionDestructSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1956,17 +1956,17 @@ namespace app
 
 		public void RigidBodyDestructDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, Havok.RigidBodyDestruct.SaveData> keyValuePair in this.RigidBodyDestructSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.RigidBodyDestructSaveDataDic.Remove(num);
+				this.RigidBodyDestructSaveDataDic.Remove(key);
 			}
 		}
 
@@ -1982,17 +1982,17 @@ namespace app
 
 		public void TimeLineKickerDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, TimeLineKicker.SaveData> keyValuePair in this.TimeLineKickerSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.TimeLineKickerSaveDataDic.Remove(num);
+				this.TimeLineKickerSaveDataDic.Remove(key);
 			}
 		}
 
@@ -2008,17 +2008,17 @@ namespace app
 
 		public void GimmickActiveControlDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, GimmickActiveControl.SaveData> keyValuePair in this.GimmickActiveControlSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.GimmickActiveControlSaveDataDic.Remove(num);
+				this.GimmickActiveControlSaveDataDic.Remove(key);
 			}
 		}
 
@@ -2034,17 +2034,17 @@ namespace app
 
 		public void ItemDropDestructDataDeleteDic(string FolderName)
 		{
-			System.Collections.Generic.List<ulong> list = new System.Collections.Generic.List<ulong>();
+			System.Collections.Generic.List<ulong> deleteKeys = new System.Collections.Generic.List<ulong>();
 			foreach (System.Collections.Generic.KeyValuePair<ulong, ItemDropDestruct.SaveData> keyValuePair in this.ItemDropDestructSaveDataDic)
 			{
 				if (Util.isFolderNameIn(keyValuePair.Value.FolderName, FolderName))
 				{
-					list.Add(keyValuePair.Key);
+					deleteKeys.Add(keyValuePair.Key);
 				}
 			}
-			foreach (ulong num in list)
+			foreach (ulong key in deleteKeys)
 			{
-				this.ItemDropDestructSaveDataDic.Remove(num);
+				this.ItemDropDestructSaveDataDic.Remove(key);
 			}
 		}
 

@@ -173,10 +173,10 @@ namespace app
             _SaveDataParams.gatherEnemySaveAllList ();
             if (isAllSet && _SaveDataParams.ItemSaveAllList.Count <= 0)
             {//これはセーブ時だけ1回呼ばれて、ロード時は呼ばれない
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.Item);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.Item);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -193,10 +193,10 @@ namespace app
             }
             if (isAllSet && _SaveDataParams.OtherObjectSaveAllList.Count <= 0)
             {//これはセーブ時だけ1回呼ばれて、ロード時は呼ばれない
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.OtherObjectSave);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.OtherObjectSave);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -211,10 +211,10 @@ namespace app
             }
             if (isAllSet && _SaveDataParams.DoorPushSaveAllList.Count <= 0)
             {//これはセーブ時だけ1回呼ばれて、ロード時は呼ばれない
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.DoorPush);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.DoorPush);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -229,10 +229,10 @@ namespace app
             }
             if (isAllSet && _SaveDataParams.InteractSaveAllList.Count <= 0)
             {//これはセーブ時だけ1回呼ばれて、ロード時は呼ばれない
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.InteractObjectBase);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.InteractObjectBase);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -251,10 +251,10 @@ namespace app
             }
             if (isAllSet && _SaveDataParams.TriggerInActionSaveAllList.Count <= 0)
             {//これはセーブ時だけ1回呼ばれて、ロード時は呼ばれない
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.TriggerInAction);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.TriggerInAction);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -269,10 +269,10 @@ namespace app
             }
             if (isAllSet && _SaveDataParams.TriggerActionAreaHitSaveAllList.Count <= 0)
             {//これはセーブ時だけ1回呼ばれて、ロード時は呼ばれない
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.TriggerActionAreaHit);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.TriggerActionAreaHit);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -287,10 +287,10 @@ namespace app
             }
             if (_SaveDataParams.GimmickActiveControlSaveAllList.Count <= 0)
             {
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.GimmickActiveControl);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.GimmickActiveControl);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -305,10 +305,10 @@ namespace app
             }
             if (isAllSet && _SaveDataParams.ItemDropDestructSaveAllList.Count <= 0)
             {//これはセーブ時だけ1回呼ばれて、ロード時は呼ばれない
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.ItemDropDestruct);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.ItemDropDestruct);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -323,10 +323,10 @@ namespace app
             }
             if(isAllSet && _SaveDataParams.MotionDestructSaveAllList.Count <= 0)
             {
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.MotionDestruct);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.MotionDestruct);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -341,10 +341,10 @@ namespace app
             }
             if(isAllSet && _SaveDataParams.RigidBodyDestructSaveAllList.Count <= 0)
             {
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.RigidBodyDestruct);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.RigidBodyDestruct);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -359,10 +359,10 @@ namespace app
             }
             if(isAllSet && _SaveDataParams.TimeLineKickerSaveAllList.Count <= 0)
             {
-                List<Behavior> list = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.TimeLineKicker);
-                if (list != null)
+                List<Behavior> behaviors = ObjectManager.Instance.getBehaviorList (ObjectManager.ListType.TimeLineKicker);
+                if (behaviors != null)
                 {
-                    foreach (Behavior bhvObj in list)
+                    foreach (Behavior bhvObj in behaviors)
                     {
                         if (bhvObj != null)
                         {
@@ -546,15 +546,15 @@ namespace app
             }
 
             List<ObjectiveData> objectives = ObjectiveManager.Instance.getEnableOvjectives ();
-			string str = "";
+			string objectiveText = "";
 			if(objectives != null && objectives.Count > 0){
-				str = message.get(objectives [0].Message);
+				objectiveText = message.get(objectives [0].Message);
 			}
 
             // The subtitle is slash-separated: chapter, area, difficulty, play time, first enabled
             // objective and easter-egg count. Anything over 62 characters falls back to
             // chapter/area only.
-            detail.SubTitle = GameManager.Instance.getChapterName(GameManager.Instance.CurrentChapter)+"/"+ areaName +"/"+ GameManager.Instance.gameDifficulty +"/"+ getPlayTimeFormat (obj.PlayTime, MsgID.SaveData_Playtime_001)+"/"+ str +"/"+ getEasterEgg();
+            detail.SubTitle = GameManager.Instance.getChapterName(GameManager.Instance.CurrentChapter)+"/"+ areaName +"/"+ GameManager.Instance.gameDifficulty +"/"+ getPlayTimeFormat (obj.PlayTime, MsgID.SaveData_Playtime_001)+"/"+ objectiveText +"/"+ getEasterEgg();
             if (detail.SubTitle.Length > 62)
             {
                 detail.SubTitle = GameManager.Instance.getChapterName(GameManager.Instance.CurrentChapter)+"/"+ areaName;

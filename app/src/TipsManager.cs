@@ -269,12 +269,12 @@ namespace app
 			// number; e.g. groups at 0, 3 and 7 with current 5 give 3.
 			TipsDataGroup select = null;	// Chapter = OpenTipsGameFlow　&& FlowNo <= OpenTipsGameFlowNo の条件で調査する
 
-			var list = RestartTipsDataGroup.TipsDataGroupList;
+			var tipsGroups = RestartTipsDataGroup.TipsDataGroupList;
 			if(isStoryTips)
 			{
-				list = StoryTipsDataGroup.TipsDataGroupList;
+				tipsGroups = StoryTipsDataGroup.TipsDataGroupList;
 			}
-			foreach(var group in list)
+			foreach(var group in tipsGroups)
 			{
 				if(group.Chapter != OpenTipsGameFlow)
 				{

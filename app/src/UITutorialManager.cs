@@ -126,15 +126,15 @@ namespace app
 			}
 
 			// 加算
-			int num = GameManager.getFsmGlobalIntValueId(_Settings.GetRecipeCount.CounterGlobalVar);
+			int recipeCount = GameManager.getFsmGlobalIntValueId(_Settings.GetRecipeCount.CounterGlobalVar);
 			// The sum is written back to the global variable, so the count persists beyond this
 			// manager.
-			num += addValue;
-			GameManager.setFsmGlobalIntValueId(_Settings.GetRecipeCount.CounterGlobalVar, num);
+			recipeCount += addValue;
+			GameManager.setFsmGlobalIntValueId(_Settings.GetRecipeCount.CounterGlobalVar, recipeCount);
 
 
 			// 指定数になったら薬学辞典のチュートリアル用フラグをオンにしておく
-			if (num == 2)
+			if (recipeCount == 2)
 			{
 				// The highlight flag is set before the hint so the recipe list is marked when the
 				// message appears.
@@ -142,7 +142,7 @@ namespace app
 			}
 
 			// 指定数になったらメッセージ表示
-			if (num == 2)
+			if (recipeCount == 2)
 			{
 				dispTutorialGotoRecipeList();
 			}
@@ -388,9 +388,9 @@ namespace app
 			}
 
 			// 条件回数に達しているかどうか
-			int num = GameManager.getFsmGlobalIntValueId(_Settings.GetRecipeCount.CounterGlobalVar);
+			int recipeCount = GameManager.getFsmGlobalIntValueId(_Settings.GetRecipeCount.CounterGlobalVar);
 			// Unlike the trigger in addGetRecipeCount, any count of 2 or more qualifies here.
-			return num >= 2;
+			return recipeCount >= 2;
 		}
 	}
 }

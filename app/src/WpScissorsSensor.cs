@@ -66,15 +66,15 @@ namespace app
 			if (em8000Corpsebag == null) {
 				return;
 			}
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				// Duplicates are not filtered; List.Remove takes out one entry at a time, so
 				// contact and separate calls must pair up.
 				this.CorpsebagList.Add(em8000Corpsebag);
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -90,13 +90,13 @@ namespace app
 			if (em8000Corpsebag == null) {
 				return;
 			}
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				this.CorpsebagList.Remove(em8000Corpsebag);
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -104,16 +104,16 @@ namespace app
 
 		internal List<Em3000.Em8000Corpsebag> getSensedCorpsebagList()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			List<Em3000.Em8000Corpsebag> corpsebagList;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				// Returns the live list rather than a copy; the lock covers only the read of the
 				// reference.
 				corpsebagList = this.CorpsebagList;
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -122,10 +122,10 @@ namespace app
 
 		internal Em3000.Em8000Corpsebag getSensedCorpsebag()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			Em3000.Em8000Corpsebag result;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				if (this.CorpsebagList == null || this.CorpsebagList.Count == 0) {
 					result = null;
 				} else if (this.CorpsebagList.Count == 1) {
@@ -136,20 +136,20 @@ namespace app
 					Single distanceMin = Single.MaxValue;
 					this.CorpsebagList.ForEach(delegate(Em3000.Em8000Corpsebag corpsebag)
 					{
-						Single num = MathEx.distanceSq(base.GameObject.Transform.Position, corpsebag.GameObject.Transform.Position);
+						Single corpsebagDistSq = MathEx.distanceSq(base.GameObject.Transform.Position, corpsebag.GameObject.Transform.Position);
 						// Squared distances are compared; on a tie the earlier entry in the list
 						// stays the nearest.
-						if (distanceMin <= num) {
+						if (distanceMin <= corpsebagDistSq) {
 							return;
 						}
-						distanceMin = num;
+						distanceMin = corpsebagDistSq;
 						nearest = corpsebag;
 					});
 					result = nearest;
 				}
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -174,18 +174,18 @@ namespace app
 				return false;
 			}
 			this.SensorJointRoot = jointByName;
-			List<Joint> list = new List<Joint>();
+			List<Joint> sensorJoints = new List<Joint>();
 			foreach (string jointName in this.SensorJointNameArray) {
 				Joint jointByName2 = this.Owner.GameObject.Transform.getJointByName(jointName);
 				// Missing joints are skipped; setup fails only if none of the names are found.
 				if (!(jointByName2 == null)) {
-					list.Add(jointByName2);
+					sensorJoints.Add(jointByName2);
 				}
 			}
-			if (list.Count == 0) {
+			if (sensorJoints.Count == 0) {
 				return false;
 			}
-			this.SensorJointList = list;
+			this.SensorJointList = sensorJoints;
 			return true;
 		}
 
