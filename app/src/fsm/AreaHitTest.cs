@@ -70,22 +70,22 @@ namespace app.fsm {
             // normal update.
             if (_AreaHitCompo != null) {
                 //判定フラグ
-                bool flag = false;
+                bool isMatched = false;
                 switch (TestType) {
                     case TestTypeParam.InArea:
                         //エリア内にいるか
                         if (SingletonBehavior<AreaHitManager>.Instance.isStayAreaHitObj(TargetType.ToString(), _AreaHitCompo)) {
-                            flag = true;
+                            isMatched = true;
                         }
                         break;
                     case TestTypeParam.OutArea:
                         //エリア外にいるか
                         if (SingletonBehavior<AreaHitManager>.Instance.isStayAreaHitObj(TargetType.ToString(), _AreaHitCompo) == false) {
-                            flag = true;
+                            isMatched = true;
                         }
                         break;
                 }
-                if (flag) {
+                if (isMatched) {
                     //アクションEnd
                     arg.notifyActionEnd();
                 }

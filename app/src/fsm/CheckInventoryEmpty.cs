@@ -26,26 +26,26 @@ namespace app.fsm
 		public override void start(ActionArg arg)
 		{
 			GameObject targetGameObj = getTargetGameObj();
-			bool flag;
+			bool isInventoryEmpty;
 			if (targetGameObj != null)
 			{
 				Inventory component = targetGameObj.getComponent<Inventory>();
 				if ((bool)(Component)(object)component)
 				{
-					flag = component.isItemEmpty();
+					isInventoryEmpty = component.isItemEmpty();
 				}
 				else
 				{
 					debug.errorLine("FSMAction CheckInventoryEmpty:指定されたGameObjectにInventoryビヘイビアが見つかりませんでした。[GameObject名:" + targetGameObj.Name + "]");
-					flag = false;
+					isInventoryEmpty = false;
 				}
 			}
 			else
 			{
 				debug.errorLine("FSMAction CheckInventoryEmpty:指定されたGameObjectが見つかりませんでした。");
-				flag = false;
+				isInventoryEmpty = false;
 			}
-			if (flag)
+			if (isInventoryEmpty)
 			{
 				arg.notifyActionEnd();
 			}

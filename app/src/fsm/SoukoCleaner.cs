@@ -16,9 +16,9 @@ public class SoukoCleaner : Action {
 
 		// Only the first object tagged Souko is searched; its children matching targetName are
 		// destroyed.
-		var list = ObjectManager.findObjectListWithTag("Souko");
-		if(list.Count > 0) {
-			var baseObj = list[0];
+		var taggedObjects = ObjectManager.findObjectListWithTag("Souko");
+		if(taggedObjects.Count > 0) {
+			var baseObj = taggedObjects[0];
 			var objArray = Util.findChildren(baseObj, targetName);
 			foreach (var target in objArray) {
 				GameObject.destroy(target);

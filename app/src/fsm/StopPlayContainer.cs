@@ -19,16 +19,16 @@ public class StopPlayContainer : Action {
 	public string TriggerId;
 
 	public override void start(ActionArg arg) {
-		var obj = Target.Target;
+		var targetObject = Target.Target;
 		// Objects found by ObjectID/container take priority over the reference.
-		GameManager.getCharacter(TargetID, TargetContainer, ref obj);
+		GameManager.getCharacter(TargetID, TargetContainer, ref targetObject);
 
 		// A null TriggerId skips the stop and leaves the action unfinished.
-		if (obj == null || TriggerId == null) {
+		if (targetObject == null || TriggerId == null) {
 			return;
 		}
 
-		var comp = obj.getComponent<WwiseContainerApp>();
+		var comp = targetObject.getComponent<WwiseContainerApp>();
 		if (comp == null) {
 			return;
 		}

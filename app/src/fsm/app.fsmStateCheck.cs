@@ -1067,7 +1067,7 @@ namespace app.fsm
             }
 
 
-            bool flag = true;
+            bool allPassed = true;
 
 
             /// <summary>
@@ -1103,7 +1103,7 @@ namespace app.fsm
                 }
                 if (!FlagCheck)
                 {
-                    flag = false;
+                    allPassed = false;
                 }
             }
 
@@ -1149,7 +1149,7 @@ namespace app.fsm
                 }
                 if (!FlagCheck)
                 {
-                    flag = false;
+                    allPassed = false;
                 }
             }
 
@@ -1162,7 +1162,7 @@ namespace app.fsm
                 bool FlagCheck = rayCastCheck(ownerPos, targetPos);
                 if (!FlagCheck)
                 {
-                    flag = false;
+                    allPassed = false;
                 }
             }
 
@@ -1175,10 +1175,10 @@ namespace app.fsm
                 bool FlagCheck = cameraCheck(targetPos);
                 if (!FlagCheck)
                 {
-                    flag = false;
+                    allPassed = false;
                 }
             }
-            if (flag)
+            if (allPassed)
             {
                 // The timer only runs while the check passes; for a one-shot check its value does
                 // not matter.

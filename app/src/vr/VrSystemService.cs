@@ -71,14 +71,14 @@ namespace app.vr
 		{
 			get
 			{
-				bool flag = CurrentRequest2DVR != 0;
+				bool hasRequest = CurrentRequest2DVR != 0;
 				// Outside a playable scene the flat view is also forced, except on the title, end
 				// card and no-chapter states, even with no flag set.
-				if (!flag && SingletonBehavior<GameManager>.Instance != null && !SingletonBehavior<GameManager>.Instance.isGamePlayableScene() && SingletonBehavior<GameManager>.Instance.CurrentChapter != GameManager.ChapterNo.Title && SingletonBehavior<GameManager>.Instance.CurrentChapter != GameManager.ChapterNo.EndCard && SingletonBehavior<GameManager>.Instance.CurrentChapter != GameManager.ChapterNo.NoChapter)
+				if (!hasRequest && SingletonBehavior<GameManager>.Instance != null && !SingletonBehavior<GameManager>.Instance.isGamePlayableScene() && SingletonBehavior<GameManager>.Instance.CurrentChapter != GameManager.ChapterNo.Title && SingletonBehavior<GameManager>.Instance.CurrentChapter != GameManager.ChapterNo.EndCard && SingletonBehavior<GameManager>.Instance.CurrentChapter != GameManager.ChapterNo.NoChapter)
 				{
 					return true;
 				}
-				return flag;
+				return hasRequest;
 			}
 		}
 

@@ -251,8 +251,8 @@ namespace via.fsm
             /// yielded.
             /// </summary>
             public System.Collections.Generic.IEnumerator< via.fsm.SceneFsmData > GetEnumerator() {
-                int num = (int)_object.getSceneDataCount();
-                for(int i = 0; i < num; ++i) {
+                int count = (int)_object.getSceneDataCount();
+                for(int i = 0; i < count; ++i) {
                     yield return _object.getSceneData((uint)i);
                 }
             }
@@ -305,20 +305,20 @@ namespace via.fsm
             /// B becomes [A,C,null] and then count 2.
             /// </summary>
             public bool Remove(via.fsm.SceneFsmData item) {            
-                for (int num = (int)_object.getSceneDataCount(), i = 0; i < num; ++i) {
+                for (int count = (int)_object.getSceneDataCount(), i = 0; i < count; ++i) {
                     if(item == _object.getSceneData((uint)i)) {
                         // Keeps the removed item so it can be written back to index i if the
                         // shrink fails.
                         via.fsm.SceneFsmData dstkeep = item;
-                        for(int l = i; l < num; l++) {
-                            _object.setSceneData((uint)l, (l==num-1) ? (null) : (_object.getSceneData((uint)(l+1))));
+                        for(int l = i; l < count; l++) {
+                            _object.setSceneData((uint)l, (l==count-1) ? (null) : (_object.getSceneData((uint)(l+1))));
                         }
-                        _object.setSceneDataCount((uint)(num - 1));
+                        _object.setSceneDataCount((uint)(count - 1));
                         // An unchanged count means the shrink did not take effect. The method then
                         // throws OutOfMemoryException.
-                        if((int)_object.getSceneDataCount() == num) {
+                        if((int)_object.getSceneDataCount() == count) {
                             //fail
-                            for(int k = num - 2; k >= i; k--) {
+                            for(int k = count - 2; k >= i; k--) {
                                 _object.setSceneData((uint)(k+1), _object.getSceneData((uint)k));
                             }
                             _object.setSceneData((uint)i, dstkeep);
@@ -337,7 +337,7 @@ namespace via.fsm
             public bool IsReadOnly { get { return false; } }
             
             public int IndexOf(via.fsm.SceneFsmData item) {
-                for (int num = (int)_object.getSceneDataCount(), i = 0; i < num; ++i) {
+                for (int count = (int)_object.getSceneDataCount(), i = 0; i < count; ++i) {
                     if(item == _object.getSceneData((uint)i)) {
                         return i;
                     }
@@ -365,18 +365,18 @@ namespace via.fsm
             /// later elements shift down one slot, as in Remove.
             /// </summary>
             public void RemoveAt(int index) {
-                int num = (int)_object.getSceneDataCount();
-                if(index < 0 || index >= num) {
+                int count = (int)_object.getSceneDataCount();
+                if(index < 0 || index >= count) {
                     throw new System.ArgumentOutOfRangeException();
                 }
                 via.fsm.SceneFsmData dstkeep = _object.getSceneData((uint)index);
-                for(int l = index; l < num; l++) {
-                    _object.setSceneData((uint)l, (l==num-1) ? (null) : (_object.getSceneData((uint)(l+1))));
+                for(int l = index; l < count; l++) {
+                    _object.setSceneData((uint)l, (l==count-1) ? (null) : (_object.getSceneData((uint)(l+1))));
                 }
-                _object.setSceneDataCount((uint)(num - 1));
-                if((int)_object.getSceneDataCount() == num) {
+                _object.setSceneDataCount((uint)(count - 1));
+                if((int)_object.getSceneDataCount() == count) {
                     //fail
-                    for(int k = num - 2; k >= index; k--) {
+                    for(int k = count - 2; k >= index; k--) {
                         _object.setSceneData((uint)(k+1), _object.getSceneData((uint)k));
                     }
                     _object.setSceneData((uint)index, dstkeep);
@@ -389,15 +389,15 @@ namespace via.fsm
             /// </summary>
             public via.fsm.SceneFsmData this[int index] {
                 get {
-                    int num = (int)_object.getSceneDataCount();
-                    if(index < 0 || index >= num) {
+                    int count = (int)_object.getSceneDataCount();
+                    if(index < 0 || index >= count) {
                         throw new System.ArgumentOutOfRangeException();
                     }
                     return _object.getSceneData((uint)index);
                 }
                 set {
-                    int num = (int)_object.getSceneDataCount();
-                    if(index < 0 || index >= num) {
+                    int count = (int)_object.getSceneDataCount();
+                    if(index < 0 || index >= count) {
                         throw new System.ArgumentOutOfRangeException();
                     }
                     _object.setSceneData((uint)index, value);

@@ -53,23 +53,23 @@ namespace via.navigation.map {
             {
                 // Growing first and then writing the last slot keeps existing elements in place; a
                 // count that stays unchanged after the resize is taken as an allocation failure.
-                int num = (int) this._object.getVerticesCount();
-                this._object.setVerticesCount((uint)(num + 1));
-                if (this._object.getVerticesCount() == num)
+                int count = (int) this._object.getVerticesCount();
+                this._object.setVerticesCount((uint)(count + 1));
+                if (this._object.getVerticesCount() == count)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
-                this._object.setVertices((uint)(num), item);
+                this._object.setVertices((uint)(count), item);
             }
             
             public void Clear()
             {
-                int num = (int) this._object.getVerticesCount();
+                int count = (int) this._object.getVerticesCount();
                 // Clearing an already empty array leaves the count at zero, which equals the old
                 // count, so that case is not taken as a failure.
                 this._object.setVerticesCount(0);
-                if (num != 0 && this._object.getVerticesCount() == num)
+                if (count != 0 && this._object.getVerticesCount() == count)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -101,25 +101,25 @@ namespace via.navigation.map {
             /// </summary>
             public bool Remove(System.UInt32 item)
             {
-                int num = (int) this._object.getVerticesCount();
-                for (int i = 0; i < num; i++)
+                int count = (int) this._object.getVerticesCount();
+                for (int i = 0; i < count; i++)
                 {
                     if (item == this._object.getVertices((uint)(i)))
                     {
                         var tmp = item;
                         // Shifts each later element down by one; the last slot is zeroed before
                         // the shrink so no stale value remains if the shrink succeeds.
-                        for (int j = i; j < num; j++)
+                        for (int j = i; j < count; j++)
                         {
-                            this._object.setVertices((uint)(j), (j == num - 1) ? 0 : this._object.getVertices((uint)(j + 1)));
+                            this._object.setVertices((uint)(j), (j == count - 1) ? 0 : this._object.getVertices((uint)(j + 1)));
                         }
                         // If the shrink fails, the shift is undone back to front and the removed
                         // value is put back at i before the exception is thrown.
-                        this._object.setVerticesCount((uint)(num - 1));
-                        if (this._object.getVerticesCount() == num)
+                        this._object.setVerticesCount((uint)(count - 1));
+                        if (this._object.getVerticesCount() == count)
                         {
                             // failed to resize array
-                            for (int j = num - 2; j >= i; j--)
+                            for (int j = count - 2; j >= i; j--)
                             {
                                 this._object.setVertices((uint)(j + 1), this._object.getVertices((uint)(j)));
                             }
@@ -150,8 +150,8 @@ namespace via.navigation.map {
             
             public int IndexOf(System.UInt32 item)
             {
-                int num = (int) this._object.getVerticesCount();
-                for (int i = 0; i < num; i++)
+                int count = (int) this._object.getVerticesCount();
+                for (int i = 0; i < count; i++)
                 {
                     if (item == this._object.getVertices((uint)(i)))
                     {
@@ -167,16 +167,16 @@ namespace via.navigation.map {
             /// </summary>
             public void Insert(int index, System.UInt32 item)
             {
-                int num = (int) this._object.getVerticesCount();
-                this._object.setVerticesCount((uint) (num + 1));
-                if (this._object.getVerticesCount() == num)
+                int count = (int) this._object.getVerticesCount();
+                this._object.setVerticesCount((uint) (count + 1));
+                if (this._object.getVerticesCount() == count)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
                 // The loop runs from the end downward so each element is copied before its slot is
                 // overwritten. Example: count 3, index 1 moves 2 to 3, then 1 to 2, then writes 1.
-                for (int i = num - 1; i >= index; i--)
+                for (int i = count - 1; i >= index; i--)
                 {
                     this._object.setVertices((uint)(i + 1), this._object.getVertices((uint)(i)));
                 }
@@ -188,18 +188,18 @@ namespace via.navigation.map {
             /// </summary>
             public void RemoveAt(int index)
             {
-                int num = (int) this._object.getVerticesCount();
-                if (index < 0 || index >= num)
+                int count = (int) this._object.getVerticesCount();
+                if (index < 0 || index >= count)
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
                 var removed = this._object.getVertices((uint)(index));
-                for (int j = index; j < num; j++)
-                    this._object.setVertices((uint)(j), j == num - 1 ? 0u : this._object.getVertices((uint)(j + 1)));
-                this._object.setVerticesCount((uint)(num - 1));
-                if ((int) this._object.getVerticesCount() == num)
+                for (int j = index; j < count; j++)
+                    this._object.setVertices((uint)(j), j == count - 1 ? 0u : this._object.getVertices((uint)(j + 1)));
+                this._object.setVerticesCount((uint)(count - 1));
+                if ((int) this._object.getVerticesCount() == count)
                 {
-                    for (int j = num - 2; j >= index; j--)
+                    for (int j = count - 2; j >= index; j--)
                         this._object.setVertices((uint)(j + 1), this._object.getVertices((uint)(j)));
                     this._object.setVertices((uint)(index), removed);
                     throw new System.OutOfMemoryException();
@@ -210,8 +210,8 @@ namespace via.navigation.map {
             {
                 get
                 {
-                    int num = (int) this._object.getVerticesCount();
-                    if (index < 0 || index >= num)
+                    int count = (int) this._object.getVerticesCount();
+                    if (index < 0 || index >= count)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -219,8 +219,8 @@ namespace via.navigation.map {
                 }
                 set
                 {
-                    int num = (int) this._object.getVerticesCount();
-                    if (index < 0 || index >= num)
+                    int count = (int) this._object.getVerticesCount();
+                    if (index < 0 || index >= count)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
