@@ -56,11 +56,11 @@ namespace app
         {
             base.doStart();
             var mgr = SingletonBehavior<ObjectManager>.Instance;
-            var list = mgr.getBehaviorList<LookAtMarkerZone>(ObjectManager.ListType.LookAtMarkerZone);
+            var markerZones = mgr.getBehaviorList<LookAtMarkerZone>(ObjectManager.ListType.LookAtMarkerZone);
 
-            if (list != null && list.Count > 0)
+            if (markerZones != null && markerZones.Count > 0)
             {
-                LookAtMarkerZone = list[0];
+                LookAtMarkerZone = markerZones[0];
             }
 
             // The type defaults to Player, so IDs that are in neither the Player nor the Enemy

@@ -87,9 +87,9 @@ namespace app
                     return true;
                 }
 
-                foreach (var list in CreatedEffects.Values)
+                foreach (var players in CreatedEffects.Values)
                 {
-                    if (!isPlayersFinishedEmitting(list))
+                    if (!isPlayersFinishedEmitting(players))
                     {
                         return false;
                     }
@@ -103,7 +103,7 @@ namespace app
         {
             get
             {
-                uint num = 0;
+                uint sphereNum = 0;
 
                 foreach (var holder in SphereHolders)
                 {
@@ -114,10 +114,10 @@ namespace app
                         continue;
                     }
 
-                    num += holder.maxSphereNum;
+                    sphereNum += holder.maxSphereNum;
                 }
 
-                return num;
+                return sphereNum;
             }
         }
 
@@ -279,13 +279,13 @@ namespace app
                 return;
             }
 
-            var list = getPlayers(data);
-            if (list == null)
+            var players = getPlayers(data);
+            if (players == null)
             {
                 return;
             }
 
-            finishInternal(data, list);
+            finishInternal(data, players);
 
             FinishedList.Add(data);
 
@@ -308,13 +308,13 @@ namespace app
                 return;
             }
 
-            var list = getPlayers(data);
-            if (list == null)
+            var players = getPlayers(data);
+            if (players == null)
             {
                 return;
             }
 
-            killInternal(data, list);
+            killInternal(data, players);
 
             if (!FinishedList.Contains(data))
             {
@@ -329,13 +329,13 @@ namespace app
 
         public void doSomethingRelevantToDataForEffectSystem(ProviderData data, Action<EffectPlayer> handler)
         {
-            var list = getPlayers(data);
-            if (list == null)
+            var players = getPlayers(data);
+            if (players == null)
             {
                 return;
             }
 
-            foreach(var player in list)
+            foreach(var player in players)
             {
                 handler(player);
             }
@@ -472,13 +472,13 @@ namespace app
                 return true;
             }
 
-            var list = getPlayers(data);
-            if (list == null)
+            var players = getPlayers(data);
+            if (players == null)
             {
                 return true;
             }
 
-            return isPlayersFinishedEmitting(list);
+            return isPlayersFinishedEmitting(players);
         }
 
         /// <summary>
@@ -487,14 +487,14 @@ namespace app
         /// </summary>
         public bool isBeforeStartForEPV(ProviderData data)
         {
-            var list = getPlayers(data);
-            if (list == null)
+            var players = getPlayers(data);
+            if (players == null)
             {
                 return false;
             }
 
             bool eachEmitSec0 = false;
-            foreach (var player in list)
+            foreach (var player in players)
             {
                 if (player == null)
                 {
@@ -641,11 +641,11 @@ namespace app
 
         private void addEffect(ProviderData data, GameObject[] gameObjects)
         {
-            List<EffectPlayer> list;
-            if (!CreatedEffects.TryGetValue(data, out list))
+            List<EffectPlayer> players;
+            if (!CreatedEffects.TryGetValue(data, out players))
             {
-                list = new List<EffectPlayer>();
-                CreatedEffects.Add(data, list);
+                players = new List<EffectPlayer>();
+                CreatedEffects.Add(data, players);
             }
 
             foreach (var go in gameObjects)
@@ -656,7 +656,7 @@ namespace app
                     continue;
                 }
 
-                list.Add(player);
+                players.Add(player);
             }
         }
 
@@ -780,13 +780,13 @@ namespace app
 
         private List<EffectPlayer> getPlayers(ProviderData data)
         {
-            List<EffectPlayer> list;
-            if (!CreatedEffects.TryGetValue(data, out list))
+            List<EffectPlayer> players;
+            if (!CreatedEffects.TryGetValue(data, out players))
             {
                 return null;
             }
 
-            return list;
+            return players;
         }
     }
 }

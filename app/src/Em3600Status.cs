@@ -136,8 +136,8 @@ namespace app
                 if(this.MyAction.movementController.IsFoundGround)
                 {
                     // The clamped dot is the cosine of the tilt: 1 upright, 0 at ninety degrees.
-                    float num = MathEx.clampedDot(base.GameObject.Transform.AxisY, via.vec3.AxisY);
-                    return (num >= Em3600ActionController.WallCheckRate);
+                    float upDot = MathEx.clampedDot(base.GameObject.Transform.AxisY, via.vec3.AxisY);
+                    return (upDot >= Em3600ActionController.WallCheckRate);
                 }
                 return false;
             }

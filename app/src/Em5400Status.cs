@@ -100,17 +100,17 @@ namespace app
 		{
 			get
 			{
-				bool flag = false;
-                // If no track object is set, the flag stays false.
+				bool rotateLerp = false;
+                // If no track object is set, rotateLerp stays false.
                 System.Action<SequenceTrackObject.Em5400Track> check = (obj)=>
                 {
 					if (obj.IsSet)
 					{
-						flag = obj.RotateLerp;
+						rotateLerp = obj.RotateLerp;
 					}
                 };
                 _SequenceController.doSomethingFromHighestWeightTrackObjAtAllLayers<SequenceTrackObject.Em5400Track>(MySequenceTrack, check);
-				return flag;
+				return rotateLerp;
 			}
 		}
 		/// <summary>

@@ -290,16 +290,16 @@ namespace app
             // タイムライン関連の設定
             if (!TimelineObj.IsEmpty)
             {
-                GameObject obj = TimelineObj.Target;
-                if (obj != null)
+                GameObject timelineObject = TimelineObj.Target;
+                if (timelineObject != null)
                 {
-                    TimeLineKicker kick = obj.getComponent<TimeLineKicker>();
+                    TimeLineKicker kick = timelineObject.getComponent<TimeLineKicker>();
                     if (kick != null)
                     {
                         kick.requestKick();
                     }
 
-                    ScarTimeline = obj.getComponent<Timeline>();
+                    ScarTimeline = timelineObject.getComponent<Timeline>();
                     if (ScarTimeline != null)
                     {
                         // The kick starts the timeline, and speed 0 then holds it still so
@@ -448,14 +448,14 @@ namespace app
                     }
                 }
 
-                for (uint num = 0; num < mesh.getMaterialVariableNum(i); num++)
+                for (uint variableIndex = 0; variableIndex < mesh.getMaterialVariableNum(i); variableIndex++)
                 {
-                    if (mesh.getMaterialVariableName(i, num) != variableName)
+                    if (mesh.getMaterialVariableName(i, variableIndex) != variableName)
                     {
                         continue;
                     }
 
-                    Index index = new Index(i, num);
+                    Index index = new Index(i, variableIndex);
                     list.Add(index);
                 }
             }
@@ -578,11 +578,11 @@ namespace app
         [Action]
         private void testBreakAll()
         {
-            Array array = Enum.GetValues(typeof(PartType));
-            var list = new System.Collections.ArrayList(array);
+            Array partTypes = Enum.GetValues(typeof(PartType));
+            var partTypeList = new System.Collections.ArrayList(partTypes);
             // Breaks parts in enum order. Only the two legs push timeline frames, so RightLeg's
             // break frame is shown before LeftLeg's.
-            foreach (PartType type in list)
+            foreach (PartType type in partTypeList)
             {
                 breakPart(type);
             }

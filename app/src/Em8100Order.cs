@@ -200,12 +200,12 @@ namespace app
 
                         // When several zones have groups, the last one in the list wins. The cast
                         // is unchecked, so a non-EnemyExistZone entry leaves enemyExistZone null.
-                        var list = SingletonBehavior<ObjectManager>.Instance.getBehaviorList(ObjectManager.ListType.EnemyExistZone);
-                        if (list != null && list.Count > 0)
+                        var zones = SingletonBehavior<ObjectManager>.Instance.getBehaviorList(ObjectManager.ListType.EnemyExistZone);
+                        if (zones != null && zones.Count > 0)
                         {
-                            for (int i = 0; i < list.Count; ++i)
+                            for (int i = 0; i < zones.Count; ++i)
                             {
-                                EnemyExistZone enemyExistZone = list[i] as EnemyExistZone;
+                                EnemyExistZone enemyExistZone = zones[i] as EnemyExistZone;
                                 if (enemyExistZone.groups.Count > 0)
                                 {
                                     MyAction.EnemyExistZone = enemyExistZone;

@@ -204,12 +204,12 @@ namespace app {
             if(this != task){
                 return;
             }
-            // Only 0 means success. For example, result 1 gives flag false and sets isFailEnd.
-            bool flag = result == 0;
+            // Only 0 means success. For example, result 1 gives isSuccess false and sets isFailEnd.
+            bool isSuccess = result == 0;
             if(this.endHandler != null){
-                this.endHandler(task.targetObj, flag);
+                this.endHandler(task.targetObj, isSuccess);
             }
-            if(flag){
+            if(isSuccess){
                 this.isSuccessEnd = true;
             }else{
                 this.isFailEnd = true;

@@ -11,8 +11,8 @@ namespace AppE3
         {
             base.doAwake();
             // Argumentがあれば、パラメータをセットする。
-            uint num = via.Application.getArgumentCount();
-            for (int i = 0; i < num; i++)
+            uint argumentCount = via.Application.getArgumentCount();
+            for (int i = 0; i < argumentCount; i++)
             {
                 string arg = via.Application.Argument[i];
 

@@ -293,16 +293,16 @@ namespace app.Em8000
 					// distance always replaces it.
 					Info info = new Info ();
 
-					for (int num = 0; num < ActionPointCorpsebagGroupArray.Length; num ++)
+					for (int groupIndex = 0; groupIndex < ActionPointCorpsebagGroupArray.Length; groupIndex ++)
 					{
-						Em8000ActionPointCorpsebagGroup.Info actionPointGroupInfo = ActionPointCorpsebagGroupArray[num].getNearestInfo (filter);
+						Em8000ActionPointCorpsebagGroup.Info actionPointGroupInfo = ActionPointCorpsebagGroupArray[groupIndex].getNearestInfo (filter);
 
 						if (actionPointGroupInfo != null)
 						{
 							// The comparison is strict, so on a tie the lower-indexed group wins.
 							if (info.Distance > actionPointGroupInfo.Distance)
 							{
-								info = new Info (ActionPointCorpsebagGroupArray[num], actionPointGroupInfo.Distance);
+								info = new Info (ActionPointCorpsebagGroupArray[groupIndex], actionPointGroupInfo.Distance);
 							}
 						}
 					}

@@ -140,12 +140,12 @@ namespace app.Em2000.Action
 
             private void debugPrint(List<KeyValuePair<int, int>> list)
             {
-                string str = "[";
+                string line = "[";
                 foreach ( var item in list )
                 {
-                    str += "("+ item.Value + ", " + item.Key + ") ";
+                    line += "("+ item.Value + ", " + item.Key + ") ";
                 }
-                str += "]";
+                line += "]";
             }
         }
 

@@ -291,9 +291,9 @@ namespace app.Em3000.Goal
 
             var grabInterrupt = new AttackToGrapple();
             grabInterrupt.evaluation.addEvaluator(new IsTargetFront());
-		    var list = new System.Collections.Generic.List<int>();
-		    list.Add(15);
-		    grabInterrupt.evaluation.addEvaluator(new IsCheckActionShort(list));
+		    var actionShortTypes = new System.Collections.Generic.List<int>();
+		    actionShortTypes.Add(15);
+		    grabInterrupt.evaluation.addEvaluator(new IsCheckActionShort(actionShortTypes));
             SubGoalUpdater.addBasicGoal(grabInterrupt);
 
             if (MyAction.CarObj != null)
@@ -376,9 +376,9 @@ namespace app.Em3000.Goal
 			SubGoalUpdater.basicGoalSelectCycle = GoalArbitrator.Cycle.Permitted;
 
 			var interrupt = new StepIn();
-            var list = new System.Collections.Generic.List<int>();
-            list.Add(3);
-            interrupt.evaluation.addEvaluator(new IsCheckActionMid(list));
+            var actionMidTypes = new System.Collections.Generic.List<int>();
+            actionMidTypes.Add(3);
+            interrupt.evaluation.addEvaluator(new IsCheckActionMid(actionMidTypes));
             SubGoalUpdater.addBasicGoal(interrupt);
         }
 
