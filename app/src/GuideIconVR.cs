@@ -36,8 +36,8 @@ namespace app
                 if (_GuideTextElement.Element != null)
                 {
                     // An unknown ID gives null, which is assigned as is, and the text is cleared.
-                    string str = SingletonBehavior<MenuManager>.Instance.GuideIconSetting.getGuideStringVertical(setting.GuideID);
-                    _GuideTextElement.Element.Message = str;
+                    string guideString = SingletonBehavior<MenuManager>.Instance.GuideIconSetting.getGuideStringVertical(setting.GuideID);
+                    _GuideTextElement.Element.Message = guideString;
                 }
                 if (VrGuiBehavior != null)
                 {

@@ -98,11 +98,11 @@ namespace app
 			, string nameJointEnd
 			, EffectorRotation effectorRotationType)
 		{
-			var obj = GameObject.create(name);
-			obj.Transform.Parent = root.Transform;
-			ik = obj.createComponent<IKMultiBone>();
+			var targetGameObject = GameObject.create(name);
+			targetGameObject.Transform.Parent = root.Transform;
+			ik = targetGameObject.createComponent<IKMultiBone>();
 			ik._RootGameObject = root;
-			ik._TargetGameObject = obj;
+			ik._TargetGameObject = targetGameObject;
 			ik.Target = ik._TargetGameObject.Transform;
 			ik.Transition = 0.0f;
 

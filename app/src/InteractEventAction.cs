@@ -278,12 +278,12 @@ namespace app
 		GameEventSetting findEventSetting(string eventName)
 		{
 			// Settings are matched by their GameObject name, so several can share a name.
-			var list = EventSettings.FindAll((GameEventSetting comp) => { return comp.GameObject.Name == eventName; });
+			var settings = EventSettings.FindAll((GameEventSetting comp) => { return comp.GameObject.Name == eventName; });
 
-			if(list != null && list.Count > 0)
+			if(settings != null && settings.Count > 0)
 			{
 				/// 名前が重なっているなら、プレイヤーのイベントを優先する
-				if(list.Count > 1)
+				if(settings.Count > 1)
 				{
 					GameObject playerObj = SingletonBehavior<ObjectManager>.Instance.getPlayer();
 
@@ -291,7 +291,7 @@ namespace app
 					{
 						GameEventSetting playerEventSetting = null;
 
-						foreach(var setting in list)
+						foreach(var setting in settings)
 						{
 							foreach(var action in setting.eventActions)
 							{
@@ -328,7 +328,7 @@ namespace app
 				}
 
 				/// とりあえず見つかった最初のIDを返す
-				return list[0];
+				return settings[0];
 			}
 
 			// No setting with that name exists.

@@ -210,9 +210,9 @@ namespace app
             // Screen width, height and distance are read each frame but none of them feed the
             // rotation.
             int _ScreenDist = (int)via.SceneManager.MainView.Size.h;
-            for (int num = 0; num < this.AllNum; num++)
+            for (int artIndex = 0; artIndex < this.AllNum; artIndex++)
             {
-                if (this.ArtParamList[num].IsMove)
+                if (this.ArtParamList[artIndex].IsMove)
                 {
                     if (ArtObjObj != null)
                     {
@@ -221,39 +221,39 @@ namespace app
                         //基準角度を作成
                         float _RotRad = 0;
                         //基準角度を作成
-                        _RotRad = ArtParamList[num].RotRad * ArtParamList[num].RotNum;
+                        _RotRad = ArtParamList[artIndex].RotRad * ArtParamList[artIndex].RotNum;
                         //移動量を加算
-                        ArtParamList[num].AddRad += RotateSpeed / ArtParamList[num].RotMax * via.Application.ElapsedSecond;
+                        ArtParamList[artIndex].AddRad += RotateSpeed / ArtParamList[artIndex].RotMax * via.Application.ElapsedSecond;
                         //境界判定
-                        if (ArtParamList[num].AddRad >= ArtParamList[num].RotRad)
+                        if (ArtParamList[artIndex].AddRad >= ArtParamList[artIndex].RotRad)
                         {
                             //最中であれば次数をカウントする
                             if (NowState == ArtState.RotLeft)
                             {
-                                ArtParamList[num].RotNum++;
-                                if (ArtParamList[num].RotNum >= ArtParamList[num].RotMax)
+                                ArtParamList[artIndex].RotNum++;
+                                if (ArtParamList[artIndex].RotNum >= ArtParamList[artIndex].RotMax)
                                 {
                                     // Left turns wrap from RotMax back to RotMin, so with 0..4 the
                                     // sequence is 0,1,2,3,0.
-                                    ArtParamList[num].RotNum = ArtParamList[num].RotMin;
+                                    ArtParamList[artIndex].RotNum = ArtParamList[artIndex].RotMin;
                                 }
                             }
                             else if (NowState == ArtState.RotRight)
                             {
-                                ArtParamList[num].RotNum--;
-                                if (ArtParamList[num].RotNum < ArtParamList[num].RotMin)
+                                ArtParamList[artIndex].RotNum--;
+                                if (ArtParamList[artIndex].RotNum < ArtParamList[artIndex].RotMin)
                                 {
                                     // Right turns wrap below RotMin to RotMax-1, so with 0..4 the
                                     // sequence is 0,3,2,1,0.
-                                    ArtParamList[num].RotNum = ArtParamList[num].RotMax-1;
+                                    ArtParamList[artIndex].RotNum = ArtParamList[artIndex].RotMax-1;
                                 }
                             }
-                            _RotRad = ArtParamList[num].RotRad * ArtParamList[num].RotNum;
+                            _RotRad = ArtParamList[artIndex].RotRad * ArtParamList[artIndex].RotNum;
                             // The z angle is written from radians while the current angle was read
                             // as a Euler angle; both values go through the same LocalEulerAngle z,
                             // so the units must match what that property expects.
                             _ArtRot = _RotRad;
-                            ArtParamList[num].rotEnd();
+                            ArtParamList[artIndex].rotEnd();
                         }
                         else
                         {
@@ -263,11 +263,11 @@ namespace app
                             //最中であれば角度を決定する
                             if (NowState == ArtState.RotLeft)
                             {
-                                _ArtRot = _RotRad + ArtParamList[num].AddRad;
+                                _ArtRot = _RotRad + ArtParamList[artIndex].AddRad;
                             }
                             else if (NowState == ArtState.RotRight)
                             {
-                                _ArtRot = _RotRad - ArtParamList[num].AddRad;
+                                _ArtRot = _RotRad - ArtParamList[artIndex].AddRad;
                             }
                         }
                         ArtObjObj.Transform.LocalEulerAngle = new via.vec3(0, 0, _ArtRot);

@@ -345,14 +345,14 @@ namespace app
                 int sortOrder = 0;
 
                 // ID番号を取得
-                int num;
-                ItemData itemData = SingletonBehavior<ItemManager>.Instance.findItemDataWithIndex(this.ItemDataID, out num);
+                int itemIndex;
+                ItemData itemData = SingletonBehavior<ItemManager>.Instance.findItemDataWithIndex(this.ItemDataID, out itemIndex);
                 if (itemData == null)
                 {
                     via.debug.errorLine("アイテムのデータが見つかりませんでした。アイテムのソートが正常に行われません。ItemSettingsに指定のIDがあるか確認して下さい。[" + this.ItemDataID + "]");
                     // An unknown ID sorts after the known ones in its band: 1000 plus the default
                     // band of 50000 gives 51000.
-                    num = 1000;
+                    itemIndex = 1000;
                 }
 
                 int itemCategoryNum;
@@ -379,7 +379,7 @@ namespace app
                         break;
                 }
 
-                sortOrder = num += itemCategoryNum;
+                sortOrder = itemIndex += itemCategoryNum;
 
                 return sortOrder;
             }

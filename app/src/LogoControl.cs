@@ -64,14 +64,14 @@ namespace app
 			
 
 			// Skipping and the end check run only while the slide object is updating.
-			bool flag = this._SystemImageSlide != null && this._SystemImageSlide.GameObject.Update;
-			if(flag && isButtonInputSkip() && canSlip())
+			bool isSlideUpdating = this._SystemImageSlide != null && this._SystemImageSlide.GameObject.Update;
+			if(isSlideUpdating && isButtonInputSkip() && canSlip())
 			{
 				this._SystemImageSlide.skip();
 			}
 
 
-			if ( flag && isEndDispLogo())
+			if ( isSlideUpdating && isEndDispLogo())
 			{
 				Util.setActive( this._SystemImageSlide.GameObject, false);
 				// Runs on every update that passes the check, but the object is deactivated here,

@@ -1615,15 +1615,15 @@ namespace app
 
                 List<int> enabledLayers = new List<int>(32), disabledLayers = new List<int>(32);
                 for(int i = 0; i<32; ++i) {
-                    bool flag = (NextMovableFlag & (1<<i)) != 0,
+                    bool isNextMovable = (NextMovableFlag & (1<<i)) != 0,
                          isOwnerDelegateAlwaysMovable = Owner.isOwnerDelegateAlwaysMovable(i);
                     
                     // Compares the queued bit with the live one. Only bits that actually change go
                     // into the lists; a queued 0b10 against a live 0b01 enables layer 1 and
                     // disables layer 0.
-                    if(flag && !isOwnerDelegateAlwaysMovable) {
+                    if(isNextMovable && !isOwnerDelegateAlwaysMovable) {
                         enabledLayers.Add(i);
-                    }else if(!flag) {
+                    }else if(!isNextMovable) {
                         if(isOwnerDelegateAlwaysMovable) {
                             disabledLayers.Add(i);
                         }

@@ -781,18 +781,18 @@ namespace app {
 					}
 					// With no change time the angle starts at π, so the speed jumps straight to
 					// the target.
-					float val = (float)System.Math.PI;
+					float angle = (float)System.Math.PI;
 					if (oldSpeedChangeSec > 0) {
-						val = maxSpeed * 2 / abs * speedRate * (float)System.Math.PI;
+						angle = maxSpeed * 2 / abs * speedRate * (float)System.Math.PI;
 					}
-					val = via.math.clamp(val, 0f, (float)System.Math.PI);
-					// abs / 2 * (1 - cos val) rises from 0 to abs as val goes from 0 to π. Because
-					// val is scaled by maxSpeed * 2 / abs, a change across the full range (abs = 2
+					angle = via.math.clamp(angle, 0f, (float)System.Math.PI);
+					// abs / 2 * (1 - cos angle) rises from 0 to abs as angle goes from 0 to π. Because
+					// angle is scaled by maxSpeed * 2 / abs, a change across the full range (abs = 2
 					// * maxSpeed, one direction to the other) takes the whole change time and
 					// smaller changes finish sooner. Example: maxSpeed 100, going from 0 to 100
-					// with a change time of 0.4 s gives val = 2π * elapsed / 0.4, so the speed is
+					// with a change time of 0.4 s gives angle = 2π * elapsed / 0.4, so the speed is
 					// 50 at 0.1 s and reaches 100 at 0.2 s.
-					result = -abs / 2 * via.math.cos(val) + abs / 2;
+					result = -abs / 2 * via.math.cos(angle) + abs / 2;
 					if (deltaSpeed > 0) {
 						result = speedStart + result;
 					}
@@ -4569,9 +4569,9 @@ namespace app {
 				if (_RotateHorizontalSpeedChangeSec > 0f) {
 					speedRate = _RotateHorizontalSpeedChangeTimer.timerSec / _RotateHorizontalSpeedChangeSec;
 				}
-				float val = maxSpeed * 2f / abs * speedRate * (float)System.Math.PI;
-				val = via.math.clamp(val, 0f, (float)System.Math.PI);
-				result = -abs / 2f * via.math.cos(val) + abs / 2f;
+				float angle = maxSpeed * 2f / abs * speedRate * (float)System.Math.PI;
+				angle = via.math.clamp(angle, 0f, (float)System.Math.PI);
+				result = -abs / 2f * via.math.cos(angle) + abs / 2f;
 				if (deltaSpeed > 0f) {
 					result = _RotateHorizontalSpeedStart + result;
 				}
@@ -4636,9 +4636,9 @@ namespace app {
 				if (_RotateVerticalSpeedChangeSec > 0f) {
 					speedRate = _RotateVerticalSpeedChangeTimer.timerSec / _RotateVerticalSpeedChangeSec;
 				}
-				float val = maxSpeed * 2f / abs * speedRate * (float)System.Math.PI;
-				val = via.math.clamp(val, 0f, (float)System.Math.PI);
-				result = -abs / 2f * via.math.cos(val) + abs / 2f;
+				float angle = maxSpeed * 2f / abs * speedRate * (float)System.Math.PI;
+				angle = via.math.clamp(angle, 0f, (float)System.Math.PI);
+				result = -abs / 2f * via.math.cos(angle) + abs / 2f;
 				if (deltaSpeed > 0f) {
 					result = _RotateVerticalSpeedStart + result;
 				}

@@ -3222,9 +3222,9 @@ namespace app
 
         private float lerpAngle(float from, float to, float t)
         {
-            float num = MathEx.normalizeDeg(to - from);
-            num *= t;
-            return from + num;
+            float delta = MathEx.normalizeDeg(to - from);
+            delta *= t;
+            return from + delta;
         }
 
         private void recovery(Vector3 recoveryPosition)

@@ -24,11 +24,11 @@ public class StampTimelineController : DoomsBehavior
     //設定の切り替え
     public void changeSetting(uint index)
     {
-        bool flag = false;
+        bool lockTaken = false;
 
         try
         {
-            Monitor.Enter(LockObject, ref flag);
+            Monitor.Enter(LockObject, ref lockTaken);
 
             if (Timeline != null)
             {
@@ -44,7 +44,7 @@ public class StampTimelineController : DoomsBehavior
         }
         finally
         {
-            if (flag)
+            if (lockTaken)
                 Monitor.Exit(LockObject);
         }
     }
@@ -68,11 +68,11 @@ public class StampTimelineController : DoomsBehavior
                 timeline.PlaySpeed = 0f;
 
                 //マルチスレッドによる不安定な挙動を防ぐ
-                bool flag = false;
+                bool lockTaken = false;
 
                 try
                 {
-                    Monitor.Enter(LockObject, ref flag);
+                    Monitor.Enter(LockObject, ref lockTaken);
 
                     // Set under the lock together with the reserved frame, so a changeSetting call
                     // racing with start is either reserved and applied here, or written directly
@@ -82,7 +82,7 @@ public class StampTimelineController : DoomsBehavior
                 }
                 finally
                 {
-                    if (flag)
+                    if (lockTaken)
                         Monitor.Exit(LockObject);
                 }
 

@@ -220,16 +220,16 @@ namespace app
 			{
 				// Only the fractional part is formatted, e.g. 12.345 with two digits gives "0.35"
 				// here.
-				string text = String.Format("{0:f" + strConvParam.FractionalPartDigit.ToString() + "}", (value % 1f));
+				string fractionText = String.Format("{0:f" + strConvParam.FractionalPartDigit.ToString() + "}", (value % 1f));
 				if (strConvParam.IsInsertDecimalPoint == true)
 				{
 					// Stripping "0." keeps the digits; with the point, "0.35" becomes ".35" to
 					// follow the integral part.
-					convertString += text.Replace("0.", ".");
+					convertString += fractionText.Replace("0.", ".");
 				}
 				else
 				{
-					convertString += text.Replace("0.", "");
+					convertString += fractionText.Replace("0.", "");
 				}
 			}
 
