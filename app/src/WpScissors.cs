@@ -188,16 +188,16 @@ namespace app
 		/// </summary>
 		public Em3000.Em8000Corpsebag SensedCorpsebag {
 			get {
-				Boolean flag = false;
+				Boolean lockTaken = false;
 				Em3000.Em8000Corpsebag result;
 				try {
-					// Monitor.Enter with the ref flag ensures Exit runs only when the lock was
+					// Monitor.Enter with the ref lockTaken ensures Exit runs only when the lock was
 					// actually taken.
-					Monitor.Enter(this.LockObj, ref flag);
+					Monitor.Enter(this.LockObj, ref lockTaken);
 					result = this.MySensedCorpsebag;
 				}
 				finally {
-					if (flag) {
+					if (lockTaken) {
 						Monitor.Exit(this.LockObj);
 					}
 				}
@@ -207,14 +207,14 @@ namespace app
 
 		public Em3000.Em8000Corpsebag LastSensedCorpsebag {
 			get {
-				Boolean flag = false;
+				Boolean lockTaken = false;
 				Em3000.Em8000Corpsebag result;
 				try {
-					Monitor.Enter(this.LockObj, ref flag);
+					Monitor.Enter(this.LockObj, ref lockTaken);
 					result = this.MyLastSensedCorpsebag;
 				}
 				finally {
-					if (flag) {
+					if (lockTaken) {
 						Monitor.Exit(this.LockObj);
 					}
 				}
@@ -315,9 +315,9 @@ namespace app
 		/// <param name="healthMax">エンジン耐久値</param>
 		public void setEngineHealthMax(Single healthMax)
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				// Zero or negative maxima are ignored, so the current max and health stay as they
 				// were.
 				if (healthMax <= 0F) {
@@ -329,7 +329,7 @@ namespace app
 				}
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -342,9 +342,9 @@ namespace app
 		/// <param name="fluctuatePerSec">エンジン耐久値の変動値[/sec]</param>
 		public void setEngineHealthFluctuatePerSec(Single fluctuatePerSec)
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				// The value is divided by 60 to get a per-frame amount at 60 fps and compared with
 				// Epsilon; anything that small counts as zero and turns fluctuation off.
 				if (((fluctuatePerSec < 0F) ? (-fluctuatePerSec) : fluctuatePerSec) / 60F > Single.Epsilon) {
@@ -356,7 +356,7 @@ namespace app
 				}
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -369,9 +369,9 @@ namespace app
 		/// <param name="isFromPlayer">プレイヤーからのダメージか</param>
 		public void addEngineDamage(Single damage, Boolean isFromPlayer = false)
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				if (damage <= 0F) {
 					return;
 				}
@@ -389,7 +389,7 @@ namespace app
 				}
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -400,9 +400,9 @@ namespace app
 		/// </summary>
 		public void forceEngineStop()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				if (this.MyEngineHealth > this.MyEngineHealthMax) {
 					this.MyEngineHealth = this.MyEngineHealthMax;
 				}
@@ -412,7 +412,7 @@ namespace app
 				return;
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -423,13 +423,13 @@ namespace app
 		/// </summary>
 		public void repairEngine()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				this.MyEngineHealth = this.MyEngineHealthMax;
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -629,8 +629,8 @@ namespace app
 
 		private Boolean isClose()
 		{
-			Single num = vector.distance(this.MyTipsJoints[0].Position, this.MyTipsJoints[1].Position);
-			return this.ThreashouldClose >= num;
+			Single tipsDistance = vector.distance(this.MyTipsJoints[0].Position, this.MyTipsJoints[1].Position);
+			return this.ThreashouldClose >= tipsDistance;
 		}
 
 		private Boolean isChange()
@@ -655,8 +655,8 @@ namespace app
 			if (!this.isChange()) {
 				return;
 			}
-			Boolean flag = this.isChangeToClose();
-			if (flag) {
+			Boolean changedToClose = this.isChangeToClose();
+			if (changedToClose) {
 				// A spark plays once per closing, not on each frame the tips stay closed.
 				this.MyEffectManager.requestEffect(app.Em8000.Effect.Em8000EffectID.getEffectID(app.Em8000.Effect.Em8000EffectID.Tag.Weapon_Spark));
 			}
@@ -708,23 +708,23 @@ namespace app
 		/// </summary>
 		private void updateEngineFluctuate()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				if (this.MyIsEngineHealthFluctuate) {
 					// Scaled by frame time. Example: -3 per sec at 0.5 s gives -1.5.
-					Single num = this.MyEngineHealthFluctuatePerSec * via.Application.ElapsedSecond;
-					if (num < 0F) {
+					Single fluctuation = this.MyEngineHealthFluctuatePerSec * via.Application.ElapsedSecond;
+					if (fluctuation < 0F) {
 						// Draining stops at 1 and never reaches 0, so fluctuation alone cannot
 						// stop the engine; gain is capped at the max.
 						if (this.MyEngineHealth > 1F) {
-							this.MyEngineHealth += num;
+							this.MyEngineHealth += fluctuation;
 							if (this.MyEngineHealth <= 1F) {
 								this.MyEngineHealth = 1F;
 							}
 						}
 					} else {
-						this.MyEngineHealth += num;
+						this.MyEngineHealth += fluctuation;
 						if (this.MyEngineHealth >= this.MyEngineHealthMax) {
 							this.MyEngineHealth = this.MyEngineHealthMax;
 						}
@@ -732,7 +732,7 @@ namespace app
 				}
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}
@@ -743,9 +743,9 @@ namespace app
 		/// </summary>
 		private void lateUpdateTargetCorpsebag()
 		{
-			Boolean flag = false;
+			Boolean lockTaken = false;
 			try {
-				Monitor.Enter(this.LockObj, ref flag);
+				Monitor.Enter(this.LockObj, ref lockTaken);
 				Em3000.Em8000Corpsebag em8000Corpsebag = this.MySensor.getSensedCorpsebag();
 				if (em8000Corpsebag == null) {
 					if (this.MySensedCorpsebag != null) {
@@ -775,7 +775,7 @@ namespace app
 				return;
 			}
 			finally {
-				if (flag) {
+				if (lockTaken) {
 					Monitor.Exit(this.LockObj);
 				}
 			}

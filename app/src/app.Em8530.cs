@@ -49,10 +49,10 @@ namespace app
 
         protected override bool isPossibleEnableDrawSelf()
         {
-            bool flag = base.isPossibleEnableDrawSelf();
+            bool isPossible = base.isPossibleEnableDrawSelf();
             // When the base allows drawing, drawing is still suppressed while no action is current
             // (action number -1).
-            return ((!flag || (base.myCommandActionController.currentActionNo != -1)) ? flag : false);
+            return ((!isPossible || (base.myCommandActionController.currentActionNo != -1)) ? isPossible : false);
         }
 
         /// <summary>

@@ -46,12 +46,12 @@ internal class TestMotionManager : DoomsBehavior
         param.Hashes.Add(TestHash);
         // The lambda captures this local, so the count persists across calls of Run for this
         // registration.
-        int num = 0;
+        int runCount = 0;
 
         param.Run = (MotionDelegate.HandlerArg arg) =>
         {
-            num++;
-            debug.traceLine(num.ToString());
+            runCount++;
+            debug.traceLine(runCount.ToString());
         };
 
     }

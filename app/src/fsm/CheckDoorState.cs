@@ -46,7 +46,7 @@ namespace app.fsm
 
 		private void processCore(ActionArg arg)
 		{
-			bool flag = false;
+			bool result = false;
 			if (!TargetDoor.IsEmpty)
 			{
 				GameObject target = TargetDoor.Target;
@@ -57,26 +57,26 @@ namespace app.fsm
 					return;
 				}
 				DoorPush component = target.getComponent<DoorPush>();
-				DoubleDoors val;
+				DoubleDoors doubleDoors;
 				// DoorPush is checked first; DoubleDoors is read only when no DoorPush is present.
 				if ((Component)(object)component != null)
 				{
 					switch (TargetCheckType)
 					{
 					case CheckType.Locked:
-						flag = component.isLocked;
+						result = component.isLocked;
 						break;
 					}
 				}
 				else
 				{
-					val = target.getComponent<DoubleDoors>();
-					if ((Component)(object)val != null)
+					doubleDoors = target.getComponent<DoubleDoors>();
+					if ((Component)(object)doubleDoors != null)
 					{
 						switch (TargetCheckType)
 						{
 						case CheckType.Locked:
-							flag = val.isLocked;
+							result = doubleDoors.isLocked;
 							break;
 						}
 					}
@@ -85,7 +85,7 @@ namespace app.fsm
 			// An empty flag id skips the write, but the action still ends.
 			if (CheckResult != Guid.Empty)
 			{
-				GameManager.setFsmGlobalBoolValueId(CheckResult, flag, GameManager.getUserVariablesHub(arg));
+				GameManager.setFsmGlobalBoolValueId(CheckResult, result, GameManager.getUserVariablesHub(arg));
 			}
 			arg.notifyActionEnd();
 		}

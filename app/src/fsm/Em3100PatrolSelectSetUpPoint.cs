@@ -86,10 +86,10 @@ namespace app.fsm
                 // true.
                 var.Bool = false;
 
-                var obj = param.ObjRefPoint.Target;
+                var pointObj = param.ObjRefPoint.Target;
 
                 // オブジェクトデータのRefが無い場合
-                if (obj == null)
+                if (pointObj == null)
                     continue;
 
 
@@ -97,14 +97,14 @@ namespace app.fsm
                 bool isInCamera =
                     SingletonBehavior<CameraManager>.Instance != null ?
                     SingletonBehavior<CameraManager>.Instance.isInCameraView
-                    (obj.Transform.Position, 2.0f) : false;
+                    (pointObj.Transform.Position, 2.0f) : false;
 
                 // Points visible to the camera (checked with a margin of 2.0) are skipped so the
                 // boss is not placed in view.
                 if (isInCamera)
                     continue;
 
-                float sqrDistance = MathEx.distanceXZSq(obj.Transform.Position, ObjPlayer.Transform.Position);
+                float sqrDistance = MathEx.distanceXZSq(pointObj.Transform.Position, ObjPlayer.Transform.Position);
 
                 // Compares squared XZ distances to avoid a square root; e.g. Distance 10 keeps a
                 // point only if it is more than 100 squared units from the player.

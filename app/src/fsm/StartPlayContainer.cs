@@ -27,15 +27,15 @@ public class StartPlayContainer : Action {
 	public override void start(ActionArg arg) {
 		IsPlaying = false;
 
-		var obj = Target.Target;
+		var targetObj = Target.Target;
 		// A hit from the ObjectID/container lookup replaces the reference target.
-		GameManager.getCharacter(TargetID, TargetContainer, ref obj);
+		GameManager.getCharacter(TargetID, TargetContainer, ref targetObj);
 
-		if (obj == null || TriggerId == null) {
+		if (targetObj == null || TriggerId == null) {
 			return;
 		}
 
-		var comp = obj.getComponent<WwiseContainerApp>();
+		var comp = targetObj.getComponent<WwiseContainerApp>();
 		if (comp == null) {
 			return;
 		}

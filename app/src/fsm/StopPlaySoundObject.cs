@@ -23,14 +23,14 @@ public class StopPlaySoundObject : Action {
 	/// The end is notified only when the sound component is found and stopped.
 	/// </summary>
 	public override void start(ActionArg arg) {
-		var obj = Target.Target;
-		GameManager.getCharacter(TargetID, TargetContainer, ref obj);
+		var targetObj = Target.Target;
+		GameManager.getCharacter(TargetID, TargetContainer, ref targetObj);
 
-		if (obj == null) {
+		if (targetObj == null) {
 			return;
 		}
 
-		var comp = obj.getComponent<WwiseSoundObjectApp>();
+		var comp = targetObj.getComponent<WwiseSoundObjectApp>();
 		if (comp == null) {
 			return;
 		}
