@@ -121,20 +121,20 @@ return GetEnumerator();
 
 public void Add( KeyFrame item )
 {
-var num = (int) _object.getKeysCount();
+var count = (int) _object.getKeysCount();
 // Growing the count first makes the new last slot writable before the item is stored there.
-_object.setKeysCount( (uint) ( num + 1 ) );
+_object.setKeysCount( (uint) ( count + 1 ) );
 // An unchanged count is taken to mean the native resize failed, so nothing is written.
-if ( (int) _object.getKeysCount() == num ) throw new System.OutOfMemoryException();
-_object.setKeys( (uint) num, ref item );
+if ( (int) _object.getKeysCount() == count ) throw new System.OutOfMemoryException();
+_object.setKeys( (uint) count, ref item );
 }
 
 public void Clear()
 {
-int num = (int) _object.getKeysCount();
+int count = (int) _object.getKeysCount();
 _object.setKeysCount( 0 );
 // A curve that already had zero keys keeps its count, which is not a failure there.
-if ( num != 0 && (int) _object.getKeysCount() == num )
+if ( count != 0 && (int) _object.getKeysCount() == count )
 throw new System.OutOfMemoryException();
 }
 
@@ -145,35 +145,35 @@ return IndexOf( item ) != -1;
 
 public void CopyTo( KeyFrame[] dst, int arrayIndex )
 {
-int num = 0;
+int dstIndex = 0;
 int count = (int) _object.getKeysCount();
 // The destination must hold arrayIndex plus Count entries, or the array write throws.
 for ( int i = 0; i < count; i++ )
-dst[arrayIndex + num++] = _object.getKeys( (uint) i );
+dst[arrayIndex + dstIndex++] = _object.getKeys( (uint) i );
 }
 
 public bool Remove( KeyFrame item )
 {
-int num = (int) _object.getKeysCount();
-for ( int i = 0; i < num; i++ )
+int count = (int) _object.getKeysCount();
+for ( int i = 0; i < count; i++ )
 {
 if ( item.Equals( _object.getKeys( (uint) i ) ) )
 {
 var temp = item;
 // Shift every later key down one slot; the last slot is filled with a default key before the count
 // shrinks. Example: keys A B C, removing B leaves A C and a default key, then count 2.
-for ( int j = i; j < num; j++ )
+for ( int j = i; j < count; j++ )
 {
-var next = j == ( num - 1 ) ? default( KeyFrame ) : _object.getKeys( (uint) ( j + 1 ) );
+var next = j == ( count - 1 ) ? default( KeyFrame ) : _object.getKeys( (uint) ( j + 1 ) );
 _object.setKeys( (uint) j, ref next );
 }
 
-_object.setKeysCount( (uint) ( num - 1 ) );
+_object.setKeysCount( (uint) ( count - 1 ) );
 // If shrinking failed, shift keys back up and restore the removed key so the curve is unchanged
 // before throwing.
-if ( (int) _object.getKeysCount() == num )
+if ( (int) _object.getKeysCount() == count )
 {
-for ( int k = i; k < num; k++ )
+for ( int k = i; k < count; k++ )
 {
 var old = _object.getKeys( (uint) k );
 _object.setKeys( (uint) ( k + 1 ), ref old );
@@ -206,8 +206,8 @@ return false;
 
 public int IndexOf( KeyFrame item )
 {
-int num = (int) _object.getKeysCount();
-for ( int i = 0; i < num; i++ )
+int count = (int) _object.getKeysCount();
+for ( int i = 0; i < count; i++ )
 {
 if ( item.Equals( _object.getKeys( (uint) i ) ) )
 {
@@ -219,12 +219,12 @@ return -1;
 
 public void Insert( int index, KeyFrame item )
 {
-var num = (int) _object.getKeysCount();
-_object.setKeysCount( (uint) ( num + 1 ) );
-if ( (int) _object.getKeysCount() == num ) throw new System.OutOfMemoryException();
+var count = (int) _object.getKeysCount();
+_object.setKeysCount( (uint) ( count + 1 ) );
+if ( (int) _object.getKeysCount() == count ) throw new System.OutOfMemoryException();
 // Walk from the end so each key moves into an already-vacated slot. Example: count 3, index 1
 // moves slot 2 to 3, then 1 to 2.
-for ( int i = num - 1; i >= index; i-- )
+for ( int i = count - 1; i >= index; i-- )
 {
 var a = _object.getKeys( (uint) i );
 _object.setKeys( (uint) ( i + 1 ), ref a );
@@ -234,19 +234,19 @@ _object.setKeys( (uint) index, ref item );
 
 public void RemoveAt( int index )
 {
-var num = (int) _object.getKeysCount();
-if ( index < 0 || index >= num ) throw new ArgumentOutOfRangeException();
+var count = (int) _object.getKeysCount();
+if ( index < 0 || index >= count ) throw new ArgumentOutOfRangeException();
 var a = _object.getKeys( (uint) index );
 // Shifts the keys after index down one slot, as Remove does for the key it finds.
-for ( int j = index; j < num; j++ )
+for ( int j = index; j < count; j++ )
 {
-var next = j == ( num - 1 ) ? default( KeyFrame ) : _object.getKeys( (uint) ( j + 1 ) );
+var next = j == ( count - 1 ) ? default( KeyFrame ) : _object.getKeys( (uint) ( j + 1 ) );
 _object.setKeys( (uint) j, ref next );
 }
-_object.setKeysCount( (uint) ( num - 1 ) );
-if ( (int) _object.getKeysCount() == num )
+_object.setKeysCount( (uint) ( count - 1 ) );
+if ( (int) _object.getKeysCount() == count )
 {
-for ( int k = num - 2; k >= index; k-- )
+for ( int k = count - 2; k >= index; k-- )
 {
 var old = _object.getKeys( (uint) k );
 _object.setKeys( (uint) ( k + 1 ), ref old );
@@ -260,18 +260,18 @@ public KeyFrame this[int index]
 {
 get
 {
-var num = (int) _object.getKeysCount();
+var count = (int) _object.getKeysCount();
 // Range is checked here because the native getter takes an unsigned index and a negative int would
 // wrap.
-if ( index < 0 || index >= num ) throw new ArgumentOutOfRangeException();
+if ( index < 0 || index >= count ) throw new ArgumentOutOfRangeException();
 return _object.getKeys( (uint) index );
 }
 set
 {
-var num = (int) _object.getKeysCount();
-if ( index < 0 || index >= num ) throw new ArgumentOutOfRangeException();
-var val = value;
-_object.setKeys( (uint) index, ref val );
+var count = (int) _object.getKeysCount();
+if ( index < 0 || index >= count ) throw new ArgumentOutOfRangeException();
+var key = value;
+_object.setKeys( (uint) index, ref key );
 }
 }
 }

@@ -44,22 +44,22 @@ namespace via.navigation {
             {
                 // Grow first, then write the new last slot; an unchanged count after the resize
                 // counts as allocation failure.
-                int num = (int) this._object.getColorsCount();
-                this._object.setColorsCount((uint)(num + 1));
-                if (this._object.getColorsCount() == num)
+                int length = (int) this._object.getColorsCount();
+                this._object.setColorsCount((uint)(length + 1));
+                if (this._object.getColorsCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
-                this._object.setColors((uint)(num), item);
+                this._object.setColors((uint)(length), item);
             }
             
             public void Clear()
             {
-                int num = (int) this._object.getColorsCount();
+                int length = (int) this._object.getColorsCount();
                 // Clearing an empty list does not throw, though zero equals the old count.
                 this._object.setColorsCount(0);
-                if (num != 0 && this._object.getColorsCount() == num)
+                if (length != 0 && this._object.getColorsCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
@@ -87,8 +87,8 @@ namespace via.navigation {
             
             public bool Remove(Color item)
             {
-                int num = (int) this._object.getColorsCount();
-                for (int i = 0; i < num; i++)
+                int length = (int) this._object.getColorsCount();
+                for (int i = 0; i < length; i++)
                 {
                     // Only the first equal color is removed.
                     if (item.Equals(this._object.getColors((uint)(i))))
@@ -96,17 +96,17 @@ namespace via.navigation {
                         var tmp = item;
                         // Shift later elements down; the freed last slot is reset to a default
                         // Color before shrinking.
-                        for (int j = i; j < num; j++)
+                        for (int j = i; j < length; j++)
                         {
-                            this._object.setColors((uint)(j), (j == num - 1) ? new Color() : this._object.getColors((uint)(j + 1)));
+                            this._object.setColors((uint)(j), (j == length - 1) ? new Color() : this._object.getColors((uint)(j + 1)));
                         }
-                        this._object.setColorsCount((uint)(num - 1));
+                        this._object.setColorsCount((uint)(length - 1));
                         // On a failed shrink the shift is undone back to front and the removed
                         // color is restored at i before throwing.
-                        if (this._object.getColorsCount() == num)
+                        if (this._object.getColorsCount() == length)
                         {
                             // failed to resize array
-                            for (int j = num - 2; j >= i; j--)
+                            for (int j = length - 2; j >= i; j--)
                             {
                                 var tmp2 = this._object.getColors((uint)(j));
                                 this._object.setColors((uint)(j + 1), tmp2);
@@ -138,8 +138,8 @@ namespace via.navigation {
             
             public int IndexOf(Color item)
             {
-                int num = (int) this._object.getColorsCount();
-                for (int i = 0; i < num; i++)
+                int length = (int) this._object.getColorsCount();
+                for (int i = 0; i < length; i++)
                 {
                     if (item.Equals(this._object.getColors((uint)(i))))
                     {
@@ -154,15 +154,15 @@ namespace via.navigation {
             /// </summary>
             public void Insert(int index, Color item)
             {
-                int num = (int) this._object.getColorsCount();
-                this._object.setColorsCount((uint) (num + 1));
-                if (this._object.getColorsCount() == num)
+                int length = (int) this._object.getColorsCount();
+                this._object.setColorsCount((uint) (length + 1));
+                if (this._object.getColorsCount() == length)
                 {
                     // failed to resize array
                     throw new System.OutOfMemoryException();
                 }
                 // Copies from the end down so no element is overwritten before it has been moved.
-                for (int i = num - 1; i >= index; i--)
+                for (int i = length - 1; i >= index; i--)
                 {
                     var tmp = this._object.getColors((uint)(i));
                     this._object.setColors((uint)(i + 1), tmp);
@@ -175,18 +175,18 @@ namespace via.navigation {
             /// </summary>
             public void RemoveAt(int index)
             {
-                int num = (int) this._object.getColorsCount();
-                if (index < 0 || index >= num)
+                int length = (int) this._object.getColorsCount();
+                if (index < 0 || index >= length)
                 {
                     throw new System.ArgumentOutOfRangeException();
                 }
                 var removed = this._object.getColors((uint)(index));
-                for (int j = index; j < num; j++)
-                    this._object.setColors((uint)(j), j == num - 1 ? new Color() : this._object.getColors((uint)(j + 1)));
-                this._object.setColorsCount((uint)(num - 1));
-                if ((int) this._object.getColorsCount() == num)
+                for (int j = index; j < length; j++)
+                    this._object.setColors((uint)(j), j == length - 1 ? new Color() : this._object.getColors((uint)(j + 1)));
+                this._object.setColorsCount((uint)(length - 1));
+                if ((int) this._object.getColorsCount() == length)
                 {
-                    for (int j = num - 2; j >= index; j--)
+                    for (int j = length - 2; j >= index; j--)
                         this._object.setColors((uint)(j + 1), this._object.getColors((uint)(j)));
                     this._object.setColors((uint)(index), removed);
                     throw new System.OutOfMemoryException();
@@ -197,8 +197,8 @@ namespace via.navigation {
             {
                 get
                 {
-                    int num = (int) this._object.getColorsCount();
-                    if (index < 0 || index >= num)
+                    int length = (int) this._object.getColorsCount();
+                    if (index < 0 || index >= length)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }
@@ -206,8 +206,8 @@ namespace via.navigation {
                 }
                 set
                 {
-                    int num = (int) this._object.getColorsCount();
-                    if (index < 0 || index >= num)
+                    int length = (int) this._object.getColorsCount();
+                    if (index < 0 || index >= length)
                     {
                         throw new System.ArgumentOutOfRangeException();
                     }

@@ -74,23 +74,23 @@ namespace via.wwise
             {
                 // The count is grown first, so the new last slot exists before anything is written
                 // into it.
-                var num = _object.getJointParamCount();
-                _object.setJointParamCount(num + 1);
+                var count = _object.getJointParamCount();
+                _object.setJointParamCount(count + 1);
                 // The native side signals an allocation failure by leaving the count as it was,
                 // and that case is turned into OutOfMemoryException before any slot is written.
-                if (num == _object.getJointParamCount())
+                if (count == _object.getJointParamCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
-                // num is the old count, which is the index of the slot just created. For example,
+                // count is the old count, which is the index of the slot just created. For example,
                 // a count of 3 becomes 4 and the item goes to index 3.
-                _object.setJointParam(num, item);
+                _object.setJointParam(count, item);
             }
             public void Clear()
             {
-                var num_4 = _object.getJointParamCount();
+                var count = _object.getJointParamCount();
                 _object.setJointParamCount(0);
-                if (num_4 != 0 && num_4 == _object.getJointParamCount())
+                if (count != 0 && count == _object.getJointParamCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -293,20 +293,20 @@ namespace via.wwise
             {
                 // The count is grown before writing, and success is checked by reading it back; an
                 // unchanged count means the native array could not grow.
-                var num = _object.getSwitchElementCount();
-                _object.setSwitchElementCount(num + 1);
-                if (num == _object.getSwitchElementCount())
+                var count = _object.getSwitchElementCount();
+                _object.setSwitchElementCount(count + 1);
+                if (count == _object.getSwitchElementCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
                 // The old count is the index of the newly created last slot.
-                _object.setSwitchElement(num, item);
+                _object.setSwitchElement(count, item);
             }
             public void Clear()
             {
-                var num_4 = _object.getSwitchElementCount();
+                var count = _object.getSwitchElementCount();
                 _object.setSwitchElementCount(0);
-                if (num_4 != 0 && num_4 == _object.getSwitchElementCount())
+                if (count != 0 && count == _object.getSwitchElementCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -549,19 +549,19 @@ namespace via.wwise
             public void Add(via.wwise.WwiseJointParam item)
             {
                 // The same grow, read back, then write order as the switch parameter's joint list.
-                var num = _object.getJointParamCount();
-                _object.setJointParamCount(num + 1);
-                if (num == _object.getJointParamCount())
+                var count = _object.getJointParamCount();
+                _object.setJointParamCount(count + 1);
+                if (count == _object.getJointParamCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
-                _object.setJointParam(num, item);
+                _object.setJointParam(count, item);
             }
             public void Clear()
             {
-                var num_4 = _object.getJointParamCount();
+                var count = _object.getJointParamCount();
                 _object.setJointParamCount(0);
-                if (num_4 != 0 && num_4 == _object.getJointParamCount())
+                if (count != 0 && count == _object.getJointParamCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
@@ -751,20 +751,20 @@ namespace via.wwise
             {
                 // The count is grown first; an unchanged count after the call is treated as a
                 // failed allocation.
-                var num = _object.getSwitchByNameElementCount();
-                _object.setSwitchByNameElementCount(num + 1);
-                if (num == _object.getSwitchByNameElementCount())
+                var count = _object.getSwitchByNameElementCount();
+                _object.setSwitchByNameElementCount(count + 1);
+                if (count == _object.getSwitchByNameElementCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
-                // num is the old count, which is the index of the new last slot.
-                _object.setSwitchByNameElement(num, item);
+                // count is the old count, which is the index of the new last slot.
+                _object.setSwitchByNameElement(count, item);
             }
             public void Clear()
             {
-                var num_4 = _object.getSwitchByNameElementCount();
+                var count = _object.getSwitchByNameElementCount();
                 _object.setSwitchByNameElementCount(0);
-                if (num_4 != 0 && num_4 == _object.getSwitchByNameElementCount())
+                if (count != 0 && count == _object.getSwitchByNameElementCount())
                 {
                     throw new System.OutOfMemoryException();
                 }
