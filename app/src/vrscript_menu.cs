@@ -1,9 +1,0 @@
-using via;
-using via.attribute;
-using via.gui;
-using via.render;
-
-
-namespace app
-{
-}

@@ -1,5 +1,0 @@
-#pragma warning disable 0109 
-
-namespace via
-{
-}
