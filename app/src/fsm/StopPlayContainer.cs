@@ -19,16 +19,16 @@ public class StopPlayContainer : Action {
 	public string TriggerId;
 
 	public override void start(ActionArg arg) {
-		var targetObject = Target.Target;
+		var targetObj = Target.Target;
 		// Objects found by ObjectID/container take priority over the reference.
-		GameManager.getCharacter(TargetID, TargetContainer, ref targetObject);
+		GameManager.getCharacter(TargetID, TargetContainer, ref targetObj);
 
 		// A null TriggerId skips the stop and leaves the action unfinished.
-		if (targetObject == null || TriggerId == null) {
+		if (targetObj == null || TriggerId == null) {
 			return;
 		}
 
-		var comp = targetObject.getComponent<WwiseContainerApp>();
+		var comp = targetObj.getComponent<WwiseContainerApp>();
 		if (comp == null) {
 			return;
 		}
