@@ -31,8 +31,8 @@ namespace app
                 do
                 {
                     action2 = action;
-                    Action<HitController.DamageInfo> value2 = (Action<HitController.DamageInfo>)Delegate.Combine(action2, value);
-                    action = Interlocked.CompareExchange<Action<HitController.DamageInfo>>(ref this.doDamageHandler, value2, action2);
+                    Action<HitController.DamageInfo> newHandler = (Action<HitController.DamageInfo>)Delegate.Combine(action2, value);
+                    action = Interlocked.CompareExchange<Action<HitController.DamageInfo>>(ref this.doDamageHandler, newHandler, action2);
                 }
                 while (action != action2);
             }
@@ -44,8 +44,8 @@ namespace app
                 do
                 {
                     action2 = action;
-                    Action<HitController.DamageInfo> value2 = (Action<HitController.DamageInfo>)Delegate.Remove(action2, value);
-                    action = Interlocked.CompareExchange<Action<HitController.DamageInfo>>(ref this.doDamageHandler, value2, action2);
+                    Action<HitController.DamageInfo> newHandler = (Action<HitController.DamageInfo>)Delegate.Remove(action2, value);
+                    action = Interlocked.CompareExchange<Action<HitController.DamageInfo>>(ref this.doDamageHandler, newHandler, action2);
                 }
                 while(action != action2);
             }

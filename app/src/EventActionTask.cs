@@ -25,8 +25,8 @@ namespace app {
                     action2 = action;
                     // Delegate.Combine returns value itself when action2 is null, so the first
                     // subscriber needs no special case.
-                    System.Action<via.GameObject> value2 = (System.Action<via.GameObject>)System.Delegate.Combine(action2, value);
-                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject>>(ref this.setupHandler, value2, action2);
+                    System.Action<via.GameObject> newHandler = (System.Action<via.GameObject>)System.Delegate.Combine(action2, value);
+                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject>>(ref this.setupHandler, newHandler, action2);
                 }
                 while(action != action2);
             }
@@ -35,8 +35,8 @@ namespace app {
                 System.Action<via.GameObject> action2;
                 do {
                     action2 = action;
-                    System.Action<via.GameObject> value2 = (System.Action<via.GameObject>)System.Delegate.Remove(action2, value);
-                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject>>(ref this.setupHandler, value2, action2);
+                    System.Action<via.GameObject> newHandler = (System.Action<via.GameObject>)System.Delegate.Remove(action2, value);
+                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject>>(ref this.setupHandler, newHandler, action2);
                 }
                 while(action != action2);
             }
@@ -49,8 +49,8 @@ namespace app {
                 System.Action<via.GameObject, app.MotionManager.TaskChangeArg> action2;
                 do {
                     action2 = action;
-                    System.Action<via.GameObject, app.MotionManager.TaskChangeArg> value2 = (System.Action<via.GameObject, app.MotionManager.TaskChangeArg>)System.Delegate.Combine(action2, value);
-                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject, app.MotionManager.TaskChangeArg>>(ref this.startHandler, value2, action2);
+                    System.Action<via.GameObject, app.MotionManager.TaskChangeArg> newHandler = (System.Action<via.GameObject, app.MotionManager.TaskChangeArg>)System.Delegate.Combine(action2, value);
+                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject, app.MotionManager.TaskChangeArg>>(ref this.startHandler, newHandler, action2);
                 }
                 while(action != action2);
             }
@@ -59,8 +59,8 @@ namespace app {
                 System.Action<via.GameObject, app.MotionManager.TaskChangeArg> action2;
                 do {
                     action2 = action;
-                    System.Action<via.GameObject, app.MotionManager.TaskChangeArg> value2 = (System.Action<via.GameObject, app.MotionManager.TaskChangeArg>)System.Delegate.Remove(action2, value);
-                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject, app.MotionManager.TaskChangeArg>>(ref this.startHandler, value2, action2);
+                    System.Action<via.GameObject, app.MotionManager.TaskChangeArg> newHandler = (System.Action<via.GameObject, app.MotionManager.TaskChangeArg>)System.Delegate.Remove(action2, value);
+                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject, app.MotionManager.TaskChangeArg>>(ref this.startHandler, newHandler, action2);
                 }
                 while(action != action2);
             }
@@ -73,8 +73,8 @@ namespace app {
                 System.Action<via.GameObject, bool> action2;
                 do {
                     action2 = action;
-                    System.Action<via.GameObject, bool> value2 = (System.Action<via.GameObject, bool>)System.Delegate.Combine(action2, value);
-                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject, bool>>(ref this.endHandler, value2, action2);
+                    System.Action<via.GameObject, bool> newHandler = (System.Action<via.GameObject, bool>)System.Delegate.Combine(action2, value);
+                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject, bool>>(ref this.endHandler, newHandler, action2);
                 }
                 while(action != action2);
             }
@@ -83,8 +83,8 @@ namespace app {
                 System.Action<via.GameObject, bool> action2;
                 do {
                     action2 = action;
-                    System.Action<via.GameObject, bool> value2 = (System.Action<via.GameObject, bool>)System.Delegate.Remove(action2, value);
-                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject, bool>>(ref this.endHandler, value2, action2);
+                    System.Action<via.GameObject, bool> newHandler = (System.Action<via.GameObject, bool>)System.Delegate.Remove(action2, value);
+                    action = System.Threading.Interlocked.CompareExchange<System.Action<via.GameObject, bool>>(ref this.endHandler, newHandler, action2);
                 }
                 while(action != action2);
             }

@@ -998,8 +998,8 @@ namespace app
 				do
 				{
 					tmp = eff;
-					Action value2 = (Action)Delegate.Combine( tmp, value );
-					eff = System.Threading.Interlocked.CompareExchange<Action>( ref this.eff, value2, tmp );
+					Action newHandler = (Action)Delegate.Combine( tmp, value );
+					eff = System.Threading.Interlocked.CompareExchange<Action>( ref this.eff, newHandler, tmp );
 				}
 				while( eff != tmp );
 			}
@@ -1010,8 +1010,8 @@ namespace app
 				do
 				{
 					tmp = eff;
-					Action value2 = (Action)Delegate.Remove( tmp, value );
-					eff = System.Threading.Interlocked.CompareExchange<Action>( ref this.eff, value2, tmp );
+					Action newHandler = (Action)Delegate.Remove( tmp, value );
+					eff = System.Threading.Interlocked.CompareExchange<Action>( ref this.eff, newHandler, tmp );
 				}
 				while( eff != tmp );
 			}

@@ -243,11 +243,11 @@ namespace app {
                 Action comparand = ShootStartHandlerEntity;
                 do {
                     tmp = comparand;
-                    Action value2 = (Action)Delegate.Combine(tmp, value);
+                    Action newHandler = (Action)Delegate.Combine(tmp, value);
                     // This is a lock-free update. If another thread replaced the delegate between
                     // the read and the exchange, the loop retries with the newer value, so no
                     // subscription is lost.
-                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootStartHandlerEntity, value2, tmp);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootStartHandlerEntity, newHandler, tmp);
                 } while (comparand != tmp);
             }
             remove {
@@ -255,8 +255,8 @@ namespace app {
                 Action comparand = ShootStartHandlerEntity;
                 do {
                     tmp = comparand;
-                    Action value2 = (Action)Delegate.Remove(tmp, value);
-                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootStartHandlerEntity, value2, tmp);
+                    Action newHandler = (Action)Delegate.Remove(tmp, value);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootStartHandlerEntity, newHandler, tmp);
                 } while (comparand != tmp);
             }
         }
@@ -268,8 +268,8 @@ namespace app {
                 Action comparand = ShootHandlerEntity;
                 do {
                     tmp = comparand;
-                    Action value2 = (Action)Delegate.Combine(tmp, value);
-                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootHandlerEntity, value2, tmp);
+                    Action newHandler = (Action)Delegate.Combine(tmp, value);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootHandlerEntity, newHandler, tmp);
                 } while (comparand != tmp);
             }
             remove {
@@ -277,8 +277,8 @@ namespace app {
                 Action comparand = ShootHandlerEntity;
                 do {
                     tmp = comparand;
-                    Action value2 = (Action)Delegate.Remove(tmp, value);
-                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootHandlerEntity, value2, tmp);
+                    Action newHandler = (Action)Delegate.Remove(tmp, value);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootHandlerEntity, newHandler, tmp);
                 } while (comparand != tmp);
             }
         }
@@ -290,8 +290,8 @@ namespace app {
                 Action comparand = ShootEndHandlerEntity;
                 do {
                     tmp = comparand;
-                    Action value2 = (Action)Delegate.Combine(tmp, value);
-                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootEndHandlerEntity, value2, tmp);
+                    Action newHandler = (Action)Delegate.Combine(tmp, value);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootEndHandlerEntity, newHandler, tmp);
                 } while (comparand != tmp);
             }
             remove {
@@ -299,8 +299,8 @@ namespace app {
                 Action comparand = ShootEndHandlerEntity;
                 do {
                     tmp = comparand;
-                    Action value2 = (Action)Delegate.Remove(tmp, value);
-                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootEndHandlerEntity, value2, tmp);
+                    Action newHandler = (Action)Delegate.Remove(tmp, value);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ShootEndHandlerEntity, newHandler, tmp);
                 } while (comparand != tmp);
             }
         }
@@ -312,8 +312,8 @@ namespace app {
                 Action comparand = ReloadHandlerEntity;
                 do {
                     tmp = comparand;
-                    Action value2 = (Action)Delegate.Combine(tmp, value);
-                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ReloadHandlerEntity, value2, tmp);
+                    Action newHandler = (Action)Delegate.Combine(tmp, value);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ReloadHandlerEntity, newHandler, tmp);
                 } while (comparand != tmp);
             }
             remove {
@@ -321,8 +321,8 @@ namespace app {
                 Action comparand = ReloadHandlerEntity;
                 do {
                     tmp = comparand;
-                    Action value2 = (Action)Delegate.Remove(tmp, value);
-                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ReloadHandlerEntity, value2, tmp);
+                    Action newHandler = (Action)Delegate.Remove(tmp, value);
+                    comparand = global::System.Threading.Interlocked.CompareExchange(ref ReloadHandlerEntity, newHandler, tmp);
                 } while (comparand != tmp);
             }
         }

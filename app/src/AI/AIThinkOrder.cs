@@ -48,8 +48,8 @@ namespace app.AI
 				oldHandler = this.SuccessPassageHandler;
 				do {
 					comparand = oldHandler;
-					AIThinkOrderSetBase.SuccessDelegate value2 = (AIThinkOrderSetBase.SuccessDelegate)Delegate.Combine(comparand, value);
-					oldHandler = System.Threading.Interlocked.CompareExchange<AIThinkOrderSetBase.SuccessDelegate>(ref this.SuccessPassageHandler, value2, comparand);
+					AIThinkOrderSetBase.SuccessDelegate newHandler = (AIThinkOrderSetBase.SuccessDelegate)Delegate.Combine(comparand, value);
+					oldHandler = System.Threading.Interlocked.CompareExchange<AIThinkOrderSetBase.SuccessDelegate>(ref this.SuccessPassageHandler, newHandler, comparand);
 				}
 				while ((object)oldHandler != comparand);
 			}
@@ -59,8 +59,8 @@ namespace app.AI
 				oldHandler = this.SuccessPassageHandler;
 				do {
 					comparand = oldHandler;
-					AIThinkOrderSetBase.SuccessDelegate value2 = (AIThinkOrderSetBase.SuccessDelegate)Delegate.Remove(comparand, value);
-					oldHandler = System.Threading.Interlocked.CompareExchange<AIThinkOrderSetBase.SuccessDelegate>(ref this.SuccessPassageHandler, value2, comparand);
+					AIThinkOrderSetBase.SuccessDelegate newHandler = (AIThinkOrderSetBase.SuccessDelegate)Delegate.Remove(comparand, value);
+					oldHandler = System.Threading.Interlocked.CompareExchange<AIThinkOrderSetBase.SuccessDelegate>(ref this.SuccessPassageHandler, newHandler, comparand);
 				}
 				while ((object)oldHandler != comparand);
 			}
@@ -84,8 +84,8 @@ namespace app.AI
 				oldHandler = this.FailPassageHandler;
 				do {
 					comparand = oldHandler;
-					AIThinkOrderSetBase.FailDelegate value2 = (AIThinkOrderSetBase.FailDelegate)Delegate.Combine(comparand, value);
-					oldHandler = System.Threading.Interlocked.CompareExchange<AIThinkOrderSetBase.FailDelegate>(ref this.FailPassageHandler, value2, comparand);
+					AIThinkOrderSetBase.FailDelegate newHandler = (AIThinkOrderSetBase.FailDelegate)Delegate.Combine(comparand, value);
+					oldHandler = System.Threading.Interlocked.CompareExchange<AIThinkOrderSetBase.FailDelegate>(ref this.FailPassageHandler, newHandler, comparand);
 				}
 				while ((object)oldHandler != comparand);
 			}
@@ -95,8 +95,8 @@ namespace app.AI
 				oldHandler = this.FailPassageHandler;
 				do {
 					comparand = oldHandler;
-					AIThinkOrderSetBase.FailDelegate value2 = (AIThinkOrderSetBase.FailDelegate)Delegate.Remove(comparand, value);
-					oldHandler = System.Threading.Interlocked.CompareExchange<AIThinkOrderSetBase.FailDelegate>(ref this.FailPassageHandler, value2, comparand);
+					AIThinkOrderSetBase.FailDelegate newHandler = (AIThinkOrderSetBase.FailDelegate)Delegate.Remove(comparand, value);
+					oldHandler = System.Threading.Interlocked.CompareExchange<AIThinkOrderSetBase.FailDelegate>(ref this.FailPassageHandler, newHandler, comparand);
 				}
 				while ((object)oldHandler != comparand);
 			}
