@@ -18,9 +18,9 @@ namespace app
             Activator = activator;
 
             //下位のフォルダを調べる
-            foreach (via.Folder folder1 in Activator.GameObject.Folder.Folders)
+            foreach (via.Folder childFolder in Activator.GameObject.Folder.Folders)
             {
-                CreditsFolder = folder1;
+                CreditsFolder = childFolder;
             }
 
             return ;

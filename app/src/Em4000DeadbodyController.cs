@@ -50,10 +50,10 @@ namespace app
 				int jointIndex = 0;
 				foreach (Joint joint in componentInGameObjectOrChildren.GameObject.Transform.Joints)
 				{
-					Joint joint2 = this.bladeObject.Transform.Joints[jointIndex];
-					joint2.LocalPosition = joint.LocalPosition;
-					joint2.LocalRotation = joint.LocalRotation;
-					joint2.LocalScale = joint.LocalScale;
+					Joint bladeJoint = this.bladeObject.Transform.Joints[jointIndex];
+					bladeJoint.LocalPosition = joint.LocalPosition;
+					bladeJoint.LocalRotation = joint.LocalRotation;
+					bladeJoint.LocalScale = joint.LocalScale;
 					jointIndex++;
 				}
 				// Scale is copied as well so a shrunken or enlarged blade keeps its size after

@@ -472,18 +472,18 @@ namespace app
         {
             foreach (var item in FollowGroupList)
             {
-                foreach (var item2 in item.FollowList)
+                foreach (var bug in item.FollowList)
                 {
-                    item2.GameObject.Transform.Position = pos;
+                    bug.GameObject.Transform.Position = pos;
                 }
             }
-            foreach (var item2 in MotionGroup.FollowList)
+            foreach (var bug in MotionGroup.FollowList)
             {
-                item2.GameObject.Transform.Position = pos;
+                bug.GameObject.Transform.Position = pos;
             }
-            foreach (var item2 in AttackGroup.FollowList)
+            foreach (var bug in AttackGroup.FollowList)
             {
-                item2.GameObject.Transform.Position = pos;
+                bug.GameObject.Transform.Position = pos;
             }
         }
 

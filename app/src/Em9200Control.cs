@@ -129,10 +129,10 @@ namespace app
                 else
                 {
                     MotionJackFsm motionJackFsm2 = null;
-                    GameObject gameObject2 = Util.findChild(base.GameObject, Em9200Control.MotionJackName.LivingDoor);
-                    if (gameObject2 != null)
+                    GameObject livingDoorObject = Util.findChild(base.GameObject, Em9200Control.MotionJackName.LivingDoor);
+                    if (livingDoorObject != null)
                     {
-                        motionJackFsm2 = gameObject2.getComponent<MotionJackFsm>();
+                        motionJackFsm2 = livingDoorObject.getComponent<MotionJackFsm>();
                         if (motionJackFsm2 != null)
                         {
                             uint layer = 0U;

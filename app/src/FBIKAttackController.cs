@@ -516,18 +516,18 @@ public class FBIKAttackController : DoomsBehavior {
     float offsetX = lineWorldRotateX.y;
 
     // target axis
-    vec3 target2 = targetX-posX;
+    vec3 toTargetX = targetX-posX;
 
     // calc Deg
     float absOffsetX = math.fabsf(offsetX);
     if (absOffsetX > 0) {
-      float tl = MathEx.length(target2);
+      float tl = MathEx.length(toTargetX);
       if (tl <= absOffsetX) {
-        vector.setLength(target2, absOffsetX);
+        vector.setLength(toTargetX, absOffsetX);
         tl = absOffsetX;
       }
       vec3 gyaxis = MathEx.getAxisY(lineMatXm) * offsetX * -1;
-      degX = MathEx.angle(gyaxis, target2, vec3.AxisX);
+      degX = MathEx.angle(gyaxis, toTargetX, vec3.AxisX);
       if (tl > absOffsetX) {
         float cost = absOffsetX / tl;
         float rad = math.acosf(cost);
@@ -537,7 +537,7 @@ public class FBIKAttackController : DoomsBehavior {
 
       vec3 lineTarget = lineSegXm.getDirNoNormalize();
       lineTarget.x = 0;
-      degX = MathEx.angle(lineTarget, target2, vec3.AxisX);
+      degX = MathEx.angle(lineTarget, toTargetX, vec3.AxisX);
     }
 
     // limit

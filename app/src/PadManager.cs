@@ -296,10 +296,10 @@ public class PadManager : SingletonBehavior<PadManager>
 		// プレイヤー2を創る
 		Pad pad2 = createPadInstance(PadNo.Pad2);
 		// Pad2 is always created, even when no device is left for it, so getPad(Pad2) works.
-		GamePadDevice target2 = findUnassignedDevice();
-		if (target2 != null)
+		GamePadDevice pad2Device = findUnassignedDevice();
+		if (pad2Device != null)
 		{
-			assignDevice(pad2, target2.UserIndex, target2.DeviceIndex);
+			assignDevice(pad2, pad2Device.UserIndex, pad2Device.DeviceIndex);
 		}
 
 		// 他接続があれば接続を行う

@@ -1470,7 +1470,7 @@ namespace app
 				if (component != null && component.equipWeaponIdRight != WeaponID.Hand)
 				{
 					component.equipWeapon(WeaponID.Hand, CharacterDefine.Hand.Right);
-					PlayerWeaponChange component2 = player.getComponent<PlayerWeaponChange>();
+					PlayerWeaponChange playerWeaponChange = player.getComponent<PlayerWeaponChange>();
 				}
 			}
 			this.InventorySaveDataDic = this.InventorySaveDataDicList.convertListToDictionary();
@@ -1754,11 +1754,11 @@ namespace app
 				{
 					continue;
 				}
-				using (System.Collections.Generic.List<via.fsm.Fsm>.Enumerator enumerator2 = SingletonBehavior<SaveDataManager>.Instance.SaveDataParams.FsmSaveAllList.GetEnumerator())
+				using (System.Collections.Generic.List<via.fsm.Fsm>.Enumerator fsmEnumerator = SingletonBehavior<SaveDataManager>.Instance.SaveDataParams.FsmSaveAllList.GetEnumerator())
 				{
-					while (enumerator2.MoveNext())
+					while (fsmEnumerator.MoveNext())
 					{
-						via.fsm.Fsm fsm = enumerator2.Current;
+						via.fsm.Fsm fsm = fsmEnumerator.Current;
 						if (!(fsm == null) && !(fsm.InstanceGuid != fsmStateSaveDataClass.SaveGUID))
 						{
 							this.setFsmSavedata(fsm, fsmStateSaveDataClass);

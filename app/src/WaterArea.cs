@@ -284,8 +284,8 @@ namespace app
             vec3   position = GameObject.Transform.Position + MathEx.getPosition(BoxShape.Coord);
             Quaternion rotation = quaternion.mul(GameObject.Transform.Rotation, MathEx.getRotation(BoxShape.Coord) );
             // PIDIV2 radians is 90 degrees about the object's X axis.
-            Quaternion rotation2 = quaternion.makeRotationAxis(GameObject.Transform.AxisX, math.PIDIV2);
-            rotation = quaternion.mul(rotation, rotation2);
+            Quaternion quarterTurnX = quaternion.makeRotationAxis(GameObject.Transform.AxisX, math.PIDIV2);
+            rotation = quaternion.mul(rotation, quarterTurnX);
             OBB obb = new OBB(size, rotation, position);
 
             // スタンプ実行

@@ -1567,9 +1567,9 @@ namespace app.Em8100
             WeakTimeLineKicker = gameObject.getComponent<TimeLineKicker>();
 
             // 死亡演出.
-            GameObject gameObject2 = ObjectManager.Instance.findObject(new ObjectID(Group.Vfx, "vfx_clp_bh7_Death_sm8100_00"));
+            GameObject deadEffectObject = ObjectManager.Instance.findObject(new ObjectID(Group.Vfx, "vfx_clp_bh7_Death_sm8100_00"));
             // 死亡アニメーションのタイムラインキッカーコンポーネント.
-            DeadTimeLineKicker = gameObject2.getComponent<TimeLineKicker>();
+            DeadTimeLineKicker = deadEffectObject.getComponent<TimeLineKicker>();
 
             setupMessageType();
 
@@ -3522,10 +3522,10 @@ namespace app.Em8100
 
             param.Enter = (arg) =>
             {
-                GameObject gameObject4 = SingletonBehavior<ObjectManager>.Instance.getPlayer();
-                if (gameObject4 != null)
+                GameObject player = SingletonBehavior<ObjectManager>.Instance.getPlayer();
+                if (player != null)
                 {
-                    _PlayerStatus = Util.getCharacterStatus<IPlayerStatus>(gameObject4);
+                    _PlayerStatus = Util.getCharacterStatus<IPlayerStatus>(player);
                 }
 
                 // 初期化.
@@ -3561,7 +3561,7 @@ namespace app.Em8100
                             // The player faces 90 degrees about Y from the blow point's rotation,
                             // and is moved there over 1 s.
                             _PLPosLerpQuat = gameObject.Transform.Rotation * quaternion.makeRotationAxis(vec3.AxisY, math.deg2rad(90f));
-                            _PLPosLerp.set(gameObject4.Transform, _PLPosLerpPos, _PLPosLerpQuat, _PLPosLerpTime);
+                            _PLPosLerp.set(player.Transform, _PLPosLerpPos, _PLPosLerpQuat, _PLPosLerpTime);
                         }
 
                         InteractEventAction interactEventAction = Util.getComponentInChildren<InteractEventAction>(MyGameEventActionController.ownerObj);
@@ -3720,10 +3720,10 @@ namespace app.Em8100
                 }
 
                 // 岩壁表示オフ.
-                GameObject gameObject3 = ObjectManager.Instance.findObject(new ObjectID(Group.Prop, "sm6029_DoorBoatHouse_Obstacle"));
-                if(gameObject3 != null)
+                GameObject obstacleObject = ObjectManager.Instance.findObject(new ObjectID(Group.Prop, "sm6029_DoorBoatHouse_Obstacle"));
+                if(obstacleObject != null)
                 {
-                    via.physics.Colliders coll = gameObject3.getComponent<via.physics.Colliders>();
+                    via.physics.Colliders coll = obstacleObject.getComponent<via.physics.Colliders>();
                     if( coll != null ) coll.Enabled = false;
                 }
 

@@ -74,10 +74,10 @@ namespace app.fsm
 				}
 				if (WithRigidBody)
 				{
-					RigidBody component2 = GameObjSet.obj.getComponent<RigidBody>();
-					if ((Component)(object)component2 != null)
+					RigidBody targetRigidBody = GameObjSet.obj.getComponent<RigidBody>();
+					if ((Component)(object)targetRigidBody != null)
 					{
-						component2.PhysicsActive = IsEnable;
+						targetRigidBody.PhysicsActive = IsEnable;
 					}
 				}
 				// Ending requires a Colliders component on the target or at least one among its
@@ -99,10 +99,10 @@ namespace app.fsm
 				// Child rigid bodies follow IsEnable even when no child colliders were found.
 				if (WithRigidBody)
 				{
-					RigidBody[] componentsInChildren2 = Util.getComponentsInChildren<RigidBody>(GameObjSet.obj);
-					if (componentsInChildren2 != null && componentsInChildren2.Length != 0)
+					RigidBody[] rigidBodiesInChildren = Util.getComponentsInChildren<RigidBody>(GameObjSet.obj);
+					if (rigidBodiesInChildren != null && rigidBodiesInChildren.Length != 0)
 					{
-						RigidBody[] childRigidBodies = componentsInChildren2;
+						RigidBody[] childRigidBodies = rigidBodiesInChildren;
 						foreach (RigidBody rigidBody in childRigidBodies)
 						{
 							rigidBody.PhysicsActive = IsEnable;

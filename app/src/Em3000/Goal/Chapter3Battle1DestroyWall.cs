@@ -42,12 +42,12 @@ namespace app.Em3000.Goal
             {
                 return;
             }
-            MotionDestruct component2 = this._EMAppear.getComponent<MotionDestruct>();
-            if (component2 == null)
+            MotionDestruct motionDestruct = this._EMAppear.getComponent<MotionDestruct>();
+            if (motionDestruct == null)
             {
                 return;
             }
-            if (component2.isBroken)
+            if (motionDestruct.isBroken)
             {
                 return;
             }

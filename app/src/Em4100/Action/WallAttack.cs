@@ -175,12 +175,12 @@ namespace app.Em4100.Action
                 && via.vector.dot(result.Normal, MathEx.normalize(origin - result.Position)) >= Em4100ActionController.foundWallNormalAngle) {
 
               // ブロックの側面かを調べるために、エフェクトが当たった位置から自機の座標へ地形にレイキャストを撃つ.
-              var result2 = new CollisionSystem.HitResult();
+              var terrainResult = new CollisionSystem.HitResult();
               // The second ray runs from the effect hit back to the origin against terrain. If the
               // terrain hit is farther than foundWallBetweenTerrainToEffect from the effect hit,
               // the point is not on a solid face.
-              if (CollisionSystem.Instance.castRay(result.Position, origin, ref result2, CollisionSystem.Filter.TerrainCheckDefault, true)  // オーナ除外のみ.
-                  && MathEx.distance(result.Position, result2.Position) <= Em4100ActionController.foundWallBetweenTerrainToEffect) {
+              if (CollisionSystem.Instance.castRay(result.Position, origin, ref terrainResult, CollisionSystem.Filter.TerrainCheckDefault, true)  // オーナ除外のみ.
+                  && MathEx.distance(result.Position, terrainResult.Position) <= Em4100ActionController.foundWallBetweenTerrainToEffect) {
 
                 // Restart the slide from the current position toward the new point.
                 this.interpolateTime = 0.0f; // 補間開始.
@@ -189,7 +189,7 @@ namespace app.Em4100.Action
                 this.foundWallPoint = true;
                 // Nudge the point 0.01 along the normal so it sits just off the surface and not
                 // inside it.
-                this.wallPoint = result2.Position + result2.Normal * 0.01f;
+                this.wallPoint = terrainResult.Position + terrainResult.Normal * 0.01f;
                 if (this.currentType == Em4100ActionController.WallAttackQueType.Ceil) {
                   // 天井は自機よりも少し上で止めたい.
                   this.wallPoint -= vec3.AxisY;
