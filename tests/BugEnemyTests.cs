@@ -147,7 +147,7 @@ public class BugEnemyTests
 	/// <summary>Em5540, its think state set by its own fsm action, holds the player for its target and
 	/// waits while it is far, attacks it near behind; a hit plays its damage (a single part's hit threw) and starts its
 	/// fire (2 s), a lethal one kills it, a hit on the dead one takes nothing; its death finishes once its Spread motion
-	/// (1 s) and its fire are over, and its fire's effect is gone a second after (earlier, no effect ended).</summary>
+	/// (1 s) and its fire are over, and its fire's effect is gone a second after.</summary>
 	[Fact]
 	public void Em5540()
 	{
