@@ -171,7 +171,8 @@ public class EnemyFamiliesATests
 	/// <summary>Em2000, set to its fourth chapter's battle by its own fsm action (its health the battle's, 100),
 	/// takes the player for its target and its fight flow closes on it, running (its run motion group); within its knife
 	/// attack range it attacks; a hit plays its battle's damage, and a lethal one leaves it 1 (this battle forbids its
-	/// death): its pinch's finish flow takes over.</summary>
+	/// death): its pinch's finish flow takes over. Its fourth battle's slash asked for the left counter plays that
+	/// counter.</summary>
 	[Fact]
 	public void Em2000()
 	{
@@ -192,6 +193,10 @@ public class EnemyFamiliesATests
 		Assert.False(em.getComponent<Em2000Status>().IsDead);
 		Foe.Run(10);
 		Assert.StartsWith("Chapter4Battle/Battle2MainFlow/Battle2FinishFlow", Foe.Goals(think));
+		var slash = (app.Em2000.Action.Chapter1Battle4SlashAttack)em.getComponent<app.Em2000.Em2000ActionController>().findCommandAction((int)app.Em2000.Action.ActionNo.Chapter1Battle4SlashAttack);
+		Assert.True(slash.request(new ActionCode((int)app.Em2000.Action.ActionNo.Chapter1Battle4SlashAttack, (int)app.Em2000.Action.Chapter1Battle4SlashAttack.Type.CounterL)));
+		Foe.Run(1);
+		Assert.Equal(app.Em2000.Action.Chapter1Battle4SlashAttack.Tag.CounterL, em.getComponent<BasicAnimationController>().currentActionTagHash);
 		Foe.NoFaults();
 	}
 

@@ -64,8 +64,11 @@ namespace app.Em2000.Action
                     return requestAction( Tag.StepSlashL, commandID, getRotateSpeed(0) );
                 case (int)Type.Counter:
                     return requestAction( Tag.Counter, commandID, getRotateSpeed(0) );
-                // Any other type, including CounterL and CounterR, falls through to the side and
-                // distance choice below.
+                case (int)Type.CounterL:
+                    return requestAction( Tag.CounterL, commandID, getRotateSpeed(0) );
+                case (int)Type.CounterR:
+                    return requestAction( Tag.CounterR, commandID, getRotateSpeed(0) );
+                // Any other type falls through to the side and distance choice below.
                 default:
                     break;
             }
