@@ -172,7 +172,7 @@ public class EnemyFamiliesATests
 	/// takes the player for its target and its fight flow closes on it, running (its run motion group); within its knife
 	/// attack range it attacks; a hit plays its battle's damage, and a lethal one leaves it 1 (this battle forbids its
 	/// death): its pinch's finish flow takes over. Its fourth battle's slash asked for the left counter plays that
-	/// counter.</summary>
+	/// counter, and its fourth battle's damage moves the way its command's stick points.</summary>
 	[Fact]
 	public void Em2000()
 	{
@@ -197,6 +197,11 @@ public class EnemyFamiliesATests
 		Assert.True(slash.request(new ActionCode((int)app.Em2000.Action.ActionNo.Chapter1Battle4SlashAttack, (int)app.Em2000.Action.Chapter1Battle4SlashAttack.Type.CounterL)));
 		Foe.Run(1);
 		Assert.Equal(app.Em2000.Action.Chapter1Battle4SlashAttack.Tag.CounterL, em.getComponent<BasicAnimationController>().currentActionTagHash);
+		var hurt = em.getComponent<app.Em2000.Em2000ActionController>().findCommandAction((int)app.Em2000.Action.ActionNo.Chapter1Battle4Damage);
+		em.getComponent<app.Command.CommandRequester>().addRequestWithStickLocal(app.Command.Em2000CommandID.Chapter1Battle4Damage, 1, 90);
+		Foe.Run(1);
+		hurt.request(new ActionCode((int)app.Em2000.Action.ActionNo.Chapter1Battle4Damage));
+		Assert.Equal(1, em.getComponent<BasicAnimationController>().moveLocalDirection.x, 3);
 		Foe.NoFaults();
 	}
 

@@ -151,9 +151,8 @@ namespace app.Em2000.Action
 
         public override bool request( ActionCode actionCode )
         {
-            // The chosen motion is passed where other actions pass a tag, and the Damage tag where
-            // they pass commandID.
-            return requestAction( this.getDamageAnimation(), Tag.Damage, getRotateSpeed(0) );
+            // The chosen motion is passed where other actions pass a tag.
+            return requestAction( this.getDamageAnimation(), commandID, getRotateSpeed(0) );
         }
 
         public override void end()
