@@ -169,7 +169,8 @@ public class EnemyFamiliesBTests
 	/// <summary>Em4100 and Em4200, set by their own fsm actions, see only while their motion's sequence
 	/// track lets them: with the player far they stay undiscovered with no target, with it near they take it for their
 	/// target (Em4100 goes to its discovery; Em4200 keeps the wait its think state holds it to, not the controller's
-	/// default idle); a hit plays their damage, a lethal one kills them, a hit on the dead one takes nothing.</summary>
+	/// default idle); a hit plays their damage, a lethal one kills them, a hit on the dead one takes nothing. Em4100's
+	/// face-down cancel move, asked for, plays.</summary>
 	[Fact]
 	public void Em4100AndEm4200Senses()
 	{
@@ -194,6 +195,10 @@ public class EnemyFamiliesBTests
 		Assert.Equal("Wait/Action Wait", $"{Foe.Goals(think4200)} {Foe.Action(em4200)}");
 		Foe.HitKillHitDead(em4100, () => em4100.getComponent<Em4100Status>().IsDead);
 		Foe.HitKillHitDead(em4200, () => em4200.getComponent<Em4200Status>().IsDead);
+		var bac4100 = em4100.getComponent<BasicAnimationController>();
+		bac4100.request(Em4100ActionTag.DamageCancelMoveFaceDown);
+		Foe.Run(1);
+		Assert.Equal(Em4100ActionTag.DamageCancelMoveFaceDown, bac4100.currentActionTagHash);
 	}
 
 	/// <summary>Near and not far: Em4000, set to its default think state by its own fsm action, sees only while

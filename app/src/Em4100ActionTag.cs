@@ -148,6 +148,7 @@ namespace app
 		    // ダメージ
 		    bac.registerAttackAction(DamageCancelStrike, app.MotionGroupIDList.em4100.DamageCancelStrike);
 		    bac.registerIdleAction(DamageCancelMove, app.MotionGroupIDList.em4100.DamageCancelMove);
+		    bac.registerIdleAction(DamageCancelMoveFaceDown, app.MotionGroupIDList.em4100.DamageCancelMoveFaceDown);
 	
 		    // 威嚇動作
 		    bac.registerAttackAction(Threat, app.MotionGroupIDList.em4100.Threat);
