@@ -134,4 +134,21 @@ public class ModeTests
 		Assert.Single(again.Split('\n'), l => l.EndsWith("gui open: SatietylevelGage"));
 		Assert.DoesNotContain("BirthdayTimeup", seen);
 	}
+
+	/// <summary>Birthday's pause menu Retry (tests/scenes/birthday-retry-input.txt) taken while the mode has no transition
+	/// service (its component gone from the mode's master): nothing restarts, but the menu closes and nothing throws.</summary>
+	[Fact]
+	public void BirthdaysPauseRetryWithoutATransitionServiceClosesTheMenu()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		StartTests.Run(Environment.GetEnvironmentVariable("STANDIN_SAVES"), "700", "newgame.txt");
+		StartTests.RunHere("2600", "birthday-retry-input.txt", "birthday.txt");
+		var master = SingletonBehavior<BirthdayGameMaster>.Instance;
+		typeof(BirthdayGameMaster).GetField("Transition", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(master, null);
+		Loop.Run(100);
+
+		Assert.Empty(Loop.Faults);
+		Assert.True(via.SceneManager.MainScene.findGameObject("PauseMenu").getComponent<PauseMenu>().IsClosed);
+	}
 }

@@ -577,13 +577,13 @@ public class PauseMenu : MenuBase
 			{
 				if ( _cutinHandle.Result == cutin.CutinHandle2Choice.ResultDef.Select1 )
 				{
-					// Without a transition service the game is still unpaused, but RequestClose is
-					// not set.
+					// Without a transition service nothing restarts, but the menu still closes and
+					// the game resumes.
 					if( BirthdayGameMaster.TransitionService != null )
 					{
 						BirthdayGameMaster.TransitionService.requestBirthdayRestart();
-						RequestClose = true;
 					}
+					RequestClose = true;
 
 						// ガイド入力表示終了
 						endGuideIcon("");
