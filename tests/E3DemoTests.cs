@@ -31,4 +31,25 @@ public class E3DemoTests
 			"gui close: E3InGameTitle", "sound trigger: SND_DF_BGM_E3_TITLE", "gui Window: DISABLE (main on Title)",
 			"gui open: E3PauseMenu", "gui close: E3PauseMenu", "gui open: E3EndCard", "gui close: E3EndCard", "folder: deactivate e3show", "folder: activate e3show");
 	}
+
+	/// <summary>In the demo's VR mode a panel that follows the VR setup's camera root (tests/scenes/vrgui.txt) stands its
+	/// depth in front of it, the segment's depth (1 m) and its authored Z (0.5 m) once each, and is scaled for that depth.</summary>
+	[Fact]
+	public void ACameraFollowingPanelStandsAtItsDepth()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Environment.SetEnvironmentVariable("STANDIN_PLATFORM", "PlayStation 4");
+		Environment.SetEnvironmentVariable("STANDIN_USERS", "Ann,Ben");
+		StartTests.RunHere("600", "e3demo-input.txt", "e3demo.txt");
+		var made = StandIn.SceneData.Load(StartTests.Scene("vrgui.txt"));
+		object root = new via.GameObjectRef();
+		typeof(via.GameObjectRef).GetField("mID", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(root, StandIn.World.IdOf(made[0]));
+		AppE3.E3VrSetup.CurrentInstance.CameraRoot = (via.GameObjectRef)root;
+		StandIn.Loop.Run(2);
+
+		Assert.True(app.VrGui.is3DVrMode());
+		Assert.Equal(1.5f, via.vector.length(made[1].Transform.Position - made[0].Transform.Position), 3);
+		Assert.Equal(0.12f, made[1].Transform.LocalScale.y, 3);
+	}
 }

@@ -895,10 +895,9 @@ namespace app
 			if (_ActiveTrackParam.GameObjTargetType == TargetTypeDef.ActiveCamera)
 			{
 				offsetPos = _ActiveTrackParam.OffsetPos;
-				// The per-segment Z from the manager is added on top of the authored Z.
-				// calcPosOffsetZ already includes OffsetPos.z, so with OffsetPos.z = 0.5 and a
-				// segment Z of 1.0 this sums to 0.5 + 1.5 = 2.0.
-				offsetPos.z = offsetPos.z + _OffsetZ;//各カメラ初期のZ方向オフセット値
+				// calcPosOffsetZ already holds the per-segment Z from the manager plus the authored
+				// Z, so with OffsetPos.z = 0.5 and a segment Z of 1.0 the depth is 1.5.
+				offsetPos.z = _OffsetZ;//各カメラ初期のZ方向オフセット値
 				offsetPos = SingletonBehavior<VrGuiManager>.Instance.calcOffset(offsetPos, (offsetPos.z));
 				cancelZDir = true;
 			}
@@ -1086,10 +1085,10 @@ namespace app
 			if (_ActiveTrackParam.GameObjTargetType == TargetTypeDef.ActiveCamera &&
 				_ActiveTrackParam.Mode == VrTrackModeDef.GameObject)
 			{
-				// Camera-attached panels scale by distance, using the same OffsetPos.z + _OffsetZ
-				// sum as the position path, so the panel keeps its apparent size as it moves
-				// nearer or farther. Every other mode uses the flat base rate.
-				scale = _ActiveTrackParam.Scale * SingletonBehavior<VrGuiManager>.Instance.getScaleRate( _ActiveTrackParam.OffsetPos.z + _OffsetZ);
+				// Camera-attached panels scale by distance, using the same _OffsetZ depth as the
+				// position path, so the panel keeps its apparent size as it moves nearer or
+				// farther. Every other mode uses the flat base rate.
+				scale = _ActiveTrackParam.Scale * SingletonBehavior<VrGuiManager>.Instance.getScaleRate( _OffsetZ);
 			}
 			else
 			{
