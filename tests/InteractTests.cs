@@ -8,7 +8,8 @@ public class InteractTests
 {
 	/// <summary>The locked door rattles (its locked sound) and stays shut; the chapter's flow unlocks
 	/// it (the unlock sound of a locked door); the next press opens it (knob, then its slow opening), which DoorPush
-	/// counts in Telemetry's Others_CountOfOpenDoors (a count-type user variable of start/boot.txt).</summary>
+	/// counts in Telemetry's Others_CountOfOpenDoors (a count-type user variable of start/boot.txt). Closed
+	/// again locked, then unlocked (as SetDoorState does), its state (what its save data keeps) is Locked, then Closed.</summary>
 	[Fact]
 	public void ALockedDoorRattlesAndOpensOnceUnlocked()
 	{
@@ -23,6 +24,11 @@ public class InteractTests
 		Assert.True(rattled >= 0 && unlocked > rattled && knob > unlocked && opens > knob, seen);
 		Assert.DoesNotContain("sound trigger: 1196981469", seen.Substring(0, unlocked));
 		Assert.Equal(1, app.SingletonBehavior<app.Telemetry>.Instance.countableVariables.findVariable("Others_CountOfOpenDoors").S32);
+		var door = System.Array.Find(StandIn.World.Objects, o => o.Name == "Door1").getComponent<app.DoorPush>();
+		door.requestClosed(true);
+		Assert.Equal(app.DoorPush.State.Locked, door.doorState);
+		door.requestClosed(false);
+		Assert.Equal(app.DoorPush.State.Closed, door.doorState);
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 

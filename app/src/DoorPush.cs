@@ -641,14 +641,14 @@ namespace app
 
 		public override void lockDoor()
 		{
-			closeDoorCore();
 			lockDoorCore();
+			closeDoorCore();
 		}
 
 		public override void unlockDoor()
 		{
-			closeDoorCore();
 			unlockDoorCore();
+			closeDoorCore();
 		}
 
 		public void requestClosed(bool doLock)
