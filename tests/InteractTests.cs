@@ -107,7 +107,7 @@ public class InteractTests
 	}
 
 	/// <summary>tests/scenes/stopinteract.txt: an enemy in the statuette's stop area forbids its examine:
-	/// the "cannot do that now" message shows for its 2 s and the examine screen stays shut; once the enemy has left
+	/// its key help shows restricted, the "cannot do that now" message shows for its 2 s and the examine screen stays shut; once the enemy has left
 	/// the area, the interact button opens it.</summary>
 	[Fact]
 	public void AnEnemyNearStopsTheExamineForItsMessagesTime()
@@ -118,6 +118,7 @@ public class InteractTests
 
 		FlowTests.InOrder(seen, "[2301] gui Panel: FADE_IN (main0 on MessageLabel)", "[2301] gui Text: InteractText_Com_007", "[2422] gui Panel: FADE_OUT (main0 on MessageLabel)");
 		Assert.DoesNotContain("DetailSearch", seen);
+		Assert.EndsWith("gui Panel: RESTRICT", seen.Substring(0, seen.LastIndexOf(" (c_keyhelp/keyhelp on KeyHelpPlayable)")));
 		System.Array.Find(StandIn.World.Objects, o => o.Name == "Em0000").Transform.Position = new via.vec3(8, 0, -2);
 		StandIn.Input.Use(new[] { $"{StandIn.Clock.Frame} Decide", $"{StandIn.Clock.Frame + 6}" });
 		StandIn.Loop.Run(10);

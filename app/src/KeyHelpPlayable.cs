@@ -96,10 +96,10 @@ namespace app
 			// Always true, since every branch assigns a non-empty state.
 			if (stateName != "" && this._ItemFullElement.Element != null)
 			{
-				this._ItemFullElement.Element.PlayState = stateName;
-				// updateDisp then sets the item-full element state again, so with an item RESTRICT
-				// is replaced by DEFAULT or FULL.
+				// updateDisp sets the item-full element state too, so it runs first and the state
+				// chosen here is the one that stays.
 				this.updateDisp(this._SettingData, this._ItemBehevior, this._IsItemFull);
+				this._ItemFullElement.Element.PlayState = stateName;
 			}
 		}
 
