@@ -160,6 +160,20 @@ public class PresentationTests
 		}
 	}
 
+	/// <summary>tests/scenes/weaponlanding.txt: a knife strikes a hand axe: each weapon's landing expert plays its
+	/// element's effect at the hit, the struck axe's as well as the knife's.</summary>
+	[Fact]
+	public void BothWeaponsThatStrikeEachOtherPlayTheirLandingEffects()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Load("weaponlanding.txt");
+		Watch(10, () => "");
+		var made = via.SceneManager.MainScene.findComponents(typeof(via.effect.EffectPlayer));
+
+		Assert.Equal("effect_HandAxe effect_Knife", string.Join(" ", made.Select(p => ((via.effect.EffectPlayer)p).GameObject.Name).OrderBy(n => n)));
+	}
+
 	/// <summary>tests/scenes/blood.txt: as the game boots, a claw's strike overlaps a character: its blood expert
 	/// spawns its element's two effects on the character at the hit, the blood record stamps the attacker there and places blood
 	/// decals, one on the floor under it, which takes it under it and into its folder; each effect's record event places a water

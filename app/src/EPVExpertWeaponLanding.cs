@@ -419,8 +419,6 @@ namespace app
                 }
             }
 
-            this.requestInternal(hitInfo, other);
-
             foreach (Player player in this.Players)
             {
                 if (player.isPlayingWith(other.GameObject))
@@ -430,6 +428,7 @@ namespace app
                 }
             }
 
+            this.requestInternal(hitInfo, other);
             other.requestInternal(hitInfo, this);
         }
 
