@@ -8,7 +8,7 @@ public class PhysicsTests
 	static via.GameObject Find(string name) { return System.Array.Find(StandIn.World.Objects, o => o.Name == name); }
 
 	/// <summary>The player's handgun shot (tests/scenes/gas-input.txt) crosses the bottle ahead: the round's
-	/// ray request (HavokSystem) meets its rigid body, which breaks: its mesh is hidden. Turned with the right stick, the
+	/// ray request (HavokSystem) meets its rigid body, which breaks: its mesh is hidden, and 5 s on it is destroyed. Turned with the right stick, the
 	/// next round hits the gas cylinder (its request set on the cylinder's damage collider) and makes it spout: its state
 	/// machine goes to Smoke and the jet slides it on along the hit for its 1 s at full gain (1 m/s) and its 0.5 s
 	/// fading, on its floor. A state machine's RigidBodyActivate of the floor, which has no rigid body, is told of.</summary>
@@ -28,6 +28,8 @@ public class PhysicsTests
 		double moved = System.Math.Sqrt((at.x - 2) * (at.x - 2) + (at.z - 4) * (at.z - 4));
 		Assert.True(System.Math.Abs(at.y) < 0.01f && moved > 1.2f && moved < 1.3f, at.ToString());
 		Assert.Contains("RigidBodyDynamicsのコンポーネントが無い！！ CylinderFlow", seen);
+		StandIn.Loop.Run(150);
+		Assert.Null(Find("Bottle"));
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 

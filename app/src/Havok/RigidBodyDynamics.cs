@@ -68,8 +68,11 @@ namespace app.Havok {
 		public override void update() {
 			base.update();
 			if (IsEffectBreak == true) {
-				// setBreak sets EraseTimer to EraseTimerMax and nothing else changes it, so this
-				// test never passes as written.
+				// setBreak starts EraseTimer at 0; once broken it counts up and the object is
+				// destroyed when it passes EraseTimerMax.
+				if (IsBreak == true) {
+					EraseTimer += via.Application.ElapsedSecond;
+				}
 				if (EraseTimer > EraseTimerMax) {
 					via.GameObject.destroy(GameObject);
 				}
@@ -298,7 +301,7 @@ namespace app.Havok {
 				ModActivate.request();
 			}
 			//心配だからタイマーで強制削除
-			EraseTimer = EraseTimerMax;
+			EraseTimer = 0;
 			IsBreak = true;
 		}
 	}
