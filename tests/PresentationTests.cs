@@ -110,7 +110,8 @@ public class PresentationTests
 
 	/// <summary>Given a target (as an enemy's action controller gives it), the character's look-at
 	/// turns its head toward it, bit by bit, then toward a second target on its other side; a request with no
-	/// target is dropped (the head stays ahead).</summary>
+	/// target is dropped (the head stays ahead). Its controller off, the look-at given the first target object itself
+	/// turns the head back toward it.</summary>
 	[Fact]
 	public void TheLookAtTurnsTheHead()
 	{
@@ -135,6 +136,10 @@ public class PresentationTests
 			Assert.True(facing[0] < 0.75f, string.Join(" ", facing));
 			Assert.True(facing[facing.Count - 1] > 0.996f, string.Join(" ", facing));
 		}
+		control.Enabled = false;
+		looker.getComponent<app.LookAt>().setTargetGameObject(Find("Visitor"));
+		Watch(120, () => "");
+		Assert.True(head.AxisZ.x * 0.7071f + head.AxisZ.z * 0.7071f > 0.996f, head.AxisZ.ToString());
 		Assert.Empty(Loop.Faults);
 	}
 

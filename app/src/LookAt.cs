@@ -596,13 +596,14 @@ namespace app
 		public void setTargetGameObject( via.GameObject go )
 		{
 			IsActive			= true;
+			TargetMode			= TargetModeEnum.GameObject;
 			_TargetGameObject	= go;
 			TargetPosition		= via.vec3.Zero;
 		}
 
 		/// <summary>
-		/// These two setters leave TargetMode unchanged. Only the setTarget overloads choose which
-		/// source calcTargetPosition reads.
+		/// setTargetPosition leaves TargetMode unchanged. setTargetGameObject and the setTarget
+		/// overloads choose which source calcTargetPosition reads.
 		/// </summary>
 		public void setTargetPosition( via.vec3 position )
 		{
