@@ -8,7 +8,8 @@ public class InteractTests
 {
 	/// <summary>The locked door rattles (its locked sound) and stays shut; the chapter's flow unlocks
 	/// it (the unlock sound of a locked door); the next press opens it (knob, then its slow opening), which DoorPush
-	/// counts in Telemetry's Others_CountOfOpenDoors (a count-type user variable of start/boot.txt).</summary>
+	/// counts in Telemetry's Others_CountOfOpenDoors (a count-type user variable of start/boot.txt). Closed
+	/// again locked, then unlocked (as SetDoorState does), its state (what its save data keeps) is Locked, then Closed.</summary>
 	[Fact]
 	public void ALockedDoorRattlesAndOpensOnceUnlocked()
 	{
@@ -23,6 +24,11 @@ public class InteractTests
 		Assert.True(rattled >= 0 && unlocked > rattled && knob > unlocked && opens > knob, seen);
 		Assert.DoesNotContain("sound trigger: 1196981469", seen.Substring(0, unlocked));
 		Assert.Equal(1, app.SingletonBehavior<app.Telemetry>.Instance.countableVariables.findVariable("Others_CountOfOpenDoors").S32);
+		var door = System.Array.Find(StandIn.World.Objects, o => o.Name == "Door1").getComponent<app.DoorPush>();
+		door.requestClosed(true);
+		Assert.Equal(app.DoorPush.State.Locked, door.doorState);
+		door.requestClosed(false);
+		Assert.Equal(app.DoorPush.State.Closed, door.doorState);
 		Assert.Empty(StandIn.Loop.Faults);
 	}
 
@@ -101,7 +107,7 @@ public class InteractTests
 	}
 
 	/// <summary>tests/scenes/stopinteract.txt: an enemy in the statuette's stop area forbids its examine:
-	/// the "cannot do that now" message shows for its 2 s and the examine screen stays shut; once the enemy has left
+	/// its key help shows restricted, the "cannot do that now" message shows for its 2 s and the examine screen stays shut; once the enemy has left
 	/// the area, the interact button opens it.</summary>
 	[Fact]
 	public void AnEnemyNearStopsTheExamineForItsMessagesTime()
@@ -112,6 +118,7 @@ public class InteractTests
 
 		FlowTests.InOrder(seen, "[2301] gui Panel: FADE_IN (main0 on MessageLabel)", "[2301] gui Text: InteractText_Com_007", "[2422] gui Panel: FADE_OUT (main0 on MessageLabel)");
 		Assert.DoesNotContain("DetailSearch", seen);
+		Assert.EndsWith("gui Panel: RESTRICT", seen.Substring(0, seen.LastIndexOf(" (c_keyhelp/keyhelp on KeyHelpPlayable)")));
 		System.Array.Find(StandIn.World.Objects, o => o.Name == "Em0000").Transform.Position = new via.vec3(8, 0, -2);
 		StandIn.Input.Use(new[] { $"{StandIn.Clock.Frame} Decide", $"{StandIn.Clock.Frame + 6}" });
 		StandIn.Loop.Run(10);
