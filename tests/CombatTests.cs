@@ -20,7 +20,7 @@ public class CombatTests
 		if (Isolated.Elsewhere())
 			return;
 		StartTests.Boot();
-		var em = SceneData.Load(StartTests.Scene("em6100.txt"))[3];
+		var em = SceneData.Load(StartTests.Scene("em6100.txt"))[0];
 		var damage = em.getComponent<DamageController>();
 		damage.setHealth(100, 100);
 		var layer = em.getComponent<via.motion.Motion>().getLayer(0);
