@@ -144,6 +144,23 @@ public class BugEnemyTests
 		Assert.StartsWith("Dead", Foe.Goals(think));
 	}
 
+	/// <summary>An Em5510 whose spawn info has no spawn option of its own (tests/scenes/generator-em5510.txt),
+	/// spawned, suspended and resumed by its generator's flow, comes back out and nothing throws.</summary>
+	[Fact]
+	public void Em5510ResumesWithoutItsOwnOption()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		Foe.Place("generator-em5510.txt");
+		var em = SceneManager.MainScene.findGameObject("Em5510");
+		var info = SceneManager.MainScene.findGameObject("SpawnInfo").getComponent<EnemySpawnInfo>();
+		Foe.Run(120, 30);
+		Assert.Equal("Done", SceneManager.MainScene.findGameObject("Generate").getComponent<via.fsm.Fsm>().getCurrentState());
+		Assert.True(em.UpdateSelf);
+		Assert.Same(em, info.EnemyInstance);
+		Foe.NoFaults();
+	}
+
 	/// <summary>Em5540, its think state set by its own fsm action, holds the player for its target and
 	/// waits while it is far, attacks it near behind; a hit plays its damage (a single part's hit threw) and starts its
 	/// fire (2 s), a lethal one kills it, a hit on the dead one takes nothing; its death finishes once its Spread motion

@@ -316,9 +316,11 @@ namespace app {
 
 			lock (LockObject)
 			{
-				// Restores the break stage saved in suspend; the option is cast with as and used
-				// without a null check.
-				MyThink.currentBreakState = em5510Option.breakState;
+				// Restores the break stage saved in suspend, when the option is Em5510's own.
+				if (em5510Option)
+				{
+					MyThink.currentBreakState = em5510Option.breakState;
+				}
 			}
 			
 			return base.resume(option, resumePoint);
