@@ -82,6 +82,25 @@ public class EnemyFamiliesBTests
 		Foe.NoFaults();
 	}
 
+	/// <summary>Em8950 without its optional override controller (em8900.txt less that line): a hit its large resist
+	/// withstands lowers its health and keeps its idle, and nothing throws.</summary>
+	[Fact]
+	public void Em8950WithoutOverrideController()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string scene = Path.GetTempFileName();
+		File.WriteAllText(scene, File.ReadAllText(StartTests.Scene("em8900.txt")).Replace("  app.Em8950.Em8950OverrideActionController\n", ""));
+		Foe.Place(scene);
+		var em = Child("Em8950");
+		Assert.Null(em.getComponent<app.Em8950.Em8950OverrideActionController>());
+		Foe.Run(60, 30);
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(80, Hit(em, 20, info => info.StunMax = 20));
+		Assert.Equal("Idle_Offense", Foe.Action(em));
+		Foe.NoFaults();
+	}
+
 	/// <summary>The player hits the enemy for an amount, the hit's info set further (its part, its stun); two frames
 	/// pass. Answers the enemy's health.</summary>
 	static float Hit(GameObject em, float amount, Action<app.Collision.HitController.DamageInfo> set)

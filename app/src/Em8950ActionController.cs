@@ -85,9 +85,12 @@ namespace app
 
         protected override void requestResistAction(ResistResultSet resultSet)
         {
-            // Small hits play an additive damage blend with 40 as the first argument, and the
-            // enemy does not change action.
-            MyOverrideActionController.setAddBlendAction(40, (int)Em8950.Param.ActionID.DAMAGE_SMALL);
+            // Small hits play an additive damage blend with 40 as the first argument, when the
+            // optional override controller is there, and the enemy does not change action.
+            if (this.MyOverrideActionController != null)
+            {
+                MyOverrideActionController.setAddBlendAction(40, (int)Em8950.Param.ActionID.DAMAGE_SMALL);
+            }
             checkRequestWeakPointEffect(resultSet);
             this.forgetDamage();
         }
