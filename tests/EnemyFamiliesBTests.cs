@@ -220,6 +220,33 @@ public class EnemyFamiliesBTests
 		Assert.Equal(Em4100ActionTag.DamageCancelMoveFaceDown, bac4100.currentActionTagHash);
 	}
 
+	/// <summary>Em4200 whose legs can be cut (tests/scenes/em4200-lost.txt): a hit that empties its left leg cuts it
+	/// (its LostParts action); a hit on the right leg that does not cut it spills onto the cut left leg, which stays cut
+	/// (at zero), and nothing throws.</summary>
+	[Fact]
+	public void Em4200CutLegStaysCut()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em4200-lost.txt");
+		Foe.Run(60, 30);
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Hit(em, 1, info => { info.Parts = app.Collision.PartsType.LegThigh; info.Side = app.Collision.SideType.Left; info.StunMax = 10; });
+		Assert.Equal("LostParts", Foe.Action(em));
+		Assert.Equal(0, LostRate(em, EnemyResistParameter.EnemyResistParts.LeftUpperLeg));
+		Hit(em, 1, info => { info.Parts = app.Collision.PartsType.LegThigh; info.Side = app.Collision.SideType.Right; info.StunMax = 5; });
+		Assert.Equal(0.5f, LostRate(em, EnemyResistParameter.EnemyResistParts.RightUpperLeg));
+		Assert.Equal(0, LostRate(em, EnemyResistParameter.EnemyResistParts.LeftUpperLeg));
+		Foe.NoFaults();
+	}
+
+	/// <summary>What is left of an enemy's part before it is cut off (its resist controller's Lost rate).</summary>
+	static float LostRate(GameObject em, EnemyResistParameter.EnemyResistParts part)
+	{
+		var resist = (EnemyResistController)typeof(EnemyActionController).GetField("enemyResistController", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(em.getComponent<EnemyActionController>());
+		return resist.getRate(part, EnemyResistParameter.EnemyResistType.Lost);
+	}
+
 	/// <summary>Near and not far: Em4000, set to its default think state by its own fsm action, sees only while
 	/// its motion's sequence track lets it: with the player far it stays undiscovered with no target, with it near it
 	/// takes it for its target and goes to its discovery, its action following; with it nearer it bites (its middle bite

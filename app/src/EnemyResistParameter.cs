@@ -181,18 +181,22 @@ namespace app
             }
 
             /// <summary>
-            /// Damage carried over from another part's loss. It lowers health but never reaches
-            /// zero, so it cannot trigger recovery or the isThisMoment moment.
+            /// Damage carried over from another part's loss. It lowers health but never takes it
+            /// to zero and never raises it, so it cannot trigger recovery or the isThisMoment
+            /// moment, nor mend a part that is already broken.
             /// </summary>
             public void applyInfluence(HitController.DamageInfo damageInfo, float stun, float influenceRate)
             {
+                var lastHealth = health;
+
                 // ダメージ計算をする
                 health -= evaluate(damageInfo, stun, influenceRate);
 
-                // Example: health 5 and an influence of 8 leaves health at 1.
+                // Example: health 5 and an influence of 8 leaves health at 1; health below 1 is kept
+                // as it was, so a part at zero stays at zero.
                 if (health <= 0.0f)
                 {
-                    health = 1.0f; // 影響で耐久値０にならないように１で固定する
+                    health = Math.Min(1.0f, lastHealth); // 影響で耐久値０にならないように１で固定する
                 }
             }
 
