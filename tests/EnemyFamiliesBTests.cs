@@ -82,6 +82,25 @@ public class EnemyFamiliesBTests
 		Foe.NoFaults();
 	}
 
+	/// <summary>Em8950 without its optional override controller (em8900.txt less that line): a hit its large resist
+	/// withstands lowers its health and keeps its idle, and nothing throws.</summary>
+	[Fact]
+	public void Em8950WithoutOverrideController()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		string scene = Path.GetTempFileName();
+		File.WriteAllText(scene, File.ReadAllText(StartTests.Scene("em8900.txt")).Replace("  app.Em8950.Em8950OverrideActionController\n", ""));
+		Foe.Place(scene);
+		var em = Child("Em8950");
+		Assert.Null(em.getComponent<app.Em8950.Em8950OverrideActionController>());
+		Foe.Run(60, 30);
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Assert.Equal(80, Hit(em, 20, info => info.StunMax = 20));
+		Assert.Equal("Idle_Offense", Foe.Action(em));
+		Foe.NoFaults();
+	}
+
 	/// <summary>The player hits the enemy for an amount, the hit's info set further (its part, its stun); two frames
 	/// pass. Answers the enemy's health.</summary>
 	static float Hit(GameObject em, float amount, Action<app.Collision.HitController.DamageInfo> set)
@@ -199,6 +218,33 @@ public class EnemyFamiliesBTests
 		bac4100.request(Em4100ActionTag.DamageCancelMoveFaceDown);
 		Foe.Run(1);
 		Assert.Equal(Em4100ActionTag.DamageCancelMoveFaceDown, bac4100.currentActionTagHash);
+	}
+
+	/// <summary>Em4200 whose legs can be cut (tests/scenes/em4200-lost.txt): a hit that empties its left leg cuts it
+	/// (its LostParts action); a hit on the right leg that does not cut it spills onto the cut left leg, which stays cut
+	/// (at zero), and nothing throws.</summary>
+	[Fact]
+	public void Em4200CutLegStaysCut()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var em = Foe.Place("em4200-lost.txt");
+		Foe.Run(60, 30);
+		em.getComponent<DamageController>().setHealth(100, 100);
+		Hit(em, 1, info => { info.Parts = app.Collision.PartsType.LegThigh; info.Side = app.Collision.SideType.Left; info.StunMax = 10; });
+		Assert.Equal("LostParts", Foe.Action(em));
+		Assert.Equal(0, LostRate(em, EnemyResistParameter.EnemyResistParts.LeftUpperLeg));
+		Hit(em, 1, info => { info.Parts = app.Collision.PartsType.LegThigh; info.Side = app.Collision.SideType.Right; info.StunMax = 5; });
+		Assert.Equal(0.5f, LostRate(em, EnemyResistParameter.EnemyResistParts.RightUpperLeg));
+		Assert.Equal(0, LostRate(em, EnemyResistParameter.EnemyResistParts.LeftUpperLeg));
+		Foe.NoFaults();
+	}
+
+	/// <summary>What is left of an enemy's part before it is cut off (its resist controller's Lost rate).</summary>
+	static float LostRate(GameObject em, EnemyResistParameter.EnemyResistParts part)
+	{
+		var resist = (EnemyResistController)typeof(EnemyActionController).GetField("enemyResistController", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(em.getComponent<EnemyActionController>());
+		return resist.getRate(part, EnemyResistParameter.EnemyResistType.Lost);
 	}
 
 	/// <summary>Near and not far: Em4000, set to its default think state by its own fsm action, sees only while
