@@ -105,6 +105,37 @@ public class PlayerTests
 		Assert.True(FrameOf(seen, "gui Panel: QUICK (main on QuickEquipMenu)") > 2300, seen);
 	}
 
+	/// <summary>tests/scenes/larm.txt: with its left arm cut (in hemostasis) the player reads the manual: ReadyStart ends
+	/// in the ready idle; after the special-idle interval (1 s there) standing in it, the special idle plays
+	/// (LArmDamage.ReadyIdleSp, its action the upper body's) and, played to its end, leads back to the ready idle.</summary>
+	[Fact]
+	public void ACutLeftArmsReadyIdlePlaysItsSpecialIdleAndComesBack()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		StartTests.Boot();
+		StandIn.SceneData.Load(StartTests.Scene("larm.txt"));
+		StandIn.Loop.Run(5);
+		var player = via.SceneManager.MainScene.findGameObject("Pl0000");
+		var fsm = player.getComponent<via.motion.MotionFsm>();
+		var status = player.getComponent<app.PlayerStatus>();
+		player.getComponent<app.PlayerOrder>().notifyLArmCut();
+		player.getComponent<app.PlayerMotionController>().requestMotion("LArmDamage.ReadyStart", 1u, 0f, 10f);
+		var states = new System.Collections.Generic.List<string>();
+		bool spAction = false;
+		for (int frame = 0; frame < 240; frame++)
+		{
+			StandIn.Loop.Run(1);
+			string state = fsm.getCurrentState(1u);
+			if (states.Count == 0 || states[states.Count - 1] != state)
+				states.Add(state);
+			spAction |= state == "LArmDamage.ReadyIdleSp" && status.upperActionID == app.PlayerDefine.UpperActionID.LArmDamageReadyIdleSp;
+		}
+		Assert.StartsWith("LArmDamage.ReadyStart LArmDamage.ReadyIdle LArmDamage.ReadyIdleSp LArmDamage.ReadyIdle", string.Join(" ", states));
+		Assert.True(spAction);
+		Assert.Empty(StandIn.Loop.Faults);
+	}
+
 	/// <summary>tests/scenes/hit-input.txt, pl-hit.txt: in Chapter0 the player walks past an enemy's body,
 	/// whose collider has no attack and does nothing, into its hand's attack collider: the contact's hit leaves the
 	/// player dying (a first hit does not kill); the player walks back through the hand and dies: its death

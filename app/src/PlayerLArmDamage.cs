@@ -248,7 +248,52 @@ namespace app
                     }
 
                     //武器かまえモーション遷移処理
-                    checkDownWeaponStartHelper();
+                    if (checkDownWeaponStartHelper())
+                    {
+                        return;
+                    }
+
+                    //特殊待機時間が経過したら特殊待機モーションに変更
+                    if (readyIdleSpTimer.isOver)
+                    {
+                        requestMotion("LArmDamage.ReadyIdleSp", 1u, 0.0f, ReadyInterpolationFrame, InterpolationMode.LINEAR, InterpolationCurve.SLERP);
+                    }
+                }
+            };
+            param.LateExit = (MotionDelegate.HandlerArg arg) =>
+            {
+                actionID = PlayerDefine.UpperActionID.Unknown;
+            };
+        }
+
+        private void processReadyIdleSp(MotionDelegate.AddTagHandlerParam param)
+        {
+            param.Hashes.Add(PlayerDefine.MotionTag.LArmDamageReadyIdleSp);
+            param.LateEnter = (MotionDelegate.HandlerArg arg) =>
+            {
+                actionID = PlayerDefine.UpperActionID.LArmDamageReadyIdleSp;
+            };
+            param.Run = (MotionDelegate.HandlerArg arg) =>
+            {
+                //切断状態の場合下がる（ちょうちん運び）
+                if (PlayerStatus.isLArmHemostasis == false)
+                {
+                    requestMotion("Hands.LArmDamageToHands", 1u, 0.0f, ReadyInterpolationFrame, InterpolationMode.LINEAR, InterpolationCurve.SLERP);
+                }
+                else
+                {
+                    //アイテム使用、武器かまえは待機と同じく受け付ける
+                    if (checkUseItemHelper() || checkDownWeaponStartHelper())
+                    {
+                        return;
+                    }
+
+                    // The motion controller leaves this motion alone when the body moves, so
+                    // movement or the motion's end leads back to the ready wait here.
+                    if (PlayerStatus.IsMove || isMotionEnd(arg.LayerIndex))
+                    {
+                        requestMotion("LArmDamage.Ready", 1u, 0.0f, ReadyInterpolationFrame, InterpolationMode.LINEAR, InterpolationCurve.SLERP);
+                    }
                 }
             };
             param.LateExit = (MotionDelegate.HandlerArg arg) =>
@@ -380,6 +425,7 @@ namespace app
                     processReadyStart,
                     processHemostasisStart,
                     processReadyIdle,
+                    processReadyIdleSp,
                     processReadyMove,
                     processReadyJogEnd,
             });
