@@ -153,4 +153,27 @@ public class WeaponTests
 		Assert.Equal("0 EnterShowerArea=Stop LeaveShowerArea=Play EnterShowerArea_Washed=Stop", Seen());
 		Assert.Empty(StandIn.Loop.Faults);
 	}
+
+	/// <summary>tests/scenes/reticle.txt: the liquid bomb taken up from the inventory (its use request) opens the
+	/// reticle, which has no setting for it (no weapon panel); the item layer tells the reticle each frame whether the
+	/// bomb can be used, and the reticle takes that without a fault.</summary>
+	[Fact]
+	public void AHeldLiquidBombTellsTheReticleWhetherItCanBeUsed()
+	{
+		if (Isolated.Elsewhere())
+			return;
+		var later = new System.IO.StringWriter();
+		System.Console.SetOut(later);
+		StartTests.Boot();
+		StandIn.SceneData.Load(StartTests.Scene("reticle.txt"));
+		StandIn.Loop.Run(5);
+		var player = via.SceneManager.MainScene.findGameObject("Pl0000");
+		// the bomb item, not the ShellManager's thrown bombs of the same name
+		var bomb = System.Array.Find(StandIn.World.Objects, o => o.Name == "LiquidBomb" && o.getComponent<app.Item>() != null);
+		player.getComponent<app.PlayerOrder>().requestUseItem(bomb.getComponent<app.Item>());
+		StandIn.Loop.Run(40);
+		Assert.Equal(app.WeaponID.LiquidBomb, player.getComponent<app.EquipManager>().equipWeaponIdRight);
+		Assert.Contains("gui open: ReticleGUI", later.ToString());
+		Assert.Empty(StandIn.Loop.Faults);
+	}
 }

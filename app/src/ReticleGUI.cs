@@ -251,8 +251,8 @@ public class ReticleGUI : MenuBase
     {
         _IsTargetEnable = isTargetEnable;
 
-        // Requires an active weapon with a panel element.
-        via.gui.Panel targetPanel = _ActiveWeaponTypeData.PanelElement.Element;
+        // Without an active weapon with a panel element there is no panel to set.
+        via.gui.Panel targetPanel = (_ActiveWeaponTypeData != null && _ActiveWeaponTypeData.PanelElement != null) ? _ActiveWeaponTypeData.PanelElement.Element : null;
 
         if (targetPanel != null)
         {
@@ -377,7 +377,7 @@ public class ReticleGUI : MenuBase
         // 構え方決定
 
         GameObject cameraParts = VrCameraService.Instance.BinocularEyes.Root;
-        DisplaySetting dispSetting = (_ActiveWeaponTypeData != null) ? getDisplaySetting(_ActiveWeaponTypeData.DisplaySettingIndex) : null;
+        DisplaySetting dispSetting = (_ActiveWeaponTypeData != null && _ActiveWeaponTypeData.PanelElement != null) ? getDisplaySetting(_ActiveWeaponTypeData.DisplaySettingIndex) : null;
 
         if (cameraParts == null || dispSetting == null)
         {
