@@ -199,7 +199,8 @@ public class ChapterTests
 
 	/// <summary>In Chapter 1 the player stands in room 1; the map shows the ground floor and the room, but,
 	/// without the chapter's map (another chapter's map given first), neither its outline nor its room names; once the chapter has given the map
-	/// (an ItemMap added to the inventory), the map opened again reveals both.</summary>
+	/// (an ItemMap added to the inventory), the map opened again reveals both, and the icon of the item box placed to
+	/// be shown from the start, but none of the one placed hidden (its Enable unchecked).</summary>
 	[Fact]
 	public void AMapItemRevealsTheFloorsOutlineAndRoomNames()
 	{
@@ -216,5 +217,8 @@ public class ChapterTests
 		Assert.Empty(StandIn.Loop.Faults);
 		Assert.True(map.getObject(sheet + "bg").Visible);
 		Assert.True(map.getObject(sheet + "name/name_001").Visible);
+		var icons = (via.gui.Panel)map.getObject(sheet + "item");
+		Assert.True(app.GUIUtil.isChildExist(icons, "6a1f0c3e-5b2d-4c11-9e07-1d2c3b4a5f01"));
+		Assert.False(app.GUIUtil.isChildExist(icons, "6a1f0c3e-5b2d-4c11-9e07-1d2c3b4a5f02"));
 	}
 }

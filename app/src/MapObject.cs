@@ -106,8 +106,8 @@ namespace app {
 					Data.MapObjectType = "None";
 				}
 			}
-			// Enable is forced on at registration, overriding an unchecked inspector value.
-			Data.Enable = true;
+			// Enable keeps its inspector value (or what MapObjectEnable/MapObjectDisable set), so an
+			// object left unchecked is registered but not shown until it is enabled.
 			Data.Position = GameObject.Transform.Position;
 
 			//階判定
