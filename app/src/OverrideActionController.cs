@@ -272,8 +272,9 @@ namespace app
 					
 					if(BaseActions[i].isActive == true)
 					{
-						// Permission is checked every frame: losing it stops the active action,
-						// and regaining it restarts the same action from the top.
+						// Permission is checked every frame: losing it ends the active action,
+						// which is dropped on the next frame; an action pushed while permission is
+						// off waits and starts once permission is given.
 						if(IsCanOverrideAnimation == false)
 						{
 						   BaseActions[i].terminate();
