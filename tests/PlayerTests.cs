@@ -105,7 +105,7 @@ public class PlayerTests
 		Assert.True(FrameOf(seen, "gui Panel: QUICK (main on QuickEquipMenu)") > 2300, seen);
 	}
 
-	/// <summary>tests/scenes/larm.txt: with its left arm cut (in hemostasis) the player reads the manual: ReadyStart ends
+	/// <summary>tests/scenes/larm.txt: the player, its left arm cut (in hemostasis), readies: ReadyStart ends
 	/// in the ready idle; after the special-idle interval (1 s there) standing in it, the special idle plays
 	/// (LArmDamage.ReadyIdleSp, its action the upper body's) and, played to its end, leads back to the ready idle.</summary>
 	[Fact]
