@@ -106,7 +106,7 @@ public class EnemyFamiliesATests
 	/// follows it walking. A hit lowers the idle one's health and, from a player with no weapon in hand, chooses no
 	/// reaction (its code picks one by the weapon), a lethal one starts its death and, its death motion playing (its
 	/// group's tag), it is dead; a hit on the dead one takes nothing. A hit on the battle one from behind by one holding a
-	/// handgun plays its damage.</summary>
+	/// handgun plays its damage. With a wall 2 m before it, its throw goal chooses the grapple over the wall.</summary>
 	[Fact]
 	public void Em3000()
 	{
@@ -138,6 +138,13 @@ public class EnemyFamiliesATests
 		battle.getComponent<DamageController>().addManualDamage(shot);
 		Foe.Run(2);
 		Assert.Equal("Damage", Foe.Action(battle));
+		SceneData.Load(StartTests.Scene("em3000-wall.txt"));
+		var toss = new app.Em3000.Goal.Throw();
+		toss.setup(battleThink, null, null, null);
+		toss.activate();
+		toss.process();
+		var grab = typeof(app.AI.Goal).GetField("SubGoalUpdater", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(toss) as app.AI.GoalUpdater;
+		Assert.Equal((int)app.Em3000.Goal.Grapple.GrappleType.ThrowOver, ((app.Em3000.Goal.Grapple)grab.activeGoal)._GrappleType);
 		Foe.NoFaults();
 	}
 

@@ -33,9 +33,9 @@ namespace app.Em3000.Goal
             via.vec3 Pos = this.GameObject.Transform.Position;
             Pos.y += 0.2f;
 
-            // Terrain within 3 units along +AxisX means a throw over it. Open space means a throw
+            // Terrain within 3 units ahead (+AxisZ) means a throw over it. Open space means a throw
             // behind.
-            if (SingletonBehavior<CollisionSystem>.Instance.castRay(Pos, this.GameObject.Transform.AxisX, Length, CollisionSystem.Filter.TerrainCheckDefault) == true)
+            if (SingletonBehavior<CollisionSystem>.Instance.castRay(Pos, this.GameObject.Transform.AxisZ, Length, CollisionSystem.Filter.TerrainCheckDefault) == true)
             {
                 Grapple basicGoal = new Grapple((int)Grapple.GrappleType.ThrowOver);
                 this.SubGoalUpdater.addBasicGoal(basicGoal);
