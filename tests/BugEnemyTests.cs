@@ -60,11 +60,13 @@ static class Foe
 		return em.getComponent<CommandActionController>().currentAction?.GetType().Name;
 	}
 
-	/// <summary>The player hits the enemy for an amount and two frames pass; answers its health.</summary>
-	public static float Hit(GameObject em, float amount)
+	/// <summary>The player hits the enemy for an amount (a hit of fire if asked) and two frames pass; answers its health.</summary>
+	public static float Hit(GameObject em, float amount, bool fire = false)
 	{
 		var damage = em.getComponent<DamageController>();
-		damage.addManualDamage(DamageController.newFakeDamageInfo(amount, Player, em));
+		var info = DamageController.newFakeDamageInfo(amount, Player, em);
+		info.AttackUserData.Attribute1 = fire ? 1u << ((int)app.Collision.AttackUserData.Attribute.AttrFire % 32) : 0;
+		damage.addManualDamage(info);
 		Run(2);
 		return damage.health;
 	}
@@ -162,9 +164,9 @@ public class BugEnemyTests
 	}
 
 	/// <summary>Em5540, its think state set by its own fsm action, holds the player for its target and
-	/// waits while it is far, attacks it near behind; a hit plays its damage (a single part's hit threw) and starts its
-	/// fire (2 s), a lethal one kills it, a hit on the dead one takes nothing; its death finishes once its Spread motion
-	/// (1 s) and its fire are over, and its fire's effect is gone a second after.</summary>
+	/// waits while it is far, attacks it near behind; a hit not of fire starts no fire, a hit of fire starts its fire (2 s);
+	/// a hit plays its damage (a single part's hit threw), a lethal one kills it, a hit on the dead one takes nothing; its
+	/// death finishes once its Spread motion (1 s) and its fire are over, and its fire's effect is gone a second after.</summary>
 	[Fact]
 	public void Em5540()
 	{
@@ -179,6 +181,10 @@ public class BugEnemyTests
 		Foe.Run(30, -1.5f);
 		Assert.Equal("Discovery/Attack/Action", Foe.Goals(think));
 		Assert.Equal("Attack", Foe.Action(em));
+		Foe.Hit(em, 10);
+		Assert.Null(SceneManager.MainScene.findGameObject("effect_Em5540"));
+		Foe.Hit(em, 10, true);
+		Assert.NotNull(SceneManager.MainScene.findGameObject("effect_Em5540"));
 		Foe.HitKillHitDead(em, () => em.getComponent<Em5540Status>().IsDead);
 		Assert.Equal("Dead/Action", Foe.Goals(think));
 		var action = em.getComponent<Em5540ActionController>();

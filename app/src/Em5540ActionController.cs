@@ -167,9 +167,9 @@ namespace app
 
             ActionCode actionCode = new ActionCode(2);
             myCommandActionController.requestCommandAction(actionCode);
-            // The effect is spawned only when the damage attribute is not Fire, facing opposite
+            // The effect is spawned only when the damage attribute is Fire, facing opposite
             // this object's Z axis.
-            if (this.damageAttribute != DamageAttribute.Fire)
+            if (this.damageAttribute == DamageAttribute.Fire)
             {
                 var composeMat = MathEx.makeMatrixZY(-base.GameObject.Transform.AxisZ, vec3.AxisY, default(via.vec3));
                 var rot = MathEx.getRotation(composeMat);
