@@ -211,7 +211,7 @@ namespace app
 
             /// <summary>
             /// Resets every field so one request's options never leak into the next;
-            /// requestAction() calls this after copying the values out.
+            /// requestAction() calls this after copying the values out, or on rejecting the request.
             /// </summary>
             public void clear()
             {
@@ -724,7 +724,11 @@ namespace app
         protected bool requestAction()
         {
             //内部リクエスト拒否フラグチェック
-            if (IsRejectInternalRequest) return false;
+            if (IsRejectInternalRequest)
+            {
+                RequestParam.clear();
+                return false;
+            }
 
             //必要なパラメータをローカル変数に保持
             var param = RequestParam;
